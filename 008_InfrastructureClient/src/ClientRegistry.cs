@@ -1,0 +1,19 @@
+namespace Infrastructure.Client
+{
+    using Microsoft.Practices.Unity;
+    using UnityConfiguration;
+    using Notification;
+    using Notification.SignalR;
+
+    public class ClientRegistry : UnityRegistry
+    {
+        /// <summary>
+        /// Called with the container by code outside this class; registers the session notification
+        /// client as a singleton.
+        /// </summary>
+        public static void Register(IUnityContainer container)
+        {
+            container.RegisterType<ISessionNotificationClient, SignalRSessionNotificationClient>(new ContainerControlledLifetimeManager());
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Infrastructure.Common;
+
+using Microsoft.Practices.Unity;
+
+namespace Infrastructure.Client.Security
+{
+    /// <summary>
+    /// Exposes a configuration file path.
+    /// </summary>
+    public interface IConfigurationFileHelper
+    {
+        string File { get; }
+    }
+}

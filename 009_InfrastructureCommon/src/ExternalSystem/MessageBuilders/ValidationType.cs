@@ -1,0 +1,13 @@
+namespace Infrastructure.Common.ExternalSystem.MessageBuilders
+{
+    /// <summary>
+    /// Other is the default value.
+    /// </summary>
+    public enum ValidationType
+    {
+        Other,
+        CphaError,
+        DispensingFee,
+        COBNotAllowed,
+    }
+}

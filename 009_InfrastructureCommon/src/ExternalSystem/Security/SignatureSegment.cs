@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.ExternalSystem.Security
+{
+    /// <summary>
+    /// Current is the default value.
+    /// </summary>
+    public enum SignatureSegment
+    {
+        Current,
+        Original,
+        Multi
+    }
+}

@@ -1,0 +1,19 @@
+using System.Security.Cryptography.X509Certificates;
+
+namespace Infrastructure.Common.Interfaces
+{
+    /// <summary>
+    /// Service for cryptographic operations (for encryption, decryption, signature, etc.)
+    /// </summary>
+    public interface ICryptography
+    {
+        /// <summary>
+        /// Reads the certificate.
+        /// </summary>
+        /// <param name="storeName">Name of the store.</param>
+        /// <param name="storeLocation">The store location.</param>
+        /// <param name="subjectName">Name of the subject.</param>
+        /// <returns></returns>
+        X509Certificate2 ReadCertificate(string storeName, StoreLocation storeLocation, string subjectName);
+    }
+}

@@ -1,0 +1,14 @@
+namespace Infrastructure.DataContract.CDM
+{
+    using Infrastructure.DataContract.ManualModification.CDM;
+    using Infrastructure.DataContract.Resources.CDM;
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// Collection contract; the list items are what get serialized, and no extra members are added.
+    /// </summary>
+    [DataContract]
+    public class DevicesDataContract : List<DeviceDataContract>
+    { }
+}

@@ -1,0 +1,52 @@
+using Infrastructure.DataContract.Attributes;
+using ClinicalProblemsTypeRes = Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType;
+
+namespace Infrastructure.DataContract.CDM.Enum
+{
+    /// <summary>
+    /// Type of past clincial problems for Pharmacien
+    /// </summary>
+    [EnumResource(typeof(ClinicalProblemsTypeRes))]
+    public enum ClinicalProblemsType
+    {
+        /// <summary>
+        /// Undefined
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Allergy
+        /// </summary>
+        Allergy = 1,
+
+        /// <summary>
+        /// Intolerance Product
+        /// </summary>
+        IntoleranceToProduct = 2,
+
+        /// <summary>
+        /// Ineffective Drug
+        /// </summary>
+        IneffectiveDrug = 3,
+
+        /// <summary>
+        /// Product avoided
+        /// </summary>
+        ProductToAvoid = 4,
+
+        /// <summary>
+        /// Product class avoided
+        /// </summary>
+        ProductClassToAvoid = 5,
+
+        /// <summary>
+        /// No known Alergies
+        /// </summary>
+        NoKnownAllergies = 6,
+
+        /// <summary>
+        /// Adverse Reaction
+        /// </summary>
+        AdverseReaction = 7
+    }
+}

@@ -1,0 +1,9 @@
+namespace Infrastructure.DataContract.CDM.Export.Filter
+{
+    /// <summary>
+    /// Adds nothing to the base filter.
+    /// </summary>
+    public class CommunicationResponseCodeExporterFilterDataContract : BaseExporterFilterDataContract
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.CDM
+{
+    /// <summary>
+    /// Lists the packs whose final redirection is being asked for.
+    /// </summary>
+    [DataContract]
+    public class FinalPackRedirectionCriteriaDataContract
+    {
+        public List<Guid> PackUniqueIds { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Infrastructure.DataContract.Search;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace Infrastructure.DataContract.CDM
+{
+    /// <summary>
+    /// Form search uses only the base criteria.
+    /// </summary>
+    [DataContract]
+    public class FormSearchCriteriaDataContract : SearchCriteriaDataContract
+    {
+    }
+}

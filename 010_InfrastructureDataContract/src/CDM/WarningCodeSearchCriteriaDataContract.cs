@@ -1,0 +1,11 @@
+using Infrastructure.DataContract.Search;
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.CDM
+{
+    /// <summary>
+    /// Warning Code Search Criteria
+    /// </summary>
+    [DataContract]
+    public class WarningCodeSearchCriteriaDataContract : SearchCriteriaDataContract { }
+}

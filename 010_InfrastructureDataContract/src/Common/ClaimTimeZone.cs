@@ -1,0 +1,13 @@
+namespace Infrastructure.DataContract.Common
+{
+    /// <summary>
+    /// Timezone entry for claims; Index and Id are plain values, and nothing here links them to
+    /// each other.
+    /// </summary>
+    public class ClaimTimeZone
+    {
+        public int Index { get; set; }
+
+        public string Id { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Infrastructure.DataContract.Enum
+{
+    public enum ApplicationContextState
+    {
+        /// <summary>
+        /// States of the application context, starting at Initialize (0).
+        /// </summary>
+        Initialize = 0,
+        Ready = 1,
+        Locked = 2,
+        Sleep = 3,
+        Exit = 4,
+        Logout = 5
+    };
+}

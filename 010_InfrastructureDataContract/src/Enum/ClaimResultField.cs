@@ -1,0 +1,26 @@
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Fields of a claim result
+    /// </summary>
+    public enum ClaimResultField : short
+    {
+        /// <summary>
+        /// The numeric codes 0 to 6 are fixed explicitly and are stored as short, so the values of
+        /// existing members must not change.
+        /// </summary>
+        RamqDatConsiMois = 0,
+
+        RamqMntAssuRamqMois = 1,
+
+        RamqMntFrnchMois = 2,
+
+        RamqMntCoassMois = 3,
+
+        RamqMntCumulContbMois = 4,
+
+        RamqMntRsiduAvnPlafMois = 5,
+
+        RamqDatCalcRenouOrdnc = 6
+    }
+}

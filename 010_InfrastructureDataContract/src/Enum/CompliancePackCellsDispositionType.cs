@@ -1,0 +1,27 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// The disposition of the cells.
+    /// </summary>
+    [EnumResource(typeof(Resources.Enum.CompliancePackCellsDispositionType))]
+    public enum CompliancePackCellsDispositionType
+    {
+        /// <summary>
+        /// Display current and next cells in the standard way.
+        /// </summary>
+        Regular = 0,
+
+        /// <summary>
+        /// Condense the current and next cells.
+        /// </summary>
+        Condensed = 1,
+
+        /// <summary>
+        /// Display all cells in the regular (non-condensed) mode.
+        /// </summary>
+        RegularAllTime = 2
+    }
+}

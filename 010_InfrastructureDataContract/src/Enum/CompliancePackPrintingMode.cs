@@ -1,0 +1,22 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Détermine le résultat final du fichier Compliance Pack généré.
+    /// </summary>
+    [EnumResource(typeof(Resources.Enum.CompliancePackPrintingMode))]
+    public enum CompliancePackPrintingMode
+    {
+        /// <summary>
+        /// Multiple médicaments peuvent être insérés dans une seule case.
+        /// </summary>
+        MultiDose = 0,
+
+        /// <summary>
+        /// Un seul médicament par case.
+        /// </summary>
+        Unidose = 1
+    }
+}

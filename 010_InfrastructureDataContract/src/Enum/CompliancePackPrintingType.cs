@@ -1,0 +1,57 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Les formats d'impression pour les compliance pack
+    /// </summary>
+    [EnumResource(typeof(Resources.Enum.CompliancePackPrintingType))]
+    public enum CompliancePackPrintingType : byte
+    {
+        /// <summary>
+        /// Stored as a byte, so codes must stay in 0 to 255. There is a gap between 8 and 22, and
+        /// existing codes must not be reused.
+        /// </summary>
+        None = 0,
+
+        BlisterPack = 1,
+
+        Dispill = 2,
+
+        DistrimedicA4 = 3,
+
+        Dosett = 4,
+
+        EcoPill = 5,
+
+        Jones = 6,
+
+        Manrex = 7,
+
+        DistrimedicLetter = 8,
+
+        /// <summary>
+        /// The codes jump from 8 to 22 and are explicit, so nothing takes codes 9 to 21 by
+        /// position.
+        /// </summary>
+        PacMed = 22,
+
+        SynMed = 23,
+
+        Parata = 24,
+
+        FastFill = 25,
+
+        JonesFlexRx = 26,
+
+        JonesFlexRxLight = 27,
+        /// <summary>
+        /// Each of these still has an explicit code, continuing in sequence from 27.
+        /// </summary>
+        HealthMarkEyeCon = 28,
+        ScriptPro = 29,
+        KirbyLester = 30,
+        Km3a = 31,
+    }
+}

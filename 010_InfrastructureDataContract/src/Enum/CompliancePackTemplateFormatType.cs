@@ -1,0 +1,18 @@
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// CompliancePackTemplateFormatType
+    /// </summary>
+    public enum CompliancePackTemplateFormatType
+    {
+        /// <summary>
+        /// Format Template
+        /// </summary>
+        Tempate = 0,
+
+        /// <summary>
+        /// Format Prn
+        /// </summary>
+        Format = 1
+    }
+}

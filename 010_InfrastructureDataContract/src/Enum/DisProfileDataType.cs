@@ -1,0 +1,23 @@
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// disponible relativement au type DisProfile - Drug it's whole list
+    /// </summary>
+    public enum DisProfileDataType : int
+    {
+        /// <summary>
+        /// Avec profil et rx summary
+        /// </summary>
+        All = 0,
+
+        /// <summary>
+        /// Le profil seulment
+        /// </summary>
+        ProfileData = 1,
+
+        /// <summary>
+        /// Le sumary de prescription au complet
+        /// </summary>
+        RxSummaryData = 2
+    }
+}

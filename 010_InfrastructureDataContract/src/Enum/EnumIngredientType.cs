@@ -1,0 +1,20 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// The underlying type is short. Value 5 is skipped, so 5 matches no member.
+    /// </summary>
+    [EnumResource(typeof(global::Infrastructure.DataContract.Resources.Enum.EnumIngredientType))]
+    public enum EnumIngredientType : short
+    {
+        Standard = 0,
+        NoKnownAllergies = 1,
+        NoKnownDrugAllergies = 2,
+        NoKnownDrugIntolerances = 3,
+        NoKnownIntolerances = 4,
+        AllergenGroup = 6,
+        FirstDataBank = 7
+    }
+}

@@ -1,0 +1,17 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Zero is Deactivated, so an unset state leaves global billing off.
+    /// </summary>
+    [EnumResource(typeof(global::Infrastructure.DataContract.Resources.Enum.GlobalBillingState))]
+    public enum GlobalBillingState
+    {
+        Deactivated = 0,
+        Activated = 1,
+        AutomaticPrinting = 2,
+        AutomaticPrintingSameDateRx = 3,
+    }
+}

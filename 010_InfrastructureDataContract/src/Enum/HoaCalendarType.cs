@@ -1,0 +1,20 @@
+using Infrastructure.DataContract.Resources.Enum;
+using Infrastructure.DataContract.Attributes;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// The underlying type is short; members after Daily follow on from 0, so the order fixes the
+    /// numbers.
+    /// </summary>
+    [EnumResource(typeof(global::Infrastructure.DataContract.Resources.Enum.HoaCalendarType))]
+    public enum HoaCalendarType : short
+    {
+        Daily = 0,
+        Weekly,
+        Monthly,
+        Advanced,
+        Cyclic,
+        EvenOddDay
+    }
+}

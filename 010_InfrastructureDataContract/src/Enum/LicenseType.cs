@@ -1,0 +1,17 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// The values are explicit, so the members can be reordered without changing stored data.
+    /// </summary>
+    [EnumResource(typeof(LicenseType))]
+    public enum LicenseType
+    {
+        CPHA = 0,
+        DIS = 1,
+        Professional = 2,
+        MCIP = 3
+    }
+}

@@ -1,0 +1,12 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(MappingFilterType))]
+    public enum MappingFilterType
+    {
+        Source,
+        Target
+    }
+}

@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(MarChartFormat))]
+    public enum MarChartFormat
+    {
+        /// <summary>
+        /// The numbering starts at 1, so the default value 0 matches no format.
+        /// </summary>
+        Portrait = 1,
+        Landscape = 2,
+        LandscapeCondensed = 3
+    }
+}

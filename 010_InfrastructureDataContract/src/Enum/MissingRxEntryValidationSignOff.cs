@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(MissingRxEntryValidationSignOff))]
+    public enum MissingRxEntryValidationSignOff
+    {
+        /// <summary>
+        /// NoNotification is 0 and is the default setting.
+        /// </summary>
+        NoNotification,
+        RxSignedVerbalDeferred,
+        DeferredRxSignedVerbal
+    }
+}

@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(NotificationDefaultMessageType))]
+    public enum NotificationDefaultMessageType
+    {
+        /// <summary>
+        /// The members are implicit and ordered, and PickUpInPharmacy is the default.
+        /// </summary>
+        PickUpInPharmacy,
+        Delivered,
+        PickedUpOutsidalnoTrocy
+    }
+}

@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(OnlineAppointmentRequestValidation))]
+    public enum OnlineAppointmentRequestValidation
+    {
+        /// <summary>
+        /// None is 0 and is the default.
+        /// </summary>
+        None,
+        OnlyAppointmentsContainingNote,
+        AllAppointments
+    }
+}

@@ -1,0 +1,26 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(OutputStatus))]
+    public enum OutputStatus
+    {
+        /// <summary>
+        /// Printed is 0 and is the default, and the values run to 12 with none skipped.
+        /// </summary>
+        Printed = 0,
+        Prepared = 1,
+        Accepted = 2,
+        Obsolete = 3,
+        Rejected = 4,
+        Done = 5,
+        Delivered = 6,
+        Queued = 7,
+        Error = 8,
+        Sent = 9,
+        Cancelled = 10,
+        Received = 11,
+        NotSentToProvider = 12
+    }
+}

@@ -1,0 +1,18 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PackDeactivationReason))]
+    public enum PackDeactivationReason
+    {
+        /// <summary>
+        /// Other is 0, so an unset reason reads as Other.
+        /// </summary>
+        Other,
+        IncorrectData,
+        Discontinued,
+        NonCommercialized,
+        Hidden
+    }
+}

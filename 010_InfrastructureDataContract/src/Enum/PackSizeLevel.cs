@@ -1,0 +1,18 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+using System;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PackSizeLevel))]
+    public enum PackSizeLevel : byte
+    {
+        Unit = 0,
+
+        SubPack = 1,
+
+        Pack = 2,
+
+        Case = 3,
+    }
+}

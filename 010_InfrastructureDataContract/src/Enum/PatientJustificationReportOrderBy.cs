@@ -1,0 +1,19 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PatientJustificationReportOrderBy))]
+    public enum PatientJustificationReportOrderBy
+    {
+        /// <summary>
+        /// Ordonnanceurs puis patients
+        /// </summary>
+        Alphabetical,
+
+        /// <summary>
+        /// Date de réévaluation
+        /// </summary>
+        ReEvaluationDate
+    }
+}

@@ -1,0 +1,12 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PatientResponse))]
+    public enum PatientResponse : byte
+    {
+        Accepted = 0,
+        Refused = 1
+    }
+}

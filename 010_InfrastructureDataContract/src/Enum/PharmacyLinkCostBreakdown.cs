@@ -1,0 +1,18 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Cost Break Down Mode
+    /// </summary>
+    [EnumResource((typeof(PharmacyLinkCostBreakdown)))]
+    public enum PharmacyLinkCostBreakdown
+    {
+        /// <summary>
+        /// NeverWithBreakdown is 0 and is the default.
+        /// </summary>
+        NeverWithBreakdown,
+        AlwaysWithBreakdown,
+    }
+}

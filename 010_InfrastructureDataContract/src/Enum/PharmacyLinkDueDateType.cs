@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PharmacyLinkDueDateType))]
+    public enum PharmacyLinkDueDateType
+    {
+        /// <summary>
+        /// TheSameDay is 0 and is the default.
+        /// </summary>
+        TheSameDay,
+        TheNextDay,
+        CustomPickupTime
+    }
+}

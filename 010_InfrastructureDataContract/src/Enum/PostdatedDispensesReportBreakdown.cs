@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PostdatedDispensesReportBreakdown))]
+    public enum PostdatedDispensesReportBreakdown
+    {
+        /// <summary>
+        /// None is 0 and means no breakdown.
+        /// </summary>
+        None = 0,
+        Product = 1,
+        Patient = 2
+    }
+}

@@ -1,0 +1,16 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+using System;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource(typeof(PrescriptionAttribute))]
+    public enum PrescriptionAttribute : short
+    {
+        Signed = 0,
+        Verbal = 1,
+        OverTheCounter = 2,
+        ReferenceRx = 3,
+        AdministrativeService = 4
+    }
+}

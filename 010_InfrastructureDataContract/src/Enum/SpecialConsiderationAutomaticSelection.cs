@@ -1,0 +1,16 @@
+using System;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Stored as a byte. The bits combine, for example AutomaticSelection | Notification = 5.
+    /// </summary>
+    [Flags]
+    public enum SpecialConsiderationAutomaticSelection : byte
+    {
+        None = 0,
+        AutomaticSelection = 1,
+        Disabled = 2,
+        Notification = 4
+    }
+}

@@ -1,0 +1,23 @@
+using Infrastructure.DataContract.Attributes;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Stored as a byte with implicit values from InterventionCode = 0 to Other = 9. The order of
+    /// the members fixes those numbers.
+    /// </summary>
+    [EnumResource(typeof(Infrastructure.DataContract.Resources.Enum.SpecialConsiderationType))]
+    public enum SpecialConsiderationType : byte
+    {
+        InterventionCode,
+        Program,
+        ServiceCode,
+        ServiceType,
+        Invoicing,
+        MedicalReason,
+        Authorization,
+        Carrier,
+        JustificationCode,
+        Other
+    }
+}

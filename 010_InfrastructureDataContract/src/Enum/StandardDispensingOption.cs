@@ -1,0 +1,49 @@
+using Infrastructure.DataContract.Attributes;
+
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// The display text comes from the DispensingOption resource, not from a resource named after
+    /// this enum.
+    /// </summary>
+    [EnumResource(typeof (Infrastructure.DataContract.Resources.Enum.DispensingOption))]
+    public enum StandardDispensingOption
+    {
+        /// <summary>
+        /// Values are explicit and not contiguous. 10, 13, 19, 23 and 25 are unused.
+        /// </summary>
+        None = 0,
+        AlwaysSplitTablets = 1,
+        UseLiquidOrChewable = 2,
+        CountTabletsTwice = 3,
+        AlwaysOpenCompliancePacks = 4,
+        AlwaysDispenseGenericProducts = 5,
+        AlwaysDispenseBrandProducts = 6,
+        SuggestGenericProducts = 7,
+        SnapCap = 8,
+        ChildProofCap = 9,        
+        BlisterPack = 11,
+        Dispill = 12,        
+        PacMed = 14,
+        DistrimedicA4 = 15,
+        Dosett = 16,
+        Jones = 17,
+        Manrex = 18,
+        /// <summary>
+        /// 20 to 22 are variants of compliance-package dispensing.
+        /// </summary>
+        CompliancePackageDispensing = 20,
+        CompliancePackageDispensingRule24 = 21,
+        CompliancePackageDispensingWithAdditionalFee = 22,
+        EcoPill = 24,
+        DistrimedicLetter = 26,
+        SynMed = 27,
+        Parata = 28,
+        FastFill = 29,
+        DoNotSendToDispenser = 30,
+        ExternallyPrepared = 31,
+        JonesFlexRx = 32,
+        JonesFlexRxLight = 33,
+        ScriptPro = 34
+    }
+}

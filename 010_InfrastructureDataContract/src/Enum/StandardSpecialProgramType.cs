@@ -1,0 +1,11 @@
+namespace Infrastructure.DataContract.Enum
+{
+    public enum StandardSpecialProgramType
+    {
+        /// <summary>
+        /// Implicit values: PRG = 0, TherapeuticIndication = 1.
+        /// </summary>
+        PRG,
+        TherapeuticIndication
+    }
+}

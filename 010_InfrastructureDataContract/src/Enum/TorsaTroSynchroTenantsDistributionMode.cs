@@ -1,0 +1,15 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+
+namespace Infrastructure.DataContract.Enum
+{
+    [EnumResource((typeof(TorsaTroSynchroTenantsDistributionMode)))]
+    public enum TorsaTroSynchroTenantsDistributionMode
+    {
+        /// <summary>
+        /// Weekly is 0 and is the default.
+        /// </summary>
+        Weekly,
+        Monthly,
+    }
+}

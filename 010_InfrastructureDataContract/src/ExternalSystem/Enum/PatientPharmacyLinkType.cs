@@ -1,0 +1,16 @@
+namespace Infrastructure.DataContract.ExternalSystem.Enum
+{
+    public enum PatientPharmacyLinkType
+    {
+        /// <summary>
+        /// Unspecified is 0 and is the default for an unset link type.
+        /// </summary>
+        Unspecified = 0,
+        MainAccount = 1,
+        Dependent = 2,
+        Caregiver = 3,
+        SharedBy = 4,
+        SharedTo = 5,
+        DeferredPairingCode = 6,
+    }
+}

@@ -1,0 +1,71 @@
+#region
+
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.ExternalSystem.Interface;
+using Infrastructure.DataContract.ExternalSystem.NotificationRequest;
+using Infrastructure.DataContract.Formatter;
+using System;
+using System.Collections.Generic;
+
+#endregion
+
+namespace Infrastructure.DataContract.ExternalSystem
+{
+    /// <summary>
+    /// Reminder for an upcoming phone appointment. The version and parameter set are fixed.
+    /// </summary>
+    public class PatientPhoneAppointmentReminderRequestDataContract : CommunicationRequestDataContract, ICommunicationRequestSetStartAndEndDateLocalAttribute
+    {
+        /// <summary>
+        /// Local times, set through SetStartAndEndDateLocal. They must be set before Parameters is
+        /// read.
+        /// </summary>
+        public DateTime StartDateLocal;
+        public DateTime EndDateLocal;
+
+        /// <summary>
+        /// Leaves every field at its default, so serializers can rebuild the object.
+        /// </summary>
+        [Obsolete("Do not use this constructor, only for serialization")]
+        public PatientPhoneAppointmentReminderRequestDataContract()
+        { }
+
+        public PatientPhoneAppointmentReminderRequestDataContract(CommunicationRequestSettings notificationSettings)
+            : base(notificationSettings)
+        { }
+
+        public override PatientCommunicationNotificationMessageType MessageType => PatientCommunicationNotificationMessageType.AppointmentReminder;
+
+        public override PatientCommunicationNotificationMessageSubType MessageSubType => PatientCommunicationNotificationMessageSubType.AppointmentReminder_PhoneMeetingReminder;
+
+        public override CommunicationNotificationMessageType CommunicationNotificationMessageType => CommunicationNotificationMessageType.ReminderPhoneAppointment;
+
+        public override int EscalationLevel => 0;
+
+        /// <summary>
+        /// Always version 4. Changing Parameters means the template version has to change as well.
+        /// </summary>
+        public override int Version => 4;
+
+        public string EventDateTimeText => DateTimeFormatter.ToAppointmentString(StartDateLocal, LanguageCultureInfo, EndDateLocal);
+
+        public void SetStartAndEndDateLocal(DateTime startDateLocal, DateTime endDateLocal)
+        {
+            StartDateLocal = startDateLocal;
+            EndDateLocal = endDateLocal;
+        }
+
+        /// <summary>
+        /// Rebuilt on each access. Null names are sent as empty strings, and the date text is
+        /// formatted in LanguageCultureInfo.
+        /// </summary>
+        public override KeyValuePair<string, string>[] Parameters => new[]
+        {
+            new KeyValuePair<string, string>("StoreName", StoreName),
+            new KeyValuePair<string, string>("StorePhone", PhoneNumberFormatter.GetFormattedPhoneNumber(StorePhone, true)),
+            new KeyValuePair<string, string>("PatFirstName", FirstName ?? string.Empty),
+            new KeyValuePair<string, string>("PatLastName", LastName ?? string.Empty),
+            new KeyValuePair<string, string>("EventDateTimeText", EventDateTimeText)
+        };
+    }
+}

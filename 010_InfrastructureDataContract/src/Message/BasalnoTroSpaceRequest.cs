@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.Message
+{
+    /// <summary>
+    /// Base for TorsaTro requests, carrying the responsible pharmacist with every call.
+    /// </summary>
+    [DataContract]
+    public class BasalnoTroSpaceRequest : DataContractBase
+    {
+        public BasalnoTroSpaceRequest()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Copies the base members from an existing contract.
+        /// </summary>
+        public BasalnoTroSpaceRequest(DataContractBase toCopy)
+            : base(toCopy)
+        {
+        }
+
+        [DataMember]
+        public Guid ResponsiblalnoTrocistId { get; set; }
+    }
+}

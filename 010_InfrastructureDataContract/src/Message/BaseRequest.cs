@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.Message
+{
+    /// <summary>
+    /// Root of the generic Request wrapper, so every request carries the responsible pharmacist.
+    /// </summary>
+    [DataContract]
+    public class BaseRequest
+    {
+        [DataMember]
+        public Guid ResponsiblalnoTrocistId { get; set; }
+    }
+}

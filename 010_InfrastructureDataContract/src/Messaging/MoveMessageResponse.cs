@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.Messaging
+{
+    /// <summary>
+    /// Its only content is the shared Exception field.
+    /// </summary>
+    [DataContract]
+    public class MoveMessageResponse : MessagingResponseBase { }
+}

@@ -1,0 +1,18 @@
+namespace Infrastructure.DataContract.ProfessionalService.Enum {
+    /// <summary>
+    /// Positional values: ManualWebSite 0, ClinicalServicesPortal 1, RxConsultAction 2,
+    /// AdministrativeService 3. Append new sources at the end.
+    /// </summary>
+    public enum ProfessionalServiceSource {
+        ManualWebSite,
+
+        ClinicalServicesPortal,
+
+        /// <summary>
+        /// Pas disponible dans le frontend
+        /// </summary>
+        RxConsultAction,
+
+        AdministrativeService
+    }
+}

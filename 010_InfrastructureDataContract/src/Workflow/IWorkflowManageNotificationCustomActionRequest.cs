@@ -1,0 +1,17 @@
+using System;
+using Infrastructure.DataContract.Workflow.Enums;
+
+namespace Infrastructure.DataContract.Workflow
+{
+    /// <summary>
+    /// A request that can contribute an item to a claim group for a notification action.
+    /// </summary>
+    public interface IWorkflowManageNotificationCustomActionRequest
+    {
+        /// <summary>
+        /// The batch id may be null.
+        /// </summary>
+        ClaimGroupItem CustomAction(Guid? batchUniqueId, ClaimGroupItemType itemType);
+        bool IsIncluded { get; }
+    }
+}

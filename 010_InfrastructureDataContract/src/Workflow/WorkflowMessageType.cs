@@ -1,0 +1,25 @@
+namespace Infrastructure.DataContract.Workflow
+{
+    /// <summary>
+    /// The kind of message box a workflow asks the client to show.
+    /// </summary>
+    public enum WorkflowMessageType
+    {
+        Ok,
+        YesNo,
+        List
+    }
+
+    /// <summary>
+    /// Stored as a short. None (0) means no answer has been given.
+    /// </summary>
+    public enum WorkflowMessageTypeResponse : short
+    {
+        None,
+        Ok,
+        Yes,
+        No,
+        Cancel,
+        ApplyOption
+    }
+}

@@ -1,0 +1,339 @@
+using Infrastructure.DataContract.Attributes;
+using Infrastructure.DataContract.Resources.Enum;
+using System;
+
+namespace Infrastructure.DataContract.Workflow
+{
+    /// <summary>
+    /// Workflow kinds with explicit values grouped in hundred-wide ranges by area. The values are
+    /// set by hand, so a new member needs an unused number.
+    /// </summary>
+    [EnumResource(typeof(Infrastructure.DataContract.Resources.Enum.WorkflowType))]
+    public enum WorkflowType
+    {
+        /// <summary>
+        /// The default value of a WorkflowType that was never set.
+        /// </summary>
+        Unknown                                 = 0,
+
+        /// <summary>
+        /// Represents a workflow to consult a patient
+        /// </summary>
+        ConsultPatient                          = 1,
+
+        /// <summary>
+        /// Represents a workflow to create a patient
+        /// </summary>
+        CreatePatient                           = 2,
+
+        /// <summary>
+        /// Represents a workflow to update an existing patient
+        /// </summary>
+        UpdatePatient                           = 3,
+
+        /// <summary>
+        /// Represents a workflow to delete a patient
+        /// </summary>
+        DeletePatient                           = 4,
+
+        /// <summary>
+        /// Represents a workflow to merge patients
+        /// </summary>
+        MergePatient                            = 5,
+
+        /// <summary>
+        /// Represents a workflow to unmerge patients
+        /// </summary>
+        UnMergePatient                          = 6,
+
+        /// <summary>
+        /// Represents a workflow executed from DIS to Search for a patient
+        /// </summary>
+        PatientSearchDis                        = 7,
+
+        /// <summary>
+        /// Represents a workflow can consult a PatientGroup
+        /// </summary>
+        ConsultPatientGroup                     = 8,
+
+        /// <summary>
+        /// Represents a workflow to manage a dashboard task
+        /// </summary>
+        ManageDashboardTile                     = 9,
+
+        #region Content
+        /// <summary>
+        /// Represents a workflow to create a note
+        /// </summary>
+        CreateNote                              = 100,
+
+        /// <summary>
+        /// Represents a workflow to batch create notes
+        /// </summary>
+        BatchCreateNote                         = 101,
+
+        /// <summary>
+        /// Represents a workflow to move notes
+        /// </summary>
+        MoveNote                                = 102,
+
+        /// <summary>
+        /// Represents a workflow to delete a note
+        /// </summary>
+        DeleteNote                              = 103,
+        #endregion
+
+        #region Prescription
+        /// <summary>
+        /// Represents a workflow to create a prescription
+        /// </summary>
+        CreatePrescription                              = 150,
+
+        /// <summary>
+        /// Represents a workflow to delete a prescription
+        /// </summary>
+        DeletePrescription                              = 151,
+
+        /// <summary>
+        /// Represents a workflow to delete a prescription service
+        /// </summary>
+        DeletePrescriptionService                       = 152,
+
+        /// <summary>
+        /// Represents a workflow to refill a prescription
+        /// </summary>
+        RefillPrescription                              = 153,
+
+        /// <summary>
+        /// Represents a workflow to update a prescription
+        /// </summary>
+        UpdatePrescription                              = 154,
+
+        /// <summary>
+        /// Represents a workflow to update a prescription service
+        /// </summary>
+        UpdatePrescriptionService                       = 155,
+
+        /// <summary>
+        /// Represents a workflow to transfer out a prescription
+        /// </summary>
+        TransferOutPrescription                         = 156,
+
+        /// <summary>
+        /// Represents a workflow to transfer out an accepted ErAr prescription
+        /// </summary>
+        TorsaTroCreateElectronicRefillAuthorization  = 352,
+
+        /// <summary>
+        /// Represents a workflow to prescribe an accepted ErAr prescription
+        /// </summary>
+        PrescribeAcceptedERarPrescription               = 353,
+
+        /// <summary>
+        /// Represents a workflow to update a transfer out prescription
+        /// </summary>
+        UpdateTransferPrescription                      = 157,
+
+        /// <summary>
+        /// Represents a workflow to consult a prescription
+        /// </summary>
+        ConsultPrescription                             = 158,
+
+        /// <summary>
+        /// Represents a workflow to delete a transfer out prescription
+        /// </summary>
+        DeleteTransferPrescription                      = 159,
+
+        /// <summary>
+        /// Represents a workflow to abort a prescription
+        /// </summary>
+        AbortPrescription                               = 160,
+
+        /// <summary>
+        /// Represents a workflow to resend a prescription
+        /// </summary>
+        ResendPrescription                              = 161,
+
+        /// <summary>
+        /// Represents a workflow to refill prescriptions in group batch
+        /// </summary>
+        GroupBatchRefill                                = 162,
+
+        /// <summary>
+        /// Represents a workflow to refill prescriptions in batch
+        /// </summary>
+        BatchRefill                                     = 163,
+
+        /// <summary>
+        /// Represents a workflow to extracts PocketID's audited prescriptions
+        /// </summary>
+        SynchronizePrescription                         = 164,
+
+        /// <summary>
+        /// Represents a workflow to delete a prescription service in batch
+        /// </summary>
+        BatchDeleteService                              = 165,
+
+        /// <summary>
+        /// Represents a workflow to move prescriptions
+        /// </summary>
+        MovePrescription                                = 166,
+
+        /// <summary>
+        /// Represents a workflow to pre authorize refills in batch
+        /// </summary>
+        BatchPreAuthorizedRefills                       = 167,
+
+        /// <summary>
+        /// Represents a workflow to manage the balance owing
+        /// </summary>
+        ManageBalanceOwing                              = 168,
+
+        /// <summary>
+        /// Represents a workflow to update multiple prescription services
+        /// </summary>
+        UpdateMultiplePrescriptionService               = 169,
+
+        /// <summary>
+        /// 354 falls in the Portal range (350 and up) even though the member sits in the
+        /// Prescription region, just like 352 and 353. A new prescription value should be checked
+        /// for collisions across every region.
+        /// </summary>
+        BatchImportPrescription                         = 354,
+        #endregion
+
+        #region DIS
+        /// <summary>
+        /// Represents a workflow to connect user
+        /// </summary>
+        UserConnect                                     = 300,
+
+        /// <summary>
+        /// Represents a workflow to disconnect user
+        /// </summary>
+        UserDisconnect                                  = 301,
+
+        /// <summary>
+        /// Represents a workflow to change user password
+        /// </summary>
+        ChangeUserPassword                              = 302,
+
+        /// <summary>
+        /// Represents a workflow to manage the user preferences
+        /// </summary>
+        UserPreference                                  = 303,
+        #endregion
+
+        #region Portal
+        /// <summary>
+        /// Represents a workflow to manage the patient portal requests
+        /// </summary>
+        PatientPortalProcessRequest                     = 350,
+
+        /// <summary>
+        /// Represents a workflow to Unsubscribe Patient from TorsaTro
+        /// </summary>
+        TorsaTroUnsubscribePatient                         = 351,
+
+        /// <summary>
+        /// Skips 352 to 354, which are already used by prescription members.
+        /// </summary>
+        TorsaTroSubscribePatient                     = 355,
+        #endregion
+
+        #region Dispensing
+        /// <summary>
+        /// Represents a workflow to send a prescription to a dispenser
+        /// </summary>
+        SendToDispenser                                 = 450,
+
+        /// <summary>
+        /// Represents a workflow to send a prescription to a packaging dispenser
+        /// </summary>
+        SendToPackagingDispenser                        = 451,
+
+        /// <summary>
+        /// Represents a workflow to send a prescription to a dispenser in batch
+        /// </summary>
+        BatchSendToDispenser                            = 452,
+        #endregion
+
+        #region Faxing
+        /// <summary>
+        /// Represents a workflow to fax a document
+        /// </summary>
+        Faxing                                          = 500,
+        #endregion
+
+        #region CarePlanNote
+        /// <summary>
+        /// The care plan note range starts at 550.
+        /// </summary>
+        CreateCarePlanNote                              = 550,
+        UpdateCarePlanNote                              = 551,
+        #endregion
+
+        #region Printing
+        /// <summary>
+        /// Represents a workflow to print a document
+        /// </summary>
+        Printing                                        = 600,
+
+        /// <summary>
+        /// Represents a workflow to print a document without consultation
+        /// </summary>
+        PrintingWithoutConsultation                     = 601,
+
+        /// <summary>
+        /// Represents a workflow to print documents in batch
+        /// </summary>
+        BatchPrinting                                   = 602,
+
+        /// <summary>
+        /// Represents a workflow to print a prescription sheet
+        /// </summary>
+        PrintSheet                                      = 603,
+        #endregion
+
+        #region Billing
+        /// <summary>
+        /// Represents a workflow to reversal a claim
+        /// </summary>
+        ReversalClaim                                  = 650,
+        #endregion
+
+        #region
+        /// <summary>
+        /// Represents a workflow to create Professional Service
+        /// </summary>
+        CreateProfessionalService                      = 700,
+
+        /// <summary>
+        /// Represents a workflow to delete Professional Service
+        /// </summary>
+        DeleteProfessionalService                      = 701,
+
+        /// <summary>
+        /// Represents a workflow to update Professional Service
+        /// </summary>
+        UpdateProfessionalService                      = 702,
+        #endregion
+
+        #region
+        /// <summary>
+        /// Represents a workflow to create Transaction
+        /// </summary>
+        Transaction                                     = 800,
+        /// <summary>
+        /// 801 and 802 are still inside the Transaction range.
+        /// </summary>
+        GroupBatchTransaction                           = 801,
+        ConsultTransactionGroup                         = 802,
+        #endregion
+
+        /// <summary>
+        /// Represents a workflow to send notification to patients
+        /// </summary>
+        BatchSendNotification = 850
+    }
+}

@@ -1,0 +1,36 @@
+using Infrastructure.Interface;
+using Infrastructure.Interface.Diagnostic;
+using Infrastructure.Proxy.Logger.DiagnosticManager;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using UnityConfiguration;
+
+namespace Infrastructure.Proxy
+{
+    /// <summary>
+    /// Represents prox dependency registration.
+    /// </summary>
+    public class ProxyRegistry : UnityRegistry
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public ProxyRegistry()
+        {
+            // Each registration maps an interface to the concrete type Unity builds on resolve.
+            Register<IDiagnosticLogService, DiagnosticLogServiceClient>();
+
+            Register<DataContract.Interface.IApplicationLogger, Logger.ApplicationLogger>();
+
+            // The WCF ChannelFactory is registered against its interface so consumers can resolve
+            // a factory for these contracts.
+            Register<IChannelFactory<IReportDataProcessingService>, ChannelFactory<IReportDataProcessingService>>();
+            
+            Register<IChannelFactory<ICommerceInitializationProcessingService>, ChannelFactory<ICommerceInitializationProcessingService>>();
+        }
+
+        #endregion
+    }
+}

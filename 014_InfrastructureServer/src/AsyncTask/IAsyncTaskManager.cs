@@ -1,0 +1,9 @@
+using System;
+
+namespace Infrastructure.Server.AsyncTask
+{
+    public interface IAsyncTaskManager
+    {
+        void Start(Action<IAsyncContext> actionToExecute);
+    }
+}

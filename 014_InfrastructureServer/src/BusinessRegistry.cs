@@ -1,0 +1,47 @@
+using Infrastructure.Cache.Redis;
+using Infrastructure.Server.Cache;
+using Infrastructure.Server.Common;
+using Infrastructure.Server.Facades;
+using Infrastructure.Server.Interface;
+using Infrastructure.Server.Interface.Repository;
+using Infrastructure.Server.Interface.Session;
+using Infrastructure.Server.InputContextParameters;
+using Infrastructure.Server.Repository;
+using Infrastructure.Server.Web;
+using Microsoft.Practices.Unity.InterceptionExtension;
+
+using System.ServiceModel.Channels;
+using System.ServiceModel;
+using System.Web;
+using System.Web.Caching;
+using UnityConfiguration;
+
+namespace Infrastructure.Server
+{
+    /// <summary>
+    /// Default server component registrations, read through UnityConfiguration.
+    /// </summary>
+    public class BusinessRegistry : UnityRegistry
+    {
+        public BusinessRegistry()
+        {
+            Register<ISsrsReportRepository, SsrsReportRepository>();
+            Register<ICookieHelper, CookieHelper>();
+            Register<IChannelFactory<IServerSecurityTokenCache>, ChannelFactory<IServerSecurityTokenCache>>();
+            Register<ICallHandler, FacadeCallHandler>();
+            Register<ITransactionHandler, TransactionRules>();
+            Register<IInputContextParameter, InputContextParameter>();
+
+            // The node council store is chosen once, when the registry is built, from the cache
+            // setting. Changing that setting later needs the registry to be rebuilt.
+            if (RedisConnectionHelper.IsUsingCache())
+            {
+                Register<INodeCouncil, NodeCouncilCache>();                
+            }
+            else
+            {
+                Register<INodeCouncil, NodeCouncilMemory>();
+            }
+        }
+    }
+}

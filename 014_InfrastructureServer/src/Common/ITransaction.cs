@@ -1,0 +1,9 @@
+using System;
+
+namespace Infrastructure.Server.Common
+{
+    public interface ITransaction : IDisposable
+    {
+        void Complete();
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Server.Enums;
+
+namespace Infrastructure.Server.Common
+{
+    public interface ITransactionHandler
+    {
+        ITransaction GetTransactionScope(FacadeTransactionType transactionType);
+        ITransaction GetInnerTransactionScope();
+        void Complete(ITransaction transaction);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Infrastructure.Server.Configuration
+{
+    public static class LocalSetting
+    {
+        public const string SignalRDisconnectTimeout = "SignalRDisconnectTimeout";
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Infrastructure.Server.Context
+{
+    public interface IInputContextParameterLoader
+    {
+        void Load(Guid userUniqueId);
+    }
+}

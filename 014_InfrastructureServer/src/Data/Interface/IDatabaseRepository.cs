@@ -1,0 +1,9 @@
+using Infrastructure.DataContract;
+
+namespace Infrastructure.Server.Data.Interface
+{
+    public interface IDatabaseRepository : IRepository
+    {
+        bool DatabaseExists();
+    }
+}

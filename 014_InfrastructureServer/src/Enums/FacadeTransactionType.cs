@@ -1,0 +1,9 @@
+namespace Infrastructure.Server.Enums
+{
+    public enum FacadeTransactionType
+	{
+		None,
+		Require,
+		RequireNew
+	}
+}

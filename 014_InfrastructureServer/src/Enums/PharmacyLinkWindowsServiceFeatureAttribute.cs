@@ -1,0 +1,10 @@
+using System;
+
+namespace Infrastructure.Server.Enums
+{
+	/// <summary>
+	/// Marks a field as a PharmacyLink Windows service feature.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = false)]
+	public class PharmacyLinkWindowsServiceFeatureAttribute : Attribute {}
+}

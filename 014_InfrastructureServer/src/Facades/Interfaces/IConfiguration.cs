@@ -1,0 +1,7 @@
+namespace Infrastructure.Server.Facades.Interfaces
+{
+    public interface IConfiguration
+    {
+        bool IsLogEnabled { get; }
+    }
+}

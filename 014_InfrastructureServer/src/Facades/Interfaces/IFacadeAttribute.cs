@@ -1,0 +1,10 @@
+namespace Infrastructure.Server.Facades.Interfaces
+{
+    /// <summary>
+    /// Attribute contract that exposes facade operation metadata.
+    /// </summary>
+    public interface IFacadeAttribute
+    {
+        FacadeOperationInfo OperationInfo { get; }
+    }
+}

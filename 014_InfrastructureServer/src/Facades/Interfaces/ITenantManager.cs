@@ -1,0 +1,10 @@
+namespace Infrastructure.Server.Facades.Interfaces
+{
+    /// <summary>
+    /// Tenant configuration is applied through Configure.
+    /// </summary>
+    public interface ITenantManager
+    {
+        void Configure();
+    }
+}

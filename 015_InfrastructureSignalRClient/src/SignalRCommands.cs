@@ -1,0 +1,18 @@
+namespace Infrastructure.SignalRClient
+{
+    /// <summary>
+    /// Sent to the hub as method names by ToString, so renaming a member changes the wire call.
+    /// </summary>
+    public enum SignalRCommands
+    {
+        Publish,
+        Send,
+        Subscribe,
+        SubscribeMultiple,
+        UnSubscribe,
+        UnsubscribeMultiple,
+        Ping,
+        RequestProviderStatus,
+        PublishProviderStatusChange
+    }
+}

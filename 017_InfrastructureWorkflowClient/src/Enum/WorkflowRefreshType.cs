@@ -1,0 +1,32 @@
+using Infrastructure.DataContract.Workflow;
+
+namespace Infrastructure.Workflow.Client.Enum
+{
+    /// <summary>
+    /// Kinds of refresh that can be applied to a workflow data context.
+    /// </summary>
+    public enum WorkflowRefreshType
+    {
+        UpdateTag,
+        UpdateOwnerObservers,
+        UpdateKey,
+        UpdateFlag,
+        ReportFailure,
+        MasterWorkflowCreated,
+        RemoveNotification,
+        AddNotification,
+        UpdateState
+    }
+
+    /// <summary>
+    /// Status of a workflow data context as returned by ContextStatus and set through
+    /// SetContextStatus.
+    /// </summary>
+    public enum WorkflowDataContextStatus
+    {
+        Active,
+        Inactive,
+        Silent,
+        NoSelection
+    }
+}

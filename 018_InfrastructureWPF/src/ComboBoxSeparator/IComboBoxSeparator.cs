@@ -1,0 +1,14 @@
+namespace Infrastructure.WPF.ComboBoxSeparator
+{
+    /// <summary>
+    /// Marks a combo box item as a separator through IsSeparator.
+    /// </summary>
+    public interface IComboBoxSeparator
+    {
+        bool IsSeparator
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Infrastructure.WPF.Enums
+{
+    /// <summary>
+    /// Ordinal values run from None = 0 to MaximumOfFour = 8.
+    /// </summary>
+    public enum NumberOfDigits
+    {
+        None,
+        One,
+        Two,
+        Three,
+        Four,
+        MaximumOfTwo,
+        TwoDigitsPrice,
+        MinTwoMaxFour,
+        MaximumOfFour
+    }
+}

@@ -1,0 +1,12 @@
+using Infrastructure.Common;
+
+namespace Pharmacy.DataContract.Common
+{
+    /// <summary>
+    /// The only member is zero, so the default value is High.
+    /// </summary>
+    public enum FaultExceptionSeverity
+    {
+        High = 0
+    }
+}

@@ -1,0 +1,21 @@
+using Infrastructure.DataContract.Attributes;
+using Pharmacy.DataContract.Ressource.Common;
+
+namespace Pharmacy.DataContract.Common
+{
+    /// <summary>
+    /// Stored as a short; Active is zero and the default, and display text comes from
+    /// EnumTypeState.
+    /// </summary>
+    [EnumResource(typeof(EnumTypeState))]
+    public enum TypeState : short
+    {
+        Active = 0,
+        Inactive = 1,
+        Holiday = 2,
+        Deceased = 3,
+        Delete = 4,
+        Others = 5,
+        Unknown = 6
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.File
+{
+    /// <summary>
+    /// Maps a numeric key to the files that belong to it.
+    /// </summary>
+    [DataContract]
+    public class FileInfoDictionaryDataContract : Dictionary<long, FileInfoDataContract[]>
+    {
+    }
+}

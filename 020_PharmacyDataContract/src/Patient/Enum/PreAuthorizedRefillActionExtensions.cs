@@ -1,0 +1,36 @@
+namespace Pharmacy.DataContract.Patient.Enum
+{
+    /// <summary>
+    /// Maps a refill action to the status it leaves the refill in.
+    /// </summary>
+    public static class PreAuthorizedRefillActionExtensions
+    {
+        /// <summary>
+        /// Returns null for any action with no matching status, so callers must check before using
+        /// the result.
+        /// </summary>
+        public static PreAuthorizedRefillStatus? ToPreAuthorizedRefillStatus(this PreAuthorizedRefillAction preAuthorizedRefillAction)
+        {
+            switch (preAuthorizedRefillAction)
+            {
+                case PreAuthorizedRefillAction.Create:
+                    return PreAuthorizedRefillStatus.Active;
+
+                case PreAuthorizedRefillAction.Decline:
+                    return PreAuthorizedRefillStatus.Refused;
+
+                case PreAuthorizedRefillAction.Pause:
+                    return PreAuthorizedRefillStatus.Suspended;
+
+                case PreAuthorizedRefillAction.Stop:
+                    return PreAuthorizedRefillStatus.Canceled;
+
+                case PreAuthorizedRefillAction.Draft:
+                    return PreAuthorizedRefillStatus.Pending;
+
+                default:
+                    return null;
+            }
+        }
+    }
+}

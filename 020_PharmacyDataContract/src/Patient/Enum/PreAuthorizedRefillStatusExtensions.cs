@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Pharmacy.DataContract.Patient.Enum
+{
+    /// <summary>
+    /// Gives a sort rank to refill statuses: active first, then suspended, then canceled.
+    /// </summary>
+    public static class PreAuthorizedRefillStatusExtensions
+    {
+        /// <summary>
+        /// Refused and Pending have no entry, so looking them up by key throws.
+        /// </summary>
+        public static Dictionary<PreAuthorizedRefillStatus, int> PreAuthorizedRefillStatusOrder = new Dictionary<PreAuthorizedRefillStatus, int>
+        {
+            { PreAuthorizedRefillStatus.Active, 1 },
+            { PreAuthorizedRefillStatus.Suspended, 2 },
+            { PreAuthorizedRefillStatus.Canceled, 3 }
+        };
+    }
+}

@@ -1,0 +1,60 @@
+using Infrastructure.DataContract;
+using Pharmacy.DataContract.Prescription.Enum;
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.Prescription
+{
+    /// <summary>
+    ///     Represents a DUR result of a prescription service
+    /// </summary>
+
+    public class PrescriptionServiceDurResultDataContract : DataContractBase, System.ICloneable
+    {
+        /// <summary>
+        ///     PrescriptionServiceId
+        /// </summary>
+        [DataMember]
+        public long PrescriptionServiceId { get; set; }
+
+        /// <summary>
+        ///     DUR Result Type
+        /// </summary>
+        [DataMember]
+        public DurResultType Type { get; set; }
+
+        /// <summary>
+        ///     Level
+        /// </summary>
+        [DataMember]
+        public int Level { get; set; }
+
+        /// <summary>
+        ///     Text
+        /// </summary>
+        [DataMember]
+        public string Text { get; set; }
+
+        #region ICloneable Members
+
+        /// <summary>
+        ///     Creates a new object that is a copy of the current instance.
+        /// </summary>
+        /// <returns>
+        ///     A new object that is a copy of this instance.
+        /// </returns>
+        public object Clone()
+        {
+            // PrescriptionServiceId is not copied, so the clone's value is 0.
+            return new PrescriptionServiceDurResultDataContract
+            {
+                Id = Id,
+                UniqueId = UniqueId,
+                Type = this.Type,
+                Level = this.Level,
+                Text = this.Text
+            };
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.Serialization;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.Enum;
+
+namespace Pharmacy.DataContract.Prescription
+{
+    [DataContract]
+    public class PrescriptionServiceIngestionDataContract : DataContractBase, ICloneable
+    {
+        [DataMember]
+        public IngestionState IngestionState { get; set; }
+
+        [DataMember]
+        public DateTime? IngestionDate { get; set; }
+
+        /// <summary>
+        /// Not a data member, so the id is lost across serialization and arrives as zero, though
+        /// Clone still copies it.
+        /// </summary>
+        public long PrescriptionServiceId { get; set; }
+
+        /// <summary>
+        /// Returns a new instance with the three fields copied, so changing the clone leaves the
+        /// source as it was.
+        /// </summary>
+        public object Clone()
+        {
+            return new PrescriptionServiceIngestionDataContract
+            {
+                IngestionState = IngestionState,
+                IngestionDate = IngestionDate,
+                PrescriptionServiceId = PrescriptionServiceId
+            };
+        }
+    }
+}

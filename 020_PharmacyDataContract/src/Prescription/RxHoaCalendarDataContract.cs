@@ -1,0 +1,20 @@
+using Infrastructure.DataContract.Validator;
+using Infrastructure.DataContract.Validator.Designer;
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.Prescription
+{
+    /// <summary>
+    /// Pairs a prescription number with its HOA calendar.
+    /// </summary>
+    [DataContract]
+    public class RxHoaCalendarDataContract
+    {
+        [DataMember]
+        public RxNumber RxNumber { get; set; }
+
+        [DataMember]
+        public HoaCalendarDataContract HoaCalendarDataContract { get; set; }
+       
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Pharmacy.DataContract.Prescription
+{
+    public static class RxNumberExtensions
+    {
+        /// <summary>
+        /// Zero-pads to eight digits, e.g. 1234 becomes "00001234"; longer values are not
+        /// truncated. Null gives an empty string.
+        /// </summary>
+        public static String To8DigitsString(this RxNumber rxNumber)
+        {
+            if (rxNumber == null)
+                return string.Empty;
+
+            return String.Format("{0:00000000}", rxNumber.Value);
+        }
+    }
+}

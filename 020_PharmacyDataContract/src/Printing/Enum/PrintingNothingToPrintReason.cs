@@ -1,0 +1,10 @@
+namespace Pharmacy.DataContract.Printing.Enum
+{
+    public enum PrintingNothingToPrintReason
+    {
+        None,
+        NoServiceFound,
+        Exclusion,
+        TotalAmountIs0
+    }
+}

@@ -1,0 +1,11 @@
+namespace Pharmacy.DataContract.TorsaTro.Enum
+{
+    /// <summary>
+    /// Card is 0, so an unset enrollment type reads as Card.
+    /// </summary>
+    public enum TorsaTroEnrollmentType
+    {
+        Card,
+        Email
+    }
+}

@@ -1,0 +1,35 @@
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.Annotation;
+using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Clinical;
+using Infrastructure.DataContract.Clinical.Patient;
+using Pharmacy.DataContract.Lookup;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Provider;
+using Pharmacy.DataContract.Providers;
+using Pharmacy.DataContract.Solution;
+using Pharmacy.DataContract.TaskItem;
+using Pharmacy.DataContract.Transaction;
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.USS
+{
+	/// <summary>
+	/// Result pairing a patient with a summary list of that patient's prescription services.
+	/// </summary>
+	[DataContract]
+    public class GetPatientSummaryResultDataContract : DataContractBase
+    {        
+		/// <summary>
+		/// [DC]
+		/// </summary>		
+		[DataMember]
+		public PatientDataContract Patient { get; set; }
+		/// <summary>
+		/// [DC]
+		/// </summary>		
+		[DataMember]
+		public PrescriptionServiceCompleteSummaryListDataContract RxSummary { get; set; }	
+	}
+}

@@ -1,0 +1,46 @@
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.Annotation;
+using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Clinical;
+using Infrastructure.DataContract.Clinical.Patient;
+using Pharmacy.DataContract.File;
+using Pharmacy.DataContract.Lookup;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Provider;
+using Pharmacy.DataContract.Providers;
+using Pharmacy.DataContract.Solution;
+using Pharmacy.DataContract.TaskItem;
+using Pharmacy.DataContract.Transaction;
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.USS
+{
+    /// <summary>
+    /// Request to read the files attached to one prescription on a linked pharmacy. TargetId and
+    /// SourcalnoTrocyName together pick the remote connection, and RxNumber picks the prescription
+    /// on that side.
+    /// </summary>
+    [DataContract]
+    public class GetPrescriptionFilesParamDataContract : DataContractBase
+    {
+        /// <summary>
+        /// TargetId is used for {HostHeader}/{TargetId}
+        /// </summary>
+        [DataMember]
+        public string TargetId { get; set; }
+
+        /// <summary>
+        /// Gets or sets the rx number.
+        /// </summary>
+        /// <value>The rx number.</value>
+        [DataMember]
+        public long RxNumber { get; set; }
+
+        /// <summary>
+        /// SourcalnoTrocyName is for identifying the connection with the target defined in the HQ config
+        /// </summary>
+        [DataMember]
+        public string SourcalnoTrocyName { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+using Pharmacy.DataContract.Prescription;
+
+namespace Pharmacy.DataContract.Workflow
+{
+    /// <summary>
+    /// The AddDurResults Request
+    /// </summary>
+    [DataContract]
+    public class AddDurResultsRequestDataContract
+    {
+        /// <summary>
+        /// The collection of the dur results
+        /// </summary>
+        public PrescriptionServiceDurResultDataContract[] DurResults { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace Pharmacy.DataContract.Workflow.Claim
+{
+    /// <summary>
+    /// Reports whether the provider accepted the reversal.
+    /// </summary>
+    [DataContract]
+    public class SynchronizePaymentResponseDataContract
+    {
+        public bool ReversalAccepted { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using DataContract = Pharmacy.DataContract.Prescription;
+namespace Pharmacy.Presentation.Container.Event.Prescription.Argument
+{
+    public class MouseOverPrescriptionArgument
+    {
+        public DataContract.PrescriptionServiceSummaryDataContract PrescriptionSummaryDataContract { get; set; }
+        /// <summary>
+        /// Stop details return asynchronously through this callback.
+        /// </summary>
+        public Action<DataContract.GetPrescriptionListStopDetailsDataContract> StopDetailsCallback { get; set; }
+    }
+}

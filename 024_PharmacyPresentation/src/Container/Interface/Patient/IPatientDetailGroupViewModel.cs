@@ -1,0 +1,41 @@
+using System.ServiceModel;
+using Infrastructure.DataContract;
+using Infrastructure.Interface.Commanding;
+using Infrastructure.WPF;
+using Infrastructure.WPF.Command;
+using Infrastructure.WPF.ViewModelService;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
+using Pharmacy.DataContract;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation;
+using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.ViewModelService;
+using Pharmacy.Presentation.ViewModelService.Persistence;
+using Pharmacy.Presentation.Conditions;
+using Pharmacy.Presentation.ViewModel.Enum;
+
+namespace Pharmacy.Presentation.Container.Interface.Patient
+{
+    /// <summary>
+    /// Interface for Patient Detail Group Page View Model
+    /// </summary>
+    public interface IPatientDetailGroupViewModel : IContainerViewModel, IPersistenceService<PatientGroupDataContract[]>, IGridViewModel<PatientGroupDataContract>, IPatientDetailCompositeChildViewModel
+    {
+        /// <summary>
+        /// Updates the patient group Data
+        /// </summary>
+        /// <param name="patientGroup">A value of <see cref="PatientGroupDataContract"/> type that specifies the Patient Group object.</param>
+        void SetPatientDetailGroupData(PatientGroupDataContract[] patientGroup);
+
+        /// <summary>
+        /// Create Patient Detail Group
+        /// </summary>
+        void CreatePatientDetailGroup();
+
+        /// <summary>
+        /// Pharmacy Refresh Command
+        /// </summary>
+        void RefreshCommand();
+    }
+}

@@ -1,0 +1,24 @@
+using System.ServiceModel;
+using Infrastructure.DataContract;
+using Microsoft.Practices.Prism.Regions;
+using Infrastructure.WPF.ViewModelService;
+using Pharmacy.DataContract;
+using Pharmacy.DataContract.DIS;
+using Pharmacy.Definitions.Enum;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation.ViewportManager;
+
+namespace Pharmacy.Presentation.Container.Interface.Patient
+{
+    /// <summary>
+    /// Represents the interface that describes the methods and properties used by ViewModels to interact with PatientSyncDisPrescriptionsView
+    /// </summary>
+    public interface IPatientSyncDisPrescriptionsViewModel : IPatientSyncDisViewModel
+    {    
+        /// <summary>
+        /// Performs UI update when the selection is changed
+        /// </summary>
+        void OnSelectionChanged();
+    }
+}

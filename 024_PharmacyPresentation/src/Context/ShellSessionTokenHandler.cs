@@ -1,0 +1,24 @@
+using Infrastructure.Client.Security;
+using Infrastructure.Common.Interfaces;
+using Infrastructure.DataContract;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Unity;
+
+namespace Pharmacy.Presentation.Context
+{
+    public class ShellSessionTokenHandler : SessionTokenHandler
+    {
+        public ShellSessionTokenHandler(IConfigurationReader configurationReader) : base(configurationReader)
+        {
+        }
+
+        /// <summary>
+        /// The user context is resolved from the container through the service locator, so the
+        /// override p is applied for each call.
+        /// </summary>
+        protected override IUserContext GetUserContext(ParameterOverride p)
+        {
+            return ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<IUserContext>(p);
+        }
+    }
+}

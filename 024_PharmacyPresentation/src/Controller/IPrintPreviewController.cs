@@ -1,0 +1,10 @@
+using Pharmacy.DataContract.Printing;
+
+namespace Pharmacy.Presentation.Controller
+{
+    public interface IPrintPreviewController
+    {
+        
+        void Print(PrintingQueueDataContract printQueue);
+    }
+}

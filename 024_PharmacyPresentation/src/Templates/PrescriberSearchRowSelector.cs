@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+using Infrastructure.DataContract.CDM;
+
+namespace Pharmacy.Presentation.Templates
+{
+    public class PrescriberSearchRowSelector : StyleSelector
+    {
+        public Style SeeMoreStyle { get; set; }
+        public Style NextPageStyle { get; set; }
+
+        /// <summary>
+        /// Prescriber search rows: See More takes priority over Next Page; other rows get no style.
+        /// </summary>
+        public override Style SelectStyle(object item, DependencyObject container)
+        {
+            var result = item as SearchResultHealthProfessionalDataContract;
+            if (result != null && result.IsSeeMore)
+                return SeeMoreStyle;
+            if (result != null && result.IsNextPage)
+                return NextPageStyle;
+
+            return null;
+        }
+    }
+}

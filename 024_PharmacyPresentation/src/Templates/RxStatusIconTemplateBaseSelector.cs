@@ -1,0 +1,53 @@
+using System.Windows;
+using System.Windows.Controls;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.WPF.Helpers;
+using Pharmacy.Presentation.ViewModel;
+
+namespace Pharmacy.Presentation.Templates
+{
+    /// <summary>
+    /// Chooses the renewal status icon template from a ServiceTreeItemViewModel's RenewableState.
+    /// </summary>
+    public class RxStatusIconTemplateBaseSelector : DataTemplateSelector
+    {
+        public DataTemplate RenewStoppedDataTemplate { get; set; }
+        public DataTemplate RenewDueDataTemplate { get; set; }
+        public DataTemplate RenewNotDueDataTemplate { get; set; }
+        public DataTemplate RenewDefferedDataTemplate { get; set; }
+        public DataTemplate RenewDoneDataTemplate { get; set; }
+        public DataTemplate RenewDoneButExtendableDataTemplate { get; set; }
+        public DataTemplate RenewEmptyStateDataTemplate { get; set; }
+
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            // The designer always previews the renew-done icon.
+            if (UI.IsInDesignMode)
+                return RenewDoneDataTemplate;
+            if (item == null)
+                return new DataTemplate();
+            var viewModelBase = item as ServiceTreeItemViewModel;
+            // An item of another type gets the renew-done icon, not the empty state. Only an
+            // unmapped RenewableState value on a tree item reaches RenewEmptyStateDataTemplate.
+            if (viewModelBase == null)
+                return RenewDoneDataTemplate;
+            switch (viewModelBase.RenewableState)
+            {
+                case RenewableState.RenewDeffered:
+                    return RenewDefferedDataTemplate;
+                case RenewableState.RenewDone:
+                    return RenewDoneDataTemplate;
+                case RenewableState.RenewDoneButExtendable:
+                    return RenewDoneButExtendableDataTemplate;
+                case RenewableState.RenewDue:
+                    return RenewDueDataTemplate;
+                case RenewableState.RenewNotDue:
+                    return RenewNotDueDataTemplate;
+                case RenewableState.RenewStopped:
+                    return RenewStoppedDataTemplate;
+                default:
+                    return RenewEmptyStateDataTemplate;
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModel;
+using Infrastructure.DataContract.DIS;
+using Microsoft.Practices.Unity;
+
+namespace Pharmacy.Presentation.Views
+{
+    /// <summary>
+    /// Interaction logic for DisIssuesManagementView.xaml
+    /// </summary>
+    public partial class DisIssuesManagementView
+    {
+        public DisIssuesManagementView()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Unity uses this constructor when resolving the view. The parameterless one leaves
+        /// DataContext unset.
+        /// </summary>
+        [InjectionConstructor]
+        public DisIssuesManagementView(DisIssueManagementListDataContract issueManagement)
+        {
+            InitializeComponent();
+            // The override hands this issue list to the view model instead of letting the
+            // container resolve one.
+            DataContext = ViewModelCreator.TryCreate<DisIssueManagementViewModel>(
+                new DependencyOverride<DisIssueManagementListDataContract>(issueManagement)
+            );
+        }
+    }
+}

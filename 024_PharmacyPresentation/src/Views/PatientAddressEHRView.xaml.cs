@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Practices.Unity;
+using Pharmacy.Presentation.Common;
+using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
+using Pharmacy.Presentation.Dialogs;
+
+namespace Pharmacy.Presentation.Views
+{
+    public partial class PatientAddressEHRView
+    {
+        public PatientAddressEHRView()
+        {
+            // No DataContext is set here, so bindings use the one inherited from the host.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace Pharmacy.Presentation.Workflow
+{
+    /// <summary>
+    /// Each member is a separate bit, so a provider can combine several kinds, for example
+    /// MilestoneUpdate | WorkflowCreate is 5.
+    /// </summary>
+    [Flags]
+    public enum SubscriptionType
+    {
+        None = 0,
+        MilestoneUpdate = 1,
+        CollectionItemUpdate = 1 << 1,
+        WorkflowCreate = 1 << 2,
+        WorkflowDelete = 1 << 3,
+        WorkflowRefresh = 1 << 4,
+        WorkflowRefreshNotifications = 1 << 5,
+        /// <summary>
+        /// 64 is the highest bit defined here.
+        /// </summary>
+        PrescriptionServicePersisted = 1 << 6
+    }
+}

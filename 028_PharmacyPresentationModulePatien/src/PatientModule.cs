@@ -1,0 +1,462 @@
+using System.Linq;
+using System.Windows;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Helper;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.Workflow.Client.Interface;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
+using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Controller;
+using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.Views;
+using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.Views;
+
+namespace Pharmacy.Presentation.Module.Patient
+{
+	public class PatientModule : BaseModule
+	{
+		public PatientModule(IUnityContainer container, IRegionManager regionManager)
+			: base(container, regionManager, Resources.Global.ModuleName)
+		{
+		}
+
+		public override void Configure(IUnityContainer container)
+		{
+			RegisterViewModels(container);
+		}
+
+		public override void Configure(IRegionManager regionManager, IUnityContainer container)
+		{
+			// The chained RegisterViewWithRegion calls tie each view type to a region name string.
+			// The same view type can appear under several names, such as
+			// PatientDetailDemographicView, EventsHistoryView, PatientAppointmentsView and
+			// PatientTaskItemsView, and each name is a separate region. A renamed region string
+			// breaks its link to the view without a compile error.
+			regionManager
+				// Patient Detail View
+				.RegisterViewWithRegion<ShellPatientDetailView>("ShellPatientDetailRegion")
+
+				// Header
+				.RegisterViewWithRegion<ShellPatientHeaderDetailView>("ShellPatientHeaderDetailRegion")
+
+				// Save / Cancel Button Bars
+				.RegisterViewWithRegion<PatientSaveCancelButtonBarView>("CommonRibbonRight")
+				.RegisterViewWithRegion<PatientCarePlanNoteSaveCancelButtonBarView>("CommonRibbonRight")
+
+				// Demographic
+				.RegisterViewWithRegion<PatientDetailDemographicView>("PatientDetailRegionDemographic")
+
+				// Clinical Information
+				.RegisterViewWithRegion<PatientClinicalInformationView>("PatientDetailRightRegionClinicalInformation")
+
+				// Scanned Images Browser
+				.RegisterViewWithRegion<PatientScannedImagesBrowserView>("PatientDetailRegionScannedImageBrowser")
+
+				// Coverage
+				.RegisterViewWithRegion<PatientDetailCoverageView>("PatientDetailRightRegionCoverage")
+
+				// Consent
+				.RegisterViewWithRegion<PatientConsentView>("PatientDetailRightRegionConsent")
+
+				// Pregnancy
+				.RegisterViewWithRegion<PregnancyEditorView>("PregnancyRegion")
+
+				// Professional Services
+				.RegisterViewWithRegion<PatientDetailProfessionalsServicesView>("PatientDetailRightRegionProfessional")
+
+				// Disclosure Message Detail
+				.RegisterViewWithRegion<PatientDetailDemographicView>("PatientSearchDetailDisRegion")
+
+				// Merge Patient Parameters
+				.RegisterViewWithRegion<PatientMergeParametersView>("MergePatientParametersRegion")
+
+				// Unmerge Patient Parameters
+				.RegisterViewWithRegion<PatientUnmergeParametersView>("UnmergePatientParametersRegion")
+
+				// Merge Patient Demographics View
+				.RegisterViewWithRegion<PatientMergeDemographicView>("PatientDemographicMergePreviewRegion")
+				.RegisterViewWithRegion<PatientMergeInsuranceCoverageView>("PatientInsuranceCoverageMergePreviewRegion")
+				.RegisterViewWithRegion<PatientMergeClinicalInformationView>("PatientClinicalInfoMergePreviewRegion")
+				.RegisterViewWithRegion<PatientMergeClinicalNotesView>("PatientClinicalNotesMergePreviewRegion")
+				.RegisterViewWithRegion<PatientMergePrescriptionsInformationView>("PatientPrescriptionsInfoMergePreviewRegion")
+				.RegisterViewWithRegion<PatientMergeClinicalServicesInformationView>("PatientClinicalServicesInfoMergePreviewRegion")
+
+				// Profile Simulator "Add Clinical Problem" Modal
+				.RegisterViewWithRegion<PatientProfileSimulatorClinicalProblemEditorView>("ProfileSimulatorAddClinicalProblemRegion")
+
+				// Profile Simulator "Add Medical Condition" Modal
+				.RegisterViewWithRegion<PatientProfileSimulatorClinicalProblemEditorView>("ProfileSimulatorAddMedicalConditionRegion")
+
+				// Dispensing Options, Justifications and Authorizations
+				.RegisterViewWithRegion<DispensingOptionPatientGridView>("PatientDispensingOptions")
+				.RegisterViewWithRegion<PillboxJustificationGridView>("PatientPillBoxJustification")
+				.RegisterViewWithRegion<ChronicServiceJustificationGridView>("PatientChronicServiceJustification")
+				.RegisterViewWithRegion<AuthorizationGridView>("PatientAuthorizations")
+
+				// Discount, Accounts and Payment
+				.RegisterViewWithRegion<PatientDiscountView>("PatientDiscount")
+				.RegisterViewWithRegion<PatientAccountsView>("PatientAccounts")
+				.RegisterViewWithRegion<PatientPaymentCardsView>("PatientPaymentCards")
+				.RegisterViewWithRegion<PatientAutoRefillPreferencesView>("PatientAutoRefillPreferences")
+
+				// Group, Care Provider and Personalization
+				.RegisterViewWithRegion<PatientDetailGroupView>("PatientDetailRightRegionGroup")
+				.RegisterViewWithRegion<PatientDetailCareProviderView>("PatientDetailRightRegionCareProvider")
+				.RegisterViewWithRegion<PatientPersonalizationView>("PatientDetailRightRegionPersonalization")
+				.RegisterViewWithRegion<GroupPatientListView>("GroupPatientListRegion")
+				.RegisterViewWithRegion<PatientCompliancePackOutputsView>("PatientDetailRightRegionCompliancePackOutputs")
+
+				// Appointments
+				.RegisterViewWithRegion<PatientAppointmentsView>("PatientDetailRightRegionAppointments")
+				.RegisterViewWithRegion<PatientAppointmentsView>("PatientCarePlanNoteAppointmentsRegion")
+
+				// Task Items
+				.RegisterViewWithRegion<PatientTaskItemsView>("PatientDetailRightRegionTaskItems")
+				.RegisterViewWithRegion<PatientTaskItemsView>("PatientCarePlanNoteFollowUpRegion")
+
+				// Patient Search in Direct View
+				.RegisterViewWithViewFactory(container, new[]
+				{
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientSearchDis, EnumCanadaProvince.QC, "PatientSearchDisRegion")
+				})
+
+				// Observations
+				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientDetailObservations,
+					IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientDetailRightRegionObservation"))
+
+				// Events History
+				.RegisterViewWithRegion<EventsHistoryView>("PatientDetailRightRegionEventsHistory")
+				.RegisterViewWithRegion<RecentPatientHistoryView>("ShellPatientHistoryRegion")
+
+				// Family Coverage
+				.RegisterViewWithRegion<UpdateFamilyCoverageView>("UpdateFamilyCoverageRegion")
+
+				// Linked Pharmacies
+				.RegisterViewWithRegion<PatientSearchLinkedPharmaciesView>("PatientSearchInLinkedPharmaciesRegion")
+				.RegisterViewWithRegion<PatientDetailDemographicView>("PatientSearchLinkedPharmaciesPatientDetailRegion")
+
+				// Similar Patient View
+				.RegisterViewWithRegion<SimilarPatientView>("SimilarPatientRegion")
+
+				// Patient Sync Demographics View
+				.RegisterViewWithRegion<PatientSyncCompositeView>("PatientSyncCompositeRegion")
+				.RegisterViewWithRegion<PatientSyncDisDemographicView>("PatientSyncDisDemographicRegion")
+				.RegisterViewWithViewFactory(container, new[]
+					{
+						ViewProperties.CreateInstance<PatientSyncDisClinicalInformationViewAB>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.AB, "PatientSyncDisClinicalInformationRegion")
+					}
+					.Union(ViewProperties.CreateInstance<PatientSyncDisClinicalInformationView>(ViewportViews.PatientSyncDisClinicalInformation,
+						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisClinicalInformationRegion"))
+					.Union(new[]
+					{
+						ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.QC, "PatientSyncDisClinicalInformationRegion")
+					})
+					.ToArray())
+
+				// Patient Sync Disclosure Message Detail
+				.RegisterViewWithRegion<PatientSyncDisProfessionalServicesView>("PatientSyncDisProfessionalServicesRegion")
+				.RegisterViewWithRegion<PatientSyncDisNotesView>("PatientSyncDisNotesRegion")
+				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientSyncDisObservationView>(ViewportViews.PatientSyncDisObservation,
+						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisObservationRegion")
+					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisObservation,
+						new[] { EnumCanadaProvince.AB, EnumCanadaProvince.QC }, "PatientSyncDisObservationRegion"))
+					.ToArray())
+				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientSyncDisVaccinationView>(ViewportViews.PatientSyncDisVaccination,
+						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisVaccinationRegion")
+					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisVaccination,
+						new[] { EnumCanadaProvince.AB, EnumCanadaProvince.QC }, "PatientSyncDisVaccinationRegion"))
+					.ToArray())
+				.RegisterViewWithViewFactory(container, new[]
+					{
+						ViewProperties.CreateInstance<PatientSyncDisPrescriptionsView>(ViewportViews.PatientSyncDisPrescriptions, EnumCanadaProvince.AB, "PatientSyncDisPrescriptionsRegion")
+					}
+					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisPrescriptions,
+						IncludeAllProvincesExcept(EnumCanadaProvince.AB), "PatientSyncDisPrescriptionsRegion"))
+					.ToArray())
+				.RegisterViewWithRegion<ConfirmDoCompleteDurAnalysisWithIncompleteEhrView>("MessagesConfirmDoCompleteDurAnalysisWithIncompleteEhrRegion")
+
+				// Patient Detail Incidents Information
+				.RegisterViewWithRegion<PatientIncidentView>("PatientDetailRightRegionIncidents")
+
+				// Patient Documents View
+				.RegisterViewWithRegion<PatientDocumentsView>("PatientDetailRightRegionDocuments")
+
+				// Lab Test
+				.RegisterViewWithRegion<ShellLabTestView>("ShellLabTestRegion")
+				.RegisterViewWithRegion<PatientLabTestListView>("PatientLabTestListRegion")
+				.RegisterViewWithRegion<PatientLabTestDSQView>("PatientLabTestDSQRegion")
+				.RegisterViewWithRegion<PatientLabTestDetailView>("PatientLabTestDetailRegion")
+				.RegisterViewWithRegion<PatientLabTestEditorView>("PatientLabTestRegion")
+				.RegisterViewWithRegion<PatientLabReferenceRangeEditorView>("PatientLabReferenceRangeRegion")
+				.RegisterViewWithRegion<PrintLabResultsParametersView>("PrintLabResultsParametersRegion")
+
+				// Patient Detail Vaccination Information
+				.RegisterViewWithRegion<PatientVaccinationView>("PatientDetailRightRegionVaccination")
+
+				// Patient Care Plan Note
+				.RegisterViewWithRegion<ShellCarePlanNoteView>("ShellCarePlanNoteRegion")
+				.RegisterViewWithRegion<PatientCarePlanNoteListView>("PatientCarePlanNoteListRegion")
+				.RegisterViewWithRegion<PatientCarePlanNoteDetailView>("PatientCarePlanNoteDetailRegion")
+				.RegisterViewWithRegion<PatientCarePlanNoteGroupDetailView>("PatientCarePlanNoteGroupDetailRegion")
+				.RegisterViewWithRegion<PatientCarePlanEditorView>("PatientCarePlanEditorRegion")
+				.RegisterViewWithRegion<PrintCarePlanParametersView>("PrintCarePlanRegion")
+				.RegisterViewWithRegion<CarePlanNoteConfirmDeleteView>("PatientCarePlanNoteConfirmDeleteRegion")
+				.RegisterViewWithRegion<EventsHistoryView>("PatientCarePlanNoteEventsHistoryRegion")
+				.RegisterViewWithRegion<EventsHistoryView>("PatientWorkOrderEventsHistoryRegion")
+				.RegisterViewWithRegion<PatientCarePlanMetadataListView>("PatientCarePlanMetadataListRegion")
+				.RegisterViewWithRegion<CarePlanTemplateManagerView>("CarePlanTemplateManagerRegion")
+
+				//Task Letter View
+				.RegisterViewWithRegion<PatientTaskItemEditorView>("TaskItemEditorRegion")
+				.RegisterViewWithRegion<RecurringTaskItemQuestionView>("RecurringTaskItemQuestionRegion")
+				.RegisterViewWithRegion<SearchReceiptView>("SearchReceiptRegion")
+				.RegisterViewWithRegion<PatientIncidentEditorView>("IncidentEditorRegion")
+
+				//Notification Send View
+				.RegisterViewWithRegion<NotificationSendView>("NotificationSendRegion")
+
+				//Virtual Visit Patient Invitation Confirmation View
+				.RegisterViewWithRegion<VirtualVisitPatientInvitationConfirmationView>("VirtualVisitPatientInvitationConfirmationRegion")
+
+				// Vaccination Form Print Parameters View
+				.RegisterViewWithRegion<PrintVaccinationFormParametersView>("PrintVaccinationFormRegion")
+
+				// Vaccination Form
+				.RegisterViewWithRegion<EditableVaccinationFormView>("EditableVaccinationFormRegion")
+
+				// Add Vaccine Modal
+				.RegisterViewWithRegion<PatientVaccinationEditorViewPopup>("AddVaccineRegion")
+
+				// Global Task Items
+				.RegisterViewWithRegion<PendingUpdatePatientTasksView>("PendingUpdatePatientTasksRegion")
+
+				// Patient Portal Login History
+				.RegisterViewWithRegion<PatientDetailPatientPortalView>("PatientDetailRightRegionPortalHistory")
+
+				// Patient Work Order
+				.RegisterViewWithRegion<ShellWorkOrderView>("ShellWorkOrderRegion")
+				.RegisterViewWithRegion<PatientWorkOrderListView>("PatientWorkOrderListRegion")
+				.RegisterViewWithRegion<PatientWorkOrderDetailView>("PatientWorkOrderDetailRegion")
+
+				// Lab Test
+				.RegisterViewWithRegion<PatientLabTestDSQDetailView>("PatientLabTestDSQDetailRegion")
+
+				// Paper Claim Card
+				.RegisterViewWithRegion<PaperClaimCardTemplateManagerView>("PaperClaimCardTemplateManagerRegion")
+
+				// PreAuthorized Refill List View
+				.RegisterViewWithRegion<PreAuthorizedRefillListView>("PreAuthorizedRefillListRegion")
+
+				// Patient Pharmacy Link New Code
+				.RegisterViewWithRegion<PatientPharmacyLinkNewCodeView>("PatientPharmacyLinkNewCodeRegion")
+
+				// Print Custom Label
+				.RegisterViewWithRegion<PrintCustomLabelView>("PrintCustomLabelRegion")
+
+				// Communication Template
+				.RegisterViewWithRegion<CommunicationTemplateManagerView>("CommunicationTemplateManagerRegion")
+				.RegisterViewWithRegion<CommunicationTemplateEditorView>("CommunicationTemplateEditorRegion")
+
+				/*
+				 * Compliance Pack
+				 */
+				// AskConsent
+				.RegisterViewWithRegion<AskConsentView>("AskConsentRegion")
+
+				// Compliance Pack
+				.RegisterViewWithRegion<ShellCompliancePackView>("ShellCompliancePackRegion")
+				.RegisterViewWithRegion<SignPatientCompliancePackChangesView>("SignPatientCompliancePackChangesRegion")
+				.RegisterViewWithRegion<PatientCompliancePackChangeDiffView>("PatientCompliancePackChangeDiffRegion")
+				.RegisterViewWithRegion<PatientCompliancePackNoteEditorView>("PatientCompliancePackNoteEditorRegion")
+				.RegisterViewWithRegion<CustomizePatientCompliancePackView>("CustomizePatientCompliancePackRegion")
+				.RegisterViewWithRegion<PrintPatientCompliancePackView>("PrintPatientCompliancePackRegion")
+				.RegisterViewWithRegion<PrintPatientCompliancePackPreparationView>("PrintPatientCompliancePackPreparationRegion")
+				.RegisterViewWithRegion<ViewPatientDocumentInformationView>("ViewPatientDocumentInformationViewRegion");
+
+			// ConfigureView runs only after the region chain has been built; the caches are then
+			// warmed last, once every view has been registered.
+			ConfigureView(container);
+			InitializeCache(container);
+
+		}
+
+		/// <summary>
+		/// Resolves the header and clinical information controllers from the container and has them
+		/// load insurance data and the creatinine clearance formula, so these are ready before any
+		/// patient screen is shown.
+		/// </summary>
+		private static void InitializeCache(IUnityContainer container)
+		{
+			var shellPatientHeaderController = container.Resolve<IShellPatientHeaderController>();
+			shellPatientHeaderController.InitializeInsurance();
+			var patientClinicalInformationController = container.Resolve<IPatientClinicalInformationController>();
+			patientClinicalInformationController.InitializeCreatinineClearanceFormula();
+		}
+
+		private static System.Collections.Generic.IEnumerable<EnumCanadaProvince> IncludeAllProvincesExcept(params EnumCanadaProvince[] excludedProvinces)
+		{
+			// Every province except the given ones, and NONE is always excluded too, so a view set
+			// up with this list is never registered for the NONE value. Example: passing AB and QC
+			// excludes AB, QC and NONE.
+			return EnumHelper<EnumCanadaProvince>.GetValuesExcept((excludedProvinces.Concat(new[] { EnumCanadaProvince.NONE })).ToArray());
+		}
+
+		/// <summary>
+		/// Decides whether the patient detail composite view handles the active workflow. A null
+		/// workflow gives false; only the six listed workflow types give true.
+		/// </summary>
+		public bool IsPatientWorkflow(IWorkflowDataContext activeWorkflow)
+		{
+			if (activeWorkflow == null)
+			{
+				return false;
+			}
+
+			switch (activeWorkflow.WorkflowType)
+			{
+				case WorkflowType.PATIENT:
+				case WorkflowType.PATIENT_DEMOGRAPHIC_ONLY:
+				case WorkflowType.REFILL:
+				case WorkflowType.PATIENT_BLOCK:
+				case WorkflowType.COMPLIANCE_PACK:
+				case WorkflowType.COMPLIANCE_PACK_ENTRY:
+					return true;
+
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>
+		/// Decides whether the care plan note composite view handles the active workflow. A null
+		/// workflow gives false; only DATA_ENTRY and DATA_ENTRY_COMPLETE give true.
+		/// </summary>
+		public bool IsCarePlanNoteWorkflow(IWorkflowDataContext activeWorkflow)
+		{
+			if (activeWorkflow == null)
+			{
+				return false;
+			}
+
+			switch (activeWorkflow.WorkflowType)
+			{
+				case WorkflowType.DATA_ENTRY:
+				case WorkflowType.DATA_ENTRY_COMPLETE:
+					return true;
+
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>
+		/// Registers the top level screens that fill the shared "ShellViewportRegion", plus one
+		/// modal view, with the view factory. Each is open to all provinces. ViewContext sets which
+		/// button command group goes with the view, and HasFooter sets whether a footer is shown.
+		/// </summary>
+		public void ConfigureView(IUnityContainer container)
+		{
+			IViewFactory viewFactory = container.Resolve<IViewFactory>();
+
+			#region viewFactory.RegisterView
+
+			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.ShellPatientDetail, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			// Only the patient detail and care plan note composites set IsProcessThisWorkflow, so
+			// only these two are matched to an active workflow by its type.
+			viewPropertyShellPatientDetail.IsProcessThisWorkflow = IsPatientWorkflow;
+			viewPropertyShellPatientDetail.HasFooter = true;
+			viewPropertyShellPatientDetail.ModelViewType = typeof(IPatientDetailCompositeViewModel);
+			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.PatientDetailGroup;
+			viewFactory.RegisterView(true, viewPropertyShellPatientDetail);
+
+			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.ShellPatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyShellPatientSearch.HasFooter = true;
+			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearchGroup;
+			viewFactory.RegisterView(true, viewPropertyShellPatientSearch);
+
+			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PatientPreAuthorizedRefills, ViewProperties.ViewAccessProvinces.All);
+			viewFactory.RegisterModalView(viewPropertyPatientPreAuthorizedRefills);
+			// The pre-authorized refills modal view is registered with a
+			// ContainerControlledLifetimeManager, so the container hands back one shared instance
+			// each time it is resolved.
+			container.RegisterType<PatientPreAuthorizedRefillsView>(new ContainerControlledLifetimeManager());
+
+			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.GlobalTaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyPatientTaskItems.HasFooter = false;
+			viewFactory.RegisterView(true, viewPropertyPatientTaskItems);
+
+			// Despite the variable name, this registers the lab test composite view.
+			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.PatientLabTestComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyInviteMyPatient.HasFooter = true;
+			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.Labtest;
+			viewFactory.RegisterView(true, viewPropertyInviteMyPatient);
+
+			var viewPropertyLabTestsManager = ViewProperties.CreateInstance<LabTestsManagerView>(ViewportViews.LabTestsManager, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			// The lab tests manager has no footer or ViewContext set. It gets an initializer that
+			// passes its viewport parameters to the browser view model, and its window is made
+			// topmost.
+			viewPropertyLabTestsManager.InitializeView = InitializeLabTestsManagerBrowserView;
+			viewPropertyLabTestsManager.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.TopMost;
+			viewFactory.RegisterView(true, viewPropertyLabTestsManager);
+
+			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.PatientCarePlanNoteComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyCarePlanNoteComposite.IsProcessThisWorkflow = IsCarePlanNoteWorkflow;
+			viewPropertyCarePlanNoteComposite.HasFooter = true;
+			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanGroup;
+			viewFactory.RegisterView(true, viewPropertyCarePlanNoteComposite);
+
+			//Global Vaccination Composite
+			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.GlobalVaccinationComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyGlobalVaccinationComposite.HasFooter = true;
+			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.VaccinationGroup;
+			viewFactory.RegisterView(true, viewPropertyGlobalVaccinationComposite);
+
+			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.PatientWorkOrderComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyPatientWorkOrderComposite.HasFooter = true;
+			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrderGroup;
+			viewFactory.RegisterView(true, viewPropertyPatientWorkOrderComposite);
+
+			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.PatientCompliancePackComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			viewPropertyPatientCompliancePackComposite.HasFooter = true;
+			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePackGroup;
+			viewFactory.RegisterView(true, viewPropertyPatientCompliancePackComposite);
+			#endregion
+		}
+
+		/// <summary>
+		///     This method is used to initialize the LabTestsManagerView browser when a parameter is present in the viewport..
+		/// </summary>
+		/// <param name="view">The view to initialize</param>
+		/// <param name="parameterCollection">The parameters being passed to the view</param>
+		private static void InitializeLabTestsManagerBrowserView(object view, ViewParameterCollection parameterCollection)
+		{
+			// Exits without doing anything if the view's DataContext is not a BrowserViewModel.
+			// The direct cast of view to FrameworkElement throws if the view is any other type.
+			if (!(((FrameworkElement) view).DataContext is BrowserViewModel viewModel))
+			{
+				return;
+			}
+
+			//Load the parameters
+			if (parameterCollection["ParameterShowLabTestsManager"] is WebAddress)
+			{
+				// The web address is set only when the parameter holds a WebAddress; any other
+				// value, or a missing one, leaves the view model's address as it was.
+				viewModel.WebAddress = (WebAddress) parameterCollection["ParameterShowLabTestsManager"];
+			}
+
+			var action = parameterCollection["OnCloseAction"] as CloseActionDataContract;
+			// The close action is copied only when the parameter is a CloseActionDataContract and
+			// it has a non-null OnCloseAction, so an action the view model already holds is never
+			// cleared to null.
+			if ((action != null) && (action.OnCloseAction != null))
+			{
+				viewModel.OnCloseAction = action.OnCloseAction;
+			}
+		}
+	}
+}

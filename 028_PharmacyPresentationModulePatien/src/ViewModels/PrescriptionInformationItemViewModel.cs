@@ -1,0 +1,49 @@
+namespace Pharmacy.Presentation.Module.Patient.ViewModels
+{
+	using Infrastructure.DataContract.Formatter;
+	using Pharmacy.DataContract.Prescription;
+
+	public class PrescriptionInformationItemViewModel
+	{
+		#region Fields
+
+		private readonly LastPrescriptionServiceRow _prescriptionService;
+
+		#endregion
+		
+		/// <summary>
+		/// Default constructor
+		/// </summary>
+		public PrescriptionInformationItemViewModel(LastPrescriptionServiceRow prescriptionService)
+		{
+			_prescriptionService = prescriptionService;
+		}
+
+		#region Public Methods & Properties
+
+		public string RxNumber { 
+			get {
+				// Returns an empty string only when the row is null; nested members are read
+				// without null checks.
+				return _prescriptionService == null ? string.Empty : string.Format("Rx {0}", _prescriptionService.Service.PrescriptionSpecific.RxNumber.To8DigitsString());
+			} 
+		}
+
+		public string ProductName { 
+			get {
+				return _prescriptionService == null ? string.Empty : _prescriptionService.Service.Common.ProductName;
+			} 
+		}
+
+		public string ServiceDate
+		{
+			get
+			{
+				// An empty string is shown when the row is null or has no service date; the date
+				// uses the current UI culture.
+				return _prescriptionService == null || !_prescriptionService.Service.PrescriptionServiceSpecific.ServiceDate.HasValue ? string.Empty : _prescriptionService.Service.PrescriptionServiceSpecific.ServiceDate.Value.GetLocalizedDate(System.Globalization.CultureInfo.CurrentUICulture, null);
+			}
+		}
+		#endregion		
+	}
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace Pharmacy.Presentation.Module.Patient.Views
+{
+
+    public partial class PatientDetailObservationsView : UserControl
+    {   
+        /// <summary>
+        /// Layout comes from the matching XAML, which InitializeComponent loads.
+        /// </summary>
+        public PatientDetailObservationsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

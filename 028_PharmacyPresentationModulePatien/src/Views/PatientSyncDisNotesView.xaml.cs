@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Pharmacy.Presentation.Module.Patient.Views
+{
+    public partial class PatientSyncDisNotesView : UserControl
+    {
+        /// <summary>
+        /// Layout comes from the matching XAML, which InitializeComponent loads.
+        /// </summary>
+        public PatientSyncDisNotesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,46 @@
+#region Using
+using System.ComponentModel.Composition;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Media3D;
+
+using EO.WebBrowser;
+using EO.WebBrowser.DOM;
+
+using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Unity;
+
+using Pharmacy.Common;
+using Pharmacy.Contracts;
+using Pharmacy.DataContract;
+using Pharmacy.DataContract.Messages;
+using Pharmacy.Facade.Proxy;
+using Pharmacy.ModuleCommon;
+using Pharmacy.Presentation;
+using Pharmacy.Presentation.Interactivity;
+using Pharmacy.Presentation.Module.Prescription.ViewModels;
+using Pharmacy.Presentation.Module.Prescription.Views;
+
+using Xceed.Wpf.Toolkit;
+using Pharmacy.Presentation.Views;
+
+# endregion Using
+
+namespace Pharmacy.Presentation.Module.Prescription.Views
+{
+    public partial class PrescriptionAdminServDetailView : UserControl
+    {
+        /// <summary>
+        /// Code-behind for the prescription detail of an administrative service; dates, attribute
+        /// and related prescriptions all come from the XAML.
+        /// </summary>
+        public PrescriptionAdminServDetailView()
+        {
+            // Creates the date pickers, combo box and related-item list; their fields are null
+            // before this call.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Pharmacy.Presentation.Module.Prescription.Views
+{
+    using System.Windows.Controls;
+
+    public partial class PrescriptionIndicationView : UserControl
+    {
+        /// <summary>
+        /// Markup alone defines the layout; this code-behind only loads it.
+        /// </summary>
+        public PrescriptionIndicationView()
+        {
+            // Loads the XAML; named elements stay null until this runs.
+            this.InitializeComponent();
+        }
+    }
+}

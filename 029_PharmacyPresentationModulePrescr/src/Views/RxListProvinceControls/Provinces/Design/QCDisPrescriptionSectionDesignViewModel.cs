@@ -1,0 +1,104 @@
+#region
+
+using System;
+using Infrastructure.Common.Timezone;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Helper;
+using Infrastructure.Proxy.Service;
+using Infrastructure.WPF.Helpers;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.Common.ExtensionMethod;
+using Pharmacy.DataContract.Note;
+using Pharmacy.DataContract.Prescription.Enum;
+using Pharmacy.Module.Prescription.Common.ExtensionMethods;
+using Pharmacy.Presentation.Event.Note.Event;
+using Pharmacy.Presentation.Module.Prescription.Converter;
+using Pharmacy.Presentation.Module.Prescription.Events;
+using Pharmacy.Presentation.Module.Prescription.Views.RxEdit.Prescription;
+using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewModel.Resources;
+using Pharmacy.Presentation.ViewModelService;
+
+#endregion
+
+namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls.Provinces.Design
+{
+    /// <summary>
+    /// Quebec sample data for the designer section; the section starts hidden, unlike the other
+    /// samples.
+    /// </summary>
+    public class QCDisPrescriptionSectionDesignViewModel : BaseViewModel
+    {
+        public bool DisPrescriptionSectionVisibility { get; set; }
+        public string RxDisNumber { get; set; }
+        public string PreviousRxDisNumber { get; set; }
+        public bool IsDisPreviousNumberVisible { get; set; }
+        public bool IsDisActivated { get; set; }
+        public bool IsNotDisRx { get; set; }
+        public float? PrescribedQty { get; set; }
+        public string Sig { get; set; }
+        public DateTime? PickupDate { get; set; }
+        public DateTime? WrittenDate { get; set; }
+        public string TxNumberPadded { get; set; }
+        public DelegateCommand ShowNotesCommand { get; set; }
+
+        public string DisDurStatus
+        {
+            // With 2 issues and 1 managed this yields "2 <issues text>/ 1 <managed text>".
+            get { return FormatDisIssueStatus(2, 1); }
+        }
+
+        /// <summary>
+        /// A zero issue count shows the no-issue text and ignores the managed count.
+        /// </summary>
+        private static string FormatDisIssueStatus(int disNoIssue, int disNoIssueManaged)
+        {
+            if (disNoIssue != 0)
+            {
+                return string.Format("{0} {1}/ {2} {3}"
+                    , disNoIssue, Resources.Global.DisDurIssues
+                    , disNoIssueManaged, Resources.Global.DisIssueManaged);
+            }
+            return Resources.Global.DisDurNoIssue;
+        }
+
+        public string DisDispenseState
+        {
+            // Always the localized text of the dispensing-active status, whatever else is set.
+            get { return EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(DisPrescriptionActionStatus.DispensingActive, null); }
+        }
+
+        public string DisAuthority
+        {
+            get { return string.Format("{0} - {1}", ViewModel.Resources.ServiceTreeItemViewModel.DisAuthorityDorvafen, ViewModel.Resources.ServiceTreeItemViewModel.LocationAssigned_Text); }
+        }
+
+        /// <summary>
+        /// The setter is private, so only the constructor gives it a value.
+        /// </summary>
+        public float? RemainingQty { get; private set; }
+
+        public string DisPrescriptionType
+        {
+            // Always the localized prescription type for the fixed "PIN" code.
+            get { return PrescriptionTypeConverter.GetLocalizeText("PIN"); }
+        }
+        public bool IsSelected { get; set; }
+
+        public QCDisPrescriptionSectionDesignViewModel()
+        {
+            // Kept false so the designer previews this section hidden.
+            DisPrescriptionSectionVisibility = false;
+            IsDisPreviousNumberVisible = true;
+            IsDisActivated = true;
+            RxDisNumber = "A0000V359";
+            PreviousRxDisNumber = "12";
+            PrescribedQty = 5;
+            Sig = "PRENEZ 1 COMPRIME 2 FOIS PAR JOUR AUX 12 HEURES";
+            PickupDate = DateTime.Now;
+            WrittenDate = DateTime.Now;
+            RemainingQty = 3;
+            TxNumberPadded = "0004FGH";
+        }
+    }
+}

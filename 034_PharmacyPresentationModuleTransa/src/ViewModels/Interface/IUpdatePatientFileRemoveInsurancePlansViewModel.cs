@@ -1,0 +1,21 @@
+using Pharmacy.Presentation.Container.Interface;
+using System;
+using System.Collections.Generic;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.TaskItem;
+
+namespace Pharmacy.Presentation.Module.Transaction.ViewModels.Interface
+{
+    /// <summary>
+    /// Wizard step for removing insurance plans from the patient, chosen from the coverage plan
+    /// list.
+    /// </summary>
+    public interface IUpdatePatientFileRemoveInsurancePlansViewModel : IUpdatePatientFileBaseViewModel
+    {
+        Action MustShowNoChangeSelectedWarningChanged { get; set; }
+        
+        void LoadData(PatientDataContract patient, List<TaskItemPayloadCoveragePlanDataContract> coveragePlanList);
+
+        void ClearAll();
+    }
+}

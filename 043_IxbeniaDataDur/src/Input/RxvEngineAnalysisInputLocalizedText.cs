@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace Ixbenia.Data.Dur.Input
+{
+    /// <summary>
+    /// French and English variants, each optional.
+    /// </summary>
+    public class RxvEngineAnalysisInputLocalizedText
+    {
+        [JsonProperty("fr", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
+        public string Fr { get; set; }
+        [JsonProperty("en", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
+        public string En { get; set; }
+    }
+}
