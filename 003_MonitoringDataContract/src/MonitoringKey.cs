@@ -10,12 +10,12 @@ public enum MonitoringKey
     /// <summary>
     /// count threads for a given process id 
     /// </summary>
-    ProcessThread,
+    Threads,
 
     /// <summary>
     /// count cpu for a given process id 
     /// </summary>
-    ProcessCpu,
+    CpuTime,
 
     /// <summary>
     /// name of the application running. Ported from WP (no obvious use for WKS)
@@ -74,47 +74,47 @@ public enum MonitoringKey
     /// <summary>
     /// If the server is the master
     /// </summary>
-    CacheMaster,
+    RedisMasterAddress,
 
     /// <summary>
     /// Number of slaves used
     /// </summary>
-    CacheSlaves,
+    RedisSlaveAddress,
 
     /// <summary>
     /// Version of Redis server
     /// </summary>
-    CacheVersion,
+    RedisVersion,
 
     /// <summary>
     /// Duration since Redis was started
     /// </summary>
-    CacheUptime,
+    RedisUptimeDays,
 
     /// <summary>
     /// Redis Memory usage
     /// </summary>
-    CacheMemory,
+    RedisUsedMemory,
 
     /// <summary>
     /// Redis Peak memory usage
     /// </summary>
-    CachePeakMemory,
+    RedisUsedMemoryPeak,
 
     /// <summary>
     /// Number of Key is Redis
     /// </summary>
-    CacheNbKey,
+    RedisKeys,
 
     /// <summary>
     /// Number of Expired data in Redis
     /// </summary>
-    CacheNbExpired,
+    RedisExpires,
 
     /// <summary>
     /// The members from here to CouncilLeaders carry no description in this file.
     /// </summary>
-    CacheNbCommand,
+    RedisTotalCommands,
 
     CacheNbHit,
 

@@ -52,13 +52,13 @@ internal static class Fnc_InfraAssystNotes
 
 			// An empty PRG variable is reported as "NOTSET" so the id field sent to the services
 			// is never blank.
-			GSNotesIDName = Environment.GetEnvironmentVariable("PRG").ToUpper();
+			GSNotesIDName = (Environment.GetEnvironmentVariable("PRG") ?? "").ToUpper();
 			if (Operators.CompareString(GSNotesIDName, "", false) == 0)
 			{
 				GSNotesIDName = "NOTSET";
 			} // End If GSNotesIDName = ""
 
-			GSNotesUserName = Environment.GetEnvironmentVariable("USERNAME").ToUpper();
+			GSNotesUserName = (Environment.GetEnvironmentVariable("USERNAME") ?? "").ToUpper();
 			if (Operators.CompareString(GSNotesUserName, "", false) == 0)
 			{
 				GSNotesUserName = Environment.UserName.ToString();
@@ -75,7 +75,7 @@ internal static class Fnc_InfraAssystNotes
 			// choose between the per-user and the system INI path.
 			GSNotesGuid = GetAssystNotesuuid();
 
-			GSNotesComputerName = Environment.GetEnvironmentVariable("COMPUTERNAME").ToUpper();
+			GSNotesComputerName = (Environment.GetEnvironmentVariable("COMPUTERNAME") ?? "").ToUpper();
 			if (Operators.CompareString(GSNotesComputerName, "", false) == 0)
 			{
 				GSNotesComputerName = Environment.MachineName.ToString();

@@ -22,7 +22,8 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Common.Configuration;
 using Infrastructure.Common.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Infrastructure.Client
 {
@@ -142,6 +143,7 @@ namespace Infrastructure.Client
             // Signalled before stopping so a start that has not yet begun sees the event and
             // returns at once.
             this._serviceTerminatedEvent.Set();
+            this.WaitServiceThreadsEnd();
 
             StopAgentService(true);
         }

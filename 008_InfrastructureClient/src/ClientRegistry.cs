@@ -1,6 +1,7 @@
 namespace Infrastructure.Client
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using UnityConfiguration;
     using Notification;
     using Notification.SignalR;

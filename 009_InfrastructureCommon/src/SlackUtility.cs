@@ -70,7 +70,7 @@ namespace Infrastructure.Common
                 // Sends the request; the response content is not read.
                 var response = wr.GetResponse();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Will cause process to halt if we don't catch this, for example if slack is down
                 Console.WriteLine(ex);

@@ -5,7 +5,7 @@ namespace Infrastructure.Common
     using Infrastructure.Common.Thread;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections;
     using System.Globalization;
@@ -60,7 +60,7 @@ namespace Infrastructure.Common
         /// <param name="onCompleteCallback">The oncomplete callback.</param>
         /// <param name="onExceptionCallback">The onexception callback.</param>
         /// <returns>An arraylist integrated with current state.</returns>
-        private static object CreateObjectState<TParam, TResult>(Func<TParam, TResult> function, TParam param, Action<Task> onCompleteCallback, Action<Exception> onExceptionCallback) where TParam : TaskParameter
+        private static object CreateObjectState<TParam, TResult>(Func<TParam, TResult> function, TParam param, Action<Task> onCompleteCallback, Action<System.Exception> onExceptionCallback) where TParam : TaskParameter
         {
             // The order of these four entries is the contract read by GetParameters and
             // GetParameter; changing it breaks every reader.
@@ -77,7 +77,7 @@ namespace Infrastructure.Common
         /// <param name="param">The parameter.</param>
         /// <param name="onExceptionCallback">The onexception callback.</param>
         /// <param name="onComplete">The oncomplete.</param>
-        private static void GetParameters<TParam, TResult>(object objectState, out Func<TParam, TResult> function, out TParam param, out Action<Exception> onExceptionCallback, out Action<Task> onComplete) where TParam : TaskParameter
+        private static void GetParameters<TParam, TResult>(object objectState, out Func<TParam, TResult> function, out TParam param, out Action<System.Exception> onExceptionCallback, out Action<Task> onComplete) where TParam : TaskParameter
         {
             function = null;
             param = default(TParam);
@@ -95,7 +95,7 @@ namespace Infrastructure.Common
             // entry surfaces later as a null reference when the value is used.
             param = arGeneral[1] as TParam;
             onComplete = arGeneral[2] as Action<Task>;
-            onExceptionCallback = arGeneral[3] as Action<Exception>;
+            onExceptionCallback = arGeneral[3] as Action<System.Exception>;
         }
 
         #endregion Private methods
@@ -185,11 +185,11 @@ namespace Infrastructure.Common
                 var cultureToRecover = BackupCultureOnCurrentThread();
                 try
                 {
-                    SecurityContext.AssignSecurityInstance(instance: securityContextInstance);
+                    SecurityContext.AssignSecurityInstance(securityContextInstance);
                     var result = action.Invoke(objState);
                     return result;
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     // The exception is logged and swallowed, so the task completes with
                     // default(TResult) and never faults; the completion callback below still fires
@@ -319,7 +319,7 @@ namespace Infrastructure.Common
         /// <param name="onExceptionCallback">The <see cref="Action{TParam}"/> on exception occurs.</param>
         /// <param name="onCompleteCallback">The <see cref="Action{TParam}"/> on task completes.</param>
         /// <returns><see cref="Task{TParam}"/> task.</returns>
-        public static Task<bool> StartNew<TParam>(Action<TParam> action, TParam param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null) where TParam : TaskParameter
+        public static Task<bool> StartNew<TParam>(Action<TParam> action, TParam param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<System.Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null) where TParam : TaskParameter
         {
             var function = new Func<TParam, bool>((TParam prm) =>
             {
@@ -329,7 +329,7 @@ namespace Infrastructure.Common
             return StartNew(function, param, cancellationToken, options, taskScheduler, onExceptionCallback, onCompleteCallback);
         }
 
-        public static Task<bool> StartNewWithNoContext(Action action, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null)
+        public static Task<bool> StartNewWithNoContext(Action action, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<System.Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null)
         {
             var function = new Func<object, bool>((object prm) =>
             {
@@ -340,7 +340,7 @@ namespace Infrastructure.Common
             return StartNewWithNoContext(function: function, param: new object(), cancellationToken: cancellationToken, options: options, taskScheduler: taskScheduler, onExceptionCallback: onExceptionCallback, onCompleteCallback: onCompleteCallback);
         }
 
-        public static Task<TResult> StartNewWithNoContext<TResult>(Func<object, TResult> function, object param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null)
+        public static Task<TResult> StartNewWithNoContext<TResult>(Func<object, TResult> function, object param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<System.Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null)
         {
             taskScheduler = taskScheduler ?? DefaultTaskScheduler;
             // A null token becomes CancellationToken.None, so the work cannot be cancelled.
@@ -366,7 +366,7 @@ namespace Infrastructure.Common
                 }, innerCancellationToken, TaskContinuationOptions.None, taskScheduler);
         }
 
-        public static Task<TResult> StartNew<TResult, TParam>(Func<TParam, TResult> function, TParam param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null) where TParam : TaskParameter
+        public static Task<TResult> StartNew<TResult, TParam>(Func<TParam, TResult> function, TParam param, CancellationToken? cancellationToken = null, TaskCreationOptions options = TaskCreationOptions.None, TaskScheduler taskScheduler = null, Action<System.Exception> onExceptionCallback = null, Action<Task> onCompleteCallback = null) where TParam : TaskParameter
         {
             // The callbacks are stored in the task state instead of being captured, so the
             // continuations read them back through GetParameters together with the security
@@ -410,7 +410,7 @@ namespace Infrastructure.Common
                 // GetParameters leaves everything null when the state is not a populated
                 // ArrayList, so a call with foreign state fails at the next line on param rather
                 // than running with no security context.
-                GetParameters(objectState, out System.Func<TParam, TResult> function, out TParam param, out Action<Exception> onExceptionCallback, out Action<Task> onComplete);
+                GetParameters(objectState, out System.Func<TParam, TResult> function, out TParam param, out Action<System.Exception> onExceptionCallback, out Action<Task> onComplete);
 
                 // The security instance is assigned before the culture is set because
                 // SetCultureOnCurrentThread reads the culture from SecurityContext.Current.
@@ -475,7 +475,7 @@ namespace Infrastructure.Common
             // The continuation runs after StartWithContext has cleared the security instance, so
             // the stored instance is assigned again to give the exception callback the caller's
             // identity.
-            GetParameters(primaryTask.AsyncState, out System.Func<TParam, TResult> function, out TParam param, out Action<Exception> onExceptionCallback, out Action<Task> onComplete);
+            GetParameters(primaryTask.AsyncState, out System.Func<TParam, TResult> function, out TParam param, out Action<System.Exception> onExceptionCallback, out Action<Task> onComplete);
             SecurityContext.AssignSecurityInstance(param.SecurityContextInstance);
 
             try
@@ -497,7 +497,7 @@ namespace Infrastructure.Common
         /// <param name="primaryTask">The primary task.</param>
         /// <param name="onExcptCallback">The callback invoked when the task has an exception.</param>
         /// <returns><see cref="Task{TResult}"/> a task that that is reference to the primaryTask when the exception ocurred.</returns>
-        private static Task<TResult> ManageException<TResult>(Task<TResult> primaryTask, Action<Exception> onExcptCallback)
+        private static Task<TResult> ManageException<TResult>(Task<TResult> primaryTask, Action<System.Exception> onExcptCallback)
         {
             if (primaryTask.Exception != null)
             {
@@ -550,7 +550,7 @@ namespace Infrastructure.Common
             // exceptionTask.Result is the primary task returned by ManageException; reading it
             // waits on nothing because the continuation only runs after that stage has finished.
             var completedTask = exceptionTask.Result;
-            GetParameters(completedTask.AsyncState, out System.Func<TParam, TResult> function, out TParam param, out Action<Exception> onExceptionCallback, out Action<Task> onComplete);
+            GetParameters(completedTask.AsyncState, out System.Func<TParam, TResult> function, out TParam param, out Action<System.Exception> onExceptionCallback, out Action<Task> onComplete);
             SecurityContext.AssignSecurityInstance(param.SecurityContextInstance);
 
             try
@@ -627,7 +627,7 @@ namespace Infrastructure.Common
                 // Each fault is logged and the method returns normally, so callers see no
                 // exception. A cancelled task shows up here as a TaskCanceledException and is
                 // logged the same way.
-                foreach (Exception excp in aggregativeExcp.InnerExceptions)
+                foreach (System.Exception excp in aggregativeExcp.InnerExceptions)
                 {
                     GlobalContainer.Unity.Resolve<IApplicationLogger>().LogError(ex: excp, errorCode: Infrastructure.DataContract.Enum.ErrorCode.SYSTEM_ERROR);
                 }

@@ -232,7 +232,7 @@ public abstract class TaskProgressionManager : ITaskProgressionPersistence
     /// </summary>
     /// <param name="e">The exception.</param>
     /// <returns>A formated message from the exception.</returns>
-    public string FormatExceptionMessage(Exception e)
+    public string FormatExceptionMessage(System.Exception e)
     {
         var msg = string.Empty;
         // Validation faults are reported as their messages joined by carriage returns, with no
@@ -312,7 +312,7 @@ public abstract class TaskProgressionManager : ITaskProgressionPersistence
         CreateDetail(taskProgressionDetail);
     }
 
-    public void Log(Exception exception, string sourceName, TaskProgressionDetailType taskProgressionDetailType,
+    public void Log(System.Exception exception, string sourceName, TaskProgressionDetailType taskProgressionDetailType,
         string data = "")
     {
         Log(FormatExceptionMessage(exception), sourceName, taskProgressionDetailType, data);

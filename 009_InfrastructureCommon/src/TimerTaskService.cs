@@ -64,7 +64,7 @@ public abstract class TimerTaskService : IStartStop, IExceptionHandlerDelegate
                 myTimerState.TimerReference.Dispose();
             }
         }
-        catch (Exception ex)
+        catch (System.Exception ex)
         {
             // Overlapping callbacks can fail at the same time. The lock lets only the first one
             // restart the timer, and the others return without reporting anything.
@@ -103,11 +103,11 @@ public abstract class TimerTaskService : IStartStop, IExceptionHandlerDelegate
              interval > 0;
              interval--)
         {
-            Thread.Sleep(MinimumMillisecondsTimeout);
+            System.Threading.Thread.Sleep(MinimumMillisecondsTimeout);
         }
     }
 
-    protected void ManageException(Exception exception, ErrorCode errorCode)
+    protected void ManageException(System.Exception exception, ErrorCode errorCode)
     {
         ExceptionHandler?.Invoke(this,
             new ExceptionEventHandlerArgs(ExceptionHelper.Flatten(exception), errorCode));

@@ -6,7 +6,8 @@ using System.Linq;
 using System.Security;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.Configuration;
 using Microsoft.Practices.Unity.InterceptionExtension;
 
@@ -29,7 +30,7 @@ public static class UnityExtensions
     {
         if (lifetimeManager != null)
         {
-            container.RegisterType<TRegister>(lifetimeManager);
+            container.RegisterType<TRegister>((ITypeLifetimeManager)lifetimeManager);
         }
         else
         {
@@ -126,7 +127,7 @@ public static class UnityExtensions
     {
         // Interception is attached to TType, the concrete type, because virtual method
         // interception subclasses the implementation and not the interface.
-        container.RegisterType<TInterface, TType>(lifetimeManager).Configure<Interception>().SetDefaultInterceptorFor<TType>(new VirtualMethodInterceptor());
+        container.RegisterType<TInterface, TType>((ITypeLifetimeManager)lifetimeManager).Configure<Interception>().SetDefaultInterceptorFor<TType>(new VirtualMethodInterceptor());
     }
 
     /// <summary>

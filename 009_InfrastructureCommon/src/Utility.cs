@@ -94,7 +94,7 @@ public static class Utility
     /// <returns></returns>
     public static string GetErrorString(eErrorCodes code)
     {
-        return GetErrorString(code, Thread.CurrentThread.CurrentUICulture);
+        return GetErrorString(code, System.Threading.Thread.CurrentThread.CurrentUICulture);
     }
     
     /// <summary>
@@ -141,7 +141,7 @@ public static class Utility
     /// </summary>
     /// <param name="exception">The exception.</param>
     /// <returns>The FaultException</returns>
-    public static FaultException GetServiceFault(Exception exception)
+    public static FaultException GetServiceFault(System.Exception exception)
     {
         // Only the exception itself and its immediate inner exception are checked; anything deeper
         // is not found and the result is null.
@@ -154,7 +154,7 @@ public static class Utility
     /// </summary>
     /// <param name="exception">The exception.</param>
     /// <returns>The Exception Detail</returns>
-    public static ExceptionDetail GetExceptionDetail(Exception exception)
+    public static ExceptionDetail GetExceptionDetail(System.Exception exception)
     {
         // Checks the exception first and then one inner level, and returns null when neither holds
         // an ExceptionDetail fault.

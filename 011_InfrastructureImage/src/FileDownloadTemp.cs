@@ -27,7 +27,7 @@ namespace Infrastructure.Image
         {
             var response = FileService.ReadFileData(new ReadFileDataMessageContract {UniqueId = uniqueId});
             FileStatus status = response.FileTransfertInfoDataContract.Status;
-            if (status != FileStatus.OK)
+            if (status != FileStatus.Exists)
                 return;
 
             // The caller owns the returned temporary file and is responsible for deleting it.

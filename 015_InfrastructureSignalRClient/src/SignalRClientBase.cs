@@ -254,11 +254,20 @@ namespace Infrastructure.SignalRClient
                 InternalDisconnect(requested);
             }
         }
+
+        /// <summary>
+        /// Closes on the caller's request, so no automatic reconnect follows.
+        /// </summary>
+        public virtual void Disconnect()
+        {
+            Disconnect(true);
+        }
+
         /// <summary>
         /// Handlers are removed before Stop so the Closed event from this stop does not start an
         /// automatic reconnect.
         /// </summary>
-        private void InternalDisconnect(bool requested)
+        protected void InternalDisconnect(bool requested = false)
         {
             _disconnectionRequest = requested;
             if (_hubConnection != null)

@@ -9,7 +9,7 @@ namespace Infrastructure.SignalRClient
         Send,
         Subscribe,
         SubscribeMultiple,
-        UnSubscribe,
+        Unsubscribe,
         UnsubscribeMultiple,
         Ping,
         RequestProviderStatus,

@@ -10,7 +10,7 @@ namespace Pharmacy.RichDocument
         /// <summary>
         /// Returns the input bytes unchanged when no page renders as blank.
         /// </summary>
-        public static byte[] RemoveAllBlankPages(byte[] pdfDocument)
+        public static byte[] RemoveAllBlankPages(this byte[] pdfDocument)
         {
             using (MemoryStream memoryStream = new MemoryStream(pdfDocument))
             {

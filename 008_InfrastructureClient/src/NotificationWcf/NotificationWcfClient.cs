@@ -6,11 +6,12 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common;
 using Infrastructure.Common.Context;
 using Infrastructure.Common.Properties;
+using Infrastructure.Common.Security;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Client.NotificationWcf
 {
@@ -141,7 +142,7 @@ namespace Infrastructure.Client.NotificationWcf
         {
             string token = null;
             var username = Settings.Default.InternalServiceUser;
-            var pwd = PasswordEncrypter.Decrypt(Settings.Default.InternalServicePwd);
+            var pwd = StrongPasswordEncrypter.Decrypt(Settings.Default.InternalServicePwd);
 
             ServerWindowsServiceCredentialHelper.InstantLogon(username, pwd, 1,
                 () => token = SecurityContext.Current.UserContext.CompressedToken

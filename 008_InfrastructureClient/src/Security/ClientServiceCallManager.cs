@@ -14,7 +14,7 @@ namespace Infrastructure.Client.Security
     using DataContract.Common;
     using DataContract.Error;
     using DataContract.Internationalization;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public class ClientServiceCallManager : ServiceCallManagerBase
     {

@@ -150,7 +150,7 @@ namespace Infrastructure.Client.Security
                 {
                     Username = string.Format("{0}|{1}", CurrentCredentials.Username,
                         CurrentCredentials.WorkstationUid.ToString("N").ToUpper()),
-                    Password = PasswordEncrypter.Decrypt(CurrentCredentials.Password)
+                    Password = StrongPasswordEncrypter.Decrypt(CurrentCredentials.Password)
                 };
             
             IUserContext currentContext;
@@ -208,6 +208,11 @@ namespace Infrastructure.Client.Security
             // The wrapper is cached until the context changes, so every call returns the same
             // CredentialToken for the same token.
             return _credentialToken != null ? _credentialToken : (_credentialToken = new CredentialToken { Token = Current.Token });
+        }
+
+        public string GetCompressedToken()
+        {
+            return Current == null ? null : Current.CompressedToken;
         }
 
         /// <summary>

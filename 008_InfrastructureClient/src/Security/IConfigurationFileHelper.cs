@@ -1,6 +1,6 @@
 using Infrastructure.Common;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Client.Security
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Infrastructure.Common;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Client.Security
 {

@@ -8,7 +8,7 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Data;
 using Infrastructure.DataContract.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 
 namespace Infrastructure.Client.Security

@@ -224,6 +224,12 @@ namespace Infrastructure.Client.Security
                          (_credentialToken = new CredentialToken {Token = userContext.Token});
         }
 
+        public string GetCompressedToken()
+        {
+            var userContext = Current;
+            return userContext == null ? null : userContext.CompressedToken;
+        }
+
         public void Renew(IEnumerable<System.IdentityModel.Protocols.WSTrust.ContextItem> additionnalContextItems)
         {
         }

@@ -44,7 +44,7 @@ namespace Infrastructure.Common.AsyncTask
         {
             // ScheduleNext runs as the continuation, so the chain carries on after each unit
             // finishes or fails.
-            TaskManager.StartNew(SingleUnit, new TaskParameter(), continuationAction: ScheduleNext);
+            TaskManager.StartNew(SingleUnit, new TaskParameter(), onCompleteCallback: ScheduleNext);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.ServiceModel;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Claims;
-using Infrastructure.DataContract.Clinical;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Data;
 using Infrastructure.DataContract.Enum;

@@ -1,4 +1,5 @@
 using Infrastructure.Common.Interfaces;
+using Infrastructure.DataContract;
 using System.ServiceModel;
 using SecurityContextHolder = Infrastructure.Common.Context.SecurityContextHolder;
 

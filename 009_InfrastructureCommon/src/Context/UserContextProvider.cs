@@ -14,7 +14,7 @@ using Infrastructure.Common.Constant;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Internationalization;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 
@@ -54,9 +54,9 @@ namespace Infrastructure.Common.Context
         /// </summary>
         private static IIdentity GetIdentityFromHttpContext()
         {
-            if (HttpContext.Current != null && HttpContext.Current.User != null && HttpContext.Current.User.Identity.IsAuthenticated)
+            if (System.Web.HttpContext.Current != null && System.Web.HttpContext.Current.User != null && System.Web.HttpContext.Current.User.Identity.IsAuthenticated)
             {
-                return HttpContext.Current.User.Identity;
+                return System.Web.HttpContext.Current.User.Identity;
             }
             return null;
         }
@@ -169,9 +169,9 @@ namespace Infrastructure.Common.Context
         /// </summary>
         private static IIdentity GetIdentityFromCurrentThread()
         {
-            if (Thread.CurrentPrincipal != null)
+            if (System.Threading.Thread.CurrentPrincipal != null)
             {
-                return Thread.CurrentPrincipal.Identity;
+                return System.Threading.Thread.CurrentPrincipal.Identity;
             }
             return new GenericIdentity(string.Empty);
         }

@@ -4,12 +4,6 @@ using global::System.ServiceModel.Channels;
 
 namespace Infrastructure.Common.CustomBinding
 {
-	public enum BindingType
-	{
-		UserName,
-		Saml
-	}
-
 	/// <summary>
 	/// Security is applied at the message layer over a transport chosen by SecurityMode, so a plain
 	/// http transport can sit behind an SSL-terminating server.

@@ -6,6 +6,8 @@ namespace Infrastructure.Common.Enums
     public enum SecurityChannelType
     {
         UsernameSecurityService,              // Username <-> gateway Channel (Bridefen SecurityService)
-        IssuedTokenSecurityService            // Issued Token <-> gateway Channel (Client Generated)  with (Bridefen SecurityService)
+        IssuedTokenSecurityService,           // Issued Token <-> gateway Channel (Client Generated)  with (Bridefen SecurityService)
+        MixedCertificate,                     // Username over a certificate-secured message channel (client token handlers)
+        NoSecurity                            // No message security (session token validation)
     }
 }

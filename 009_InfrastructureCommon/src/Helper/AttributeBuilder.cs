@@ -9,6 +9,7 @@ using Infrastructure.DataContract.Interface;
 
 namespace Infrastructure.Common.Helper
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Walks an object graph and collects tag/value pairs from properties marked with TAttribute.
     /// </summary>

@@ -24,7 +24,7 @@ namespace Infrastructure.Common.Helpers
 			if (certificate != null)
 			{
 				var cert = new X509Certificate2();
-				cert.Import(Convert.FromBase64String(certificate), decryptedPassword, storageFlags);
+				cert = new X509Certificate2(Convert.FromBase64String(certificate), decryptedPassword, storageFlags);
 				return cert;
 			}
 

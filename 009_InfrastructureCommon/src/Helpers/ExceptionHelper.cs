@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.TorsaTro.Proxy;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Common.Helpers
 {

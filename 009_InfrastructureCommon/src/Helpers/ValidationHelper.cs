@@ -24,7 +24,7 @@ namespace Infrastructure.Common.Helpers
         {
             // Uses the current thread's UI culture, so the language follows whatever culture the
             // request thread carries at the time of the call.
-            return GetLocalizedValidationMessage(Thread.CurrentThread.CurrentUICulture, validationResult);
+            return GetLocalizedValidationMessage(System.Threading.Thread.CurrentThread.CurrentUICulture, validationResult);
         }
 
         public List<LocalizedValidationResult> GetLocalizedValidationMessages(IEnumerable<ValidationResult> validationResults, CultureInfo cultureInfo)

@@ -15,5 +15,20 @@ namespace Infrastructure.Common.Interfaces
         /// <param name="subjectName">Name of the subject.</param>
         /// <returns></returns>
         X509Certificate2 ReadCertificate(string storeName, StoreLocation storeLocation, string subjectName);
+
+        /// <summary>
+        /// Hashes the text with SHA-1.
+        /// </summary>
+        string HashUsingSHA1(string text);
+
+        /// <summary>
+        /// Encrypts the text with TripleDES, with the key and IV given as text.
+        /// </summary>
+        string EncryptUsingTripleDes(string text, string key, string iv);
+
+        /// <summary>
+        /// Decrypts a text encrypted by EncryptUsingTripleDes with the same key and IV.
+        /// </summary>
+        string DecryptUsingTripleDes(string text, string key, string iv);
     }
 }

@@ -41,7 +41,7 @@ namespace Infrastructure.Common.Interfaces
         /// The data argument is optional and defaults to an empty string.
         /// </summary>
         void Log(string message, string sourceName, TaskProgressionDetailType taskProgressionDetailType, string data = "");
-        void Log(Exception exception, string sourceName, TaskProgressionDetailType taskProgressionDetailType, string data = "");
+        void Log(System.Exception exception, string sourceName, TaskProgressionDetailType taskProgressionDetailType, string data = "");
         TaskProgressionDataContract TaskProgressionDataContract { get; set; }
         int ErrorCount { get; set; }
         int CurrentStep { get; set; }

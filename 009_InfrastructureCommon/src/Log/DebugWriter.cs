@@ -8,7 +8,7 @@ namespace Infrastructure.Common.Log
 {
     public class DebugWriter
     {
-        private static readonly Thread MainThread;
+        private static readonly System.Threading.Thread MainThread;
         private static readonly ConcurrentQueue<string> LogQueue;
         private static readonly AutoResetEvent ResetEvent;
         /// <summary>
@@ -19,7 +19,7 @@ namespace Infrastructure.Common.Log
         {
             LogQueue = new ConcurrentQueue<string>();
             ResetEvent = new AutoResetEvent(false);
-            MainThread = new Thread(LogWorker)
+            MainThread = new System.Threading.Thread(LogWorker)
             {
                 IsBackground = true,
                 Priority = ThreadPriority.Normal

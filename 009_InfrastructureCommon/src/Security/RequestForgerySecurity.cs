@@ -4,6 +4,7 @@ using Infrastructure.Common.Extension;
 
 namespace Infrastructure.Common.Security
 {
+    using Exception = System.Exception;
     /// <summary>
     /// This class is used to ensure that the input are not from untrustable source
     /// </summary>

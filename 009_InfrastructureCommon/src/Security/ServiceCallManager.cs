@@ -4,6 +4,8 @@ using System.Threading;
 
 namespace Infrastructure.Common.Security
 {
+    using Exception = System.Exception;
+    using Thread = System.Threading.Thread;
     public static class ServiceCallManager
     {
         private const int MaxTry = 10;

@@ -241,7 +241,7 @@ namespace Infrastructure.Common.Security
                         {
                             buff[i] = (byte)certStream.ReadByte();
                         }
-                        cert.Import(buff);
+                        cert = new X509Certificate2(buff);
                     }
                 }
                 factory.Credentials.ServiceCertificate.DefaultCertificate = cert;

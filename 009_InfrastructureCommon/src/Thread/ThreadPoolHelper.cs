@@ -7,6 +7,7 @@ using Infrastructure.DataContract;
 
 namespace Infrastructure.Common.Thread
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Raises thread pool minimums from the WorkerThreads and IocpThreads app settings; nothing
     /// changes unless both parse as integers.

@@ -90,6 +90,6 @@ namespace Infrastructure.DataContract.CDM
 
         [DataMember]
         [JsonProperty("appointmentCommunicationMethod", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public Enum.AppointmentCommunicationMethod AppointmentCommunicationMethod { get; set; }
+        public DataContract.Enum.AppointmentCommunicationMethod AppointmentCommunicationMethod { get; set; }
     }
 }

@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.Validator;
-using Infrastructure.DataContract.InformaticPrescription;
 using ApplicationUserDataContractRes = Infrastructure.DataContract.Resources.CDM.ApplicationUserDataContractRes;
 
 namespace Infrastructure.DataContract.CDM

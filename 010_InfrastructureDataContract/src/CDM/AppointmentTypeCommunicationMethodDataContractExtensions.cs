@@ -52,7 +52,7 @@ namespace Infrastructure.DataContract.CDM
 
             // A group selection shows only the localized group name and never reads
             // AppointmentType, which may be unset for a group.
-            if (appointmentTypeCommunicationMethod.AppointmentTypeGroup != Enum.AppointmentTypeGroup.None)
+            if (appointmentTypeCommunicationMethod.AppointmentTypeGroup != DataContract.Enum.AppointmentTypeGroup.None)
             {
                 return Helper.EnumHelper.GetLocalizedText(appointmentTypeCommunicationMethod.AppointmentTypeGroup);
             }
@@ -80,7 +80,7 @@ namespace Infrastructure.DataContract.CDM
                 return null;
             }
 
-            if (appointmentTypeCommunicationMethod.AppointmentTypeGroup != Enum.AppointmentTypeGroup.None)
+            if (appointmentTypeCommunicationMethod.AppointmentTypeGroup != DataContract.Enum.AppointmentTypeGroup.None)
             {
                 return Helper.EnumHelper.GetLocalizedText(appointmentTypeCommunicationMethod.AppointmentTypeGroup);
             }
@@ -146,11 +146,11 @@ namespace Infrastructure.DataContract.CDM
 
             // AppointmentType is read only when the group is not AllVaccination, so a vaccination
             // group works without a type.
-            return appointmentTypeCommunicationMethod.AppointmentTypeGroup == Enum.AppointmentTypeGroup.AllVaccination ||
+            return appointmentTypeCommunicationMethod.AppointmentTypeGroup == DataContract.Enum.AppointmentTypeGroup.AllVaccination ||
                 appointmentTypeCommunicationMethod.AppointmentType.IsVaccination();
         }
 
-        public static AppointmentTypeCommunicationMethodDataContract CreateAppointmentTypeCommunicationMethod(AppointmentTypeDataContract appointmentType, Enum.AppointmentCommunicationMethod communicationMethod)
+        public static AppointmentTypeCommunicationMethodDataContract CreateAppointmentTypeCommunicationMethod(AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod communicationMethod)
         {
             if (appointmentType == null)
             {

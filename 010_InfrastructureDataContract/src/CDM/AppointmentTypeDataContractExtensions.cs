@@ -28,9 +28,9 @@ namespace Infrastructure.DataContract.CDM
                 return false;
             }
 
-            return appointmentType.AppointmentType == Enum.AppointmentType.InfluenzaVaccination ||
-                appointmentType.AppointmentType == Enum.AppointmentType.Covid19Vaccination ||
-                appointmentType.AppointmentType == Enum.AppointmentType.OtherVaccination;
+            return appointmentType.AppointmentType == DataContract.Enum.AppointmentType.InfluenzaVaccination ||
+                appointmentType.AppointmentType == DataContract.Enum.AppointmentType.Covid19Vaccination ||
+                appointmentType.AppointmentType == DataContract.Enum.AppointmentType.OtherVaccination;
         }
 
         public static bool IsGeneralConsultation(this AppointmentTypeDataContract appointmentType)
@@ -40,7 +40,7 @@ namespace Infrastructure.DataContract.CDM
                 return false;
             }
 
-            return appointmentType.AppointmentType == Enum.AppointmentType.GeneralConsultation;
+            return appointmentType.AppointmentType == DataContract.Enum.AppointmentType.GeneralConsultation;
         }
 
         public static bool IsOther(this AppointmentTypeDataContract appointmentType)
@@ -50,7 +50,7 @@ namespace Infrastructure.DataContract.CDM
                 return false;
             }
 
-            return appointmentType.AppointmentType == Enum.AppointmentType.Other;
+            return appointmentType.AppointmentType == DataContract.Enum.AppointmentType.Other;
         }
 
         public static bool IsIdentityVerification(this AppointmentTypeDataContract appointmentType)
@@ -60,10 +60,10 @@ namespace Infrastructure.DataContract.CDM
                 return false;
             }
 
-            return appointmentType.AppointmentType == Enum.AppointmentType.IdentityVerification;
+            return appointmentType.AppointmentType == DataContract.Enum.AppointmentType.IdentityVerification;
         }
 
-        public static bool IsSpecificAppointmentType(this AppointmentTypeDataContract appointmentType, Enum.AppointmentType specificAppointmentType)
+        public static bool IsSpecificAppointmentType(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentType specificAppointmentType)
         {
             if (appointmentType == null)
             {
@@ -73,7 +73,7 @@ namespace Infrastructure.DataContract.CDM
             return appointmentType.AppointmentType == specificAppointmentType;
         }
 
-        public static bool IsAppointmentCommunicationMethodVisible(this AppointmentTypeDataContract appointmentType, Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
+        public static bool IsAppointmentCommunicationMethodVisible(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
         {
             if (appointmentType == null)
             {
@@ -90,11 +90,11 @@ namespace Infrastructure.DataContract.CDM
         /// Falls back to InPerson when the type is null or no method is allowed both locally and
         /// globally.
         /// </summary>
-        public static Enum.AppointmentCommunicationMethod GetDefaultAppointmentCommunicationMethod(this AppointmentTypeDataContract appointmentType, Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
+        public static DataContract.Enum.AppointmentCommunicationMethod GetDefaultAppointmentCommunicationMethod(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
         {
             if (appointmentType == null)
             {
-                return Enum.AppointmentCommunicationMethod.InPerson;
+                return DataContract.Enum.AppointmentCommunicationMethod.InPerson;
             }
 
             // The first entry wins, so the order InPerson, Phone, VirtualVisit set in
@@ -105,29 +105,29 @@ namespace Infrastructure.DataContract.CDM
                 return appointmentCommunicationMethods[0];
             }
 
-            return Enum.AppointmentCommunicationMethod.InPerson;
+            return DataContract.Enum.AppointmentCommunicationMethod.InPerson;
         }
 
         /// <summary>
         /// There is no null check, so a null appointment type throws here, unlike the sibling
         /// methods.
         /// </summary>
-        public static List<AppointmentCommunicationMethod> GetAppointmentCommunicationMethods(this AppointmentTypeDataContract appointmentType, Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
+        public static List<AppointmentCommunicationMethod> GetAppointmentCommunicationMethods(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AllowedAppointmentCommunicationMethods globalAllowedAppointmentCommunicationMethods)
         {
             // Local methods are added in a fixed order (InPerson, Phone, VirtualVisit), and the
             // global flags then narrow them.
-            var localAllowedAppointmentCommunicationMethods = new List<Enum.AppointmentCommunicationMethod>();
-            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(Enum.AllowedAppointmentCommunicationMethods.AuthorizeInPerson))
+            var localAllowedAppointmentCommunicationMethods = new List<DataContract.Enum.AppointmentCommunicationMethod>();
+            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(DataContract.Enum.AllowedAppointmentCommunicationMethods.AuthorizeInPerson))
             {
-                localAllowedAppointmentCommunicationMethods.Add(Enum.AppointmentCommunicationMethod.InPerson);
+                localAllowedAppointmentCommunicationMethods.Add(DataContract.Enum.AppointmentCommunicationMethod.InPerson);
             }
-            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(Enum.AllowedAppointmentCommunicationMethods.AuthorizePhone))
+            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(DataContract.Enum.AllowedAppointmentCommunicationMethods.AuthorizePhone))
             {
-                localAllowedAppointmentCommunicationMethods.Add(Enum.AppointmentCommunicationMethod.Phone);
+                localAllowedAppointmentCommunicationMethods.Add(DataContract.Enum.AppointmentCommunicationMethod.Phone);
             }
-            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(Enum.AllowedAppointmentCommunicationMethods.AuthorizeVirtualVisit))
+            if (appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(DataContract.Enum.AllowedAppointmentCommunicationMethods.AuthorizeVirtualVisit))
             {
-                localAllowedAppointmentCommunicationMethods.Add(Enum.AppointmentCommunicationMethod.VirtualVisit);
+                localAllowedAppointmentCommunicationMethods.Add(DataContract.Enum.AppointmentCommunicationMethod.VirtualVisit);
             }
 
             // For example, a type allowing in person and phone under a global setting allowing
@@ -135,11 +135,11 @@ namespace Infrastructure.DataContract.CDM
             return globalAllowedAppointmentCommunicationMethods.GetAppointmentCommunicationMethods(localAllowedAppointmentCommunicationMethods);
         }
 
-        public static Enum.AppointmentReminders GetDefaultReminder(this AppointmentTypeDataContract appointmentType)
+        public static DataContract.Enum.AppointmentReminders GetDefaultReminder(this AppointmentTypeDataContract appointmentType)
         {
             if (appointmentType == null || !appointmentType.DefaultReminder.HasValue)
             {
-                return Enum.AppointmentReminders.None;
+                return DataContract.Enum.AppointmentReminders.None;
             }
 
             return appointmentType.DefaultReminder.Value.GetReminderEnum();
@@ -150,7 +150,7 @@ namespace Infrastructure.DataContract.CDM
         /// by category; otherwise UniqueId must match, and the method must match too when one is
         /// given.
         /// </summary>
-        public static bool IsAppointmentTypeCommunicationMethodFiltered(this AppointmentTypeDataContract appointmentType, Enum.AppointmentCommunicationMethod? appointmentCommunicationMethod, AppointmentTypeCommunicationMethodDataContract selectedAppointmentTypeCommunicationMethod)
+        public static bool IsAppointmentTypeCommunicationMethodFiltered(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod? appointmentCommunicationMethod, AppointmentTypeCommunicationMethodDataContract selectedAppointmentTypeCommunicationMethod)
         {
             if (appointmentType == null || selectedAppointmentTypeCommunicationMethod == null)
             {
@@ -158,15 +158,15 @@ namespace Infrastructure.DataContract.CDM
             }
 
             // All matches every type, whatever the method argument.
-            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == Enum.AppointmentTypeGroup.All)
+            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == DataContract.Enum.AppointmentTypeGroup.All)
             {
                 return true;
             }
-            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == Enum.AppointmentTypeGroup.AllGeneralConsultation)
+            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == DataContract.Enum.AppointmentTypeGroup.AllGeneralConsultation)
             {
                 return appointmentType.IsGeneralConsultation();
             }
-            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == Enum.AppointmentTypeGroup.AllVaccination)
+            if (selectedAppointmentTypeCommunicationMethod.AppointmentTypeGroup == DataContract.Enum.AppointmentTypeGroup.AllVaccination)
             {
                 return appointmentType.IsVaccination();
             }
@@ -181,12 +181,12 @@ namespace Infrastructure.DataContract.CDM
             return appointmentType.UniqueId == selectedAppointmentTypeCommunicationMethod.AppointmentType.UniqueId;
         }
 
-        public static Enum.CommunicationNotificationMessageType GetCommunicationNotificationMessageType(this AppointmentTypeDataContract appointmentType, Enum.AppointmentCommunicationMethod appointmentCommunicationMethod, Enum.CommunicationNotificationMessageAction communicationNotificationMessageAction)
+        public static DataContract.Enum.CommunicationNotificationMessageType GetCommunicationNotificationMessageType(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod appointmentCommunicationMethod, DataContract.Enum.CommunicationNotificationMessageAction communicationNotificationMessageAction)
         {
             // An Unknown action returns Unknown without checking the type.
-            if (appointmentType == null || communicationNotificationMessageAction == Enum.CommunicationNotificationMessageAction.Unknown)
+            if (appointmentType == null || communicationNotificationMessageAction == DataContract.Enum.CommunicationNotificationMessageAction.Unknown)
             {
-                return Enum.CommunicationNotificationMessageType.Unknown;
+                return DataContract.Enum.CommunicationNotificationMessageType.Unknown;
             }
 
             // Consultations and Other pick a message by communication method. Vaccinations and
@@ -197,7 +197,7 @@ namespace Infrastructure.DataContract.CDM
                 case AppointmentType.GeneralConsultation:
                     switch (appointmentCommunicationMethod)
                     {
-                        case Enum.AppointmentCommunicationMethod.InPerson:
+                        case DataContract.Enum.AppointmentCommunicationMethod.InPerson:
                             switch (communicationNotificationMessageAction)
                             {
                                 case CommunicationNotificationMessageAction.AppointmentAdd:
@@ -210,7 +210,7 @@ namespace Infrastructure.DataContract.CDM
                                     return CommunicationNotificationMessageType.ReminderInPersonAppointment;
                             }
                             break;
-                        case Enum.AppointmentCommunicationMethod.Phone:
+                        case DataContract.Enum.AppointmentCommunicationMethod.Phone:
                             switch (communicationNotificationMessageAction)
                             {
                                 case CommunicationNotificationMessageAction.AppointmentAdd:
@@ -223,7 +223,7 @@ namespace Infrastructure.DataContract.CDM
                                     return CommunicationNotificationMessageType.ReminderPhoneAppointment;
                             }
                             break;
-                        case Enum.AppointmentCommunicationMethod.VirtualVisit:
+                        case DataContract.Enum.AppointmentCommunicationMethod.VirtualVisit:
                             switch (communicationNotificationMessageAction)
                             {
                                 case CommunicationNotificationMessageAction.AppointmentAdd:
@@ -295,7 +295,7 @@ namespace Infrastructure.DataContract.CDM
 
             // Reached by unmapped types, methods or actions, for example a general consultation
             // with an action other than add, update, delete or reminder.
-            return Enum.CommunicationNotificationMessageType.Unknown;
+            return DataContract.Enum.CommunicationNotificationMessageType.Unknown;
         }
     }
 }

@@ -14,5 +14,10 @@ namespace Infrastructure.DataContract.CDM
 
         public string Value { get; set; }
 
+        public System.Guid UniqueId { get; set; }
+
+        public int BannerId { get; set; }
+
+        public StringDataContract Name { get; set; }
     }
 }

@@ -11,15 +11,15 @@ namespace Infrastructure.DataContract.CDM
     public abstract class BaseReadProductPackDataContract
     {
         [DataMember]
-        public Enum.SoftwareLanguage Language { get; set; }
+        public DataContract.Enum.SoftwareLanguage Language { get; set; }
 
         [DataMember]
-        public Enum.EnumCanadaProvince Province { get; set; }
+        public DataContract.Enum.EnumCanadaProvince Province { get; set; }
 
         [DataMember]
         public DateTime? ServiceDate { get; set; }
 
         [DataMember]
-        public Enum.PriceType DefaultCostBase { get; set; }
+        public DataContract.Enum.PriceType DefaultCostBase { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace Infrastructure.DataContract.CDM
         {
            PricingProducts = new List<PricingProductResultDataContract>();
            PricingDetails = new PricingDetailsDataContract();
-           AtlernatePriceTypes = new List<Enum.PriceType>();
+           AtlernatePriceTypes = new List<DataContract.Enum.PriceType>();
         }
         [DataMember]
         public decimal SellingCost { get; set; }
@@ -36,15 +36,15 @@ namespace Infrastructure.DataContract.CDM
         [DataMember]
         public decimal Profit { get; set; }
         [DataMember]
-        public Enum.PriceType BasePriceType { get; set; }
+        public DataContract.Enum.PriceType BasePriceType { get; set; }
         /// <summary>
         /// "Atlernate" is the serialized member name, so correcting the spelling breaks existing
         /// clients.
         /// </summary>
         [DataMember]
-        public List<Enum.PriceType> AtlernatePriceTypes { get; set; }
+        public List<DataContract.Enum.PriceType> AtlernatePriceTypes { get; set; }
         [DataMember]
-        public Enum.PriceType DefaultPriceType { get; set; }
+        public DataContract.Enum.PriceType DefaultPriceType { get; set; }
         [DataMember]
         public bool IsFeeSessionProduct { get; set; }
         [DataMember]

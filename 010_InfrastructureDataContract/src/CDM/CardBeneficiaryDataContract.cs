@@ -23,7 +23,7 @@ namespace Infrastructure.DataContract.CDM
         /// Beneficiary member.
         /// </summary>
         [DataMember]
-        [StandardImportField(AttributeNameForValue = new[] { nameof(Standard) })]
+        [StandardImportField(AttributeNameForValue = new[] { StandardImportField.StandardAttribute })]
         [EnumValueExists]
         [Display(ResourceType = typeof(CardBeneficiaryDataContractRes), Name = "Beneficiary")]
         public Beneficiary Beneficiary { get; set; }

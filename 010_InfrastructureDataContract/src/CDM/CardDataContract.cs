@@ -44,7 +44,7 @@ namespace Infrastructure.DataContract.CDM
         /// Nullable; when set it must be a defined EnumCanadaProvince member.
         /// </summary>
         [DataMember]
-        [StandardImportField(AttributeNameForValue = new[] { nameof(Standard) })]
+        [StandardImportField(AttributeNameForValue = new[] { StandardImportField.StandardAttribute })]
         [EnumValueExists]
         [Display(ResourceType = typeof(CardDataContractRes), Name = "Provincial")]
         public EnumCanadaProvince? Provincial { get; set; }

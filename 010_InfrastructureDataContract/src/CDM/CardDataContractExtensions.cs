@@ -27,14 +27,14 @@ namespace Infrastructure.DataContract.CDM
             // beneficiary.
             customPaperClaimCardDataContract.Beneficiaries = new List<CardBeneficiaryDataContract>()
             {
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.ChildUnderage },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.ChildOverage },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.Cardholder },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.Unknown },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.Spouse },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.DisabledDependent },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.Individual },
-                new CardBeneficiaryDataContract() { Beneficiary = Enum.Beneficiary.DependentStudent }
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.ChildUnderage },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.ChildOverage },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.Cardholder },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.Unknown },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.Spouse },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.DisabledDependent },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.Individual },
+                new CardBeneficiaryDataContract() { Beneficiary = DataContract.Enum.Beneficiary.DependentStudent }
             }.ToArray();
 
             return customPaperClaimCardDataContract;

@@ -43,5 +43,8 @@ namespace Infrastructure.DataContract.CDM
         [Required(ErrorMessageResourceType = typeof(ClassificationDataContractRes), ErrorMessageResourceName = "Classification_Value_is_required")]
         [StringLength(100, ErrorMessageResourceType = typeof(ClassificationDataContractRes), ErrorMessageResourceName = "Classification_Value_MaximumLength")]
         public string Value { get; set; }
+
+        [DataMember]
+        public System.Guid ClassId { get; set; }
     }
 }

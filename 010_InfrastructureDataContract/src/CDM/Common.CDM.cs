@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Validator;
-using Infrastructure.DataContract.Utility;
 using System.ComponentModel.DataAnnotations;
 
 #endregion

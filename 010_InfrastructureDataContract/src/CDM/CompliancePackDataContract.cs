@@ -25,5 +25,11 @@ namespace Infrastructure.DataContract.CDM
 
         [DataMember]
         public SupportedKirbyLesterType? SupportedKirbyLesterType { get; set; }
+
+        [DataMember]
+        public System.Guid CompliancePackId { get; set; }
+
+        [DataMember]
+        public StringDataContract Description { get; set; }
     }
 }

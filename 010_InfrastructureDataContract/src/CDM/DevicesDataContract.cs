@@ -1,6 +1,5 @@
 namespace Infrastructure.DataContract.CDM
 {
-    using Infrastructure.DataContract.ManualModification.CDM;
     using Infrastructure.DataContract.Resources.CDM;
     using System.Collections.Generic;
     using System.Runtime.Serialization;

@@ -128,7 +128,7 @@ namespace Infrastructure.DataContract.CDM
         [Display(ResourceType = typeof(EstablishmentDataContractRes), Name = "Province")]
         [PrintingMetaData(PrintingMetaDataItem.EstablishmentProvinceCode, typeof(ProvinceFormatter))]
         [EnumValueExists]
-        public Enum.EnumCanadaProvince? Province { get; set; }
+        public DataContract.Enum.EnumCanadaProvince? Province { get; set; }
         
 
         /// <summary>

@@ -22,25 +22,25 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.Code)]
-        [StringLength(3, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsTooLong)]
-        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsRequired)]
+        [StringLength(3, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsTooLong))]
+        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsRequired))]
         public string Code { get; set; }
 
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.PricingGrid)]
-        [StringLength(100, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsTooLong)]
-        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsRequired)]
+        [StringLength(100, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsTooLong))]
+        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsRequired))]
         public string PricingGrid { get; set; }
 
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.Description)]
-        [StringLength(500, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsTooLong)]
+        [StringLength(500, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsTooLong))]
         public string Description { get; set; }
 
         [DataMember]
         [EnumValueExists]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.Scale)]
-        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsRequired)]
+        [Required(ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsRequired))]
         public Enum.FeeCodeScale Scale { get; set; }
 
         /// <summary>
@@ -50,8 +50,8 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.MinimumCost)]
-        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
-        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
+        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:F2}", ApplyFormatInEditMode = true)]
         public decimal MinimumCost { get; set; }
 
@@ -61,8 +61,8 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.Percentage)]
-        [RegularExpression(@"^-?\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
-        [Range(-9999, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [RegularExpression(@"^-?\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
+        [Range(-9999, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:F2}", ApplyFormatInEditMode = true)]
         public decimal Percentage { get; set; }
 
@@ -80,8 +80,8 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.FixedFee)]
-        [RegularExpression(@"^-?\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
-        [Range(-9999, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [RegularExpression(@"^-?\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
+        [Range(-9999, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:F2}", ApplyFormatInEditMode = true)]
         public decimal FixedFee { get; set; }
 
@@ -91,8 +91,8 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.MinimumFee)]
-        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
-        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
+        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:F2}", ApplyFormatInEditMode = true)]
         public decimal MinimumFee { get; set; }
 
@@ -102,8 +102,8 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(FeeCodeDataContractRes), Name = FeeCodeDataContractRes.MaximumFee)]
-        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
-        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [RegularExpression(@"^\d{1,4}(?:[.,]\d{1,2})?$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
+        [Range(0, 9999, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:F2}", ApplyFormatInEditMode = true)]
         public decimal MaximumFee { get; set; }
 

@@ -5,6 +5,7 @@ using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Resources.CDM;
 using Infrastructure.DataContract.Validator;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;

@@ -34,7 +34,7 @@ namespace Infrastructure.DataContract.CDM
         [StandardImportField]
         [Display(ResourceType = typeof(HealthProfessionalSpecialtyDataContractRes), Name = "Specialty")]
         [Validator.EnumValueExists]
-        public Enum.Specialty Specialty { get; set; }
+        public DataContract.Enum.Specialty Specialty { get; set; }
         
         #endregion
 

@@ -20,7 +20,7 @@ namespace Infrastructure.DataContract.CDM
         /// The standard value.
         /// </value>
         [DataMember]
-        public Enum.StandardLegalStatus StandardValue { get; set; }
+        public DataContract.Enum.StandardLegalStatus StandardValue { get; set; }
 
         /// <summary>
         /// Gets or sets the code.
@@ -65,5 +65,8 @@ namespace Infrastructure.DataContract.CDM
 
             return legalStatusDataContract;
         }
+
+        [DataMember]
+        public Guid UniqueId { get; set; }
     }
 }

@@ -1,7 +1,5 @@
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.CustomAttribute;
-using Infrastructure.DataContract.Extensions;
 using Infrastructure.DataContract.Resources.CDM;
 using Infrastructure.DataContract.Validator;
 using System;

@@ -1,6 +1,5 @@
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.CustomAttribute;
 using Infrastructure.DataContract.Validator;
 using Infrastructure.DataContract.Resources.CDM;
 using System.ComponentModel.DataAnnotations;

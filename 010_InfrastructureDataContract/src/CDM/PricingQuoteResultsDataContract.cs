@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.InformaticPrescription;
 using Infrastructure.DataContract.Interface;
 using PriceQuoteDataContractRes = Infrastructure.DataContract.Resources.CDM.PriceQuoteDataContractRes;
 using System.ComponentModel.DataAnnotations;

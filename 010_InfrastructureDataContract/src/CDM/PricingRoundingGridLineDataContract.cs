@@ -19,9 +19,9 @@ namespace Infrastructure.DataContract.CDM
         /// the sign, and it also fails Range.
         /// </summary>
         [DataMember]
-        [RegularExpression(@"^\d{1,2}$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
+        [RegularExpression(@"^\d{1,2}$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
         [Display(ResourceType = typeof(PricingRoundingGridLineDataContractRes), Name = PricingRoundingGridLineDataContractRes.Cents)]
-        [Range(0, 99, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [Range(0, 99, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:N0}", ApplyFormatInEditMode = true)]
         public int Cents { get; set; }
 
@@ -30,9 +30,9 @@ namespace Infrastructure.DataContract.CDM
         /// whole number with no decimals.
         /// </summary>
         [DataMember]
-        [RegularExpression(@"^\d{1,2}$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsInvalid)]
+        [RegularExpression(@"^\d{1,2}$", ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsInvalid))]
         [Display(ResourceType = typeof(PricingRoundingGridLineDataContractRes), Name = PricingRoundingGridLineDataContractRes.RoundingValue)]
-        [Range(0, 99, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = StandardValidationMessage.FieldIsOutOfRange)]
+        [Range(0, 99, ErrorMessageResourceType = typeof(StandardValidationMessage), ErrorMessageResourceName = nameof(StandardValidationMessage.FieldIsOutOfRange))]
         [DisplayFormat(DataFormatString = "{0:N0}", ApplyFormatInEditMode = true)]
         public int RoundingValue { get; set; }
 

@@ -1,6 +1,4 @@
 using Infrastructure.DataContract.Attributes;
-using Infrastructure.DataContract.Billing;
-using Infrastructure.DataContract.CustomAttribute;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Resources.CDM;
 using Infrastructure.DataContract.Validator;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Attributes;
-using Infrastructure.DataContract.CustomAttribute;
 using Infrastructure.DataContract.Resources.CDM;
 using System;
 using System.ComponentModel.DataAnnotations;

@@ -69,6 +69,12 @@ namespace Infrastructure.DataContract.CDM
         [DataMember]
         public bool IsCurrentLevel { get; set; }
         #endregion
+
+        [DataMember]
+        public Guid RoleCodeUniqueId { get; set; }
+
+        [DataMember]
+        public Guid AccessTypeUniqueId { get; set; }
     }
 
     /// <summary>

@@ -50,5 +50,20 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         public RoleAccessSignoff[] RoleAccesses { get; set; }
+
+        [DataMember]
+        public string ActionNameResourceKey { get; set; }
+
+        [DataMember]
+        public string DefaultReasonNameResourceKey { get; set; }
+
+        [DataMember]
+        public bool IsDefaultSelection { get; set; }
+
+        [DataMember]
+        public SignOffUserSelection ListValue { get; set; }
+
+        [DataMember]
+        public bool SignOffAccept { get; set; }
     }
 }

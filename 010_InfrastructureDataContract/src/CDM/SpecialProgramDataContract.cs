@@ -46,7 +46,7 @@ namespace Infrastructure.DataContract.CDM
         [StandardImportField(AttributeNameForValue = new[] { "Standard" })]
         [Display(ResourceType = typeof(SpecialProgramDataContractRes), Name = nameof(SpecialProgramDataContractRes.StandardSpecialProgram))]
         [EnumValueExists]
-        public Enum.StandardSpecialProgram? StandardSpecialProgram { get; set; }
+        public DataContract.Enum.StandardSpecialProgram? StandardSpecialProgram { get; set; }
 
         /// <summary>
         /// Deleted is not copied here, unlike SpecialConsiderationDataContract.Clone, so a clone

@@ -23,7 +23,7 @@ namespace Infrastructure.DataContract.CDM
         [DataMember]
         [Display(ResourceType = typeof(SpecialProgramTypeDataContractRes), Name = nameof(SpecialProgramTypeDataContractRes.SpecialProgramType))]
         [EnumValueExists]
-        public Enum.StandardSpecialProgramType? StandardSpecialProgramType { get; set; }
+        public DataContract.Enum.StandardSpecialProgramType? StandardSpecialProgramType { get; set; }
 
 
         /// <summary>

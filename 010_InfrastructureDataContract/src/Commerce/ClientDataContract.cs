@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.Cas;
 using Infrastructure.DataContract.Commerce.Attributes;
 using Infrastructure.DataContract.Resources.Commerce;
 

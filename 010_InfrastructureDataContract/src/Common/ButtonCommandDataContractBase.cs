@@ -1,5 +1,4 @@
 using System;
-using Infrastructure.Attribute;
 
 namespace Infrastructure.DataContract.Common
 {

@@ -9,5 +9,9 @@ namespace Infrastructure.DataContract.Common
         public int Index { get; set; }
 
         public string Id { get; set; }
+
+        public StringDataContract DisplayName { get; set; }
+
+        public string Culture { get; set; }
     }
 }

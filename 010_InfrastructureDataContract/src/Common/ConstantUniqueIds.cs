@@ -743,5 +743,58 @@ namespace Infrastructure.DataContract.Common
         #endregion -------------------------- Do Not Substitute
 
         #endregion -------------------------- System
+
+        #region -------------------------- Reference data of the hardcoded collections
+
+        // Identities of the reference records that HardcodedCollections defines (countries,
+        // provinces, legal statuses, banners...). Each is a name-based GUID of its name, so it
+        // is the same in every process.
+        private static readonly Guid ReferenceDataNamespace = new Guid("3b0f5a8e-6c1d-4e2a-9f47-2d8c1e6b7a90");
+
+        public static readonly Guid AccessTypeReadUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(AccessTypeReadUniqueId));
+        public static readonly Guid BannerBravenex = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(BannerBravenex));
+        public static readonly Guid BannerMetro = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(BannerMetro));
+        public static readonly Guid BannerValsalio = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(BannerValsalio));
+        public static readonly Guid ClassificationCompendiumAntibiotics = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ClassificationCompendiumAntibiotics));
+        public static readonly Guid ClassificationCompendiumAnticoagulants = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ClassificationCompendiumAnticoagulants));
+        public static readonly Guid ClassificationCompendiumCorticosteroids = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ClassificationCompendiumCorticosteroids));
+        public static readonly Guid ClinicalStakeholderUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ClinicalStakeholderUniqueId));
+        public static readonly Guid CountryCanada = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(CountryCanada));
+        public static readonly Guid CountryUs = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(CountryUs));
+        public static readonly Guid DoseFormCreamFormId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(DoseFormCreamFormId));
+        public static readonly Guid DoseFormInjectableAbdominalCavityFormId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(DoseFormInjectableAbdominalCavityFormId));
+        public static readonly Guid GrandPharmacistManagerUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(GrandPharmacistManagerUniqueId));
+        public static readonly Guid HealthAssistThirdPartyUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(HealthAssistThirdPartyUniqueId));
+        public static readonly Guid LegalStatusFullProfessionalOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusFullProfessionalOfOrder));
+        public static readonly Guid LegalStatusOccasionalProfessionalNotOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusOccasionalProfessionalNotOfOrder));
+        public static readonly Guid LegalStatusOccasionalProfessionalOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusOccasionalProfessionalOfOrder));
+        public static readonly Guid LegalStatusPartTimeProfessionalNotOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusPartTimeProfessionalNotOfOrder));
+        public static readonly Guid LegalStatusPartTimeProfessionalOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusPartTimeProfessionalOfOrder));
+        public static readonly Guid LegalStatusResidentWorkingProfessionalNotOfOrder = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(LegalStatusResidentWorkingProfessionalNotOfOrder));
+        public static readonly Guid PhtAhsThirdPartyUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(PhtAhsThirdPartyUniqueId));
+        public static readonly Guid ProvinceAlberta = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceAlberta));
+        public static readonly Guid ProvinceBc = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceBc));
+        public static readonly Guid ProvinceManitoba = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceManitoba));
+        public static readonly Guid ProvinceNb = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceNb));
+        public static readonly Guid ProvinceNfl = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceNfl));
+        public static readonly Guid ProvinceNs = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceNs));
+        public static readonly Guid ProvinceNvt = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceNvt));
+        public static readonly Guid ProvinceNwt = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceNwt));
+        public static readonly Guid ProvinceOn = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceOn));
+        public static readonly Guid ProvincePei = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvincePei));
+        public static readonly Guid ProvinceQc = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceQc));
+        public static readonly Guid ProvinceSk = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceSk));
+        public static readonly Guid ProvinceYt = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ProvinceYt));
+        public static readonly Guid PsufPackInternalId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(PsufPackInternalId));
+        public static readonly Guid PsufPackUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(PsufPackUniqueId));
+        public static readonly Guid ReportedReactionAllergiesId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ReportedReactionAllergiesId));
+        public static readonly Guid ReportedReactionSensitivitiesId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ReportedReactionSensitivitiesId));
+        public static readonly Guid ReportedReactionSideEffectsId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ReportedReactionSideEffectsId));
+        public static readonly Guid ServiceTypeOtherUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ServiceTypeOtherUniqueId));
+        public static readonly Guid ServiceTypeSpotServiceUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(ServiceTypeSpotServiceUniqueId));
+        public static readonly Guid WarningCodeIsRefrigerableReadyToDispenseUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(WarningCodeIsRefrigerableReadyToDispenseUniqueId));
+        public static readonly Guid WarningCodeIsRefrigerableUniqueId = Helper.NameBasedGuid.Create(ReferenceDataNamespace, nameof(WarningCodeIsRefrigerableUniqueId));
+
+        #endregion -------------------------- Reference data of the hardcoded collections
     }
 }

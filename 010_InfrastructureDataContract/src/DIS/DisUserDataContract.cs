@@ -1,7 +1,6 @@
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Security;
-using Infrastructure.DataContract.Sessions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

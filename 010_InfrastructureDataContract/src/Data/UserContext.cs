@@ -13,7 +13,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Constant;
 using Infrastructure.DataContract.Data;
 using Infrastructure.DataContract.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.DataContract.Data
 {

@@ -14,6 +14,7 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         AuthorizeInPerson = 1,
         AuthorizePhone = 2,
-        AuthorizeVirtualVisit = 4
+        AuthorizeVirtualVisit = 4,
+        AuthorizeNone = None
     }
 }

@@ -11,7 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// Rounds a minute count up to the next reminder step. Example: 0 gives EventDate, 12 gives
         /// FifteenMinutes, 45 gives OneHour. Values above 120 stay None.
         /// </summary>
-        public static AppointmentReminders GetReminderEnum(int reminderMinute)
+        public static AppointmentReminders GetReminderEnum(this int reminderMinute)
         {
             var reminderType = AppointmentReminders.None;
 

@@ -13,7 +13,8 @@ namespace Infrastructure.DataContract.Enum
         AppointmentAdd = 1,
         AppointmentUpdate = 2,
         AppointmentDelete = 3,
-        AppointmentReminder = 4
+        AppointmentReminder = 4,
+        Unknown = None
     }
 
     /// <summary>
@@ -318,6 +319,58 @@ namespace Infrastructure.DataContract.Enum
         [AvoidSendingMultipleNotificationTheSameDay]
         AutoRefillReminderNoRefillsLeft,
 
+        // Gateway (SMS modem, portal, network) notifications, in their display order
+        WaitingMessage,
+        WrongSMSCAccessInformationMessage,
+        WrongSMSCTypeMessage,
+        SmscaccessInformationModificationFailedMessage,
+        SmscconnectionErrorMessage,
+        GatewayNoResponseMessage,
+        NetworkUnreachableMessage,
+        NumberMaxConnectAttemptsMessage,
+        NetworkNoRouteMessage,
+        HostUnreachableMessage,
+        SMSCDownMessage,
+        NetworkDownMessage,
+        ConnectionRefusedMessage,
+        PortalNotActivatedMessage,
+        MissingRecipientUserMessage,
+        PortalDisabledMessage,
+        InvalidMessageCachedMessage,
+        PortalProxyAuthenticationFailedMessage,
+        MessageCouldNotBeSentMessage,
+        LowSignalMessage,
+        WarningActiveSimMessage,
+        ModemSuccessfullyChangedMessage,
+        DormantSimMessage,
+        ErrorTransceiverNotFoundMessage,
+        ErrorNoModemDetectedMessage,
+        ErrorModemIsNotActiveMessage,
+        ErrorModemIsAlreadyInUseMessage,
+        ErrorModemHasBeenChangedOrRemovedMessage,
+        AtCommandForRemovingRespondsErrorMessage,
+        MessageCouldNotBeValidatedMessage,
+        UnknownMessageException,
+        NumberOfMessagesExceededMessage,
+        ErrorForRemovingPduMessageInTheSimMessage,
+        TransceiverDisabledMessage,
+        TransceiverDownMessage,
+        InternetConnectionErrorMessage,
+        NoSavedProfileMessage,
+        ErrorNoActiveProfileMessage,
+        CustomException,
+        MissingTransceiverToEstablishConnectionMessage,
+        ErrorAtCommandCheckNotWorkingMessage,
+        ErrorNoAvailableRicipientMessage,
+        MessageEncodedInvalidMessage,
+        ErrorNoSimOrSmscAddressMessage,
+        ModemNotRespondingMessage,
+        SelectedMessageProtocolDownMessage,
+        CouldNotSplitMessageMessage,
+        UnsupportedModemException,
+        GeneralModemFailureMessage,
+        SimPinNotSettedMessage,
+
         /// <summary>
         /// search all
         /// </summary>
@@ -429,7 +482,16 @@ namespace Infrastructure.DataContract.Enum
         /// search all
         /// </summary>
         [CommunicationNotificationStatusFiltered]
-        All = 999
+        All = 999,
+        New = 8,
+        InProgress = 9,
+        Error = 10,
+        AwaitingResult = 11,
+        AwaitingExpiry = 12,
+        Suppressed = 13,
+        Cancelled = 14,
+        Expired = 15,
+        Delivered = 16
     }
 
     /// <summary>
@@ -461,6 +523,9 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Notification with device for the sending method
         /// </summary>
-        Device = 4
+        Device = 4,
+        UserAccountEmail = 5,
+        UserAccountSms = 6,
+        PatientPortalMessage = 7
     }
 }

@@ -8,6 +8,7 @@ namespace Infrastructure.DataContract.Enum
     {
         CPHA,
         MCIP,
-        HL7
+        HL7,
+        Rejected
     }
 }

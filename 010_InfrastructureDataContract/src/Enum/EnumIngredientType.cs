@@ -15,6 +15,9 @@ namespace Infrastructure.DataContract.Enum
         NoKnownDrugIntolerances = 3,
         NoKnownIntolerances = 4,
         AllergenGroup = 6,
-        FirstDataBank = 7
+        FirstDataBank = 7,
+        Pharmaceutical = 8,
+        Nhp = 9,
+        Hm = 10
     }
 }

@@ -22,6 +22,7 @@ namespace Infrastructure.DataContract.Enum
         TimeoutReportLimitationReached = 200,
         MaxRecordReportLimitationReached = 201,
         MaxReportSizeLimitationReached = 202,
+        Unknown = 255
     }
     /// <summary>
     /// Values are not contiguous (8, 10, 11 and 14 are unused); numbers are explicit so that each
@@ -514,7 +515,8 @@ namespace Infrastructure.DataContract.Enum
     public enum ValidationTag
     {
         None = 0,
-        DuplicateEstablishmentForHealthProfessional
+        DuplicateEstablishmentForHealthProfessional,
+        Default = None
     }
 
     /// <summary>
@@ -596,7 +598,10 @@ namespace Infrastructure.DataContract.Enum
     {
         None = 0,
         IsClosable = 1,
-        CanCancelWorkflow = 2
+        CanCancelWorkflow = 2,
+        Cancelable = CanCancelWorkflow,
+        Cancellable = CanCancelWorkflow,
+        Closable = IsClosable
     }
 
     /// <summary>

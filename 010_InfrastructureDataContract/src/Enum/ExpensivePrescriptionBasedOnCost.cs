@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
     {
         TotalCost,
         TotalCostWithoutFees,
-        AquisitionCost
+        AquisitionCost,
+        TotalCostWithFees = TotalCost
     }
 }

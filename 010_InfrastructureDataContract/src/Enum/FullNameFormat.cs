@@ -10,6 +10,7 @@ namespace Infrastructure.DataContract.Enum
     public enum FullNameFormat
     {
         LastCommaFirst = 0,
-        FirstSpaceLast = 1
+        FirstSpaceLast = 1,
+        LastNameCommaFirstName = LastCommaFirst
     }
 }

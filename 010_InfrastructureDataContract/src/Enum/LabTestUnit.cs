@@ -236,6 +236,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Positif / Négatif
         /// </summary>
-        PositiveNegative
+        PositiveNegative,
+        Undefined = None
     }
 }

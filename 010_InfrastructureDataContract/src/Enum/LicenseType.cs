@@ -12,6 +12,7 @@ namespace Infrastructure.DataContract.Enum
         CPHA = 0,
         DIS = 1,
         Professional = 2,
-        MCIP = 3
+        MCIP = 3,
+        Pat = 4
     }
 }

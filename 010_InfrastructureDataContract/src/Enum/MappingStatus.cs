@@ -58,6 +58,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Value not set.
         /// </summary>
-        NotDefined = 255
+        NotDefined = 255,
+        Assigned = 13
     }
 }

@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         Portrait = 1,
         Landscape = 2,
-        LandscapeCondensed = 3
+        LandscapeCondensed = 3,
+        FullNoteLateOnlyMar13d5 = 4
     }
 }

@@ -12,6 +12,7 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         P1 = 1,
         P2 = 2,
-        P3 = 3
+        P3 = 3,
+        Normal = None
     }
 }

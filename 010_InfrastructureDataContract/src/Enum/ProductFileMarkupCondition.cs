@@ -16,6 +16,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The product cost/cost/price is higher than the threshold of Medicine or Non-Medicine price markups.
         /// </summary>
-        Superior = 1
+        Superior = 1,
+        LessThan = Inferior
     }
 }

@@ -23,5 +23,7 @@ namespace Infrastructure.DataContract.Enum
         /// Exact match for every product
         /// </summary>
         ExactMatchForEveryProduct = 2,
+        VariousProduct = SearchIncludingGenerics,
+        MatchOneProductAndItsGenerics = SearchIncludingGenerics
     }
 }

@@ -20,5 +20,6 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         ServiceTypeDetailed = 3,
         Pharmacist = 4,
+        Normal = NoGrouping
     }
 }

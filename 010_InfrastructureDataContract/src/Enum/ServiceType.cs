@@ -17,5 +17,6 @@ namespace Infrastructure.DataContract.Enum
         /// pk = 1
         /// </summary>
         Refill = 1,
+        New = NewRx
     }
 }

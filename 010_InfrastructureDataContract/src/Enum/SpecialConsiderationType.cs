@@ -18,6 +18,9 @@ namespace Infrastructure.DataContract.Enum
         Authorization,
         Carrier,
         JustificationCode,
-        Other
+        Other,
+        ExceptionCDProgram,
+        SpecialClinic,
+        TherapeuticClass
     }
 }

@@ -32,6 +32,40 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Other is set apart at 999 so new types can still be added after 20.
         /// </summary>
-        Other = 999
+        Other = 999,
+        Physician = Doctor,
+        AlbertaDentalHygienist = 21,
+        AlbertaDentalHygienistDiscontinuedPractice = 22,
+        AlbertaDentist = 23,
+        AlbertaDentistDiscontinuedPractice = 24,
+        AlbertaMedicalDoctor = 25,
+        AlbertaMedicalDoctorDiscontinuedPractice = 26,
+        AlbertaNurse = 27,
+        AlbertaNurseDiscontinuedPractice = 28,
+        AlbertaOptometrist = 29,
+        AlbertaOptometristDiscontinuedPractice = 30,
+        AlbertaPharmacist = 31,
+        AlbertaPharmacistDiscontinuedPractice = 32,
+        AlbertaPodiatrist = 33,
+        AlbertaPodiatristDiscontinuedPractice = 34,
+        AlbertaPractitionerAssistant = 35,
+        DentalHygienistDiscontinuedPractice = 36,
+        DentistDiscontinuedPractice = 37,
+        MedicalDoctorDiscontinuedPractice = 38,
+        MultiSpecialistAvailableAcrossTheCountry = 39,
+        MultiSpecialistOutsideOfAlberta = 40,
+        NurseDiscontinuedPractice = 41,
+        OptometristDiscontinuedPractice = 42,
+        OutsideAlbertaDentalHygienist = 43,
+        OutsideAlbertaDentist = 44,
+        OutsideAlbertaMedicalDoctor = 45,
+        OutsideAlbertaNurse = 46,
+        OutsideAlbertaOptometrist = 47,
+        OutsideAlbertaPharmacist = 48,
+        OutsideAlbertaPodiatrist = 49,
+        OutsideAlbertaPractitionerAssistant = 50,
+        PharmacistDiscontinuedPractice = 51,
+        PodiatristDiscontinuedPractice = 52,
+        PractitionerAssistantDiscontinuedPractice = 53
     }
 }

@@ -28,11 +28,11 @@ namespace Infrastructure.DataContract.ExternalSystem
             {
                 // The labels use the Current text of the bilingual message, and the birth date
                 // uses the short date format of the current culture.
-                var result = string.Format("{0}{1}{2}{3}", PatientName, !BirthDate.HasValue ? string.Empty : string.Format(" ({0})", ((DateTime)BirthDate).ToShortDateString()), Environment.NewLine, string.Format("{0} {1}", StringDataContractHelper.GetLocalizedMessage(ExtractPatientDataContractRes.ResourceManager, "PatientFile").Current, PatientFileNumber.ToString()));
+                var result = string.Format("{0}{1}{2}{3}", PatientName, !BirthDate.HasValue ? string.Empty : string.Format(" ({0})", ((DateTime)BirthDate).ToShortDateString()), System.Environment.NewLine, string.Format("{0} {1}", StringDataContractHelper.GetLocalizedMessage(ExtractPatientDataContractRes.ResourceManager, "PatientFile").Current, PatientFileNumber.ToString()));
                 // The result always holds at least the file line, so the PHN line depends only on
                 // Phn being non-empty.
                 if (!string.IsNullOrEmpty(result) && !string.IsNullOrEmpty(Phn))
-                    result += string.Format("{0}{1} {2}", Environment.NewLine, StringDataContractHelper.GetLocalizedMessage(ExtractPatientDataContractRes.ResourceManager, "Phn").Current, Phn);
+                    result += string.Format("{0}{1} {2}", System.Environment.NewLine, StringDataContractHelper.GetLocalizedMessage(ExtractPatientDataContractRes.ResourceManager, "Phn").Current, Phn);
 
                 return result;
             }

@@ -60,7 +60,7 @@ namespace Infrastructure.DataContract.ExternalSystem
 
                 // The third-party names go on their own line. Null or empty names add nothing, so
                 // no trailing newline is left.
-                criteriaResult = criteriaResult + (!string.IsNullOrEmpty(ThirdPartiesNames) ? Environment.NewLine + ThirdPartiesNames : string.Empty);
+                criteriaResult = criteriaResult + (!string.IsNullOrEmpty(ThirdPartiesNames) ? System.Environment.NewLine + ThirdPartiesNames : string.Empty);
 
                 return criteriaResult;
             }

@@ -45,7 +45,7 @@ namespace Infrastructure.DataContract.ExternalSystem
         /// </summary>
         public string TrackingNumberDisplay => !string.IsNullOrEmpty(TrackingNumber)
             ? TrackingNumber
-            : PharmacyLink.ResourceManager.GetString("CheckWithPharmacy", LanguageCultureInfo);
+            : Resources.PharmacyLink.PharmacyLink.ResourceManager.GetString("CheckWithPharmacy", LanguageCultureInfo);
         public string DeliveryCarrierDisplay => DeliveryCarrier != null
             ? EnumHelper.GetLocalizedText(DeliveryCarrier, LanguageCultureInfo)
             : "";

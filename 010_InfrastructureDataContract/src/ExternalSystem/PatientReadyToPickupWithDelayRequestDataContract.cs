@@ -1,8 +1,5 @@
-using Infrastructure.DataContract.Communication.Status.Request;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.DataContract.Validation;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.ExternalSystem.Constant;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,6 +1,4 @@
-using Infrastructure.DataContract.Communication.Status.Request;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.ExternalSystem.Constant;
 using Infrastructure.DataContract.ExternalSystem.Interface;
 using Infrastructure.DataContract.ExternalSystem.NotificationRequest;
 using Infrastructure.DataContract.Formatter;

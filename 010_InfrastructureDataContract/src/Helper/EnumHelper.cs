@@ -7,6 +7,8 @@ using System.Globalization;
 
 namespace Infrastructure.DataContract.Helper
 {
+    using Enum = System.Enum;
+
     /// <summary>
     /// Static methods that works with enum attributes
     /// </summary>

@@ -42,5 +42,8 @@ namespace Infrastructure.DataContract.Patient
         }
 
         #endregion
+
+        [DataMember]
+        public bool IsDefault { get; set; }
     }
 }

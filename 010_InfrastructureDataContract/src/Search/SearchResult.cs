@@ -10,7 +10,7 @@ namespace Infrastructure.DataContract.Search
         /// <summary>
         /// Id of the Element 
         /// </summary>
-        public Interface.DataContractBase Id { get; set; }
+        public DataContractBase Id { get; set; }
 
 
         /// <summary>

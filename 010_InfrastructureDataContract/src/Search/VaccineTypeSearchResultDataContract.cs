@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.SearchDetail;
 using System.Runtime.Serialization;
 
 namespace Infrastructure.DataContract.Search

@@ -83,7 +83,7 @@ namespace Infrastructure.DataContract.Ssrs
             {
                 // Joins the two lines with a line break; unlike the parameter, CriteriaLine2 is
                 // not cut off here.
-                return string.Format("{0}{1}{2}", CriteriaLine1, Environment.NewLine, CriteriaLine2);
+                return string.Format("{0}{1}{2}", CriteriaLine1, System.Environment.NewLine, CriteriaLine2);
             }
         }
 

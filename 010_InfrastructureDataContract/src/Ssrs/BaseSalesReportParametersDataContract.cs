@@ -148,9 +148,9 @@ namespace Infrastructure.DataContract.Ssrs
         public bool IncludePreparedExternally { get; set; }
 
         /// <summary>
-        /// Two lines joined by Environment.NewLine: the period first, then the filter list.
+        /// Two lines joined by System.Environment.NewLine: the period first, then the filter list.
         /// </summary>
-        public override string Criteria { get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; } }
+        public override string Criteria { get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; } }
         public string CriteriaLine1 { get { return SsrsReportParametersDataContractExtensions.BuildPeriodFromToFilter(StartDateLocal, EndDateLocal); } }
         /// <summary>
         /// Rebuilt from FilterList on every read, so it always reflects the current property

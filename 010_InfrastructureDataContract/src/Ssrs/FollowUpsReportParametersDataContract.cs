@@ -136,7 +136,7 @@ namespace Infrastructure.DataContract.Ssrs
 		{
 			// Line 1 holds search type and period, line 2 the optional filters; line 2 here is not
 			// cut to 300 characters as it is for the report parameter.
-			get { return this.CriteriaLine1 + Environment.NewLine + this.CriteriaLine2; }
+			get { return this.CriteriaLine1 + System.Environment.NewLine + this.CriteriaLine2; }
 		}
 
 		/// <summary>

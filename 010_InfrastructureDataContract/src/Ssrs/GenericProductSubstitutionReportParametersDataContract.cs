@@ -312,7 +312,7 @@ namespace Infrastructure.DataContract.Ssrs
                 // Criteria report parameter, because the dates travel as their own parameters.
                 return string.Concat(
                     SsrsReportParametersDataContractExtensions.BuildPeriodFromToFilter(this.StartDate, this.EndDate),
-                    Environment.NewLine,
+                    System.Environment.NewLine,
                     this.CriteriaLine2);
             }
         }

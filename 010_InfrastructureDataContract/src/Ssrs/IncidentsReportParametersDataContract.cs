@@ -151,7 +151,7 @@ namespace Infrastructure.DataContract.Ssrs
             {
                 // The on-screen criteria are the same two lines as the report parameters, with
                 // line two not truncated here.
-                return this.CriteriaLine1 + Environment.NewLine + this.CriteriaLine2;
+                return this.CriteriaLine1 + System.Environment.NewLine + this.CriteriaLine2;
             }
         }
 

@@ -178,7 +178,7 @@ namespace Infrastructure.DataContract.Ssrs {
         /// <summary>
         ///     Gets the criteria on the report formatted only for reading by user.
         /// </summary>
-        public override string Criteria { get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; } }
+        public override string Criteria { get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; } }
 
         /// <summary>
         ///     Gets the Criteria Line 1. Genrally Order By condition

@@ -110,7 +110,7 @@ namespace Infrastructure.DataContract.Ssrs
         /// </summary>
         public override string Criteria
         {
-            get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; }
+            get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; }
         }
 
         private string CriteriaLine1

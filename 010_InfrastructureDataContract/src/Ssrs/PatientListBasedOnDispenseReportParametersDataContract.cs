@@ -432,7 +432,7 @@ namespace Infrastructure.DataContract.Ssrs
         {
             get
             {
-                return CriteriaLine1 + Environment.NewLine + CriteriaLine2;
+                return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2;
             }
         }
 

@@ -249,9 +249,9 @@ namespace Infrastructure.DataContract.Ssrs
 
         public override string Criteria
         {
-            // The two lines are joined with Environment.NewLine for the Criteria text.
+            // The two lines are joined with System.Environment.NewLine for the Criteria text.
             // GetParametersReports sends them as two separate report parameters instead.
-            get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; }
+            get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; }
         }
 
         private string CriteriaLine1

@@ -129,7 +129,7 @@ namespace Infrastructure.DataContract.Ssrs
         {
             get
             {
-                return this.CriteriaLine1 + Environment.NewLine + CriteriaLine2;
+                return this.CriteriaLine1 + System.Environment.NewLine + CriteriaLine2;
             }
         }
 

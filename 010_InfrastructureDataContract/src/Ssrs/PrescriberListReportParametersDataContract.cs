@@ -142,9 +142,9 @@ namespace Infrastructure.DataContract.Ssrs
         {
             get
             {
-                // Uses Environment.NewLine, while the patient justification report joins with
+                // Uses System.Environment.NewLine, while the patient justification report joins with
                 // "\n".
-                return CriteriaLine1 + Environment.NewLine + CriteriaLine2;
+                return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2;
             }
         }
 

@@ -192,7 +192,7 @@ namespace Infrastructure.DataContract.Ssrs
                 // The two criteria lines are joined with the platform newline. Because
                 // CriteriaLine2 is cut to 300 characters only in GetParametersReports, this text
                 // can be longer than what the report shows.
-                return CriteriaLine1 + Environment.NewLine + CriteriaLine2;
+                return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2;
             }
         }
 

@@ -120,7 +120,7 @@ namespace Infrastructure.DataContract.Ssrs
         /// </summary>
         public override string Criteria
         {
-            get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; }
+            get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; }
         }
 
         public string CriteriaLine1

@@ -70,7 +70,7 @@ namespace Infrastructure.DataContract.Ssrs
 
         public override string Criteria
         {
-            get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; }
+            get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; }
         }
 
         private string CriteriaLine1

@@ -183,7 +183,7 @@ namespace Infrastructure.DataContract.Ssrs
             {
                 // Criteria is built from the full lines, so it can hold more text than the
                 // CriteriaLine2 parameter passed to the report.
-                return CriteriaLine1 + Environment.NewLine + CriteriaLine2;
+                return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2;
             }
         }
 

@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.Extensions;
 using Infrastructure.DataContract.Resources.Ssrs;
 using Microsoft.Reporting.WebForms.Internal.Soap.ReportingServices2005.Execution;
 using System.Collections.Generic;

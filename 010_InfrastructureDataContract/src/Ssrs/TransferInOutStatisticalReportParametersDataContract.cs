@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Factory;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Resources.Ssrs;
 using Infrastructure.DataContract.Validator;

@@ -93,10 +93,10 @@ namespace Infrastructure.DataContract.Ssrs
 		public DateTime EndDateLocal { get; set; }
 
 		/// <summary>
-		/// Full text of both criteria lines, joined with Environment.NewLine and without the 300
+		/// Full text of both criteria lines, joined with System.Environment.NewLine and without the 300
 		/// character cut.
 		/// </summary>
-		public override string Criteria { get { return CriteriaLine1 + Environment.NewLine + CriteriaLine2; } }
+		public override string Criteria { get { return CriteriaLine1 + System.Environment.NewLine + CriteriaLine2; } }
 
 		public string CriteriaLine1
 		{
@@ -115,7 +115,7 @@ namespace Infrastructure.DataContract.Ssrs
 				// empty sequence.
 				if (BannersChains != null && BannersChains.Any())
 				{
-					// This uses "\n" rather than Environment.NewLine, so the chain names begin a
+					// This uses "\n" rather than System.Environment.NewLine, so the chain names begin a
 					// new line inside CriteriaLine1 itself. Two chains "A" and "B" give "...: A,
 					// B".
 					criteria += string.Format("\n{0}: {1}", TransfersStatisticalReportParametersDataContractRes.BannersChains,

@@ -117,7 +117,7 @@ namespace Infrastructure.DataContract.Ssrs
 		[Display(ResourceType = typeof(GlobalSsrsReportParametersDataContractRes), Name = "GroupBy")]
 		public TreatmentFidelityGroupBy GroupBy { get; set; }
 
-		public override string Criteria { get { return BuildCriteriaLine1() + Environment.NewLine + BuildCriteriaLine2(); } }
+		public override string Criteria { get { return BuildCriteriaLine1() + System.Environment.NewLine + BuildCriteriaLine2(); } }
 
 		/// <summary>
 		/// Example: "ServiceDate: &lt;start&gt; To &lt;end&gt;", each date in SsrsDateFormat with

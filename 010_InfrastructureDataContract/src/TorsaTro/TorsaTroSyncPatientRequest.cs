@@ -10,7 +10,7 @@ namespace Infrastructure.DataContract.TorsaTro
 		/// Username, ResetPassword and EnrollmentType travel with the patient record in one call.
 		/// </summary>
 		[DataMember]
-		public Patient Patient { get; set; }
+		public Proxy.ReplicatorPatient.Patient Patient { get; set; }
 
 		[DataMember]
 		public string Username { get; set; }

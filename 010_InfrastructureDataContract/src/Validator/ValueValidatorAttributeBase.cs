@@ -29,5 +29,24 @@ namespace Infrastructure.DataContract.Validator
         {
             get { return _typeId; }
         }
+
+        /// <summary>
+        /// Name of the static string property of <see cref="ErrorMessageResourceType"/> that holds
+        /// the message template; it stands for MessageTemplateResourceName.
+        /// </summary>
+        public string ErrorMessageResourceName
+        {
+            get { return MessageTemplateResourceName; }
+            set { MessageTemplateResourceName = value; }
+        }
+
+        /// <summary>
+        /// Resource class of the message template; it stands for MessageTemplateResourceType.
+        /// </summary>
+        public Type ErrorMessageResourceType
+        {
+            get { return MessageTemplateResourceType; }
+            set { MessageTemplateResourceType = value; }
+        }
     }
 }

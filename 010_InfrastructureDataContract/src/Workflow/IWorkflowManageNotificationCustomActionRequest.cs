@@ -11,7 +11,7 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The batch id may be null.
         /// </summary>
-        ClaimGroupItem CustomAction(Guid? batchUniqueId, ClaimGroupItemType itemType);
+        ClaimGroupItem CustomAction(Guid? batchUniqueId = null, ClaimGroupItemType clainGroupItemType = ClaimGroupItemType.Prescription);
         bool IsIncluded { get; }
     }
 }

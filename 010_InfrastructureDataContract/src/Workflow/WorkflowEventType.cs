@@ -69,6 +69,9 @@ namespace Infrastructure.DataContract.Workflow
         AutoRefillPreferencesChanged,
         PrescriptionServiceVersionsHistoryChanged,
         DisPatientChanged,
-        DisProfileLoaded
+        DisProfileLoaded,
+        ErrorMessage,
+        ModifyRxAfterClaimRefusalRequest,
+        SubWorkflowTypeProgressBar
     }
 }

@@ -7,7 +7,11 @@ namespace Infrastructure.DataContract.Workflow
     {
         Ok,
         YesNo,
-        List
+        List,
+        Warning,
+        MessageListResRequest = List,
+        ResponseRequestOk = Ok,
+        ResponseRequestYesNo = YesNo
     }
 
     /// <summary>

@@ -334,6 +334,10 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow to send notification to patients
         /// </summary>
-        BatchSendNotification = 850
+        BatchSendNotification = 850,
+        AddPersonSmoking = 703,
+        AddPersonVaccine = 704,
+        AddPersonCarePlan = 705,
+        DelegatedServices = 706
     }
 }

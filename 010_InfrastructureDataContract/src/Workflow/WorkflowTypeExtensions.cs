@@ -332,7 +332,7 @@ namespace Infrastructure.DataContract.Workflow
 
 			if (!string.IsNullOrWhiteSpace(additionnalInfo))
 			{
-				detail += Environment.NewLine + additionnalInfo;
+				detail += System.Environment.NewLine + additionnalInfo;
 			}
 		}
 

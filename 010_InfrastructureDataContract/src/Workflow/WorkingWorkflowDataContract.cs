@@ -23,7 +23,7 @@ namespace Infrastructure.DataContract.Workflow
 	/// Carries the edited data contract along with the result flags.
 	/// </summary>
 	[DataContract]
-	public class WorkingWorkflowDataContract<TDataContract> : WorkingWorkflowDataContract where TDataContract : Common.DataContractBase
+	public class WorkingWorkflowDataContract<TDataContract> : WorkingWorkflowDataContract where TDataContract : DataContractBase
 	{
 		public WorkingWorkflowDataContract() : base() { }
 

@@ -2,7 +2,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.WPF;
 using Pharmacy.DataContract.AR.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription.Enum;

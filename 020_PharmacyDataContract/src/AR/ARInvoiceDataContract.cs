@@ -1,5 +1,4 @@
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.WPF;
 using Pharmacy.DataContract.AR.Enum;
 using System;
 using System.Diagnostics.CodeAnalysis;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.WPF;
 using Pharmacy.DataContract.AR.Enum;
 using Pharmacy.DataContract.Patient;
 using System;

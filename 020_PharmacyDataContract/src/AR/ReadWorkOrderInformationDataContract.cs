@@ -1,7 +1,6 @@
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Task.Enum;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Transaction.Enum;
 using System;

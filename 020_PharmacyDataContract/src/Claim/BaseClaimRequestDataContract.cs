@@ -1,6 +1,4 @@
-using Infrastructure.DataContract.Database;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Professional;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

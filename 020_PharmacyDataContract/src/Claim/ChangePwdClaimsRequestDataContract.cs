@@ -3,7 +3,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ExternalSystem.Enum;
 using System.Runtime.Serialization;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Pharmacist;
 using Pharmacy.DataContract.Prescription;
 
 namespace Pharmacy.DataContract.Claim

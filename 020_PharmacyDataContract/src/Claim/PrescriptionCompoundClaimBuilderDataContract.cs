@@ -1,7 +1,5 @@
-using Infrastructure.DataContract.Database;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Professional;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.DataContract.Ressource;
 using System.ComponentModel.DataAnnotations;

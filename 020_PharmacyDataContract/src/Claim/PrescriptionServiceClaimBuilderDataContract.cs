@@ -1,8 +1,6 @@
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Database;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Professional;
 using Pharmacy.DataContract.Ressource;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using Infrastructure.DataContract.Database;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Professional;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Database;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 

@@ -7,7 +7,7 @@ namespace Pharmacy.DataContract.Common
     /// <summary>
     /// Stored as a byte; NoBalanceOwing is zero and is therefore the default.
     /// </summary>
-    [EnumResource(typeof(Ressource.Common.BalanceOwingStatus))]
+    [EnumResourceAttribute(typeof(Ressource.Common.BalanceOwingStatus))]
     public enum BalanceOwingStatus : byte
     {
         NoBalanceOwing = 0,

@@ -8,7 +8,7 @@ namespace Pharmacy.DataContract.Common
     /// Relationship of a contact to the patient; Partner was appended as 13 to keep earlier values
     /// stable.
     /// </summary>
-    [EnumResource(typeof(Ressource.Common.ContactTypeContactInfo))]
+    [EnumResourceAttribute(typeof(Ressource.Common.ContactTypeContactInfo))]
     public enum ContactTypeContactInfo
     {
         Personal = 0,

@@ -7,7 +7,7 @@ namespace Pharmacy.DataContract.Common
     /// <summary>
     /// Unknown is zero, so an unset title reads as unknown.
     /// </summary>
-    [EnumResource(typeof(Ressource.Common.EnumPersonTitle))]
+    [EnumResourceAttribute(typeof(Ressource.Common.EnumPersonTitle))]
     public enum EnumPersonTitle
     {
         Unknown = 0,

@@ -7,7 +7,7 @@ namespace Pharmacy.DataContract.Common
     /// <summary>
     /// Stored as a byte with gaps at 20 and 50; stored values must not be renumbered.
     /// </summary>
-    [EnumResource(typeof(Ressource.Common.RecordStatus))]
+    [EnumResourceAttribute(typeof(Ressource.Common.RecordStatus))]
     public enum RecordStatus : byte
     {
         Active = 0,

@@ -1,4 +1,3 @@
-using Infrastructure.Attributes;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Attributes;
 using Pharmacy.DataContract.Ressource.Common;
@@ -8,7 +7,7 @@ namespace Pharmacy.DataContract.Common
     /// <summary>
     /// Values skip 5, 6 and 8; stored values must keep their numbers.
     /// </summary>
-    [EnumResource(typeof(Ressource.Common.TypePhoneContactInfo))]
+    [EnumResourceAttribute(typeof(Ressource.Common.TypePhoneContactInfo))]
     public enum TypePhoneContactInfo
     {
         None = 0,

@@ -7,7 +7,7 @@ namespace Pharmacy.DataContract.Common
     /// Stored as a short; Active is zero and the default, and display text comes from
     /// EnumTypeState.
     /// </summary>
-    [EnumResource(typeof(EnumTypeState))]
+    [EnumResourceAttribute(typeof(EnumTypeState))]
     public enum TypeState : short
     {
         Active = 0,

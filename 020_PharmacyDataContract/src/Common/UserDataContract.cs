@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.Base;
 using Infrastructure.DataContract.Interface;
 using System.Runtime.Serialization;
 

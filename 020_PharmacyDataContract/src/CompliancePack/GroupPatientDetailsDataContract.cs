@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.File;
 
-namespace Pharmacy.DataContract.CompliancePack
+namespace Pharmacy.DataContract.Patient
 {
 	/// <summary>
 	/// Extends the group patient list with clinical summary counts and a thumbnail for the details

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract;
-using Infrastructure.Common.Data.Query;
 using Infrastructure.Common.Search;
 
 using System.Runtime.Serialization;

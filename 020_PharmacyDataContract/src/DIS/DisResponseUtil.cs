@@ -4,7 +4,6 @@ using System.Linq;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.DIS;
-using Pharmacy.DataContract.Ressource.DIS;
 
 namespace Pharmacy.DataContract.DIS
 {

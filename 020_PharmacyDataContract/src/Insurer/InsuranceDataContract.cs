@@ -4,7 +4,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 
-namespace Pharmacy.DataContract.Insurer
+namespace Pharmacy.DataContract.Patient
 {
 	[DataContract]
     public class InsuranceDataContract :

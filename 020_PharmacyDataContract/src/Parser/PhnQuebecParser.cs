@@ -65,7 +65,7 @@ namespace Pharmacy.DataContract.Parser
 
         public static bool TryParseGenderFromPhn(string phn, out PersonGender gender)
         {
-            gender = PersonGender.Unknow;
+            gender = PersonGender.Unknown;
 
             if (phn.Length != 12)
             {

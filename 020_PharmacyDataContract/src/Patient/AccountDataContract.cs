@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.Serialization;
-using Infrastructure.Common.DataContract;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.FinancialTransaction;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Localization;
 using Pharmacy.DataContract.Ressource.Patient;
 
 namespace Pharmacy.DataContract.Patient

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Extension;
 using Infrastructure.DataContract.Validator;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Infrastructure.DataContract.Localization;
 using Pharmacy.DataContract.Ressource.Patient;
 using Infrastructure.DataContract.Attributes;
 

@@ -1,7 +1,6 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Extension;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using Infrastructure.Common.Validator;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Rule;
-using Infrastructure.TreeDiff;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Pharmacy.DataContract.Common;

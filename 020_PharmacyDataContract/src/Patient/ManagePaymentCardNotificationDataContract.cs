@@ -2,7 +2,6 @@ using System.Linq;
 using Pharmacy.DataContract.Common;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.DataContract.Patient.FinancialTransactions;
 
 namespace Pharmacy.DataContract.Patient
 {

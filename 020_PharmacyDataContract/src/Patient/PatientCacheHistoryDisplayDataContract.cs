@@ -4,11 +4,10 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.DataContract.Address;
 using Pharmacy.DataContract.CacheHistory;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Search;
-using ContactInfoDataContract = Pharmacy.DataContract.Address.ContactInfoDataContract;
+using ContactInfoDataContract = Pharmacy.DataContract.Patient.ContactInfoDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

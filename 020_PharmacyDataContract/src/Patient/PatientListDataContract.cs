@@ -5,14 +5,11 @@ using Infrastructure.DataContract;
 using System.ComponentModel.DataAnnotations;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Attributes;
-using Infrastructure.DataContract.Perception;
 using Infrastructure.DataContract.Validator;
-using Infrastructure.Common.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Pharmacy.DataContract.Patient.Enum;
-using Infrastructure.DataContract.ClientDispenseBilling;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Pharmacy.DataContract.Common.Interface;
 using Infrastructure.DataContract;
 using Pharmacy.DataContract.Patient.Enum;
 

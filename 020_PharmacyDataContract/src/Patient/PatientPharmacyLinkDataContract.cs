@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
-using Pharmacy.DataContract.Common.Interface;
 using Infrastructure.DataContract.ExternalSystem.Enum;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;

@@ -2,9 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Pharmacy.DataContract.Person;
-using Pharmacy.DataContract.Workflow.Enums;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -1,7 +1,5 @@
 using System.Runtime.Serialization;
-using Infrastructure.Common.Validator;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Pharmacy.DataContract.Rule;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Validator;
 

@@ -5,7 +5,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.DataContract.Common.Interface;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -4,7 +4,6 @@ using System;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Validator;
-using Pharmacy.DataContract.Rule;
 using Pharmacy.DataContract.Ressource.Patient;
 using Infrastructure.DataContract.Attributes;
 

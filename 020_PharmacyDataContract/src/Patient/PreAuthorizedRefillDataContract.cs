@@ -6,10 +6,6 @@ using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.TaskItem;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
-using Pharmacy.DataContract.Foundation;
-using Pharmacy.DataContract.Person;
-using Pharmacy.DataContract.Workflow.Enums;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
-using Pharmacy.Common.Extensions;
-using Pharmacy.DataContract.Common.CDM;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

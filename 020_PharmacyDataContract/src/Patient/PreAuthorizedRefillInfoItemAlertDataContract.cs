@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.Common;
 using Pharmacy.DataContract.Patient.Enum;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

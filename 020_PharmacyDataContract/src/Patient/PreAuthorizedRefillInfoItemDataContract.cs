@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pharmacy.DataContract.Prescription;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

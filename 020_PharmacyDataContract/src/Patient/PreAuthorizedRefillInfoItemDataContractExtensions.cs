@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pharmacy.DataContract.Patient.Enum;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
 using PrescriptionDataContract = Pharmacy.DataContract.Prescription.PrescriptionDataContract;
-using ExceptionHandling = Pharmacy.DataContract.Common.ExceptionHandling;
 
 namespace Pharmacy.DataContract.Patient
 {

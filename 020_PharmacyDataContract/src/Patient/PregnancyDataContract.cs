@@ -1,11 +1,9 @@
-using Infrastructure.Common.ExceptionHandling;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Validator;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Interface;
 using Pharmacy.DataContract.Note;
-using Pharmacy.DataContract.Product;
 using System;
 using System.Runtime.Serialization;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient.Enum;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

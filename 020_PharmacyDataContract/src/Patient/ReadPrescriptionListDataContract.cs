@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.Attachment;
 using Infrastructure.DataContract.Enum;
 
 namespace Pharmacy.DataContract.Patient

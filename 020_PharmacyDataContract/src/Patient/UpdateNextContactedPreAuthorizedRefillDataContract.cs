@@ -2,8 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Pharmacy.DataContract.Common;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.QueryFilter;
-using ProfileDataContract = Pharmacy.DataContract.Person.ProfileDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

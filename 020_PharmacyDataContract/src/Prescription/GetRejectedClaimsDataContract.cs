@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Validator;
 using System;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Infrastructure.DataContract.Ressource;
 using Pharmacy.DataContract.Ressource.Prescription;
 
 namespace Pharmacy.DataContract.Prescription

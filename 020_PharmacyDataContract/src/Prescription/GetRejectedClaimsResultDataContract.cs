@@ -7,7 +7,6 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
-using Infrastructure.DataContract.Ressource;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Ressource.Prescription;

@@ -1,4 +1,3 @@
-using Pharmacy.DataContract.AdministrationTime;
 using Pharmacy.DataContract.Patient;
 using System.Runtime.Serialization;
 

@@ -1,7 +1,4 @@
-using Infrastructure.Common.EventArgs;
 using System.Runtime.Serialization;
-using Pharmacy.DataContract.Compound.Enum;
-using Pharmacy.DataContract.LDM;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.ProfessionalService;
 

@@ -1,8 +1,4 @@
-using Pharmacy.DataContract.Compound;
-using Pharmacy.DataContract.Compound.Enum;
-using Pharmacy.DataContract.Compound.Response;
 using System.Runtime.Serialization;
-using Pharmacy.DataContract.CDS;
 
 namespace Pharmacy.DataContract.Prescription
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
-using Infrastructure.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Pharmacy.DataContract.File.Enum;
 

@@ -1,6 +1,5 @@
 #region
 
-using Infrastructure.Common.Enum;
 
 #endregion
 

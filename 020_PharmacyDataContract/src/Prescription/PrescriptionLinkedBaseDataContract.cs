@@ -3,11 +3,8 @@ using System.Runtime.Serialization;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.ProfessionalService;
-using Pharmacy.DataContract.WorkOrder;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.LDM;
-using Acknowledgement = Pharmacy.DataContract.Comment.Acknowledgement;
 
 namespace Pharmacy.DataContract.Prescription
 {

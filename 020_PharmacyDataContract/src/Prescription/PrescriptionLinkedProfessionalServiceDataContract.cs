@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.ProfessionalService;
-using Pharmacy.DataContract.WorkOrder;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Common;
 

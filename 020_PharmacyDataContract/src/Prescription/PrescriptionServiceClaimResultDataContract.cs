@@ -1,6 +1,5 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Validator.Designer;
 using Infrastructure.DataContract.Enum;
 using System;
 using System.Runtime.Serialization;

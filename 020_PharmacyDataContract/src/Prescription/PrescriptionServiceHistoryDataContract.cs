@@ -1,6 +1,5 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Validator.Designer;
 using System.Runtime.Serialization;
 
 namespace Pharmacy.DataContract.Prescription

@@ -8,7 +8,6 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Patient;
 using Newtonsoft.Json;
-using Pharmacy.DataContract.DrugInformationSystem;
 
 
 

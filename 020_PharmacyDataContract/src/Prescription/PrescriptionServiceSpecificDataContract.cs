@@ -11,7 +11,6 @@ using Infrastructure.DataContract.Validator;
 
 using Pharmacy.DataContract.Claim;
 using Pharmacy.DataContract.File;
-using Pharmacy.DataContract.Medication;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription.Enum;
 

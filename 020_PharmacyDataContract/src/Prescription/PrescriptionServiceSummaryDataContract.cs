@@ -7,7 +7,6 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.Common.Enum;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.Prescription.Enum;
 

@@ -304,7 +304,7 @@ namespace Pharmacy.DataContract.Prescription
         [DataMember]
         [UssIncluded(Name = "NbPrintLabel")]
         [RangeValidator(0, RangeBoundaryType.Inclusive, 99, RangeBoundaryType.Inclusive,
-            ErrorMessageResourceType = typeof(PrescriptionSpecificDataContractRes), ErrorMessageResourceName = "NbPrintLabelInvalid")]
+            MessageTemplateResourceType = typeof(PrescriptionSpecificDataContractRes), MessageTemplateResourceName = "NbPrintLabelInvalid")]
         public int NbPrintLabel { get; set; }
         
         [DataMember]

@@ -1,4 +1,3 @@
-using Infrastructure.Validation;
 
 namespace Pharmacy.DataContract.Prescription
 {

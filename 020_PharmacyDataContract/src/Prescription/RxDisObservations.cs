@@ -1,7 +1,5 @@
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.DataProvider.Observation;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.DataContract.Observations;
 
 
 namespace Pharmacy.DataContract.Prescription

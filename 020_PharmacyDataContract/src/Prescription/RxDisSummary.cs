@@ -5,15 +5,12 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.DataProvider.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Validator;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.DataContract.MMS;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.DataContract.Rx;
 namespace Pharmacy.DataContract.Prescription
 {
     /// <summary>

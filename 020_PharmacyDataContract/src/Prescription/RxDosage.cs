@@ -6,7 +6,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Validator;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.DataProvider.Observation;
 
 
 

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Validator;
-using Infrastructure.DataContract.Validator.Designer;
 using System.Runtime.Serialization;
 
 namespace Pharmacy.DataContract.Prescription

@@ -2,7 +2,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Validator.Designer;
 using System.Runtime.Serialization;
 
 namespace Pharmacy.DataContract.Prescription

@@ -13,8 +13,7 @@ namespace Pharmacy.DataContract.Printing
     /// Prescription list request. It has flags for each kind of prescription to include, a date
     /// range, groups of AHFS classes, and options for grouping and sorting.
     /// </summary>
-    [DataContract]
-    public class PrintPrescriptionListParamDataContract : PrintingParamDataContract
+    public partial class PrintPrescriptionListParamDataContract : PrintingParamDataContract
     {
         /// <summary>
         /// The default is one copy, so a request that does not set a count still prints.

@@ -1,7 +1,4 @@
-using Infrastructure.DataContract.Attribute;
-using Infrastructure.DataContract.Dosage.Enum;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.DataContract.PharmacyProfessional.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Printing.Enum;

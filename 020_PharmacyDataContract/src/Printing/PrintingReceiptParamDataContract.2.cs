@@ -1,4 +1,3 @@
-using Infrastructure.Common.Data.ValueObject;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using System.Runtime.Serialization;
@@ -14,8 +13,7 @@ namespace Pharmacy.DataContract.Printing
     /// Receipt request. The dates, the flags and the lists choose which prescriptions and services
     /// appear on the receipt.
     /// </summary>
-    [DataContract]
-    public class PrintingReceiptParamDataContract : PrintingParamDataContract
+    public partial class PrintingReceiptParamDataContract : PrintingParamDataContract
     {
         /// <summary>
         /// When true, the number of copies comes from a configuration property instead of the

@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.Attribute;
 using System.Runtime.Serialization;
 
 namespace Pharmacy.DataContract.Printing
@@ -12,7 +11,7 @@ namespace Pharmacy.DataContract.Printing
     [KnownType(typeof(PrintingMedicationAdministrationRecordParamDataContract))]
     [KnownType(typeof(PrintCompliancePackParamDataContract))]
     [KnownType(typeof(PrintPrescriptionListParamDataContract))]
-    public class PrintingReceiptParamDataContract : PrintingParamDataContract
+    public partial class PrintingReceiptParamDataContract : PrintingParamDataContract
     {
     }
 }

@@ -1,4 +1,3 @@
-using Infrastructure.Common.Data.ValueObject;
 using Infrastructure.DataContract;
 using Pharmacy.DataContract.Patient;
 using System.Runtime.Serialization;

@@ -1,4 +1,3 @@
-using Infrastructure.Common.Data.ValueObject;
 using Infrastructure.DataContract.Prescription;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;

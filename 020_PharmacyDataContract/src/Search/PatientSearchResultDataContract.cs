@@ -2,7 +2,6 @@ using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Converter;
-using Pharmacy.DataContract.Customer;
 using Pharmacy.DataContract.Patient;
 using System;
 using System.Collections.Generic;

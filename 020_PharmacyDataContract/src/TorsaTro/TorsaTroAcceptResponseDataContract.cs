@@ -5,9 +5,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.DataContract.MedicationActivities.Configuration;
-using Pharmacy.DataContract.Attributes;
-using Pharmacy.DataContract.MedicationActivities.Personalized;
 
 namespace Pharmacy.DataContract.TorsaTro
 {

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Helpers;
 using Infrastructure.DataContract;
 
 namespace Pharmacy.DataContract.TorsaTro

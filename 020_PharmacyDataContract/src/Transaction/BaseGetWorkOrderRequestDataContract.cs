@@ -1,10 +1,6 @@
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Clinical;
-using Infrastructure.DataContract.Clinical.Patient;
-using Infrastructure.DataContract.Contact;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Providers;
 using Pharmacy.DataContract.TaskItem;
 using System.Runtime.Serialization;
 

@@ -1,11 +1,6 @@
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Clinical;
-using Infrastructure.DataContract.Clinical.Patient;
-using Infrastructure.DataContract.Contact;
-using Infrastructure.DataContract.Transaction.Clinical;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Providers;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

@@ -1,8 +1,4 @@
-using Infrastructure.DataContract.Clinical;
-using Infrastructure.DataContract.Clinical.Patient;
-using Infrastructure.DataContract.Contact;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Providers;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

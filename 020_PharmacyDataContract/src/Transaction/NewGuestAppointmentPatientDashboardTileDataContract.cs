@@ -1,13 +1,6 @@
-using Infrastructure.DataContract.Annotation;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Clinical;
-using Infrastructure.DataContract.Clinical.Patient;
-using Infrastructure.DataContract.Contact;
-using Pharmacy.DataContract.Lookup;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Provider;
-using Pharmacy.DataContract.Providers;
 using Pharmacy.DataContract.TaskItem;
 using System;
 using System.Runtime.Serialization;

@@ -8,7 +8,6 @@ using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.AR.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TaskItem;
-using Pharmacy.DataContract.Ui.Filter;
 
 namespace Pharmacy.DataContract.Transaction
 {

@@ -12,10 +12,10 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Notification;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Product;
 using Pharmacy.DataContract.Transaction.Enum;
-using Pharmacy.DataContract.TransactionOption;
 using Infrastructure.DataContract.Commerce;
+using PatientDataContract = Pharmacy.DataContract.Patient.PatientDataContract;
+using PrescriptionServiceDataContract = Pharmacy.DataContract.Prescription.PrescriptionServiceDataContract;
 
 namespace Pharmacy.DataContract.Transaction
 {

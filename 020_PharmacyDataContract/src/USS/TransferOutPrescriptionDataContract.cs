@@ -1,13 +1,9 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Clinical;
-using Infrastructure.DataContract.Clinical.Patient;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Provider;
-using Pharmacy.DataContract.Providers;
 using System;
 using System.Runtime.Serialization;
 

@@ -4,7 +4,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.DIS;
 
-namespace Pharmacy.DataContract.Undo_event
+namespace Pharmacy.DataContract.Patient
 {
     /// <summary>
     /// Undo event received from an outside system, keyed back to ReferenceUniqueId.

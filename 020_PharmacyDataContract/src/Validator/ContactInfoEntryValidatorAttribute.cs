@@ -14,7 +14,7 @@ namespace Pharmacy.DataContract.Validator
       /// <summary>
       /// Passes the attribute's message template to the validator.
       /// </summary>
-      protected override Validator DoCreateValidator(Type targetType)
+      protected override Microsoft.Practices.EnterpriseLibrary.Validation.Validator DoCreateValidator(Type targetType)
       {
          return new ContactInfoEntryValidator(MessageTemplate);
       }

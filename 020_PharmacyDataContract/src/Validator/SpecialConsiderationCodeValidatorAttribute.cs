@@ -20,7 +20,7 @@ namespace Pharmacy.DataContract.Validator
       /// </summary>
       /// <param name="targetType">The type of the property to validate.</param>
       /// <returns>The validator.</returns>
-      protected override Validator DoCreateValidator(Type targetType)
+      protected override Microsoft.Practices.EnterpriseLibrary.Validation.Validator DoCreateValidator(Type targetType)
       {
          // AllowNull is not passed to the validator, so it has no effect here.
          return new SpecialConsiderationCodeValidator(MessageTemplate);

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Group;
-using Pharmacy.DataContract.Third_Party;
 
 namespace Pharmacy.DataContract.Workflow
 {

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.DataContract.DepencyInjection;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.LabTest;

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.DataContract.Workflow.Extensions;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Properties;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Infrastructure.DataContract.PaymentCard;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Pharmacy.DataContract.Claim;

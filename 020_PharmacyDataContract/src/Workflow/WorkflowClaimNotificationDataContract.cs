@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using Pharmacy.DataContract.Prescription;
 using System.Collections.Generic;
 using Pharmacy.DataContract.Patient;
-using Infrastructure.DataContract.AccumulateClaims;
 using Pharmacy.DataContract.ProfessionalService;
 
 namespace Pharmacy.DataContract.Workflow

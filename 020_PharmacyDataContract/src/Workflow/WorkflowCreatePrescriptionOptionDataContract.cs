@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using System;

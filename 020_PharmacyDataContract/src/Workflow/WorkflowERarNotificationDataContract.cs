@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.ERar;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Pharmacy.DataContract.Common;

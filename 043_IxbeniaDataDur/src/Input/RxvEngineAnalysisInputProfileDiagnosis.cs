@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Ixbenia.Data.Num;
-using Ixbenia.Data.Txt;
 
 namespace Ixbenia.Data.Dur.Input
 {

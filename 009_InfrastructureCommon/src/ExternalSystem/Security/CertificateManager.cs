@@ -13,6 +13,7 @@ using Infrastructure.Common.Resources;
 
 namespace Infrastructure.Common.ExternalSystem.Security
 {
+    using Exception = System.Exception;
   #region
 
   using System.Linq;

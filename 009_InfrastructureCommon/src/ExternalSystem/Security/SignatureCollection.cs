@@ -65,7 +65,7 @@ namespace Infrastructure.Common.ExternalSystem.Security
         default:
           // Only values outside the three handled cases reach this, e.g. an integer cast to
           // SignatureSegment.
-          throw new Exception("Unknown segment signature type");
+          throw new System.Exception("Unknown segment signature type");
       }
     }
   }

@@ -11,7 +11,7 @@ namespace Infrastructure.Common.ExternalSystem.Security
   ///Classe d'exception pour la signature.
   ///Cette classe hérite de la classe d'exception standard
   ///</summary>
-  public sealed class SignatureException : Exception
+  public sealed class SignatureException : System.Exception
   {
     /// <summary>
     /// Constructeur

@@ -57,6 +57,7 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// Kirby Lester device
         /// </summary>
-        KirbyLesterKLSR = 10
+        KirbyLesterKLSR = 10,
+        None = 0
     }
 }

@@ -42,5 +42,6 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         KirbyLesterKLSR = 35,
         PharmacyLink = 36,
         CphaSaskatchewanBlueCross = 37,
+        DISCh = 38
     }
 }

@@ -298,5 +298,15 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         /// This value matches no prefix range, so it stays outside the province-based grouping.
         /// </summary>
         RxConsultAction = 9999,
+        BillingGeneralHomeCare = 1501,
+        CosmeticInjectableImmunizationSolidForm = 1502,
+        HomeBasedIntravenousTherapy = 1503,
+        InjectableImmunizationNonSolidFormOrNotLicensedForHomeCare = 1504,
+        InjectableImmunizationSolidFormNotLicensedForHomeCare = 1505,
+        IntravenousTherapyWithOrWithoutPcaLicensedForHomeCare = 1506,
+        MedicationReviewHomeCare = 1507,
+        NurseComplex24 = 1508,
+        NurseComplex365AnyshiftIncludeSaturdaysAndSundays = 1509,
+        ReviewWithActiveInterventionPractice = 1510
     }
 }

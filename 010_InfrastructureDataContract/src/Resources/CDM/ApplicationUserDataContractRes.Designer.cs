@@ -266,5 +266,29 @@ namespace Infrastructure.DataContract.Resources.CDM {
         public static string Domain_is_required => ResourceManager.GetString("Domain_is_required", resourceCulture);
 
         public static string Domain => ResourceManager.GetString("Domain", resourceCulture);
+        
+        public static string CertificateSerialNumber_MaximumLength {
+            get {
+                return ResourceManager.GetString("CertificateSerialNumber_MaximumLength", resourceCulture);
+            }
+        }
+        
+        public static string EffectiveDateEndDateMustBeAfterStartDate {
+            get {
+                return ResourceManager.GetString("EffectiveDateEndDateMustBeAfterStartDate", resourceCulture);
+            }
+        }
+        
+        public static string EffectiveDateEndTimeMustBeAfterStartTime {
+            get {
+                return ResourceManager.GetString("EffectiveDateEndTimeMustBeAfterStartTime", resourceCulture);
+            }
+        }
+        
+        public static string ProvincialPortalUsername_MaximumLength {
+            get {
+                return ResourceManager.GetString("ProvincialPortalUsername_MaximumLength", resourceCulture);
+            }
+        }
     }
 }

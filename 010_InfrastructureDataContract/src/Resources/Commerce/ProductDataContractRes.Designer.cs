@@ -355,5 +355,17 @@ namespace Infrastructure.DataContract.Resources.Commerce {
                 return ResourceManager.GetString("UPC", resourceCulture);
             }
         }
+        
+        public static string PrivateInsurerPriority {
+            get {
+                return ResourceManager.GetString("PrivateInsurerPriority", resourceCulture);
+            }
+        }
+        
+        public static string PublicInsurerPriority {
+            get {
+                return ResourceManager.GetString("PublicInsurerPriority", resourceCulture);
+            }
+        }
     }
 }

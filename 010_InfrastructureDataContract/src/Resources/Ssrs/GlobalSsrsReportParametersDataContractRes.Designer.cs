@@ -15,6 +15,22 @@ namespace Infrastructure.DataContract.Resources.Ssrs {
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
+        public const string GroupByName = "GroupBy";
+        
+        public const string IncludeActivePatientsName = "IncludeActivePatients";
+        
+        public const string IncludeInactivePatientsName = "IncludeInactivePatients";
+        
+        public const string InvalidEndDateName = "InvalidEndDate";
+        
+        public const string InvalidStartDateName = "InvalidStartDate";
+        
+        public const string ServiceDateInFutureName = "ServiceDateInFuture";
+        
+        public const string ServiceStartDateGreaterThanEndDateName = "ServiceStartDateGreaterThanEndDate";
+        
+        public const string StartDateGreaterThanEndDateName = "StartDateGreaterThanEndDate";
+        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal GlobalSsrsReportParametersDataContractRes() {
         }

@@ -15,6 +15,16 @@ namespace Infrastructure.DataContract.Resources.Ssrs {
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
+        public const string EndDateServiceName = "EndDateService";
+        
+        public const string InvalidEndServiceDateName = "InvalidEndServiceDate";
+        
+        public const string InvalidStartServiceDateName = "InvalidStartServiceDate";
+        
+        public const string ServiceStartDateGreaterThanEndDateName = "ServiceStartDateGreaterThanEndDate";
+        
+        public const string StartDateServiceName = "StartDateService";
+        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal SalesCountPerHourWithPricingReportParametersDataContractRes() {
         }

@@ -15,5 +15,18 @@ namespace Infrastructure.DataContract.Workflow.Enums
         /// Represents an key to avoid locking on a workflow having same DashboardTileResponsibleUniqueId
         /// </summary>
         DashboardTileResponsibleUniqueId = 1,
+
+        /// <summary>
+        /// The key of a workflow of the set handled by a batch workflow
+        /// </summary>
+        SetKey = 2,
+
+        Patient = 3,
+
+        HealthProfessional = 4,
+
+        ResponsibleUid = 5,
+
+        WorkOrderId = 6,
     }
 }

@@ -7,6 +7,7 @@ namespace Infrastructure.DataContract.Workflow.Enums
     public enum ClaimGroupItemType
     {
         Prescription = 0,
-        ProfessionalService = 1
+        ProfessionalService = 1,
+        Workflow = 2
     }
 }

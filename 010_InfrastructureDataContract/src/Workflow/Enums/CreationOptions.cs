@@ -24,5 +24,12 @@ namespace Infrastructure.DataContract.Workflow.Enums
         /// Create workflow should trigger HealthCheck process
         /// </summary>
         HealthCheckProcess = 16,
+        None = 0,
+        ImplicitCreate = 32,
+        IgnorePublishSlaveCreatedForMaster = 64,
+        PublishSlaveCreatedForMaster = 128,
+        WillCompleteIfAllBatchIsOk = 256,
+        FillPersistentIdentifiersWithEmptyInstances = 512,
+        CreateFlags = 1024
     }
 }

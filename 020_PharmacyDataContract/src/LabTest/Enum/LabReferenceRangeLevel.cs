@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Infrastructure.Attributes;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Attributes;
 using Pharmacy.DataContract.Ressource.LabTest.Enum;

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Attributes;
 using Pharmacy.DataContract.Ressource.Printing;
 using System.Security;
-using Infrastructure.DataContract.WCF.Data.JsonSerializer;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

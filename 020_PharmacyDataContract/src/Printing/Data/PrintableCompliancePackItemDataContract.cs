@@ -7,7 +7,6 @@ using Infrastructure.DataContract.Printing;
 using Infrastructure.DataContract.Report;
 using Pharmacy.DataContract.Group;
 using Pharmacy.DataContract.Printing.Enum;
-using Pharmacy.DataContract.ProductReceipt;
 using System;
 
 namespace Pharmacy.DataContract.Printing.Data

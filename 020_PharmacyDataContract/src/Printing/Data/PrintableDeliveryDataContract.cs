@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
-using Infrastructure.DataContract.WCF.Data.JsonSerializer;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

@@ -4,13 +4,8 @@ using Infrastructure.Common;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Printing;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Printing.Data.Labels;
-using Pharmacy.DataContract.Printing.ProgressNotes;
-using Pharmacy.DataContract.Printing.Substitutions.Legacy;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Printing.Enum;
-using Pharmacy.DataContract.Printing.Substitutions.LabelPair;
-using Pharmacy.DataContract.Printing.Substitutions.MarChart;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

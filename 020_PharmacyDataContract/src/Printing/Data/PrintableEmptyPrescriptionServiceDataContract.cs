@@ -9,19 +9,10 @@ using Pharmacy.DataContract.Prescription;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Communication;
-using Infrastructure.DataContract.Employee;
 using Pharmacy.DataContract.Group;
-using Infrastructure.DataContract.Printing.Data.BarCode;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Printing.ProgressNotes;
-using Pharmacy.DataContract.Printing.Data.Pregnancy;
 using Pharmacy.DataContract.Printing.Enum;
-using Pharmacy.DataContract.Printing.Labels;
 using Infrastructure.Common.Extension;
-using Pharmacy.DataContract.Employee;
-using Pharmacy.DataContract.Printing.Utilities;
-using Pharmacy.DataContract.Printing.Substitutions.LabelPair;
-using Pharmacy.DataContract.Printing.Substitutions.MarChart;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

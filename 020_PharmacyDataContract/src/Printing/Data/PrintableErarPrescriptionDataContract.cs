@@ -3,7 +3,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
 using Pharmacy.DataContract.TorsaTro;
-using Pharmacy.DataContract.TorsaTro.Data;
 using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Printing.Enum;

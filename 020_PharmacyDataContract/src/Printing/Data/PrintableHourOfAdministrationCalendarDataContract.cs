@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Infrastructure.Helpers.Extensions;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Prescription;

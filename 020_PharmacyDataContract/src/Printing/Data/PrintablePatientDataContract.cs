@@ -16,7 +16,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Pharmacy.DataContract.Administration;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

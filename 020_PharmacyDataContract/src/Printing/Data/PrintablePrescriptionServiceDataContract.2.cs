@@ -2,21 +2,15 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
-using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Services.Conversion;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.CDM.Enum;
-using Infrastructure.DataContract.CDM.LocalizedValues;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Printing.Enum;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Prescription.Extensions;
-using Pharmacy.DataContract.Prescription.PrescriptionLineItems;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Enum;
-using Pharmacy.DataContract.Printing.Helpers;
 
 namespace Pharmacy.DataContract.Printing.Data
 {

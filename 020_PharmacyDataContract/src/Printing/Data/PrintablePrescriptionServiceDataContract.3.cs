@@ -7,8 +7,6 @@ using System.Windows;
 using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Enum;
-using Pharmacy.DataContract.Element;
-using Pharmacy.DataContract.Element.Master;
 using Pharmacy.DataContract.Printing.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;

@@ -7,8 +7,6 @@ using Infrastructure.DataContract.Attributes;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Prescription;
-using Melrodex;
-using Melrodex.Globalization;
 using Pharmacy.DataContract.Printing.Enum;
 
 namespace Pharmacy.DataContract.Printing.Data

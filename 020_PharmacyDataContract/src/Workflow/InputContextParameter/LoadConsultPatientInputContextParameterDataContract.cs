@@ -1,6 +1,4 @@
 using Infrastructure.DataContract.Common;
-using Pharmacy.DataContract.Workflow.Enums;
-using Pharmacy.DataContract.Workflow.ProcessItem.LoadProfileForTransaction;
 using System.Runtime.Serialization;
 
 namespace Pharmacy.DataContract.Workflow.InputContextParameter

@@ -464,7 +464,7 @@ namespace Syrafen.Shared.Common
             catch ( Exception exception )
             {
                 var valueString = value as string;
-                throw new Exceptions.InvalidDateException(valueString, innerException: exception);
+                throw new Exceptions.InvalidDateException(valueString, null, innerException: exception);
             }
         }
 
@@ -507,7 +507,7 @@ namespace Syrafen.Shared.Common
             catch ( Exception exception )
             {
                 var valueString = value as string;
-                throw new Exceptions.InvalidDateException(valueString, innerException: exception);
+                throw new Exceptions.InvalidDateException(valueString, null, innerException: exception);
             }
         }
 

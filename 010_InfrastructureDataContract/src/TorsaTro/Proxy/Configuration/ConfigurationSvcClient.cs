@@ -43,7 +43,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.AddDinToExclude(request);
         }
         
-        public void AddDinToExclude(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, string DIN)
+        public void AddDinToExclude(ref UserToken UserToken, string DIN)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddDinToExcludeRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddDinToExcludeRequest();
             inValue.UserToken = UserToken;
@@ -58,7 +58,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.DeleteDinToExclude(request);
         }
         
-        public void DeleteDinToExclude(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, string DIN)
+        public void DeleteDinToExclude(ref UserToken UserToken, string DIN)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteDinToExcludeRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteDinToExcludeRequest();
             inValue.UserToken = UserToken;
@@ -73,7 +73,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetListDinToExclude(request);
         }
         
-        public string[] GetListDinToExclude(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken)
+        public string[] GetListDinToExclude(ref UserToken UserToken)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListDinToExcludeRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListDinToExcludeRequest();
             inValue.UserToken = UserToken;
@@ -88,7 +88,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetConfiguration(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Configuration GetConfiguration(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, string Property)
+        public Configuration GetConfiguration(ref UserToken UserToken, string Property)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetConfigurationRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetConfigurationRequest();
             inValue.UserToken = UserToken;
@@ -104,7 +104,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetConfigurationsList(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Configurations GetConfigurationsList(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken)
+        public Configurations GetConfigurationsList(ref UserToken UserToken)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetConfigurationsListRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetConfigurationsListRequest();
             inValue.UserToken = UserToken;
@@ -119,7 +119,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.UpdateConfiguration(request);
         }
         
-        public void UpdateConfiguration(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Configuration Configuration)
+        public void UpdateConfiguration(ref UserToken UserToken, Configuration Configuration)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateConfigurationRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateConfigurationRequest();
             inValue.UserToken = UserToken;
@@ -134,7 +134,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.AddAllowedIpAddress(request);
         }
         
-        public void AddAllowedIpAddress(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.AllowedIpAddress AllowedIpAddress)
+        public void AddAllowedIpAddress(ref UserToken UserToken, AllowedIpAddress AllowedIpAddress)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddAllowedIpAddressRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddAllowedIpAddressRequest();
             inValue.UserToken = UserToken;
@@ -149,7 +149,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.DeleteAllowedIpAddress(request);
         }
 
-        public void DeleteAllowedIpAddress(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, string IpAddress)
+        public void DeleteAllowedIpAddress(ref UserToken UserToken, string IpAddress)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteAllowedIpAddressRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteAllowedIpAddressRequest();
             inValue.UserToken = UserToken;
@@ -164,7 +164,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetListAllowedIpAddress(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.AllowedIpAddresses GetListAllowedIpAddress(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken)
+        public AllowedIpAddresses GetListAllowedIpAddress(ref UserToken UserToken)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListAllowedIpAddressRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListAllowedIpAddressRequest();
             inValue.UserToken = UserToken;
@@ -179,7 +179,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetListFormConfig(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.FormConfigs GetListFormConfig(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.SearchValues SearchValues, Infrastructure.DataContract.TorsaTro.OrderValues OrderValues, Infrastructure.DataContract.TorsaTro.Paging Paging)
+        public FormConfigs GetListFormConfig(ref UserToken UserToken, SearchValues SearchValues, OrderValues OrderValues, Paging Paging)
         {
 			Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListFormConfigRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListFormConfigRequest();
             inValue.UserToken = UserToken;
@@ -197,7 +197,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.GetListFormConfigCount(request);
         }
         
-        public int GetListFormConfigCount(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.SearchValues SearchValues)
+        public int GetListFormConfigCount(ref UserToken UserToken, SearchValues SearchValues)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListFormConfigCountRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.GetListFormConfigCountRequest();
             inValue.UserToken = UserToken;
@@ -213,7 +213,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.UpdateFormConfig(request);
         }
         
-        public void UpdateFormConfig(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.FormConfig FormConfig)
+        public void UpdateFormConfig(ref UserToken UserToken, FormConfig FormConfig)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateFormConfigRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateFormConfigRequest();
             inValue.UserToken = UserToken;
@@ -228,7 +228,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.AddForm(request);
         }
         
-        public void AddForm(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Form Form)
+        public void AddForm(ref UserToken UserToken, Form Form)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddFormRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.AddFormRequest();
             inValue.UserToken = UserToken;
@@ -243,7 +243,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.UpdateForm(request);
         }
         
-        public void UpdateForm(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Form Form)
+        public void UpdateForm(ref UserToken UserToken, Form Form)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateFormRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.UpdateFormRequest();
             inValue.UserToken = UserToken;
@@ -258,7 +258,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Configuration
             return base.Channel.DeleteForm(request);
         }
         
-        public void DeleteForm(ref Infrastructure.DataContract.TorsaTro.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Form Form)
+        public void DeleteForm(ref UserToken UserToken, Form Form)
         {
             Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteFormRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Configuration.DeleteFormRequest();
             inValue.UserToken = UserToken;

@@ -56,7 +56,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Consent {
             return base.Channel.GetConsent(request);
         }
 
-        public Consent GetConsent(ref UserToken UserToken, ConsentCode ConsentCode) {
+        public Consent GetConsent(ref UserToken UserToken, ConsentType ConsentCode) {
             GetConsentRequest inValue = new GetConsentRequest();
             inValue.UserToken = UserToken;
             inValue.ConsentCode = ConsentCode;
@@ -96,7 +96,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Consent {
             return base.Channel.Unsubscribe(request);
         }
 
-        public void Unsubscribe(ref UserToken UserToken, int[] ConsentIds, eProfileReplicationOperation ProfileReplication, ReasonCode ReasonCode, string PatientOID) {
+        public void Unsubscribe(ref UserToken UserToken, int[] ConsentIds, eProfileReplicationOperation ProfileReplication, eUnsubscribeReason ReasonCode, string PatientOID) {
             UnsubscribeConsentRequest inValue = new UnsubscribeConsentRequest();
             inValue.UserToken = UserToken;
             inValue.ConsentIds = ConsentIds;

@@ -81,13 +81,13 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ERenewalAuthorizationReques
         public string ErarOID;
         
         [MessageBodyMember(Namespace="http://www.pharmaservice.example/ERenewalAuthorizationRequest/2013/10", Order=2)]
-        public ErarExtendedInfo ExtendedInfo;
+        public eErarExtendedInfo ExtendedInfo;
         
         public GetErarRequest()
         {
         }
         
-        public GetErarRequest(UserToken UserToken, string ErarOID, ErarExtendedInfo ExtendedInfo)
+        public GetErarRequest(UserToken UserToken, string ErarOID, eErarExtendedInfo ExtendedInfo)
         {
             this.UserToken = UserToken;
             this.ErarOID = ErarOID;
@@ -109,7 +109,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ERenewalAuthorizationReques
         public FilterErars FilterErars;
         
         [MessageBodyMember(Namespace="http://www.pharmaservice.example/ERenewalAuthorizationRequest/2013/10", Order=2)]
-        public ErarExtendedInfo ExtendedInfo;
+        public eErarExtendedInfo ExtendedInfo;
         
         [MessageBodyMember(Namespace="http://www.pharmaservice.example/ERenewalAuthorizationRequest/2013/10", Order=3)]
         public Paging Paging;
@@ -118,7 +118,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ERenewalAuthorizationReques
         {
         }
         
-        public ListErarRequest(UserToken UserToken, FilterErars FilterErars, ErarExtendedInfo ExtendedInfo, Paging Paging)
+        public ListErarRequest(UserToken UserToken, FilterErars FilterErars, eErarExtendedInfo ExtendedInfo, Paging Paging)
         {
             this.UserToken = UserToken;
             this.FilterErars = FilterErars;

@@ -1,6 +1,5 @@
 namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager
 {
-    using Error = MelvoNiaLib.Contracts.Error.v1_0.Error;
 
 
     /// <summary>

@@ -57,7 +57,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.AddPharmacy(request);
         }
         
-        public void AddPharmacy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, PharmacyTimeZone PharmacyTimeZone, PharmacyPMS PharmacyPMS, bool DemoPharmacy) {
+        public void AddPharmacy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
             AddPharmacyRequest inValue = new AddPharmacyRequest();
             inValue.UserToken = UserToken;
             inValue.Pharmacy = Pharmacy;
@@ -74,7 +74,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.UpdatalnoTrocy(request);
         }
         
-        public void UpdatalnoTrocy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, PharmacyTimeZone PharmacyTimeZone, PharmacyPMS PharmacyPMS, bool DemoPharmacy) {
+        public void UpdatalnoTrocy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
             UpdatalnoTrocyRequest inValue = new UpdatalnoTrocyRequest();
             inValue.UserToken = UserToken;
             inValue.Pharmacy = Pharmacy;
@@ -118,7 +118,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetUserAccounts(request);
         }
         
-        public UserAccounts GetUserAccounts(ref UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, UserAccountsGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria, Paging Paging, UserAccountExtendedInfo UserAccountExtendedInfo, OrderValues OrderValues) {
+        public UserAccounts GetUserAccounts(ref UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, eGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria, Paging Paging, UserAccountExtendedInfoCode UserAccountExtendedInfo, OrderValues OrderValues) {
             GetUserAccountsRequest inValue = new GetUserAccountsRequest();
             inValue.UserToken = UserToken;
             inValue.AssignmentStatus = AssignmentStatus;
@@ -138,7 +138,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetUserAccountsCount(request);
         }
         
-        public int GetUserAccountsCount(ref UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, UserAccountsGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria) {
+        public int GetUserAccountsCount(ref UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, eGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria) {
             GetUserAccountsCountRequest inValue = new GetUserAccountsCountRequest();
             inValue.UserToken = UserToken;
             inValue.AssignmentStatus = AssignmentStatus;
@@ -175,7 +175,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.CreateUserAccount(request);
         }
         
-        public void CreateUserAccount(ref UserToken UserToken, UserAccountType AccountType, string UserName, string Password, string FirstName, string LastName, string Email, string Comments, AccountPreference.eLanguagesSupported? Language) {
+        public void CreateUserAccount(ref UserToken UserToken, eAccountType AccountType, string UserName, string Password, string FirstName, string LastName, string Email, string Comments, AccountPreference.eLanguagesSupported? Language) {
             CreateUserAccountRequest inValue = new CreateUserAccountRequest();
             inValue.UserToken = UserToken;
             inValue.AccountType = AccountType;
@@ -257,7 +257,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetFamilyManagerRequests(request);
         }
         
-        public FamilyManagerPatientRequests GetFamilyManagerRequests(ref UserToken UserToken, FamilyManagerRequestState RequestsState) {
+        public FamilyManagerPatientRequests GetFamilyManagerRequests(ref UserToken UserToken, eFamilyManagerAssignRequestState RequestsState) {
             GetFamilyManagerRequestsRequest inValue = new GetFamilyManagerRequestsRequest();
             inValue.UserToken = UserToken;
             inValue.RequestsState = RequestsState;
@@ -339,7 +339,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.UpdateUserAccount(request);
         }
         
-        public void UpdateUserAccount(ref UserToken UserToken, string UserName, UserAccountState UserAccountState, string FirstName, string LastName, string Email, string Comments) {
+        public void UpdateUserAccount(ref UserToken UserToken, string UserName, eAccountState UserAccountState, string FirstName, string LastName, string Email, string Comments) {
             UpdateUserAccountRequest inValue = new UpdateUserAccountRequest();
             inValue.UserToken = UserToken;
             inValue.UserName = UserName;
@@ -415,7 +415,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetAssignedPatients(request);
         }
         
-        public Patients GetAssignedPatients(ref UserToken UserToken, ExtendedInfo ExtendedInfo, string ParentUsername, Paging Paging, SearchElement[] SearchCriteria) {
+        public Patients GetAssignedPatients(ref UserToken UserToken, ePatientExtendedInfo ExtendedInfo, string ParentUsername, Paging Paging, SearchElement[] SearchCriteria) {
             GetAssignedPatientsRequest inValue = new GetAssignedPatientsRequest();
             inValue.UserToken = UserToken;
             inValue.ExtendedInfo = ExtendedInfo;
@@ -461,7 +461,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetEventMessages(request);
         }
         
-        public GetEventMessages GetEventMessages(ref UserToken UserToken, EventMessageType MessageType, EventMessageState MessageState, System.Nullable<System.DateTime> DateFrom, System.Nullable<System.DateTime> DateTo, string UserName, OrderValues OrderValues, Paging Paging, int EventMessageExtendedInfo) {
+        public GetEventMessages GetEventMessages(ref UserToken UserToken, eEventMessageType MessageType, eEventMessageState MessageState, System.Nullable<System.DateTime> DateFrom, System.Nullable<System.DateTime> DateTo, string UserName, OrderValues OrderValues, Paging Paging, int EventMessageExtendedInfo) {
             GetEventMessagesRequest inValue = new GetEventMessagesRequest();
             inValue.UserToken = UserToken;
             inValue.MessageType = MessageType;
@@ -530,7 +530,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetManagerRequests(request);
         }
         
-        public FamilyManagerPatientRequests GetManagerRequests(ref UserToken UserToken, FamilyManagerRequestState RequestsState) {
+        public FamilyManagerPatientRequests GetManagerRequests(ref UserToken UserToken, eFamilyManagerAssignRequestState RequestsState) {
             GetManagerRequestsRequest inValue = new GetManagerRequestsRequest();
             inValue.UserToken = UserToken;
             inValue.RequestsState = RequestsState;
@@ -592,7 +592,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetListPatients(request);
         }
         
-        public PatientsAssigned GetListPatients(ref UserToken UserToken, string ContractNumber, string ParentUsername, ExtendedInfo ExtendedInfo, SearchElement[] SearchCriteria, Paging Paging) {
+        public PatientsAssigned GetListPatients(ref UserToken UserToken, string ContractNumber, string ParentUsername, ePatientExtendedInfo ExtendedInfo, SearchElement[] SearchCriteria, Paging Paging) {
             GetListPatientsRequest inValue = new GetListPatientsRequest();
             inValue.UserToken = UserToken;
             inValue.ContractNumber = ContractNumber;
@@ -610,7 +610,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetHierarchicalParameters(request);
         }
         
-        public PharmacyParametersValue GetHierarchicalParameters(ref UserToken UserToken, HierarchicalTarget Target, FilterParameters FilterParameters, ParametersExtendedInfo ParametersExtendedInfo) {
+        public PharmacyParametersValue GetHierarchicalParameters(ref UserToken UserToken, HierarchicalTarget Target, FilterParameters FilterParameters, eParametersExtendedInfo ParametersExtendedInfo) {
             GetHierarchicalParametersRequest inValue = new GetHierarchicalParametersRequest();
             inValue.UserToken = UserToken;
             inValue.Target = Target;
@@ -626,7 +626,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetParametersPermission(request);
         }
         
-        public ParametersPermission GetParametersPermission(ref UserToken UserToken, UserAccountsGroup PermissionGroup, PermissionExtendedInfo PermissionExtendedInfo) {
+        public ParametersPermission GetParametersPermission(ref UserToken UserToken, eGroup PermissionGroup, ePermissionExtendedInfo PermissionExtendedInfo) {
             GetParametersPermissionRequest inValue = new GetParametersPermissionRequest();
             inValue.UserToken = UserToken;
             inValue.PermissionGroup = PermissionGroup;
@@ -768,7 +768,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.CreateEventMessage(request);
         }
         
-        public void CreateEventMessage(ref UserToken UserToken, EventMessageType EventMessageType, string PatientOID, string Email, long? RequestId) {
+        public void CreateEventMessage(ref UserToken UserToken, eEventMessageType EventMessageType, string PatientOID, string Email, long? RequestId) {
             CreateEventMessageRequest inValue = new CreateEventMessageRequest();
             inValue.UserToken = UserToken;
             inValue.EventMessageType = EventMessageType;
@@ -961,7 +961,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.GetEventMessagesCount(request);
         }
         
-        public int GetEventMessagesCount(ref UserToken UserToken, EventMessageType MessageType, EventMessageState MessageState, System.Nullable<System.DateTime> DateFrom, System.Nullable<System.DateTime> DateTo, string UserName) {
+        public int GetEventMessagesCount(ref UserToken UserToken, eEventMessageType MessageType, eEventMessageState MessageState, System.Nullable<System.DateTime> DateFrom, System.Nullable<System.DateTime> DateTo, string UserName) {
             GetEventMessagesCountRequest inValue = new GetEventMessagesCountRequest();
             inValue.UserToken = UserToken;
             inValue.MessageType = MessageType;

@@ -41,10 +41,10 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public string MainPharmacyContractNumber;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
-        public PharmacyTimeZone PharmacyTimeZone;
+        public eTimeZone PharmacyTimeZone;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=4)]
-        public PharmacyPMS PharmacyPMS;
+        public ePMS PharmacyPMS;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=5)]
         public bool DemoPharmacy;
@@ -52,7 +52,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public AddPharmacyRequest() {
         }
         
-        public AddPharmacyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, PharmacyTimeZone PharmacyTimeZone, PharmacyPMS PharmacyPMS, bool DemoPharmacy) {
+        public AddPharmacyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
             this.UserToken = UserToken;
             this.Pharmacy = Pharmacy;
             this.MainPharmacyContractNumber = MainPharmacyContractNumber;
@@ -78,10 +78,10 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public string MainPharmacyContractNumber;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
-        public PharmacyTimeZone PharmacyTimeZone;
+        public eTimeZone PharmacyTimeZone;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=4)]
-        public PharmacyPMS PharmacyPMS;
+        public ePMS PharmacyPMS;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=5)]
         public bool DemoPharmacy;
@@ -89,7 +89,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public UpdatalnoTrocyRequest() {
         }
         
-        public UpdatalnoTrocyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, PharmacyTimeZone PharmacyTimeZone, PharmacyPMS PharmacyPMS, bool DemoPharmacy) {
+        public UpdatalnoTrocyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
             this.UserToken = UserToken;
             this.Pharmacy = Pharmacy;
             this.MainPharmacyContractNumber = MainPharmacyContractNumber;
@@ -137,7 +137,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public UserAccountsAssignmentStatus AssignmentStatus;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
-        public UserAccountsGroup[] GroupId;
+        public eGroup[] GroupId;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
         public string ParentUserName;
@@ -149,7 +149,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public Paging Paging;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=6)]
-        public UserAccountExtendedInfo UserAccountExtendedInfo;
+        public UserAccountExtendedInfoCode UserAccountExtendedInfo;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=7)]
         public OrderValues OrderValues;
@@ -157,7 +157,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public GetUserAccountsRequest() {
         }
         
-        public GetUserAccountsRequest(UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, UserAccountsGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria, Paging Paging, UserAccountExtendedInfo UserAccountExtendedInfo, OrderValues OrderValues) {
+        public GetUserAccountsRequest(UserToken UserToken, UserAccountsAssignmentStatus AssignmentStatus, eGroup[] GroupId, string ParentUserName, SearchElement[] SearchCriteria, Paging Paging, UserAccountExtendedInfoCode UserAccountExtendedInfo, OrderValues OrderValues) {
             this.UserToken = UserToken;
             this.AssignmentStatus = AssignmentStatus;
             this.GroupId = GroupId;

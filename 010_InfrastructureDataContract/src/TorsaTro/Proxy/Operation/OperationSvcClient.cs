@@ -117,7 +117,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Operation
             return base.Channel.GetExpectedAutomatedRefill(request);
         }
 
-        public AutomatedRefillCalendars GetExpectedAutomatedRefill(ref UserToken UserToken, OperationalEvent OperationalEvent, string PharmacyContractNumber, string OriginalPrescriptionOID, MedReleaseMode MedReleaseMode)
+        public AutomatedRefillCalendars GetExpectedAutomatedRefill(ref UserToken UserToken, OperationalEvent OperationalEvent, string PharmacyContractNumber, string OriginalPrescriptionOID, eMedReleaseMode MedReleaseMode)
         {
             GetExpectedAutomatedRefillRequest inValue = new GetExpectedAutomatedRefillRequest();
             inValue.UserToken = UserToken;

@@ -24,13 +24,13 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Operation
         public string OriginalPrescriptionOID;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.pharmacyservice.example/Operation/2012/08", Order=4)]
-        public Infrastructure.DataContract.TorsaTro.Proxy.Operation.MedReleaseMode MedReleaseMode;
+        public Infrastructure.DataContract.TorsaTro.Proxy.Operation.eMedReleaseMode MedReleaseMode;
         
         public GetExpectedAutomatedRefillRequest()
         {
         }
         
-        public GetExpectedAutomatedRefillRequest(Infrastructure.DataContract.TorsaTro.Proxy.Operation.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Operation.OperationalEvent OperationalEvent, string PharmacyContractNumber, string OriginalPrescriptionOID, Infrastructure.DataContract.TorsaTro.Proxy.Operation.MedReleaseMode MedReleaseMode)
+        public GetExpectedAutomatedRefillRequest(Infrastructure.DataContract.TorsaTro.Proxy.Operation.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Operation.OperationalEvent OperationalEvent, string PharmacyContractNumber, string OriginalPrescriptionOID, Infrastructure.DataContract.TorsaTro.Proxy.Operation.eMedReleaseMode MedReleaseMode)
         {
             this.UserToken = UserToken;
             this.OperationalEvent = OperationalEvent;

@@ -59,7 +59,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPatient {
             return base.Channel.Delete(request);
         }
         
-        public void Delete(ref UserToken UserToken, string PatientOID, ReasonCode Reason) {
+        public void Delete(ref UserToken UserToken, string PatientOID, eUnsubscribeReason Reason) {
             DeletePatientRequest inValue = new DeletePatientRequest();
             inValue.UserToken = UserToken;
             inValue.PatientOID = PatientOID;

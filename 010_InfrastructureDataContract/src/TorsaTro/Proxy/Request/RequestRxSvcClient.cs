@@ -30,7 +30,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Add(request);
         }
         
-        public string Add(ref Infrastructure.DataContract.UserToken UserToken, string PatientOID, Infrastructure.DataContract.TorsaTro.Proxy.Request.RxNewRequest RxNewRequest, int RequestType) {
+        public string Add(ref UserToken UserToken, string PatientOID, Infrastructure.DataContract.TorsaTro.Proxy.Request.RxNewRequest RxNewRequest, int RequestType) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.AddRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.AddRxRequest();
             inValue.UserToken = UserToken;
             inValue.PatientOID = PatientOID;
@@ -46,7 +46,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.GetNew(request);
         }
         
-        public long[] GetNew(ref Infrastructure.DataContract.UserToken UserToken, out long[] UnsubscribeRequests, out long[] RenewalAuthorizationRequests, out long[] PaymentRequests, out long[] IvrRequests, out long[] PublicRequests) {
+        public long[] GetNew(ref UserToken UserToken, out long[] UnsubscribeRequests, out long[] RenewalAuthorizationRequests, out long[] PaymentRequests, out long[] IvrRequests, out long[] PublicRequests) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetNewRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.GetNewRxRequest();
             inValue.UserToken = UserToken;
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetNewRxResponse retVal = ((Infrastructure.DataContract.TorsaTro.Proxy.Request.IRequestRxSvc)(this)).GetNew(inValue);
@@ -64,7 +64,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Get(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxRequest Get(ref Infrastructure.DataContract.UserToken UserToken, long RequestId) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxRequest Get(ref UserToken UserToken, long RequestId) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.GetRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -78,7 +78,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Acknowledge(request);
         }
         
-        public void Acknowledge(ref Infrastructure.DataContract.UserToken UserToken, long RequestId) {
+        public void Acknowledge(ref UserToken UserToken, long RequestId) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.AcknowledgeRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.AcknowledgeRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -91,7 +91,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Accept(request);
         }
 
-        public void Accept(ref Infrastructure.DataContract.UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, Infrastructure.DataContract.TorsaTro.Proxy.Request.RxPrescription Prescription) {
+        public void Accept(ref UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, Infrastructure.DataContract.TorsaTro.Proxy.Request.RxPrescription Prescription) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.AcceptRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.AcceptRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -107,7 +107,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Decline(request);
         }
         
-        public void Decline(ref Infrastructure.DataContract.UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
+        public void Decline(ref UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.DeclineRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.DeclineRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -123,7 +123,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.Expire(request);
         }
         
-        public void Expire(ref Infrastructure.DataContract.UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
+        public void Expire(ref UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ExpireRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ExpireRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -139,7 +139,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.List(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxListRequests List(ref Infrastructure.DataContract.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestStateWrapper RequestStateWrapper, System.DateTime DateFilter, string PatientOID, Infrastructure.DataContract.Paging Paging) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxListRequests List(ref UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestStateWrapper RequestStateWrapper, System.DateTime DateFilter, string PatientOID, Paging Paging) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ListRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ListRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestStateWrapper = RequestStateWrapper;
@@ -156,7 +156,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.ListCount(request);
         }
         
-        public int ListCount(ref Infrastructure.DataContract.UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestStateWrapper RequestStateWrapper, System.DateTime DateFilter, string PatientOID) {
+        public int ListCount(ref UserToken UserToken, Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestStateWrapper RequestStateWrapper, System.DateTime DateFilter, string PatientOID) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ListCountRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ListCountRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestStateWrapper = RequestStateWrapper;
@@ -172,7 +172,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.GetRequest(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxRequest GetRequest(ref Infrastructure.DataContract.UserToken UserToken, string RequestOID) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RxRequest GetRequest(ref UserToken UserToken, string RequestOID) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetRequestRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.GetRequestRequest();
             inValue.UserToken = UserToken;
             inValue.RequestOID = RequestOID;
@@ -186,7 +186,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.AcceptUnsubscribe(request);
         }
         
-        public void AcceptUnsubscribe(ref Infrastructure.DataContract.UserToken UserToken, long RequestId) {
+        public void AcceptUnsubscribe(ref UserToken UserToken, long RequestId) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.AcceptUnsubscribeRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.AcceptUnsubscribeRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -199,7 +199,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.GetUnsubscribe(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestUnsubscribe GetUnsubscribe(ref Infrastructure.DataContract.UserToken UserToken, long RequestId) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.RequestUnsubscribe GetUnsubscribe(ref UserToken UserToken, long RequestId) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetUnsubscribeRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.GetUnsubscribeRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -213,7 +213,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.ConditionalAccept(request);
         }
         
-        public void ConditionalAccept(ref Infrastructure.DataContract.UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
+        public void ConditionalAccept(ref UserToken UserToken, long RequestId, string PrescriptionOID, System.DateTime TransactionDate, string Comments) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ConditionalAcceptRxRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ConditionalAcceptRxRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -229,7 +229,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.GetPayment(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.Payment GetPayment(ref Infrastructure.DataContract.UserToken UserToken, long RequestId, out string PatientOID) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.Payment GetPayment(ref UserToken UserToken, long RequestId, out string PatientOID) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.GetPaymentRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.GetPaymentRequest();
             inValue.UserToken = UserToken;
             inValue.RequestId = RequestId;
@@ -244,7 +244,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.ListRequest(request);
         }
         
-        public Infrastructure.DataContract.TorsaTro.Proxy.Request.BaseRequests ListRequest(ref Infrastructure.DataContract.UserToken UserToken, int RequestState, string PatientOID, bool IncludeUnsubscribe, string RxNumber, Infrastructure.DataContract.OrderValues OrderValues, Infrastructure.DataContract.Paging Paging) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Request.BaseRequests ListRequest(ref UserToken UserToken, int RequestState, string PatientOID, bool IncludeUnsubscribe, string RxNumber, OrderValues OrderValues, Paging Paging) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ListBaseRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ListBaseRequest();
             inValue.UserToken = UserToken;
             inValue.RequestState = RequestState;
@@ -263,7 +263,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Request {
             return base.Channel.ListRequestCount(request);
         }
         
-        public int ListRequestCount(ref Infrastructure.DataContract.UserToken UserToken, int RequestState, string PatientOID, bool IncludeUnsubscribe, bool NoDrillDown) {
+        public int ListRequestCount(ref UserToken UserToken, int RequestState, string PatientOID, bool IncludeUnsubscribe, bool NoDrillDown) {
             Infrastructure.DataContract.TorsaTro.Proxy.Request.ListCountBaseRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Request.ListCountBaseRequest();
             inValue.UserToken = UserToken;
             inValue.RequestState = RequestState;

@@ -116,12 +116,12 @@
           public bool Valid;
           
           [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
-          public Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyIdentityReason VerifyIdentityReason;
+          public Infrastructure.DataContract.TorsaTro.Proxy.Session.eVerifyIdentityReason VerifyIdentityReason;
           
           public VerifyIdentityResponse() {
           }
           
-          public VerifyIdentityResponse(Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, bool Valid, Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyIdentityReason VerifyIdentityReason) {
+          public VerifyIdentityResponse(Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, bool Valid, Infrastructure.DataContract.TorsaTro.Proxy.Session.eVerifyIdentityReason VerifyIdentityReason) {
               this.UserToken = UserToken;
               this.Valid = Valid;
               this.VerifyIdentityReason = VerifyIdentityReason;

@@ -165,7 +165,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Session {
         /// Returns the response's ConfirmEmailCode for the given UniqueIdentifier, after refreshing
         /// the token.
         /// </summary>
-        public Infrastructure.DataContract.TorsaTro.Proxy.Session.ConfirmEmailReturnCode ConfirmEmail(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UniqueIdentifier) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Session.eConfirmEmailReturnCode ConfirmEmail(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UniqueIdentifier) {
             Infrastructure.DataContract.TorsaTro.Proxy.Session.ConfirmEmailRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Session.ConfirmEmailRequest();
             inValue.UserToken = UserToken;
             inValue.UniqueIdentifier = UniqueIdentifier;
@@ -184,7 +184,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Session {
         /// value and its status through Status. Both are read from one response, so they describe
         /// the same server answer.
         /// </summary>
-        public string GetConfirmEmail(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UniqueIdentifier, out Infrastructure.DataContract.TorsaTro.Proxy.Session.EmailReturnStatus Status) {
+        public string GetConfirmEmail(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UniqueIdentifier, out Infrastructure.DataContract.TorsaTro.Proxy.Session.eEmailReturnCode Status) {
             Infrastructure.DataContract.TorsaTro.Proxy.Session.GetConfirmEmailRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Session.GetConfirmEmailRequest();
             inValue.UserToken = UserToken;
             inValue.UniqueIdentifier = UniqueIdentifier;
@@ -202,7 +202,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Session {
         /// <summary>
         /// Username is sent alongside the token. The return value is the status from the response.
         /// </summary>
-        public Infrastructure.DataContract.TorsaTro.Proxy.Session.EmailReturnStatus EmailValid(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string Username) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Session.eEmailReturnCode EmailValid(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string Username) {
             Infrastructure.DataContract.TorsaTro.Proxy.Session.EmailValidRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Session.EmailValidRequest();
             inValue.UserToken = UserToken;
             inValue.Username = Username;
@@ -307,7 +307,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Session {
         /// <summary>
         /// The value returned is the response's GroupId, typed UserAccountsGroup.
         /// </summary>
-        public Infrastructure.DataContract.TorsaTro.Proxy.Session.UserAccountsGroup GetUserRole(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken) {
+        public Infrastructure.DataContract.TorsaTro.Proxy.Session.eGroup GetUserRole(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken) {
             Infrastructure.DataContract.TorsaTro.Proxy.Session.GetUserRoleRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Session.GetUserRoleRequest();
             inValue.UserToken = UserToken;
             Infrastructure.DataContract.TorsaTro.Proxy.Session.GetUserRoleResponse retVal = ((Infrastructure.DataContract.TorsaTro.Proxy.Session.ISessionSvc)(this)).GetUserRole(inValue);
@@ -412,7 +412,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Session {
         /// The bool result is the response's Valid flag. VerifyIdentityReason is set from the same
         /// response whatever Valid is.
         /// </summary>
-        public bool VerifyIdentity(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UserName, Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyUserInputs Verifications, out Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyIdentityReason VerifyIdentityReason) {
+        public bool VerifyIdentity(ref Infrastructure.DataContract.TorsaTro.Proxy.Session.UserToken UserToken, string UserName, Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyUserInputs Verifications, out Infrastructure.DataContract.TorsaTro.Proxy.Session.eVerifyIdentityReason VerifyIdentityReason) {
             Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyIdentityRequest inValue = new Infrastructure.DataContract.TorsaTro.Proxy.Session.VerifyIdentityRequest();
             inValue.UserToken = UserToken;
             inValue.UserName = UserName;

@@ -1,7 +1,7 @@
 using Infrastructure.DataContract;
 using System.Runtime.Serialization;
 
-namespace Pharmacy.DataContract.Printing.Faxing.DataContract
+namespace Pharmacy.DataContract.Printing.Data
 {
     /// <summary>
     /// Contains the Information for the Fax cover page

@@ -1,4 +1,3 @@
-using Pharmacy.DataContract.Messaging.Fax;
 
 namespace Pharmacy.DataContract.Workflow.Definition.Fax
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Deprecated;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
-using Pharmacy.DataContract.Cash;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Notification;
 using Pharmacy.DataContract.Note;

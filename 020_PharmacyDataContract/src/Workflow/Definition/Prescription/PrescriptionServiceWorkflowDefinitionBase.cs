@@ -3,7 +3,6 @@ using Infrastructure.DataContract.Workflow;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Workflow.Definition.Claim;
-using Pharmacy.DataContract.Workflow.Definition.Common;
 using Infrastructure.DataContract.Workflow.Notification;
 
 namespace Pharmacy.DataContract.Workflow.Definition.Prescription

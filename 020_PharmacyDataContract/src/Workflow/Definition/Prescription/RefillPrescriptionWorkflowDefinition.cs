@@ -1,8 +1,6 @@
 using System;
 using Infrastructure.DataContract.Security;
-using Infrastructure.DataContract.Tracing;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.DataContract.Workflow.Entity;
 using Infrastructure.DataContract.Workflow.Notification;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;

@@ -1,6 +1,5 @@
 using Infrastructure.DataContract.Workflow;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Workflow.Definition.Purchase;
 using System;
 using Infrastructure.DataContract;
 

@@ -1,7 +1,5 @@
 using System;
-using Infrastructure.DataContract.Tracing;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.DataContract.Workflow.Entity;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Vigilance;
 

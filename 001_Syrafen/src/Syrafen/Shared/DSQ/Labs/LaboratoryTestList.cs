@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Syrafen.Shared.Common;
 using Syrafen.Shared.DSQ.Labs.WebServices.QueryLaboratoryTestList;
 using Syrafen.Shared.DSQ.MessageHelper;
-using Syrafen.Shared.DSQ.MessageHelper.Signature;
+using static Syrafen.Shared.DSQ.MessageHelper.Signature;
 
 namespace Syrafen.Shared.DSQ.Labs
 {

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using Syrafen.Shared.Common;
 using Syrafen.Shared.DSQ.MessageHelper;
 using Syrafen.Shared.DSQ.Labs.WebServices.QueryLaboratoryTestReports;
-using Syrafen.Shared.DSQ.MessageHelper.Signature;
+using static Syrafen.Shared.DSQ.MessageHelper.Signature;
 
 
 

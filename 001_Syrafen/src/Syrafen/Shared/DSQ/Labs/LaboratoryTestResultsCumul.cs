@@ -5,7 +5,7 @@ using Bilby.Data.DSQ.Syrafen.Shared.DSQ.Enum;
 using Syrafen.Shared.Common;
 using Syrafen.Shared.DSQ.Labs.WebServices.QueryLaboratoryTestResultsCumul;
 using Syrafen.Shared.DSQ.MessageHelper;
-using Syrafen.Shared.DSQ.MessageHelper.Signature;
+using static Syrafen.Shared.DSQ.MessageHelper.Signature;
 
 namespace Syrafen.Shared.DSQ.Labs
 {
@@ -282,10 +282,10 @@ namespace Syrafen.Shared.DSQ.Labs
         {
             // Each supported code type maps to its own code system, and this value must match the
             // kind of code passed in orderTestCode.
-            if (orderTestCodeType == OrderTestCodeType.LaboratoryCode)
+            if (orderTestCodeType == OrderTestCodeType.Chapitre)
                 return "2.16.124.10.101.1.60.1.200.1";
 
-            if (orderTestCodeType == OrderTestCodeType.LaboratoryRLCode)
+            if (orderTestCodeType == OrderTestCodeType.Profil)
                 return "2.16.124.10.101.1.60.1.200.10";
 
             // Any other code type yields a null codeSystem, so the orderTestCode is sent without a

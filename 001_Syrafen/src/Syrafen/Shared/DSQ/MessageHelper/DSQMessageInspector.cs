@@ -6,7 +6,6 @@ using System.ServiceModel.Dispatcher;
 using System.Xml;
 using Syrafen.Shared.Common;
 using Syrafen.Shared.DSQ.Interractions;
-using Syrafen.Shared.XmlCommon;
 
 namespace Syrafen.Shared.DSQ.MessageHelper
 {

@@ -1,0 +1,151 @@
+using System.ComponentModel;
+using System.Threading;
+using Infrastructure.Client.Security;
+using Infrastructure.Common;
+using Infrastructure.Common.Exception;
+using Infrastructure.Common.Log;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.Proxy;
+using Unity;
+using UnityConfiguration;
+
+namespace Infrastructure.Client
+{
+    /// <summary>
+    /// The start of an agent: container, user context manager, first logon, agent service and the
+    /// health loop, which runs until the stop.
+    /// </summary>
+    public partial class AgentServiceBase
+    {
+        /// <summary>
+        /// How long a stop waits for a start or a health pass under way.
+        /// </summary>
+        private static readonly System.TimeSpan StopWaitTimeout = System.TimeSpan.FromSeconds(30);
+
+        #region - Agent Start. -
+
+        /// <summary>
+        /// Runs on the background worker started by OnStart. A failure here is logged and leaves
+        /// the service idle; it never reaches the service control manager.
+        /// </summary>
+        private void StartServiceDoWorkThread(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                MessageLogger.Send("Starting Pharmacy." + this.AgentName + ".");
+
+                this.ConfigureServiceContainer();
+                _userContextManager = GlobalContainer.Unity.Resolve<IClientWindowsServiceUserContextManager>();
+
+                if (!this.IsAgentActivated())
+                {
+                    MessageLogger.Send("Pharmacy." + this.AgentName + " is not activated.");
+                    return;
+                }
+
+                if (!this.FirstLogonUser())
+                {
+                    return;
+                }
+
+                this.InternalStartAgentService();
+
+                // A stop requested during the start gets no health loop.
+                if (this._serviceTerminatedEvent.WaitOne(0))
+                {
+                    return;
+                }
+
+                this._serviceMonitor = new Thread(this.MonitorServiceHealthThread)
+                {
+                    IsBackground = true,
+                    Name = this.AgentName + " health monitor"
+                };
+                this._serviceMonitor.Start();
+            }
+            catch (System.Exception exception)
+            {
+                MessageLogger.Send(exception.Message);
+                MessageLogger.Send(exception.StackTrace);
+                this.ManageUnhandledException(exception);
+            }
+        }
+
+        /// <summary>
+        /// The registries of the parts, then the client security types and the agent's own
+        /// (ConfigureContainer and its overrides).
+        /// </summary>
+        private void ConfigureServiceContainer()
+        {
+            // GlobalContainer builds its container with the common registry, whose scan applies the
+            // registries of the Infrastructure.* and Pharmacy.* assemblies beside the program; the
+            // proxy registries are applied here as well, so the service clients never depend on
+            // that scan.
+            var container = GlobalContainer.Unity;
+            container.Configure(registry =>
+            {
+                registry.AddRegistry<ProxyRegistry>();
+                registry.AddRegistry<ProxyClientRegistry>();
+            });
+            ClientRegistry.Register(container);
+
+            this.ConfigureContainer();
+        }
+
+        /// <summary>
+        /// Missing credentials are a logon problem: nothing starts and the stop has nothing to
+        /// disconnect. Any other failure (server not reachable) is logged and left to the health
+        /// loop, which retries the start.
+        /// </summary>
+        private bool FirstLogonUser()
+        {
+            try
+            {
+                this.LogonUser();
+            }
+            catch (ConfigurationJalsavanException exception)
+            {
+                this.LogonUserProblem = true;
+                MessageLogger.Send(exception.Message);
+                this.ManageException(exception, ErrorCode.LogonFail);
+                return false;
+            }
+            catch (System.Exception exception)
+            {
+                MessageLogger.Send(exception.Message);
+                this.ManageException(exception, ErrorCode.LogonFail);
+            }
+
+            return true;
+        }
+
+        private void MonitorServiceHealthThread()
+        {
+            try
+            {
+                this.MonitorServiceHealth();
+            }
+            catch (System.Exception exception)
+            {
+                this.ManageUnhandledException(exception);
+            }
+        }
+
+        /// <summary>
+        /// Called by OnStop once the stop is signalled: lets the start or the health pass under way
+        /// finish, so neither starts again what the stop ends.
+        /// </summary>
+        private void WaitServiceThreadsEnd()
+        {
+            SpinWait.SpinUntil(() => !this._startServiceThread.IsBusy, StopWaitTimeout);
+
+            var serviceMonitor = this._serviceMonitor;
+            if (serviceMonitor != null && !serviceMonitor.Join(StopWaitTimeout))
+            {
+                MessageLogger.Send("Pharmacy." + this.AgentName + " health monitor still running at stop.");
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using System.Linq;
+
+namespace Infrastructure.Common.Extension
+{
+    /// <summary>
+    /// Extensions of any value.
+    /// </summary>
+    public static class ObjectExtensions
+    {
+        /// <summary>
+        /// Whether the value equals one of the values given.
+        /// </summary>
+        public static bool IsAny<T>(this T value, params T[] values)
+        {
+            return values != null && values.Contains(value);
+        }
+    }
+}

@@ -1,0 +1,97 @@
+namespace Pharmacy.DataContract.Ressource.Validator {
+    using System;
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class SpecialConsiderationCodeValidator {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal SpecialConsiderationCodeValidator() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pharmacy.DataContract.Ressource.Validator.SpecialConsiderationCodeValidator", typeof(SpecialConsiderationCodeValidator).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string DefaultMessageTemplate {
+            get {
+                return ResourceManager.GetString("DefaultMessageTemplate", resourceCulture);
+            }
+        }
+
+        public static string DefaultNegatedMessageTemplate {
+            get {
+                return ResourceManager.GetString("DefaultNegatedMessageTemplate", resourceCulture);
+            }
+        }
+
+        public static string JustificationSpecialConsiderationCodeValueMaxExceeded {
+            get {
+                return ResourceManager.GetString("JustificationSpecialConsiderationCodeValueMaxExceeded", resourceCulture);
+            }
+        }
+
+        public static string MedicalReasonSpecialConsiderationCodeValueMaxExceeded {
+            get {
+                return ResourceManager.GetString("MedicalReasonSpecialConsiderationCodeValueMaxExceeded", resourceCulture);
+            }
+        }
+
+        public static string SpecialAuthorisationCodeValueMaxExceeded {
+            get {
+                return ResourceManager.GetString("SpecialAuthorisationCodeValueMaxExceeded", resourceCulture);
+            }
+        }
+
+        public static string SpecialConsiderationCodeValueMaxExceeded {
+            get {
+                return ResourceManager.GetString("SpecialConsiderationCodeValueMaxExceeded", resourceCulture);
+            }
+        }
+
+        public static string SpecialConsiderationDINPINNotNumeric {
+            get {
+                return ResourceManager.GetString("SpecialConsiderationDINPINNotNumeric", resourceCulture);
+            }
+        }
+
+        public static string SpecialConsiderationDINPINValueMaxExceeded {
+            get {
+                return ResourceManager.GetString("SpecialConsiderationDINPINValueMaxExceeded", resourceCulture);
+            }
+        }
+    }
+}

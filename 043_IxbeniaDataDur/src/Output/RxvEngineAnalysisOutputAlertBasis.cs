@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Ixbenia.Data.Dur.Output
+{
+    /// <summary>
+    /// Basis of an alert, kept as the engine sends it.
+    /// </summary>
+    public class RxvEngineAnalysisOutputAlertBasis
+    {
+        /// <summary>
+        /// The members of the JSON object as read, written back unchanged.
+        /// </summary>
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Data { get; set; }
+    }
+}

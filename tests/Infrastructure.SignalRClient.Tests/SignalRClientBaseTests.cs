@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Infrastructure.SignalRClient.Tests
+{
+    /// <summary>
+    /// The client without its hub: a hub URL on 127.0.0.1 where nothing listens.
+    /// </summary>
+    public class SignalRClientBaseTests
+    {
+        private class UnreachableHubClient : SignalRClientBase
+        {
+            private readonly string _url;
+
+            public UnreachableHubClient()
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                _url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+                _connectionFailedCallBack = () => FailedConnects++;
+                _connectionSuccessfullCallBack = id => SuccessfulConnects++;
+            }
+
+            public int FailedConnects;
+            public int SuccessfulConnects;
+            public readonly ConcurrentQueue<string> Errors = new ConcurrentQueue<string>();
+
+            public ConcurrentDictionary<string, SubscriptionData> Subscriptions => _subscriptionsList;
+            public bool HasConnection => _hubConnection != null;
+
+            protected override string GetNotificationUrl() => _url;
+            protected override string GetHubName() => "TestHub";
+            protected override int GetConnectionTimeOut() => 1000;
+            protected override void ManageException(string message, Exception e) => Errors.Enqueue(message);
+        }
+
+        [Fact]
+        public void Subscriptions_AreKeptWhileOffline()
+        {
+            using (var client = new UnreachableHubClient())
+            {
+                Action<string, string> first = (c, d) => { };
+                Assert.True(client.Subscribe(new[] { "/a", "/b" }, first));
+                Assert.True(client.Subscribe(new[] { "/a" }, (c, d) => { }));
+
+                Assert.Equal(2, client.Subscriptions.Count);
+                Assert.Same(first, client.Subscriptions["/a"].SubscriptionCallback);
+
+                // Without a connection there is nothing on the server to undo, so the list stays.
+                Assert.True(client.Unsubscribe(new[] { "/a" }));
+                Assert.True(client.Subscriptions.ContainsKey("/a"));
+
+                var published = false;
+                client.Publish("/a", "{}", e => published = true, d => published = true);
+                Assert.False(published);
+            }
+        }
+
+        [Fact]
+        public void Reconnect_ToUnreachableHub_FailsAndKeepsTheSubscriptions()
+        {
+            using (var client = new UnreachableHubClient())
+            {
+                client.Subscribe(new[] { "/a" }, (c, d) => { });
+
+                client.Reconnect();
+                Assert.False(client.IsConnected);
+                Assert.False(client.HasConnection);
+                Assert.Equal(Guid.Empty, client.ClientId);
+                Assert.Equal(1, client.FailedConnects);
+
+                // Each attempt builds a fresh connection, and the channels wait for the next one.
+                client.Reconnect();
+                Assert.Equal(2, client.FailedConnects);
+                Assert.Equal(0, client.SuccessfulConnects);
+                Assert.True(client.Subscriptions.ContainsKey("/a"));
+
+                client.Disconnect();
+                Assert.False(client.HasConnection);
+            }
+        }
+    }
+}
