@@ -25,14 +25,14 @@ NO_START = '\n  <!-- Its start (Main or App) is left out: a library until it com
 def write_left_out(path, entries, no_start=False):
     text = open(path).read()
     text = text.replace(NO_START, "")
-    text = re.sub(r'\n  <!-- Left out until their gaps are filled[^\n]*-->\n  <ItemGroup Label="LeftOut"[^>]*>.*?</ItemGroup>\n', '\n', text, flags=re.S)
+    text = re.sub(r'\n  <!-- Left out until their gaps are filled[^\n]*-->\n  <ItemGroup Label="LeftOut"[^>]*>.*?</ItemGroup>\n', '', text, flags=re.S)
     if entries:
         body = "\n".join(f'    <{k} Remove="{escape(f)}" /> <!-- {r} -->' for (k, f), r in sorted(entries.items(), key=lambda e: (e[0][1], e[0][0])))
         block = f"\n  <!-- Left out until their gaps are filled (the first build error of each); README.md lists them. -->\n{START}\n{body}\n  </ItemGroup>\n"
         text = text.replace("\n</Project>", block + "\n</Project>")
     if no_start:
         text = text.replace("\n</Project>", NO_START + "\n</Project>")
-    open(path, "w").write(text)
+    open(path, "w").write(re.sub(r"\n\n\n+", "\n\n", text))
 
 def reason(code, msg):
     msg = msg.replace("--", "-").replace('"', "'")
@@ -66,6 +66,14 @@ def main():
             if rel.startswith("obj/"):
                 base = os.path.basename(rel).split(".g.")[0].split(".g.i.")[0]
                 cands = [os.path.relpath(os.path.join(r, n), pdir) for r, _, ns in os.walk(os.path.join(pdir, "src")) for n in ns if n == base + ".xaml"]
+                if not cands:
+                    other.append(line.strip())
+                    continue
+                rel = cands[0]
+            if not os.path.exists(os.path.join(pdir, rel)):
+                # a #line of generated code names a view that is not there: leave out the generated file
+                base = os.path.splitext(os.path.basename(rel))[0]
+                cands = [os.path.relpath(os.path.join(r, n), pdir) for r, _, ns in os.walk(os.path.join(pdir, "src")) for n in ns if n == base + ".g.cs"]
                 if not cands:
                     other.append(line.strip())
                     continue

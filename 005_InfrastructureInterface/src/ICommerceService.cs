@@ -10,7 +10,6 @@ using Infrastructure.DataContract.Commerce.EventHandlers;
 using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.Ssrs;
 using Infrastructure.DataContract;
-using PharmacyDataContract.InternalCommunication;
 
 using CommerceEnum = Infrastructure.DataContract.Commerce.Enum;
 

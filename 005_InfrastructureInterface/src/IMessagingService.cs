@@ -85,6 +85,10 @@ namespace Infrastructure.Interface
 		[OperationContract]
 		[FaultContract(typeof(MessagingJalsavanError))]
 		Response<MoveMessageResponse> MoveMessage(Request<MoveMessageRequest> request);
+
+		[OperationContract]
+		[FaultContract(typeof(MessagingJalsavanError))]
+		Response<RecoverMessagesResponse> RecoverMessages(Request<RecoverMessagesRequest> request);
 		#endregion
 
 		#region Address Book Contact

@@ -80,6 +80,10 @@ namespace Infrastructure.Interface
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<Pharmacy.DataContract.Note.NoteDetailDataContract> ReadNoteDetail(Request<DataContractBase> request);
 
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<Pharmacy.DataContract.Note.NoteDataContract> ReadByNoteDetailUniqueId(Request<Guid> request);
+
         /// <summary>
         /// Read Note detail for sended notes
         /// </summary>

@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using Infrastructure.DataContract.Client;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Error;

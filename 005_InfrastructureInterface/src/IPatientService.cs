@@ -5,7 +5,6 @@ using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.EventsHistory;
 using Infrastructure.DataContract.ExternalSystem;
 using Infrastructure.DataContract.ExternalSystem.NotificationRequest;
-using Infrastructure.DataContract.File;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Patient;
 using Infrastructure.DataContract.Search;
@@ -16,7 +15,6 @@ using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Printing;
-using Pharmacy.DataContract.Publication;
 using Pharmacy.DataContract.Receipt;
 using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.TaskItem;
@@ -587,6 +585,14 @@ namespace Infrastructure.Interface
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<bool> PatientHasFollowUps(Request<Guid> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<bool> PatientHasDocuments(Request<Guid> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<List<PatientDocumentDataContract>> ReadAllDocumentsForPatient(Request<Guid> request);
 
         /// <summary>
         /// Returns all the follow up tasks for the patient

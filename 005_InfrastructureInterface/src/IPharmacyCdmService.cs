@@ -713,6 +713,10 @@ namespace Infrastructure.Interface
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<bool> ProductHasCategory(Request<ReadProductCategoriesByProductAndCategoryDataContract> hasCategoryRequestDataContract);
 
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<IEnumerable<ProductCategoryDataContract>> ReadAllByProductsAndCategory(Request<ReadProductCategoriesByProductAndCategoryDataContract> request);
+
         #endregion ProductCategory
 
         #region ProductIdentifier
@@ -1932,6 +1936,14 @@ namespace Infrastructure.Interface
 
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
+        Response<DeviceDataContract> ReadFaxDevice(Request<DataContractBase> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<DeviceDataContract> ReadScannerDevice(Request<DataContractBase> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
         Response<DataContractBase> CreateDevice(Request<DeviceDataContract> request);
 
         [OperationContract]
@@ -2157,6 +2169,9 @@ namespace Infrastructure.Interface
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<ApplicationUserDataContract[]> ReadListOfApplicationUsers(Request<Common.GuidListDataContract> uniqueIds);
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<ApplicationUserDataContract[]> ReadListOfApplicationUsersIncludingDeleted(Request<Common.GuidListDataContract> uniqueIds);
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<ApplicationUserAcceptedDisclaimerDataContract[]> ReadListOfApplicationUserAcceptedDisclaimers(Request<Common.GuidListDataContract> uniqueIds);

@@ -99,6 +99,10 @@ namespace Infrastructure.Interface
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<IEnumerable<SalesDetailsDataContract>> ReadPaymentSummary(Request<ReadPaymentSummaryDataContract> request);
 
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<IEnumerable<ProfitErrorsDataContract>> GetProfitErrors(Request<GetProfitErrorsDataContract> request);
+
         /// <summary>
         /// Returns one summary object, unlike the other sales readers, which return collections.
         /// </summary>

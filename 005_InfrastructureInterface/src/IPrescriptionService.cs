@@ -316,6 +316,18 @@ namespace Infrastructure.Interface
 
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
+        Response<TaskItemDataContract> ReadTaskItem(Request<Guid> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<EmptyDataContract> ChangeTaskItemStatus(Request<Pharmacy.DataContract.TaskItem.ChangeTaskItemStatusDataContract> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
+        Response<RecoverDeletedPrescriptionServicesResultDataContract> RecoverDeletedPrescriptionServices(Request<List<PrescriptionServiceIdentificationDataContract>> request);
+
+        [OperationContract]
+        [FaultContract(typeof(ValidationJalsavanError))]
         Response<AggregateSearchResultDataContract<PricingPolicyDataContract>> SearchPricingPolicies(
             Request<PricingPolicySearchCriteriaDataContract> priceCodeSearchParameters);
 

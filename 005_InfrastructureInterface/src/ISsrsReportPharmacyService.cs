@@ -219,6 +219,9 @@ namespace Infrastructure.Interface
         Response<ProductStatisticalReportParametersDataContract> LoadProductStatisticalReportParameters(Request<ProductStatisticalReportParametersDataContract> request);
 
         [OperationContract, FaultContract(typeof(ValidationJalsavanError))]
+        Response<ProfitErrorsReportParametersDataContract> LoadProfitErrorsReportParameters(Request<ProfitErrorsReportParametersDataContract> request);
+
+        [OperationContract, FaultContract(typeof(ValidationJalsavanError))]
         Response<SsrsReportDataContract> GeneratePatientJustificationReport(Request<PatientJustificationReportParametersDataContract> request);
 
         [OperationContract, FaultContract(typeof(ValidationJalsavanError))]

@@ -2,7 +2,7 @@ using System.Windows;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Agenda.Controllers;
 using Pharmacy.Presentation.Module.Agenda.Controllers.Interfaces;

@@ -43,12 +43,17 @@ namespace Infrastructure.Client
                     return;
                 }
 
-                if (!this.FirstLogonUser())
+                // Without a first logon the health loop starts the agent service when it retries.
+                var isLoggedOn = this.FirstLogonUser();
+                if (this.LogonUserProblem)
                 {
                     return;
                 }
 
-                this.InternalStartAgentService();
+                if (isLoggedOn)
+                {
+                    this.InternalStartAgentService();
+                }
 
                 // A stop requested during the start gets no health loop.
                 if (this._serviceTerminatedEvent.WaitOne(0))
@@ -101,14 +106,13 @@ namespace Infrastructure.Client
         {
             try
             {
-                this.LogonUser();
+                return this.LogonUser();
             }
             catch (ConfigurationJalsavanException exception)
             {
                 this.LogonUserProblem = true;
                 MessageLogger.Send(exception.Message);
                 this.ManageException(exception, ErrorCode.LogonFail);
-                return false;
             }
             catch (System.Exception exception)
             {
@@ -116,7 +120,7 @@ namespace Infrastructure.Client
                 this.ManageException(exception, ErrorCode.LogonFail);
             }
 
-            return true;
+            return false;
         }
 
         private void MonitorServiceHealthThread()

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Unity;
 
 namespace Infrastructure.Image
 {
@@ -16,6 +17,7 @@ namespace Infrastructure.Image
         /// Extension includes the leading dot, e.g. ".jpg", which is the form the
         /// supported-extension lists expect.
         /// </summary>
+        [InjectionConstructor]
         public PartialFileInfo(string filepath)
         {
             var finfo = new FileInfo(filepath);

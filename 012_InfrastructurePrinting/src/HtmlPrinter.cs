@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
 using Infrastructure.Printing.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.RichDocument;
@@ -74,7 +74,7 @@ namespace Infrastructure.Printing
             // handles.
             if (pdfData != null && pdfData.Length > 0)
             {
-                new PdfPrinter().Print(pdfData, printerName, param.NumberOfCopies, pdfPrintingMode);
+                new PdfPrinter().Print(pdfData, printerName, param.NumberOfCopies, null, pdfPrintingMode);
             }
         }
 

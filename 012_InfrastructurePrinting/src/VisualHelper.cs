@@ -16,7 +16,7 @@ using System.Windows.Markup;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Printing.Barcode;
 using Infrastructure.Printing.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Telerik.Windows.Controls;
@@ -170,7 +170,7 @@ namespace Infrastructure.Printing
             string encodedCanvas = canvasXmlCode;
             // Values are left-padded with zeros: "123" becomes "000000000123" for UPCA and
             // "00000123" otherwise. Longer values are left unchanged.
-            int padding = barCodeType == BarCodeType.UPCA ? 12 : 8;
+            int padding = barCodeType == BarCodeType.UpcA ? 12 : 8;
 
             // The value must sit on one line with its tags. Each value becomes a 105 by 35 image
             // rotated 270 degrees.
@@ -276,7 +276,7 @@ namespace Infrastructure.Printing
             return encodedCanvas;
         }
 
-        private static string CreateQrCodeBase64Image(string qrCodeText, int height, int width)
+        public static string CreateQrCodeBase64Image(string qrCodeText, int height, int width)
         {
             using (Bitmap barCode = CreateQrCodeImage(qrCodeText, height, width))
             {
@@ -354,7 +354,7 @@ namespace Infrastructure.Printing
         {
             switch (barCodeType)
             {
-                case BarCodeType.UPCA:
+                case BarCodeType.UpcA:
                     return Barcode.TYPE.UPCA;
                 case BarCodeType.Code128C:
                     return Barcode.TYPE.CODE128C;

@@ -1,7 +1,7 @@
 #pragma warning disable
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.ServiceModel;
 using Infrastructure.Common;
 using Infrastructure.Common.Context;

@@ -3,11 +3,9 @@ namespace Infrastructure.Proxy
     using System;
     using System.Configuration.Provider;
     using Infrastructure.Common.Service;
-    using Infrastructure.Common.Service.ServiceExceptions;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.CDM.Meta;
-    using Infrastructure.DataContract.Client;
     using Infrastructure.DataContract.Message;
     using Infrastructure.Interface;
 

@@ -1,9 +1,7 @@
 using System.ServiceModel;
 
 using Infrastructure.Common.Service;
-using Infrastructure.DataContract.Application;
 using Infrastructure.DataContract.Message;
-using Infrastructure.DataContract.Misc;
 using Infrastructure.Interface;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract;

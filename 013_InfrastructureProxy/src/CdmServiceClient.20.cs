@@ -1,8 +1,6 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.CDM.Query;
 using Infrastructure.DataContract.Message;
-using Infrastructure.DataContract.System.Querying;
 using Infrastructure.Interface;
 
 

@@ -1,18 +1,11 @@
 using System.ServiceModel;
 using Infrastructure.Common.Service;
 using Infrastructure.Common;
-using Infrastructure.DataContract.Filter;
 using Infrastructure.Interface;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Access;
-using Infrastructure.DataContract.Audit;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Message;
-using Infrastructure.DataContract.Permission;
-using Infrastructure.DataContract.Remoting;
 using Infrastructure.DataContract.Security;
-using Infrastructure.DataContract.Version;
-using Infrastructure.DataContract.Cache;
 using Infrastructure.DataContract.Common;
 using System.ServiceModel.Configuration;
 namespace Infrastructure.Proxy {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.ServiceModel.Description;
 using Infrastructure.Common.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM;

@@ -1,6 +1,6 @@
 namespace Infrastructure.Proxy
 {
-    internal partial class CdmServiceClient : Infrastructure.Common.Service.CredentialChannel<ICdmServiceClientChannel>, Infrastructure.Interface.IEndPointAddress, Infrastructure.Interface.ICdmService, Infrastructure.Interface.IRequestResponseService
+    internal partial class CdmServiceClient : Infrastructure.Common.Service.CredentialChannel<Infrastructure.Interface.ICdmServiceClientChannel>, Infrastructure.Interface.IEndPointAddress, Infrastructure.Interface.ICdmService, Infrastructure.Interface.IRequestResponseService
     {
         /// <summary>
         /// Each method passes base.Channel's operation as a delegate rather than calling it, so

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Service;
 
 #endregion

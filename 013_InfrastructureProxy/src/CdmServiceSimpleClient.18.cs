@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 using Infrastructure.Common.Service;
 

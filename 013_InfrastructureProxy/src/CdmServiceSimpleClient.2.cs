@@ -8,7 +8,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.Common;
     using Infrastructure.DataContract.Message;
     using Infrastructure.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Net.Http;
     using System.ServiceModel;

@@ -2,9 +2,8 @@ using Infrastructure.Cache;
 using Infrastructure.Common.Context;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract.Message;
-using Infrastructure.DataContract.User;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using System;
 using System.Net.Http;

@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Security.Principal;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Cache;
 using Infrastructure.Interface;
 

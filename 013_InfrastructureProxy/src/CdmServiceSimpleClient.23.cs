@@ -1,6 +1,6 @@
 using System;
 using System.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common;
 using Infrastructure.Common.Service;
 using Infrastructure.Common.Context;

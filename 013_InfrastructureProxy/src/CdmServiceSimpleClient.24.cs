@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Net.Security;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Message;
@@ -9,7 +9,6 @@ using Infrastructure.Interface;
 using Infrastructure.Cache;
 using Infrastructure.Common.Service;
 using Infrastructure.Common.Context;
-using Infrastructure.Common.Logging;
 namespace Infrastructure.Proxy
 {
     		/// <summary>

@@ -10,7 +10,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

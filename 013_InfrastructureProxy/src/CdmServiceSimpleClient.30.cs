@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Environment;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 
 namespace Infrastructure.Proxy

@@ -3,7 +3,7 @@ using Infrastructure.Common.Service;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Infrastructure.Proxy

@@ -11,7 +11,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.Message;
     using Infrastructure.Interface;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public partial class CdmServiceSimpleClient : ICdmServiceSimpleClient, IEndPointAddress, ISimpleClientUpdatableUserContext
     {

@@ -1,19 +1,15 @@
 namespace Infrastructure.Proxy
 {
     using Common.Context;
-    using Common.Diagnostics;
     using Common.Service;
     using DataContract;
     using DataContract.CDM;
     using DataContract.CDM.Meta;
     using DataContract.Common;
-    using DataContract.COS.Dispensing;
     using DataContract.Enum;
-    using DataContract.LMS.Domain;
     using DataContract.Message;
-    using DataContract.StandingOrder;
     using Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
 
     public partial class CdmServiceSimpleClient : ICdmServiceSimpleClient

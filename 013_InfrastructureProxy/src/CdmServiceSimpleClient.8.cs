@@ -12,7 +12,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Environment;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 #endregion
 
 namespace Infrastructure.Proxy

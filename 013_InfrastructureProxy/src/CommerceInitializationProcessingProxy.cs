@@ -1,7 +1,6 @@
 using Infrastructure.DataContract.Commerce;
 using Infrastructure.DataContract.Data;
 using Infrastructure.Interface;
-using Infrastructure.Proxy.Base;
 using System;
 
 namespace Infrastructure.Proxy

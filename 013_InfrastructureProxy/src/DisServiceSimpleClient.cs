@@ -9,7 +9,7 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 

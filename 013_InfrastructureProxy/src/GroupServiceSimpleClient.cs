@@ -1,5 +1,5 @@
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

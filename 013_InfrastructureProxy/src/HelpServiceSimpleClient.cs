@@ -1,5 +1,5 @@
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.ServiceModel;
 using Infrastructure.Common.Context;
 using Pharmacy.DataContract.Help;

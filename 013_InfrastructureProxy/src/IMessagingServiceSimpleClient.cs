@@ -2,7 +2,6 @@ using Pharmacy.DataContract.AddressBook;
 using Infrastructure.DataContract.Messaging;
 using Infrastructure.DataContract.Messaging.Fax;
 using System;
-using Infrastructure.DataContract.Messaging.Fax.MessageProcessor;
 using System.Collections.Generic;
 
 namespace Infrastructure.Proxy

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Messaging;
-using Infrastructure.DataContract.Messaging.Fax.MessageProcessor;
 
 namespace Infrastructure.Proxy
 {

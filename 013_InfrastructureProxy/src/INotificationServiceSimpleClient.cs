@@ -1,7 +1,5 @@
 using Infrastructure.DataContract.ExternalSystem.NotificationRequest;
 using Pharmacy.DataContract.CompliancePack;
-using Infrastructure.DataContract.ExternalSystem.NotificationRequest.PreferredSubscriptions;
-using Infrastructure.DataContract.ExternalSystem.NotificationRequest.NotificationForQueue.NotificationSender;
 
 namespace Infrastructure.Proxy
 {

@@ -15,8 +15,6 @@ using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.Receipt;
 using Infrastructure.DataContract.Address;
-using Infrastructure.DataContract.DataEntry;
-using Infrastructure.DataContract.Payment;
 using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract;

@@ -3,7 +3,6 @@ namespace Infrastructure.Proxy
 	using Infrastructure.DataContract.CDM;
 	using Infrastructure.DataContract.CDM.Enum;
 	using Infrastructure.DataContract.CDM.Meta;
-	using Infrastructure.DataContract.CDM.Reporting;
 	using Infrastructure.DataContract.Common;
 	using Infrastructure.DataContract.Patient;
 	using Infrastructure.DataContract.Pricing;
@@ -14,7 +13,6 @@ namespace Infrastructure.Proxy
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
 	using EnumPriceType = Infrastructure.DataContract.Enum.PriceType;
-	using EnumThirdParty = Infrastructure.DataContract.Enum.ThirdParty;
 
 	/// <summary>
 	/// Client-side contract for the central catalogue service. Every member is synchronous, so the

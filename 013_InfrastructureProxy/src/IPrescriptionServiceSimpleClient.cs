@@ -8,7 +8,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Prescription;
 using Infrastructure.DataContract.Printing;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.StoreConfiguration;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.CacheHistory;
 using Pharmacy.DataContract.Claim;
@@ -26,7 +25,6 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.USS;
-using ReadResult = Pharmacy.DataContract.CompliancePack.ReadResult;
 
 namespace Infrastructure.Proxy
 {

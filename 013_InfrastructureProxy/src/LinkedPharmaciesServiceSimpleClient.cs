@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.USS;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.USS;
 using System.ServiceModel;
 

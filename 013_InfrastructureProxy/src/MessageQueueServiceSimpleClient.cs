@@ -1,7 +1,7 @@
 using System;
 using Infrastructure.Interface;
 using Infrastructure.DataContract.ExternalSystem;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract;

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Messaging;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.AddressBook;
 
 namespace Infrastructure.Proxy

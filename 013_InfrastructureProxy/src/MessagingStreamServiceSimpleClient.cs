@@ -1,7 +1,7 @@
 namespace Infrastructure.Proxy
 {
     using Infrastructure.Common.Context;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System.ServiceModel;
 
     /// <summary>

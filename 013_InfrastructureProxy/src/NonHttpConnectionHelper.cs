@@ -7,7 +7,7 @@ namespace Infrastructure.Proxy
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using System.ServiceModel.Configuration;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Common;
     using Common.Exception;
 

@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Message.Note;
 using Pharmacy.DataContract.Note;
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.ServiceModel;
 using Infrastructure.Common.Context;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.DataContract.Message;
 using Pharmacy.DataContract.Patient;
 using Infrastructure.DataContract.Common;

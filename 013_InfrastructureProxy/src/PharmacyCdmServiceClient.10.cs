@@ -4,7 +4,6 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Common;
-using Infrastructure.Common.Trace;
 
 namespace Infrastructure.Proxy
 {

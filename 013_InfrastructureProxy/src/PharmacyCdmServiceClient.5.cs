@@ -1,4 +1,3 @@
-using Infrastructure.Common.Operation;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;

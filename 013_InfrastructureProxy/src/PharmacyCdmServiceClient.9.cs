@@ -19,7 +19,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.CDM;
     using Infrastructure.Interface;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     internal partial class PharmacyCdmServiceClient : CredentialChannel<IPharmacyCdmServiceClientChannel>, IEndPointAddress, IPharmacyCdmService, IRequestResponseService
     {

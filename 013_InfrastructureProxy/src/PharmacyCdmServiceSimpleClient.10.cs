@@ -6,7 +6,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Session;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 

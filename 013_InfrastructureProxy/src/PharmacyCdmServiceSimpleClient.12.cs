@@ -1,7 +1,7 @@
 namespace Infrastructure.Proxy
 {
     using System.Collections.Generic;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Infrastructure.Common.Context;
     using Infrastructure.Common.Service;
     using Infrastructure.DataContract;

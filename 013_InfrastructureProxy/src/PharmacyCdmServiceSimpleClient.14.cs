@@ -1,4 +1,3 @@
-using Infrastructure.Cache.Services;
 using Infrastructure.Common;
 using Infrastructure.Common.Context;
 using Infrastructure.Common.Service;
@@ -7,20 +6,12 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Security;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
-using RequestPdmpTransactionAssociatedAction = Pharmacy.DataContract.RequestPdmpTransactionAssociatedAction;
-using RequestPdmpTransactionAssociatedOrder = Pharmacy.DataContract.RequestPdmpTransactionAssociatedOrder;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
-using RequestPdmpTransactionRelatedPatient = Pharmacy.DataContract.RequestPdmpTransactionRelatedPatient;
-using RequestPdmpTransactionRelatedPharmacy = Pharmacy.DataContract.RequestPdmpTransactionRelatedPharmacy;
-using RequestPdmpTransactionRelatedPhysician = Pharmacy.DataContract.RequestPdmpTransactionRelatedPhysician;
-using RequestPdmpTransactionRelatedSupplier = Pharmacy.DataContract.RequestPdmpTransactionRelatedSupplier;
-using RequestPdmpTransactionTotal = Pharmacy.DataContract.RequestPdmpTransactionTotal;
-using SessionContext = Infrastructure.DataContract.Security.SessionContext;
 
 namespace Infrastructure.Proxy
 {

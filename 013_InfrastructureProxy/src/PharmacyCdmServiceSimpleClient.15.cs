@@ -1,6 +1,6 @@
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;

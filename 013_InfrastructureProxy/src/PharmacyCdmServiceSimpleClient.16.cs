@@ -2,18 +2,15 @@ namespace Infrastructure.Proxy
 {
   using Infrastructure.DataContract.CDM;
   using Infrastructure.DataContract.Common;
-  using Infrastructure.DataContract.Configuration;
   using Infrastructure.DataContract.Message;
-  using Infrastructure.DataContract.PharmacyDispensing;
   using Infrastructure.Interface;
-  using Microsoft.Practices.Unity;
+  using Unity;
   using System;
   using System.Collections.Generic;
   using Infrastructure.Common.Context;
   using Infrastructure.Common.Service;
 
   using DataContractBase = Infrastructure.DataContract.DataContractBase;
-  using Infrastructure.Common.Cache;
   public partial class PharmacyCdmServiceSimpleClient : IPharmacyCdmServiceSimpleClient, IEndPointAddress, ISimpleClientUpdatableUserContext
   {
     /// <summary>

@@ -8,7 +8,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.Common.Context;
     using Infrastructure.Common.Service;
     using Infrastructure.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
 
     public partial class PharmacyCdmServiceSimpleClient : IPharmacyCdmServiceSimpleClient, IEndPointAddress, ISimpleClientUpdatableUserContext

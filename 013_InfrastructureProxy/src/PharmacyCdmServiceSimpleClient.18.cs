@@ -1,5 +1,5 @@
 using Infrastructure.Common.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using Infrastructure.Interface;
 using Infrastructure.Common.Context;

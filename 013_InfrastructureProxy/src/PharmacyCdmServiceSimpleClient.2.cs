@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Common.Context;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using Infrastructure.Common.Service;
 

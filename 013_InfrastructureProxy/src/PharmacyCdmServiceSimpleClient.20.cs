@@ -7,7 +7,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.Message;
     using Infrastructure.DataContract.CDM;
     using Infrastructure.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Infrastructure.Common.Service;
     using Infrastructure.Common.Context;
     using Infrastructure.DataContract.Enum;

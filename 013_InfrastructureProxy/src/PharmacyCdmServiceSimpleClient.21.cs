@@ -1,12 +1,11 @@
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Common.Context;
-using Infrastructure.Common.Exceptions;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Security;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Linq.Expressions;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;

@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.DataContract.Common;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy
 {

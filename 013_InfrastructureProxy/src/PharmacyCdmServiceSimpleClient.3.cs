@@ -11,7 +11,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.Enum;
     using Infrastructure.DataContract.Message;
     using Infrastructure.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Infrastructure.DataContract;
     ///<summary>
     /// Simple generated WCF service client implementation.

@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
 using Infrastructure.Common.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 

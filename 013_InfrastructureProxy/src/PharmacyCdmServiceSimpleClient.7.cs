@@ -8,7 +8,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 using Infrastructure.Common.Service;
 

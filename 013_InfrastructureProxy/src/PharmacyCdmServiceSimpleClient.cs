@@ -1,14 +1,12 @@
 using Infrastructure.DataContract.CDM;
-using Infrastructure.Proxy.Base;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Infrastructure.Common.Context;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Interface;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
-using Infrastructure.Proxy.Exception;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using System.ServiceModel;
 using Infrastructure.Common;
@@ -10,9 +10,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.Interface;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract;
-using Pharmacy.DataContract.Commerce;
 using Infrastructure.DataContract.Commerce;
-using Pharmacy.DataContract.RetailManagement;
 
 namespace Infrastructure.Proxy
 {

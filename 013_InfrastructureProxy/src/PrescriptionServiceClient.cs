@@ -1,7 +1,6 @@
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Service;
 using Pharmacy.DataContract.AR;
-using Pharmacy.DataContract.CDM;
 using Pharmacy.DataContract.Claim;
 using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.DataContract.CacheHistory;
@@ -17,7 +16,6 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Product;
 using Pharmacy.DataContract.USS;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using Infrastructure.Common.Context;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.ProfessionalService;

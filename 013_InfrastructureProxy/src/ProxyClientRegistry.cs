@@ -1,6 +1,4 @@
-using Infrastructure.ApplicationProxy;
-using Infrastructure.Proxy.Base;
-using Microsoft.Practices.Unity;
+using Unity;
 using UnityConfiguration;
 
 namespace Infrastructure.Proxy
@@ -86,7 +84,7 @@ namespace Infrastructure.Proxy
         /// service means adding both lines here and the matching pair to the constructor, or the
         /// two registration paths will disagree.
         /// </summary>
-        public static void RegisterRegistry(Microsoft.Practices.Unity.IUnityContainer container)
+        public static void RegisterRegistry(Unity.IUnityContainer container)
         {
             #region ClientProxy
 
@@ -95,109 +93,109 @@ namespace Infrastructure.Proxy
             // ContainerControlledLifetimeManager keeps one instance per container, so any state
             // held by this client is shared by all callers and must tolerate concurrent use.
             container.RegisterType<IAppointmentServiceSimpleClient,
-                AppointmentServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                AppointmentServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ICdmService,
                 CdmServiceClient>();
             container.RegisterType<ICdmServiceSimpleClient,
-                CdmServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                CdmServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IDisService,
                 DisServiceClient>();
             container.RegisterType<IDisServiceSimpleClient,
-                DisServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                DisServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IFileService,
                 FileServiceClient>();
             container.RegisterType<IFileServiceSimpleClient,
-                FileServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                FileServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IGroupService,
                 GroupServiceClient>();
             container.RegisterType<IGroupServiceSimpleClient,
-                GroupServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                GroupServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IHelpService,
                 HelpServiceClient>();
             container.RegisterType<IHelpServiceSimpleClient,
-                HelpServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                HelpServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ILinkedPharmaciesService,
                 LinkedPharmaciesServiceClient>();
             container.RegisterType<ILinkedPharmaciesServiceSimpleClient,
-                LinkedPharmaciesServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                LinkedPharmaciesServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IMessageQueueService,
                 MessageQueueServiceClient>();
             container.RegisterType<IMessageQueueServiceSimpleClient,
-                MessageQueueServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                MessageQueueServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IMessagingService,
                 MessagingServiceClient>();
             container.RegisterType<IMessagingServiceSimpleClient,
-                MessagingServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                MessagingServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IMessagingStreamService,
                 MessagingStreamServiceClient>();
             container.RegisterType<IMessagingStreamServiceSimpleClient,
-                MessagingStreamServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                MessagingStreamServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.INoteService,
                 NoteServiceClient>();
             container.RegisterType<INoteServiceSimpleClient,
-                NoteServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                NoteServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.INotificationService,
                 NotificationServiceClient>();
             container.RegisterType<INotificationServiceSimpleClient,
-                NotificationServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                NotificationServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IPatientService,
                 PatientServiceClient>();
             container.RegisterType<IPatientServiceSimpleClient,
-                PatientServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                PatientServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ITorsaTroService,
                 TorsaTroServiceClient>();
             container.RegisterType<ITorsaTroServiceSimpleClient,
-                TorsaTroServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                TorsaTroServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IPharmacyCdmService,
                 PharmacyCdmServiceClient>();
             container.RegisterType<IPharmacyCdmServiceSimpleClient,
-                PharmacyCdmServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                PharmacyCdmServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IPharmacyCommerceService,
                 PharmacyCommerceServiceClient>();
             container.RegisterType<IPharmacyCommerceServiceSimpleClient,
-                PharmacyCommerceServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                PharmacyCommerceServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IPharmacyLinkService,
                 PharmacyLinkServiceClient>();
             container.RegisterType<IPharmacyLinkServiceSimpleClient,
-                PharmacyLinkServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                PharmacyLinkServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IPrescriptionService,
                 PrescriptionServiceClient>();
             container.RegisterType<IPrescriptionServiceSimpleClient,
-                PrescriptionServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                PrescriptionServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IProfessionalService,
                 ProfessionalServiceClient>();
             container.RegisterType<IProfessionalServiceSimpleClient,
-                ProfessionalServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                ProfessionalServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ISsrsReportPharmacyService,
                 SsrsReportPharmacyServiceClient>();
             container.RegisterType<ISsrsReportPharmacyServiceSimpleClient,
-                SsrsReportPharmacyServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                SsrsReportPharmacyServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ITaskService,
                 TaskServiceClient>();
             container.RegisterType<ITaskServiceSimpleClient,
-                TaskServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                TaskServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IThirdPartyCredentialService,
                 ThirdPartyCredentialServiceClient>();
             container.RegisterType<IThirdPartyCredentialServiceSimpleClient,
-                ThirdPartyCredentialServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                ThirdPartyCredentialServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ITrainingLessonsService,
                 TrainingLessonsServiceClient>();
             container.RegisterType<ITrainingLessonsServiceSimpleClient,
-                TrainingLessonsServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                TrainingLessonsServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.ITransactionService,
                 TransactionServiceClient>();
             container.RegisterType<ITransactionServiceSimpleClient,
-                TransactionServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                TransactionServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             container.RegisterType<Interface.IVersionControlService,
                 VersionControlServiceClient>();
             container.RegisterType<IVersionControlServiceSimpleClient,
-                VersionControlServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+                VersionControlServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());
             // The last pair registered; new services are appended in the same interface,
             // simple-client order.
             container.RegisterType<Interface.IWorkflowService,
                 WorkflowServiceClient>();
             container.RegisterType<IWorkflowServiceSimpleClient,
-                WorkflowServiceSimpleClient>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());            
+                WorkflowServiceSimpleClient>(new Unity.Lifetime.ContainerControlledLifetimeManager());            
             #endregion
 
         }
@@ -210,7 +208,7 @@ namespace Infrastructure.Proxy
         /// method must run after RegisterRegistry, or Unity will try to build unregistered
         /// interfaces and throw.
         /// </summary>
-        public static void ResolveProxy(Microsoft.Practices.Unity.IUnityContainer container)
+        public static void ResolveProxy(Unity.IUnityContainer container)
         {
             #region ClientProxy
 

@@ -4,7 +4,6 @@ using Infrastructure.DataContract.ExternalSystem;
 using Infrastructure.DataContract.Search;
 using Infrastructure.DataContract.Ssrs;
 using Infrastructure.Interface;
-using Infrastructure.Proxy.Base;
 using System;
 using System.Collections.Generic;
 

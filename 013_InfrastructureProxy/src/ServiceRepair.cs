@@ -1,6 +1,6 @@
 using Infrastructure.Common.Service;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Linq;
 using System.ServiceModel;
@@ -28,7 +28,7 @@ namespace Infrastructure.Proxy
         /// <param name="co"></param>
         /// <param name="container"></param>
         /// <param name="forceRecreate"></param>
-        public static void AutoRepair(ref T co, IUnityContainer container, bool forceRecreate)
+        public static void AutoRepair(ref T co, IUnityContainer container, bool forceRecreate = false)
         {
             // A non-null instance that is not a communication object is never replaced unless
             // forceRecreate is set.
@@ -72,7 +72,7 @@ namespace Infrastructure.Proxy
         /// Executes a request against a service in repair mode.
         /// </summary>
         public static TResponse Execute<TRequest, TResponse>(ref T co, IUnityContainer container,
-            ExecuteServiceCallDelegate<TRequest, TResponse> callServiceDelegate, TRequest parameters, bool throwException)
+            ExecuteServiceCallDelegate<TRequest, TResponse> callServiceDelegate, TRequest parameters, bool throwException = true)
         {
             // Three attempts in total: the first uses the existing channel, the next two each run
             // on a freshly forced channel.

@@ -6,7 +6,7 @@ using Infrastructure.Common;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 
 namespace Infrastructure.Proxy

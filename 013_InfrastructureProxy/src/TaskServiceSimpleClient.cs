@@ -8,7 +8,7 @@ using Infrastructure.Common.Context;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Service;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy
 {

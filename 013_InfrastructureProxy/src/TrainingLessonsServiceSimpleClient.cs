@@ -2,7 +2,7 @@ using System;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM;

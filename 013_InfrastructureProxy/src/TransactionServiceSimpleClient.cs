@@ -9,7 +9,7 @@ using Infrastructure.DataContract.ExternalSystem;
 using Infrastructure.DataContract.EventsHistory;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TaskItem;

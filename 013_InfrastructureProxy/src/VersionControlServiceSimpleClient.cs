@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.VersionControl;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy
 {

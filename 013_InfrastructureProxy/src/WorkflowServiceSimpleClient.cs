@@ -7,7 +7,7 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Interface;
 using Infrastructure.Common.Context;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy
 {

@@ -19,7 +19,8 @@ using Infrastructure.Server.Interface.Repository;
 using Infrastructure.Server.Interface.Repository.Lookup;
 
 using Infrastructure.Server.Models;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Net.Http;

@@ -9,7 +9,7 @@ namespace Infrastructure.WPF
     [System.AttributeUsage(System.AttributeTargets.Method, AllowMultiple = false)]
     public class NotifyWhenDirtyAttribute : HandlerAttribute
     {
-        public override ICallHandler CreateHandler(Microsoft.Practices.Unity.IUnityContainer container)
+        public override ICallHandler CreateHandler(global::Unity.IUnityContainer container)
         {
             return new NotifyWhenDirtyHandler();
         }

@@ -1,6 +1,7 @@
 namespace Pharmacy.DispenserAgent
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Resolution;
     using Pharmacy.DataContract.Dispenser;
     using Pharmacy.DataContract.Group;
     using Pharmacy.DataContract.Patient;
@@ -11,7 +12,6 @@ namespace Pharmacy.DispenserAgent
     using Pharmacy.Dispensing.Parata;
     using Pharmacy.Dispensing.Pacmed;
     using Pharmacy.Dispensing.SynMed;
-    using Pharmacy.PrescriptionService;
     using Infrastructure.Client;
     using Infrastructure.Client.Notification;
     using Infrastructure.Client.Notification.Argument;
@@ -38,7 +38,6 @@ namespace Pharmacy.DispenserAgent
     using System.IO;
     using System.Linq;
     using System.Threading;
-    using Infrastructure.DataContract.Notification;
     using Infrastructure.SignalRClient;
 
     public partial class DispenserJobManager
@@ -767,7 +766,7 @@ namespace Pharmacy.DispenserAgent
                     outputConfiguration = GetSubFolderPath(outputConfiguration, request.SourceIdentifier);
                 }
 
-                var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.OutputFileName).Value;
+                var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.CopyFolderPath).Value;
                 var deviceFileType = device.GetFileType();
                 var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderUserName)?.ActualValue();
                 var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderPassword)?.ActualValue();
@@ -884,7 +883,7 @@ namespace Pharmacy.DispenserAgent
                     outputConfiguration = GetSubFolderPath(outputConfiguration, request.SourceIdentifier);
                 }
 
-                var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.OutputFileName).Value;
+                var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.CopyFolderPath).Value;
                 var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderUserName)?.ActualValue();
                 var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderPassword)?.ActualValue();
                 if (!String.IsNullOrEmpty(networkPathPassword))

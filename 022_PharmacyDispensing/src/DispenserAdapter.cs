@@ -6,7 +6,7 @@ using Pharmacy.Dispensing.SynMed;
 using Pharmacy.Dispensing.ScriptPro;
 using Pharmacy.Dispensing.KirbyLesterKLSR;
 using Infrastructure.DataContract.CDM.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Dispensing
 {

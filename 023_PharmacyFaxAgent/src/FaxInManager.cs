@@ -12,7 +12,7 @@ using Infrastructure.DataContract.Messaging.MailDataContract;
 using Infrastructure.DataContract.Messaging.NotificationDataContract;
 using Infrastructure.DataContract.Messaging.SecureMail;
 using Infrastructure.SignalRClient;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using Pharmacy.FaxAgent.Fax;
 
@@ -211,7 +211,7 @@ namespace Pharmacy.FaxAgent
             if (NotificationClient.IsConnected)
             {
                 var channel = string.Format(FaxHealthCheckChannel, KeepAliveuniqueId);
-                (NotificationClient as SignalRClientBase)?.Ping(channel);
+                (NotificationClient as SignalRClientBase)?.Ping(channel, null);
             }
         }
 

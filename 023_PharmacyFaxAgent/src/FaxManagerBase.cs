@@ -16,7 +16,7 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Messaging;
 using Infrastructure.Interface;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.FaxAgent.Fax;
 using Pharmacy.FaxAgent.Interface;
 
@@ -162,15 +162,16 @@ namespace Pharmacy.FaxAgent
 
             switch (faxType)
             {
-                case FaxType.FaxServer:
+                case FaxType.UsbFax:
+                case FaxType.AllInOnePrinter:
                     _faxWrapper = new FaxServerWrapper(
                         GetFaxServerAddress(),
                         ManageException);
                     break;
-                case FaxType.SrFaxInternet:
+                case FaxType.SrFax:
                     _faxWrapper = CreateSrFaxInternetWrapper(faxType);
                     break;
-                case FaxType.ConcordFaxInternet:
+                case FaxType.ConcordFax:
                     _faxWrapper = CreateConcordFaxInternetWrapper(faxType);
                     break;
                 default:

@@ -5,7 +5,6 @@ using System.ServiceProcess;
 using Infrastructure.Client;
 using Infrastructure.Common.Log;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Localization;
 using Infrastructure.SignalRClient;
 
 namespace Pharmacy.FaxAgent

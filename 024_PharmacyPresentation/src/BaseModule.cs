@@ -1,7 +1,8 @@
 using System;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.PrismEvent;
 

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Views;
 using Pharmacy.Presentation.ViewModel;
 using System.Linq;

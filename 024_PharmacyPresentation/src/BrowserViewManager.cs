@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Interactivity;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Views;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.WPF.PrismEvent;

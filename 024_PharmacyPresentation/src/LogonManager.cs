@@ -14,7 +14,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Session;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;

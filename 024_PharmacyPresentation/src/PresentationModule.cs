@@ -1,7 +1,9 @@
 using System;
 using Infrastructure.WPF.View;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using UnityConfiguration;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Interfaces;

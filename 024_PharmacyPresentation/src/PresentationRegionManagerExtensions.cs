@@ -1,5 +1,6 @@
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation

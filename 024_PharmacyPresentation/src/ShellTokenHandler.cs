@@ -3,8 +3,9 @@ using Infrastructure.Client.Security;
 using Infrastructure.Client.Services;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Resolution;
 
 namespace Pharmacy.Presentation
 {

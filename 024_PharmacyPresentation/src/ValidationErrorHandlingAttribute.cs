@@ -3,7 +3,7 @@ using System.ServiceModel;
 using Infrastructure.DataContract.Error;
 using Infrastructure.WPF.PrismEvent;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;

@@ -1,8 +1,9 @@
 using System;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;

@@ -5,7 +5,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
     using Infrastructure.Printing.Interface;
     using Interface;
     using Microsoft.Practices.Prism.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Pharmacy.Presentation.Common;
     using Pharmacy.Presentation.Container.Interface.Professional;
     using Pharmacy.Presentation.Module.ProfessionalService.Controllers;

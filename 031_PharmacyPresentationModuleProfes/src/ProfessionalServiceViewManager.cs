@@ -1,8 +1,9 @@
 using Infrastructure.DataContract.ProfessionalService.Enum;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
@@ -37,7 +38,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
     /// </summary>
     public class ProfessionalServiceViewManager
     {
-        private readonly Microsoft.Practices.Unity.IUnityContainer _container;
+        private readonly global::Unity.IUnityContainer _container;
         protected readonly Infrastructure.WPF.PrismEvent.IEventManager EventManager;
         private readonly IRegionManager _regionManager;
         private readonly Dictionary<ProfessionalServiceType, Type> _professionalServicesViews;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Module.Shell.CompositeViewModels;
 using Pharmacy.Presentation.Module.Shell.ViewModels.Interface;
 using Pharmacy.Presentation.Module.Shell.Views;

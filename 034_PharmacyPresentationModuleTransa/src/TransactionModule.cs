@@ -1,7 +1,9 @@
 using Infrastructure.Common;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Pharmacy.Presentation.Container.Interface.Transaction;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;

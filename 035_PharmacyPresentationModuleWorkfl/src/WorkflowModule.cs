@@ -1,7 +1,8 @@
 using Infrastructure.Common;
 using Infrastructure.WPF;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Pharmacy.Common.Services;
 using Pharmacy.Presentation.Module.Workflow.Resources;
 using Pharmacy.Presentation.Module.Workflow.ViewModels;

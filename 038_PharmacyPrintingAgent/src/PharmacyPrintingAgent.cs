@@ -3,7 +3,7 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common;
 using Infrastructure.Common.Log;
 using Infrastructure.DataContract.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.PrintingAgent.ClientServices;
 using Pharmacy.PrintingAgent.Converter;
 using Pharmacy.PrintingAgent.Interface;
@@ -224,7 +224,7 @@ namespace Pharmacy.PrintingAgent
                         // After 30 s without a pong, queued messages are pulled directly rather
                         // than waiting on the push channel.
                         MessageLogger.Send("Force dequeueing between 2 pings without response.");
-                        _printJobService.DequeuePrintMessages();
+                        _printJobService.DequeuePrintMessages(null);
                     }
 
                     _printJobService.PingNotificationServeur();

@@ -3,7 +3,8 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 using Infrastructure.Client;
 using Infrastructure.Common;

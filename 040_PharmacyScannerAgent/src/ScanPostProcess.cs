@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Infrastructure.Common;
 using Infrastructure.Common.Log;

@@ -44,17 +44,3 @@ namespace EO.Wpf
         }
     }
 }
-
-namespace EO.WebBrowser.Wpf
-{
-    /// <summary>
-    /// The WPF host of the library. Present so that the namespace the files import exists.
-    /// </summary>
-    public static class WpfHost
-    {
-        public static bool IsAvailable
-        {
-            get { return false; }
-        }
-    }
-}

@@ -5,22 +5,14 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using EO.Base.UI;
+using EO.WebBrowser.Wpf;
 using EO.WebEngine;
 
 namespace EO.WebBrowser
 {
-    public enum ErrorCode
-    {
-        Success = 0,
-        RequestCanceled = -3,
-        Failed = -2,
-        ConnectionFailed = -104,
-        NameNotResolved = -105,
-        CertificateCommonNameInvalid = -200
-    }
-
     public enum KeyCode
     {
+        Tab = 9,
         F = 70,
         F5 = 116
     }
@@ -372,6 +364,14 @@ namespace EO.WebBrowser
 
         public bool IsDisposed { get; private set; }
 
+        /// <summary>
+        /// Lets pending work run (there are no engine messages to process here).
+        /// </summary>
+        public static void DoEvents()
+        {
+            System.Threading.Thread.Yield();
+        }
+
         public Task<NavigationResponse> LoadUrlAsync(string url)
         {
             return Load(new Request(url), null);
@@ -499,6 +499,23 @@ namespace EO.WebBrowser
             _url = url;
             UrlChanged?.Invoke(this, EventArgs.Empty);
         }
+    }
+}
+
+namespace EO.WebBrowser.Wpf
+{
+    /// <summary>
+    /// The error of a failed load. It stands in this namespace because that is where the callers, which also import
+    /// a project namespace with its own ErrorCode, find it.
+    /// </summary>
+    public enum ErrorCode
+    {
+        Success = 0,
+        RequestCanceled = -3,
+        Failed = -2,
+        ConnectionFailed = -104,
+        NameNotResolved = -105,
+        CertificateCommonNameInvalid = -200
     }
 }
 

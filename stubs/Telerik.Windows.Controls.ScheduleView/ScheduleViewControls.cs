@@ -237,7 +237,7 @@ namespace Telerik.Windows.Controls
 
     public enum AppointmentViewMode
     {
-        Add,
+        New,
         Edit
     }
 

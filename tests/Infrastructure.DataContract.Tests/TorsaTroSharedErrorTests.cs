@@ -39,8 +39,8 @@ namespace Infrastructure.DataContract.Tests
         [Fact]
         public void MissingFaultOrToken_StaysNull()
         {
-            SharedError shared = (Session.Error)null;
-            Session.UserToken token = (SharedUserToken)null;
+            SharedError shared = (TorsaTro.Proxy.Session.Error)null;
+            TorsaTro.Proxy.Session.UserToken token = (SharedUserToken)null;
 
             Assert.Null(shared);
             Assert.Null(token);

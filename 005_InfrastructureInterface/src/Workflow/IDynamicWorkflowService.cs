@@ -2,6 +2,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Diagnostic;
 using Infrastructure.DataContract.Error;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using System;
 using System.ServiceModel;

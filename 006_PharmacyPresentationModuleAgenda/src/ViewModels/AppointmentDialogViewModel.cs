@@ -7,7 +7,8 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Agenda.Enum;
@@ -37,6 +38,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
+using Category = Telerik.Windows.Controls.Category;
 
 namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 {

@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls.ScheduleView;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.DataContract.CDM;
 using Telerik.Windows.Controls;
 

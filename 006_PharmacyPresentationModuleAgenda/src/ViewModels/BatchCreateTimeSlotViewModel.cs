@@ -14,7 +14,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.WPF.Permission;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.Presentation.Common.ModuleApp;
 using Pharmacy.Presentation.Controller;

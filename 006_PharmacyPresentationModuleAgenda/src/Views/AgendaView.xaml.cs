@@ -1,7 +1,7 @@
 using Infrastructure.Common.Extension;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Agenda.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Animation;
 using Telerik.Windows.Controls.ScheduleView;
+using AppointmentDialogViewModel = Telerik.Windows.Controls.AppointmentDialogViewModel;
 
 namespace Pharmacy.Presentation.Module.Agenda.Views
 {

@@ -7,7 +7,6 @@ using Infrastructure.Common.Security;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Claims;
 using Infrastructure.DataContract.Data;
-using Infrastructure.DataContract.IdentityServer;
 using Unity;
 using Unity.Resolution;
 using System;

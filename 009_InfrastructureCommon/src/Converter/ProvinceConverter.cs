@@ -39,7 +39,7 @@ namespace Infrastructure.Common.Converter
                     return Guid.Parse("D8EA9F6A-BA0A-4938-83E7-421FA6302314");
                 case EnumCanadaProvince.Alberta:
                     return Guid.Parse("50D196A4-349C-46B0-B704-8E110FA3D825");
-                case EnumCanadaProvince.BritishColombia:
+                case EnumCanadaProvince.BritishColumbia:
                     return Guid.Parse("02DA930C-8297-4E38-85BA-4DD1A90B0C2C");
                 case EnumCanadaProvince.Manitoba:
                     return Guid.Parse("A89B3747-34A9-4DD7-BE7F-9EEC3DEC3CAF");
@@ -82,7 +82,7 @@ namespace Infrastructure.Common.Converter
                     return Global.ProvinceNone;
                 case EnumCanadaProvince.Alberta:
                     return Global.ProvinceAlberta;
-                case EnumCanadaProvince.BritishColombia:
+                case EnumCanadaProvince.BritishColumbia:
                     return Global.ProvinceBritishColombia;
                 case EnumCanadaProvince.Manitoba:
                     return Global.ProvinceManitoba;

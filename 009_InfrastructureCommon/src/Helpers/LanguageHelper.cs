@@ -226,8 +226,8 @@ namespace Infrastructure.Common.Helpers
             SoftwareLanguage patientLanguageDetermined = EnumConverter.ConvertBack<SoftwareLanguage>(patientLanguage);
 
             // If the patient language is undetermined, try to use the secondary language
-            if (patientLanguageDetermined != SoftwareLanguage.fra
-                && patientLanguageDetermined != SoftwareLanguage.eng)
+            if (patientLanguageDetermined != SoftwareLanguage.French
+                && patientLanguageDetermined != SoftwareLanguage.English)
             {
                 // The secondary language is accepted here only if it is French or English;
                 // otherwise the next check replaces it.
@@ -235,11 +235,11 @@ namespace Infrastructure.Common.Helpers
             }
 
             // If still undetermined, use the base default software language
-            if (patientLanguageDetermined != SoftwareLanguage.fra
-                && patientLanguageDetermined != SoftwareLanguage.eng)
+            if (patientLanguageDetermined != SoftwareLanguage.French
+                && patientLanguageDetermined != SoftwareLanguage.English)
             {
                 // English is the final fallback, so the result is always fra or eng.
-                patientLanguageDetermined = SoftwareLanguage.eng;
+                patientLanguageDetermined = SoftwareLanguage.English;
             }
 
             return patientLanguageDetermined;
@@ -263,9 +263,9 @@ namespace Infrastructure.Common.Helpers
         {
             switch (language)
             {
-                case SoftwareLanguage.eng:
+                case SoftwareLanguage.English:
                     return GetEnglishCultureInfo();
-                case SoftwareLanguage.fra:
+                case SoftwareLanguage.French:
                     return GetFrenchCultureInfo();
                 default:
                     // Only French and English are supported; any other SoftwareLanguage throws
@@ -347,9 +347,9 @@ namespace Infrastructure.Common.Helpers
             // Every language other than French maps to English, so this never throws.
             switch (language)
             {
-                case EnumLanguage.eng:
+                case EnumLanguage.English:
                     return GetEnglishCultureInfo();
-                case EnumLanguage.fra:
+                case EnumLanguage.French:
                     return GetFrenchCultureInfo();
                 default:
                     return GetEnglishCultureInfo();
@@ -380,9 +380,9 @@ namespace Infrastructure.Common.Helpers
             switch (cultureInfo.LCID)
             {
                 case CultureConstant.French:
-                    return SoftwareLanguage.fra;
+                    return SoftwareLanguage.French;
                 default:
-                    return SoftwareLanguage.eng;
+                    return SoftwareLanguage.English;
             }
         }
         #endregion
@@ -500,15 +500,15 @@ namespace Infrastructure.Common.Helpers
             var language = patientLanguage;
 
             // If the patient language is undetermined, try to use the secondary language
-            if (language != EnumLanguage.fra && language != EnumLanguage.eng)
+            if (language != EnumLanguage.French && language != EnumLanguage.English)
             {
                 language = patientSecondaryLanguage.ConvertToEnumLanguage();
             }
 
             // If still undetermined, use the base default software language
-            if (language != EnumLanguage.fra && language != EnumLanguage.eng)
+            if (language != EnumLanguage.French && language != EnumLanguage.English)
             {
-                language = EnumLanguage.eng;
+                language = EnumLanguage.English;
             }
 
             return language;

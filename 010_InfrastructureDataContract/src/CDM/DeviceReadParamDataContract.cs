@@ -34,5 +34,11 @@ namespace Infrastructure.DataContract.CDM
         /// </summary>
         [DataMember]
         public DeviceParameterProperty? DeviceParameterProperty { get; set; }
+
+        /// <summary>
+        /// Gets or sets the DeviceAgentUniqueId Param: the devices of this agent only
+        /// </summary>
+        [DataMember]
+        public Guid? DeviceAgentUniqueId { get; set; }
     }
 }

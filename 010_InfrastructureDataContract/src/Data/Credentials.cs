@@ -53,5 +53,11 @@ namespace Infrastructure.DataContract.Data
         /// </summary>
         /// <value>The Tenant name.</value>
         public string TenantName { get; set; }
+
+        /// <summary>
+        /// Gets or sets the unique id of the owner of these credentials (e.g. the device agent).
+        /// </summary>
+        /// <value>A Guid</value>
+        public Guid OwnerUid { get; set; }
     }
 }

@@ -18,6 +18,12 @@ namespace Infrastructure.DataContract.Diagnostic
         [EnumMember]
         Normal = 2,
         [EnumMember]
-        High = 3
+        High = 3,
+        [EnumMember]
+        Debug = 4,
+        [EnumMember]
+        Error = 5,
+        [EnumMember]
+        Trace = 6
     }
 }

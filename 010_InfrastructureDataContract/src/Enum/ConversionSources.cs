@@ -59,6 +59,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Logiciel Logipharm, FirstDataBank
         /// </summary>
-        Logipharm
+        Logipharm,
+        Imperial,
+        MetricFromImperial,
+        AutoFromImperial,
+        Interwork,
+        Rxcel
     }
 }

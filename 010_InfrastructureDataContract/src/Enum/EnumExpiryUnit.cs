@@ -16,5 +16,28 @@ namespace Infrastructure.DataContract.Enum
         AtEachService,
         SeeDateOnPackaging,
         ExpirationDaysAfterOpening,
+
+        /// <summary>
+        /// No expiry unit: the drug has no expiration date.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// The drug never expires.
+        /// </summary>
+        Infinite = 7,
+
+        /// <summary>
+        /// The expiry counts back, in days, from the largest date.
+        /// </summary>
+        Max = 8,
+
+        #region Other names of the members above
+
+        Day = Days,
+        Month = Months,
+        Year = Years,
+
+        #endregion
     }
 }

@@ -22,7 +22,10 @@ namespace Infrastructure.DataContract.Enum
         TimeoutReportLimitationReached = 200,
         MaxRecordReportLimitationReached = 201,
         MaxReportSizeLimitationReached = 202,
-        Unknown = 255
+        Unknown = 255,
+        CompletedWithWarning = 52,
+        AbortedWithWarning = 104,
+        FailedWithWarning = 105
     }
     /// <summary>
     /// Values are not contiguous (8, 10, 11 and 14 are unused); numbers are explicit so that each
@@ -237,6 +240,31 @@ namespace Infrastructure.DataContract.Enum
         /// A "cookie" level token. Login token that is used by the client tier, communicating with the edit tier.
         /// </summary>
         Cookie,
+
+        /// <summary>
+        /// The Windows identity of the process.
+        /// </summary>
+        Windows,
+
+        /// <summary>
+        /// The token of a cooperating service, sent as the authorization scheme.
+        /// </summary>
+        Cooperatif,
+
+        /// <summary>
+        /// A SAML session token read from the session cookie.
+        /// </summary>
+        SAML,
+
+        /// <summary>
+        /// The bearer token, used as it is.
+        /// </summary>
+        BareToken = Bearer,
+
+        /// <summary>
+        /// The cookie token, that carries the session security token.
+        /// </summary>
+        SecurityCookie = Cookie,
     }
 
     /// <summary>
@@ -785,8 +813,65 @@ namespace Infrastructure.DataContract.Enum
         
         PasswordIsTooLong = 247,
         
-        LockInformation = 248
+        LockInformation = 248,
         
+        #endregion
+
+        #region Search and birth registration
+
+        NoResult = 249,
+        NotArchived = 250,
+        NotFound = 251,
+        BirthRegNew = 252,
+        BirthRegAlreadyCorrected = 253,
+        BirthRegNotFinalized = 254,
+        BirthRegCorrectionExist = 255,
+        BirthRegCancelationExist = 256,
+        BirthRegCorrectionNotExist = 257,
+        BirthRegCorrectionWaiting = 258,
+        BirthRegCorrectionReceived = 259,
+        BirthRegCancelationWaiting = 260,
+        BirthRegCancelationReceived = 261,
+        BirthRegistrationIdNotassigned = 262,
+        BirthRegReportTypeIncomplete = 263,
+        BirthRegByIdDifferentBirthType = 264,
+        BirthRegTransitionalNumberNotAssotiated = 265,
+        BirthRegTransitionalNumberNotAvailable = 266,
+        BirthRegAlreadyExists = 267,
+        BirthRegNotValidated = 268,
+        BirthRegCorrectionRefused = 269,
+        BirthRegCorrectionActionOnCorrectionFileMissing = 270,
+
+        /// <summary>
+        /// No error: the call ended without a fault.
+        /// </summary>
+        NO_ERROR = 271,
+
+        /// <summary>
+        /// The ERP server failed internally.
+        /// </summary>
+        InternalERPServerFailure = 272,
+
+        /// <summary>
+        /// The user has no access to the operation.
+        /// </summary>
+        NoAccessFailure = 273,
+
+        /// <summary>
+        /// A hardware error reported by a workflow.
+        /// </summary>
+        WFHardwareError = 274,
+
+        /// <summary>
+        /// Its own value (not 234): the messages are found by member name, so a second name on
+        /// 234, 101 or 214 would hide the name of the existing code.
+        /// </summary>
+        CommonErrorCode_234 = 275,
+
+        InvalidAssertion_101 = 276,
+
+        InvalidPharmacyConfiguration_214 = 277
+
         #endregion
     }
 

@@ -9,7 +9,7 @@ namespace Infrastructure.DataContract.Enum
     /// unused power of two.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(LabTestFormula))]
+    [EnumResource(typeof(Resources.Enum.LabTestFormula))]
     public enum LabTestFormula
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(LabTestLimb))]
+    [EnumResource(typeof(Resources.Enum.LabTestLimb))]
     public enum LabTestLimb
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(LabTestTime))]
+    [EnumResource(typeof(Resources.Enum.LabTestTime))]
     public enum LabTestTime
     {
         /// <summary>

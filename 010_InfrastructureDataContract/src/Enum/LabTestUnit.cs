@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
     /// position. Add new units only at the end, because any insertion would shift the value of
     /// every unit after it.
     /// </summary>
-    [EnumResource(typeof(LabTestUnit))]
+    [EnumResource(typeof(Resources.Enum.LabTestUnit))]
     public enum LabTestUnit
     {
         None,

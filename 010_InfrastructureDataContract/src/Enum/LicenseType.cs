@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// The values are explicit, so the members can be reordered without changing stored data.
     /// </summary>
-    [EnumResource(typeof(LicenseType))]
+    [EnumResource(typeof(Resources.Enum.LicenseType))]
     public enum LicenseType
     {
         CPHA = 0,

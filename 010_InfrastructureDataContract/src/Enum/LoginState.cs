@@ -9,6 +9,12 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         Issue,
         Renew,
-        NewVersion
+        NewVersion,
+        ServerNotReachable,
+        SessionInvalid,
+        SessionInError,
+        NeedLogin,
+        Undefined,
+        Revoked
     }
 }

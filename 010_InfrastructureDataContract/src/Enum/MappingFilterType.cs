@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MappingFilterType))]
+    [EnumResource(typeof(Resources.Enum.MappingFilterType))]
     public enum MappingFilterType
     {
         Source,

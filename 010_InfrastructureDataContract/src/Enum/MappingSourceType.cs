@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MappingSourceType))]
+    [EnumResource(typeof(Resources.Enum.MappingSourceType))]
     public enum MappingSourceType
     {
         /// <summary>

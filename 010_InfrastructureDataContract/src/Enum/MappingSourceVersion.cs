@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MappingSourceVersion))]
+    [EnumResource(typeof(Resources.Enum.MappingSourceVersion))]
     public enum MappingSourceVersion
     {
         /// <summary>

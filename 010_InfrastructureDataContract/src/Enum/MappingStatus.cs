@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// Mapping status
     /// </summary>
-    [EnumResource(typeof(MappingStatus))]
+    [EnumResource(typeof(Resources.Enum.MappingStatus))]
     public enum MappingStatus
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Infrastructure.DataContract.Enum
     /// needs an unused power of two.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(MappingSubTypeProduct))]
+    [EnumResource(typeof(Resources.Enum.MappingSubTypeProduct))]
     public enum MappingSubTypeProduct
     {
         None = 0,

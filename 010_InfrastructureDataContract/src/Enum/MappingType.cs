@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MappingType))]
+    [EnumResource(typeof(Resources.Enum.MappingType))]
     public enum MappingType
     {
         // Basic data.

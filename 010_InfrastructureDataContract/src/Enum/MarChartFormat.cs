@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MarChartFormat))]
+    [EnumResource(typeof(Resources.Enum.MarChartFormat))]
     public enum MarChartFormat
     {
         /// <summary>

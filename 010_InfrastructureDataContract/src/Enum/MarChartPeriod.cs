@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MarChartPeriod))]
+    [EnumResource(typeof(Resources.Enum.MarChartPeriod))]
     public enum MarChartPeriod
     {
         /// <summary>

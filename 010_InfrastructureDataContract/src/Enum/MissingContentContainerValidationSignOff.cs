@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MissingContentContainerValidationSignOff))]
+    [EnumResource(typeof(Resources.Enum.MissingContentContainerValidationSignOff))]
     public enum MissingContentContainerValidationSignOff
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(MissingRxEntryValidationSignOff))]
+    [EnumResource(typeof(Resources.Enum.MissingRxEntryValidationSignOff))]
     public enum MissingRxEntryValidationSignOff
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(NarcoticsRxFilingCardPrintOptionType))]
+    [EnumResource(typeof(Resources.Enum.NarcoticsRxFilingCardPrintOptionType))]
     public enum NarcoticsRxFilingCardPrintOptionType
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(NotCoveredAmountRxDisplay))]
+    [EnumResource(typeof(Resources.Enum.NotCoveredAmountRxDisplay))]
     public enum NotCoveredAmountRxDisplay
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(NoteGroupingType))]
+    [EnumResource(typeof(Resources.Enum.NoteGroupingType))]
     public enum NoteGroupingType
     {
         /// <summary>

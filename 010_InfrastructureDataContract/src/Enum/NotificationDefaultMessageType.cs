@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(NotificationDefaultMessageType))]
+    [EnumResource(typeof(Resources.Enum.NotificationDefaultMessageType))]
     public enum NotificationDefaultMessageType
     {
         /// <summary>

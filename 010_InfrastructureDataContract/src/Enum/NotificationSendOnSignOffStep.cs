@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// Step in sign off module to occur notification modal
     /// </summary>
-    [EnumResource(typeof(NotificationSendOnSignOffStep))]
+    [EnumResource(typeof(Resources.Enum.NotificationSendOnSignOffStep))]
     public enum NotificationSendOnSignOffStep
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// The values are explicit, and NoNotification is the default 0.
     /// </summary>
-    [EnumResource(typeof(NotifyDurationAndNextQtyOnRxBecomesDeferred))]
+    [EnumResource(typeof(Resources.Enum.NotifyDurationAndNextQtyOnRxBecomesDeferred))]
     public enum NotifyDurationAndNextQtyOnRxBecomesDeferred
     {
         NoNotification = 0,

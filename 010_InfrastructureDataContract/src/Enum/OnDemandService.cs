@@ -10,7 +10,7 @@ namespace Infrastructure.DataContract.Enum
     /// service needs an unused bit.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(OnDemandService))]
+    [EnumResource(typeof(Resources.Enum.OnDemandService))]
     public enum OnDemandService
     {
         None = 0,

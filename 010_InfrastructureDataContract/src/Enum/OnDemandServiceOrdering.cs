@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
     /// These are bit flags, so both ordering services can be active at once.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(OnDemandServiceOrdering))]
+    [EnumResource(typeof(Resources.Enum.OnDemandServiceOrdering))]
     public enum OnDemandServiceOrdering
     {
         None = 0,

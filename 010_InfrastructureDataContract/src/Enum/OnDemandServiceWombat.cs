@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
     /// Each module is one bit, so any set of modules can be combined.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(OnDemandServiceWombat))]
+    [EnumResource(typeof(Resources.Enum.OnDemandServiceWombat))]
     public enum OnDemandServiceWombat
     {
         None = 0,

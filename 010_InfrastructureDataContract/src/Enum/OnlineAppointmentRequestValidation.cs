@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(OnlineAppointmentRequestValidation))]
+    [EnumResource(typeof(Resources.Enum.OnlineAppointmentRequestValidation))]
     public enum OnlineAppointmentRequestValidation
     {
         /// <summary>

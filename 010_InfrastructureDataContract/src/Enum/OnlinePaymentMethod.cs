@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
     /// These are bit flags, so Prepaid and Postpaid can both be allowed.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(OnlinePaymentMethod))]
+    [EnumResource(typeof(Resources.Enum.OnlinePaymentMethod))]
     public enum OnlinePaymentMethod
     {
         None = 0,

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(OutputDetailStatus))]
+    [EnumResource(typeof(Resources.Enum.OutputDetailStatus))]
     public enum OutputDetailStatus
     {
         /// <summary>

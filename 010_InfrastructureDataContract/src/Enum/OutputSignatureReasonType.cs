@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(OutputSignatureReasonType))]
+    [EnumResource(typeof(Resources.Enum.OutputSignatureReasonType))]
     public enum OutputSignatureReasonType
     {
         /// <summary>

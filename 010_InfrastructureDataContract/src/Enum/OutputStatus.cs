@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(OutputStatus))]
+    [EnumResource(typeof(Resources.Enum.OutputStatus))]
     public enum OutputStatus
     {
         /// <summary>

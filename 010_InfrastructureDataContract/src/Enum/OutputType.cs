@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(OutputType))]
+    [EnumResource(typeof(Resources.Enum.OutputType))]
     public enum OutputType
     {
         /// <summary>

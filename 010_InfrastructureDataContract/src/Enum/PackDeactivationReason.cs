@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PackDeactivationReason))]
+    [EnumResource(typeof(Resources.Enum.PackDeactivationReason))]
     public enum PackDeactivationReason
     {
         /// <summary>

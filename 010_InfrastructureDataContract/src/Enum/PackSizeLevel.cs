@@ -4,7 +4,7 @@ using System;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PackSizeLevel))]
+    [EnumResource(typeof(Resources.Enum.PackSizeLevel))]
     public enum PackSizeLevel : byte
     {
         Unit = 0,

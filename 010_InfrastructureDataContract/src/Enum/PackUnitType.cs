@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
     /// These are bit flags, so one pack can carry several unit types at once.
     /// </summary>
     [Flags]
-    [EnumResource(typeof(PackUnitType))]
+    [EnumResource(typeof(Resources.Enum.PackUnitType))]
     public enum PackUnitType
     {
         None = 0,

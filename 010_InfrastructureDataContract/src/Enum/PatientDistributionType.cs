@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientDistributionType))]
+    [EnumResource(typeof(Resources.Enum.PatientDistributionType))]
     public enum PatientDistributionType
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientDocumentPriority))]
+    [EnumResource(typeof(Resources.Enum.PatientDocumentPriority))]
     public enum PatientDocumentPriority
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientFileNotesGroupingOption))]
+    [EnumResource(typeof(Resources.Enum.PatientFileNotesGroupingOption))]
     public enum PatientFileNotesGroupingOption
     {
         /// <summary>

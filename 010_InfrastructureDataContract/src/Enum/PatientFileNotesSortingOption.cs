@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientFileNotesSortingOption))]
+    [EnumResource(typeof(Resources.Enum.PatientFileNotesSortingOption))]
     public enum PatientFileNotesSortingOption
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientJustificationReportOrderBy))]
+    [EnumResource(typeof(Resources.Enum.PatientJustificationReportOrderBy))]
     public enum PatientJustificationReportOrderBy
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientListBasedOnDispenseOrderBy))]
+    [EnumResource(typeof(Resources.Enum.PatientListBasedOnDispenseOrderBy))]
     public enum PatientListBasedOnDispenseOrderBy
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientListOrderBy))]
+    [EnumResource(typeof(Resources.Enum.PatientListOrderBy))]
     public enum PatientListOrderBy
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PatientResponse))]
+    [EnumResource(typeof(Resources.Enum.PatientResponse))]
     public enum PatientResponse : byte
     {
         Accepted = 0,

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PersonGender))]
+    [EnumResource(typeof(Resources.Enum.PersonGender))]
     public enum PersonGender
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PersonType))]
+    [EnumResource(typeof(Resources.Enum.PersonType))]
     public enum PersonType
     {
         Patient = 0,

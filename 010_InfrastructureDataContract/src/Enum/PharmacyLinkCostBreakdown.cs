@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// Cost Break Down Mode
     /// </summary>
-    [EnumResource((typeof(PharmacyLinkCostBreakdown)))]
+    [EnumResource((typeof(Resources.Enum.PharmacyLinkCostBreakdown)))]
     public enum PharmacyLinkCostBreakdown
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PharmacyLinkDueDateType))]
+    [EnumResource(typeof(Resources.Enum.PharmacyLinkDueDateType))]
     public enum PharmacyLinkDueDateType
     {
         /// <summary>

@@ -5,7 +5,7 @@ using System;
 namespace Infrastructure.DataContract.Enum
 {
     [Flags]
-    [EnumResource(typeof(PharmacyLinkEnablingOptions))]
+    [EnumResource(typeof(Resources.Enum.PharmacyLinkEnablingOptions))]
     public enum PharmacyLinkEnablingOptions
     {
         /// <summary>

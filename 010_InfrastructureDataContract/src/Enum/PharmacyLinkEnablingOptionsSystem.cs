@@ -5,7 +5,7 @@ using System;
 namespace Infrastructure.DataContract.Enum
 {
     [Flags]
-    [EnumResource(typeof(PharmacyLinkEnablingOptionsSystem))]
+    [EnumResource(typeof(Resources.Enum.PharmacyLinkEnablingOptionsSystem))]
     public enum PharmacyLinkEnablingOptionsSystem
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
     /// <summary>
     /// Before Send Prescription
     /// </summary>
-    [EnumResource(typeof(PharmacyLinkSendDeferredRx))]
+    [EnumResource(typeof(Resources.Enum.PharmacyLinkSendDeferredRx))]
     public enum PharmacyLinkSendDeferredRx
     {
         /// <summary>

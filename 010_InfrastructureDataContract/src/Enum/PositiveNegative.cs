@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PositiveNegative))]
+    [EnumResource(typeof(Resources.Enum.PositiveNegative))]
     public enum PositiveNegative
     {
         /// <summary>

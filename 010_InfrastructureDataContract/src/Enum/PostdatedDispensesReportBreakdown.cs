@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PostdatedDispensesReportBreakdown))]
+    [EnumResource(typeof(Resources.Enum.PostdatedDispensesReportBreakdown))]
     public enum PostdatedDispensesReportBreakdown
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PostdatedDispensesReportSort))]
+    [EnumResource(typeof(Resources.Enum.PostdatedDispensesReportSort))]
     public enum PostdatedDispensesReportSort
     {
         /// <summary>

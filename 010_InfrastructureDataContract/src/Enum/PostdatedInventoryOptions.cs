@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PostdatedInventoryOptions))]
+    [EnumResource(typeof(Resources.Enum.PostdatedInventoryOptions))]
     public enum PostdatedInventoryOptions
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PrescriptionFilterType))]
+    [EnumResource(typeof(Resources.Enum.PrescriptionFilterType))]
     public enum PrescriptionFilterType
     {
         ClinicalRelevant = 0,

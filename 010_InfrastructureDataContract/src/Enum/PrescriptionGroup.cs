@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PrescriptionGroup))]
+    [EnumResource(typeof(Resources.Enum.PrescriptionGroup))]
     public enum PrescriptionGroup
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PrescriptionSecondLevelGroup))]
+    [EnumResource(typeof(Resources.Enum.PrescriptionSecondLevelGroup))]
     public enum PrescriptionSecondLevelGroup
     {
         Deferred = 0,
@@ -17,6 +17,11 @@ namespace Infrastructure.DataContract.Enum
         All = 5,
         AdministrativeService = 6,
         MedicationDomain = 7,
-        ElectronicRxDomain = 8
+        ElectronicRxDomain = 8,
+        None = 9,
+        PrescriptionServices = 10,
+        Premix = 11,
+        Restricted = 12,
+        RestrainedDrug = 13
     }
 }

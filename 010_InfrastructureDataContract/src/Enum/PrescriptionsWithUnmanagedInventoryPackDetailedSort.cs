@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(PrescriptionsWithUnmanagedInventoryPackDetailedSort))]
+    [EnumResource(typeof(Resources.Enum.PrescriptionsWithUnmanagedInventoryPackDetailedSort))]
     public enum PrescriptionsWithUnmanagedInventoryPackDetailedSort
     {
         /// <summary>

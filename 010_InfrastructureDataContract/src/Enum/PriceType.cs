@@ -44,6 +44,13 @@ namespace Infrastructure.DataContract.Enum
 
 		FixedCost = 15,
 
-		Institutional = 16
+		Institutional = 16,
+		Base1 = 17,
+		Base2 = 18,
+
+		/// <summary>
+		/// A cost base that is not recognized: no alternate cost base is searched for it.
+		/// </summary>
+		Unrecognized = 19
 	}
 }

@@ -10,6 +10,11 @@ namespace Infrastructure.DataContract.Enum
     public enum ServerStatus
     {
         Active = 0,
-        Suspended = 1
+        Suspended = 1,
+
+        /// <summary>
+        /// Other name of Suspended: the server is out of the active host list.
+        /// </summary>
+        Inactive = Suspended
     }
 }

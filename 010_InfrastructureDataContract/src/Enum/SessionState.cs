@@ -23,5 +23,23 @@ namespace Infrastructure.DataContract.Enum
         /// Session is closed by user
         /// </summary>
         Logout = 2,
+
+        /// <summary>
+        /// The user has been inactive for the inactivity delay
+        /// </summary>
+        Inactive = 3,
+
+        /// <summary>
+        /// The user is warned that the inactivity delay is about to end
+        /// </summary>
+        Warning = 4,
+
+        #region Other names of the members above
+
+        Locking = Lock,
+        Open = Active,
+        Disconnected = Logout,
+
+        #endregion
     }
 }

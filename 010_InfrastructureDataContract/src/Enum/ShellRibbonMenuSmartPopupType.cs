@@ -139,6 +139,12 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Add new popup types after this member so that existing numbers keep their meaning.
         /// </summary>
-        PrintWithOptions        
+        PrintWithOptions,
+        LocationSelector,
+        ContainerSelector,
+        CarouselSelector,
+        StationSelector,
+        StorageAreaSelector,
+        ShelfSelector
     }
 }

@@ -44,6 +44,21 @@ namespace Infrastructure.DataContract.Enum
         ExternallyPrepared = 31,
         JonesFlexRx = 32,
         JonesFlexRxLight = 33,
-        ScriptPro = 34
+        ScriptPro = 34,
+        WD = 35,
+        WD_Municipality = 36,
+        WD_Plus = 37,
+        WD_Plus_Municipality = 38,
+        WD_Plus_Medi = 39,
+        WE = 40,
+        WE_Municipality = 41,
+        WeeklyBlisterPackaging = 42,
+        WeeklyBlisterPackaging_Municipality = 43,
+        CustomRobotPacks = 44,
+        WeeklyBlisterPackagingRobot = 45,
+        WeeklyBlisterPackagingRobot_Municipality = 46,
+        BlisterPackaging = 47,
+        BlisterPackaging_Municipality = 48,
+        BlisterPackagingWithBoxes = 49
     }
 }

@@ -15,6 +15,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// MinorAilment is 4.
         /// </summary>
-        MinorAilment = 4
+        MinorAilment = 4,
+
+        Renewal = Renew
     }
 }

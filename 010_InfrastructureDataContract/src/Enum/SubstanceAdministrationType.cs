@@ -9,6 +9,16 @@ namespace Infrastructure.DataContract.Enum
         /// Implicit values: AuthorizationCodes = 0, RxReasons = 1.
         /// </summary>
         AuthorizationCodes,
-        RxReasons        
+        RxReasons,
+
+        /// <summary>
+        /// Commercial: the authorization codes.
+        /// </summary>
+        Commercial = AuthorizationCodes,
+
+        /// <summary>
+        /// Traditionnal: the prescription reasons.
+        /// </summary>
+        Traditionnal = RxReasons
     }    
 }

@@ -10,6 +10,7 @@ namespace Infrastructure.DataContract.Enum
     {
         Error,
         Warning,
-        Informative
+        Informative,
+        Information = Informative
     }
 }

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource(typeof(TorsaTroEnrollmentMethodType))]
+    [EnumResource(typeof(Resources.Enum.TorsaTroEnrollmentMethodType))]
     public enum TorsaTroEnrollmentMethodType
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Resources.Enum;
 
 namespace Infrastructure.DataContract.Enum
 {
-    [EnumResource((typeof(TorsaTroSynchroTenantsDistributionMode)))]
+    [EnumResource((typeof(Resources.Enum.TorsaTroSynchroTenantsDistributionMode)))]
     public enum TorsaTroSynchroTenantsDistributionMode
     {
         /// <summary>

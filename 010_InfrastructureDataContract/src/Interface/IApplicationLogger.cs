@@ -12,17 +12,17 @@ namespace Infrastructure.DataContract.Interface
         /// <summary>
         /// Logs the exception asynchronously
         /// </summary>
-        /// <param name="exception">The exception to be logged</param>
+        /// <param name="ex">The exception to be logged</param>
         /// <param name="errorCode">The error code</param>
-        /// <param name="userContext">The current request context</param>
-        void LogError(Exception exception, ErrorCode errorCode, IUserContext userContext);
+        /// <param name="userContext">The current request context (none if null)</param>
+        void LogError(Exception ex, ErrorCode errorCode, IUserContext userContext = null);
         /// <summary>
         /// Logs a trace message asynchronously
         /// </summary>
         /// <param name="message">The message to be logged to the trace log</param>
         /// <param name="errorCode">The error code</param>
-        /// <param name="userContext">The current request context</param>
-        void LogTrace(string message, ErrorCode errorCode, IUserContext userContext);
+        /// <param name="userContext">The current request context (none if null)</param>
+        void LogTrace(string message, ErrorCode errorCode, IUserContext userContext = null);
         /// <summary>
         /// Logs the exception synchronously
         /// </summary>

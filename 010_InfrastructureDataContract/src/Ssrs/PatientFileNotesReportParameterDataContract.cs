@@ -5,7 +5,6 @@ using Infrastructure.DataContract.Ssrs;
 using Microsoft.Reporting.WebForms.Internal.Soap.ReportingServices2005.Execution;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
-using Infrastructure.DataContract.Resources.WardCommunicationNote;
 using Infrastructure.DataContract.Resources.Ssrs;
 
 namespace Infrastructure.DataContract.Ssrs

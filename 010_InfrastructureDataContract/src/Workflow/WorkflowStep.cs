@@ -45,5 +45,7 @@ namespace Infrastructure.DataContract.Workflow
         /// 32767, so every step code must fit in a short.
         /// </summary>
         Completed                       = short.MaxValue,
+        // No step reached yet
+        Unknown = -1,
     }
 }

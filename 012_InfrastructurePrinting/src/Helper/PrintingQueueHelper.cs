@@ -3,7 +3,7 @@ using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.Printing.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.Printing;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.ServiceModel.Configuration;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy.Logger
 {

@@ -8,7 +8,7 @@ using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Parameter;
 using Infrastructure.Server.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.BackGroundThread
 {

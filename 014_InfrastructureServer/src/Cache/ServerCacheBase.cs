@@ -7,7 +7,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Environment;
 using Infrastructure.Server.Configuration;
 using Infrastructure.Server.Resources;
-using Infrastructure.Server.RuleExecutionContext;
 using System.Net;
 
 namespace Infrastructure.Server.Cache

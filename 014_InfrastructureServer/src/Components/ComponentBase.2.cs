@@ -4,8 +4,6 @@ using Infrastructure.Server.Common;
 using Infrastructure.Server.Data.Interface;
 using Infrastructure.Server.Interface.Component;
 using Infrastructure.DataContract;
-using Infrastructure.Server.Interceptors;
-using Infrastructure.Server.Interface.Context;
 using System;
 using System.Linq.Expressions;
 

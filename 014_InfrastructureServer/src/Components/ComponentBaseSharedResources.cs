@@ -1,7 +1,7 @@
 using System;
 using Infrastructure.Common;
 using Infrastructure.Common.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.Components
 {

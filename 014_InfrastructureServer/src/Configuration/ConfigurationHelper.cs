@@ -6,7 +6,7 @@ using Infrastructure.Common.Collection;
 using Infrastructure.Common.Converter;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Server.Context;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.Configuration
 {

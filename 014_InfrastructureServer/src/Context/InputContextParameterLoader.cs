@@ -2,7 +2,7 @@ using Infrastructure.Common;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Proxy;
 using Infrastructure.Server.InputContextParameters;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Linq;
 

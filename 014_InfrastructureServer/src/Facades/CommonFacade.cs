@@ -12,7 +12,7 @@ using Infrastructure.DataContract;
 using Infrastructure.Server.Context;
 using Infrastructure.Server.Facades.Interfaces;
 using Infrastructure.Server.Facades.Tenant;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.Facades
 {

@@ -16,7 +16,7 @@ namespace Infrastructure.Server.Facades
         where TSearchCriteriaDataContract : SearchCriteriaDataContract
         where TSearchResultDataContract : DataContractBase
     {
-        protected FacadeBase(Microsoft.Practices.Unity.IUnityContainer unityContainer, ITenant tenant, IUserContext userContext, System.Func<Interfaces.ITenantManager> tenantManagerFactory = null)
+        protected FacadeBase(global::Unity.IUnityContainer unityContainer, ITenant tenant, IUserContext userContext, System.Func<Interfaces.ITenantManager> tenantManagerFactory = null)
             : base(unityContainer, tenant, userContext, tenantManagerFactory)
         {
             

@@ -17,7 +17,7 @@ namespace Infrastructure.Server.Facades
         where TComponent : class, Interface.Component.IComponent
         where TDataContract : DataContractBase, new()
     {
-        protected FacadeBase(Microsoft.Practices.Unity.IUnityContainer unityContainer, ITenant tenant, IUserContext userContext, Func<Interfaces.ITenantManager> tenantManagerFactory = null)
+        protected FacadeBase(global::Unity.IUnityContainer unityContainer, ITenant tenant, IUserContext userContext, Func<Interfaces.ITenantManager> tenantManagerFactory = null)
             : base(unityContainer, tenant, userContext, tenantManagerFactory)
         {
         }

@@ -9,7 +9,8 @@ using Infrastructure.Server.Common;
 using Infrastructure.Server.Data.Interface;
 using Infrastructure.Server.Facades.Interfaces;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 namespace Infrastructure.Server.Facades
 {

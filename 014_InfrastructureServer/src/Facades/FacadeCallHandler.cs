@@ -91,7 +91,7 @@ namespace Infrastructure.Server.Facades
 					{
 						transactionType = FacadeTransactionType.RequireNew;
 					}
-					var useTransaction = transactionType != FacadeTransactionType.Suppress;
+					var useTransaction = transactionType != FacadeTransactionType.None;
 					// Suppress opens no scope, and using accepts the null.
 					using (var transaction = useTransaction ? _transactionHandler.GetTransactionScope(transactionType) : null)
 					{

@@ -1,7 +1,8 @@
 using System;
 using Infrastructure.Server.Enums;
 using Infrastructure.Server.Facades.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Microsoft.Practices.Unity.InterceptionExtension;
 
 namespace Infrastructure.Server.Facades

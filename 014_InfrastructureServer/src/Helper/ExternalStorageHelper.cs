@@ -8,7 +8,7 @@ using System.Threading;
 using Infrastructure.Common;
 using Infrastructure.Common.Exception;
 using Infrastructure.Server.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Business.Helper;
 
 namespace Infrastructure.Server.Helper

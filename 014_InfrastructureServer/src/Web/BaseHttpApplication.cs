@@ -4,7 +4,7 @@ using Infrastructure.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.Server.Context;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.Web
 {

@@ -19,7 +19,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.Interface;
 using Infrastructure.Cache.Redis;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.Configuration;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Microsoft.Web.Administration;
@@ -34,6 +34,8 @@ using System.Text;
 
 namespace Infrastructure.Server.WindowsService
 {
+    using ServiceBase = System.ServiceProcess.ServiceBase;
+
     public abstract class WindowsServiceBase : ServiceBase
     {
         private bool? IsWSLogActive;

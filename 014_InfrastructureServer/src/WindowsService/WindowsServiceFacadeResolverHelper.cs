@@ -7,7 +7,8 @@ using Infrastructure.Server.Components.Interfaces;
 using Infrastructure.Server.Context;
 using Infrastructure.Server.Facades.Interfaces;
 using Infrastructure.Server.Interface.Component;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 namespace Infrastructure.Server.WindowsService
 {

@@ -1,7 +1,7 @@
 using Infrastructure.WPF.Helpers;
 using Infrastructure.WPF.SmartPopupControl;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,8 +5,8 @@ using System.Windows.Input;
 using System.Windows.Interactivity;
 using Infrastructure.WPF.Helpers;
 using Infrastructure.WPF.SmartPopupControl;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace Infrastructure.WPF.ConfirmationButton
 {

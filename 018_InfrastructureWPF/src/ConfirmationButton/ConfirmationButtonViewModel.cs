@@ -5,7 +5,7 @@ using Infrastructure.WPF.SmartPopupControl;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Infrastructure.WPF.ConfirmationButton
 {

@@ -2,7 +2,7 @@ namespace Infrastructure.WPF.LanguageAwareTextBlock
 {
     using Infrastructure.WPF.PrismEvent;
     using Microsoft.Practices.Prism.Events;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System;
     using System.Globalization;
     using System.Threading;

@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Linq.Expressions;
 
 namespace Infrastructure.WPF.PrismEvent

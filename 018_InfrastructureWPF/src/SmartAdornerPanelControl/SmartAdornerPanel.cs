@@ -17,7 +17,7 @@ using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Infrastructure.WPF.SmartAdornerPanelControl
 {

@@ -1,6 +1,6 @@
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Globalization;
 using Telerik.Windows.Controls;
 

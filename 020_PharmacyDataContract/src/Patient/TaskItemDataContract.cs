@@ -13,6 +13,9 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.TaskItem;
 using File = Pharmacy.DataContract.File;
+using FollowUpType = Pharmacy.DataContract.Patient.Enum.FollowUpType;
+using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
 
 namespace Pharmacy.DataContract.Patient

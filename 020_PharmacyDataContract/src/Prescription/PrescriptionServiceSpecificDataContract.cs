@@ -77,7 +77,7 @@ namespace Pharmacy.DataContract.Prescription
             UpperBoundString = "922337203685477.5807",
             UpperBoundType = RangeBoundaryType.Inclusive, ErrorMessageResourceType =
                 typeof(PrescriptionServiceSpecificDataContractRes), ErrorMessageResourceName = "QtyIssuedInvalid")]
-        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceQtyIssued, DecimalPrecisionFormat = "0.##")]
+        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceQtyIssued, "0.##")]
         [UssIncluded(Name = "QtyIssued")]
         public decimal? QtyIssued { get; set; }
 
@@ -113,7 +113,7 @@ namespace Pharmacy.DataContract.Prescription
             UpperBoundString = "922337203685477.5807",
             UpperBoundType = RangeBoundaryType.Inclusive, ErrorMessageResourceType =
                 typeof(PrescriptionServiceSpecificDataContractRes), ErrorMessageResourceName = "QtyTotalIssuedInvalid")]
-        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceQtyTotalIssued, DecimalPrecisionFormat = "0.##")]
+        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceQtyTotalIssued, "0.##")]
         [UssIncluded(Name = "QtyTotalIssued")]
         public decimal QtyTotalIssued { get; set; }
 
@@ -128,7 +128,7 @@ namespace Pharmacy.DataContract.Prescription
             UpperBoundString = "922337203685477.5807",
             UpperBoundType = RangeBoundaryType.Inclusive, ErrorMessageResourceType =
                 typeof(PrescriptionServiceSpecificDataContractRes), ErrorMessageResourceName = "NextQtyIssuedInvalid")]
-        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceNextQtyIssued, DecimalPrecisionFormat = "0.##")]
+        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceNextQtyIssued, "0.##")]
         [UssIncluded(Name = "NextQtyIssued")]
         public decimal? NextQtyIssued { get; set; }
 
@@ -200,7 +200,7 @@ namespace Pharmacy.DataContract.Prescription
         /// 12.5 as "12.50" under a two-digit culture.
         /// </summary>
         [DataMember()]
-        [PrintingMetaData((PrintingMetaDataItem.PrescriptionServiceTotalCost), DecimalPrecisionFormat = "F")]
+        [PrintingMetaData((PrintingMetaDataItem.PrescriptionServiceTotalCost), "F")]
         public decimal TotalCost { get; set; }
 
         [DataMember]

@@ -64,7 +64,7 @@ namespace Pharmacy.DataContract.Validator
                   validationResults.AddResult(new ValidationResult(SpecialConsiderationCodeValidatorRessource.MedicalReasonSpecialConsiderationCodeValueMaxExceeded, this, key, null, null));
                }
                break;
-            case Infrastructure.DataContract.Enum.SpecialConsiderationType.Justification:
+            case Infrastructure.DataContract.Enum.SpecialConsiderationType.JustificationCode:
                // A justification is at most 10 characters, and empty is allowed.
                if (!string.IsNullOrEmpty(objectToValidate) && objectToValidate.Length > 10)
                {

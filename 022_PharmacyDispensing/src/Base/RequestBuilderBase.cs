@@ -14,7 +14,11 @@ namespace Pharmacy.Dispensing.Base
         /// </summary>
         /// <param name="messageId">The message identifier.</param>
         /// <returns>Request</returns>
-        public abstract string Build(System.Guid messageId);
+        public virtual string Build(System.Guid messageId)
+        {
+            // Builders whose message needs a request contract do not support the id-only form.
+            throw new System.NotSupportedException();
+        }
 
         /// <summary>
         /// Creates the node.

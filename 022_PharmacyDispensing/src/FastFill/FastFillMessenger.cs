@@ -97,7 +97,7 @@ namespace Pharmacy.Dispensing.FastFill
             {
                 // Every message reported from here is stamped as medication dispensing,
                 // overwriting what the caller set.
-                dispenserMessage.DeviceType = DeviceType.MedicationDispensing;
+                dispenserMessage.DeviceType = DeviceType.FastFill;
                 DispenserMessageCallback(dispenserMessage);
             }
         }

@@ -329,7 +329,7 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
         {
             if (DispenserMessageCallback != null)
             {
-                dispenserMessage.DeviceType = Infrastructure.DataContract.CDM.Enum.DeviceType.Dispenser;
+                dispenserMessage.DeviceType = Infrastructure.DataContract.CDM.Enum.DeviceType.KirbyLesterKLSR;
                 DispenserMessageCallback(dispenserMessage);
             }
         }

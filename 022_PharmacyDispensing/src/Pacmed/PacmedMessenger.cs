@@ -8,7 +8,7 @@ using Infrastructure.DataContract.CDM;
 using InfraBase = Infrastructure.Common;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.Dispensing.Base;
 using Infrastructure.Common.Helpers;
@@ -156,7 +156,7 @@ namespace Pharmacy.Dispensing.Pacmed
             var message = new DispenserMessageDataContract
             {
                 Identifier = request.UniqueId.ToString("N"),
-                DeviceType = DeviceType.Dispenser,
+                DeviceType = DeviceType.Pacmed,
                 Type = DispenserMessageType.WorkOrderResults,
                 State = DispenserMessageState.Finished,
                 EventObject = new DispenserStatusResultsDataContract

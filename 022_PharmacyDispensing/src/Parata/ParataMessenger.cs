@@ -133,7 +133,7 @@ namespace Pharmacy.Dispensing.Parata
             // With no callback set, the message is dropped, including its DeviceType stamp.
             if (DispenserMessageCallback != null)
             {
-                dispenserMessage.DeviceType = DeviceType.WidgetDispenser;
+                dispenserMessage.DeviceType = DeviceType.Parata;
                 DispenserMessageCallback(dispenserMessage);
             }
         }

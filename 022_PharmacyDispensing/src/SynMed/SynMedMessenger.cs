@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Enum;
 using Pharmacy.Dispensing.Base;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Dispenser;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Dispensing.SynMed
 {

@@ -61,18 +61,18 @@ namespace Pharmacy.FaxAgent.Fax
             }
         }
 
-        public FaxInternetWrapper(Action<Exception, ErrorCode> logAction, string accessId, string accessPassword, string serverUrl, string email, string establishmentName, string establishmentFaxNumber, FaxType faxType, string serverInUrl, string numberOfRetry)
+        public FaxInternetWrapper(Action<Exception, ErrorCode> logAction, string accessId, string accessPassword, string serverUrl, string email, string establishmentName, string establishmentFaxNumber, FaxType faxType, string inFaxUrl = null, string retryNumber = null)
         {
             _accessId = accessId;
             _accessPassword = accessPassword;
             _serverUrl = serverUrl;
-            _serverInUrl = serverInUrl;
+            _serverInUrl = inFaxUrl;
             _faxType = faxType;
             _email = email;
             _establishmentFaxNumber = establishmentFaxNumber;
             _establishmentName = establishmentName;
             _logAction = logAction;
-            _numberOfRetry = numberOfRetry;
+            _numberOfRetry = retryNumber;
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Pharmacy.FaxAgent.Fax
 
             switch (_faxType)
             {
-                case FaxType.FaxInternetSrFax:
+                case FaxType.SrFax:
                     Dictionary<string, string> parameters = new Dictionary<string, string>
                     {
                         { "sFaxDetailsID", string.Join("|", jobId)}
@@ -97,7 +97,7 @@ namespace Pharmacy.FaxAgent.Fax
                     // as false are kept as unfinished.
                     return SrFax.Get_MultiFaxStatus(parameters).Where(p => p.Value == false).Select(p => p.Key).ToList();
 
-                case FaxType.FaxInternetConcordFax:
+                case FaxType.ConcordFax:
                     // Any Concord status other than Success counts as unfinished, including Failed
                     // and Canceled.
                     return ConcordFax.GetFaxStatus(jobId.ToList()).Where(p => p.Value != FaxStatus.Success).Select(p => p.Key).ToList();
@@ -128,7 +128,7 @@ namespace Pharmacy.FaxAgent.Fax
 
             switch (_faxType)
             {
-                case FaxType.FaxInternetSrFax:
+                case FaxType.SrFax:
                     Dictionary<string, string> parameters = new Dictionary<string, string>
                     {
                         {"sCallerID", _establishmentFaxNumber ?? string.Empty},
@@ -144,7 +144,7 @@ namespace Pharmacy.FaxAgent.Fax
                     jobId = SrFax.Queue_Fax(parameters, out result);
                     break;
 
-                case FaxType.FaxInternetConcordFax:
+                case FaxType.ConcordFax:
                     jobId = ConcordFax.SendFax(adjustedFaxNumber, fileContent, out result);
                     break;
 
@@ -188,11 +188,11 @@ namespace Pharmacy.FaxAgent.Fax
         {
             switch (_faxType)
             {
-                case FaxType.FaxInternetSrFax:
+                case FaxType.SrFax:
                     CheckSrFaxJobStatus(jobId);
                     break;
 
-                case FaxType.FaxInternetConcordFax:
+                case FaxType.ConcordFax:
                     CheckConcordFaxJobStatus(jobId);
                     break;
             }
@@ -320,7 +320,7 @@ namespace Pharmacy.FaxAgent.Fax
 
             switch (_faxType)
             {
-                case FaxType.FaxInternetSrFax:
+                case FaxType.SrFax:
                     var parametersInbox = new Dictionary<string, string>
                     {
                         { "sViewedStatus", "UNREAD" }
@@ -362,7 +362,7 @@ namespace Pharmacy.FaxAgent.Fax
                     }
                     break;
 
-                case FaxType.FaxInternetConcordFax:
+                case FaxType.ConcordFax:
                     // Concord results are returned directly, without going through the error
                     // counting below.
                     return ConcordFax.GetInboundFaxes();

@@ -2,7 +2,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interactivity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.PrismEvent;
 

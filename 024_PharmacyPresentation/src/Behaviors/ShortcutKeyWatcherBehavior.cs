@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Interactivity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.ShortcutKeyHandling;
 
 namespace Pharmacy.Presentation.Behaviors;

@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Workflow.Event;

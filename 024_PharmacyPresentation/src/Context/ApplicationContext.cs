@@ -13,7 +13,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.PrismEvent;

@@ -27,7 +27,7 @@ using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common.DataHandler;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Group;

@@ -1,8 +1,9 @@
 using Infrastructure.Client.Security;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Resolution;
 
 namespace Pharmacy.Presentation.Context
 {

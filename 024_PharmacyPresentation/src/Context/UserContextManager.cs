@@ -35,7 +35,7 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Session;
 using Infrastructure.Proxy;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Common.Helper;

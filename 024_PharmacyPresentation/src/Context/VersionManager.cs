@@ -2,7 +2,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.VersionControl;
 using Infrastructure.Proxy;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Resources;
 using System.Diagnostics;

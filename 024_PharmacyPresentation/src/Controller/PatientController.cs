@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Pharmacy.Presentation.Controller.Params;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Patient;
 using Infrastructure.Common;
 using Infrastructure.DataContract;

@@ -6,7 +6,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 
 namespace Pharmacy.Presentation.Controller

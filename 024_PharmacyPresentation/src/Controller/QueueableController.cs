@@ -13,7 +13,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Service;
 

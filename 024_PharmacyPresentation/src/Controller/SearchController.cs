@@ -4,8 +4,8 @@ using System.Globalization;
 using System.Threading;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Interface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -1,6 +1,6 @@
 using Infrastructure.DataContract;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Infrastructure.WPF.Prism.Infrastructure.ComponentBase;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Context;

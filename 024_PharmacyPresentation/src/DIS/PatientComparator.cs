@@ -11,7 +11,7 @@ using Pharmacy.Presentation.Context;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.Proxy;
 using Infrastructure.DataContract.Address;
 using Pharmacy.DataContract.Search;

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ExternalSystem;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Context;

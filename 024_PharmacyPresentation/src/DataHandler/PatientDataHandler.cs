@@ -8,7 +8,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common.DataHandler;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;

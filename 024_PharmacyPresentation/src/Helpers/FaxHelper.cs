@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.WPF.Extension;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Communication;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.PrismEvent;

@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Resolution;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService;

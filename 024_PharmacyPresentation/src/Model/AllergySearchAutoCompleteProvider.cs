@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.TokenizedTextBox.Implementation;
 using Infrastructure.WPF.TokenizedTextBox.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Context;
@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.Model
         /// </summary>
         public AllergySearchAutoCompleteProvider()
         {
-            var container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+            var container = global::CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
             _patientController = new Lazy<IPatientController>(()=> container.Resolve<IPatientController>());
             _applicationContext = new Lazy<IApplicationContext>(()=> container.Resolve<IApplicationContext>());
             _disDataHandler = new Lazy<IDisDataHandler>(()=> container.Resolve<IDisDataHandler>());

@@ -7,7 +7,7 @@ using Infrastructure.DataContract.Image;
 using Infrastructure.Image;
 using Infrastructure.Image.Printing;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Parameter.Prescription;
 using Pharmacy.Presentation.Context;

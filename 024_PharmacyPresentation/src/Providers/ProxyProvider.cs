@@ -1,6 +1,6 @@
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using System;
 using System.Collections.Concurrent;
 

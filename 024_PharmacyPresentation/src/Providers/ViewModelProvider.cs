@@ -1,6 +1,6 @@
 using Infrastructure.WPF.ViewModelService;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Pharmacy.Presentation.ViewportManager;
 using System;
 using System.Collections.Concurrent;

@@ -18,7 +18,7 @@ using Pharmacy.Presentation.Proxy.Base;
 using Pharmacy.Presentation.Workflow.Parameter.DIS;
 using Infrastructure.Workflow.Client.Interface.DIS;
 using Pharmacy.Presentation.Context;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Pharmacy.Presentation.Proxy
 {

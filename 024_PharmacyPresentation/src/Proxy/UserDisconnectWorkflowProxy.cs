@@ -15,7 +15,7 @@ using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Proxy.Base;
 using Pharmacy.Presentation.Workflow.Event;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 using Infrastructure.Workflow.Client.Interface.DIS;
 

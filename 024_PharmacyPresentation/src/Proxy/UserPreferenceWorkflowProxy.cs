@@ -17,7 +17,7 @@ using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Pharmacy.Presentation.Proxy.Base;
 using Infrastructure.Workflow.Client.Interface.DIS;
 using Pharmacy.Presentation.Context;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Pharmacy.Presentation.Proxy
 {

@@ -8,7 +8,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Log.OperationLogger;
 

@@ -7,7 +7,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.Interface;

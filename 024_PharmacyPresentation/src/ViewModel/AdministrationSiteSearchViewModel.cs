@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Controls;
 
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.Interface;

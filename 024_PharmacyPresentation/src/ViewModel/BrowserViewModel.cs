@@ -5,7 +5,7 @@ using Infrastructure.Common.Log;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Common;
 using Microsoft.Win32;
 using System.Windows.Input;

@@ -16,6 +16,7 @@ using Pharmacy.Presentation.Container.Interface.Note;
 using Infrastructure.Common.Exception;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -2,8 +2,8 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Pharmacy.Presentation.PrismEvent;
 
 namespace Pharmacy.Presentation.ViewModel

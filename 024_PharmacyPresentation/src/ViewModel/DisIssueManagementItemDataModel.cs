@@ -6,7 +6,7 @@ using Infrastructure.DataContract.ExternalSystem;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers;

@@ -14,7 +14,7 @@ using Infrastructure.Workflow.Client.Interface.Workflow;
 using Infrastructure.Workflow.Navigation.Common;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Composite;

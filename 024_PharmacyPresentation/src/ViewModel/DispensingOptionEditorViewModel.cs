@@ -25,6 +25,7 @@ using Pharmacy.Presentation.TimeContextManager;
 using Pharmacy.Presentation.ViewModelService.Container;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewModelService.Validation;
 using Pharmacy.Presentation.ViewportManager;

@@ -16,8 +16,8 @@ namespace Pharmacy.Presentation.ViewModel
     using Container.Interface;
     using Microsoft.Practices.Prism.Commands;
     using ViewModelService;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
 
     /// <summary>
     /// Represent item in events history list in Ixbenia module

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.EventsHistory;
 using Pharmacy.Presentation.Model;

@@ -18,6 +18,7 @@ using Pharmacy.Presentation.Container.Resources;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -12,7 +12,7 @@ using Infrastructure.DataContract.License;
 using Infrastructure.DataContract.Setting;
 using Infrastructure.DataContract.SystemManagement;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Constant;

@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;

@@ -24,7 +24,7 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.ViewportManager;
 using ApplicationLockEvent = Pharmacy.Presentation.PrismEvent.ApplicationLockEvent;

@@ -4,7 +4,8 @@ using System.Windows.Input;
 using Infrastructure.WPF.Navigation;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
 

@@ -10,7 +10,7 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Workflow;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Common;
 using Pharmacy.Presentation.Workflow;
 using WorkflowDataViewModelResources = Pharmacy.Presentation.ViewModel.Resources.WorkflowDataViewModel;

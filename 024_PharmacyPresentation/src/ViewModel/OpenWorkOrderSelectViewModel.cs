@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Container;

@@ -27,6 +27,7 @@ using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewportManager;
 

@@ -12,8 +12,8 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Properties;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Pharmacy.Presentation.Container;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -36,7 +36,7 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModel.Resources;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Event;
 using Pharmacy.Presentation.Container.Event;
 using Infrastructure.WPF.ViewModelService.Validation;

@@ -11,7 +11,7 @@ using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.WPF.ViewModelService.Event;
 
 namespace Pharmacy.Presentation.ViewModel

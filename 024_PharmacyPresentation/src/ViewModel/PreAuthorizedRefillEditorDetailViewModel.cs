@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.DataContract.Patient;

@@ -41,7 +41,7 @@ using Infrastructure.DataContract.MedicationProfile;
 using Infrastructure.DataContract.PrescriptionSheet;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ixbenia.Diagnostic;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -3,7 +3,7 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Resources.Localization.Header;
 using Pharmacy.Presentation.ViewModel.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Linq;
 
@@ -28,7 +28,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// <summary>
         /// CDM data handler instance
         /// </summary>
-        private DataHandler.ICdmDataHandler CdmDataHandler { get { return Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<DataHandler.ICdmDataHandler>(); } }
+        private DataHandler.ICdmDataHandler CdmDataHandler { get { return global::CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>().Resolve<DataHandler.ICdmDataHandler>(); } }
         #endregion
 
         #region Public Getter Properties

@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Constant;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;

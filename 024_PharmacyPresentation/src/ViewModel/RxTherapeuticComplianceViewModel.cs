@@ -7,7 +7,7 @@ namespace Pharmacy.Presentation.ViewModel
     using System.Windows;
 
     using Microsoft.Practices.Prism.ViewModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Pharmacy.DataContract.Prescription;
     using Pharmacy.Presentation.Container;

@@ -6,7 +6,7 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.Printing.Helper;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Converter;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Common;

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;

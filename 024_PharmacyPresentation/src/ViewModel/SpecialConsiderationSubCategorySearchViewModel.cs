@@ -10,7 +10,7 @@ using Microsoft.Practices.Prism.ViewModel;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Helpers;
 using System.Globalization;
 using Pharmacy.Presentation.ViewModelService.Navigation;

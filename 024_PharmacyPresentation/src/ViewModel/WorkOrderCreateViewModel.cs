@@ -4,7 +4,7 @@ using System.Linq;
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.AR.Enum;
 using Pharmacy.DataContract.Patient;

@@ -8,7 +8,9 @@ namespace Pharmacy.Presentation.ViewModel
     using Infrastructure.DataContract.ExternalSystem.Enum;
     using Infrastructure.DataContract.PharmacyLink;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
+    using Unity.Resolution;
     using Pharmacy.Common.Helper;
     using Pharmacy.DataContract.AR;
     using Pharmacy.DataContract.AR.Enum;

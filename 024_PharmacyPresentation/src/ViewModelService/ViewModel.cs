@@ -2,7 +2,7 @@ using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.ApplicationBaseSecurity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.Presentation.Constants;
@@ -14,6 +14,7 @@ using Infrastructure.WPF.Helpers;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModelService.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewportManager;
 using System;
@@ -303,7 +304,7 @@ namespace Pharmacy.Presentation.ViewModelService
 
         public bool Active { get; set; }
 
-        protected Lazy<T> GetViewModelFactory<T>(bool raiseDirtyEvent = true, Microsoft.Practices.Unity.ResolverOverride[] dependencies = null) where T : class, IContainerViewModel
+        protected Lazy<T> GetViewModelFactory<T>(bool raiseDirtyEvent = true, global::Unity.Resolution.ResolverOverride[] dependencies = null) where T : class, IContainerViewModel
         {
 
             // The child is resolved and added to ChildViewModelCollection on the first read of

@@ -1,6 +1,7 @@
 using Infrastructure.Client.Security;
 using Infrastructure.Common;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Container.Interface;
 using System;

@@ -2,7 +2,7 @@ using EO.Extensions;
 using EO.Wpf;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Workflow.Client.Interface.Prescription;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Prescription;

@@ -1,7 +1,8 @@
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.DataContract.DIS;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 namespace Pharmacy.Presentation.Views
 {

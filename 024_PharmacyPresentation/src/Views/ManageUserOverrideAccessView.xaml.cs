@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 

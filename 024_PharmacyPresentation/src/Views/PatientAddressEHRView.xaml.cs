@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
 using Pharmacy.Presentation.Dialogs;

@@ -3,7 +3,7 @@ using System.Windows.Input;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.WPF.PrismEvent;
 
 namespace Pharmacy.Presentation.Views

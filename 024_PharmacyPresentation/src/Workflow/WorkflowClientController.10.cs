@@ -13,7 +13,7 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Group;
 using Pharmacy.DataContract.Transaction;

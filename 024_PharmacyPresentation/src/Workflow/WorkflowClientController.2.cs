@@ -16,7 +16,7 @@ using Infrastructure.Workflow.Client.Interface.Group;
 using Infrastructure.Workflow.Client.Interface.Patient;
 using Infrastructure.Workflow.Client.Interface.Prescription;
 using Infrastructure.Workflow.Client.Interface.Printing;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Statistics;
 using Pharmacy.DataContract.TakeOver;

@@ -10,7 +10,7 @@ using Infrastructure.Common;
 using Infrastructure.Common.Thread;
 using Pharmacy.Presentation.Module.Communications.Adapters;
 using Infrastructure.Client.Security;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.DataContract;
 
 namespace Pharmacy.Presentation.Module.Communications.Controllers

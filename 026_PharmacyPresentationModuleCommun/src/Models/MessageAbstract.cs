@@ -22,8 +22,8 @@ namespace Pharmacy.Presentation.Module.Communications.Models
     using Infrastructure.DataContract.Platform;
 
     using Microsoft.Practices.Prism.ViewModel;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
 
     using Pharmacy.DataContract.Communications;
     using Pharmacy.Presentation.Module.Communications.Controllers;

@@ -17,7 +17,7 @@ using Pharmacy.Presentation.Module.Communications.Utils;
 using System.ComponentModel;
 using System.Windows.Data;
 using Pharmacy.Common.Extension;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.WPF;
 
 namespace Pharmacy.Presentation.Module.Communications.ViewModels

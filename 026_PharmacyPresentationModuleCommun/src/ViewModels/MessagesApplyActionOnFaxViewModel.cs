@@ -1,6 +1,7 @@
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.Transaction;

@@ -25,6 +25,7 @@ using Pharmacy.Presentation.Module.Note.Interface;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.Workflow;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Pharmacy.DataContract.Enum;

@@ -2,7 +2,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 {
 	using Microsoft.Practices.Prism.Commands;
 	using Microsoft.Practices.Prism.Regions;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -5,7 +5,7 @@ using System.Linq;
 using Infrastructure.DataContract.Enum;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.DataContract.Message;
 using Pharmacy.DataContract.Message.Note;

@@ -21,6 +21,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
     using Pharmacy.Presentation.ViewModel;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
+    using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
     using Pharmacy.Presentation.ViewportManager;
     using System;
     using System.Collections.Generic;

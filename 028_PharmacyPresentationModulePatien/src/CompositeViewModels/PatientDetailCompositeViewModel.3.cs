@@ -17,7 +17,7 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common;
 using Pharmacy.Common.Extensions;
 using Pharmacy.DataContract.Common;

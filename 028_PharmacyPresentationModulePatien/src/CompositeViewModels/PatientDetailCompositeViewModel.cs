@@ -13,7 +13,7 @@ using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Print.Helper;
 using Infrastructure.Workflow.Client.Interface;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.ExtensionMethods;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Appointment;

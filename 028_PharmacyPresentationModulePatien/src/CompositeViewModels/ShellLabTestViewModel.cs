@@ -3,7 +3,7 @@ using System.Windows;
 using System.Linq.Expressions;
 using Infrastructure.Image;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Lab;
 using Pharmacy.DataContract.Patient;

@@ -6,7 +6,7 @@ using Pharmacy.Presentation.DataManager;
 using System;
 using Pharmacy.DataContract.Transaction;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;

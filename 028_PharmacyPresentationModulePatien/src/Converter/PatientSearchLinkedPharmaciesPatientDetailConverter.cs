@@ -1,5 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 using System;

@@ -5,7 +5,7 @@ using System.Linq;
 using Infrastructure.DataContract;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Model;

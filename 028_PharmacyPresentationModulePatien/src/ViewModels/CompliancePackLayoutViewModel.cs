@@ -11,8 +11,8 @@ using Pharmacy.Presentation.Workflow;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -28,7 +28,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -7,6 +7,7 @@ using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.DataContract.Common;

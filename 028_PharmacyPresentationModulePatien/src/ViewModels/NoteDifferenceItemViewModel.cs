@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using Infrastructure.DataContract.Enum;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Note;
 using Pharmacy.Presentation.DataHandler;

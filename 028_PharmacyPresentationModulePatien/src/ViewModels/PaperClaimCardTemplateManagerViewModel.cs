@@ -7,7 +7,7 @@ using Infrastructure.DataContract.CDM;
 using Pharmacy.Presentation.Helpers;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Container;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.WPF;
 using Infrastructure.Common.Enums;
 using Infrastructure.Workflow.Client.Enum;

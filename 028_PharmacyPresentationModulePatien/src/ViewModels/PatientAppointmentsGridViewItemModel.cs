@@ -9,7 +9,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Agenda.Enum;
 using Pharmacy.DataContract.Common;

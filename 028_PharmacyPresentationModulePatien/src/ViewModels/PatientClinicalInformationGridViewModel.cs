@@ -22,7 +22,7 @@ using Pharmacy.DataContract.Workflow;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Argument;
 using Pharmacy.Presentation.Container.Interface;

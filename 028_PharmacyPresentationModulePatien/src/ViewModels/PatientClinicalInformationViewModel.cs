@@ -18,7 +18,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Infrastructure.WPF.ViewModelService.Validation;
     using Infrastructure.WPF.ViewModelService.Permission;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Resolution;
     using Pharmacy.DataContract.Converter;
     using Pharmacy.DataContract.DIS;
     using Pharmacy.DataContract.Generator;

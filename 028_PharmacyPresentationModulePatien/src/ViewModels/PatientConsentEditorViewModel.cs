@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Microsoft.Practices.Prism;
     using Microsoft.Practices.Prism.Commands;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Telerik.Windows.Controls;
 

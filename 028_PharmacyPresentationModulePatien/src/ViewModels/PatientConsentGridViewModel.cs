@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;

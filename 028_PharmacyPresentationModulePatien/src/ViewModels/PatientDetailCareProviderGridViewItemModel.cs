@@ -19,6 +19,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.Presentation.ViewModelService;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
+    using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
     using Pharmacy.Presentation.ViewModelService.Persistence;
     using Pharmacy.Presentation.ViewportManager;
 

@@ -4,6 +4,7 @@ using Infrastructure.Common.Exception;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
+using CompareOptions = Infrastructure.DataContract.Enum.CompareOptions;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;

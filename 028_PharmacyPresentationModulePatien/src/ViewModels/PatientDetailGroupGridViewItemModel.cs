@@ -13,6 +13,7 @@ using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -11,6 +11,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

@@ -12,7 +12,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;

@@ -10,7 +10,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.Helper;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Pharmacy.DataContract;
     using Pharmacy.DataContract.DIS;

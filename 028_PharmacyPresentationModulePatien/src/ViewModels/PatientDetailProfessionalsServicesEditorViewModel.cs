@@ -16,7 +16,7 @@ using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface;

@@ -5,7 +5,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels {
     using Infrastructure.DataContract.Helper;
     using Infrastructure.DataContract.QueryCriteria;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Pharmacy.DataContract.LabTest;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.Presentation.Container;

@@ -23,7 +23,7 @@ using Infrastructure.WCFClient.ClientProxy;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.Rendering;
 using PdfSharp.Drawing;

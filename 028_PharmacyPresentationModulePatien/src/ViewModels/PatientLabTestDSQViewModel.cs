@@ -6,7 +6,7 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;

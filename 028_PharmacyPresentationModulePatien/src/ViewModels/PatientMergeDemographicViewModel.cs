@@ -2,7 +2,7 @@ using System.Linq;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;

@@ -39,7 +39,7 @@ using Pharmacy.Presentation.Image;
 using System.Reflection;
 using UserControl = System.Windows.Controls.UserControl;
 using Pharmacy.Presentation.Workflow.Workflows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.Workflow.Client.Model.Exception;
 using Pharmacy.Presentation.Unity;
 using EO.WebBrowser;

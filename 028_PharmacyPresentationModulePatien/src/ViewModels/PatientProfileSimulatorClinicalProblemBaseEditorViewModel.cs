@@ -4,7 +4,7 @@ using Infrastructure.Common;
 using Infrastructure.WPF.TokenizedTextBox.Implementation;
 using Infrastructure.WPF.ViewModelService.Extension;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.DataContract.ARA;
 using Pharmacy.DataContract.ARA.Enum;

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Core;
 using Pharmacy.Presentation.Core.CommandManager;

@@ -6,7 +6,7 @@ using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;

@@ -1,7 +1,7 @@
 using Infrastructure.Common.Exception;
 
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
@@ -13,6 +13,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers.Extensions;
 using Pharmacy.Presentation.ViewModelService.Message;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Code;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Container;

@@ -3,7 +3,7 @@ using Pharmacy.DataContract.Agenda;
 using Pharmacy.Presentation.Ext.Service.Session;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Infrastructure.Common.Exception;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
 

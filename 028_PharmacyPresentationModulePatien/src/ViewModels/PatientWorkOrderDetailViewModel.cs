@@ -9,7 +9,7 @@ using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.AR.Enum;
 using Pharmacy.DataContract.Notification;

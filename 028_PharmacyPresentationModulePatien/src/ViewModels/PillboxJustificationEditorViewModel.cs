@@ -8,7 +8,7 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Diagnostics;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
@@ -40,6 +40,7 @@ using Infrastructure.Proxy.ProxyService.Impl;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Factory;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

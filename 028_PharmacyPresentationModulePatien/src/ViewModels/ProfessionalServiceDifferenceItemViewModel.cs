@@ -8,7 +8,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.DataContract.Patient;
-using Microsoft.Practices.Unity;
+using Unity;
 using ClinicalInformationResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.ClinicalInformationDifferenceItemViewModel;
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

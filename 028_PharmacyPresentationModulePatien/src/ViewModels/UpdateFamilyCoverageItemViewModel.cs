@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;

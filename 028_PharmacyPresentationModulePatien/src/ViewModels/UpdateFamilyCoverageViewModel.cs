@@ -4,7 +4,7 @@ using System.Linq;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.EventsHistory.Enum;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Interface.Patient;

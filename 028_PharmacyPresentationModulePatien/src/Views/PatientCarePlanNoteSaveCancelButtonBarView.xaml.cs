@@ -1,7 +1,7 @@
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
 

@@ -6,7 +6,7 @@ using Infrastructure.WPF.RadComboBoxControl;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Infrastructure.WPF.Helpers;
 using System.Windows.Input;
 using Infrastructure.WPF.NumericTextBoxControl;

@@ -7,7 +7,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Pharmacy.Presentation.Controller;
 using Infrastructure.Proxy;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Params;

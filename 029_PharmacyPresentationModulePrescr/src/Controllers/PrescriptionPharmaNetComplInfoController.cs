@@ -9,7 +9,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Message;
 using Pharmacy.Presentation.Controller;
 using Infrastructure.Proxy;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Patient;

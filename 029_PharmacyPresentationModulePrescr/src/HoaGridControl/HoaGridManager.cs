@@ -7,6 +7,7 @@ namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
     using System.Windows.Input;
     using Microsoft.Practices.Prism.Regions;
     using Pharmacy.Presentation.ViewModelService.Navigation;
+    using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
     using Pharmacy.Presentation.ViewportManager;
     using Pharmacy.DataContract.Enum;
     using System;

@@ -13,7 +13,7 @@ using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Common;

@@ -11,7 +11,7 @@ using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Prescription;
 using Infrastructure.Workflow.Client.Proxy.Prescription;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Workflow;

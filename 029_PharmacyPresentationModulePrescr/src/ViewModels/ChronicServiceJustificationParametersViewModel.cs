@@ -17,6 +17,7 @@ using System.ComponentModel;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using System.Linq;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.BusinessRule;

@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Infrastructure.Common.ExternalSystem.MessageBuilders.Cpha;
     using Infrastructure.DataContract.Enum;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Pharmacy.Common;
     using Pharmacy.DataContract.Claim;

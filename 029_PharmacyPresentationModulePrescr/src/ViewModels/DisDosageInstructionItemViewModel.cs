@@ -5,7 +5,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common.ConsoleExtension;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Converter;

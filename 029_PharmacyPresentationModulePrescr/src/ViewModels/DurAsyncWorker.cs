@@ -2,7 +2,7 @@ using System;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Threading;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Workflow;

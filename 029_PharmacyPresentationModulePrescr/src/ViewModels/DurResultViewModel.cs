@@ -6,6 +6,7 @@ using EO.Base;
 using EO.Extensions;
 using EO.WebBrowser;
 using EO.Wpf;
+using WebView = EO.WebBrowser.WebView;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;

@@ -13,6 +13,7 @@ using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Infrastructure.WPF.ViewModelService;
 using Pharmacy.Presentation.PrismEvent;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;

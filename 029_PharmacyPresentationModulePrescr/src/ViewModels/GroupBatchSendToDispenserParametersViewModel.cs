@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Infrastructure.WPF;
     using Infrastructure.WPF.ViewModelService.Event;
     using Infrastructure.WPF.ViewModelService.Validation;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Pharmacy.DataContract.Group;
 
     using Pharmacy.Presentation.Container.Event.Prescription.GroupBatchSendToDispenserParametersViewModelEvent;

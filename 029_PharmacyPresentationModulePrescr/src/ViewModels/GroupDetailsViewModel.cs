@@ -26,6 +26,7 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using System.ComponentModel.Design;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels

@@ -29,6 +29,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
     using Pharmacy.Presentation.ViewModel.Interface;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
+    using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
     using Pharmacy.Presentation.ViewportManager;
     using Pharmacy.Presentation.Workflow;
     using Infrastructure.Common.Exception;

@@ -10,7 +10,7 @@ using Infrastructure.Proxy.ServiceProxy;
 using Infrastructure.Workflow.Client;
 using Infrastructure.WPF;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;

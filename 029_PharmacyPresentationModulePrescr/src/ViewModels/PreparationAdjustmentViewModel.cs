@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Reflection;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.ErrorHandling;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Infrastructure.Common.Helpers;

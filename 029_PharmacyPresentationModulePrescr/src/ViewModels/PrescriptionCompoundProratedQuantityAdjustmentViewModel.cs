@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Prescription.Enums;
 using Pharmacy.Presentation.Module.Prescription.Interface;

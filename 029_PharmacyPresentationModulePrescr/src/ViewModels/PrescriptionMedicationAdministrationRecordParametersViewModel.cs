@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Converter;

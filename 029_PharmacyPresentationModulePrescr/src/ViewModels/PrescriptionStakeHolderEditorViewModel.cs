@@ -21,6 +21,7 @@ using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewportManager.Event;

@@ -30,6 +30,7 @@ using Pharmacy.Presentation.ViewModel.Events;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ using Infrastructure.Workflow.Client.ServiceProxy.WorkflowManagement;
 using Infrastructure.WPF;
 using Infrastructure.WPF.CheckBoxList.Interface;
 using Infrastructure.WPF.CoreUserControl.ServiceBusy.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common;
 using Pharmacy.Common.ClaimService;
 using Pharmacy.Common.HumanService;

@@ -21,7 +21,7 @@ using Infrastructure.WPF;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Properties;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Validation;
 using Pharmacy.Common;

@@ -1,7 +1,7 @@
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
     using System;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Infrastructure.WPF;
     using Pharmacy.Presentation.Context;

@@ -11,7 +11,7 @@ using Infrastructure.DataContract.Microsoft.ServiceModel;
 using Infrastructure.Proxy.Core;
 using Infrastructure.Proxy.Core.Interface;
 using Infrastructure.WPF;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.VisualBasic;
 using Pharmacy.Common;
 using Pharmacy.Common.IdentityService;

@@ -6,7 +6,7 @@ using Pharmacy.Presentation.Workflow.Context;
 using System;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.ServiceModel;
 using System.Windows.Threading;
 using System.Linq;

@@ -50,7 +50,7 @@ using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.Common.Interface;
 using Pharmacy.Common.TherapeuticAdvisor;

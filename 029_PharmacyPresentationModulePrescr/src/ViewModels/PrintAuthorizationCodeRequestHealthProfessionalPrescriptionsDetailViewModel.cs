@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Prescription;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Navigation;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;

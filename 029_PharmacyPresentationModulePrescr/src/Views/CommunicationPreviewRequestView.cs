@@ -22,12 +22,12 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
         /// Marked so Unity picks this constructor over the parameterless one when a claim message
         /// is overridden.
         /// </summary>
-        [Microsoft.Practices.Unity.InjectionConstructor]
+        [global::Unity.InjectionConstructor]
         public CommunicationPreviewRequestView(ClaimMessageDataContract claimMessageDataContract)
         {
             _cancelClaimChanges = true;
             InitializeComponent();
-            var viewModel = ViewModelCreator.TryCreate<CommunicationPreviewRequestViewModel>(new Microsoft.Practices.Unity.DependencyOverride<ClaimMessageDataContract>(claimMessageDataContract));
+            var viewModel = ViewModelCreator.TryCreate<CommunicationPreviewRequestViewModel>(new global::Unity.Resolution.DependencyOverride<ClaimMessageDataContract>(claimMessageDataContract));
             // Set even when creation returns null; the close handler then returns early instead of
             // casting.
             DataContext = viewModel;

@@ -9,8 +9,8 @@ using EO.WebBrowser;
 using EO.WebBrowser.DOM;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 using Pharmacy.Common;
 using Pharmacy.Contracts;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.PrismEvent;
 using Application = System.Windows.Application;

@@ -11,7 +11,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
   using Infrastructure.WPF.Helpers;
   using Infrastructure.WPF.PrismEvent;
   using Interface.RxList;
-  using Microsoft.Practices.ServiceLocation;
+  using CommonServiceLocator;
   using Pharmacy.Common.Extensions;
   using Pharmacy.Presentation.PrismEvent;
   using Telerik.Windows.Controls;

@@ -6,7 +6,8 @@ using Infrastructure.Common;
 using Infrastructure.Printing.View;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.Printing;
 
 namespace Pharmacy.Presentation.Module.Printing.Views

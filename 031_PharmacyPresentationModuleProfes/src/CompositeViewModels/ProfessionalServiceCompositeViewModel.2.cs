@@ -6,7 +6,7 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.ProfessionalService;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;

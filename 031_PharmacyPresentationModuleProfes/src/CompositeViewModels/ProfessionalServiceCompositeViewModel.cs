@@ -19,7 +19,7 @@ using Infrastructure.Workflow.Client.Interface.Printing;
 using Infrastructure.Workflow.Client.Interface.ProfessionalService;
 using Infrastructure.Workflow.Common.Extention;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Attribute;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Connection.Module;

@@ -22,7 +22,7 @@ using Infrastructure.Printing.Interface;
 using Infrastructure.WPF;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.File.Enum;

@@ -4,7 +4,7 @@ using Infrastructure.Common.Service.Interface;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Resources.CDM;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.DataContract.Resources.Dispensation;
 using Pharmacy.Presentation.Container;

@@ -6,7 +6,7 @@ using Infrastructure.Common;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.WPF.KeyTips;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Common;

@@ -1,6 +1,6 @@
 using System;
 using Pharmacy.Presentation.Composite;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Common;
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.Prism;

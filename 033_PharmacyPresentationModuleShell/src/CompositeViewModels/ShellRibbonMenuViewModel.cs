@@ -3,7 +3,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.WPF.ViewModelService;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Common.Logging.Constants;
 using Pharmacy.DataContract.AgendaItem;
 using Pharmacy.DataContract.Transaction;
@@ -23,7 +23,8 @@ using Infrastructure.DataContract.Common;
 using System.Windows.Threading;
 using Event = Pharmacy.Common.Logging.Constants.Event;
 using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 {

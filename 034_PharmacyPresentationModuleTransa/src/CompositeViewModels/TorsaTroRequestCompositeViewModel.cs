@@ -1,5 +1,5 @@
 using Infrastructure.Workflow.Client;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;

@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
     using Pharmacy.Presentation.PrismEvent;
     using Microsoft.Practices.Prism.Commands;
     using Pharmacy.Presentation.Workflow;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using UpdatePatientFileCompositeViewModelResources = Pharmacy.Presentation.Module.Transaction.CompositeViewModels.Resources.UpdatePatientFileCompositeViewModel;
 
     /// <summary>

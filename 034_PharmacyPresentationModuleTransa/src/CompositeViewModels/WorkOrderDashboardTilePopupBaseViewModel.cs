@@ -8,7 +8,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
     using Infrastructure.Workflow.Client.Interface;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Resolution;
     using Module.Transaction.Controllers.Interfaces;
     using Module.Transaction.ViewModels;
     using Module.Transaction.ViewModels.Interface;

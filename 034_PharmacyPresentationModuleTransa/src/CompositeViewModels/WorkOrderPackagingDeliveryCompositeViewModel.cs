@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;

@@ -3,7 +3,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Resolution;
     using Pharmacy.DataContract.AR;
     using Pharmacy.DataContract.AR.Enum;
     using Pharmacy.DataContract.Prescription;

@@ -11,7 +11,7 @@ using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface.Group;
 using Infrastructure.Workflow.Client.Interface.Transaction;
 using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.Presentation.Common;

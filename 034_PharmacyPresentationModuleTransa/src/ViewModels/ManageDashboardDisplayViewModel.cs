@@ -2,7 +2,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
     using System;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.DefinitionModel;
     using Pharmacy.Presentation.PrismEvent;

@@ -8,7 +8,7 @@ using System.Windows.Threading;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Container;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.File;
 using Infrastructure.DataContract.Enum;

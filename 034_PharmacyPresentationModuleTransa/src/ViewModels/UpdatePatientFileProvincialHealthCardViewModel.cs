@@ -20,7 +20,7 @@ using Pharmacy.DataContract.Logging;
 using Infrastructure.WPF.DirtyFlag;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Common.ViewModelService.Event;
 using Pharmacy.Intent.DataContract;
 using Infrastructure.DataContract.Common;

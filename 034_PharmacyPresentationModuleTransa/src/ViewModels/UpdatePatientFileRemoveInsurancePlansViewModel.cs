@@ -19,7 +19,7 @@ using Pharmacy.DataContract.Logging;
 using Infrastructure.WPF.DirtyFlag;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Resources;
 using System.Collections.ObjectModel;
 using Pharmacy.Intent.DataContract;

@@ -10,13 +10,13 @@ namespace Pharmacy.Presentation.Module.Transaction.Views
 			InitializeComponent();
 		}
 
-		[Microsoft.Practices.Unity.InjectionConstructor]
+		[global::Unity.InjectionConstructor]
 		public ERarPopupWindowView(Guid patientUniqueId)
 		{
 			// The patient id goes in as a Unity dependency override, so the view model is built
 			// for that one patient.
 			var viewModel = Pharmacy.Presentation.Helpers.ViewModelCreator.TryCreate<Pharmacy.Presentation.Module.Transaction.CompositeViewModels.ERarPopupWindowViewModel>(
-				new Microsoft.Practices.Unity.DependencyOverride<Guid>(patientUniqueId)
+				new global::Unity.Resolution.DependencyOverride<Guid>(patientUniqueId)
 			);			
 
 			if (viewModel != null)

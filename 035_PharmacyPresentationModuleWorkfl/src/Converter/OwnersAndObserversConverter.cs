@@ -1,5 +1,5 @@
 using Infrastructure.Common.Security;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Infrastructure.WPF;
 using Infrastructure.WPF.Helpers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Module.Workflow.ViewModels;
 
 namespace Pharmacy.Presentation.Module.Workflow.Views

@@ -1,7 +1,7 @@
 using System.Collections.Specialized;
 using System.Windows.Controls;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.Module.Workflow.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 

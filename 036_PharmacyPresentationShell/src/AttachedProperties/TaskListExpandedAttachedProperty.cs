@@ -1,8 +1,8 @@
 using System.Windows;
 using Infrastructure.WPF.PrismEvent;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pharmacy.Presentation.PrismEvent;
-using ServiceLocator = Microsoft.Practices.ServiceLocation.ServiceLocator;
+using ServiceLocator = CommonServiceLocator.ServiceLocator;
 
 namespace Pharmacy.Presentation.Shell.AttachedProperties
 {

@@ -778,7 +778,7 @@ namespace Pharmacy.Presentation.Shell.Views {
         
         private void Shell_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Infrastructure.WPF.PrismEvent.IEventManager>().Publish(new Pharmacy.Presentation.PrismEvent.ShellClosingEvent());
+            global::CommonServiceLocator.ServiceLocator.Current.GetInstance<Infrastructure.WPF.PrismEvent.IEventManager>().Publish(new Pharmacy.Presentation.PrismEvent.ShellClosingEvent());
         }
 
         /// <summary>

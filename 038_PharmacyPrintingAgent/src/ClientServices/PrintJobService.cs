@@ -23,7 +23,7 @@ using Infrastructure.DataContract.ExternalSystem.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.Proxy;
 using Infrastructure.SignalRClient;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Printing.Enum;
 using Pharmacy.PrintingAgent.DataContract;

@@ -109,7 +109,8 @@ namespace Pharmacy.PrintingAgent.ClientServices
             SavePrintDocumentHelper.SaveHtml(printableContents);
             foreach (var printableContent in printableContents)
             {
-                PrintWorker.PrintHtml(printableContent, printerSettings, printParam, pdfPrintingMode);
+                // The copies come from printParam: the worker is asked for a single copy.
+                PrintWorker.PrintHtml(printableContent, printerSettings, 1, printParam, pdfPrintingMode);
             }
         }
         private void PrintPdf(IEnumerable<BinaryPdfContentDataContract> printableContents, IPrintSettings printerSettings, int numberOfCopies, string pageRange, PdfPrintingMode pdfPrintingMode)

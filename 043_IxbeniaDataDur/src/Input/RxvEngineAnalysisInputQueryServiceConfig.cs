@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace Ixbenia.Data.Dur.Input
 {
     /// <summary>
-    /// Engine options of the service; the output echoes them back. Every value is optional and left out when null.
+    /// Engine options of the service; the output echoes them back. Every value is optional and left
+    /// out when null.
     /// </summary>
     public class RxvEngineAnalysisInputQueryServiceConfig
     {

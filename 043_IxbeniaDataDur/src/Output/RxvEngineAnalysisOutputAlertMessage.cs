@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace Ixbenia.Data.Dur.Output
 {
     /// <summary>
-    /// Localized advice of an alert, in French and English (its alternate forms are localized texts too).
+    /// Localized advice of an alert, in French and English (its alternate forms are localized texts
+    /// too).
     /// </summary>
     public class RxvEngineAnalysisOutputAlertMessage
     {

@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace Ixbenia.Data.Dur.Output
 {
     /// <summary>
-    /// One profile entry counted in the morphine equivalence: the entry indexes and its value, as the excluded entries carry them.
+    /// One profile entry counted in the morphine equivalence: the entry indexes and its value, as
+    /// the excluded entries carry them.
     /// </summary>
     public class RxvEngineAnalysisOutputOralMorphineEquivalenceVigilanceBasis
     {

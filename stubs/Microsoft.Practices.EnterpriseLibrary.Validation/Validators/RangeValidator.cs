@@ -137,6 +137,18 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
             _upperBoundType = upperBoundType;
         }
 
+        /// <summary>The lower bound as given.</summary>
+        public IComparable LowerBound
+        {
+            get { return _lowerBound; }
+        }
+
+        /// <summary>The upper bound as given.</summary>
+        public IComparable UpperBound
+        {
+            get { return _upperBound; }
+        }
+
         protected override Validator DoCreateValidator(Type targetType)
         {
             var valueType = Nullable.GetUnderlyingType(targetType) ?? targetType;

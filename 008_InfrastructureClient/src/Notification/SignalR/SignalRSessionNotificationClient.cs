@@ -69,7 +69,7 @@ namespace Infrastructure.Client.Notification.SignalR
         {
             // TypeNameHandling.None means $type metadata in the payload is not used to choose the
             // deserialized type.
-            var subscribeArgs = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.Refresh.ToString() }.ToString(), delegate (string channel, string payload)
+            var subscribeArgs = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.SessionRefreshList.ToString() }.ToString(), delegate (string channel, string payload)
             {
                 RaiseOnSessionRefreshList(JsonConvert.DeserializeObject<SessionRefreshListDataContract>(payload, new JsonSerializerSettings
                 {
@@ -80,7 +80,7 @@ namespace Infrastructure.Client.Notification.SignalR
             // Refresh is subscribed before Update. Each result is ignored, and failures are not
             // reported from here.
             Subscribe(subscribeArgs);
-            var subscribeArgs1 = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.Update.ToString() }.ToString(), delegate (string channel, string payload)
+            var subscribeArgs1 = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.SessionUpdate.ToString() }.ToString(), delegate (string channel, string payload)
             {
                 RaiseOnSessionUpdate(JsonConvert.DeserializeObject<SessionUpdateDataContract>(payload, new JsonSerializerSettings
                 {

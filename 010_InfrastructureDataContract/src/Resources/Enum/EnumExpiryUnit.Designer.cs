@@ -56,6 +56,12 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Day {
+            get {
+                return ResourceManager.GetString("Day", resourceCulture);
+            }
+        }
+        
         internal static string Days {
             get {
                 return ResourceManager.GetString("Days", resourceCulture);
@@ -68,15 +74,45 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Infinite {
+            get {
+                return ResourceManager.GetString("Infinite", resourceCulture);
+            }
+        }
+        
+        internal static string Max {
+            get {
+                return ResourceManager.GetString("Max", resourceCulture);
+            }
+        }
+        
+        internal static string Month {
+            get {
+                return ResourceManager.GetString("Month", resourceCulture);
+            }
+        }
+        
         internal static string Months {
             get {
                 return ResourceManager.GetString("Months", resourceCulture);
             }
         }
         
+        internal static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
+        
         internal static string SeeDateOnPackaging {
             get {
                 return ResourceManager.GetString("SeeDateOnPackaging", resourceCulture);
+            }
+        }
+        
+        internal static string Year {
+            get {
+                return ResourceManager.GetString("Year", resourceCulture);
             }
         }
         

@@ -56,15 +56,39 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Inactive {
+            get {
+                return ResourceManager.GetString("Inactive", resourceCulture);
+            }
+        }
+        
         internal static string OverTheCounter {
             get {
                 return ResourceManager.GetString("OverTheCounter", resourceCulture);
             }
         }
         
+        internal static string Preparation {
+            get {
+                return ResourceManager.GetString("Preparation", resourceCulture);
+            }
+        }
+        
         internal static string ReferenceRx {
             get {
                 return ResourceManager.GetString("ReferenceRx", resourceCulture);
+            }
+        }
+        
+        internal static string Restrained {
+            get {
+                return ResourceManager.GetString("Restrained", resourceCulture);
+            }
+        }
+        
+        internal static string Restricted {
+            get {
+                return ResourceManager.GetString("Restricted", resourceCulture);
             }
         }
         

@@ -86,9 +86,21 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
+        
         internal static string OTC {
             get {
                 return ResourceManager.GetString("OTC", resourceCulture);
+            }
+        }
+        
+        internal static string Premix {
+            get {
+                return ResourceManager.GetString("Premix", resourceCulture);
             }
         }
         
@@ -98,9 +110,27 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string PrescriptionServices {
+            get {
+                return ResourceManager.GetString("PrescriptionServices", resourceCulture);
+            }
+        }
+        
         internal static string Reference {
             get {
                 return ResourceManager.GetString("Reference", resourceCulture);
+            }
+        }
+        
+        internal static string RestrainedDrug {
+            get {
+                return ResourceManager.GetString("RestrainedDrug", resourceCulture);
+            }
+        }
+        
+        internal static string Restricted {
+            get {
+                return ResourceManager.GetString("Restricted", resourceCulture);
             }
         }
     }

@@ -80,6 +80,18 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Base1 {
+            get {
+                return ResourceManager.GetString("Base1", resourceCulture);
+            }
+        }
+        
+        internal static string Base2 {
+            get {
+                return ResourceManager.GetString("Base2", resourceCulture);
+            }
+        }
+        
         internal static string Chain {
             get {
                 return ResourceManager.GetString("Chain", resourceCulture);
@@ -149,6 +161,12 @@ namespace Infrastructure.DataContract.Resources.Enum {
         internal static string RegularRetail {
             get {
                 return ResourceManager.GetString("RegularRetail", resourceCulture);
+            }
+        }
+        
+        internal static string Unrecognized {
+            get {
+                return ResourceManager.GetString("Unrecognized", resourceCulture);
             }
         }
     }

@@ -56,15 +56,45 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Disconnected {
+            get {
+                return ResourceManager.GetString("Disconnected", resourceCulture);
+            }
+        }
+        
+        internal static string Inactive {
+            get {
+                return ResourceManager.GetString("Inactive", resourceCulture);
+            }
+        }
+        
         internal static string Lock {
             get {
                 return ResourceManager.GetString("Lock", resourceCulture);
             }
         }
         
+        internal static string Locking {
+            get {
+                return ResourceManager.GetString("Locking", resourceCulture);
+            }
+        }
+        
         internal static string Logout {
             get {
                 return ResourceManager.GetString("Logout", resourceCulture);
+            }
+        }
+        
+        internal static string Open {
+            get {
+                return ResourceManager.GetString("Open", resourceCulture);
+            }
+        }
+        
+        internal static string Warning {
+            get {
+                return ResourceManager.GetString("Warning", resourceCulture);
             }
         }
     }

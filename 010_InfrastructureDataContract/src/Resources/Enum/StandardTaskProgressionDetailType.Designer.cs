@@ -56,6 +56,12 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
+        internal static string Information {
+            get {
+                return ResourceManager.GetString("Information", resourceCulture);
+            }
+        }
+        
         internal static string Informative {
             get {
                 return ResourceManager.GetString("Informative", resourceCulture);

@@ -8,7 +8,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Diagnostic;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Interface.Diagnostic;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Proxy.Logger.DiagnosticManager
 {

@@ -1,5 +1,4 @@
 using System;
-using Infrastructure.Server.Facades.StartupActions.Interface;
 using Infrastructure.DataContract;
 
 namespace Infrastructure.Server.Facades.Interfaces

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Infrastructure.Common;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Server.Helper.AnalyticData
 {

@@ -18,7 +18,7 @@ using Pharmacy.Dispensing.Pacmed.Constants;
 using Infrastructure.Common;
 using Infrastructure.Common.Extension;
 using Pharmacy.Dispensing.Extension;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Dispensing.Pacmed.Builders
 {

@@ -3,7 +3,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Patient;

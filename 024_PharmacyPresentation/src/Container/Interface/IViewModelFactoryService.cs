@@ -3,7 +3,8 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common.Interfaces;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.ViewModelService.Event;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Infrastructure.WPF.ViewModelService;
 
 namespace Pharmacy.Presentation.Container.Interface

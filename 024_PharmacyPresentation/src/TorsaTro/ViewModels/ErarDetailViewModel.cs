@@ -36,6 +36,7 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
 namespace Pharmacy.Presentation.TorsaTro.ViewModels
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 namespace Pharmacy.Presentation.ViewModel.Interface
 {

@@ -7,7 +7,7 @@ using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.PatientMedication;

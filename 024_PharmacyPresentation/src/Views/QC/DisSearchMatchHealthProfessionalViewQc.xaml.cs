@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.QC;

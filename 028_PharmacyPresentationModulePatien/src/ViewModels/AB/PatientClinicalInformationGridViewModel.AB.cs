@@ -3,7 +3,7 @@ using Infrastructure.Client.CDM.UpdateProvider;
 using Infrastructure.Common;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.DataAccessBase.Exceptions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common;
 using Pharmacy.Common.Exceptions;
 using Pharmacy.Common.Manager;

@@ -28,7 +28,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Events;
 using Pharmacy.Presentation.Services;
-using Microsoft.Practices.Unity;
+using Unity;
 using DateTimeContext = Infrastructure.Common.DateTimeContext;
 using InformationSystem = Pharmacy.DataContract.Patient.Enum.InformationSystem;
 

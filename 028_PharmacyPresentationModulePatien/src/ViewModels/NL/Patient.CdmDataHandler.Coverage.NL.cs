@@ -12,7 +12,7 @@ using Infrastructure.DataContract.InsuranceCard;
 using Infrastructure.DataContract.Provider;
 using Infrastructure.DataContract.SearchProvider;
 using Infrastructure.Proxy.CDS;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common;
 using Pharmacy.Common.Extensions;
 using Pharmacy.DataContract.Patient;

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Provider;
 using Infrastructure.DataContract.SearchProvider;
 using Infrastructure.WPF.Extensions;
 using Infrastructure.WPF.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Enum;
 using Pharmacy.Common.Exceptions;
 using Pharmacy.Constants;

@@ -15,6 +15,7 @@ using Pharmacy.Presentation.Module.Prescription.Views;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.QC

@@ -8,7 +8,7 @@ using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Module.Prescription.HoaGridControl;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
 using Pharmacy.Presentation.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 {

@@ -9,7 +9,7 @@ using Infrastructure.WPF.ViewModelService;
 using Infrastructure.WPF.ViewModelService.Navigation;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Drug;

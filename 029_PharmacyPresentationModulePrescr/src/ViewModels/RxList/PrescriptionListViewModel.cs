@@ -5,7 +5,7 @@ using System.Linq;
 using Infrastructure.WPF.ViewModelService;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.DataHandler;

@@ -15,7 +15,7 @@ using Infrastructure.WPF.ViewModelService;
 using Infrastructure.WPF.ViewModelService.Argument;
 using Infrastructure.WPF.ViewModelService.Event;
 using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Common.Badge;
 using Pharmacy.Presentation.Container;

@@ -26,7 +26,6 @@ using Infrastructure.WPF.KeyTips;
 using Infrastructure.WPF.ViewModelService.Event;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Prism.Interfaces;
 using Pharmacy.Common.Constant;
 using Pharmacy.Common.Eis.Cache;
 using Pharmacy.Common.ExceptionHandling;

@@ -61,7 +61,7 @@ using Pharmacy.Presentation.Container.Event.Prescription.PrescriptionServiceEdit
 using Pharmacy.Presentation.ViewModelService.Permission;
 using k = Infrastructure.DataContract.KVP;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using System;
 using System.Collections.Generic;

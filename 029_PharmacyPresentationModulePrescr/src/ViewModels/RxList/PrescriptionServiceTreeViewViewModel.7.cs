@@ -1,6 +1,6 @@
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.PubSubEvents;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.CPOE;

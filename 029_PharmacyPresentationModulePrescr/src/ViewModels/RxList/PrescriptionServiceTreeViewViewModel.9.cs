@@ -11,7 +11,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.ViewModelService.Event;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataCommunication.Interface.Contract;

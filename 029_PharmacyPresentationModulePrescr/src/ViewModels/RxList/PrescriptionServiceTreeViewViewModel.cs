@@ -49,7 +49,7 @@ using Pharmacy.Presentation.ViewModel.RxListBuilder;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewportManager.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 {

@@ -5,7 +5,7 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.Server.Common;
 using Infrastructure.Server.Helper;
 using Infrastructure.Server.Reliability;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Pharmacy.Business.Helper

@@ -183,7 +183,7 @@ namespace Eltarel.Pharmacy.Common
         }
 
         /// <summary>
-        /// Turning this on hooks every item under MainForm, so Common.MainForm must exist then.
+        /// Turning this on hooks every item under MainForm, so FrameForm.MainForm must exist then.
         /// Turning it off unhooks every recorded item and empties the map.
         /// </summary>
         public static bool RoleMode
@@ -199,7 +199,7 @@ namespace Eltarel.Pharmacy.Common
                 {
                     // Clearing first stops Add from failing on items recorded in an earlier pass.
                     RoledControls.Clear();
-                    Common.MainForm.IterateRolesItems(Common.MainForm.Controls, null);
+                    FrameForm.MainForm.IterateRolesItems(FrameForm.MainForm.Controls, null);
 
                 }
                 else
@@ -362,9 +362,9 @@ namespace Eltarel.Pharmacy.Common
                     var tsmi = (ToolStripMenuItem)item;
                     // The active MDI child's edit menu item is never hooked or removed. The active
                     // child must be an MDIChildForm, or this cast throws.
-                    if ((Common.MainForm != null)
-                            && (Common.MainForm.ActiveMdiChild != null)
-                            && (object)tsmi == ((MDIChildForm)Common.MainForm.ActiveMdiChild).EditToolStripMenuItem)
+                    if ((FrameForm.MainForm != null)
+                            && (FrameForm.MainForm.ActiveMdiChild != null)
+                            && (object)tsmi == ((MDIChildForm)FrameForm.MainForm.ActiveMdiChild).EditToolStripMenuItem)
                     {
                         continue;
                     }
@@ -653,10 +653,10 @@ namespace Eltarel.Pharmacy.Common
             if ((e.CurrentState == System.Data.ConnectionState.Open
                         && e.OriginalState == System.Data.ConnectionState.Closed))
             {
-                var sqlCmd = new SqlCommand(string.Format("if object_id('tempdb..#historyInfo') is null select workerId = {0} into #historyInfo", (UserId == null) ? "null" : "@workerId"), SqlConnection);
-                if (UserId != null)
+                var sqlCmd = new SqlCommand(string.Format("if object_id('tempdb..#historyInfo') is null select workerId = {0} into #historyInfo", (ApplicationEvents.WorkerId == null) ? "null" : "@workerId"), SqlConnection);
+                if (ApplicationEvents.WorkerId != null)
                 {
-                    sqlCmd.Parameters.AddWithValue("@workerId", UserId);
+                    sqlCmd.Parameters.AddWithValue("@workerId", ApplicationEvents.WorkerId);
                 }
                 sqlCmd.MyExecuteNonQuery(true);
             }

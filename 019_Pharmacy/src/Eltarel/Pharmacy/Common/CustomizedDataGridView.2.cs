@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 
-namespace Eltarel.Pharmacy.Common
+namespace Eltarel.Common
 {
     /// <summary>
     /// Wraps one DataGridView: common styling, right-click selection, status-bar row number and

@@ -1398,17 +1398,17 @@ namespace Eltarel.Pharmacy.Common
                 }
             }
             MyContextMenuStrip.Items.Insert(0, new ToolStripSeparator());
-            FindPreviousToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.FindPreviousToolStripMenuItem.Text, Common.MainForm.FindPreviousToolStripMenuItem.Image);
+            FindPreviousToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.FindPreviousToolStripMenuItem.Text, FrameForm.MainForm.FindPreviousToolStripMenuItem.Image);
             FindPreviousToolStripMenuItem.Name = Rename("FindPreviousToolStripMenuItem");
             MyContextMenuStrip.Items.Insert(0, FindPreviousToolStripMenuItem);
-            FindNextToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.FindNextToolStripMenuItem.Text, Common.MainForm.FindNextToolStripMenuItem.Image);
+            FindNextToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.FindNextToolStripMenuItem.Text, FrameForm.MainForm.FindNextToolStripMenuItem.Image);
             FindNextToolStripMenuItem.Name = Rename("FindNextToolStripMenuItem");
             MyContextMenuStrip.Items.Insert(0, FindNextToolStripMenuItem);
-            FindToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.FindToolStripMenuItem.Text, Common.MainForm.FindToolStripMenuItem.Image);
+            FindToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.FindToolStripMenuItem.Text, FrameForm.MainForm.FindToolStripMenuItem.Image);
             FindToolStripMenuItem.Name = Rename("FindToolStripMenuItem");
             MyContextMenuStrip.Items.Insert(0, FindToolStripMenuItem);
             MyContextMenuStrip.Items.Insert(0, new ToolStripSeparator());
-            FrozenToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.FrozenToolStripMenuItem.Text, Common.MainForm.FrozenToolStripMenuItem.Image);
+            FrozenToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.FrozenToolStripMenuItem.Text, FrameForm.MainForm.FrozenToolStripMenuItem.Image);
             FrozenToolStripMenuItem.Name = Rename("FrozenToolStripMenuItem");
             FrozenToolStripMenuItem.CheckOnClick = true;
             FrozenToolStripMenuItem.Enabled = false;
@@ -1418,7 +1418,7 @@ namespace Eltarel.Pharmacy.Common
             {
                 if (mySqlDataAdapter.SelectCommand != null)
                 {
-                    RefreshToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.RefreshToolStripMenuItem.Text, Common.MainForm.RefreshToolStripMenuItem.Image);
+                    RefreshToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.RefreshToolStripMenuItem.Text, FrameForm.MainForm.RefreshToolStripMenuItem.Image);
                     RefreshToolStripMenuItem.Name = Rename("RefreshToolStripMenuItem");
                     MyContextMenuStrip.Items.Insert(0, RefreshToolStripMenuItem);
                 }
@@ -1432,27 +1432,27 @@ namespace Eltarel.Pharmacy.Common
             //If ReadOnlyToolStripMenuItem Is nothing it means that MyDataGridView.ReadOnly Is True and It Is completely readonly
             if (readOnlyToolStripMenuItem != null)
             {
-                readOnlyToolStripMenuItem.Text = Common.MainForm.ReadOnlyToolStripMenuItem.Text;
-                readOnlyToolStripMenuItem.Checked = Common.MainForm.ReadOnlyToolStripMenuItem.Checked;
-                readOnlyToolStripMenuItem.Image = Common.MainForm.ReadOnlyToolStripMenuItem.Image;
+                readOnlyToolStripMenuItem.Text = FrameForm.MainForm.ReadOnlyToolStripMenuItem.Text;
+                readOnlyToolStripMenuItem.Checked = FrameForm.MainForm.ReadOnlyToolStripMenuItem.Checked;
+                readOnlyToolStripMenuItem.Image = FrameForm.MainForm.ReadOnlyToolStripMenuItem.Image;
                 this.ReadOnlyToolStripMenuItem = readOnlyToolStripMenuItem;
             }
             if (deleteToolStripMenuItem != null)
             {
-                deleteToolStripMenuItem.Text = Common.MainForm.DeleteToolStripMenuItem.Text;
-                deleteToolStripMenuItem.Image = Common.MainForm.DeleteToolStripMenuItem.Image;
+                deleteToolStripMenuItem.Text = FrameForm.MainForm.DeleteToolStripMenuItem.Text;
+                deleteToolStripMenuItem.Image = FrameForm.MainForm.DeleteToolStripMenuItem.Image;
                 this.DeleteToolStripMenuItem = deleteToolStripMenuItem;
             }
             if (rejectChangesToolStripMenuItem != null)
             {
-                rejectChangesToolStripMenuItem.Text = Common.MainForm.RejectChangesToolStripMenuItem.Text;
-                rejectChangesToolStripMenuItem.Image = Common.MainForm.RejectChangesToolStripMenuItem.Image;
+                rejectChangesToolStripMenuItem.Text = FrameForm.MainForm.RejectChangesToolStripMenuItem.Text;
+                rejectChangesToolStripMenuItem.Image = FrameForm.MainForm.RejectChangesToolStripMenuItem.Image;
                 this.RejectChangesToolStripMenuItem = rejectChangesToolStripMenuItem;
             }
             if (reportsToolStripMenuItem != null)
             {
-                reportsToolStripMenuItem.Text = Common.MainForm.ReportsTemplateToolStripMenuItem.Text;
-                reportsToolStripMenuItem.Image = Common.MainForm.ReportsTemplateToolStripMenuItem.Image;
+                reportsToolStripMenuItem.Text = FrameForm.MainForm.ReportsTemplateToolStripMenuItem.Text;
+                reportsToolStripMenuItem.Image = FrameForm.MainForm.ReportsTemplateToolStripMenuItem.Image;
                 this.ReportsToolStripMenuItem = reportsToolStripMenuItem;
                 foreach (ToolStripItem t in reportsToolStripMenuItem.DropDownItems)
                 {
@@ -1463,17 +1463,17 @@ namespace Eltarel.Pharmacy.Common
                 }
             }
             MyContextMenuStrip.Items.Add(new ToolStripSeparator());
-            CopyToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.CopyToolStripMenuItem.Text, Common.MainForm.CopyToolStripMenuItem.Image);
+            CopyToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.CopyToolStripMenuItem.Text, FrameForm.MainForm.CopyToolStripMenuItem.Image);
             CopyToolStripMenuItem.Name = Rename("CopyToolStripMenuItem");
             MyContextMenuStrip.Items.Add(CopyToolStripMenuItem);
-            CopyWithHeadersToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.CopyWithHeadersToolStripMenuItem.Text, Common.MainForm.CopyWithHeadersToolStripMenuItem.Image);
+            CopyWithHeadersToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.CopyWithHeadersToolStripMenuItem.Text, FrameForm.MainForm.CopyWithHeadersToolStripMenuItem.Image);
             CopyWithHeadersToolStripMenuItem.Name = Rename("CopyWithHeadersToolStripMenuItem");
             MyContextMenuStrip.Items.Add(CopyWithHeadersToolStripMenuItem);
 
             if (readOnlyToolStripMenuItem != null)
             {
                 MyContextMenuStrip.Items.Add(new ToolStripSeparator());
-                ValueToolStripMenuItem = new ToolStripMenuItem(Common.MainForm.ValueToolStripMenuItem.Text, Common.MainForm.ValueToolStripMenuItem.Image);
+                ValueToolStripMenuItem = new ToolStripMenuItem(FrameForm.MainForm.ValueToolStripMenuItem.Text, FrameForm.MainForm.ValueToolStripMenuItem.Image);
                 ValueToolStripMenuItem.Name = Rename("ValueToolStripMenuItem");
                 MyContextMenuStrip.Items.Add(ValueToolStripMenuItem);
             }
@@ -1929,13 +1929,13 @@ namespace Eltarel.Pharmacy.Common
                 m.EditToolStripMenuItem.Visible = true;
             }
             Focused = this;
-            FrozenToolStripMenuItem.ShortcutKeys = Common.MainForm.FrozenToolStripMenuItem.ShortcutKeys;
-            FindToolStripMenuItem.ShortcutKeys = Common.MainForm.FindToolStripMenuItem.ShortcutKeys;
-            FindNextToolStripMenuItem.ShortcutKeys = Common.MainForm.FindNextToolStripMenuItem.ShortcutKeys;
-            FindPreviousToolStripMenuItem.ShortcutKeys = Common.MainForm.FindPreviousToolStripMenuItem.ShortcutKeys;
+            FrozenToolStripMenuItem.ShortcutKeys = FrameForm.MainForm.FrozenToolStripMenuItem.ShortcutKeys;
+            FindToolStripMenuItem.ShortcutKeys = FrameForm.MainForm.FindToolStripMenuItem.ShortcutKeys;
+            FindNextToolStripMenuItem.ShortcutKeys = FrameForm.MainForm.FindNextToolStripMenuItem.ShortcutKeys;
+            FindPreviousToolStripMenuItem.ShortcutKeys = FrameForm.MainForm.FindPreviousToolStripMenuItem.ShortcutKeys;
             if (RefreshToolStripMenuItem != null)
             {
-                RefreshToolStripMenuItem.ShortcutKeys = Common.MainForm.RefreshToolStripMenuItem.ShortcutKeys;
+                RefreshToolStripMenuItem.ShortcutKeys = FrameForm.MainForm.RefreshToolStripMenuItem.ShortcutKeys;
             }
         }
 
@@ -2164,7 +2164,7 @@ namespace Eltarel.Pharmacy.Common
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (((Form)Common.MainForm).ActiveMdiChild != MyForm)
+                if (((Form)FrameForm.MainForm).ActiveMdiChild != MyForm)
                 {
                     MyForm.Activate();
                 }
@@ -2279,7 +2279,7 @@ namespace Eltarel.Pharmacy.Common
                             DateTime dt = Conversions.ToDate(cellValue);
                             // Only the date part is compared, so any time of day on the
                             // application date keeps the row editable.
-                            if (!dt.Date.Equals(Common.MainForm.ApplicationDate))
+                            if (!dt.Date.Equals(FrameForm.MainForm.ApplicationDate))
                             {
                                 dgvr.ReadOnly = true;
                                 // A row made read only here stays read only; nothing shown clears
@@ -2404,9 +2404,9 @@ namespace Eltarel.Pharmacy.Common
                     SelectToolStripMenuItem = new ToolStripMenuItem("&Select");
                     SelectToolStripMenuItem.Name = Rename("SelectToolStripMenuItem");
                     MyContextMenuStrip.Items.Insert(0, SelectToolStripMenuItem);
-                    SelectToolStripMenuItem.Text = Common.MainForm.SelectToolStripMenuItem.Text;
-                    SelectToolStripMenuItem.Image = Common.MainForm.SelectToolStripMenuItem.Image;
-                    SelectToolStripMenuItem.Font = Common.MainForm.SelectToolStripMenuItem.Font;
+                    SelectToolStripMenuItem.Text = FrameForm.MainForm.SelectToolStripMenuItem.Text;
+                    SelectToolStripMenuItem.Image = FrameForm.MainForm.SelectToolStripMenuItem.Image;
+                    SelectToolStripMenuItem.Font = FrameForm.MainForm.SelectToolStripMenuItem.Font;
                     Eltarel.Common.Common.AdjustMenuSeparatorsVisibility(MyContextMenuStrip.Items);
                 }
             }
@@ -3022,7 +3022,7 @@ namespace Eltarel.Pharmacy.Common
                 if (FindFormVar.ShowDialog(MyForm) == DialogResult.OK)
                 {
                     FindWhat = FindFormVar.FindWhatTextBox.Text;
-                    Common.MainForm.SetFindWhat(FindWhat);
+                    FrameForm.MainForm.SetFindWhat(FindWhat);
                     FindNext();
                 }
             }
@@ -3038,7 +3038,7 @@ namespace Eltarel.Pharmacy.Common
             string findWhat;
             int i;
 
-            using (WaitMessageHelper wh = Common.MainForm.WaitMessage("Please wait for search"))
+            using (WaitMessageHelper wh = FrameForm.MainForm.WaitMessage("Please wait for search"))
             {
                 findWhat = FindWhat.ToLower() + "*";
 
@@ -3133,7 +3133,7 @@ namespace Eltarel.Pharmacy.Common
                 string findWhat;
                 int i;
 
-                using (WaitMessageHelper wh = Common.MainForm.WaitMessage("Please wait for search"))
+                using (WaitMessageHelper wh = FrameForm.MainForm.WaitMessage("Please wait for search"))
                 {
                     findWhat = FindWhat.ToLower() + "*";
 
@@ -3275,7 +3275,7 @@ namespace Eltarel.Pharmacy.Common
             FillFirstTime = false;
             int Result = -1;
 
-            using (WaitMessageHelper wh = Common.MainForm.WaitMessage("Please wait filling data from database"))
+            using (WaitMessageHelper wh = FrameForm.MainForm.WaitMessage("Please wait filling data from database"))
             {
                 //set to cross thread error
                 CurrencyManager cm = MyCurrencyManager;

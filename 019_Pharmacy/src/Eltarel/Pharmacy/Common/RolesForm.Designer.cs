@@ -260,5 +260,6 @@ namespace Eltarel.Pharmacy.Common
 		internal virtual ToolStripStatusLabel FormToolStripStatusLabel { get; set; }
 		internal virtual DataGridViewTextBoxColumn WorkerDataGridViewTextBoxColumn { get; set; }
 		internal virtual DataGridViewCheckBoxColumn PermitDataGridViewCheckBoxColumn { get; set; }
+		internal CustomizedDataGridViewDataAdapter MyCustomizedDataGridView;
 	}
 }

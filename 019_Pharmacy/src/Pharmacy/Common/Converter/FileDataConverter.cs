@@ -105,7 +105,7 @@ namespace Pharmacy.Common.Converter
         public static string ToPlainText(string data)
         {
             var inputDataType = GetDataType(data);
-            if (inputDataType == EnumFileType.PlainText)
+            if (inputDataType == EnumFileType.PlainTxt)
                 return data;
 
             var document = GetDocument(data, inputDataType);
@@ -146,7 +146,7 @@ namespace Pharmacy.Common.Converter
 
             var inputDataType = GetDataType(data);
 
-            if (inputDataType == EnumFileType.PlainText)
+            if (inputDataType == EnumFileType.PlainTxt)
                 return data;
 
             var leanHtml = GetLeanHtml(GetDocument(data, inputDataType));
@@ -195,14 +195,14 @@ namespace Pharmacy.Common.Converter
             if (data.StartsWith("{\\rtf"))
                 return EnumFileType.Rtf;
 
-            return ContainsHtml(data) ? EnumFileType.PartialHtml : EnumFileType.PlainText;
+            return ContainsHtml(data) ? EnumFileType.LeanHtml : EnumFileType.PlainTxt;
         }
 
         public static string ToSsrsSupportedFormat(string data)
         {
             // Plain text is first wrapped as HTML, then pixel font sizes, quoted font families and
             // struck-through runs are rewritten for the reporting server.
-            string replacedString = Regex.Replace(GetDataType(data) == EnumFileType.PlainText ? ToHtml(data) : data, "(font-size:[ ]*[0-9]+[.]?[0-9]*px)|(font-family:[ ]*'[a-zA-Z0-9 ]*')|(text-decoration:[ ]*line-through;\">[a-zA-Z0-9 ]*<)", SsrsHtmlMatchEval);
+            string replacedString = Regex.Replace(GetDataType(data) == EnumFileType.PlainTxt ? ToHtml(data) : data, "(font-size:[ ]*[0-9]+[.]?[0-9]*px)|(font-family:[ ]*'[a-zA-Z0-9 ]*')|(text-decoration:[ ]*line-through;\">[a-zA-Z0-9 ]*<)", SsrsHtmlMatchEval);
             return replacedString;
         }
 
@@ -211,7 +211,7 @@ namespace Pharmacy.Common.Converter
             if (match.Groups[1].Success)
             {
                 NumberStyles styles = NumberStyles.Float;
-                string[] res = match.ToString().Split(":");
+                string[] res = match.ToString().Split(':');
                 Decimal fontDecimal;
                 // Invariant culture keeps the decimal point as '.', whatever the thread culture.
                 var isValid = Decimal.TryParse(res[1].Replace("px", string.Empty), styles, CultureInfo.InvariantCulture, out fontDecimal);
@@ -231,7 +231,7 @@ namespace Pharmacy.Common.Converter
             {
                 // The match ends with "<", which is removed from the text, and the text is wrapped
                 // in S tags while the closing quote and bracket of the style attribute are kept.
-                string[] res = match.ToString().Split(">");
+                string[] res = match.ToString().Split('>');
                 return "\"><S>" + res[1].Remove(res[1].Length - 1, 1) + "</S><";
             }
             else
@@ -245,7 +245,7 @@ namespace Pharmacy.Common.Converter
                 case EnumFileType.Html:
                     var htmlFormatProvider = new HtmlFormatProvider();
                     return htmlFormatProvider.Import(data);
-                case EnumFileType.PartialHtml:
+                case EnumFileType.LeanHtml:
                     var htmlFormatProvider2 = new HtmlFormatProvider();
                     // Fragments take default stylesheet font properties because they carry no
                     // document-level styles.
@@ -254,7 +254,7 @@ namespace Pharmacy.Common.Converter
                 case EnumFileType.Rtf:
                     var rtfFormatProvider = new RtfFormatProvider();
                     return rtfFormatProvider.Import(data);
-                case EnumFileType.PlainText:
+                case EnumFileType.PlainTxt:
                     var txtFormatProvider = new TxtFormatProvider();
                     return txtFormatProvider.Import(data);
                 default:

@@ -17,15 +17,15 @@ namespace Pharmacy.Common.Helper
     private static Dictionary<ColorCategory, string> _CategoryBrush = new Dictionary<ColorCategory, string>
     {
       {ColorCategory.None, ""},
-      {ColorCategory.Blue, "#607ce9"},
-      {ColorCategory.LightBlue, "#47d4da"},
-      {ColorCategory.Turquoise, "#74e8c0"},
-      {ColorCategory.Green, "#47b854"},
-      {ColorCategory.LightYellow, "#f8da66"},
-      {ColorCategory.Orange, "#ff8e28"},
-      {ColorCategory.Pink, "#fd78aa"},
-      {ColorCategory.Red, "#dc282a"},
-      {ColorCategory.Violet, "#dea7fc"}
+      {ColorCategory.ColorCategory1, "#607ce9"},
+      {ColorCategory.ColorCategory2, "#47d4da"},
+      {ColorCategory.ColorCategory3, "#74e8c0"},
+      {ColorCategory.ColorCategory4, "#47b854"},
+      {ColorCategory.ColorCategory5, "#f8da66"},
+      {ColorCategory.ColorCategory6, "#ff8e28"},
+      {ColorCategory.ColorCategory7, "#fd78aa"},
+      {ColorCategory.ColorCategory8, "#dc282a"},
+      {ColorCategory.ColorCategory9, "#dea7fc"}
     };
 
     public static Category CreateCategoryBrush(string name, string color)

@@ -274,7 +274,7 @@ namespace Pharmacy.Common.Helper
 		{
 			if (!province.HasValue)
 			{
-				return InfrastructureRecommendation.eProvince.Undefined;
+				return InfrastructureRecommendation.eProvince.Unknown;
 			}
 
 			return ConvertProvince(province.Value);
@@ -284,41 +284,41 @@ namespace Pharmacy.Common.Helper
 		{
 			switch (province)
 			{
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return InfrastructureRecommendation.eProvince.AB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return InfrastructureRecommendation.eProvince.BC;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return InfrastructureRecommendation.eProvince.NL;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return InfrastructureRecommendation.eProvince.MB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return InfrastructureRecommendation.eProvince.NB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return InfrastructureRecommendation.eProvince.NS;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return InfrastructureRecommendation.eProvince.ON;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return InfrastructureRecommendation.eProvince.PE;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return InfrastructureRecommendation.eProvince.QC;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return InfrastructureRecommendation.eProvince.SK;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return InfrastructureRecommendation.eProvince.NT;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return InfrastructureRecommendation.eProvince.YT;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return InfrastructureRecommendation.eProvince.NU;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return InfrastructureRecommendation.eProvince.Alberta;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return InfrastructureRecommendation.eProvince.BritishColumbia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return InfrastructureRecommendation.eProvince.Newfoundland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return InfrastructureRecommendation.eProvince.Manitoba;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return InfrastructureRecommendation.eProvince.NewBrunswick;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return InfrastructureRecommendation.eProvince.NovaScotia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return InfrastructureRecommendation.eProvince.Ontario;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return InfrastructureRecommendation.eProvince.PrinceEdwardIsland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return InfrastructureRecommendation.eProvince.Quebec;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return InfrastructureRecommendation.eProvince.Saskatchewan;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return InfrastructureRecommendation.eProvince.NorthWestTerritories;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return InfrastructureRecommendation.eProvince.Yukon;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return InfrastructureRecommendation.eProvince.Nunavut;
 			}
 
-			return InfrastructureRecommendation.eProvince.Undefined;
+			return InfrastructureRecommendation.eProvince.Unknown;
 		}
 
 		public static Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPatient.ePHNType ConvertPhnType(this Infrastructure.DataContract.Enum.EnumCanadaProvince province)
 		{
 			switch (province)
 			{
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return ePHNType.AB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return ePHNType.BC;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return ePHNType.NL;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return ePHNType.MB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return ePHNType.NB;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return ePHNType.NS;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return ePHNType.ON;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return ePHNType.PE;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return ePHNType.QC;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return ePHNType.SK;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return ePHNType.NT;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return ePHNType.YT;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return ePHNType.NU;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return ePHNType.Alberta;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return ePHNType.BritishColumbia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return ePHNType.Newfoundland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return ePHNType.Manitoba;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return ePHNType.NewBrunswick;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return ePHNType.NovaScotia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return ePHNType.Ontario;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return ePHNType.PEI;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return ePHNType.Quebec;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return ePHNType.Saskatchewan;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return ePHNType.NWT;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return ePHNType.Yukon;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return ePHNType.Nunavut;
 			}
 
 			return ePHNType.Unknown;
@@ -428,11 +428,11 @@ namespace Pharmacy.Common.Helper
 
 				// Each contact type is looked up independently, so one stored number can appear
 				// under several types. The first match per type wins.
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Mobile, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Mobile);
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.PrivateResidence, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.PrivateResidence);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Mobile, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Cellular);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.PrivateResidence, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Home);
 				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Business, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Work);
 
-				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Guardian, eContactType.GuardianPhone);
+				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Guardian, eContactType.ParentOrGuardian);
 				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Policyholder, eContactType.PolicyholderPhone);
 				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Fax, null, eContactType.Fax);
 				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Prescriber, eContactType.PrescriberPhone);
@@ -442,7 +442,7 @@ namespace Pharmacy.Common.Helper
 				if (!string.IsNullOrEmpty(email))
 				{
 					// Only the first personal email is sent, truncated to 100 characters.
-					patientContacts.Add(new PatientContact { ContactType = eContactType.PatientEmail, Value = email.Take(100) });
+					patientContacts.Add(new PatientContact { ContactType = eContactType.Email, Value = email.Take(100) });
 				}
 
 				// An empty result is reported as null rather than an empty collection.
@@ -735,8 +735,8 @@ namespace Pharmacy.Common.Helper
 					OriginalNarcoticRxNumber = isNarcotic && prescription.PrescriptionSpecific.OriginalRxNumber != null ?
 													ConvertRxNumber(prescription.PrescriptionSpecific.OriginalRxNumber, prescription.PrescriptionSpecific.ConversionSource) : null,
 					DeliveryDateV2 = prescription.PrescriptionServiceSpecific.PickupDate != null ? TimeZoneInfo.ConvertTimeFromUtc(prescription.PrescriptionServiceSpecific.PickupDate.Value, timeZoneInfo) : (DateTime?)null,
-					DeliveryStatus = prescription.PrescriptionServiceSpecific.PickupDate != null ? Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eDeliveryStatus.Delivered : Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eDeliveryStatus.Wait,
-					RenewType = prescription.PrescriptionSpecific.NumberOfRefills != null ? Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eRenewType.Renew : Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eRenewType.Unknown,
+					DeliveryStatus = prescription.PrescriptionServiceSpecific.PickupDate != null ? Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eDeliveryStatus.Released : Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eDeliveryStatus.ReleasePending,
+					RenewType = prescription.PrescriptionSpecific.NumberOfRefills != null ? Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eRenewType.Repeatable : Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription.eRenewType.NotIndicated,
 					CalendarType = ConvertCalendar(prescription.PrescriptionSpecific.HoaCalendar),
 					DaysSupply = prescription.GetPrescriptionDaysSupply(),
 					TotalDaysSupply = totalDaysSupply,
@@ -888,7 +888,7 @@ namespace Pharmacy.Common.Helper
 		{
 			if (calendar == null)
 			{
-				return InfrastructureRecommendation.eCalendarType.Unknown;
+				return InfrastructureRecommendation.eCalendarType.NotInitialized;
 			}
 
 			switch (calendar.Type)
@@ -906,7 +906,7 @@ namespace Pharmacy.Common.Helper
 					return InfrastructureRecommendation.eCalendarType.Week;
 			}
 
-			return InfrastructureRecommendation.eCalendarType.Unknown;
+			return InfrastructureRecommendation.eCalendarType.NotInitialized;
 		}
 
 		public static string GetPrescriptionOid(this PrescriptionServiceDataContract prescription)
@@ -1127,9 +1127,9 @@ namespace Pharmacy.Common.Helper
 			switch (legalStatus.Value)
 			{
 				case Infrastructure.DataContract.Enum.StandardLegalStatus.Prescription:
-					return InfrastructureRecommendation.eLegalStatus.ByPrescription;
+					return InfrastructureRecommendation.eLegalStatus.PrescriptionRequired;
 				case Infrastructure.DataContract.Enum.StandardLegalStatus.NonPrescription:
-					return InfrastructureRecommendation.eLegalStatus.NonPrescription;
+					return InfrastructureRecommendation.eLegalStatus.GeneralPublic;
 				case Infrastructure.DataContract.Enum.StandardLegalStatus.Controlled:
 					return InfrastructureRecommendation.eLegalStatus.Narcotic;
 				case Infrastructure.DataContract.Enum.StandardLegalStatus.ExclusiveUse:

@@ -5,7 +5,7 @@ using Infrastructure.WPF;
 using Infrastructure.WPF.Command;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation;

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using Infrastructure.DataContract;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;

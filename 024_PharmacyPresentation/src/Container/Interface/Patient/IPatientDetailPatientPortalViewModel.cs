@@ -3,7 +3,7 @@ using System.ServiceModel;
 using Infrastructure.DataContract;
 using Infrastructure.WPF.Command;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Inventory;

@@ -16,7 +16,7 @@ using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workload;
 using Infrastructure.Common;
 using Infrastructure.WPF.Command;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Communication.Email;
 using Pharmacy.DataContract.MailAttachments;
 using Pharmacy.DataContract.Provider;

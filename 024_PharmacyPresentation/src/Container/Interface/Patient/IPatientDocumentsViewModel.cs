@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using Infrastructure.DataContract;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;

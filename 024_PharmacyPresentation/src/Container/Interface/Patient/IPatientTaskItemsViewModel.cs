@@ -3,7 +3,7 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using Infrastructure.DataContract;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Office;
 using Pharmacy.DataContract.Patient;

@@ -7,7 +7,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ProfessionalService.Enum;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;

@@ -8,7 +8,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Security;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Common.Resources;
 using System;

@@ -10,14 +10,14 @@ using Infrastructure.Server.Configuration;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.Qualato.Base;
-using Pharmacy.Qualato.Extension;
+using Pharmacy.Dispensing.Base;
+using Pharmacy.Dispensing.Extension;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.Interface;
 
-namespace Pharmacy.Qualato.Pacmed.Builders
+namespace Pharmacy.Dispensing.Pacmed.Builders
 {
     /// <summary>
     /// Builds the XML batch for the Pacmed packaging machine and, from the finished XML, one

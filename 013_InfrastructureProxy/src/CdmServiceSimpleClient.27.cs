@@ -8,7 +8,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.Message;
     using Infrastructure.Interface;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public partial class CdmServiceSimpleClient : ICdmServiceSimpleClient, IEndPointAddress, ISimpleClientUpdatableUserContext
     {

@@ -9,8 +9,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Interface;
-using Microsoft.Practices.Unity;
-using Pharmacy.DataContract.Facility;
+using Unity;
 #endregion
 #endregion 
 namespace Infrastructure.Proxy

@@ -16,7 +16,7 @@ namespace Infrastructure.Proxy
     using Infrastructure.Interface;
     using Infrastructure.Common.Context;
     using Infrastructure.DataContract.CDM;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     #endregion Using Directives
 

@@ -1,0 +1,9 @@
+namespace Infrastructure.Server.Interface
+{
+    /// <summary>
+    /// Registry of the workflow server nodes.
+    /// </summary>
+    public interface IWorkflowServerCache : IServerCacheBase
+    {
+    }
+}

@@ -1,0 +1,20 @@
+namespace Eltarel.Pharmacy.Common
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A connection form shown as a modal dialog: fixed border, no minimize/maximize, not in
+    /// the taskbar.
+    /// </summary>
+    public class ConnectionDialogForm : global::Eltarel.Common.ConnectionForm
+    {
+        public ConnectionDialogForm()
+        {
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+        }
+    }
+}
