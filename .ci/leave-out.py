@@ -72,7 +72,7 @@ def main():
                 rel = cands[0]
             if not os.path.exists(os.path.join(pdir, rel)):
                 # a #line of generated code names a view that is not there: leave out the generated file
-                base = os.path.splitext(os.path.basename(rel))[0]
+                base = os.path.splitext(os.path.basename(rel.replace("\\", "/")))[0]
                 cands = [os.path.relpath(os.path.join(r, n), pdir) for r, _, ns in os.walk(os.path.join(pdir, "src")) for n in ns if n == base + ".g.cs"]
                 if not cands:
                     other.append(line.strip())
