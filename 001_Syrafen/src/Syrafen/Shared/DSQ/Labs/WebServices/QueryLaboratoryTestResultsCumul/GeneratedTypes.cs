@@ -803,7 +803,7 @@ namespace Syrafen.Shared.DSQ.Labs.WebServices.QueryLaboratoryTestResultsCumul {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:hl7-org:v3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="urn:hl7-org:v3", IsNullable=false)]
     public class POLB_IN354000QCResponse {
-        [System.Xml.Serialization.XmlElementAttribute("LabCumulResp", typeof(LabCumulResp), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("LabCumulResp", typeof(LabCumulResp), Namespace="urn:dsq-gouv-qc-ca:src-lab", Order=0)]
         public LabCumulResp Item { get; set; }
     }
 
@@ -829,6 +829,67 @@ namespace Syrafen.Shared.DSQ.Labs.WebServices.QueryLaboratoryTestResultsCumul {
 
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public LabCumulRespQUQI_MT120006QCQueryByParameter queryByParameter { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("subject", Order=2)]
+        public LabCumulRespSubject[] subject { get; set; }
+    }
+
+    /// <summary>
+    /// One cumulative result of the reply. The reply schema of the results is not in this code: its elements are named
+    /// after the fields that BilbyObject hands on (DsqLaboratoryTestResultCumul).
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="LabCumulResp.Subject", Namespace="urn:dsq-gouv-qc-ca:src-lab")]
+    public class LabCumulRespSubject {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public LabCumulRespResult result { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="LabCumulResp.Result", Namespace="urn:dsq-gouv-qc-ca:src-lab")]
+    public class LabCumulRespResult {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public II orderId { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public CD orderTestCode { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public ST laboratory { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public CD subCategory { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public CD material { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public TS effectiveTime { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public ST chapterName { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public ST chapterSortKey { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public ST resultSortKey { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public CD code { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public CD translation { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public ANY value { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public PQ rangeLow { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public PQ rangeHigh { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public ST rangeText { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.18020")]
