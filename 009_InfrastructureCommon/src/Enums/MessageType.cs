@@ -1,13 +1,14 @@
 namespace Infrastructure.Common.Enums
 {
     /// <summary>
-    /// Ordered from least to most severe.
+    /// Success to Alert are ordered from least to most severe; None is no message.
     /// </summary>
     public enum MessageType
     {
         Success,
         Information,
         Warning,
-        Alert
+        Alert,
+        None
     }
 }

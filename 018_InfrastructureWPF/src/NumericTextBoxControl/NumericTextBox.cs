@@ -212,7 +212,7 @@ namespace Infrastructure.WPF.NumericTextBoxControl
                 // A paste is accepted when non-empty and either decimals are allowed or it is all
                 // digits; any other paste is cancelled.
                 if (string.IsNullOrEmpty(pastedText) == false &&
-                    (NumberOfDigits != NumberOfDigits.Zero || pastedText.All(char.IsDigit)))
+                    (NumberOfDigits != NumberOfDigits.None || pastedText.All(char.IsDigit)))
                 {
                     var pasteDigit = pastedText.Replace(".", DecimalMark)
                         .Replace(",", DecimalMark);

@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
 using Pharmacy.Presentation.Launcher.Service;
 using Pharmacy.Presentation.Launcher.Controller;

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.IO;
 using Microsoft.Practices.Prism.Commands;
 using GalaSoft.MvvmLight.Messaging;
-using Pharmacy.Presentation.Launcher.Model.Messages;
 using Pharmacy.Presentation.Launcher.VersionControlService;
 using Pharmacy.Presentation.Launcher.Manager;
 using Pharmacy.Presentation.Launcher.Service;

@@ -1352,7 +1352,7 @@ namespace Microsoft.Windows.Controls
             if (RichTextboxHandler == null)
                 return;
 
-            if (AutoCompletePosition == AutoCompletePosition.Caret)
+            if (AutoCompletePosition == AutoCompletePosition.CaretPosition)
             {
                 var caretPosition = RichTextboxHandler.RichTextBox.CaretPosition.GetCharacterRect(LogicalDirection.Backward);
                 AutoCompletePopup.Placement = System.Windows.Controls.Primitives.PlacementMode.RelativePoint;

@@ -1,10 +1,8 @@
 using Infrastructure.Common;
-using Infrastructure.Common.Dbo.Setup.Workstation;
 using Infrastructure.Common.Setup;
 using Infrastructure.DataContract.Splunk;
 using Microsoft.Win32.TaskScheduler;
 using Pharmacy.Setup.Client.Config.Helper;
-using Pharmacy.Setup.Client.Config.Model;
 using Pharmacy.Setup.Client.Config.Properties;
 using System;
 using System.Collections.Generic;

@@ -518,7 +518,7 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
             IsBusy = true;
             BusyMessage = "Saving ...";
 
-            _taskFactory.StartNew(Save,(t)=>
+            _taskFactory.StartNew(Save).ContinueWith((t)=>
                                             {
                                                 IsBusy = false;
                                                 BusyMessage = null;

@@ -41,7 +41,7 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
                 // The probe runs on the given factory and the continuation on that factory's
                 // scheduler, so which thread sets the icon, tooltip and busy state depends on how
                 // the factory was built.
-                _taskFactory.StartNew(() => CheckForServiceConnectivity(_webSvcUri),
+                _taskFactory.StartNew(() => CheckForServiceConnectivity(_webSvcUri)).ContinueWith(
                                       t =>
                                       {
                                           // A throwing probe, including an HTTP error status, a
