@@ -57,7 +57,7 @@ namespace Infrastructure.Printing
 
                     pdfData = converter.ConvertFromUrl(parameter);
                     break;
-                case PdfConverterSource.Content:
+                case PdfConverterSource.String:
                     var converterParameter = new ConverterParameter(htmlContent)
                     {
                         HtmlViewerWidth = param.HtmlViewerWidth

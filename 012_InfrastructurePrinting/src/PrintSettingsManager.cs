@@ -19,7 +19,7 @@ namespace Infrastructure.Printing
         {
             switch (templateType)
             {
-                case PrintingTemplateType.LabelTemplate:
+                case PrintingTemplateType.Label:
                 case PrintingTemplateType.SmallLabelTemplate:
                 case PrintingTemplateType.FlatLabelTemplate:
                 case PrintingTemplateType.ClassicLabelTemplate:

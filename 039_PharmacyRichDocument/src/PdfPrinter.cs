@@ -29,7 +29,7 @@ namespace Pharmacy.RichDocument
             }
             switch (pdfPrintingMode)
             {
-                case PdfPrintingMode.Compatibility:
+                case PdfPrintingMode.Telerik:
                     List<byte[]> images = new List<byte[]>();
                     using (MemoryStream stream = new MemoryStream(pdfContent))
                     {
@@ -75,7 +75,7 @@ namespace Pharmacy.RichDocument
                         }
                     }
                     break;
-                case PdfPrintingMode.Compactible:
+                case PdfPrintingMode.SpirePdf:
                     using (MemoryStream stream = new MemoryStream(pdfContent))
                     {
 
@@ -111,7 +111,7 @@ namespace Pharmacy.RichDocument
                         }
                     }
                     break;
-                case PdfPrintingMode.DirectPrint:
+                case PdfPrintingMode.Wininnovative:
                     PdfPrint pdfPrinter = new PdfPrint();
                     pdfPrinter.LicenseKey = LicenceKeys.Winnovative;
                     pdfPrinter.ShowStatusDialog = false;

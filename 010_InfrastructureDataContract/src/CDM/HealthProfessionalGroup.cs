@@ -19,5 +19,7 @@ namespace Infrastructure.DataContract.CDM
         /// Get the health professionals that refer this establishment
         /// </summary>
         FromPatientCareProvider,
+
+        WithinSystem
     }
 }

@@ -14,6 +14,8 @@ namespace Infrastructure.DataContract.Common
         /// </summary>
         Closed = 0,
         Open = 1,
-        Open24Hours = 2
+        Open24Hours = 2,
+
+        Custom = 3
     }
 }

@@ -7,6 +7,10 @@ namespace Infrastructure.DataContract.DIS
         /// </summary>
         NotLinked,
         Included,
-        Excluded
+        Excluded,
+
+        HasKey,
+
+        None
     }
 }

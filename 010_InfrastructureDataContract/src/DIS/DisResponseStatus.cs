@@ -23,6 +23,31 @@ namespace Infrastructure.DataContract.DIS
         ProfileOutDated,
         Skipped,
         Retry,
-        UserLicenseMissing
+        UserLicenseMissing,
+
+        /// <summary>
+        /// The request failed.
+        /// </summary>
+        Failed,
+
+        /// <summary>
+        /// The request was completed with issues.
+        /// </summary>
+        CompletedWithIssues,
+
+        /// <summary>
+        /// Same as Accepted.
+        /// </summary>
+        Success = Accepted,
+
+        /// <summary>
+        /// Same as AcceptedWithRefusal.
+        /// </summary>
+        SuccessWithRefuse = AcceptedWithRefusal,
+
+        /// <summary>
+        /// Same as Failed.
+        /// </summary>
+        Failure = Failed
     }
 }

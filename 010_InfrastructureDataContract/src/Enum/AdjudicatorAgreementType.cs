@@ -17,6 +17,34 @@ namespace Infrastructure.DataContract.Enum
         PfssAqppRcmp = 4,
         PfssAqppNationalDefence = 5,
         Odb = 6,
-        PfssAqppRefugees = 7
+        PfssAqppRefugees = 7,
+
+        FedReciprocity = 8,
+
+        NUPGP = 9,
+
+        PAT = 10,
+
+        Veterans = PfssAqppVeteransAffairs,
+
+        NIHB = PfssAqppNihb,
+
+        RCMP = PfssAqppRcmp,
+
+        Private = 11,
+
+        Adjudicator1 = Ramq,
+
+        Adjudicator6 = Odb,
+
+        Acadie = PfssAqppVeteransAffairs,
+
+        Restigouche = PfssAqppNihb,
+
+        Maritimes = PfssAqppRcmp,
+
+        RestigoucheNationalDefence = PfssAqppNationalDefence,
+
+        Refugees = PfssAqppRefugees
     }
 }

@@ -11,6 +11,10 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         TimeOfDay = 0,
         HourOfAdministration = 1,
-        HourOfAdministrationInternational = 2
+        HourOfAdministrationInternational = 2,
+
+        Continuous = 3,
+
+        Daily = 4
     }
 }

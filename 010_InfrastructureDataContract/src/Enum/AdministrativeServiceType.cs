@@ -23,6 +23,46 @@ namespace Infrastructure.DataContract.Enum
         OnCallService = 12,
         ClinicalServiceClaimOnly = 13,
         WaiverFeeForLateRegistration = 14,
-        PatientSupportProgram = 15
+        PatientSupportProgram = 15,
+
+        /// <summary>
+        /// Emergency service
+        /// </summary>
+        EmergencyService = 16,
+
+        /// <summary>
+        /// Drug to administer
+        /// </summary>
+        DrugToAdminister = 17,
+
+        /// <summary>
+        /// Patient referral
+        /// </summary>
+        PatientReferral = 18,
+
+        /// <summary>
+        /// Same as PharmacologicalProfileTransmission
+        /// </summary>
+        ProfileTransmission = PharmacologicalProfileTransmission,
+
+        /// <summary>
+        /// Same as Undefined
+        /// </summary>
+        Unknown = Undefined,
+
+        /// <summary>
+        /// Same as Undefined
+        /// </summary>
+        None = Undefined,
+
+        /// <summary>
+        /// Same as VaccineAdministration
+        /// </summary>
+        Vaccine = VaccineAdministration,
+
+        /// <summary>
+        /// Same as Deprescribing
+        /// </summary>
+        DeprescribingSupport = Deprescribing
     }
 }

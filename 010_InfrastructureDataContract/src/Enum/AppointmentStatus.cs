@@ -16,5 +16,7 @@ namespace Infrastructure.DataContract.Enum
         Completed = 4,
         UnscheduledAppointment = 5,
         All = 99,
+
+        Cancel = 6
     }
 }

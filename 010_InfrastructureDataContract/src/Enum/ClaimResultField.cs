@@ -21,6 +21,31 @@ namespace Infrastructure.DataContract.Enum
 
         RamqMntRsiduAvnPlafMois = 5,
 
-        RamqDatCalcRenouOrdnc = 6
+        RamqDatCalcRenouOrdnc = 6,
+
+        /// <summary>
+        /// Due date of the renewal
+        /// </summary>
+        FieldDueDate = 7,
+
+        /// <summary>
+        /// Result code 33
+        /// </summary>
+        Code33 = 8,
+
+        /// <summary>
+        /// Code of the contribution month
+        /// </summary>
+        ContributionMonthCode = 9,
+
+        /// <summary>
+        /// Cumulative contribution
+        /// </summary>
+        CumulativeContribution = 10,
+
+        /// <summary>
+        /// Deductible credit
+        /// </summary>
+        DeductibleCredit = 11
     }
 }

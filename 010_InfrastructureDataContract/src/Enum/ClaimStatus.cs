@@ -58,6 +58,26 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The dispense is cancel but is not deleted as the service is not completed
         /// </summary>
-        Delete
+        Delete,
+
+        /// <summary>
+        /// The claim was entered
+        /// </summary>
+        ClaimEntered,
+
+        /// <summary>
+        /// The claim has an error
+        /// </summary>
+        ClaimWithError,
+
+        Acknowledged,
+
+        NotClaim,
+
+        NotCovered,
+
+        Originator,
+
+        Paid
     }
 }

@@ -32,6 +32,15 @@ namespace Infrastructure.DataContract.Enum
         AgentDownloaded = 5,
 
         [Description("IN_PROGRESS")]
-        InProgress = 6
+        InProgress = 6,
+
+        [Description("SENT")]
+        Sent = 7,
+
+        [Description("RECEIVED")]
+        Received = 8,
+
+        [Description("QUEUED")]
+        Queued = 9
     }
 }

@@ -22,6 +22,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Display all cells in the regular (non-condensed) mode.
         /// </summary>
-        RegularAllTime = 2
+        RegularAllTime = 2,
+
+        NormalOrder = 3
     }
 }

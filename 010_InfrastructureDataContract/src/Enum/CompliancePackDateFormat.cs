@@ -16,6 +16,12 @@ namespace Infrastructure.DataContract.Enum
 
         ddMMyy = 1,
 
-        ddMMMorMMMdd = 2
+        ddMMMorMMMdd = 2,
+
+        Numeric = 3,
+
+        Alphanumeric = 4,
+
+        Month = 5
     }
 }

@@ -29,5 +29,13 @@ namespace Infrastructure.DataContract.Enum
         /// Fichier AssystRx (SynMed)
         /// </summary>
         SynmedAssystRx = 4,
+
+        Pacmed = 5,
+
+        PR = 6,
+
+        SynMed = 7,
+
+        Table = 8
     }
 }

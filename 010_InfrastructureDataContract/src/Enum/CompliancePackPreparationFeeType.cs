@@ -17,6 +17,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Calcul du frais de préparation en fonction du nombre de semaine.
         /// </summary>
-        ByWeek = 1
+        ByWeek = 1,
+
+        Day = 2
     }
 }

@@ -53,5 +53,7 @@ namespace Infrastructure.DataContract.Enum
         ScriptPro = 29,
         KirbyLester = 30,
         Km3a = 31,
+
+        SYNMED_LINE = SynMed
     }
 }

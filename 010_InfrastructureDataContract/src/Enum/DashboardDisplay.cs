@@ -60,6 +60,22 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Afficher les emballage livré à la main du dashboard  
         /// </summary>
-        PackagingDelivery = 0x0100
+        PackagingDelivery = 0x0100,
+
+        NewGuestAppointmentPatient = 0x0200,
+
+        OnlineAppointmentNormal = 0x0400,
+
+        OnlineAppointmentProtected = 0x0800,
+
+        RefillValidation = 0x1000,
+
+        NewPatient = PatientValidationNewPatientAssociation,
+
+        UpdatePatient = PatientValidationPatientFileUpdate,
+
+        Packaging = PackagingDelivery,
+
+        PendingPayment = Payment
     }
 }

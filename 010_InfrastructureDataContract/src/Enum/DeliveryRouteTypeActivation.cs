@@ -20,6 +20,10 @@ namespace Infrastructure.DataContract.Enum
 
         Pickup = 0x0002,
 
-        StoreDelivery = 0x0004
+        StoreDelivery = 0x0004,
+
+        Central = 0x0008,
+
+        Delivery = StoreDelivery
     }
 }

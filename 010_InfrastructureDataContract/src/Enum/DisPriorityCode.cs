@@ -18,6 +18,7 @@ namespace Infrastructure.DataContract.Enum
         ///<summary>
         ///High priority, high level of risks to the client's health
         ///</summary>
-        High = 2
+        High = 2,
+        None = 3
     }
 }

@@ -29,7 +29,72 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Event was received
         /// </summary>
-        EventReceived
+        EventReceived,
+
+        /// <summary>
+        /// The message is being sent.
+        /// </summary>
+        Sending,
+
+        /// <summary>
+        /// The message was sent.
+        /// </summary>
+        Sent,
+
+        /// <summary>
+        /// A message from the dispenser was received.
+        /// </summary>
+        Received,
+
+        /// <summary>
+        /// Information (a log line) was received from the dispenser.
+        /// </summary>
+        InformationReceived,
+
+        /// <summary>
+        /// The dispenser processed the message without errors.
+        /// </summary>
+        ProcessedOk,
+
+        /// <summary>
+        /// The dispenser processed the message with errors.
+        /// </summary>
+        ProcessedWithErrors,
+
+        /// <summary>
+        /// The dispenser reported the work order as done.
+        /// </summary>
+        Success,
+
+        /// <summary>
+        /// The dispenser finished the work order.
+        /// </summary>
+        Finished,
+
+        /// <summary>
+        /// The work order status results were read.
+        /// </summary>
+        Completed,
+
+        /// <summary>
+        /// An error report is waiting to be handled.
+        /// </summary>
+        Waiting,
+
+        /// <summary>
+        /// The dispenser acknowledged the message (same as MessageAccepted).
+        /// </summary>
+        Acknowledged = MessageAccepted,
+
+        /// <summary>
+        /// The dispenser refused the message (same as MessageRefused).
+        /// </summary>
+        NotAcknowledged = MessageRefused,
+
+        /// <summary>
+        /// An event came from the dispenser (same as EventReceived).
+        /// </summary>
+        Event = EventReceived
     }
 
     /// <summary>
@@ -74,6 +139,76 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// WorkOrderStatus is code 8.
         /// </summary>
-        WorkOrderStatus
+        WorkOrderStatus,
+
+        /// <summary>
+        /// General message (acknowledgements).
+        /// </summary>
+        General,
+
+        /// <summary>
+        /// Log line sent by the dispenser.
+        /// </summary>
+        Log,
+
+        /// <summary>
+        /// Status of a work order.
+        /// </summary>
+        Status,
+
+        /// <summary>
+        /// Results of a work order.
+        /// </summary>
+        WorkOrderResults,
+
+        /// <summary>
+        /// Status of an electronic MAR request.
+        /// </summary>
+        ElectronicMarStatus,
+
+        /// <summary>
+        /// Results of a work order status request.
+        /// </summary>
+        GetWorkOrderStatusResults,
+
+        /// <summary>
+        /// Status of a fill request.
+        /// </summary>
+        FillStatus,
+
+        /// <summary>
+        /// Error reported for a dispenser request.
+        /// </summary>
+        ReportError,
+
+        /// <summary>
+        /// Error reported for a MAR request.
+        /// </summary>
+        MarReportError,
+
+        /// <summary>
+        /// Error reported for an electronic MAR request.
+        /// </summary>
+        EmarReportError,
+
+        /// <summary>
+        /// Acknowledgement of a message (same as AckNack).
+        /// </summary>
+        Acknowledge = AckNack,
+
+        /// <summary>
+        /// Request of the product inventory (same as RequestInventory).
+        /// </summary>
+        RequestProductInventory = RequestInventory,
+
+        /// <summary>
+        /// Inventory status received (same as ReceiveInventory).
+        /// </summary>
+        InventoryStatus = ReceiveInventory,
+
+        /// <summary>
+        /// Request to dispense (same as FillRequest).
+        /// </summary>
+        DispenseRequest = FillRequest
     }
 }

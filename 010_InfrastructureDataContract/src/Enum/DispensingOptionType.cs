@@ -11,5 +11,7 @@ namespace Infrastructure.DataContract.Enum
         SubstitutionMethod = 2,
         PackagingMethod = 3,
         Service = 4,
+        DispensingOptionCompliancePack = 5,
+        Pharmacy = 6
     }
 }

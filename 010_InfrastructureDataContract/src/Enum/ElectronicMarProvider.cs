@@ -11,5 +11,6 @@ namespace Infrastructure.DataContract.Enum
     {
         Undefined = 0,
         xPill = 1,
+        DoMedicX = 2
     }
 }

@@ -18,5 +18,8 @@ namespace Infrastructure.DataContract.Enum
 
         [NonLatinLanguage]
         Chinese,
+        Portuguese,
+        German,
+        Arabic
     }
 }

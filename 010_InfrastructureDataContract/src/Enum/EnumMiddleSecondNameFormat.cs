@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
     {
         None = 0,
         MiddleName = 1,
-        OtherFirstName = 2
+        OtherFirstName = 2,
+        Initial = 3,
     }
 }

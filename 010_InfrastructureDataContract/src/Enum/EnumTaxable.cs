@@ -30,5 +30,8 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         [Description("Provincial calculated on (subtotal + federal tax)")]
         ProvincialNonHarmonizedCalculationMethod = 0x8,
+
+        [Description("Any")]
+        Any = 0x10
     }
 }

@@ -495,7 +495,17 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Indicates that the vaccine has been refused
         /// </summary>
-        Refused = 2
+        Refused = 2,
+
+        /// <summary>
+        /// The status is not defined
+        /// </summary>
+        Undefined = 3,
+
+        /// <summary>
+        /// The status is unknown
+        /// </summary>
+        Unknown = 4
     }
 
     /// <summary>

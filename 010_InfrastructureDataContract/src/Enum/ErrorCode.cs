@@ -329,6 +329,7 @@ namespace Infrastructure.DataContract.Enum
 		WorkflowStashTooBig = 20102,
 		WorkflowSubscriptionError = 20103,
 		WorkflowUnlock = 20104,
-		XmlDocumentProcessingError = 20105
+		XmlDocumentProcessingError = 20105,
+		ErrorInSynchronizationContextCallBack = 1046
     }
 }

@@ -12,5 +12,6 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         UTF8 = 1,
         ISO88591 = 2,
+        Ansi = 3
     }
 }

@@ -11,6 +11,10 @@ namespace Infrastructure.DataContract.Enum
     {
         LastCommaFirst = 0,
         FirstSpaceLast = 1,
-        LastNameCommaFirstName = LastCommaFirst
+        LastNameCommaFirstName = LastCommaFirst,
+        LastNameFirstName = LastCommaFirst,
+        FamilyNameFirstNameMiddleInitial = 2,
+        FirstNameSpaceLastName = FirstSpaceLast,
+        LastNameFirstNameComma = LastCommaFirst
     }
 }

@@ -10,6 +10,8 @@ namespace Infrastructure.DataContract.Enum
     public enum HoaCalendarEvenOddDay : short
     {
         EvenDay = 0,
-        OddDay
+        OddDay,
+        Even = EvenDay,
+        Odd = OddDay
     }
 }

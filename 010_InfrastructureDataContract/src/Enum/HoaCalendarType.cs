@@ -15,6 +15,23 @@ namespace Infrastructure.DataContract.Enum
         Monthly,
         Advanced,
         Cyclic,
-        EvenOddDay
+        EvenOddDay,
+        EveryDay = Daily,
+        Hours = Daily,
+        DaysOfWeek = Weekly,
+        DaysOfMonth = Monthly,
+        Periodic = Advanced,
+        Rotation = Advanced,
+        TimeWindow = 6,
+        Variable = 7,
+        FixedDay = 8,
+        FromPickup = 9,
+        Stockpile = 10,
+        FirstDayOfMonth = 11,
+        Month = 12,
+        Week = 13,
+        DailyQuantity = 14,
+        HoaCalendar = 15,
+        ListOfQuantityPerHour = 16
     }
 }

@@ -237,6 +237,8 @@ namespace Infrastructure.DataContract.Enum
         /// Positif / Négatif
         /// </summary>
         PositiveNegative,
-        Undefined = None
+        Undefined = None,
+
+        InchFoot = FootInch
     }
 }

@@ -10,6 +10,8 @@ namespace Infrastructure.DataContract.Enum
         /// Days is 0 and is therefore the default period.
         /// </summary>
         Days = 0,
-        Weeks = 1
+        Weeks = 1,
+
+        Stock = 2
     }
 }

@@ -13,6 +13,18 @@ namespace Infrastructure.DataContract.Enum
         SocketException,
         CustomMessage,
         ReceiverMustHaveCertificate,
-        UserNotConnected
+        UserNotConnected,
+
+        Configuration = UserNotConfigured,
+
+        CredentialsCyvivex = CyvivexCredentialNotConfigured,
+
+        Authentication = AuthenticationException,
+
+        Socket = SocketException,
+
+        NoDestinationCertificate = ReceiverMustHaveCertificate,
+
+        NotConnected = UserNotConnected
     }
 }

@@ -21,6 +21,12 @@ namespace Infrastructure.DataContract.Enum
         Sent = 9,
         Cancelled = 10,
         Received = 11,
-        NotSentToProvider = 12
+        NotSentToProvider = 12,
+
+        OutputFileExists = 13,
+
+        WaitingForAcceptance = 14,
+
+        WorkOrderStatusUpdateSucceeded = 15
     }
 }

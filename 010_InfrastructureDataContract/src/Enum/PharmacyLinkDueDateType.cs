@@ -11,6 +11,21 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         TheSameDay,
         TheNextDay,
-        CustomPickupTime
+        CustomPickupTime,
+
+        /// <summary>
+        /// A due date relative to the order
+        /// </summary>
+        Relative,
+
+        /// <summary>
+        /// A fixed due date
+        /// </summary>
+        Absolute,
+
+        /// <summary>
+        /// A fixed due date counted in operating days
+        /// </summary>
+        AbsoluteOperatingDays
     }
 }

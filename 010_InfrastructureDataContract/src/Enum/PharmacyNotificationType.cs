@@ -23,6 +23,32 @@ namespace Infrastructure.DataContract.Enum
         RegistrationLinksChanged = 15,
         BatchOperationCompleted = 16,
         PreAuthorizedRefillsChanged = 17,
-        GetPharmacyLinkPatientNotificationRecipients = 18
+        GetPharmacyLinkPatientNotificationRecipients = 18,
+
+        RecentPatientCache = 19,
+
+        RecentHealthProfessionalCache = 20,
+
+        AssignsVaccinationToAppointment = AssignVaccinationToAppointmentNotification,
+
+        DashboardTilesNotification = DashboardTilesChanged,
+
+        Dispenser = DispenserWorkOrderStatusAvailable,
+
+        ManagePaymentCardNotification = ManagePaymentCard,
+
+        NewFaxArrival = CommunicationFaxChanged,
+
+        PharmacyLinkPatientRegistrationUpdated = RegistrationLinksChanged,
+
+        PreAuthorizedRefills = PreAuthorizedRefillsChanged,
+
+        RefundSessionChanged = RefundSession,
+
+        ScheduledTransaction = ScheduledTransactionChanged,
+
+        TaskItems = TaskItemChanged,
+
+        TxBalanceOwing = BalanceOwingChanged
     }
 }

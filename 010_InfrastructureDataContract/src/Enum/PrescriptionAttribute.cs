@@ -15,6 +15,24 @@ namespace Infrastructure.DataContract.Enum
         Preparation = 5,
         Restricted = 6,
         Restrained = 7,
-        Inactive = 8
+        Inactive = 8,
+        New = 9,
+        Valid = 10,
+        ValidWait = 11,
+        MedicationValidWithoutQuantity = 12,
+        MedicationFinalWithoutQuantity = 13,
+        DeliveredDrug = 14,
+        OutOfDecisionRule = 15,
+        ProgramAccessCode = 16,
+        ReferenceLabNumber = 17,
+        NormalPrescription = 18,
+        CancelledPrescription = 19,
+        Refill = 20,
+        FirstWasteRefill = 21,
+        FirstVerifyRefill = 22,
+        Null = 23,
+        Administrative = AdministrativeService,
+        Reference = ReferenceRx,
+        OTC = OverTheCounter
     }
 }

@@ -12,6 +12,11 @@ namespace Infrastructure.DataContract.Enum
     {
         WalkIn = 0,
         WillPass = 1,
-        Delivery = 2
+        Delivery = 2,
+        ToBeDelivered = 3,
+        ToBeDispatched = 4,
+        Fully = 5,
+        NotReleased = 6,
+        PartialAskedForDelivery = 7
     }
 }

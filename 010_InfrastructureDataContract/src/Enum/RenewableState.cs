@@ -21,6 +21,18 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// A separate bit from Done, so a state can carry both.
         /// </summary>
-        DoneButExtendable = 32
+        DoneButExtendable = 32,
+
+        Vigilanced = 64,
+
+        Unfilled = 128,
+
+        Expired = 256,
+
+        Filled = 512,
+
+        DayLimitReached = 1024,
+
+        Renewable = 2048
     }
 }

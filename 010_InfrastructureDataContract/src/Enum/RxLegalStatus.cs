@@ -12,6 +12,12 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         Narcotic = 1,
         Controlled = 2,
-        TargetedSubstance = 3
+        TargetedSubstance = 3,
+        I = 4,
+        II = 5,
+        NarcoticControlled = 6,
+        SuperControlled = 7,
+        Abrogated = 8,
+        Discontinued = 9
     }
 }

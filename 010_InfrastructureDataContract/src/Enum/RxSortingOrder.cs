@@ -12,6 +12,8 @@ namespace Infrastructure.DataContract.Enum
         ServiceDateDescending = 0,
         ProductBrandName = 1,
         RxNumber = 2,
-        ProductGenericName = 3
+        ProductGenericName = 3,
+
+        AlphabeticalOrder = 4
     }
 }

@@ -11,6 +11,8 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         AutomaticSelection = 1,
         Disabled = 2,
-        Notification = 4
+        Notification = 4,
+        No = 8,
+        Valid = 16
     }
 }

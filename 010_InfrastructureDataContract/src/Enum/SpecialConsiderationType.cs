@@ -21,6 +21,19 @@ namespace Infrastructure.DataContract.Enum
         Other,
         ExceptionCDProgram,
         SpecialClinic,
-        TherapeuticClass
+        TherapeuticClass,
+        LimitedUse,
+        ProductSpecialConsideration,
+        RamqCode,
+        RamqServiceType,
+        ScfSpecialConsideration,
+        SpecialInterventionCode,
+        ThirdPartyCode,
+        Unknown,
+        DIN,
+        ProgramCode,
+        SpecialPrograms,
+        StatAddInfo29OutsideProvince,
+        StatAddInfo32OutsideProvince
     }
 }

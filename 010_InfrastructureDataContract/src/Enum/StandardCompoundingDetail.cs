@@ -87,6 +87,26 @@ namespace Infrastructure.DataContract.Enum
         RetinoicAcidRetinoinTopical = 71,
         SodiumBenzoatePreparationForOralUse = 72,
         ExceptionPatient = 73,
-        OpioidesOralSolutionSuspensionLiquidMethadoneTypeB = 74
+        OpioidesOralSolutionSuspensionLiquidMethadoneTypeB = 74,
+
+        /// <summary>
+        /// Methadone
+        /// </summary>
+        Methadone = 75,
+
+        /// <summary>
+        /// Commercial admixture
+        /// </summary>
+        CommercialAdmixture = 76,
+
+        /// <summary>
+        /// Compound of a chemical or mineral intake
+        /// </summary>
+        CompoundChemicalOrMineralIntake = 77,
+
+        /// <summary>
+        /// Compound of hormones
+        /// </summary>
+        CompoundHormones = 78
     }
 }

@@ -20,6 +20,21 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Set to 255 so it stays apart from the implicit range, even if types are added before it.
         /// </summary>
-        Other = 255
+        Other = 255,
+
+        /// <summary>
+        /// Non-drug or label
+        /// </summary>
+        NonDrugOrLabel = 11,
+
+        /// <summary>
+        /// Non-sterile compound
+        /// </summary>
+        NonSterileCompound = 12,
+
+        /// <summary>
+        /// Non-sterile preparation
+        /// </summary>
+        NonSterilePreparation = 13
     }
 }

@@ -18,6 +18,14 @@ namespace Infrastructure.DataContract.Enum
         Controlled = 3,
         ReportableControlled = 4,
         Narcotic = 5,
-        ReportableNarcotic = 6
+        ReportableNarcotic = 6,
+
+        ExclusiveUse = 7,
+
+        Authorized = 8,
+
+        Restricted = 9,
+
+        NonMarked = 10,
     }
 }

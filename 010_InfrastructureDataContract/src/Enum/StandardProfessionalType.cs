@@ -66,6 +66,16 @@ namespace Infrastructure.DataContract.Enum
         OutsideAlbertaPractitionerAssistant = 50,
         PharmacistDiscontinuedPractice = 51,
         PodiatristDiscontinuedPractice = 52,
-        PractitionerAssistantDiscontinuedPractice = 53
+        PractitionerAssistantDiscontinuedPractice = 53,
+
+        Unspecified = 54,
+
+        Intern = 55,
+
+        InterneInFirstYear = 56,
+
+        Practicant = 57,
+
+        OtherOrInconsistentWithDomain = 58
     }
 }

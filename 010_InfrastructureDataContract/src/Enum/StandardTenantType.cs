@@ -11,6 +11,8 @@ namespace Infrastructure.DataContract.Enum
         Unknown = 0,
         Cdm = 1,
         Pharmacy = 2,
-        Banner = 3
+        Banner = 3,
+
+        HeadOffice = 4
     }
 }

@@ -86,6 +86,14 @@ namespace Infrastructure.DataContract.Enum
         PharmacyLinkPatientNetwork = 1111,
         ExternalProviderStatusNotifications = 1112,
         Fedex = 1113,
-        CanadaPost = 1114
+        CanadaPost = 1114,
+
+        Acadie = VeteransAffairs,
+
+        Restigouche = Nihb,
+
+        Maritimes = Rcmp,
+
+        RestigoucheNationalDefence = NationalDefence
     }
 }

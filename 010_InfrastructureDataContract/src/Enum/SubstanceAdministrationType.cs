@@ -19,6 +19,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Traditionnal: the prescription reasons.
         /// </summary>
-        Traditionnal = RxReasons
+        Traditionnal = RxReasons,
+
+        AutoSelectAuthorizationCode = 2
     }    
 }

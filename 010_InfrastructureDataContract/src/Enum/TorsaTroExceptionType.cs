@@ -7,6 +7,8 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         Exception,
         Timeout,
-        Fault
+        Fault,
+
+        ServerException
     }
 }

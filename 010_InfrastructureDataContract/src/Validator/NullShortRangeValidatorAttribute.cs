@@ -36,6 +36,22 @@ namespace Infrastructure.DataContract.Validator
 
         public bool CanBeNull { get; set; }
 
+        /// <summary>
+        /// The lower bound as a number; 0 when none is given.
+        /// </summary>
+        public short LowerBound
+        {
+            get { return Parse(MinimumString); }
+        }
+
+        /// <summary>
+        /// The upper bound as a number; 0 when none is given.
+        /// </summary>
+        public short UpperBound
+        {
+            get { return Parse(UpperBoundString); }
+        }
+
         protected override Microsoft.Practices.EnterpriseLibrary.Validation.Validator DoCreateValidator(Type targetType)
         {
             return new NullRangeValidator<short>(Parse(MinimumString), LowerBoundType, Parse(UpperBoundString), UpperBoundType, CanBeNull, null);

@@ -30,6 +30,40 @@ namespace Infrastructure.DataContract.Workflow
             _value = value;
         }
 
+        /// <summary>
+        /// The key as a Guid when its text is one (a local record), otherwise as its text (a
+        /// remote identifier, such as a DIS number).
+        /// </summary>
+        public object Key
+        {
+            get
+            {
+                Guid uniqueId;
+                if (_value != null && Guid.TryParse(_value, out uniqueId))
+                {
+                    return uniqueId;
+                }
+
+                return _value;
+            }
+        }
+
+        /// <summary>
+        /// True when the key names a local record by its unique id.
+        /// </summary>
+        public bool IsLocalIdentifier()
+        {
+            return Key is Guid;
+        }
+
+        /// <summary>
+        /// True when the key is a text that is not a unique id.
+        /// </summary>
+        public bool IsRemoteIdentifier()
+        {
+            return !string.IsNullOrEmpty(_value) && !IsLocalIdentifier();
+        }
+
         #region Conversions
 
         public static implicit operator KeyIdentifier(Guid uniqueId)
@@ -88,8 +122,21 @@ namespace Infrastructure.DataContract.Workflow
             return !(left == right);
         }
 
+        /// <summary>
+        /// A Guid or a string is compared with the key's text, as the key would be built from it.
+        /// </summary>
         public override bool Equals(object obj)
         {
+            if (obj is Guid)
+            {
+                return this == new KeyIdentifier((Guid)obj);
+            }
+
+            if (obj is string)
+            {
+                return this == new KeyIdentifier((string)obj);
+            }
+
             return this == obj as KeyIdentifier;
         }
 

@@ -338,6 +338,496 @@ namespace Infrastructure.DataContract.Workflow
         AddPersonSmoking = 703,
         AddPersonVaccine = 704,
         AddPersonCarePlan = 705,
-        DelegatedServices = 706
+        DelegatedServices = 706,
+
+        /// <summary>
+        /// Represents a workflow to synchronize a patient
+        /// </summary>
+        SyncPatient = 10,
+
+        /// <summary>
+        /// Represents a workflow to admit a patient
+        /// </summary>
+        AdmitPatient = 11,
+
+        /// <summary>
+        /// Represents a workflow to enter the admission data of a patient
+        /// </summary>
+        AdmitPatientData = 12,
+
+        /// <summary>
+        /// Represents a sub-workflow that retrieves a stash
+        /// </summary>
+        SubWorkflowRetrieveStash = 13,
+
+        /// <summary>
+        /// Represents the master workflow of a patient
+        /// </summary>
+        Patient = 14,
+
+        /// <summary>
+        /// Represents a workflow that asks for several patients of a group
+        /// </summary>
+        MultipleAsk = 15,
+
+        /// <summary>
+        /// Represents a workflow to create a professional note
+        /// </summary>
+        CreateProfessionalNote = 104,
+
+        /// <summary>
+        /// Represents a workflow to create a prescription without a patient
+        /// </summary>
+        CreatePrescriptionNoPatient = 170,
+
+        /// <summary>
+        /// Represents a workflow to refill a prescription without a patient
+        /// </summary>
+        RefillPrescriptionNoPatient = 171,
+
+        /// <summary>
+        /// Represents a workflow to take ownership of a prescription
+        /// </summary>
+        OwnPrescription = 172,
+
+        /// <summary>
+        /// Represents a workflow to shelve or unshelve a prescription
+        /// </summary>
+        ShelveUnshelvePrescription = 173,
+
+        /// <summary>
+        /// Represents a workflow to fulfil a prescription
+        /// </summary>
+        FulfilPrescription = 174,
+
+        /// <summary>
+        /// Represents a workflow to search prescriptions directly
+        /// </summary>
+        DirectPrescriptionSearch = 175,
+
+        /// <summary>
+        /// Represents a workflow to verify a prescription
+        /// </summary>
+        VerifyPrescription = 176,
+
+        /// <summary>
+        /// Represents a workflow that creates the master and slave workflows after an IEC
+        /// </summary>
+        CreateMasterSlaveAfterIEC = 177,
+
+        /// <summary>
+        /// Represents the master workflow of a user
+        /// </summary>
+        User = 304,
+
+        /// <summary>
+        /// Represents a workflow to print a label
+        /// </summary>
+        PrintLabel = 604,
+
+        /// <summary>
+        /// Represents a workflow to print a medication
+        /// </summary>
+        MedicationPrint = 605,
+
+        /// <summary>
+        /// Represents a pharmacy production workflow
+        /// </summary>
+        PharmacyWorkflow = 900,
+
+        /// <summary>
+        /// Represents a verification workflow
+        /// </summary>
+        VerificationWorkflow = 901,
+
+        /// <summary>
+        /// Represents a workflow to print the label of an order
+        /// </summary>
+        PrintOrderLabelWorkflow = 902,
+
+        /// <summary>
+        /// Represents a map workflow
+        /// </summary>
+        MapWorkflow = 903,
+
+        /// <summary>
+        /// Represents the summary workflow of a pharmacy
+        /// </summary>
+        PharmacySummary = 904,
+
+        /// <summary>
+        /// Represents the daily summary workflow of a pharmacy
+        /// </summary>
+        PharmacyDailySummary = 905,
+
+        /// <summary>
+        /// Represents a scheduled system task
+        /// </summary>
+        ScheduledSystemTask = 906,
+
+        /// <summary>
+        /// Represents an update workflow
+        /// </summary>
+        Update = 907,
+
+        /// <summary>
+        /// Represents a slave workflow
+        /// </summary>
+        SlaveWorkflow = 908,
+
+        /// <summary>
+        /// Represents a batch workflow
+        /// </summary>
+        Batch = 909,
+
+        /// <summary>
+        /// Represents the workflow of a customer
+        /// </summary>
+        Customer = 910,
+
+        /// <summary>
+        /// Represents the workflow of an item
+        /// </summary>
+        Item = 911,
+
+        /// <summary>
+        /// Represents the workflow of a tray
+        /// </summary>
+        Tray = 912,
+
+        /// <summary>
+        /// Represents the workflow of an order
+        /// </summary>
+        Order = 913,
+
+        /// <summary>
+        /// Represents the workflow of a prescription
+        /// </summary>
+        Prescription = 914,
+
+        /// <summary>
+        /// Represents the workflow of an academic course
+        /// </summary>
+        AcademicCourse = 915,
+
+        /// <summary>
+        /// Represents the workflow of a supply request
+        /// </summary>
+        SupplyRequest = 916,
+
+        /// <summary>
+        /// Represents the workflow of a customer order
+        /// </summary>
+        CustomerOrder = 917,
+
+        /// <summary>
+        /// Represents the workflow of a supplier order
+        /// </summary>
+        SupplierOrder = 918,
+
+        /// <summary>
+        /// Represents the workflow of a customer invoice
+        /// </summary>
+        CustomerInvoice = 919,
+
+        /// <summary>
+        /// Represents the workflow of a supplier invoice
+        /// </summary>
+        SupplierInvoice = 920,
+
+        /// <summary>
+        /// Represents the workflow of an asset
+        /// </summary>
+        Asset = 921,
+
+        /// <summary>
+        /// Represents the workflow of a database task
+        /// </summary>
+        DBTask = 922,
+
+        /// <summary>
+        /// Represents a workflow to consult a clinic department
+        /// </summary>
+        ConsultationClinicDepartment = 923,
+
+        /// <summary>
+        /// Represents a workflow to consult a hospital
+        /// </summary>
+        ConsultationHospital = 924,
+
+        /// <summary>
+        /// Represents the workflow of a request form
+        /// </summary>
+        RequestForm = 925,
+
+        /// <summary>
+        /// Represents a workflow to annotate a take
+        /// </summary>
+        AnnotateTake = 926,
+
+        /// <summary>
+        /// Represents a workflow to annotate a release
+        /// </summary>
+        AnnotateRelease = 927,
+
+        /// <summary>
+        /// Represents a nursing administration workflow
+        /// </summary>
+        NursingAdministration = 928,
+
+        /// <summary>
+        /// Represents a workflow to edit a nursing waste
+        /// </summary>
+        NursingWasteEdit = 929,
+
+        /// <summary>
+        /// The requested action of a workflow context that has no workflow item
+        /// </summary>
+        NeverHappen = 999,
+
+        /// <summary>
+        /// No workflow type (same as Unknown)
+        /// </summary>
+        None = Unknown,
+
+        /// <summary>
+        /// No workflow type (same as Unknown)
+        /// </summary>
+        Undefined = Unknown,
+
+        /// <summary>
+        /// Same as Printing
+        /// </summary>
+        PrintingPatientLabel = Printing,
+
+        /// <summary>
+        /// Same as PrintingWithoutConsultation
+        /// </summary>
+        PrintingPatientLabelWithoutConsultation = PrintingWithoutConsultation,
+
+        /// <summary>
+        /// Same as BatchPrinting
+        /// </summary>
+        BatchPrintingPatientLabels = BatchPrinting,
+
+        /// <summary>
+        /// Same as UserConnect
+        /// </summary>
+        ConnectUser = UserConnect,
+
+        /// <summary>
+        /// Same as UserDisconnect
+        /// </summary>
+        DisconnectUser = UserDisconnect,
+
+        /// <summary>
+        /// Same as PatientSearchDis
+        /// </summary>
+        DisPatientSearch = PatientSearchDis,
+
+        /// <summary>
+        /// Same as TorsaTroSubscribePatient
+        /// </summary>
+        SubscribePatient = TorsaTroSubscribePatient,
+
+        /// <summary>
+        /// Same as TorsaTroSubscribePatient
+        /// </summary>
+        SubscribePatientWorkflow = TorsaTroSubscribePatient,
+
+        /// <summary>
+        /// Same as TorsaTroUnsubscribePatient
+        /// </summary>
+        UnsubscribePatient = TorsaTroUnsubscribePatient,
+
+        /// <summary>
+        /// Same as TorsaTroUnsubscribePatient
+        /// </summary>
+        UnsubscribePatientWorkflow = TorsaTroUnsubscribePatient,
+
+        /// <summary>
+        /// Same as TorsaTroCreateElectronicRefillAuthorization
+        /// </summary>
+        CreateElectronicRefillAuthorization = TorsaTroCreateElectronicRefillAuthorization,
+
+        /// <summary>
+        /// Same as PatientPortalProcessRequest
+        /// </summary>
+        PatientPortalProcessRequestWorkflow = PatientPortalProcessRequest,
+
+        /// <summary>
+        /// Same as CreatePrescription
+        /// </summary>
+        PrescriptionCreation = CreatePrescription,
+
+        /// <summary>
+        /// Same as BatchRefill
+        /// </summary>
+        BatchRefillPrescription = BatchRefill,
+
+        /// <summary>
+        /// Same as BatchDeleteService
+        /// </summary>
+        BatchDeletePrescriptionService = BatchDeleteService,
+
+        /// <summary>
+        /// Same as DeleteTransferPrescription
+        /// </summary>
+        DeletePrescriptionTransfer = DeleteTransferPrescription,
+
+        /// <summary>
+        /// Same as UpdateMultiplePrescriptionService
+        /// </summary>
+        UpdateMultiplePrescription = UpdateMultiplePrescriptionService,
+
+        /// <summary>
+        /// Same as BatchPreAuthorizedRefills
+        /// </summary>
+        BatchPreAuthorizedRefillsWorkflow = BatchPreAuthorizedRefills,
+
+        /// <summary>
+        /// Same as ManageBalanceOwing
+        /// </summary>
+        ManageBalanceOwingWorkflow = ManageBalanceOwing,
+
+        /// <summary>
+        /// Same as ManageBalanceOwing
+        /// </summary>
+        BalanceOwning = ManageBalanceOwing,
+
+        /// <summary>
+        /// Same as SendToPackagingDispenser
+        /// </summary>
+        SendToPacmed = SendToPackagingDispenser,
+
+        /// <summary>
+        /// Same as BatchSendToDispenser
+        /// </summary>
+        BatchSendToDispenserPrescription = BatchSendToDispenser,
+
+        /// <summary>
+        /// Same as SendToDispenser
+        /// </summary>
+        SendToDispenserWorkflow = SendToDispenser,
+
+        /// <summary>
+        /// Same as Faxing
+        /// </summary>
+        FaxingWorkflow = Faxing,
+
+        /// <summary>
+        /// Same as GroupBatchTransaction
+        /// </summary>
+        GroupBatchTransactionWorkflow = GroupBatchTransaction,
+
+        /// <summary>
+        /// Same as ConsultTransactionGroup
+        /// </summary>
+        ConsultationTransactionGroup = ConsultTransactionGroup,
+
+        /// <summary>
+        /// Same as ConsultPatientGroup
+        /// </summary>
+        ConsultGroup = ConsultPatientGroup,
+
+        /// <summary>
+        /// Same as ConsultPatientGroup
+        /// </summary>
+        ConsultPatient_GroupedTransaction = ConsultPatientGroup,
+
+        /// <summary>
+        /// Same as ManageDashboardTile
+        /// </summary>
+        ManageDashboardTileWorkflow = ManageDashboardTile,
+
+        /// <summary>
+        /// Represents the master container of a batch
+        /// </summary>
+        BatchMasterContainer = 930,
+
+        /// <summary>
+        /// Represents a batch workflow that assigns user tasks
+        /// </summary>
+        BatchAssignUserTask = 931,
+
+        /// <summary>
+        /// Represents a batch workflow that deletes user tasks
+        /// </summary>
+        BatchDeleteUserTask = 932,
+
+        /// <summary>
+        /// Same as Unknown
+        /// </summary>
+        NotSet = Unknown,
+
+        /// <summary>
+        /// Same as PatientSearchDis
+        /// </summary>
+        SearchPatient = PatientSearchDis,
+
+        /// <summary>
+        /// Same as Transaction
+        /// </summary>
+        DISTransaction = Transaction,
+
+        /// <summary>
+        /// Same as Printing
+        /// </summary>
+        PrintingService = Printing,
+
+        /// <summary>
+        /// Same as BatchSendNotification
+        /// </summary>
+        SendNotification = BatchSendNotification,
+
+        /// <summary>
+        /// Same as UpdateMultiplePrescriptionService
+        /// </summary>
+        UpdateMultiple = UpdateMultiplePrescriptionService,
+
+        /// <summary>
+        /// Same as BatchRefill
+        /// </summary>
+        BatchPrescriptionRefillPrescriptionService = BatchRefill,
+
+        /// <summary>
+        /// Same as ConsultPatientGroup
+        /// </summary>
+        ConsultationPatientGroup = ConsultPatientGroup,
+
+        /// <summary>
+        /// Same as AbortPrescription
+        /// </summary>
+        DisAbortPrescription = AbortPrescription,
+
+        /// <summary>
+        /// Same as Faxing
+        /// </summary>
+        FaxWorkflow = Faxing,
+
+        /// <summary>
+        /// Same as TransferOutPrescription
+        /// </summary>
+        PrescriptionServiceTransferOut = TransferOutPrescription,
+
+        /// <summary>
+        /// Same as RefillPrescription
+        /// </summary>
+        RefillPrescriptionService = RefillPrescription,
+
+        /// <summary>
+        /// Same as UserConnect
+        /// </summary>
+        UserConnectService = UserConnect,
+
+        /// <summary>
+        /// Same as UserDisconnect
+        /// </summary>
+        UserDisconnectService = UserDisconnect,
+
+        /// <summary>
+        /// Same as UserPreference
+        /// </summary>
+        UserPreferenceService = UserPreference
     }
 }

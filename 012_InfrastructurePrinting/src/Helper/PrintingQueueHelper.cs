@@ -141,7 +141,7 @@ namespace Infrastructure.Printing.Helper
                     fileInfos.Add(GetFileInfo(
                         (string.IsNullOrWhiteSpace(canvas.DocumentName)
                             ? printingQueue.TemplateType.ToString()
-                            : canvas.DocumentName) + ".pdf", FileType.Pdf, canvas.PdfBinaryContent));
+                            : canvas.DocumentName) + ".pdf", FileType.Document, canvas.PdfBinaryContent));
                 }
 
                 // Rich document 인 경우
@@ -150,7 +150,7 @@ namespace Infrastructure.Printing.Helper
                     fileInfos.Add(GetFileInfo(
                         (string.IsNullOrWhiteSpace(canvas.DocumentName)
                             ? printingQueue.TemplateType.ToString()
-                            : canvas.DocumentName) + ".pdf", FileType.Pdf,
+                            : canvas.DocumentName) + ".pdf", FileType.Document,
                         RichImageDocument.PngToPdf(canvas.CanvasList.ConvertAll(c => CanvasToPng.SaveCanvasToStreamAsImage(c, canvas.IsLandscape)))));
                 }
             }

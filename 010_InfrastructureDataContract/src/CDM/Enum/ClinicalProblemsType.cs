@@ -47,6 +47,30 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// Adverse Reaction
         /// </summary>
-        AdverseReaction = 7
+        AdverseReaction = 7,
+
+        Diagnosis = 8,
+
+        Habit = 9,
+
+        Hypersensitivity = 10,
+
+        Intolerance = 11,
+
+        LabTest = 12,
+
+        NoKnownProblems = 13,
+
+        Pregnancy = 14,
+
+        Product = 15,
+
+        Class = 16,
+
+        Reaction = 17,
+
+        RefutedNoKnown = 18,
+
+        ToxicReaction = 19,
     }
 }

@@ -58,6 +58,14 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// Kirby Lester device
         /// </summary>
         KirbyLesterKLSR = 10,
-        None = 0
+        None = 0,
+
+        Apex = 11,
+
+        Max = 12,
+
+        Helix = 13,
+
+        Quadra = 14
     }
 }

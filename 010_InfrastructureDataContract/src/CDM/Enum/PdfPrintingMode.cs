@@ -22,7 +22,12 @@ namespace Infrastructure.DataContract.CDM.Enum
          /// <summary>
         /// Use the Telerik library. Support HTML images that uses alpha channel in png files.
         /// </summary>
-        Telerik
+        Telerik,
+
+        /// <summary>
+        /// No printing mode was read from a device.
+        /// </summary>
+        None
 
     }
 }

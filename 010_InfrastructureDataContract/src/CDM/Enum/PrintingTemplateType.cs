@@ -365,6 +365,46 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// None is 999 rather than 0, because 0 is already Label. A default-initialized value of
         /// this type therefore means Label, not None.
         /// </summary>
-        None = 999
+        None = 999,
+
+        /// <summary>
+        /// Small label template
+        /// </summary>
+        SmallLabelTemplate = 91,
+
+        /// <summary>
+        /// Flat label template
+        /// </summary>
+        FlatLabelTemplate = 92,
+
+        /// <summary>
+        /// Classic label template
+        /// </summary>
+        ClassicLabelTemplate = 93,
+
+        /// <summary>
+        /// Standard label template
+        /// </summary>
+        StandardLabelTemplate = 94,
+
+        /// <summary>
+        /// Advanced label template
+        /// </summary>
+        AdvancedLabelTemplate = 95,
+
+        /// <summary>
+        /// Tube label template
+        /// </summary>
+        TubeLabelTemplate = 96,
+
+        /// <summary>
+        /// Infusion label template
+        /// </summary>
+        InfusionLabelTemplate = 97,
+
+        /// <summary>
+        /// Multipage fax, laid out in landscape
+        /// </summary>
+        FaxMultipage = 98
     }
 }

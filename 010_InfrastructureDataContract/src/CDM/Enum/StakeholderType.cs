@@ -56,5 +56,30 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// </summary>
         DelegationContentContainerValidation,
 
+        /// <summary>
+        /// A technician verification Stakeholder
+        /// </summary>
+        TechnicianVerification,
+
+        /// <summary>
+        /// A dispenser Stakeholder
+        /// </summary>
+        Dispenser,
+
+        /// <summary>
+        /// A physician Stakeholder
+        /// </summary>
+        Physician,
+
+        /// <summary>
+        /// A pharmacist Stakeholder
+        /// </summary>
+        Pharmacist,
+
+        /// <summary>
+        /// A final validation Stakeholder
+        /// </summary>
+        Final
+
     }
 }

@@ -273,5 +273,10 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
 
         UpdatePatientInfoRequest = 1352,
         ManageARAccountRequest = 1353,
+
+        /// <summary>
+        /// A document to print (same as Print).
+        /// </summary>
+        PrintDocument = Print
     }
 }

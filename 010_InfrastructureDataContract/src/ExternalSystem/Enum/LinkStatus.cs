@@ -18,5 +18,13 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         Blocked = 3,
         AdtInReview = 4,
         Failed = 5,
+
+        InReview = 6,
+
+        RegistrationApproved = 7,
+
+        AccountDeclinedByUser = 8,
+
+        AssociationCompleted = 9
     }
 }

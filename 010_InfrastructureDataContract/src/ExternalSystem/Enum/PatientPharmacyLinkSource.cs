@@ -12,5 +12,7 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         UserAccountToken = 4,
         DeferredPairingCode = 5,
         EmailPairingCode = 6,
+
+        PairingCodeFromDependentInvite = 7
     }
 }

@@ -12,5 +12,9 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         SharedBy = 4,
         SharedTo = 5,
         DeferredPairingCode = 6,
+
+        SharedExternalPatient = SharedBy,
+
+        SharingToExternalPatient = SharedTo
     }
 }

@@ -16,5 +16,7 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         AuthenticationError = 8,
         MessageCanceled = 9,
         ErrorReceived = 10,
+        Processing = 11,
+        Queued = MessageQueued
     }
 }

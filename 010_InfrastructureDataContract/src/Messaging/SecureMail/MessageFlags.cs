@@ -39,5 +39,7 @@ namespace Infrastructure.DataContract.Messaging.SecureMail
         /// Session supports user defined flags.
         /// </summary>
         UserDefined = 1 << 6,
+
+        HasAttachment = 1 << 7
     }
 }

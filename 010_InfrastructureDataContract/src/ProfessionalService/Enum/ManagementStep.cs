@@ -6,6 +6,11 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum  {
     public enum ManagementStep  {
         InitialMeeting = 0,
         FollowUpMeeting,
-        StopSupport
+        StopSupport,
+        StepOther,
+        /// <summary>
+        /// Step 0 is the initial meeting.
+        /// </summary>
+        Step0 = InitialMeeting
     }
 }

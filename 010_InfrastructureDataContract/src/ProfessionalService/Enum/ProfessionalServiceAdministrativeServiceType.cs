@@ -20,5 +20,6 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         PharmaceuticalAssessmentOTC = 99913, 
         WaiverFeeForLateRegistration = 99914, 
         PatientSupportProgram = 99915,
+        ReceiveClaimIdFromThirdParty = 99916
     }
 }

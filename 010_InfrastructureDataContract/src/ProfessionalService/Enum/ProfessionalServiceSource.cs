@@ -13,6 +13,20 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         /// </summary>
         RxConsultAction,
 
-        AdministrativeService
+        AdministrativeService,
+
+        Manual,
+
+        Iphone,
+
+        Marketplace,
+
+        SendMeds,
+
+        Unknown,
+
+        Eco,
+
+        Historic
     }
 }

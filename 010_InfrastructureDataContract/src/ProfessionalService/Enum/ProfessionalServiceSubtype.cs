@@ -307,6 +307,64 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         MedicationReviewHomeCare = 1507,
         NurseComplex24 = 1508,
         NurseComplex365AnyshiftIncludeSaturdaysAndSundays = 1509,
-        ReviewWithActiveInterventionPractice = 1510
+        ReviewWithActiveInterventionPractice = 1510,
+
+        DrugTherapyProblem = 1600,
+
+        RenewalySynchronized = 1601,
+
+        DrugInterferenceScreeningAndIdentification = 1602,
+
+        AppropriatenessOfDrugUseAssessmentAndOptimization = 1603,
+
+        PatientMedicationRecordOrMedicationProfile = 1604,
+
+        BreastOrBottleFeedingCounseling = 1605,
+
+        PediatricDoseCalculationOrAdequacyAssessment = 1606,
+
+        CompleteMedicationReviewPriorToDischarge = 1607,
+
+        ReconciliationOfInformationAtTransitionsOfCare = 1608,
+
+        MedicationReconciliationDischargeToCommunityPharmacist = 1609,
+
+        AssessmentOfAlcoholInTeratogenicMedicationInitiatives = 1610,
+
+        NaloxoneOverdoseIntervention = 1611,
+
+        AnnualFollowUpOfAPersonalMedicationSheetCa = 1612,
+
+        CompletionOfAPersonalMedicationSheetQc = 1613,
+
+        DrugAdministrationBundledRenewWithPlanification = 1614,
+
+        DrugUtilizationReviewRefused = 1615,
+
+        FirstAdministrationOfSubcutaneousTeriparatide = 1616,
+
+        FollowUpOfDiabetesMedication = 1617,
+
+        ModificationOfDrugTherapyOralSynchronizedPharmacyAction = 1618,
+
+        NL01 = 1619,
+
+        NL33_HealthPromotionAndDiseasePrevention = 1620,
+
+        OPRX01 = 1621,
+
+        OPRX02 = 1622,
+
+        OtherProfessionalService = 1623,
+
+        RemoteImpactFollowUpReportPreparation = 1624,
+
+        RenewPrescription = 1625,
+
+        RevisionOfAPersonalMedicationSheetHomeCare = 1626,
+
+        RevisionOfAPersonalMedicationSheetLtc = 1627,
+
+        RevisionOfDiabetesMedication = 1628
     }
 }

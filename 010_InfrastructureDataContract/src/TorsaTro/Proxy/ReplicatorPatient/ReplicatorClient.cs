@@ -141,6 +141,12 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPatient {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Other = 999,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PolicyholderPhone = 11,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Fax = 12,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PrescriberPhone = 13
     }
     
     /// <summary>

@@ -195,6 +195,30 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         NotTaxableProduct = 12,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NewPrescriptionStat = 13,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RefillPrescriptionStat = 14,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FilledPrescriptionStat = 15,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NewPrescriptionWait = 16,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RefillPrescriptionWait = 17,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FilledPrescriptionWait = 18,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MedicationValidWithoutQuantity = 19,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MedicationFinalWithoutQuantity = 20,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Transfer = 21,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TransferFinal = 22,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TransferPartiel = 23,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NonTransferable = 24
     }
     
     /// <summary>
@@ -218,6 +242,14 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Monthly = 4,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FixedDay = 5,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DayOfMonth = 6,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Month = 7,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Week = 8
     }
     
     /// <summary>
@@ -307,6 +339,12 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Chinese = 6,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Portuguese = 7,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        German = 8,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Arabic = 9
     }
     
     /// <summary>
@@ -339,6 +377,14 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.ReplicatorPrescription {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         TargetSubstances = 7,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ExclusiveUtilization = 8,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Authorized = 9,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Restrictet = 10,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoMarked = 11
     }
     
     /// <summary>
