@@ -1,5 +1,6 @@
 using CommonServiceLocator;
 using Unity;
+using Unity.ServiceLocation;
 
 namespace Infrastructure.Server
 {    

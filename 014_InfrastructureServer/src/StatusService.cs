@@ -10,15 +10,8 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.Server.Facades;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Infrastructure.Server.Common;
-using Infrastructure.DataContract.DataSystem;
-using Infrastructure.DataContract.Lookup;
-using Infrastructure.Server.Interface.DataSystemRepository;
-using Infrastructure.Server.Interface.IntegrationEvent;
-using Infrastructure.Server.Interface.NoSqlRepository;
 using Infrastructure.Server.Interface.Repository;
-using Infrastructure.Server.Interface.Repository.Lookup;
 
-using Infrastructure.Server.Models;
 using Unity;
 using Unity.Resolution;
 using System.Runtime.Serialization;

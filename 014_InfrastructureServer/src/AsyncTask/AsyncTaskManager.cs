@@ -1,7 +1,6 @@
 using System;
 using Infrastructure.Common;
 using Infrastructure.Common.Context;
-using Infrastructure.Common.Task;
 using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;

@@ -86,7 +86,7 @@ namespace Infrastructure.Server.BackGroundThread
             {
                 int processors;
 
-                if (group == ThreadAffinityGroup.Batch)
+                if (group == ThreadAffinityGroup.BatchAffinity)
                 {
                     processors = _configurationLoder.Get<int>(ConfigurationProperty.SyncContextNumberOfProcessorBatch);
                     processors = processors == 0 ? (int) (ProcessorCount * 0.25) : processors;
@@ -107,7 +107,7 @@ namespace Infrastructure.Server.BackGroundThread
                     processors = 1;
                 }
 
-                return (int) ProcessorAffinity.GetAffinity(group != ThreadAffinityGroup.Batch, processors, ProcessorCount);
+                return (int) ProcessorAffinity.GetAffinity(group != ThreadAffinityGroup.BatchAffinity, processors, ProcessorCount);
             }
 
             return -1;

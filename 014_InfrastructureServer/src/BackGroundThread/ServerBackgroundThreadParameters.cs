@@ -7,14 +7,14 @@ namespace Infrastructure.Server.BackGroundThread
     public class ServerBackgroundThreadParameters : BackgroundThreadParameters
     {
         public ServerBackgroundThreadParameters(ThreadStart backgroundThreadStart, int millisecondToWait, ThreadPriority priority = ThreadPriority.Normal,
-            ThreadAffinityGroup threadAffinity = ThreadAffinityGroup.Responsive)
+            ThreadAffinityGroup threadAffinity = ThreadAffinityGroup.InteractiveAffinity)
             : base(backgroundThreadStart, millisecondToWait, priority)
         {
             ThreadAffinityGroup = threadAffinity;
         }
 
         public ServerBackgroundThreadParameters(ParameterizedThreadStart backgroundThreadStart, int millisecondToWait,
-            ThreadPriority priority = ThreadPriority.Normal, ThreadAffinityGroup threadAffinity = ThreadAffinityGroup.Responsive) : base(backgroundThreadStart, millisecondToWait, priority)
+            ThreadPriority priority = ThreadPriority.Normal, ThreadAffinityGroup threadAffinity = ThreadAffinityGroup.InteractiveAffinity) : base(backgroundThreadStart, millisecondToWait, priority)
         {
             ThreadAffinityGroup = threadAffinity;
         }

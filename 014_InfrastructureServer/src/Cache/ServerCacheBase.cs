@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using System.Linq;
 using Infrastructure.Cache;
 using Infrastructure.DataContract.Enum;
@@ -80,8 +81,8 @@ namespace Infrastructure.Server.Cache
         private void InternalRemoveWorkflowServer(string workflowServerEndpoint)
         {
             var key = GetKey(workflowServerEndpoint);
-            _cache.RemoveKeyListValues(ServerActiveHostList, key);
-            _cache.RemoveKeyListValues(ServerHostList, key);
+            _cache.RemoveKeyListValues(ServerActiveHostList, new[] { key });
+            _cache.RemoveKeyListValues(ServerHostList, new[] { key });
             _cache.DeleteKeyValue(key);
         }
 
@@ -104,7 +105,7 @@ namespace Infrastructure.Server.Cache
                     break;
 
                 case ServerStatus.Inactive:
-                    _cache.RemoveKeyListValues(ServerActiveHostList, key);
+                    _cache.RemoveKeyListValues(ServerActiveHostList, new[] { key });
                     break;
             }
         }
@@ -158,7 +159,7 @@ namespace Infrastructure.Server.Cache
             var list = _cache.GetKeyListValues(listName);
             if (list == null || list.ToList().IndexOf(itemValue) < 0)
             {
-                _cache.AddKeyListValues(listName, new string[] { itemValue });
+                _cache.AddKeyListValues(listName, new string[] { itemValue }, null);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace Infrastructure.Server.Common
                     IsolationLevel = IsolationLevel.ReadCommitted,
                     Timeout = TransactionManager.DefaultTimeout
                 };
-                _scope = new TransactionScope(option, options, TransactionScopeAsyncFlowOption.Enabled);
+                _scope = new TransactionScope(option, options);
             }
 
             public void Complete()

@@ -56,7 +56,7 @@ namespace Infrastructure.Server.Components
                 ResponsiblalnoTrocist = Guid.Empty;
                 ResponsibleUserUniqueId = Guid.Empty;
                 ResponsibleUserFullName = String.Empty;
-                Province = EnumCanadaProvince.QC;
+                Province = EnumCanadaProvince.Quebec;
                 TenantUniqueId = Guid.Empty;
                 TenantId = 0;
                 TenantName = String.Empty;

@@ -354,7 +354,7 @@ namespace Infrastructure.Server.Context
         /// </summary>
         public static void ClearApplicationReadOnlyMode()
         {
-            _applicationReadOnlyMode = ApplicationReadOnlyMode.NotSpecified;
+            _applicationReadOnlyMode = ApplicationReadOnlyMode.Off;
         }
 
         #endregion

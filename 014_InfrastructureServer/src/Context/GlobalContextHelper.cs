@@ -1,7 +1,6 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Context;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
 using System;

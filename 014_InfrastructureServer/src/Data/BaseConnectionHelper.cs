@@ -66,13 +66,13 @@ namespace Infrastructure.Server.Data
         {
             get
             {
-                return GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyUseCache || GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyInMemoryDatabase ?
+                return GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ApplicationIntentReadOnly || GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyServer ?
                     _entityFrameworkConnectionStringReadOnly :
                     _entityFrameworkConnectionStringReadWrite;
             }
             set 
             {
-                if (GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyUseCache || GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyInMemoryDatabase)
+                if (GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ApplicationIntentReadOnly || GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyServer)
                 {
                     _entityFrameworkConnectionStringReadOnly = value;
                 }
@@ -98,7 +98,7 @@ namespace Infrastructure.Server.Data
                     {
                         if (connectionString == null)
                         {
-                            connectionString = LoadSqlConnectionString(GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyInMemoryDatabase);
+                            connectionString = LoadSqlConnectionString(GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyServer);
                         }
 
                         SqlConnectionStringBuilder sqlConnection = new SqlConnectionStringBuilder(connectionString);
@@ -108,7 +108,7 @@ namespace Infrastructure.Server.Data
                         {
                             sqlConnection.Password = StrongPasswordEncrypter.Decrypt(EncryptedPassword);
                         }
-                        sqlConnection.ApplicationIntent = GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ReadOnlyUseCache ? ApplicationIntent.ReadOnly : ApplicationIntent.ReadWrite;
+                        sqlConnection.ApplicationIntent = GlobalContext.ApplicationReadOnlyMode == ApplicationReadOnlyMode.ApplicationIntentReadOnly ? ApplicationIntent.ReadOnly : ApplicationIntent.ReadWrite;
 
                         EntityConnectionStringBuilder entityConnectionString = new EntityConnectionStringBuilder
                                    {

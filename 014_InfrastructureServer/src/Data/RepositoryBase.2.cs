@@ -12,7 +12,6 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.Server.Common.Interfaces;
 using Infrastructure.Server.Data.Interface;
 using Infrastructure.Server.DataHelpers;
-using ICloneable = Infrastructure.Common.Interfaces.ICloneable;
 
 namespace Infrastructure.Server.Data
 {
@@ -177,6 +176,25 @@ namespace Infrastructure.Server.Data
             // and not only those Entity Framework detected.
             context.ObjectStateManager
                 .ChangeObjectState(destination, state);
+        }
+
+        /// <summary>
+        /// Refuses the update when the stored row was modified after the data contract was read.
+        /// Nothing is checked when no row is stored or either side carries no modification date.
+        /// </summary>
+        protected virtual void CheckConcurrentModification(TEntity entityFromDatabase, TDataContract dataContract)
+        {
+            var storedEntity = entityFromDatabase as ICreationModificationFieldsEntity;
+            var cdmDataContract = dataContract as Infrastructure.DataContract.CDM.CdmDataContractBase;
+            if (storedEntity == null || cdmDataContract == null || !storedEntity.ModificationDate.HasValue)
+            {
+                return;
+            }
+
+            if (!cdmDataContract.ModificationDate.HasValue || storedEntity.ModificationDate.Value > cdmDataContract.ModificationDate.Value)
+            {
+                throw new Infrastructure.Common.Exception.ValidationJalsavanException(string.Format(CultureInfo.CurrentCulture, Resources.Global.ConcurrentModification, typeof(TDataContract).Name));
+            }
         }
 
         public virtual DataContractBase Update(TDataContract dataContract)

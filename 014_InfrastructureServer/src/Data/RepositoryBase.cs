@@ -15,11 +15,10 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Infrastructure.Common.Exception;
-using Infrastructure.Common.Helpers.LanguageHelper;
+using static Infrastructure.Common.Helpers.LanguageHelper;
 using Infrastructure.DataContract.Common;
 using Infrastructure.Server.DataHelpers;
 using Infrastructure.Server.Enums;
-using Infrastructure.Server.Help.Tools;
 using Infrastructure.Server.Resources;
 using Microsoft.Practices.ObjectBuilder2;
 

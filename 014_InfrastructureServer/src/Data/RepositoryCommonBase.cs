@@ -5,7 +5,6 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.Server.Data.Interface;
 using Infrastructure.Server.DataHelpers;
-using Infrastructure.Server.Help.Tools;
 using Infrastructure.Server.Resources;
 using System;
 using System.Data.Entity.Core.Objects;

@@ -2,7 +2,7 @@
 
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Infrastructure.Common.Helpers.LanguageHelper;
+using static Infrastructure.Common.Helpers.LanguageHelper;
 
 #endregion
 

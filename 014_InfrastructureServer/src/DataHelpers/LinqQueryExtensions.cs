@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using Infrastructure.Common.Interfaces;
 
 namespace Infrastructure.Server.DataHelpers
 {
@@ -16,6 +18,22 @@ namespace Infrastructure.Server.DataHelpers
             }
 
             return originalQuery;
+        }
+
+        /// <summary>
+        /// Keeps the rows whose Id is the given one.
+        /// </summary>
+        public static IQueryable<T> FilterById<T>(this IQueryable<T> query, long id) where T : class, IIdentifierBaseEntity
+        {
+            return query.Where(e => e.Id == id);
+        }
+
+        /// <summary>
+        /// Keeps the rows whose UniqueId is the given one.
+        /// </summary>
+        public static IQueryable<T> FilterByUniqueId<T>(this IQueryable<T> query, Guid uniqueId) where T : class, IIdentifierBaseEntity
+        {
+            return query.Where(e => e.UniqueId == uniqueId);
         }
     }
 }

@@ -3,6 +3,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.Server.Configuration;
 using System;
 using System.Configuration;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using System.Runtime.Caching;
 
 namespace Infrastructure.Server.DataHelpers

@@ -154,22 +154,22 @@ namespace Infrastructure.Server.Facades
 
         public Infrastructure.DataContract.Error.ValidationJalsavanError ValidateCreate<T>(T objToValidate)
         {
-            return GetValidationJalsavanError(ValidateDataContractRules(objToValidate, true), f => f.ValidateCreateComponentRules(objToValidate));
+            return GetValidationJalsavanError<T>(ValidateDataContractRules(objToValidate, true), f => f.ValidateCreateComponentRules(objToValidate));
         }
 
         public Infrastructure.DataContract.Error.ValidationJalsavanError ValidateRead<T>(T objToValidate)
         {
-            return GetValidationJalsavanError(ValidateDataContractRules(objToValidate), f => f.ValidateReadComponentRules(objToValidate));
+            return GetValidationJalsavanError<T>(ValidateDataContractRules(objToValidate), f => f.ValidateReadComponentRules(objToValidate));
         }
 
         public Infrastructure.DataContract.Error.ValidationJalsavanError ValidateUpdate<T>(T objToValidate)
         {
-            return GetValidationJalsavanError(ValidateDataContractRules(objToValidate), f => f.ValidateUpdateComponentRules(objToValidate));
+            return GetValidationJalsavanError<T>(ValidateDataContractRules(objToValidate), f => f.ValidateUpdateComponentRules(objToValidate));
         }
 
         public Infrastructure.DataContract.Error.ValidationJalsavanError ValidateDelete<T>(T objToValidate)
         {
-            return GetValidationJalsavanError(ValidateDataContractRules(objToValidate), f => f.ValidateDeleteComponentRules(objToValidate));
+            return GetValidationJalsavanError<T>(ValidateDataContractRules(objToValidate), f => f.ValidateDeleteComponentRules(objToValidate));
         }
 
         private Infrastructure.DataContract.Error.ValidationJalsavanError GetValidationJalsavanError<T>(ValidationResults validationResults, 

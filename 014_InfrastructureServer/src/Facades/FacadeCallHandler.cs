@@ -81,7 +81,7 @@ namespace Infrastructure.Server.Facades
 					if (enablePerformanceLog)
 					{
 						stopwatch.Start();
-						perfIndex = PerformanceLog.Write(string.Format("Begin\t{0}.{1}", input.MethodBase.DeclaringType != null ? input.MethodBase.DeclaringType.Name : string.Empty, input.MethodBase.Name));
+						perfIndex = PerformanceLog.Write(string.Format("Begin\t{0}.{1}", input.MethodBase.DeclaringType != null ? input.MethodBase.DeclaringType.Name : string.Empty, input.MethodBase.Name), 0L);
 					}
 
 					// With no operation info the call uses RequireNew; ForceNewTransaction on the

@@ -30,10 +30,8 @@ namespace Infrastructure.Server.Facades
 		/// </summary>
 		public override ICallHandler CreateHandler(IUnityContainer container)
 		{
-			return new LazyCallHandler(() => container.Resolve<ICallHandler>(new ParameterOverrides
-			{
-				{"operationInfo", OperationInfo}
-			}));
+			return new LazyCallHandler(() => container.Resolve<ICallHandler>(
+				new ParameterOverride("operationInfo", OperationInfo)));
 		}
 	}
 }

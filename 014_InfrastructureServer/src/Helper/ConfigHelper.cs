@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Server.Configuration;
 

@@ -13,14 +13,6 @@ using Pharmacy.Business.Helper;
 
 namespace Infrastructure.Server.Helper
 {
-    public interface IExternalStorageHelper
-    {
-        Guid SendImage(short tenantId, MemoryStream image, Guid? keyId = null);
-        MemoryStream ReadImage(short tenantId, Guid storageKey);
-        bool DeleteImage(short tenantId, Guid storageKey);
-        bool IsCircuitTriped { get; }
-    }
-
     /// <summary>
     /// Base for image storage; the base URL is read lazily from configuration when unset.
     /// </summary>

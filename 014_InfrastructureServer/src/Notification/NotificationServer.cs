@@ -10,6 +10,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Server.SignalR;
+using Unity;
 
 namespace Infrastructure.Server.Notification
 {
@@ -83,7 +84,7 @@ namespace Infrastructure.Server.Notification
 		/// </summary>
 		static NotificationServer()
 		{
-			TaskManager.StartNewWithNoContext(PublishWorker, creationOptions: TaskCreationOptions.PreferFairness | TaskCreationOptions.LongRunning);
+			TaskManager.StartNewWithNoContext(PublishWorker, options: TaskCreationOptions.PreferFairness | TaskCreationOptions.LongRunning);
 		}
 		public static void Publish<T>(string channel, T dataContract)
 		{

@@ -15,10 +15,10 @@ namespace Infrastructure.Server.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool UseApplicationIntentAsReadOnly {
+        [global::System.Configuration.DefaultSettingValueAttribute("ApplicationIntentReadOnly")]
+        public global::Infrastructure.Common.Enums.ApplicationReadOnlyMode UseApplicationIntentAsReadOnly {
             get {
-                return ((bool)(this["UseApplicationIntentAsReadOnly"]));
+                return ((global::Infrastructure.Common.Enums.ApplicationReadOnlyMode)(this["UseApplicationIntentAsReadOnly"]));
             }
         }
     }

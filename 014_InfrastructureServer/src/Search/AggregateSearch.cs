@@ -13,8 +13,8 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.Search.Interface;
 using Infrastructure.DataContract.Enum;
+using Unity;
 
 namespace Infrastructure.Server.Search
 {
@@ -571,13 +571,13 @@ namespace Infrastructure.Server.Search
                 {
                     return searchProviders.Where(p => p.SearchStrategy == ProviderSearchStrategy.UniqueExactMatch
                     || p.SearchStrategy == ProviderSearchStrategy.KeywordOnly
-                    || p.SearchStrategy == ProviderSearchStrategy.Default
+                    || p.SearchStrategy == ProviderSearchStrategy.Generic
                     || p.SearchStrategy == ProviderSearchStrategy.GenericAllCriteria).ToList();
                 }
                 else
                 {
                     return searchProviders.Where(p => p.SearchStrategy == ProviderSearchStrategy.KeywordOnly
-                        || p.SearchStrategy == ProviderSearchStrategy.Default
+                        || p.SearchStrategy == ProviderSearchStrategy.Generic
                         || p.SearchStrategy == ProviderSearchStrategy.GenericAllCriteria).ToList();
                 }
             }

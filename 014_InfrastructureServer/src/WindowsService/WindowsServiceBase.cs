@@ -25,9 +25,9 @@ using Microsoft.Practices.Unity.InterceptionExtension;
 using Microsoft.Web.Administration;
 using System.ServiceProcess;
 using System.Configuration;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Helpers;
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.Server.Services;
 using Infrastructure.Server.Resources;
 using System.Text;
@@ -118,7 +118,7 @@ namespace Infrastructure.Server.WindowsService
                 Console.WriteLine(ex.Message);
                 Console.WriteLine(ex.StackTrace);
 
-                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
             }
         }
 
@@ -129,7 +129,7 @@ namespace Infrastructure.Server.WindowsService
             {
                 Console.WriteLine("UnhandledException : " + ex.ToString());
                 MessageLogger.Send("UnhandledException : " + ex.ToString());
-                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
             }
         }
 
@@ -249,7 +249,7 @@ namespace Infrastructure.Server.WindowsService
             var startMessage = ServiceName + " started.";
             Console.WriteLine(startMessage);
             MessageLogger.Send(startMessage);
-            ExceptionHelper.ManageTraceLog(startMessage, ErrorCode.WindowsServiceStarted);
+            ExceptionHelper.ManageTraceLog(startMessage, ErrorCode.WindowsServiceStarted, null);
         }
 
         public static List<IPharmacyServerService> ServerServicesList { get; private set; }
@@ -322,7 +322,7 @@ namespace Infrastructure.Server.WindowsService
                 Console.WriteLine(ex.Message);
                 Console.WriteLine(ex.StackTrace);
                 MessageLogger.Send("StartServiceThreadOnDoWork exception : " + ex.ToString());
-                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
                 // Any startup failure ends the process with exit code 0.
                 Environment.Exit(0);
             }
@@ -359,7 +359,7 @@ namespace Infrastructure.Server.WindowsService
                 catch (Exception ex)
                 {
                     MessageLogger.Send("OnRestartWindowsServiceThread exception : " + ex.ToString());
-                    ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
                 }
             }
         }
@@ -403,7 +403,7 @@ namespace Infrastructure.Server.WindowsService
                     Console.WriteLine(message);
                     MessageLogger.Send(message);
 
-                    ExceptionHelper.ManageExceptionSync(new Exception(message), ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageExceptionSync(new Exception(message), ErrorCode.WindowsServiceUnknownError, null);
 
                     return true;
                 }
@@ -467,13 +467,13 @@ namespace Infrastructure.Server.WindowsService
                 {
                     Console.WriteLine(string.Format("Restarting {0}, even if not running.", Name));
                     MessageLogger.Send(string.Format("Restarting {0}, even if not running.", Name));
-                    ExceptionHelper.ManageExceptionSync(new Exception(string.Format("Restarting {0}, even if not running.", Name)), ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageExceptionSync(new Exception(string.Format("Restarting {0}, even if not running.", Name)), ErrorCode.WindowsServiceUnknownError, null);
                 }
                 else
                 {
                     Console.WriteLine(string.Format("Restarting {0}.", Name));
                     MessageLogger.Send(string.Format("Restarting {0}.", Name));
-                    ExceptionHelper.ManageExceptionSync(new Exception(string.Format("Restarting {0}.", Name)), ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageExceptionSync(new Exception(string.Format("Restarting {0}.", Name)), ErrorCode.WindowsServiceUnknownError, null);
                 }
 
                 OnStop();
@@ -597,7 +597,7 @@ namespace Infrastructure.Server.WindowsService
                 }
                 catch (Exception ex)
                 {
-                    ExceptionHelper.ManageException(ex, ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageException(ex, ErrorCode.WindowsServiceUnknownError, null);
                 }
             }
         }
@@ -656,7 +656,7 @@ namespace Infrastructure.Server.WindowsService
                 catch (Exception ex)
                 {
                     MessageLogger.Send("OnMaintenanceThread exception : " + ex.ToString());
-                    ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                    ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
                 }
             }
         }
@@ -681,7 +681,7 @@ namespace Infrastructure.Server.WindowsService
                     }
                     catch (Exception ex)
                     {
-                        ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                        ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
                     }
                 }
 
@@ -751,7 +751,7 @@ namespace Infrastructure.Server.WindowsService
                     }
                     catch (Exception ex)
                     {
-                        ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError);
+                        ExceptionHelper.ManageExceptionSync(ex, ErrorCode.WindowsServiceUnknownError, null);
                     }
                 }
             }

@@ -11,7 +11,7 @@ namespace Infrastructure.Workflow.Notifications
     public class BatchWorkflowNotificationPool: DelayedWorkflowNotificationPool
     {
         private BatchWorkflowNotificationPool()
-            : base(ThreadAffinityGroup.Batch)
+            : base(ThreadAffinityGroup.BatchAffinity)
         {
             DelayNotificationsSincePublish = TimeSpan.FromSeconds(Settings.Default.BatchNotificationDelaySinceLastPublishSeconds);
             BackgroundThread.Parameters.MillisecondToWait = Settings.Default.BatchNotificationLoopDelayMs;

@@ -11,7 +11,7 @@ namespace Infrastructure.Workflow.Notifications
     public class ControllerWorkflowNotificationPool: DelayedWorkflowNotificationPool
     {
          private ControllerWorkflowNotificationPool()
-             : base(ThreadAffinityGroup.Interactive)
+             : base(ThreadAffinityGroup.InteractiveAffinity)
         {
             DelayNotificationsSincePublish = TimeSpan.FromMilliseconds(Settings.Default.ControllerNotificationDelaySinceLastPublishMs);
             BackgroundThread.Parameters.MillisecondToWait = Settings.Default.ControllerNotificationLoopDelayMs;

@@ -14,7 +14,7 @@ namespace Infrastructure.Workflow.Notifications
         protected DateTime NextDateTimeToPublish;
         protected int NumberOfNotificationSincePublish;
 
-        protected DelayedWorkflowNotificationPool(ThreadAffinityGroup threadAffinityGroup = ThreadAffinityGroup.Interactive)
+        protected DelayedWorkflowNotificationPool(ThreadAffinityGroup threadAffinityGroup = ThreadAffinityGroup.InteractiveAffinity)
             : base(threadAffinityGroup)
         {
             // Starts one second in the past so the first publish is not held back by the delay.

@@ -10,7 +10,7 @@ namespace Infrastructure.Workflow.Notifications
     public class InteractiveWorkflowNotificationPool : WorkflowNotificationPoolBase
     {
         private InteractiveWorkflowNotificationPool()
-            : base(ThreadAffinityGroup.Interactive)
+            : base(ThreadAffinityGroup.InteractiveAffinity)
         {
             BackgroundThread.Parameters.MillisecondToWait = Settings.Default.NotificationLoopDelayMs;
         }

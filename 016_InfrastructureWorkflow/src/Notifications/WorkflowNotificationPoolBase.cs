@@ -52,7 +52,7 @@ namespace Infrastructure.Workflow.Notifications
         /// The background thread is started before the dictionaries are assigned, so PublishProcess
         /// may run before Notifications exists; it only reads CurrentId, which is still zero then.
         /// </summary>
-        protected WorkflowNotificationPoolBase(ThreadAffinityGroup threadAffinityGroup = ThreadAffinityGroup.Default)
+        protected WorkflowNotificationPoolBase(ThreadAffinityGroup threadAffinityGroup = ThreadAffinityGroup.Undefined)
         {
             ExceptionEvent = new WorkflowEventHandler<WorkflowNotificationExceptionEventArgs>();
             NotificationAddedEvent = new WorkflowEventHandler<WorkflowNotificationAddedEventArgs>();

@@ -61,7 +61,7 @@ namespace Infrastructure.Workflow.Scheduler
 			:this(runWorkflow, onRunWorkflowException, new PerformanceUtility(), GlobalContainer.Unity.Resolve<IConfigurationLoader>())
 		{
 			// Start main thread
-			var param = new ServerBackgroundThreadParameters(Process, 0, ThreadPriority.Normal, ThreadAffinityGroup.None);
+			var param = new ServerBackgroundThreadParameters(Process, 0, ThreadPriority.Normal, ThreadAffinityGroup.Undefined);
 			_mainThread = new ServerBackgroundThread(param);
 			_mainThread.OnException.Event += OnException;
 			// Each thread gets its own list and a batch flag. Process uses the flag to decide
@@ -69,7 +69,7 @@ namespace Infrastructure.Workflow.Scheduler
 			_mainThread.Start(new ProcessParameters(false, Tasks));
 
 			// Start batch thread
-			param = new ServerBackgroundThreadParameters(Process, 0, ThreadPriority.BelowNormal, ThreadAffinityGroup.None);
+			param = new ServerBackgroundThreadParameters(Process, 0, ThreadPriority.BelowNormal, ThreadAffinityGroup.Undefined);
 			_batchThread = new ServerBackgroundThread(param);
 			_batchThread.OnException.Event += OnException;
 			_batchThread.Start(new ProcessParameters(true, BatchTasks));

@@ -46,7 +46,7 @@ namespace Infrastructure.Server.Web.Security
             }
 
             // The issued token is read back into a SecurityToken form for the caller.
-            return Common.Context.SecurityTokenReader.Read(generatedToken);
+            return Infrastructure.Common.Context.SecurityTokenReader.Read(generatedToken);
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.Entity.Core.Objects;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Data.Common;
 using System.Linq.Expressions;
 using System.Text;
@@ -344,7 +344,7 @@ namespace Infrastructure.Server.Entity.EntityFramework.Extended
                         // [schema].[table] AS [alias]" with CRLF line breaks. Any other shape
                         // throws below.
                         string regEx =
-                            @"SELECT\s*\r\n\s*(?<ColumnValue>.+)?\s*AS\s*(?<ColumnAlias>\[\w+\])\r\n\s*FROM\s*(?<TableName>\[\w+\]\.\[\w+\]|\[\w+\])\s*AS\s*(?<TableAlias>\[\w+\])";
+                            @"SELECT\s*\r?\n\s*(?<ColumnValue>.+)?\s*AS\s*(?<ColumnAlias>\[\w+\])\r?\n\s*FROM\s*(?<TableName>\[\w+\]\.\[\w+\]|\[\w+\])\s*AS\s*(?<TableAlias>\[\w+\])";
 
                         var match = Regex.Match(subSelect, regEx);
                         if (!match.Success)
@@ -469,7 +469,7 @@ namespace Infrastructure.Server.Entity.EntityFramework.Extended
             }
             keys.Append(")");
 
-            var q = query.Select(keys.ToString()) as ObjectQuery;
+            var q = DynamicQueryableExtensions.Select(query, keys.ToString()) as ObjectQuery;
             if (q == null)
             {
                 throw new ArgumentException("The query must be of type ObjectQuery.", "query");
