@@ -63,6 +63,14 @@ namespace Infrastructure.Common.Extension
         }
 
         /// <summary>
+        /// At most the first length characters of the text; null stays null.
+        /// </summary>
+        public static string Take(this string value, int length)
+        {
+            return value == null || value.Length <= length ? value : value.Substring(0, length);
+        }
+
+        /// <summary>
         /// Only the digits of the text; null stays null.
         /// </summary>
         public static string TakeOnlyDigits(this string value)

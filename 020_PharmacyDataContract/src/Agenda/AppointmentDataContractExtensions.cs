@@ -34,7 +34,7 @@ namespace Pharmacy.DataContract.Agenda
         /// Builds the contact entries that should get notifications. It is empty when the patient
         /// has no contact info or the communication list is null.
         /// </summary>
-        public static IEnumerable<ContactInfoEntryDataContract> NotificationEntries(bool usePatientEmailForCommunication, List<AppointmentCommunicationDataContract> appointmentCommunications, PatientDataContract patient)
+        public static IEnumerable<ContactInfoEntryDataContract> NotificationEntries(this bool usePatientEmailForCommunication, List<AppointmentCommunicationDataContract> appointmentCommunications, PatientDataContract patient)
         {
             if (patient?.ContactInfoCollection == null || appointmentCommunications == null)
             {
@@ -59,7 +59,7 @@ namespace Pharmacy.DataContract.Agenda
                         i.Entry != null
                         && !string.IsNullOrEmpty(i.Entry.TypeValue)
                         && i.Entry.Category == Common.CategoryContactInfo.Email
-                        && i.Entry.TypeEmail != Patient.Enum.ContactInfoTypeEmail.None)
+                        && i.Entry.TypeEmail != Common.TypeEmailContactInfo.None)
                         .Select(i => i.Entry));
             }
 
@@ -120,7 +120,7 @@ namespace Pharmacy.DataContract.Agenda
         {
             if (appointment == null)
             {
-                return CommunicationNotificationMessageType.NotSet;
+                return CommunicationNotificationMessageType.Unknown;
             }
 
             return appointment.AppointmentType.GetCommunicationNotificationMessageType(appointment.CommunicationMethod, communicationNotificationMessageAction);

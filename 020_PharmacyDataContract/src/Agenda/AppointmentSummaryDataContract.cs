@@ -102,7 +102,7 @@ namespace Pharmacy.DataContract.Agenda
         {
             get
             {
-                return AllowedAppointmentTypesValue.Deserialize();
+                return AllowedAppointmentTypeDataContractExtensions.Deserialize(AllowedAppointmentTypesValue);
             }
         }
 

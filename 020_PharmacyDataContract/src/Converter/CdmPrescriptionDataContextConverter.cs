@@ -6,6 +6,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.Common.Converter;
 using System.Globalization;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 
 namespace Pharmacy.DataContract.Converter
 {

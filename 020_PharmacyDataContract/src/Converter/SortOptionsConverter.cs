@@ -13,7 +13,7 @@ namespace Pharmacy.DataContract.Converter
         /// reuses the comparer of its ascending option. secondLevelGroupFirst is passed unchanged
         /// to every comparer.
         /// </summary>
-        public PrescriptionServiceSummaryBaseComparer ConvertToComparer(SortingOptions sortingOption, bool secondLevelGroupFirst)
+        public PrescriptionServiceSummaryBaseComparer ConvertToComparer(SortingOptions sortingOption, bool secondLevelGroupFirst = false)
         {
             switch (sortingOption)
             {

@@ -273,7 +273,7 @@ namespace Pharmacy.DataContract.DIS
             {
                 foreach (
                     var compareDifference in
-                        diff.Where(c => c.Type == DifferenceType.Remove && c.DataBefore != null && string.IsNullOrEmpty(c.DataBefore.DisUndoMessageId)).
+                        diff.Where(c => c.Type == DifferenceType.Delete && c.DataBefore != null && string.IsNullOrEmpty(c.DataBefore.DisUndoMessageId)).
                             ToArray())
                 {
                     diff.Remove(compareDifference);
@@ -364,7 +364,7 @@ namespace Pharmacy.DataContract.DIS
                         {
                             DataBefore = onePrescription,
                             DataAfter = remotePrescription,
-                            Type = remotePrescription.DisPrescriptionRequireSync ? DifferenceType.Update : DifferenceType.Identical
+                            Type = remotePrescription.DisPrescriptionRequireSync ? DifferenceType.Update : DifferenceType.None
                         });
                     }
                 }
@@ -374,7 +374,7 @@ namespace Pharmacy.DataContract.DIS
                     {
                         DataBefore = onePrescription,
                         DataAfter = null,
-                        Type = DifferenceType.Identical
+                        Type = DifferenceType.None
                     });
                 }
             }
@@ -385,7 +385,7 @@ namespace Pharmacy.DataContract.DIS
                 diffList.AddRange(disPrescriptionList.Select(rx =>
                     new CompareDifference<PrescriptionServiceSummaryDataContract>
                     {
-                        Type = DifferenceType.Identical,
+                        Type = DifferenceType.None,
                         DataBefore = null,
                         DataAfter = rx
                     }));
@@ -403,9 +403,9 @@ namespace Pharmacy.DataContract.DIS
                 var compareDifference in
                     diff.Where(
                         c => c.Type == DifferenceType.Add && c.DataAfter != null
-                             && (c.DataAfter.Type == ClinicalProblemsType.ProductAvoid
+                             && (c.DataAfter.Type == ClinicalProblemsType.ProductToAvoid
                              || c.DataAfter.Type == ClinicalProblemsType.Hypersensitivity
-                             || c.DataAfter.Type == ClinicalProblemsType.ProductIntolerance)
+                             || c.DataAfter.Type == ClinicalProblemsType.IntoleranceToProduct)
                         && string.IsNullOrEmpty(c.DataAfter.DisNumber)).ToArray())
             {
                 diff.Remove(compareDifference);
@@ -446,7 +446,7 @@ namespace Pharmacy.DataContract.DIS
             {
                 foreach (
                     var compareDifference in
-                        diff.Where(c => c.Type == DifferenceType.Remove && c.DataBefore != null && string.IsNullOrEmpty(c.DataBefore.DisUndoMessageId)).
+                        diff.Where(c => c.Type == DifferenceType.Delete && c.DataBefore != null && string.IsNullOrEmpty(c.DataBefore.DisUndoMessageId)).
                             ToArray())
                 {
                     diff.Remove(compareDifference);
@@ -475,7 +475,7 @@ namespace Pharmacy.DataContract.DIS
             }
             diff.AddRange(localProfessionalServices.Where(c => disUniqueIdToDelete.Contains(c.UniqueId)).Select(c => new CompareDifference<PatientProfessionalServiceDataContract>
             {
-                Type = DifferenceType.Remove,
+                Type = DifferenceType.Delete,
                 DataAfter = null,
                 DataBefore = c
             }));
@@ -491,7 +491,7 @@ namespace Pharmacy.DataContract.DIS
         {
             return list.OrderByDescending(diff => diff.Type).ThenByDescending(diff => diff.Type == DifferenceType.Add && diff.DataAfter != null && !string.IsNullOrEmpty(diff.DataAfter.DisUndoMessageId)
                             ? diff.DataAfter.DisUndoMessageId
-                            : diff.Type == DifferenceType.Remove && diff.DataBefore != null && !string.IsNullOrEmpty(diff.DataBefore.DisUndoMessageId)
+                            : diff.Type == DifferenceType.Delete && diff.DataBefore != null && !string.IsNullOrEmpty(diff.DataBefore.DisUndoMessageId)
                             ? diff.DataBefore.DisUndoMessageId
                             : string.Empty).ToList();
         }
@@ -520,7 +520,7 @@ namespace Pharmacy.DataContract.DIS
                 {
                     diff.Add(new CompareDifference<NoteDetailDataContract>
                     {
-                        Type = DifferenceType.Remove,
+                        Type = DifferenceType.Delete,
                         DataAfter = null,
                         DataBefore = localNote
                     });
@@ -529,7 +529,7 @@ namespace Pharmacy.DataContract.DIS
                 {
                     diff.Add(new CompareDifference<NoteDetailDataContract>
                     {
-                        Type = DifferenceType.Remove,
+                        Type = DifferenceType.Delete,
                         DataAfter = localNote,
                         DataBefore = disNote
                     });
@@ -538,7 +538,7 @@ namespace Pharmacy.DataContract.DIS
                 {
                     diff.Add(new CompareDifference<NoteDetailDataContract>
                     {
-                        Type = DifferenceType.Remove,
+                        Type = DifferenceType.Delete,
                         DataAfter = null,
                         DataBefore = disNote
                     });

@@ -2,6 +2,7 @@ using System.Runtime.Serialization;
 
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.DataContract.DIS
 {

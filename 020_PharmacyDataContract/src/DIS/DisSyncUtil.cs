@@ -7,6 +7,7 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.DataContract.DIS
 {

@@ -161,7 +161,7 @@ namespace Pharmacy.DataContract.DIS.Compare
             {
                 if (after == null || !after.HasValue)
                 {
-                    if (string.IsNullOrEmpty(before.DisNumber) && before.System == DDI.DrugIndexSystem.NoIndex &&
+                    if (string.IsNullOrEmpty(before.DisNumber) && before.System == Pharmacy.DataContract.Patient.Enum.InformationSystem.Local &&
                         before.Status == ClinicalInformationItemStatus.Inactive && before.Refute == false)
                     {
                         return true;

@@ -38,14 +38,14 @@ namespace Pharmacy.DataContract.DIS
 
         /// <summary>
         /// True if any of the four parts is set. An empty string counts as set; only null or
-        /// ObservationUnit.None count as absent.
+        /// ObservationUnit.Undefined count as absent.
         /// </summary>
         public bool HasData()
         {
             return MaximumDosageNumerator != null
-                || MaximumDosageNumeratorUnit != ObservationUnit.None
+                || MaximumDosageNumeratorUnit != ObservationUnit.Undefined
                 || MaximumDosageDenominator != null
-                || MaximumDosageDenominatorUnit != ObservationUnit.None;
+                || MaximumDosageDenominatorUnit != ObservationUnit.Undefined;
         }
         #endregion
     }

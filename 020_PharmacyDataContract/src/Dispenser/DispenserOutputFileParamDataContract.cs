@@ -43,7 +43,7 @@ namespace Pharmacy.DataContract.Dispenser
 				// yields null, so callers must handle null.
 				switch (FtpEncoding)
 				{
-					case FtpEncoding.Utf8:
+					case FtpEncoding.UTF8:
 						return Encoding.UTF8;
 					case FtpEncoding.Ansi:
 						// Ansi is taken as ISO-8859-1 here, not the machine's default code page.

@@ -26,7 +26,7 @@ namespace Pharmacy.DataContract.Generator
             {
                 CardFieldNameEnum cardFieldNameEnum;
                 // Keys that are not a known field name, or not a card-number field, are skipped.
-                if (Enum.TryParse<CardFieldNameEnum>(patientCard.Key, out cardFieldNameEnum) && cardFieldNameEnum.IsCardNumberField())
+                if (System.Enum.TryParse<CardFieldNameEnum>(patientCard.Key, out cardFieldNameEnum) && cardFieldNameEnum.IsCardNumberField())
                 {
                     strValue.AppendFormat("{0}{1}", strValue.Length == 0 ? String.Empty : " ", patientCard.Value);
                 }

@@ -17,7 +17,7 @@ namespace Pharmacy.DataContract.Generator
         {
             switch (province)
             {
-                case EnumCanadaProvince.Québec:
+                case EnumCanadaProvince.Quebec:
                     _generator = new PhnQuebecGenerator();
                     break;
                 case EnumCanadaProvince.Yukon:

@@ -57,7 +57,7 @@ namespace Pharmacy.DataContract.Patient
             }
             if (dc.RiskLevelMaxCredit.HasValue)
             {
-                riskLevel += " (" + dc.RiskLevelMaxCredit.GetValueOrDefault().ToMinZeroMaxTwo() + "$)";
+                riskLevel += " (" + dc.RiskLevelMaxCredit.GetValueOrDefault().ToMaximumOfTwoDigits() + "$)";
             }
             return new AccountExternalBalanceInfoDataContract
             {
@@ -71,7 +71,7 @@ namespace Pharmacy.DataContract.Patient
         /// The balance sign is flipped. An account balance of 25.00 becomes -25.00. RiskLevel stays
         /// null here, unlike the other overload.
         /// </summary>
-        public static AccountExternalBalanceInfoDataContract Convert(this AccountDataContract dc)
+        public static AccountExternalBalanceInfoDataContract Convert(this Infrastructure.DataContract.Commerce.AccountDataContract dc)
         {
             if (dc == null)
             {

@@ -22,32 +22,32 @@ namespace Pharmacy.DataContract.Patient
 
             if (chronicServiceJustification.ProvenOverconsumption)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.ProvenOverconsumption);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.ProvenOverconsumption);
             }
 
             if (chronicServiceJustification.Hiv)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.Hiv);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.Hiv);
             }
 
             if (chronicServiceJustification.Tuberculosis)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.Tuberculosis);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.Tuberculosis);
             }
 
             if (chronicServiceJustification.OpioidDependence)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.OpioidDependence);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.OpioidDependence);
             }
 
             if (chronicServiceJustification.JudgmentOrder)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.JudgmentOrder);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.JudgmentOrder);
             }
 
             if (chronicServiceJustification.WrittenRequestByPhysician)
             {
-                reasons.Add(ChronicServiceJustificationDataContract.WrittenRequestByPhysician);
+                reasons.Add(Ressource.Patient.ChronicServiceJustificationDataContract.WrittenRequestByPhysician);
             }
 
             // With no flag set, the result is the empty string, never null.

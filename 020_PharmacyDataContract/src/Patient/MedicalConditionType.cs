@@ -12,6 +12,7 @@ namespace Pharmacy.DataContract.Patient
         Undefined = 0,
         Acute = 1,
         Chronic = 2,
-        NoKnownMedicalConditions = 3
+        NoKnownMedicalConditions = 3,
+        Dementia = 4
     }
 }

@@ -71,13 +71,13 @@ namespace Pharmacy.DataContract.Patient
                 return null;
 
             string clientId = GetFieldValue(card, CardFieldNameEnum.ClientId);
-            string groupId = GetFieldValue(card, CardFieldNameEnum.GroupId);
+            string groupId = GetFieldValue(card, CardFieldNameEnum.GroupNumber);
             string carrierId = GetFieldValue(card, CardFieldNameEnum.CarrierId);
 
             foreach (PatientCardDataContract c in cards.Where(c => c.Card.UniqueId == card.Card.UniqueId))
             {
                 string cclientId = GetFieldValue(c, CardFieldNameEnum.ClientId);
-                string cgroupId = GetFieldValue(c, CardFieldNameEnum.GroupId);
+                string cgroupId = GetFieldValue(c, CardFieldNameEnum.GroupNumber);
                 string ccarrierId = GetFieldValue(c, CardFieldNameEnum.CarrierId);
 
                 if (clientId == cclientId &&
@@ -106,7 +106,7 @@ namespace Pharmacy.DataContract.Patient
                     CardUniqueId = patientCard.Card.UniqueId,
                     PatientCardUniqueId = patientCard.UniqueId,
                     ClientId = GetFieldValue(patientCard, CardFieldNameEnum.ClientId),
-                    GroupNumber = GetFieldValue(patientCard, CardFieldNameEnum.GroupId),
+                    GroupNumber = GetFieldValue(patientCard, CardFieldNameEnum.GroupNumber),
                     CarrierId = GetFieldValue(patientCard, CardFieldNameEnum.CarrierId)
                 };
         }

@@ -888,7 +888,7 @@ namespace Pharmacy.DataContract.Patient
         public static bool IsEstablishment(this PatientDataContract patient)
         {
             return patient != null &&
-                   patient.Type == PersonType.Establishment;
+                   patient.Type == PersonType.Establishement;
         }
 
         public static bool IsDeceased(this PatientDataContract patient)
@@ -1150,7 +1150,7 @@ namespace Pharmacy.DataContract.Patient
                 patient.PhnCollection != null)
             {
                 // An ODB card needs an Ontario PHN that is not empty.
-                if (patient.PhnCollection.Any(p => !string.IsNullOrEmpty(p.Phn) && p.Province == EnumCanadaProvince.ON))
+                if (patient.PhnCollection.Any(p => !string.IsNullOrEmpty(p.Phn) && p.Province == EnumCanadaProvince.Ontario))
                 {
                     return new PatientCardDataContract
                     {
@@ -1158,7 +1158,7 @@ namespace Pharmacy.DataContract.Patient
                         Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Card1,
                         FieldValues = new Dictionary<string, string>
                         {
-                            { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.ON).Phn },
+                            { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.Ontario).Phn },
                             { "CarrierId", carrierId },
                             { "PersonCode", string.Empty }
                         },
@@ -1177,7 +1177,7 @@ namespace Pharmacy.DataContract.Patient
             {
                 if (patient.PhnCollection != null)
                 {
-                    if (patient.PhnCollection.Any(p => p.Province == EnumCanadaProvince.QC && !string.IsNullOrEmpty(p.Phn)))
+                    if (patient.PhnCollection.Any(p => p.Province == EnumCanadaProvince.Quebec && !string.IsNullOrEmpty(p.Phn)))
                     {
                         return new PatientCardDataContract
                         {
@@ -1185,7 +1185,7 @@ namespace Pharmacy.DataContract.Patient
                             Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Card1,
                             FieldValues = new Dictionary<string, string>
                             {
-                                { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.QC).Phn }
+                                { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.Quebec).Phn }
                             },
                             Status = TypeState.Inactive,
                             Priority = 0,
@@ -1198,7 +1198,7 @@ namespace Pharmacy.DataContract.Patient
 
                 if (generateTemporaryProof && patient.BirthDate != null)
                 {
-                    var ramqGenerator = new PhnGenerator(EnumCanadaProvince.QC);
+                    var ramqGenerator = new PhnGenerator(EnumCanadaProvince.Quebec);
                     // The generator receives a minimal copy with one empty Quebec entry. This
                     // leaves the real patient's PhnCollection untouched while the number is
                     // derived from name, gender and birth date.
@@ -1213,7 +1213,7 @@ namespace Pharmacy.DataContract.Patient
                                     // saved, since this object is only passed to Generate.
                                     Id = 0,
                                     Phn = string.Empty,
-                                    Province = EnumCanadaProvince.QC
+                                    Province = EnumCanadaProvince.Quebec
                                 }
                             },
                             FirstName = patient.FirstName,

@@ -6,6 +6,7 @@ using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 
 namespace Pharmacy.DataContract.Patient
 {

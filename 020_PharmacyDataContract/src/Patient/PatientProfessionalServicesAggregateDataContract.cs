@@ -4,6 +4,7 @@ namespace Pharmacy.DataContract.Patient
     using System.Runtime.Serialization;
     using Infrastructure.DataContract.CDM;
     using Pharmacy.DataContract.Prescription;
+    using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 
     /// <summary>
     /// One row of the professional services report, joining service, prescriber, pharmacist and

@@ -21,22 +21,22 @@ namespace Pharmacy.DataContract.Patient
 
             if (pillboxJustification.IsCognitiveProblemsChecked)
             {
-                reasons.Add(PillboxJustificationDataContract.CognitiveProblems);
+                reasons.Add(Ressource.Patient.PillboxJustificationDataContract.CognitiveProblems);
             }
 
             if (pillboxJustification.IsPhysicalOrSensorialHandicapChecked)
             {
-                reasons.Add(PillboxJustificationDataContract.PhysicalOrSensorialHandicap);
+                reasons.Add(Ressource.Patient.PillboxJustificationDataContract.PhysicalOrSensorialHandicap);
             }
 
             if (pillboxJustification.IsComplicatedDosageRegimenChecked)
             {
-                reasons.Add(PillboxJustificationDataContract.ComplicatedDosageRegimen);
+                reasons.Add(Ressource.Patient.PillboxJustificationDataContract.ComplicatedDosageRegimen);
             }
 
             if (pillboxJustification.IsClinicalSituationDangerChecked)
             {
-                reasons.Add(PillboxJustificationDataContract.ClinicalSituationDanger);
+                reasons.Add(Ressource.Patient.PillboxJustificationDataContract.ClinicalSituationDanger);
             }
 
             // Adds the free text as typed, in place of a fixed label, so it can be null or empty
@@ -48,7 +48,7 @@ namespace Pharmacy.DataContract.Patient
 
             if (pillboxJustification.IsInComplianceWithLawsChecked)
             {
-                reasons.Add(PillboxJustificationDataContract.InComplianceWithLaws);
+                reasons.Add(Ressource.Patient.PillboxJustificationDataContract.InComplianceWithLaws);
             }
 
             // With nothing checked, the result is the empty string, never null.

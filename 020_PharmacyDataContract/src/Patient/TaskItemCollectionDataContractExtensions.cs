@@ -11,6 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
 namespace Pharmacy.DataContract.Patient
 {

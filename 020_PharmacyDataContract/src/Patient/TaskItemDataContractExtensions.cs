@@ -13,6 +13,9 @@ using Pharmacy.DataContract.TaskItem;
 using System.Collections.Generic;
 using Pharmacy.DataContract.Note;
 using System.Linq;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
+using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
+using FollowUpType = Pharmacy.DataContract.Patient.Enum.FollowUpType;
 
 namespace Pharmacy.DataContract.Patient
 {
@@ -67,7 +70,7 @@ namespace Pharmacy.DataContract.Patient
         /// </summary>
         public static bool IsActiveDashboardItem(this TaskItemDataContract taskItem)
         {
-            return (taskItem.Status <= TaskItemStatus.Pending) && !taskItem.Deleted.HasValue && taskItem.IsDashboardItem();
+            return (taskItem.Status <= TaskItemStatus.Waiting) && !taskItem.Deleted.HasValue && taskItem.IsDashboardItem();
         }
 
         /// <summary>
@@ -90,7 +93,7 @@ namespace Pharmacy.DataContract.Patient
                 return null;
             }
 
-            if (taskItem.Status == TaskItemStatus.Refused)
+            if (taskItem.Status == TaskItemStatus.NotExecuted)
             {
                 return String.Format(Ressource.Patient.TaskItemDataContract.RefusedUserAndDateText, taskItem.CompletionUserFullName, taskItem.CompletionDateString());
             }

@@ -4,6 +4,8 @@ namespace Pharmacy.DataContract.Patient
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.Enum;
     using System.Runtime.Serialization;
+    using FollowUpType = Pharmacy.DataContract.Patient.Enum.FollowUpType;
+    using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
 
     /// <summary>
     /// Task Item Exception

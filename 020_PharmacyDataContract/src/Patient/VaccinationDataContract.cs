@@ -332,7 +332,7 @@ namespace Pharmacy.DataContract.Patient
 
                 var defaultPhoneNumber = this.FullPatient.DefaultPhoneNumber();
 
-                return defaultPhoneNumber.GetFormattedPhoneNumber(true);
+                return PhoneNumberFormatter.GetFormattedPhoneNumber(defaultPhoneNumber, true);
             }
         }
 

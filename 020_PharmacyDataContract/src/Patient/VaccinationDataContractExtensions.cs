@@ -63,16 +63,16 @@ namespace Pharmacy.DataContract.Patient
 
             switch (boosterPeriodType)
             {
-                case VaccineBoosterPeriodType.Day:
+                case VaccineBoosterPeriodType.Days:
                     return vaccination.AdministrationDate.AddDays(boosterPeriod.Value).Date;
-                case VaccineBoosterPeriodType.Week:
+                case VaccineBoosterPeriodType.Weeks:
                     // A week is taken as seven days, so a period of 3 adds 21 days.
                     return vaccination.AdministrationDate.AddDays(boosterPeriod.Value * 7).Date;
-                case VaccineBoosterPeriodType.Month:
+                case VaccineBoosterPeriodType.Months:
                     // AddMonths clamps to the end of a shorter month. For example, January 31 plus
                     // 1 month gives February 28, or 29 in a leap year.
                     return vaccination.AdministrationDate.AddMonths(boosterPeriod.Value).Date;
-                case VaccineBoosterPeriodType.Year:
+                case VaccineBoosterPeriodType.Years:
                     return vaccination.AdministrationDate.AddYears(boosterPeriod.Value).Date;
                 default:
                     return null;

@@ -6,6 +6,7 @@ namespace Pharmacy.DataContract.Prescription
         /// EventHistory is 0 and is the default.
         /// </summary>
         EventHistory,
-        PendingTransaction
+        PendingTransaction,
+        MultilineFormat
     }
 }

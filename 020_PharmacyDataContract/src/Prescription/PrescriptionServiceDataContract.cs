@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Infrastructure.DataContract;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
@@ -50,6 +51,12 @@ namespace Pharmacy.DataContract.Prescription
         [DataMember]
         public PrescriptionServiceCommonDataContract OriginalCommon { get; set; }
 
+        /// <summary>
+        /// The drug information system's observations on this service.
+        /// </summary>
+        [DataMember]
+        public List<Pharmacy.DataContract.DIS.DisObservationDataContract> Observations { get; set; }
+
         #endregion
 
         #region ICloneable members
@@ -67,7 +74,8 @@ namespace Pharmacy.DataContract.Prescription
                 PrescriptionSpecific = PrescriptionSpecific == null ? null : (PrescriptionSpecificDataContract)PrescriptionSpecific.Clone(),
                 PrescriptionServiceSpecific = PrescriptionServiceSpecific == null ? null : (PrescriptionServiceSpecificDataContract)PrescriptionServiceSpecific.Clone(),
                 Common = Common == null ? null : (PrescriptionServiceCommonDataContract)Common.Clone(),
-                OriginalCommon = OriginalCommon == null ? null : (PrescriptionServiceCommonDataContract)OriginalCommon.Clone()
+                OriginalCommon = OriginalCommon == null ? null : (PrescriptionServiceCommonDataContract)OriginalCommon.Clone(),
+                Observations = Observations == null ? null : new List<Pharmacy.DataContract.DIS.DisObservationDataContract>(Observations)
             };
         }
 

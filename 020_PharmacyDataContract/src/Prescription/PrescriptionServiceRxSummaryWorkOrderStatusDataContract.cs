@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Transaction;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
 namespace Pharmacy.DataContract.Prescription
 {
@@ -89,16 +90,16 @@ namespace Pharmacy.DataContract.Prescription
                                 continue;
                             case TaskItemType.ManualRenewal:
                                 continue;
-                            case TaskItemType.Refill:
+                            case TaskItemType.RefillRx:
                                 rxSummaryWorkOrderStatus = RxSummaryWorkOrderStatus.RxDataEntryRefillRx;
                                 break;
-                            case TaskItemType.Renewal:
+                            case TaskItemType.NewRx:
                                 rxSummaryWorkOrderStatus = RxSummaryWorkOrderStatus.RxDataEntryNewRx;
                                 break;
-                            case TaskItemType.Transfer:
+                            case TaskItemType.TransferRx:
                                 rxSummaryWorkOrderStatus = RxSummaryWorkOrderStatus.RxDataEntryTransferRx;
                                 break;
-                            case TaskItemType.Renew:
+                            case TaskItemType.RenewRx:
                                 rxSummaryWorkOrderStatus = RxSummaryWorkOrderStatus.RxDataEntryRenewRx;
                                 break;
                             default:

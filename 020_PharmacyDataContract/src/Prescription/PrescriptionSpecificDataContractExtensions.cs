@@ -53,7 +53,7 @@ namespace Pharmacy.DataContract.Prescription
         public static bool IsTargetedSubstance(this PrescriptionSpecificDataContract prescriptionSpecific)
         {
             return prescriptionSpecific != null
-                && prescriptionSpecific.RxLegalStatus == Infrastructure.DataContract.Enum.RxLegalStatus.TargetedSubstances;
+                && prescriptionSpecific.RxLegalStatus == Infrastructure.DataContract.Enum.RxLegalStatus.TargetedSubstance;
         }
 
         public static bool IsVerbal(this PrescriptionSpecificDataContract prescriptionSpecific)

@@ -63,7 +63,7 @@ namespace Pharmacy.DataContract.Prescription
         /// forbids negatives; zero is allowed because the lower bound is inclusive.
         /// </summary>
         [DataMember]
-        [NullDecimalRangeValidator("0.0", RangeBoundaryType.Inclusive, "79228162514264337593543950335.0", RangeBoundaryType.Inclusive,MessageTemplate = "RangeValidator")]
+        [NullDecimalRangeValidator("0.0", RangeBoundaryType.Inclusive, "79228162514264337593543950335.0", RangeBoundaryType.Inclusive, false, MessageTemplate = "RangeValidator")]
         [ViewModelProperty(ContextEvent = ContextViewModelEvent.SharedEvent)]
         public decimal QtyPrescribed { get; set; }
 

@@ -2,6 +2,7 @@ using System;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.CDM.Enum;
 using Pharmacy.DataContract.Patient;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.DataContract.Prescription
 {

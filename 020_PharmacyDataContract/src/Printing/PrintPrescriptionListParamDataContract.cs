@@ -5,6 +5,7 @@ using Pharmacy.DataContract.Printing.Enum;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using ProfessionalServicePatientDataContract = Pharmacy.DataContract.Patient.PatientProfessionalServiceDataContract;
 
 namespace Pharmacy.DataContract.Printing
 {
@@ -156,19 +157,16 @@ namespace Pharmacy.DataContract.Printing
         /// </summary>
         [DataMember]
         public bool RePrint { get; set; }
+
+        [DataMember]
+        public AdministrationType? AdministrationMode { get; set; }
+
+        [DataMember]
+        public AdministrationWorkSessionState? AdministrationWorkSessionState { get; set; }
         
         #endregion
         
         #region Constructors
-
-        /// <summary>
-        /// Used by serializers and callers that fill the properties themselves. No defaults are set
-        /// here, so NumberOfCopies stays 0 and IsMergeable stays false.
-        /// </summary>
-        public PrintPrescriptionListParamDataContract()
-        {
-
-        }
 
         /// <summary>
         /// The optional work-session state and professional service groups default to null, which

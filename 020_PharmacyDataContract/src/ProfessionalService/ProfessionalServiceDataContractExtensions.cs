@@ -702,7 +702,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                                         // Intervention codes are packed as two-character pairs in
                                         // one string. "HAHB" yields "HA" then "HB"; a trailing odd
                                         // character is kept on its own.
-                                        var interventionCode = rawInterventionCode.Take(2).Trim();
+                                        var interventionCode = string.Concat(rawInterventionCode.Take(2)).Trim();
                                         // Duplicates are dropped except for
                                         // DrugAdministrationBundledRenewWithPlanification, which
                                         // keeps every code including repeats.
@@ -2352,7 +2352,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                 var administrativeServiceData = professionalService.DeserializeAdministrativeServiceData();
                 if (administrativeServiceData != null)
                 {
-                    return administrativeServiceData.AdministrativeServiceType == AdministrativeServiceTypeCodeEnum.VaccineAdministration;
+                    return administrativeServiceData.AdministrativeServiceType == ProfessionalServiceAdministrativeServiceType.Vaccine;
                 }
             }
             return false;
@@ -2370,7 +2370,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                 var administrativeServiceData = professionalService.DeserializeAdministrativeServiceData();
                 if (administrativeServiceData != null)
                 {
-                    return administrativeServiceData.AdministrativeServiceType == AdministrativeServiceTypeCodeEnum.TransportationFees;
+                    return administrativeServiceData.AdministrativeServiceType == ProfessionalServiceAdministrativeServiceType.EmergencyTransport;
                 }
             }
             return false;
@@ -2388,7 +2388,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                 var administrativeServiceData = professionalService.DeserializeAdministrativeServiceData();
                 if (administrativeServiceData != null)
                 {
-                    return administrativeServiceData.AdministrativeServiceType == AdministrativeServiceTypeCodeEnum.DrugTeaching;
+                    return administrativeServiceData.AdministrativeServiceType == ProfessionalServiceAdministrativeServiceType.DrugTeaching;
                 }
             }
             return false;
@@ -2406,7 +2406,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                 var administrativeServiceData = professionalService.DeserializeAdministrativeServiceData();
                 if (administrativeServiceData != null)
                 {
-                    return administrativeServiceData.AdministrativeServiceType == AdministrativeServiceTypeCodeEnum.OnPeriodCall;
+                    return administrativeServiceData.AdministrativeServiceType == ProfessionalServiceAdministrativeServiceType.OnCallService;
                 }
             }
             return false;

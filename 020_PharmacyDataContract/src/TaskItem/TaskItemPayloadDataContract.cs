@@ -84,7 +84,7 @@ namespace Pharmacy.DataContract.TaskItem
         /// </summary>
         /// <param name="payload">the field being deserialized. Can be empty, in which case null will be returned.</param>
         /// <returns>the de-serialized <see cref="TaskItemPayloadDataContract"/>. Can be null</returns>
-        public static TaskItemPayloadDataContract Deserialize(string payload)
+        public static TaskItemPayloadDataContract Deserialize(this string payload)
         {
             // A null, empty or whitespace-only payload returns null without calling Json.NET;
             // malformed JSON is not caught here and the exception reaches the caller.
@@ -97,7 +97,7 @@ namespace Pharmacy.DataContract.TaskItem
         /// <param name="payload">the field being deserialized. Can be empty, in which case null will be returned.</param>
         /// <param name="result">the deserialization result. It is only available if method returned true.</param>
         /// <returns>if true, deserialization was succesful.</returns>
-        public static bool DeserializeOut(string payload, out TaskItemPayloadDataContract result)
+        public static bool DeserializeOut(this string payload, out TaskItemPayloadDataContract result)
         {
             result = Deserialize(payload);
             // A payload of the literal JSON null also yields null, so a false result covers blank

@@ -19,6 +19,13 @@ namespace Pharmacy.DataContract.TaskItem
         TransferRx,
         NewPatient = 10,
         RenewRx,
+        ManualRefill,
+        ManualRenewal,
+        PrescriptionRenewal,
+        FaxInboxNew,
+        FaxInboxTransfer,
+        PatientDataDifferences,
+        PharmacyLinkPatientProfileConsent,
 
     }
 }

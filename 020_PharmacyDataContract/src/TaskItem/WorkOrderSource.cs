@@ -17,5 +17,8 @@ namespace Pharmacy.DataContract.TaskItem
         PharmacyLinkPatientPortal = 1,
         TorsaTroIvr = 2,
         PreAuthorizedRefill = 3,
+        DraftPrescription = 4,
+        IntegratedSystem = 5,
+        DeliveryService = 6,
     }
 }

@@ -108,7 +108,7 @@ namespace Pharmacy.DataContract.TaskItem
         /// </summary>
         public static IEnumerable<byte> GetOpenWorkOrderStatusesAsBytes() => OpenWorkOrderStatuses.Select(s => (byte) s);
 
-        public static bool IsOpenWorkOrder(WorkOrderStatus workOrderStatus)
+        public static bool IsOpenWorkOrder(this WorkOrderStatus workOrderStatus)
         {
             return OpenWorkOrderStatuses.Contains(workOrderStatus);
         }

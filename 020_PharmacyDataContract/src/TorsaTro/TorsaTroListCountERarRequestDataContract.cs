@@ -11,7 +11,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// filter unset.
     /// </summary>
     [DataContract]
-    public class TorsaTroListCountERarRequestDataContract : BaseTorsaTroRequest
+    public class TorsaTroListCountERarRequestDataContract : TorsaTroBaseRequestDataContract
     {
         [DataMember]
         public Guid? PatientUniqueId { get; set; }

@@ -10,7 +10,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Same filters as the count request, used to list the ERar items themselves.
     /// </summary>
     [DataContract]
-    public class TorsaTroListERarRequestDataContract : BaseTorsaTroRequest
+    public class TorsaTroListERarRequestDataContract : TorsaTroBaseRequestDataContract
     {
         [DataMember]
         public Guid? PatientUniqueId { get; set; }

@@ -32,7 +32,7 @@ namespace Pharmacy.DataContract.Transaction
             if (workOrder?.CurrentInvoice == null)
                 return false;
 
-            if (workOrder.CurrentInvoice.Status != ARInvoiceStatus.NotPaid)
+            if (workOrder.CurrentInvoice.Status != ARInvoiceStatus.Open)
                 return false;
 
             return workOrder.TotalAmountExceedsMaxPaymentAmount(workOrder.CurrentInvoice.TotalAmount);

@@ -21,7 +21,7 @@ namespace Pharmacy.DataContract.AR.Enum
         /// <summary>
         /// True only for sources listed in DeferredSources.
         /// </summary>
-        public static bool IsDeferredSource(ARDetailSource source)
+        public static bool IsDeferredSource(this ARDetailSource source)
         {
             return DeferredSources.Contains(source);
         }

@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.AR.Enum
     {
         Open = 0,
         Paid = 1,
-        Canceled = 2
+        Canceled = 2,
+        Closed = 3
     }
 }

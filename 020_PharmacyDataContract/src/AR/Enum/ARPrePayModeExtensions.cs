@@ -17,7 +17,7 @@ namespace Pharmacy.DataContract.AR.Enum
         public static List<ARPrePayMode> GetSupportedPaymentTypes(
             bool isOnlinePaymentsActive, 
             DeliveryRouteTypeActivation deliveryRouteTypeActivation, 
-            System.Guid? pharmacyLinkUserAccountUniqueId)
+            System.Guid? pharmacyLinkUserAccountUniqueId = null)
         {
             var paymentTypes = new List<ARPrePayMode>();
 

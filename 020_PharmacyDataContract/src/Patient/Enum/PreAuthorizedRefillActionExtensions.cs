@@ -14,19 +14,19 @@ namespace Pharmacy.DataContract.Patient.Enum
             switch (preAuthorizedRefillAction)
             {
                 case PreAuthorizedRefillAction.Create:
-                    return PreAuthorizedRefillStatus.Active;
+                    return PreAuthorizedRefillStatus.Enrolled;
 
                 case PreAuthorizedRefillAction.Decline:
-                    return PreAuthorizedRefillStatus.Refused;
+                    return PreAuthorizedRefillStatus.Declined;
 
                 case PreAuthorizedRefillAction.Pause:
-                    return PreAuthorizedRefillStatus.Suspended;
+                    return PreAuthorizedRefillStatus.Paused;
 
                 case PreAuthorizedRefillAction.Stop:
-                    return PreAuthorizedRefillStatus.Canceled;
+                    return PreAuthorizedRefillStatus.Stopped;
 
                 case PreAuthorizedRefillAction.Draft:
-                    return PreAuthorizedRefillStatus.Pending;
+                    return PreAuthorizedRefillStatus.Draft;
 
                 default:
                     return null;

@@ -8,13 +8,13 @@ namespace Pharmacy.DataContract.Patient.Enum
     public static class PreAuthorizedRefillStatusExtensions
     {
         /// <summary>
-        /// Refused and Pending have no entry, so looking them up by key throws.
+        /// Declined and Draft have no entry, so looking them up by key throws.
         /// </summary>
         public static Dictionary<PreAuthorizedRefillStatus, int> PreAuthorizedRefillStatusOrder = new Dictionary<PreAuthorizedRefillStatus, int>
         {
-            { PreAuthorizedRefillStatus.Active, 1 },
-            { PreAuthorizedRefillStatus.Suspended, 2 },
-            { PreAuthorizedRefillStatus.Canceled, 3 }
+            { PreAuthorizedRefillStatus.Enrolled, 1 },
+            { PreAuthorizedRefillStatus.Paused, 2 },
+            { PreAuthorizedRefillStatus.Stopped, 3 }
         };
     }
 }

@@ -11,6 +11,11 @@ namespace Pharmacy.DataContract.Prescription.Enum
         DoNotSubstituteClinicalTrial = 7,
         DoNotSubstituteComplianceConcern = 8,
         DoNotSubstituteTherapeuticCharacteristics = 9,
-        DoNotSubstituteAllergyIntolerance = 10
+        DoNotSubstituteAllergyIntolerance = 10,
+        SubstituteProhibitedByLaw = 11,
+        SubstituteProhibitedByPrescriberReason10A = 12,
+        SubstituteProhibitedByPrescriberReason10B = 13,
+        SubstituteProhibitedByPrescriberReason11 = 14,
+        SubstituteProhibitedByPrescriberReason12 = 15
     }
 }

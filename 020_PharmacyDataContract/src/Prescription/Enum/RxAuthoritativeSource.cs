@@ -6,6 +6,8 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// Paper is 0 and the default.
         /// </summary>
         Paper,
-        Electronic
+        Electronic,
+        Rls,
+        Pharmacy
     }
 }

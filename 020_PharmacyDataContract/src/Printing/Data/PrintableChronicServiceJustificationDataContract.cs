@@ -319,7 +319,7 @@ namespace Pharmacy.DataContract.Printing.Data
 
                 // The ", " separator is added only when a city is already present, e.g. "Laval, "
                 // plus the province description, or the province alone.
-                if (ChronicServiceJustificationDataContract.OnBehalf.Province != EnumCanadaProvince.Unknown)
+                if (ChronicServiceJustificationDataContract.OnBehalf.Province != EnumCanadaProvince.None)
                 {
                     // The province text comes from ProvinceFormatter and not from the culture.
                     city += string.Format("{0}{1}", string.IsNullOrEmpty(city) ? string.Empty : ", ", ProvinceFormatter.GetDescription(ChronicServiceJustificationDataContract.OnBehalf.Province));

@@ -442,7 +442,7 @@ namespace Pharmacy.DataContract.Printing.Data
 
 			// Response-code messages are appended with their numbers, minus those listed in
 			// ListNotToPrint.
-			var messages = claimTransaction.CommunicationResponseCodes.DisplayedMessage(ListNotToPrint, includeCommStatus: false, includeMsgNumber: true, culture: CultureInfo);
+			var messages = claimTransaction.CommunicationResponseCodes.DisplayedMessage(ListNotToPrint, false, false, CultureInfo);
 			if (messages.Length != 0)
 				claimResult += messages.ToString();
 

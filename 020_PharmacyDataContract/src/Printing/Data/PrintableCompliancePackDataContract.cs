@@ -168,7 +168,7 @@ namespace Pharmacy.DataContract.Printing.Data
         /// parameter path applies only when PRN is excluded, and a null parameter leaves the flag
         /// as the only source.
         /// </summary>
-        private bool IsDisplayPictogram => (PrintingFormat & CompliancePackPrintingFormat.DisplayPictogram) == CompliancePackPrintingFormat.DisplayPictogram ||
+        private bool IsDisplayPictogram => (PrintingFormat & CompliancePackPrintingFormat.Pictograms) == CompliancePackPrintingFormat.Pictograms ||
                                            (PrintCompliancePackParam?.Drawing == CompliancePackDrawing.Pictogram && !PrintCompliancePackParam.IncludePrn);
 
         [PrintingMetaData(PrintingMetaDataItem.IsPictogramEnabled)]
@@ -177,7 +177,7 @@ namespace Pharmacy.DataContract.Printing.Data
         [PrintingMetaData(PrintingMetaDataItem.IsPictogramEnabledNegated)]
         public string IsPictogramEnabledNegated => IsDisplayPictogram ? Collapsed : Visible;
 
-        private bool IsPatientPictureEnabled => (PrintingFormat & CompliancePackPrintingFormat.DisplayPatientPicture) == CompliancePackPrintingFormat.DisplayPatientPicture ||
+        private bool IsPatientPictureEnabled => (PrintingFormat & CompliancePackPrintingFormat.PatientPicture) == CompliancePackPrintingFormat.PatientPicture ||
                                                 PrintCompliancePackParam?.Drawing == CompliancePackDrawing.PatientPicture;
 
         [PrintingMetaData(PrintingMetaDataItem.IsPictureEnabled)]

@@ -84,7 +84,7 @@ namespace Pharmacy.DataContract.Printing.Data
             return dateTime.ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo);
         }
 
-        protected string ToShortDateString(DateTime? dateTime, bool convertFromUtc)
+        protected string ToShortDateString(DateTime? dateTime, bool convertFromUtc = true)
         {
             if (!dateTime.HasValue)
             {

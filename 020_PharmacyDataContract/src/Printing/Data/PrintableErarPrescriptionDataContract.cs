@@ -73,7 +73,7 @@ namespace Pharmacy.DataContract.Printing.Data
         public string ErarPrescriptionReceivedVisible => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription == null ? Collapsed : Visible;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionReceivedDeclineVisibility)]
-        public string ErarPrescriptionReceivedDeclineVisibility => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription == null || TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Decline ? Collapsed : Visible;
+        public string ErarPrescriptionReceivedDeclineVisibility => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription == null || (TorsaTroErarPrescriptionStatus)TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Declined ? Collapsed : Visible;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionReceivedProductStrength)]
         public string ErarPrescriptionReceivedProductStrength => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription != null ? string.Format("{0} {1} {2}", TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.ProductName, TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Strength,
@@ -98,16 +98,16 @@ namespace Pharmacy.DataContract.Printing.Data
         public string ErarPrescriptionReceivedComment => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription != null ? TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Comment : string.Empty;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionReceivedStatus)]
-        public string ErarPrescriptionReceivedStatus => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription != null ? EnumHelper<TorsaTroErarPrescriptionStatus>.GetLocalizedText(TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status, CultureInfo) : string.Empty;
+        public string ErarPrescriptionReceivedStatus => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription != null ? EnumHelper<TorsaTroErarPrescriptionStatus>.GetLocalizedText((TorsaTroErarPrescriptionStatus)TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status, CultureInfo) : string.Empty;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionSentDoNotSubstituteVisibility)]
         public string ErarPrescriptionSentDoNotSubstituteVisibility => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription == null ||
-                                                                       TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Decline ||
+                                                                       (TorsaTroErarPrescriptionStatus)TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Declined ||
                                                                        !TorsaTroERarPrescriptionReplyResponse.SentPrescription.DoNotSubstitute ? Collapsed : Visible;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionReceivedDoNotSubstituteVisibility)]
         public string ErarPrescriptionReceivedDoNotSubstituteVisibility => TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription == null ||
-                                                                           TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Decline ||
+                                                                           (TorsaTroErarPrescriptionStatus)TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.Status == TorsaTroErarPrescriptionStatus.Declined ||
                                                                            !TorsaTroERarPrescriptionReplyResponse.ReceivedPrescription.DoNotSubstitute ? Collapsed : Visible;
 
         [PrintingMetaData(PrintingMetaDataItem.ErarPrescriptionSentAuthorizationCode)]

@@ -2518,7 +2518,7 @@ namespace Pharmacy.DataContract.Printing.Data
         /// PrintingFormat is a flags value. Each test requires its bit to be set and ignores the
         /// other bits.
         /// </summary>
-        public bool IsDrugAppearance => (PrintingFormat & CompliancePackPrintingFormat.Appearance) == CompliancePackPrintingFormat.Appearance;
+        public bool IsDrugAppearance => (PrintingFormat & CompliancePackPrintingFormat.DrugAppearance) == CompliancePackPrintingFormat.DrugAppearance;
         public bool IsDecodedSig => (PrintingFormat & CompliancePackPrintingFormat.DecodedSig) == CompliancePackPrintingFormat.DecodedSig;
         public bool IsIndication => (PrintingFormat & CompliancePackPrintingFormat.Indication) == CompliancePackPrintingFormat.Indication;
 

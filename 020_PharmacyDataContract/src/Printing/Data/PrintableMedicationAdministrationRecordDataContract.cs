@@ -60,13 +60,13 @@ namespace Pharmacy.DataContract.Printing.Data
 
 				switch (MarChartFormat)
 				{
-					case MarChartFormat.MarChartFormat1:
+					case MarChartFormat.Portrait:
 						return 28;
-					case MarChartFormat.MarChartFormat2:
+					case MarChartFormat.Landscape:
 						// Format2 has the largest capacity, 40. That is why 40 Date, Day,
 						// VisibilityDay and ColumnWidthDay slots, 0 to 39, exist.
 						return 40;
-					case MarChartFormat.MarChartFormat3:
+					case MarChartFormat.LandscapeCondensed:
 						return 31;
 					default:
 						// An unknown format throws here. That throw reaches the constructor
@@ -210,7 +210,7 @@ namespace Pharmacy.DataContract.Printing.Data
 			// Lines 170 to 175 test the original argument rather than the replaced one. With a
 			// null request the defaults are Format1, Days, every display flag false and no
 			// per-page value.
-			MarChartFormat = printingMedicationAdministrationRecordParam != null ? printingMedicationAdministrationRecordParam.Format : MarChartFormat.MarChartFormat1;
+			MarChartFormat = printingMedicationAdministrationRecordParam != null ? printingMedicationAdministrationRecordParam.Format : MarChartFormat.Portrait;
 			MarChartPeriod = printingMedicationAdministrationRecordParam != null ? printingMedicationAdministrationRecordParam.Period : MarChartPeriod.Days;
 			DisplayPrescriber = printingMedicationAdministrationRecordParam != null ? printingMedicationAdministrationRecordParam.DisplayPrescriber : false;
 			DisplayColumnOfInitialsInCalendar = printingMedicationAdministrationRecordParam != null && printingMedicationAdministrationRecordParam.DisplayColumnOfInitialsInCalendar;
@@ -219,9 +219,9 @@ namespace Pharmacy.DataContract.Printing.Data
 			// The portrait hole applies only to Format1. The landscape hole on the next line
 			// applies to Format2 and Format3, so at most one of the two is ever visible.
 			_isMarChartHoleVisible = printingMedicationAdministrationRecordParam != null && printingMedicationAdministrationRecordParam.ManageSheetHole
-				&& MarChartFormat == MarChartFormat.MarChartFormat1;
+				&& MarChartFormat == MarChartFormat.Portrait;
 			_isMarChartLandscapeHoleVisible = printingMedicationAdministrationRecordParam != null && printingMedicationAdministrationRecordParam.ManageSheetHole
-													&& (MarChartFormat == MarChartFormat.MarChartFormat2 || MarChartFormat == MarChartFormat.MarChartFormat3);
+													&& (MarChartFormat == MarChartFormat.Landscape || MarChartFormat == MarChartFormat.LandscapeCondensed);
 
 			// This must run after format, period and NumberOfDaysPerPage are assigned, because the
 			// width depends on all three.
@@ -1311,7 +1311,7 @@ namespace Pharmacy.DataContract.Printing.Data
 		private string MarcharPageWidth
 		{
 			// Format1 uses the 766 page width. Both other formats use 1006.
-			get { return MarChartFormat == MarChartFormat.MarChartFormat1 ? "766" : "1006"; }
+			get { return MarChartFormat == MarChartFormat.Portrait ? "766" : "1006"; }
 		}
 
 		/// <summary>
@@ -1395,13 +1395,13 @@ namespace Pharmacy.DataContract.Printing.Data
 		/// Get Mar Chart Format 1 display
 		/// </summary>
 		[PrintingMetaData(PrintingMetaDataItem.MarChartFormat1Visibility)]
-		public string MarChartFormat1Visibility { get { return (MarChartFormat != MarChartFormat.MarChartFormat3) ? Visible : Collapsed; } }
+		public string MarChartFormat1Visibility { get { return (MarChartFormat != MarChartFormat.LandscapeCondensed) ? Visible : Collapsed; } }
 
 		/// <summary>
 		/// Get Mar Chart Format 2 display
 		/// </summary>
 		[PrintingMetaData(PrintingMetaDataItem.MarChartFormat2Visibility)]
-		public string MarChartFormat2Visibility { get { return (MarChartFormat == MarChartFormat.MarChartFormat3) ? Visible : Collapsed; } }
+		public string MarChartFormat2Visibility { get { return (MarChartFormat == MarChartFormat.LandscapeCondensed) ? Visible : Collapsed; } }
 
 		/// <summary>
 		/// Get Prescription Service Prescriber Visibility
@@ -1423,7 +1423,7 @@ namespace Pharmacy.DataContract.Printing.Data
 		{
 			// The Format1 layout covers both Format1 and Format2. Only Format3 uses the Format2
 			// layout at line 1344. The initials column also follows this split.
-			get { return (MarChartFormat != MarChartFormat.MarChartFormat3 && DisplayColumnOfInitialsInCalendar) ? Visible : Collapsed; }
+			get { return (MarChartFormat != MarChartFormat.LandscapeCondensed && DisplayColumnOfInitialsInCalendar) ? Visible : Collapsed; }
 		}
 
 		/// <summary>
@@ -1432,7 +1432,7 @@ namespace Pharmacy.DataContract.Printing.Data
 		[PrintingMetaData(PrintingMetaDataItem.PrescriptionServiceColumnOfInitialsInCalendarFormat2Visibility)]
 		public string PrescriptionServiceColumnOfInitialsInCalendarFormat2Visibility
 		{
-			get { return (MarChartFormat == MarChartFormat.MarChartFormat3 && DisplayColumnOfInitialsInCalendar) ? Visible : Collapsed; }
+			get { return (MarChartFormat == MarChartFormat.LandscapeCondensed && DisplayColumnOfInitialsInCalendar) ? Visible : Collapsed; }
 		}
 
 		/// <summary>

@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 
 namespace Pharmacy.DataContract.Printing.Data
 {
@@ -224,7 +225,7 @@ namespace Pharmacy.DataContract.Printing.Data
             {
                 fAddress = fAddress + address.StreetName;
             }
-            if (address.StreetDirection != AddressStreetDirection.Unsigned)
+            if (address.StreetDirection != AddressStreetDirection.None)
             {
                 fAddress = fAddress + " " + GetLocalizedValue(address.StreetDirection, StreetDirectionLocalizationPrefix);
             }
@@ -672,12 +673,12 @@ namespace Pharmacy.DataContract.Printing.Data
             get {
                 // Only the part selected by MiddleSecondNameFormat is printed, in parentheses with
                 // a leading space, so a template can put it right after the name.
-                if (MiddleSecondNameFormat == EnumMiddleSecondNameFormat.FirstMiddleName && !string.IsNullOrWhiteSpace(PatientDataContract.MiddleName))
+                if (MiddleSecondNameFormat == EnumMiddleSecondNameFormat.MiddleName && !string.IsNullOrWhiteSpace(PatientDataContract.MiddleName))
                 {
                     return " (" + PatientDataContract.MiddleName + ")";
                 }
 
-                if (MiddleSecondNameFormat == EnumMiddleSecondNameFormat.Secondname && !string.IsNullOrWhiteSpace(PatientDataContract.AlternateFirstName))
+                if (MiddleSecondNameFormat == EnumMiddleSecondNameFormat.OtherFirstName && !string.IsNullOrWhiteSpace(PatientDataContract.AlternateFirstName))
                 {
                     return " (" + PatientDataContract.AlternateFirstName + ")";
                 }
@@ -1012,9 +1013,9 @@ namespace Pharmacy.DataContract.Printing.Data
                     // bare date shows, without a leading dash.
                     if (associatedPatientClinicalProblem.Type == ClinicalProblemsType.Allergy)
                     {
-                        if (associatedPatientClinicalProblem.Certainty == ClinicalProblemsCertainty.None)
+                        if (associatedPatientClinicalProblem.Certainty == ClinicalProblemsCertainty.Undefined)
                         {
-                            if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.None)
+                            if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.Undefined)
                             {
                                 formattedClinicalProblems = formattedClinicalProblems + activeDate;
                             }
@@ -1025,7 +1026,7 @@ namespace Pharmacy.DataContract.Printing.Data
                         }
                         else
                         {
-                            if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.None)
+                            if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.Undefined)
                             {
                                 formattedClinicalProblems = formattedClinicalProblems + string.Format("{0}{1}", GetLocalizedValue(associatedPatientClinicalProblem.Certainty), activeDateFormatted);
                             }
@@ -1038,7 +1039,7 @@ namespace Pharmacy.DataContract.Printing.Data
                     }
                     else
                     {
-                        if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.None)
+                        if (associatedPatientClinicalProblem.Severity == ClinicalProblemsSeverity.Undefined)
                         {
                             formattedClinicalProblems = formattedClinicalProblems + activeDate;
                         }
@@ -1096,11 +1097,11 @@ namespace Pharmacy.DataContract.Printing.Data
                         // The member number is added in parentheses right after the insurer name,
                         // with no space before it. The localized beneficiary text follows after a
                         // space.
-                        if (card.FieldValues.ContainsKey(CardFieldNameEnum.MemberNumber.ToString())) 
+                        if (card.FieldValues.ContainsKey(CardFieldNameEnum.ClientId.ToString())) 
                         {
-                            if (!string.IsNullOrEmpty(card.FieldValues[CardFieldNameEnum.MemberNumber.ToString()]))
+                            if (!string.IsNullOrEmpty(card.FieldValues[CardFieldNameEnum.ClientId.ToString()]))
                             {
-                                thirdParty += String.Format("({0})", card.FieldValues[CardFieldNameEnum.MemberNumber.ToString()]);
+                                thirdParty += String.Format("({0})", card.FieldValues[CardFieldNameEnum.ClientId.ToString()]);
                             }
                         }   
                     }

@@ -208,7 +208,7 @@ namespace Pharmacy.DataContract.Printing.Data
 			{
 				// A QC province is printed as empty text, just like a province that is not set;
 				// any other province is shown as localized enum text.
-				return (this.PatientHasGroup == false || this.GroupIsRetailGroup || this.PatientGroupDataContract.Group.LongTermCare.Province == null || this.PatientGroupDataContract.Group.LongTermCare.Province == EnumCanadaProvince.QC) ?
+				return (this.PatientHasGroup == false || this.GroupIsRetailGroup || this.PatientGroupDataContract.Group.LongTermCare.Province == null || this.PatientGroupDataContract.Group.LongTermCare.Province == EnumCanadaProvince.Quebec) ?
 					string.Empty : Infrastructure.DataContract.Helper.EnumHelper.GetLocalizedText(this.PatientGroupDataContract.Group.LongTermCare.Province, CultureInfo);
 			}
 		}

@@ -301,7 +301,7 @@ namespace Pharmacy.DataContract.Printing.Data
             {
                 // The section stays visible if either a reason is chosen or an explanation is
                 // typed; "20" is a fixed size rather than "Auto".
-                if (PillboxJustificationDataContract.LongServiceReason == PillboxJustificationLongServiceReason.None && String.IsNullOrWhiteSpace(PillboxJustificationDataContract.LongServiceReasonExplanation))
+                if (PillboxJustificationDataContract.LongServiceReason == PillboxJustificationLongServiceReason.Undefined && String.IsNullOrWhiteSpace(PillboxJustificationDataContract.LongServiceReasonExplanation))
                 {
                     return "0";
                 }
@@ -317,7 +317,7 @@ namespace Pharmacy.DataContract.Printing.Data
             {
                 // Shown only when a reason other than None is chosen, even if an explanation
                 // exists.
-                if (PillboxJustificationDataContract.LongServiceReason == PillboxJustificationLongServiceReason.None)
+                if (PillboxJustificationDataContract.LongServiceReason == PillboxJustificationLongServiceReason.Undefined)
                 {
                     return "0";
                 }
@@ -428,7 +428,7 @@ namespace Pharmacy.DataContract.Printing.Data
                         city = PillboxJustificationDataContract.OnBehalf.City;
                     }
 
-                    if (PillboxJustificationDataContract.OnBehalf.Province != EnumCanadaProvince.Unknown)
+                    if (PillboxJustificationDataContract.OnBehalf.Province != EnumCanadaProvince.None)
                     {
                         // The province is appended after a comma only when a city exists. An
                         // Unknown province is left out.

@@ -24,17 +24,17 @@ namespace Pharmacy.DataContract.Printing.Data
                 var transferOut = PrescriptionServiceDataContract.GetTransferActive();
                 // A prescription with no service date counts as not served.
                 int? refillRemaining = PrescriptionHelper.GetRefillsRemaining(
-                    isNotServedPrescription: !PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.HasValue,
-                    qtyIssued: PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyIssued,
-                    qtyPrescribed: PrescriptionServiceDataContract.PrescriptionSpecific.QtyPrescribed,
-                    numberOfRefills: PrescriptionServiceDataContract.PrescriptionSpecific.NumberOfRefills,
-                    qtyTotalIssued: PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyTotalIssued,
-                    transferredInQuantity: PrescriptionServiceDataContract.PrescriptionSpecific.TransferredInQty,
-                    isTransferOutAndNoOtherService: PrescriptionServiceDataContract.IsTransferOutAndNoOtherService(),
-                    completeTransferOutDate: PrescriptionServiceDataContract.PrescriptionSpecific.CompleteTransferOutDate,
-                    serviceDate: PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate,
-                    transferActiveDate: transferOut?.TransferDate,
-                    conversionSource: PrescriptionServiceDataContract.PrescriptionSpecific.ConversionSource);
+                    !PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.HasValue,
+                    PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyIssued,
+                    PrescriptionServiceDataContract.PrescriptionSpecific.QtyPrescribed,
+                    PrescriptionServiceDataContract.PrescriptionSpecific.NumberOfRefills,
+                    PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyTotalIssued,
+                    PrescriptionServiceDataContract.PrescriptionSpecific.TransferredInQty,
+                    PrescriptionServiceDataContract.IsTransferOutAndNoOtherService(),
+                    PrescriptionServiceDataContract.PrescriptionSpecific.CompleteTransferOutDate,
+                    PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate,
+                    transferOut?.TransferDate,
+                    PrescriptionServiceDataContract.PrescriptionSpecific.ConversionSource);
                 // The integer count is widened to float for this property's type. Null stays null.
                 return refillRemaining.HasValue ? Convert.ToSingle(refillRemaining.Value) : (float?)null;
             }
@@ -317,7 +317,7 @@ namespace Pharmacy.DataContract.Printing.Data
         public string RxStatus => GetLocalizedValue(PrescriptionServiceDataContract.PrescriptionSpecific.RxStatus, RxStatusPrefix);
 
         [PrintingMetaData(PrintingMetaDataItem.PrescriptionLabelRxStatusFormatted)]
-        public string RxStatusFormatted => PrescriptionServiceDataContract.PrescriptionSpecific.RxStatus == Pharmacy.DataContract.Prescription.Enum.RxStatus.Null ? null : $" / {RxStatus}";
+        public string RxStatusFormatted => PrescriptionServiceDataContract.PrescriptionSpecific.RxStatus == Pharmacy.DataContract.Prescription.Enum.RxStatus.None ? null : $" / {RxStatus}";
 
         [PrintingMetaData(PrintingMetaDataItem.PrescriptionLabelRxFormattedStatus)]
         public string RxFormattedStatus

@@ -507,7 +507,7 @@ namespace Pharmacy.DataContract.Printing.Data
 
         private bool IsPrescriptionDeferred => PrescriptionServiceDataContract != null && !PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.HasValue;
 
-        public bool IsPrescriptionOTC => PrescriptionServiceDataContract != null && PrescriptionServiceDataContract.PrescriptionSpecific.Attribute == PrescriptionAttribute.Otc;
+        public bool IsPrescriptionOTC => PrescriptionServiceDataContract != null && PrescriptionServiceDataContract.PrescriptionSpecific.Attribute == PrescriptionAttribute.OverTheCounter;
 
         private bool IsPrescriptionStopped => PrescriptionServiceDataContract.IsStopped();
     }

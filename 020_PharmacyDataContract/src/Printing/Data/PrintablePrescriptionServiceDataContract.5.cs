@@ -346,7 +346,7 @@ namespace Pharmacy.DataContract.Printing.Data
         public string QtyOwedMedicationName
         {
             get {
-                if(PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != DAL.Enum.PrescriptionServiceBalanceOwingDataProcessingStatus.None && PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyIssued != null)
+                if(PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != Pharmacy.DataContract.Common.BalanceOwingStatus.NoBalanceOwing && PrescriptionServiceDataContract.PrescriptionServiceSpecific.QtyIssued != null)
                 {
                     // The default is the prescribed quantity less what the owing deliveries have
                     // issued, e.g. 90 - 60 = 30.
@@ -367,7 +367,7 @@ namespace Pharmacy.DataContract.Printing.Data
 
         private string InternalQtyOwed(string text)
         {
-            if (PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != DAL.Enum.PrescriptionServiceBalanceOwingDataProcessingStatus.None)
+            if (PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != Pharmacy.DataContract.Common.BalanceOwingStatus.NoBalanceOwing)
             {
                 // When QtyIssued is null, only the label text is returned, with no quantity after
                 // it.
@@ -390,13 +390,13 @@ namespace Pharmacy.DataContract.Printing.Data
         public string QtyOwed => InternalQtyOwed(GetLocalizedValue(PrintingTemplateTag.OwedText) + " ");
 
         [PrintingMetaData(PrintingMetaDataItem.IsBalanceOwingVisibility)]
-        public string IsBalanceOwingVisibility => PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus == DAL.Enum.PrescriptionServiceBalanceOwingDataProcessingStatus.None ? Collapsed : Visible;
+        public string IsBalanceOwingVisibility => PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus == Pharmacy.DataContract.Common.BalanceOwingStatus.NoBalanceOwing ? Collapsed : Visible;
 
         [PrintingMetaData(PrintingMetaDataItem.IsNotBalanceOwingVisibility)]
-        public string IsNotBalanceOwingVisibility => PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus == DAL.Enum.PrescriptionServiceBalanceOwingDataProcessingStatus.None ? Visible : Collapsed;
+        public string IsNotBalanceOwingVisibility => PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus == Pharmacy.DataContract.Common.BalanceOwingStatus.NoBalanceOwing ? Visible : Collapsed;
 
         [PrintingMetaData(PrintingMetaDataItem.IsBalanceOwingAccordingToParamVisibility)]
-        public string IsBalanceOwingAccordingToParamVisibility => (PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != DAL.Enum.PrescriptionServiceBalanceOwingDataProcessingStatus.None &&
+        public string IsBalanceOwingAccordingToParamVisibility => (PrescriptionServiceDataContract.PrescriptionServiceSpecific.BalanceOwingStatus != Pharmacy.DataContract.Common.BalanceOwingStatus.NoBalanceOwing &&
                                                                    !_displayDINOnPatientLabelParam) ? Visible : Collapsed;
     }
 }

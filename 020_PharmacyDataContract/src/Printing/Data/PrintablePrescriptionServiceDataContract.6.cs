@@ -615,14 +615,14 @@ namespace Pharmacy.DataContract.Printing.Data
             {
                 // A service with status None prints no status at all, even when the prescription
                 // has one.
-                if (PrescriptionServiceDataContract.PrescriptionServiceSpecific.Status != RecordStatus.None)
+                if (PrescriptionServiceDataContract.PrescriptionServiceSpecific.Status != RecordStatus.Active)
                 {
                     var status = EnumHelper<RecordStatus>.GetLocalizedText(PrescriptionServiceDataContract.PrescriptionServiceSpecific.Status, CultureInfo);
 
                     // The prescription's own status replaces the service status only when this
                     // service is the prescription's last one. Earlier services keep their own
                     // status.
-                    if (PrescriptionServiceDataContract.PrescriptionSpecific.Status != RecordStatus.None)
+                    if (PrescriptionServiceDataContract.PrescriptionSpecific.Status != RecordStatus.Active)
                     {
                         if (PrescriptionServiceDataContract.PrescriptionSpecific.LastPrescriptionServiceId ==
                             PrescriptionServiceDataContract.Id)

@@ -222,7 +222,7 @@ namespace Pharmacy.DataContract.Printing.Data
                 // all absent; any one of them being present shows it.
                 if (this.TransferDataContract == null
                     || (string.IsNullOrEmpty(this.TransferDataContract.EstablishmentCity)
-                        && this.TransferDataContract.EstablishmentProvince == EnumCanadaProvince.Invalid
+                        && this.TransferDataContract.EstablishmentProvince == EnumCanadaProvince.None
                         && string.IsNullOrEmpty(this.TransferDataContract.EstablishmentPostalCode)))
                 {
                     return Visibility.Hidden;
@@ -303,7 +303,7 @@ namespace Pharmacy.DataContract.Printing.Data
             get
             {
                 if (this.TransferDataContract == null
-                    || this.TransferDataContract.EstablishmentProvince == EnumCanadaProvince.Invalid)
+                    || this.TransferDataContract.EstablishmentProvince == EnumCanadaProvince.None)
                 {
                     return Visibility.Hidden;
                 }

@@ -63,5 +63,11 @@ namespace Pharmacy.DataContract.Ressource.Patient {
                 return ResourceManager.GetString("ExpiredLinkCleared", resourceCulture);
             }
         }
+
+        public static string DeferredPairingCodeSent {
+            get {
+                return ResourceManager.GetString("DeferredPairingCodeSent", resourceCulture);
+            }
+        }
     }
 }

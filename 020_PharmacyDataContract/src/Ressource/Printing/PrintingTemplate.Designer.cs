@@ -45,5 +45,17 @@ namespace Pharmacy.DataContract.Ressource.Printing {
                 resourceCulture = value;
             }
         }
+
+        public static string ColonText {
+            get {
+                return ResourceManager.GetString("ColonText", resourceCulture);
+            }
+        }
+
+        public static string DinText {
+            get {
+                return ResourceManager.GetString("DinText", resourceCulture);
+            }
+        }
     }
 }

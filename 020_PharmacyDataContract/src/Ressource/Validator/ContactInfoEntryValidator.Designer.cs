@@ -51,5 +51,29 @@ namespace Pharmacy.DataContract.Ressource.Validator {
                 return ResourceManager.GetString("CommentFieldIsTooLong", resourceCulture);
             }
         }
+
+        public static string InvalidEmail {
+            get {
+                return ResourceManager.GetString("InvalidEmail", resourceCulture);
+            }
+        }
+
+        public static string InvalidPhoneNumber {
+            get {
+                return ResourceManager.GetString("InvalidPhoneNumber", resourceCulture);
+            }
+        }
+
+        public static string DefaultMessageTemplate {
+            get {
+                return ResourceManager.GetString("DefaultMessageTemplate", resourceCulture);
+            }
+        }
+
+        public static string DefaultNegatedMessageTemplate {
+            get {
+                return ResourceManager.GetString("DefaultNegatedMessageTemplate", resourceCulture);
+            }
+        }
     }
 }

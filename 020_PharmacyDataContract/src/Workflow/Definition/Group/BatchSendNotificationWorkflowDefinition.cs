@@ -67,6 +67,24 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
             get { return 2; }
         }
 
+        /// <summary>
+        /// Each patient of the group gets its own notification workflow.
+        /// </summary>
+        public override Infrastructure.DataContract.Workflow.WorkflowType BatchWorkflowType
+        {
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.SendNotification; }
+        }
+
+        public override short BatchWorkflowPriority
+        {
+            get { return 10; }
+        }
+
+        public override Infrastructure.DataContract.Workflow.WorkflowType DetachMasterWorkflowType
+        {
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.BatchMasterContainer; }
+        }
+
         #endregion
     }
 }

@@ -39,6 +39,24 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
             get { return Infrastructure.DataContract.Workflow.WorkflowType.BatchSendToDispenser ; }
         }
 
+        /// <summary>
+        /// Each selected output goes to the dispenser through its own workflow.
+        /// </summary>
+        public override Infrastructure.DataContract.Workflow.WorkflowType BatchWorkflowType
+        {
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.SendToDispenser; }
+        }
+
+        public override short BatchWorkflowPriority
+        {
+            get { return 10; }
+        }
+
+        public override Infrastructure.DataContract.Workflow.WorkflowType DetachMasterWorkflowType
+        {
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.BatchMasterContainer; }
+        }
+
        /// <summary>
        /// Constructor
        /// </summary>
@@ -68,7 +86,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
             RequestCollection.Add(new Infrastructure.DataContract.Workflow.WorkflowDataRequest
             {
                 Name = ValidatePatientsRxsStateNotification,
-                Type = typeof(Infrastructure.DataContract.Workflow.Notification.WorkflowManageNotificationRequest)
+                Type = typeof(Infrastructure.DataContract.Workflow.WorkflowManageNotificationRequest)
             });
 
         }

@@ -50,7 +50,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Patient
 			RequestCollection.Add(new WorkflowDataRequest()
 			{
 				Name = "Printing.Printing.PrintingQueueDataContract",
-				Type = typeof(Printing.PrintingQueueDataContract)
+				Type = typeof(Pharmacy.DataContract.Printing.PrintingQueueDataContract)
 			});
 		}
 

@@ -126,7 +126,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Patient
 			RequestCollection.Add(new WorkflowDataRequest()
 			{
 				Name = "Printing.Printing.PrintingQueueDataContract",
-				Type = typeof(Printing.PrintingQueueDataContract)
+				Type = typeof(Pharmacy.DataContract.Printing.PrintingQueueDataContract)
 			});
             
             RequestCollection.Add(new WorkflowDataRequest()

@@ -37,7 +37,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Patient
 			RequestCollection.Add(new WorkflowDataRequest()
 			{
 				Name = PrintPharmaConnectRegistrationLeafletRequest,
-				Type = typeof(Printing.PrintingQueueDataContract)
+				Type = typeof(Pharmacy.DataContract.Printing.PrintingQueueDataContract)
 			});
 
 			RequestCollection.Add(new WorkflowDataRequest()

@@ -85,7 +85,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Patient
 			RequestCollection.Add(new WorkflowDataRequest()
 			{
 				Name = "Printing.Printing.PrintingQueueDataContract",
-				Type = typeof(Printing.PrintingQueueDataContract)
+				Type = typeof(Pharmacy.DataContract.Printing.PrintingQueueDataContract)
 			});
 
 			RequestCollection.Add(new WorkflowDataRequest()
@@ -174,7 +174,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Patient
 			RequestCollection.Add(new WorkflowDataRequest()
             {
 				Name = PrintProofOfVaccinationRequest,
-                Type = typeof(Printing.PrintingQueueDataContract)
+                Type = typeof(Pharmacy.DataContract.Printing.PrintingQueueDataContract)
             });
 			RequestCollection.Add(new WorkflowDataRequest()
 			{

@@ -17,7 +17,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// Every definition in this folder reports Low priority; the value is cast from the enum to
         /// short because the base property is declared as short.
         /// </summary>
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
 
         public override WorkflowType Type { get { return WorkflowType.ManageBalanceOwing; } }
 

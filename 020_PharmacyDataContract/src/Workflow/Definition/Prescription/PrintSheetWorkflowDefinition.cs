@@ -34,7 +34,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         // Name of the workflow
         public override string WorkflowName { get { return "PrintSheet"; } }
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
 
         public override WorkflowType Type { get { return WorkflowType.PrintSheet; } }
 

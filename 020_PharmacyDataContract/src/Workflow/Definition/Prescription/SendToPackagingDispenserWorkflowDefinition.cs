@@ -47,6 +47,6 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         public override string WorkflowName { get { return SendToPacmedActivityName; } }
 
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
     }
 }

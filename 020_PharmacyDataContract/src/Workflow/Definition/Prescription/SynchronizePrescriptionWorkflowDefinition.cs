@@ -22,7 +22,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         public override string WorkflowName { get { return "SynchronizePrescription"; } }
 
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
 
         public override WorkflowType Type { get { return WorkflowType.SynchronizePrescription; } }
     }

@@ -111,7 +111,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// </summary>
         public override string WorkflowName { get { return "PrescriptionTransferOutPrescription"; } }
 
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
         #endregion
     }
 }

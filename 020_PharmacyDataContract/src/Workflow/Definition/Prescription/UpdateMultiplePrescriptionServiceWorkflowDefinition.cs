@@ -46,7 +46,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         public override string WorkflowName { get { return UpdateMultiplePrescriptionServiceActivityName; } }
 
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
 
         /// <summary>
         /// Builds the single parameter this workflow declares, keyed by the same constant as the

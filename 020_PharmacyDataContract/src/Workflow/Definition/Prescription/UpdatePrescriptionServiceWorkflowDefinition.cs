@@ -315,7 +315,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// </summary>
         public override string WorkflowName { get { return "PrescriptionUpdatePrescriptionServiceService"; } }
 
-        public override short WorkflowPriority { get { return (short)WorkflowPriorityEnum.Low; } }
+        public override short WorkflowPriority { get { return (short)WorkflowPriorityType.Low; } }
 
         public override WorkflowType Type { get { return WorkflowType.UpdatePrescriptionService; } }
 
@@ -341,7 +341,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
                         // The Rx and Tx numbers arrive as long but are sent as invariant-culture
                         // strings, matching their string declarations; 123456 becomes "123456"
                         // with no group separators under any culture.
-                        Name = PrescriptionIdentifierParameter,
+                        Name = WorkflowRequestDefinition.PrescriptionIdentifierParameter,
                         Value = prescriptionIdentifier
                     },
 
@@ -353,7 +353,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
                 new WorkflowParameter
                     {
-                        Name = PrescriptionRxNumberParameter,
+                        Name = WorkflowRequestDefinition.PrescriptionRxNumberParameter,
                         Value = prescriptionRxNumber.ToString(CultureInfo.InvariantCulture)
                     },
 
@@ -419,7 +419,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
                     new WorkflowParameter
                     {
-                        Name = PrescriptionTxNumberParameter,
+                        Name = WorkflowRequestDefinition.PrescriptionTxNumberParameter,
                         Value = prescriptionTxNumber.ToString(CultureInfo.InvariantCulture)
                     },
 

@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.CDM.Enum;
+
+namespace Pharmacy.DataContract.Prescription
+{
+    /// <summary>
+    /// Classification helpers for one prescription service; a null service gives false.
+    /// </summary>
+    public static class PrescriptionServiceSpecificDataContractExtensions
+    {
+        /// <summary>
+        /// A deferred service has no service date yet.
+        /// </summary>
+        public static bool IsDeferred(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
+        {
+            return prescriptionServiceSpecific != null && !prescriptionServiceSpecific.ServiceDate.HasValue;
+        }
+
+        /// <summary>
+        /// A post-dated service has a service date on a later day than today.
+        /// </summary>
+        public static bool IsPostDated(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
+        {
+            return prescriptionServiceSpecific != null && prescriptionServiceSpecific.ServiceDate.HasValue
+                && prescriptionServiceSpecific.ServiceDate.Value.Date > DateTime.Today;
+        }
+
+        /// <summary>
+        /// Services are numbered from 1 within their prescription.
+        /// </summary>
+        public static bool IsFirstService(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
+        {
+            return prescriptionServiceSpecific != null && prescriptionServiceSpecific.ServiceIndex == 1;
+        }
+
+        /// <summary>
+        /// True when the service is linked to an emergency drug administration service.
+        /// </summary>
+        public static bool IsLinkedEmergencyDrugAdministrationPrescriptionService(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
+        {
+            var link = prescriptionServiceSpecific?.LinkedEmergencyDrugAdministrationPrescriptionService;
+            return link != null && (link.LinkId.GetValueOrDefault() > 0 || link.LinkUniqueId.HasValue);
+        }
+
+        /// <summary>
+        /// True when one of the service's stakeholders has the given type.
+        /// </summary>
+        public static bool HasStakeholder(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific, StakeholderType stakeholderType)
+        {
+            return prescriptionServiceSpecific?.Stakeholders != null && prescriptionServiceSpecific.Stakeholders.Any(s => s != null && s.Type == stakeholderType);
+        }
+
+        /// <summary>
+        /// A service is taxable when any tax applies to it.
+        /// </summary>
+        public static bool IsTaxableRx(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
+        {
+            return prescriptionServiceSpecific != null && prescriptionServiceSpecific.TaxableAttribute != EnumTaxable.None;
+        }
+    }
+}

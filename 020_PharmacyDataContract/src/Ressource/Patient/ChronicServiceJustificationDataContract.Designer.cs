@@ -1,0 +1,85 @@
+namespace Pharmacy.DataContract.Ressource.Patient {
+    using System;
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class ChronicServiceJustificationDataContract {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal ChronicServiceJustificationDataContract() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pharmacy.DataContract.Ressource.Patient.ChronicServiceJustificationDataContract", typeof(ChronicServiceJustificationDataContract).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string ProvenOverconsumption {
+            get {
+                return ResourceManager.GetString("ProvenOverconsumption", resourceCulture);
+            }
+        }
+
+        public static string Hiv {
+            get {
+                return ResourceManager.GetString("Hiv", resourceCulture);
+            }
+        }
+
+        public static string Tuberculosis {
+            get {
+                return ResourceManager.GetString("Tuberculosis", resourceCulture);
+            }
+        }
+
+        public static string OpioidDependence {
+            get {
+                return ResourceManager.GetString("OpioidDependence", resourceCulture);
+            }
+        }
+
+        public static string JudgmentOrder {
+            get {
+                return ResourceManager.GetString("JudgmentOrder", resourceCulture);
+            }
+        }
+
+        public static string WrittenRequestByPhysician {
+            get {
+                return ResourceManager.GetString("WrittenRequestByPhysician", resourceCulture);
+            }
+        }
+    }
+}

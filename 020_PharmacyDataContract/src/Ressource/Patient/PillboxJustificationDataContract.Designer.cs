@@ -1,0 +1,79 @@
+namespace Pharmacy.DataContract.Ressource.Patient {
+    using System;
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class PillboxJustificationDataContract {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal PillboxJustificationDataContract() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pharmacy.DataContract.Ressource.Patient.PillboxJustificationDataContract", typeof(PillboxJustificationDataContract).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string CognitiveProblems {
+            get {
+                return ResourceManager.GetString("CognitiveProblems", resourceCulture);
+            }
+        }
+
+        public static string PhysicalOrSensorialHandicap {
+            get {
+                return ResourceManager.GetString("PhysicalOrSensorialHandicap", resourceCulture);
+            }
+        }
+
+        public static string ComplicatedDosageRegimen {
+            get {
+                return ResourceManager.GetString("ComplicatedDosageRegimen", resourceCulture);
+            }
+        }
+
+        public static string ClinicalSituationDanger {
+            get {
+                return ResourceManager.GetString("ClinicalSituationDanger", resourceCulture);
+            }
+        }
+
+        public static string InComplianceWithLaws {
+            get {
+                return ResourceManager.GetString("InComplianceWithLaws", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+namespace Pharmacy.DataContract.Ressource.Patient {
+    using System;
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class TaskItemDataContract {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal TaskItemDataContract() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pharmacy.DataContract.Ressource.Patient.TaskItemDataContract", typeof(TaskItemDataContract).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string CompletionUserAndDateText {
+            get {
+                return ResourceManager.GetString("CompletionUserAndDateText", resourceCulture);
+            }
+        }
+
+        public static string RefusedUserAndDateText {
+            get {
+                return ResourceManager.GetString("RefusedUserAndDateText", resourceCulture);
+            }
+        }
+
+        public static string SubjectDefault {
+            get {
+                return ResourceManager.GetString("SubjectDefault", resourceCulture);
+            }
+        }
+
+        public static string SubjectFromOrder {
+            get {
+                return ResourceManager.GetString("SubjectFromOrder", resourceCulture);
+            }
+        }
+
+        public static string SubjectFromPatient {
+            get {
+                return ResourceManager.GetString("SubjectFromPatient", resourceCulture);
+            }
+        }
+    }
+}
