@@ -4,6 +4,7 @@ using System.Activities.Expressions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xaml;
+using Infrastructure.Workflow.Interfaces;
 
 namespace Infrastructure.Workflow
 {
@@ -43,6 +44,16 @@ namespace Infrastructure.Workflow
             // Namespaces are attached through the TextExpression attachable member instead of a
             // setter, so repeated calls replace the earlier list.
             AttachablePropertyServices.SetProperty(activity, attachableMemberIdentifier, namespaces);
+        }
+
+        /// <summary>
+        /// The instance id of the running workflow, as its event manager extension gives it (the
+        /// id its creator gave, else the id of the workflow application).
+        /// </summary>
+        public static Guid GetWorkflowInstanceId(this ActivityContext context)
+        {
+            var eventManager = context.GetExtension<IWorkflowEventManager>();
+            return eventManager != null ? eventManager.GetWorkflowInstanceId() : context.WorkflowInstanceId;
         }
     }
 }

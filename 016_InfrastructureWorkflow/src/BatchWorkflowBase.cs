@@ -21,6 +21,7 @@ using Infrastructure.Workflow.EventArguments;
 using Infrastructure.Workflow.Exceptions;
 using Infrastructure.Workflow.Implementation.Interfaces.Group;
 using Infrastructure.Workflow.Interfaces;
+using Infrastructure.Workflow.Interfaces.Workflow;
 using Infrastructure.Workflow.Resources;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Workflow;
@@ -161,7 +162,7 @@ namespace Infrastructure.Workflow
                     List<WorkflowParameter> workflowCreationParams = GetParameters(item, arg.Outputs);
                     IWorkflowContextParameter newWorkflowContextParam = GetWorkflowContextParameter(workflowContextParam, item, arg.Outputs);
 
-                    var workflow = CreateWorkflow(GetBatchTypeForTransaction(item) ?? _batchType, MasterWorkflow, GetOwner(workflowCreationParams), ActiveUserContext, Guid.NewGuid(), workflowCreationParams, _batchIsVisible ? WorkflowVisibility.Visible : WorkflowVisibility.NonVisible, newWorkflowContextParam);
+                    var workflow = CreateWorkflow(GetBatchTypeForTransaction(item) ?? _batchType, MasterWorkflow, GetOwner(workflowCreationParams), ActiveUserContext, Guid.NewGuid(), workflowCreationParams, _batchIsVisible ? WorkflowVisibility.OverrideTrue : WorkflowVisibility.OverrideFalse, newWorkflowContextParam);
 					
 					// A null workflow, or one with a requested action type, means the item is
 					// already in use; it counts as started and leaves the batch, and a duplicate
@@ -451,7 +452,7 @@ namespace Infrastructure.Workflow
             var workflowNotification = new WorkflowErrorNotificationDataContract
             {
                 NotificationName = "DuplicateWorkflow",
-                Severity = ErrorSeverity.WARNING,
+                Severity = ErrorSeverity.Low,
                 MustManageNotification = true,
                 Message = wf == null ? GetLocalizedMessage("DuplicateRxWF") : new SoftwareLanguageDictionary(new StringDataContract(formatedMessage)),
                 Identifier = new SoftwareLanguageDictionary(new StringDataContract(formatedSimpleFormatMessage)),

@@ -4,7 +4,7 @@ using Infrastructure.Cache.Redis;
 using Infrastructure.Workflow.Cache;
 using Infrastructure.Workflow.Interfaces;
 using Infrastructure.Workflow.SynchronizationContexts;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using UnityConfiguration;
 

@@ -8,8 +8,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Interface;
-using Infrastructure.Workflow.Implementation;
-using Infrastructure.Workflow.Implementation.Exceptions;
 using Infrastructure.Workflow.Implementation.Interfaces.Patient;
 using Infrastructure.Workflow.Interfaces;
 
@@ -79,7 +77,7 @@ namespace Infrastructure.Workflow
                 // an extension already registered keeps the same object.
                 if (WorkflowInfo == null)
                 {
-                    WorkflowInfo = new WorkflowInfo(InstanceId, _masterWorkflow.InstanceId, Priority, _masterWorkflow.WorkflowType);
+                    WorkflowInfo = new WorkflowInfo { UniqueId = InstanceId, MasterWorkflowInstanceId = _masterWorkflow.InstanceId, Priority = Priority, MasterWorkflowType = _masterWorkflow.WorkflowType };
                     // The extension can only be added once the workflow application exists;
                     // otherwise InitializeExtension adds it later.
                     if (WfApplication != null)

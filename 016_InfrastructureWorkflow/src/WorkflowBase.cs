@@ -16,7 +16,6 @@ using Infrastructure.Common;
 using Infrastructure.Common.Collection;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Helpers.CallerInformation;
 using Infrastructure.Common.Log;
 using Infrastructure.Common.Node;
 using Infrastructure.Common.Properties;
@@ -26,25 +25,21 @@ using Infrastructure.DataContract.Data;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.EventsHistory;
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Security;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Interface;
 using Infrastructure.Server.Helper.AnalyticData;
-using Infrastructure.Workflow.Activities.Notification;
-using Infrastructure.Workflow.Attributes;
 using Infrastructure.Workflow.EventArguments;
 using Infrastructure.Workflow.Exceptions;
 using Infrastructure.Workflow.Helper;
-using Infrastructure.Workflow.Helper.DataContracts;
 using Infrastructure.Workflow.Interfaces;
+using Infrastructure.Workflow.Interfaces.Workflow;
 using Infrastructure.Workflow.SynchronizationContexts;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.Utility;
-using IErrorInfo = Pharmacy.DataContract.Workflow.IErrorInfo;
 using WorkflowProgressDataContract = Pharmacy.DataContract.Workflow.WorkflowProgressDataContract;
 using WorkflowDataDataContract = Pharmacy.DataContract.Workflow.WorkflowDataDataContract;
 using PatientDataContract = Pharmacy.DataContract.Patient.PatientDataContract;
@@ -320,11 +315,11 @@ namespace Infrastructure.Workflow
                     // Only the states enabled in SupportedMilestone are tracked for a milestone.
                     // Milestones managed manually get no query and change only through
                     // notification events.
-                    if ((milestone.SupportedMilestone & Infrastructure.Workflow.Enums.WorkflowState.Executing) == Infrastructure.Workflow.Enums.WorkflowState.Executing)
+                    if ((milestone.SupportedMilestone & MilestoneState.Executing) == MilestoneState.Executing)
                     {
                         stateQuery.States.Add("Executing");
                     }
-                    if ((milestone.SupportedMilestone & Infrastructure.Workflow.Enums.WorkflowState.Closed) == Infrastructure.Workflow.Enums.WorkflowState.Closed)
+                    if ((milestone.SupportedMilestone & MilestoneState.Closed) == MilestoneState.Closed)
                     {
                         stateQuery.States.Add("Closed");
                     }
@@ -991,7 +986,7 @@ namespace Infrastructure.Workflow
 
             // When no business key was found in the parameters, a non-empty instance id given by
             // the caller becomes the key.
-            if (Key == null || Key.IsEmpty())
+            if (Key == null || string.IsNullOrEmpty(Key) || (Guid?)Key == Guid.Empty)
             {
                 if (instanceId != null && instanceId.Value != Guid.Empty)
                 {
@@ -1114,7 +1109,7 @@ namespace Infrastructure.Workflow
                     {
                         // Enum values are parsed from their string form, so a name or a numeric
                         // string is accepted. Any other value throws from Enum.Parse.
-                        parameter.Value = Enum.Parse(definition.ValueType, parameter.Value.ToString());
+                        parameter.Value = System.Enum.Parse(definition.ValueType, parameter.Value.ToString());
                     }
 
                     // The value must be exactly the declared type or a subclass of it. Interface
@@ -1471,11 +1466,11 @@ namespace Infrastructure.Workflow
                 LogToDiagnostic(new WorkflowKillException(WorkflowType, InstanceId, GetMasterWorkflowInstanceId(),
                     ExceptionTracker.ExecutionPath), ErrorCode.WorkflowKilled);
 
-                if (CreationOptions.HasFlag(16) == false)
+                if ((CreationOptions & 16) == 0)
                 {
                     DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.Count, AnalyticCategory.Workflow, new List<AnalyticTag>
                     {
-                        new AnalyticTag(AnalyticTagType.WorkflowName, WorkflowType.ToString()),
+                        new AnalyticTag(AnalyticTagType.WorkflowType, WorkflowType.ToString()),
                         new AnalyticTag(AnalyticTagType.TenantId, ActiveUserContext.TenantId.ToString()),
                     });
                 }

@@ -13,19 +13,18 @@ using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Enums;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Interface;
-using Infrastructure.Proxy.Server.Tenant;
 using Infrastructure.Workflow.Cache;
-using Infrastructure.Workflow.Context;
 using Infrastructure.Workflow.EventArguments;
 using Infrastructure.Workflow.Exceptions;
 using Infrastructure.Workflow.Interfaces;
+using Infrastructure.Workflow.Interfaces.Workflow;
 
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 
 using Tenant = Infrastructure.DataContract.Tenant;
 using Pharmacy.DataContract.Workflow;
 using Infrastructure.Workflow.Helper;
-using Infrastructure.Workflow.Milestone;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 
 namespace Infrastructure.Workflow
@@ -220,7 +219,7 @@ namespace Infrastructure.Workflow
                     // in-place update is enough otherwise.
                     if (isVisible != wfToTransfer.IsVisible)
                     {
-                        _workflowListCache.Delete(GetWorkflowItem(wfToTransfer), previousVisibility: wfToTransfer.IsVisible);
+                        _workflowListCache.Delete(GetWorkflowItem(wfToTransfer), isVisible: wfToTransfer.IsVisible);
                         _workflowListCache.Add(GetWorkflowItem(wfToTransfer), isVisible);
                     }
                     else
@@ -373,9 +372,9 @@ namespace Infrastructure.Workflow
                             workflowCreator.Move = Move;
                         }
 
-                        // Parent leaves IsVisible as the instance sets it. Any other value forces
-                        // it: only OverrideTrue makes the instance visible, so Self yields hidden.
-                        if (wfVisibility != WorkflowVisibility.Parent)
+                        // Self leaves IsVisible as the instance sets it. Any other value forces
+                        // it: only OverrideTrue makes the instance visible.
+                        if (wfVisibility != WorkflowVisibility.Self)
                             newLocalInstance.IsVisible = wfVisibility == WorkflowVisibility.OverrideTrue;
 
                         if (master != null)
@@ -692,7 +691,7 @@ namespace Infrastructure.Workflow
 
             lock (_workflowListCacheLock)
             {
-                _workflowListCache.Delete(GetWorkflowItem(workflowEventArgs.Workflow), previousVisibility: workflowEventArgs.Workflow.IsVisible);
+                _workflowListCache.Delete(GetWorkflowItem(workflowEventArgs.Workflow), isVisible: workflowEventArgs.Workflow.IsVisible);
             }
         }
 
@@ -723,7 +722,7 @@ namespace Infrastructure.Workflow
 
                 lock (_workflowListCacheLock)
                 {
-                    _workflowListCache.Delete(GetWorkflowItem(masterWorkflow), previousVisibility: masterWorkflow.IsVisible);
+                    _workflowListCache.Delete(GetWorkflowItem(masterWorkflow), isVisible: masterWorkflow.IsVisible);
                 }
             }
 
@@ -941,7 +940,7 @@ namespace Infrastructure.Workflow
         private IWorkflow FindWorkflow(WorkflowOwner owner)
         {
             // A master owned by the user wins over any slave owned by the same user.
-            var ownedWorkflow = ActiveWorkflows.Values.Where(master => master.Owner != null && master.Owner.UniqueId.Equals(owner.UniqueId)).FirstOrDefault();
+            IWorkflow ownedWorkflow = ActiveWorkflows.Values.Where(master => master.Owner != null && master.Owner.UniqueId.Equals(owner.UniqueId)).FirstOrDefault();
             if (ownedWorkflow == null)
             {
                 ownedWorkflow = ActiveWorkflows.Values.SelectMany(master => master.Slaves.Values, (master, slave) => new { master, slave })
@@ -1331,7 +1330,7 @@ namespace Infrastructure.Workflow
                     }
                 }
 
-                workflow.ManageNotification(manageNotificationRequest.DataContract, userContext, batchUniqueId, batchInProgress);
+                workflow.ManageNotification((WorkflowNotificationResponse)manageNotificationRequest.DataContract, userContext, batchUniqueId, batchInProgress);
             }
         }
 
@@ -1359,7 +1358,7 @@ namespace Infrastructure.Workflow
                     var clainGroupItemType = workflow != null && workflow.WorkflowType.IsProfessionalServiceWorkflow()
                                            ? ClaimGroupItemType.ProfessionalService
                                            : ClaimGroupItemType.Workflow;
-                    customActionResult.Add(manageRequest.CustomAction(batchUniqueId, clainGroupItemType));
+                    customActionResult.Add(((IWorkflowManageNotificationCustomActionRequest)manageRequest).CustomAction(batchUniqueId, clainGroupItemType));
                 }
 
                 // In a mixed batch, the professional service items are handled by the custom

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Xaml;
 using Infrastructure.Common;
 using Infrastructure.Workflow.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Workflow
 {

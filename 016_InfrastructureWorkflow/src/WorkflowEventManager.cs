@@ -13,7 +13,7 @@ using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.EventArguments;
 using Infrastructure.Workflow.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 using Pharmacy.DataContract.Claim;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Workflow;
@@ -138,7 +138,7 @@ namespace Infrastructure.Workflow
             return stashDataEventArgs.StashValue;
         }
 
-        public object RequestData(string requestName, object defaultValue, ValidationJalsavanError validation,  bool userContextSensitive = false, bool useBookmark = false, string specificChanel = null)
+        public object RequestData(string requestName, object defaultValue, ValidationJalsavanError validation = null,  bool userContextSensitive = false, bool useBookmark = false, string specificChanel = null)
         {
             // After CancelAll no new request is registered or raised, and callers get null at once
             // instead of blocking.
@@ -338,7 +338,7 @@ namespace Infrastructure.Workflow
                                                                                                                     NotificationName = requestName,
                                                                                                                     Message = new SoftwareLanguageDictionary(validationJalsavanError.LocalizedValidationMessages.ElementAt(index).LocalizedValidationMessage, validationResult.Message),
                                                                                                                     MustManageNotification = mustManageNotification,
-                                                                                                                    Severity = ErrorSeverity.Hard,
+                                                                                                                    Severity = ErrorSeverity.High,
                                                                                                                     NotificationId = Guid.NewGuid(),
                                                                                                                     NotificationObject = notificationObject,
                                                                                                                     WorkflowInstanceId = GetWorkflowInstanceId(),
@@ -600,6 +600,11 @@ namespace Infrastructure.Workflow
             {
                 NotificationPool.ManageNotifications(GetWorkflowInstanceId());
             }
+        }
+
+        public void ManageDisNotifications()
+        {
+            NotificationPool.ManageNotifications(GetWorkflowInstanceId(), WorkflowNotificationType.CreateDISDisplay);
         }
 
         public void ManageDisSyncNotificationsFromMasterWorkflow()

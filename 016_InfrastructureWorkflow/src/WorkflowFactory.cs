@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Workflow;
+using Infrastructure.DataContract.Workflow.Enums;
 using Infrastructure.Workflow.Interfaces;
+using Infrastructure.Workflow.Interfaces.Workflow;
 
 namespace Infrastructure.Workflow
 {
@@ -20,7 +22,7 @@ namespace Infrastructure.Workflow
                 InstanceId = Guid.NewGuid(),
                 MasterUniqueId = masterWorkflowInstanceId,
                 Parameters = parameters,
-                CreationOptions = skipPublishSlaveCreatedComplete ? WorkflowCreationOptions.SkipPublishSlaveWorkflowCreationComplete : WorkflowCreationOptions.None
+                CreationOptions = skipPublishSlaveCreatedComplete ? CreationOptions.IgnorePublishSlaveCreatedForMaster : CreationOptions.None
             };
 
             // Stays null when setOwnership is false, so the workflow is created with no owner and

@@ -23,9 +23,11 @@ using Infrastructure.Server.Context;
 using Infrastructure.Workflow.EventArguments;
 using Infrastructure.Workflow.Exceptions;
 using Infrastructure.Workflow.Interfaces;
+using Infrastructure.Workflow.Interfaces.Workflow;
 using Infrastructure.Workflow.Notifications;
 using Infrastructure.Workflow.Scheduler;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Workflow;
 
@@ -210,10 +212,10 @@ namespace Infrastructure.Workflow
 
 		private static void OnWorkflowFailure(int tenantId, IWorkflow wf)
 		{
-			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.FailureWF, tenantId);
+			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Failure, tenantId);
 			FaultExceptionNotificationDataContract data = new FaultExceptionNotificationDataContract
 			{
-				Severity = FaultExceptionSeverity.BACKEND
+				Severity = FaultExceptionSeverity.High
 			};
 			NotificationServer.Publish<WorkflowFailure>(receiveWorkflowCommand.ToString(), new WorkflowFailure
 			{
@@ -224,7 +226,7 @@ namespace Infrastructure.Workflow
 
 		private static void OnWorkflowTagChanged(int tenantId, IWorkflow wf)
 		{
-			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateTags, tenantId);
+			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateTag, tenantId);
 			NotificationServer.Publish<WorkflowUpdateTags>(receiveWorkflowCommand.ToString(), new WorkflowUpdateTags
 			{
 				Tags = wf.Tags,
@@ -234,7 +236,7 @@ namespace Infrastructure.Workflow
 
 		private static void OnWorkflowFlagChanged(int tenantId, IWorkflow wf)
 		{
-			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateFlag, tenantId);
+			ReceiveWorkflowCommand receiveWorkflowCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateFlags, tenantId);
 			NotificationServer.Publish<WorkflowUpdateFlag>(receiveWorkflowCommand.ToString(), new WorkflowUpdateFlag
 			{
 				Flag = wf.Flag,
@@ -294,7 +296,7 @@ namespace Infrastructure.Workflow
 				MasterWorkflowInstanceId = ((masterWorkflow == null) ? Guid.Empty : masterWorkflow.InstanceId),
 				WorkflowEnd = WorkflowServer.GetWorkflowEnd(masterWorkflow, wf, outputs)
 			};
-			NotificationServer.Publish<WorkflowDelete>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.DeleteWorkFlow, tenantId).ToString(), data);
+			NotificationServer.Publish<WorkflowDelete>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Delete, tenantId).ToString(), data);
 		}
 
 		private static void OnWorkflowKeyChanged(int tenantId, IWorkflow wf)
@@ -347,7 +349,7 @@ namespace Infrastructure.Workflow
 			{
 				WorkflowServer.PublishWorkflowSlaveCreate(tenantId, masterWorkflow, data);
 			}
-			NotificationServer.Publish<WorkflowCreate>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.CreateWorkFlow, tenantId).ToString(), data);
+			NotificationServer.Publish<WorkflowCreate>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Create, tenantId).ToString(), data);
 		}
 
 		private static void PublishKilledWorkflowMasterEnd(int tenantId, WorkflowInstanceDataContract workflowInstanceId)
@@ -357,7 +359,7 @@ namespace Infrastructure.Workflow
 				WorkflowInstanceId = workflowInstanceId.InstanceId,
 				MasterWorkflowInstanceId = workflowInstanceId.MasterInstanceId
 			};
-			NotificationServer.Publish<WorkflowDelete>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.DeleteWorkFlow, tenantId).ToString(), data);
+			NotificationServer.Publish<WorkflowDelete>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Delete, tenantId).ToString(), data);
 		}
 
 		private static WorkflowEnd GetWorkflowEnd(IMasterWorkflow masterWorkflow, IWorkflow wf, IDictionary<string, object> outputs)
@@ -395,7 +397,7 @@ namespace Infrastructure.Workflow
 
 		private static void OnUpdateMilestone(int tenantId, MilestoneUpdate update)
 		{
-			NotificationServer.Publish<MilestoneUpdate>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.MilestoneTimerUpdate, tenantId).ToString(), update);
+			NotificationServer.Publish<MilestoneUpdate>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.MilestoneUpdate, tenantId).ToString(), update);
 		}
 
 		private static void OnRequestData(int tenantId, WorkflowRequestDataArgs args)
@@ -421,14 +423,14 @@ namespace Infrastructure.Workflow
 			// Implicitly created workflows are left out of the completion metrics. The duration is
 			// whole milliseconds since CreationDate, measured in UTC; a workflow created 2.5 s
 			// before completion posts "2500".
-			if (!EnumExtensions.HasFlag(wf.CreationOptions, CreationOptions.ImplicitCreate))
+			if (!((CreationOptions)wf.CreationOptions).HasFlag(CreationOptions.ImplicitCreate))
 			{
-				DataAnalyticLogger.PostMetricData(AnalyticMetricType.WorkflowCreationTime, ((long)(DateTime.UtcNow - wf.CreationDate).TotalMilliseconds).ToString(), AnalyticCategory.Workflows, new List<AnalyticTag>
+				DataAnalyticLogger.PostMetricData(AnalyticMetricType.WorkflowCompletionTime, ((long)(DateTime.UtcNow - wf.CreationDate).TotalMilliseconds).ToString(), AnalyticCategory.Workflow, new List<AnalyticTag>
 				{
 					new AnalyticTag(AnalyticTagType.WorkflowType, wf.WorkflowType.ToString()),
 					new AnalyticTag(AnalyticTagType.Tenant, tenantId.ToString())
 				});
-				DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.WorkflowCount, AnalyticCategory.Workflows, new List<AnalyticTag>
+				DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.WorkflowCompletionCount, AnalyticCategory.Workflow, new List<AnalyticTag>
 				{
 					new AnalyticTag(AnalyticTagType.WorkflowType, wf.WorkflowType.ToString()),
 					new AnalyticTag(AnalyticTagType.Tenant, tenantId.ToString())
@@ -450,14 +452,14 @@ namespace Infrastructure.Workflow
 			case WorkflowState.CreateAborted:
 			case WorkflowState.Invalidated:
 				WorkflowServer.PublishWorkflowDelete(tenantId, masterWorkflow, wf, outputs);
-				if (!EnumExtensions.HasFlag(wf.CreationOptions, CreationOptions.ImplicitCreate))
+				if (!((CreationOptions)wf.CreationOptions).HasFlag(CreationOptions.ImplicitCreate))
 				{
-					DataAnalyticLogger.PostMetricData(AnalyticMetricType.WorkflowCreationTime, ((long)(DateTime.UtcNow - wf.CreationDate).TotalMilliseconds).ToString(), AnalyticCategory.Workflows, new List<AnalyticTag>
+					DataAnalyticLogger.PostMetricData(AnalyticMetricType.WorkflowCompletionTime, ((long)(DateTime.UtcNow - wf.CreationDate).TotalMilliseconds).ToString(), AnalyticCategory.Workflow, new List<AnalyticTag>
 					{
 						new AnalyticTag(AnalyticTagType.WorkflowType, wf.WorkflowType.ToString()),
 						new AnalyticTag(AnalyticTagType.Tenant, tenantId.ToString())
 					});
-					DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.WorkflowCount, AnalyticCategory.Workflows, new List<AnalyticTag>
+					DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.WorkflowCompletionCount, AnalyticCategory.Workflow, new List<AnalyticTag>
 					{
 						new AnalyticTag(AnalyticTagType.WorkflowType, wf.WorkflowType.ToString()),
 						new AnalyticTag(AnalyticTagType.Tenant, tenantId.ToString())
@@ -518,7 +520,7 @@ namespace Infrastructure.Workflow
 				WorkflowItem workflowItem = new WorkflowItem
 				{
 					MasterInstanceId = createWorkflowDataContract.MasterUniqueId,
-					InstanceId = (createWorkflowDataContract.InstanceId ?? Guid.Empty),
+					InstanceId = createWorkflowDataContract.InstanceId,
 					Type = createWorkflowDataContract.Type,
 					State = WorkflowState.CreateAborted
 				};
@@ -596,9 +598,9 @@ namespace Infrastructure.Workflow
 			{
 				throw new ArgumentNullException("data");
 			}
-			if (!EnumExtensions.HasFlag(data.CreationOptions, CreationOptions.ImplicitCreate))
+			if (!data.CreationOptions.HasFlag(CreationOptions.ImplicitCreate))
 			{
-				DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.CreateWorkflow, AnalyticCategory.Workflows, new List<AnalyticTag>
+				DataAnalyticLogger.IncrementMetricCounter(AnalyticMetricType.WorkflowCreationCount, AnalyticCategory.Workflow, new List<AnalyticTag>
 				{
 					new AnalyticTag(AnalyticTagType.WorkflowType, data.Type.ToString()),
 					new AnalyticTag(AnalyticTagType.Tenant, (userContext != null) ? userContext.TenantId.ToString() : null)
@@ -620,13 +622,13 @@ namespace Infrastructure.Workflow
 				masterWorkflow = (controller.FindWorkflow(data.MasterUniqueId) as IMasterWorkflow);
 				if (masterWorkflow == null)
 				{
-					throw new WorkflowException(new Exception(string.Format("The Master Workflow could not be found '{0}'.", data.MasterUniqueId)), data.Type, data.InstanceId.GetValueOrDefault(), data.MasterUniqueId, new List<System.Activities.Tracking.TrackingRecord>());
+					throw new WorkflowException(new Exception(string.Format("The Master Workflow could not be found '{0}'.", data.MasterUniqueId)), data.Type, data.InstanceId, data.MasterUniqueId, new List<System.Activities.Tracking.TrackingRecord>());
 				}
 				// A slave is refused when its master is missing or Aborted. Other master states
 				// are accepted here.
 				if (masterWorkflow.State == WorkflowState.Aborted)
 				{
-					throw new WorkflowException(new Exception("The Master Workflow is aborted, slave will not be created."), data.Type, data.InstanceId.GetValueOrDefault(), data.MasterUniqueId, new List<System.Activities.Tracking.TrackingRecord>());
+					throw new WorkflowException(new Exception("The Master Workflow is aborted, slave will not be created."), data.Type, data.InstanceId, data.MasterUniqueId, new List<System.Activities.Tracking.TrackingRecord>());
 				}
 				workflow = controller.Create(WorkflowTypeResolver.Resolve(data.Type), masterWorkflow, owner, userContext, data.InstanceId, data.Parameters, WorkflowVisibility.Self, null);
 			}
@@ -636,7 +638,7 @@ namespace Infrastructure.Workflow
 			}
 			// Creation options are copied onto the workflow before any publish. Completion
 			// handlers read this value later to decide on metrics.
-			workflow.CreationOptions = data.CreationOptions;
+			workflow.CreationOptions = (int)data.CreationOptions;
 			// A non-None requested action type means the workflow collides with one already
 			// running. The duplicate notification is always sent. A slave is then dropped and null
 			// is returned, while a master still goes on to be published and scheduled.
@@ -653,7 +655,7 @@ namespace Infrastructure.Workflow
 				// Hidden workflows are created and scheduled but never announced. The
 				// IgnorePublishSlaveCreatedForMaster flag only suppresses the master-topic
 				// message; CreateWorkFlow is still published.
-				WorkflowServer.PublishWorkflowCreate(userContext.TenantId, masterWorkflow, workflow, EnumExtensions.HasFlag(data.CreationOptions, CreationOptions.IgnorePublishSlaveCreatedForMaster));
+				WorkflowServer.PublishWorkflowCreate(userContext.TenantId, masterWorkflow, workflow, data.CreationOptions.HasFlag(CreationOptions.IgnorePublishSlaveCreatedForMaster));
 			}
 			if (startWorkingWorkflow)
 			{
@@ -702,7 +704,7 @@ namespace Infrastructure.Workflow
 			return new WorkflowErrorNotificationDataContract
 			{
 				NotificationName = "DuplicateWorkflow",
-				Severity = ErrorSeverity.Standard,
+				Severity = ErrorSeverity.Moderate,
 				MustManageNotification = true,
 				Message = ((wf == null) ? WorkflowServer.GetLocalizedMessage("DuplicateWorkflowNotification", new object[0]) : new SoftwareLanguageDictionary(new StringDataContract(alreadyInUseMessage))),
 				Identifier = new SoftwareLanguageDictionary(new StringDataContract(identifierMsg)),
@@ -751,7 +753,7 @@ namespace Infrastructure.Workflow
 				// scheduled at once. All others are created with no owner and scheduled only after
 				// the whole batch is created, in request order. Items whose creation returns null
 				// are skipped and never scheduled.
-				bool flag = EnumExtensions.HasFlag(current.CreationOptions, CreationOptions.WillCompleteIfAllBatchIsOk);
+				bool flag = current.CreationOptions.HasFlag(CreationOptions.WillCompleteIfAllBatchIsOk);
 				IWorkflow workflow = WorkflowServer.CreateWorkflow(GlobalContext.CurrentUserContext, current, flag ? OwnerHelper.GetOwner(GlobalContext.CurrentUserContext) : null, false);
 				if (workflow != null)
 				{

@@ -44,7 +44,7 @@ namespace Infrastructure.Workflow
             new KeyValuePair<WorkflowType, Type>(WorkflowType.MergePatient, typeof(IMergePatientWorkflow)),
 			//Prescription
             new KeyValuePair<WorkflowType, Type>(WorkflowType.CreatePrescription, typeof(ICreatePrescriptionWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.PrescribeAcceptedErarPrescription, typeof(IPrescribeAcceptedERarPrescriptionWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.PrescribeAcceptedERarPrescription, typeof(IPrescribeAcceptedERarPrescriptionWorkflow)),
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchImportPrescription, typeof(IBatchImportPrescriptionWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.DeletePrescription, typeof(IDeletePrescriptionWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.MovePrescription, typeof(IMovePrescriptionWorkflow)),

@@ -3,6 +3,7 @@ using Infrastructure.Common.Event;
 using Infrastructure.Common.Notification;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Command;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Pharmacy.DataContract.Prescription;
@@ -155,31 +156,31 @@ namespace Infrastructure.Workflow.Client
             // Each receive command carries the current user's tenant id, so messages are bound to
             // that tenant at construction time.
             WorkflowRequest workflowRequest = new WorkflowRequest<DataContract.Workflow.WorkflowCreate>(
-              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.CreateWorkflow,
+              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.SlaveCreate,
                   (int)masterWorkflowDataContextProxyProvider.UserContextManager.Current.TenantId),
               (workflowCreate, context, isNotification) => _onSlaveWorkflowCreatedHandler.RaiseEvent(this, workflowCreate));
             WorkflowRequestCollection.AddRequest(workflowRequest);
 
             workflowRequest = new WorkflowRequest<DataContract.Workflow.WorkflowEnd>(
-              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.EndWorkflow,
+              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.SlaveEnd,
                   (int)masterWorkflowDataContextProxyProvider.UserContextManager.Current.TenantId),
               (workflowEnd, context, isNotification) => _onSlaveWorkflowEndedHandler.RaiseEvent(this, workflowEnd));
             WorkflowRequestCollection.AddRequest(workflowRequest);
 
             workflowRequest = new WorkflowRequest<DataContract.Workflow.WorkflowNotificationAvailable>(
-              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.AvailableForWorkflowNotification,
+              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NotificationAvailable,
                   (int)masterWorkflowDataContextProxyProvider.UserContextManager.Current.TenantId),
               (notificationAvailable, context, isNotification) => _onWorkflowNotificationAvailableHandler.RaiseEvent(this, notificationAvailable));
             WorkflowRequestCollection.AddRequest(workflowRequest);
 
             workflowRequest = new WorkflowRequest<List<DataContract.Workflow.WorkflowNotificationRemoved>>(
-              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.RemovedWorkflowNotification,
+              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NotificationRemoved,
                   (int)masterWorkflowDataContextProxyProvider.UserContextManager.Current.TenantId),
               (notificationsRemoved, context, isNotification) => _onWorkflowNotificationRemovedHandler.RaiseEvent(this, notificationsRemoved));
             WorkflowRequestCollection.AddRequest(workflowRequest);
 
             workflowRequest = new WorkflowRequest<PrescriptionServiceDataContract>(
-              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NewPrescriptionServiceAdded,
+              new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.PrescriptionServicePersisted,
                   (int)masterWorkflowDataContextProxyProvider.UserContextManager.Current.TenantId),
               (prescriptionService, context, isNotification) => _onPrescriptionServicePersistedHandler.RaiseEvent(this, prescriptionService));
             WorkflowRequestCollection.AddRequest(workflowRequest);

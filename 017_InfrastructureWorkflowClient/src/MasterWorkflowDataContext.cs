@@ -4,6 +4,7 @@ using Infrastructure.Common.Notification;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Command;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using System;
@@ -85,12 +86,12 @@ namespace Infrastructure.Workflow.Client
 
             // Both requests are scoped to the current user's tenant as read at construction time;
             // a later tenant change does not re-subscribe them.
-            WorkflowRequest workflowRequest = new WorkflowRequest<WorkflowNotificationAvailable>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.ReceiveNotification, factory.UserContextManager.Current.TenantId), (notificationAvailable, context, isNotification) => { _onWorkflowNotificationAvailableHandler.RaiseEvent(this, notificationAvailable); });
+            WorkflowRequest workflowRequest = new WorkflowRequest<WorkflowNotificationAvailable>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NotificationAvailable, factory.UserContextManager.Current.TenantId), (notificationAvailable, context, isNotification) => { _onWorkflowNotificationAvailableHandler.RaiseEvent(this, notificationAvailable); });
             WorkflowRequestCollection.AddRequest(workflowRequest);
 
             // Removals arrive as a batch, so handlers get one list per notification rather than
             // one event per item.
-            workflowRequest = new WorkflowRequest<List<WorkflowNotificationRemoved>>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.CancelNotification, factory.UserContextManager.Current.TenantId), (notificationsRemoved, context, isNotification) => { _onWorkflowNotificationRemovedHandler.RaiseEvent(this, notificationsRemoved); });
+            workflowRequest = new WorkflowRequest<List<WorkflowNotificationRemoved>>(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NotificationRemoved, factory.UserContextManager.Current.TenantId), (notificationsRemoved, context, isNotification) => { _onWorkflowNotificationRemovedHandler.RaiseEvent(this, notificationsRemoved); });
             WorkflowRequestCollection.AddRequest(workflowRequest);
         }
 

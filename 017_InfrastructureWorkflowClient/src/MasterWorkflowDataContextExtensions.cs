@@ -35,21 +35,21 @@ namespace Infrastructure.Workflow.Client
                     // Admit workflows return the context itself and set no identifier.
                     workflowDataContext = masterWorkflowDataContext;
                     break;
-                case WorkflowType.ManageDashBoardTile:
-                    manageDashboardTilePatientUniqueId = keyIdentifier;
+                case WorkflowType.ManageDashboardTile:
+                    manageDashboardTilePatientUniqueId = (Guid?)keyIdentifier;
                     break;
                 case WorkflowType.ConsultationTransactionGroup:
-                    consultTrxGroupUniqueId = keyIdentifier;
+                    consultTrxGroupUniqueId = (Guid?)keyIdentifier;
                     break;
 
                 case WorkflowType.MultipleAsk:
-                    patientGroupUniqueId = keyIdentifier;
+                    patientGroupUniqueId = (Guid?)keyIdentifier;
                     break;
                 case WorkflowType.BalanceOwning:
-                    balanceOwningUniqueId = keyIdentifier;
+                    balanceOwningUniqueId = (Guid?)keyIdentifier;
                     break;
                 case WorkflowType.SendToDispenser:
-                    sendToDispenserUniqueId = keyIdentifier;
+                    sendToDispenserUniqueId = (Guid?)keyIdentifier;
                     // Other workflow types fall through, leaving everything null.
                     break;
 

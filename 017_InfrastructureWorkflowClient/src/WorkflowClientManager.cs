@@ -1,8 +1,6 @@
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.EntityLock;
 using Infrastructure.DataContract.Interface;
-using Infrastructure.DataContract.Responses;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Interface;
 
@@ -11,7 +9,7 @@ using Infrastructure.Workflow.Client.Argument;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using Infrastructure.Common.Context;
 using Infrastructure.Workflow.Client.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using UnityConfiguration;
 
 namespace Infrastructure.Workflow.Client

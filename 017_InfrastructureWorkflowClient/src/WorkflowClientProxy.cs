@@ -22,9 +22,10 @@ namespace Infrastructure.Workflow.Client
     using Infrastructure.Workflow.Client.Argument;
     using Infrastructure.Workflow.Client.Command;
     using Infrastructure.Workflow.Client.Enum;
+    using Infrastructure.DataContract.Workflow.Enums;
     using Infrastructure.Workflow.Client.Interface;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using Pharmacy.DataContract.Workflow;
     using System;
     using System.Collections.Generic;

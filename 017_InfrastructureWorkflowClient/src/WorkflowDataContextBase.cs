@@ -71,7 +71,7 @@ namespace Infrastructure.Workflow.Client
 
             // The method name is left-aligned in 18 characters, and a missing version prints as
             // "--".
-            var logMessage = new System.Text.StringBuilder(string.Format("\t{0, -18}\t\t{1}\t\tVersion {2}", method, requestName, versionPair.First ?? "--"));
+            var logMessage = new System.Text.StringBuilder(string.Format("\t{0, -18}\t\t{1}\t\tVersion {2}", method, requestName, (object)versionPair.First ?? "--"));
 
             if (versionPair.Second != null)
             {

@@ -12,6 +12,7 @@ using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Command;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Pharmacy.DataContract.Workflow;
@@ -330,13 +331,13 @@ namespace Infrastructure.Workflow.Client
         {
             // Both event handlers subscribe to BroadcastInstanceEvent; they differ only in the
             // request type that receives it.
-            var request = new EventHandlerWorkflowRequest(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.BroadcastInstanceEvent, UserContextManager.Current.TenantId), WorkflowEventHandler);
+            var request = new EventHandlerWorkflowRequest(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Event, UserContextManager.Current.TenantId), WorkflowEventHandler);
             _workflowRequests.AddRequest(request);
         }
 
         protected void AddBroadcastedEventHandler()
         {
-            var request = new BroadcastedEventHandlerWorkflowRequest(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.BroadcastInstanceEvent, UserContextManager.Current.TenantId), WorkflowEventHandler);
+            var request = new BroadcastedEventHandlerWorkflowRequest(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Event, UserContextManager.Current.TenantId), WorkflowEventHandler);
             _workflowRequests.AddRequest(request);
         }
 
@@ -728,12 +729,12 @@ namespace Infrastructure.Workflow.Client
 
         protected ReceiveWorkflowCommand CreateReceiveRequestDataCommand(short tenantId, string requestName = null)
         {
-            return new ReceiveWorkflowCommand { Command = ReceiveWorkflowCommandType.BroadcastRequestData, RequestName = requestName, TenantId = tenantId };
+            return new ReceiveWorkflowCommand { Command = ReceiveWorkflowCommandType.RequestData, RequestName = requestName, TenantId = tenantId };
         }
 
         protected ReceiveWorkflowCommand CreateReceiveCompletedCommand(short tenantId, string requestName = null)
         {
-            return new ReceiveWorkflowCommand { Command = ReceiveWorkflowCommandType.BroadcastCompleted, RequestName = requestName, TenantId = tenantId };
+            return new ReceiveWorkflowCommand { Command = ReceiveWorkflowCommandType.MasterEnd, RequestName = requestName, TenantId = tenantId };
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using Infrastructure.Client.Security;
-using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Workflow.Notification;

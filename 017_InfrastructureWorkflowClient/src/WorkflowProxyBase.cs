@@ -1,9 +1,7 @@
 using Infrastructure.Client.Security;
 using Infrastructure.Common.Thread;
-using Infrastructure.DataContract.Enumerator;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
-using Infrastructure.Proxy.Interface;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;

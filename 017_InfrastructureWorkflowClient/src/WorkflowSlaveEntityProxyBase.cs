@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Infrastructure.Client.Security;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Enumerator;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Event;

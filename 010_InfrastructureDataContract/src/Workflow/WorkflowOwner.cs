@@ -21,6 +21,12 @@ namespace Infrastructure.DataContract.Workflow
         [DataMember]
         public string Username { get; set; }
 
+        /// <summary>
+        /// Whether the owner keeps the workflows that were owned before.
+        /// </summary>
+        [DataMember]
+        public bool KeepOwnership { get; set; }
+
         public override bool Equals(object obj)
         {
             var other = obj as WorkflowOwner;
@@ -39,7 +45,8 @@ namespace Infrastructure.DataContract.Workflow
                 UniqueId = UniqueId,
                 FirstName = FirstName,
                 LastName = LastName,
-                Username = Username
+                Username = Username,
+                KeepOwnership = KeepOwnership
             };
         }
     }

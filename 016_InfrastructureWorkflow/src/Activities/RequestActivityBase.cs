@@ -78,7 +78,7 @@ namespace Infrastructure.Workflow.Activities
                 }
                 // The request is published before the bookmark is created, and a re-request resets
                 // IsSubmitted so the client sees an unsubmitted contract.
-                eventManager.RequestData(requestName, defaultValue, validationError: validation);
+                eventManager.RequestData(requestName, defaultValue, validation: validation);
 
                 // The activity stays executing until a ResumeBookmark with this name arrives.
                 context.CreateBookmark(requestName, OnResumeRequestData);

@@ -8,7 +8,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Interfaces;
 using Infrastructure.Workflow.Helper;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Workflow.Cache
 {
@@ -70,9 +70,9 @@ namespace Infrastructure.Workflow.Cache
                     _cache.Increment(WorkflowListExtensions.GetCountKey(_tenantId));
 
                 if (isVisible)
-                    _cache.AddKeyListValues(WorkflowListExtensions.GetKey(_tenantId), new[] { formatedKey });
+                    _cache.AddKeyListValues(WorkflowListExtensions.GetKey(_tenantId), new[] { formatedKey }, null);
                 else
-                    _cache.AddKeyListValues(WorkflowListExtensions.GetInvisibleKey(_tenantId), new[] { formatedKey });
+                    _cache.AddKeyListValues(WorkflowListExtensions.GetInvisibleKey(_tenantId), new[] { formatedKey }, null);
 
                 _cache.Increment(WorkflowListExtensions.GetCountAllKey(_tenantId));
             }
@@ -85,7 +85,7 @@ namespace Infrastructure.Workflow.Cache
         public void Update(WorkflowItem workflowItem, bool updateKey = false)
         {
             var formatedKey = workflowItem.GetKey(_tenantId);
-            var currentWorkflowItem = _cache.GetKeyValue<WorkflowItem>(formatedKey)?.Clone();
+            var currentWorkflowItem = (WorkflowItem)_cache.GetKeyValue<WorkflowItem>(formatedKey)?.Clone();
 
             if (currentWorkflowItem != null)
             {
@@ -125,7 +125,7 @@ namespace Infrastructure.Workflow.Cache
             {
                 // A clone is taken so Delete works on a private copy rather than on the object the
                 // cache returned.
-                workflowItem = _cache.GetKeyValue<WorkflowItem>(formatedKey)?.Clone();
+                workflowItem = (WorkflowItem)_cache.GetKeyValue<WorkflowItem>(formatedKey)?.Clone();
             }
 
             if (workflowItem != null)
@@ -199,7 +199,7 @@ namespace Infrastructure.Workflow.Cache
             if (keys.Length > 0)
                 workflowList.AddRange(_cache.GetKeyValues<WorkflowItem>(keys));
 
-            return workflowList.Select(i => i.Clone()).ToList();
+            return workflowList.Select(i => (WorkflowItem)i.Clone()).ToList();
         }
 
         public long Count()
@@ -227,7 +227,7 @@ namespace Infrastructure.Workflow.Cache
                 var keys = _cache.GetKeyListValues(visibleKey);
 
                 workflowItemList.AddRange(_cache.GetKeyValues<WorkflowItem>(keys)
-                    .Select(wfi => new Tuple<WorkflowItem, long>(wfi.Clone(), tenantId)));
+                    .Select(wfi => new Tuple<WorkflowItem, long>((WorkflowItem)wfi.Clone(), tenantId)));
             }
 
             var invisibleKeys = _cache.GetKeys(WorkflowListExtensions.GetInvisibleKeyFilter());
@@ -237,7 +237,7 @@ namespace Infrastructure.Workflow.Cache
                 var keys = _cache.GetKeyListValues(invisibleKey);
 
                 workflowItemList.AddRange(_cache.GetKeyValues<WorkflowItem>(keys)
-                    .Select(wfi => new Tuple<WorkflowItem, long>(wfi.Clone(), tenantId)));
+                    .Select(wfi => new Tuple<WorkflowItem, long>((WorkflowItem)wfi.Clone(), tenantId)));
             }
 
             return workflowItemList.Where(wi => wi.Item1.WorkflowServerHost == host);
@@ -258,7 +258,7 @@ namespace Infrastructure.Workflow.Cache
                 var keys = _cache.GetKeyListValues(visibleKey);
 
                 workflowItemList.AddRange(_cache.GetKeyValues<WorkflowItem>(keys)
-                    .Select(wfi => new Tuple<WorkflowItem, long>(wfi.Clone(), tenantId)));
+                    .Select(wfi => new Tuple<WorkflowItem, long>((WorkflowItem)wfi.Clone(), tenantId)));
             }
 
             var invisibleKeys = _cache.GetKeys(WorkflowListExtensions.GetInvisibleKeyFilter());
@@ -268,7 +268,7 @@ namespace Infrastructure.Workflow.Cache
                 var keys = _cache.GetKeyListValues(invisibleKey);
 
                 workflowItemListInvisible.AddRange(_cache.GetKeyValues<WorkflowItem>(keys)
-                    .Select(wfi => new Tuple<WorkflowItem, long>(wfi.Clone(), tenantId)));
+                    .Select(wfi => new Tuple<WorkflowItem, long>((WorkflowItem)wfi.Clone(), tenantId)));
             }
 
             using (GetCacheBatch())
@@ -340,7 +340,7 @@ namespace Infrastructure.Workflow.Cache
                 return new List<string>();
 
             return _cache.GetKeyValues<WorkflowItem>(keys)
-                .Select(i => i.Clone()).Select(wi => wi.WorkflowServerHost).Distinct();
+                .Select(i => (WorkflowItem)i.Clone()).Select(wi => wi.WorkflowServerHost).Distinct();
         }
 
         #region Workflow for User
@@ -354,7 +354,7 @@ namespace Infrastructure.Workflow.Cache
                 var workflowInstanceId = GetActiveWorkflowInstanceId(userUniqueId) ?? GetObservedWorkflowInstanceId(userUniqueId);
                 var workflowItem = workflowInstanceId == null ? null : _cache.GetKeyValue<WorkflowItem>(workflowInstanceId.UniqueId.GetKey(_tenantId));
 
-                return workflowItem?.Clone();
+                return (WorkflowItem)workflowItem?.Clone();
             }
         }
 

@@ -12,7 +12,7 @@ using Infrastructure.Interface;
 using Infrastructure.Proxy;
 using Infrastructure.Server.Context;
 using Pharmacy.DataContract.Workflow;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Workflow.Helper
 {

@@ -7,10 +7,7 @@ using Infrastructure.Common.Thread;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Configuration;
-using Infrastructure.DataContract.Configuration.Pharmacy;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Enum.Pharmacy;
 using Infrastructure.DataContract.Environment;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Message;
@@ -23,7 +20,8 @@ using Infrastructure.Server.Interface;
 using Infrastructure.Server.Notification;
 using Infrastructure.Workflow.Cache;
 using Infrastructure.Workflow.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -37,11 +35,10 @@ using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Error;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Services;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Infrastructure.Common.Exception;
-using Infrastructure.DataContract.Security.SecurityToken;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 
 namespace Infrastructure.Workflow.Helper
 {
@@ -125,11 +122,11 @@ namespace Infrastructure.Workflow.Helper
             }
 
             IWorkflowServerCache workflowServerCache = GlobalContainer.Unity.Resolve<IWorkflowServerCache>();
-            return
+            return DataContractJsonSerializerHelper.Deserialize<List<WorkflowItem>>(
                 CreateProxy(userContext, workflowServerCache.ServerEndpoint, createWorkflowServiceFunc, true)
                     .GetList(
                         includeNotVisibleWorkflow)
-                    .DataContract.Data.Deserialize<List<WorkflowItem>>();
+                    .DataContract.Data);
         }
 
         /// <summary>
@@ -198,10 +195,10 @@ namespace Infrastructure.Workflow.Helper
                 return GlobalContainer.Unity.Resolve<IWorkflowListCache>(new DependencyOverride<Tenant>(SecurityContext.Current.Tenant)).AnyKeyExists(uniqueIds);
             }
             IWorkflowServerCache workflowServerCache = GlobalContainer.Unity.Resolve<IWorkflowServerCache>();
-            return
+            return DataContractJsonSerializerHelper.Deserialize<bool>(
                 CreateProxy(userContext, workflowServerCache.ServerEndpoint, createWorkflowServiceFunc, true)
                     .IsAnyWorkflowRunningForKeys(uniqueIds)
-                    .DataContract.Data.Deserialize<bool>();
+                    .DataContract.Data);
         }
 
         public static WorkflowItem GetActiveWorkflowForUser(Guid userUniqueId, IUserContext userContext, Func<IWorkflowService> createWorkflowServiceFunc)
@@ -290,12 +287,12 @@ namespace Infrastructure.Workflow.Helper
                 statusDescription = workflowStatusDescription.Aggregate(statusDescription, (current, status) => current + status + "\r\n");
             }
 
-            ReceiveWorkflowCommand command = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Fault, (int)userContext.TenantId);
+            ReceiveWorkflowCommand command = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Failure, (int)userContext.TenantId);
 
             FaultExceptionNotificationDataContract workflowNotification = new FaultExceptionNotificationDataContract()
             {
                 Error = new JalsavanError { Description = statusDescription, Type = eErrorCodes.WFHardwareError},
-                Severity = FaultExceptionSeverity.Shutdown
+                Severity = FaultExceptionSeverity.High
             };
             // The error is logged only when descriptions were supplied. The fault notification is
             // published in every case.
@@ -404,7 +401,7 @@ namespace Infrastructure.Workflow.Helper
                 WorkflowInstanceId = workflowInstanceId.InstanceId,
                 MasterWorkflowInstanceId = workflowInstanceId.MasterInstanceId
             };
-            NotificationServer.Publish(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.DeleteCache, tenantId).ToString(), notification);
+            NotificationServer.Publish(new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Delete, tenantId).ToString(), notification);
         }
 
         public static void LogWorkflowMessage(string message)
@@ -671,7 +668,7 @@ namespace Infrastructure.Workflow.Helper
                 if (isNewMaster)
                 {
                     CreateWorkflowDataContract createWorkflowDataContract =
-                        instanceJsonDataContract.Data.Deserialize<CreateWorkflowDataContract>();
+                        DataContractJsonSerializerHelper.Deserialize<CreateWorkflowDataContract>(instanceJsonDataContract.Data);
                     JsonDataContract existingMasterResponse;
                     List<WorkflowItem> workflowList;
                     // An existing master for the same key is returned instead of creating a
@@ -818,7 +815,7 @@ namespace Infrastructure.Workflow.Helper
             // This is a bit test: the stash contents are added only when every bit of
             // StashCreationOption (8) is set in CreationOptions. For example, options 12 include
             // 8, while options 4 do not.
-            if ((createWorkflowDataContract.CreationOptions & StashCreationOption) == StashCreationOption)
+            if (((int)createWorkflowDataContract.CreationOptions & StashCreationOption) == StashCreationOption)
             {
 
                 var workflowRequest = new WorkflowInstanceDataContract<StashVersion>
@@ -828,17 +825,17 @@ namespace Infrastructure.Workflow.Helper
                     Key = itemToReturn.Key
                 };
 
-                WorkflowDataCollectionDataContract stashes = RetrieveAllStash(workflowRequest, userContext, createWorkflowServiceFunc).Data.Deserialize<WorkflowDataCollectionDataContract>();
+                WorkflowDataCollectionDataContract stashes = DataContractJsonSerializerHelper.Deserialize<WorkflowDataCollectionDataContract>(RetrieveAllStash(workflowRequest, userContext, createWorkflowServiceFunc).Data);
                 var stashWithWorkflowItem = new WorkflowItemWithStash
                 {
                     ItemData = itemToReturn,
                     Stash = stashes
                 };
-                existingMasterResponse = new JsonDataContract { Data = stashWithWorkflowItem.Serialize() };
+                existingMasterResponse = new JsonDataContract { Data = DataContractJsonSerializerHelper.Serialize(stashWithWorkflowItem) };
             }
             else
             {
-                existingMasterResponse = new JsonDataContract { Data = itemToReturn.Serialize() };
+                existingMasterResponse = new JsonDataContract { Data = DataContractJsonSerializerHelper.Serialize(itemToReturn) };
             }
 
             // An existing master in spying mode is not reused when the request explicitly passes
@@ -891,7 +888,7 @@ namespace Infrastructure.Workflow.Helper
                 IWorkflowService workflowServer = CreateProxy(userContext, instanceDataContract, createWorkflowServiceFunc, host);
                 if (workflowServer != null)
                 {
-                    return workflowServer.RetrieveAllStash(instanceDataContract).DataContract.Data.Deserialize<WorkflowDataCollectionDataContract>();
+                    return DataContractJsonSerializerHelper.Deserialize<WorkflowDataCollectionDataContract>(workflowServer.RetrieveAllStash(instanceDataContract).DataContract.Data);
                 }
             }
             catch (TargetInvocationException ex)

@@ -236,7 +236,7 @@ namespace Infrastructure.Workflow.Interfaces
         /// <param name="useBookmark">Une requête est elle lié a l'utilisation d'un bookmark ?</param>
         /// <param name="specificChanel">Envoie un channel specifique avec le G pour les notifications.</param>
         /// <returns>La valeur retournée.</returns>
-        object RequestData(string requestName, object defaultValue, ValidationJalsavanError validation, bool userContextSensitive = false, bool useBookmark = false, string specificChanel = null);
+        object RequestData(string requestName, object defaultValue, ValidationJalsavanError validation = null, bool userContextSensitive = false, bool useBookmark = false, string specificChanel = null);
 
         /// <summary>
         /// Envoie une donnée à l'écran.

@@ -40,7 +40,7 @@ namespace Infrastructure.Workflow.Interfaces
         /// <param name="batchUniqueId">The batch Id for this notification</param>
         /// <param name="batchInProgress">This notification is managed with another in a batch</param>
         /// <param name="response">When workflow is part of a slave one</param>
-        void ManageNotification(Guid notificationId, IUserContext userContext, Guid? batchUniqueId = null, bool batchInProgress = false, WorkflowNotificationResponse response = null);
+        void ManageNotification(Guid notificationId, IUserContext userContext = null, Guid? batchUniqueId = null, bool batchInProgress = false, WorkflowNotificationResponse response = null);
 
         /// <summary>
         /// Gère les notifications sur liste pour cet instance.
@@ -67,7 +67,7 @@ namespace Infrastructure.Workflow.Interfaces
         /// </summary>
         /// <param name="workflowInstanceId">The workflow's instance id.</param>
         /// <param name="notificationTypeToRemove">Notifications type to manage from the pool</param>
-        void ManageNotifications(Guid workflowInstanceId, WorkflowNotificationType[] notificationTypeToRemove);
+        void ManageNotifications(Guid workflowInstanceId, params WorkflowNotificationType[] notificationTypeToRemove);
 
         /// <summary>
         /// Indicates if notification has to be managed.

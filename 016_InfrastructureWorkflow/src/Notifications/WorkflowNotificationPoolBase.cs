@@ -1,6 +1,5 @@
 using Infrastructure.Common;
 using Infrastructure.Common.Identity;
-using Infrastructure.Common.Reflection;
 using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.Workflow;
@@ -64,7 +63,7 @@ namespace Infrastructure.Workflow.Notifications
             BackgroundThread.Start();
             Notifications = new ConcurrentDictionary<Guid, WorkflowNotification>();
             NotificationsWaitingComplete = new ConcurrentDictionary<Guid, WorkflowNotification>();
-            _identityGenerator = new IdentityGenerator();
+            _identityGenerator = new IdentityGenerator(0);
             _identityGenerator.ExceptionEvent.Event += OnIdentityException;
             CurrentId = 0;
             LastIdPublished = 0;
@@ -179,7 +178,7 @@ namespace Infrastructure.Workflow.Notifications
         /// call arrives with batchInProgress false. Without a batch id each call is its own batch.
         /// </summary>
         public void ManageNotification(Guid notificationId,
-                                       IUserContext userContext,
+                                       IUserContext userContext = null,
                                        Guid? batchUniqueId = null,
                                        bool batchInProgress = false,
                                        WorkflowNotificationResponse response = null)
@@ -216,7 +215,7 @@ namespace Infrastructure.Workflow.Notifications
             ManageNotifications(Notifications.Values.Where(n => n.WorkflowInstanceId == workflowInstanceId).Where(n => n.NotificationName == notificationName));
         }
 
-        public void ManageNotifications(Guid workflowInstanceId, WorkflowNotificationType[] notificationTypeToRemove)
+        public void ManageNotifications(Guid workflowInstanceId, params WorkflowNotificationType[] notificationTypeToRemove)
         {
             ManageNotifications(Notifications.Values.Where(n => n.WorkflowInstanceId == workflowInstanceId && notificationTypeToRemove.Contains(n.NotificationType)));
         }

@@ -68,7 +68,7 @@ namespace Infrastructure.Workflow.Request
                 queue.Enqueue(request);
                 if (queue.State != RequestQueueState.Idle)
                     return;
-                queue.State = RequestQueueState.Ready;
+                queue.State = RequestQueueState.Processing;
             }
 
             StartProcessingRequests(request.QueueKey);
@@ -103,7 +103,8 @@ namespace Infrastructure.Workflow.Request
                                     {
                                         DoProcessRequests(queueKey);
                                     },
-                                faulted: ex =>
+                                new TaskParameter(),
+                                onExceptionCallback: ex =>
                                     {
                                         ApplicationLogger.LogError(ex, ErrorCode.WorkflowNotifierFaulted);
                                         if (ex is ThreadAbortException)
@@ -118,7 +119,7 @@ namespace Infrastructure.Workflow.Request
                                             StartProcessingRequests(queueKey);
                                         }
                                     },
-                                completed: t =>
+                                onCompleteCallback: t =>
                                 {
                                     PurgeInactiveRequestQueues();
                                 });

@@ -4,6 +4,7 @@ using System.Threading;
 using Infrastructure.Common;
 using Infrastructure.Common.Diagnostic;
 using Infrastructure.Common.Interfaces;
+using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Parameter;
 using Infrastructure.DataContract.Workflow;
@@ -13,7 +14,7 @@ using Infrastructure.Server.Helper.AnalyticData;
 using Infrastructure.Workflow.Helper;
 using Infrastructure.Workflow.Interfaces;
 using Infrastructure.Workflow.Properties;
-using Microsoft.Practices.Unity;
+using Unity;
 using Infrastructure.DataContract.Interface;
 
 namespace Infrastructure.Workflow.Scheduler
@@ -255,8 +256,8 @@ namespace Infrastructure.Workflow.Scheduler
 
 				if (next != null)
 				{
-					DataAnalyticLogger.PostMetricData(AnalyticMetricType.WorkflowSchedulingPendingTask, parameters?.TaskList?.Count.ToString(), AnalyticCategory.WorkflowManagement,
-						new AnalyticTag(AnalyticTagType.WorkflowPriority, parameters.IsBatch ? "Batch" : "Interactive"));
+					DataAnalyticLogger.PostMetricData(AnalyticMetricType.SchedulerNbItems, parameters?.TaskList?.Count.ToString(), AnalyticCategory.Workflow,
+						new AnalyticTag(AnalyticTagType.SchedulerThreadType, parameters.IsBatch ? "Batch" : "Interactive"));
 					// The task is removed before Run so the next pass cannot pick it again.
 					parameters.TaskList.Remove(next);
 					parameters.TaskList.ProcessNextTenant();

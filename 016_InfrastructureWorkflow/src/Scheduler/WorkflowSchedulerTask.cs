@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Infrastructure.Common;
 using Infrastructure.Workflow.Helper;
 using Infrastructure.Workflow.Interfaces;
 
@@ -48,7 +49,7 @@ namespace Infrastructure.Workflow.Scheduler
 				Status = WorkflowSchedulerTaskStatus.Executing;
 				// Exceptions thrown by InternalRun reach ManageException through exceptionAction,
 				// and the catch covers failures while starting. Both paths mark the task Faulted.
-				TaskManager.StartNewWithNoContext(InternalRun, exceptionAction: ManageException);
+				TaskManager.StartNewWithNoContext(InternalRun, onExceptionCallback: ManageException);
 			}
 			catch (Exception exception)
 			{

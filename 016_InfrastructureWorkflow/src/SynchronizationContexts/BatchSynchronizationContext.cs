@@ -3,7 +3,7 @@ using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Parameter;
 using Infrastructure.Workflow.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Threading;
 
 namespace Infrastructure.Workflow.SynchronizationContexts

@@ -1,4 +1,3 @@
-using Infrastructure.Common.CommonLoggers.Logger;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Parameter;

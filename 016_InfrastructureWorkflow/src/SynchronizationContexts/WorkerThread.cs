@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Infrastructure.Common;
+using Unity;
 using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Interface;
 namespace Infrastructure.Workflow.SynchronizationContexts

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Infrastructure.Common;
+using Unity;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Log;
 using Infrastructure.Common.Thread;

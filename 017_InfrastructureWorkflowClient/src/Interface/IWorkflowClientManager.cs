@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Infrastructure.Workflow.Client.Argument;
 using Infrastructure.DataContract.Workflow;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Infrastructure.Workflow.Client.Interface
 {

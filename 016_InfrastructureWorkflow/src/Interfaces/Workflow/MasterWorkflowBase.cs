@@ -100,7 +100,7 @@ namespace Infrastructure.Workflow.Interfaces.Workflow
         protected override void OnWorkflowCreated()
         {
             base.OnWorkflowCreated();
-            WorkflowInfo = new WorkflowInfo(Guid.Empty, InstanceId, Priority, WorkflowType);
+            WorkflowInfo = new WorkflowInfo { UniqueId = Guid.Empty, MasterWorkflowInstanceId = InstanceId, Priority = Priority, MasterWorkflowType = WorkflowType };
             WfApplication.Extensions.Add(WorkflowInfo);
 
             NotificationPool = CreateNotificationPool();

@@ -62,7 +62,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Group
             {
                 // The data context is keyed by the group id, which matches the key passed to
                 // StartConsultation.
-                workflowDataContext.RefreshKey((Guid)groupInstitutionalParameter.Value);
+                workflowDataContext.RefreshKey((Guid)groupInstitutionalParameter.Value, workflowDataContext.AdditionnalKeys);
             }
         }
 

@@ -46,7 +46,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Group
             if (groupInstitutionalParameter != null)
             {
                 // The group id becomes the key of the data context.
-                workflowDataContext.RefreshKey((Guid)groupInstitutionalParameter.Value);
+                workflowDataContext.RefreshKey((Guid)groupInstitutionalParameter.Value, workflowDataContext.AdditionnalKeys);
             }
         }
 

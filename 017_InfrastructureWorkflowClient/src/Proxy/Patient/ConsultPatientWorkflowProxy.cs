@@ -7,6 +7,7 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common.Notification;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Command;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;

@@ -174,7 +174,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // keyed the same way even when the transfer branch below returns early.
       WorkflowParameter workflowParameter = parameters.FirstOrDefault<WorkflowParameter>(p => p.Name.Equals("PrescriptionCreationIdentifier"));
       if (workflowParameter != null)
-        workflowDataContext.RefreshKey((KeyIdentifier) (Guid) workflowParameter.Value);
+        workflowDataContext.RefreshKey((KeyIdentifier) (Guid) workflowParameter.Value, workflowDataContext.AdditionnalKeys);
       // When a transfer is required, no starting prescription is placed in the context. The method
       // returns before the required-parameter lookups in GetPrescriptionFromParameter, which could
       // otherwise throw.
@@ -309,7 +309,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
         return false;
       // The view state counts only when this proxy's managed workflow type matches the context's
       // type. Any other type yields Unknown, which blocks saving.
-      Infrastructure.Workflow.Client.Enum.ViewState viewState = this.ManageWorkflow.Key.Equals((object) workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Unknown;
+      Infrastructure.Workflow.Client.Enum.ViewState viewState = this.ManageWorkflow.Key.Equals((object) workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
       object requestData;
       workflowDataContext.TryGetRequestData("Prescription.CreatePrescription.PrescriptionServiceDataContract", out requestData);
       bool isPending = false;
@@ -321,7 +321,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
         isPending = true;
       // Saving requires outstanding request data, a pending prescription, a view state that is
       // neither Unknown nor Read, and no authorisation notification on screen.
-      return workflowDataContext.RequestDataCount > 0 && isPending && viewState != Infrastructure.Workflow.Client.Enum.ViewState.Unknown && viewState != Infrastructure.Workflow.Client.Enum.ViewState.Read && !this.IsAuthorisationNotificationDisplayed(workflowDataContext);
+      return workflowDataContext.RequestDataCount > 0 && isPending && viewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle && viewState != Infrastructure.Workflow.Client.Enum.ViewState.Read && !this.IsAuthorisationNotificationDisplayed(workflowDataContext);
     }
 
     public bool CanCancelPrescription(IWorkflowDataContext workflowDataContext)

@@ -5,7 +5,6 @@ using Pharmacy.DataContract.Workflow;
 using Infrastructure.Client.Security;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
-using Infrastructure.Workflow.Client.Common;
 using Infrastructure.Workflow.Client.Interface;
 
 namespace Infrastructure.Workflow.Client.Proxy.Prescription

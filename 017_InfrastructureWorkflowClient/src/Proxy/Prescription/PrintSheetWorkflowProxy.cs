@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Infrastructure.Client.Security;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
-using Infrastructure.Workflow.Client.Common;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Prescription;

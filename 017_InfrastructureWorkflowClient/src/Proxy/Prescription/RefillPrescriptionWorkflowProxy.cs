@@ -7,7 +7,6 @@ using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Prescription;
 using Infrastructure.Workflow.Client.Enum;
-using Pharmacy.DataContract.Commerce;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Workflow;
@@ -185,7 +184,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
             // manages; any other type is treated as None, which blocks saving.
             var currentState = (ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType)
                      ? ManageWorkflow.Value
-                     : ViewState.None);
+                     : ViewState.Idle);
 
             object requestData;
             workflowDataContext.TryGetRequestData("Prescription.RefillPrescription.PrescriptionServiceDataContract", out requestData);
@@ -201,7 +200,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
             // type, saving stays disabled even when an update request is present.
             return workflowDataContext.RequestDataCount > 0
                    && requestValid
-                   && currentState != ViewState.None
+                   && currentState != ViewState.Idle
                    && currentState != ViewState.Read
                    && !this.IsAuthorisationNotificationDisplayed(workflowDataContext);
         }

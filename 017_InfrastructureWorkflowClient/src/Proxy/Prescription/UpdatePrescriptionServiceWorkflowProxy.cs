@@ -1,5 +1,5 @@
 #region Libraries
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,10 +15,8 @@ using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Prescription;
 
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.User;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.Prescription;
-using Pharmacy.DataContract.Workflow.Notification;
 #endregion Libraries
 
 namespace Infrastructure.Workflow.Client.Proxy.Prescription
@@ -102,9 +100,9 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
             AddMessageRequest("Prescription.WorkflowMessage.AskSpcPriceAdjustmentRequest");
             AddMessageRequest("AskForSendToAccount");
             AddMessageRequest("Prescription.WorkflowMessage.CannotModifyRxBecauseShippedRequest");
-            // This request is shown without closing the workflow. The workflow is stashed so it
-            // can resume after the adjustment is displayed.
-            AddDisplayRequest("Prescription.WorkflowMessage.PreparationAdjustmentRequest", closeWorkflow: false, stashWorkflow: true);
+            // As in the refill proxy: shown without the notification that came with it, and the
+            // state is refreshed once the listeners have run.
+            AddDisplayRequest("Prescription.WorkflowMessage.PreparationAdjustmentRequest", false, true);
 
             // Add known request completed
             AddCompletedRequest();
@@ -363,6 +361,12 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
                     && viewState != default(ViewState)
                     && viewState != ViewState.Read
                     && IsAuthorisationNotificationDisplayed(workflowDataContext) == false);
+        }
+
+        public bool IsResendClaim(IWorkflowDataContext workflowDataContext)
+        {
+            return (workflowDataContext != null
+                    && workflowDataContext.StartingContext == StartingContext.ResendClaim);
         }
 
         public bool IsModifyRx(IWorkflowDataContext workflowDataContext)

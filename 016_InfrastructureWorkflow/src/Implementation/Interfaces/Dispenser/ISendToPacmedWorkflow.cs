@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Dispenser
+{
+    /// <summary>
+    /// Sends prescriptions to the PacMed dispenser.
+    /// </summary>
+    public interface ISendToPacmedWorkflow : ISlaveWorkflow
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Note
+{
+    /// <summary>
+    /// Creates a note.
+    /// </summary>
+    public interface ICreateNoteWorkflow : ISlaveWorkflow
+    {
+    }
+}

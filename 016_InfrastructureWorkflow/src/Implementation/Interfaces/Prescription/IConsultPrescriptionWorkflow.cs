@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Prescription
+{
+    /// <summary>
+    /// Consults a prescription.
+    /// </summary>
+    public interface IConsultPrescriptionWorkflow : ISlaveWorkflow
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Prescription
+{
+    /// <summary>
+    /// Creates a prescription.
+    /// </summary>
+    public interface ICreatePrescriptionWorkflow : ISlaveWorkflow
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Prescription
+{
+    /// <summary>
+    /// Deletes a prescription.
+    /// </summary>
+    public interface IDeletePrescriptionWorkflow : ISlaveWorkflow
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.Prescription
+{
+    /// <summary>
+    /// Refills the prescriptions of a group.
+    /// </summary>
+    public interface IGroupBatchRefillWorkflow : IBatchWorkflow
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Infrastructure.Workflow.Interfaces;
+
+namespace Infrastructure.Workflow.Implementation.Interfaces.TorsaTro
+{
+    /// <summary>
+    /// Creates an electronic refill authorization request.
+    /// </summary>
+    public interface ICreateElectronicRefillAuthorizationWorkflow : ISlaveWorkflow
+    {
+    }
+}

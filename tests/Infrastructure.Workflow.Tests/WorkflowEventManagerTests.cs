@@ -1,0 +1,54 @@
+using System;
+using Infrastructure.Common;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.DataContract.Workflow.Notification;
+using Infrastructure.Workflow.Notifications;
+using Pharmacy.DataContract.Workflow;
+using Unity;
+using Xunit;
+
+namespace Infrastructure.Workflow.Tests
+{
+    public class WorkflowEventManagerTests
+    {
+        public WorkflowEventManagerTests()
+        {
+            GlobalContainer.Unity = new UnityContainer();
+        }
+
+        [Fact]
+        public void NotificationsGoToTheWorkflowOrItsMasterAndAreManagedByWorkflow()
+        {
+            var instance = Guid.NewGuid();
+            var master = Guid.NewGuid();
+            var pool = new InteractiveWorkflowNotificationPool(1, master);
+            try
+            {
+                var manager = new WorkflowEventManager((name, value) => { }, () => instance, () => new[] { "tag" }, () => master,
+                    (response, callback, name) => { }, () => null, WorkflowType.CreatePrescription)
+                {
+                    NotificationPool = pool
+                };
+                var own = new WorkflowDisNotificationDataContract();
+                var toMaster = new WorkflowErrorNotificationDataContract();
+
+                manager.SendNotification(own, false);
+                manager.SendNotification(toMaster, true);
+
+                Assert.Equal(instance, own.WorkflowInstanceId);
+                Assert.Equal(new[] { "tag" }, own.WorkflowTags);
+                Assert.Equal(WorkflowType.CreatePrescription, own.WorkflowType);
+                Assert.Equal(master, toMaster.WorkflowInstanceId);
+
+                manager.ManageAllNotifications();
+
+                var left = pool.GetNotifications(new WorkflowGetNotifications { FirstNotificationSequenceId = 0, MaxCount = 10 });
+                Assert.Equal(toMaster.NotificationId, Assert.Single(left).NotificationId);
+            }
+            finally
+            {
+                pool.Exit = true;
+            }
+        }
+    }
+}
