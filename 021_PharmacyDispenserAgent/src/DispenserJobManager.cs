@@ -249,7 +249,7 @@ namespace Pharmacy.DispenserAgent
         {
             switch (device.Type)
             {
-                case DeviceType.PacMed:
+                case DeviceType.Pacmed:
                     // PacMed writes XML when the file type is the enum default and DAT for any
                     // other type. Other device types throw, and that ends up in the caller's error
                     // report.
@@ -289,10 +289,10 @@ namespace Pharmacy.DispenserAgent
         {
             // Device types other than these four have no network endpoint and get null, which is
             // also passed to Connect.
-            if (device.Type != DeviceType.Apex &&
-                            device.Type != DeviceType.Max &&
-                            device.Type != DeviceType.Helix &&
-                            device.Type != DeviceType.Quadra)
+            if (device.Type != DeviceType.Parata &&
+                            device.Type != DeviceType.FastFill &&
+                            device.Type != DeviceType.ScriptPro &&
+                            device.Type != DeviceType.KirbyLesterKLSR)
             {
                 return null;
             }
@@ -517,7 +517,7 @@ namespace Pharmacy.DispenserAgent
             if (_dispenserQueueDelay > 0
                 && param != null
                 && param.Dispenser != null
-                && param.Dispenser.Type == DeviceType.Apex)
+                && param.Dispenser.Type == DeviceType.Parata)
             {
                 lock (_dispenserAddQueueLock)
                 {
@@ -598,12 +598,11 @@ namespace Pharmacy.DispenserAgent
                                     {
                                         UniqueId = patientId,
                                         SectionToLoad =
-                                        LoadProfileSection.Profile |
-                                        LoadProfileSection.Insurances |
-                                        LoadProfileSection.Observations |
-                                        LoadProfileSection.Directives |
-                                        LoadProfileSection.Address |
-                                        LoadProfileSection.Picture
+                                        LoadProfileSection.Demographic |
+                                        LoadProfileSection.Coverage |
+                                        LoadProfileSection.ClinicalInformation |
+                                        LoadProfileSection.DispensingOption |
+                                        LoadProfileSection.Images
                                     });
                     if (patient == null)
                     {
@@ -612,7 +611,7 @@ namespace Pharmacy.DispenserAgent
                     // pharmacist
                     var pharmacistId = prescriptionService.PrescriptionServiceSpecific.PharmacistUniqueId;
                     IPharmacyCdmService pharmacyCdmService = GlobalContainer.Unity.Resolve<IPharmacyCdmService>();
-                    var pharmacist = pharmacyCdmService.ReadHealthProfessional(new Request<DataContractBase>(pharmacistId)).DataContract;
+                    var pharmacist = pharmacyCdmService.ReadHealthProfessional(new Request<DataContractBase>(new DataContractBase(pharmacistId))).DataContract;
                     if (pharmacist == null)
                     {
                         throw new InvalidOperationException(String.Format("Pharmacist '{0}' does not exist", prescriptionService.PrescriptionServiceSpecific.PharmacistUniqueId));
@@ -620,26 +619,26 @@ namespace Pharmacy.DispenserAgent
 
                     // prescriber
                     var prescriberId = prescriptionService.Common.PrescriberUniqueId;
-                    var prescriber = pharmacyCdmService.ReadHealthProfessional(new Request<DataContractBase>(prescriberId)).DataContract;
+                    var prescriber = pharmacyCdmService.ReadHealthProfessional(new Request<DataContractBase>(new DataContractBase(prescriberId))).DataContract;
                     if (prescriber == null)
                     {
                         throw new InvalidOperationException(String.Format("Prescriber '{0}' does not exist", prescriptionService.Common.PrescriberUniqueId));
                     }
 
                     // establishment
-                    var establishment = pharmacyCdmService.ReadEstablishment(new Request<DataContractBase>(Credential.EstablishmentUniqueId)).DataContract;
+                    var establishment = pharmacyCdmService.ReadEstablishment(new Request<DataContractBase>(new DataContractBase(Credential.EstablishmentUniqueId))).DataContract;
                     if (establishment == null)
                     {
                         throw new InvalidOperationException(String.Format("Establishment '{0}' does not exist", Credential.EstablishmentUniqueId));
                     }
 
                     var productUniqueId = prescriptionService.Common.ProductUniqueId;
-                    var product = pharmacyCdmService.ReadProduct(new Request<DataContractBase>(productUniqueId));
-                    var productWarningcodes = pharmacyCdmService.ReadAllProductWarningCodes(productUniqueId);
+                    var product = pharmacyCdmService.ReadProduct(new Request<DataContractBase>(new DataContractBase(productUniqueId.GetValueOrDefault()))).DataContract;
+                    var productWarningcodes = pharmacyCdmService.ReadAllProductWarningCodes(new Request<Guid>(productUniqueId.GetValueOrDefault())).DataContract;
 
                     // The printable copy is built in the patient's language, with the secondary
                     // language passed along, and in the workstation's local time zone.
-                    var culture = patient.Language.ConvertToCultureInfo(patient.SecondaryLanguage);
+                    var culture = patient.GetCulture();
                     var printablePrescriptionService = new PrintablePrescriptionServiceDataContract(prescriptionService, (HoaCalendarDefinitionDataContract)null, false, (GroupDataContract)null, culture, TimeZoneInfo.Local);
 
                     // send to device
@@ -748,7 +747,7 @@ namespace Pharmacy.DispenserAgent
                     throw new InvalidOperationException(String.Format("Device {0} not found.", request.Device.UniqueId));
                 }
 
-                if (device.Type != DeviceType.PacMed)
+                if (device.Type != DeviceType.Pacmed)
                 {
                     throw new InvalidOperationException(String.Format("Device {0} is not a PacMed device.", device.UniqueId));
                 }
@@ -796,7 +795,7 @@ namespace Pharmacy.DispenserAgent
             {
                 // Errors are always reported as PacMed, because this path only serves PacMed
                 // devices.
-                ReportError(Guid.NewGuid().ToString("N"), exception.Message, DispenserMessageType.ReportError, DeviceType.PacMed);
+                ReportError(Guid.NewGuid().ToString("N"), exception.Message, DispenserMessageType.ReportError, DeviceType.Pacmed);
                 ManageException(exception);
             }
         }
@@ -1011,12 +1010,12 @@ namespace Pharmacy.DispenserAgent
             if (Credential == null)
                 return;
 
-            NotificationClient.Unsubscribe(new UnsubscribeArguments(
+            NotificationClient.Unsubscribe(new UnsubscribeArguments(new[] {
                 keepAliveChannel,
                 WorkOrderStatusRequestChannel,
                 SynMedRequestChannel,
                 PacmedRequestChannel,
-                DispenserFillRequestChannel));
+                DispenserFillRequestChannel }));
 
             NotificationClient.Disconnect();
         }
@@ -1070,7 +1069,7 @@ namespace Pharmacy.DispenserAgent
         {
             switch (deviceType)
             {
-                case DeviceType.Apex:
+                case DeviceType.Parata:
                     return $"<ParataRds_Msg>\r\n" +
                            "                                            <Msg_Header>\r\n" +
                            "                                                <Version>6.6</Version>\r\n" +
@@ -1079,9 +1078,9 @@ namespace Pharmacy.DispenserAgent
                            "                                            </Msg_Header>\r\n" +
                            $"                                            <Msg>{errorMessage}</Msg>\r\n" +
                            "                                        </ParataRds_Msg>";
-                case DeviceType.Helix:
+                case DeviceType.ScriptPro:
                     return $"<Error>{errorMessage}</Error>";
-                case DeviceType.PacMed:
+                case DeviceType.Pacmed:
                     return $"<Error>{errorMessage}</Error>";
                 case DeviceType.SynMed:
                     return $"<Error>{errorMessage}</Error>";
@@ -1135,7 +1134,7 @@ namespace Pharmacy.DispenserAgent
         {
             var outputFileParamDataContract = new DispenserOutputFileParamDataContract()
             {
-                IsFtpTransmissionActive = (bool)FormatTypeConverter.Convert(FormatType.Numeric, GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpTransmission, "false")),
+                IsFtpTransmissionActive = (bool)FormatTypeConverter.Convert(FormatType.Checkbox, GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpTransmission, "false")),
                 FtpProtocol = (FtpProtocol)Enum.Parse(typeof(FtpProtocol), GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpProtocol, "0")),
                 FtpHost = GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpHost, null),
                 FtpPort = GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpPort, null),

@@ -73,7 +73,7 @@ namespace Pharmacy.FaxAgent
         {
             try
             {
-                var connectArgs = new ConnectionArguments(ManageNotificationException);
+                var connectArgs = new ConnectionArguments(ManageNotificationException, null);
                 NotificationClient.Connect(connectArgs);
                 NotificationClient.Subscribe(keepAliveArguments);
 

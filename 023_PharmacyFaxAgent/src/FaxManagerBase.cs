@@ -296,7 +296,7 @@ namespace Pharmacy.FaxAgent
             var faxConfigurationResponse = PharmacyCdm.ReadTenantThirdPartyConfigurationByThirdParty(
                 new Request<DataContractBase>
                 {
-                    DataContract = ConstantUniqueIds.SrFaxThirdPartyUniqueId
+                    DataContract = new DataContractBase(ConstantUniqueIds.SrFaxThirdPartyUniqueId)
                 });
 
             if (faxConfigurationResponse == null || faxConfigurationResponse.DataContract == null)
@@ -355,7 +355,7 @@ namespace Pharmacy.FaxAgent
             var faxConfigurationResponse = PharmacyCdm.ReadTenantThirdPartyConfigurationByThirdParty(
                 new Request<DataContractBase>
                 {
-                    DataContract = ConstantUniqueIds.ConcordFaxThirdPartyUniqueId
+                    DataContract = new DataContractBase(ConstantUniqueIds.ConcordFaxThirdPartyUniqueId)
                 });
 
             if (faxConfigurationResponse == null || faxConfigurationResponse.DataContract == null)

@@ -221,7 +221,7 @@ namespace Pharmacy.FaxAgent
                 {
                     // Only these terminal statuses finish a job. Any other status keeps the queue
                     // file for later events.
-                    case CommunicationFaxStatus.Fail:
+                    case CommunicationFaxStatus.Failed:
                     case CommunicationFaxStatus.Sent:
                     case CommunicationFaxStatus.Received:
                         fileDone = true;

@@ -24,6 +24,7 @@ using System.Windows;
 using Infrastructure.Common.Enums;
 using Infrastructure.WPF.PrismEvent;
 using PrismEvent = Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.Context;
 
 namespace Pharmacy.Presentation
 {

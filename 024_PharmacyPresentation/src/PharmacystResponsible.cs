@@ -1,5 +1,6 @@
 using System;
 using Infrastructure.DataContract.CDM;
+using Pharmacy.Presentation.Context;
 
 namespace Pharmacy.Presentation
 {

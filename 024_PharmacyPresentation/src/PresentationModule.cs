@@ -7,16 +7,13 @@ using Unity.Resolution;
 using UnityConfiguration;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Interfaces;
-using Pharmacy.Presentation.Properties;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.Proxy;
 using Infrastructure.DataContract.Enum.Security;
-using Pharmacy.Presentation.Container.Prescription;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Pharmacy.Presentation.ViewModel.Prescription;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModel.FastUserAccess;
 using Pharmacy.Presentation.Views;
@@ -38,24 +35,18 @@ using Pharmacy.Common.DUR;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.ViewModel.Claim;
 using Pharmacy.DataContract.ThirdParty;
 using Infrastructure.Common;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Container.Claim;
 using Pharmacy.DataContract.Facility;
 using Pharmacy.Presentation.Services;
 using Infrastructure.Image;
 using Pharmacy.Presentation.Helpers.Interface;
-using Pharmacy.Presentation.Native;
-using Pharmacy.Presentation.Container.Patient;
-using Pharmacy.Presentation.Container.WorkOrder;
 using Pharmacy.Presentation.TorsaTro.Controller;
 using Pharmacy.Presentation.TorsaTro.Controller.Interface;
 using Pharmacy.Presentation.TorsaTro.Interface;
 using Pharmacy.Presentation.TorsaTro.ViewModels;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.Views.Claim;
 using Pharmacy.Presentation.TorsaTro.Notification;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Proxy.Prescription;
@@ -63,38 +54,22 @@ using Pharmacy.Presentation.Workflow;
 using Infrastructure.Workflow.Client.Interface.QC.DIS;
 using Infrastructure.DataContract.CardInformation;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.Presentation.Container.Interface.Task;
-using Pharmacy.Presentation.ViewModel.Task;
-using Pharmacy.Presentation.ViewModel.DIS;
 using Infrastructure.DataContract.DIS;
 using Pharmacy.DataContract.SimulatedProfile;
 using Pharmacy.Presentation.Printing;
-using Pharmacy.Presentation.Dictionary;
 using Pharmacy.Presentation.Communication;
-using Pharmacy.Presentation.Views.Dictionary;
 using System.Windows.Controls;
-using Pharmacy.Presentation.ViewModel.Dictionary;
-using Pharmacy.Presentation.Views.WorkOrder;
 using Pharmacy.Presentation.Views.QC;
 using Pharmacy.Presentation.ViewModel.Interface.QC;
 using Pharmacy.Presentation.ViewModel.QC;
 using Pharmacy.DataContract.Workflow;
 using Infrastructure.Common.Exceptions;
 using Infrastructure.Common.Collection;
-using Pharmacy.Presentation.Views.Patient;
-using Pharmacy.Presentation.Views.Prescription;
 using Infrastructure.DataContract.CDM.ValueSets;
-using Pharmacy.Presentation.ViewModel.Patient;
 using Pharmacy.Presentation.ViewModels;
 using Infrastructure.Common.Constant;
 using Pharmacy.DataContract.PriceCode;
 using Infrastructure.Common.Services;
-using Pharmacy.Presentation.Views.Modal;
-using Pharmacy.Presentation.Views.Modal.Patient;
-using Pharmacy.Presentation.Helpers.Interface.Claim;
-using Pharmacy.Presentation.Views.Modal.WorkOrder;
-using Pharmacy.Presentation.Views.Modal.Policies;
-using Pharmacy.Presentation.Views.Security;
 using Pharmacy.Common.ClinicalKnowledge;
 using CentralDataManagerProxy = Pharmacy.DataContract.Interface.CentralDataManagerProxy;
 
@@ -527,7 +502,7 @@ namespace Pharmacy.Presentation
             #region Main Application
 
             // default(EnumCanadaProvince) is the enum's zero value. It differs from the QC views
-            // registered with EnumCanadaProvince.QC.
+            // registered with EnumCanadaProvince.Quebec.
             var contactUsViewProperties = ViewportManager.ViewProperties.CreateInstance<ContactUsView>(ViewportManager.ViewportViews.ContactUsView, default(EnumCanadaProvince), RegionName.ShellViewportRegion);
             // SingleInstance is set on this window.
             contactUsViewProperties.WindowExtraStyles = ViewportManager.ViewProperties.EnumWindowExtraStyle.SingleInstance;
@@ -729,7 +704,7 @@ namespace Pharmacy.Presentation
 
             // Registered only for QC. It turns the parameter into a constructor override when one
             // is supplied.
-            var disSearchMatchLocationView = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.QC.DisSearchMatchLocationViewQc>(ViewportManager.ViewportViews.DisSearchMatchLocationView, EnumCanadaProvince.QC);
+            var disSearchMatchLocationView = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.QC.DisSearchMatchLocationViewQc>(ViewportManager.ViewportViews.DisSearchMatchLocationView, EnumCanadaProvince.Quebec);
             disSearchMatchLocationView.HasFooter = false;
             // The factory calls this when the view is created, to turn view parameters into
             // constructor overrides.
@@ -744,7 +719,7 @@ namespace Pharmacy.Presentation
             scannedImageView.InitializeView = new Action<Object, ViewportManager.ViewParameterCollection>(InitializeView);
             viewFactory.RegisterView(false, scannedImageView);
 
-            var disSearchMatchHealthProfessionalView = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.QC.DisSearchMatchHealthProfessionalViewQc>(ViewportManager.ViewportViews.DisSearchMatchHealthProfessionalView, EnumCanadaProvince.QC);
+            var disSearchMatchHealthProfessionalView = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.QC.DisSearchMatchHealthProfessionalViewQc>(ViewportManager.ViewportViews.DisSearchMatchHealthProfessionalView, EnumCanadaProvince.Quebec);
             disSearchMatchHealthProfessionalView.HasFooter = false;
             viewFactory.RegisterModalView(disSearchMatchHealthProfessionalView);
             // OverrideParameters is assigned after RegisterModalView, unlike the location view
@@ -961,7 +936,7 @@ namespace Pharmacy.Presentation
             regionManager.RegisterViewWithRegion<DisAuthenticationView>(RegionName.DisAuthenticationViewRegion);
             // The QC authentication view goes through the view factory with a province, not
             // through a direct region registration.
-            regionManager.RegisterViewWithViewFactory(container, ViewportManager.ViewProperties.CreateInstance<DisAuthenticationViewQC>(ViewportManager.ViewportViews.DisAuthenticationProvinceView, EnumCanadaProvince.QC, RegionName.DisAuthenticationProvinceViewRegion));
+            regionManager.RegisterViewWithViewFactory(container, ViewportManager.ViewProperties.CreateInstance<DisAuthenticationViewQC>(ViewportManager.ViewportViews.DisAuthenticationProvinceView, EnumCanadaProvince.Quebec, RegionName.DisAuthenticationProvinceViewRegion));
 
             regionManager.RegisterViewWithRegion<ControlCommandsHelpView>(RegionName.AccessKeysListRegion);
             regionManager.RegisterViewWithRegion<AboutView>(RegionName.AboutRegion);

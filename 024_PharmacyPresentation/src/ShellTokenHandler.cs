@@ -1,6 +1,5 @@
 using System.IdentityModel.Tokens;
 using Infrastructure.Client.Security;
-using Infrastructure.Client.Services;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract;
 using CommonServiceLocator;

@@ -3,12 +3,10 @@ using Infrastructure.WPF;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
-using Pharmacy.Common.Services;
 using Pharmacy.Presentation.Module.Workflow.Resources;
 using Pharmacy.Presentation.Module.Workflow.ViewModels;
 using Pharmacy.Presentation.Module.Workflow.Views;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModule;
 
 namespace Pharmacy.Presentation.Module.Workflow
 {

@@ -4,6 +4,9 @@ using System.Drawing;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Infrastructure.Proxy;
+using Pharmacy.DataContract.Printing.Data;
 using Infrastructure.DataContract.Messaging.MailDataContract;
 using Spire.PdfViewer.Forms;
 
@@ -76,6 +79,41 @@ namespace Pharmacy.RichDocument
             using (MemoryStream pdfStream = new MemoryStream(PngToPdf(pngStreams)))
             {
                 return new AttachmentDataContract(pdfStream, name + ".pdf");
+            }
+        }
+
+        /// <summary>
+        /// The fax as sent: the cover page that the server makes from the details, then the pages of the attachment
+        /// (a PDF), in one PDF attachment named as the attachment.
+        /// </summary>
+        public static AttachmentDataContract GetCompleteFaxDocument(IPrescriptionServiceSimpleClient client, AttachmentDataContract attachment, FaxCoverPageDetailsDataContract faxCoverPageDetails)
+        {
+            var coverPage = client.GetFaxCoverPage(faxCoverPageDetails);
+            using (PdfDocument document = new PdfDocument())
+            {
+                foreach (var content in coverPage.BinaryPdfContents)
+                {
+                    AddPages(document, content.BinaryPdfContents);
+                }
+                AddPages(document, attachment.ContentStream);
+
+                using (MemoryStream outStream = new MemoryStream())
+                {
+                    document.Save(outStream, false);
+                    outStream.Position = 0;
+                    return new AttachmentDataContract(outStream, attachment.Name);
+                }
+            }
+        }
+
+        private static void AddPages(PdfDocument document, byte[] pdfContent)
+        {
+            using (PdfDocument source = PdfReader.Open(new MemoryStream(pdfContent), PdfDocumentOpenMode.Import))
+            {
+                foreach (PdfPage page in source.Pages)
+                {
+                    document.AddPage(page);
+                }
             }
         }
     }

@@ -78,9 +78,17 @@ namespace UnityConfiguration
 
         private static bool IsCreatableRegistry(Type type)
         {
-            return typeof(UnityRegistry).IsAssignableFrom(type) && type != typeof(UnityRegistry)
-                && type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters
-                && type.GetConstructor(Type.EmptyTypes) != null;
+            try
+            {
+                return typeof(UnityRegistry).IsAssignableFrom(type) && type != typeof(UnityRegistry)
+                    && type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters
+                    && type.GetConstructor(Type.EmptyTypes) != null;
+            }
+            catch (TypeLoadException)
+            {
+                // A type whose base or members need a type this runtime lacks is no registry that can be built.
+                return false;
+            }
         }
 
         private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)

@@ -4,6 +4,8 @@ using Infrastructure.DataContract.Converter;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
+using Infrastructure.DataContract.Interface;
+using Infrastructure.DataContract.Patient;
 using Xunit;
 
 namespace Infrastructure.DataContract.Tests
@@ -35,6 +37,17 @@ namespace Infrastructure.DataContract.Tests
         {
             Assert.Equal("Last week", EnumHelper<QuickDateFilter>.GetLocalizedText(QuickDateFilter.LastWeek, CultureInfo.InvariantCulture));
             Assert.Equal("Last 3 months", QuickDateFilter.Last3Months.GetLocalizedText(CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void FullName_FollowsTheFormat_AndAnUnhandledFormatGivesEmpty()
+        {
+            var person = new ApplicationUserPersonDataContract { FirstName = "Ann", LastName = "Lee", AlternateLastName = "Roy" };
+
+            Assert.Equal("Lee (Roy), Ann", person.FullName(FullNameFormat.LastCommaFirst));
+            Assert.Equal("Ann Lee", person.FullName(FullNameFormat.FirstSpaceLast, false));
+            Assert.Equal("Lee Ann", person.FullName(FullNameFormat.LastNameFirstName, false));
+            Assert.Equal(string.Empty, person.FullName(FullNameFormat.FamilyNameFirstNameMiddleInitial));
         }
     }
 }

@@ -63,6 +63,22 @@ namespace Infrastructure.Common.Extension
         }
 
         /// <summary>
+        /// Whether the text is null or empty.
+        /// </summary>
+        public static bool IsEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>
+        /// Whether the text has at least one character.
+        /// </summary>
+        public static bool IsNotEmpty(this string value)
+        {
+            return !string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>
         /// At most the first length characters of the text; null stays null.
         /// </summary>
         public static string Take(this string value, int length)

@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace Infrastructure.Common.Helpers
 {
-	public class FloatingPointHelper
+	public static class FloatingPointHelper
 	{
 		static readonly Regex RxScientific = new Regex(@"^(?<sign>-?)(?<head>\d+)(\.(?<tail>\d*?)0*)?E(?<exponent>[+\-]\d+)$", RegexOptions.ExplicitCapture | RegexOptions.CultureInvariant | RegexOptions.IgnoreCase);
 
@@ -14,7 +14,7 @@ namespace Infrastructure.Common.Helpers
 			return ToStringNoScientificNotation(value.ToString(CultureInfo.InvariantCulture), NumberFormatInfo.CurrentInfo);
 		}
 
-		public static string ToStringNoScientificNotation(decimal value)
+		public static string ToStringNoScientificNotation(this decimal value)
 		{
 			// Dividing by 1 with 33 decimal places drops trailing zeros from the scale, so 1.500m
 			// prints as "1.5".

@@ -53,6 +53,12 @@ namespace Infrastructure.DataContract.CDM
         public List<DeviceConfigurationDataContract> DeviceConfigurations { get; set; }
 
         /// <summary>
+        /// Gets or Sets the agent that runs the Device
+        /// </summary>
+        [DataMember]
+        public DeviceAgentDataContract DeviceAgent { get; set; }
+
+        /// <summary>
         /// Gets or Sets the Description of the Device
         /// </summary>
         [DataMember]

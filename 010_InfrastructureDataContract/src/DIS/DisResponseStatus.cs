@@ -36,18 +36,18 @@ namespace Infrastructure.DataContract.DIS
         CompletedWithIssues,
 
         /// <summary>
-        /// Same as Accepted.
+        /// The request succeeded (a status of its own, read beside Accepted).
         /// </summary>
-        Success = Accepted,
+        Success,
 
         /// <summary>
-        /// Same as AcceptedWithRefusal.
+        /// A Success that the action accepts with a refusal.
         /// </summary>
-        SuccessWithRefuse = AcceptedWithRefusal,
+        SuccessWithRefuse,
 
         /// <summary>
-        /// Same as Failed.
+        /// No reply came back for the request.
         /// </summary>
-        Failure = Failed
+        Failure
     }
 }

@@ -37,14 +37,14 @@ namespace Infrastructure.DataContract.Enum
 
         Adjudicator6 = Odb,
 
-        Acadie = PfssAqppVeteransAffairs,
+        Acadie = 12,
 
-        Restigouche = PfssAqppNihb,
+        Restigouche = 13,
 
-        Maritimes = PfssAqppRcmp,
+        Maritimes = 14,
 
-        RestigoucheNationalDefence = PfssAqppNationalDefence,
+        RestigoucheNationalDefence = 15,
 
-        Refugees = PfssAqppRefugees
+        Refugees = 16
     }
 }

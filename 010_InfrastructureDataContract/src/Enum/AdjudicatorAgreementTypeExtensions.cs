@@ -11,7 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// True only for the five types listed below.
         /// </summary>
-        public static bool IsPfssAdjudicatorAgreementType(AdjudicatorAgreementType adjudicatorAgreementType)
+        public static bool IsPfssAdjudicatorAgreementType(this AdjudicatorAgreementType adjudicatorAgreementType)
         {
             return PfssAdjudicatorAgreementTypes.Contains(adjudicatorAgreementType);
         }

@@ -88,12 +88,12 @@ namespace Infrastructure.DataContract.Enum
         Fedex = 1113,
         CanadaPost = 1114,
 
-        Acadie = VeteransAffairs,
+        Acadie = 44,
 
-        Restigouche = Nihb,
+        Restigouche = 45,
 
-        Maritimes = Rcmp,
+        Maritimes = 46,
 
-        RestigoucheNationalDefence = NationalDefence
+        RestigoucheNationalDefence = 47
     }
 }

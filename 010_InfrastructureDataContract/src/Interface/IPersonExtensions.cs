@@ -70,6 +70,8 @@ namespace Infrastructure.DataContract.Interface
                     return (fullLastNames + comma + fullFirstNames).Trim();
                 case FullNameFormat.FirstSpaceLast:
                     return (fullFirstNames + " " + fullLastNames).Trim();
+                case FullNameFormat.LastNameFirstName:
+                    return (fullLastNames + " " + fullFirstNames).Trim();
                 // Any other format value gives an empty string.
                 default:
                     return string.Empty;

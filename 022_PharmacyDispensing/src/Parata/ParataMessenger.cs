@@ -508,10 +508,9 @@ namespace Pharmacy.Dispensing.Parata
               
                 try
                 {
-                    Listen(_client.GetStream());
-                    // Set after the thread has started; the thread's first loop check can see
-                    // false and exit at once.
+                    // Set before the thread starts, so its first loop check sees true.
                     _listening = true;
+                    Listen(_client.GetStream());
                 }
                 catch
                 {

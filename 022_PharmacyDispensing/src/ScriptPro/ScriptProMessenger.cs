@@ -1,4 +1,4 @@
-using Infrastructure.DataContract.Errors;
+using Infrastructure.DataContract.Error;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.Dispensing.ScriptPro.Constants;
 using Pharmacy.Dispensing.ScriptPro.Readers;
@@ -56,10 +56,9 @@ namespace Pharmacy.Dispensing.ScriptPro
 
                 try
                 {
-                    // The listener thread starts before _listening is set, so it may see false on
-                    // its first check and exit without reading.
-                    Listen(_client.GetStream());
+                    // Set before the listener thread starts, so its first check sees true.
                     _listening = true;
+                    Listen(_client.GetStream());
                 }
                 catch
                 {

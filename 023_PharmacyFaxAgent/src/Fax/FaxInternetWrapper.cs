@@ -5,6 +5,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Infrastructure.Common;
+using Infrastructure.Common.Security;
+using Infrastructure.DataContract.Communication.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Pharmacy.FaxAgent.Fax.SrFaxClasses;
@@ -49,7 +51,7 @@ namespace Pharmacy.FaxAgent.Fax
         {
             get
             {
-                return _srFax ?? (_srFax = new SrFax(_accessId, PasswordEncrypter.Decrypt(_accessPassword), _serverUrl));
+                return _srFax ?? (_srFax = new SrFax(_accessId, StrongPasswordEncrypter.Decrypt(_accessPassword), _serverUrl));
             }
         }
 
@@ -57,7 +59,7 @@ namespace Pharmacy.FaxAgent.Fax
         {
             get
             {
-                return _concordFax ?? (_concordFax = new ConcordFax(_accessId, PasswordEncrypter.Decrypt(_accessPassword), _serverUrl, _serverInUrl));
+                return _concordFax ?? (_concordFax = new ConcordFax(_accessId, StrongPasswordEncrypter.Decrypt(_accessPassword), _serverUrl, _serverInUrl));
             }
         }
 
@@ -355,7 +357,7 @@ namespace Pharmacy.FaxAgent.Fax
                                               FaxId = inboxFax.FaxDetailsID(),
                                               FileName = inboxFax.FileName,
                                               FromName = fromName,
-                                              Folder = CommunicationFolder.Inbox.ToString(),
+                                              Folder = SystemFolder.InboxFolderName,
                                               Body = faxInfo,
                                               SentDate = inboxFax.UtcDateTime()
                                           });

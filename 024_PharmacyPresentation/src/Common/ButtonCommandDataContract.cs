@@ -17,5 +17,17 @@ namespace Pharmacy.Presentation.Common
         public object CommandParameter { get; set; }
 
         public string ShortcutOverlay { get; set; }
+
+        /// <summary>
+        /// Label shown on the button.
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Text of the button tooltip.
+        /// </summary>
+        public string ToolTipMessage { get; set; }
+
+        public bool IsAllowed { get; set; }
     }
 }

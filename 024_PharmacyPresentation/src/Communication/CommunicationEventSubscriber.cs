@@ -4,9 +4,7 @@ using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Workflow.Event;
-using Pharmacy.Presentation.Workflow.ViewModel;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Common.Constant;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Controller;
 

@@ -18,7 +18,7 @@ using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
 using Pharmacy.Presentation.Composite.Interface;
 
 namespace Pharmacy.Presentation.Composite

@@ -79,7 +79,7 @@ namespace Pharmacy.Presentation.Context
             // A lock requested before startup finished is applied here instead of entering the
             // pending state, so UserConnectedEvent and ThirdPartyConnectionEvent are not published
             // on this path.
-            if (NextState == ApplicationContextState.Lock)
+            if (NextState == ApplicationContextState.Locked)
             {
                 Lock(false, false);
                 return;
@@ -160,7 +160,7 @@ namespace Pharmacy.Presentation.Context
             // In Quebec, a user who is not logged in to DIS and has no certificate serial may see
             // the summary only with a role from the SyrafenUsers list. A null role is checked as
             // Guid.Empty.
-            if (ActiveProvince == EnumCanadaProvince.QuebecUniqueId
+            if (ActiveProvince == EnumCanadaProvince.Quebec
                  && !DisUserLogged
                  && CurrentApplicationUserDataContract != null
                  && String.IsNullOrEmpty(CurrentApplicationUserDataContract.CertificateSerialNumber)

@@ -31,7 +31,7 @@ namespace Pharmacy.Presentation.Context
             // Both conditions must hold: the global DIS flag on, and the active province not MB,
             // so MB never counts as activated even when the flag is set.
             return applicationContext.GetConfiguration<bool>(ConfigurationProperty.DisEnable) &&
-                   !applicationContext.ActiveProvince.Equals(EnumCanadaProvince.MB);
+                   !applicationContext.ActiveProvince.Equals(EnumCanadaProvince.Manitoba);
         }
 
         /// <summary>

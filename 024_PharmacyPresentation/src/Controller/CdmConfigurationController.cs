@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Security.Sts;
 using Infrastructure.Proxy;
 
 namespace Pharmacy.Presentation.Controller

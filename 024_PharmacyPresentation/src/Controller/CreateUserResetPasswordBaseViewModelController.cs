@@ -4,7 +4,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ExternalSystem;
-using Infrastructure.DataContract.Task;
 using Infrastructure.Proxy;
 using Pharmacy.Presentation.Controller.Interfaces;
 

@@ -1,5 +1,6 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ExternalSystem;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Pharmacy.Presentation.Controller.Params;
 using CommonServiceLocator;
 using Pharmacy.DataContract.Patient;
+using PatientDataContract = Pharmacy.DataContract.Patient.PatientDataContract;
 using Infrastructure.Common;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Commerce;

@@ -4,6 +4,7 @@ using System.Linq;
 using Infrastructure.Common;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ExternalSystem;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.Common;
-using Infrastructure.DataContract.CDM.Query;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Query;
-using Pharmacy.DataContract.ThirdParty;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Controller.Interfaces;
 

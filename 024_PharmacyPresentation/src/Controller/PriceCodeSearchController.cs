@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.Search.Core;
 using Infrastructure.Proxy;
-using Infrastructure.WPF.Unity;
 using Pharmacy.DataContract;
-using Pharmacy.Presentation.Util;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Threading;
-using Pharmacy.DataContract.Plugin;
-using Pharmacy.DataContract.ProductCatalog;
 using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Controller.Params;
-using Pharmacy.Presentation.Interface;
 using Infrastructure.Common;
 using Infrastructure.Common.Interfaces;
 using System.Threading.Tasks;

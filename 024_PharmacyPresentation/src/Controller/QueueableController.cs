@@ -15,7 +15,6 @@ using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.Interface;
 using CommonServiceLocator;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.Service;
 
 namespace Pharmacy.Presentation.Controller
 {
@@ -58,7 +57,7 @@ namespace Pharmacy.Presentation.Controller
 
         public bool LaunchAsync { get; set; }
 
-        public static List<QueueableController> InitList(string[] names)
+        public static List<QueueableController> InitList(params string[] names)
         {
             return names.Select(i => new QueueableController(i)).ToList();
         }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
-using Pharmacy.Presentation.Util;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Proxy;
 using Pharmacy.Presentation.Controller.Params;
-using Pharmacy.Presentation.Util;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Pharmacy.DataContract.Patient;
 using Infrastructure.Proxy;
-using Pharmacy.Presentation.Util;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.DataContract.Transaction;
 

@@ -3,8 +3,6 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
-using Infrastructure.WPF.Unity;
-using Pharmacy.Presentation.Util;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Data;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.WPF.Controls;
-using Infrastructure.WPF.Localization;
 using WPFLocalizeExtension.Extensions;
 using System.Globalization;
 

@@ -1,11 +1,9 @@
 using Infrastructure.DataContract;
 using CommonServiceLocator;
 using Unity;
-using Infrastructure.WPF.Prism.Infrastructure.ComponentBase;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Workflow.Event;
-using Infrastructure.WPF.Workflow;
 using Microsoft.Practices.Prism.Events;
 using Pharmacy.DataContract;
 

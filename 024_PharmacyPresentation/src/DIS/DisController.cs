@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.DIS
         }
 
         public void ReadFullProfile(DataContractBase patient, Action<DisQueryResponse<DisProfileDataContract>> callback,
-            DisProfileDataType disProfileDataType = DisProfileDataType.NONE)
+            DisProfileDataType disProfileDataType = DisProfileDataType.All)
         {
             // The lock only covers handing the work to a search controller. It is per instance,
             // while the controllers are static and shared.
@@ -63,16 +63,16 @@ namespace Pharmacy.Presentation.DIS
                     // Profile types without a case do nothing, and the callback is never invoked.
                     default:
                         return;
-                    case DisProfileDataType.NONE:
-                        SearchControllers[(int)DisProfileDataType.NONE].Search(patient,
+                    case DisProfileDataType.All:
+                        SearchControllers[(int)DisProfileDataType.All].Search(patient,
                         (DataContractBase p) => DoQuery(() => _disClientFactory().ReadFullProfile(p.UniqueId)), callback, false);
                         return;
-                    case DisProfileDataType.DETAIL:
-                        SearchControllers[(int)DisProfileDataType.DETAIL].Search(patient,
+                    case DisProfileDataType.ProfileData:
+                        SearchControllers[(int)DisProfileDataType.ProfileData].Search(patient,
                             (DataContractBase p) => DoQuery(() => _disClientFactory().ReadFullProfile(p.UniqueId)), callback, false);
                         return;
-                    case DisProfileDataType.DIAGNOSISTYPE:
-                        SearchControllers[(int)DisProfileDataType.DIAGNOSISTYPE].Search(patient,
+                    case DisProfileDataType.RxSummaryData:
+                        SearchControllers[(int)DisProfileDataType.RxSummaryData].Search(patient,
                         (DataContractBase p) => DoQuery(() => _disClientFactory().ReadFullProfile(p.UniqueId)), callback, false);
                         return;
                 }

@@ -116,11 +116,11 @@ namespace Pharmacy.Presentation.DIS
                     case DisProfileDataType.All:
                         DisController.ReadFullProfile(new DataContractBase(patientUniqueId), ProcessDisProfile);
                         break;
-                    case DisProfileDataType.Detailed:
-                        DisController.ReadFullProfile(new DataContractBase(patientUniqueId), ProcessDisProfileOnly, DisProfileDataType.Detailed);
+                    case DisProfileDataType.ProfileData:
+                        DisController.ReadFullProfile(new DataContractBase(patientUniqueId), ProcessDisProfileOnly, DisProfileDataType.ProfileData);
                         break;
-                    case DisProfileDataType.Summary:
-                        DisController.ReadFullProfile(new DataContractBase(patientUniqueId), ProcessDisSummaryOnly, DisProfileDataType.Summary);
+                    case DisProfileDataType.RxSummaryData:
+                        DisController.ReadFullProfile(new DataContractBase(patientUniqueId), ProcessDisSummaryOnly, DisProfileDataType.RxSummaryData);
                         break;
                     default:
                         // An unknown data type leaves the event unchanged, so no refresh is
@@ -177,11 +177,11 @@ namespace Pharmacy.Presentation.DIS
                         case DisProfileDataType.All:
                             RefreshPatientProfileCache(notificationEvent.PatientNotification.PatientUniqueId, DisProfileDataType.All);
                             break;
-                        case DisProfileDataType.Detailed:
-                            RefreshPatientProfileCache(notificationEvent.PatientNotification.PatientUniqueId, DisProfileDataType.Detailed);
+                        case DisProfileDataType.ProfileData:
+                            RefreshPatientProfileCache(notificationEvent.PatientNotification.PatientUniqueId, DisProfileDataType.ProfileData);
                             break;
-                        case DisProfileDataType.Summary:
-                            RefreshPatientProfileCache(notificationEvent.PatientNotification.PatientUniqueId, DisProfileDataType.Summary);
+                        case DisProfileDataType.RxSummaryData:
+                            RefreshPatientProfileCache(notificationEvent.PatientNotification.PatientUniqueId, DisProfileDataType.RxSummaryData);
                             break;
                         default:
                             return;
@@ -226,7 +226,7 @@ namespace Pharmacy.Presentation.DIS
             if (response.Status == DisResponseStatus.Completed && response.Result is not null)
             {
                 DisCache.AddOrUpdate(response.Result);
-                _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.Detailed });
+                _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.ProfileData });
             }
             _updatingCachEvent.Set();
         }
@@ -238,7 +238,7 @@ namespace Pharmacy.Presentation.DIS
             if (response.Status == DisResponseStatus.Completed && response.Result is not null)
             {
                 DisCache.AddOrUpdate(response.Result);
-                _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.Summary });
+                _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.RxSummaryData });
             }
             _updatingCachEvent.Set();
         }

@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.DIS
             var parameter = new AuthenticationParameter { AcceptedAuthentication = acceptedCallback, CancelCallback = cancelCallback };
             switch (_applicationContext.ActiveProvince)
             {
-                case EnumCanadaProvince.Newfoundland:
+                case EnumCanadaProvince.NewfoundlandAndLabrador:
                     new Thread(() => { ShowAuthenticationViewNl(credentialContext, parameter); }).Start();
                     break;
                 case EnumCanadaProvince.Quebec:
@@ -402,7 +402,7 @@ namespace Pharmacy.Presentation.DIS
 
                 try
                 {
-                    if (_applicationContext.ActiveProvince != EnumCanadaProvince.Newfoundland)
+                    if (_applicationContext.ActiveProvince != EnumCanadaProvince.NewfoundlandAndLabrador)
                     {
                         return;
                     }
@@ -478,7 +478,7 @@ namespace Pharmacy.Presentation.DIS
         {
             switch (_applicationContext.ActiveProvince)
             {
-                case EnumCanadaProvince.Nova_Scotia:
+                case EnumCanadaProvince.NovaScotia:
                     if (_applicationContext.ActiveDisCredential != null)
                     {
                         // Remove token, force get new from server
@@ -487,7 +487,7 @@ namespace Pharmacy.Presentation.DIS
                         _applicationContext.ActiveDisCredential.UserTokenTime = null;
                     }
                     break;
-                case EnumCanadaProvince.Newfoundland:
+                case EnumCanadaProvince.NewfoundlandAndLabrador:
                 {
                     if (_applicationContext.ActiveDisCredential != null)
                     {

@@ -23,6 +23,6 @@ namespace Pharmacy.Presentation.DIS
         /// <param name="patient">The patient.</param>
         /// <param name="callback">The callback.</param>
         /// <param name="disProfileDataType">The DisProfileDataType to load</param>
-        void ReadFullProfile(DataContractBase patient, Action<DisQueryResponse<DisProfileDataContract>> callback, DisProfileDataType disProfileDataType = DisProfileDataType.None);
+        void ReadFullProfile(DataContractBase patient, Action<DisQueryResponse<DisProfileDataContract>> callback, DisProfileDataType disProfileDataType = DisProfileDataType.All);
     }
 }

@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.DIS
         /// </summary>
         /// <param name="patientUniqueId">The patient unique id.</param>
         /// <param name="disProfileDataType">The DisProfileDataType to load</param>
-        void RefreshPatientProfileCache(Guid patientUniqueId, DisProfileDataType disProfileDataType = DisProfileDataType.None);
+        void RefreshPatientProfileCache(Guid patientUniqueId, DisProfileDataType disProfileDataType = DisProfileDataType.All);
 
         /// <summary>
         /// Adds a patient to the patient cache of not found patients on dis.

@@ -83,7 +83,7 @@ namespace Pharmacy.Presentation.DIS
                 compareCollection.Add(cp);
 
                 // Middle name gets no row when the active province is QC.
-                if (applicationContext.ActiveProvince != EnumCanadaProvince.QC)
+                if (applicationContext.ActiveProvince != EnumCanadaProvince.Quebec)
                 {
                     cp = new PatientCompare
                     {
@@ -303,7 +303,7 @@ namespace Pharmacy.Presentation.DIS
 
             // Parent names are shown only for QC. The local values are always empty and the rows
             // are never flagged as different.
-            if (!compareAddressOnly && applicationContext.ActiveProvince == EnumCanadaProvince.QC)
+            if (!compareAddressOnly && applicationContext.ActiveProvince == EnumCanadaProvince.Quebec)
             {
                 cp = new PatientCompare
                 {

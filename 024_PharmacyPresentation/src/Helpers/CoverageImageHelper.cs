@@ -31,7 +31,7 @@ namespace Pharmacy.Presentation.Helpers
 
             // In Quebec, a patient without RAMQ but with at least one federal program from HasPfss
             // gets the regular coverage icon, even on a maximum-allowed-price pack.
-            bool isSpecialCasePfssWithoutRamq = province == EnumCanadaProvince.Qc
+            bool isSpecialCasePfssWithoutRamq = province == EnumCanadaProvince.Quebec
                 && !HasRamq(patientThirdParties)
                 && HasPfss(patientThirdParties);
 

@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.Helpers
             var healthProfessional = this.DisSearchMatchHealthProfessionalController.ReadHealthProfessionalAndThirdParty(new HealthProfessionalThirdPartyReadCriteriaDataContract
             {
                 HealthProfessionalUniqueIds = new Guid[] { prescriberUniqueId },
-                ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(Infrastructure.DataContract.Enum.EnumCanadaProvince.ON)
+                ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(Infrastructure.DataContract.Enum.EnumCanadaProvince.Ontario)
             });
 
             // The third-party record is only created when the prescriber exists and has none yet.
@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.Helpers
                     FirstName = disProvider.FirstName,
                     ProfessionalType = disProvider.ProfessionalTypeName,
                     ProfessionalTypeCodeSystem = disProvider.ProfessionalTypeCodeSystem,
-                    ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(Infrastructure.DataContract.Enum.EnumCanadaProvince.ON)
+                    ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(Infrastructure.DataContract.Enum.EnumCanadaProvince.Ontario)
                 };
 
                 // This update runs only when a new third-party record was attached above.

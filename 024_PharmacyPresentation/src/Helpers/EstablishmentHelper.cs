@@ -107,7 +107,7 @@ namespace Pharmacy.Presentation.Helpers
             fullAddress += PadAddrInfo(establishmentInfo.Address);
             fullAddress += PadAddrInfo(establishmentInfo.City);
             // Quebec and a null province are left out of the text; every other province is shown.
-            if (establishmentInfo.Province != null && establishmentInfo.Province != Infrastructure.DataContract.Enum.EnumCanadaProvince.QC)
+            if (establishmentInfo.Province != null && establishmentInfo.Province != Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec)
             {
                 fullAddress += Infrastructure.DataContract.Helper.EnumHelper<Infrastructure.DataContract.Enum.EnumCanadaProvince?>
                                   .GetLocalizedText(establishmentInfo.Province, null) + ", ";

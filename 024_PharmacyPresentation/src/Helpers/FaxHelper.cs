@@ -8,7 +8,6 @@ using Unity;
 using Pharmacy.DataContract.Communication;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Properties;
 using Ixbenia.Data.RxConsultAction.Fax;
 using System;
 using System.Collections.Generic;

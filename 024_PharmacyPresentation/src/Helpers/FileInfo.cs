@@ -17,7 +17,7 @@ namespace Pharmacy.Presentation.Helpers
     /// View model for one attached file: its links, who created it, its image and its checked
     /// state.
     /// </summary>
-    public class FileInfo : ViewModel
+    public class FileInfo : ViewModelService.ViewModel
     {
         private FileInfoDataContract _fileInfoDataContract;
         private bool _isLoadingErrorDisplayed;

@@ -1,4 +1,3 @@
-using Pharmacy.Presentation.Properties;
 using System.Collections.ObjectModel;
 
 namespace Pharmacy.Presentation.Model

@@ -8,7 +8,6 @@ using Unity;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Params;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;

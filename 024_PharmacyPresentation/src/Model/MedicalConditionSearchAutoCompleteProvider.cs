@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Model
                 MedicalConditionSearchCriteria = new MedicalConditionSearchCriteriaDataContract
                 {
                     Keywords = filter,
-                    FilterByCodeSet = ApplicationContext.ActiveProvince == EnumCanadaProvince.CA_NB,
+                    FilterByCodeSet = ApplicationContext.ActiveProvince == EnumCanadaProvince.NewBrunswick,
                     ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(ApplicationContext.ActiveProvince),
                 },
                 ConditionSearchCriteria = new ConditionSearchParametersDataContract

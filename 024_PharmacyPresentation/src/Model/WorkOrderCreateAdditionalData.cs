@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pharmacy.DataContract.Common.DataGrid;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Patient.DataGrid;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Transaction;
 

@@ -9,6 +9,8 @@ namespace Pharmacy.Presentation.PrismEvent
         None,
         Print,
         SendFax,
-        SendEMail
+        SendEMail,
+        SaveAsFile,
+        Validate
     }
 }

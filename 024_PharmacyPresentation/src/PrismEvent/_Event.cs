@@ -159,10 +159,7 @@ namespace Pharmacy.Presentation.PrismEvent
     {
         public PrintPreviewAction Action { get; set; }
     }
-    public enum PrintPreviewAction
-    {
-        Print, Cancel
-    }
+    // PrintPreviewAction stands in PrintPreviewAction.cs (one copy).
 }
 namespace Pharmacy.Presentation.PrismEvent
 {
@@ -610,11 +607,7 @@ namespace Pharmacy.Presentation.PrismEvent
         public TransactionSection Section { get; set; }
     }
 
-    public enum TransactionSection
-    {
-        Pending,
-        Processed
-    }
+    // TransactionSection stands in TransactionSection.cs (one copy).
 }
 namespace Pharmacy.Presentation.PrismEvent
 {

@@ -1,9 +1,5 @@
-using Infrastructure.Workflow.Client.Interface.Invoice;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Regions;
-using Pharmacy.DataContract.Common.Enum;
-using Pharmacy.Presentation.ContentContainers.Invoice;
-using Pharmacy.Presentation.Views.Invoice;
 using Pharmacy.Presentation.ViewportManager;
 using System;
 using System.Linq;

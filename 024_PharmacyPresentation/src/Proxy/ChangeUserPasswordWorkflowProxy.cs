@@ -14,8 +14,6 @@ using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
-using Pharmacy.Presentation.Proxy.Base;
-using Pharmacy.Presentation.Workflow.Parameter.DIS;
 using Infrastructure.Workflow.Client.Interface.DIS;
 using Pharmacy.Presentation.Context;
 using CommonServiceLocator;

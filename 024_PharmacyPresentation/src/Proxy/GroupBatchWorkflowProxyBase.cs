@@ -1,29 +1,16 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.Client.Proxy;
-using Infrastructure.Client.Proxy.Interface;
 using Infrastructure.Client.Security;
 using Infrastructure.Common;
-using Infrastructure.Common.Attributes;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Workflow.Client.Proxy.Base;
-using Pharmacy.Presentation.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Workflow.Parameter.Prescription;
-using Infrastructure.Client.Help;
-using Infrastructure.Common.Extensions.System.Collection;
-using Pharmacy.DataContract.Workflow.Parameter.Prescription;
-using Pharmacy.Presentation.Model.Prescription;
-using Pharmacy.DataContract.Workflow.Entity;
-using Pharmacy.Presentation.Extensions;
 using Infrastructure.Workflow.Client.Interface.Prescription;
 using Pharmacy.Presentation.Workflow.Event;
-using Pharmacy.Presentation.Workflow.Parameter.Event;
 
 namespace Pharmacy.Presentation.Proxy
 {

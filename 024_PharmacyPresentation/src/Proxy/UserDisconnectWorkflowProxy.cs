@@ -13,7 +13,6 @@ using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Proxy.Base;
 using Pharmacy.Presentation.Workflow.Event;
 using CommonServiceLocator;
 using Pharmacy.Presentation.Context;

@@ -1,7 +1,7 @@
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Container.Event.PackInformationViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.PackInformationViewModelEvent;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;

@@ -7,7 +7,6 @@ using Pharmacy.DataContract.File.Enum;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Scan;
 using Pharmacy.Presentation.Container.Interface.Scan;
-using Pharmacy.Presentation.Events;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;

@@ -24,9 +24,7 @@ namespace Pharmacy.Presentation.ViewModel
     using Pharmacy.Presentation.Container.Interface;
     using Pharmacy.Presentation.Container.Interface.Note;
     using Pharmacy.Presentation.ViewModel.Interface;
-    using Pharmacy.Presentation.ViewModel.Item;
     using Pharmacy.Presentation.ViewModelService;
-    using Pharmacy.Presentation.ViewModelService.Conversion;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
     using Pharmacy.Presentation.ViewModelService.Persistence;

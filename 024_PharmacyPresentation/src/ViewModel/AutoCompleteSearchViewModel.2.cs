@@ -9,7 +9,6 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.ViewModelService.PartialView;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -11,7 +11,6 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.ViewModel.Base;
 using Pharmacy.Presentation.ViewModel.Interface;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -9,7 +9,7 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.Presentation.Container.Event.CancelReasonViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.CancelReasonViewModelEvent;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModel.Resources;

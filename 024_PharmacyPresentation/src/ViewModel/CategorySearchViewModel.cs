@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Extensions;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;

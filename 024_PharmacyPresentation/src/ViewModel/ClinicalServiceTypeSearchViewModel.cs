@@ -8,13 +8,11 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Infrastructure.DataContract.Formatter;
 using System.Linq;
-using Pharmacy.Presentation.BootStrapping;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.DataContract.Ressource;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Search;
-using Pharmacy.Presentation.Constant;
 
 namespace Pharmacy.Presentation.ViewModel
 {

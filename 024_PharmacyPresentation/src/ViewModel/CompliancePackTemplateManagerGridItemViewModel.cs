@@ -5,7 +5,6 @@ using Infrastructure.WPF.Service;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.Presentation.Container.Interface.Prescription;
-using Pharmacy.Presentation.Controller.Helpers;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;

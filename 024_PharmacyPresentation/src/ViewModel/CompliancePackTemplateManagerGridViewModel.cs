@@ -17,7 +17,6 @@ using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Controller.Interfaces;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.Presentation.ViewportManager.Service.Printing;
 using Infrastructure.Common.Extension;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using System.Collections.ObjectModel;

@@ -3,7 +3,7 @@ using Pharmacy.DataContract.Manipulation;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Rights;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Container.Event.GridViewItemEditorEvent;
+using static Pharmacy.Presentation.Container.Event.GridViewItemEditorEvent;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Helpers;

@@ -20,7 +20,6 @@ using Pharmacy.Common.Converter;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Controls.Customs.RichTextEditor.DataAdapter;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModel.Resources;

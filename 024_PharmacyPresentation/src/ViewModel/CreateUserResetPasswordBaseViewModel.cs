@@ -12,7 +12,6 @@ using Pharmacy.DataContract.Enum;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller.Interfaces;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Models;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
-        public bool ProvinceSupportEhrKey => UserContextManager.Current.Province == EnumCanadaProvince.QuebecCode;
+        public bool ProvinceSupportEhrKey => UserContextManager.Current.Province == EnumCanadaProvince.Quebec;
 
         public string FirstName
         {

@@ -20,12 +20,8 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DataHandler;
-using Pharmacy.Presentation.Enum;
-using Pharmacy.Presentation.Factory;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Proxy.Workflow;
-using Pharmacy.Presentation.Utility.ContractExtension;
 using Pharmacy.Presentation.ViewModel.Resources;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -263,7 +263,7 @@ namespace Pharmacy.Presentation.ViewModel
             this.DisplayCancel = (workflowDataContext.WorkflowType == WorkflowType.DisplayPrescriptionEvent && this.Status == DisResponseStatus.Success) || (this.CanCancel && !this.DisplayQueuing && !successDisResposes);
             // Issue management needs an id from the response, is never offered in PEI, and only
             // applies to Accepted or Success responses.
-            this.DisplayManageIssue = this.IssueManagementId != null && ApplicationContext.ActiveProvince != EnumCanadaProvince.PEI && (this.Status == DisResponseStatus.Accepted || this.Status == DisResponseStatus.Success);
+            this.DisplayManageIssue = this.IssueManagementId != null && ApplicationContext.ActiveProvince != EnumCanadaProvince.PrinceEdwardIsland && (this.Status == DisResponseStatus.Accepted || this.Status == DisResponseStatus.Success);
 
             // Assigned last. Until then WorkflowName returns an empty string, which is why the
             // lines above use the parameter rather than the field.

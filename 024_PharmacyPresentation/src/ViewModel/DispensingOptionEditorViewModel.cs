@@ -21,13 +21,10 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Note;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.TimeContextManager;
-using Pharmacy.Presentation.ViewModelService.Container;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
-using Pharmacy.Presentation.ViewModelService.Validation;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -2,8 +2,6 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.Interface;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.ServiceProxies.Inventory;
-using Pharmacy.Presentation.UnityConfiguration;
 using Pharmacy.Presentation.ViewModel.Resources;
 using System.Linq.Expressions;
 namespace Pharmacy.Presentation.ViewModel

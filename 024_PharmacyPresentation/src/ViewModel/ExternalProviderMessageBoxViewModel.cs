@@ -4,7 +4,6 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.Keys;
 using System;
 using System.Collections.Generic;
 using Messages = Pharmacy.Presentation.ViewModel.Resources.ExternalProviderMessageBoxViewModel;

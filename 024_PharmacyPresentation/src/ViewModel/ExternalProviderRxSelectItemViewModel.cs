@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.ViewModel.Event;
 using Pharmacy.Common.Keys;
 using System.Linq.Expressions;
 

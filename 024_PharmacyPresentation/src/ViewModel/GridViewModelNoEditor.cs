@@ -6,7 +6,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.WPF.ViewModelService;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Windows.Threading;

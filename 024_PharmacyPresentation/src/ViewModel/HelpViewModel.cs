@@ -15,9 +15,7 @@ using Microsoft.Practices.Prism.ViewModel;
 using Unity;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Constant;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Controller.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Infrastructure.Client.Constant;
@@ -95,7 +93,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
 			
             language = EnumHelper<SoftwareLanguage>.GetEnumDescription(SoftwareLanguageDictionary.ConvertToSoftwareLanguage(Thread.CurrentThread.CurrentUICulture));
-			province = EnumHelper<EnumCanadaProvince>.GetEnumDescription((ViewModelFactory.ApplicationContext.ActiveUser == null) ? EnumCanadaProvince.ON : ViewModelFactory.ApplicationContext.ActiveProvince);
+			province = EnumHelper<EnumCanadaProvince>.GetEnumDescription((ViewModelFactory.ApplicationContext.ActiveUser == null) ? EnumCanadaProvince.Ontario : ViewModelFactory.ApplicationContext.ActiveProvince);
 			uriBuilder.Path = Path.Combine(uriBuilder.Path, version, language, province);
 
 			return uriBuilder.ToString();

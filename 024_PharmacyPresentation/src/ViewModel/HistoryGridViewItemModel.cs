@@ -7,7 +7,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel.Interface;
-using Pharmacy.Presentation.Validation;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Persistence;

@@ -10,7 +10,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
 using Microsoft.Practices.Prism.ViewModel;
 using Unity;
-using Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.ContainerViewModelEvent;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Infrastructure.Proxy;

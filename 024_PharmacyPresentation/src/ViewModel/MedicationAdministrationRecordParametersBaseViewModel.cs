@@ -17,7 +17,6 @@ using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Printing.Enum;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.MedicationAdministrationRecord;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;

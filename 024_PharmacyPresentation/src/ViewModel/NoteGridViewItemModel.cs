@@ -14,8 +14,6 @@ using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Note;
 using Pharmacy.Presentation.Container.Interface.Note;
-using Pharmacy.Presentation.View;
-using Pharmacy.Presentation.View.Note;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 

@@ -116,7 +116,7 @@ namespace Pharmacy.Presentation.ViewModel
             get 
             {  
                 // The last-update line is hidden for users whose province is QC.
-                return ViewModelFactory.UserContextManager.Current.Province != Infrastructure.DataContract.Enum.EnumCanadaProvince.QC;
+                return ViewModelFactory.UserContextManager.Current.Province != Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec;
             } 
         }
 

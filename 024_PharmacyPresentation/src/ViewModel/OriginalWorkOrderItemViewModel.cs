@@ -7,7 +7,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Staff;
 using Pharmacy.DataContract.Transaction;
-using Pharmacy.Presentation.Common.Helper;
 using Pharmacy.Presentation.ViewModel.Interface;
 using System.Collections.Generic;
 using Pharmacy.Presentation.ViewModel.Resources;

@@ -19,7 +19,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.Presentation.Attribute;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
@@ -128,7 +127,7 @@ namespace Pharmacy.Presentation.ViewModel
           return temp.Province.Value;
         }
 
-        return EnumCanadaProvince.Alb;
+        return EnumCanadaProvince.Alberta;
       }
 
       set
@@ -462,7 +461,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       if (country != null && country.Name != null && country.Name.Current != null && !country.Name.Current.Equals("Canada", StringComparison.InvariantCultureIgnoreCase))
       {
-        AddressProvince = EnumCanadaProvince.Alb;
+        AddressProvince = EnumCanadaProvince.Alberta;
       }
     }
 

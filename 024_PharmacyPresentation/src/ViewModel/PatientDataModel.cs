@@ -11,7 +11,6 @@ using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Converter;
-using Pharmacy.Presentation.Properties;
 using CommonServiceLocator;
 using Unity;
 using Pharmacy.Presentation.Container;

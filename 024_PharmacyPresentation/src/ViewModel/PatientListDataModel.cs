@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         private string FormatName(string lastName, string firstName, string alternateLastName, string alternateFirstName, string middleName)
         {
-            if (_applicationContext.ActiveProvince == EnumCanadaProvince.QC)
+            if (_applicationContext.ActiveProvince == EnumCanadaProvince.Quebec)
                 return FormatNameQC(lastName,firstName,alternateLastName,alternateFirstName,middleName);
             return FormatNameBase(lastName, firstName, alternateLastName, alternateFirstName,middleName);
 

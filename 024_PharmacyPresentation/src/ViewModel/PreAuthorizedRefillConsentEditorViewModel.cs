@@ -19,14 +19,10 @@ namespace Pharmacy.Presentation.ViewModel
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.Controller;
     using Pharmacy.Presentation.Controller.Params;
-    using Pharmacy.Presentation.Exceptions;
     using Pharmacy.Presentation.Helpers;
-    using Pharmacy.Presentation.Loader;
     using Pharmacy.Presentation.Model;
     using Pharmacy.Presentation.PrismEvent;
     using Pharmacy.Presentation.ViewModel.Interface;
-    using Pharmacy.Presentation.ViewModel.Interface.Container;
-    using Pharmacy.Presentation.Controller.Service;
     using global::Microsoft.Practices.Prism.Commands;
     using System;
     using System.Collections.Generic;

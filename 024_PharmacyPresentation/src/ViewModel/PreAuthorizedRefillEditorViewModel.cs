@@ -41,10 +41,7 @@ namespace Pharmacy.Presentation.ViewModel
 	using Pharmacy.Presentation.Controller;
 	using Pharmacy.Presentation.Helpers;
 	using Pharmacy.Presentation.Model;
-	using Pharmacy.Presentation.Notification;
 	using Pharmacy.Presentation.PrismEvent;
-	using Pharmacy.Presentation.Router;
-	using appInterface = Pharmacy.Presentation.Router.Interfaces;
 	using PreAuthorizedRefillEditorViewModelResources = Pharmacy.Presentation.ViewModel.Resources.PreAuthorizedRefillEditorViewModel;
 	using Pharmacy.Presentation.Workflow;
 

@@ -24,8 +24,6 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
-using Pharmacy.Presentation.Validation;
-using Pharmacy.Presentation.WindowsManager;
 using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.ViewModel

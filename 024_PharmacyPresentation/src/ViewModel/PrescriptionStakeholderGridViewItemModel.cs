@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using Pharmacy.Presentation.Constants;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.DataContract.Common;

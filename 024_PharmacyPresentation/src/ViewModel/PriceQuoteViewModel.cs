@@ -8,8 +8,6 @@ using Pharmacy.Presentation.ViewModel.Resources;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Presentation.Constants;
-using Pharmacy.Presentation.Utility;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.ViewModel;

@@ -1,7 +1,6 @@
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Converter;
-using Pharmacy.Presentation.Resources.Localization.Header;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Unity;
 using System;

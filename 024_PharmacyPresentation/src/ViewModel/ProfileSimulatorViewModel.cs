@@ -16,7 +16,6 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Product;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Constant;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Converter;

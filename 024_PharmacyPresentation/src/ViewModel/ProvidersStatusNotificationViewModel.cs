@@ -3,11 +3,9 @@ using System.Linq;
 using Pharmacy.Presentation.Controller.Interfaces;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.DataContract.CDM;
-using Pharmacy.Presentation.DataContractExtension;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.Constant;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -1,6 +1,5 @@
 using Infrastructure.DataContract;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Container.EventAggregatorExtensions;
 using Pharmacy.Presentation.Controller.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using System;

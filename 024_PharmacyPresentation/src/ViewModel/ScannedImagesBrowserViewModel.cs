@@ -16,7 +16,6 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Helpers.Interface;
-using Pharmacy.Presentation.ManagementConsole.Helper.Event;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;

@@ -19,7 +19,6 @@ using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Log.OperationLogger;
-using Pharmacy.Presentation.Prism;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;

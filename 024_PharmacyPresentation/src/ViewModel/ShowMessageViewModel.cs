@@ -6,7 +6,6 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Model;
-using Pharmacy.Presentation.Events;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.PrismEvent;
 

@@ -9,6 +9,7 @@ namespace Pharmacy.Presentation.ViewModel
     using Microsoft.Practices.Prism.Commands;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.Container.Event;
     using Infrastructure.Common;

@@ -5,6 +5,7 @@ using System.Globalization;
 using Infrastructure.Common.Collection;
 using Infrastructure.WPF.ViewModelService;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Note;

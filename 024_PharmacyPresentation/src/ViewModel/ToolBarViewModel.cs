@@ -2,7 +2,7 @@ using Infrastructure.DataContract.Workflow;
 using System;
 using System.Linq.Expressions;
 using System.Windows;
-using Pharmacy.Presentation.Commands.PatientCommands;
+using static Pharmacy.Presentation.Commands.PatientCommands;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface;

@@ -24,7 +24,6 @@ namespace Pharmacy.Presentation.ViewModel
     using Pharmacy.DataContract.Workflow;
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.Controller;
-    using Pharmacy.Presentation.Factory;
     using Pharmacy.Presentation.Helpers;
     using Pharmacy.Presentation.Model;
     using Pharmacy.Presentation.PrismEvent;

@@ -41,7 +41,6 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Service.Proxy.ProductNotification;
 using Pharmacy.Presentation.Workflow;
 using WorkflowDataViewModelResources = Pharmacy.Presentation.ViewModel.Resources.WorkflowDataViewModel;
 
@@ -136,7 +135,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException();
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.NONE)
+            if (workflowItem.WorkflowType == WorkflowType.None)
             {
                 throw new InvalidOperationException("Creating WorkflowDataViewModel with invalid data.");
             }
@@ -715,7 +714,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException("workflowItem");
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.NONE || workflowItem.InstanceId != WorkflowInstanceId)
+            if (workflowItem.WorkflowType == WorkflowType.None || workflowItem.InstanceId != WorkflowInstanceId)
             {
                 throw new InvalidOperationException("Updating closable state for WorkflowDataViewModel with invalid data.");
             }
@@ -942,7 +941,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException("workflowItem");
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.NONE)
+            if (workflowItem.WorkflowType == WorkflowType.None)
             {
                 throw new InvalidOperationException("Updating WorkflowDataViewModel with invalid data.");
             }

@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                string alterName = ApplicationContext.ActiveProvince != EnumCanadaProvince.QuebecProvince && !string.IsNullOrEmpty(MiddleName) ? MiddleName : !string.IsNullOrEmpty(AlterFirstName) ?AlterFirstName : string.Empty;
+                string alterName = ApplicationContext.ActiveProvince != EnumCanadaProvince.Quebec && !string.IsNullOrEmpty(MiddleName) ? MiddleName : !string.IsNullOrEmpty(AlterFirstName) ?AlterFirstName : string.Empty;
                 return !string.IsNullOrEmpty(alterName) ? string.Format("{0} ({1})", FirstName, alterName) : FirstName;
             }
         }

@@ -12,7 +12,6 @@ using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Views.Attributes;
 using Pharmacy.Presentation.Views.Interface;
 using Pharmacy.Presentation.ViewModels;
 using Pharmacy.Presentation.ViewModel;

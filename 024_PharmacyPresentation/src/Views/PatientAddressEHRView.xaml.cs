@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Unity;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
-using Pharmacy.Presentation.Dialogs;
 
 namespace Pharmacy.Presentation.Views
 {

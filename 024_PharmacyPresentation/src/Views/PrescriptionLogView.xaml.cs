@@ -1,6 +1,5 @@
 using Infrastructure.Common;
 using Infrastructure.WPF.ViewSupport;
-using Pharmacy.Presentation.ActionBinding;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using System.Windows;

@@ -6,6 +6,7 @@ using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Workflow;
@@ -70,16 +71,16 @@ namespace Pharmacy.Presentation.Workflow
         /// </summary>
         public override void InitializeCore()
         {
-            _workflowMilestoneUpdateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowMilestoneUpdate, UserContextManager.Current.TenantId);
-            _workflowCreateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowCreate, UserContextManager.Current.TenantId);
-            _workflowUpdateTagReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowUpdateTag, UserContextManager.Current.TenantId);
-            _workflowDeleteReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowDelete, UserContextManager.Current.TenantId);
-            _workflowUpdateKeyReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowUpdateKey, UserContextManager.Current.TenantId);
-            _workflowUpdateOwnerObserversReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowUpdateOwnerObservers, UserContextManager.Current.TenantId);
-            _workflowUpdateFlagsReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowUpdateFlags, UserContextManager.Current.TenantId);
-            _workflowFailureReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowFailure, UserContextManager.Current.TenantId);
-            _workflowUpdateStateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowUpdateState, UserContextManager.Current.TenantId);
-            _workflowKickUserReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowKickUser, UserContextManager.Current.TenantId);            
+            _workflowMilestoneUpdateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.MilestoneUpdate, UserContextManager.Current.TenantId);
+            _workflowCreateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Create, UserContextManager.Current.TenantId);
+            _workflowUpdateTagReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateTag, UserContextManager.Current.TenantId);
+            _workflowDeleteReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Delete, UserContextManager.Current.TenantId);
+            _workflowUpdateKeyReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateKey, UserContextManager.Current.TenantId);
+            _workflowUpdateOwnerObserversReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateOwnerObservers, UserContextManager.Current.TenantId);
+            _workflowUpdateFlagsReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateFlags, UserContextManager.Current.TenantId);
+            _workflowFailureReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Failure, UserContextManager.Current.TenantId);
+            _workflowUpdateStateReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.UpdateState, UserContextManager.Current.TenantId);
+            _workflowKickUserReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.KickUser, UserContextManager.Current.TenantId);            
 
             // Each subscription pairs one receive command with its virtual handler; the same
             // command instances are needed later to unsubscribe.

@@ -14,37 +14,19 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.DataContractConversion.Interface;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.WPF.Timer.Interface;
-using Pharmacy.Presentation.Common.Enum;
-using Pharmacy.Presentation.Common.Enum.Workflow;
-using Pharmacy.Presentation.Common.Event;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.DataTransport;
-using Pharmacy.Presentation.Exceptions.Interface;
 using Pharmacy.Presentation.Extension;
-using Pharmacy.Presentation.Extensions;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Logger;
 using Pharmacy.Presentation.Providers;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.WebServices.Proxy;
-using Pharmacy.Presentation.WebServices.Proxy.ClientService.Interface;
 using Pharmacy.Presentation.Workflow.Event;
-using Pharmacy.Presentation.Workflow.ViewModel;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Infrastructure.Proxy.ViewService.Interface;
-using RegistrationServiceInterface = Pharmacy.Presentation.WebServices.Proxy.ClientService.Interface.IRegistrationService;
-using ClientRegistrationServiceInterface = Pharmacy.Presentation.WebServices.Proxy.ClientService.Interface.IClientRegistrationService;
-using Pharmacy.Presentation.Accessibility;
-using Pharmacy.Presentation.Accessibility.Factory;
-using Pharmacy.Presentation.Providers.Interface;
 using Infrastructure.Workflow.Client.Extensions;
-using Pharmacy.Presentation.Factory.Interface;
-using Pharmacy.Presentation.WebServices.Proxy.Extensions;
-using Pharmacy.Presentation.Extension.Workflow;
 
 namespace Pharmacy.Presentation.Workflow
 {

@@ -20,15 +20,12 @@ using Unity;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Statistics;
 using Pharmacy.DataContract.TakeOver;
-using Pharmacy.Presentation.Container.Interface.Group;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Container.Interface.Prescription;
-using Pharmacy.Presentation.Container.Interface.TakeOver;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Log.OperationLogger;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.TransverseHandler;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.RichDocument.Document;
 using System;
@@ -324,7 +321,7 @@ namespace Pharmacy.Presentation.Workflow
                     // fell back to its master is skipped when it is for a print without consult.
                     // It is also skipped when it is a warning message that the workflow does not
                     // have to manage.
-                    if (_applicationContext.IsDisProvinceActivated(EnumCanadaProvince.QC))
+                    if (_applicationContext.IsDisProvinceActivated(EnumCanadaProvince.Quebec))
                     {
                         WorkflowMessage workflowMessage = notification.NotificationObject as WorkflowMessage;
                         bool isWorkflowMessageWarning = false;

@@ -73,29 +73,15 @@ using Pharmacy.DataContract.Workflow.Definition.Prescription;
 using Pharmacy.DataContract.Workflow.Definition.Printing;
 using Pharmacy.DataContract.Workflow.Definition.Reporting;
 using Pharmacy.Presentation.Common;
-using Pharmacy.Presentation.Common.Interface;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Controller.Authentication;
-using Pharmacy.Presentation.Controller.Dispenser;
-using Pharmacy.Presentation.Controller.Msr;
-using Pharmacy.Presentation.Controller.Patient;
-using Pharmacy.Presentation.Controller.RichDocument;
-using Pharmacy.Presentation.Controller.TimeGate;
 using Pharmacy.Presentation.DataHandler;
-using Pharmacy.Presentation.DataHandler.Domain;
 using Pharmacy.Presentation.DIS;
-using Pharmacy.Presentation.Extensions;
-using Pharmacy.Presentation.Initializer.WorkflowInitializer;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.RichDocument.Controller;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Address;
-using Pharmacy.Presentation.ViewModel.Configuration;
-using Pharmacy.Presentation.ViewModel.Container.Interface;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Workflow
@@ -313,7 +299,7 @@ namespace Pharmacy.Presentation.Workflow
 		/// </summary>
 		private void OnMasterWorkflowEvent(object sender, WorkflowEventArgs e)
 		{
-			if (!this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.AB))
+			if (!this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.Alberta))
 			{
 				return;
 			}
@@ -370,7 +356,7 @@ namespace Pharmacy.Presentation.Workflow
 
 		public void SubscribeDsq()
 		{
-			if (this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BC))
+			if (this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BritishColumbia))
 			{
 				base.WorkflowClientProxy.Subscribe<WorkflowEvent>(this.GetDsqChannel(), new Action<WorkflowEvent>(this.GetDisCertificateCredential));
 			}
@@ -403,7 +389,7 @@ namespace Pharmacy.Presentation.Workflow
 			{
 				return;
 			}
-			if (refreshProviderStatusData.DsqStatusHasChanged && this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BC))
+			if (refreshProviderStatusData.DsqStatusHasChanged && this._applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BritishColumbia))
 			{
 				this._applicationContext.UpdateConfigurationCache<bool>(ConfigurationProperty.DisSystemOffline, refreshProviderStatusData.DsqIsDown);
 			}

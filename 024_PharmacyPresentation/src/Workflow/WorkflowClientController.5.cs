@@ -58,57 +58,9 @@ using Pharmacy.External.OcsProxy;
 using Pharmacy.Infrastructure.DataContract.Clarification;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Interfaces;
-using Pharmacy.Presentation.Interfaces.BalanceOwing;
-using Pharmacy.Presentation.Interfaces.Consult;
-using Pharmacy.Presentation.Interfaces.ConsultationPatientGroup;
-using Pharmacy.Presentation.Interfaces.ConsultationPrescription.Views;
-using Pharmacy.Presentation.Interfaces.Creation;
-using Pharmacy.Presentation.Interfaces.Creation.ScanReceipt;
-using Pharmacy.Presentation.Interfaces.Creation.ScanReceipt.Prescriptions;
-using Pharmacy.Presentation.Interfaces.CustomRules;
-using Pharmacy.Presentation.Interfaces.Drug;
-using Pharmacy.Presentation.Interfaces.Labelling;
-using Pharmacy.Presentation.Interfaces.LbtiIndicator;
-using Pharmacy.Presentation.Interfaces.Logging;
-using Pharmacy.Presentation.Interfaces.Medication;
-using Pharmacy.Presentation.Interfaces.MedicationsMenu;
-using Pharmacy.Presentation.Interfaces.MedicationSheet;
-using Pharmacy.Presentation.Interfaces.Meds;
-using Pharmacy.Presentation.Interfaces.MyFolder.Perio;
-using Pharmacy.Presentation.Interfaces.MyInfoConsult;
-using Pharmacy.Presentation.Interfaces.Navigation;
-using Pharmacy.Presentation.Interfaces.ODBBill;
-using Pharmacy.Presentation.Interfaces.PrescriptionSetting;
-using Pharmacy.Presentation.Interfaces.Printing;
-using Pharmacy.Presentation.Interfaces.Printing.PrintReport;
-using Pharmacy.Presentation.Interfaces.PrintLabel;
-using Pharmacy.Presentation.Interfaces.Professional;
-using Pharmacy.Presentation.Interfaces.Professional.BillableProduct;
-using Pharmacy.Presentation.Interfaces.Professional.MedicationIntegration;
-using Pharmacy.Presentation.Interfaces.Professional.Supplier;
-using Pharmacy.Presentation.Interfaces.Queue;
-using Pharmacy.Presentation.Interfaces.Refills;
-using Pharmacy.Presentation.Interfaces.Selection;
-using Pharmacy.Presentation.Interfaces.Setting;
-using Pharmacy.Presentation.Interfaces.SyncCare;
-using Pharmacy.Presentation.Interfaces.Tasks;
-using Pharmacy.Presentation.Interfaces.Tasks.Task;
-using Pharmacy.Presentation.Interfaces.Tasks.Task.DrugShortage.Common.Task;
-using Pharmacy.Presentation.Interfaces.TimeClock;
-using Pharmacy.Presentation.Interfaces.VaccineCertificate;
-using Pharmacy.Presentation.Interfaces.Workflow;
 using Pharmacy.Presentation.Log.OperationLogger;
-using Pharmacy.Presentation.Mappers;
-using Pharmacy.Presentation.Models.Account;
-using Pharmacy.Presentation.Models.AppointmentBooking;
-using Pharmacy.Presentation.Models.AppointmentBooking.AppointmentBookingCenterBook;
-using Pharmacy.Presentation.Models.AppointmentBooking.AppointmentBookingCenterBookSummary;
-using Pharmacy.Presentation.Models.AppointmentBooking.AppointmentBookingMonitor;
-using Pharmacy.Presentation.Models.AppointmentBooking.AppointmentBookingSearch;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.Workflow.PrescriptionPrinting;
 using Telerik.Windows.Controls;
 
 namespace Pharmacy.Presentation.Workflow
@@ -277,7 +229,7 @@ namespace Pharmacy.Presentation.Workflow
             // In BC with the DIS province active, a master patient consultation gets asked to
             // refresh its PHN view. The lookup's .Value.Master assumes the master is still present
             // in WorkflowList.
-            if (_applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BC))
+            if (_applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BritishColumbia))
             {
                 //Process the event In master phn control View
                 if (WorkflowList.FirstOrDefault(master => master.Key.Equals(workflowEnd.MasterWorkflowInstanceId)).Value.Master.WorkflowType == WorkflowType.ConsultationPatient)

@@ -25,9 +25,6 @@ using Pharmacy.DataContract.Message.Notifications;
 using Pharmacy.DataContract.Message.Refill;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.Interface.Blister;
-using Pharmacy.Presentation.Container.Interface.TransactionWorkflow;
-using Pharmacy.Presentation.Container.Interface.Refill;
 using Pharmacy.Presentation.Providers;
 using Pharmacy.Presentation.ViewportManager;
 

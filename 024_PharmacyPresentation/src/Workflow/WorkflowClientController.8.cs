@@ -37,13 +37,7 @@ using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.FVHCPDispenseWorkflow;
 using Pharmacy.DataContract.Workflow.PatientFileWorkflow;
 using Pharmacy.Presentation.Composite.Interface;
-using Pharmacy.Presentation.Composite.ViewModule;
-using Pharmacy.Presentation.Event;
-using Pharmacy.Presentation.Proxy.LocalService;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.Providers.Notification;
-using Pharmacy.Presentation.Service;
-using Pharmacy.Presentation.WorkflowInstance;
 
 namespace Pharmacy.Presentation.Workflow
 {

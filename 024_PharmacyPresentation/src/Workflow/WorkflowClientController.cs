@@ -18,22 +18,12 @@ using Pharmacy.DataContract.Insurance;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Printing.Configuration;
-using Pharmacy.Presentation.Common.Behavior;
-using Pharmacy.Presentation.Common.Command;
-using Pharmacy.Presentation.Common.Extensions;
-using Pharmacy.Presentation.Container.Common;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.DIS;
-using Pharmacy.Presentation.Menu.Common.Enum;
-using Pharmacy.Presentation.Query;
-using Pharmacy.Presentation.Query.Extension;
-using Pharmacy.Presentation.Query.Result;
-using Pharmacy.Presentation.Services.Common;
-using Pharmacy.Presentation.Utility.Interface;
 using Pharmacy.Presentation.ViewportManager;
 using Infrastructure.Workflow.Client.Interface.DIS;
 using Infrastructure.Workflow.Client.Interface.Dispenser;
@@ -232,7 +222,7 @@ namespace Pharmacy.Presentation.Workflow
             Lazy<ISendToDispenserWorkflowProxy> sendToDispenserWorkflowProxy,
             Lazy<IRefillPrescriptionWorkflowProxy> refillPrescriptionWorkflowProxy,
             Lazy<IChangeUserPasswordWorkflowProxy> changeUserPasswordWorkflowProxy, 
-            Lazy<IShellPatientDetailViewModel> shellPatientDetailViewModel, IDataCacheService dataCacheService, 
+            Lazy<IShellPatientDetailViewModel> shellPatientDetailViewModel, ICacheDataHandler dataCacheService, 
             IEventManager eventManager,
             Lazy<IManageDashboardTileWorkflowProxy> manageDashboardTileWorkflowProxy)
             : base(applicationContext)

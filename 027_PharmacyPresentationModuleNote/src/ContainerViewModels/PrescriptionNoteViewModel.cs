@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Windows;
-using Pharmacy.DataContract.Message.BusinessRules;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Note;

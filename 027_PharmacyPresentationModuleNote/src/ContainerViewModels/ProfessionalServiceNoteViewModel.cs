@@ -28,7 +28,6 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 	using Pharmacy.Presentation.Module.Note.ViewModels;
 	using Pharmacy.Presentation.ViewportManager;
 
-	using Pharmacy.Presentation.Context.CloseApplication;
 
 	/// <summary>
 	/// View model for the notes of a professional service; it reacts only while Module is

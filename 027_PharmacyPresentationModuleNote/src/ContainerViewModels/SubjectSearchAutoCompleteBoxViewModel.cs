@@ -15,12 +15,10 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Note.ContainerViewModels.Resources;
 using Pharmacy.Presentation.Module.Note.Controllers;
-using Pharmacy.Presentation.Module.Note.Controllers.Dependency;
 using Pharmacy.Presentation.Module.Note.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Note.ViewModels;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.Module.Note.Resources;
 
 
 namespace Pharmacy.Presentation.Module.Note.ContainerViewModels

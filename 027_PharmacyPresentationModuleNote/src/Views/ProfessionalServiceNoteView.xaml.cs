@@ -9,7 +9,6 @@ using Telerik.Windows.Documents.UI.Extensibility;
 using Telerik.Windows.Documents.FormatProviders.Html;
 using Telerik.Windows.Controls.RichTextBoxUI;
 using Telerik.Windows.Controls.RichTextBoxUI.Dialogs;
-using Infrastructure.Client.Common;
 using Pharmacy.Presentation.Module.Note.ContainerViewModels;
 
 namespace Pharmacy.Presentation.Module.Note.Views

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Note.ContainerViewModels;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Interface;
 
 namespace Pharmacy.Presentation.Module.Note.Views
 {

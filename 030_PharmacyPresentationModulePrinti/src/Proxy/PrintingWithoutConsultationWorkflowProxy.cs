@@ -47,11 +47,11 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
         }
 
         /// <summary>
-        /// Standalone jobs always run as WorkflowType.Printing with no view state.
+        /// Standalone jobs always run as WorkflowType.PrintingWithoutConsultation with no view state.
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.Printing;
+            workflowType = WorkflowType.PrintingWithoutConsultation;
             viewState = ViewState.None;
         }
 
@@ -72,7 +72,7 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
         /// </summary>
         public IWorkflowDataContext ExecutePrintingWithoutConsultation(PrintingParamDataContract printingParam, Boolean doPrint, Boolean doPreview)
         {
-            return PrintingProxyHelper.ExecutePrintingWithoutConsultation(this, WorkflowType.Printing, null, printingParam, doPrint, doPreview);
+            return PrintingProxyHelper.ExecutePrintingWithoutConsultation(this, WorkflowType.PrintingWithoutConsultation, null, printingParam, doPrint, doPreview);
         }
 
         #endregion

@@ -48,9 +48,9 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            // Uses PrintingMaster, the same type passed to the helper in ExecutePrinting; changing
+            // Uses Printing, the same type passed to the helper in ExecutePrinting; changing
             // one without the other would make them disagree.
-            workflowType = WorkflowType.PrintingMaster;
+            workflowType = WorkflowType.Printing;
             viewState = ViewState.None;
         }
 
@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
         public void ExecutePrinting(WorkflowMasterIdentifier workflowMasterIdentifier, PrintingParamDataContract printingParam,
                                                 Boolean doPrint, Boolean doPreview)
         {
-            PrintingProxyHelper.ExecutePrintingWithoutConsultation(this, WorkflowType.PrintingMaster, workflowMasterIdentifier,
+            PrintingProxyHelper.ExecutePrintingWithoutConsultation(this, WorkflowType.Printing, workflowMasterIdentifier,
                                                                                 printingParam, doPrint, doPreview);
         }
         #endregion

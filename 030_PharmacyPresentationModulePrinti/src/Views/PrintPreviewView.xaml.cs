@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Infrastructure.Common;
-using Infrastructure.Printing.View;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using Unity;

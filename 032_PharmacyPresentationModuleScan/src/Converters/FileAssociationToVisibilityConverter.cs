@@ -48,12 +48,12 @@ namespace Pharmacy.Presentation.Module.Scan.Converters
                            : Visibility.Collapsed;
 
             if (parameterString.Equals("labtestresult"))
-                return fileAssociationTableReference.Equals(FileAssociationTableReference.LaboratoryTestResult)
+                return fileAssociationTableReference.Equals(FileAssociationTableReference.LabTestResult)
                            ? Visibility.Visible
                            : Visibility.Collapsed;
 
             if (parameterString.Equals("careplannote"))
-                return fileAssociationTableReference.Equals(FileAssociationTableReference.Comment)
+                return fileAssociationTableReference.Equals(FileAssociationTableReference.CarePlanNote)
                            ? Visibility.Visible
                            : Visibility.Collapsed;
 

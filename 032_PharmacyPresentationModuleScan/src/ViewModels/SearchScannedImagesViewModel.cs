@@ -17,7 +17,7 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Event.Scan.SearchScannedImagesViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.Scan.SearchScannedImagesViewModelEvent;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Scan;
 using Pharmacy.Presentation.Helpers;

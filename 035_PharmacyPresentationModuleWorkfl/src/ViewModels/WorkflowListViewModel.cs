@@ -9,27 +9,19 @@ using System.Windows.Controls;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.Presentation.Common.Event;
-using Infrastructure.Service.Proxy.Interface;
-using Infrastructure.Service.Proxy.Interface.Synchronization;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using Unity;
-using Pharmacy.Common.Logger;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Log;
 using Pharmacy.Presentation.Log;
 using Pharmacy.Presentation.Log.OperationLogger.Custom;
-using Pharmacy.Presentation.Module.Workflow.Properties;
-using Pharmacy.Presentation.PharmacyService;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Contracts;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Workflow.Event;
-using CommonLoggingCategory = Infrastructure.Common.Logger.CommonLoggingCategory;
 
 namespace Pharmacy.Presentation.Module.Workflow.ViewModels
 {

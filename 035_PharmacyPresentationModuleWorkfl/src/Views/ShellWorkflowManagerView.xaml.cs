@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.Module.Workflow.ViewModels;
-using Pharmacy.Presentation.RegionNavigation;
 
 namespace Pharmacy.Presentation.Module.Workflow.Views
 {

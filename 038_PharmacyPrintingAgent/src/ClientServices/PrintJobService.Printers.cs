@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Printing;
+using System.Runtime.CompilerServices;
 using Infrastructure.Common;
 using Infrastructure.Common.Log;
 using Infrastructure.DataContract.CDM;
@@ -40,21 +42,14 @@ namespace Pharmacy.PrintingAgent.ClientServices
                     return;
                 }
 
-                using (var printServer = new LocalPrintServer())
+                var queueNames = ReadPrintQueueNames();
+                foreach (var device in devices)
                 {
-                    var queueNames = printServer
-                        .GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections })
-                        .SelectMany(queue => new[] { queue.Name, queue.FullName })
-                        .ToList();
-
-                    foreach (var device in devices)
+                    var logicalName = device.DeviceConfigurations?
+                        .FirstOrDefault(c => c.DeviceParameter != null && c.DeviceParameter.Property == DeviceParameterProperty.LogicalName)?.Value;
+                    if (!string.IsNullOrEmpty(logicalName) && !queueNames.Contains(logicalName, StringComparer.OrdinalIgnoreCase))
                     {
-                        var logicalName = device.DeviceConfigurations?
-                            .FirstOrDefault(c => c.DeviceParameter != null && c.DeviceParameter.Property == DeviceParameterProperty.LogicalName)?.Value;
-                        if (!string.IsNullOrEmpty(logicalName) && !queueNames.Contains(logicalName, StringComparer.OrdinalIgnoreCase))
-                        {
-                            MessageLogger.Send(string.Format("Printer '{0}' of device '{1}' is not installed on this workstation.", logicalName, device.Name));
-                        }
+                        MessageLogger.Send(string.Format("Printer '{0}' of device '{1}' is not installed on this workstation.", logicalName, device.Name));
                     }
                 }
             }
@@ -62,6 +57,28 @@ namespace Pharmacy.PrintingAgent.ClientServices
             {
                 ManageException(exception);
             }
+        }
+
+        /// <summary>
+        /// Names and full names of the local and connected print queues. A method of its own, so
+        /// that a runtime without System.Printing fails here, inside the check, and not the start.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static List<string> ReadPrintQueueNames()
+        {
+            // A plain loop: a lambda over PrintQueue would put that type into the class's shared
+            // closure, which every other lambda of the service loads.
+            var names = new List<string>();
+            using (var printServer = new LocalPrintServer())
+            {
+                foreach (var queue in printServer.GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections }))
+                {
+                    names.Add(queue.Name);
+                    names.Add(queue.FullName);
+                }
+            }
+
+            return names;
         }
 
         #endregion

@@ -60,7 +60,7 @@ namespace Pharmacy.PrintingAgent.ClientServices
                         PrintCanvas(printingQueue.PrintableContents, printerSettings, printingQueue.NumberOfCopies, printingQueue.PageRange,
                             printingQueue.BarCodeType, printingQueue.PrintingOrientation, printingQueue.PreventPrintingToTheEdge);
                         break;
-                    case PrintingContentType.Html:
+                    case PrintingContentType.WebHtml:
                         // If the queue is not a PrintHtmlParamDataContract this cast yields null,
                         // and null is passed on as the HTML parameters.
                         var printHtmlParam = printingQueue as PrintHtmlParamDataContract;

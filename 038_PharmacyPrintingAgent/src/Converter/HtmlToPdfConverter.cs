@@ -4,6 +4,7 @@ using Infrastructure.Printing.Interface;
 using Pharmacy.RichDocument;
 using System;
 using System.Configuration;
+using System.Drawing.Printing;
 using System.Net;
 using Winnovative;
 
@@ -71,7 +72,7 @@ namespace Pharmacy.PrintingAgent.Converter
         /// <returns>Returns Pdf Document Page Size</returns>
         private static PdfPageSize GetPageSize(PaperSize paperSize)
         {
-            return paperSize == PaperSize.Legal ? PdfPageSize.Legal : PdfPageSize.Letter;
+            return paperSize?.Kind == PaperKind.Legal ? PdfPageSize.Legal : PdfPageSize.Letter;
         }
 
         public byte[] ConvertFromString(ConverterParameter parameter)

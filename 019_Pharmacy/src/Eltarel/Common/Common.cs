@@ -131,5 +131,37 @@ namespace Eltarel.Common
                 lastVisible.Visible = false;
             }
         }
+
+        /// <summary>
+        /// Shows the error result sets of a procedure in Excel: each table under the caption
+        /// (when given) and its name, its column names, then its rows, one table below the other.
+        /// </summary>
+        public static void ExcelErrorsLog(DataSet errors, IWin32Window owner, object template, string caption)
+        {
+            var app = new Microsoft.Office.Interop.Excel.ApplicationClass();
+            app.DisplayAlerts = false;
+            var ws = (Microsoft.Office.Interop.Excel.Worksheet)app.Workbooks.Add(template).Worksheets[1];
+            var row = 0;
+            if (!string.IsNullOrEmpty(caption))
+            {
+                ws.get_Range("A1").get_Offset(row++, 0).Value2 = caption;
+            }
+            foreach (DataTable table in errors.Tables)
+            {
+                ws.get_Range("A1").get_Offset(row++, 0).Value2 = table.TableName;
+                var values = new object[table.Rows.Count + 1, Math.Max(table.Columns.Count, 1)];
+                for (var c = 0; c < table.Columns.Count; c++)
+                {
+                    values[0, c] = table.Columns[c].ColumnName;
+                    for (var r = 0; r < table.Rows.Count; r++)
+                    {
+                        values[r + 1, c] = table.Rows[r][c] is DBNull ? null : table.Rows[r][c];
+                    }
+                }
+                ws.get_Range("A1").get_Offset(row, 0).get_Resize(values.GetLength(0), values.GetLength(1)).Value2 = values;
+                row += values.GetLength(0) + 1;
+            }
+            app.Visible = true;
+        }
     }
 }

@@ -17,6 +17,14 @@ namespace Pharmacy.DataContract.Printing.Enum
         /// <summary>
         /// PDF direct to printer
         /// </summary>
-        Pdf
+        Pdf,
+        /// <summary>
+        /// WPF flow document
+        /// </summary>
+        FlowDocument,
+        /// <summary>
+        /// XAML page
+        /// </summary>
+        Xaml
     }
 }

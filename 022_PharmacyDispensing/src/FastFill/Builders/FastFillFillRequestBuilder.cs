@@ -47,11 +47,11 @@ namespace Pharmacy.Dispensing.FastFill.Builders
             legacyFile.AddFixedLengthField(param.Patient.LastName.RemoveAccents() + " " + param.Patient.FirstName.RemoveAccents(), 25); //[25] Patient Name: Last, First
             legacyFile.AddFixedLengthField(param.Patient.LastName.ToUpper().RemoveAccents(), 5);// [05] Patient First 5 letters of last name
             legacyFile.AddFixedLengthField(param.Patient.FirstName.ToUpper().RemoveAccents(), 2);// [02] Patient First 2 letters of first name
-            if (param.Patient.Gender == Infrastructure.DataContract.Enum.PersonGender.HeShe)
+            if (param.Patient.Gender == Infrastructure.DataContract.Enum.PersonGender.Male)
             {
                 legacyFile.AddFixedLengthField("M", 1);
             }
-            else if (param.Patient.Gender == Infrastructure.DataContract.Enum.PersonGender.SheHe)
+            else if (param.Patient.Gender == Infrastructure.DataContract.Enum.PersonGender.Female)
             {
                 legacyFile.AddFixedLengthField("F", 1);
             }

@@ -42,7 +42,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
             }
             // Single throws unless exactly one hard-coded pack has the Pacmed printing type.
             CompliancePackDataContract pacmedCompliancePack = HardcodedCollections.GetCompliancePacks()
-                    .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.Pacmed);
+                    .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.PacMed);
             PharmacyCompliancePackDataContract compliancePack = null;
             if (ps.PrescriptionSpecific.IncludeInCompliancePack && ps.PrescriptionSpecific.IsDispensingOptionsFromPrescription &&
                 ps.PrescriptionSpecific.PharmacyCompliancePacks != null)
@@ -199,7 +199,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                                 CreateRxEntry(request, patient, prescriptionService, pg, rotationHourDateTime, value.Value, sb, ref pacmedContents);
                             }
                             break;
-                        case HoaCalendarType.EvenOddDays:
+                        case HoaCalendarType.EvenOddDay:
                             if (calendar.EvenOddDay.HasValue
                                 && ((calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Even && currentDate.Day % 2 == 0)
                                 || (calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Odd && currentDate.Day % 2 != 0)))

@@ -216,7 +216,7 @@ namespace Pharmacy.Dispensing.Parata.Builders
             var entryInitials = string.Empty;
             if (stakeholders != null)
             {
-                SignatureDataContract technician = stakeholders.FirstOrDefault(sh => sh.Type == StakeholderType.TechnicianVerification);
+                PrescriptionServiceSignatureDataContract technician = stakeholders.FirstOrDefault(sh => sh.Type == StakeholderType.TechnicianVerification);
                 // Initials are the first letter of each space-separated word, e.g. "Anne Marie
                 // Roy" gives "AMR"; repeated spaces are skipped, and the case is kept as entered.
                 if (technician != null && !string.IsNullOrEmpty(technician.UserFullName)) { entryInitials = technician.UserFullName.Split(' ').Where(name => !string.IsNullOrEmpty(name)).Aggregate(initials, (current, name) => current + name[0]); }

@@ -9,7 +9,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using System;
@@ -77,7 +76,7 @@ namespace Pharmacy.Dispensing.ScriptPro.Builder
 
             CreateNode(doc, "SafetyCapIndicator", data, GetSnapCapDispensingOption(request));
             CreateNode(doc, "PatientAddress", data, GetPatientAddress(request));
-            var contactInfoDataContract = request.Patient.ContactInfoCollection?.FirstOrDefault(ci => ci.Entry.TypePhone == TypePhoneContactInfo.Cellular);
+            var contactInfoDataContract = request.Patient.ContactInfoCollection?.FirstOrDefault(ci => ci.Entry.TypePhone == TypePhoneContactInfo.Cell);
             CreateNode(doc, "PatientPhoneNumber", data, PhoneNumberFormatter.GetFormattedPhoneNumber(contactInfoDataContract?.Entry.TypeValue, true));
             CreateNode(doc, "PhysicianName", data, $"{request.Prescriber.LastName}, {request.Prescriber.FirstName}");
             CreateNode(doc, "PharmacyAddress", data, GetPharmacyAddress(request));
@@ -107,7 +106,7 @@ namespace Pharmacy.Dispensing.ScriptPro.Builder
             int? result = null;
             bool multipleDeliveryExist, deliverResidual;
             var finalReleaseMode = request.PrescriptionService.PrescriptionServiceSpecific.FinalReleaseMode(out multipleDeliveryExist, out deliverResidual);
-            if (request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwingStatus == BalanceOwingStatus.Owing && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing != null && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing.Items != null && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing.Items.Any())
+            if (request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwingStatus == BalanceOwingStatus.InProgress && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing != null && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing.Items != null && request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing.Items.Any())
             {
                 var balanceOwingItem = request.PrescriptionService.PrescriptionServiceSpecific.BalanceOwing.Items.OrderByDescending(i => i.DeliveryIndex).FirstOrDefault();
                 if (balanceOwingItem != null)

@@ -11,6 +11,7 @@ using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Dispensing.SynMed.Constants;
+using Pharmacy.Dispensing.SynMed.Repositories;
 
 namespace Pharmacy.Dispensing.SynMed.Builders
 {
@@ -53,7 +54,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
             sb.AppendFormat(SynMedLegacyFormat.PATIENT_FULL_NAME,
                 string.Format("{0} {1}", patient.LastName, patient.FirstName).Take((int)SynMedLegacyLength.PATIENT_FULL_NAME));
             // French patients get "FRC"; every other language is sent as "EN".
-            sb.AppendFormat(SynMedLegacyFormat.PATIENT_LANGUAGE, patient.Language == EnumLanguage.FRENCH ? "FRC" : "EN");
+            sb.AppendFormat(SynMedLegacyFormat.PATIENT_LANGUAGE, patient.Language == EnumLanguage.French ? "FRC" : "EN");
             sb.AppendFormat(SynMedLegacyFormat.PATIENT_FIRST_NAME,
                 patient.FirstName.Take((int)SynMedLegacyLength.PATIENT_FIRST_NAME));
             sb.AppendFormat(SynMedLegacyFormat.PATIENT_LAST_NAME,
@@ -206,7 +207,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                 AdministrationDate = administrationDate,
                 UUID = robotIndex,
                 PatientId = patient.UniqueId,
-                Quantity = prescriptionService.Common.IsPrn || request.FormatType == FormatType.MAR ? prescriptionService.PrescriptionServiceSpecific.QtyIssued.HasValue ? prescriptionService.PrescriptionServiceSpecific.QtyIssued.Value : 0 : qty.HasValue ? (decimal)qty.Value : 0,
+                Quantity = prescriptionService.Common.IsPrn || (long)request.FormatType == (long)PharmacyModule.PrintCompliancePackEmar ? prescriptionService.PrescriptionServiceSpecific.QtyIssued.HasValue ? prescriptionService.PrescriptionServiceSpecific.QtyIssued.Value : 0 : qty.HasValue ? (decimal)qty.Value : 0,
                 OutputUniqueId = outputUniqueId,
                 RobotIndex = robotIndex.Take((int)SynMedLegacyLength.COUNT_XPILL),
                 CompliancePackFileType = CompliancePackFileType.Table

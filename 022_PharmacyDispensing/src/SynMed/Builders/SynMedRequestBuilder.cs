@@ -7,9 +7,9 @@ using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Extension;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Interface;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Patient;
@@ -64,7 +64,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
 			{
 				// Only telecom entries flagged as the default phone are considered, and the lowest
 				// Priority wins. When none match, the phone field is blank.
-				var contactInfo = patient.ContactInfoCollection.Where(c => c.Entry.Category == CategoryContactInfo.Telecom && c.Entry.DefaultPhone == 1).OrderBy(c => c.Priority).FirstOrDefault();
+				var contactInfo = patient.ContactInfoCollection.Where(c => c.Entry.Category == CategoryContactInfo.Phone && c.Entry.DefaultPhone == 1).OrderBy(c => c.Priority).FirstOrDefault();
 				telephone = contactInfo != null ? PhoneNumberFormatter.GetFormattedPhoneNumber(contactInfo.Entry.TypeValue, true) : string.Empty;
 			}
 

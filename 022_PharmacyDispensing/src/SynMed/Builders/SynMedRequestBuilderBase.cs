@@ -221,7 +221,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                                               administrationDate, cv.Value, sb, ref synMedLineContents, outputUniqueId);
                                 break;
                             }
-                        case HoaCalendarType.EvenOdd:
+                        case HoaCalendarType.EvenOddDay:
                             {
                                 // An even/odd calendar with no parity set produces no doses.
                                 if (null == calendar.EvenOddDay) continue;
@@ -436,109 +436,109 @@ namespace Pharmacy.Dispensing.SynMed.Builders
             }
             switch (type)
             {
-                case SupportedSynMedPackagingType.Strip7L:
+                case SupportedSynMedPackagingType.Dispill:
                 // None, left unresolved, is treated the same as a 7-line strip.
                 case SupportedSynMedPackagingType.None:
                 {
                     return SynMedConstant.RECORD_TYPE_DISPILL;
                 }
-                case SupportedSynMedPackagingType.Strip28L:
+                case SupportedSynMedPackagingType.Dispill28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISPILL_28;
                 }
-                case SupportedSynMedPackagingType.HybridStrip7L:
+                case SupportedSynMedPackagingType.DispillCaHybrid7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISPILL_HYBRID_7;
                 }
-                case SupportedSynMedPackagingType.HybridStrip28L:
+                case SupportedSynMedPackagingType.DispillCaHybrid28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISPILL_HYBRID_28;
                 }
-                case SupportedSynMedPackagingType.Sachet:
+                case SupportedSynMedPackagingType.Manrex:
                 {
                     return SynMedConstant.RECORD_TYPE_MANREX;
                 }
-                case SupportedSynMedPackagingType.Blister7L:
+                case SupportedSynMedPackagingType.Jones:
                 {
                     return SynMedConstant.RECORD_TYPE_JONES;
                 }
-                case SupportedSynMedPackagingType.Blister28L:
+                case SupportedSynMedPackagingType.Jones28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_JONES_28;
                 }
-                case SupportedSynMedPackagingType.QubeBlister7L:
+                case SupportedSynMedPackagingType.JonesQ7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_QUBE_JONES_7;
                 }
-                case SupportedSynMedPackagingType.QubeBlister28L:
+                case SupportedSynMedPackagingType.JonesQ28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_QUBE_JONES_28;
                 }
-                case SupportedSynMedPackagingType.EcoBlister7L:
+                case SupportedSynMedPackagingType.EcoPill7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_ECOPILL_7;
                 }
-                case SupportedSynMedPackagingType.EcoBlister28L:
+                case SupportedSynMedPackagingType.EcoPill28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_ECOPILL_28;
                 }
-                case SupportedSynMedPackagingType.Bubble7L:
+                case SupportedSynMedPackagingType.DistriMedic7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISTRIMEDIC_7;
                 }
-                case SupportedSynMedPackagingType.Bubble28L:
+                case SupportedSynMedPackagingType.DistriMedic28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISTRIMEDIC_28;
                 }
-                case SupportedSynMedPackagingType.BubbleAluvia7L:
+                case SupportedSynMedPackagingType.DistriMedic11Alv7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISTRIMEDIC_ALV_7;
                 }
-                case SupportedSynMedPackagingType.BubbleAluvia28L:
+                case SupportedSynMedPackagingType.DistriMedic11Alv28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DISTRIMEDIC_ALV_28;
                 }
-                case SupportedSynMedPackagingType.MultiDrug7L:
+                case SupportedSynMedPackagingType.DrugPackage7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DRUG_PACKAGE_7;
                 }
-                case SupportedSynMedPackagingType.MultiDrug28L:
+                case SupportedSynMedPackagingType.DrugPackage31Days:
                 {
                     return SynMedConstant.RECORD_TYPE_DRUG_PACKAGE_31;
                 }
-                case SupportedSynMedPackagingType.FlexRX7L:
+                case SupportedSynMedPackagingType.FlexRx7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_FLEX_RX_7;
                 }
-                case SupportedSynMedPackagingType.FlexRX28L:
+                case SupportedSynMedPackagingType.FlexRx28Days:
                 {
                     return SynMedConstant.RECORD_TYPE_FLEX_RX_28;
                 }
-                case SupportedSynMedPackagingType.MOT35L:
+                case SupportedSynMedPackagingType.Mot35Days:
                 {
                     return SynMedConstant.RECORD_TYPE_MOT_35;
                 }
-                case SupportedSynMedPackagingType.MTS28L:
+                case SupportedSynMedPackagingType.Mts31:
                 {
                     return SynMedConstant.RECORD_TYPE_MTS_31;
                 }
-                case SupportedSynMedPackagingType.MTS7L:
+                case SupportedSynMedPackagingType.Mts7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_MTS_7;
                 }
-                case SupportedSynMedPackagingType.MTSLL7L:
+                case SupportedSynMedPackagingType.MtsLs204207Days:
                 {
                     return SynMedConstant.RECORD_TYPE_MTS_LS_7;
                 }
-                case SupportedSynMedPackagingType.MTSLL28L:
+                case SupportedSynMedPackagingType.MtsLs2042028Days:
                 {
                     return SynMedConstant.RECORD_TYPE_MTS_LS_28;
                 }
-                case SupportedSynMedPackagingType.MTS30L:
+                case SupportedSynMedPackagingType.Mts20530Days:
                 {
                     return SynMedConstant.RECORD_TYPE_MTS_30;
                 }
-                case SupportedSynMedPackagingType.RxMap7L:
+                case SupportedSynMedPackagingType.RxMapPerforated7Days:
                 {
                     return SynMedConstant.RECORD_TYPE_RX_MAP_7;
                 }

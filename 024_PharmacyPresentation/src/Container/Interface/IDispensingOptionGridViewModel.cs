@@ -1,7 +1,6 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Components;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.ViewModel;

@@ -7,6 +7,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Pharmacy.Presentation.Helpers;
 
 namespace Pharmacy.Presentation.Container.Interface

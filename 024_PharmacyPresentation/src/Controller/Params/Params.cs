@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract.CDM;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
 using Pharmacy.DataContract.Patient;

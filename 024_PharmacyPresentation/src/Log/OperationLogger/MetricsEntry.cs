@@ -1,4 +1,4 @@
-using Infrastructure.Common.Helpers.LanguageHelper;
+using static Infrastructure.Common.Helpers.LanguageHelper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using Infrastructure.Common;
-using Infrastructure.Common.Helpers.LanguageHelper;
+using static Infrastructure.Common.Helpers.LanguageHelper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

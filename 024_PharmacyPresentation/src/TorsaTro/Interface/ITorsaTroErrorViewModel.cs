@@ -1,5 +1,4 @@
 using Infrastructure.Common.Exception;
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.WPF.ViewModelService.Event;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;

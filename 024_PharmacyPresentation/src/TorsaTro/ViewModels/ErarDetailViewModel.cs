@@ -31,7 +31,6 @@ using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Infrastructure.WPF.ViewModelService.Event;
 using Pharmacy.Presentation.TorsaTro.Container.Event.Argument;
 using System.ComponentModel;
-using Pharmacy.Presentation.Context.Constant;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Converter;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Pharmacy.Presentation.TorsaTro.Interface;
 using Infrastructure.WPF.ViewModelService.Constraint;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.ViewModelService.Constraint;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.TorsaTro.Container.Event.Argument;

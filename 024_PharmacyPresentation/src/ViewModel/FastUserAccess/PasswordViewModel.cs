@@ -14,7 +14,6 @@ using Infrastructure.Common.Security;
 using Pharmacy.Common.PerceptClinic;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Event.FastUserAccess;
-using Pharmacy.Presentation.Container.Property;
 using Pharmacy.Presentation.ViewportManager;
 #endregion
 

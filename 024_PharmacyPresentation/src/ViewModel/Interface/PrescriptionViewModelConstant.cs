@@ -3,7 +3,6 @@ namespace Pharmacy.Presentation.ViewModel.Interface
     #region using
 
     using Pharmacy.DataContract.Transaction;
-    using Pharmacy.DataContract.Transaction.NoteDataObjects;
 
     #endregion using
 

@@ -14,9 +14,7 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Navigation;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.ViewModel.Resources.NL;
 using System.Linq;
 using DisAuthenticationResources = Pharmacy.Presentation.ViewModel.Resources.NL.DisAuthenticationViewModelNL;
 

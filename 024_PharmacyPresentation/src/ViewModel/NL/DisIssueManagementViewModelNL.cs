@@ -11,7 +11,6 @@ using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.ViewModel.Resources.NL;
 using DisIssueManagementResources = Pharmacy.Presentation.ViewModel.Resources.NL.DisIssueManagementViewModelNL;
 
 namespace Pharmacy.Presentation.ViewModel.NL

@@ -5,7 +5,6 @@ using Infrastructure.Workflow.Client.Workflow;
 using Pharmacy.DataContract.ClinicalLibrary;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Composite.ViewController;
 using Pharmacy.Presentation.PrismEvent;
 using System;
 using System.Collections.Generic;

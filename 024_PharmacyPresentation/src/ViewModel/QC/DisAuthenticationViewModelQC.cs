@@ -8,7 +8,6 @@ using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.Presentation.Constant;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;

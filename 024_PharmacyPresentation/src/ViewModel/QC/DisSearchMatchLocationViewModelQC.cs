@@ -16,14 +16,10 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
-using Pharmacy.Presentation.ViewModel.Interface.DrugLabel;
-using Pharmacy.Presentation.ViewModel.Interface.Person;
 using Pharmacy.Presentation.ViewModel.Interface.QC;
-using Pharmacy.Presentation.Properties;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.Presentation.Views.Main;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -614,9 +610,9 @@ namespace Pharmacy.Presentation.ViewModel.QC
                             PostalCode = selectedGridItem.Binding.PostalCode,
                             License = selectedGridItem.Binding.FacilityId,
                             Name = selectedGridItem.Binding.Name,
-                            Province = EnumHelper.GetLocalizedText(EnumCanadaProvince.Qc),
+                            Province = EnumHelper.GetLocalizedText(EnumCanadaProvince.Quebec),
                             Country = HardcodedCollections.CountryCanada.Name.Current,
-                            ThirdPartyUniqueId = Common.Helper.DisHelper.GetDisThirdPartyUniqueId(EnumCanadaProvince.Qc),
+                            ThirdPartyUniqueId = Common.Helper.DisHelper.GetDisThirdPartyUniqueId(EnumCanadaProvince.Quebec),
                         };
                         DisSearchMatchLocationController.UpdateEstablishment(WorkStationTenant.Establishment);
                     }

@@ -10,7 +10,6 @@ using Unity.Resolution;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.QC;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Messages;
 using Pharmacy.Presentation.ViewModel.QC;
 using Telerik.Windows.Controls;
 

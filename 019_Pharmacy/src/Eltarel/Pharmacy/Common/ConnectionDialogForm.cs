@@ -6,7 +6,7 @@ namespace Eltarel.Pharmacy.Common
     /// A connection form shown as a modal dialog: fixed border, no minimize/maximize, not in
     /// the taskbar.
     /// </summary>
-    public class ConnectionDialogForm : global::Eltarel.Common.ConnectionForm
+    public class ConnectionDialogForm : ConnectionForm
     {
         public ConnectionDialogForm()
         {

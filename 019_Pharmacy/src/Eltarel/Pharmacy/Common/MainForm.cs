@@ -27,5 +27,14 @@ namespace Eltarel.Pharmacy.Common
             //Add any initialization after the InitializeComponent() call.
         }
 
+        /// <summary>
+        /// The Excel instance of the grids' copies lives until DisposeApp: closing the main window
+        /// quits it.
+        /// </summary>
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            CustomizedDataGridViewDataAdapter.DisposeApp();
+        }
+
     }
 }

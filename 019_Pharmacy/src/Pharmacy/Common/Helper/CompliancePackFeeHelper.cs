@@ -67,7 +67,7 @@ namespace Pharmacy.Common.Helper
                         return prescriptionCompliancePackFeeDataContract.CompliancePackPreparationFee;
                     }
 
-                    if (prescriptionCompliancePackFeeDataContract.CompliancePackPreparationFeeType == CompliancePackPreparationFeeType.Week && daysSupply.HasValue)
+                    if (prescriptionCompliancePackFeeDataContract.CompliancePackPreparationFeeType == CompliancePackPreparationFeeType.ByWeek && daysSupply.HasValue)
                     {
                         // Partial weeks count as whole ones: 10 days gives ceiling(10 / 7) = 2
                         // weeks, so a 3.50 weekly fee becomes 7.0000.

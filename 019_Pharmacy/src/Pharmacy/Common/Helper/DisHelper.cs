@@ -93,7 +93,7 @@ namespace Pharmacy.Common.Helper
                 // Ontario and British Columbia never require a route, even with DIS activated,
                 // because they return before the final check.
                 case EnumCanadaProvince.Ontario:
-                case EnumCanadaProvince.ColombieBritanique:
+                case EnumCanadaProvince.BritishColumbia:
                     return false;
             }
 
@@ -316,7 +316,7 @@ namespace Pharmacy.Common.Helper
             // returned array, so the save happens even if the caller drops the result.
             var productCategoryToCreate = new ProductCategoryDataContract
             {
-                Category = ProductCategory.NotSendToDis,
+                Category = ProductCategory.NotSentToDis,
                 ProductUniqueId = productUniqueId
             };
             cdmFacade.CreateOrUpdateInSilenceModeProductCategory((new Request<ProductCategoryDataContract>

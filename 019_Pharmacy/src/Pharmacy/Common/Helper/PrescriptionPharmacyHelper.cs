@@ -1,4 +1,3 @@
-using Infrastructure.Common.ConfigurationHelper;
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
@@ -356,7 +355,7 @@ namespace Pharmacy.Common.Helper
                 // quantity is shared across the remaining refills: 60 over 2 refills gives 30. It
                 // applies only when the refill count is a stated number.
                 if (prescriptionServiceFromDis.PrescriptionSpecific.QtyPrescribed == 0 &&
-                    disPrescription.RemainingRefills.ValueType == RefillValueType.MentionNumber
+                    disPrescription.RemainingRefills.ValueType == RefillValueType.Present
                     && disPrescription.RemainingRefills.Value > 0 && disPrescription.RemainingQty.HasValue)
                 {
                     prescriptionServiceFromDis.PrescriptionSpecific.QtyPrescribed = disPrescription.RemainingQty.Value / disPrescription.RemainingRefills.Value;
@@ -685,7 +684,7 @@ namespace Pharmacy.Common.Helper
             }
             // Only stated counts from 1 to 98 are applied. The first fill uses one refill, so 4
             // becomes 3 remaining while the original stays 4.
-            if (dispenseInstruction.NumberOfRefills.ValueType == RefillValueType.MentionNumber && dispenseInstruction.NumberOfRefills.Value > 0
+            if (dispenseInstruction.NumberOfRefills.ValueType == RefillValueType.Present && dispenseInstruction.NumberOfRefills.Value > 0
                 && dispenseInstruction.NumberOfRefills.Value < 99)
             {
                 prescriptionToImport.PrescriptionSpecific.NumberOfRefills = dispenseInstruction.NumberOfRefills.Value - 1;

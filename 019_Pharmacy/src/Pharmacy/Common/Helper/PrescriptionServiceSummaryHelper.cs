@@ -6,11 +6,7 @@ using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Message.Common;
-using Infrastructure.DataContract.Services;
-using Infrastructure.Interface.Business.Core;
 using Infrastructure.Proxy;
-using Pharmacy.Common.Business.DataContractExtensions.Prescription;
 using Pharmacy.Common.Business.Prescription;
 using Pharmacy.Common.Resources;
 using Pharmacy.DataContract;
@@ -89,7 +85,7 @@ namespace Pharmacy.Common.Helper
         private HashSet<HaveNoteResultDataContract> GetNoteResultData(Guid prescriptionIdentifier, Guid prescriptionServiceUniqueId)
         {
 
-            var importanceCompareContainer = new[] { Importance.Alert, Importance.Warning };
+            var importanceCompareContainer = new[] { Importance.Alerte, Importance.Warning };
             var messageNote = new NotePerModuleRequest()
             {
                 Sources = new List<Guid>() { prescriptionIdentifier, prescriptionServiceUniqueId },
@@ -497,7 +493,7 @@ namespace Pharmacy.Common.Helper
         /// </summary>
         /// <param name="summary">The prescription service summary data context.</param>
         /// <returns>a prescription service data context</returns>
-        private static PrescriptionServiceDataContract InternalConvert(PrescriptionServiceSummaryDataContract summary)
+        private PrescriptionServiceDataContract InternalConvert(PrescriptionServiceSummaryDataContract summary)
         {
             var prescription = new PrescriptionServiceDataContract
             {

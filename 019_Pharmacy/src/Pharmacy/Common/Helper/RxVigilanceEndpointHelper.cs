@@ -173,7 +173,7 @@ namespace Pharmacy.Common.Helper
                 case EnumLanguage.Italian:
                     return "It";
                 default:
-                    return secondaryPersonLanguage == SoftwareLanguage.Francais ? "Fr" : "En";
+                    return secondaryPersonLanguage == SoftwareLanguage.French ? "Fr" : "En";
             }
         }
     }

@@ -31,11 +31,11 @@ namespace Pharmacy.Common.Helper
             {
                 switch (selectedDeliveryType.Value)
                 {
-                    case DeliveryRouteType.InStorePickup:
+                    case DeliveryRouteType.Pickup:
                         dueDateConfiguration = dueDateConfigurationPickup;
                         break;
 
-                    case DeliveryRouteType.Delivery:
+                    case DeliveryRouteType.StoreDelivery:
                         dueDateConfiguration = dueDateConfigurationDelivery;
                         break;
 
@@ -518,7 +518,7 @@ namespace Pharmacy.Common.Helper
                 {
                     TypeValue = workOrder.DeliveryPhoneNumber,
                     PhoneExtension = workOrder.DeliveryPhoneExtension,
-                    TypePhone = TypePhoneContactInfo.WorkOrderDelivery
+                    TypePhone = TypePhoneContactInfo.Delivery
                 };
 
                 phones.Add(orderPhoneEntry);

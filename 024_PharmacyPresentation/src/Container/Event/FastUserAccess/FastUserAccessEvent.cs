@@ -1,6 +1,5 @@
 using Infrastructure.WPF.ViewModelService.Event;
 using Microsoft.Practices.Prism.Events;
-using Pharmacy.DataContract.Login;
 using Pharmacy.Presentation.ViewModelService.Event;
 
 namespace Pharmacy.Presentation.Container.Event.FastUserAccess

@@ -1,7 +1,4 @@
 using Pharmacy.Presentation.Container.Event.Prescription;
-using Pharmacy.Presentation.Container.Event.ResourceGroup;
-using Pharmacy.Presentation.Container.Process.Workflows.Interface;
-using Pharmacy.Presentation.Server;
 
 namespace Pharmacy.Presentation.Container.Event.Groups
 {

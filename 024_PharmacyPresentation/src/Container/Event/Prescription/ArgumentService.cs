@@ -1,6 +1,3 @@
-using Pharmacy.Presentation.Container.Event.ResourceGroup;
-using Pharmacy.Presentation.Container.Process.Workflows.Interface;
-using Pharmacy.Presentation.Server;
 
 namespace Pharmacy.Presentation.Container.Event.Prescription
 {

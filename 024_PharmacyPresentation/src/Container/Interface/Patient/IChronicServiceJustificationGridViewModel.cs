@@ -4,7 +4,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Interface.Patient;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 
 

@@ -12,8 +12,6 @@ using Pharmacy.Presentation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Persistence;
-using Pharmacy.Presentation.Conditions;
-using Pharmacy.Presentation.ViewModel.Enum;
 
 namespace Pharmacy.Presentation.Container.Interface.Patient
 {

@@ -9,7 +9,6 @@ using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.ViewModel.Enum;
 using Pharmacy.DataContract.DIS;
 
 namespace Pharmacy.Presentation.Container.Interface.Patient

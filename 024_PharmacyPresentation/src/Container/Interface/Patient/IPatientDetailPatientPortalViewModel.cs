@@ -1,27 +1,19 @@
 using System;
 using System.ServiceModel;
 using Infrastructure.DataContract;
-using Infrastructure.WPF.Command;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.File;
-using Pharmacy.DataContract.Inventory;
 using Pharmacy.DataContract.Message;
-using Pharmacy.DataContract.Messenger;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Provider;
-using Pharmacy.DataContract.SystemMode;
-using Pharmacy.DataContract.User;
 using Pharmacy.DataContract.Workflow;
 using Infrastructure.Common;
-using Pharmacy.Presentation.Composite.Navigation.Enum;
 using Pharmacy.Presentation.ViewModelService.Event;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Common;
-using Pharmacy.Presentation.Conditions;
 
 namespace Pharmacy.Presentation.Container.Interface.Patient
 {

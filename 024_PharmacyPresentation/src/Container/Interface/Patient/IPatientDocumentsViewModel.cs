@@ -8,7 +8,6 @@ using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation;
 using Pharmacy.Presentation.ViewModelService.Event;
-using Pharmacy.Presentation.Conditions;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Common;
 using Pharmacy.Presentation.ViewportManager;

@@ -2,7 +2,6 @@ using System.ServiceModel;
 using Infrastructure.DataContract;
 using Infrastructure.WPF.ViewModelService;
 using Pharmacy.DataContract.LabTest;
-using Pharmacy.Presentation.ViewModel.Enum;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 
 namespace Pharmacy.Presentation.Container.Interface.Patient

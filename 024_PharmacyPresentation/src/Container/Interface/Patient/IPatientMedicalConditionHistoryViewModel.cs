@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.Presentation.ViewModel.Enum;
 
 namespace Pharmacy.Presentation.Container.Interface.Patient
 {

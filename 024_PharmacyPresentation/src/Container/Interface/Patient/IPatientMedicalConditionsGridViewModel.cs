@@ -8,7 +8,6 @@ using Infrastructure.WPF.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Event;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.DataContract;
-using Pharmacy.Presentation.Conditions;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Container.Interface.Patient;

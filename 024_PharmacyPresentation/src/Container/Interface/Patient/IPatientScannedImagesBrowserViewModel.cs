@@ -2,8 +2,6 @@ using System.ServiceModel;
 using Infrastructure.DataContract;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.DataContract.File;
-using Pharmacy.DataContract.ProviderProfile;
-using Pharmacy.Presentation.Conditions;
 using Pharmacy.Presentation.Container.Interface.Scan;
 using Pharmacy.Presentation.ViewportManager;
 using Infrastructure.WPF.ViewModelService;

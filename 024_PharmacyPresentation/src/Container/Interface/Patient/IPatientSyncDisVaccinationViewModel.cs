@@ -4,7 +4,6 @@ using Microsoft.Practices.Prism.Regions;
 using Infrastructure.WPF.ViewModelService;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.Definitions.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.ViewportManager;
 

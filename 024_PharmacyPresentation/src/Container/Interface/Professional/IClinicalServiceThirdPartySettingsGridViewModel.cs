@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 

@@ -8,7 +8,6 @@ using Pharmacy.Common.Helper.Resources;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Module.Transaction.CompositeViews;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Resources;
 using System;

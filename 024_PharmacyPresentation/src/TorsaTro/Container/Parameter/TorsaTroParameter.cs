@@ -1,8 +1,6 @@
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Cpoe;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.Presentation.PrismEvent.Enum;
 using Infrastructure.DataContract.Enum;
 
 namespace Pharmacy.Presentation.TorsaTro.Container.Parameter

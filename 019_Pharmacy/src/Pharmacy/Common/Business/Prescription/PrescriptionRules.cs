@@ -52,7 +52,7 @@ namespace Pharmacy.Common.Business.Prescription
 
             // Refills stored as a quantity are kept as given; any other value type is replaced by
             // a fresh calculation.
-            serviceSummary.RemainingRefills = serviceSummary.RemainingRefills != null && serviceSummary.RemainingRefills.ValueType == RefillValueType.Quantity
+            serviceSummary.RemainingRefills = serviceSummary.RemainingRefills != null && serviceSummary.RemainingRefills.ValueType == RefillValueType.Present
                 ? serviceSummary.RemainingRefills
                 : new RefillsDataContract(PrescriptionHelper.GetRefillsRemaining(
                     serviceSummary.ServiceDate == null,
@@ -111,7 +111,7 @@ namespace Pharmacy.Common.Business.Prescription
             // RemainingRefills is read without a null check; the caller must set it first, as
             // AddCalculateFieldValues does.
             if ((prescriptionServiceSummary.StopDate != null && prescriptionServiceSummary.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
-                || (prescriptionServiceSummary.RemainingRefills.ValueType == RefillValueType.Quantity && prescriptionServiceSummary.RemainingRefills.Value <= 0))
+                || (prescriptionServiceSummary.RemainingRefills.ValueType == RefillValueType.Present && prescriptionServiceSummary.RemainingRefills.Value <= 0))
             {
                 // A prescription written with zero refills that is past its stop date or used up
                 // is Expired rather than Filled.
@@ -199,7 +199,7 @@ namespace Pharmacy.Common.Business.Prescription
 
             if ((prescriptionService.PrescriptionSpecific.StopDate != null
                 && prescriptionService.PrescriptionSpecific.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
-                || (refillsRemaining.ValueType == RefillValueType.Quantity && refillsRemaining.Value <= 0))
+                || (refillsRemaining.ValueType == RefillValueType.Present && refillsRemaining.Value <= 0))
             {
                 if (prescriptionService.PrescriptionSpecific.NumberOfRefills != null && prescriptionService.PrescriptionSpecific.NumberOfRefills.Value == 0)
                 {

@@ -19,6 +19,7 @@ using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Pharmacy.DataContract.ProfessionalService;
 
 namespace Pharmacy.Common.Business.ThirdParty

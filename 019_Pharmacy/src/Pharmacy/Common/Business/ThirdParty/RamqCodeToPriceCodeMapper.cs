@@ -11,6 +11,7 @@ using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Pharmacy.DataContract.ProfessionalService;
 
 namespace Pharmacy.Common.Business.ThirdParty
@@ -67,7 +68,7 @@ namespace Pharmacy.Common.Business.ThirdParty
                 Guid? uniqueId = professionalService.ClinicalServiceSubType?.UniqueId;
                 // For administrative services, a payload subtype id replaces the one on the
                 // service. A null payload or a payload without an id keeps the original.
-                if (professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeServices && !string.IsNullOrWhiteSpace(professionalService.Payload))
+                if (professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService && !string.IsNullOrWhiteSpace(professionalService.Payload))
                 {
                     AdministrativeServicePayloadData payload = professionalService.Payload.Deserialize();
                     if (payload != null
@@ -198,13 +199,13 @@ namespace Pharmacy.Common.Business.ThirdParty
                     case ProfessionalServiceType.DispenseOnlyClinicalService: // Send Meds Dispensing
                         // Source-specific branch. Dispensing from sources other than SendMeds or
                         // AdministrativeServices returns B45.
-                        if (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.SendMeds && professionalService.ProfessionalServiceSource != ProfessionalServiceSource.AdministrativeServices)
+                        if (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.SendMeds && professionalService.ProfessionalServiceSource != ProfessionalServiceSource.AdministrativeService)
                             return GetResult("B45"); // Prescribing – Complex
                         break;
                     case ProfessionalServiceType.PrescribeOnlyClinicalService: // Send Meds
                         // Source-specific branch. Prescribing from sources other than SendMeds or
                         // AdministrativeServices returns B46.
-                        if (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.SendMeds && professionalService.ProfessionalServiceSource != ProfessionalServiceSource.AdministrativeServices)
+                        if (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.SendMeds && professionalService.ProfessionalServiceSource != ProfessionalServiceSource.AdministrativeService)
                             return GetResult("B46"); // Prescribing – Prescribing Only
                         break;
                 }

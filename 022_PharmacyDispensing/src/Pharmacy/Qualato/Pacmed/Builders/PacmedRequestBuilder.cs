@@ -77,7 +77,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
 
                 if (prescriptionServicesForUnidose.Any())
                 {
-                    CreateNodeBatchPatientRxs(request, xDoc, node, patientIndex, prescriptionServicesForUnidose, CompliancePackPackagingType.OneDrugPerCompartment, patientGroup);
+                    CreateNodeBatchPatientRxs(request, xDoc, node, patientIndex, prescriptionServicesForUnidose, CompliancePackPackagingType.Unidose, patientGroup);
                 }
 
                 // Every prescription not chosen for single-drug packaging goes to the multi-drug
@@ -86,7 +86,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                 var prescriptionServicesForMultidose = prescriptionServices.Except(prescriptionServicesForUnidose).ToList();
                 if (prescriptionServicesForMultidose.Any())
                 {
-                    CreateNodeBatchPatientRxs(request, xDoc, node, patientIndex, prescriptionServicesForMultidose, CompliancePackPackagingType.MultipleDrugPerCompartment, patientGroup);
+                    CreateNodeBatchPatientRxs(request, xDoc, node, patientIndex, prescriptionServicesForMultidose, CompliancePackPackagingType.Multidose, patientGroup);
                 }
             }
 
@@ -109,18 +109,18 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
             // Single throws unless exactly one Pacmed entry exists in the hardcoded compliance
             // packs.
             var pacmedCompliancePack = HardcodedCollections.GetCompliancePacks()
-                .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.Pacmed);
+                .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.PacMed);
 
             // The && terms bind tighter than ||, so the condition splits into two groups. The
             // first applies when options come from the prescription, the second when they come
             // from the patient. The ternary means only a pack marked IsDefaultOption can match on
             // the patient side.
             return prescriptionServices.Where(ps => 
-                   ps.PrescriptionSpecific.IncludeInCompliancePack && ps.PrescriptionSpecific.IsQualatoOptionsFromPrescription && ps.PrescriptionSpecific.PharmacyCompliancePacks != null &&
-                   ps.PrescriptionSpecific.PharmacyCompliancePacks.Any(cp => cp.ItemCode != null && cp.ItemCode.UniqueId == pacmedCompliancePack.UniqueId && cp.PackagingType == (long)CompliancePackPackagingType.OneDrugPerCompartment) ||
-                    (!ps.PrescriptionSpecific.IsQualatoOptionsFromPrescription && patient.PharmacyCompliancePackCollection != null &&
+                   ps.PrescriptionSpecific.IncludeInCompliancePack && ps.PrescriptionSpecific.IsDispensingOptionsFromPrescription && ps.PrescriptionSpecific.PharmacyCompliancePacks != null &&
+                   ps.PrescriptionSpecific.PharmacyCompliancePacks.Any(cp => cp.ItemCode != null && cp.ItemCode.UniqueId == pacmedCompliancePack.UniqueId && cp.PackagingType == (long)CompliancePackPackagingType.Unidose) ||
+                    (!ps.PrescriptionSpecific.IsDispensingOptionsFromPrescription && patient.PharmacyCompliancePackCollection != null &&
                      patient.PharmacyCompliancePackCollection.Any(cp => 
-                        cp.ItemCode != null && cp.ItemCode.UniqueId == pacmedCompliancePack.UniqueId && cp.PackagingType == (long)CompliancePackPackagingType.OneDrugPerCompartment ? cp.IsDefaultOption : false)))
+                        cp.ItemCode != null && cp.ItemCode.UniqueId == pacmedCompliancePack.UniqueId && cp.PackagingType == (long)CompliancePackPackagingType.Unidose ? cp.IsDefaultOption : false)))
                 .ToList();
         }
 
@@ -229,7 +229,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
         private PharmacyCompliancePackDataContract GetPacmedCompliancePack(PharmacyCompliancePackDataContract[] pharmacyCompliancePackData)
         {
             var pacmedCompliancePack = HardcodedCollections.GetCompliancePacks()
-                .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.Pacmed);
+                .Single(cp => cp.CompliancePackPrintingType == CompliancePackPrintingType.PacMed);
 
             // A pack whose ItemCode has no value is skipped. Only the first Pacmed pack found is
             // used.
@@ -429,12 +429,12 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
         {
             switch (packagingType)
             {
-                case CompliancePackPackagingType.MultipleDrugPerCompartment:
+                case CompliancePackPackagingType.Multidose:
                     {
                         CreateNode(xDoc, "OrderType", patientRxsNode, "MultipleDrugsPerBag".ToBoundToken());
                     }
                     break;
-                case CompliancePackPackagingType.OneDrugPerCompartment:
+                case CompliancePackPackagingType.Unidose:
                     {
                         CreateNode(xDoc, "OrderType", patientRxsNode, "SingleDrugPerBag".ToBoundToken());
                     }
@@ -603,7 +603,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                 .OrderBy(value => value.Row.RowIndex)
                 .ThenBy(value => value.Column.Hour);
 
-            if (calendar.Type == HoaCalendarType.Cyclical)
+            if (calendar.Type == HoaCalendarType.Cyclic)
             {
                 // Each cyclical row starts after all earlier rows finish. For example, a start on
                 // the 1st with cycle lengths 3 and 4 puts row 0 on the 1st and row 1 on the 4th.
@@ -660,7 +660,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             }
                             break;
                         }
-                        case HoaCalendarType.Cyclical:
+                        case HoaCalendarType.Cyclic:
                             {
                                 if (currentPackagingDate >= effectiveCalendarRowStart[calendarValue.Row.RowIndex] &&
                                     currentPackagingDate < effectiveCalendarRowStart[calendarValue.Row.RowIndex].AddDays(calendarValue.Row.CycleLength))
@@ -671,7 +671,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
 
                                 break;
                             }
-                        case HoaCalendarType.Periodical:
+                        case HoaCalendarType.Periodic:
                         {
                             // The day offset from the start cycles over the row count. For
                             // example, 3 rows and 7 days after the start gives offset 1, so row 1

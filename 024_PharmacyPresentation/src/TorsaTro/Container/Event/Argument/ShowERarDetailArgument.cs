@@ -1,4 +1,3 @@
-using Pharmacy.DataContract.Cpoe;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Prescription;
