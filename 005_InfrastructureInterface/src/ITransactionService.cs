@@ -194,7 +194,7 @@ namespace Infrastructure.Interface
     /// <returns>EmptyDataContract</returns>
     [OperationContract]
     [FaultContract(typeof(ValidationJalsavanError))]
-    Response<EmptyDataContract> ProcessWorkOrderValidation(Request<Guid> request);
+    Response<EmptyDataContract> ProcessWorkOrderValidation(Request<ProcessWorkOrderValidationRequestDataContract> request);
 
     /// <summary>
     /// This method responsible to close the work order

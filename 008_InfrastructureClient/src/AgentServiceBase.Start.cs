@@ -17,11 +17,6 @@ namespace Infrastructure.Client
     /// </summary>
     public partial class AgentServiceBase
     {
-        /// <summary>
-        /// How long a stop waits for a start or a health pass under way.
-        /// </summary>
-        private static readonly System.TimeSpan StopWaitTimeout = System.TimeSpan.FromSeconds(30);
-
         #region - Agent Start. -
 
         /// <summary>
@@ -132,21 +127,6 @@ namespace Infrastructure.Client
             catch (System.Exception exception)
             {
                 this.ManageUnhandledException(exception);
-            }
-        }
-
-        /// <summary>
-        /// Called by OnStop once the stop is signalled: lets the start or the health pass under way
-        /// finish, so neither starts again what the stop ends.
-        /// </summary>
-        private void WaitServiceThreadsEnd()
-        {
-            SpinWait.SpinUntil(() => !this._startServiceThread.IsBusy, StopWaitTimeout);
-
-            var serviceMonitor = this._serviceMonitor;
-            if (serviceMonitor != null && !serviceMonitor.Join(StopWaitTimeout))
-            {
-                MessageLogger.Send("Pharmacy." + this.AgentName + " health monitor still running at stop.");
             }
         }
 

@@ -143,7 +143,6 @@ namespace Infrastructure.Client
             // Signalled before stopping so a start that has not yet begun sees the event and
             // returns at once.
             this._serviceTerminatedEvent.Set();
-            this.WaitServiceThreadsEnd();
 
             StopAgentService(true);
         }

@@ -289,7 +289,7 @@ public abstract class TaskProgressionManager : ITaskProgressionPersistence
             CreateData(taskProgressionData);
             // The ready message is logged only after the archive row has been stored.
             Log($"Extraction file '{zipFileName}' is now ready for download", GetType().Name,
-                TaskProgressionDetailType.Information);
+                TaskProgressionDetailType.Informative);
         }
     }
 

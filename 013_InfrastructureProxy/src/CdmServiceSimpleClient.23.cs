@@ -37,7 +37,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadTenantHierarchy,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The session is checked again because it can end while the remote call is in
             // progress. A result that arrives after that is dropped and null is returned, so data
@@ -65,7 +65,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadTenantThirdPartyConfiguration,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Discards the response if the session ended during the call.
             if (!this._userContextSensitive.IsActive)
@@ -90,7 +90,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadTenantThirdPartyConfigurationByThirdParty,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // A result that arrives after the session ended is not handed back.
             if (!this._userContextSensitive.IsActive)
@@ -115,7 +115,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadTenantType,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The session is checked again after the call, since it may have ended while waiting.
             if (!this._userContextSensitive.IsActive)
@@ -139,7 +139,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadThirdParty,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The response is dropped if the session ended during the round trip.
             if (!this._userContextSensitive.IsActive)
@@ -163,7 +163,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadThirdPartySupplier,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // A supplier fetched after the session ended is not returned.
             if (!this._userContextSensitive.IsActive)
@@ -187,7 +187,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadThumbnail,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Image data that arrives after the session ended is discarded.
             if (!this._userContextSensitive.IsActive)
@@ -211,7 +211,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadWarningCode,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Checked again because the session may have closed during the call.
             if (!this._userContextSensitive.IsActive)
@@ -235,7 +235,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadWorkStation,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // A workstation fetched after the session ended is not returned.
             if (!this._userContextSensitive.IsActive)
@@ -262,7 +262,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ReadWorkStationTenant,
                 new Request<Guid> { DataContract = request },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Discards the tenant if the session ended while the call was running.
             if (!this._userContextSensitive.IsActive)
@@ -283,7 +283,7 @@ namespace Infrastructure.Proxy
 
             ServiceRepair<ICdmService>.AutoRepair(ref this._client, this._container);
             // The last argument is passed positionally as false here, while the reads pass
-            // `dontSimpleClient: true`. The response is an EmptyDataContract and is not kept.
+            // `throwException: true`. The response is an EmptyDataContract and is not kept.
             ServiceRepair<ICdmService>.Execute<Request<Guid>, Response<EmptyDataContract>>(
                 ref this._client,
                 this._container,
@@ -336,7 +336,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetPasswordApplicationUser,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // If the session ended during the call, the password reset may already have happened
             // on the server, but its result is withheld and null is returned.
@@ -364,7 +364,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaulCascadeHealthProfessionalMeta,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // A reset that finishes after the session ended still returns Guid.Empty, even though
             // the server may have applied it.
@@ -390,7 +390,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaulCascadePackMeta,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // A late session end hides the result and returns Guid.Empty.
             if (!this._userContextSensitive.IsActive)
@@ -414,7 +414,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaulCascadeProductMeta,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The session is checked again after the cascade reset and the id is withheld if it
             // has ended.
@@ -439,7 +439,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultAppointmentType,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Guid.Empty is returned if the session closed during the call.
             if (!this._userContextSensitive.IsActive)
@@ -463,7 +463,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultCascadePriceByQuantity,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The result is withheld if the session ended during the cascade reset.
             if (!this._userContextSensitive.IsActive)
@@ -487,7 +487,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultCompoundRecipe,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Guid.Empty is returned if the session closed during the call.
             if (!this._userContextSensitive.IsActive)
@@ -511,7 +511,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultCompoundRecipeIngredient,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The result is withheld if the session ended during the call.
             if (!this._userContextSensitive.IsActive)
@@ -535,7 +535,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultEstablishment,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Guid.Empty is returned if the session closed during the call.
             if (!this._userContextSensitive.IsActive)
@@ -559,7 +559,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultFeeSession,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The result is withheld if the session ended during the call.
             if (!this._userContextSensitive.IsActive)
@@ -583,7 +583,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultHealthProfessional,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // Guid.Empty is returned if the session closed during the call.
             if (!this._userContextSensitive.IsActive)
@@ -607,7 +607,7 @@ namespace Infrastructure.Proxy
                 this._container,
                 this._client.ResetToDefaultHealthProfessionalConfiguration,
                 new Request<DataContractBase> { DataContract = new DataContractBase { UniqueId = uniqueId } },
-                dontSimpleClient: true);
+                throwException: true);
 
             // The result is withheld if the session ended during the call.
             if (!this._userContextSensitive.IsActive)

@@ -8,6 +8,7 @@ namespace Infrastructure.Proxy
     using System.ServiceModel.Channels;
     using System.ServiceModel.Configuration;
     using Unity;
+    using Unity.Resolution;
     using Common;
     using Common.Exception;
 

@@ -33,11 +33,11 @@ namespace Infrastructure.Proxy
                 // AutoRepair takes the client by reference, so it may leave a different instance
                 // in _client. It must run before the delegate on the next line is built, because
                 // that delegate binds to whatever _client holds at that moment.
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
                 // The method group this._client.ReadListOfPersonalRelationships is bound when the
                 // delegate is created, so it targets the client as it stands after the repair. The
                 // caller's identifier list is sent unchanged inside a Request wrapper.
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PersonalRelationshipDataContract[]>>(this._client.ReadListOfPersonalRelationships), new Request<GuidListDataContract> { DataContract = request }, true);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PersonalRelationshipDataContract[]>>(this._client.ReadListOfPersonalRelationships), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 // The session can end while the remote call is in flight. Re-checking here drops
                 // any data that arrives after that, so an inactive session never receives results.
@@ -57,8 +57,8 @@ namespace Infrastructure.Proxy
 
                 // Repair must come before the delegate is built on the next line, since the
                 // delegate captures the current _client.
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PriceByQuantityDataContract[]>>(this._client.ReadListOfPriceByQuantities), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PriceByQuantityDataContract[]>>(this._client.ReadListOfPriceByQuantities), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 // This second check discards the result if the session ended during the call.
                 if (!_userContextSensitive.IsActive)
@@ -77,8 +77,8 @@ namespace Infrastructure.Proxy
 
                 // The repair may swap _client, so it runs first and the delegate below binds to
                 // the repaired instance.
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PriceDataContract[]>>(this._client.ReadListOfPrices), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PriceDataContract[]>>(this._client.ReadListOfPrices), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -94,8 +94,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PricingGridDataContract[]>>(this._client.ReadListOfPricingGrids), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PricingGridDataContract[]>>(this._client.ReadListOfPricingGrids), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -111,8 +111,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PricingPolicyDataContract[]>>(this._client.ReadListOfPricingPolicies), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PricingPolicyDataContract[]>>(this._client.ReadListOfPricingPolicies), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -128,8 +128,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PrintingTemplateDataContract[]>>(this._client.ReadListOfPrintingTemplates), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<PrintingTemplateDataContract[]>>(this._client.ReadListOfPrintingTemplates), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -145,8 +145,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductCategoryDataContract[]>>(this._client.ReadListOfProductCategories), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductCategoryDataContract[]>>(this._client.ReadListOfProductCategories), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -162,8 +162,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductClassificationDataContract[]>>(this._client.ReadListOfProductClassifications), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductClassificationDataContract[]>>(this._client.ReadListOfProductClassifications), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -179,8 +179,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductIdentifierDataContract[]>>(this._client.ReadListOfProductIdentifiers), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductIdentifierDataContract[]>>(this._client.ReadListOfProductIdentifiers), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -196,8 +196,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductImageDataContract[]>>(this._client.ReadListOfProductImages), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductImageDataContract[]>>(this._client.ReadListOfProductImages), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -212,8 +212,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductIngredientDataContract[]>>(this._client.ReadListOfProductIngredients), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductIngredientDataContract[]>>(this._client.ReadListOfProductIngredients), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -229,8 +229,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductSigDataContract[]>>(this._client.ReadListOfProductSigs), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductSigDataContract[]>>(this._client.ReadListOfProductSigs), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -246,8 +246,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartyCoverageDataContract[]>>(this._client.ReadListOfProductThirdPartyCoverages), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartyCoverageDataContract[]>>(this._client.ReadListOfProductThirdPartyCoverages), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -263,8 +263,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartyProgramDataContract[]>>(this._client.ReadListOfProductThirdPartyPrograms), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartyProgramDataContract[]>>(this._client.ReadListOfProductThirdPartyPrograms), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -280,8 +280,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartySpecialConsiderationDataContract[]>>(this._client.ReadListOfProductThirdPartySpecialConsiderations), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductThirdPartySpecialConsiderationDataContract[]>>(this._client.ReadListOfProductThirdPartySpecialConsiderations), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -297,8 +297,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductWarningCodeDataContract[]>>(this._client.ReadListOfProductWarningCodes), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductWarningCodeDataContract[]>>(this._client.ReadListOfProductWarningCodes), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -314,10 +314,10 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
                 // The delegate targets the _client left by AutoRepair on the previous line. Moving
                 // that line below this one would bind the call to the old instance.
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductDataContract[]>>(this._client.ReadListOfProducts), new Request<GuidListDataContract> { DataContract = request }, true);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProductDataContract[]>>(this._client.ReadListOfProducts), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -333,8 +333,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProfessionalTypeDataContract[]>>(this._client.ReadListOfProfessionalTypes), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProfessionalTypeDataContract[]>>(this._client.ReadListOfProfessionalTypes), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -349,8 +349,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProvinceDataContract[]>>(this._client.ReadListOfProvinces), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<ProvinceDataContract[]>>(this._client.ReadListOfProvinces), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -365,8 +365,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SigDataContract[]>>(this._client.ReadListOfSigs), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SigDataContract[]>>(this._client.ReadListOfSigs), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -382,8 +382,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SpecialConsiderationDataContract[]>>(this._client.ReadListOfSpecialConsiderations), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SpecialConsiderationDataContract[]>>(this._client.ReadListOfSpecialConsiderations), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;
@@ -399,8 +399,8 @@ namespace Infrastructure.Proxy
                 if (!_userContextSensitive.IsActive)
                     return null;
 
-                Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
-                var callResponse = Infrastructure.Common.Service.ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SpecialProgramTypeDataContract[]>>(this._client.ReadListOfSpecialProgramTypes), new Request<GuidListDataContract> { DataContract = request }, true);
+                ServiceRepair<IPharmacyCdmService>.AutoRepair(ref this._client, this._container, false);
+                var callResponse = ServiceRepair<IPharmacyCdmService>.Execute(ref this._client, this._container, new ExecuteServiceCallDelegate<Request<GuidListDataContract>, Response<SpecialProgramTypeDataContract[]>>(this._client.ReadListOfSpecialProgramTypes), new Request<GuidListDataContract> { DataContract = request }, true);
 
                 if (!_userContextSensitive.IsActive)
                     return null;

@@ -15,6 +15,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Interface;
 using Unity;
+using Unity.Resolution;
 
 namespace Infrastructure.Proxy
 {

@@ -37,7 +37,7 @@ namespace Infrastructure.Proxy
     
     using DataContract.CDM;
 
-    using CompliancePack = DataContract.CompliancePack;
+    using CompliancePack = Pharmacy.DataContract.CompliancePack;
 
     /// <summary>
     /// Internal proxy class. Every operation forwards its request unchanged to the channel

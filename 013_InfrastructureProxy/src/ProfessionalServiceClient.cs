@@ -1,5 +1,6 @@
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract.Message;
+using Infrastructure.Interface;
 using Pharmacy.DataContract.Prescription;
 using System;
 

@@ -168,7 +168,7 @@ namespace Infrastructure.Workflow
 					// already in use; it counts as started and leaves the batch, and a duplicate
 					// warning is sent.
 					if (workflow == null ||
-						workflow.RequestedActionWorkflowType != WorkflowType.Undefined)
+						workflow.RequestedActionWorkflowType != WorkflowType.Unknown)
 					{
 						lock (_countsLock)
 						{

@@ -1602,7 +1602,7 @@ namespace Infrastructure.Workflow
             // elsewhere are kept, so OnWorkflowCompleted can still tell them apart.
             if (State == WorkflowState.Running)
             {
-                State = WorkflowState.Complete;
+                State = WorkflowState.Completed;
             }
 
             Complete(arg.Outputs, false);
@@ -1622,7 +1622,7 @@ namespace Infrastructure.Workflow
             // Events history and commerce recovery run only for endings other than Complete and
             // Cancel, such as Failed or Killed. A failure in either is logged and completion goes
             // on.
-            if (State != WorkflowState.Complete && State != WorkflowState.Cancel)
+            if (State != WorkflowState.Completed && State != WorkflowState.Cancel)
             {
                 var eventsHistoryData = TryGetStash("EventsHistory.EventsHistoryDataRetrieveStash") as EventsHistoryDataContract[];
                 if (eventsHistoryData != null)
@@ -1659,7 +1659,7 @@ namespace Infrastructure.Workflow
                     LogToDiagnostic(exception, ErrorCode.WorkflowEventsHistorySaveFailed);
                 }
             }
-            else if (State == WorkflowState.Complete && AddExecutionPath())
+            else if (State == WorkflowState.Completed && AddExecutionPath())
             {
                 try
                 {
@@ -2086,7 +2086,7 @@ namespace Infrastructure.Workflow
                 // endings leave the stored progress unchanged. Errors are logged, not thrown.
                 switch (State)
                 {
-                    case WorkflowState.Complete:
+                    case WorkflowState.Completed:
                     case WorkflowState.Cancel:
                         WorkflowProgress.LastStep = WorkflowStep.Completed;
                         WorkflowProgress.ModificationUserUniqueId = ActiveUserContext?.UserUid;

@@ -996,7 +996,7 @@ namespace Infrastructure.Workflow
 
             // Only workflows flagged Cancelable are cancelled. An observable workflow also
             // requires CanCancel for the caller; others need no such check.
-            if (workflow != null && workflow.Flag.HasFlag(WorkflowFlag.Cancelable))
+            if (workflow != null && workflow.Flag.HasFlag(WorkflowFlag.CanCancelWorkflow))
             {
                 var observableWorkflow = workflow as IObservableWorkflow;
                 if (observableWorkflow == null || observableWorkflow.CanCancel(callerIdentity))

@@ -604,7 +604,7 @@ namespace Infrastructure.Workflow
 
         public void ManageDisNotifications()
         {
-            NotificationPool.ManageNotifications(GetWorkflowInstanceId(), WorkflowNotificationType.CreateDISDisplay);
+            NotificationPool.ManageNotifications(GetWorkflowInstanceId(), WorkflowNotificationType.WorkflowDisNotification);
         }
 
         public void ManageDisSyncNotificationsFromMasterWorkflow()

@@ -642,7 +642,7 @@ namespace Infrastructure.Workflow
 			// A non-None requested action type means the workflow collides with one already
 			// running. The duplicate notification is always sent. A slave is then dropped and null
 			// is returned, while a master still goes on to be published and scheduled.
-			if (workflow.RequestedActionWorkflowType != WorkflowType.None)
+			if (workflow.RequestedActionWorkflowType != WorkflowType.Unknown)
 			{
 				workflow.WorkflowEventManager.SendNotification(WorkflowServer.GetCannotCreateWfNotification(workflow), true);
 				if (!(workflow is IMasterWorkflow))

@@ -34,8 +34,8 @@ namespace Infrastructure.Workflow
             new KeyValuePair<WorkflowType, Type>(WorkflowType.CreatePatient, typeof(ICreatePatientWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdatePatient, typeof(IUpdatePatientWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.DeletePatient, typeof(IDeletePatientWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.PrintingPatientLabel, typeof (IPrintingWorkflow)), 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.PrintingPatientLabelWithoutConsultation, typeof (IPrintingWorkflowWithoutConsultation)), 
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.Printing, typeof (IPrintingWorkflow)), 
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.PrintingWithoutConsultation, typeof (IPrintingWorkflowWithoutConsultation)), 
             // Note
             new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchCreateNote, typeof (IBatchCreateNoteWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.CreateNote, typeof(ICreateNoteWorkflow)),
@@ -58,14 +58,14 @@ namespace Infrastructure.Workflow
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.ReversalClaim, typeof(IReversalClaimWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.TransferOutPrescription, typeof(ITransferOutPrescriptionWorkflow)),
             //DIS
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.ConnectUser, typeof(IUserConnectWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.DisPatientSearch, typeof(IDisPatientSearchWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.UserConnect, typeof(IUserConnectWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.PatientSearchDis, typeof(IDisPatientSearchWorkflow)),
             //TorsaTro
             new KeyValuePair<WorkflowType, Type>(WorkflowType.PatientPortalProcessRequest, typeof(IPatientPortalProcessRequestWorkflow)),
             //Prescription Transfer
             new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdateTransferPrescription, typeof(IUpdateTransferPrescriptionWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.DeleteTransferPrescription, typeof(IDeleteTransferPrescriptionWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.DisconnectUser, typeof(IUserDisconnectWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.UserDisconnect, typeof(IUserDisconnectWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.ConsultPrescription, typeof(IConsultPrescriptionWorkflow)),
             //Disconnection transaction
             new KeyValuePair<WorkflowType, Type>(WorkflowType.AbortPrescription, typeof(IAbortPrescriptionWorkflow)),
@@ -76,26 +76,26 @@ namespace Infrastructure.Workflow
             new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdateProfessionalService, typeof(IUpdateProfessionalServiceWorkflow)),
             //New Code for DIS transaction
             new KeyValuePair<WorkflowType, Type>(WorkflowType.Transaction, typeof(ITransactionWorkflow)),
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.UnsubscribePatient, typeof(IUnsubscribePatientWorkflow)),
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.CreateElectronicRefillAuthorization, typeof(ICreateElectronicRefillAuthorizationWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.TorsaTroUnsubscribePatient, typeof(IUnsubscribePatientWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.TorsaTroCreateElectronicRefillAuthorization, typeof(ICreateElectronicRefillAuthorizationWorkflow)),
 			//Group
             new KeyValuePair<WorkflowType, Type>(WorkflowType.ConsultPatientGroup, typeof(IConsultPatientGroupWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchPrintingPatientLabels, typeof(IBatchPrintingWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchPrinting, typeof(IBatchPrintingWorkflow)),
             //Torsatro
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.SubscribePatient, typeof(ISubscribePatientWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.TorsaTroSubscribePatient, typeof(ISubscribePatientWorkflow)),
 
             // Batch
             new KeyValuePair<WorkflowType, Type>(WorkflowType.GroupBatchRefill, typeof(IGroupBatchRefillWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchRefillPrescription, typeof(IBatchRefillPrescriptionWorkflow)),
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.SendToPacmed, typeof(ISendToPacmedWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchRefill, typeof(IBatchRefillPrescriptionWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.SendToPackagingDispenser, typeof(ISendToPacmedWorkflow)),
 
             //Batch fax
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchSendToDispenserPrescription, typeof(IBatchSendToDispenserWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchSendToDispenser, typeof(IBatchSendToDispenserWorkflow)),
             new KeyValuePair<WorkflowType, Type>(WorkflowType.SynchronizePrescription, typeof(ISynchronizePrescriptionWorkflow)),
-            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchDeletePrescriptionService, typeof(IBatchDeletePrescriptionServiceWorkflow)),
+            new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchDeleteService, typeof(IBatchDeletePrescriptionServiceWorkflow)),
 
             new KeyValuePair<WorkflowType, Type>(WorkflowType.PrintSheet, typeof(IPrintSheetWorkflow)),
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.GroupBatchTransactionWorkflow, typeof(IGroupBatchTransactionWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.GroupBatchTransaction, typeof(IGroupBatchTransactionWorkflow)),
 
 			//Group comsultation
 
@@ -103,21 +103,21 @@ namespace Infrastructure.Workflow
 			
             //Connect User Preference
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.UserPreference, typeof(IUserPreferenceWorkflow)), 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.ManageBalanceOwingWorkflow, typeof(IManageBalanceOwingWorkflow)), 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.FaxingWorkflow, typeof(IFaxingWorkflow)), 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchPreAuthorizedRefillsWorkflow, typeof(IBatchPreAuthorizedRefillsWorkflow)), 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.SendToDispenserWorkflow, typeof(ISendToDispenserWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.ManageBalanceOwing, typeof(IManageBalanceOwingWorkflow)), 
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.Faxing, typeof(IFaxingWorkflow)), 
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchPreAuthorizedRefills, typeof(IBatchPreAuthorizedRefillsWorkflow)), 
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.SendToDispenser, typeof(ISendToDispenserWorkflow)),
             
 			// Care plan
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.CreateCarePlanNote, typeof(ICreateCarePlanNoteWorkflow)),			
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdateCarePlanNote, typeof(IUpdateCarePlanNoteWorkflow)), 
 
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdateMultiplePrescription, typeof(IUpdateMultiplePrescriptionServiceWorkflow)),
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.UpdateMultiplePrescriptionService, typeof(IUpdateMultiplePrescriptionServiceWorkflow)),
 
 			new KeyValuePair<WorkflowType, Type>(WorkflowType.BatchSendNotification, typeof(IBatchSendNotificationWorkflow)),
 
 			//Add Dashboard Tile
-			new KeyValuePair<WorkflowType, Type>(WorkflowType.ManageDashboardTileWorkflow, typeof(IManageDashboardTileWorkflow)), 
+			new KeyValuePair<WorkflowType, Type>(WorkflowType.ManageDashboardTile, typeof(IManageDashboardTileWorkflow)), 
     };
         /// <summary>
         /// Returns the contract type for a workflow type, or null when the type is not registered,

@@ -38,14 +38,14 @@ namespace Infrastructure.Workflow.Client
                 case WorkflowType.ManageDashboardTile:
                     manageDashboardTilePatientUniqueId = (Guid?)keyIdentifier;
                     break;
-                case WorkflowType.ConsultationTransactionGroup:
+                case WorkflowType.ConsultTransactionGroup:
                     consultTrxGroupUniqueId = (Guid?)keyIdentifier;
                     break;
 
                 case WorkflowType.MultipleAsk:
                     patientGroupUniqueId = (Guid?)keyIdentifier;
                     break;
-                case WorkflowType.BalanceOwning:
+                case WorkflowType.ManageBalanceOwing:
                     balanceOwningUniqueId = (Guid?)keyIdentifier;
                     break;
                 case WorkflowType.SendToDispenser:

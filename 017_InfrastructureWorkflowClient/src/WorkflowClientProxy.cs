@@ -479,7 +479,7 @@ namespace Infrastructure.Workflow.Client
                 RefreshWorkflowDataContext(workflowToCreate, createdWorkflowItem);
                 // When a follow-up action type is requested, the creation callback is not invoked
                 // at all on success. Only the failure branch calls it in that case.
-                if (workflowToCreate.RequestedActionWorkflowType == WorkflowType.None)
+                if (workflowToCreate.RequestedActionWorkflowType == WorkflowType.Unknown)
                 {
                     creationMethodToCall(createdWorkflowItem != null, workflowToCreate);
                 }

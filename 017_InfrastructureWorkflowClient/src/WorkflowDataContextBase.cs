@@ -175,7 +175,7 @@ namespace Infrastructure.Workflow.Client
 
         public bool IsClosable
         {
-            get { return WorkflowItem != null && WorkflowItem.Flag.HasFlag(WorkflowFlag.Closable); }
+            get { return WorkflowItem != null && WorkflowItem.Flag.HasFlag(WorkflowFlag.IsClosable); }
         }
 
         public WorkflowState State
@@ -354,7 +354,7 @@ namespace Infrastructure.Workflow.Client
                 InstanceId = workflowInstance.InstanceId,
                 State = WorkflowState.New,
                 Type = workflowType,
-                Flag = WorkflowFlag.Cancellable,
+                Flag = WorkflowFlag.CanCancelWorkflow,
                 Notifications = new List<WorkflowNotification>()
             };
         }
@@ -610,12 +610,12 @@ namespace Infrastructure.Workflow.Client
         public bool CanCancelWorkflow
         {
             // With no item the workflow reports as cancellable, and the setter does nothing.
-            get { return WorkflowItem == null || WorkflowItem.Flag.HasFlag(WorkflowFlag.Cancellable); }
+            get { return WorkflowItem == null || WorkflowItem.Flag.HasFlag(WorkflowFlag.CanCancelWorkflow); }
             set
             {
                 if (WorkflowItem != null)
                 {
-                    ChangeWorkflowFlag(WorkflowFlag.Cancellable, value);
+                    ChangeWorkflowFlag(WorkflowFlag.CanCancelWorkflow, value);
                 }
             }
         }

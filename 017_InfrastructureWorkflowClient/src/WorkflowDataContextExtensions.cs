@@ -239,7 +239,7 @@ namespace Infrastructure.Workflow.Client
                 case WorkflowType.DeletePrescription:
                 case WorkflowType.FulfilPrescription:
                     return new RequestName("PrescriptionServiceToDelete");
-                case WorkflowType.DeletePrescriptionTransfer:
+                case WorkflowType.DeleteTransferPrescription:
                     return new RequestName("PrescriptionServiceToDeleteTransfer");
                 case WorkflowType.CreateProfessionalService:
                     return new RequestName("ProfessionalService.CreateProfessionalService.ProfessionalServiceDataContract");
@@ -247,7 +247,7 @@ namespace Infrastructure.Workflow.Client
                     return new RequestName("ProfessionalService.UpdateProfessionalService.ProfessionalServiceDataContract", "DirtyFlagCollection");
                 case WorkflowType.DeleteProfessionalService:
                     return new RequestName("ProfessionalService.DeleteProfessionalService.ProfessionalServiceDataContract");
-                case WorkflowType.ConsultGroup:
+                case WorkflowType.ConsultPatientGroup:
                     return new RequestName("ConsultGroup");
                 case WorkflowType.PrintLabel:
                     return new RequestName("PrescriptionDataContract");

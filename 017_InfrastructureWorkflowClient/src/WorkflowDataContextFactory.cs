@@ -93,7 +93,7 @@ namespace Infrastructure.Workflow.Client
 			{
 				case WorkflowType.ConsultPatient:
 					return Activators[PatientConsultWorkflowDataContextIndex];
-				case WorkflowType.ConsultGroup:
+				case WorkflowType.ConsultPatientGroup:
 					return Activators[GroupConsultWorkflowDataContextIndex];
 				case WorkflowType.ConsultationClinicDepartment:
 				case WorkflowType.ConsultationHospital:

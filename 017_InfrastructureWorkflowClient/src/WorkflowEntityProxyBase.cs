@@ -388,7 +388,7 @@ namespace Infrastructure.Workflow.Client
             // cancelled, or on its way to either. The check runs after the unsubscribe call has
             // returned.
             if (workflowDataContext != null
-                && workflowDataContext.State != WorkflowState.Canceled
+                && workflowDataContext.State != WorkflowState.Cancelled
                 && workflowDataContext.State != WorkflowState.Completed
                 && workflowDataContext.State != WorkflowState.Completing
                 && workflowDataContext.State != WorkflowState.Cancelling)
@@ -441,7 +441,7 @@ namespace Infrastructure.Workflow.Client
         /// </summary>
         protected void OnWorkflowCreation(bool created, IWorkflowDataContext workflowDataContext)
         {
-            if (workflowDataContext != null && workflowDataContext.State == WorkflowState.Canceled)
+            if (workflowDataContext != null && workflowDataContext.State == WorkflowState.Cancelled)
             {
                 WorkflowDataContextProvider.TryRemove(workflowDataContext);
                 OnWorkflowCancel(null, workflowDataContext);

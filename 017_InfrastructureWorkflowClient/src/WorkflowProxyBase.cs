@@ -75,7 +75,7 @@ namespace Infrastructure.Workflow.Client
         public virtual void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
             // The defaults None and Idle apply to any proxy that does not override this method.
-            workflowType = WorkflowType.None;
+            workflowType = WorkflowType.Unknown;
             viewState = ViewState.Idle;
         }
 

@@ -187,8 +187,8 @@ namespace Pharmacy.DispenserAgent
                 // Single throws when the device has no UrsLocation parameter or has it twice. The
                 // error is caught and reported like any other failure.
                 var outputConfiguration = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.UrsLocation).Value;
-                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderUserName)?.ActualValue();
-                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderPassword)?.ActualValue();
+                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathUser)?.ActualValue();
+                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathPassword)?.ActualValue();
                 // The stored password is encrypted and is decrypted only when present. An empty
                 // value leaves the credentials unused.
                 if (!String.IsNullOrEmpty(networkPathPassword))
@@ -300,9 +300,9 @@ namespace Pharmacy.DispenserAgent
             // The returned "ip:port" string is compared with the cached dispenser's Url to detect
             // configuration changes. Single throws if the IpAddress or Port parameter is missing
             // or duplicated.
-            return device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.IpAddress).Value +
+            return device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.ServerAddress).Value +
                             ":" +
-                            device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.Port).Value;
+                            device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.PortNumber).Value;
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace Pharmacy.DispenserAgent
                     throw new InvalidOperationException(String.Format("Device {0} not managed by a workstation.", device.UniqueId));
                 }
 
-                var outputConfiguration = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.OutputFolderPath).Value;
+                var outputConfiguration = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.DispenserFolderPath).Value;
                 // A source identifier routes output into a subfolder of the configured folder.
                 // This is skipped when the folder itself is unset.
                 if (!String.IsNullOrEmpty(request.SourceIdentifier) && !String.IsNullOrEmpty(outputConfiguration) && outputConfiguration != DeviceConfigurationDataContract.EmptyValue)
@@ -767,8 +767,8 @@ namespace Pharmacy.DispenserAgent
 
                 var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.CopyFolderPath).Value;
                 var deviceFileType = device.GetFileType();
-                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderUserName)?.ActualValue();
-                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderPassword)?.ActualValue();
+                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathUser)?.ActualValue();
+                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathPassword)?.ActualValue();
                 if (!String.IsNullOrEmpty(networkPathPassword))
                 {
                     networkPathPassword = StrongPasswordEncrypter.Decrypt(networkPathPassword);
@@ -875,16 +875,16 @@ namespace Pharmacy.DispenserAgent
                 }
 
                 var outputConfiguration = request.IsElectronicMar
-                    ? device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.EmarOutputFolderPath).Value
-                    : device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.OutputFolderPath).Value;
+                    ? device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.DispenserElectronicMarFolderPath).Value
+                    : device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.DispenserFolderPath).Value;
                 if (!String.IsNullOrEmpty(request.SourceIdentifier) && !String.IsNullOrEmpty(outputConfiguration) && outputConfiguration != DeviceConfigurationDataContract.EmptyValue)
                 {
                     outputConfiguration = GetSubFolderPath(outputConfiguration, request.SourceIdentifier);
                 }
 
                 var outputConstant = device.DeviceConfigurations.Single(c => c.DeviceParameter.Property == DeviceParameterProperty.CopyFolderPath).Value;
-                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderUserName)?.ActualValue();
-                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.PacMedDatProviderPassword)?.ActualValue();
+                var networkPathUser = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathUser)?.ActualValue();
+                var networkPathPassword = device.DeviceConfigurations.SingleOrDefault(c => c.DeviceParameter.Property == DeviceParameterProperty.NetworkPathPassword)?.ActualValue();
                 if (!String.IsNullOrEmpty(networkPathPassword))
                 {
                     networkPathPassword = StrongPasswordEncrypter.Decrypt(networkPathPassword);
@@ -1134,7 +1134,7 @@ namespace Pharmacy.DispenserAgent
         {
             var outputFileParamDataContract = new DispenserOutputFileParamDataContract()
             {
-                IsFtpTransmissionActive = (bool)FormatTypeConverter.Convert(FormatType.Checkbox, GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpTransmission, "false")),
+                IsFtpTransmissionActive = (bool)FormatTypeConverter.Convert(FormatType.Bool, GetConfiguration(deviceConfigurations, DeviceParameterProperty.IsFtpTransmissionActive, "false")),
                 FtpProtocol = (FtpProtocol)Enum.Parse(typeof(FtpProtocol), GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpProtocol, "0")),
                 FtpHost = GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpHost, null),
                 FtpPort = GetConfiguration(deviceConfigurations, DeviceParameterProperty.FtpPort, null),

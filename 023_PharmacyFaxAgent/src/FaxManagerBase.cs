@@ -250,10 +250,10 @@ namespace Pharmacy.FaxAgent
 
         protected int GetFaxPollingInterval(bool isFaxIn)
         {
-            var pollingIntervalProperty = DeviceParameterProperty.OutboundFaxPollingIntervalInSeconds;
+            var pollingIntervalProperty = DeviceParameterProperty.PollingInterval;
             if (isFaxIn)
             {
-                pollingIntervalProperty = DeviceParameterProperty.InFaxPollingIntervalInSeconds;
+                pollingIntervalProperty = DeviceParameterProperty.PollingIntervalInbound;
             }
 
             var pollingInterval = DefaultPollingInterval;
@@ -427,7 +427,7 @@ namespace Pharmacy.FaxAgent
         protected string GetFaxServerAddress()
         {
             var faxServerAddress = _faxDevice.DeviceConfigurations
-                .Single(c => c.DeviceParameter.Property == DeviceParameterProperty.SendingLocation).Value;
+                .Single(c => c.DeviceParameter.Property == DeviceParameterProperty.FaxServerAddress).Value;
 
             // The literal "(local)", matched without regard to case, is replaced with this
             // machine's name.

@@ -197,7 +197,7 @@ namespace Pharmacy.FaxAgent
             // Unknown statuses are ignored and the queue file is left untouched.
             CommunicationFaxStatus status = faxStatus.ConvertToCommunicationFaxStatus();
 
-            if (status != CommunicationFaxStatus.Unknown)
+            if (status != CommunicationFaxStatus.Unknow)
             {
                 // Queue files are named by the fax system's job id. Their content maps back to the
                 // messaging fax id.

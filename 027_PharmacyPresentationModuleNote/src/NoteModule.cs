@@ -79,12 +79,12 @@ namespace Pharmacy.Presentation.Module.Note
             container.RegisterWithVirtualMethodInterceptor<INoteGridViewItemModel, NoteGridViewItemModel>();
             #endregion
 
-            var prescriptionViewProperties = ViewProperties.CreateInstance<PrescriptionNoteView>(ViewportViews.PrescriptionNoteView, EnumCanadaProvince.BC, "RxNotes");
+            var prescriptionViewProperties = ViewProperties.CreateInstance<PrescriptionNoteView>(ViewportViews.PrescriptionNoteView, EnumCanadaProvince.BritishColumbia, "RxNotes");
             regionManager.RegisterViewWithViewFactory(container, new[] { prescriptionViewProperties });
 
 
 
-            var professionalServiceViewProperties = ViewProperties.CreateInstance<ProfessionalServiceNoteView>(ViewportViews.ProfessionalServiceNoteView, EnumCanadaProvince.BC, "ProfessionalServiceNotesRegion");
+            var professionalServiceViewProperties = ViewProperties.CreateInstance<ProfessionalServiceNoteView>(ViewportViews.ProfessionalServiceNoteView, EnumCanadaProvince.BritishColumbia, "ProfessionalServiceNotesRegion");
             // Without this predicate the view gets no workflow check of its own. Setting it ties
             // the view to IsProfessionalServiceNoteWorkflow.
             professionalServiceViewProperties.IsProcessThisWorkflow = IsProfessionalServiceNoteWorkflow;
@@ -99,14 +99,14 @@ namespace Pharmacy.Presentation.Module.Note
         {
             var viewFactory = container.Resolve<IViewFactory>();
 
-            var patientNoteViewProperties = ViewProperties.CreateInstance<PatientNoteView>(ViewportViews.PatientNoteView, EnumCanadaProvince.BC, "ShellNotesRegion");
+            var patientNoteViewProperties = ViewProperties.CreateInstance<PatientNoteView>(ViewportViews.PatientNoteView, EnumCanadaProvince.BritishColumbia, "ShellNotesRegion");
             patientNoteViewProperties.IsProcessThisWorkflow = IsNoteWorkflow;
             patientNoteViewProperties.HasFooter = true;
             // Both the patient and selection views use the same predicate, so any workflow that
             // matches one matches the other.
             viewFactory.RegisterView(true, patientNoteViewProperties);
 
-            var selectionNoteViewProperties = ViewProperties.CreateInstance<SelectionPrescriptionNoteView>(ViewportViews.SelectionPrescriptionNoteView, EnumCanadaProvince.BC, "ShellSelectionNotesRegion");
+            var selectionNoteViewProperties = ViewProperties.CreateInstance<SelectionPrescriptionNoteView>(ViewportViews.SelectionPrescriptionNoteView, EnumCanadaProvince.BritishColumbia, "ShellSelectionNotesRegion");
             selectionNoteViewProperties.IsProcessThisWorkflow = IsNoteWorkflow;
             selectionNoteViewProperties.HasFooter = true;
             viewFactory.RegisterView(true, selectionNoteViewProperties);

@@ -122,12 +122,12 @@ namespace Pharmacy.Presentation.Module.Patient
 				// Patient Search in Direct View
 				.RegisterViewWithViewFactory(container, new[]
 				{
-					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientSearchDis, EnumCanadaProvince.QC, "PatientSearchDisRegion")
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientSearchDis, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
 				})
 
 				// Observations
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientDetailObservations,
-					IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientDetailRightRegionObservation"))
+					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientDetailRightRegionObservation"))
 
 				// Events History
 				.RegisterViewWithRegion<EventsHistoryView>("PatientDetailRightRegionEventsHistory")
@@ -148,13 +148,13 @@ namespace Pharmacy.Presentation.Module.Patient
 				.RegisterViewWithRegion<PatientSyncDisDemographicView>("PatientSyncDisDemographicRegion")
 				.RegisterViewWithViewFactory(container, new[]
 					{
-						ViewProperties.CreateInstance<PatientSyncDisClinicalInformationViewAB>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.AB, "PatientSyncDisClinicalInformationRegion")
+						ViewProperties.CreateInstance<PatientSyncDisClinicalInformationViewAB>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.Alberta, "PatientSyncDisClinicalInformationRegion")
 					}
 					.Union(ViewProperties.CreateInstance<PatientSyncDisClinicalInformationView>(ViewportViews.PatientSyncDisClinicalInformation,
-						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisClinicalInformationRegion"))
+						IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSyncDisClinicalInformationRegion"))
 					.Union(new[]
 					{
-						ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.QC, "PatientSyncDisClinicalInformationRegion")
+						ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisClinicalInformation, EnumCanadaProvince.Quebec, "PatientSyncDisClinicalInformationRegion")
 					})
 					.ToArray())
 
@@ -162,21 +162,21 @@ namespace Pharmacy.Presentation.Module.Patient
 				.RegisterViewWithRegion<PatientSyncDisProfessionalServicesView>("PatientSyncDisProfessionalServicesRegion")
 				.RegisterViewWithRegion<PatientSyncDisNotesView>("PatientSyncDisNotesRegion")
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientSyncDisObservationView>(ViewportViews.PatientSyncDisObservation,
-						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisObservationRegion")
+						IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSyncDisObservationRegion")
 					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisObservation,
-						new[] { EnumCanadaProvince.AB, EnumCanadaProvince.QC }, "PatientSyncDisObservationRegion"))
+						new[] { EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec }, "PatientSyncDisObservationRegion"))
 					.ToArray())
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientSyncDisVaccinationView>(ViewportViews.PatientSyncDisVaccination,
-						IncludeAllProvincesExcept(EnumCanadaProvince.AB, EnumCanadaProvince.QC), "PatientSyncDisVaccinationRegion")
+						IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSyncDisVaccinationRegion")
 					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisVaccination,
-						new[] { EnumCanadaProvince.AB, EnumCanadaProvince.QC }, "PatientSyncDisVaccinationRegion"))
+						new[] { EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec }, "PatientSyncDisVaccinationRegion"))
 					.ToArray())
 				.RegisterViewWithViewFactory(container, new[]
 					{
-						ViewProperties.CreateInstance<PatientSyncDisPrescriptionsView>(ViewportViews.PatientSyncDisPrescriptions, EnumCanadaProvince.AB, "PatientSyncDisPrescriptionsRegion")
+						ViewProperties.CreateInstance<PatientSyncDisPrescriptionsView>(ViewportViews.PatientSyncDisPrescriptions, EnumCanadaProvince.Alberta, "PatientSyncDisPrescriptionsRegion")
 					}
 					.Union(ViewProperties.CreateInstance<EmptyView>(ViewportViews.PatientSyncDisPrescriptions,
-						IncludeAllProvincesExcept(EnumCanadaProvince.AB), "PatientSyncDisPrescriptionsRegion"))
+						IncludeAllProvincesExcept(EnumCanadaProvince.Alberta), "PatientSyncDisPrescriptionsRegion"))
 					.ToArray())
 				.RegisterViewWithRegion<ConfirmDoCompleteDurAnalysisWithIncompleteEhrView>("MessagesConfirmDoCompleteDurAnalysisWithIncompleteEhrRegion")
 

@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // The returned sequence is used at the list view model registration, so only AB and
             // None get no PrescriptionListViewModel from this call.
             return
-                EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.None, EnumCanadaProvince.AB);
+                EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.None, EnumCanadaProvince.Alberta);
         }
 
         /// <summary>
@@ -297,11 +297,11 @@ namespace Pharmacy.Presentation.Module.Prescription
             container.RegisterWithVirtualMethodInterceptor<PlaceholderTreeItemViewModel>();
             // Default tree view model for every province except NL and QC. Those two get their own
             // subclasses on the next lines, so each province maps to exactly one implementation.
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.NL, EnumCanadaProvince.QC));
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.NewfoundlandAndLabrador, EnumCanadaProvince.Quebec));
             // QC variant, registered against the base class type so consumers that resolve
             // PrescriptionServiceTreeViewViewModel receive it for QC.
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelQC>(EnumCanadaProvince.QC);
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelNL>(EnumCanadaProvince.NL);
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelQC>(EnumCanadaProvince.Quebec);
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelNL>(EnumCanadaProvince.NewfoundlandAndLabrador);
 
             container.RegisterWithVirtualMethodInterceptor<ShellPrescriptionViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IPrescriptionButtonsViewModel, PrescriptionButtonsViewModel>();
@@ -327,9 +327,9 @@ namespace Pharmacy.Presentation.Module.Prescription
             // Base prescription view model for the None province value. NL, QC and ON each get a
             // subclass below, all registered against the PrescriptionViewModel type.
             container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModel>(EnumCanadaProvince.None);
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelNL>(EnumCanadaProvince.NL);
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelQC>(EnumCanadaProvince.QC);
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelON>(EnumCanadaProvince.ON);
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelNL>(EnumCanadaProvince.NewfoundlandAndLabrador);
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelQC>(EnumCanadaProvince.Quebec);
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionViewModel, PrescriptionViewModelON>(EnumCanadaProvince.Ontario);
             container.RegisterWithVirtualMethodInterceptor<NmsAskOtherTypeAddPhnViewModel>();
             container.RegisterWithVirtualMethodInterceptor<CompositeViewModels.GroupCompositeViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IPrescriptionDispensesEditorViewModel, PrescriptionDispensesEditorViewModel>();
@@ -341,7 +341,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // Default dosage instruction item, with a QC-specific override registered next for the
             // QC province.
             container.RegisterWithVirtualMethodInterceptor<IDisDosageInstructionItemViewModel, DisDosageInstructionItemViewModel>();
-            container.RegisterWithVirtualMethodInterceptor<IDisDosageInstructionItemViewModel, DisDosageInstructionItemViewModelQC>(EnumCanadaProvince.QC);
+            container.RegisterWithVirtualMethodInterceptor<IDisDosageInstructionItemViewModel, DisDosageInstructionItemViewModelQC>(EnumCanadaProvince.Quebec);
         
             container.RegisterWithVirtualMethodInterceptor<IDispenseInstructionViewModel, DispenseInstructionViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IHistoryDipensesViewModel, HistoryDipensesViewModel>();
@@ -361,9 +361,9 @@ namespace Pharmacy.Presentation.Module.Prescription
 
             // Search criteria view models are registered only for AB, QC and NL, each with its own
             // class.
-            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelAB>(EnumCanadaProvince.AB);
-            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelQC>(EnumCanadaProvince.QC);
-            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelNL>(EnumCanadaProvince.NL);
+            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelAB>(EnumCanadaProvince.Alberta);
+            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelQC>(EnumCanadaProvince.Quebec);
+            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListSearchCriteriaViewModel, PrescriptionListSearchCriteriaViewModelNL>(EnumCanadaProvince.NewfoundlandAndLabrador);
             container.RegisterWithVirtualMethodInterceptor<IPrintAuthorizationCodeRequestParametersViewModel, PrintAuthorizationCodeRequestParametersViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IPrintAuthorizationCodeRequestPrescriptionsViewModel, PrintAuthorizationCodeRequestPrescriptionsViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IPrintAuthorizationCodeRequestHealthProfessionalPrescriptionsDetailViewModel, PrintAuthorizationCodeRequestHealthProfessionalPrescriptionsDetailViewModel>();

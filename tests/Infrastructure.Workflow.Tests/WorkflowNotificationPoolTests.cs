@@ -79,7 +79,7 @@ namespace Infrastructure.Workflow.Tests
                 pool.AddNotification(dis);
                 pool.AddNotification(otherError);
 
-                pool.ManageNotifications(instance, WorkflowNotificationType.DisplayError, WorkflowNotificationType.Information);
+                pool.ManageNotifications(instance, WorkflowNotificationType.WorkflowErrorNotification, WorkflowNotificationType.WorkflowInformationNotification);
 
                 var left = pool.GetNotifications(new WorkflowGetNotifications { FirstNotificationSequenceId = 0, MaxCount = 10 });
                 Assert.Equal(2, left.Count);

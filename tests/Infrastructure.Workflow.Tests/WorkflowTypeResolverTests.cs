@@ -13,7 +13,7 @@ namespace Infrastructure.Workflow.Tests
 
             Assert.Equal(typeof(IConsultPatientWorkflow), contract);
             Assert.Equal(WorkflowType.ConsultPatient, WorkflowTypeResolver.Resolve(contract));
-            Assert.Null(WorkflowTypeResolver.Resolve(WorkflowType.None));
+            Assert.Null(WorkflowTypeResolver.Resolve(WorkflowType.Unknown));
         }
     }
 }

@@ -39,11 +39,11 @@ namespace Pharmacy.Dispensing.Tests
                 try
                 {
                     messenger.Connect("127.0.0.1", device.Port);
-                    messenger.Send(messageId, DispenserMessageType.RequestProductInventory, new NdcListRequestBuilder().Build(messageId));
+                    messenger.Send(messageId, DispenserMessageType.RequestInventory, new NdcListRequestBuilder().Build(messageId));
 
                     var sent = sink.WaitFor(m => m.State == DispenserMessageState.Sending);
                     var acknowledged = sink.WaitFor(m => m.State == DispenserMessageState.Sent);
-                    Assert.Equal(DispenserMessageType.RequestProductInventory, sent.Type);
+                    Assert.Equal(DispenserMessageType.RequestInventory, sent.Type);
                     Assert.Contains("<RequestType>GetAllNdcStatus</RequestType>", request.Result);
                     Assert.Equal(messageId.ToString("N"), acknowledged.Identifier);
                     Assert.Equal(DeviceType.Parata, acknowledged.DeviceType);
@@ -72,7 +72,7 @@ namespace Pharmacy.Dispensing.Tests
                     messenger.Send(messageId, DispenserMessageType.FillRequest,
                         "<Message><MessageHeader><Msg_ID>" + messageId.ToString("N") + "</Msg_ID><MsgType>FILL</MsgType></MessageHeader></Message>");
 
-                    var acknowledged = sink.WaitFor(m => m.State == DispenserMessageState.Acknowledged);
+                    var acknowledged = sink.WaitFor(m => m.State == DispenserMessageState.MessageAccepted);
                     Assert.NotNull(sink.WaitFor(m => m.State == DispenserMessageState.Sent && m.Type == DispenserMessageType.FillRequest));
                     Assert.Equal(messageId.ToString("N"), acknowledged.Identifier);
                     Assert.Equal(DeviceType.ScriptPro, acknowledged.DeviceType);
@@ -135,7 +135,7 @@ namespace Pharmacy.Dispensing.Tests
                     messenger.Send(messageId, DispenserMessageType.FillRequest, frame.MessageData);
 
                     Assert.Equal("\u0002P|Doe Jo|\u0003", request.Result);
-                    var answer = sink.WaitFor(m => m.Type == DispenserMessageType.Acknowledge);
+                    var answer = sink.WaitFor(m => m.Type == DispenserMessageType.AckNack);
                     Assert.Equal(DispenserMessageState.ProcessedOk, answer.State);
                     Assert.Equal(messageId.ToString("N"), answer.Identifier);
                 }

@@ -47,7 +47,7 @@ namespace Pharmacy.FaxAgent.Tests
                 var device = new DeviceDataContract { DeviceAgent = new DeviceAgentDataContract() };
                 device.DeviceConfigurations.Add(new DeviceConfigurationDataContract
                 {
-                    DeviceParameter = new DeviceParameterDataContract { Property = DeviceParameterProperty.InFaxPollingIntervalInSeconds },
+                    DeviceParameter = new DeviceParameterDataContract { Property = DeviceParameterProperty.PollingIntervalInbound },
                     Value = "1"
                 });
                 var cdm = new ServiceFake<IPharmacyCdmService>(new Dictionary<string, Func<object[], object>>

@@ -112,7 +112,7 @@ namespace Pharmacy.FaxAgent.Tests
             });
             device.DeviceConfigurations.Add(new DeviceConfigurationDataContract
             {
-                DeviceParameter = new DeviceParameterDataContract { Property = DeviceParameterProperty.OutboundFaxPollingIntervalInSeconds },
+                DeviceParameter = new DeviceParameterDataContract { Property = DeviceParameterProperty.PollingInterval },
                 Value = "1"
             });
             return device;

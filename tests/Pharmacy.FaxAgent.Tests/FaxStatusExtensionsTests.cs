@@ -15,7 +15,7 @@ namespace Pharmacy.FaxAgent.Tests
         [InlineData(FaxStatus.Success, CommunicationFaxStatus.Sent)]
         [InlineData(FaxStatus.Failed, CommunicationFaxStatus.Failed)]
         [InlineData(FaxStatus.Canceled, CommunicationFaxStatus.Canceled)]
-        [InlineData(FaxStatus.Unknown, CommunicationFaxStatus.Unknown)]
+        [InlineData(FaxStatus.Unknown, CommunicationFaxStatus.Unknow)]
         public void ConvertToCommunicationFaxStatus_MapsEachJobStatus(FaxStatus faxStatus, CommunicationFaxStatus expected)
         {
             Assert.Equal(expected, faxStatus.ConvertToCommunicationFaxStatus());

@@ -56,10 +56,10 @@ namespace Pharmacy.PrintingAgent.Tests
 
             var channel = string.Format("/7/Printing/{0}/{1}", _credential.EstablishmentUniqueId, _credential.WorkstationUid);
             var reset = (ResetMessageStateDataContract)_calls.Single(c => c.MethodName == "ResetMessageState").Args[0];
-            Assert.Equal(new object[] { _credential.WorkstationUid, QueueMessageState.Processing, QueueMessageState.Queued },
+            Assert.Equal(new object[] { _credential.WorkstationUid, QueueMessageState.Processing, QueueMessageState.MessageQueued },
                 new object[] { reset.WorkstationUniqueId, reset.OldQueueMessageState, reset.NewQueueMessageState });
             var pull = (DequeueMessageFilterDataContract)_calls.Single(c => c.MethodName == "DequeueMessage").Args[0];
-            Assert.Equal(new object[] { _credential.EstablishmentUniqueId, _credential.WorkstationUid, ExternalSystemMessages.PrintDocument },
+            Assert.Equal(new object[] { _credential.EstablishmentUniqueId, _credential.WorkstationUid, ExternalSystemMessages.Print },
                 new object[] { pull.EstablishmentUniqueId, pull.WorkstationUniqueId, pull.ExternalSystemMessages.Single() });
 
             var taken = Guid.NewGuid();

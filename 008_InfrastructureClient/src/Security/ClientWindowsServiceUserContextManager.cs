@@ -105,7 +105,7 @@ namespace Infrastructure.Client.Security
 
         public Credentials CurrentCredentials { get; private set; }
         public IList<IUserContext> All { get { throw new NotImplementedException(); }}
-        public FastUserAccess FastAccessMode { get { return FastUserAccess.None; } }
+        public FastUserAccess FastAccessMode { get { return FastUserAccess.Disable; } }
         public bool IsLockModeActive { get { return false; } }
 
         public void StartSession()

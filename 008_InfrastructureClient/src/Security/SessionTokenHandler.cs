@@ -104,7 +104,7 @@ namespace Infrastructure.Client.Security
         /// </summary>
         public void DeactivateSession()
         {
-            FastUserAccessMode = FastUserAccess.None;
+            FastUserAccessMode = FastUserAccess.Disable;
         }
 
         public void InitializeSessionNotification(ISessionNotificationClient sessionNotificationClient)

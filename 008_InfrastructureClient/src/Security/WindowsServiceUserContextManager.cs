@@ -55,7 +55,7 @@ namespace Infrastructure.Client.Security
             {
                 // Reads through to the shared security context, so the value can change without
                 // going through this class.
-                var securityInstance = Context.SecurityContext.Current;
+                var securityInstance = Common.Context.SecurityContext.Current;
                 return securityInstance != null ? securityInstance.UserContext : null;
             }
             protected set
@@ -67,12 +67,12 @@ namespace Infrastructure.Client.Security
                 // Clearing the cache whenever the context is assigned keeps GetCredentialToken
                 // from returning a token for a previous identity.
                 _credentialToken = null;
-                Context.SecurityContext.AssignSecurityInstance(securityInstance);
+                Common.Context.SecurityContext.AssignSecurityInstance(securityInstance);
             }
         }
 
         public IList<IUserContext> All { get { throw new NotImplementedException(); } }
-        public FastUserAccess FastAccessMode { get { return FastUserAccess.None; } }
+        public FastUserAccess FastAccessMode { get { return FastUserAccess.Disable; } }
         public bool IsLockModeActive { get { return false; } }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Infrastructure.Common.Context
             get
             {
                 // When user context generates from third part, we can directly pass the incoming token instead of generating it manually.
-                if (ContextToken != null && ContextToken.TokenMode == TokenType.SecurityCookie)
+                if (ContextToken != null && ContextToken.TokenMode == TokenType.Cookie)
                 {
                     // Cookie tokens are compressed from the incoming text on every call and bypass
                     // both the cache and Token.
@@ -89,7 +89,7 @@ namespace Infrastructure.Common.Context
 
             // Cookie tokens carry the token inside the cookie and must be unwrapped first; bare
             // tokens are used as they are.
-            string bareToken = ContextToken.TokenMode == TokenType.SecurityCookie ? SecurityTokenReader.ParseCookieToken(ContextToken.Token) : ContextToken.BareToken;
+            string bareToken = ContextToken.TokenMode == TokenType.Cookie ? SecurityTokenReader.ParseCookieToken(ContextToken.Token) : ContextToken.BareToken;
 
             // Lifetime is only set on the skip-validation path; on the validated path it is still
             // null when the token is rebuilt here.
@@ -229,13 +229,13 @@ namespace Infrastructure.Common.Context
 
             switch (userContextToken.TokenMode)
             {
-                case TokenType.BareToken:
+                case TokenType.Bearer:
 
                     isContextValid = ParseContext(userContextToken.BareToken, userContextToken.SkipValidation);
 
                     break;
 
-                case TokenType.SecurityCookie:
+                case TokenType.Cookie:
 
                     isContextValid = ParseContext(userContextToken.SessionSecurityToken, userContextToken.SkipValidation);
 

@@ -63,14 +63,14 @@ namespace Infrastructure.Common.Context
             {
                 lock (_syncLock)
                 {
-                    return _sessionState == SessionState.Locking;
+                    return _sessionState == SessionState.Lock;
                 }
             }
             set
             {
                 lock (_syncLock)
                 {
-                    _sessionState = value ? SessionState.Locking: SessionState.Active;
+                    _sessionState = value ? SessionState.Lock: SessionState.Active;
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace Infrastructure.Common.Context
 
         public void Lock()
         {
-            ProcessState(SessionState.Locking);
+            ProcessState(SessionState.Lock);
         }
 
         public void Active()

@@ -42,7 +42,7 @@ namespace Infrastructure.Common.Converter
 			// an enum setting left out of this switch silently stays a string.
 			switch (formatType)
 			{
-				case FormatType.PriceType:
+				case FormatType.EnumPriceType:
 					PriceType priceType;
 					// Enum.TryParse accepts a name (case-sensitive) or a number, including numbers
 					// that match no defined member. On failure the result is default(T), usually
@@ -50,7 +50,7 @@ namespace Infrastructure.Common.Converter
 					// error.
 					Enum.TryParse(value, out priceType);
 					return priceType;
-				case FormatType.Province:
+				case FormatType.EnumProvince:
 					EnumCanadaProvince canadaProvince;
 					Enum.TryParse(value, out canadaProvince);
 					return canadaProvince;
@@ -76,13 +76,13 @@ namespace Infrastructure.Common.Converter
 					// settings.
 					int.TryParse(value, out intValue);
 					return intValue;
-				case FormatType.Checkbox:
+				case FormatType.Bool:
 					bool checkboxValue;
 					// bool.TryParse accepts only "True"/"False" (case-insensitive, surrounding
 					// whitespace ignored). "1", "yes" or empty read as false.
 					bool.TryParse(value, out checkboxValue);
 					return checkboxValue;
-				case FormatType.Language:
+				case FormatType.CultureInfo:
 					// Unlike the other cases this throws for an unknown culture name and for null.
 					// An empty string gives the invariant culture.
 					return CultureInfo.GetCultureInfo(value);
@@ -100,19 +100,19 @@ namespace Infrastructure.Common.Converter
 					// surrounding whitespace. Failure yields 0.
 					decimal.TryParse(decimalString, NumberStyles.Any, new NumberFormatInfo { NumberDecimalSeparator = "." }, out decimalVal);
 					return decimalVal;
-				case FormatType.LabelAutomaticPreviewDefaultType:
+				case FormatType.EnumLabelAutomaticPreviewType:
 					LabelAutomaticPreviewType enumVal;
 					Enum.TryParse(value, out enumVal);
 					return enumVal;
-				case FormatType.CounsellingSheetAutomaticPreviewDefaultType:
+				case FormatType.EnumCounsellingSheetAutomaticPreviewType:
 					CounsellingSheetAutomaticPreviewType counsellingSheetType;
 					Enum.TryParse(value, out counsellingSheetType);
 					return counsellingSheetType;
-				case FormatType.FilingCardPrintOption:
+				case FormatType.EnumFilingCardPrintOption:
 					FilingCardPrintOptionType filingCardPrintOption;
 					Enum.TryParse(value, out filingCardPrintOption);
 					return filingCardPrintOption;
-				case FormatType.NarcoticsRxFilingCardPrintOption:
+				case FormatType.EnumNarcoticsRxFilingCardPrintOption:
 					NarcoticsRxFilingCardPrintOptionType narcoticsFilingCardPrintOption;
 					Enum.TryParse(value, out narcoticsFilingCardPrintOption);
 					return narcoticsFilingCardPrintOption;
@@ -120,19 +120,19 @@ namespace Infrastructure.Common.Converter
 					Guid parsedGuid;
 					Guid.TryParse(value, out parsedGuid);
 					return parsedGuid;
-				case FormatType.OnDemandService:
+				case FormatType.OnDemandServiceActivation:
 					OnDemandService onDemandService;
 					Enum.TryParse(value, out onDemandService);
 					return onDemandService;
-				case FormatType.OnDemandServiceWombat:
+				case FormatType.OnDemandServiceActivationWombat:
 					OnDemandServiceWombat onDemandServiceWombat;
 					Enum.TryParse(value, out onDemandServiceWombat);
 					return onDemandServiceWombat;
-				case FormatType.AbilityToWaive:
+				case FormatType.EnumAbilityToWaive:
 					AbilityToWaive abilityToWaive;
 					Enum.TryParse(value, out abilityToWaive);
 					return abilityToWaive;
-				case FormatType.BarCodeType:
+				case FormatType.EnumBarCodeType:
 					BarCodeType barCodeType;
 					Enum.TryParse(value, out barCodeType);
 					return barCodeType;
@@ -144,9 +144,9 @@ namespace Infrastructure.Common.Converter
 					ServicePickupOptions servicePickupOptions;
 					Enum.TryParse(value, out servicePickupOptions);
 					return servicePickupOptions;
-				case FormatType.CompliancePackSupportedPrintingFormat:
+				case FormatType.CompliancePackActivations:
 					return CompliancePackSupportedPrintingFormatsConverter.Convert(value);
-				case FormatType.DistributorsForMedicationPicture:
+				case FormatType.StringDataContract:
 					// Empty or null gives an empty contract rather than null, so callers can use
 					// the result without a null check. The same holds for the other structured
 					// settings below.
@@ -194,19 +194,19 @@ namespace Infrastructure.Common.Converter
 					StorageType storageType;
 					Enum.TryParse(value, out storageType);
 					return storageType;
-				case FormatType.FaxType:
+				case FormatType.EnumFaxType:
 					FaxType faxType;
 					Enum.TryParse(value, out faxType);
 					return faxType;
-				case FormatType.CopyRxNotesType:
+				case FormatType.CopyRxNotes:
 					CopyRxNotesType copyRxNotesType;
 					Enum.TryParse(value, out copyRxNotesType);
 					return copyRxNotesType;
-				case FormatType.DuplicatetherapeuticInterval:
+				case FormatType.DurStopProcess:
 					DurStopProcess durStopProcess;
 					Enum.TryParse(value, out durStopProcess);
 					return durStopProcess;
-				case FormatType.LabelTemplateType:
+				case FormatType.RxLabelTemplate:
 					LabelTemplateType LabelTemplateType;
 					Enum.TryParse(value, out LabelTemplateType);
 					return LabelTemplateType;
@@ -218,17 +218,17 @@ namespace Infrastructure.Common.Converter
 					RemainingDaysCalculation remainingDaysCalculation;
 					Enum.TryParse(value, out remainingDaysCalculation);
 					return remainingDaysCalculation;
-				case FormatType.IndicatorRxEntryValidationSignOff:
+				case FormatType.MissingRxEntryValidationSignOff:
 					return new IndicatorRxEntryValidationSignOffDataContract(value);
 				case FormatType.ReceiptBreakdownLaw92:
 					ReceiptBreakdownLaw92 receiptBreakdownLaw92;
 					Enum.TryParse(value, out receiptBreakdownLaw92);
 					return receiptBreakdownLaw92;
-				case FormatType.TorsaTroEnrollmentMethodType:
+				case FormatType.TorsaTroEnrollmentMethod:
 					TorsaTroEnrollmentMethodType TorsaTroEnrollmentMethodType;
 					Enum.TryParse(value, out TorsaTroEnrollmentMethodType);
 					return TorsaTroEnrollmentMethodType;
-				case FormatType.PrintFaxNumberOnDocument:
+				case FormatType.FaxNumberPrintingConfiguration:
 					PrintFaxNumberOnDocument printFaxNumberOnDocument;
 					Enum.TryParse(value, out printFaxNumberOnDocument);
 					return printFaxNumberOnDocument;
@@ -252,11 +252,11 @@ namespace Infrastructure.Common.Converter
 					PrintFormat printFormat;
 					Enum.TryParse(value, out printFormat);
 					return printFormat;
-				case FormatType.DeliveryReceiptPrintingOptions:
+				case FormatType.EnumDeliveryReceiptPrintingOption:
 					DeliveryReceiptPrintingOptions deliveryReceiptPrintingOptions;
 					Enum.TryParse(value, out deliveryReceiptPrintingOptions);
 					return deliveryReceiptPrintingOptions;
-				case FormatType.ExperimentalModule:
+				case FormatType.EnumExperimentalModule:
 					ExperimentalModule experimentalModule;
 					Enum.TryParse(value, out experimentalModule);
 					return experimentalModule;
@@ -282,39 +282,39 @@ namespace Infrastructure.Common.Converter
 					return transferOutNarcoticControlledAction;
 				case FormatType.CompliancePackFee:
 					return new CompliancePackFeeDataContract(value);
-				case FormatType.DurationPeriod:
+				case FormatType.EnumDurationPeriod:
 					DurationPeriod durationPeriod;
 					Enum.TryParse(value, out durationPeriod);
 					return durationPeriod;
-				case FormatType.ReceiptFromProductToOrderOption:
+				case FormatType.EnumProductsToOrderManagement:
 					ProductsToOrderManagement productsToOrderManagement;
 					Enum.TryParse(value, out productsToOrderManagement);
 					return productsToOrderManagement;
-				case FormatType.IncludeNewPrescriptionSynchronizationProgram:
+				case FormatType.EnumIncludeNewPrescriptionSynchronizationProgram:
 					IncludeNewPrescriptionSynchronizationProgram includeNewProgram;
 					Enum.TryParse(value, out includeNewProgram);
 					return includeNewProgram;
-				case FormatType.RefillPickUpNotification:
+				case FormatType.EnumRefillPickUpSMSNotification:
 					RefillPickUpNotification refillPickUpNotification;
 					Enum.TryParse(value, out refillPickUpNotification);
 					return refillPickUpNotification;
-				case FormatType.AutomaticPostdatedReceiptPrintingOption:
+				case FormatType.EnumAutomaticPostdatedReceiptPrintingOptions:
 					AutomaticPostdatedReceiptPrintingOptions automaticPostdatedReceiptPrintingOptions;
 					Enum.TryParse(value, out automaticPostdatedReceiptPrintingOptions);
 					return automaticPostdatedReceiptPrintingOptions;
-				case FormatType.NotificationSendOnSignOffStep:
+				case FormatType.EnumSMSSendOnSignOffStep:
 					NotificationSendOnSignOffStep notificationSendOnSignOffStep;
 					Enum.TryParse(value, out notificationSendOnSignOffStep);
 					return notificationSendOnSignOffStep;
-				case FormatType.PostdatedInventoryOption:
+				case FormatType.EnumPostdatedInventoryOptions:
 					PostdatedInventoryOptions postdatedInventoryOptions;
 					Enum.TryParse(value, out postdatedInventoryOptions);
 					return postdatedInventoryOptions;
-				case FormatType.NotificationDefaultMessageType:
+				case FormatType.EnumSMSDefaultMessageType:
 					NotificationDefaultMessageType notificationDefaultMessageType;
 					Enum.TryParse(value, out notificationDefaultMessageType);
 					return notificationDefaultMessageType;
-				case FormatType.InChargeAppointmentReminderMethod:
+				case FormatType.EnumInChargeAppointmentReminderMethod:
 					InChargeAppointmentReminderMethod inChargeAppointmentReminderMethod;
 					Enum.TryParse(value, out inChargeAppointmentReminderMethod);
 					return inChargeAppointmentReminderMethod;
@@ -338,11 +338,11 @@ namespace Infrastructure.Common.Converter
 					}
 
 					return JsonConvert.DeserializeObject<PharmacyLinkDueDateConfigurationDataContract>(value);
-				case FormatType.OnlinePaymentMethod:
+				case FormatType.EnumOnlinePaymentMethod:
 					OnlinePaymentMethod onlinePaymentMethod;
 					Enum.TryParse(value, out onlinePaymentMethod);
 					return onlinePaymentMethod;
-				case FormatType.OnlineAppointmentRequestValidation:
+				case FormatType.EnumOnlineAppointmentRequestValidation:
 					OnlineAppointmentRequestValidation onlineAppointmentRequestValidation;
 					Enum.TryParse(value, out onlineAppointmentRequestValidation);
 					return onlineAppointmentRequestValidation;
@@ -360,7 +360,7 @@ namespace Infrastructure.Common.Converter
 					return allowedAppointmentCommunicationMethods;
 				// Whitespace, the "Null" marker and unparseable text all give null. Only a valid
 				// Int32 gives a number, so "0" stays 0 here, unlike the Int case.
-				case FormatType.NullableInteger:
+				case FormatType.NullableInt:
 					if (!string.IsNullOrWhiteSpace(value))
 					{
 						if (value == NullConfigurationValue)
@@ -374,7 +374,7 @@ namespace Infrastructure.Common.Converter
 						}
 					}
 					return null;
-				case FormatType.RxSortingOrder:
+				case FormatType.EnumRxSortingOrder:
 					RxSortingOrder rxSortingOrder;
 					Enum.TryParse(value, out rxSortingOrder);
 					return rxSortingOrder;
@@ -382,71 +382,71 @@ namespace Infrastructure.Common.Converter
 					QuickDateFilter quickDateFilter;
 					Enum.TryParse(value, out quickDateFilter);
 					return quickDateFilter;
-				case FormatType.PatientProfessionalServiceMonitorTime:
+				case FormatType.EnumProfessionalServiceTimeOfDisplayingFinalDocument:
 					ProfessionalServiceTimeOfDisplayingFinalDocument professionalServiceTimeOfDisplayingFinalDocument;
 					Enum.TryParse(value, out professionalServiceTimeOfDisplayingFinalDocument);
 					return professionalServiceTimeOfDisplayingFinalDocument;
-				case FormatType.FtpEncoding:
+				case FormatType.EnumFtpEncoding:
 					FtpEncoding ftpEncoding;
 					Enum.TryParse(value, out ftpEncoding);
 					return ftpEncoding;
 				case FormatType.PharmacyLinkSendDeferredRx:
 					return new PharmacyLinkSendDeferredRxDataContract(value);
-				case FormatType.ProfessionalServiceSaveAutomaticallyRxGenerated:
+				case FormatType.EnumProfessionalServiceSaveAutomaticallyRxGenerated:
 					ProfessionalServiceSaveAutomaticallyRxGenerated professionalServiceSaveAutomaticallyRxGenerated;
 					Enum.TryParse(value, out professionalServiceSaveAutomaticallyRxGenerated);
 					return professionalServiceSaveAutomaticallyRxGenerated;
-				case FormatType.WorkOrderDeliveryFormPrintingFormat:
+				case FormatType.EnumWorkOrderDeliveryFormPrintingFormat:
 					WorkOrderDeliveryFormPrintingFormat workOrderDeliveryFormPrintingFormat;
 					Enum.TryParse(value, out workOrderDeliveryFormPrintingFormat);
 					return workOrderDeliveryFormPrintingFormat;
-				case FormatType.TabStopField:
+				case FormatType.EnumTabStopField:
 					TabStopField tabStopField;
 					Enum.TryParse(value, out tabStopField);
 					return tabStopField;
-				case FormatType.VigilanceSessionKeyCacheType:
+				case FormatType.EnumVigilanceSessionKeyCacheType:
 					VigilanceSessionKeyCacheType vigilanceSessionKeyCacheType;
 					Enum.TryParse(value, out vigilanceSessionKeyCacheType);
 					return vigilanceSessionKeyCacheType;
-				case FormatType.DashboardDisplay:
+				case FormatType.EnumDashboardDisplay:
 					DashboardDisplay dashboardDisplay;
 					Enum.TryParse(value, out dashboardDisplay);
 					return dashboardDisplay;
-				case FormatType.NotCoveredAmountRxDisplay:
+				case FormatType.EnumNotCoveredAmountRxDisplay:
 					NotCoveredAmountRxDisplay notCoveredAmountRxDisplay;
 					Enum.TryParse(value, out notCoveredAmountRxDisplay);
 					return notCoveredAmountRxDisplay;
-				case FormatType.DeliveryRouteTypeActivation:
+				case FormatType.EnumDeliveryRouteTypeActivation:
 					DeliveryRouteTypeActivation deliveryRouteTypeActivation;
 					Enum.TryParse(value, out deliveryRouteTypeActivation);
 					return deliveryRouteTypeActivation;
-				case FormatType.ConsentOnCreateOrConsultPatient:
+				case FormatType.EnumConsentOnCreateOrConsultPatient:
 					ConsentOnCreateOrConsultPatient consentOnCreateOrConsultPatient;
 					Enum.TryParse(value, out consentOnCreateOrConsultPatient);
 					return consentOnCreateOrConsultPatient;
-				case FormatType.PharmacyLinkCostBreakdown:
+				case FormatType.EnumPharmacyLinkCostBreakdown:
 					PharmacyLinkCostBreakdown pharmacyLinkCostBreakdown;
 					Enum.TryParse(value, out pharmacyLinkCostBreakdown);
 					return pharmacyLinkCostBreakdown;
-				case FormatType.IndicatorContentContainerValidationSignOff:
+				case FormatType.MissingContentContainerValidationSignOff:
 					return new IndicatorContentContainerValidationSignOffDataContract(value);
 				case FormatType.EnumMiddleSecondNameFormat:
 					EnumMiddleSecondNameFormat enumMiddleSecondNameFormat;
 					Enum.TryParse(value, out enumMiddleSecondNameFormat);
 					return enumMiddleSecondNameFormat;
-				case FormatType.RxEntryValidationSignatureDeletionAttribute:
+				case FormatType.EnumRxEntryValidationSignatureDeletionAttribute:
 					RxEntryValidationSignatureDeletionAttribute rxEntryValidationSignatureDeletionAttribute;
 					Enum.TryParse(value, out rxEntryValidationSignatureDeletionAttribute);
 					return rxEntryValidationSignatureDeletionAttribute;
-				case FormatType.ContentContainerValidationSignatureDeletionAttribute:
+				case FormatType.EnumContentContainerValidationSignatureDeletionAttribute:
 					ContentContainerValidationSignatureDeletionAttribute contentContainerValidationSignatureDeletionAttribute;
 					Enum.TryParse(value, out contentContainerValidationSignatureDeletionAttribute);
 					return contentContainerValidationSignatureDeletionAttribute;
-				case FormatType.RefillAuthorizationBarcodeLinkingMode:
+				case FormatType.EnumRefillAuthorizationBarcodeLinkingMode:
 					RefillAuthorizationBarcodeLinkingMode refillAuthorizationBarcodeLinkingMode;
 					Enum.TryParse(value, out refillAuthorizationBarcodeLinkingMode);
 					return refillAuthorizationBarcodeLinkingMode;
-				case FormatType.NotifyDurationAndNextQtyOnRxBecomesDeferred:
+				case FormatType.EnumNotifyDurationAndNextQtyOnRxBecomesDeferred:
 					NotifyDurationAndNextQtyOnRxBecomesDeferred notifyDurationAndNextQtyOnRxBecomesDeferred;
 					Enum.TryParse(value, out notifyDurationAndNextQtyOnRxBecomesDeferred);
 					return notifyDurationAndNextQtyOnRxBecomesDeferred;
@@ -476,23 +476,23 @@ namespace Infrastructure.Common.Converter
 			// mismatched type throws InvalidCastException.
 			switch (formatType)
 			{
-				case FormatType.OnDemandService:
+				case FormatType.OnDemandServiceActivation:
 					// These enums are stored as their numeric value, with invariant digits,
 					// instead of their name. Enum.TryParse in Convert reads either form back.
 					return ((int)(OnDemandService)value).ToString(CultureInfo.InvariantCulture);
 				case FormatType.RxDisplaySummary:
 					return ((int)(RxDisplaySummary)value).ToString(CultureInfo.InvariantCulture);
-				case FormatType.OnDemandServiceWombat:
+				case FormatType.OnDemandServiceActivationWombat:
 					return ((int)(OnDemandServiceWombat)value).ToString(CultureInfo.InvariantCulture);
-				case FormatType.CompliancePackSupportedPrintingFormat:
+				case FormatType.CompliancePackActivations:
 					return CompliancePackSupportedPrintingFormatsConverter.Convert((CompliancePackSupportedPrintingFormatsDataContract)value);
-				case FormatType.PrintFaxNumberOnDocument:
+				case FormatType.FaxNumberPrintingConfiguration:
 					return ((int)(PrintFaxNumberOnDocument)value).ToString(CultureInfo.InvariantCulture);
 				case FormatType.CompliancePackFee:
 					return ((CompliancePackFeeDataContract)value).ToDatabaseValue();
-				case FormatType.IndicatorRxEntryValidationSignOff:
+				case FormatType.MissingRxEntryValidationSignOff:
 					return ((IndicatorRxEntryValidationSignOffDataContract)value).ToDatabaseValue();
-				case FormatType.DistributorsForMedicationPicture:
+				case FormatType.StringDataContract:
 				case FormatType.HoaCalendarDefinition:
 					// Must stay paired with DeserializeFromString in Convert, otherwise stored XML
 					// cannot be read back.
@@ -502,15 +502,15 @@ namespace Infrastructure.Common.Converter
 					return JsonConvert.SerializeObject(value);
 				case FormatType.PharmacyLinkSendDeferredRx:
 					return ((PharmacyLinkSendDeferredRxDataContract)value).ToDatabaseValue();
-				case FormatType.DashboardDisplay:
+				case FormatType.EnumDashboardDisplay:
 					return ((int)(DashboardDisplay)value).ToString(CultureInfo.InvariantCulture);
-				case FormatType.IndicatorContentContainerValidationSignOff:
+				case FormatType.MissingContentContainerValidationSignOff:
 					return ((IndicatorContentContainerValidationSignOffDataContract)value).ToDatabaseValue();
 				case FormatType.EnumMiddleSecondNameFormat:
 					return ((int)(EnumMiddleSecondNameFormat)value).ToString(CultureInfo.InvariantCulture);
-				case FormatType.RefillAuthorizationBarcodeLinkingMode:
+				case FormatType.EnumRefillAuthorizationBarcodeLinkingMode:
 					return ((int)(RefillAuthorizationBarcodeLinkingMode)value).ToString(CultureInfo.InvariantCulture);
-				case FormatType.NotifyDurationAndNextQtyOnRxBecomesDeferred:
+				case FormatType.EnumNotifyDurationAndNextQtyOnRxBecomesDeferred:
 					return ((int)(NotifyDurationAndNextQtyOnRxBecomesDeferred)value).ToString(CultureInfo.InvariantCulture);
 				default:
 					// Other enums are stored by name through ToString. Renaming a member breaks

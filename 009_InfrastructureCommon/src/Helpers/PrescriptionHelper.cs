@@ -56,13 +56,13 @@ namespace Infrastructure.Common.Helpers
                 {
                     switch (productExpiryUnit)
                     {
-                        case EnumExpiryUnit.Day:
+                        case EnumExpiryUnit.Days:
                             calculatedExpirationDate = serviceDate.AddDays(productExpiry.Value);
                             break;
-                        case EnumExpiryUnit.Month:
+                        case EnumExpiryUnit.Months:
                             calculatedExpirationDate = serviceDate.AddMonths(productExpiry.Value);
                             break;
-                        case EnumExpiryUnit.Year:
+                        case EnumExpiryUnit.Years:
                             calculatedExpirationDate = serviceDate.AddYears(productExpiry.Value);
                             break;
                     }

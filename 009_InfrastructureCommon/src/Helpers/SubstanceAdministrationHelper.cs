@@ -21,10 +21,10 @@ namespace Infrastructure.Common.Helpers
         {
             if (OID.Equals(AuthorizationCodesOID) )
             {
-                return SubstanceAdministrationType.Commercial;
+                return SubstanceAdministrationType.AuthorizationCodes;
             
             }
-            return SubstanceAdministrationType.Traditionnal;
+            return SubstanceAdministrationType.RxReasons;
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace Infrastructure.Common.Helpers
             switch (OID)
             {
                 case RenewOID:
-                    return SubstanceAdministrationReasonType.Renewal;
+                    return SubstanceAdministrationReasonType.Renew;
                 case AdjustOID:
                     return SubstanceAdministrationReasonType.Adjust;
                 case TherapeuticSubstitutionOID:
@@ -61,44 +61,44 @@ namespace Infrastructure.Common.Helpers
             {
                 switch (substanceAdministrationReason)
                 {
-                    case SubstanceAdministrationReason.PROCRENDVOUS:
-                    case SubstanceAdministrationReason.PERTMEDCTRAT:
+                    case SubstanceAdministrationReason.UpcomingAppointmentPhysician:
+                    case SubstanceAdministrationReason.LossAttendingPhysician:
                         return RenewOID;
-                    case SubstanceAdministrationReason.DOSEPOID:
-                    case SubstanceAdministrationReason.DOSEEFFTINDS:
-                    case SubstanceAdministrationReason.DOSEDEFLORGN:
-                    case SubstanceAdministrationReason.DOSEFONCRENLHEPT:
-                    case SubstanceAdministrationReason.DOSETOLR:
-                    case SubstanceAdministrationReason.DOSEINTRMEDC:
-                    case SubstanceAdministrationReason.DOSECIBLTHER:
-                    case SubstanceAdministrationReason.ERRRDOSG:
+                    case SubstanceAdministrationReason.ConsiderPatientWeight:
+                    case SubstanceAdministrationReason.ReduceSideEfftects:
+                    case SubstanceAdministrationReason.PreventOrganFailure:
+                    case SubstanceAdministrationReason.TakeIntoAccountKidneyFunctionsHepatitis:
+                    case SubstanceAdministrationReason.ImproveTolerance:
+                    case SubstanceAdministrationReason.ManageDrugInteraction:
+                    case SubstanceAdministrationReason.EnsureReachTherapeuticTarget:
+                    case SubstanceAdministrationReason.RectifyDosageError:
                         return AdjustOID;
-                    case SubstanceAdministrationReason.SUBSRUPTAPPRV:
+                    case SubstanceAdministrationReason.SupplyDisruption:
                         return TherapeuticSubstitutionOID;
-                    case SubstanceAdministrationReason.DIARVOYG:
-                    case SubstanceAdministrationReason.PROPPALD:
-                    case SubstanceAdministrationReason.SUPLVITMACIDFOLQ:
-                    case SubstanceAdministrationReason.NAUSVOMSGROS:
-                    case SubstanceAdministrationReason.CESSTABG:
-                    case SubstanceAdministrationReason.CONTORALURGN:
-                    case SubstanceAdministrationReason.CONTHORMURGN:
-                    case SubstanceAdministrationReason.PEDC:
-                    case SubstanceAdministrationReason.PROPANTBPORTVALV:
-                    case SubstanceAdministrationReason.PROPCYTOPATNRISQ:
-                    case SubstanceAdministrationReason.PROPMALAIGUMONT:
+                    case SubstanceAdministrationReason.TravelerDiarrhea:
+                    case SubstanceAdministrationReason.MalariaProphylaxis:
+                    case SubstanceAdministrationReason.VitaminFolicAcidSupplementDuringPerinatalPeriod:
+                    case SubstanceAdministrationReason.NauseaVomitingPregnancy:
+                    case SubstanceAdministrationReason.SmokingCessation:
+                    case SubstanceAdministrationReason.EmergencyOralContraception:
+                    case SubstanceAdministrationReason.HormonalContraceptionAfterConsultationEOC:
+                    case SubstanceAdministrationReason.Pediculosis:
+                    case SubstanceAdministrationReason.AntibioticProphylaxisValveProsthesisPatients:
+                    case SubstanceAdministrationReason.ProphylacticCytoprotectiveAtriskPatients:
+                    case SubstanceAdministrationReason.ProphylaxisAcuteMountainSickness:
                         return NoDiagnosticRequiredOID;
-                    case SubstanceAdministrationReason.RHINALLR:
-                    case SubstanceAdministrationReason.HERPLABL:
-                    case SubstanceAdministrationReason.ACNEMINR:
-                    case SubstanceAdministrationReason.VAGNLEVR:
-                    case SubstanceAdministrationReason.ERYTFESS:
-                    case SubstanceAdministrationReason.DERMATOPCORTFAIB:
-                    case SubstanceAdministrationReason.CONJALLR:
-                    case SubstanceAdministrationReason.MUGTCONSINHLCORT:
-                    case SubstanceAdministrationReason.APHTBUCC:
-                    case SubstanceAdministrationReason.DYSMPRIM:
-                    case SubstanceAdministrationReason.HEMR:
-                    case SubstanceAdministrationReason.INFCURINFEMM:
+                    case SubstanceAdministrationReason.AllergicRhinitis:
+                    case SubstanceAdministrationReason.HerpesLabialis:
+                    case SubstanceAdministrationReason.MinorAcne:
+                    case SubstanceAdministrationReason.YeastVaginitis:
+                    case SubstanceAdministrationReason.DiaperRash:
+                    case SubstanceAdministrationReason.AtopicDermatitisCorticosteroid:
+                    case SubstanceAdministrationReason.AllergicConjunctivitis:
+                    case SubstanceAdministrationReason.ConsecutiveThrushInhalingCorticosteroid:
+                    case SubstanceAdministrationReason.MouthUlcers:
+                    case SubstanceAdministrationReason.PrimaryDysmenorrhea:
+                    case SubstanceAdministrationReason.Hemorrhoids:
+                    case SubstanceAdministrationReason.UrinaryTractInfectionWomen:
                         return MinorAilmentOID;
                 }
             }
@@ -114,73 +114,73 @@ namespace Infrastructure.Common.Helpers
             switch (reasonCode)
             {
                 case "PROCRENDVOUS":
-                    return SubstanceAdministrationReason.PROCRENDVOUS;
+                    return SubstanceAdministrationReason.UpcomingAppointmentPhysician;
                 case "PERTMEDCTRAT":
-                    return SubstanceAdministrationReason.PERTMEDCTRAT;
+                    return SubstanceAdministrationReason.LossAttendingPhysician;
                 case "DOSEPOID":
-                    return SubstanceAdministrationReason.DOSEPOID;
+                    return SubstanceAdministrationReason.ConsiderPatientWeight;
                 case "DOSEEFFTINDS":
-                    return SubstanceAdministrationReason.DOSEEFFTINDS;
+                    return SubstanceAdministrationReason.ReduceSideEfftects;
                 case "DOSEDEFLORGN":
-                    return SubstanceAdministrationReason.DOSEDEFLORGN;
+                    return SubstanceAdministrationReason.PreventOrganFailure;
                 case "DOSEFONCRENLHEPT":
-                    return SubstanceAdministrationReason.DOSEFONCRENLHEPT;
+                    return SubstanceAdministrationReason.TakeIntoAccountKidneyFunctionsHepatitis;
                 case "DOSETOLR":
-                    return SubstanceAdministrationReason.DOSETOLR;
+                    return SubstanceAdministrationReason.ImproveTolerance;
                 case "DOSEINTRMEDC":
-                    return SubstanceAdministrationReason.DOSEINTRMEDC;
+                    return SubstanceAdministrationReason.ManageDrugInteraction;
                 case "DOSECIBLTHER":
-                    return SubstanceAdministrationReason.DOSECIBLTHER;
+                    return SubstanceAdministrationReason.EnsureReachTherapeuticTarget;
                 case "ERRRDOSG":
-                    return SubstanceAdministrationReason.ERRRDOSG;
+                    return SubstanceAdministrationReason.RectifyDosageError;
                 case "SUBSRUPTAPPRV":
-                    return SubstanceAdministrationReason.SUBSRUPTAPPRV;
+                    return SubstanceAdministrationReason.SupplyDisruption;
                 case "DIARVOYG":
-                    return SubstanceAdministrationReason.DIARVOYG;
+                    return SubstanceAdministrationReason.TravelerDiarrhea;
                 case "PROPPALD":
-                    return SubstanceAdministrationReason.PROPPALD;
+                    return SubstanceAdministrationReason.MalariaProphylaxis;
                 case "SUPLVITMACIDFOLQ":
-                    return SubstanceAdministrationReason.SUPLVITMACIDFOLQ;
+                    return SubstanceAdministrationReason.VitaminFolicAcidSupplementDuringPerinatalPeriod;
                 case "NAUSVOMSGROS":
-                    return SubstanceAdministrationReason.NAUSVOMSGROS;
+                    return SubstanceAdministrationReason.NauseaVomitingPregnancy;
                 case "CESSTABG":
-                    return SubstanceAdministrationReason.CESSTABG;
+                    return SubstanceAdministrationReason.SmokingCessation;
                 case "CONTORALURGN":
-                    return SubstanceAdministrationReason.CONTORALURGN;
+                    return SubstanceAdministrationReason.EmergencyOralContraception;
                 case "CONTHORMURGN":
-                    return SubstanceAdministrationReason.CONTHORMURGN;
+                    return SubstanceAdministrationReason.HormonalContraceptionAfterConsultationEOC;
                 case "PEDC":
-                    return SubstanceAdministrationReason.PEDC;
+                    return SubstanceAdministrationReason.Pediculosis;
                 case "PROPANTBPORTVALV":
-                    return SubstanceAdministrationReason.PROPANTBPORTVALV;
+                    return SubstanceAdministrationReason.AntibioticProphylaxisValveProsthesisPatients;
                 case "PROPCYTOPATNRISQ":
-                    return SubstanceAdministrationReason.PROPCYTOPATNRISQ;
+                    return SubstanceAdministrationReason.ProphylacticCytoprotectiveAtriskPatients;
                 case "PROPMALAIGUMONT":
-                    return SubstanceAdministrationReason.PROPMALAIGUMONT;
+                    return SubstanceAdministrationReason.ProphylaxisAcuteMountainSickness;
                 case "RHINALLR":
-                    return SubstanceAdministrationReason.RHINALLR;
+                    return SubstanceAdministrationReason.AllergicRhinitis;
                 case "HERPLABL":
-                    return SubstanceAdministrationReason.HERPLABL;
+                    return SubstanceAdministrationReason.HerpesLabialis;
                 case "ACNEMINR":
-                    return SubstanceAdministrationReason.ACNEMINR;
+                    return SubstanceAdministrationReason.MinorAcne;
                 case "VAGNLEVR":
-                    return SubstanceAdministrationReason.VAGNLEVR;
+                    return SubstanceAdministrationReason.YeastVaginitis;
                 case "ERYTFESS":
-                    return SubstanceAdministrationReason.ERYTFESS;
+                    return SubstanceAdministrationReason.DiaperRash;
                 case "DERMATOPCORTFAIB":
-                    return SubstanceAdministrationReason.DERMATOPCORTFAIB;
+                    return SubstanceAdministrationReason.AtopicDermatitisCorticosteroid;
                 case "CONJALLR":
-                    return SubstanceAdministrationReason.CONJALLR;
+                    return SubstanceAdministrationReason.AllergicConjunctivitis;
                 case "MUGTCONSINHLCORT":
-                    return SubstanceAdministrationReason.MUGTCONSINHLCORT;
+                    return SubstanceAdministrationReason.ConsecutiveThrushInhalingCorticosteroid;
                 case "APHTBUCC":
-                    return SubstanceAdministrationReason.APHTBUCC;
+                    return SubstanceAdministrationReason.MouthUlcers;
                 case "DYSMPRIM":
-                    return SubstanceAdministrationReason.DYSMPRIM;
+                    return SubstanceAdministrationReason.PrimaryDysmenorrhea;
                 case "HEMR":
-                    return SubstanceAdministrationReason.HEMR;
+                    return SubstanceAdministrationReason.Hemorrhoids;
                 case "INFCURINFEMM":
-                    return SubstanceAdministrationReason.INFCURINFEMM;
+                    return SubstanceAdministrationReason.UrinaryTractInfectionWomen;
             }
 
             return null;

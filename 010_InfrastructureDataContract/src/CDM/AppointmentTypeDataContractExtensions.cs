@@ -184,7 +184,7 @@ namespace Infrastructure.DataContract.CDM
         public static DataContract.Enum.CommunicationNotificationMessageType GetCommunicationNotificationMessageType(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod appointmentCommunicationMethod, DataContract.Enum.CommunicationNotificationMessageAction communicationNotificationMessageAction)
         {
             // An Unknown action returns Unknown without checking the type.
-            if (appointmentType == null || communicationNotificationMessageAction == DataContract.Enum.CommunicationNotificationMessageAction.Unknown)
+            if (appointmentType == null || communicationNotificationMessageAction == DataContract.Enum.CommunicationNotificationMessageAction.None)
             {
                 return DataContract.Enum.CommunicationNotificationMessageType.Unknown;
             }

@@ -119,7 +119,7 @@ namespace Infrastructure.DataContract.Converter
             {
                 if (pharmancyLocation == EnumCanadaProvince.Quebec && healthProfProvince == EnumCanadaProvince.Quebec)
                 {
-                    if (professionalType == StandardProfessionalType.Physician)
+                    if (professionalType == StandardProfessionalType.Doctor)
                     {
                         var regNumber = value;
 

@@ -11,11 +11,6 @@ namespace Infrastructure.DataContract.Enum
         Deny = 1,
         Allow = 2,
         AssignUserContext = 4,
-        Read = 8,
-
-        /// <summary>
-        /// Other name of Allow.
-        /// </summary>
-        Authorized = Allow
+        Read = 8
     }
 }

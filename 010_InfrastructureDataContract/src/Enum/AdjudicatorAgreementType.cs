@@ -25,17 +25,7 @@ namespace Infrastructure.DataContract.Enum
 
         PAT = 10,
 
-        Veterans = PfssAqppVeteransAffairs,
-
-        NIHB = PfssAqppNihb,
-
-        RCMP = PfssAqppRcmp,
-
         Private = 11,
-
-        Adjudicator1 = Ramq,
-
-        Adjudicator6 = Odb,
 
         Acadie = 12,
 

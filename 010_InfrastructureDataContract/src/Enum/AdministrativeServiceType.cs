@@ -38,31 +38,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Patient referral
         /// </summary>
-        PatientReferral = 18,
-
-        /// <summary>
-        /// Same as PharmacologicalProfileTransmission
-        /// </summary>
-        ProfileTransmission = PharmacologicalProfileTransmission,
-
-        /// <summary>
-        /// Same as Undefined
-        /// </summary>
-        Unknown = Undefined,
-
-        /// <summary>
-        /// Same as Undefined
-        /// </summary>
-        None = Undefined,
-
-        /// <summary>
-        /// Same as VaccineAdministration
-        /// </summary>
-        Vaccine = VaccineAdministration,
-
-        /// <summary>
-        /// Same as Deprescribing
-        /// </summary>
-        DeprescribingSupport = Deprescribing
+        PatientReferral = 18
     }
 }

@@ -14,7 +14,6 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         AuthorizeInPerson = 1,
         AuthorizePhone = 2,
-        AuthorizeVirtualVisit = 4,
-        AuthorizeNone = None
+        AuthorizeVirtualVisit = 4
     }
 }

@@ -22,7 +22,7 @@ namespace Infrastructure.DataContract.Enum
         public static bool HasAppointmentCommunicationMethodsFlag(this AllowedAppointmentCommunicationMethods allowedAppointmentCommunicationMethods, AppointmentCommunicationMethod appointmentCommunicationMethod)
         {
             // An AuthorizeNone value is rejected before any flag test.
-            if (allowedAppointmentCommunicationMethods == AllowedAppointmentCommunicationMethods.AuthorizeNone)
+            if (allowedAppointmentCommunicationMethods == AllowedAppointmentCommunicationMethods.None)
                 return false;
 
             switch (appointmentCommunicationMethod)

@@ -30,12 +30,6 @@ namespace Infrastructure.DataContract.Enum
         Individual = 11,
         NoPhnOrNewbornChild = 12,
         Over65Years = 13,
-        DependentStudent = 14,
-
-        Card0 = NotInsured,
-
-        Card1 = Insured,
-
-        Card4 = TemporaryProofDependent
+        DependentStudent = 14
     };
 }

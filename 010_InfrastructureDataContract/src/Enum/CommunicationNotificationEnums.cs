@@ -13,8 +13,7 @@ namespace Infrastructure.DataContract.Enum
         AppointmentAdd = 1,
         AppointmentUpdate = 2,
         AppointmentDelete = 3,
-        AppointmentReminder = 4,
-        Unknown = None
+        AppointmentReminder = 4
     }
 
     /// <summary>

@@ -52,8 +52,6 @@ namespace Infrastructure.DataContract.Enum
         HealthMarkEyeCon = 28,
         ScriptPro = 29,
         KirbyLester = 30,
-        Km3a = 31,
-
-        SYNMED_LINE = SynMed
+        Km3a = 31
     }
 }

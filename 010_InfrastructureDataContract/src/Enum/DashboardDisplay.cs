@@ -68,14 +68,6 @@ namespace Infrastructure.DataContract.Enum
 
         OnlineAppointmentProtected = 0x0800,
 
-        RefillValidation = 0x1000,
-
-        NewPatient = PatientValidationNewPatientAssociation,
-
-        UpdatePatient = PatientValidationPatientFileUpdate,
-
-        Packaging = PackagingDelivery,
-
-        PendingPayment = Payment
+        RefillValidation = 0x1000
     }
 }

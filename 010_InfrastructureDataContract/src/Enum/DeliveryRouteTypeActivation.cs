@@ -22,8 +22,6 @@ namespace Infrastructure.DataContract.Enum
 
         StoreDelivery = 0x0004,
 
-        Central = 0x0008,
-
-        Delivery = StoreDelivery
+        Central = 0x0008
     }
 }

@@ -103,61 +103,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Folder where the PacMed device writes its status files.
         /// </summary>
-        UrsLocation,
-
-        /// <summary>
-        /// Address of a network dispenser (same as ServerAddress).
-        /// </summary>
-        IpAddress = ServerAddress,
-
-        /// <summary>
-        /// Port of a network dispenser (same as PortNumber).
-        /// </summary>
-        Port = PortNumber,
-
-        /// <summary>
-        /// Output folder of the dispenser files (same as DispenserFolderPath).
-        /// </summary>
-        OutputFolderPath = DispenserFolderPath,
-
-        /// <summary>
-        /// Output folder of the electronic MAR files (same as DispenserElectronicMarFolderPath).
-        /// </summary>
-        EmarOutputFolderPath = DispenserElectronicMarFolderPath,
-
-        /// <summary>
-        /// Whether the files are sent by FTP (same as IsFtpTransmissionActive).
-        /// </summary>
-        FtpTransmission = IsFtpTransmissionActive,
-
-        /// <summary>
-        /// User of the network path (same as NetworkPathUser).
-        /// </summary>
-        PacMedDatProviderUserName = NetworkPathUser,
-
-        /// <summary>
-        /// Password of the network path (same as NetworkPathPassword).
-        /// </summary>
-        PacMedDatProviderPassword = NetworkPathPassword,
-
-        /// <summary>
-        /// File type of the fill station (same as FileType).
-        /// </summary>
-        FillStationFileType = FileType,
-
-        /// <summary>
-        /// Address of the fax server (same as FaxServerAddress).
-        /// </summary>
-        SendingLocation = FaxServerAddress,
-
-        /// <summary>
-        /// Polling interval of outgoing faxes, in seconds (same as PollingInterval).
-        /// </summary>
-        OutboundFaxPollingIntervalInSeconds = PollingInterval,
-
-        /// <summary>
-        /// Polling interval of incoming faxes, in seconds (same as PollingIntervalInbound).
-        /// </summary>
-        InFaxPollingIntervalInSeconds = PollingIntervalInbound
+        UrsLocation
     }
 }

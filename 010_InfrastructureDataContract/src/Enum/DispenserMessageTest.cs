@@ -79,22 +79,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// An error report is waiting to be handled.
         /// </summary>
-        Waiting,
-
-        /// <summary>
-        /// The dispenser acknowledged the message (same as MessageAccepted).
-        /// </summary>
-        Acknowledged = MessageAccepted,
-
-        /// <summary>
-        /// The dispenser refused the message (same as MessageRefused).
-        /// </summary>
-        NotAcknowledged = MessageRefused,
-
-        /// <summary>
-        /// An event came from the dispenser (same as EventReceived).
-        /// </summary>
-        Event = EventReceived
+        Waiting
     }
 
     /// <summary>
@@ -189,26 +174,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Error reported for an electronic MAR request.
         /// </summary>
-        EmarReportError,
-
-        /// <summary>
-        /// Acknowledgement of a message (same as AckNack).
-        /// </summary>
-        Acknowledge = AckNack,
-
-        /// <summary>
-        /// Request of the product inventory (same as RequestInventory).
-        /// </summary>
-        RequestProductInventory = RequestInventory,
-
-        /// <summary>
-        /// Inventory status received (same as ReceiveInventory).
-        /// </summary>
-        InventoryStatus = ReceiveInventory,
-
-        /// <summary>
-        /// Request to dispense (same as FillRequest).
-        /// </summary>
-        DispenseRequest = FillRequest
+        EmarReportError
     }
 }

@@ -30,14 +30,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The expiry counts back, in days, from the largest date.
         /// </summary>
-        Max = 8,
-
-        #region Other names of the members above
-
-        Day = Days,
-        Month = Months,
-        Year = Years,
-
-        #endregion
+        Max = 8
     }
 }

@@ -254,17 +254,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// A SAML session token read from the session cookie.
         /// </summary>
-        SAML,
-
-        /// <summary>
-        /// The bearer token, used as it is.
-        /// </summary>
-        BareToken = Bearer,
-
-        /// <summary>
-        /// The cookie token, that carries the session security token.
-        /// </summary>
-        SecurityCookie = Cookie,
+        SAML
     }
 
     /// <summary>
@@ -553,8 +543,7 @@ namespace Infrastructure.DataContract.Enum
     public enum ValidationTag
     {
         None = 0,
-        DuplicateEstablishmentForHealthProfessional,
-        Default = None
+        DuplicateEstablishmentForHealthProfessional
     }
 
     /// <summary>
@@ -636,10 +625,7 @@ namespace Infrastructure.DataContract.Enum
     {
         None = 0,
         IsClosable = 1,
-        CanCancelWorkflow = 2,
-        Cancelable = CanCancelWorkflow,
-        Cancellable = CanCancelWorkflow,
-        Closable = IsClosable
+        CanCancelWorkflow = 2
     }
 
     /// <summary>

@@ -11,7 +11,6 @@ namespace Infrastructure.DataContract.Enum
     {
         TotalCost,
         TotalCostWithoutFees,
-        AquisitionCost,
-        TotalCostWithFees = TotalCost
+        AquisitionCost
     }
 }

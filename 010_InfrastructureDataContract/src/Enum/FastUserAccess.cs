@@ -14,7 +14,6 @@ namespace Infrastructure.DataContract.Enum
     {
         Disable = 0x00,
         Password = 0x01,
-        Pin = 0x2,
-        None = Disable
+        Pin = 0x2
     }
 }

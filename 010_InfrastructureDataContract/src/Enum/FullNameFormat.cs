@@ -11,10 +11,7 @@ namespace Infrastructure.DataContract.Enum
     {
         LastCommaFirst = 0,
         FirstSpaceLast = 1,
-        LastNameCommaFirstName = LastCommaFirst,
         LastNameFirstName = 3,
-        FamilyNameFirstNameMiddleInitial = 2,
-        FirstNameSpaceLastName = FirstSpaceLast,
-        LastNameFirstNameComma = LastCommaFirst
+        FamilyNameFirstNameMiddleInitial = 2
     }
 }

@@ -10,8 +10,6 @@ namespace Infrastructure.DataContract.Enum
     public enum HoaCalendarEvenOddDay : short
     {
         EvenDay = 0,
-        OddDay,
-        Even = EvenDay,
-        Odd = OddDay
+        OddDay
     }
 }

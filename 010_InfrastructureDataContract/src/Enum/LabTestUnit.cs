@@ -236,9 +236,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Positif / Négatif
         /// </summary>
-        PositiveNegative,
-        Undefined = None,
-
-        InchFoot = FootInch
+        PositiveNegative
     }
 }

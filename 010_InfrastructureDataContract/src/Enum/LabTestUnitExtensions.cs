@@ -10,7 +10,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         public static string GetLocalizedTextExclusion(this LabTestUnit enumValue, CultureInfo culture = null)
         {
-            if (enumValue == LabTestUnit.Undefined || enumValue == LabTestUnit.PositiveNegative)
+            if (enumValue == LabTestUnit.None || enumValue == LabTestUnit.PositiveNegative)
             {
                 return string.Empty;
             }
@@ -23,7 +23,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         public static string GetLocalizedTextForGraph(this LabTestUnit enumValue, CultureInfo culture = null)
         {
-            if (enumValue == LabTestUnit.Undefined || enumValue == LabTestUnit.PositiveNegative)
+            if (enumValue == LabTestUnit.None || enumValue == LabTestUnit.PositiveNegative)
             {
                 return string.Empty;
             }

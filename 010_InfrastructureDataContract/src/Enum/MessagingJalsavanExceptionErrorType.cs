@@ -13,18 +13,6 @@ namespace Infrastructure.DataContract.Enum
         SocketException,
         CustomMessage,
         ReceiverMustHaveCertificate,
-        UserNotConnected,
-
-        Configuration = UserNotConfigured,
-
-        CredentialsCyvivex = CyvivexCredentialNotConfigured,
-
-        Authentication = AuthenticationException,
-
-        Socket = SocketException,
-
-        NoDestinationCertificate = ReceiverMustHaveCertificate,
-
-        NotConnected = UserNotConnected
+        UserNotConnected
     }
 }

@@ -12,7 +12,6 @@ namespace Infrastructure.DataContract.Enum
         None = 0,
         P1 = 1,
         P2 = 2,
-        P3 = 3,
-        Normal = None
+        P3 = 3
     }
 }

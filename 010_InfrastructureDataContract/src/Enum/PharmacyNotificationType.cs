@@ -27,28 +27,6 @@ namespace Infrastructure.DataContract.Enum
 
         RecentPatientCache = 19,
 
-        RecentHealthProfessionalCache = 20,
-
-        AssignsVaccinationToAppointment = AssignVaccinationToAppointmentNotification,
-
-        DashboardTilesNotification = DashboardTilesChanged,
-
-        Dispenser = DispenserWorkOrderStatusAvailable,
-
-        ManagePaymentCardNotification = ManagePaymentCard,
-
-        NewFaxArrival = CommunicationFaxChanged,
-
-        PharmacyLinkPatientRegistrationUpdated = RegistrationLinksChanged,
-
-        PreAuthorizedRefills = PreAuthorizedRefillsChanged,
-
-        RefundSessionChanged = RefundSession,
-
-        ScheduledTransaction = ScheduledTransactionChanged,
-
-        TaskItems = TaskItemChanged,
-
-        TxBalanceOwing = BalanceOwingChanged
+        RecentHealthProfessionalCache = 20
     }
 }

@@ -30,9 +30,6 @@ namespace Infrastructure.DataContract.Enum
         Refill = 20,
         FirstWasteRefill = 21,
         FirstVerifyRefill = 22,
-        Null = 23,
-        Administrative = AdministrativeService,
-        Reference = ReferenceRx,
-        OTC = OverTheCounter
+        Null = 23
     }
 }

@@ -208,26 +208,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// pk = 902
         /// </summary>
-        NonTaxable = 902,
-
-        /// <summary>
-        /// Same as Device (pk 105)
-        /// </summary>
-        Code105 = Device,
-
-        /// <summary>
-        /// Same as NotSentToDis (pk 400)
-        /// </summary>
-        NotCode400 = NotSentToDis,
-
-        /// <summary>
-        /// Same as ProfileTransmission
-        /// </summary>
-        PharmacologicalProfileTransmission = ProfileTransmission,
-
-        /// <summary>
-        /// Same as VaccineAdministration
-        /// </summary>
-        Vaccine = VaccineAdministration
+        NonTaxable = 902
     }
 }

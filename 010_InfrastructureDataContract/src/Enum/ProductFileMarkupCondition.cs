@@ -16,7 +16,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The product cost/cost/price is higher than the threshold of Medicine or Non-Medicine price markups.
         /// </summary>
-        Superior = 1,
-        LessThan = Inferior
+        Superior = 1
     }
 }

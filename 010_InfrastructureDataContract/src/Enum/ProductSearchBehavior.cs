@@ -22,8 +22,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Exact match for every product
         /// </summary>
-        ExactMatchForEveryProduct = 2,
-        VariousProduct = SearchIncludingGenerics,
-        MatchOneProductAndItsGenerics = SearchIncludingGenerics
+        ExactMatchForEveryProduct = 2
     }
 }

@@ -19,7 +19,6 @@ namespace Infrastructure.DataContract.Enum
         /// The detailed variant of ServiceType, listed as a separate grouping choice.
         /// </summary>
         ServiceTypeDetailed = 3,
-        Pharmacist = 4,
-        Normal = NoGrouping
+        Pharmacist = 4
     }
 }

@@ -10,11 +10,6 @@ namespace Infrastructure.DataContract.Enum
     public enum ServerStatus
     {
         Active = 0,
-        Suspended = 1,
-
-        /// <summary>
-        /// Other name of Suspended: the server is out of the active host list.
-        /// </summary>
-        Inactive = Suspended
+        Suspended = 1
     }
 }

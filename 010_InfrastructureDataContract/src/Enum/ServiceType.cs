@@ -16,7 +16,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// pk = 1
         /// </summary>
-        Refill = 1,
-        New = NewRx
+        Refill = 1
     }
 }

@@ -32,14 +32,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The user is warned that the inactivity delay is about to end
         /// </summary>
-        Warning = 4,
-
-        #region Other names of the members above
-
-        Locking = Lock,
-        Open = Active,
-        Disconnected = Logout,
-
-        #endregion
+        Warning = 4
     }
 }

@@ -33,7 +33,6 @@ namespace Infrastructure.DataContract.Enum
         /// Other is set apart at 999 so new types can still be added after 20.
         /// </summary>
         Other = 999,
-        Physician = Doctor,
         AlbertaDentalHygienist = 21,
         AlbertaDentalHygienistDiscontinuedPractice = 22,
         AlbertaDentist = 23,

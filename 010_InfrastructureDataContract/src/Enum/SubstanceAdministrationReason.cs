@@ -48,45 +48,6 @@ namespace Infrastructure.DataContract.Enum
         MouthUlcers = 30,
         PrimaryDysmenorrhea = 31,
         Hemorrhoids = 32,
-        UrinaryTractInfectionWomen = 33,
-
-        #region Reason codes of the members above
-
-        PROCRENDVOUS = UpcomingAppointmentPhysician,
-        PERTMEDCTRAT = LossAttendingPhysician,
-        DOSEPOID = ConsiderPatientWeight,
-        DOSEEFFTINDS = ReduceSideEfftects,
-        DOSEDEFLORGN = PreventOrganFailure,
-        DOSEFONCRENLHEPT = TakeIntoAccountKidneyFunctionsHepatitis,
-        DOSETOLR = ImproveTolerance,
-        DOSEINTRMEDC = ManageDrugInteraction,
-        DOSECIBLTHER = EnsureReachTherapeuticTarget,
-        ERRRDOSG = RectifyDosageError,
-        SUBSRUPTAPPRV = SupplyDisruption,
-        DIARVOYG = TravelerDiarrhea,
-        PROPPALD = MalariaProphylaxis,
-        SUPLVITMACIDFOLQ = VitaminFolicAcidSupplementDuringPerinatalPeriod,
-        NAUSVOMSGROS = NauseaVomitingPregnancy,
-        CESSTABG = SmokingCessation,
-        CONTORALURGN = EmergencyOralContraception,
-        CONTHORMURGN = HormonalContraceptionAfterConsultationEOC,
-        PEDC = Pediculosis,
-        PROPANTBPORTVALV = AntibioticProphylaxisValveProsthesisPatients,
-        PROPCYTOPATNRISQ = ProphylacticCytoprotectiveAtriskPatients,
-        PROPMALAIGUMONT = ProphylaxisAcuteMountainSickness,
-        RHINALLR = AllergicRhinitis,
-        HERPLABL = HerpesLabialis,
-        ACNEMINR = MinorAcne,
-        VAGNLEVR = YeastVaginitis,
-        ERYTFESS = DiaperRash,
-        DERMATOPCORTFAIB = AtopicDermatitisCorticosteroid,
-        CONJALLR = AllergicConjunctivitis,
-        MUGTCONSINHLCORT = ConsecutiveThrushInhalingCorticosteroid,
-        APHTBUCC = MouthUlcers,
-        DYSMPRIM = PrimaryDysmenorrhea,
-        HEMR = Hemorrhoids,
-        INFCURINFEMM = UrinaryTractInfectionWomen
-
-        #endregion
+        UrinaryTractInfectionWomen = 33
     }
 }

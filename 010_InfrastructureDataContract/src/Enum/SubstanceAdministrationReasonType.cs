@@ -15,8 +15,6 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// MinorAilment is 4.
         /// </summary>
-        MinorAilment = 4,
-
-        Renewal = Renew
+        MinorAilment = 4
     }
 }

@@ -11,16 +11,6 @@ namespace Infrastructure.DataContract.Enum
         AuthorizationCodes,
         RxReasons,
 
-        /// <summary>
-        /// Commercial: the authorization codes.
-        /// </summary>
-        Commercial = AuthorizationCodes,
-
-        /// <summary>
-        /// Traditionnal: the prescription reasons.
-        /// </summary>
-        Traditionnal = RxReasons,
-
         AutoSelectAuthorizationCode = 2
     }    
 }

@@ -10,7 +10,6 @@ namespace Infrastructure.DataContract.Enum
     {
         Error,
         Warning,
-        Informative,
-        Information = Informative
+        Informative
     }
 }

@@ -106,7 +106,7 @@ namespace Infrastructure.DataContract.Ssrs
                 var basedOnCostFilter = string.Empty;
 
                 // By total cost with fees
-                if (BasedOnCost == ExpensivePrescriptionBasedOnCost.TotalCostWithFees)
+                if (BasedOnCost == ExpensivePrescriptionBasedOnCost.TotalCost)
                 {
                     basedOnCostFilter += ExpensivePrescriptionListReportParametersDataContractRes.BasedOnTotalCost;
                 }

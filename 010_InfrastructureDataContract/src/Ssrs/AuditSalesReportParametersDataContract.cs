@@ -67,7 +67,7 @@ namespace Infrastructure.DataContract.Ssrs
                     // The joining word shows how products combine: for example "A or B (including
                     // generics)", "A and/or B", or "A and B". Any other behaviour value leaves the
                     // text after "Product:" empty.
-                    if (ProductSearchBehavior == ProductSearchBehavior.VariousProduct)
+                    if (ProductSearchBehavior == ProductSearchBehavior.SearchIncludingGenerics)
                     { 
                         productFilter = String.Join(" " + AuditSalesReportParametersDataContractRes.Or + " ", ProductNames) + " (" + AuditSalesReportParametersDataContractRes.IncludingGenerics + ")";
                     }

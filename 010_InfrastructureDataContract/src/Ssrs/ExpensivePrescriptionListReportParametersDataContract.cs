@@ -145,7 +145,7 @@ namespace Infrastructure.DataContract.Ssrs
 
                 switch (BasedOnCost)
                 {
-                    case ExpensivePrescriptionBasedOnCost.TotalCostWithFees:
+                    case ExpensivePrescriptionBasedOnCost.TotalCost:
                         line = line + ExpensivePrescriptionListReportParametersDataContractRes.BasedOnTotalCost;
                         break;
                     case ExpensivePrescriptionBasedOnCost.TotalCostWithoutFees:

@@ -497,7 +497,7 @@ namespace Infrastructure.DataContract.Ssrs
                     // The product label is empty when ProductSearchBehavior matches none of the
                     // three branches. The line is still added, with just the label and a colon.
                     string productString = string.Empty;
-                    if (ProductSearchBehavior == ProductSearchBehavior.MatchOneProductAndItsGenerics)
+                    if (ProductSearchBehavior == ProductSearchBehavior.SearchIncludingGenerics)
                     {
                         // ProductNames is joined here while ProductUniqueIds is the array tested
                         // above. The names and ids are filled separately, so an empty or shorter

@@ -273,11 +273,11 @@ namespace Infrastructure.DataContract.Ssrs
                     // Both flags produce one combined phrase, for example "Including new Rx and
                     // refills", instead of two separate entries. Duplicate values in the array
                     // have no effect on the result.
-                    if (ServiceTypes.Contains(ServiceType.New) && ServiceTypes.Contains(ServiceType.Refill))
+                    if (ServiceTypes.Contains(ServiceType.NewRx) && ServiceTypes.Contains(ServiceType.Refill))
                     {
                         strLine4Value += string.Format("{0} {1} {2}", PricingPolicyVerificationListReportParametersDataContractRes.NewRx, PricingPolicyVerificationListReportParametersDataContractRes.And, PricingPolicyVerificationListReportParametersDataContractRes.Refills);
                     }
-                    else if (ServiceTypes.Contains(ServiceType.New))
+                    else if (ServiceTypes.Contains(ServiceType.NewRx))
                     {
                         strLine4Value += PricingPolicyVerificationListReportParametersDataContractRes.NewRx;
                     }

@@ -202,7 +202,7 @@ namespace Infrastructure.DataContract.Ssrs
                 {
                     // The markup shows two decimals in the current culture, then a percent sign.
                     // Example: 12.5 with LessThan gives "<12.50%" in en-US.
-                    criteriaLines.Add(String.Format("{0}: {1}", ProductFileReportParametersDataContractRes.Markup, (MarkupComparison == ProductFileMarkupCondition.LessThan ? "<" : ">") + Markup.Value.ToString("F2") + "%"));
+                    criteriaLines.Add(String.Format("{0}: {1}", ProductFileReportParametersDataContractRes.Markup, (MarkupComparison == ProductFileMarkupCondition.Inferior ? "<" : ">") + Markup.Value.ToString("F2") + "%"));
                 }
 
                 if (OnlyProductsWithPersonnalPrice)

@@ -40,7 +40,7 @@ namespace Infrastructure.DataContract.Ssrs
                 new ParameterValue {Name = StartDateParameterName, Value = StartDateLocal.ToString(SsrsDateFormat, InvariantCulture)},
                 new ParameterValue {Name = EndDateParameterName, Value = EndDateLocal.ToString(SsrsDateFormat, InvariantCulture)},
                 new ParameterValue {Name = FilterLabelParameterName, Value = Take(BuildCriteriaLine2, 300)},
-                new ParameterValue {Name = GroupedParameterName, Value = (GroupingType != Enum.ProfessionalServicesReportGroupingType.Normal).ToString()}
+                new ParameterValue {Name = GroupedParameterName, Value = (GroupingType != Enum.ProfessionalServicesReportGroupingType.NoGrouping).ToString()}
             };
             // ReSharper restore ExpressionIsAlwaysNull
         }
@@ -166,7 +166,7 @@ namespace Infrastructure.DataContract.Ssrs
 
                 // Normal grouping is left out of the text, which matches the Grouped parameter
                 // being "False" for it.
-                if (GroupingType != Enum.ProfessionalServicesReportGroupingType.Normal)
+                if (GroupingType != Enum.ProfessionalServicesReportGroupingType.NoGrouping)
                     filters.Add($"{GlobalSsrsReportParametersDataContractRes.GroupedBy}: {EnumHelper.GetLocalizedText(GroupingType)}");
 
                 return string.Join("; ", filters);

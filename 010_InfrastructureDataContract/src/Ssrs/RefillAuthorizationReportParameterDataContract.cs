@@ -81,7 +81,7 @@ namespace Infrastructure.DataContract.Ssrs
             {
                 // A normal priority yields null, so the report gets no priority text; any other
                 // priority gives "Priority : reason", using the enum name.
-                if (Priority == PatientDocumentPriority.Normal)
+                if (Priority == PatientDocumentPriority.None)
                 {
                     return null;
                 }

@@ -15,8 +15,6 @@ namespace Infrastructure.DataContract.Workflow
 		NotStarted		= 0x00, // None == 0
 		Executing       = 0x01<<0,
 		Completed       = 0x01<<1,
-		INPROGRESS      = Executing,
-		InProgress      = Executing,
 		Canceled        = 0x01<<2,
 		Cancelling      = 0x01<<3,
 		Failed          = 0x01<<4,

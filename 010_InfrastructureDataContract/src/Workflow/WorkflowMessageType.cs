@@ -8,10 +8,7 @@ namespace Infrastructure.DataContract.Workflow
         Ok,
         YesNo,
         List,
-        Warning,
-        MessageListResRequest = List,
-        ResponseRequestOk = Ok,
-        ResponseRequestYesNo = YesNo
+        Warning
     }
 
     /// <summary>

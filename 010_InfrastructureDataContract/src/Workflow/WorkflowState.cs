@@ -49,8 +49,6 @@ namespace Infrastructure.DataContract.Workflow
         Terminated,
         UnComplete,
         Undefined,
-        WaitingFailed,
-        Canceled = Cancelled,
-        Complete = Completed
+        WaitingFailed
     }
 }

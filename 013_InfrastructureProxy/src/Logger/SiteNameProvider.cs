@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Linq;
 using System.ServiceModel.Configuration;
 using Infrastructure.DataContract.Enum;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using Infrastructure.Interface;
 using Unity;
 

@@ -104,7 +104,7 @@ namespace Infrastructure.Server.Cache
                     AddOrUpdateItemToList(ServerActiveHostList, key);
                     break;
 
-                case ServerStatus.Inactive:
+                case ServerStatus.Suspended:
                     _cache.RemoveKeyListValues(ServerActiveHostList, new[] { key });
                     break;
             }

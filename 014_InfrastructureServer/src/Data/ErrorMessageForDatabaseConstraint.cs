@@ -8,7 +8,7 @@ namespace Infrastructure.Server.Data
     /// </summary>
     public class ErrorMessageForDatabaseConstraint
     {
-        protected ErrorMessageForDatabaseConstraint(string messageForInsertOrUpdate, string messageForDelete, int tag = (int)ValidationTag.Default)
+        protected ErrorMessageForDatabaseConstraint(string messageForInsertOrUpdate, string messageForDelete, int tag = (int)ValidationTag.None)
         {
             Tag = tag;
             MessageForInsertOrUpdate = messageForInsertOrUpdate;

@@ -7,7 +7,7 @@ namespace Infrastructure.Server.Data
         /// <summary>
         /// Unique indexes only matter on insert or update, so the delete message is always empty.
         /// </summary>
-        public ErrorMessageForUniqueIndex(string messageForInsertOrUpdate, ValidationTag tag = ValidationTag.Default)
+        public ErrorMessageForUniqueIndex(string messageForInsertOrUpdate, ValidationTag tag = ValidationTag.None)
             : base(messageForInsertOrUpdate, string.Empty, (int)tag)
         {
         }

@@ -18,7 +18,7 @@ namespace Pharmacy.DataContract.AR
         /// notification kind after deserialization.
         /// </summary>
         [DataMember]
-        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.RefundSessionChanged;
+        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.RefundSession;
 
         [DataMember]
         public Guid RefundSessionId { get; set; }

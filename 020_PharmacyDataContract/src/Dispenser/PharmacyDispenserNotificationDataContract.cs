@@ -16,7 +16,7 @@ namespace Pharmacy.DataContract.Dispenser
 		}
 
 		[DataMember]
-		public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.Dispenser;
+		public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.DispenserWorkOrderStatusAvailable;
 
 		[DataMember]
 		public DispenserOutputStatusDataContract[] Statuses

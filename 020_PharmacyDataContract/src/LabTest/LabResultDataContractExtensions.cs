@@ -35,7 +35,7 @@ namespace Pharmacy.DataContract.LabTest
             if (labResult == null || labResult.PrimaryValue == null)
                 return null;
 
-            if (labResult.SecondaryValue == null && labResult.PrimaryValue.Unit == LabTestUnit.InchFoot)
+            if (labResult.SecondaryValue == null && labResult.PrimaryValue.Unit == LabTestUnit.FootInch)
             {
                 return FormatFootInch(labResult.PrimaryValue.Value);
             }

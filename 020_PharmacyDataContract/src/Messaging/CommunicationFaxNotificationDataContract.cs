@@ -17,6 +17,6 @@ namespace Pharmacy.DataContract.Messaging
         /// The type is fixed by the override and has no setter.
         /// </summary>
         [DataMember]
-        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.NewFaxArrival;
+        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.CommunicationFaxChanged;
     }
 }

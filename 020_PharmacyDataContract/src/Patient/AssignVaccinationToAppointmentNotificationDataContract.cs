@@ -11,6 +11,6 @@ namespace Pharmacy.DataContract.Patient
         /// Fixed per subclass, so receivers can dispatch on the type without reading other fields.
         /// </summary>
         [DataMember]
-        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.AssignsVaccinationToAppointment;
+        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.AssignVaccinationToAppointmentNotification;
     }
 }

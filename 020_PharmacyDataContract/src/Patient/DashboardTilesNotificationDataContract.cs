@@ -20,7 +20,7 @@ namespace Pharmacy.DataContract.Patient
         {
             get
             {
-                return PharmacyNotificationType.DashboardTilesNotification;
+                return PharmacyNotificationType.DashboardTilesChanged;
             }
         }
     }

@@ -16,7 +16,7 @@ namespace Pharmacy.DataContract.Patient
         {
             get
             {
-                return PharmacyNotificationType.ManagePaymentCardNotification;
+                return PharmacyNotificationType.ManagePaymentCard;
             }
         }
 

@@ -1155,7 +1155,7 @@ namespace Pharmacy.DataContract.Patient
                     return new PatientCardDataContract
                     {
                         Card = new DataContractBase() { UniqueId = ConstantUniqueIds.CardOdbUniqueId },
-                        Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Card1,
+                        Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Insured,
                         FieldValues = new Dictionary<string, string>
                         {
                             { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.Ontario).Phn },
@@ -1165,7 +1165,7 @@ namespace Pharmacy.DataContract.Patient
                         Status = TypeState.Inactive,
                         Priority = 0,
                         PatientId = new DataContractBase() { UniqueId = patient.UniqueId },
-                        AdjudicatorAgreementType = AdjudicatorAgreementType.Adjudicator6,
+                        AdjudicatorAgreementType = AdjudicatorAgreementType.Odb,
                         ThirdPartyUniqueId = thirdPartyUniqueId
                     };
                 }
@@ -1182,7 +1182,7 @@ namespace Pharmacy.DataContract.Patient
                         return new PatientCardDataContract
                         {
                             Card = new DataContractBase() { UniqueId = ConstantUniqueIds.RamqInsuranceCard },
-                            Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Card1,
+                            Beneficiary = Infrastructure.DataContract.Enum.Beneficiary.Insured,
                             FieldValues = new Dictionary<string, string>
                             {
                                 { "ClientId", patient.PhnCollection.First(p => p.Province == EnumCanadaProvince.Quebec).Phn }
@@ -1190,7 +1190,7 @@ namespace Pharmacy.DataContract.Patient
                             Status = TypeState.Inactive,
                             Priority = 0,
                             PatientId = new DataContractBase() { UniqueId = patient.UniqueId },
-                            AdjudicatorAgreementType = AdjudicatorAgreementType.Adjudicator1,
+                            AdjudicatorAgreementType = AdjudicatorAgreementType.Ramq,
                             ThirdPartyUniqueId = ConstantUniqueIds.RamqThirdPartyUniqueId
                         };
                     }
@@ -1227,7 +1227,7 @@ namespace Pharmacy.DataContract.Patient
                     return new PatientCardDataContract
                     {
                         Card = new DataContractBase() { UniqueId = ConstantUniqueIds.RamqInsuranceCard },
-                        Beneficiary = BirthDateHelper.AgeInYear(patient.BirthDate.Value, timeZoneInfo) >= 14 ? Infrastructure.DataContract.Enum.Beneficiary.Card4 : Infrastructure.DataContract.Enum.Beneficiary.Card0,
+                        Beneficiary = BirthDateHelper.AgeInYear(patient.BirthDate.Value, timeZoneInfo) >= 14 ? Infrastructure.DataContract.Enum.Beneficiary.TemporaryProofDependent : Infrastructure.DataContract.Enum.Beneficiary.NotInsured,
                         FieldValues = new Dictionary<string, string>
                         {
                             { "ClientId", ramqGenerator.Generate(temporaryGeneratePerform) }
@@ -1235,7 +1235,7 @@ namespace Pharmacy.DataContract.Patient
                         Status = TypeState.Inactive,
                         Priority = 0,
                         PatientId = new DataContractBase() { UniqueId = patient.UniqueId },
-                        AdjudicatorAgreementType = AdjudicatorAgreementType.Adjudicator1,
+                        AdjudicatorAgreementType = AdjudicatorAgreementType.Ramq,
                         ThirdPartyUniqueId = ConstantUniqueIds.RamqThirdPartyUniqueId
                     };
                 }

@@ -246,7 +246,7 @@ namespace Pharmacy.DataContract.Patient
         /// </summary>
         public static bool IsSharingToExternalPatient(this PatientPharmacyLinkDataContract patientPharmacyLink)
         {
-            return patientPharmacyLink.LinkType == PatientPharmacyLinkType.SharingToExternalPatient;
+            return patientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedTo;
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace Pharmacy.DataContract.Patient
         /// <returns></returns>
         public static bool IsSharedExternalPatient(this PatientPharmacyLinkDataContract patientPharmacyLink)
         {
-            return patientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedExternalPatient;
+            return patientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedBy;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Pharmacy.DataContract.Patient
     {
         [DataMember]
         public override PharmacyNotificationType PharmacyNotificationType =>
-            PharmacyNotificationType.PharmacyLinkPatientRegistrationUpdated;
+            PharmacyNotificationType.RegistrationLinksChanged;
 
         /// <summary>
         /// Patient.UniqueId => new Identity.Person.PatientGuid

@@ -82,7 +82,7 @@ namespace Pharmacy.DataContract.Patient
         /// A null account gives null. Patient, when present, takes priority over the stored names.
         /// </summary>
         public static string MainAccountFullName(this PharmacyLinkUserAccountDataContract pharmacyLinkUserAccount,
-            FullNameFormat fullNameFormat = FullNameFormat.LastNameCommaFirstName)
+            FullNameFormat fullNameFormat = FullNameFormat.LastCommaFirst)
         {
             if (pharmacyLinkUserAccount == null)
             {
@@ -97,10 +97,10 @@ namespace Pharmacy.DataContract.Patient
             string fullName;
             switch (fullNameFormat)
             {
-                case FullNameFormat.LastNameCommaFirstName:
+                case FullNameFormat.LastCommaFirst:
                     fullName = FullNameFormatter.GetFormattedLastNameCommaFirstName(pharmacyLinkUserAccount.LastName, pharmacyLinkUserAccount.FirstName);
                     break;
-                case FullNameFormat.FirstNameSpaceLastName:
+                case FullNameFormat.FirstSpaceLast:
                     // When both names are null this yields a single space, which the final Trim
                     // turns into an empty string.
                     fullName = $"{pharmacyLinkUserAccount.FirstName} {pharmacyLinkUserAccount.LastName}";

@@ -16,7 +16,7 @@ namespace Pharmacy.DataContract.Patient
         [DataMember]
         public override PharmacyNotificationType PharmacyNotificationType
         {
-            get { return PharmacyNotificationType.PreAuthorizedRefills; }
+            get { return PharmacyNotificationType.PreAuthorizedRefillsChanged; }
         }
     }
 }

@@ -22,6 +22,6 @@ namespace Pharmacy.DataContract.Patient
         /// concrete class.
         /// </summary>
         [DataMemberAttribute()]
-	    public override Infrastructure.DataContract.Enum.PharmacyNotificationType PharmacyNotificationType => Infrastructure.DataContract.Enum.PharmacyNotificationType.TaskItems;
+	    public override Infrastructure.DataContract.Enum.PharmacyNotificationType PharmacyNotificationType => Infrastructure.DataContract.Enum.PharmacyNotificationType.TaskItemChanged;
     }
 }

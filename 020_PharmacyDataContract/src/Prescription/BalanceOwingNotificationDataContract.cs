@@ -17,6 +17,6 @@ namespace Pharmacy.DataContract.Prescription
         /// Fixed per type, so the base class can tell notifications apart after deserialization.
         /// </summary>
         [DataMember]
-        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.TxBalanceOwing;
+        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.BalanceOwingChanged;
     }
 }

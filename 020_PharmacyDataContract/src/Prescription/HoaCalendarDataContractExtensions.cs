@@ -443,7 +443,7 @@ namespace Pharmacy.DataContract.Prescription
             var entryValues = new List<KeyValuePair<TimeSpan, string>>();
             // Parity comes from the day of the month, not from days elapsed. So the 31st and the
             // following 1st are both odd. A null EvenOddDay means no day gets a value.
-            var dayHasValue = hoaCalendar.EvenOddDay.HasValue && ((hoaCalendar.EvenOddDay == HoaCalendarEvenOddDay.Even && currentDate.Day % 2 == 0) || (hoaCalendar.EvenOddDay == HoaCalendarEvenOddDay.Odd && currentDate.Day % 2 != 0));
+            var dayHasValue = hoaCalendar.EvenOddDay.HasValue && ((hoaCalendar.EvenOddDay == HoaCalendarEvenOddDay.EvenDay && currentDate.Day % 2 == 0) || (hoaCalendar.EvenOddDay == HoaCalendarEvenOddDay.OddDay && currentDate.Day % 2 != 0));
             // Past the end date, no entries are returned at all, rather than empty ones. The same
             // rule holds in every per-type generator below.
             if (hoaCalendar.EndDate != null)

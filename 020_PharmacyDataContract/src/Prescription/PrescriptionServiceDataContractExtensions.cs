@@ -328,7 +328,7 @@ namespace Pharmacy.DataContract.Prescription
                    && prescriptionService.PrescriptionSpecific.IsAdministrativeService()
                    && (prescriptionService.Common.AdministrativeServiceType == AdministrativeServiceType.PharmacologicalProfileTransmission
                        || prescriptionService.Common.ProductCategories != null
-                       && prescriptionService.Common.ProductCategories.Any(pc => pc.Category == ProductCategory.PharmacologicalProfileTransmission));
+                       && prescriptionService.Common.ProductCategories.Any(pc => pc.Category == ProductCategory.ProfileTransmission));
         }
 
         /// <summary>
@@ -357,9 +357,9 @@ namespace Pharmacy.DataContract.Prescription
         {
             return prescriptionService != null
                    && prescriptionService.PrescriptionSpecific.IsAdministrativeService()
-                   && (prescriptionService.Common.AdministrativeServiceType == AdministrativeServiceType.Vaccine
+                   && (prescriptionService.Common.AdministrativeServiceType == AdministrativeServiceType.VaccineAdministration
                        || prescriptionService.Common.ProductCategories != null
-                       && prescriptionService.Common.ProductCategories.Any(pc => pc.Category == ProductCategory.Vaccine));
+                       && prescriptionService.Common.ProductCategories.Any(pc => pc.Category == ProductCategory.VaccineAdministration));
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace Pharmacy.DataContract.Prescription
         {
             return prescriptionService != null
                    && prescriptionService.PrescriptionSpecific.IsAdministrativeService()
-                   && (prescriptionService.Common.AdministrativeServiceType == AdministrativeServiceType.DeprescribingSupport
+                   && (prescriptionService.Common.AdministrativeServiceType == AdministrativeServiceType.Deprescribing
                        || prescriptionService.Common.ProductCategories != null
                        && prescriptionService.Common.ProductCategories.Any(pc => pc.Category == ProductCategory.Deprescribing));
         }

@@ -1386,7 +1386,7 @@ namespace Pharmacy.DataContract.ProfessionalService
             {
                 // Dosage-adjustment subtypes pick their PIN from the management step on their enum
                 // attribute. Steps other than Step0 and StepOther fall back to the default.
-                if ((Infrastructure.DataContract.Helper.EnumHelper.GetAttribute<AdjustPrescriptionAttribute>(professionalService.GetProfessionalServiceSubtype()))?.Step == ManagementStep.Step0)
+                if ((Infrastructure.DataContract.Helper.EnumHelper.GetAttribute<AdjustPrescriptionAttribute>(professionalService.GetProfessionalServiceSubtype()))?.Step == ManagementStep.InitialMeeting)
                 {
                     return "01111000";
                 }

@@ -82,14 +82,14 @@ namespace Pharmacy.DataContract.Transaction
             var result = 0;
 
             // Update Patient
-            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.UpdatePatient))
+            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.PatientValidationPatientFileUpdate))
             {
                 // Counted only when the UpdatePatient flag is set.
                 result += dashboardTileCount.UpdatePatientDashboardTileCount;
             }
 
             // New Patient
-            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.NewPatient))
+            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.PatientValidationNewPatientAssociation))
             {
                 // Counted only when the NewPatient flag is set.
                 result += dashboardTileCount.NewPatientDashboardTileCount;
@@ -137,7 +137,7 @@ namespace Pharmacy.DataContract.Transaction
             }
 
             // Pending Payment
-            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.PendingPayment) && dashboardTileCount.WorkOrderDashboardTileCount != null
+            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.Payment) && dashboardTileCount.WorkOrderDashboardTileCount != null
                 && isOnlinePaymentsActive)
             {
                 // Requires online payments to be active as well as the PendingPayment flag.
@@ -145,7 +145,7 @@ namespace Pharmacy.DataContract.Transaction
             }
 
             // Packaging
-            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.Packaging) && dashboardTileCount.WorkOrderDashboardTileCount != null
+            if (dashboardDisplayConfig.HasFlag(DashboardDisplay.PackagingDelivery) && dashboardTileCount.WorkOrderDashboardTileCount != null
                 && isOnlinePaymentsActive)
             {
                 // The Packaging count is also gated on isOnlinePaymentsActive, the same condition

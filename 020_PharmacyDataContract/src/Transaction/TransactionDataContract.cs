@@ -127,7 +127,7 @@ namespace Pharmacy.DataContract.Transaction
         /// effectively output only.
         /// </summary>
         [DataMember]
-        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.ScheduledTransaction;
+        public override PharmacyNotificationType PharmacyNotificationType => PharmacyNotificationType.ScheduledTransactionChanged;
 
         [DataMember]
         public TransactionCategory Category { get; set; }

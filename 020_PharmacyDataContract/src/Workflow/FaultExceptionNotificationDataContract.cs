@@ -31,7 +31,7 @@ namespace Pharmacy.DataContract.Workflow
         {
             get
             {
-                return WorkflowNotificationType.FaultException;
+                return WorkflowNotificationType.FaultExceptionNotification;
             }
         }
 

@@ -46,7 +46,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always Billing.
-                return WorkflowNotificationType.Billing;
+                return WorkflowNotificationType.WorkflowBillingNotification;
             }
         }
     }

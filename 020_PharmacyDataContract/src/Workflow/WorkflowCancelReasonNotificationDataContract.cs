@@ -22,7 +22,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always CancelReason.
-                return WorkflowNotificationType.CancelReason;
+                return WorkflowNotificationType.WorkflowCancelReasonNotification;
             }
         }
     }

@@ -65,7 +65,7 @@ namespace Pharmacy.DataContract.Workflow
         {
             get
             {
-                return WorkflowNotificationType.DisplayClaimForm;
+                return WorkflowNotificationType.WorkflowClaimNotification;
             }
         }
     }

@@ -18,6 +18,6 @@ namespace Pharmacy.DataContract.Workflow
         /// This is fixed by the type, so every instance reports Communication and the value cannot
         /// vary per message.
         /// </summary>
-        [DataMember] public override WorkflowNotificationType NotificationType => WorkflowNotificationType.Communication;
+        [DataMember] public override WorkflowNotificationType NotificationType => WorkflowNotificationType.WorkflowCommunicationNotification;
     }
 }

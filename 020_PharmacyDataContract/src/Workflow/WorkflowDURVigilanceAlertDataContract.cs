@@ -68,7 +68,7 @@ namespace Pharmacy.DataContract.Workflow
                 if (this.MustManageNotification)
                     return Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationType.ValidationRaiseAlert;
                 else
-                    return Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationType.RaiseAlert;
+                    return Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationType.WorkflowDURVigilanceAlert;
             }
         }
     }

@@ -36,7 +36,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always DisBroadcast, whatever values WaitingMessages and PriorityCode hold.
-                return WorkflowNotificationType.DisBroadcast;
+                return WorkflowNotificationType.WorkflowDisBroadcastNotification;
             }
         }
     }

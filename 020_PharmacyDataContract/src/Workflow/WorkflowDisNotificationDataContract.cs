@@ -48,7 +48,7 @@ namespace Pharmacy.DataContract.Workflow
         {
             get
             {
-                return WorkflowNotificationType.CreateDISDisplay;
+                return WorkflowNotificationType.WorkflowDisNotification;
             }
         }
     }

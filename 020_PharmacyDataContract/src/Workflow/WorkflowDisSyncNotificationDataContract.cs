@@ -15,7 +15,7 @@ namespace Pharmacy.DataContract.Workflow
         [DataMember]
         public override WorkflowNotificationType NotificationType
         {
-            get { return Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationType.SyncPatientDis; }
+            get { return Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationType.WorkflowDisSyncNotification; }
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Pharmacy.DataContract.Workflow
         public override WorkflowNotificationType NotificationType
         {
             // Always ERar. The type has no setter and is fixed for this class.
-            get { return WorkflowNotificationType.ERar; }
+            get { return WorkflowNotificationType.WorkflowERarNotification; }
         }
 
         /// <summary>

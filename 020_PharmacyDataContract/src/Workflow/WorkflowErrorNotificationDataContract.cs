@@ -24,7 +24,7 @@ namespace Pharmacy.DataContract.Workflow
         {
             get
             {
-                return WorkflowNotificationType.DisplayError;
+                return WorkflowNotificationType.WorkflowErrorNotification;
             }
         }
 

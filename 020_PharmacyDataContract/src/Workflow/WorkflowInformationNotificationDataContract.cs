@@ -30,7 +30,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // The value is constant and has no setter, so it cannot be changed per instance.
-                return WorkflowNotificationType.Information;
+                return WorkflowNotificationType.WorkflowInformationNotification;
             }
         }
     }

@@ -36,7 +36,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always ContentContainerValidationSignOffMissing.
-                return WorkflowNotificationType.ContentContainerValidationSignOffMissing;
+                return WorkflowNotificationType.WorkflowContentContainerValidationSignOffMissingNotification;
             }
         }
     }

@@ -38,7 +38,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always RxEntryValidationSignOffMissing.
-                return WorkflowNotificationType.RxEntryValidationSignOffMissing;
+                return WorkflowNotificationType.WorkflowRxEntryValidationSignOffMissingNotification;
             }
         }
     }

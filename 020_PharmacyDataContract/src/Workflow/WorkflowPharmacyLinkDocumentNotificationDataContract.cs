@@ -31,7 +31,7 @@ namespace Pharmacy.DataContract.Workflow
         public override WorkflowNotificationType NotificationType
         {
             // Always PharmacyLinkDocument.
-            get { return WorkflowNotificationType.PharmacyLinkDocument; }
+            get { return WorkflowNotificationType.WorkflowPharmacyLinkDocumentNotification; }
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always PharmacyLinkVerifyPatientIdentity.
-                return WorkflowNotificationType.PharmacyLinkVerifyPatientIdentity;
+                return WorkflowNotificationType.WorkflowPharmacyLinkVerifyPatientIdentityNotification;
             }
         }
     }

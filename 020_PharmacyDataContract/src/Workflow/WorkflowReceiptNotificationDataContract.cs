@@ -31,7 +31,7 @@ namespace Pharmacy.DataContract.Workflow
 		/// <summary>
 		/// Type de notification
 		/// </summary>
-		[DataMember] public override WorkflowNotificationType NotificationType => WorkflowNotificationType.Receipt;
+		[DataMember] public override WorkflowNotificationType NotificationType => WorkflowNotificationType.WorkflowReceiptNotification;
 		#endregion
 	}
 }

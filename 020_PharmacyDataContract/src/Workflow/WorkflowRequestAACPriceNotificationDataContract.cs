@@ -22,7 +22,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Constant per class. Receivers branch on this value to choose the price prompt.
-                return WorkflowNotificationType.RequestAACPrice;
+                return WorkflowNotificationType.WorkflowRequestAACPriceNotification;
             }
         }
 

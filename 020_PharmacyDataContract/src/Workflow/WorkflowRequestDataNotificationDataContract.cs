@@ -20,7 +20,7 @@ namespace Pharmacy.DataContract.Workflow
             get
             {
                 // Always RequestData.
-                return WorkflowNotificationType.RequestData;
+                return WorkflowNotificationType.WorkflowRequestDataNotification;
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Pharmacy.DataContract.Workflow
         public override WorkflowNotificationType NotificationType
         {
             // Always TorsaTroDocument, whichever document or patient the notification carries.
-            get { return WorkflowNotificationType.TorsaTroDocument; }
+            get { return WorkflowNotificationType.WorkflowTorsaTroDocumentNotification; }
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Pharmacy.DataContract.Workflow
         {
             get
             {
-                return WorkflowNotificationType.CreateValidationDisplay;
+                return WorkflowNotificationType.WorkflowValidationNotification;
             }
         }
     }

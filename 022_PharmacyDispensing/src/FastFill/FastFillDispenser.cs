@@ -83,7 +83,7 @@ namespace Pharmacy.Dispensing.FastFill
             int deviceFileType;
             // With no device or no file-type setting the type falls back to 0, which is compared
             // against Legacy below to pick the format.
-            if (Device == null || Device.DeviceConfigurations == null || !Device.DeviceConfigurations.Any(i => i.DeviceParameter != null && i.DeviceParameter.Property == Infrastructure.DataContract.Enum.DeviceParameterProperty.FillStationFileType))
+            if (Device == null || Device.DeviceConfigurations == null || !Device.DeviceConfigurations.Any(i => i.DeviceParameter != null && i.DeviceParameter.Property == Infrastructure.DataContract.Enum.DeviceParameterProperty.FileType))
             {
                 deviceFileType = 0;
             }
@@ -91,7 +91,7 @@ namespace Pharmacy.Dispensing.FastFill
             {
                 // Enum.Parse throws on a configured value that is not a DeviceFileType name or
                 // number.
-                deviceFileType = (int)Enum.Parse(typeof(DeviceFileType), Device.DeviceConfigurations.First(i => i.DeviceParameter != null && i.DeviceParameter.Property == Infrastructure.DataContract.Enum.DeviceParameterProperty.FillStationFileType).Value);
+                deviceFileType = (int)Enum.Parse(typeof(DeviceFileType), Device.DeviceConfigurations.First(i => i.DeviceParameter != null && i.DeviceParameter.Property == Infrastructure.DataContract.Enum.DeviceParameterProperty.FileType).Value);
             }
 
             Guid messageUid = fillRequest.PrescriptionService.UniqueId;

@@ -234,7 +234,7 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
             DispenserMessageDataContract dataContract = new DispenserMessageDataContract
             {
                 Identifier = messageUniqueId.ToString("N"),
-                Type = DispenserMessageType.Acknowledge,
+                Type = DispenserMessageType.AckNack,
                 State = DispenserMessageState.ProcessedOk
             };
             HandleDispenserMessage(dataContract);
@@ -245,7 +245,7 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
             DispenserMessageDataContract dataContract = new DispenserMessageDataContract
             {
                 Identifier = messageUniqueId.ToString("N"),
-                Type = DispenserMessageType.Acknowledge,
+                Type = DispenserMessageType.AckNack,
                 State = DispenserMessageState.ProcessedWithErrors
             };
             HandleDispenserMessage(dataContract);

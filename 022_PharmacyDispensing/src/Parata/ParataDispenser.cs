@@ -61,7 +61,7 @@ namespace Pharmacy.Dispensing.Parata
             // Each inventory request gets a fresh id, unlike fill requests.
             Guid messageId = Guid.NewGuid();
             var message = new NdcListRequestBuilder().Build(messageId);
-            Messenger.Send(messageId, DispenserMessageType.RequestProductInventory, message);
+            Messenger.Send(messageId, DispenserMessageType.RequestInventory, message);
         }
 
         public void FillRequest(FillRequestDataContract fillRequest)
@@ -70,7 +70,7 @@ namespace Pharmacy.Dispensing.Parata
             // the same service send the same id.
             var messageId = fillRequest.PrescriptionService.UniqueId;
             var message = new FillRequestBuilder().Build(messageId, fillRequest);
-            Messenger.Send(messageId, DispenserMessageType.DispenseRequest, message);
+            Messenger.Send(messageId, DispenserMessageType.FillRequest, message);
         }
 
         private bool LoadServerPort(out string server, out int port)

@@ -218,13 +218,13 @@ namespace Pharmacy.Dispensing.Parata
             var e = new DispenserMessageDataContract
                 {
                     Content = eventMessage,
-                    State = DispenserMessageState.Event
+                    State = DispenserMessageState.EventReceived
                 };
 
             switch (eventType)
             {
                 case ParataMessageEventType.NdcInfoList:
-                    e.Type = DispenserMessageType.InventoryStatus; 
+                    e.Type = DispenserMessageType.ReceiveInventory; 
                     e.EventObject = new NdcListResponseReader().Read(eventMessage);
                     break;
                 

@@ -253,7 +253,7 @@ namespace Pharmacy.Dispensing.ScriptPro
                 Content = message,
                 Identifier = msgUid.ToString("N"),
                 Type = Ach.DispenserMessageType.General,
-                State = Ach.DispenserMessageState.Acknowledged
+                State = Ach.DispenserMessageState.MessageAccepted
             };
             HandleDispenserMessage(dispenserMessage);
         }
@@ -266,7 +266,7 @@ namespace Pharmacy.Dispensing.ScriptPro
                 Content = message,
                 Identifier = msgUid.ToString("N"),
                 Type = Ach.DispenserMessageType.General,
-                State = Ach.DispenserMessageState.NotAcknowledged
+                State = Ach.DispenserMessageState.MessageRefused
             };
             HandleDispenserMessage(dispenserMessage);
         }
@@ -277,7 +277,7 @@ namespace Pharmacy.Dispensing.ScriptPro
             var dispenserMessage = new DispenserMessageDataContract
             {
                 Content = eventMessage,
-                State = Ach.DispenserMessageState.Event
+                State = Ach.DispenserMessageState.EventReceived
             };
 
             // Only ScriptStatus fill events are supported; anything else throws and is reported by

@@ -21,7 +21,7 @@ namespace Pharmacy.FaxAgent.Fax
                 case FaxStatus.Canceled:
                     return CommunicationFaxStatus.Canceled;
                 default:
-                    return CommunicationFaxStatus.Unknown;
+                    return CommunicationFaxStatus.Unknow;
             }
         }
     }

@@ -256,7 +256,7 @@ namespace Pharmacy.Presentation.Context
                 _inputContextSensitive.Interval = TimeSpan.FromMinutes(this.GetConfiguration<int>(ConfigurationProperty.FastUserAccessIdleTimeout));
                 // The idle timer runs only when fast user access is on and the session is not
                 // locked.
-                _inputContextSensitive.IsEnabled = UserContextManager.FastAccessMode != FastUserAccess.None
+                _inputContextSensitive.IsEnabled = UserContextManager.FastAccessMode != FastUserAccess.Disable
                                                    && _state != ApplicationContextState.Locked
                                                    && _state != ApplicationContextState.Exit;
             }
@@ -703,7 +703,7 @@ namespace Pharmacy.Presentation.Context
 
             // Without fast user access a sleep ends in a full logout. Lock then returns early
             // because the session is already logged out.
-            if (FastUserAccessMode == FastUserAccess.None)
+            if (FastUserAccessMode == FastUserAccess.Disable)
                 Logout(false);
 
             Lock(false, true);

@@ -162,7 +162,7 @@ namespace Pharmacy.Presentation.Context
             {
                 // Other workstations' sessions are listed only in fast user access mode. Errors
                 // other than ServerTooBusyException are handled there and otherwise ignored.
-                if (_sessionTokenHandler.FastUserAccessMode != FastUserAccess.None)
+                if (_sessionTokenHandler.FastUserAccessMode != FastUserAccess.Disable)
                 {
                     list.AddRange(_sessionTokenHandler.GetList(ApplicationType.Cyvivex));
                 }
@@ -362,7 +362,7 @@ namespace Pharmacy.Presentation.Context
             get
             {
                 if (_sessionTokenHandler == null)
-                    return FastUserAccess.None;
+                    return FastUserAccess.Disable;
 
                 return _sessionTokenHandler.FastUserAccessMode;
             }
@@ -376,7 +376,7 @@ namespace Pharmacy.Presentation.Context
         {
             get
             {
-                return _sessionTokenHandler.FastUserAccessMode != FastUserAccess.None;
+                return _sessionTokenHandler.FastUserAccessMode != FastUserAccess.Disable;
             }
         }
         #endregion
@@ -413,7 +413,7 @@ namespace Pharmacy.Presentation.Context
         private void ConnectSessionNotification()
         {
             // Session notifications are subscribed only in fast user access mode.
-            if (_sessionTokenHandler.FastUserAccessMode == FastUserAccess.None)
+            if (_sessionTokenHandler.FastUserAccessMode == FastUserAccess.Disable)
                 return;
 
             _sessionNotificationClient.OnSessionException.Event += OnSessionExceptionEvent;
@@ -450,14 +450,14 @@ namespace Pharmacy.Presentation.Context
             var isCurrentWorkstation = sessionUpdateDataContract.Workstationid == _workstationId;
             var isCurrentUser = Current != null && sessionUpdateDataContract.UserUid == Current.UserUid;
 
-            if (sessionUpdateDataContract.State != SessionState.Open)
+            if (sessionUpdateDataContract.State != SessionState.Active)
             {
                 RefreshActiveSessionList();
                 return;
             }
 
             // Not a relative lock-session notification, ignored
-            if (sessionUpdateDataContract.State == SessionState.Disconnected || Current == null || _userContextSensitive.IsLocking || _userContextSensitive.IsLocked || (isCurrentWorkstation == isCurrentUser))
+            if (sessionUpdateDataContract.State == SessionState.Logout || Current == null || _userContextSensitive.IsLocking || _userContextSensitive.IsLocked || (isCurrentWorkstation == isCurrentUser))
             {
                 RefreshActiveSessionList();
                 return;
@@ -1386,7 +1386,7 @@ namespace Pharmacy.Presentation.Context
         {
             // Marks the other user's session Disconnected, with the same 5-second buffer used
             // elsewhere.
-            _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, logoutEvent.UserUid, SessionState.Disconnected, _delayBuffer);
+            _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, logoutEvent.UserUid, SessionState.Logout, _delayBuffer);
             EoWebBrowserExtension.CloseAllPopup();
         }
 
@@ -1434,7 +1434,7 @@ namespace Pharmacy.Presentation.Context
                 // reported Open again. Current must be set for the state update.
                 RenewSessionToken(null);
                 Renew(null);
-                _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, Current.UserUid, SessionState.Open);
+                _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, Current.UserUid, SessionState.Active);
             }
             catch (Exception exception)
             {
@@ -1527,7 +1527,7 @@ namespace Pharmacy.Presentation.Context
         public bool IsActiveLoginUser(Guid userUniqueId)
         {
             // Only sessions in the Open state count as logged in.
-            return _sessionTokenHandler.GetList(ApplicationType.Cyvivex).Any(s => s.UserUid == userUniqueId && s.State == SessionState.Open);
+            return _sessionTokenHandler.GetList(ApplicationType.Cyvivex).Any(s => s.UserUid == userUniqueId && s.State == SessionState.Active);
         }
 
         public IList<UserCyvivexAccessDataContract> GetUserCyvivexAccess(short feature)

@@ -47,7 +47,7 @@ namespace Pharmacy.Presentation.Helpers
 
             switch (workflowMessage.MessageType)
             {
-                case WorkflowMessageType.ResponseRequestOk:
+                case WorkflowMessageType.Ok:
                     return new UIMessageBoxViewModel(workflowMessage.MessageId,
                                                      new List<WorkflowMessageBoxButtonDataContract>{ new WorkflowMessageBoxButtonDataContract
                                                                                                      {
@@ -65,7 +65,7 @@ namespace Pharmacy.Presentation.Helpers
                                                      subTagMessage
                                                     );
 
-                case WorkflowMessageType.ResponseRequestYesNo:
+                case WorkflowMessageType.YesNo:
                     return new UIMessageBoxViewModel(workflowMessage.MessageId,
                                                      new List<WorkflowMessageBoxButtonDataContract>
                                                      {
@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.Helpers
 
                 // When both lists are set, MessageTypeListResRequest wins. Its keys are sent back
                 // through ConvertList, which parses them as Guids.
-                case WorkflowMessageType.MessageListResRequest:
+                case WorkflowMessageType.List:
                     if (workflowMessage.MessageTypeListResRequest != null)
                     {
                         // Each caption is a resource name, resolved on the UI thread through
@@ -166,9 +166,9 @@ namespace Pharmacy.Presentation.Helpers
             // ConvertList then returns null.
             viewModel.GetResponseWorkflowMessage = (workflowMsg, button, buttonActionId, inputText) => new WorkflowMessage
                                                                                                         {
-                                                                                                            MessageTypeResponse = Convert(workflowMsg == null ? WorkflowMessageType.ResponseRequestOk
+                                                                                                            MessageTypeResponse = Convert(workflowMsg == null ? WorkflowMessageType.Ok
                                                                                                                                                               : workflowMsg.MessageType, button),
-                                                                                                            MessageTypeListResponse = ConvertList(workflowMsg == null ? WorkflowMessageType.ResponseRequestOk
+                                                                                                            MessageTypeListResponse = ConvertList(workflowMsg == null ? WorkflowMessageType.Ok
                                                                                                                                                               : workflowMsg.MessageType, button),
                                                                                                             InputMessageText = inputText
                                                                                                         };
@@ -233,7 +233,7 @@ namespace Pharmacy.Presentation.Helpers
 
         public static List<Guid> ConvertList(WorkflowMessageType workflowMessageType, WorkflowMessageBoxButtonDataContract buttonDataContract)
         {
-            if (buttonDataContract == null || workflowMessageType != WorkflowMessageType.MessageListResRequest)
+            if (buttonDataContract == null || workflowMessageType != WorkflowMessageType.List)
                 return null;
 
             // Throws FormatException if Key is not a Guid string.

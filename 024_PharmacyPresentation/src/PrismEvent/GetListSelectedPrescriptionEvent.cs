@@ -24,7 +24,7 @@ namespace Pharmacy.Presentation.PrismEvent
             ExcludeServicesExecutingWorkflowDisplayNotification = true;
             IncludeRxDeleted = false;
             // None means no workflow asked for the list.
-            RequestedActionWorkflowType = WorkflowType.None;
+            RequestedActionWorkflowType = WorkflowType.Unknown;
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.PrismEvent
         /// <param name="includeRxDeleted">True if we want to include Rx deleted</param>
         /// <param name="excludeServicesExecutingWorkflowDisplayNotification">Only show the exclude service executing workflow notification when this parameter is true</param>
         /// <param name="requestedActionWorkflowType">The workflow type requesting this action</param>
-        public GetListSelectedPrescriptionEvent(bool withDetail, bool includeOnlyChecked = false, bool resetCheckedList = true, bool localOnly = true, bool excludeServicesExecutingWorkflow = true, bool includeRxDeleted = false, bool excludeServicesExecutingWorkflowDisplayNotification = true, WorkflowType requestedActionWorkflowType = WorkflowType.None)
+        public GetListSelectedPrescriptionEvent(bool withDetail, bool includeOnlyChecked = false, bool resetCheckedList = true, bool localOnly = true, bool excludeServicesExecutingWorkflow = true, bool includeRxDeleted = false, bool excludeServicesExecutingWorkflowDisplayNotification = true, WorkflowType requestedActionWorkflowType = WorkflowType.Unknown)
         {
             WithDetail = withDetail;
             IncludeOnlyChecked = includeOnlyChecked;

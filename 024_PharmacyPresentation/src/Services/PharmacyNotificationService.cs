@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.Services
                         TotalCount = balanceOwingNotification.Count
                     });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ScheduledTransaction)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ScheduledTransactionChanged)
             {
                 var scheduledTransactionNotification = dc as ScheduledTransactionNotificationDataContract;
                 if (scheduledTransactionNotification != null)
@@ -154,7 +154,7 @@ namespace Pharmacy.Presentation.Services
                 // A new fax surfaces as the unread-messages count, not as its own event.
                 if (communicationFaxNotificationDataContract != null) _eventManager.Publish(new UnreadMessagesTotalCountEvent() { TotalCount = communicationFaxNotificationDataContract.Count });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ManagePaymentCardNotification)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ManagePaymentCard)
             {
                 var managePaymentCardNotificationDataContract = dc as ManagePaymentCardNotificationDataContract;
                 // Every field is copied onto the event, including the error message for failed
@@ -182,7 +182,7 @@ namespace Pharmacy.Presentation.Services
                 var pharmacyLinkGetUserAccountNotificationDataContract = dc as PharmacyLinkGetUserAccountNotificationDataContract;
                 if (pharmacyLinkGetUserAccountNotificationDataContract != null) _eventManager.Publish(new PharmacyLinkGetUserAccountEvent { PharmacyLinkGetUserAccountNotification = pharmacyLinkGetUserAccountNotificationDataContract });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.PharmacyLinkPatientRegistrationUpdated)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.RegistrationLinksChanged)
             {
                 var pharmacyLinkPatientRegistrationUpdatedDataContract = dc as PharmacyLinkPatientRegistrationUpdatedDataContract;
                 if (pharmacyLinkPatientRegistrationUpdatedDataContract != null) _eventManager.Publish(new PharmacyLinkPatientRegistrationUpdatedEvent { PharmacylinkRegistrationUpdateData = pharmacyLinkPatientRegistrationUpdatedDataContract });

@@ -895,7 +895,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             if (notifications == null) return;
             var notificationViewModels = notifications.OfType<ClaimNotificationViewModel>().ToList();
-            ManageBatchNotifications<ClaimNotificationViewModel>(WorkflowNotificationAction.Queueing, notificationViewModels, true);
+            ManageBatchNotifications<ClaimNotificationViewModel>(WorkflowNotificationAction.Queuing, notificationViewModels, true);
         }
         #endregion
 
@@ -1437,7 +1437,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             if (notifications == null) return;
             var notificationViewModels = notifications.OfType<DisNotificationViewModel>().ToList();
-            ManageBatchNotifications(WorkflowNotificationAction.Queueing, notificationViewModels, true);
+            ManageBatchNotifications(WorkflowNotificationAction.Queuing, notificationViewModels, true);
         }
 
         #endregion

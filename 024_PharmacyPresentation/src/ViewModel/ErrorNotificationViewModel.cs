@@ -111,7 +111,7 @@ namespace Pharmacy.Presentation.ViewModel
                     {
                         // Detail is marked open before the accept action is sent.
                         IsDetailOpen = true;
-                        ManageNotification(WorkflowNotificationAction.Accept, null, null);                            
+                        ManageNotification(WorkflowNotificationAction.Accepted, null, null);                            
                     });
             }
         }

@@ -222,7 +222,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             if (notificationViewModel.NotificationStep.HasValue)
             {
-                if (notificationViewModel.NotificationStep.Value.Equals(NotificationStep.DUR))
+                if (notificationViewModel.NotificationStep.Value.Equals(NotificationStep.Dur))
                 {
                     return (IsWorkflowTypeInGroupBatchDashboard(notificationViewModel.WorkflowType));
                 }

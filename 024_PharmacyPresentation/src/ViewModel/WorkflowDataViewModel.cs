@@ -135,7 +135,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException();
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.None)
+            if (workflowItem.WorkflowType == WorkflowType.Unknown)
             {
                 throw new InvalidOperationException("Creating WorkflowDataViewModel with invalid data.");
             }
@@ -714,7 +714,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException("workflowItem");
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.None || workflowItem.InstanceId != WorkflowInstanceId)
+            if (workflowItem.WorkflowType == WorkflowType.Unknown || workflowItem.InstanceId != WorkflowInstanceId)
             {
                 throw new InvalidOperationException("Updating closable state for WorkflowDataViewModel with invalid data.");
             }
@@ -941,7 +941,7 @@ namespace Pharmacy.Presentation.ViewModel
                 throw new ArgumentNullException("workflowItem");
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.None)
+            if (workflowItem.WorkflowType == WorkflowType.Unknown)
             {
                 throw new InvalidOperationException("Updating WorkflowDataViewModel with invalid data.");
             }
@@ -1124,7 +1124,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // The last INPROGRESS milestone is taken as the current one. CurrentMilestone is
                 // updated in place when it already exists, so bindings that hold on to it keep
                 // working.
-                var currentMilestone = milestones.LastOrDefault(m => m.State == MilestoneState.INPROGRESS);
+                var currentMilestone = milestones.LastOrDefault(m => m.State == MilestoneState.Executing);
                 if (currentMilestone == null)
                 {
                     CurrentMilestone = null;
@@ -1168,7 +1168,7 @@ namespace Pharmacy.Presentation.ViewModel
                     case MilestoneState.NotStarted:
                         text += "0";
                         break;
-                    case MilestoneState.INPROGRESS:
+                    case MilestoneState.Executing:
                         text += "1";
                         break;
                     case MilestoneState.Completed:

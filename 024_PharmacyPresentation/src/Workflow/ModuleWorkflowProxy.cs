@@ -223,7 +223,7 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     NotificationId = notificationId,
                     Reason = string.Empty,
-                    Action = WorkflowNotificationAction.Ignore,
+                    Action = WorkflowNotificationAction.Ignored,
                     Value = null,
                 }
             };

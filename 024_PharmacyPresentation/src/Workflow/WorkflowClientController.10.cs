@@ -217,7 +217,7 @@ namespace Pharmacy.Presentation.Workflow
             // A workflow that has already completed, been cancelled or terminated is never made
             // active; note that no finished event is sent on this path.
             if (activeWorkflowParameters.Workflow != null && 
-                (activeWorkflowParameters.Workflow.State == WorkflowState.Complete || activeWorkflowParameters.Workflow.State == WorkflowState.Cancel || activeWorkflowParameters.Workflow.State == WorkflowState.Terminated))
+                (activeWorkflowParameters.Workflow.State == WorkflowState.Completed || activeWorkflowParameters.Workflow.State == WorkflowState.Cancel || activeWorkflowParameters.Workflow.State == WorkflowState.Terminated))
             {
                 _settingActiveWorkflow = false;
                 return;
@@ -314,7 +314,7 @@ namespace Pharmacy.Presentation.Workflow
             {
                 // A workflow that ended before the switch took effect is not kept; the controller
                 // falls back to the previous workflow and suppresses the view switch.
-                if (activeWorkflowParams.NewWorkflow.State == WorkflowState.Complete ||
+                if (activeWorkflowParams.NewWorkflow.State == WorkflowState.Completed ||
                     activeWorkflowParams.NewWorkflow.State == WorkflowState.Cancel ||
                     activeWorkflowParams.NewWorkflow.State == WorkflowState.Terminated)
                 {
@@ -409,7 +409,7 @@ namespace Pharmacy.Presentation.Workflow
 
             // A live or empty selection ends the switch here; only an ended workflow falls through
             // to switch to its master.
-            if (_selectedWorkflowDataContext == null || (_selectedWorkflowDataContext.State != WorkflowState.Complete &&  _selectedWorkflowDataContext.State != WorkflowState.Cancel &&  _selectedWorkflowDataContext.State != WorkflowState.Terminated) )
+            if (_selectedWorkflowDataContext == null || (_selectedWorkflowDataContext.State != WorkflowState.Completed &&  _selectedWorkflowDataContext.State != WorkflowState.Cancel &&  _selectedWorkflowDataContext.State != WorkflowState.Terminated) )
             {
                 SendActiveWorkflowChangeEvent(activeWorkflowParams);
                 _settingActiveWorkflow = false;

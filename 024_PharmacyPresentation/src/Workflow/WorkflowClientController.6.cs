@@ -192,7 +192,7 @@ namespace Pharmacy.Presentation.Workflow
 			EventManager.Publish(new RefreshPatientDetailHeaderEvent
 			{
 				PatientDataContract = null,
-				WorkflowType = (selectedWorkflow != null) ? selectedWorkflow.WorkflowType : Infrastructure.DataContract.Workflow.WorkflowType.None
+				WorkflowType = (selectedWorkflow != null) ? selectedWorkflow.WorkflowType : Infrastructure.DataContract.Workflow.WorkflowType.Unknown
 			});
 		}
 

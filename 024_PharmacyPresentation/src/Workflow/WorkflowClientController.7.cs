@@ -210,7 +210,7 @@ namespace Pharmacy.Presentation.Workflow
                     slave
                 })
                 .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
-                            && a.slave.WorkflowType == WorkflowType.SendNotification)
+                            && a.slave.WorkflowType == WorkflowType.BatchSendNotification)
                 .Select(a => a.slave).FirstOrDefault();
         }
 

@@ -742,7 +742,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             string trace = "Client SendCommandExecute with workflowDataContext.WorkflowType " + (workflowDataContext == null ? "null" : workflowDataContext.WorkflowType.ToString());
             // Sending is ignored unless a faxing workflow is active. The application's active
             // context takes precedence over the context stored when the view model was activated.
-            if (workflowDataContext == null || workflowDataContext.WorkflowType != WorkflowType.FaxingWorkflow)
+            if (workflowDataContext == null || workflowDataContext.WorkflowType != WorkflowType.Faxing)
             {
                 return;
             }
@@ -1564,7 +1564,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// </summary>
         public void RetrieveStash(IWorkflowDataContext workflowDataContext)
         {
-            if (workflowDataContext != null && workflowDataContext.WorkflowType == WorkflowType.FaxingWorkflow)
+            if (workflowDataContext != null && workflowDataContext.WorkflowType == WorkflowType.Faxing)
             {
                 var requestName = workflowDataContext.GetRequestName();
                 if (requestName != null)

@@ -239,7 +239,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             }
 
             // Creation notes exist only while a prescription creation workflow is running.
-            if (ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.PrescriptionCreation &&
+            if (ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.CreatePrescription &&
                 ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.PrescriptionCreationWithReplacementService)
             {    
                 return;

@@ -408,8 +408,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
       switch (e.WorkflowItem.WorkflowType)
       {
-        case WorkflowType.SubscribePatient:
-        case WorkflowType.UnsubscribePatient:
+        case WorkflowType.TorsaTroSubscribePatient:
+        case WorkflowType.TorsaTroUnsubscribePatient:
          {
           // Only a completed sub-workflow started from this screen's Consult workflow refreshes
           // data; the stash is retrieved before reading the patient.

@@ -128,7 +128,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             var province = ViewModelFactory.ApplicationContext.GetConfiguration<EnumCanadaProvince>(ConfigurationProperty.Province);
             // Saskatchewan is the only province that hides the province-dependent parts of this
             // screen.
-            DisplayBasedOnProvince = !province.Equals(EnumCanadaProvince.SK);
+            DisplayBasedOnProvince = !province.Equals(EnumCanadaProvince.Saskatchewan);
         }
 
         private void SaveCancel(bool isCancel)
@@ -550,7 +550,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         /// <summary>
         /// Patient authorizations are shown only when the configured province is Manitoba.
         /// </summary>
-        public bool IsPatientAuthorizationsVisible => ViewModelFactory.ApplicationContext.GetConfiguration<EnumCanadaProvince>(ConfigurationProperty.Province).Equals(EnumCanadaProvince.MB);
+        public bool IsPatientAuthorizationsVisible => ViewModelFactory.ApplicationContext.GetConfiguration<EnumCanadaProvince>(ConfigurationProperty.Province).Equals(EnumCanadaProvince.Manitoba);
 
         #region Logging
 

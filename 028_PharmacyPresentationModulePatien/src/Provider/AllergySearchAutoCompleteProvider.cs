@@ -152,7 +152,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 			List<EnumIngredientType> ingredientTypes;
 			switch (province)
 			{
-				case EnumCanadaProvince.AB:
+				case EnumCanadaProvince.Alberta:
 					ingredientTypes = new List<EnumIngredientType> 
 						{ 
 							EnumIngredientType.DrugIngredient, 
@@ -184,9 +184,9 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 					}
 					break;
 				// These provinces search drug ingredients only.
-				case EnumCanadaProvince.NL:
-				case EnumCanadaProvince.ON:
-				case EnumCanadaProvince.QC:
+				case EnumCanadaProvince.NewfoundlandAndLabrador:
+				case EnumCanadaProvince.Ontario:
+				case EnumCanadaProvince.Quebec:
 					ingredientTypes = new List<EnumIngredientType> { EnumIngredientType.DrugIngredient};
 					break;
 				// Every other province searches drug, chemical and contrast ingredients.

@@ -57,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Alberta uses the first-name-first full name format; all other provinces use "Last,
             // First".
-            if (_applicationContext.ActiveProvince == EnumCanadaProvince.AB)
+            if (_applicationContext.ActiveProvince == EnumCanadaProvince.Alberta)
             {
                 return _history.FullName(FullNameFormat.FirstFirstLast, true);
             }

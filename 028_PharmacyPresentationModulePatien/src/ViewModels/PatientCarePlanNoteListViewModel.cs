@@ -192,7 +192,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public bool SetFocus()
         {
-            return ParentCompositeViewModel.SetFocus(WorkflowType.None);
+            return ParentCompositeViewModel.SetFocus(WorkflowType.Unknown);
         }
 
         public void RefreshView(Guid? patientUniqueId, bool forceRefresh, bool selectCreateWorkflow, Guid? selectedCarePlanNoteUniqueId = null, bool selectGroup = false)

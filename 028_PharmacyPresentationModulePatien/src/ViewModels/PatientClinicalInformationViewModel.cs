@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // This is true only when the provincial drug record is active and the active
                 // province is not Quebec.
-                return IsDisActivated && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.QC;
+                return IsDisActivated && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Quebec;
             }
         }
 

@@ -440,7 +440,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             switch (hoaCalendar.Type)
             {
                 // Index 0 is Sunday, so rows are expected to use Sunday-first indexes.
-                case HoaCalendarType.DaysOfWeek:
+                case HoaCalendarType.Weekly:
                     rowDescriptions.Add(PatientCompliancePackChangeDiffInfoViewModelResources.Sunday);
                     rowDescriptions.Add(PatientCompliancePackChangeDiffInfoViewModelResources.Monday);
                     rowDescriptions.Add(PatientCompliancePackChangeDiffInfoViewModelResources.Tuesday);
@@ -470,7 +470,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 case HoaCalendarType.EvenOddDayOfYear:
                     if(hoaCalendar.EvenOddDay.HasValue)
                     {
-                        var eoDescription = hoaCalendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Even
+                        var eoDescription = hoaCalendar.EvenOddDay.Value == HoaCalendarEvenOddDay.EvenDay
                             ? PatientCompliancePackChangeDiffInfoViewModelResources.EvenDay
                             : PatientCompliancePackChangeDiffInfoViewModelResources.OddDay;
 

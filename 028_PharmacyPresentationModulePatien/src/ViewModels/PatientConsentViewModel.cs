@@ -191,7 +191,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			get
 			{
-				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 					return PatientConsentViewModelResources.NmsAddPatientToolTip;
 				}
@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			get
 			{
-				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 					return PatientConsentViewModelResources.NmsWaiting;
 				}
@@ -217,7 +217,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			{
 				if (DisIncluded)
 				{
-					if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+					if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 					{
 						if (DisWaiting)
 						{
@@ -259,7 +259,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				}
 
                 // BC shows no message for a patient neither included, excluded nor waiting.
-                if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+                if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 			        return null;
 				}
@@ -272,7 +272,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			get
 			{
-				return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC ? Visibility.Visible : Visibility.Collapsed;
+				return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia ? Visibility.Visible : Visibility.Collapsed;
 			}
 		}
 
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			get
 			{
-				return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC ? Visibility.Collapsed : Visibility.Visible;
+				return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia ? Visibility.Collapsed : Visibility.Visible;
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			if (_listItemValue == null)
 			{
 				_listItemValue = new ConcurrentDictionnary<Infrastructure.DataContract.Common.StringDataContract>();
-				ListDataContract sourceStatus = PatientModuleController.ReadAllListItem(StandardList.NmsSourceStatus, EnumCanadaProvince.BC);
+				ListDataContract sourceStatus = PatientModuleController.ReadAllListItem(StandardList.NmsSourceStatus, EnumCanadaProvince.BritishColumbia);
 				sourceStatus.Items.ForEach(li => _listItemValue.Add(li.UniqueId, li.Text));
 			}
 			return _listItemValue[listItemUniqueId].Current;
@@ -306,7 +306,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			get
 			{
-				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 					return PatientConsentViewModelResources.NmsTitle;
 				}
@@ -319,7 +319,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 					return Visibility.Collapsed;
 				}
@@ -376,7 +376,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+				if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
 				{
 					return Visibility.Hidden;
 				}
@@ -542,14 +542,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Outside BC, adding is blocked while the file is being created or updated; inside
                 // BC, adding is a flag saved with the patient, so it is allowed while editing.
-                if (IsCreateOrUpdate && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.BC)
+                if (IsCreateOrUpdate && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.BritishColumbia)
                 {
                     return false;
                 }
 
                 // In BC the button stays enabled even when a key exists, because OnDisAddPatient
                 // resets the key and status to request a new inclusion.
-                if (CurrentBinding.DisPatient == null || ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+                if (CurrentBinding.DisPatient == null || ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
                 {
                     return true;
                 }
@@ -564,7 +564,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // In BC the request is recorded on the contract and sent when the patient is saved.
             // The list item and key are cleared so the status message falls back to the waiting
             // text. Other provinces delegate the add to the composite right away.
-            if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BC)
+            if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.BritishColumbia)
             {   
                 if (CurrentBinding.DisPatient == null)
                 {
@@ -611,7 +611,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private bool OnDisCanStartSynchronize()
         {
-            if (!ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.AB))
+            if (!ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Alberta))
             {
                 return true;
             }

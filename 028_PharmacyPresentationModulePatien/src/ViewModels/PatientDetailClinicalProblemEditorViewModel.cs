@@ -593,7 +593,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
       get
       {
-        if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NL)
+        if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NewfoundlandAndLabrador)
         {
           return IsNewfoundlandAndLabradorCategoryRequired;
         }
@@ -607,7 +607,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
       get
       {
-        if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NL)
+        if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NewfoundlandAndLabrador)
         {
           return IsNewfoundlandAndLabradorCategoryRequired;
         }
@@ -1069,8 +1069,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
       get
       {
-        return (this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC
-        || this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.ON)
+        return (this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec
+        || this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Ontario)
         && (this.Category == ClinicalProblemsType.Allergy
                || this.Category == ClinicalProblemsType.Intolerance
                || this.Category == ClinicalProblemsType.AdverseReaction || this.Category == ClinicalProblemsType.ClinicalManagementAssessment || this.Category == ClinicalProblemsType.RiskAssessment); }

@@ -178,7 +178,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // In SK only the single ContactInfoTypeValue is carried over, as a residence
             // registration contact, and the PhoneNumbers list is ignored; elsewhere the reverse
             // holds.
-            if (!string.IsNullOrEmpty(ContactInfoTypeValue) && ViewModelFactory.ApplicationContext.ActiveProvince == Infrastructure.DataContract.Enum.EnumCanadaProvince.SK)
+            if (!string.IsNullOrEmpty(ContactInfoTypeValue) && ViewModelFactory.ApplicationContext.ActiveProvince == Infrastructure.DataContract.Enum.EnumCanadaProvince.Saskatchewan)
             {
                 contactInfoList.Add(new ContactInfoDataContract
                 {
@@ -200,7 +200,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Outside SK every DIS phone number becomes a contact entry; phoneTypes is indexed in
             // step with phoneNumbers, so it must be non-null and at least as long, or this loop
             // throws.
-            if (phoneNumbers != null && phoneNumbers.Count > 0 && ViewModelFactory.ApplicationContext.ActiveProvince != Infrastructure.DataContract.Enum.EnumCanadaProvince.SK)
+            if (phoneNumbers != null && phoneNumbers.Count > 0 && ViewModelFactory.ApplicationContext.ActiveProvince != Infrastructure.DataContract.Enum.EnumCanadaProvince.Saskatchewan)
             {
                 for (var i = 0; i < phoneNumbers.Count; i++)
                 {

@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             bool isUserResponsiblalnoTrocist = ViewModelFactory.ApplicationContext.ActiveUser.ResponsiblalnoTrocist != Guid.Empty
                                                         && ViewModelFactory.ApplicationContext.DisUserLogged;
 
-            return ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.QC) &&
+            return ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Quebec) &&
                    ViewModelFactory.ApplicationContext.ActivePatient != null &&
                    Pharmacy.Presentation.DIS.DisDataHandler.IsPatientIncludedOnDIs(ViewModelFactory.ApplicationContext.ActivePatient) &&
                    (isUserHealthProfessional || isUserResponsiblalnoTrocist) &&

@@ -218,7 +218,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Editing is always allowed unless the QC province is activated. In that case it
                 // is only allowed for rows whose system is not SIURMA.
-                return !ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.QC)
+                return !ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Quebec)
                     || ( Binding != null && !Binding.System.Equals(InformationSystem.SIURMA));
             }
         }

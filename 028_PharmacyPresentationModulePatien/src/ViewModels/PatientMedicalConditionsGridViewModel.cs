@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {                
                 // Delete is shown in QC, or anywhere the registry is not active.
-                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC || !this.ViewModelFactory.ApplicationContext.IsDisActivated();
+                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec || !this.ViewModelFactory.ApplicationContext.IsDisActivated();
             }
         }
 
@@ -198,7 +198,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return this.IsDisActivated && this.ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.QC;
+                return this.IsDisActivated && this.ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Quebec;
             }
         }
 

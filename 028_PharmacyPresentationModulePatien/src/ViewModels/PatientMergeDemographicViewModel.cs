@@ -188,7 +188,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var firstName = patient.FirstName;
             // In NU the alternate first name goes in parentheses; in all other provinces the
             // middle name does. Example: "Anna (Marie)".
-            if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NU)
+            if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Nunavut)
             {
                 if (!string.IsNullOrEmpty(patient.AlterFirstName))
                 {

@@ -66,7 +66,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // goes straight to clinical services.
             EventManager.Publish(new PatientMergePreviewEvent
             {
-                Step = ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC
+                Step = ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec
                            ? PatientMergePreviewStep.PreviewHealthInsuranceQuebec
                            : PatientMergePreviewStep.PreviewClinicalServicesInformation,
                 PatientToMerge = _preMergeData.SourcePatient.ToDataContractBase(),

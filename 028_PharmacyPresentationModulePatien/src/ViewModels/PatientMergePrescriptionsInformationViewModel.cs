@@ -98,7 +98,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			EventManager.Publish(new PatientMergePreviewEvent
 			{
-				Step = ViewModelFactory.ApplicationContext.ActiveProvince == Infrastructure.DataContract.Enum.EnumCanadaProvince.QC ? PatientMergePreviewStep.PreviewBillingBalancingInformation : PatientMergePreviewStep.PreviewServicesInformation,
+				Step = ViewModelFactory.ApplicationContext.ActiveProvince == Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec ? PatientMergePreviewStep.PreviewBillingBalancingInformation : PatientMergePreviewStep.PreviewServicesInformation,
 				PatientToMerge = _preMergeData.SourcePatient.ToDataContractBase(),
 				PatientPreMerge = _preMergeData,
 				IsOpen = true

@@ -468,7 +468,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         internal ServiceTreeItemViewModel CreateServiceTreeItemViewModel(PrescriptionServiceSummaryDataContract prescriptionServiceSummary)
         {
             var serviceTreeItemViewModel = new ServiceTreeItemViewModel(typeof(ServiceTreeItemViewModel).Name, CdmDataHandler);
-            bool isPrescriptionTransferred = prescriptionServiceSummary.Attribute != PrescriptionAttribute.Otc && prescriptionServiceSummary.Attribute != PrescriptionAttribute.Reference;
+            bool isPrescriptionTransferred = prescriptionServiceSummary.Attribute != PrescriptionAttribute.OverTheCounter && prescriptionServiceSummary.Attribute != PrescriptionAttribute.ReferenceRx;
             serviceTreeItemViewModel.SetPrescriptionSummaryData(prescriptionServiceSummary, isPrescriptionTransferred, true);
             // Each row reports its own check changes, which keeps the counts, the shortcut and the
             // Import command state current.
@@ -540,7 +540,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void InsertPrescriptionTotalCounts(ServiceTreeItemViewModel serviceTreeItemViewModel)
         {
             PrescriptionSecondLevelGroup prescriptionGroupType = PrescriptionSecondLevelGroup.Main;
-            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.Otc)
+            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.OverTheCounter)
                 prescriptionGroupType = PrescriptionSecondLevelGroup.OTC;
 
             if (serviceTreeItemViewModel.ServiceDate == null)
@@ -578,10 +578,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private ObservableConcurrentCollection<ServiceTreeItemViewModel> GetCollectionBasedOnGroup(ServiceTreeItemViewModel serviceTreeItemViewModel)
         {
-            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.Otc)
+            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.OverTheCounter)
                 return PrescriptionOTCList;
 
-            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.Reference)
+            if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.ReferenceRx)
                 return PrescriptionReferenceList;
 
             if (serviceTreeItemViewModel.ServiceDate == null)

@@ -181,7 +181,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             this.EventManager.Publish(new RefreshPatientDetailHeaderEvent
             {
                 PatientDataContract = null,
-                WorkflowType = Infrastructure.DataContract.Workflow.WorkflowType.None
+                WorkflowType = Infrastructure.DataContract.Workflow.WorkflowType.Unknown
             });
 
             // The file is shown with the old patient cleared first; the search result taken from

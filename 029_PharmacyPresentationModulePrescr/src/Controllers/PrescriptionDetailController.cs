@@ -270,7 +270,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 		private AdministrationRouteDataContract ReadAdministrationRouteCode(ReadAdministrationRouteCodeDataContract readAdministrationRouteCodeDataContract)
 		{
 			if (readAdministrationRouteCodeDataContract == null ||
-				readAdministrationRouteCodeDataContract.Province != EnumCanadaProvince.QC ||
+				readAdministrationRouteCodeDataContract.Province != EnumCanadaProvince.Quebec ||
 				readAdministrationRouteCodeDataContract.AdministrationRouteCodeUniqueId == Guid.Empty)
 			{
 				return null;

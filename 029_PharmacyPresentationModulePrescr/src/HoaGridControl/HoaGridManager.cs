@@ -1043,8 +1043,8 @@ namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
                 case HoaCalendarType.EvenOddDay:
                     // Without a saved even/odd setting the parity of the start day decides, so a
                     // start on the 14th gives even days.
-                    HoaCalendarEvenOddDay = hoaCalendarDataContract.EvenOddDay ?? (StartDate.Day % 2 == 0 ? Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.Even : Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.Odd);
-                    if (HoaCalendarEvenOddDay == Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.Even)
+                    HoaCalendarEvenOddDay = hoaCalendarDataContract.EvenOddDay ?? (StartDate.Day % 2 == 0 ? Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.EvenDay : Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.OddDay);
+                    if (HoaCalendarEvenOddDay == Infrastructure.DataContract.Enum.HoaCalendarEvenOddDay.EvenDay)
                     {
                         AddRow(Resources.Global.EvenDay);
                     }

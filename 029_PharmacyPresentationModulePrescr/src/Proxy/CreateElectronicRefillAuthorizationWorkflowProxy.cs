@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.CreateElectronicRefillAuthorization;
+            workflowType = WorkflowType.TorsaTroCreateElectronicRefillAuthorization;
             viewState = ViewState.SlaveManage;
         }
 
@@ -81,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             }
 
             this.CreateWorkflow(
-                WorkflowType.CreateElectronicRefillAuthorization,
+                WorkflowType.TorsaTroCreateElectronicRefillAuthorization,
                 workflowMasterIdentifier,
                 new List<WorkflowParameter> { new WorkflowParameter() { Name = @"CreateRefillParam", Value = torsaTroCreateElectronicRefill } });
         }

@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             var workflowParams = new List<WorkflowParameter> { new WorkflowParameter { Name = "DeletePrescriptionServices", Value = services } };
             // BatchDeletePrescriptionService differs from the managed DeletePrescriptionService
             // type set in InitializeManageWorkflow.
-            this.CreateBatchWorkflow(WorkflowType.BatchDeletePrescriptionService,
+            this.CreateBatchWorkflow(WorkflowType.BatchDeleteService,
                 workflowMasterIdentifier,
                 false,
                 workflowParams);

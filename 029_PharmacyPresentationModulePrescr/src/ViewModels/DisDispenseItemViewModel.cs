@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// Always suffixed with the localized day unit, even when the days supply is empty.
         /// </summary>
-        public string DispenseDaysSupply => $"{_disDispense.DaysSupply} {ObservationUnit.Day.GetLocalizeText()}";
+        public string DispenseDaysSupply => $"{_disDispense.DaysSupply} {ObservationUnit.Days.GetLocalizeText()}";
 
         public string DispenseResponsible => _disDispense.Responsible;
 

@@ -198,7 +198,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // The receipt option is shown only when the active province is QC. PrintReceipt
                 // still defaults to true and is returned either way.
-                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC;
+                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec;
             }
         }
 
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 // As with receipts, the label option is shown only for QC.
-                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC;
+                return ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec;
             }
         }
 

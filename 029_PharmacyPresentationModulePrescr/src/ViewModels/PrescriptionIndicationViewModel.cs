@@ -1347,7 +1347,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 // The component is shown only when the DIS for Saskatchewan is activated.
-                return ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.SK);
+                return ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Saskatchewan);
             }
         }
         

@@ -456,19 +456,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       // Partial transfer is turned off only for a transfer-out while the Quebec health record is
       // active.
-      get { return !IsTransferOut || !ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.QC); }
+      get { return !IsTransferOut || !ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.Quebec); }
     }
 
     public virtual bool IsLocationIdVisible
     {
       // The location id is shown only while the Quebec health record is active.
-      get { return ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.QC); }
+      get { return ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.Quebec); }
     }
 
     public virtual bool IsContactedPharmacyRequired
     {
       // A contacted pharmacy is required only while the Quebec health record is active.
-      get { return ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.QC); }
+      get { return ViewModelFactory.ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.Quebec); }
     }
 
     #endregion

@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             Prescriber = null;
             PrescriberSearchViewModel.SetSearchStringValue(string.Empty);
             Comment = string.Empty;
-            SelectedPriority = PatientDocumentPriority.Normal;
+            SelectedPriority = PatientDocumentPriority.None;
             CommunicationReason = string.Empty;
             ObtainedPatientConsent = false;
             IgnoreElectronicMode = false;
@@ -772,7 +772,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         public bool IsCommunicationReasonEnabled
         {
-            get { return SelectedPriority != PatientDocumentPriority.Normal; }
+            get { return SelectedPriority != PatientDocumentPriority.None; }
         }
 
         private string _communicationReason;

@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             get
             {
                 // Outside Quebec every user can act; in Quebec only the responsible user can.
-                return this.ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.QC || this.ViewModelFactory.ApplicationContext.ActiveUserIsResponsible;
+                return this.ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Quebec || this.ViewModelFactory.ApplicationContext.ActiveUserIsResponsible;
             }
         }
 

@@ -690,7 +690,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             lock (_currentContextLoad)
             {
-                if (Loading || e.DataContext.State == WorkflowState.Complete || e.DataContext.State == WorkflowState.Cancel || e.DataContext.State == WorkflowState.Stash|| !e.DataContext.IsInitialized)
+                if (Loading || e.DataContext.State == WorkflowState.Completed || e.DataContext.State == WorkflowState.Cancel || e.DataContext.State == WorkflowState.Stash|| !e.DataContext.IsInitialized)
                 {
                     return;
                 }

@@ -71,7 +71,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 return;
 
             // Get the RAMQ provincial plan for display (customized for Quebec)
-            TaskItemPayloadCoveragePlanDataContract ramqProvincialPlan = coveragePlanList.FirstOrDefault(i => i.IsProvincialPlan && i.ProvincialPlanProv.HasValue && i.ProvincialPlanProv.Value == EnumCanadaProvince.QC);
+            TaskItemPayloadCoveragePlanDataContract ramqProvincialPlan = coveragePlanList.FirstOrDefault(i => i.IsProvincialPlan && i.ProvincialPlanProv.HasValue && i.ProvincialPlanProv.Value == EnumCanadaProvince.Quebec);
             
             // Filter out main/secondary coverage plans that have the same ClientId as the RAMQ provincial insurance plan card.
             List<TaskItemPayloadCoveragePlanDataContract> filteredList = coveragePlanList.Where(cp => !cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Add).ToList();

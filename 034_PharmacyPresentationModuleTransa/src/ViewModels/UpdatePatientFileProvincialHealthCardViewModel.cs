@@ -78,7 +78,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // The card number is added as a Quebec provincial plan. Its matching
                 // non-provincial Added entry with the same client id is looked up next, and only
                 // when the added plan carries a client id.
-                var addRamqCardFromPlanList = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.ProvincialPlanProv.HasValue && cp.ProvincialPlanProv.Value == EnumCanadaProvince.QC && cp.CoveragePlanActionType == CoveragePlanActionType.Added);
+                var addRamqCardFromPlanList = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.ProvincialPlanProv.HasValue && cp.ProvincialPlanProv.Value == EnumCanadaProvince.Quebec && cp.CoveragePlanActionType == CoveragePlanActionType.Added);
                 var removeRamqCardFromPlanList =
                     addRamqCardFromPlanList != null && addRamqCardFromPlanList.ClientIdSpecified ?
                         coveragePlanList.FirstOrDefault(cp => !cp.IsProvincialPlan && cp.ClientIdSpecified && IsClientIdEqual(cp.ClientId, addRamqCardFromPlanList.ClientId) && cp.CoveragePlanActionType == CoveragePlanActionType.Added)
@@ -140,8 +140,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 {
                     // The code assumes PhnCollection is non-null here, because FirstOrDefault
                     // would throw on null.
-                    var ramqPhn = patient.PhnCollection.FirstOrDefault(p => p.Province == EnumCanadaProvince.QC);
-                    if (ramqPhn != null && ramqPhn.Province == EnumCanadaProvince.QC && !string.IsNullOrWhiteSpace(ramqPhn.Phn))
+                    var ramqPhn = patient.PhnCollection.FirstOrDefault(p => p.Province == EnumCanadaProvince.Quebec);
+                    if (ramqPhn != null && ramqPhn.Province == EnumCanadaProvince.Quebec && !string.IsNullOrWhiteSpace(ramqPhn.Phn))
                     {
                         var removeRamqCardIfInsurancePlanIsHonored = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Deleted && cp.PatPlnId == ramqPhn.Id.ToString());
                         // The delete entry refers to the PHN by its Id, not by the card's

@@ -264,7 +264,7 @@ namespace Pharmacy.PrintingAgent.ClientServices
                 {
                     EstablishmentUniqueId = Credential.EstablishmentUniqueId,
                     WorkstationUniqueId = Credential.WorkstationUid,
-                    ExternalSystemMessages = new[] { ExternalSystemMessages.PrintDocument },
+                    ExternalSystemMessages = new[] { ExternalSystemMessages.Print },
                     DequeueCount = _dequeueCount,
                     DeleteMessageOlderThanXMinutes = 7,
                     NewUpdateState = QueueMessageState.Processing
@@ -318,9 +318,9 @@ namespace Pharmacy.PrintingAgent.ClientServices
             {
                 EstablishmentUniqueId = Credential.EstablishmentUniqueId,
                 WorkstationUniqueId = Credential.WorkstationUid,
-                ExternalSystemMessages = ExternalSystemMessages.PrintDocument,
+                ExternalSystemMessages = ExternalSystemMessages.Print,
                 OldQueueMessageState = QueueMessageState.Processing,
-                NewQueueMessageState = QueueMessageState.Queued
+                NewQueueMessageState = QueueMessageState.MessageQueued
             };
 
             _messageQueueService.ResetMessageState(resetMessageStateDataContract);

@@ -272,11 +272,6 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         GetUserAccountNotificationRecipientsMessageBroker = 1351,
 
         UpdatePatientInfoRequest = 1352,
-        ManageARAccountRequest = 1353,
-
-        /// <summary>
-        /// A document to print (same as Print).
-        /// </summary>
-        PrintDocument = Print
+        ManageARAccountRequest = 1353
     }
 }

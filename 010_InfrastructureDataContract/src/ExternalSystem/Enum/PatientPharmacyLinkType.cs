@@ -11,10 +11,6 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         Caregiver = 3,
         SharedBy = 4,
         SharedTo = 5,
-        DeferredPairingCode = 6,
-
-        SharedExternalPatient = SharedBy,
-
-        SharingToExternalPatient = SharedTo
+        DeferredPairingCode = 6
     }
 }

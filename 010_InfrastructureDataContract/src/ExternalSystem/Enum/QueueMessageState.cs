@@ -16,7 +16,6 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         AuthenticationError = 8,
         MessageCanceled = 9,
         ErrorReceived = 10,
-        Processing = 11,
-        Queued = MessageQueued
+        Processing = 11
     }
 }

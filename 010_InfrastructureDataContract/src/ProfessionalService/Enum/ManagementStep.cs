@@ -7,10 +7,6 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum  {
         InitialMeeting = 0,
         FollowUpMeeting,
         StopSupport,
-        StepOther,
-        /// <summary>
-        /// Step 0 is the initial meeting.
-        /// </summary>
-        Step0 = InitialMeeting
+        StepOther
     }
 }

@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string AuthorizeNone {
-            get {
-                return ResourceManager.GetString("AuthorizeNone", resourceCulture);
-            }
-        }
-        
         internal static string AuthorizePhone {
             get {
                 return ResourceManager.GetString("AuthorizePhone", resourceCulture);

@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Day {
-            get {
-                return ResourceManager.GetString("Day", resourceCulture);
-            }
-        }
-        
         internal static string Days {
             get {
                 return ResourceManager.GetString("Days", resourceCulture);
@@ -86,12 +80,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Month {
-            get {
-                return ResourceManager.GetString("Month", resourceCulture);
-            }
-        }
-        
         internal static string Months {
             get {
                 return ResourceManager.GetString("Months", resourceCulture);
@@ -107,12 +95,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
         internal static string SeeDateOnPackaging {
             get {
                 return ResourceManager.GetString("SeeDateOnPackaging", resourceCulture);
-            }
-        }
-        
-        internal static string Year {
-            get {
-                return ResourceManager.GetString("Year", resourceCulture);
             }
         }
         

@@ -62,12 +62,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string TotalCostWithFees {
-            get {
-                return ResourceManager.GetString("TotalCostWithFees", resourceCulture);
-            }
-        }
-        
         internal static string TotalCostWithoutFees {
             get {
                 return ResourceManager.GetString("TotalCostWithoutFees", resourceCulture);

@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string None {
-            get {
-                return ResourceManager.GetString("None", resourceCulture);
-            }
-        }
-        
         internal static string Password {
             get {
                 return ResourceManager.GetString("Password", resourceCulture);

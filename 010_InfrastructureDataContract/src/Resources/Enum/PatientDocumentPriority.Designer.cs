@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Normal {
-            get {
-                return ResourceManager.GetString("Normal", resourceCulture);
-            }
-        }
-        
         internal static string P1 {
             get {
                 return ResourceManager.GetString("P1", resourceCulture);

@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string LessThan {
-            get {
-                return ResourceManager.GetString("LessThan", resourceCulture);
-            }
-        }
-        
         internal static string Superior {
             get {
                 return ResourceManager.GetString("Superior", resourceCulture);

@@ -62,21 +62,9 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string MatchOneProductAndItsGenerics {
-            get {
-                return ResourceManager.GetString("MatchOneProductAndItsGenerics", resourceCulture);
-            }
-        }
-        
         internal static string SearchIncludingGenerics {
             get {
                 return ResourceManager.GetString("SearchIncludingGenerics", resourceCulture);
-            }
-        }
-        
-        internal static string VariousProduct {
-            get {
-                return ResourceManager.GetString("VariousProduct", resourceCulture);
             }
         }
     }

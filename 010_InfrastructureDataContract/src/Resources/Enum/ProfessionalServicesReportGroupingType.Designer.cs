@@ -62,12 +62,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Normal {
-            get {
-                return ResourceManager.GetString("Normal", resourceCulture);
-            }
-        }
-        
         internal static string Pharmacist {
             get {
                 return ResourceManager.GetString("Pharmacist", resourceCulture);

@@ -50,12 +50,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string New {
-            get {
-                return ResourceManager.GetString("New", resourceCulture);
-            }
-        }
-        
         internal static string NewRx {
             get {
                 return ResourceManager.GetString("NewRx", resourceCulture);

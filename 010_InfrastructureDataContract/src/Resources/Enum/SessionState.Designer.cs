@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Disconnected {
-            get {
-                return ResourceManager.GetString("Disconnected", resourceCulture);
-            }
-        }
-        
         internal static string Inactive {
             get {
                 return ResourceManager.GetString("Inactive", resourceCulture);
@@ -74,21 +68,9 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Locking {
-            get {
-                return ResourceManager.GetString("Locking", resourceCulture);
-            }
-        }
-        
         internal static string Logout {
             get {
                 return ResourceManager.GetString("Logout", resourceCulture);
-            }
-        }
-        
-        internal static string Open {
-            get {
-                return ResourceManager.GetString("Open", resourceCulture);
             }
         }
         

@@ -56,12 +56,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Information {
-            get {
-                return ResourceManager.GetString("Information", resourceCulture);
-            }
-        }
-        
         internal static string Informative {
             get {
                 return ResourceManager.GetString("Informative", resourceCulture);

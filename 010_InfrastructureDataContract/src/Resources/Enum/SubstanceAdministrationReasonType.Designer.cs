@@ -74,12 +74,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Renewal {
-            get {
-                return ResourceManager.GetString("Renewal", resourceCulture);
-            }
-        }
-        
         internal static string TherapeuticSubstitution {
             get {
                 return ResourceManager.GetString("TherapeuticSubstitution", resourceCulture);

@@ -56,21 +56,9 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Commercial {
-            get {
-                return ResourceManager.GetString("Commercial", resourceCulture);
-            }
-        }
-        
         internal static string RxReasons {
             get {
                 return ResourceManager.GetString("RxReasons", resourceCulture);
-            }
-        }
-        
-        internal static string Traditionnal {
-            get {
-                return ResourceManager.GetString("Traditionnal", resourceCulture);
             }
         }
     }

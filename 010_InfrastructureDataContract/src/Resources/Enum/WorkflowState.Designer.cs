@@ -68,12 +68,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string Canceled {
-            get {
-                return ResourceManager.GetString("Canceled", resourceCulture);
-            }
-        }
-        
         internal static string Cancelled {
             get {
                 return ResourceManager.GetString("Cancelled", resourceCulture);
@@ -89,12 +83,6 @@ namespace Infrastructure.DataContract.Resources.Enum {
         internal static string Closed {
             get {
                 return ResourceManager.GetString("Closed", resourceCulture);
-            }
-        }
-        
-        internal static string Complete {
-            get {
-                return ResourceManager.GetString("Complete", resourceCulture);
             }
         }
         

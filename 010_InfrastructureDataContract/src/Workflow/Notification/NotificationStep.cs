@@ -37,7 +37,6 @@ namespace Infrastructure.DataContract.Workflow.Notification
         ValidatingPrescribedDrugInput,
         ValidatingPrescriptionInformation,
         WaitingForClinicalOverride,
-        AfterDur,
-        DUR = Dur
+        AfterDur
     }
 }

@@ -94,9 +94,6 @@ namespace Infrastructure.DataContract.Workflow.Notification
         Signoff,
         SubmitMultiple,
         SynchronizeTransactionPayment,
-        TransitionConfirmRequest,
-        Accept = Accepted,
-        Ignore = Ignored,
-        Queueing = Queuing
+        TransitionConfirmRequest
     }
 }

@@ -35,7 +35,7 @@ namespace Infrastructure.Workflow.Interfaces.Workflow
                     if (user.UniqueId != userContext.UserUid)
                         throw new InvalidOperationException("User used to sign off is not the logged in signOffUser");
                 }
-                return AccessStatus.Authorized;
+                return AccessStatus.Allow;
             }
 
             return base.CheckAccess(userContext, context);

@@ -33,7 +33,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Group
         /// <param name="viewState"></param>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.ConsultPatient_GroupedTransaction;
+            workflowType = WorkflowType.ConsultPatientGroup;
             viewState = ViewState.Read;
         }
 
@@ -86,7 +86,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Group
             };
 
             // No callback is given, so callers follow progress only through events.
-            StartConsultation(WorkflowType.ConsultPatient_GroupedTransaction, null,
+            StartConsultation(WorkflowType.ConsultPatientGroup, null,
                 parameters, locals, null, group.UniqueId);
         }
 

@@ -30,7 +30,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.BatchPreAuthorizedRefillsWorkflow;
+            workflowType = WorkflowType.BatchPreAuthorizedRefills;
             viewState = ViewState.Update;
         }
         /// <summary>
@@ -46,7 +46,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
             };
             // Does not wait for the batch to be created and returns nothing; completion arrives
             // later through OnWorkflowComplete.
-            CreateBatchWorkflow(WorkflowType.BatchPreAuthorizedRefillsWorkflow, consultationPatientFile.MasterIdentifier, false, parameters);
+            CreateBatchWorkflow(WorkflowType.BatchPreAuthorizedRefills, consultationPatientFile.MasterIdentifier, false, parameters);
         }
         /// <summary>
         /// Refreshes the context before raising completion, so handlers of OnComplete see current

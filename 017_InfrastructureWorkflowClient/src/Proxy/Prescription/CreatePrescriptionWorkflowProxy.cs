@@ -94,7 +94,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
 
     public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
     {
-      workflowType = WorkflowType.PrescriptionCreation;
+      workflowType = WorkflowType.CreatePrescription;
       viewState = Infrastructure.Workflow.Client.Enum.ViewState.Add;
     }
 
@@ -240,7 +240,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
     {
       // A transfer context override on the option takes precedence over the transferContext
       // argument. Notes and the note text are always passed empty here.
-      return this.CreateWorkflow(WorkflowType.PrescriptionCreation, workflowMasterIdentifier, CreatePrescriptionWorkflowDefinition.GetParameters(prescriptionCreationIdentifier, isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescriptionData, createPrescriptionOption?.TransferContextOverride ?? transferContext, isDisDuplicatedDataFilled, administrativeServiceType, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, linkedVaccineIdentifier, createPrescriptionOption), creationCallback, new Guid?());
+      return this.CreateWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, CreatePrescriptionWorkflowDefinition.GetParameters(prescriptionCreationIdentifier, isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescriptionData, createPrescriptionOption?.TransferContextOverride ?? transferContext, isDisDuplicatedDataFilled, administrativeServiceType, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, linkedVaccineIdentifier, createPrescriptionOption), creationCallback, new Guid?());
     }
 
     public void BatchCreate(
@@ -260,8 +260,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // transfer context and option. A count of zero or less starts a batch with no workflows.
       List<List<WorkflowParameter>> workflowParametersList = new List<List<WorkflowParameter>>();
       for (int index = 0; index < numberOfRxToCreate; ++index)
-        workflowParametersList.Add(CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, transferContext, isDisDuplicatedDataFilled, AdministrativeServiceType.None, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), createPrescriptionOption));
-      this.CreateBatchWorkflow(WorkflowType.PrescriptionCreation, workflowMasterIdentifier, false, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+        workflowParametersList.Add(CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, transferContext, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), createPrescriptionOption));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, false, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
     }
 
     public void BatchCreate(
@@ -280,8 +280,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // A copy that has an imported service takes its device flag from that service; otherwise the
       // isDevice argument is used. No transfer context is passed, and each copy supplies its own
       // option.
-      workflowParametersList.AddRange(copyPrescriptionDataList.Select<CopyPrescriptionDataContract, List<WorkflowParameter>>(copyPrescription => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), copyPrescription.ImportedService != null ? copyPrescription.ImportedService.Common.IsDevice : isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescription, (WorkflowTransferPrescriptionContextDataContract) null, isDisDuplicatedDataFilled, AdministrativeServiceType.None, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), copyPrescription.CreatePrescriptionOption)));
-      this.CreateBatchWorkflow(WorkflowType.PrescriptionCreation, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+      workflowParametersList.AddRange(copyPrescriptionDataList.Select<CopyPrescriptionDataContract, List<WorkflowParameter>>(copyPrescription => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), copyPrescription.ImportedService != null ? copyPrescription.ImportedService.Common.IsDevice : isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescription, (WorkflowTransferPrescriptionContextDataContract) null, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), copyPrescription.CreatePrescriptionOption)));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
     }
 
     public void BatchCreate(
@@ -299,8 +299,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // Here the deferral and transfer context come from each option, not from shared arguments.
       // The ?. guards only the transfer override, so a null option still throws when IsDeferred is
       // read.
-      workflowParametersList.AddRange(createPrescriptionOptions.Select<WorkflowCreatePrescriptionOptionDataContract, List<WorkflowParameter>>(createPrescriptionOption => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, createPrescriptionOption?.TransferContextOverride, isDisDuplicatedDataFilled, AdministrativeServiceType.None, string.Empty, (NoteDataContract) null, prescriptionAttribute, createPrescriptionOption.IsDeferred, new Guid?(), createPrescriptionOption)));
-      this.CreateBatchWorkflow(WorkflowType.PrescriptionCreation, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+      workflowParametersList.AddRange(createPrescriptionOptions.Select<WorkflowCreatePrescriptionOptionDataContract, List<WorkflowParameter>>(createPrescriptionOption => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, createPrescriptionOption?.TransferContextOverride, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, createPrescriptionOption.IsDeferred, new Guid?(), createPrescriptionOption)));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
     }
 
     public bool CanSavePrescription(IWorkflowDataContext workflowDataContext)

@@ -169,7 +169,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
                                          }
                                  };
 
-            CreateBatchWorkflow(WorkflowType.BatchRefillPrescription, workflowMasterIdentifier,false, parameters);
+            CreateBatchWorkflow(WorkflowType.BatchRefill, workflowMasterIdentifier,false, parameters);
         }
 
         /// <summary>

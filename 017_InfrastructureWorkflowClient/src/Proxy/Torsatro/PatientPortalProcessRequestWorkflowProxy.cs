@@ -29,7 +29,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PatientPortalProcessRequestWorkflow;
+            workflowType = WorkflowType.PatientPortalProcessRequest;
             viewState = ViewState.Update;
         }
 
@@ -66,7 +66,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
             }
             // Starts one workflow per renew request, all under the same consultation master
             // identifier.
-            parameterList.ForEach(p => CreateWorkflow(WorkflowType.PatientPortalProcessRequestWorkflow, consultationPatientFile.MasterIdentifier, p));
+            parameterList.ForEach(p => CreateWorkflow(WorkflowType.PatientPortalProcessRequest, consultationPatientFile.MasterIdentifier, p));
         }
         /// <summary>
         /// Sets the starting context from the "NewRequest" parameter before the base handling runs.
@@ -103,7 +103,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.SubscribePatientWorkflow;
+            workflowType = WorkflowType.TorsaTroSubscribePatient;
             viewState = ViewState.Add;
         }
         /// <summary>
@@ -122,7 +122,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
 
             bool batchCreated = false;
             bool result = false;
-            ClientProxy.CreateBatch(WorkflowType.SubscribePatientWorkflow, consultationPatientFile.MasterIdentifier, false, batchParameters, (success) =>
+            ClientProxy.CreateBatch(WorkflowType.TorsaTroSubscribePatient, consultationPatientFile.MasterIdentifier, false, batchParameters, (success) =>
             {
                 result = success;
                 batchCreated = true;
@@ -157,7 +157,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.UnsubscribePatientWorkflow;
+            workflowType = WorkflowType.TorsaTroUnsubscribePatient;
             viewState = ViewState.Add;
         }
         /// <summary>
@@ -179,7 +179,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Torsatro
 
             bool batchCreated = false;
             bool result = false;
-            ClientProxy.CreateBatch(WorkflowType.UnsubscribePatientWorkflow, consultationPatientFile.MasterIdentifier, false, batchParameters, (success) =>
+            ClientProxy.CreateBatch(WorkflowType.TorsaTroUnsubscribePatient, consultationPatientFile.MasterIdentifier, false, batchParameters, (success) =>
             {
                 result = success;
                 batchCreated = true;

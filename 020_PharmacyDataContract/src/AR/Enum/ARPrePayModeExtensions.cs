@@ -35,7 +35,7 @@ namespace Pharmacy.DataContract.AR.Enum
 
             // Either the Delivery or the Central flag enables the default payment, regardless of
             // the online payment setting.
-            if (deliveryRouteTypeActivation.HasFlag(DeliveryRouteTypeActivation.Delivery) || deliveryRouteTypeActivation.HasFlag(DeliveryRouteTypeActivation.Central))
+            if (deliveryRouteTypeActivation.HasFlag(DeliveryRouteTypeActivation.StoreDelivery) || deliveryRouteTypeActivation.HasFlag(DeliveryRouteTypeActivation.Central))
             {
                 paymentTypes.Add(ARPrePayMode.PharmacyDefaultPayment);
             }

@@ -101,7 +101,7 @@ public class PrintableHealthProfessionalDataContract : PrintableDataContract
     {
         // This text is embedded in the CFAX tag, so a bracket inside the title or name would end
         // its segment early.
-        return (HealthProfessionalDataContract.Title != null ? HealthProfessionalDataContract.Title + " " : string.Empty) + HealthProfessionalDataContract.FullName(Infrastructure.DataContract.Enum.FullNameFormat.LastNameFirstNameComma, true, false);
+        return (HealthProfessionalDataContract.Title != null ? HealthProfessionalDataContract.Title + " " : string.Empty) + HealthProfessionalDataContract.FullName(Infrastructure.DataContract.Enum.FullNameFormat.LastCommaFirst, true, false);
     }
 
     /// <summary>

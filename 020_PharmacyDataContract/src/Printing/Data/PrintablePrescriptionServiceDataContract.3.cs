@@ -503,7 +503,7 @@ namespace Pharmacy.DataContract.Printing.Data
         /// false when there is no contract.
         /// </summary>
         public bool IsPrescriptionReference => PrescriptionServiceDataContract != null &&
-                                               PrescriptionServiceDataContract.PrescriptionSpecific.Attribute == PrescriptionAttribute.Reference;
+                                               PrescriptionServiceDataContract.PrescriptionSpecific.Attribute == PrescriptionAttribute.ReferenceRx;
 
         private bool IsPrescriptionDeferred => PrescriptionServiceDataContract != null && !PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.HasValue;
 

@@ -692,7 +692,7 @@ namespace Pharmacy.DataContract.Printing.Data
                 // The order of these checks sets precedence. Administrative wins over everything,
                 // a refill from deferred wins over plain deferred, and deferred wins over
                 // reference, OTC and refill. A service that matches none of them prints as new.
-                if (attribute == PrescriptionAttribute.Administrative)
+                if (attribute == PrescriptionAttribute.AdministrativeService)
                 {
                     return GetLocalizedValue(PrintingTemplateTag.PrescriptionsAdministrativeText);
                 }
@@ -704,11 +704,11 @@ namespace Pharmacy.DataContract.Printing.Data
                 {
                     return GetLocalizedValue(PrintingTemplateTag.PrescriptionDeferredText);
                 }
-                else if (attribute == PrescriptionAttribute.Reference)
+                else if (attribute == PrescriptionAttribute.ReferenceRx)
                 {
                     return GetLocalizedValue(PrintingTemplateTag.PrescriptionReferenceText);
                 }
-                else if (attribute == PrescriptionAttribute.OTC)
+                else if (attribute == PrescriptionAttribute.OverTheCounter)
                 {
                     return GetLocalizedValue(PrintingTemplateTag.PrescriptionOTCText);
                 }

@@ -127,7 +127,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
             // day's entries in time order in the output.
             var hoaValues = calendar.Values.Where(value => value.Value.HasValue).OrderBy(value => value.Row.RowIndex).ThenBy(value => value.Column.Hour);
             // Create a lookup table for the dates that correspond to the beginning of each cycle
-            if (calendar.Type == HoaCalendarType.Cyclic)
+            if (calendar.Type == HoaCalendarType.Advanced)
             {
                 // Maps each cyclic row to its first date, which is the calendar start plus the
                 // cycle lengths of all earlier rows. With rows of lengths 7, 14 and 7, the rows
@@ -154,12 +154,12 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                 {
                     switch (calendar.Type)
                     {
-                        case HoaCalendarType.Hours:
+                        case HoaCalendarType.Daily:
                             DateTime hourDateTime = currentDate.Add(value.Column.Hour);
                             CreateRxEntry(request, patient, prescriptionService, pg, hourDateTime, value.Value, sb, ref pacmedContents);
                             break;
 
-                        case HoaCalendarType.DaysOfWeek:
+                        case HoaCalendarType.Weekly:
                             // Compares the row with the DayOfWeek number, where Sunday is 0 and
                             // Saturday is 6. Rows outside 0 to 6 never match.
                             if ((int)currentDate.DayOfWeek == value.Row.RowIndex)
@@ -169,7 +169,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             }
                             break;
 
-                        case HoaCalendarType.DaysOfMonth:
+                        case HoaCalendarType.Monthly:
                             // Doses fall on the same day-of-month as the calendar start. A start
                             // on the 31st never matches in shorter months.
                             if (currentDate.Day == calendarStartDate.Day)
@@ -179,7 +179,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             }
                             break;
 
-                        case HoaCalendarType.Cyclic:
+                        case HoaCalendarType.Advanced:
                             // A row applies only inside its own window, from its start date up to
                             // but not including start plus CycleLength. Days after the last row's
                             // window produce no doses.
@@ -189,7 +189,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                                 CreateRxEntry(request, patient, prescriptionService, pg, cyclicHourDateTime, value.Value, sb, ref pacmedContents);
                             }
                             break;
-                        case HoaCalendarType.Rotation:
+                        case HoaCalendarType.Cyclic:
                             // Rows rotate one per day, counted from the calendar start. With 3
                             // rows, day 4 uses row 1. This only matches if RowIndex values run
                             // from 0 to Rows.Count-1.
@@ -201,8 +201,8 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             break;
                         case HoaCalendarType.EvenOddDay:
                             if (calendar.EvenOddDay.HasValue
-                                && ((calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Even && currentDate.Day % 2 == 0)
-                                || (calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Odd && currentDate.Day % 2 != 0)))
+                                && ((calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.EvenDay && currentDate.Day % 2 == 0)
+                                || (calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.OddDay && currentDate.Day % 2 != 0)))
                             {
                                 DateTime evenOddDaysHourDateTime = currentDate.Add(value.Column.Hour);
                                 CreateRxEntry(request, patient, prescriptionService, pg, evenOddDaysHourDateTime, value.Value, sb, ref pacmedContents);

@@ -149,7 +149,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                 .Where(value => value.Value.HasValue)
                 .OrderBy(value => value.Row.RowIndex)
                 .ThenBy(value => value.Column.Hour);
-            if (calendar.Type == HoaCalendarType.Cyclic)
+            if (calendar.Type == HoaCalendarType.Advanced)
             {
                 // Each cyclic row starts after the total length of all earlier rows. For example,
                 // with rows of 7 and 14 days starting on the 1st, row 0 starts on the 1st and row
@@ -202,7 +202,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                                               administrationDate, cv.Value, sb, ref synMedLineContents, outputUniqueId);
                                 break;
                             }
-                        case HoaCalendarType.Cyclic:
+                        case HoaCalendarType.Advanced:
                             {
                                 if (packagingDay < calendarRowEffectiveStartDates[cv.Row.RowIndex]
                                     || packagingDay >= calendarRowEffectiveStartDates[cv.Row.RowIndex].AddDays(cv.Row.CycleLength)) continue;
@@ -211,7 +211,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                                               administrationDate, cv.Value, sb, ref synMedLineContents, outputUniqueId);
                                 break;
                             }
-                        case HoaCalendarType.Periodic:
+                        case HoaCalendarType.Cyclic:
                             {
                                 // Rows repeat in turn by day offset. For example, with 3 rows, day
                                 // 4 after the start uses row 1.
@@ -228,8 +228,8 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                                 // Parity comes from the day of the month, not the day count. So
                                 // the 31st and the 1st are both odd.
                                 var isEvenDay = packagingDay.Day % 2 == 0;
-                                if (!(calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Even && isEvenDay)
-                                    && !(calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.Odd && !isEvenDay)) continue;
+                                if (!(calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.EvenDay && isEvenDay)
+                                    && !(calendar.EvenOddDay.Value == HoaCalendarEvenOddDay.OddDay && !isEvenDay)) continue;
                                 var administrationDate = packagingDay.Add(cv.Column.Hour);
                                 CreateRxEntry(request, outputNumber, patient, prescriptionService, patientGroup,
                                               administrationDate, cv.Value, sb, ref synMedLineContents, outputUniqueId);
@@ -423,7 +423,7 @@ namespace Pharmacy.Dispensing.SynMed.Builders
                 if (cp != null && cp.ItemCode != null)
                 {
                     var synMedExternalCp = Infrastructure.DataContract.Common.HardcodedCollections.GetCompliancePacks().FirstOrDefault(
-                        cp1 => cp1.CompliancePackPrintingType == CompliancePackPrintingType.SYNMED_LINE);
+                        cp1 => cp1.CompliancePackPrintingType == CompliancePackPrintingType.SynMed);
                     if (synMedExternalCp != null && cp.ItemCode.UniqueId == synMedExternalCp.UniqueId)
                     {
                         if (cp.PackagingType.HasValue)

@@ -137,8 +137,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
         private void UpdateExternalModuleVisibility()
         {
             // Both the panel and its tab are shown only when Ontario's DIS is activated.
-            IsExternalModuleVisible = (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.ON));
-            IpExternalModuleIsNmsTabVisible = (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.ON));
+            IsExternalModuleVisible = (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Ontario));
+            IpExternalModuleIsNmsTabVisible = (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Ontario));
         }
 
         public void ExternalModuleOnPrescriptionServiceUpdateStarted()

@@ -533,7 +533,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             get
             {
                 if (this.Group == PrescriptionGroup.Archived &&
-                    this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.QC &&
+                    this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec &&
                     this.ViewModelFactory.ApplicationContext.IsDisActivated())
                 {
                     // A null summary or source maps to an empty string, which falls through to the
@@ -582,7 +582,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             {
                 // Registry Rx text is shown only for QC with a non-blank RxDisNumber. In every
                 // other case it returns null.
-                if (Province != EnumCanadaProvince.QC || String.IsNullOrWhiteSpace(RxDisNumber)) 
+                if (Province != EnumCanadaProvince.Quebec || String.IsNullOrWhiteSpace(RxDisNumber)) 
                 {
                     return null; 
                 }

@@ -323,12 +323,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             if (serviceTreeItemViewModel.Group.Equals(PrescriptionGroup.Local))
             {
-                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.Reference)
+                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.ReferenceRx)
                 {
                     group = PrescriptionSecondLevelGroup.Reference;
                 }
 
-                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.OTC)
+                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.OverTheCounter)
                 {
                     group = PrescriptionSecondLevelGroup.OTC;
                 }
@@ -368,11 +368,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             if (serviceTreeItemViewModel.Group == PrescriptionGroup.Local)
             {
-                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.Reference)
+                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.ReferenceRx)
                 {
                     return PrescriptionReferenceList;
                 }
-                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.OTC)
+                if (serviceTreeItemViewModel.PrescriptionAttribute == Infrastructure.DataContract.Enum.PrescriptionAttribute.OverTheCounter)
                 {
                     return PrescriptionOTCList;
                 }

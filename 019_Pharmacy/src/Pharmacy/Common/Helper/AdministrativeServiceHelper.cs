@@ -37,7 +37,7 @@ namespace Pharmacy.Common.Helper
       // back as Unknown.
       switch (administrativeServiceType)
       {
-        case AdministrativeServiceType.ProfileTransmission:
+        case AdministrativeServiceType.PharmacologicalProfileTransmission:
           prescriptionService.Common.ProductUniqueId = ConstantUniqueIds.ProfileTransmissionUniqueId;
           prescriptionService.Common.ProductPackUniqueId = ConstantUniqueIds.ProfileTransmissionPackUniqueId;
           break;
@@ -97,7 +97,7 @@ namespace Pharmacy.Common.Helper
     public static AdministrativeServiceType GetAdministrativeServiceType(Guid productPackUniqueId)
     {
       if (productPackUniqueId == ConstantUniqueIds.ProfileTransmissionPackUniqueId)
-        return AdministrativeServiceType.ProfileTransmission;
+        return AdministrativeServiceType.PharmacologicalProfileTransmission;
 
       if (productPackUniqueId == ConstantUniqueIds.PackagingFeePackUniqueId)
         return AdministrativeServiceType.PackagingFee;
@@ -155,7 +155,7 @@ namespace Pharmacy.Common.Helper
       if (productPackUniqueId == ConstantUniqueIds.PatientSupportProgramPackUniqueId)
         return AdministrativeServiceType.PatientSupportProgram;
 
-      return AdministrativeServiceType.Unknown;
+      return AdministrativeServiceType.Undefined;
     }
   }
 }

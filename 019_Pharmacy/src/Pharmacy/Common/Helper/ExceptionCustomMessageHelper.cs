@@ -127,22 +127,22 @@ namespace Pharmacy.Common.Helper
 
             switch (error.Type)
             {
-                case MessagingJalsavanExceptionErrorType.Configuration:
+                case MessagingJalsavanExceptionErrorType.UserNotConfigured:
                     GetMessagingLocalizedMessage("MessagingNotConfiguredProperlyError", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingNotConfiguredProperlyError);
 
-                case MessagingJalsavanExceptionErrorType.CredentialsCyvivex:
+                case MessagingJalsavanExceptionErrorType.CyvivexCredentialNotConfigured:
                     GetMessagingLocalizedMessage("MessagingCyvivexCredendialNotConfiguredProperly", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingCyvivexCredendialNotConfiguredProperly);
 
-                case MessagingJalsavanExceptionErrorType.Authentication:
+                case MessagingJalsavanExceptionErrorType.AuthenticationException:
                     GetMessagingLocalizedMessage("MessagingAuthenticationException", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingAuthenticationException);
 
-                case MessagingJalsavanExceptionErrorType.Socket:
+                case MessagingJalsavanExceptionErrorType.SocketException:
                     GetMessagingLocalizedMessage("MessagingSocketException", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingSocketException);
@@ -152,7 +152,7 @@ namespace Pharmacy.Common.Helper
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingTimeOut);
 
-                case MessagingJalsavanExceptionErrorType.NoDestinationCertificate:
+                case MessagingJalsavanExceptionErrorType.ReceiverMustHaveCertificate:
                     GetMessagingLocalizedMessage("MessagingReceiverMustHaveCertificate", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingReceiverMustHaveCertificate);
@@ -168,7 +168,7 @@ namespace Pharmacy.Common.Helper
 
                     }
 
-                case MessagingJalsavanExceptionErrorType.NotConnected:
+                case MessagingJalsavanExceptionErrorType.UserNotConnected:
                     GetMessagingLocalizedMessage("MessagingUserNotConnected", out messageFr, out messageEn);
 
                     return string.Format(Resources.MessagingErrorHelper.MessagingUserNotConnected);

@@ -35,16 +35,16 @@ namespace Pharmacy.Common.Helper
             {
                 switch (ActiveProvince)
                 {
-                    case EnumCanadaProvince.QC:
+                    case EnumCanadaProvince.Quebec:
                         // The same instance is passed as both the prompted prescription and the
                         // DIS prescription. The fill methods snapshot it by cloning first and then
                         // write into it, so the result lands in the object that is returned here.
                         FillImportPrescriptionInformationQC(prescription.PrescriptionSpecific.PatientUniqueId, prescription, prescription);
                         break;
-                    case EnumCanadaProvince.AB:
+                    case EnumCanadaProvince.Alberta:
                         FillImportPrescriptionInformationAB(prescription.PrescriptionSpecific.PatientUniqueId, prescription, prescription);
                         break;
-                    case EnumCanadaProvince.NL:
+                    case EnumCanadaProvince.NewfoundlandAndLabrador:
                         FillImportPrescriptionInformationNL(prescription.PrescriptionSpecific.PatientUniqueId, prescription, prescription);
                         break;
 
@@ -665,7 +665,7 @@ namespace Pharmacy.Common.Helper
                 prescriptionToImport.PrescriptionSpecific.DisPrescriptionSpecific.QtyIssued = Convert.ToDecimal(dispenseInstruction.FillQuantity);
             }
             // Total days supply is set only when the total duration is expressed in days.
-            if (dispenseInstruction.TotalDurationTimeUnit == ObservationUnit.Day)
+            if (dispenseInstruction.TotalDurationTimeUnit == ObservationUnit.Days)
             {
                 prescriptionToImport.PrescriptionSpecific.TotalDaysSupply = dispenseInstruction.TotalDurationTime == null ? (int?)null : Convert.ToInt32(dispenseInstruction.TotalDurationTime);
             }
@@ -675,7 +675,7 @@ namespace Pharmacy.Common.Helper
             {
                 // A duration with no unit is treated as days. Other units leave days supply
                 // unchanged.
-                if (dispenseInstruction.DurationTimeUnit == ObservationUnit.NoUnit || dispenseInstruction.DurationTimeUnit == ObservationUnit.Day)
+                if (dispenseInstruction.DurationTimeUnit == ObservationUnit.Undefined || dispenseInstruction.DurationTimeUnit == ObservationUnit.Days)
                 {
                     prescriptionToImport.PrescriptionSpecific.DisPrescriptionSpecific.FillDuration = dispenseInstruction.DurationTime;
                     prescriptionToImport.Common.DaysSupply = dispenseInstruction.DurationTime;

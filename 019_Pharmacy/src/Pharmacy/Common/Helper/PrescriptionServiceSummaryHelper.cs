@@ -1040,12 +1040,12 @@ namespace Pharmacy.Common.Helper
             // message.
             if (prescriptionDataContext.Detail.Product.ProductCategories != null)
             {
-                if (prescriptionDataContext.Detail.Product.ProductCategories.Any(pc => pc.Category == ProductCategory.NotCode400))
+                if (prescriptionDataContext.Detail.Product.ProductCategories.Any(pc => pc.Category == ProductCategory.NotSentToDis))
                 {
                     return Global.DisProductWithCategoryNoDis;
                 }
 
-                if (prescriptionDataContext.Detail.Product.ProductCategories.Any(pc => pc.Category == ProductCategory.Code105))
+                if (prescriptionDataContext.Detail.Product.ProductCategories.Any(pc => pc.Category == ProductCategory.Device))
                 {
                     return Global.DisProductWithCategoryDevice;
                 }
@@ -1066,8 +1066,8 @@ namespace Pharmacy.Common.Helper
             // on its own.
             var countInvalidCompoundComposition = prescriptionCompound.Composition.Count(c => string.IsNullOrWhiteSpace(c.ProductIdentifier)
                                                                                               || c.ProductCategories != null
-                                                                                              && (c.ProductCategories.Any(pc => pc.Category == ProductCategory.Code105)
-                                                                                              || c.ProductCategories.Any(pc => pc.Category == ProductCategory.NotCode400)));
+                                                                                              && (c.ProductCategories.Any(pc => pc.Category == ProductCategory.Device)
+                                                                                              || c.ProductCategories.Any(pc => pc.Category == ProductCategory.NotSentToDis)));
 
             // Three ingredients with three invalid gives ineligible, while two invalid out of
             // three gives no message. An empty composition gives 0 >= 0 and so counts as

@@ -284,19 +284,19 @@ namespace Pharmacy.Common.Helper
 		{
 			switch (province)
 			{
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return InfrastructureRecommendation.eProvince.Alberta;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return InfrastructureRecommendation.eProvince.BritishColumbia;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return InfrastructureRecommendation.eProvince.Newfoundland;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return InfrastructureRecommendation.eProvince.Manitoba;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return InfrastructureRecommendation.eProvince.NewBrunswick;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return InfrastructureRecommendation.eProvince.NovaScotia;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return InfrastructureRecommendation.eProvince.Ontario;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return InfrastructureRecommendation.eProvince.PrinceEdwardIsland;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return InfrastructureRecommendation.eProvince.Quebec;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return InfrastructureRecommendation.eProvince.Saskatchewan;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return InfrastructureRecommendation.eProvince.NorthWestTerritories;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return InfrastructureRecommendation.eProvince.Yukon;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return InfrastructureRecommendation.eProvince.Nunavut;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Alberta: return InfrastructureRecommendation.eProvince.Alberta;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BritishColumbia: return InfrastructureRecommendation.eProvince.BritishColumbia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NewfoundlandAndLabrador: return InfrastructureRecommendation.eProvince.Newfoundland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Manitoba: return InfrastructureRecommendation.eProvince.Manitoba;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NewBrunswick: return InfrastructureRecommendation.eProvince.NewBrunswick;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NovaScotia: return InfrastructureRecommendation.eProvince.NovaScotia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Ontario: return InfrastructureRecommendation.eProvince.Ontario;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PrinceEdwardIsland: return InfrastructureRecommendation.eProvince.PrinceEdwardIsland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec: return InfrastructureRecommendation.eProvince.Quebec;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Saskatchewan: return InfrastructureRecommendation.eProvince.Saskatchewan;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NorthwestTerritories: return InfrastructureRecommendation.eProvince.NorthWestTerritories;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Yukon: return InfrastructureRecommendation.eProvince.Yukon;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Nunavut: return InfrastructureRecommendation.eProvince.Nunavut;
 			}
 
 			return InfrastructureRecommendation.eProvince.Unknown;
@@ -306,19 +306,19 @@ namespace Pharmacy.Common.Helper
 		{
 			switch (province)
 			{
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.AB: return ePHNType.Alberta;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BC: return ePHNType.BritishColumbia;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NL: return ePHNType.Newfoundland;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.MB: return ePHNType.Manitoba;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NB: return ePHNType.NewBrunswick;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NS: return ePHNType.NovaScotia;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.ON: return ePHNType.Ontario;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PE: return ePHNType.PEI;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.QC: return ePHNType.Quebec;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.SK: return ePHNType.Saskatchewan;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NT: return ePHNType.NWT;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.YT: return ePHNType.Yukon;
-				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NU: return ePHNType.Nunavut;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Alberta: return ePHNType.Alberta;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.BritishColumbia: return ePHNType.BritishColumbia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NewfoundlandAndLabrador: return ePHNType.Newfoundland;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Manitoba: return ePHNType.Manitoba;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NewBrunswick: return ePHNType.NewBrunswick;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NovaScotia: return ePHNType.NovaScotia;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Ontario: return ePHNType.Ontario;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.PrinceEdwardIsland: return ePHNType.PEI;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec: return ePHNType.Quebec;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Saskatchewan: return ePHNType.Saskatchewan;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.NorthwestTerritories: return ePHNType.NWT;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Yukon: return ePHNType.Yukon;
+				case Infrastructure.DataContract.Enum.EnumCanadaProvince.Nunavut: return ePHNType.Nunavut;
 			}
 
 			return ePHNType.Unknown;
@@ -1126,9 +1126,9 @@ namespace Pharmacy.Common.Helper
 
 			switch (legalStatus.Value)
 			{
-				case Infrastructure.DataContract.Enum.StandardLegalStatus.Prescription:
+				case Infrastructure.DataContract.Enum.StandardLegalStatus.PrescriptionRequired:
 					return InfrastructureRecommendation.eLegalStatus.PrescriptionRequired;
-				case Infrastructure.DataContract.Enum.StandardLegalStatus.NonPrescription:
+				case Infrastructure.DataContract.Enum.StandardLegalStatus.GeneralPublic:
 					return InfrastructureRecommendation.eLegalStatus.GeneralPublic;
 				case Infrastructure.DataContract.Enum.StandardLegalStatus.Controlled:
 					return InfrastructureRecommendation.eLegalStatus.Narcotic;

@@ -58,7 +58,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.DIS
 
         public override Infrastructure.DataContract.Workflow.WorkflowType Type
         {
-            get { return Infrastructure.DataContract.Workflow.WorkflowType.DisAbortPrescription; }
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.AbortPrescription; }
         }
 
         #endregion

@@ -67,7 +67,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.DIS
 
         public override Infrastructure.DataContract.Workflow.WorkflowType Type
         {
-            get { return Infrastructure.DataContract.Workflow.WorkflowType.SearchPatient ; }
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.PatientSearchDis ; }
         }
 
         #endregion

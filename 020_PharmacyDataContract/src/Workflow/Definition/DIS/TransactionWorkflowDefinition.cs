@@ -94,7 +94,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.DIS
 
       public override WorkflowType Type
       {
-         get { return WorkflowType.DISTransaction; }
+         get { return WorkflowType.Transaction; }
       }
    
       #region Helper methods

@@ -37,7 +37,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.DIS
 
       public override WorkflowType Type
       {
-         get { return WorkflowType.UserConnectService; }
+         get { return WorkflowType.UserConnect; }
       }
    
       #region Activities

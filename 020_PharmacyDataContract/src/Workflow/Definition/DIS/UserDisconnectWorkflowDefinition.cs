@@ -35,7 +35,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.DIS
 
       public override WorkflowType Type
       {
-         get { return WorkflowType.UserDisconnectService; }
+         get { return WorkflowType.UserDisconnect; }
       }
    
       #region Activities

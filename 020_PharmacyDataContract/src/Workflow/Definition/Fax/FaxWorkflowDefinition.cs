@@ -60,7 +60,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Fax
 
         public override Infrastructure.DataContract.Workflow.WorkflowType Type
         {
-            get { return Infrastructure.DataContract.Workflow.WorkflowType.FaxWorkflow; }
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.Faxing; }
         }
     }
 }

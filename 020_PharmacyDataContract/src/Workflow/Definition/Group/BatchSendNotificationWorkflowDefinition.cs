@@ -72,7 +72,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
         /// </summary>
         public override Infrastructure.DataContract.Workflow.WorkflowType BatchWorkflowType
         {
-            get { return Infrastructure.DataContract.Workflow.WorkflowType.SendNotification; }
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.BatchSendNotification; }
         }
 
         public override short BatchWorkflowPriority

@@ -28,7 +28,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
         #region Properties
         public override WorkflowType Type
         {
-            get { return WorkflowType.ConsultationPatientGroup; }
+            get { return WorkflowType.ConsultPatientGroup; }
         }
         #endregion
         /// <summary>

@@ -28,7 +28,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
         #region Properties
         public override WorkflowType Type
         {
-            get { return WorkflowType.ConsultationTransactionGroup; }
+            get { return WorkflowType.ConsultTransactionGroup; }
         }
         #endregion
         /// <summary>

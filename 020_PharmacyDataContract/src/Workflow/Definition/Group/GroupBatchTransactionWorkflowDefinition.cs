@@ -173,7 +173,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Group
         {
             // NotSet is returned in place of a batch type, unlike the refill workflow, which
             // returns BatchRefill.
-            get { return Infrastructure.DataContract.Workflow.WorkflowType.NotSet; }
+            get { return Infrastructure.DataContract.Workflow.WorkflowType.Unknown; }
         }
 
         public override short BatchWorkflowPriority

@@ -30,7 +30,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Note
 		/// </summary>
 		public override WorkflowType DetachMasterWorkflowType
 		{
-			get { return WorkflowType.None; }
+			get { return WorkflowType.Unknown; }
 		}
 
 		public override bool BatchIsVisible

@@ -20,10 +20,10 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         public override string WorkflowName { get { return "BatchDeletePrescriptionService"; } }
         public override short WorkflowPriority { get { return 2; } }
-        public override WorkflowType Type { get { return WorkflowType.BatchDeletePrescriptionService; } }
+        public override WorkflowType Type { get { return WorkflowType.BatchDeleteService; } }
 
         public override WorkflowType BatchWorkflowType { get { return WorkflowType.BatchDeleteUserTask; } }
-        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Undefined; } }
+        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Unknown; } }
         public override short BatchWorkflowPriority { get { return 2; } }
         public override bool BatchIsVisible { get { return true; } }
     }

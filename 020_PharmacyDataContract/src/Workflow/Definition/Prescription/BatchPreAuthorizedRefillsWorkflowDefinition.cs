@@ -29,7 +29,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// <summary>
         /// Undefined here means no master workflow type is detached for this batch.
         /// </summary>
-        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Undefined; } }
+        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Unknown; } }
 
         public override bool BatchIsVisible { get { return true; } }
 

@@ -16,11 +16,11 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// </summary>
         public const string PrescriptionContextParameter = "PrescriptionContexts";
 
-        public override WorkflowType Type { get { return WorkflowType.BatchPrescriptionRefillPrescriptionService; } }
+        public override WorkflowType Type { get { return WorkflowType.BatchRefill; } }
 
         public override WorkflowType BatchWorkflowType { get { return WorkflowType.BatchAssignUserTask; } }
 
-        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Undefined; } }
+        public override WorkflowType DetachMasterWorkflowType { get { return WorkflowType.Unknown; } }
 
         public override bool BatchIsVisible { get { return true; } }
 

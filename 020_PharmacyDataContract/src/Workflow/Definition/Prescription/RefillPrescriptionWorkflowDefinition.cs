@@ -77,7 +77,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         #region Properties
 
-        public override WorkflowType Type => WorkflowType.RefillPrescriptionService;
+        public override WorkflowType Type => WorkflowType.RefillPrescription;
 
         #endregion
 

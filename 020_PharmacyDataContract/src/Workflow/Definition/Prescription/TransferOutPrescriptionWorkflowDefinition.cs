@@ -49,7 +49,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
         /// </summary>
         public
             override WorkflowType
-            Type { get { return WorkflowType.PrescriptionServiceTransferOut; } }
+            Type { get { return WorkflowType.TransferOutPrescription; } }
 
         public TransferOutPrescriptionWorkflowDefinition()
         {

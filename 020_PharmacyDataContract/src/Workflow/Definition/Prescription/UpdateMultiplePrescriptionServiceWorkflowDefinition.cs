@@ -42,7 +42,7 @@ namespace Pharmacy.DataContract.Workflow.Definition.Prescription
 
         public const string UpdateMultiplePrescriptionServiceOutParameter = "UpdatedPrescriptionServices";
 
-        public override WorkflowType Type { get { return WorkflowType.UpdateMultiple; } }
+        public override WorkflowType Type { get { return WorkflowType.UpdateMultiplePrescriptionService; } }
 
         public override string WorkflowName { get { return UpdateMultiplePrescriptionServiceActivityName; } }
 

@@ -48,13 +48,13 @@ namespace Pharmacy.DataContract.Workflow.Definition.Printing
 
         public override WorkflowType Type
         {
-            get { return WorkflowType.PrintingService; }
+            get { return WorkflowType.Printing; }
         }
 
         public PrintingWorkflowDefinition()
         {
             // The only milestone, and it supports only the InProgress state.
-            this.MilestoneCollection.Add(new ActivityDefinition { Name = PrintingActivityName, SupportedMilestone = MilestoneState.InProgress });
+            this.MilestoneCollection.Add(new ActivityDefinition { Name = PrintingActivityName, SupportedMilestone = MilestoneState.Executing });
             this.RequestCollection.Add(new WorkflowDataRequest { Name = PrintingQueueDataContractRequest, Type = typeof(PrintingQueueDataContract) });
             // Every "nothing to print" or refusal case gets its own request name, but all of them
             // carry the same WorkflowMessage payload.

@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
 			}
 
 			// Administrative
-			if (serviceView.PrescriptionAttribute == PrescriptionAttribute.Administrative)
+			if (serviceView.PrescriptionAttribute == PrescriptionAttribute.AdministrativeService)
 			{
 				return AdministrativeTemplate;
 			}

@@ -34,12 +34,12 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
             {
                 // Administrative is checked before province, so an administrative DIS service in
                 // PEI still gets the administrative template.
-                if (((ViewModel.ServiceTreeItemViewModel)item).PrescriptionAttribute == PrescriptionAttribute.Administrative)
+                if (((ViewModel.ServiceTreeItemViewModel)item).PrescriptionAttribute == PrescriptionAttribute.AdministrativeService)
                 {
                     return AdministrativeServiceTemplate;
                 }
                 else if ((item as DisPrescriptionServiceTreeItemViewModel) is { } disService &&
-                         disService.Province == EnumCanadaProvince.PEI)
+                         disService.Province == EnumCanadaProvince.PrinceEdwardIsland)
                 {
                     return CommonDisPrescriptionTemplate;
                 }
@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
             else if (item is HistoryServiceTreeItemViewModel)
             {
                 if (((ViewModel.ServiceTreeItemViewModel)item).PrescriptionAttribute == 
-                    PrescriptionAttribute.Administrative)
+                    PrescriptionAttribute.AdministrativeService)
                 {
                     return AdministrativeServiceTemplate;
                 }

@@ -132,15 +132,15 @@ namespace Pharmacy.Common.Business.ThirdParty
         {
             switch (adjudicatorAgreementType)
             {
-                case AdjudicatorAgreementType.Veterans:
+                case AdjudicatorAgreementType.PfssAqppVeteransAffairs:
                     return "V" + code;
-                case AdjudicatorAgreementType.NIHB:
+                case AdjudicatorAgreementType.PfssAqppNihb:
                     return "G" + code;
                 case AdjudicatorAgreementType.FedReciprocity:
                     return "F" + code;
                 case AdjudicatorAgreementType.NUPGP:
                     return "A" + code;
-                case AdjudicatorAgreementType.RCMP:
+                case AdjudicatorAgreementType.PfssAqppRcmp:
                     return "R" + code;
                 default:
                     return code;
@@ -381,7 +381,7 @@ namespace Pharmacy.Common.Business.ThirdParty
                 switch ((scfSpecialConsideration.First().SpecialConsideration?.Code ?? string.Empty).ToUpper())
                 {
                     case "N":
-                        if (adjudicatorAgreementType == AdjudicatorAgreementType.RCMP)
+                        if (adjudicatorAgreementType == AdjudicatorAgreementType.PfssAqppRcmp)
                         {
                             return GetResult(PrefixCode(adjudicatorAgreementType, "30"));
                         }

@@ -603,7 +603,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                 .OrderBy(value => value.Row.RowIndex)
                 .ThenBy(value => value.Column.Hour);
 
-            if (calendar.Type == HoaCalendarType.Cyclic)
+            if (calendar.Type == HoaCalendarType.Advanced)
             {
                 // Each cyclical row starts after all earlier rows finish. For example, a start on
                 // the 1st with cycle lengths 3 and 4 puts row 0 on the 1st and row 1 on the 4th.
@@ -633,7 +633,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                 {
                     switch (calendar.Type)
                     {
-                        case HoaCalendarType.EveryDay:
+                        case HoaCalendarType.Daily:
                         {
                             var admininistrationDate = currentPackagingDate.Add(calendarValue.Column.Hour);
                             CreateNode(xDoc, "Administration", rxItemsDoseNode, admininistrationDate.ToString(PacmedDatetimeFormat));
@@ -660,7 +660,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             }
                             break;
                         }
-                        case HoaCalendarType.Cyclic:
+                        case HoaCalendarType.Advanced:
                             {
                                 if (currentPackagingDate >= effectiveCalendarRowStart[calendarValue.Row.RowIndex] &&
                                     currentPackagingDate < effectiveCalendarRowStart[calendarValue.Row.RowIndex].AddDays(calendarValue.Row.CycleLength))
@@ -671,7 +671,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
 
                                 break;
                             }
-                        case HoaCalendarType.Periodic:
+                        case HoaCalendarType.Cyclic:
                         {
                             // The day offset from the start cycles over the row count. For
                             // example, 3 rows and 7 days after the start gives offset 1, so row 1
@@ -692,7 +692,7 @@ namespace Pharmacy.Dispensing.Pacmed.Builders
                             // Parity is taken from the day of the month, not from the day count
                             // since the start. For example, the 31st and then the 1st are both
                             // odd.
-                            if (calendar.EvenOddDay != null && (((calendar.EvenOddDay == HoaCalendarEvenOddDay.Even && currentPackagingDate.Day % 2 == 0)) || ((calendar.EvenOddDay == HoaCalendarEvenOddDay.Odd && currentPackagingDate.Day % 2 != 0))))
+                            if (calendar.EvenOddDay != null && (((calendar.EvenOddDay == HoaCalendarEvenOddDay.EvenDay && currentPackagingDate.Day % 2 == 0)) || ((calendar.EvenOddDay == HoaCalendarEvenOddDay.OddDay && currentPackagingDate.Day % 2 != 0))))
                             {
                                 var administrationDate = currentPackagingDate.Add(calendarValue.Column.Hour);
                                 CreateNode(xDoc, "Administration", rxItemsDoseNode, administrationDate.ToString(PacmedDatetimeFormat));
