@@ -30,7 +30,6 @@ namespace Infrastructure.Client
                 MessageLogger.Send("Starting Pharmacy." + this.AgentName + ".");
 
                 this.ConfigureServiceContainer();
-                _userContextManager = GlobalContainer.Unity.Resolve<IClientWindowsServiceUserContextManager>();
 
                 if (!this.IsAgentActivated())
                 {

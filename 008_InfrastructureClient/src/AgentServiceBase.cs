@@ -284,9 +284,9 @@ namespace Infrastructure.Client
 
         protected bool IsTokenValid()
         {
-            // Goes through the current context on each check; _userContextManager must be set
-            // before this is called.
-            return _userContextManager.Current != null &&
+            // Goes through the current context on each check; before the first logon has made
+            // _userContextManager there is no valid token.
+            return _userContextManager?.Current != null &&
                    _userContextManager.Current.Token != null &&
                    _userContextManager.Current.Token.ValidTo > DateTime.UtcNow;
         }
@@ -295,26 +295,31 @@ namespace Infrastructure.Client
 
         #region - Security. -
 
-        /// <summary>
-        /// The single context manager instance is registered under two interfaces so credentials
-        /// and context come from the same object.
-        /// </summary>
         protected virtual void ConfigureContainer()
         {
             GlobalContainer.Unity.RegisterType<IConfigurationReader, ApplicationConfigurationReader>(new ContainerControlledLifetimeManager());
             GlobalContainer.Unity.RegisterType<ICredentialManager, CredentialManager>(new ContainerControlledLifetimeManager());
             GlobalContainer.Unity.RegisterType<ITokenHandler, TokenHandler>();
 
+            GlobalContainer.Unity.RegisterType<IUserContextSensitive, UserContextSensitive>();
+            GlobalContainer.Unity.RegisterType<IServiceCallManager, ClientServiceCallManager>();
+            GlobalContainer.Unity.RegisterType<INotificationClient, SignalRNotificationClient>();
+        }
+
+        /// <summary>
+        /// The single context manager instance is registered under two interfaces so credentials
+        /// and context come from the same object. It does the logon, so the logon makes it: a
+        /// manager that cannot be built (no WS-Trust types under Mono) is a failed logon.
+        /// </summary>
+        private void ConfigureUserContextManager()
+        {
             var clientWindowsServiceUserContextManager = new ClientWindowsServiceUserContextManager(
                 GlobalContainer.Unity.Resolve<ITokenHandler>(),
                 GlobalContainer.Unity.Resolve<ICredentialManager>(),
                 () => GlobalContainer.Unity.Resolve<IApplicationLogger>());
             GlobalContainer.Unity.RegisterInstance<IClientWindowsServiceUserContextManager>(clientWindowsServiceUserContextManager);
             GlobalContainer.Unity.RegisterInstance<IServiceCredentialProvider>(clientWindowsServiceUserContextManager);
-
-            GlobalContainer.Unity.RegisterType<IUserContextSensitive, UserContextSensitive>();
-            GlobalContainer.Unity.RegisterType<IServiceCallManager, ClientServiceCallManager>();
-            GlobalContainer.Unity.RegisterType<INotificationClient, SignalRNotificationClient>();
+            _userContextManager = clientWindowsServiceUserContextManager;
         }
         
         protected bool LogonUser()
@@ -322,6 +327,11 @@ namespace Infrastructure.Client
             // Locks on this so two threads cannot both see an invalid token and both log on.
             lock(this)
             {
+                if (_userContextManager == null)
+                {
+                    this.ConfigureUserContextManager();
+                }
+
                 if(this.IsTokenValid())
                 {
                     return true;
@@ -357,7 +367,7 @@ namespace Infrastructure.Client
                 // expiry.
                 var message = "Invalid Token in " + this.AgentName + "\n";
                 message = message + " DateTime.UtcNow : " + DateTime.UtcNow + "\n";
-                if (_userContextManager.Current == null)
+                if (_userContextManager?.Current == null)
                 {
                     message += "_userContextManager.Current is null";
                 }

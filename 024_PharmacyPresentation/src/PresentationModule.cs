@@ -1,5 +1,4 @@
 using System;
-using Infrastructure.WPF.View;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -9,7 +8,6 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Interfaces;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.Proxy;
-using Infrastructure.DataContract.Enum.Security;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Container.Interface.Patient;
@@ -26,19 +24,15 @@ using Pharmacy.DataContract.Prescription;
 using System.Collections.Generic;
 using Infrastructure.DataContract.CDM;
 using System.Windows;
-using Pharmacy.DataContract.HealthProfessional;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.DIS;
 using Infrastructure.DataContract.ExternalSystem;
-using Pharmacy.Common.DUR;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
-using Pharmacy.DataContract.ThirdParty;
 using Infrastructure.Common;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.DataContract.Facility;
 using Pharmacy.Presentation.Services;
 using Infrastructure.Image;
 using Pharmacy.Presentation.Helpers.Interface;
@@ -51,11 +45,8 @@ using Pharmacy.Presentation.TorsaTro.Notification;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Proxy.Prescription;
 using Pharmacy.Presentation.Workflow;
-using Infrastructure.Workflow.Client.Interface.QC.DIS;
-using Infrastructure.DataContract.CardInformation;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.DIS;
-using Pharmacy.DataContract.SimulatedProfile;
 using Pharmacy.Presentation.Printing;
 using Pharmacy.Presentation.Communication;
 using System.Windows.Controls;
@@ -63,15 +54,9 @@ using Pharmacy.Presentation.Views.QC;
 using Pharmacy.Presentation.ViewModel.Interface.QC;
 using Pharmacy.Presentation.ViewModel.QC;
 using Pharmacy.DataContract.Workflow;
-using Infrastructure.Common.Exceptions;
 using Infrastructure.Common.Collection;
-using Infrastructure.DataContract.CDM.ValueSets;
 using Pharmacy.Presentation.ViewModels;
 using Infrastructure.Common.Constant;
-using Pharmacy.DataContract.PriceCode;
-using Infrastructure.Common.Services;
-using Pharmacy.Common.ClinicalKnowledge;
-using CentralDataManagerProxy = Pharmacy.DataContract.Interface.CentralDataManagerProxy;
 
 namespace Pharmacy.Presentation
 {
@@ -461,12 +446,12 @@ namespace Pharmacy.Presentation
             var viewsProperties = new List<ViewportManager.ViewProperties>();
             // The password view serves two FastUserAccess values, so AddRange takes several view
             // properties. The pin view below serves one value.
-            viewsProperties.AddRange(ViewportManager.ViewProperties.CreateInstance<PasswordView>(ViewportManager.ViewportViews.FastUserAccessView, new[] { FastUserAccess.Password, FastUserAccess.FastUserAccessEnabled }, RegionName.FastUserAccessRegion));
+            viewsProperties.AddRange(ViewportManager.ViewProperties.CreateInstance<PasswordView>(ViewportManager.ViewportViews.FastUserAccessView, new[] { FastUserAccess.Password, FastUserAccess.All }, RegionName.FastUserAccessRegion));
             viewsProperties.Add(ViewportManager.ViewProperties.CreateInstance<PinView>(ViewportManager.ViewportViews.FastUserAccessView, FastUserAccess.Pin, RegionName.FastUserAccessRegion));
 
             // The view model keys mirror the view keys above. Each FastUserAccess value must
             // resolve to a view model matching its view.
-            container.RegisterWithVirtualMethodInterceptor<IFastUserAccessViewModel, PasswordViewModel>(new[] { FastUserAccess.Password, FastUserAccess.FastUserAccessEnabled });
+            container.RegisterWithVirtualMethodInterceptor<IFastUserAccessViewModel, PasswordViewModel>(new[] { FastUserAccess.Password, FastUserAccess.All });
             container.RegisterWithVirtualMethodInterceptor<IFastUserAccessViewModel, PinViewModel>(FastUserAccess.Pin);
 
             // Registers the fast-user-access views through the factory so the right one is chosen

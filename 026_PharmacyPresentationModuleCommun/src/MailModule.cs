@@ -1,16 +1,12 @@
 using Infrastructure.Client;
 using Infrastructure.Common;
-using Infrastructure.Interface.Mail;
 using Infrastructure.Proxy;
 using Infrastructure.Workflow.Client.Interface.Faxing;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
-using Pharmacy.Presentation.Events.Gadget;
-using Pharmacy.Presentation.Factory.Interface;
 using Pharmacy.Presentation.Module.Communications.Controllers;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
-using Pharmacy.Presentation.Module.Communications.Helpers;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Mvvm.DialogServices;
 using Pharmacy.Presentation.Module.Communications.Proxy;
@@ -141,13 +137,13 @@ namespace Pharmacy.Presentation.Module.Communications
             Pharmacy.Presentation.ViewportManager.IViewFactory viewFactory = container.Resolve<Pharmacy.Presentation.ViewportManager.IViewFactory>();
             // Mail detail view, not tied to a province (NONE), placed in the shell viewport
             // region.
-            var _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<MailView>(Pharmacy.Presentation.ViewportManager.ViewportViews.MailDetail, Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE, Presentation.Common.RegionNames.ShellViewportRegion);
+            var _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<MailView>(Pharmacy.Presentation.ViewportManager.ViewportViews.MailDetail, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
             _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.FaxReview;
             _ViewProperties.HasFooter = true;
             // The predicate lets the mail view claim only active faxing-provider workflows.
             _ViewProperties.IsProcessThisWorkflow = IsFaxWorkflow;
             viewFactory.RegisterView(true, _ViewProperties);
-            _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<PatientMessageView>(Pharmacy.Presentation.ViewportManager.ViewportViews.PatientMessageView, Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE, Presentation.Common.RegionNames.ShellViewportRegion);
+            _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<PatientMessageView>(Pharmacy.Presentation.ViewportManager.ViewportViews.PatientMessageView, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
             _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.MessagesNarrativeEdit;
             _ViewProperties.HasFooter = true;
 

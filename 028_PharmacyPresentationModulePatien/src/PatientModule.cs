@@ -303,7 +303,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			// Every province except the given ones, and NONE is always excluded too, so a view set
 			// up with this list is never registered for the NONE value. Example: passing AB and QC
 			// excludes AB, QC and NONE.
-			return EnumHelper<EnumCanadaProvince>.GetValuesExcept((excludedProvinces.Concat(new[] { EnumCanadaProvince.NONE })).ToArray());
+			return EnumHelper<EnumCanadaProvince>.GetValuesExcept((excludedProvinces.Concat(new[] { EnumCanadaProvince.None })).ToArray());
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             {
                 switch (e.CommunicationPreviewEventDataContract.CommunicationPreviewType)
                 {
-                    case Infrastructure.DataContract.Enum.CommunicationPreviewType.Request:
+                    case Infrastructure.DataContract.Enum.CommunicationPreviewType.ClaimRequest:
                         if (e.CommunicationPreviewEventDataContract.ClaimMessageDataContract != null)
                         {
                             // The override passes this claim message into the view's injection
@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Module.Prescription
                             ServiceLocator.Current.GetInstance<IModalWindow>().ShowModalWindow<Views.CommunicationPreviewRequestView>(new DependencyOverride<Pharmacy.DataContract.Claim.ClaimMessageDataContract>(e.CommunicationPreviewEventDataContract.ClaimMessageDataContract));
                         }
                         break;
-                    case Infrastructure.DataContract.Enum.CommunicationPreviewType.Response:
+                    case Infrastructure.DataContract.Enum.CommunicationPreviewType.ClaimResponse:
                         if (e.CommunicationPreviewEventDataContract.ClaimResponseDataContract != null)
                         {
                             ServiceLocator.Current.GetInstance<IModalWindow>().ShowModalWindow<Views.CommunicationPreviewResponseView>(new DependencyOverride<Pharmacy.DataContract.Claim.ClaimResponseDataContract>(e.CommunicationPreviewEventDataContract.ClaimResponseDataContract));

@@ -3,7 +3,7 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Pharmacy.Presentation.Module.Shell.CompositeViewModels;
-using Pharmacy.Presentation.Module.Shell.ViewModels.Interface;
+using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.Module.Shell.Views;
 using Infrastructure.Common;
 using Infrastructure.WPF;

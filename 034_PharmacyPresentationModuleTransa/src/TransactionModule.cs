@@ -180,9 +180,9 @@ namespace Pharmacy.Presentation.Module.Transaction
         private static void ConfigureView(IUnityContainer container)
         {
             var viewFactory = container.Resolve<IViewFactory>();
-            // Every view in this method targets the shell viewport with EnumCanadaProvince.NONE.
+            // Every view in this method targets the shell viewport with EnumCanadaProvince.None.
             // None of them is limited to one province.
-            var view = ViewProperties.CreateInstance<TransactionCompositeView>(ViewportViews.TRANSACTIONVIEW, EnumCanadaProvince.NONE,"ShellViewportRegion");
+            var view = ViewProperties.CreateInstance<TransactionCompositeView>(ViewportViews.TRANSACTIONVIEW, EnumCanadaProvince.None,"ShellViewportRegion");
             // The viewport uses this predicate to test the active workflow. Group batch and plain
             // batch creation both select the transaction view.
             view.IsProcessThisWorkflow = IsGroupWorkflow;
@@ -192,14 +192,14 @@ namespace Pharmacy.Presentation.Module.Transaction
 
             // No workflow predicate is set for the dashboard, unlike the transaction,
             // balance-owing and dispenser views.
-            view = ViewProperties.CreateInstance<DashboardCompositeView>(ViewportViews.DASHBOARDVIEW, EnumCanadaProvince.NONE, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<DashboardCompositeView>(ViewportViews.DASHBOARDVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<BalanceOwingTransactionCompositeView>(ViewportViews.BALANCEOWINGTRANSACTIONVIEW, EnumCanadaProvince.NONE, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<BalanceOwingTransactionCompositeView>(ViewportViews.BALANCEOWINGTRANSACTIONVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
             view.IsProcessThisWorkflow = IsManageBalanceOwingWorkflow;
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<AutomaticDispensersTransactionsCompositeView>(ViewportViews.AUTOMATICDISPENSERSTRANSACTIONSVIEW, EnumCanadaProvince.NONE, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<AutomaticDispensersTransactionsCompositeView>(ViewportViews.AUTOMATICDISPENSERSTRANSACTIONSVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
             view.IsProcessThisWorkflow = IsSendToDispenserWorkflow;
             view.HasFooter = true;
             // The dispenser view uses the PrescriptionTransferInitialization button context, not
@@ -207,10 +207,10 @@ namespace Pharmacy.Presentation.Module.Transaction
             view.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.PrescriptionTransferInitialization;
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<TorsaTroRequestCompositeView>(ViewportViews.TORSATROREQUEST, EnumCanadaProvince.NONE, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<TorsaTroRequestCompositeView>(ViewportViews.TORSATROREQUEST, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<PreAuthorizedRefillListView>(ViewportViews.PREAUTHORIZEDREFILL, EnumCanadaProvince.NONE, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<PreAuthorizedRefillListView>(ViewportViews.PREAUTHORIZEDREFILL, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
         }        
 

@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.Shell
         /// application shares one system-wide mutex. It stays held for the life of the process,
         /// which makes a second launch fail the check in the static constructor.
         /// </summary>
-        private static readonly Mutex ApplicationMutex = new Mutex(true, String.Format("{0}_{1}", Constant.ApplicationType.Cyvivex.ToString("N"), "132BC84A2FB74857B523CF78DDBF78F3"));
+        private static readonly Mutex ApplicationMutex = new Mutex(true, String.Format("{0}_{1}", Infrastructure.Common.Constant.ApplicationType.Cyvivex.ToString("N"), "132BC84A2FB74857B523CF78DDBF78F3"));
 
         #endregion
 
@@ -82,6 +82,37 @@ namespace Pharmacy.Presentation.Shell
                 // Terminate this instance.
                 Environment.Exit(0);
             }
+        }
+
+        /// <summary>
+        /// The start: reads the command line, routes every unhandled error to HandleException,
+        /// selects a text box's text on focus, listens to binding errors, runs the Bootstrapper
+        /// (which shows the shell) and then hooks the shell window's messages.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            _commandLine = e.Args;
+            ProcessCommandLine(e.Args, out bool writeDefaultModuleCatalog);
+
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
+            System.Windows.Forms.Application.ThreadException += Application_ThreadException;
+
+            System.Windows.EventManager.RegisterClassHandler(typeof(TextBox), UIElement.PreviewMouseLeftButtonDownEvent, new MouseButtonEventHandler(SelectivelyIgnoreMouseButton));
+            System.Windows.EventManager.RegisterClassHandler(typeof(TextBox), UIElement.GotKeyboardFocusEvent, new RoutedEventHandler(SelectAllText));
+            System.Windows.EventManager.RegisterClassHandler(typeof(TextBox), Control.MouseDoubleClickEvent, new RoutedEventHandler(SelectAllText));
+
+            _wpfBindingListener = new Infrastructure.WPF.WpfBindingListener();
+
+            _bootstrapper = new Bootstrapper(writeDefaultModuleCatalog);
+            _bootstrapper.Run(true);
+
+            _applicationContext = _bootstrapper.Container.Resolve<IApplicationContext>();
+            _workflowClientController = _bootstrapper.Container.Resolve<IWorkflowClientController>();
+
+            System.Windows.Interop.HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(MainWindow).Handle)?.AddHook(HandleMessage);
         }
 
         private IntPtr HandleMessage(IntPtr handle, int message, IntPtr wParameter, IntPtr lParameter, ref bool handled)

@@ -68,6 +68,7 @@ using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.Helpers;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 
 namespace Pharmacy.Presentation.Shell {
     internal class Bootstrapper : UnityBootstrapper {
@@ -144,15 +145,15 @@ namespace Pharmacy.Presentation.Shell {
             Container.AddNewExtension<Interception>();
 
             _configMgr = new ShellConfigurationManager(
-                authenticationDomainName: Settings.Default.AuthenticationDomainName,
-                enableWorkflowDebugMode: Settings.Default.WorkflowDebugMode,
+                defaultDomainName: Settings.Default.AuthenticationDomainName,
+                workflowDebugMode: Settings.Default.WorkflowDebugMode,
                 enableHelpBuilder: Settings.Default.EnableHelpBuilder,
                 showLogon: Settings.Default.ShowLogon,
-                searchDelayForOneCharacter: Settings.Default.SearchControllerSearchDelay1Char,
-                searchDelayForTwoCharacters: Settings.Default.SearchControllerSearchDelay2Char,
-                searchDelayForThreeCharacters: Settings.Default.SearchControllerSearchDelay3Char,
-                searchDelayForFourCharacters: Settings.Default.SearchControllerSearchDelay4Char,
-                searchDelayForFiveCharacters: Settings.Default.SearchControllerSearchDelay5Char);
+                searchControllerSearchDelay1Char: Settings.Default.SearchControllerSearchDelay1Char,
+                searchControllerSearchDelay2Char: Settings.Default.SearchControllerSearchDelay2Char,
+                searchControllerSearchDelay3Char: Settings.Default.SearchControllerSearchDelay3Char,
+                searchControllerSearchDelay4Char: Settings.Default.SearchControllerSearchDelay4Char,
+                searchControllerSearchDelay5Char: Settings.Default.SearchControllerSearchDelay5Char);
 
             Container.RegisterInstance(_configMgr, new ContainerControlledLifetimeManager());
 
@@ -162,7 +163,7 @@ namespace Pharmacy.Presentation.Shell {
 
             Container.RegisterType<ITokenHandler, ShellTokenHandler>();
             Container.RegisterType<ISessionTokenHandler, ShellSessionTokenHandler>();
-            Container.RegisterType<IUserContext, UserContext>();
+            Container.RegisterType<IUserContext, Infrastructure.DataContract.Data.UserContext>();
 
             Container.RegisterType<ILogonManager, LogonManager>();
             Container.RegisterType<IHealthProfessionalSearchViewModel, HealthProfessionalSearchViewModel>();
@@ -266,10 +267,10 @@ namespace Pharmacy.Presentation.Shell {
                                                                 return;
 
                                                             using (var fileReadStream = File.OpenRead(catalogFileName))
-                                                                moduleCatalog = ModuleCatalog.CreateFromXaml(fileReadStream);
+                                                                moduleCatalog = Microsoft.Practices.Prism.Modularity.ModuleCatalog.CreateFromXaml(fileReadStream);
                                                         });
             return moduleCatalog 
-                ?? ModuleCatalog.CreateFromXaml(new Uri(DefaultModuleCatalogUri, UriKind.Relative));
+                ?? Microsoft.Practices.Prism.Modularity.ModuleCatalog.CreateFromXaml(new Uri(DefaultModuleCatalogUri, UriKind.Relative));
         }
 
         // Create the shell and then use a dispatcher to create a backgrounder build stream.        

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Unity;
+using Unity.Resolution;
 
 using Infrastructure.Common;
 using Infrastructure.Common.Exception;
@@ -170,7 +171,7 @@ namespace Pharmacy.ScannerAgent
                         }
 
                         MessageLogger.Send($"File '{filePath}' processing...");
-                        GlobalContainer.Unity.Resolve<IImageFileProcessor>().ProcessFile(filePath, new ScanPostProcess(), OnProcessFileCompleted, OnProcessFileException);
+                        GlobalContainer.Unity.Resolve<IImageFileProcessor>(new DependencyOverride<IUserContext>(UserContext)).ProcessFile(filePath, new ScanPostProcess(), OnProcessFileCompleted, OnProcessFileException);
                     }
                 }
                 catch (Exception exception)

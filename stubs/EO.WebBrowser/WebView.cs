@@ -39,7 +39,7 @@ namespace EO.WebBrowser
     }
 
     /// <summary>
-    /// A request to load: the address and its headers.
+    /// A request to load: the address, its headers and the data it posts.
     /// </summary>
     public class Request
     {
@@ -47,11 +47,34 @@ namespace EO.WebBrowser
         {
             Url = url;
             Headers = new NameValueCollection();
+            PostData = new PostData();
         }
 
         public string Url { get; set; }
 
         public NameValueCollection Headers { get; private set; }
+
+        public PostData PostData { get; private set; }
+    }
+
+    /// <summary>
+    /// The items a request posts.
+    /// </summary>
+    public class PostData : System.Collections.ObjectModel.Collection<PostDataItem>
+    {
+    }
+
+    /// <summary>
+    /// One item a request posts: raw bytes.
+    /// </summary>
+    public class PostDataItem
+    {
+        public PostDataItem(byte[] data)
+        {
+            Data = data;
+        }
+
+        public byte[] Data { get; private set; }
     }
 
     /// <summary>
@@ -110,6 +133,10 @@ namespace EO.WebBrowser
         public bool IsStopped { get; private set; }
 
         public void Next()
+        {
+        }
+
+        public void Previous()
         {
         }
 
@@ -221,14 +248,32 @@ namespace EO.WebBrowser
         }
     }
 
+    /// <summary>
+    /// The kind of a message written to the page's console.
+    /// </summary>
+    public enum ConsoleMessageType
+    {
+        Log,
+        Warning,
+        Error
+    }
+
     public class ConsoleMessageEventArgs : EventArgs
     {
         public ConsoleMessageEventArgs(string message, string source, int lineNumber)
+            : this(ConsoleMessageType.Log, message, source, lineNumber)
         {
+        }
+
+        public ConsoleMessageEventArgs(ConsoleMessageType type, string message, string source, int lineNumber)
+        {
+            Type = type;
             Message = message;
             Source = source;
             LineNumber = lineNumber;
         }
+
+        public ConsoleMessageType Type { get; private set; }
 
         public string Message { get; private set; }
 
@@ -401,6 +446,14 @@ namespace EO.WebBrowser
         public object EvalScript(string script)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Null: there is no script engine to evaluate the script, raw or not.
+        /// </summary>
+        public object EvalScript(string script, bool rawJS)
+        {
+            return EvalScript(script);
         }
 
         /// <summary>

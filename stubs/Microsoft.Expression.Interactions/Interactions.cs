@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Expression.Interactions (Microsoft.Expression.Interactivity.Core and .Layout): the data
-// trigger and the change-property action that the XAML uses, written from the callers.
+// trigger and the change-property action that the XAML uses, the drag behaviour and the adorner container, written
+// from the callers.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -185,6 +186,72 @@ namespace Microsoft.Expression.Interactivity.Layout
         private void OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             AssociatedObject.ReleaseMouseCapture();
+        }
+    }
+
+    /// <summary>
+    /// An adorner that shows one child element over the adorned element, at its size.
+    /// </summary>
+    public class AdornerContainer : System.Windows.Documents.Adorner
+    {
+        private UIElement _child;
+
+        public AdornerContainer(UIElement adornedElement)
+            : base(adornedElement)
+        {
+        }
+
+        public UIElement Child
+        {
+            get { return _child; }
+            set
+            {
+                if (_child != null)
+                {
+                    RemoveVisualChild(_child);
+                }
+
+                _child = value;
+                if (_child != null)
+                {
+                    AddVisualChild(_child);
+                }
+            }
+        }
+
+        protected override int VisualChildrenCount
+        {
+            get { return _child != null ? 1 : 0; }
+        }
+
+        protected override Visual GetVisualChild(int index)
+        {
+            if (index != 0 || _child == null)
+            {
+                throw new ArgumentOutOfRangeException("index");
+            }
+
+            return _child;
+        }
+
+        protected override Size MeasureOverride(Size constraint)
+        {
+            if (_child != null)
+            {
+                _child.Measure(constraint);
+            }
+
+            return AdornedElement.RenderSize;
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            if (_child != null)
+            {
+                _child.Arrange(new Rect(finalSize));
+            }
+
+            return finalSize;
         }
     }
 }

@@ -28,7 +28,15 @@ namespace Telerik.Windows.Documents.Fixed
 
         public PdfDocumentSource(Stream stream, FormatProviderSettings settings)
         {
-            Document = new PdfFormatProvider(stream, settings).Import();
+            try
+            {
+                Document = new PdfFormatProvider(stream, settings).Import();
+            }
+            catch (Exception exception)
+            {
+                // A document that cannot be read is reported through OnException, not thrown.
+                _exception = exception;
+            }
         }
 
         public PdfDocumentSource(Uri uri)
@@ -36,7 +44,42 @@ namespace Telerik.Windows.Documents.Fixed
         {
         }
 
+        private readonly Exception _exception;
+        private EventHandler<OnExceptionEventArgs> _onException;
+
         public RadFixedDocument Document { get; private set; }
+
+        /// <summary>
+        /// Raised when the document could not be read; a handler attached after the failure is told at once.
+        /// </summary>
+        public event EventHandler<OnExceptionEventArgs> OnException
+        {
+            add
+            {
+                _onException += value;
+                if (_exception != null && value != null)
+                {
+                    value(this, new OnExceptionEventArgs(_exception));
+                }
+            }
+            remove
+            {
+                _onException -= value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The error met while reading a document.
+    /// </summary>
+    public class OnExceptionEventArgs : EventArgs
+    {
+        public OnExceptionEventArgs(Exception exception)
+        {
+            Exception = exception;
+        }
+
+        public Exception Exception { get; private set; }
     }
 }
 

@@ -56,6 +56,11 @@ namespace Telerik.Windows.Controls.ScheduleView
     /// </summary>
     public class Slot : DateSpan
     {
+        public Slot()
+            : base(default(DateTime), default(DateTime))
+        {
+        }
+
         public Slot(DateTime start, DateTime end)
             : base(start, end)
         {
@@ -64,6 +69,18 @@ namespace Telerik.Windows.Controls.ScheduleView
         public Slot(IDateSpan other)
             : base(other)
         {
+        }
+
+        public new DateTime Start
+        {
+            get { return base.Start; }
+            set { base.Start = value; }
+        }
+
+        public new DateTime End
+        {
+            get { return base.End; }
+            set { base.End = value; }
         }
 
         public bool IsReadOnly { get; set; }
@@ -290,6 +307,12 @@ namespace Telerik.Windows.Controls.ScheduleView
         public DateTime End { get; private set; }
 
         public DateTime? ExceptionDate { get; private set; }
+
+        /// <summary>The date of the occurrence that this exception replaces; the start where it is no exception.</summary>
+        public DateTime OriginalStart
+        {
+            get { return ExceptionDate ?? Start; }
+        }
 
         /// <summary>
         /// The occurrences of the appointment that fall in the range: its recurrence expanded, its removed

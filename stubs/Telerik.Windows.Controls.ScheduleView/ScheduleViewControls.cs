@@ -255,9 +255,13 @@ namespace Telerik.Windows.Controls
     {
         public bool? DialogResult { get; protected set; }
 
+        /// <summary>Raised when the dialog is confirmed.</summary>
+        public event EventHandler Confirmed;
+
         public virtual void Confirm()
         {
             DialogResult = true;
+            Confirmed?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Cancel()
@@ -275,11 +279,41 @@ namespace Telerik.Windows.Controls
         {
             Occurrence = occurrence;
             ViewMode = viewMode;
+            if (occurrence != null)
+            {
+                _actualStart = occurrence.Start;
+                _actualEnd = occurrence.End;
+            }
         }
 
         public IOccurrence Occurrence { get; private set; }
 
         public AppointmentViewMode ViewMode { get; private set; }
+
+        private DateTime _actualStart;
+        private DateTime _actualEnd;
+
+        /// <summary>The start shown and edited in the dialog; the occurrence's start at first.</summary>
+        public DateTime ActualStart
+        {
+            get { return _actualStart; }
+            set
+            {
+                _actualStart = value;
+                OnPropertyChanged(nameof(ActualStart));
+            }
+        }
+
+        /// <summary>The end shown and edited in the dialog; the occurrence's end at first.</summary>
+        public DateTime ActualEnd
+        {
+            get { return _actualEnd; }
+            set
+            {
+                _actualEnd = value;
+                OnPropertyChanged(nameof(ActualEnd));
+            }
+        }
 
         /// <summary>
         /// True when the edited appointment has no recurrence.
@@ -309,12 +343,12 @@ namespace Telerik.Windows.Controls
     /// </summary>
     public class RecurrenceChoiceDialogViewModel : SchedulerDialogViewModel
     {
-        public RecurrenceChoiceDialogViewModel(IOccurrence occurrence)
+        public RecurrenceChoiceDialogViewModel(Occurrence occurrence)
         {
             Occurrence = occurrence;
         }
 
-        public IOccurrence Occurrence { get; private set; }
+        public Occurrence Occurrence { get; private set; }
 
         public bool IsSeriesModeSelected { get; set; }
     }

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Resources;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -528,6 +529,9 @@ namespace Telerik.Windows.Controls
         }
 
         public CultureInfo Culture { get; set; }
+
+        /// <summary>The resources that hold the controls' texts.</summary>
+        public ResourceManager ResourceManager { get; set; }
     }
 
     /// <summary>

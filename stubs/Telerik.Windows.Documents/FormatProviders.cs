@@ -194,7 +194,8 @@ namespace Telerik.Windows.Documents.FormatProviders.Html
                 {
                     if (item is Span span)
                     {
-                        body.Append("<span>").Append(WebUtility.HtmlEncode(span.Text)).Append("</span>");
+                        body.Append(span.FontWeight == System.Windows.FontWeights.Bold ? "<span style=\"font-weight: bold;\">" : "<span>")
+                            .Append(WebUtility.HtmlEncode(span.Text)).Append("</span>");
                     }
                     else if (item is Break)
                     {

@@ -58,9 +58,13 @@ namespace Telerik.Windows.Documents.Model
         public Span(string text)
         {
             Text = text ?? string.Empty;
+            FontWeight = System.Windows.FontWeights.Normal;
         }
 
         public string Text { get; set; }
+
+        /// <summary>The weight of the run's font (bold or normal).</summary>
+        public System.Windows.FontWeight FontWeight { get; set; }
 
         internal override string PlainText
         {
@@ -371,6 +375,27 @@ namespace Telerik.Windows.Documents.Model
             document.Sections.Add(section);
             return document;
         }
+    }
+
+    /// <summary>
+    /// A piece of a document (its sections and paragraphs) to insert elsewhere.
+    /// </summary>
+    public class DocumentFragment
+    {
+        public DocumentFragment(RadDocument document)
+        {
+            Document = document;
+        }
+
+        internal RadDocument Document { get; private set; }
+    }
+
+    /// <summary>
+    /// Where a hyperlink of the document leads.
+    /// </summary>
+    public class HyperlinkInfo
+    {
+        public string NavigateUri { get; set; }
     }
 }
 

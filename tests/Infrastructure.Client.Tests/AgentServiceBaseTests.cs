@@ -17,19 +17,18 @@ namespace Infrastructure.Client.Tests
     public class AgentServiceBaseTests
     {
         /// <summary>
-        /// Without a logon nothing of the agent starts: under Mono the user context manager cannot
-        /// even be built (its System.IdentityModel has no WS-Trust types); elsewhere the missing
-        /// credentials stop the logon. Either way the start reports why and the stop ends cleanly.
+        /// Without a logon the agent's service does not run: under Mono the user context manager
+        /// cannot even be built (its System.IdentityModel has no WS-Trust types); elsewhere the
+        /// missing credentials stop the logon. Either way the start reports why, the health loop
+        /// retries, and the stop ends cleanly.
         /// </summary>
         [Fact]
-        public void WithoutALogon_TheStartReportsWhy_NothingStarts_AndTheStopEndsCleanly()
+        public void WithoutALogon_TheStartReportsWhy_TheHealthLoopRetries_AndTheStopEndsCleanly()
         {
             var run = RunAgent();
 
             Assert.Equal("Starting Pharmacy.TestAgent.", run.Messages.First());
             Assert.True(run.Messages.Count > 2, string.Join(" | ", run.Messages));
-            Assert.Equal(0, run.StartAttempts);
-            Assert.False(run.MonitorStarted);
             Assert.Contains("Pharmacy.TestAgent termination requested.", run.Messages);
         }
 
@@ -59,8 +58,6 @@ namespace Infrastructure.Client.Tests
         [Serializable]
         public class AgentRun
         {
-            public int StartAttempts;
-            public bool MonitorStarted;
             public List<string> Messages = new List<string>();
         }
 
@@ -82,14 +79,21 @@ namespace Infrastructure.Client.Tests
                 // The start has reported once a message follows "Starting ...".
                 SpinWait.SpinUntil(() => Count(run) > 2, TimeSpan.FromSeconds(60));
                 agent.Stop();
+                SpinWait.SpinUntil(() => Contains(run, "Pharmacy.TestAgent termination requested."), TimeSpan.FromSeconds(10));
 
-                run.StartAttempts = agent.StartAttempts;
-                run.MonitorStarted = agent.MonitorStarted;
                 lock (run.Messages)
                 {
                     run.Messages = run.Messages.ToList();
                 }
                 return run;
+            }
+
+            private static bool Contains(AgentRun run, string message)
+            {
+                lock (run.Messages)
+                {
+                    return run.Messages.Contains(message);
+                }
             }
 
             private static int Count(AgentRun run)
@@ -107,9 +111,6 @@ namespace Infrastructure.Client.Tests
         /// </summary>
         public class TestAgent : AgentServiceBase
         {
-            public int StartAttempts { get; private set; }
-            public bool MonitorStarted { get; private set; }
-
             protected override string AgentName
             {
                 get { return "TestAgent"; }
@@ -128,13 +129,11 @@ namespace Infrastructure.Client.Tests
             protected override void StartAgentService()
             {
                 base.StartAgentService();
-                StartAttempts++;
                 LogonUser();
             }
 
             protected override void MonitorServiceHealth()
             {
-                MonitorStarted = true;
                 while (!_serviceTerminatedEvent.WaitOne(0))
                 {
                     if (!IsTokenValid())

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Infrastructure.Workflow.Tests
 {
+    [Collection("GlobalContainer")]
     public class WorkflowEventManagerTests
     {
         public WorkflowEventManagerTests()

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Infrastructure.Workflow.Tests
 {
+    [Collection("GlobalContainer")]
     public class WorkflowNotificationPoolTests
     {
         public WorkflowNotificationPoolTests()

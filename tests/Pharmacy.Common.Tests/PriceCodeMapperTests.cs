@@ -94,5 +94,29 @@ namespace Pharmacy.Common.Tests
         {
             Assert.Equal(expected, NlpdpPriceCodeMapper.GetPriceCodeByServiceSubtype(subtype));
         }
+
+        private static ThirdPartySpecialConsiderationDataContract RamqCode(string code, SpecialConsiderationAutomaticSelection selection = SpecialConsiderationAutomaticSelection.AutomaticSelection)
+        {
+            return new ThirdPartySpecialConsiderationDataContract
+            {
+                AdjudicatorAgreementType = AdjudicatorAgreementType.PAT,
+                AutomaticSelection = selection,
+                SpecialConsideration = new SpecialConsiderationDataContract { Type = SpecialConsiderationType.ThirdPartyCode, Code = code }
+            };
+        }
+
+        [Fact]
+        public void Ramq_ThirdPartyCodeGivesItsCodeOnlyForPat()
+        {
+            var mapper = new RamqCodeToPriceCodeMapper();
+
+            Assert.Equal("B07", mapper.GetPriceCode(AdjudicatorAgreementType.PAT, new[] { RamqCode("x") }, null).Code);
+            // The last consideration is tried first; an unknown code moves on to the one before.
+            Assert.Equal("B02", mapper.GetPriceCode(AdjudicatorAgreementType.PAT, new[] { RamqCode("2"), RamqCode("ZZ") }, null).Code);
+            Assert.Equal("B41", mapper.GetPriceCode(AdjudicatorAgreementType.PAT, new[] { RamqCode("X", SpecialConsiderationAutomaticSelection.No) }, null).Code);
+            Assert.Equal("B28", mapper.GetPriceCode(AdjudicatorAgreementType.PAT, new[] { RamqCode("I") }, null).Code);
+            Assert.Equal(string.Empty, mapper.GetPriceCode(AdjudicatorAgreementType.PAT, null, null).Code);
+            Assert.Null(mapper.GetPriceCode(AdjudicatorAgreementType.Ramq, new[] { RamqCode("X") }, null));
+        }
     }
 }

@@ -75,10 +75,24 @@ namespace Pharmacy.DispenserAgent.Tests
             return new DeviceConfigurationDataContract { DeviceParameter = new DeviceParameterDataContract { Property = property }, Value = value };
         }
 
+        /// <summary>
+        /// The agent, for its own registrations (ConfigureContainer: the dispenser adapter).
+        /// </summary>
+        private sealed class Agent : PharmacyDispenserAgent
+        {
+            public void Configure()
+            {
+                ConfigureContainer();
+            }
+        }
+
         private DispenserJobManager StartManager(DeviceDataContract device, Credentials credential)
         {
-            var container = new UnityContainer();
+            // The program's container: the registries of the parts beside it (022's maps the
+            // SynMed and PacMed validators), then the agent's registrations.
+            var container = GlobalContainer.CreateUnityContainer();
             GlobalContainer.Unity = container;
+            new Agent().Configure();
             container.RegisterInstance(Host<IApplicationLogger>(call => null));
             container.RegisterInstance(Host<INotificationClient>(call =>
             {
@@ -113,6 +127,52 @@ namespace Pharmacy.DispenserAgent.Tests
             var manager = new DispenserJobManager { Credential = credential };
             manager.Initialize();
             return manager;
+        }
+
+        [Fact]
+        public void SynMedNotification_IsWrittenByTheSynMedMessengerToTheDeviceFolderAndItsCopyFolder()
+        {
+            var credential = new Credentials { TenantId = 7, EstablishmentUniqueId = Guid.NewGuid(), WorkstationUid = Guid.NewGuid() };
+            var copyFolder = Path.Combine(_folder, "copy");
+            Directory.CreateDirectory(copyFolder);
+            var device = new DeviceDataContract
+            {
+                UniqueId = Guid.NewGuid(),
+                Type = DeviceType.SynMed,
+                Workstation = new WorkStationDataContract { UniqueId = credential.WorkstationUid },
+                DeviceConfigurations = new List<DeviceConfigurationDataContract>
+                {
+                    Setting(DeviceParameterProperty.DispenserFolderPath, _folder),
+                    Setting(DeviceParameterProperty.CopyFolderPath, copyFolder)
+                }
+            };
+            var manager = StartManager(device, credential);
+            try
+            {
+                var request = new SynMedRequestDataContract
+                {
+                    UniqueId = Guid.NewGuid(),
+                    Device = new DataContractBase(device.UniqueId),
+                    WorkOrderNumber = "1234",
+                    RequestorId = "workstation-1",
+                    Message = "1|20240304|0800|02242345|1|BLANC ROND|METFORMIN 500|||123456|1001|Cote, Jeanne|FRC\n"
+                };
+                var channel = manager.SynMedRequestChannel;
+                Assert.Equal("/7/Dispensing/SendToSynMed/" + credential.EstablishmentUniqueId + "/" + credential.WorkstationUid, channel);
+
+                _subscriptions.Single(s => s.Channels.Contains(channel)).RunSubscribeCallback(channel, JsonConvert.SerializeObject(request));
+
+                DispenserMessageDataContract processed;
+                Assert.True(_processed.TryTake(out processed, TimeSpan.FromSeconds(20)));
+                Assert.Equal(DeviceType.SynMed, processed.DeviceType);
+                Assert.Equal(DispenserMessageState.Success, processed.State);
+                Assert.Equal(request.Message, File.ReadAllText(Path.Combine(_folder, "1234.dat")));
+                Assert.Equal(request.Message, File.ReadAllText(Path.Combine(copyFolder, "1234.dat")));
+            }
+            finally
+            {
+                manager.Terminate();
+            }
         }
 
         [Fact]

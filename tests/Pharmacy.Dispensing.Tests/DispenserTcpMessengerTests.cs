@@ -10,6 +10,11 @@ using Pharmacy.Dispensing.KirbyLesterKLSR.Utilities;
 using Pharmacy.Dispensing.Parata;
 using Pharmacy.Dispensing.Parata.Builders;
 using Pharmacy.Dispensing.ScriptPro;
+using Pharmacy.DataContract.Dispenser;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.TaskItem;
+using Infrastructure.DataContract.CDM;
 using Xunit;
 
 namespace Pharmacy.Dispensing.Tests
@@ -55,31 +60,54 @@ namespace Pharmacy.Dispensing.Tests
             }
         }
 
+        /// <summary>
+        /// The fill request as the agent hands it to the dispenser: built by the ScriptPro builder
+        /// (a refill of a service whose work order goes by mail: priority 3) and acknowledged.
+        /// </summary>
         [Fact]
-        public void ScriptPro_MessageIsSentAndTheDeviceAckIsReadBack()
+        public void ScriptPro_FillRequestIsSentAndTheDeviceAckIsReadBack()
         {
             using (var device = new LoopbackDevice())
             {
-                var messageId = Guid.NewGuid();
                 var request = device.Answer(r => r.EndsWith("</Message>"),
-                    r => "<Message><MessageHeader><Msg_ID>" + MessageId(r) + "</Msg_ID><MsgType>ACK</MsgType></MessageHeader></Message>");
+                    r => "<Message><MessageHeader><Msg_ID>" + XElement.Parse(r).Descendants("MessageId").Single().Value + "</Msg_ID><MsgType>ACK</MsgType></MessageHeader></Message>");
                 var sink = new MessageSink();
-                var messenger = new ScriptProMessenger();
-                messenger.SetDispenserMessageCallback(sink.Add);
+                var dispenser = new ScriptProDispenser(() => new ScriptProMessenger());
+                dispenser.SetDispenserMessageCallback(sink.Add);
+                var service = new PrescriptionServiceDataContract { UniqueId = Guid.NewGuid() };
+                service.PrescriptionSpecific.RxNumber = new RxNumber(1234);
+                service.PrescriptionServiceSpecific.ServiceIndex = 2;
+                service.PrescriptionServiceSpecific.QtyIssued = 30;
+                service.PrescriptionServiceSpecific.PrescriptionLinkedWorkOrders = new PrescriptionLinkedWorkOrdersDataContract
+                {
+                    new PrescriptionLinkedWorkOrderDataContract { WorkOrderNum = 77, DeliveryRouteType = DeliveryRouteType.Mail }
+                };
+                service.Common.ProductName = "METFORMIN 500";
+                var fillRequest = new FillRequestDataContract
+                {
+                    PrescriptionService = service,
+                    Patient = new PatientDataContract { FirstName = "Jeanne", LastName = "Côté" },
+                    Pharmacist = new HealthProfessionalDataContract { FirstName = "Paul", LastName = "Roy" },
+                    Prescriber = new HealthProfessionalDataContract { FirstName = "Anne", LastName = "Lee" },
+                    Establishment = new EstablishmentDataContract { Name = "Pharmacie" }
+                };
                 try
                 {
-                    messenger.Connect("127.0.0.1", device.Port);
-                    messenger.Send(messageId, DispenserMessageType.FillRequest,
-                        "<Message><MessageHeader><Msg_ID>" + messageId.ToString("N") + "</Msg_ID><MsgType>FILL</MsgType></MessageHeader></Message>");
+                    Assert.True(dispenser.Connect("127.0.0.1:" + device.Port));
+                    dispenser.FillRequest(fillRequest);
 
                     var acknowledged = sink.WaitFor(m => m.State == DispenserMessageState.MessageAccepted);
-                    Assert.NotNull(sink.WaitFor(m => m.State == DispenserMessageState.Sent && m.Type == DispenserMessageType.FillRequest));
-                    Assert.Equal(messageId.ToString("N"), acknowledged.Identifier);
+                    var message = XElement.Parse(request.Result);
+                    Assert.Equal("Refill", message.Descendants("MessageType").Single().Value);
+                    Assert.Equal("00001234", message.Descendants("ScriptNumber").Single().Value);
+                    Assert.Equal("Côté, Jeanne", message.Descendants("PatientName").Single().Value);
+                    Assert.Equal("3", message.Descendants("FillPriorityIndicator").Single().Value);
+                    Assert.Equal(service.UniqueId.ToString("N"), acknowledged.Identifier);
                     Assert.Equal(DeviceType.ScriptPro, acknowledged.DeviceType);
                 }
                 finally
                 {
-                    messenger.Disconnect();
+                    dispenser.Disconnect();
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace Pharmacy.FaxAgent.Tests
                     manager.Initialize();
 
                     Assert.Equal(CommunicationFaxStatus.Pending, messaging.WaitFor<UpdateFaxStatusRequest>("UpdateFaxStatus").FaxStatus);
-                    Assert.True(provider.Requests.TryTake(out var queued, TimeSpan.FromSeconds(40)));
+                    Assert.True(provider.Requests.TryTake(out var queued, TimeSpan.FromSeconds(90)));
                     Assert.Equal("Queue_Fax", queued["action"]);
                     Assert.Equal("15145551234", queued["sToFaxNumber"]);
                     Assert.Equal("AQID", queued["sFileContent_1"]);

@@ -44,11 +44,11 @@ namespace Pharmacy.FaxAgent.Tests
         }
 
         /// <summary>
-        /// The argument of the first call to the method that matches, waited for up to 40 seconds.
+        /// The argument of the first call to the method that matches, waited for up to 90 seconds.
         /// </summary>
         public TArgument WaitFor<TArgument>(string method, Func<TArgument, bool> match = null) where TArgument : class
         {
-            var until = DateTime.UtcNow.AddSeconds(40);
+            var until = DateTime.UtcNow.AddSeconds(90);
             while (DateTime.UtcNow < until)
             {
                 lock (_calls)

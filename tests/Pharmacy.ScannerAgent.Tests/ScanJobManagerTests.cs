@@ -15,15 +15,18 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Message;
 using Infrastructure.Image;
 using Infrastructure.Interface;
+using Infrastructure.Proxy;
+using Pharmacy.DataContract.File;
 using Unity;
 using Xunit;
 
 namespace Pharmacy.ScannerAgent.Tests
 {
     /// <summary>
-    /// The scan job as the agent starts it: the scanner device read from the server gives the
-    /// folder, which is polled; each supported file, once free, goes to the image processor and
-    /// is deleted by the agent's post-process when its upload completes.
+    /// The scan job as the agent starts it, with the agent's own registrations: the scanner device
+    /// read from the server gives the folder, which is polled; each supported file, once free, goes
+    /// to the image processor, is uploaded to the file server and is deleted by the agent's
+    /// post-process when its upload completes.
     /// </summary>
     public class ScanJobManagerTests : IDisposable
     {
@@ -36,24 +39,35 @@ namespace Pharmacy.ScannerAgent.Tests
         {
             _scanFolder = _folder;
             GlobalContainer.Unity = new UnityContainer();
+            new Agent().Configure();
             GlobalContainer.Unity.RegisterInstance<IPharmacyCdmService>(new ServerProxy(this).Service);
+            GlobalContainer.Unity.RegisterInstance<IFileServiceSimpleClient>(new FileServer(_handed).Service);
             GlobalContainer.Unity.RegisterInstance<IApplicationLogger>(new Logger());
-            GlobalContainer.Unity.RegisterInstance<IImageFileProcessor>(new Processor(_handed));
+        }
+
+        /// <summary>
+        /// The agent, for its own registrations (ConfigureContainer: the image processor and its
+        /// upload parts).
+        /// </summary>
+        private sealed class Agent : PharmacyScannerAgent
+        {
+            public void Configure()
+            {
+                ConfigureContainer();
+            }
         }
 
         [Fact]
         public void FilesOfTheScanFolder_AreHandedOverOnceFree_AndDeletedWhenUploaded()
         {
             Directory.CreateDirectory(Path.Combine(_folder, "sub"));
-            var first = Write("first.JPG");
+            var first = Write("first.PDF");
             var second = Write(Path.Combine("sub", "second.pdf"));
             var note = Write("note.txt");
-            var held = Write("held.png");
+            var held = Write("held.pdf");
             var owner = Guid.NewGuid();
 
-            var expected = Directory.GetFiles(_folder, "*", SearchOption.AllDirectories).Where(f => f != note).ToList();
-
-            var manager = new ScanJobManager { Credential = new Credentials { OwnerUid = owner } };
+            var manager = new ScanJobManager { Credential = new Credentials { OwnerUid = owner }, UserContext = new SimpleUserContext() };
             DateTime released;
             using (File.Open(held, FileMode.Open, FileAccess.Read, FileShare.None))
             {
@@ -62,14 +76,14 @@ namespace Pharmacy.ScannerAgent.Tests
                 released = DateTime.UtcNow;
             }
 
-            Assert.True(SpinWait.SpinUntil(() => Count() == 3, TimeSpan.FromSeconds(20)));
+            Assert.True(SpinWait.SpinUntil(() => Count() == 3 && !File.Exists(first) && !File.Exists(held), TimeSpan.FromSeconds(20)));
             manager.Terminate();
 
             Assert.Equal(owner, _ownerAsked);
             lock (_handed)
             {
-                Assert.Equal(expected, _handed.Select(h => h.Item1));
-                Assert.True(_handed.Single(h => h.Item1 == held).Item2 >= released);
+                Assert.Equal(new[] { "first.PDF", "held.pdf", "second.pdf" }, _handed.Select(h => h.Item1).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.True(_handed.Single(h => h.Item1 == "held.pdf").Item2 >= released);
             }
             Assert.False(File.Exists(first) || File.Exists(second) || File.Exists(held));
             Assert.True(File.Exists(note));
@@ -152,41 +166,29 @@ namespace Pharmacy.ScannerAgent.Tests
         }
 
         /// <summary>
-        /// The upload pipeline: records the file, then runs the post-process and the callback as
-        /// ImageFileProcessor does once an upload completes.
+        /// The file server: records each uploaded document (its name) and when it came.
         /// </summary>
-        private class Processor : IImageFileProcessor
+        private class FileServer : RealProxy
         {
             private readonly List<Tuple<string, DateTime>> _handed;
 
-            public Processor(List<Tuple<string, DateTime>> handed)
+            public FileServer(List<Tuple<string, DateTime>> handed) : base(typeof(IFileServiceSimpleClient))
             {
                 _handed = handed;
             }
 
-            public bool IsIdle => true;
+            public IFileServiceSimpleClient Service => (IFileServiceSimpleClient)GetTransparentProxy();
 
-            public event Action Idle;
-
-            public void ProcessFile(string filepath, IImageFilePostProcess postProcess, Action<string> callback, Action<string, Exception> exceptionCallback)
+            public override IMessage Invoke(IMessage msg)
             {
+                var call = (IMethodCallMessage)msg;
+                Assert.Equal("Upload", call.MethodName);
+                var info = ((FileUploadMessageContract)call.Args[0]).FileTransfertInfoDataContract;
                 lock (_handed)
                 {
-                    _handed.Add(Tuple.Create(filepath, DateTime.UtcNow));
+                    _handed.Add(Tuple.Create(info.Name, DateTime.UtcNow));
                 }
-                postProcess.UploadCompleted(filepath);
-                callback(filepath);
-            }
-
-            public void ProcessFile(string filepath, IImageFilePostProcess postProcess, System.Drawing.Imaging.ImageFormat format, Action<string> callback, Action<string, Exception> exceptionCallback)
-            {
-                ProcessFile(filepath, postProcess, callback, exceptionCallback);
-            }
-
-            public bool RemoveFile(Guid uniqueId) => false;
-
-            public void Cancel(string filepath)
-            {
+                return new ReturnMessage(new FileUploadMessageContractResponse(), null, 0, call.LogicalCallContext, call);
             }
         }
 

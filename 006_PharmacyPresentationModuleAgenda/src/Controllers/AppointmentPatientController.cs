@@ -6,7 +6,6 @@ using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Module.Agenda.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Agenda.ViewModels.Interfaces;
 using Infrastructure.DataContract.Search;
-using Infrastructure.Common.Command;
 using Infrastructure.Proxy;
 
 namespace Pharmacy.Presentation.Module.Agenda.Controllers
@@ -35,8 +34,8 @@ namespace Pharmacy.Presentation.Module.Agenda.Controllers
             request.UniqueId = patientUniqueId;
             // Only the simple profile and vaccination sections are requested, so other sections of
             // the returned patient are not loaded here.
-            request.SectionToLoad = LoadProfileSection.ProfileSimple |
-                                    LoadProfileSection.Vaccination;
+            request.SectionToLoad = LoadProfileSection.Demographic |
+                                    LoadProfileSection.Vaccinations;
 
             var patient = client.GetFullProfile(request);
 

@@ -1,7 +1,6 @@
 using Infrastructure.Common.Extension;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.Module.Agenda.Services.Interfaces;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;

@@ -48,9 +48,9 @@ using Telerik.Windows.Documents.Model;
 using Telerik.Windows.Documents.Media;
 using Telerik.Windows.Media.Imaging;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Extension;
 using TelerikInput = Telerik.Windows.Controls.Input;
 using AgendaViewModelResources = Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.AgendaViewModel;
+using Status = Pharmacy.Presentation.ViewModel.Status;
 
 namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 {

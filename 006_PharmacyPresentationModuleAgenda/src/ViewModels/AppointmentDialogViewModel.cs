@@ -24,7 +24,6 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Agenda.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Agenda.Model;
 using Pharmacy.Presentation.Module.Agenda.Resources;
-using Pharmacy.Presentation.Module.Agenda.TelerikHelpers;
 using Pharmacy.Presentation.Module.Agenda.ViewModels.Interfaces;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
@@ -39,6 +38,7 @@ using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Category = Telerik.Windows.Controls.Category;
+using Status = Pharmacy.Presentation.ViewModel.Status;
 
 namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 {

@@ -13,7 +13,6 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Module.Agenda.TelerikHelpers;
 using Pharmacy.Presentation.Module.Agenda.ViewModels.Resources;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;

@@ -8,18 +8,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
-using Infrastructure.Common.Service.Proxy.CDM;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.WPF.Permission;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Pharmacy.DataContract.Agenda;
-using Pharmacy.Presentation.Common.ModuleApp;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Agenda.ViewModels.Interfaces;
-using Pharmacy.Presentation.ModuleIntegration;
 using Pharmacy.Presentation.PrismEvent;
 using BatchCreateTimeSlotViewModelResources = Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.BatchCreateTimeSlotViewModel;
 
@@ -517,7 +513,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     // A method is offered only if the type allows it and the pharmacy allows it
                     // too: by configuration for phone and facility, by the virtual visit service
                     // for virtual. PhoneCall becomes the Home row.
-                    saveHome = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.PhoneCall) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.PhoneCall);
+                    saveHome = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizePhone) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizePhone);
                     saveInPerson = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.Facility) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.Facility);
                     saveVirtual = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.VirtualVisit) && ViewModelFactory.ApplicationContext.IsVirtualVisitActive();
                 }

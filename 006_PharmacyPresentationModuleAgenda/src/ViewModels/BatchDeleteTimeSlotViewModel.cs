@@ -11,7 +11,6 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Agenda.ViewModels.Interfaces;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Resources.Extension;
 using Microsoft.Practices.Prism.Commands;
 
 namespace Pharmacy.Presentation.Module.Agenda.ViewModels
@@ -249,7 +248,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             // A specific user takes precedence over unassigned. If neither option is checked, the
             // filter is All.
-            var inChargeFilter = BatchDeleteTimeSlotInChargeFilter.All;
+            var inChargeFilter = BatchDeleteTimeSlotInChargeFilter.AllUsers;
 
             if (IsSpecificUserChecked)
                 inChargeFilter = BatchDeleteTimeSlotInChargeFilter.SpecificUserInCharge;

@@ -8,7 +8,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Resources.Extension;
 using Microsoft.Practices.Prism.Commands;
 
 namespace Pharmacy.Presentation.Module.Agenda.ViewModels

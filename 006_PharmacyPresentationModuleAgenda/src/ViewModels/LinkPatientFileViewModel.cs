@@ -5,10 +5,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
-using Infrastructure.DataContract.Notification;
 using Infrastructure.DataContract.Workflow.Enums;
-using Infrastructure.Presentation.Prism.Interface;
-using Infrastructure.Presentation.Prism.ViewModel;
 using Infrastructure.Common;
 using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helper;
@@ -20,20 +17,14 @@ using Pharmacy.DataContract;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Converter;
-using Pharmacy.DataContract.Pan;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Factory;
-using Pharmacy.Presentation.Infrastructure.Extension;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Helper;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Agenda.Model;
-using Pharmacy.Presentation.ServiceAdapter.PharmacyBusinessService;
-using Pharmacy.Presentation.Service;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.Workflow;
@@ -349,7 +340,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent showUpdatePatientFileShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<UpdatePatientFileForNewPatientAdditionalData>
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFileForNewPatient,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                     AdditionalData = new UpdatePatientFileForNewPatientAdditionalData
                     {
                         PatientName = _patient.FullName(FullNameFormat.FirstNameLastName),
@@ -594,7 +585,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent updatePatientFileShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<UpdatePatientFileForNewPatientAdditionalData>
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFileForNewPatient,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                     AdditionalData = new UpdatePatientFileForNewPatientAdditionalData
                     {
                         PatientName = LocalPatient.PatientDataContract.ToPatientDataContract().FullName(FullNameFormat.FirstNameLastName),

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using Infrastructure.Client.Security;
+using Infrastructure.Common;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.CDM.Enum;
@@ -94,7 +95,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 // ClosePopup publishes this same event with Show set to false, so only an opening
                 // triggers a reload. Each opening reloads from the settings and drops anything not
                 // saved.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.OnlineCalendarDetails)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.ViewOnlineCalendarDetails)
                 {
                     LoadData();
                 }
@@ -488,7 +489,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// </summary>
         private void ClosePopup()
         {
-            var showPopupMenuEvent = new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.OnlineCalendarDetails };
+            var showPopupMenuEvent = new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.ViewOnlineCalendarDetails };
             EventManager.Publish(showPopupMenuEvent);
         }
     }

@@ -27,6 +27,7 @@ namespace Infrastructure.DataContract.Address
         /// <summary>
         /// Billing address
         /// </summary>
-        Billing
+        Billing,
+        Station = 4
     }
 }

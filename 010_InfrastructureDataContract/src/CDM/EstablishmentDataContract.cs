@@ -211,5 +211,22 @@ namespace Infrastructure.DataContract.CDM
             Clone(dataContract);
             return dataContract;
         }
+
+        /// <summary>
+        /// Returns "Name" for x =&gt; x.Name (for bindings by name); null when the body is not a
+        /// property of the source type.
+        /// </summary>
+        public static string GetPropertyName<TSource, TProperty>(System.Linq.Expressions.Expression<Func<TSource, TProperty>> propertyLambda)
+        {
+            var member = propertyLambda.Body as System.Linq.Expressions.MemberExpression;
+            var property = member == null ? null : member.Member as System.Reflection.PropertyInfo;
+            if (property == null)
+            {
+                return null;
+            }
+
+            var type = typeof(TSource);
+            return type == property.ReflectedType || type.IsSubclassOf(property.ReflectedType) ? property.Name : null;
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace Infrastructure.DataContract.Common
         /// Sum of every bit from 1 to 8192 (2^14 - 1 = 16383). Raise it whenever a new context bit
         /// is added.
         /// </summary>
-        All = 16383
+        All = 16383,
+        ForegroundWorkflow = 16384,
+        ViewDefault = 32768
     };
 }

@@ -428,7 +428,54 @@ namespace Infrastructure.DataContract.Common
         /// <summary>
         /// Last value. New commands continue from 179.
         /// </summary>
-        PatientCompliancePackSignChanges = 178
+        PatientCompliancePackSignChanges = 178,
         #endregion
+        #region Hard-coded ribbon buttons (ButtonHardCodedCollection)
+        /// <summary>
+        /// Buttons of the hard-coded ribbon collection; appended after the stored codes above.
+        /// </summary>
+        GROUP_PATIENT = 179,
+        GROUP_NEW_PATIENT_CREATION = 180,
+        SEARCH_PATIENT = 181,
+        NEW_INSURED_PHARMACY_VISIT = 182,
+        NEW_DECLARED_PATIENT = 183,
+        UNKNOWN_PATIENT = 184,
+        GENERIC_VISIT = 185,
+        EVENT_FOR_FORM = 186,
+        GROUP_CLINICAL_FORM = 187,
+        CLINICALFORM_ALL = 188,
+        CLINICALFORM_RENEW = 189,
+        CLINICALFORM_STAT = 190,
+        GROUP_TRADITIONAL_FORM = 191,
+        TRADITIONALFORM_ALL = 192,
+        TRADITIONALFORM_EMP = 193,
+        TRADITIONALFORM_ROR = 194,
+        NEW_FORM = 195,
+        NEW_TASK = 196,
+        MESSAGING = 197,
+        REPORT = 198,
+        OPEN_REPORT = 199,
+        GROUP_DRUG = 200,
+        NEW_PRESCRIPTION = 201,
+        PRESCRIPTION_REVIEW = 202,
+        MEDICATION_PLAN = 203,
+        MONOGRAPH = 204,
+        MEDICATION_PROFILE = 205,
+        MEDICATION_PROFILE_DELEGATED = 206,
+        CONSULTATION_SUMMARY = 207,
+        ALERT_AND_INTERACTION = 208,
+        INSURANCE_COVERAGE = 209,
+        OPIOID_TREATMENT = 210,
+        GROUP_MULTI_PRESCRIPTION_DRUG = 211,
+        MANAGE_MULTI_PRESCRIPTION = 212,
+        NEW_CHEMOTHERAPY = 213,
+        MY_DIRECTORY = 214,
+        NEW_NEWBORN = 215,
+        PRIORITY_INIT = 216,
+        CREDENTIAL = 217,
+        ADMIN_RECORD = 218,
+        #endregion
+        AttachNotesRx = 219,
+        Claim = 220
     }
 }

@@ -50,6 +50,19 @@ namespace Infrastructure.DataContract.Common
         VirtualVisit = 30,
         TimeSlots = 31,
         Fax = 32,
-        WorkOrder = 33
+        WorkOrder = 33,
+        /// <summary>
+        /// Groups of the hard-coded ribbon collection.
+        /// </summary>
+        ClinicalForm = 34,
+        TraditionalForm = 35,
+        Report = 36,
+        Medication = 37,
+        Multiprescription = 38,
+        Chemo = 39,
+        MyDirectory = 40,
+        Child = 41,
+        PUSH_NOTIFICATION = 42,
+        Credential = 43
     }
 }

@@ -24,6 +24,12 @@ namespace Infrastructure.DataContract.Common
         AutomaticDispensersTransactions = 12,
         Others = 13,
         VirtualVisit = 14,
-        TimeSlots = 15
+        TimeSlots = 15,
+        /// <summary>
+        /// Button kinds of the hard-coded ribbon collection: plain, drop-down and "new" buttons.
+        /// </summary>
+        BtnDefault = 16,
+        BtnDropDown = 17,
+        BtnNew = 18
     }
 }

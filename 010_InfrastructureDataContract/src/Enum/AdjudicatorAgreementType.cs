@@ -35,6 +35,7 @@ namespace Infrastructure.DataContract.Enum
 
         RestigoucheNationalDefence = 15,
 
-        Refugees = 16
+        Refugees = 16,
+        PharmaNetComm = 17
     }
 }

@@ -15,6 +15,14 @@ namespace Infrastructure.DataContract.Enum
 
         Continuous = 3,
 
-        Daily = 4
+        Daily = 4,
+        /// <summary>
+        /// Compliance pack administration: keepers and delivery packs.
+        /// </summary>
+        Keepers = 5,
+        Delivery = 6,
+        BlisterPack = 7,
+        Trough = 8,
+        CompliancePackRx = 9
     }
 }

@@ -13,6 +13,7 @@ namespace Infrastructure.DataContract.Enum
         Refill = 1,
         SendToDispenser = 2,
         Print = 3,
-        SendNotification = 4
+        SendNotification = 4,
+        GenerateReport = 5
     }
 }

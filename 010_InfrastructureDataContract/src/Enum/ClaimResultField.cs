@@ -46,6 +46,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Deductible credit
         /// </summary>
-        DeductibleCredit = 11
+        DeductibleCredit = 11,
+        FirstDetailMonth = 12
     }
 }

@@ -78,6 +78,10 @@ namespace Infrastructure.DataContract.Enum
 
         Originator,
 
-        Paid
+        Paid,
+        /// <summary>
+        /// The claim was reversed.
+        /// </summary>
+        Reversed = 17
     }
 }

@@ -55,7 +55,8 @@ namespace Infrastructure.DataContract.Enum
 
         FatherLastName,
 
-        FatherFirstName
+        FatherFirstName,
+        PhoneFax = 24
     }
 
     /// <summary>

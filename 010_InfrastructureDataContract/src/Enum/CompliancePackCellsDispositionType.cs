@@ -24,6 +24,11 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         RegularAllTime = 2,
 
-        NormalOrder = 3
+        NormalOrder = 3,
+
+        /// <summary>
+        /// The columns are the hours of administration of the active calendar definition.
+        /// </summary>
+        OnlyHourOfAdministration = 4
     }
 }

@@ -40,6 +40,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Format Jones Flex Rx Light 
         /// </summary>
-        JonesFlexRxLight = 5
+        JonesFlexRxLight = 5,
+        ImprinterLongSheet = 6
     }
 }

@@ -52,6 +52,7 @@ namespace Infrastructure.DataContract.Enum
         HealthMarkEyeCon = 28,
         ScriptPro = 29,
         KirbyLester = 30,
-        Km3a = 31
+        Km3a = 31,
+        CompliancePackImprinter = 32
     }
 }

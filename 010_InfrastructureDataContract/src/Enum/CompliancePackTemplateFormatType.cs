@@ -8,7 +8,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Format Template
         /// </summary>
-        Tempate = 0,
+        Template = 0,
 
         /// <summary>
         /// Format Prn

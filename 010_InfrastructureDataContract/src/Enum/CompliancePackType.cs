@@ -41,7 +41,8 @@ namespace Infrastructure.DataContract.Enum
 
         JonesFlexRx = 11,
 
-        JonesFlexRxLight = 12
+        JonesFlexRxLight = 12,
+        Dispace = 13
 
     }
 }

@@ -9,6 +9,7 @@ namespace Infrastructure.DataContract.Enum
         /// Emergency is 0, the default, and ProfessionalJudgment follows at 1 implicitly.
         /// </summary>
         Emergency = 0,
-        ProfessionalJudgment
+        ProfessionalJudgment,
+        ConsentObtained = 2
     }
 }

@@ -16,6 +16,7 @@ namespace Infrastructure.DataContract.Enum
 
         CanadaPost = 1,
 
-        Fedex = 2
+        Fedex = 2,
+        Unknown = 3
     }
 }

@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
     {
         Delete = 1,
 
-        Cancel = 2
+        Cancel = 2,
+        RecallWorkflowFollowedByPrescriptionServiceDeletion = 3
     }
 }

@@ -70,5 +70,10 @@ namespace Infrastructure.DataContract.Enum
         [ProvinceDefaultLanguage(EnumLanguage.English)]
         [Description("YT")]
         Yukon = 130,
+        /// <summary>
+        /// Groups of provinces: every province but Quebec, and all of Canada.
+        /// </summary>
+        AllProvinceExceptQuebec = 140,
+        CanadaWide = 150
     }
 }

@@ -24,6 +24,7 @@ namespace Infrastructure.DataContract.Enum
         /// None sits at short.MaxValue, 32767, well apart from the real days 0 to 6, so a range
         /// check on 0 to 6 leaves it out.
         /// </summary>
-        None = short.MaxValue
+        None = short.MaxValue,
+        All = 7
     }
 }

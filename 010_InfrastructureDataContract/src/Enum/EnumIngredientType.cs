@@ -18,6 +18,9 @@ namespace Infrastructure.DataContract.Enum
         FirstDataBank = 7,
         Pharmaceutical = 8,
         Nhp = 9,
-        Hm = 10
+        Hm = 10,
+        Generic = 11,
+        DrugIngredient = 12,
+        Food = 13
     }
 }

@@ -557,7 +557,22 @@ namespace Infrastructure.DataContract.Enum
         Level1 = 1,
         Level2 = 2,
         Level3 = 3,
-        AnalysisLimits = 4
+        AnalysisLimits = 4,
+        /// <summary>
+        /// Alert levels of the vigilance analysis results.
+        /// </summary>
+        Unknown = 5,
+        Advisory = 6,
+        Warning = 7,
+        Moderate = 8,
+        Important = 9,
+        Major = 10,
+        Severe = 11,
+        Critical = 12,
+        BlockingLow = 13,
+        BlockingMedium = 14,
+        MonitoringDevice = 15,
+        Reset = 16
     }
 
     /// <summary>
@@ -866,9 +881,10 @@ namespace Infrastructure.DataContract.Enum
 
         InvalidAssertion_101 = 276,
 
-        InvalidPharmacyConfiguration_214 = 277
+        InvalidPharmacyConfiguration_214 = 277,
 
         #endregion
+        TOKEN_HAS_BEEN_CANCELLED = 278
     }
 
     /// <summary>

@@ -14,6 +14,10 @@ namespace Infrastructure.DataContract.Enum
     {
         Disable = 0x00,
         Password = 0x01,
-        Pin = 0x2
+        Pin = 0x2,
+        /// <summary>
+        /// Both password and pin access.
+        /// </summary>
+        All = Password | Pin
     }
 }

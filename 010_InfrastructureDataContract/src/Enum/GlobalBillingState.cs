@@ -13,5 +13,8 @@ namespace Infrastructure.DataContract.Enum
         Activated = 1,
         AutomaticPrinting = 2,
         AutomaticPrintingSameDateRx = 3,
+        PharmacyPatientInvoice = 4,
+        InstitutionPatientInvoice = 5,
+        PharmacyInputInvoice = 6
     }
 }

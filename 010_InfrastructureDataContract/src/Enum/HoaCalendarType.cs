@@ -26,6 +26,7 @@ namespace Infrastructure.DataContract.Enum
         Week = 13,
         DailyQuantity = 14,
         HoaCalendar = 15,
-        ListOfQuantityPerHour = 16
+        ListOfQuantityPerHour = 16,
+        Template = 17
     }
 }

@@ -13,6 +13,8 @@ namespace Infrastructure.DataContract.Enum
         DIS = 1,
         Professional = 2,
         MCIP = 3,
-        Pat = 4
+        Pat = 4,
+        Prc = 5,
+        Dispensing = 6
     }
 }

@@ -27,6 +27,8 @@ namespace Infrastructure.DataContract.Enum
 
         WaitingForAcceptance = 14,
 
-        WorkOrderStatusUpdateSucceeded = 15
+        WorkOrderStatusUpdateSucceeded = 15,
+        IN_PREPARATION = 16,
+        Transferring = 17
     }
 }

@@ -27,6 +27,7 @@ namespace Infrastructure.DataContract.Enum
 
         RecentPatientCache = 19,
 
-        RecentHealthProfessionalCache = 20
+        RecentHealthProfessionalCache = 20,
+        NotifierPharmacieSynchronisationParametre = 21
     }
 }

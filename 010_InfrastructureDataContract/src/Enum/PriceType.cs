@@ -51,6 +51,7 @@ namespace Infrastructure.DataContract.Enum
 		/// <summary>
 		/// A cost base that is not recognized: no alternate cost base is searched for it.
 		/// </summary>
-		Unrecognized = 19
+		Unrecognized = 19,
+        Default = 20
 	}
 }

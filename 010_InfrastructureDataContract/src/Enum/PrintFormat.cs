@@ -12,6 +12,8 @@ namespace Infrastructure.DataContract.Enum
 
 		Thermal = 0x1,
 
-		Label = 0x2
+		Label = 0x2,
+        Statement = 0x3,
+        ShippingLabel = 0x4
 	}
 }

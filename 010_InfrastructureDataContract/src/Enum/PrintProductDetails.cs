@@ -10,6 +10,9 @@ namespace Infrastructure.DataContract.Enum
 	{
 		WithoutName = 0x0,
 		WithName = 0x1,
-		WithNameAndPreparationIngredients = 0x2
+		WithNameAndPreparationIngredients = 0x2,
+        PrintAllProducts = 0x4,
+        PrintOnlyNamesWithPrice = 0x8,
+        PrintOnlyNamesWithoutPrice = 0x10
 	}
 }

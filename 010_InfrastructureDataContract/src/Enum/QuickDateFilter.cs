@@ -45,5 +45,8 @@ namespace Infrastructure.DataContract.Enum
         /// Default shortcut
         /// </summary>
         Default = 8,
+        Current = 9,
+        SinceLastVisit = 10,
+        NoFilter = 11
     }
 }

@@ -77,6 +77,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Custom. This shortcut is used to indicate that the user manually (Ctrl+click, Shift+click) had a multiple selection of Rx in the result list. There is no actual action, it is only used as a mean to know that the user had DIY selection.
         /// </summary>
-        Custom = 16
+        Custom = 16,
+        PrescriberSelection = 17
     }
 }

@@ -37,6 +37,23 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Defined for the phone formulary requests
         /// </summary>
-        OrderRenewal = 8192
+        OrderRenewal = 8192,
+        /// <summary>
+        /// Quick selection shortcuts of the Rx list (patient, prescribers and option pages).
+        /// </summary>
+        Prescriber1 = 16384,
+        Prescriber2 = 32768,
+        Prescriber3 = 65536,
+        Prescriber4 = 131072,
+        Prescriber5 = 262144,
+        Patient = 524288,
+        CostSeparation = 1048576,
+        DrugInteraction = 2097152,
+        Privacy = 4194304,
+        RxAndPrintingPreferences = 8388608,
+        OpenDossierPatient = 16777216,
+        ActivePrescriptions = 33554432,
+        PrescriberAssistant = 67108864,
+        PrescriberClinic = 134217728
     }
 }

@@ -33,6 +33,8 @@ namespace Infrastructure.DataContract.Enum
 
         DayLimitReached = 1024,
 
-        Renewable = 2048
+        Renewable = 2048,
+        Undr = 4096,
+        Fne = 8192
     }
 }

@@ -38,6 +38,7 @@ namespace Infrastructure.DataContract.Enum
         /// Stopping an Rx and reactivating a stopped Rx are separate permissions.
         /// </summary>
         StopRx = 20,
-        ReactivateStoppedRx = 21
+        ReactivateStoppedRx = 21,
+        ManageUsersPage = 22
     }
 }

@@ -7,5 +7,6 @@ namespace Infrastructure.DataContract.Enum
     {
         None = 0,
         Full = 1,
+        Read = 2
     }
 }

@@ -25,6 +25,9 @@ namespace Infrastructure.DataContract.Enum
         CarePlanNote = 9,
         DrugUtilizationReviewLevel2 = 10,
         DrugUtilizationReviewLevel3 = 11,
-        PatientCompliancePack = 12
+        PatientCompliancePack = 12,
+        CanSignoffMedicalProcedureWorkflow = 13,
+        SignOffIfPrescribingProvider = 14,
+        CanSignoffNonMedicalProcedureWorkflow = 15
     }
 }

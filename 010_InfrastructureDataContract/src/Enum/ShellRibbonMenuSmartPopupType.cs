@@ -145,6 +145,16 @@ namespace Infrastructure.DataContract.Enum
         CarouselSelector,
         StationSelector,
         StorageAreaSelector,
-        ShelfSelector
+        ShelfSelector,
+        TorsaTro,
+        ControlCommandsHelp,
+        IncompatibleRxDataEntryTaskItems,
+        MessageModificationPopup,
+        ConfirmPrintCounsellingSheetWithoutCustomHours,
+        SendRxToDispenserParameters,
+        ConfigOption,
+        DisplayRecurringTaskItem,
+        UpdatePatientDashboardTile,
+        OnlineAppointmentTransactionTile
     }
 }

@@ -23,6 +23,21 @@ namespace Infrastructure.DataContract.Enum
         PrescriptionDateAscending = 256,
         PrescriptionDateDescending = 512,
         StatusAscending = 1024,
-        StatusDescending = 2048
+        StatusDescending = 2048,
+        /// <summary>
+        /// Sort fields offered by the Rx sorting shortcuts.
+        /// </summary>
+        Drug = 4096,
+        Patient = 8192,
+        RxNumber = 16384,
+        Status = 32768,
+        HoldStatus = 65536,
+        Due = 131072,
+        Supply = 262144,
+        Category = 524288,
+        StatusEntered = 1048576,
+        PrintStatus = 2097152,
+        Source = 4194304,
+        AutomationId = 8388608
     }
 }

@@ -13,6 +13,7 @@ namespace Infrastructure.DataContract.Enum
         Disabled = 2,
         Notification = 4,
         No = 8,
-        Valid = 16
+        Valid = 16,
+        ProgramConfiguration = 32
     }
 }

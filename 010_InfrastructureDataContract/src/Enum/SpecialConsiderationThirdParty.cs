@@ -6,6 +6,7 @@ namespace Infrastructure.DataContract.Enum
     public enum SpecialConsiderationThirdParty : byte
     {
         Adjudicator = 0,
-        Dis = 1
+        Dis = 1,
+        None = 2
     }
 }

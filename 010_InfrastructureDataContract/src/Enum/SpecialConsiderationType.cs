@@ -34,6 +34,8 @@ namespace Infrastructure.DataContract.Enum
         ProgramCode,
         SpecialPrograms,
         StatAddInfo29OutsideProvince,
-        StatAddInfo32OutsideProvince
+        StatAddInfo32OutsideProvince,
+        CodeDUrgence = 26,
+        RFU = 27
     }
 }

@@ -59,6 +59,34 @@ namespace Infrastructure.DataContract.Enum
         WeeklyBlisterPackagingRobot_Municipality = 46,
         BlisterPackaging = 47,
         BlisterPackaging_Municipality = 48,
-        BlisterPackagingWithBoxes = 49
+        BlisterPackagingWithBoxes = 49,
+        /// <summary>
+        /// Dispensing notes and conditions offered by the dispensing option searches.
+        /// </summary>
+        Clear = 50,
+        DispensedForADifferentPatient = 51,
+        DispensedOnConsent = 52,
+        DispensedAccordingToCpe = 53,
+        DispensedAccordingToProtocol = 54,
+        DispensedByAnotherPharmacy = 55,
+        DispensedSedation = 56,
+        DispenseConsumableSupply = 57,
+        DispensingInCompliance = 58,
+        DispensingOutsideCoverage = 59,
+        DispensingOutsideScopeRestrictedAct = 60,
+        DispensingOutsideScopeRestrictedProfession = 61,
+        OutOfCoverageFilling = 62,
+        AlertFromOtherProfessionals = 63,
+        AwaitingPriorhealthApprovalFromAnotherFacility = 64,
+        DNIWSDosageInadequateForTreatmentNeeded = 65,
+        DNIWSDosageTooHigh = 66,
+        DNIWSDosageTooLow = 67,
+        PatientMissingLabTests = 68,
+        PatientRequiresSpecializedToolsAndMaterialsNotincludedInInitialKit = 69,
+        ValueOutsideOfTreatmentProtocol = 70,
+        VitalSignsFailedToMeetRiskManagement = 71,
+        Note = 72,
+        PackingMethod = 73,
+        PacMedMultiDoses = 74
     }
 }

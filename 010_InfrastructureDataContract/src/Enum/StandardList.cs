@@ -48,6 +48,11 @@ namespace Infrastructure.DataContract.Enum
         CommonDosageFormCodes = 1031,
         AdministrationRoute = 1032,
         CompoundCategory = 1033,
-        VaccinationRefusalReason = 1034
+        VaccinationRefusalReason = 1034,
+        PharmacyNRMedsDiscontinuationReasons = 1035,
+        RxExpirationDiscontinueReasons = 1036,
+        NTPPDiscontinuationReasons = 1037,
+        IndicationCode = 1038,
+        StandardDiscontinuationReasons = 1039
     }
 }

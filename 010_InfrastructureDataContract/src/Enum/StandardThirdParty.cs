@@ -94,6 +94,7 @@ namespace Infrastructure.DataContract.Enum
 
         Maritimes = 46,
 
-        RestigoucheNationalDefence = 47
+        RestigoucheNationalDefence = 47,
+        Canada = 48
     }
 }

@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
         AuthorizationCodes,
         RxReasons,
 
-        AutoSelectAuthorizationCode = 2
+        AutoSelectAuthorizationCode = 2,
+        All = 3
     }    
 }

@@ -17,6 +17,11 @@ namespace Infrastructure.DataContract.Enum
         OnlineAppointment = 7,
         TransferRx = 8,
         NewPatient = 10,
-        RenewRx = 11
+        RenewRx = 11,
+        /// <summary>
+        /// Rx data entry of a refill asked outside the pharmacy (12 to 17 as in the pharmacy TaskItemType).
+        /// </summary>
+        RxDataEntryFromOutsideRefill = 18,
+        ServiceRxDataEntryFromOutsideRefill = 19
     }
 }

@@ -123,6 +123,19 @@ namespace Infrastructure.DataContract.Workflow
         }
 
         /// <summary>
+        /// A key compared with a parameter value (a Guid, a string or a key), as Equals does.
+        /// </summary>
+        public static bool operator ==(KeyIdentifier left, object right)
+        {
+            return ReferenceEquals(left, null) ? right == null : left.Equals(right);
+        }
+
+        public static bool operator !=(KeyIdentifier left, object right)
+        {
+            return !(left == right);
+        }
+
+        /// <summary>
         /// A Guid or a string is compared with the key's text, as the key would be built from it.
         /// </summary>
         public override bool Equals(object obj)

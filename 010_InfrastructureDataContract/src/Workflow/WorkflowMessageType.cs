@@ -21,6 +21,7 @@ namespace Infrastructure.DataContract.Workflow
         Yes,
         No,
         Cancel,
-        ApplyOption
+        ApplyOption,
+        Complete = 6
     }
 }

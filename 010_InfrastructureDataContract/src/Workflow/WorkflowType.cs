@@ -598,6 +598,19 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a batch workflow that deletes user tasks
         /// </summary>
-        BatchDeleteUserTask = 932
+        BatchDeleteUserTask = 932,
+        BatchCompliancePackPatientDetail = 933,
+        ImportExternalPrescription = 934,
+        MedicInspection = 935,
+        BatchSendToDispenserPatientDetail = 936,
+        ManualRefillPrescription = 937,
+        AutomaticCommit = 938,
+        DispensingWithoutPrescription = 939,
+        GroupSetPrescriptionIssueOrder = 940,
+        PharmacyRefillRenewalRequestWorkflow = 941,
+        PreAuthorizedRefillNextRefill = 942,
+        TransferPharmacyIn = 943,
+        BatchRefillPatientDetail = 944,
+        EditPrescription = 945
     }
 }

@@ -28,6 +28,8 @@ namespace Infrastructure.Workflow.Client.Enum
         /// <summary>
         /// Automatic transfer accepted context.
         /// </summary>
-        AutomaticTransfer
+        AutomaticTransfer,
+        LoadPrescription = 5,
+        Start = 6
     }
 }

@@ -1,7 +1,7 @@
 namespace Infrastructure.WPF.Enums
 {
     /// <summary>
-    /// Ordinal values run from None = 0 to MaximumOfFour = 8.
+    /// Ordinal values run from None = 0 to MaximumOfFour = 8, then Five = 9.
     /// </summary>
     public enum NumberOfDigits
     {
@@ -13,6 +13,7 @@ namespace Infrastructure.WPF.Enums
         MaximumOfTwo,
         TwoDigitsPrice,
         MinTwoMaxFour,
-        MaximumOfFour
+        MaximumOfFour,
+        Five
     }
 }

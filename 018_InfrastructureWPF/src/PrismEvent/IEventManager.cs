@@ -23,7 +23,7 @@ namespace Infrastructure.WPF.PrismEvent
         /// </summary>
         SubscriptionToken Subscribe<TEventType>(Action<TEventType> action, bool keepSubscriberReferenceAlive) where TEventType : CompositePresentationEvent<TEventType>, new();
         SubscriptionToken Subscribe<TEventType>(Action<TEventType> action, ThreadOption threadOption) where TEventType : CompositePresentationEvent<TEventType>, new();
-        SubscriptionToken Subscribe<TEventType>(Action<TEventType> action, ThreadOption threadOption, bool keepSubscriberReferenceAlive, Predicate<TEventType> filter) where TEventType : CompositePresentationEvent<TEventType>, new();
+        SubscriptionToken Subscribe<TEventType>(Action<TEventType> action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false, Predicate<TEventType> filter = null) where TEventType : CompositePresentationEvent<TEventType>, new();
         SubscriptionToken SubscribeWithKeyIdentifier<TEventType>(Action<TEventType> action, Guid keyIdentifier) where TEventType : CompositePresentationKeyIdentifierEvent<TEventType>, new();
         /// <summary>
         /// Unsubscribe either by token or by the same action instance passed to Subscribe.

@@ -20,6 +20,13 @@ namespace Infrastructure.WPF.TextDecoratorControl
         public static readonly DependencyProperty ClickCommandProperty = DependencyProperty.Register("ClickCommand", typeof(ICommand), typeof(TextDecorator), new PropertyMetadata(null));
         public static readonly DependencyProperty ClickCommandParameterProperty = DependencyProperty.Register("ClickCommandParameter", typeof(object), typeof(TextDecorator), new PropertyMetadata(null));
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextDecorator), new PropertyMetadata(TextWrapping.NoWrap));
+        public static readonly DependencyProperty TextTrimmingProperty = DependencyProperty.Register("TextTrimming", typeof(TextTrimming), typeof(TextDecorator), new PropertyMetadata(TextTrimming.None));
+        /// <summary>
+        /// Text is the fixed message; BoundText, when not empty, is shown in its place.
+        /// </summary>
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextDecorator), new PropertyMetadata(null, (o, args) => ((TextDecorator)o).UpdateShownText()));
+        public static readonly DependencyProperty BoundTextProperty = DependencyProperty.Register("BoundText", typeof(string), typeof(TextDecorator), new PropertyMetadata(null, (o, args) => ((TextDecorator)o).UpdateShownText()));
+        public static readonly DependencyProperty FrameworkElementVisibilityProperty = DependencyProperty.Register("FrameworkElementVisibility", typeof(Visibility), typeof(TextDecorator), new PropertyMetadata(Visibility.Visible, (o, args) => ((TextDecorator)o).Visibility = (Visibility)args.NewValue));
         /// <summary>
         /// The metadata supplies only a callback, so the default is the first enum member and the
         /// callback does not run until DisplayMode is set to a different value.
@@ -94,6 +101,35 @@ namespace Infrastructure.WPF.TextDecoratorControl
         {
             get { return (TextWrapping) GetValue(TextWrappingProperty); }
             set { SetValue(TextWrappingProperty, value); }
+        }
+
+        public TextTrimming TextTrimming
+        {
+            get { return (TextTrimming) GetValue(TextTrimmingProperty); }
+            set { SetValue(TextTrimmingProperty, value); }
+        }
+
+        public string Text
+        {
+            get { return (string) GetValue(TextProperty); }
+            set { SetValue(TextProperty, value); }
+        }
+
+        public string BoundText
+        {
+            get { return (string) GetValue(BoundTextProperty); }
+            set { SetValue(BoundTextProperty, value); }
+        }
+
+        public Visibility FrameworkElementVisibility
+        {
+            get { return (Visibility) GetValue(FrameworkElementVisibilityProperty); }
+            set { SetValue(FrameworkElementVisibilityProperty, value); }
+        }
+
+        private void UpdateShownText()
+        {
+            Content = string.IsNullOrEmpty(BoundText) ? Text : BoundText;
         }
 
         private static void PropertyChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs args)

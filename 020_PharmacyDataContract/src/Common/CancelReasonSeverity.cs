@@ -8,6 +8,11 @@ namespace Pharmacy.DataContract.Common
     public enum CancelReasonSeverity
     {
         Managed = 0,
-        Canceled = 1
+        Canceled = 1,
+        /// <summary>
+        /// Notification levels of a cancel reason: a reason must be given, or it is for information.
+        /// </summary>
+        Mandatory = 2,
+        Information = 3
     }
 }

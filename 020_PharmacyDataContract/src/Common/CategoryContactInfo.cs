@@ -8,6 +8,9 @@ namespace Pharmacy.DataContract.Common
     public enum CategoryContactInfo
     {
         Phone = 0,
-        Email = 1
+        Email = 1,
+        Permanent = 2,
+        Personal = 3,
+        Registration = 4
     }
 }

@@ -11,6 +11,17 @@ namespace Pharmacy.DataContract.Common
         AcceptedWithPriceAdjustment = 1,
         Refused = 2,
         CommunicationError = 3,
-        IsAccumulateClaimsNotification = 4
+        IsAccumulateClaimsNotification = 4,
+        /// <summary>
+        /// Severity levels of a claim notification.
+        /// </summary>
+        Blocking = 5,
+        Overridable = 6,
+        RejectByCnam = 7,
+        Warning = 8,
+        CalculatedResponse = 9,
+        Error = 10,
+        Information = 11,
+        Clear = 12
     }
 }

@@ -24,6 +24,8 @@ namespace Pharmacy.DataContract.Common
         Nurse = 10,
         SocialWorker = 11,
         Other = 12,
-        Partner = 13
+        Partner = 13,
+        Policyholder = 14,
+        Prescriber = 15
     }
 }

@@ -7,6 +7,8 @@ namespace Pharmacy.DataContract.Common
     /// </summary>
     public enum FaultExceptionSeverity
     {
-        High = 0
+        High = 0,
+        Fatal = 1,
+        Blocking = 2
     }
 }

@@ -15,6 +15,8 @@ namespace Pharmacy.DataContract.Common
         Labn = 6,
         Med = 7,
         Pi = 8,
-        Di = 9
+        Di = 9,
+        Admin = 10,
+        Admin2 = 11
     }
 }

@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.Common
         Add = 1,
         Keep = 2,
         Override = 3,
-        Ignore = 4
+        Ignore = 4,
+        Other = 5
     }
 }

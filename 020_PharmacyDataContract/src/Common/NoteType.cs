@@ -28,6 +28,7 @@ namespace Pharmacy.DataContract.Common
         /// <summary>
         /// Used strictly in module communications. 
         /// </summary>
-        ProfessionalService = 5
+        ProfessionalService = 5,
+        Normal = 6
     }
 }

@@ -17,21 +17,21 @@ namespace Pharmacy.DataContract.Converter
         {
             switch (sortingOption)
             {
-                case SortingOptions.BrandName:
+                case SortingOptions.BrandNameAscending:
                     return new BrandNamePrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.ServiceDate:
+                case SortingOptions.DispenseDateAscending:
                     return new ServiceDatePrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.PrescriptionDate:
+                case SortingOptions.PrescriptionDateAscending:
                     return new PrescriptionDatePrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.Prescriber:
+                case SortingOptions.PrescriberAscending:
                     return new PrescriberPrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.RxNumber:
+                case SortingOptions.RxNumberAscending:
                     return new RxNumberPrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.RenewableState:
+                case SortingOptions.StatusAscending:
                     return new RenewableStatePrescriptionServiceSummaryComparer(false, sortingOption,secondLevelGroupFirst);
                 case SortingOptions.BrandNameDescending:
                     return new BrandNamePrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.ServiceDateDescending:
+                case SortingOptions.DispenseDateDescending:
                     return new ServiceDatePrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
                 case SortingOptions.PrescriptionDateDescending:
                     return new PrescriptionDatePrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
@@ -39,7 +39,7 @@ namespace Pharmacy.DataContract.Converter
                     return new PrescriberPrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
                 case SortingOptions.RxNumberDescending:
                     return new RxNumberPrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
-                case SortingOptions.RenewableStateDescending:
+                case SortingOptions.StatusDescending:
                     return new RenewableStatePrescriptionServiceSummaryComparer(true, sortingOption,secondLevelGroupFirst);
                 default:
                     // An option not listed above falls back to service date, newest first, instead

@@ -17,6 +17,7 @@ namespace Pharmacy.DataContract.DIS
         /// </summary>
         Completed = 7,
 
-        UserCertificate = 8
+        UserCertificate = 8,
+        UserNotAuthorized = 9
     }
 }

@@ -13,6 +13,8 @@ namespace Pharmacy.DataContract.Group
         None,
         Private,
         Government,
-        RetailGroup
+        RetailGroup,
+        HealthCareCenter = 4,
+        LongTermCare = 5
     }
 }

@@ -31,6 +31,10 @@ namespace Pharmacy.DataContract.Patient
         PatientPharmacyLinks = 0x200000,
         CommerceAccountExternalInfo = 0x400000,
         /// <summary>
+        /// Historical prescriptions of the patient; not part of All, requested on its own.
+        /// </summary>
+        LoadHistoricalPrescription = 0x800000,
+        /// <summary>
         /// PatientPharmacyLinks (0x200000) is not part of All, so it must be requested on its own.
         /// </summary>
         All = Demographic | DispensingOption | ClinicalInformation | Coverage | PatientProfessionalService | Authorization | Account |

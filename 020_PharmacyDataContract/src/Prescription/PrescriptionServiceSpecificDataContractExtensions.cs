@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.CDM.Enum;
+using Pharmacy.DataContract.TaskItem;
 
 namespace Pharmacy.DataContract.Prescription
 {
@@ -58,6 +59,36 @@ namespace Pharmacy.DataContract.Prescription
         public static bool IsTaxableRx(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific)
         {
             return prescriptionServiceSpecific != null && prescriptionServiceSpecific.TaxableAttribute != EnumTaxable.None;
+        }
+
+        /// <summary>
+        /// Like the balance-owing item's FinalReleaseMode: the route of the work order that carries the
+        /// service (the last one linked) overrides the service's own release status; null when neither
+        /// tells a route. The out flags report more than one balance-owing delivery, and a partial
+        /// release whose residual is asked for delivery.
+        /// </summary>
+        public static DeliveryRouteType? FinalReleaseMode(this PrescriptionServiceSpecificDataContract prescriptionServiceSpecific,
+            out bool multipleDeliveryExist, out bool deliverResidual)
+        {
+            multipleDeliveryExist = prescriptionServiceSpecific?.BalanceOwing?.Items != null && prescriptionServiceSpecific.BalanceOwing.Items.Length > 1;
+            deliverResidual = prescriptionServiceSpecific?.ReleaseStatus == ReleaseStatus.PartialAskedForDelivery;
+
+            var workOrder = prescriptionServiceSpecific?.PrescriptionLinkedWorkOrders?.LastOrDefault(w => w != null && w.DeliveryRouteType != null);
+            if (workOrder != null)
+            {
+                return workOrder.DeliveryRouteType.Value;
+            }
+
+            // Only the statuses that DeliveryRouteTypeExtensions maps back to a route.
+            switch (prescriptionServiceSpecific?.ReleaseStatus)
+            {
+                case ReleaseStatus.NotReleased:
+                case ReleaseStatus.PartialAskedForDelivery:
+                case ReleaseStatus.Fully:
+                    return prescriptionServiceSpecific.ReleaseStatus.Value.ToDeliveryRouteType();
+                default:
+                    return null;
+            }
         }
     }
 }

@@ -7,6 +7,8 @@ namespace Pharmacy.DataContract.TaskItem
     {
         Unknown = 0,
         Add,
-        Delete
+        Delete,
+        Accept = 3,
+        CarryForward = 4
     }
 }

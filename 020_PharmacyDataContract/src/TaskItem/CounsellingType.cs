@@ -21,6 +21,7 @@ namespace Pharmacy.DataContract.TaskItem
         DeclinedHadBefore = 3,
         DeclinedCounseledByDoctor = 4,
         DeclinedCounseledByPharmacist = 5,
-        DeclinedWillCallPharmacyIfNeeded = 6
+        DeclinedWillCallPharmacyIfNeeded = 6,
+        ByTelephone = 7
     }
 }

@@ -16,5 +16,11 @@ namespace Pharmacy.DataContract.TaskItem
         Pickup = 1,
         StoreDelivery = 2,
         WalkIn = 3,
+
+        /// <summary>
+        /// Mail and Courier: routes that the ScriptPro fill priority tells apart from a pickup.
+        /// </summary>
+        Mail = 4,
+        Courier = 5,
     }
 }

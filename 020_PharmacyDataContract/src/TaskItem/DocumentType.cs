@@ -6,5 +6,6 @@ namespace Pharmacy.DataContract.TaskItem
     public enum DocumentType
     {
         Identification,
+        SelfieAndPhotoOfIdCard = 1
     }
 }

@@ -12,6 +12,7 @@ namespace Pharmacy.DataContract.TaskItem
         Payment = 40,
         PackagingDelivery = 50,
         Completed = 60,
-        Closed = 70
+        Closed = 70,
+        ProcessingPrescriptions = 80
     }
 }

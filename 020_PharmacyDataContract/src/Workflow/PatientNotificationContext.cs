@@ -7,5 +7,6 @@ namespace Pharmacy.DataContract.Workflow
     {
         LocalSystem = 0,
         ExternalSystemDis = 1,
+        All = 2
     }
 }

@@ -19,7 +19,7 @@ namespace Pharmacy.Presentation.Common
     {
       var inputDataType = GetDataType(data);
       // Plain text is returned unchanged, so it skips a parse and export round trip.
-      if (inputDataType == EnumFileType.TXT)
+      if (inputDataType == EnumFileType.PlainTxt)
       {
         return data;
       }
@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Common
       if (data == null) return string.Empty;
 
       var inputDataType = GetDataType(data);
-      if (inputDataType == EnumFileType.XHTML)
+      if (inputDataType == EnumFileType.Html)
       {
         return data;
       }
@@ -69,14 +69,14 @@ namespace Pharmacy.Presentation.Common
     {
       if (string.IsNullOrWhiteSpace(data)) return data;
       var inputDataType = GetDataType(data);
-      if (inputDataType == EnumFileType.TXT) return data;
+      if (inputDataType == EnumFileType.PlainTxt) return data;
       var rawX = GetLeanHtml(GetDocument(data, inputDataType));
       // If re-rendering the plain text gives the same lean HTML, the markup carried no formatting
       // and the plain text is stored instead.
-      if(inputDataType == EnumFileType.XHTML && data.Length < _maxSizeToLeanAsText)
+      if(inputDataType == EnumFileType.Html && data.Length < _maxSizeToLeanAsText)
       {
         var txt = ToPlainText(data);
-        var nx = GetLeanHtml(GetDocument(ToHtml(txt), EnumFileType.XHTML));
+        var nx = GetLeanHtml(GetDocument(ToHtml(txt), EnumFileType.Html));
         if(rawX == nx) return txt;
       }
       return rawX;
@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Common
     public static string ToRtf(string data)
     {
       var inputDataType = GetDataType(data);
-      if (inputDataType == EnumFileType.RTF)
+      if (inputDataType == EnumFileType.Rtf)
       {
         return data;
       }
@@ -110,30 +110,30 @@ namespace Pharmacy.Presentation.Common
     {
       if (data.StartsWith("<!DOCTYPE html"))
       {
-        return EnumFileType.XHTML;
+        return EnumFileType.Html;
       }
       if (data.StartsWith("{\\rtf"))
       {
-        return EnumFileType.RTF;
+        return EnumFileType.Rtf;
       }
-      return ContainsHtml(data) ? EnumFileType.HTML : EnumFileType.TXT;
+      return ContainsHtml(data) ? EnumFileType.LeanHtml : EnumFileType.PlainTxt;
     }
 
     private static RadDocument GetDocument(string data, EnumFileType inputDataType)
     {
       switch (inputDataType)
       {
-        case EnumFileType.XHTML:
+        case EnumFileType.Html:
           return new HtmlFormatProvider().Import(data);
-        case EnumFileType.HTML:
+        case EnumFileType.LeanHtml:
           var htmlFormatProvider = new HtmlFormatProvider();
           // Loose HTML fragments carry no font styles of their own, so the default stylesheet
           // supplies them.
           htmlFormatProvider.ImportSettings.UseDefaultStylesheetForFontProperties = true;
           return htmlFormatProvider.Import(data);
-        case EnumFileType.RTF:
+        case EnumFileType.Rtf:
           return new RtfFormatProvider().Import(data);
-        case EnumFileType.TXT:
+        case EnumFileType.PlainTxt:
           return new TxtFormatProvider().Import(data);
         default:
           throw new Exception(Global.InvalidFileType);

@@ -12,7 +12,6 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common;
 using Infrastructure.Common.Constant;
 using Infrastructure.Common.Context;
-using Infrastructure.Common.Email;
 using Infrastructure.Common.Event;
 using Infrastructure.Common.ExternalSystem.UsbHub;
 using Infrastructure.Common.Helpers;
@@ -28,7 +27,6 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.WPF.PrismEvent;
 using CommonServiceLocator;
-using Pharmacy.Common.DataHandler;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Group;
 using Pharmacy.DataContract.Patient;
@@ -99,10 +97,10 @@ namespace Pharmacy.Presentation.Context
             _inputContextSensitive.Tick = ApplicationIdleTimeOut;
             // Unknown keeps the State setter from touching the idle timer while the rest of the
             // fields are still unset.
-            State = ApplicationContextState.Unknown;
+            State = ApplicationContextState.Initialize;
             // A session-change event that arrives while the state is still Unknown replaces this
             // with Locked.
-            NextState = ApplicationContextState.Active;
+            NextState = ApplicationContextState.Ready;
             UiInvoker = uiInvoker;
 
             // Must run on the thread that builds the context, since the scheduler is captured from
@@ -172,10 +170,10 @@ namespace Pharmacy.Presentation.Context
             // state only a Lock request acts; every other state ignores the event.
             switch (State)
             {
-                case ApplicationContextState.Unknown:
+                case ApplicationContextState.Initialize:
                     NextState = ApplicationContextState.Locked;
                     break;
-                case ApplicationContextState.Active:
+                case ApplicationContextState.Ready:
                     if (sessionState == SessionState.Lock)
                         Lock(false, false);
                     break;
@@ -250,7 +248,7 @@ namespace Pharmacy.Presentation.Context
 
                 // Unknown and Exit leave the idle timer untouched. The interval is read from
                 // configuration in minutes, for example 5 gives a 5-minute idle lock.
-                if (_state == ApplicationContextState.Unknown || _state == ApplicationContextState.Exit)
+                if (_state == ApplicationContextState.Initialize || _state == ApplicationContextState.Exit)
                     return;
 
                 _inputContextSensitive.Interval = TimeSpan.FromMinutes(this.GetConfiguration<int>(ConfigurationProperty.FastUserAccessIdleTimeout));
@@ -689,7 +687,7 @@ namespace Pharmacy.Presentation.Context
 
             // Reached only after the lock screen has been dismissed by a successful unlock, so the
             // session goes back to Active and the workflow list is reloaded.
-            State = ApplicationContextState.Active;
+            State = ApplicationContextState.Ready;
             WorkflowClientController.RefreshWorkflowItems();
         }
 
@@ -727,7 +725,7 @@ namespace Pharmacy.Presentation.Context
             //Reset une nouvelle instance du OwnerID, Sinon le processor et le QMS coexiste sur la mme station
             WorkflowClientController.ResetOwnerObserver();
 
-            State = ApplicationContextState.Active;
+            State = ApplicationContextState.Ready;
             WorkflowClientController.RefreshWorkflowItems();
         }
 
@@ -764,7 +762,7 @@ namespace Pharmacy.Presentation.Context
 
             // Reached after a new logon on the logout screen; the session is active again and the
             // workflow list is reloaded.
-            State = ApplicationContextState.Active;
+            State = ApplicationContextState.Ready;
             WorkflowClientController.RefreshWorkflowItems();
         }
 

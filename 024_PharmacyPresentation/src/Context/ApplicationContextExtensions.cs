@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Context
             // link options.
             return (
                 applicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation)
-                                  .HasFlag(OnDemandService.PatientPortal)
+                                  .HasFlag(OnDemandService.PatientPortalPharmacyLink)
                 && applicationContext.GetConfiguration<PharmacyLinkEnablingOptionsSystem>(ConfigurationProperty.PharmacyLinkEnablingOptionsSystem)
                                      .HasFlag(pharmacyLinkOptionSystem)
             );

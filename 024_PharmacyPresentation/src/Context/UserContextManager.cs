@@ -255,7 +255,7 @@ namespace Pharmacy.Presentation.Context
         private bool HasCurrentUserRoleAccess(RoleAccessApplication application, short feature)
         {
             // Only an explicit Allow counts; any other access level is treated as no access.
-            return CurrentUserRoleAccesses.Any(x => x.Application == application && x.Feature == feature && x.AccessLevel == RoleAccessLevel.Allow);
+            return CurrentUserRoleAccesses.Any(x => x.Application == application && x.Feature == feature && x.AccessLevel == RoleAccessLevel.Full);
         }
 
         public bool HasPharmacistRole()
@@ -513,7 +513,7 @@ namespace Pharmacy.Presentation.Context
 
             // NONE becomes SessionInError and a cancelled token becomes SessionInvalid. Other
             // codes are only handled by HandleException.
-            if (errorCode == eErrorCodes.NONE || errorCode == eErrorCodes.TOKEN_HAS_BEEN_CANCELLED)
+            if (errorCode == eErrorCodes.NO_ERROR || errorCode == eErrorCodes.TOKEN_HAS_BEEN_CANCELLED)
                 _onCriticalLogonEvent.RaiseEvent(this, (errorCode == eErrorCodes.TOKEN_HAS_BEEN_CANCELLED) ? LoginState.SessionInvalid : LoginState.SessionInError);
         }
 
@@ -955,7 +955,7 @@ namespace Pharmacy.Presentation.Context
                         Logout();
                     }
 
-                    else if (!this.HasCurrentUserRoleAccess(RoleAccessCyvivex.Logon))
+                    else if (!this.HasCurrentUserRoleAccess(RoleAccessCyvivex.CyvivexLogIn))
                     {
                         _logonManager.SetLastMessageError(MessageType.Error, Utility.GetErrorAllLanguagesString("CyvivexLogInPermissionDenied"), eErrorCodes.CyvivexLogInPermissionDenied);
                         Logout();
@@ -1058,7 +1058,7 @@ namespace Pharmacy.Presentation.Context
                 {
 
                     eErrorCodes error = ex.HandleException(ApplicationLogger, _logonManager);
-                    if (error == eErrorCodes.NONE)
+                    if (error == eErrorCodes.NO_ERROR)
                     {
                         // An exception that HandleException maps to NONE is not retried and leaves
                         // RequestLogon.

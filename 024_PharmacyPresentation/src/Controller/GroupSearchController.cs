@@ -15,7 +15,7 @@ namespace Pharmacy.Presentation.Controller
         private readonly Func<IGroupServiceSimpleClient> _groupServiceClientFactory;
         private static readonly SearchController SearchController = new SearchController();
         /// <summary>
-        /// The list is static and never indexed in this class.
+        /// The list is static, so group reads from every instance go through one queue.
         /// </summary>
         private static readonly List<QueueableController> QueueableControllers = QueueableController.InitList("GroupSearchController.ReadGroup");
 
@@ -44,6 +44,19 @@ namespace Pharmacy.Presentation.Controller
         public AggregateSearchResultDataContract<GroupSearchResultDataContract> SearchGroupLoadNextPage(SearchCriteriaDataContract searchCriteria)
         {
             return _groupServiceClientFactory().SearchGroup(searchCriteria);
+        }
+
+        /// <summary>
+        /// Reads the group through the queue; the callback gets the group read.
+        /// </summary>
+        public void ReadGroup(Guid groupUniqueId, Action<GroupDataContract> callback)
+        {
+            QueueableControllers[0].Enqueue(groupUniqueId, ReadGroupFromService, callback);
+        }
+
+        private GroupDataContract ReadGroupFromService(Guid groupUniqueId)
+        {
+            return _groupServiceClientFactory().ReadGroup(groupUniqueId);
         }
     }
 }

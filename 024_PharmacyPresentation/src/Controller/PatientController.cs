@@ -15,8 +15,6 @@ using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Evaluation;
-using Pharmacy.DataContract.Product;
 
 namespace Pharmacy.Presentation.Controller
 {

@@ -210,7 +210,7 @@ namespace Pharmacy.Presentation.Controller
             return _pharmacyCdmClientFactory().SearchHealthProfessional(criteria);
         }
 
-        public void GetPatient(DataContractBase patientIdentification, Action<PatientDataContract> callback, LoadProfileSection loadProfileSection = LoadProfileSection.LoadPatientDetail)
+        public void GetPatient(DataContractBase patientIdentification, Action<PatientDataContract> callback, LoadProfileSection loadProfileSection = LoadProfileSection.PatientProfileSections)
         {
             // The lambda captures loadProfileSection, so the section that was requested travels
             // with the queued call. The default loads only the patient detail section.
@@ -462,7 +462,7 @@ namespace Pharmacy.Presentation.Controller
             GetPatientProfilesDataContract dataContract = new GetPatientProfilesDataContract()
                                                               {
                                                                   PatientUniqueIds = patientUniqueIds,
-                                                                  SectionToLoad = LoadProfileSection.LoadHistoricalPrescription | LoadProfileSection.LoadPatientDetail
+                                                                  SectionToLoad = LoadProfileSection.LoadHistoricalPrescription | LoadProfileSection.PatientProfileSections
                                                               };
             QueueableControllers[10].Enqueue(dataContract, GetProfileByUniqueIds, callback);
         }
@@ -538,7 +538,7 @@ namespace Pharmacy.Presentation.Controller
             return _patientClientFactory().GetFullProfile(new PatientGetFullProfileRequest
             {
                 UniqueId = patientIdentification.UniqueId,
-                SectionToLoad = LoadProfileSection.LoadPatientFamily
+                SectionToLoad = LoadProfileSection.Family
                 
             });
         }

@@ -94,7 +94,7 @@ namespace Pharmacy.Presentation.Controller
                                 Detail =
                                     new SearchResultHealthProfessionalDataContract(i.Detail)
                                     {
-                                        Grouping = HealthProfessionalGroup.Undefined
+                                        Grouping = HealthProfessionalGroup.None
                                     }
                             }).ToList());
             }

@@ -62,22 +62,22 @@ namespace Pharmacy.Presentation.Converter
             if (parameter == null) return val.ToString("F");
             switch ((NumberOfDigits)parameter)
             {
-                case NumberOfDigits.Digits1:
+                case NumberOfDigits.One:
                     return val.ToString("F1");
-                case NumberOfDigits.Digits2:
+                case NumberOfDigits.Two:
                     return val.ToString("F2");
-                case NumberOfDigits.Digits3:
+                case NumberOfDigits.Three:
                     return val.ToString("F3");
-                case NumberOfDigits.Digits4:
+                case NumberOfDigits.Four:
                     return val.ToString("F4");
-                case NumberOfDigits.Digits5:
+                case NumberOfDigits.MaximumOfTwo:
                     // Formats with two decimals, then drops trailing zeros and a dangling
                     // separator: 2.50 becomes "2.5", 3.00 becomes "3".
                     return Regex.Replace((val.ToString("F2")), @"(.*[\.,])(\d*?)(0*$)", "$1$2").TrimEnd(new[] { '.', ',' });
-                case NumberOfDigits.Digits7:
+                case NumberOfDigits.MinTwoMaxFour:
                     return val.ToMinTwoMaxFour();
-                case NumberOfDigits.Digits8:
-                    // Same trimming as Digits5 but from four decimals: 1.2300 becomes "1.23".
+                case NumberOfDigits.MaximumOfFour:
+                    // Same trimming as MaximumOfTwo but from four decimals: 1.2300 becomes "1.23".
                     return Regex.Replace((val.ToString("F4")), @"(.*[\.,])(\d*?)(0*$)", "$1$2").TrimEnd(new[] { '.', ',' });
             }
 
@@ -116,23 +116,23 @@ namespace Pharmacy.Presentation.Converter
 
             if (parameter == null) return val;
 
-            // Rounding mirrors the display precision of each option in Convert, so Digits5 rounds
-            // to 2 and Digits7/Digits8 to 4.
+            // Rounding mirrors the display precision of each option in Convert, so MaximumOfTwo rounds
+            // to 2 and MinTwoMaxFour/MaximumOfFour to 4.
             switch ((NumberOfDigits)parameter)
             {
-                case NumberOfDigits.Digits1:
+                case NumberOfDigits.One:
                     return (float)Math.Round(val, 1);
-                case NumberOfDigits.Digits2:
+                case NumberOfDigits.Two:
                     return (float)Math.Round(val, 2);
-                case NumberOfDigits.Digits3:
+                case NumberOfDigits.Three:
                     return (float)Math.Round(val, 3);
-                case NumberOfDigits.Digits4:
+                case NumberOfDigits.Four:
                     return (float)Math.Round(val, 4);
-                case NumberOfDigits.Digits5:
+                case NumberOfDigits.MaximumOfTwo:
                     return (float)Math.Round(val, 2);
-                case NumberOfDigits.Digits7:
+                case NumberOfDigits.MinTwoMaxFour:
                     return (float)Math.Round(val, 4);
-                case NumberOfDigits.Digits8:
+                case NumberOfDigits.MaximumOfFour:
                     return (float)Math.Round(val, 4);
             }
 

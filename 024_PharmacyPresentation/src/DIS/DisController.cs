@@ -6,7 +6,6 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.DataContract.InterpretationResult;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
@@ -93,7 +92,7 @@ namespace Pharmacy.Presentation.DIS
             {
                 return new DisQueryResponse<TResult>
                 {
-                    Status = DisResponseStatus.Error,
+                    Status = DisResponseStatus.Failure,
                     Issues = new List<DisIssue> { new DisIssue { Visible = true, Text = e.Message } }
                 };
             }

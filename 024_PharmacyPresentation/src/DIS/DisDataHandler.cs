@@ -7,12 +7,10 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Proxy;
-using Infrastructure.WPF.Prism.Infrastructure.ComponentBase;
 using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Events;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Protocol;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Pharmacy.Presentation.Context;
@@ -208,7 +206,7 @@ namespace Pharmacy.Presentation.DIS
 
         private void ProcessDisProfile(DisQueryResponse<DisProfileDataContract> response)
         {
-            if (response is not null && response.Status == DisResponseStatus.Completed && response.Result is not null)
+            if (response is not null && response.Status == DisResponseStatus.Success && response.Result is not null)
             {
                 DisCache.AddOrUpdate(response.Result);
                 // Envoi la notification que le profil DIS est disponible
@@ -223,7 +221,7 @@ namespace Pharmacy.Presentation.DIS
         {
             // Unlike ProcessDisProfile, this does not check for a null response, so a null
             // response throws before the event is set.
-            if (response.Status == DisResponseStatus.Completed && response.Result is not null)
+            if (response.Status == DisResponseStatus.Success && response.Result is not null)
             {
                 DisCache.AddOrUpdate(response.Result);
                 _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.ProfileData });
@@ -235,7 +233,7 @@ namespace Pharmacy.Presentation.DIS
         {
             // Unlike ProcessDisProfile, this does not check for a null response, so a null
             // response throws before the event is set.
-            if (response.Status == DisResponseStatus.Completed && response.Result is not null)
+            if (response.Status == DisResponseStatus.Success && response.Result is not null)
             {
                 DisCache.AddOrUpdate(response.Result);
                 _eventManager.Publish(new DisplayDisProfileEvent() { DisProfile = response.Result, DisProfileDataType = DisProfileDataType.RxSummaryData });

@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.DIS
         {
             IViewportManager viewportManager = container.Resolve<IViewportManager>();
             DisUserPreferenceDataContract disUserPreferenceDataContract = new DisUserPreferenceDataContract();
-            ViewParameterCollection parameters = new ViewParameterCollection(disUserPreferenceDataContract);
+            ViewParameterCollection parameters = new object[] { disUserPreferenceDataContract };
 
             viewportManager.RequestNavigate(ViewportViews.DisUserPreferencesView, parameters);
         }
@@ -340,7 +340,7 @@ namespace Pharmacy.Presentation.DIS
                                 }
 
                                 //valid user and available application
-                                if (_applicationContext.State != ApplicationContextState.Active)
+                                if (_applicationContext.State != ApplicationContextState.Ready)
                                 {
                                     break;
                                 }
@@ -544,7 +544,7 @@ namespace Pharmacy.Presentation.DIS
 
             if ((credentialContext.DisCredentialContext.Stage != DisAuthenticationStage.Authenticated) && (!TryAuthenticationViewAutoLogin(credentialContext, disPin)))
             {
-                if (_applicationContext.State != ApplicationContextState.Active)
+                if (_applicationContext.State != ApplicationContextState.Ready)
                 {
                     inactiveApplication = true;
                     return false;
@@ -560,7 +560,7 @@ namespace Pharmacy.Presentation.DIS
                     new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<DisAuthenticationAdditionalData, DisAuthenticationResponse>
                     {
                         Show = true,
-                        SmartPopupType = ShellRibbonMenuSmartPopupType.SmartPopupDisLogin,
+                        SmartPopupType = ShellRibbonMenuSmartPopupType.DisAuthentication,
                         AdditionalData = new DisAuthenticationAdditionalData { CredentialContextParam = credentialContext },
                         ResponseCallback = response =>
                         {

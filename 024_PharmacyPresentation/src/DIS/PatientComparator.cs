@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.DIS
             // Address info
             cp = new PatientCompare
             {
-                CompareOptions = CompareOptions.AddressNumber,
+                CompareOptions = CompareOptions.AddressStreetNumber,
                 ValueLocal = patient.AddressHome?.StreetNumber,
                 ValueRemote = demographic.Address?.StreetNumber,
                 IsDifferent = DisCompareUtil.Diff(patient.AddressHome?.StreetNumber, demographic.Address?.StreetNumber)
@@ -215,12 +215,12 @@ namespace Pharmacy.Presentation.DIS
                             a.Entry.TypePhone == disTelephoneTypeCollection[i]);
 
                     // Any type other than HomeCell, Work or Fax is shown as a home phone row.
-                    CompareOptions compareOption = CompareOptions.PhoneHome;
+                    CompareOptions compareOption = CompareOptions.ContactHomePhone;
 
                     if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.HomeCell)
-                        compareOption = CompareOptions.PhoneCell;
+                        compareOption = CompareOptions.ContactCellPhone;
                     else if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Work)
-                        compareOption = CompareOptions.PhoneWork;
+                        compareOption = CompareOptions.ContactWorkPhone;
                     else if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Fax)
                         compareOption = CompareOptions.PhoneFax;
 

@@ -9,7 +9,6 @@ using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Proxy;
 using CommonServiceLocator;
-using Pharmacy.Common.DataHandler;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
@@ -56,7 +55,7 @@ namespace Pharmacy.Presentation.DataHandler
         {
             // The prescription client is resolved from the service locator on each call instead of
             // being injected. The request asks for every fill-info section.
-            var prescriptionServiceDataContract = ServiceLocator.Current.GetInstance<IPrescriptionServiceSimpleClient>().GetPrescriptionService(new GetPrescriptionServiceDataContract(prescriptionUniqueId, FillInfosSection.AllFillInfosSections));
+            var prescriptionServiceDataContract = ServiceLocator.Current.GetInstance<IPrescriptionServiceSimpleClient>().GetPrescriptionService(new GetPrescriptionServiceDataContract(prescriptionUniqueId, FillInfosSection.All));
             return prescriptionServiceDataContract;
         }
 
@@ -92,7 +91,7 @@ namespace Pharmacy.Presentation.DataHandler
 
         public PatientDataContract GetFullProfile(DataContractBase patientIdentifier, bool cacheRefresh)
         {
-            return GetFullProfile(patientIdentifier, cacheRefresh, LoadProfileSection.AllProfileSection);
+            return GetFullProfile(patientIdentifier, cacheRefresh, LoadProfileSection.All);
         }
 
         public PatientDataContract GetFullProfile(DataContractBase patientIdentifier, bool cacheRefresh, LoadProfileSection loadProfileSections)

@@ -4,7 +4,6 @@ using System.ServiceModel.Security;
 using Infrastructure.Common;
 using Infrastructure.Common.Enums;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.CMN;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Pharmacy.Presentation.Context;
@@ -22,10 +21,10 @@ namespace Pharmacy.Presentation.Extension
         {
             var serviceFault = Utility.GetServiceFault(exception);
             // Exceptions that are not service faults give Undefined and keep their raw message.
-            var errorCode = serviceFault != null ? Utility.GetMessageStatusCode(serviceFault.Code.Name) : eErrorCodes.Undefined;
+            var errorCode = serviceFault != null ? Utility.GetMessageStatusCode(serviceFault.Code.Name) : eErrorCodes.Unknown;
 
             StringDataContract errorMessageAllLanguages = null;
-            if (errorCode == eErrorCodes.Undefined)
+            if (errorCode == eErrorCodes.Unknown)
             {
                 errorMessageAllLanguages = new StringDataContract(exception.Message);
             }

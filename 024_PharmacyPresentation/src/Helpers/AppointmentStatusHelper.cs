@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Helpers
         private static Dictionary<AppointmentStatus, string> _StatusImages = new Dictionary<AppointmentStatus, string>
         {
             { AppointmentStatus.NotStarted, "Images/Not-started.png" },
-            { AppointmentStatus.Taken, "Images/In-Progress.png" },
+            { AppointmentStatus.InProgress, "Images/In-Progress.png" },
             { AppointmentStatus.Postponed, "Images/Deferred.png" },
             { AppointmentStatus.Cancelled, "Images/Not-executed.png" },
             { AppointmentStatus.Completed, "Images/Completed.png" },
@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Helpers
                 listStatus.Add(GetStatus(AppointmentStatus.Unscheduled));
             }
             listStatus.Add(GetStatus(AppointmentStatus.NotStarted));
-            listStatus.Add(GetStatus(AppointmentStatus.Taken));
+            listStatus.Add(GetStatus(AppointmentStatus.InProgress));
             listStatus.Add(GetStatus(AppointmentStatus.Postponed));
             listStatus.Add(GetStatus(AppointmentStatus.Cancelled));
             listStatus.Add(GetStatus(AppointmentStatus.Completed));

@@ -72,7 +72,7 @@ namespace Pharmacy.Presentation.Helpers
             {
                 // Acquisition cost is evaluated with the default AAC configuration. Unit cost uses
                 // the caller's cost base.
-                result.AcquisitionCost = result.Price.GetPrice(PriceType.AcquisitionCost, date, defaultAacConfiguration);
+                result.AcquisitionCost = result.Price.GetPrice(PriceType.Aac, date, defaultAacConfiguration);
                 result.UnitCost = result.Price.GetPrice(defaultCostBase, date);
             }
 

@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Helpers
                     {
                         { SearchKeyword.LastName, patientDataContract.LastName },
                         { SearchKeyword.FirstName, patientDataContract.FirstName },
-                        { SearchKeyword.Birthdate, patientDataContract.BirthDate }
+                        { SearchKeyword.BirthDate, patientDataContract.BirthDate }
                     };
 
             PatientSearchParametersDataContract searchExistingPatientParameters = new PatientSearchParametersDataContract

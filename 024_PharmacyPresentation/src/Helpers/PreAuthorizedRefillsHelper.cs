@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Helpers
             {
                 ShowNextPreAuthorizedRefillEditorPopupWithConsent(eventManager, workflowClientController, patient, preAuthorizedRefillUniqueId, isAutoRefill, (SmartPopupResponse<PreAuthorizedRefillNextRefillResponse> response) => StartRefill(response, workflowClientController));
 
-            }, LoadProfileSection.PatientInformation | LoadProfileSection.PharmacyPatientProfile | LoadProfileSection.PatientConsents);
+            }, LoadProfileSection.Demographic | LoadProfileSection.PatientProfileSections | LoadProfileSection.PatientConsents);
         }
 
         private static void ShowNextPreAuthorizedRefillEditorPopupWithConsent(IEventManager eventManager, IWorkflowClientController workflowClientController, PatientDataContract currentPatient, Guid preAuthorizedRefillUniqueId, bool isAutoRefill, Action<SmartPopupResponse<PreAuthorizedRefillNextRefillResponse>> responseCallback)
@@ -121,7 +121,7 @@ namespace Pharmacy.Presentation.Helpers
             {
                 ShowNextPreAuthorizedRefillConfirmationPopupWithConsent(eventManager, workflowClientController, patient, preAuthorizedRefillUniqueId, isAutoRefill, (SmartPopupResponse<PreAuthorizedRefillNextRefillResponse> response) => StartRefill(response, workflowClientController));
 
-            }, LoadProfileSection.PatientInformation | LoadProfileSection.PharmacyPatientProfile | LoadProfileSection.PatientConsents);
+            }, LoadProfileSection.Demographic | LoadProfileSection.PatientProfileSections | LoadProfileSection.PatientConsents);
         }
         private static void ShowNextPreAuthorizedRefillConfirmationPopupWithConsent(IEventManager eventManager, IWorkflowClientController workflowClientController, PatientDataContract currentPatient, Guid preAuthorizedRefillUniqueId, bool isAutoRefill, Action<SmartPopupResponse<PreAuthorizedRefillNextRefillResponse>> responseCallback)
         {
@@ -212,7 +212,7 @@ namespace Pharmacy.Presentation.Helpers
             ShowShellRibbonMenuSmartPopupEvent showPreAuthorizedRefillEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<PatientConsentDataContract> 
             { 
                 Show = true, 
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsent,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsentEditor,
                 ResponseCallback = (response) => 
                 {
                     // A cancelled popup or missing consent saves nothing.

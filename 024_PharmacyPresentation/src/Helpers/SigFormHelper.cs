@@ -27,12 +27,12 @@ namespace Pharmacy.Presentation.Helpers
             // example "1 tab / daily" becomes two lines.
             result = result.Replace(" / ", Environment.NewLine);
 
-            if(config == SigFormConfiguration.Uppercase)
+            if(config == SigFormConfiguration.UpperCase)
             {
                 // ToUpper and ToLower follow the current culture.
                 return result.ToUpper();
             }
-            if(config == SigFormConfiguration.Lowercase)
+            if(config == SigFormConfiguration.LowerCase)
             {
                 return result.ToLower();
             }

@@ -93,13 +93,13 @@ namespace Pharmacy.Presentation.Helpers
             foreach (var card in cards)
             {
                 // If the card is enabled and there is no claimStatus passed to apply the third-party selection based on the coverage cards that were checked in tp validation
-                if (card.Status == TypeState.Enabled && claimStatus == null)
+                if (card.Status == TypeState.Active && claimStatus == null)
                 {
                     applicableCards.Add(card);
 
                 }
                 // If the card could be applicable
-                else if (card.Status == TypeState.Enabled || card.Status == TypeState.ReadOnly)
+                else if (card.Status == TypeState.Active || card.Status == TypeState.ReadOnly)
                 {
                     // If there is  claimStatus passed to apply the third-party selection based on the coverage cards that were checked in tp validation
                     if (claimStatus != null && card.Card != null)

@@ -66,7 +66,7 @@ namespace Pharmacy.Presentation.Helpers
             eventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderCreateAdditionalData, WorkOrderDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.CreateWorkOrder,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderCreate,
                 AdditionalData = additionalData,
                 ResponseCallback = responseCallback
             });

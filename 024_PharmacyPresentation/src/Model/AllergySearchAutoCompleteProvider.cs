@@ -8,7 +8,6 @@ using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.TokenizedTextBox.Implementation;
-using Infrastructure.WPF.TokenizedTextBox.Service;
 using Unity;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
@@ -112,9 +111,9 @@ namespace Pharmacy.Presentation.Model
             var ingredientTypes = HardcodedCollections.GetApplicableIngredientTypes(province).ToList();
             if (province == EnumCanadaProvince.CanadaWide)
             {
-                if (!CanPatientSelectNoKnownAllergyFor(EnumIngredientType.AD))
+                if (!CanPatientSelectNoKnownAllergyFor(EnumIngredientType.NoKnownDrugAllergies))
                 {
-                    ingredientTypes.Remove(EnumIngredientType.AD);
+                    ingredientTypes.Remove(EnumIngredientType.NoKnownDrugAllergies);
                 }
                 if (!CanPatientSelectNoKnownAllergyFor(EnumIngredientType.MD))
                 {
@@ -231,7 +230,7 @@ namespace Pharmacy.Presentation.Model
                         {
                             return false;
                         }
-                        if ((noKnownIngredientType == EnumIngredientType.AD && ingredient.AllergenType.UniqueId == Guid.Parse(AllergenTypeDrugGuid)) && (problem.Type == ClinicalProblemsType.NonMedicationAllergy || problem.Type == ClinicalProblemsType.NonMedicationAdverseEvent))
+                        if ((noKnownIngredientType == EnumIngredientType.NoKnownDrugAllergies && ingredient.AllergenType.UniqueId == Guid.Parse(AllergenTypeDrugGuid)) && (problem.Type == ClinicalProblemsType.NonMedicationAllergy || problem.Type == ClinicalProblemsType.NonMedicationAdverseEvent))
                         {
                             return false;
                         }

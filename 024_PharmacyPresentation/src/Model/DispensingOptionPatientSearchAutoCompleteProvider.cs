@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Model
             {
                     new DispensingOptionSearchResultDataContract
                     {
-                        Type = DispensingOptionType.None,
+                        Type = DispensingOptionType.Undefined,
                         Name = readAllDispensingOptionResult.Param.Filter,
                     }
             };
@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Model
                 all.AddRange(readAllDispensingOptionResult.AllNoneCdmDispensingOption.Select(a => new DispensingOptionSearchResultDataContract
                 {
                     UniqueId = a.UniqueId,
-                    Type = DispensingOptionType.None,
+                    Type = DispensingOptionType.Undefined,
                     Name = a.Name,
                     LinkToAdvisorTherapeutic = false
                 }));

@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Model
                 {
                     SearchCallback(allergenSearchResult, filter, callback);
                 }
-            }, showBusyIndicator: false);
+            }, direct: false);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Pharmacy.Presentation.Model
                  {
                      // This leading entry lets the user keep exactly what was typed when nothing
                      // matches it.
-                     Type = EnumMedicalConditionSearchResultType.Condition,
+                     Type = EnumMedicalConditionSearchResultType.MedicalCondition,
                      Name = searchString
                  }
              };
@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.Model
             {
                 medicalConditionSearchResultList.AddRange(condition.Results.Select(p => new MedicalConditionSearchResultDataContract
                 {
-                    Type = EnumMedicalConditionSearchResultType.Condition,
+                    Type = EnumMedicalConditionSearchResultType.MedicalCondition,
                     Name = p.Detail.Condition,
                     LinkToAdvisorTherapeutic = false
                 }));

@@ -28,7 +28,7 @@ namespace Pharmacy.Presentation.Model
                  new VaccineTypeSearchResultDataContract
                  {
                      // Leading free-text entry tagged NotFound keeps the typed text selectable.
-                     Type = VaccineType.NotFound,
+                     Type = VaccineType.Undefined,
                      Name = filter
                  }
              };

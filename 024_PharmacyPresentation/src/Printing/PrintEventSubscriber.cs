@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.Class.Base;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Image;
 using Infrastructure.Image;
-using Infrastructure.Image.Printing;
 using Infrastructure.Workflow.Client.Interface;
 using CommonServiceLocator;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.DataContract.Workflow.Parameter.Prescription;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Workflow.Event;
 using Pharmacy.Presentation.PrismEvent;

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.Client.Proxy;
-using Infrastructure.Client.Proxy.Interface;
 using Infrastructure.Client.Security;
 using Infrastructure.Common;
-using Infrastructure.Common.Attributes;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Infrastructure.Workflow.Client.Interface.DIS;

@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infrastructure.Client.Proxy;
-using Infrastructure.Client.Proxy.Interface;
 using Infrastructure.Client.Security;
 using Infrastructure.Common;
-using Infrastructure.Common.Attributes;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Interface.DIS;
 using Pharmacy.Presentation.Context;
@@ -55,7 +51,7 @@ namespace Pharmacy.Presentation.Proxy
         /// <param name="viewState">The view state settings for the current proxy.</param>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.DisPublishPatientSearch;
+            workflowType = WorkflowType.PatientSearchDis;
             viewState = ViewState.Manual;
         }
         #endregion
@@ -76,7 +72,7 @@ namespace Pharmacy.Presentation.Proxy
                     Value = searchParam    
                 }
             };
-            return CreateWorkflow(WorkflowType.DisPublishPatientSearch,parameters: parameters);
+            return CreateWorkflow(WorkflowType.PatientSearchDis,parameters: parameters);
         }
         #endregion
 

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.Client.Proxy;
-using Infrastructure.Client.Proxy.Interface;
 using Infrastructure.Client.Security;
 using Infrastructure.Common;
-using Infrastructure.Common.Attributes;
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Workflow.Client.Proxy.Base;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Infrastructure.Workflow.Client.Interface.DIS;
@@ -60,7 +56,7 @@ namespace Pharmacy.Presentation.Proxy
         /// <param name="viewState">The view state settings for the current proxy.</param>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.DisUser;
+            workflowType = WorkflowType.UserPreference;
             viewState = ViewState.Manual;
 
             // The command is built here because it needs the current user's tenant. It must exist
@@ -102,7 +98,7 @@ namespace Pharmacy.Presentation.Proxy
         
         public void UserPreference()
         {
-            CreateWorkflow(WorkflowType.DisUser);
+            CreateWorkflow(WorkflowType.UserPreference);
         }
         #endregion
 

@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Services
 
             // Appointment, scanned-image and booked-vaccination notifications carry no data to the
             // UI. Subscribers only learn that something changed and must reload it.
-            if (dc.PharmacyNotificationType == PharmacyNotificationType.AppointmentsChanged)
+            if (dc.PharmacyNotificationType == PharmacyNotificationType.AppointmentChanged)
             {
                 _eventManager.Publish(new AppointmentsChangedEvent());
             }

@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.ShortcutKeyHandling
             ViewportManager.ViewportViews viewportView;
             if (!Enum.TryParse(eventArg.ViewKey, true, out viewportView))
             {
-                _commandContext = ButtonCommandContext.NONE;
+                _commandContext = ButtonCommandContext.None;
             }
 
             switch (viewportView)
@@ -166,7 +166,7 @@ namespace Pharmacy.Presentation.ShortcutKeyHandling
                     _commandContext = ButtonCommandContext.PATIENT_FORM;
                     break;
                 default:
-                    _commandContext = ButtonCommandContext.NONE;
+                    _commandContext = ButtonCommandContext.None;
                     break;
             }
         }

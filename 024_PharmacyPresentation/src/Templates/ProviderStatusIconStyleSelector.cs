@@ -17,7 +17,7 @@ namespace Pharmacy.Presentation.Templates
             if (status != null)
             {
                 // Any status other than Online, including unknown states, shows red.
-                return status.Status == ServerStatus.Online ? StatusGreenTemplate : StatusRedTemplate;
+                return status.Status == ServerStatus.Active ? StatusGreenTemplate : StatusRedTemplate;
             }
 
             // Items that are not provider status items get the base selector's result.

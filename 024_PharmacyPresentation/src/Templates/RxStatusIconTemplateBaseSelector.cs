@@ -33,7 +33,7 @@ namespace Pharmacy.Presentation.Templates
                 return RenewDoneDataTemplate;
             switch (viewModelBase.RenewableState)
             {
-                case RenewableState.RenewDeffered:
+                case RenewableState.Deferred:
                     return RenewDefferedDataTemplate;
                 case RenewableState.RenewDone:
                     return RenewDoneDataTemplate;

@@ -19,11 +19,11 @@ namespace Pharmacy.Presentation.Templates
             var searchProduct = item as SearchProductResultItemDataContract;
             if (searchProduct != null)
             {
-                if (searchProduct.CoverageInfo == SearchProductItemCoverageInfo.PPBCovered)
+                if (searchProduct.CoverageInfo == SearchProductItemCoverageInfo.WithPpp)
                 {
                     return PPBCoveredTemplate;
                 }
-                if (searchProduct.CoverageInfo == SearchProductItemCoverageInfo.Covered)
+                if (searchProduct.CoverageInfo == SearchProductItemCoverageInfo.WithCoverage)
                 {
                     return CoveredTemplate;
                 }

@@ -48,7 +48,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // Only an open request for the about popup reloads data; the close request
                 // published by ClosePopup is ignored here.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AboutTool)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.About)
                 {
                     LoadData();
                 }
@@ -113,7 +113,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         private void ClosePopup()
         {
-            var e = new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AboutTool };
+            var e = new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.About };
             EventManager.Publish(e);
             InitializeData();
         }

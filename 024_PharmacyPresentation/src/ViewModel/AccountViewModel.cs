@@ -1,7 +1,6 @@
 using System;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.ZipCode;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.Converter;
 

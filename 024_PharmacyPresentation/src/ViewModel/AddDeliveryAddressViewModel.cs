@@ -83,7 +83,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			_responseCallback = null;
 
-			SetPatientAddressData(new AddressDataContract { AddressType = AddressType.Shipping }, AddressType.Shipping);
+			SetPatientAddressData(new AddressDataContract { AddressType = AddressType.Delivery }, AddressType.Delivery);
 		}
 
 		#endregion

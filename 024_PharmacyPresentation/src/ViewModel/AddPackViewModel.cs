@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Pharmacy.DataContract.RetailSale;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -221,9 +220,9 @@ namespace Pharmacy.Presentation.ViewModel
 					{
 						// Returns the UPC of the first Each-level pack size, or an empty string
 						// when the pack, its sizes or that level are missing.
-						if (_dataContract.PackSizes.Any(ps => ps.Level == PackSizeLevel.Each))
+						if (_dataContract.PackSizes.Any(ps => ps.Level == PackSizeLevel.Unit))
 						{
-							var packSize = _dataContract.PackSizes.FirstOrDefault(ps => ps.Level == PackSizeLevel.Each);
+							var packSize = _dataContract.PackSizes.FirstOrDefault(ps => ps.Level == PackSizeLevel.Unit);
 							if (packSize != null)
 							{
 								return packSize.Upc;

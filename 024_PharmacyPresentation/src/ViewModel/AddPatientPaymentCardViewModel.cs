@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.ViewModel
 			// An open request is told to cancel so the card session does not stay pending.
 			if (_managePaymentCardRequest != null)
 			{
-				_managePaymentCardRequest.ManagePaymentCardAction = ManagePaymentCardAction.CancelAddCard;
+				_managePaymentCardRequest.ManagePaymentCardAction = ManagePaymentCardAction.CancelCaptureCard;
 				PatientController.ManagePaymentCard(_managePaymentCardRequest);
 			}
 

@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // This calls the controller with null criteria and a null callback. Despite the method
             // name, isCancel is passed as false.
-            Controller.SearchAdministrationRoute(criteria: null, callback: null, isCancel: false);
+            Controller.SearchAdministrationRoute(null, null, false);
         }
 
         public void SearchCallback(AggregateSearchResultDataContract<ListItemDataContract> result)
@@ -92,7 +92,7 @@ namespace Pharmacy.Presentation.ViewModel
                 StandardList = Infrastructure.DataContract.Enum.StandardList.AdministrationRoute,
                 Province = ViewModelFactory.ApplicationContext.ActiveProvince
             };
-            Controller.SearchAdministrationRouteByListItem(criteria: criteria, callback: SearchCallback, isDirect: direct);
+            Controller.SearchAdministrationRouteByListItem(criteria, SearchCallback, direct);
         }
 
         public override void OnLanguageChange(System.Globalization.CultureInfo culture)

@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected override void CancelAllSearch()
 		{
 			// A null criteria is passed to the controller to cancel the pending search.
-			this.Controller.SearchListItem(null);
+			this.Controller.SearchListItem(null, null, false);
 		}
 
 		protected override void Search(bool direct = false)
@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.ViewModel
                 Keywords = SearchString,
                 PageNumber = 1,
                 PageSize = 10,
-                StandardList = StandardList.VaccinationAdministrationSite,
+                StandardList = StandardList.HumanSubstanceAdministrationSite,
                 Province = ViewModelFactory.ApplicationContext.ActiveProvince
             };
             this.Controller.SearchListItem(criteria, SearchCallback, direct);
@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.ViewModel
                 Keywords = SearchString,
                 PageNumber = pageNumber,
                 PageSize = PageSize,
-                StandardList = StandardList.VaccinationAdministrationSite,
+                StandardList = StandardList.HumanSubstanceAdministrationSite,
                 Province = ViewModelFactory.ApplicationContext.ActiveProvince
             };
             // Later pages are fetched synchronously through a client resolved from the container,

@@ -1,5 +1,4 @@
 using Infrastructure.Common.Extension;
-using Infrastructure.DataContract.Agenda;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;

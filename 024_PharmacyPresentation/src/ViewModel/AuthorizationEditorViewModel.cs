@@ -29,9 +29,7 @@ namespace Pharmacy.Presentation.ViewModel
     using Pharmacy.Presentation.ViewModelService.Navigation;
     using Pharmacy.Presentation.ViewModelService.Persistence;
     using Pharmacy.DataContract.Common;
-    using Pharmacy.DataContract.EnumDataContract.Patient;
     using Pharmacy.DataContract.Patient;
-    using Pharmacy.DataContract.UserContextManagement;
 
     #endregion
 

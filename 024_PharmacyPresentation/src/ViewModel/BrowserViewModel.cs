@@ -131,7 +131,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       // Activity is forwarded only when fast user access is not disabled and the input context is
       // enabled.
-      return ViewModelFactory.ApplicationContext.FastUserAccessMode != FastUserAccess.Disabled && _inputContextSensitive.IsEnabled;
+      return ViewModelFactory.ApplicationContext.FastUserAccessMode != Infrastructure.DataContract.Enum.FastUserAccess.Disable && _inputContextSensitive.IsEnabled;
     }
 
     private void ActivityExecute(object eventArgs)

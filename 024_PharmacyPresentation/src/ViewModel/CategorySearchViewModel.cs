@@ -1,3 +1,4 @@
+using Infrastructure.Common.Collection;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.WPF.ViewModelService;

@@ -471,12 +471,12 @@ namespace Pharmacy.Presentation.ViewModel
 					case "R":
 						return ClaimSeverity.Warning;
 					case "B":
-						return ClaimSeverity.Offline;
+						return ClaimSeverity.CommunicationError;
 					case "A":
 					case "C":
 					case "D":
 					case "V":
-						return ClaimSeverity.Info;
+						return ClaimSeverity.Information;
 				}
 				throw new InvalidOperationException(string.Format("Invalid CPHA response status '{0}'", ClaimStatus));
 			}

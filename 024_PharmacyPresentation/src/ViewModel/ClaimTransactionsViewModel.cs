@@ -768,7 +768,7 @@ namespace Pharmacy.Presentation.ViewModel
 				RaisePropertyChanged(() => IsToClaim);
                 EventManager.Publish(new LoadThirdPartiesEvent
                 {
-					IsRamqInactiveAndUnselected = value == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.RamqAgreement
+					IsRamqInactiveAndUnselected = value == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.Ramq
 				});
             }
 		}
@@ -827,7 +827,7 @@ namespace Pharmacy.Presentation.ViewModel
 				RaisePropertyChanged(() => IsToClaim);
 
 				EventManager.Publish(new LoadThirdPartiesEvent {
-					IsRamqInactiveAndUnselected = IsToClaim == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.RamqAgreement
+					IsRamqInactiveAndUnselected = IsToClaim == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.Ramq
 				});
 			}
 		}
@@ -891,7 +891,7 @@ namespace Pharmacy.Presentation.ViewModel
                 RaisePropertyChanged(() => IsIgnoreSubstitutionOption);
                 EventManager.Publish(new LoadThirdPartiesEvent
                 {
-	                IsRamqInactiveAndUnselected = IsToClaim == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.RamqAgreement
+	                IsRamqInactiveAndUnselected = IsToClaim == false && PatientCard != null && PatientCard.AdjudicatorAgreementType == AdjudicatorAgreementType.Ramq
                 });
 	        }
         }

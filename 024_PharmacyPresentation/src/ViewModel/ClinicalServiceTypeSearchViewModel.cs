@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         protected override void CancelAllSearch()
         {
-            Controller.SearchClinicalServiceSubType();
+            Controller.SearchClinicalServiceSubType(null, null, false);
         }
 
 

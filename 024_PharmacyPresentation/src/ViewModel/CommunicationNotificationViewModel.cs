@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.ViewModel
                 switch (ClaimStatus)
                 {
                     case "A":
-                        return ClaimSeverity.Success;
+                        return ClaimSeverity.Accepted;
                     case "R":
                         return ClaimSeverity.Warning;
                     case "B":
@@ -134,7 +134,7 @@ namespace Pharmacy.Presentation.ViewModel
                     case "C":
                     case "D":
                     case "V":
-                        return ClaimSeverity.Success;
+                        return ClaimSeverity.Accepted;
                     default:
                         // Any status outside this list throws, which also breaks Rank and sorting
                         // for this notification.

@@ -351,7 +351,7 @@ namespace Pharmacy.Presentation.ViewModel
                                 (cpt.Value == CompliancePackType.Dispill && isDispillEnabled) ||
                                 (cpt.Value == CompliancePackType.DistriMedic && isDistriMedicA4Enabled) ||
                                 (cpt.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait && isDistriMedicLetterEnabled) ||
-                                (cpt.Value == CompliancePackType.EcoPill && isEcoPillEnabled) ||
+                                (cpt.Value == CompliancePackType.Ecopill && isEcoPillEnabled) ||
                                 (cpt.Value == CompliancePackType.Dosett && isDosettEnabled) ||
                                 (cpt.Value == CompliancePackType.Jones && isJonesEnabled) ||
                                 (cpt.Value == CompliancePackType.JonesFlexRx && isJonesFlexRxEnabled) ||
@@ -523,7 +523,7 @@ namespace Pharmacy.Presentation.ViewModel
                         && (
                             SelectedCompliancePackType.Value == CompliancePackType.DistriMedic
                             || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait
-                            || SelectedCompliancePackType.Value == CompliancePackType.EcoPill
+                            || SelectedCompliancePackType.Value == CompliancePackType.Ecopill
                             || SelectedCompliancePackType.Value == CompliancePackType.Dispill
                             || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRx
                             || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRxLight
@@ -629,7 +629,7 @@ namespace Pharmacy.Presentation.ViewModel
                                     && (
                 SelectedCompliancePackType.Value == CompliancePackType.DistriMedic
                 || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait
-                || SelectedCompliancePackType.Value == CompliancePackType.EcoPill
+                || SelectedCompliancePackType.Value == CompliancePackType.Ecopill
                 || SelectedCompliancePackType.Value == CompliancePackType.Dispill
                 || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRx
                 || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRxLight

@@ -10,7 +10,6 @@ using Infrastructure.Common.Collection;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.Common.DataHandler;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface.Prescription;
@@ -1408,7 +1407,7 @@ namespace Pharmacy.Presentation.ViewModel
                         PatientUniqueId = patient.UniqueId,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1489,7 +1488,7 @@ namespace Pharmacy.Presentation.ViewModel
                         PatientUniqueId = patient.UniqueId,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1530,7 +1529,7 @@ namespace Pharmacy.Presentation.ViewModel
                         PatientUniqueId = patient.UniqueId,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1572,7 +1571,7 @@ namespace Pharmacy.Presentation.ViewModel
                         Attribute = PrescriptionAttribute.PRN,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1612,7 +1611,7 @@ namespace Pharmacy.Presentation.ViewModel
                         QtyPrescribed = 100.0m,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1653,7 +1652,7 @@ namespace Pharmacy.Presentation.ViewModel
                         Attribute = PrescriptionAttribute.Monitored,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1692,7 +1691,7 @@ namespace Pharmacy.Presentation.ViewModel
                         QtyPrescribed = 50.0m,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1732,7 +1731,7 @@ namespace Pharmacy.Presentation.ViewModel
                         QtyPrescribed = 90.0m,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues
@@ -1772,7 +1771,7 @@ namespace Pharmacy.Presentation.ViewModel
                         QtyPrescribed = 40.0m,
                         HoaCalendar = new HoaCalendarDataContract
                         {
-                            Type = HoaCalendarType.Cycle,
+                            Type = HoaCalendarType.Cyclic,
                             Columns = columnCollection.Clone() as HoaCalendarColumns,
                             Rows = rowCollection.Clone() as HoaCalendarRows,
                             Values = new HoaCalendarValues

@@ -27,7 +27,7 @@ namespace Pharmacy.Presentation.ViewModel
             // A saved template reuses its stored id; reading Value throws if the template is
             // present but has no id. Without a template a fresh Guid is generated.
             UniqueId = printCompliancePackParam != null ? printCompliancePackParam.PrintingPreferenceUniqueId.Value : Guid.NewGuid();
-            TemplateFormatType = CompliancePackTemplateFormatType.COMPLIANCE_PACK_PERSONALISED;
+            TemplateFormatType = CompliancePackTemplateFormatType.Template;
             Template = printCompliancePackParam;
             Text = printCompliancePackParam?.PrintingPreferenceName;
         }
@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.ViewModel
             // A standard format's id is derived from its enum value, so the same format always
             // gets the same id.
             UniqueId = compliancePackPrintingFormat != null ? ((long)compliancePackPrintingFormat.Value).ToGuid() : Guid.NewGuid();
-            TemplateFormatType = CompliancePackTemplateFormatType.COMPLIANCE_PACK_AVAILABLE;
+            TemplateFormatType = CompliancePackTemplateFormatType.Format;
             Format = compliancePackPrintingFormat?.Value;
             Text = compliancePackPrintingFormat?.Text;
         }

@@ -1,7 +1,6 @@
 using Infrastructure.Common;
 using Infrastructure.Common.Collection;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.WPF.Service;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.Presentation.Container.Interface.Prescription;

@@ -1,7 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.DataContract.Manipulation;
 using Pharmacy.DataContract.Printing;
-using Pharmacy.DataContract.Rights;
 using Pharmacy.Presentation.Composite;
 using static Pharmacy.Presentation.Container.Event.GridViewItemEditorEvent;
 using Pharmacy.Presentation.Container.Event.Prescription;

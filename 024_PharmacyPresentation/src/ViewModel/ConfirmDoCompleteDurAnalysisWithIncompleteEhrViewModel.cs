@@ -21,7 +21,7 @@ namespace Pharmacy.Presentation.ViewModel
 
     protected override void RaiseClosingEvent()
     {
-      EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.ConfirmDoCompleteDurAnalysisWithIncompleteEhr });
+      EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.MessagesConfirmDoCompleteDurAnalysisWithIncompleteEhr });
     }
 
     #endregion // Override Methods

@@ -20,7 +20,7 @@ namespace Pharmacy.Presentation.ViewModel
 
     protected override void RaiseClosingEvent()
     {
-      EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.ConfirmDoPartialDurAnalysisWithIncompleteEhr });
+      EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.MessagesConfirmDoPartialDurAnalysisWithIncompleteEhr });
     }
 
     #endregion // Override Methods

@@ -75,7 +75,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _patientPricingPolicy.Value.PriceCodeResultChangingEvent += OnPriceCodeResultChangingEvent;
                     _patientPricingPolicy.Value.PriceCodeResultChangedEvent += OnPriceCodeResultChangedEvent;
 
-                    _patientPricingPolicy.Value.ViewState = ViewState.Edit;
+                    _patientPricingPolicy.Value.ViewState = ViewState.Update;
                 }
 
                 return _patientPricingPolicy.Value;
@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.ViewModel
             this.ExpirationDate = null;
             this.SpouseBirthDate = null;
             this.FieldCollection = new Dictionary<string, string>();
-            this.Language = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? EnumLanguage.EN : EnumLanguage.FR;
+            this.Language = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? EnumLanguage.English : EnumLanguage.French;
         }
 
         private void OnSearchStringChangingEvent(object sender, SearchStringChangedEventArgs e)
@@ -598,7 +598,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // The background byte arrays are decoded through the Bitmap type converter each
                 // time Image is read. The result is not cached.
                 TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Bitmap));
-                if (Language == EnumLanguage.FR)
+                if (Language == EnumLanguage.French)
                 {
                     if (_currentInsuranceCard == null || _currentInsuranceCard.Background_FR == null)
                     {

@@ -4,7 +4,6 @@ using Infrastructure.Client.Security;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Ebs;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;

@@ -198,7 +198,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// When fast user access is set to All, the PIN is shown for every role, not only
         /// pharmacists.
         /// </summary>
-        public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == FastUserAccess.All;
+        public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == Infrastructure.DataContract.Enum.FastUserAccess.All;
 
         public bool ShowPin => IsRolalnoTrocist || IsPinConfigured;
 
@@ -738,7 +738,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public Action CloseAction { get; set; }
 
-        protected override RoleAccessCyvivex RoleAccessCyvivex => RoleAccessCyvivex.ManageUsers;
+        protected override RoleAccessCyvivex RoleAccessCyvivex => RoleAccessCyvivex.ManageUsersPage;
 
         /// <summary>
         /// The main form is hidden while the temporary password window is up or when the current

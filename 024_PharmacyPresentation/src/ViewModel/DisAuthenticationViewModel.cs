@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // Only show requests for the login popup are handled; hide requests and other
                 // popup types are ignored.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.Login)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.DisAuthentication)
                 {
                     // A show event of another type becomes null here and Initialize ignores it.
                     var showDisLoginSmartPopupEvent = e as ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<DisAuthenticationAdditionalData, DisAuthenticationResponse>;
@@ -485,7 +485,7 @@ namespace Pharmacy.Presentation.ViewModel
                 new ShowShellRibbonMenuSmartPopupEvent()
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.Login
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.DisAuthentication
                 }
             );
         }

@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected override void CancelAllSearch()
         {
             // Passing null criteria and a null callback to the controller cancels the search.
-            Controller.SearchDetectedIssueManagement(null, null);
+            Controller.SearchDetectedIssueManagement(null, null, false);
         }
 
         public void SearchCallback(AggregateSearchResultDataContract<DetectedIssueManagementDataContract> result)

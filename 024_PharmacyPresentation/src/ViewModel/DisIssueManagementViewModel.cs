@@ -4,14 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
-using Infrastructure.Client.Interface.Proxy.Interface.Authorize.Specialized;
-using Infrastructure.Common.Composite.Interface;
-using Infrastructure.Common.Enum;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.Workflow.Client.Interface.Workflow;
-using Infrastructure.Workflow.Navigation.Common;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
@@ -118,7 +114,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return null;
             }
 
-            return PatientDataHandler.GetFullProfile(new Infrastructure.DataContract.DataContractBase { UniqueId = IssueManagement.PatientUniqueId.Value }, false, LoadProfileSection.OnlyProfileData);
+            return PatientDataHandler.GetFullProfile(new Infrastructure.DataContract.DataContractBase { UniqueId = IssueManagement.PatientUniqueId.Value }, false, LoadProfileSection.Demographic);
         }
 
         /// <summary>

@@ -212,7 +212,7 @@ namespace Pharmacy.Presentation.ViewModel
             // for an instance built here.
             switch (notification.Response.Status)
             {
-                case DisResponseStatus.DisCommunicationError:
+                case DisResponseStatus.CommunicationError:
                 case DisResponseStatus.EliotCommunicationError:
                     this.Severity = DisSeverity.DisAlert;
                     break;
@@ -255,8 +255,8 @@ namespace Pharmacy.Presentation.ViewModel
             this.DisplayLinkLicense = this.CanLinkLicense && this.Status == DisResponseStatus.ServiceFoundMultipleMatches;
             // Retry and Queue are only offered after a communication error with either service,
             // and only if the notification permits them.
-            this.DisplayRetry = this.CanRetry && (this.Status == DisResponseStatus.DisCommunicationError || this.Status == DisResponseStatus.EliotCommunicationError);
-            this.DisplayQueuing = this.CanQueue && (this.Status == DisResponseStatus.DisCommunicationError || this.Status == DisResponseStatus.EliotCommunicationError);
+            this.DisplayRetry = this.CanRetry && (this.Status == DisResponseStatus.CommunicationError || this.Status == DisResponseStatus.EliotCommunicationError);
+            this.DisplayQueuing = this.CanQueue && (this.Status == DisResponseStatus.CommunicationError || this.Status == DisResponseStatus.EliotCommunicationError);
             // Cancel is hidden whenever Queue is shown, so the pharmacist gets one of the two. The
             // exception is a Success response in a DisplayPrescriptionEvent workflow, which always
             // shows Cancel.

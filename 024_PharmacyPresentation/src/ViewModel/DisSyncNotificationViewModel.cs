@@ -43,7 +43,7 @@ namespace Pharmacy.Presentation.ViewModel
             IsSynchronized = notification.IsSynchronized;
             // Sync state and severity are read once from the notification here; later changes to
             // the data contract are not reflected.
-            Severity = IsSynchronized ? SyncSeverity.Success : SyncSeverity.Warning;
+            Severity = IsSynchronized ? SyncSeverity.ProfileSynchronized : SyncSeverity.ProfileNotSynchronized;
             // Store the workflow data context for accessing workflow properties
             _workflowDataContext = workflowDataContext;
 

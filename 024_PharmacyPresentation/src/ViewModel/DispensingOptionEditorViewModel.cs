@@ -8,9 +8,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Printing;
-using Infrastructure.WPF.Common.Attribute;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
-using Infrastructure.WPF.ViewModelService.ErrorManagement;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.DataContract.Common;
@@ -152,7 +150,7 @@ namespace Pharmacy.Presentation.ViewModel
 			foreach (var tag in tags)
 			{
 				var dispensingOption =
-					ItemsList.FirstOrDefault(o => o is DispensingOptionSearchResultDataContract && ((DispensingOptionSearchResultDataContract)o).Name == tag && ((DispensingOptionSearchResultDataContract)o).Type == DispensingOptionType.MedicationCompliancePack) as DispensingOptionSearchResultDataContract;
+					ItemsList.FirstOrDefault(o => o is DispensingOptionSearchResultDataContract && ((DispensingOptionSearchResultDataContract)o).Name == tag && ((DispensingOptionSearchResultDataContract)o).Type == DispensingOptionType.DispensingOptionCompliancePack) as DispensingOptionSearchResultDataContract;
 				if (dispensingOption != null)
 					return dispensingOption;
 			}
@@ -218,7 +216,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // A compliance pack is checked before the general dispensing option type and
                 // always reports MedicationCompliancePack.
                 if (Binding.First() is PharmacyCompliancePackDataContract)
-                    return DispensingOptionType.MedicationCompliancePack;
+                    return DispensingOptionType.DispensingOptionCompliancePack;
 
                 if (Binding.First() is PharmacyDispensingOptionDataContract dispensingOption)
                     return dispensingOption.Type;
@@ -257,7 +255,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // Each read builds a new list and stores it in the field, and
                 // IsDispensingOptionFormatListVisible reads that field. This is why the TagName
                 // setter raises CompliancePackFormatList before the visibility property.
-                if (selectedPackMethod != null && selectedPackMethod.Type == DispensingOptionType.MedicationCompliancePack)
+                if (selectedPackMethod != null && selectedPackMethod.Type == DispensingOptionType.DispensingOptionCompliancePack)
                     return _compliancePackFormatList = new ObservableConcurrentCollection<EnumViewModel<CompliancePackPrintingFormat>>(EnumViewModel<CompliancePackPrintingFormat>.GetItems(_printingFormatConverter)
                                                                .Where(d=>IsFormatSupported(d.Value, selectedPackMethod))
                                                                .OrderBy(format => format.Text));
@@ -338,7 +336,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			// The default flag can only be set on a stored compliance pack, never while creating
 			// one.
-			get { return !IsNewOne && Category == DispensingOptionType.MedicationCompliancePack; }
+			get { return !IsNewOne && Category == DispensingOptionType.DispensingOptionCompliancePack; }
 		}
 
 		public virtual bool IsDefaultOption
@@ -387,7 +385,7 @@ namespace Pharmacy.Presentation.ViewModel
 			{
 				// Only the first compliance pack found in ItemsList gets the chosen print layout.
 				// Other tags, including any further packs, are stored with a null PrintingFormat.
-				var compliancePass = ItemsList.FirstOrDefault(o => o is DispensingOptionSearchResultDataContract && ((DispensingOptionSearchResultDataContract)o).Type == DispensingOptionType.MedicationCompliancePack) as DispensingOptionSearchResultDataContract;
+				var compliancePass = ItemsList.FirstOrDefault(o => o is DispensingOptionSearchResultDataContract && ((DispensingOptionSearchResultDataContract)o).Type == DispensingOptionType.DispensingOptionCompliancePack) as DispensingOptionSearchResultDataContract;
 				// Tags are split on TagDelimiter with empty entries removed, so "A;;B;" gives two
 				// tags. Each tag creates one entry, in the order typed.
 				var tags = TagName.Split(new[] { TagDelimiter }, StringSplitOptions.RemoveEmptyEntries);

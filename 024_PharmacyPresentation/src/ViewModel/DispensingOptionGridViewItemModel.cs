@@ -185,7 +185,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 switch (Type)
                 {
-                    case DispensingOptionType.SpecialConditions:
+                    case DispensingOptionType.SpecialCondition:
                         return 4;
                     case DispensingOptionType.PackagingMethod:
                         return 3;
@@ -205,7 +205,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 switch (Type)
                 {
-                    case DispensingOptionType.SpecialConditions:
+                    case DispensingOptionType.SpecialCondition:
                         return Resources.DispensingOptionGridViewItemModel.SpecialCondition;
                     case DispensingOptionType.PackagingMethod:
                         return Resources.DispensingOptionGridViewItemModel.PackagingMethod;

@@ -12,23 +12,17 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Infrastructure.Common;
 using Infrastructure.Common.Exception;
-using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Logger;
 using Infrastructure.Common.Service;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Configuration;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Exception;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.DataContract.PharmacyNotification;
 using Infrastructure.DataContract.Printing;
 using Infrastructure.WPF.Helpers;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Pharmacy.Common.Extensions;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Params;
@@ -38,12 +32,9 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.DispensingProcess;
-using Pharmacy.DataContract.Member;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Printing;
-using Pharmacy.DataContract.ViewPortManager;
 
 #endregion
 
@@ -400,14 +391,14 @@ namespace Pharmacy.Presentation.ViewModel
                                                   ? (_templateFormatList.FirstOrDefault(
                                                          tf =>
                                                          tf.TemplateFormatType ==
-                                                         CompliancePackTemplateFormatType.PrintingTemplate &&
+                                                         CompliancePackTemplateFormatType.Template &&
                                                          tf.Template != null && tf.Template.PrintingPreferenceUniqueId == template.UniqueId) ==
                                                      null
                                                          ? (Guid?)null
                                                          : _templateFormatList.FirstOrDefault(
                                                                tf =>
                                                                tf.TemplateFormatType ==
-                                                               CompliancePackTemplateFormatType.PrintingTemplate &&
+                                                               CompliancePackTemplateFormatType.Template &&
                                                                tf.Template != null &&
                                                                tf.Template.PrintingPreferenceUniqueId == template.UniqueId).UniqueId)
                                                   : (Guid?)null;
@@ -419,7 +410,7 @@ namespace Pharmacy.Presentation.ViewModel
                                                   ? (_templateFormatList.FirstOrDefault(
                                                          tf =>
                                                          tf.TemplateFormatType ==
-                                                         CompliancePackTemplateFormatType.PrintingTemplate &&
+                                                         CompliancePackTemplateFormatType.Template &&
                                                          tf.Template != null &&
                                                          tf.Template.PrintingPreferenceUniqueId ==
                                                          template.PrintingPreferenceUniqueId) == null
@@ -427,7 +418,7 @@ namespace Pharmacy.Presentation.ViewModel
                                                          : _templateFormatList.FirstOrDefault(
                                                                tf =>
                                                                tf.TemplateFormatType ==
-                                                               CompliancePackTemplateFormatType.PrintingTemplate &&
+                                                               CompliancePackTemplateFormatType.Template &&
                                                                tf.Template != null &&
                                                                tf.Template.PrintingPreferenceUniqueId ==
                                                                template.PrintingPreferenceUniqueId).UniqueId)
@@ -461,7 +452,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return;
             }
 
-            if (modelTemplate.TemplateFormatType == CompliancePackTemplateFormatType.PrintingTemplate)
+            if (modelTemplate.TemplateFormatType == CompliancePackTemplateFormatType.Template)
             {
                 SetSelectedTemplateFormat(modelTemplate.Template);
             }
@@ -530,7 +521,7 @@ namespace Pharmacy.Presentation.ViewModel
                     }
                     else
                     {
-                        if (_selectedTemplateFormat.TemplateFormatType == CompliancePackTemplateFormatType.PrintingTemplate)
+                        if (_selectedTemplateFormat.TemplateFormatType == CompliancePackTemplateFormatType.Template)
                         {
                             SetSelectedTemplate(_selectedTemplateFormat.Template.PrintingPreferenceUniqueId);
                             SelectedCompliancePackFormat = null;
@@ -1015,6 +1006,18 @@ namespace Pharmacy.Presentation.ViewModel
                 option.Name.French.IndexOf(filter,StringComparison.InvariantCultureIgnoreCase)>=0);
             DetailDispensingOptionEditor.AddDispensingOption(dispensingOption, filter);
             OnValueChanged();
+        }
+
+        /// <summary>
+        /// Runs before a new brand or pack type is shown: the option row of the old one leaves the
+        /// grid and a row for the new one is added, so the binding holds the selection.
+        /// </summary>
+        protected virtual void SelectedCompliancePackTypeOrBrandChanging(EnumViewModel<StandardDispensingOption> oldDispensingOption, EnumViewModel<StandardDispensingOption> newDispensingOption)
+        {
+            if (oldDispensingOption != null)
+                RemoveDispensingOption(oldDispensingOption.Value);
+            if (newDispensingOption != null)
+                AddDispensingOption(newDispensingOption.Value.GetLocalizedText());
         }
 
         protected void RemoveDispensingOption(StandardDispensingOption option)

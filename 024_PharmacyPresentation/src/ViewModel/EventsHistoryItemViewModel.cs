@@ -5,14 +5,12 @@ namespace Pharmacy.Presentation.ViewModel
 
     using Infrastructure.DataContract.EventsHistory;
     using Infrastructure.DataContract.EventsHistory.Enum;
-    using Infrastructure.Presentation.WPF.ViewModel;
     using Composite;
     using Infrastructure.DataContract.Common;
     using Infrastructure.WPF.PrismEvent;
     using Infrastructure.DataContract.Enum;
     using Interface;
     using PrismEvent;
-    using Helper;
     using Container.Interface;
     using Microsoft.Practices.Prism.Commands;
     using ViewModelService;

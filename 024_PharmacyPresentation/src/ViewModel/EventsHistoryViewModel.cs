@@ -1,7 +1,6 @@
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.DataContract.Extension;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.EventsHistory;
@@ -12,10 +11,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using EventsHistory = Infrastructure.DataContract.EventsHistory;
-using Infrastructure.WPF.Messages;
 using Infrastructure.DataContract.EventsHistory.Enum;
 using Pharmacy.Presentation.Helpers;
-using Infrastructure.WPF.Localization;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Infrastructure.DataContract.Common;
 
@@ -161,7 +158,7 @@ namespace Pharmacy.Presentation.ViewModel
                 RaisePropertyChanged(() => FromDateFilter);
                 // A manual date always turns the quick filter to Custom. If it was something else,
                 // this reloads once here and again on the next line.
-                QuickDateFilterValue = QuickDateFilter.Custom;
+                QuickDateFilterValue = QuickDateFilter.Customized;
                 SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
             }
         }
@@ -176,7 +173,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 _toDateFilter = value;
                 RaisePropertyChanged(() => ToDateFilter);
-                QuickDateFilterValue = QuickDateFilter.Custom;
+                QuickDateFilterValue = QuickDateFilter.Customized;
                 SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
             }
         }
@@ -219,7 +216,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _fromDateFilter = DateTime.Now.AddYears(-1);
                     break;
                 // Custom keeps whatever dates the user entered.
-                case QuickDateFilter.Custom:
+                case QuickDateFilter.Customized:
                     break;
                 default:
                     break;

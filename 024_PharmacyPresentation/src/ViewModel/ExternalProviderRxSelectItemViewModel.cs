@@ -1,11 +1,9 @@
 using Infrastructure.DataContract.USS;
-using Infrastructure.Keys;
 using Infrastructure.WPF;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Common.Keys;
 using System.Linq.Expressions;
 
 namespace Pharmacy.Presentation.ViewModel

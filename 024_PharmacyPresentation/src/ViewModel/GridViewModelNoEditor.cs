@@ -35,6 +35,20 @@ namespace Pharmacy.Presentation.ViewModel
 
 		#endregion
 
+		#region Constructor
+
+		/// <summary>
+		/// Rows are changed on the application dispatcher; removed rows are released as the
+		/// binding changes.
+		/// </summary>
+		protected GridViewModelNoEditor(string name) : base(name)
+		{
+			MainDispatcher = Dispatcher;
+			CurrentBinding.CollectionChanged += CurrentBindingOnCollectionChanged;
+		}
+
+		#endregion
+
 		#region Properties
 
 
@@ -55,6 +69,14 @@ namespace Pharmacy.Presentation.ViewModel
 			get
 			{
 				return CurrentBinding;
+			}
+			// A new list replaces the rows; the rows of the old list are not released here.
+			set
+			{
+				CurrentBinding.CollectionChanged -= CurrentBindingOnCollectionChanged;
+				CurrentBinding = value;
+				CurrentBinding.CollectionChanged += CurrentBindingOnCollectionChanged;
+				RaisePropertyChanged(() => Binding);
 			}
 		}
 

@@ -1,11 +1,7 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Enum.Extensions;
-using Infrastructure.DataContract.Helper.Extensions;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
-using Infrastructure.DataContract.Workflow.Parameter;
-using Infrastructure.DataContract.Workflow.Parameter.Group;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.Common;

@@ -13,7 +13,6 @@ using Pharmacy.Presentation.ViewModel.Interface;
 using System.Windows.Controls;
 using System.Windows.Data;
 using ViewResources= Pharmacy.Presentation.ViewModel.Resources.GroupSearchViewModel;
-using Infrastructure.WPF.Controls;
 
 
 namespace Pharmacy.Presentation.ViewModel

@@ -8,13 +8,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Infrastructure.Client.ServiceProxy.Core.Interface;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
 using Infrastructure.DataContract.Common;
 using Pharmacy.Presentation.ViewModel.Resources;
-using Infrastructure.WPF.Converter;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -8,9 +8,6 @@ using EO.Wpf;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.DataContract.License;
-using Infrastructure.DataContract.Setting;
-using Infrastructure.DataContract.SystemManagement;
 using Microsoft.Practices.Prism.ViewModel;
 using Unity;
 using Pharmacy.Presentation.Common;
@@ -18,7 +15,6 @@ using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Infrastructure.Client.Constant;
 using Infrastructure.Proxy;
 using Infrastructure.Client;
 using Pharmacy.DataContract.Common;
@@ -27,7 +23,6 @@ using System.Reflection;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Pharmacy.DataContract.Location;
 using Pharmacy.Presentation.ViewModel.Interface;
 
 

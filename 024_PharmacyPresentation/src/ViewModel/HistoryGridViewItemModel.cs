@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       get
       {
-        return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type == ReporterType.HealthProfessional;
+        return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type == ReporterType.HealthcareProvider;
       }
     }
 
@@ -175,7 +175,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       get
       {
-        return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type == ReporterType.HealthProfessional;
+        return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type == ReporterType.HealthcareProvider;
       }
     }
 
@@ -296,7 +296,7 @@ namespace Pharmacy.Presentation.ViewModel
           return null;
         }
 
-        if (ClinicalInformation.Informant.Type != ReporterType.HealthProfessional)
+        if (ClinicalInformation.Informant.Type != ReporterType.HealthcareProvider)
         {
           return ClinicalInformation.Informant.Relation != null
             ? CDMDataHandler.ReadPersonalRelationship(ClinicalInformation.Informant.Relation.ToDataContractBase()).Name.Current

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.ViewModel
 		protected override void CancelAllSearch()
 		{
 			// A search with null criteria and callback is used to cancel pending searches.
-			Controller.SearchListItem(null, null);
+			Controller.SearchListItem(null, null, false);
 		}
 
 		public void SearchCallback(AggregateSearchResultDataContract<ListItemDataContract> result)

@@ -449,7 +449,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool IsRolalnoTrocist => _applicationUser.RoleUniqueId == RolesUniqueIds.PharmacistAdministrator || _applicationUser.RoleUniqueId == RolesUniqueIds.StaffPharmacist;
 
-        public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == FastUserAccess.Pin;
+        public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == Infrastructure.DataContract.Enum.FastUserAccess.Pin;
 
         public bool ShowPin => IsRolalnoTrocist || IsPinConfigured;
 

@@ -42,8 +42,8 @@ namespace Pharmacy.Presentation.ViewModel
                 // not treated as a user edit.
                 Loading = true;
                 base.Binding = value;
-                HasCreateUserAccess = GetRoleAccess(RoleAccessCyvivex.ManageCreatUser) != null;
-                HasResetPasswordAccess= GetRoleAccess(RoleAccessCyvivex.ManageResetUserPassword) != null;
+                HasCreateUserAccess = GetRoleAccess(RoleAccessCyvivex.CreateUser) != null;
+                HasResetPasswordAccess= GetRoleAccess(RoleAccessCyvivex.ResetPassword) != null;
 
                 // Snapshot of the loaded state; Save compares against these to send only changed
                 // rights.
@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                var roleAccess = GetRoleAccess(RoleAccessCyvivex.ManageCreatUser);
+                var roleAccess = GetRoleAccess(RoleAccessCyvivex.CreateUser);
                 // A Guid.Empty RoleUniqueId marks access granted to the user directly rather than
                 // through a role.
                 return roleAccess != null && roleAccess.RoleUniqueId != System.Guid.Empty;
@@ -103,7 +103,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                var roleAccess = GetRoleAccess(RoleAccessCyvivex.ManageResetUserPassword);
+                var roleAccess = GetRoleAccess(RoleAccessCyvivex.ResetPassword);
                 return roleAccess != null && roleAccess.RoleUniqueId != System.Guid.Empty;
             }
         }

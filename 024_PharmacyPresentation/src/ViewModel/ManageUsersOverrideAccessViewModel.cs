@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using Infrastructure.DataContract.ApplicationContext;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Workflow.Client.Enum;
@@ -30,7 +29,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         public override ViewState ViewState
         {
-            get { return ViewState.Edit; }
+            get { return ViewState.Update; }
         }
 
         #endregion
@@ -147,7 +146,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _controller.SetUserCyvivexAccess(new SetUserCyvivexAccessDataContract()
                         {
                             UserUid = item.Binding.UniqueId,
-                            RoleAccessCyvivex = RoleAccessCyvivex.ManageCreatUser,
+                            RoleAccessCyvivex = RoleAccessCyvivex.CreateUser,
                             NewValue = item.HasCreateUserAccess ? RoleAccessLevel.Read : RoleAccessLevel.None,
                             ResetValue = !item.HasCreateUserAccess
                         });
@@ -161,7 +160,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _controller.SetUserCyvivexAccess(new SetUserCyvivexAccessDataContract()
                         {
                             UserUid = item.Binding.UniqueId,
-                            RoleAccessCyvivex = RoleAccessCyvivex.ManageResetUserPassword,
+                            RoleAccessCyvivex = RoleAccessCyvivex.ResetPassword,
                             NewValue = item.HasResetPasswordAccess ? RoleAccessLevel.Read : RoleAccessLevel.None,
                             ResetValue = !item.HasResetPasswordAccess
                         });

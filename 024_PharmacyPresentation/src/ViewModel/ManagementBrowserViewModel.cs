@@ -28,7 +28,7 @@ namespace Pharmacy.Presentation.ViewModel
             WebAddress = new WebAddress
             {
                 Address = WebAddress.AboutBlank.Address,
-                TypeLink = BrowserTypeLink.Transaction,
+                TypeLink = BrowserTypeLink.AdministrativePortal,
                 AdministrativePortalLogoutUri = obj.AdministrativePortalLogoutUri,
             };
         }

@@ -423,6 +423,18 @@ namespace Pharmacy.Presentation.ViewModel
             ActionOnButtonPressed(button, ButtonActionId.Apply);
         }
 
+        /// <summary>
+        /// Close pressed: like ButtonPressed, but it cancels, with the selected action as button
+        /// (as the dashboard's cancel-all does).
+        /// </summary>
+        protected virtual void ClosePressed()
+        {
+            CommandIsEnabled = false;
+            RefreshButtonState();
+
+            ActionOnButtonPressed(SelectedAction, ButtonActionId.Cancel);
+        }
+
         protected bool CommandIsEnabled = true;
 
         /// <summary>

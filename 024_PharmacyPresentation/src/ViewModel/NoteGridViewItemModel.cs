@@ -5,9 +5,7 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 using Infrastructure.Common;
 using Infrastructure.Common.Collection;
-using Infrastructure.Common.Persistence;
 using Infrastructure.DataContract;
-using Infrastructure.WPF.Common.DictionnaryResourceProvider;
 using Infrastructure.WPF.ViewModelService.Event;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
@@ -70,7 +68,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                return Binding.Type == NoteType.ExternalNote;
+                return Binding.Type == NoteType.External;
             }
         }
 

@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.ViewModel
 
                 // The cancel case and the count case test the notification's own workflow type,
                 // not the override.
-                if (WorkflowType == WorkflowType.CancelPrescriptionWorkflow && DispenseDeletionType == DispenseDeletionType.RollBack)
+                if (WorkflowType == WorkflowType.AbortPrescription && DispenseDeletionType == DispenseDeletionType.RollBack)
                 {
                     displayName = WorkflowDataViewModelResources.WorkflowName_PrescriptionCancelPrescriptionServiceService;
                 }
@@ -431,10 +431,10 @@ namespace Pharmacy.Presentation.ViewModel
         {
             switch (severity)
             {
-                case SyncSeverity.NonBlocking:
+                case SyncSeverity.ProfileSynchronized:
                     return 1;
 
-                case SyncSeverity.Warning:
+                case SyncSeverity.ProfileNotSynchronized:
                     return 30;
 
                 default:

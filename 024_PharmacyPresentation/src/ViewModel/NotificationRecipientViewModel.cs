@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Pharmacy.Presentation.ViewModel.Interface;
-using Infrastructure.DataContract.Model;
 using Pharmacy.Presentation.Container;
 using Pharmacy.DataContract.Notification;
 using Unity;

@@ -5,7 +5,6 @@ using System.Windows;
 using EO.Extensions;
 using EO.WebBrowser;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.Client.ServiceProxy.Core;
 using Infrastructure.Client.Security;
 using System.Net.Http;
 using System.Net.Http.Headers;

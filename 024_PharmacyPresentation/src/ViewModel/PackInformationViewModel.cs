@@ -177,7 +177,7 @@ namespace Pharmacy.Presentation.ViewModel
             // 30 units per pack. The quantity falls back to 1 only if it is null.
             packMeta.PackPackSize = new PackSizeDataContract
             {
-                Level = PackSizeLevel.Container,
+                Level = PackSizeLevel.Pack,
                 PackUnit = new PackUnitDataContract
                 {
                     UniqueId = ConstantUniqueIds.PacksPackUnitUniqueId

@@ -221,40 +221,40 @@ namespace Pharmacy.Presentation.ViewModel
 
     public void OnSynchronizeDisPatientEvent(List<PatientCompare> patientDifferences)
     {
-      foreach (var field in patientDifferences.Where(f => f.Selection != PatientCompare.SelectionOptionEnum.Enr))
+      foreach (var field in patientDifferences.Where(f => f.Selection != CompareSelectionChoice.Local))
       {
         switch (field.CompareOptions)
         {
-          case CompareOptions.City:
+          case CompareOptions.AddressCity:
             City = field.SelectionString();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => City));
             RaisePropertyChanged(() => City);
             break;
-          case CompareOptions.ZipCode:
+          case CompareOptions.AddressPostalCode:
             PostalCode = field.SelectionString();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => PostalCode));
             RaisePropertyChanged(() => PostalCode);
             break;
-          case CompareOptions.Street:
+          case CompareOptions.AddressStreetName:
             StreetName = field.SelectionString();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => StreetName));
             RaisePropertyChanged(() => StreetName);
             break;
-          case CompareOptions.StreetNumber:
+          case CompareOptions.AddressStreetNumber:
             StreetNumber = field.SelectionNullable<int>();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => StreetNumber));
             RaisePropertyChanged(() => StreetNumber);
             break;
-          case CompareOptions.Province:
+          case CompareOptions.AddressProvince:
             Province = field.SelectionDataContract<ProvinceDataContract>();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => AddressProvince));
             break;
-          case CompareOptions.UnitNumber:
+          case CompareOptions.AddressUnitSuiteApt:
             UnitSuiteApt = field.SelectionString();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => UnitSuiteApt));
             RaisePropertyChanged(() => UnitSuiteApt);
             break;
-          case CompareOptions.Country:
+          case CompareOptions.AddressCountry:
             SelectedCountry = field.SelectionDataContract<CountryDataContract>();
             HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => SelectedCountry));
             RaisePropertyChanged(() => SelectedCountry);

@@ -1116,7 +1116,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return;
             }
             // The flag passed second is true only in Edit view state.
-            viewModel.SetSearchStringValue(prescriberName, ViewState == ViewState.Edit, false, prescriberUniqueId);
+            viewModel.SetSearchStringValue(prescriberName, ViewState == ViewState.Update, false, prescriberUniqueId);
         }
         #endregion
 

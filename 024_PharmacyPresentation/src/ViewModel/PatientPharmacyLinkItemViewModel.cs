@@ -10,7 +10,6 @@ using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Formatter;
 using System.Globalization;
 using System.Linq.Expressions;
-using Pharmacy.DataContract.Ressource.PharmacyIntegration;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -69,7 +68,7 @@ namespace Pharmacy.Presentation.ViewModel
                         return "";
                     // A pending link whose pairing code has passed its expiry (compared in UTC)
                     // shows the expired-code text ahead of the link-expiry check.
-                    if (PatientPharmacyLink.LinkStatus == LinkStatus.Pending)
+                    if (PatientPharmacyLink.LinkStatus == LinkStatus.RegistrationPending)
                     {
                         if (PatientPharmacyLink.PairingCodeExpiryDate.HasValue)
                         {

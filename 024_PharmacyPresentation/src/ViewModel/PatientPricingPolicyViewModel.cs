@@ -1,17 +1,11 @@
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.PostAction;
 using Infrastructure.DataContract.Prescription;
 using Infrastructure.DataContract.Search;
 using Pharmacy.Common;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Patient.HandlingInstruction;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Product.Inventory;
 using Pharmacy.DataContract.Transaction;
-using Pharmacy.DataContract.Transaction.PostAction;
-using Pharmacy.DataContract.Transaction.Searching;
-using Pharmacy.DataContract.Transaction.WorkQueue;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using System.ComponentModel;
 using Pharmacy.Presentation.Container;
@@ -19,13 +13,7 @@ using Infrastructure.DataContract.Helper;
 using Pharmacy.Presentation.Controller;
 using System;
 using System.Linq;
-using Pharmacy.DataContract.Staff;
-using Infrastructure.Proxy.Interface.Identity;
-using Infrastructure.WPF.Service;
-using Infrastructure.DataContract.Identity;
-using Infrastructure.DataContract.Helper.LookupTable;
 using Infrastructure.WPF;
-using Infrastructure.DataContract.Product;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModel.Resources;
@@ -33,12 +21,7 @@ using System.Windows;
 using Unity;
 using Pharmacy.Presentation.Container.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Infrastructure.DataContract.Identity.Enum;
-using Infrastructure.DataContract.Prescription.InputList;
 using Infrastructure.DataContract.Patient;
-using Infrastructure.DataContract.CDM.ProductPricing;
-using Pharmacy.Common.Constants;
-using Pharmacy.DataContract.Prescription.InputList;
 using Infrastructure.DataContract.Enum;
 
 namespace Pharmacy.Presentation.ViewModel
@@ -232,7 +215,7 @@ namespace Pharmacy.Presentation.ViewModel
             // code itself is kept.
             if (searchResults == null || searchResults.Results == null || !searchResults.Results.Any())
             {
-                PatientPriceCodeSearchViewModel.ErrorType = PricingErrorType.NotExist;
+                PatientPriceCodeSearchViewModel.ErrorType = PricingErrorType.PricingNotFound;
                 return;
             }
 

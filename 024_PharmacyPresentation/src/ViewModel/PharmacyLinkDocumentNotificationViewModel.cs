@@ -75,7 +75,7 @@ namespace Pharmacy.Presentation.ViewModel
                         new ShowShellRibbonMenuSmartPopupEventWithData<RxDataEntryDashboardTilePopupAdditionalData>
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.OpenRXDataEntryDashboardTile,
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntry,
                             AdditionalData = new RxDataEntryDashboardTilePopupAdditionalData(_rxDataEntryDashboardTile)
                         };
                     // The popup is published before the notification is dismissed.

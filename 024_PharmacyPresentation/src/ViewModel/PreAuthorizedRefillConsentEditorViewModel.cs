@@ -8,9 +8,6 @@ namespace Pharmacy.Presentation.ViewModel
     using Infrastructure.DataContract.Formatter;
     using Infrastructure.DataContract.Helper;
     using Infrastructure.DataContract.Interface;
-    using Infrastructure.DataContract.Interface.Patient;
-    using Infrastructure.WPF.ViewModel;
-    using Pharmacy.Common.Client;
     using Pharmacy.DataContract.Note;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Patient.Enum;
@@ -29,11 +26,9 @@ namespace Pharmacy.Presentation.ViewModel
     using System.Linq;
     using Infrastructure.DataContract.CDM;
     using System.Linq.Expressions;
-    using Ixbenia.Diagnostics;
     using Pharmacy.Common.Interface;
     using ViewModelResources = Pharmacy.Presentation.ViewModel.Resources;
     using Infrastructure.DataContract.Common;
-    using Infrastructure.PatientCommon;
     using Pharmacy.DataContract.Patient.Enum;
 
     /// <summary>
@@ -96,7 +91,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>((e) =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsentEditorSmartPopup)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsentEditor)
                 {
                     // A plain show event with no callback is ignored. Without a callback there is
                     // nothing to answer, and Save would only close the popup.
@@ -461,7 +456,7 @@ namespace Pharmacy.Presentation.ViewModel
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsentEditorSmartPopup
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillConsentEditor
             };
             EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
 

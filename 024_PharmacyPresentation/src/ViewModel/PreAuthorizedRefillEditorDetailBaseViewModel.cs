@@ -12,7 +12,6 @@ namespace Pharmacy.Presentation.ViewModel
 using System.Linq;
 using CommonResources = Pharmacy.Presentation.Resources;
     using System;
-    using ViewModelFactories;
     using System.Linq.Expressions;
 
     /// <summary>

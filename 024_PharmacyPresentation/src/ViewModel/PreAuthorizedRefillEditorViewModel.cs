@@ -6,35 +6,23 @@ namespace Pharmacy.Presentation.ViewModel
 	using System.Linq;
 	using System.Windows;
 	using System.Windows.Data;
-	using Infrastructure.Client.Helpers;
-	using Infrastructure.Client.Helpers.Security;
-	using Infrastructure.Client.ServiceProxy.Client;
-	using Infrastructure.Client.ServiceProxy.WebPrintService;
 	using Infrastructure.Common.Helpers;
 	using Infrastructure.DataContract;
 	using Infrastructure.DataContract.Enum;
-	using Infrastructure.DataContract.Exceptions;
 	using Infrastructure.DataContract.Formatter;
 	using Infrastructure.DataContract.Helper;
 	using Infrastructure.DataContract.Printing;
 	using Infrastructure.DataContract.Security;
-	using Infrastructure.Interface.Client;
-	using Infrastructure.Proxy.Proxy;
 	using Infrastructure.WPF;
 	using Microsoft.Practices.Prism.Commands;
-	using Pharmacy.Common.Client;
 	using Pharmacy.Common.Helper;
 	using Pharmacy.DataContract;
 	using Pharmacy.DataContract.AR.Enum;
 	using Pharmacy.DataContract.Patient;
 	using Pharmacy.DataContract.Patient.Enum;
-	using Pharmacy.DataContract.Position;
 	using Pharmacy.DataContract.Prescription;
 	using Pharmacy.DataContract.Prescription.Enum;
-	using Pharmacy.DataContract.Prescription.PrescriptionDetail;
 	using Pharmacy.DataContract.Printing;
-	using Pharmacy.DataContract.PrintingReport;
-	using Pharmacy.DataContract.Revision;
 	using Pharmacy.DataContract.TaskItem;
 	using Pharmacy.DataContract.Workflow;
 	using Pharmacy.Presentation.Container;
@@ -99,7 +87,7 @@ namespace Pharmacy.Presentation.ViewModel
 			EventManager.Subscribe<ApplicationInactiveEvent>((e) => { CancelCommandExecute(); });
 			EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>((e) =>
 			{
-				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillEditorMenu)
+				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillEditor)
 				{
 					// Only events that carry editor data start a load. A plain show event for this
 					// popup is ignored.
@@ -1043,7 +1031,7 @@ namespace Pharmacy.Presentation.ViewModel
 			ShowShellRibbonMenuSmartPopupEvent closePopupEvent = new ShowShellRibbonMenuSmartPopupEvent
 			{
 				Show = false,
-				SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillEditorMenu
+				SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillEditor
 			};
 			EventManager.Publish(closePopupEvent);
 			InitializeData();

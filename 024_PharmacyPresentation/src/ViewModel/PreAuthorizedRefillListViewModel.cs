@@ -79,7 +79,7 @@ namespace Pharmacy.Presentation.ViewModel
             // and resets the filter to its defaults, so the next opening starts clean.
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if(e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefill)
+                if(e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillList)
                 {
                     if(e.Show)
                     {

@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Show event
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>((e) =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillSmartPopup)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillConfirmation)
                 {
                     _smartPopupIsShowing = true;
 
@@ -352,7 +352,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent e = new ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillSmartPopup
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillConfirmation
             };
             EventManager.Publish(e);
 

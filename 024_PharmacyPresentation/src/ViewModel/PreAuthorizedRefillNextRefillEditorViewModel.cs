@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>((e) =>
             {
-                if (e.Show && e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillPartialPage)
+                if (e.Show && e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillEditor)
                 {
                     // While the popup is being set up, this flag blocks lock-status events from
                     // re-locking in the middle of loading. It is cleared once LoadData has been
@@ -463,7 +463,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent data = new ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillPartialPage
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PreAuthorizedRefillNextRefillEditor
             };
 
             EventManager.Publish(data);

@@ -34,8 +34,6 @@ using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Infrastructure.WPF.Extensions;
-using Infrastructure.Common.Extensions;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -138,7 +136,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			// A null criteria and callback is passed to the controller to cancel the pending
 			// search.
-			Controller.SearchPrescriber(null, null);
+			Controller.SearchPrescriber(null, null, false);
 		}
 
 		protected override void Search(bool direct = false)
@@ -442,8 +440,8 @@ namespace Pharmacy.Presentation.ViewModel
 					"ParameterShowCentralDataManager", new WebAddress
 					{
 						Address = GetHealthProfessionalUrl(),
-						AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.Cdm),
-						TypeLink = BrowserTypeLink.Cdm
+						AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.CentralDataManager),
+						TypeLink = BrowserTypeLink.CentralDataManager
 					}
 				}
 			});
@@ -510,7 +508,7 @@ namespace Pharmacy.Presentation.ViewModel
 			ClaimLicence = string.Empty;
 			Email = string.Empty;
 			Fax = string.Empty;
-			Gender = PersonGender.M;
+			Gender = PersonGender.Male;
 			Province = ViewModelFactory.ApplicationContext.ActiveProvince;
 			HealthProfessionalAddress = string.Empty;
 			HealthProfessionalCity = string.Empty;

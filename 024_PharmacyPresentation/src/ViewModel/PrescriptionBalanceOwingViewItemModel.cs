@@ -1,7 +1,6 @@
 #region Using Directives
 
 using Infrastructure.Common.Collection;
-using Infrastructure.Common.Validation;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
@@ -15,9 +14,7 @@ using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.DataContract.Report;
 using Pharmacy.DataContract.TaskItem;
-using Pharmacy.DataContract.ViewModel;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.ViewportManager;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Infrastructure.WPF;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
-using Infrastructure.WPF.ViewModelService.PrismNavigable;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;

@@ -100,7 +100,7 @@ namespace Pharmacy.Presentation.ViewModel
 
                     // Only notes that are not deleted count, so a note whose details are all
                     // deleted shows no note marker.
-                    return nds.Any(n => n.Status == TypeState.NotDeleted);
+                    return nds.Any(n => n.Status == TypeState.Active);
                 }
                 return false;
             }

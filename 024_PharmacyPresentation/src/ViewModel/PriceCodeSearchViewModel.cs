@@ -10,7 +10,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Resources.CDM;
 using Infrastructure.DataContract.Search;
 using Infrastructure.Workflow.Client.Enum;
-using Infrastructure.WPF.ViewModelService.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
@@ -84,7 +83,7 @@ namespace Pharmacy.Presentation.ViewModel
             get
             {
                 // Any error type other than None counts as an error.
-                return ErrorType != PricingErrorType.None;
+                return ErrorType != PricingErrorType.NoError;
             }
         }
 
@@ -111,7 +110,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 switch (ErrorType)
                 {
-                    case PricingErrorType.None:
+                    case PricingErrorType.NoError:
                         return string.Empty;
 
                     case PricingErrorType.PricingNotFound:
@@ -120,7 +119,7 @@ namespace Pharmacy.Presentation.ViewModel
                     case PricingErrorType.PricingGridOptionNotSupported:
                         return PriceCodeSearchViewModelRes.PricingGridOptionNotSupported;
 
-                    case PricingErrorType.IsNotSupportCompound:
+                    case PricingErrorType.PricingDoesNotSupportCompound:
                         return PriceCodeSearchViewModelRes.PricingDoesNotSupportCompound;
 
                     default:

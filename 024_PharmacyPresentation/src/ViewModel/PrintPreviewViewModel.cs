@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.ViewModel
 				// returns true and the fax settings decide.
 				if (printQueues.All(i => !i.IsPrintableOnly))
 				{
-					IsFaxEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.FaxEnabled) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.None;
+					IsFaxEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Fax) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.None;
 				}
 			}
 
@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.ViewModel
 
 		public bool IsPrintPreviewEnabled
 		{
-			get { return !ModalOverlayHelper.IsSmartPopupOpen(ShellRibbonMenuSmartPopupType.PrintWithOptionsPopup) && !IsDocumentPrinted; }
+			get { return !ModalOverlayHelper.IsSmartPopupOpen(ShellRibbonMenuSmartPopupType.PrintWithOptions) && !IsDocumentPrinted; }
 		}
 
 		public void DisposeCanvas()
@@ -233,7 +233,7 @@ namespace Pharmacy.Presentation.ViewModel
 			var showOptionsPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<PrintWithOptionsAdditionalData, PrintWithOptionsResponse>
 			{
 				Show = true,
-				SmartPopupType = ShellRibbonMenuSmartPopupType.PrintWithOptionsPopup,
+				SmartPopupType = ShellRibbonMenuSmartPopupType.PrintWithOptions,
 				AdditionalData = additionalData,
 				ResponseCallback = response => {
 					// A null or cancelled response leaves the queues unchanged and the window
@@ -338,7 +338,7 @@ namespace Pharmacy.Presentation.ViewModel
 				ShowShellRibbonMenuSmartPopupEvent showMessagePopupEvent = new ShowShellRibbonMenuSmartPopupEventShowMessage
 				{
 					Show = true,
-					SmartPopupType = ShellRibbonMenuSmartPopupType.MessageBox,
+					SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
 					AdditionalData = new ShowMessageAdditionalData
 					{
 						Title = PreviewControlLocalized.ExportImageButton_ToolTip,

@@ -1,11 +1,9 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.ViewModel;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Task;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Extension;
@@ -228,7 +226,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
 
             // This reads from ActivePatient without a null check, unlike SetDefaultCustomMessage.
-            var defaultNumberCopies = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationIntValue(PatientPersonalizationCategory.Receipt,
+            var defaultNumberCopies = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationIntValue(PatientPersonalizationCategory.ThermalReceipt,
                                                                                                                     PatientPersonalizationType.Print_DefaultNombreCopies);
             NumberOfCopies = defaultNumberCopies;
 
@@ -241,7 +239,7 @@ namespace Pharmacy.Presentation.ViewModel
             // configured message only if the result is empty.
             if (ViewModelFactory.ApplicationContext.ActivePatient != null)
             {
-                CustomMessage = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationStringValue(PatientPersonalizationCategory.Receipt,
+                CustomMessage = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationStringValue(PatientPersonalizationCategory.ThermalReceipt,
                                                                                                                  PatientPersonalizationType.Print_DefaultMessage);
             }
 

@@ -1,6 +1,5 @@
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.DataContract.EnumType;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;

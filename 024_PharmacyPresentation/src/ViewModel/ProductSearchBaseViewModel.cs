@@ -2,18 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Infrastructure.DataContract.ApplicationContext;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.DirtyFlag;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Guardor;
-using Infrastructure.DataContract.ProductApproval;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.Service.Common.Employee;
-using Infrastructure.DataContract.Validation;
 using Infrastructure.Proxy;
 using Infrastructure.WPF.Extension;
-using Infrastructure.WPF.System;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription;
@@ -25,14 +18,9 @@ using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Log.OperationLogger;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Telerik.Windows.Controls;
-using Infrastructure.DataContract.Enum.Product;
-using Infrastructure.DataContract.License;
-using Infrastructure.DataContract.MedicationProfile;
-using Infrastructure.DataContract.PrescriptionSheet;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.ViewModel;
 using Unity;
-using Ixbenia.Diagnostic;
 
 namespace Pharmacy.Presentation.ViewModel
 {

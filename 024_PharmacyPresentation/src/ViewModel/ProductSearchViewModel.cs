@@ -2,52 +2,28 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.Helpers.Interface;
-using Infrastructure.WPF.ViewModel.Behavior;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Common;
-using Infrastructure.WPF.ViewModelService.Mouse;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pharmacy.DataContract.Printing;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.DataContract;
-using Pharmacy.Common.Enum;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.DataContract.Print;
 using Pharmacy.DataContract;
 using System.Text.RegularExpressions;
 using Pharmacy.DataContract.Patient;
-using Infrastructure.WPF.ViewModel.Printing.PrintRequest;
-using Infrastructure.Client.Proxy.Service.Interaction.Patient;
 using Infrastructure.Printing;
 using Pharmacy.Presentation.DataHandler;
-using Infrastructure.WPF.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Infrastructure.DataContract.Enum.ThirdPartyIntegration.NHS;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Pharmacy.Common.Enum.Configuration;
 using Infrastructure.Workflow.Client;
-using Pharmacy.DataContract.Procedure;
-using Pharmacy.Common.Enum.Treatment;
-using Infrastructure.WPF.ViewModelService.Security;
-using Pharmacy.Common.Rule;
-using Infrastructure.DataContract.Identification;
-using Pharmacy.DataContract.Request;
-using Pharmacy.DataContract.Registration;
-using Pharmacy.DataContract.Patient.ProductVariation;
-using Pharmacy.Common.Enum.ProductVariation;
 using static Pharmacy.DataContract.Request.ThirdPartiesRequestsDataContract;
-using Pharmacy.DataContract.Patient.Axon;
 using DataContractActionHint = Infrastructure.DataContract.Common.DataContractActionHint;
 using System.Collections;
-using Pharmacy.DataContract.Statements.Statement;
-using Pharmacy.DataContract.Billing;
-using Pharmacy.DataContract.Statements;
-using Pharmacy.Common.Enum.Statements;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.DataContract.Statements.Invoice;
 using System.Windows.Controls;
 using Microsoft.Practices.ObjectBuilder2;
 
@@ -70,7 +46,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         protected override bool NotifySearchStringChanging(string newValue)
         {
-            bool isTextChange = IsWorkflowContextSensitive && (ViewState == ViewState.Edit || ViewState == ViewState.Add);
+            bool isTextChange = IsWorkflowContextSensitive && (ViewState == ViewState.Update || ViewState == ViewState.Add);
             // CanForceSearch is set before the base call so the base sees this change's value
             // rather than the previous one.
             base.CanForceSearch = isTextChange;

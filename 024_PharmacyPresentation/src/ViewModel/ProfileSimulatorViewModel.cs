@@ -13,7 +13,6 @@ using Unity;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Product;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Interface.Patient;

@@ -92,7 +92,7 @@ namespace Pharmacy.Presentation.ViewModel
                 ProviderName = externalProviderStatus.ExternalProvider?.Name
             };
 
-            if (cellItemObject.Status == ServerStatus.Offline)
+            if (cellItemObject.Status == ServerStatus.Suspended)
             {
                 // A recovery time that is already past is treated like no expected return, so the
                 // user never sees a return time in the past.
@@ -159,7 +159,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                return this.Status == ServerStatus.Offline;
+                return this.Status == ServerStatus.Suspended;
             }
         }
     }

@@ -106,7 +106,7 @@ namespace Pharmacy.Presentation.ViewModel
             // therefore never carries over.
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if(e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.QuickProductCreationContentShellSmartPopupMenu)
+                if(e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.QuickProductCreation)
                 {
                     LoadDefaultValues();
                 }
@@ -192,7 +192,7 @@ namespace Pharmacy.Presentation.ViewModel
             var e = new ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.QuickProductCreationContentShellSmartPopupMenu
+                SmartPopupType = ShellRibbonMenuSmartPopupType.QuickProductCreation
             };
             EventManager.Publish(e);
         }

@@ -3,20 +3,11 @@ using Pharmacy.DataContract.Workflow;
 using System;
 using System.Globalization;
 using System.Windows.Input;
-using Infrastructure.Presentation.Common.Model;
 using Infrastructure.DataContract.Security;
-using Infrastructure.Client.Context.Contract;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
-using Infrastructure.DataContract.Organization;
-using Infrastructure.Client.Message.Contract;
-using Infrastructure.Client.Service.Contract;
-using Infrastructure.Presentation.Notification.Base;
-using Infrastructure.Printing.Model.Base.DataContract.Notification;
-using Infrastructure.Printing.Contract;
 using Infrastructure.Workflow.Client.Interface.Workflow;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Presentation.Common.Contract;
 using Infrastructure.DataContract.Workflow.Notification;
 
 namespace Pharmacy.Presentation.ViewModel

@@ -7,7 +7,6 @@ using System.ServiceModel;
 using System.Windows.Input;
 using Infrastructure.Client.Security;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.ApplicationContext;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Error;
@@ -305,7 +304,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         protected override RoleAccessCyvivex RoleAccessCyvivex
         {
-            get { return RoleAccessCyvivex.ManageResetUserPassword; }
+            get { return RoleAccessCyvivex.ResetPassword; }
         }
 
         public bool IsMainFormVisible

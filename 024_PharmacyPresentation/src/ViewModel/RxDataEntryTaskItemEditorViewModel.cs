@@ -7,8 +7,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Interface;
-using Infrastructure.WPF.Service.Interface;
-using Infrastructure.WPF.ViewModel.Interface;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Unity;

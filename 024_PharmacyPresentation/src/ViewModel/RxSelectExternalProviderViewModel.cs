@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (!e.Show || e.SmartPopupType != ShellRibbonMenuSmartPopupType.SelectExternalProvider) return;
+                if (!e.Show || e.SmartPopupType != ShellRibbonMenuSmartPopupType.RxSelectExternalProvider) return;
 
                 // Only the typed event carrying the provider list and a Guid-list callback opens
                 // the data; other payloads leave the previous state untouched.
@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.ViewModel
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.SelectExternalProvider
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxSelectExternalProvider
             });
         }
 

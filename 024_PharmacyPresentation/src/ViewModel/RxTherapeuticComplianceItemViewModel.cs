@@ -2,7 +2,6 @@ using System;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.WPF.ViewModelService;
-using Infrastructure.WPF.ViewModelService.DataItems;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;

@@ -1,5 +1,4 @@
 using Infrastructure.Common;
-using Infrastructure.Common.Helpers.Interface;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
@@ -340,7 +339,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // that, the cached BitmapImage or BitmapImagePDF skips the server round trip. File
                 // types other than Image and PDF never load anything here.
                 if ((imageInfo.BitmapImage == null && imageInfo.FileInfoDataContract.Type == FileType.Image) ||
-                    (imageInfo.BitmapImagePDF == null && imageInfo.FileInfoDataContract.Type == FileType.PDF))
+                    (imageInfo.BitmapImagePDF == null && imageInfo.FileInfoDataContract.Type == FileType.Document))
                 {
                     ReadFileDataMessageContractResponse result = Controller.ReadFileData(new ReadFileDataMessageContract
                                                                                               {
@@ -351,7 +350,7 @@ namespace Pharmacy.Presentation.ViewModel
                     {
                         imageInfo.BitmapImage = FileImageHelper.LoadImageDetail(result);
                     }
-                    else if (imageInfo.FileInfoDataContract.Type == FileType.PDF)
+                    else if (imageInfo.FileInfoDataContract.Type == FileType.Document)
                     {
                         imageInfo.BitmapImagePDF = PDFConverter.GetFirstPageBitmap(result.FileData).GetBitmapImage();
 
@@ -476,7 +475,7 @@ namespace Pharmacy.Presentation.ViewModel
                 var imageInfo = new ImageInfo
                                     {
                                         FileInfoDataContract = fileInfoDataContract,
-                                        ThumbnailBitmapImage = fileInfoDataContract.Type == FileType.PDF && (fileInfoDataContract.Thumbnail == null || fileInfoDataContract.Thumbnail.Data == null) ?
+                                        ThumbnailBitmapImage = fileInfoDataContract.Type == FileType.Document && (fileInfoDataContract.Thumbnail == null || fileInfoDataContract.Thumbnail.Data == null) ?
                                                                     ImageInfo.DocumentThumbnail : fileInfoDataContract.Thumbnail.Data.GetBitmapImage(),
                                         IsNew = isNew
                                     };

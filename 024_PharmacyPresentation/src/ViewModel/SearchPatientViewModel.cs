@@ -228,6 +228,6 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool IsDeceased
             => PatientSearchResult != null &&
-               PatientSearchResult.Status == TypeState.DECEASED;
+               PatientSearchResult.Status == TypeState.Deceased;
     }
 }

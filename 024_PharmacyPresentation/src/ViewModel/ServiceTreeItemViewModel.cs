@@ -350,6 +350,16 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
+        /// <summary>
+        /// The Rx entry of this service has no validation signature.
+        /// </summary>
+        public bool IsSignatureIndicatorRxEntryNotValidatedVisible => !IsRxEntryValidated;
+
+        /// <summary>
+        /// The content and container of this service have no validation signature.
+        /// </summary>
+        public bool IsSignatureIndicatorContentContainerNotValidatedVisible => !IsContentContainerValidated;
+
         public bool IsSignatureIndicatorNotValidatedVisible
         {
             get
@@ -922,7 +932,7 @@ namespace Pharmacy.Presentation.ViewModel
                 }
                 if (DisOnlyVisibility)
                 {
-                    return PrescriptionGroup.Dis;
+                    return PrescriptionGroup.DIS;
                 }
                 if (LocalOnlyVisibility)
                 {
@@ -944,7 +954,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                if (Group == PrescriptionGroup.Dis)
+                if (Group == PrescriptionGroup.DIS)
                     return PrescriptionSecondLevelGroup.IPrescriptionsPrescribedByDis;
 
                 if (RxNumber == 0)

@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _ussRefreshCanExecute = true;
                     _ussProviderStatusItem = new ServiceStatusItemViewModel
                     {
-                        Status = _isUssConnected ? ServiceStatus.Available : ServiceStatus.Unavailable,
+                        Status = _isUssConnected ? ServiceStatus.Active : ServiceStatus.Inactive,
                         ServiceName = ServicesStatusViewModelResources.Uss,
                         RefreshCommand = new DelegateCommand(OnUssRefreshExecute, OnUssRefreshCanExecute),
                         ServiceMessage = _isUSSThirdPartyConfigurationNotFound ? ServicesStatusViewModelResources.UssConfigNotFound : null,

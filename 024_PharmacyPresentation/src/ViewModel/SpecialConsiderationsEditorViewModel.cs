@@ -736,7 +736,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             // Insurer code "41" and every Other type code start on the current UTC date; DoAdd
             // later overwrites StartDate from the written date.
-            if ((specialConsideration.Type == SpecialConsiderationType.Insurer && specialConsideration.Code == "41") || specialConsideration.Type == SpecialConsiderationType.Other)
+            if ((specialConsideration.Type == SpecialConsiderationType.Carrier && specialConsideration.Code == "41") || specialConsideration.Type == SpecialConsiderationType.Other)
             {
                 retVal.StartDate = Infrastructure.Common.DateTimeContext.UtcNow;
             }

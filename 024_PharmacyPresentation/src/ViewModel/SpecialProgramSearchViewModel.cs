@@ -15,7 +15,6 @@ using Pharmacy.Presentation.ViewModel.Resources;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
-using Infrastructure.Common.Signal;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -265,7 +265,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
 
         public bool IsAutorisation
         {
-            get { return Binding != null && Binding.SpecialConsideration != null && Binding.SpecialConsideration.Type == SpecialConsiderationType.Autorisation; }
+            get { return Binding != null && Binding.SpecialConsideration != null && Binding.SpecialConsideration.Type == SpecialConsiderationType.Authorization; }
         }
 
         public bool IsNotAutorisation
@@ -343,7 +343,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                     var isEqualToCode41 = Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Code)
                         && Binding.SpecialConsideration.Code.Equals("41", StringComparison.InvariantCultureIgnoreCase);
 
-                    return (isEqualToCode41 || Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Autorisation));
+                    return (isEqualToCode41 || Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Authorization));
                 }
                 return false;
             }

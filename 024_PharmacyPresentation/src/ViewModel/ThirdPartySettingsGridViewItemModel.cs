@@ -267,7 +267,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return Binding != null && Binding.SpecialConsideration != null
                     && ((Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.CodeDUrgence) &&
                          Binding.SpecialConsideration.Code.Equals("41", StringComparison.InvariantCultureIgnoreCase)) ||
-                        Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Autorisation));
+                        Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Authorization));
             }
         }
 
@@ -284,7 +284,7 @@ namespace Pharmacy.Presentation.ViewModel
             get
             {
                 return Binding != null && Binding.SpecialConsideration != null
-                    && Binding.SpecialConsideration.Type == SpecialConsiderationType.Autorisation;
+                    && Binding.SpecialConsideration.Type == SpecialConsiderationType.Authorization;
             }
         }
 
@@ -574,7 +574,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 return Binding.SpecialConsideration != null 
                     && (Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.CodeDUrgence) ||
-                    Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Autorisation));
+                    Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Authorization));
             }
         }
 

@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         protected bool IsInPatientCreationWorkflow()
         {
-            return ViewModelFactory.ApplicationContext.ActiveWorkflow != null && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.PatientCreation;
+            return ViewModelFactory.ApplicationContext.ActiveWorkflow != null && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreatePatient;
         }
 
         protected bool IsInPatientUpdateWorkflow()

@@ -60,7 +60,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected override void CancelAllSearch()
 		{
 			// A null criteria is passed to the controller to cancel the pending search.
-			this.Controller.SearchListItem(null);
+			this.Controller.SearchListItem(null, null, false);
 		}
 
 		protected override void Search(bool direct = false)

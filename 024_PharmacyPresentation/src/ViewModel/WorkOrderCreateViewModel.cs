@@ -72,7 +72,7 @@ public class WorkOrderCreateViewModel : ContainerViewModel
         {
             // Only an opening of the CreateWorkOrder popup that carries both additional data and a
             // response callback loads a patient; other show events leave the state untouched.
-            if (e.Show && (e.SmartPopupType == ShellRibbonMenuSmartPopupType.CreateWorkOrder) &&
+            if (e.Show && (e.SmartPopupType == ShellRibbonMenuSmartPopupType.WorkOrderCreate) &&
                 e is ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderCreateAdditionalData, WorkOrderDataContract> response)
             {
                 _workOrderResponseCallback = response.ResponseCallback;
@@ -314,7 +314,7 @@ public class WorkOrderCreateViewModel : ContainerViewModel
         var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
         {
             Show = false,
-            SmartPopupType = ShellRibbonMenuSmartPopupType.CreateWorkOrder
+            SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderCreate
         };
         EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
         // The close event is published before the reset, so the popup is hidden before its fields

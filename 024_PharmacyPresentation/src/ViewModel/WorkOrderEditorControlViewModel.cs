@@ -14,7 +14,6 @@ namespace Pharmacy.Presentation.ViewModel
     using Pharmacy.Common.Helper;
     using Pharmacy.DataContract.AR;
     using Pharmacy.DataContract.AR.Enum;
-    using Pharmacy.DataContract.AuthenticationAuthorization.SecurityActionRule;
     using Pharmacy.DataContract.Notification.Enum;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Prescription;
@@ -1119,7 +1118,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<RxDataEntryTaskItemEditorAdditionalData, TaskItemDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorAdditionTaskItemRxDataEntry,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntryTaskItemEditor,
                 AdditionalData = rxDataEntryTaskItemEditorAdditionalData,
                 ResponseCallback = response =>
                 {
@@ -1216,7 +1215,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             ManagePaymentCardRequestDataContract manageCreditCardRequestSystemEvent = new ManagePaymentCardRequestDataContract()
             {
-                ManagePaymentCardAction = ManagePaymentCardAction.Add,
+                ManagePaymentCardAction = ManagePaymentCardAction.CaptureCard,
                 StorePaymentCardReference = Guid.NewGuid().ToString("D"),
                 PatientLastName = SelectedWorkOrderResponsible?.LastName,
                 PatientFirstName = SelectedWorkOrderResponsible?.FirstName
@@ -1225,7 +1224,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<ManagePaymentCardRequestDataContract, PatientPaymentCardDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorPaymentCardAddition,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AddPatientPaymentCard,
                 AdditionalData = manageCreditCardRequestSystemEvent,
                 ResponseCallback = response =>
                 {
@@ -1294,7 +1293,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<AddressDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorAddressAddition,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AddDeliveryAddress,
                 ResponseCallback = response =>
                 {
                     if (response.IsCancelled)
@@ -1338,7 +1337,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<ContactInfoEntryDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorDeliveryPhoneAddition,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AddDeliveryPhoneNumber,
                 ResponseCallback = response =>
                 {
                     if (response.IsCancelled)
@@ -1388,7 +1387,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderNoteDataContract, WorkOrderNoteDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorNotesAddition,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderNoteEditor,
                 AdditionalData = null,
                 ResponseCallback = response =>
                 {
@@ -1429,7 +1428,7 @@ namespace Pharmacy.Presentation.ViewModel
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderNoteDataContract, WorkOrderNoteDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderEditorNotesAddition,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderNoteEditor,
                 AdditionalData = item.WorkOrderNote,
                 ResponseCallback = response =>
                 {

@@ -17,7 +17,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // Both constructors use the same last-name-first format without middle name, so the
             // two kinds of entry display alike.
-            DisplayName = pharmacyLinkUserAccount.MainAccountFullName(FullNameFormat.LastNameFirstNameNoMiddleName);
+            DisplayName = pharmacyLinkUserAccount.MainAccountFullName(FullNameFormat.LastNameFirstName);
             LastName = pharmacyLinkUserAccount.LastName;
             FirstName = pharmacyLinkUserAccount.FirstName;
             PharmacyLinkUserAccountUniqueId = pharmacyLinkUserAccount.UniqueId;
@@ -26,7 +26,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public WorkOrderResponsibleViewModel(PatientDataContract patient)
         {
-            DisplayName = ((IPersonDataContract)patient).FullName(FullNameFormat.LastNameFirstNameNoMiddleName);
+            DisplayName = ((IPersonDataContract)patient).FullName(FullNameFormat.LastNameFirstName);
             LastName = patient.LastName;
             FirstName = patient.FirstName;
             // A null id marks an entry made from a patient with no linked account.

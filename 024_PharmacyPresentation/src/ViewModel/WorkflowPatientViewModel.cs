@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Media.Imaging;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.Common.DataHandler;
 using Pharmacy.DataContract.Patient;
 
 namespace Pharmacy.Presentation.ViewModel

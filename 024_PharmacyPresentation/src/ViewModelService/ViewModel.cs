@@ -3,7 +3,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using Infrastructure.WPF.PrismEvent;
 using CommonServiceLocator;
-using Pharmacy.DataContract.ApplicationBaseSecurity;
 using Pharmacy.DataContract.Common;
 using DirtyEvent = Pharmacy.Presentation.Container.Event.ContainerViewModelEvent.DirtyEvent;
 using Pharmacy.Presentation.Container.Interface;
@@ -301,7 +300,15 @@ namespace Pharmacy.Presentation.ViewModelService
 
         public bool Active { get; set; }
 
-        protected Lazy<T> GetViewModelFactory<T>(bool raiseDirtyEvent = true, global::Unity.Resolution.ResolverOverride[] dependencies = null) where T : class, IContainerViewModel
+        /// <summary>
+        /// Name of the property the expression reads: () => Status gives "Status".
+        /// </summary>
+        protected string ExtractPropertyName<T>(System.Linq.Expressions.Expression<Func<T>> propertyExpression)
+        {
+            return PropertySupport.ExtractPropertyName(propertyExpression);
+        }
+
+        protected Lazy<T> GetViewModelFactory<T>(bool raiseDirtyEvent = true, params global::Unity.Resolution.ResolverOverride[] dependencies) where T : class, IContainerViewModel
         {
 
             // The child is resolved and added to ChildViewModelCollection on the first read of
@@ -376,7 +383,7 @@ namespace Pharmacy.Presentation.ViewModelService
             get
             {
                 // Dirty tracking applies only to the Edit, MultipleEdit and MultipleAdd states.
-                return ViewState == ViewState.Edit || ViewState == ViewState.MultipleEdit || ViewState == ViewState.MultipleAdd;
+                return ViewState == ViewState.Update || ViewState == ViewState.MultipleEdit || ViewState == ViewState.MultipleAdd;
             }
         }
 

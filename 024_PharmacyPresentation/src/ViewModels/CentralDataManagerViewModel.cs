@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.ViewModels
             WebAddress = new WebAddress
             {
                 Address = WebAddress.AboutBlank.Address,
-                TypeLink = BrowserTypeLink.CDM,
+                TypeLink = BrowserTypeLink.CentralDataManager,
                 AdministrativePortalLogoutUri = applicationInactiveEvent.AdministrativePortalLogoutUri
             };
 

@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.Views
                             // Type records which is which.
                             if (ImageFileProcessor.SupportedImageExtensions.Any(i => i.Equals(fileExtension, StringComparison.InvariantCultureIgnoreCase)))
                             {
-                                fileType = FileType.Picture;
+                                fileType = FileType.Image;
                                 fileName = Path.GetFileNameWithoutExtension(fileName);
                             }
 

@@ -1,5 +1,4 @@
 using Infrastructure.Common;
-using Infrastructure.WPF.ViewSupport;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using System.Windows;

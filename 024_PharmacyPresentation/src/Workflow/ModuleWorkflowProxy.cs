@@ -1,4 +1,3 @@
-using Infrastructure.Client.Common.ConnectionManager;
 using Infrastructure.Client.Security;
 using Infrastructure.Common.Notification;
 using Infrastructure.DataContract;
@@ -199,7 +198,7 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     // The caller's request is mutated so it carries the notification id found in
                     // the workflow before being sent.
-                    manageNotificationRequest.DataContract.NotificationId = notification.NotificationId;
+                    ((WorkflowNotificationResponse)manageNotificationRequest.DataContract).NotificationId = notification.NotificationId;
                     workflowDataContext.ManageNotificationAsync(manageNotificationRequest);
                 }
             }

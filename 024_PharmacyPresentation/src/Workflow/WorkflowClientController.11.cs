@@ -1,19 +1,11 @@
-using Infrastructure.Client.View.ViewModel.Grid;
 using Infrastructure.Common;
-using Infrastructure.Client.Attribute;
-using Infrastructure.Client.Common.Factory;
 using Infrastructure.Client.Security;
-using Infrastructure.Client.View.ViewModel;
 using Infrastructure.Common.Collection;
-using Infrastructure.Common.Configuration.Configurator;
 using Infrastructure.Common.Event;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.View;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
-using Infrastructure.Workflow.Client.DataContractConversion.Interface;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.WPF.Timer.Interface;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Extension;
 using Pharmacy.Presentation.Helpers;
@@ -25,8 +17,6 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using Infrastructure.Proxy.ViewService.Interface;
-using Infrastructure.Workflow.Client.Extensions;
 
 namespace Pharmacy.Presentation.Workflow
 {

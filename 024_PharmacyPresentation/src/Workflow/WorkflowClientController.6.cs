@@ -3,10 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.MessageData;
-using Infrastructure.DataContract.MessageData.Security.CheckIn;
 using Infrastructure.DataContract.Security;
-using Infrastructure.DataContract.Validation;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.DataContract;
@@ -25,9 +22,6 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
-using Infrastructure.DataContract.Workflow.Workflows.ClaimSearch;
-using Pharmacy.DataContract.Prescription.Search;
-using Pharmacy.DataContract.Patient.Transfer;
 
 namespace Pharmacy.Presentation.Workflow
 {

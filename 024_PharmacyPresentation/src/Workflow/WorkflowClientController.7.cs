@@ -7,9 +7,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Enums;
-using Infrastructure.Printing.Client.Interface.Print;
-using Infrastructure.Service.Client;
-using Infrastructure.Service.Proxy;
 using Infrastructure.Workflow.Client.Event;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
@@ -17,18 +14,11 @@ using Infrastructure.Workflow.Client.Interface.Patient;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Message;
 using Pharmacy.DataContract.Message.Patient;
-using Pharmacy.DataContract.Message.Transaction;
-using Pharmacy.DataContract.Message.PatientFile;
-using Pharmacy.DataContract.Message.ProductFile;
-using Pharmacy.DataContract.Message.Barcode;
-using Pharmacy.DataContract.Message.Notifications;
-using Pharmacy.DataContract.Message.Refill;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Providers;
 using Pharmacy.Presentation.ViewportManager;
 
-using Ixbenia.WeakEvent;
 
 namespace Pharmacy.Presentation.Workflow
 {
@@ -185,7 +175,7 @@ namespace Pharmacy.Presentation.Workflow
                     slave
                 })
                 .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
-                            && a.slave.WorkflowType == WorkflowType.GroupBatchPrinting)
+                            && a.slave.WorkflowType == WorkflowType.BatchPrinting)
                 .Select(a => a.slave).FirstOrDefault();
         }
         private IWorkflowDataContext GetGroupBatchSendToDispenserWorkflowDataContext(Guid consultPatientGroupInstanceId)
@@ -197,7 +187,7 @@ namespace Pharmacy.Presentation.Workflow
                     slave
                 })
                 .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
-                            && a.slave.WorkflowType == WorkflowType.GroupBatchSendToDispenser)
+                            && a.slave.WorkflowType == WorkflowType.BatchSendToDispenser)
                 .Select(a => a.slave).FirstOrDefault();
         }
 

@@ -8,7 +8,6 @@ using Pharmacy.Presentation.Module.Communications.Models;
 using Infrastructure.WPF.Helpers;
 using Infrastructure.Common;
 using Infrastructure.Common.Thread;
-using Pharmacy.Presentation.Module.Communications.Adapters;
 using Infrastructure.Client.Security;
 using CommonServiceLocator;
 using Infrastructure.DataContract;

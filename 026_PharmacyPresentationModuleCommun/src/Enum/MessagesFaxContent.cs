@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Attributes;
-using Infrastructure.DataContract.Enumeration;
 using Pharmacy.Presentation.Module.Communications.Resources.Enum;
 namespace Pharmacy.Presentation.Module.Communications.Enum
 {

@@ -4,7 +4,6 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
 using System.ComponentModel;
-using Pharmacy.Presentation.Module.Communications.Utils;
 using Pharmacy.Presentation.Module.Communications.ViewModels;
 using System.Windows.Input;
 

@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.Presentation.Container.Interface;
 using System;

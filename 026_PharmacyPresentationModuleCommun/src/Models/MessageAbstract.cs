@@ -10,27 +10,21 @@ namespace Pharmacy.Presentation.Module.Communications.Models
     using Controllers.Interfaces;
 
     using Infrastructure.Common;
-    using Infrastructure.Common.Service.MailService.Client;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.Attributes;
-    using Infrastructure.DataContract.Consent;
     using Infrastructure.DataContract.Enum;
     using Infrastructure.DataContract.Formatter;
     using Infrastructure.DataContract.Messaging;
     using Infrastructure.DataContract.Messaging.MailDataContract;
     using Infrastructure.DataContract.Messaging.SecureMail;
-    using Infrastructure.DataContract.Platform;
 
     using Microsoft.Practices.Prism.ViewModel;
     using CommonServiceLocator;
     using Unity;
 
-    using Pharmacy.DataContract.Communications;
     using Pharmacy.Presentation.Module.Communications.Controllers;
     using Pharmacy.Presentation.Module.Communications.Properties;
     using Pharmacy.Presentation.Module.Communications.Resources;
-    using Pharmacy.Presentation.Module.Communications.Resources.Patient;
-    using Pharmacy.Presentation.Module.Communications.Utils;
     using Pharmacy.Presentation.Module.Communications.ViewModels.Resources;
 
     using Telerik.Windows.Documents.Fixed;

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Communications.Proxy
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.MailMessage;
+            workflowType = WorkflowType.Faxing;
             viewState = ViewState.Input;
         }
 
@@ -53,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Communications.Proxy
         #region IFaxingWorkflowProxy implementation
         public IWorkflowDataContext Create()
         {
-            return CreateWorkflow(WorkflowType.MailMessage);
+            return CreateWorkflow(WorkflowType.Faxing, null);
         }
 
         public void Cancel(IWorkflowDataContext workflowDataContext)

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Windows.Data;
-using Pharmacy.Presentation.Module.Communications.Utils;
 
 namespace Pharmacy.Presentation.Module.Communications.Resources
 {

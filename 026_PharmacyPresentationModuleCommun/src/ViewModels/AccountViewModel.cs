@@ -12,7 +12,6 @@ using Infrastructure.DataContract.Messaging;
 using Infrastructure.DataContract.Messaging.NotificationDataContract;
 using Infrastructure.DataContract.Messaging.SecureMail;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Presentation.Base.DispatcherDemandScheduler.Extensions;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Events;

@@ -6,17 +6,14 @@ using System.Linq;
 using Infrastructure.Common.Helpers;
 using Infrastructure.WPF.Collections;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Presentation.ClientService.Proxy;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
 using Pharmacy.Presentation.Module.Communications.Models.DesignDataModels;
-using Pharmacy.Presentation.Module.Communications.Utils;
 using System.ComponentModel;
 using System.Windows.Data;
-using Pharmacy.Common.Extension;
 using Unity;
 using Infrastructure.WPF;
 

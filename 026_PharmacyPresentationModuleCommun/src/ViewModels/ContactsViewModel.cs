@@ -103,7 +103,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             {
                 // Only an open request carrying a response callback prepares the book; a plain
                 // show event leaves the previous state and callback untouched.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AddressBook)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.Contacts)
                 {
                     var b = e as PrismEvent.ShowShellRibbonMenuSmartPopupEventWithResponseCallback<IPersonalContactDataModel>;
                     if (b != null)
@@ -217,7 +217,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             ShowShellRibbonMenuSmartPopupEvent closeSmartPopupEvent = new PrismEvent.ShowShellRibbonMenuSmartPopupEventWithData<bool>()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AddressBook,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.Contacts,
                 AdditionalData = isDoubleClick ?? false
             };
             EventManager.Publish(closeSmartPopupEvent);

@@ -73,7 +73,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                                      $"{SelectedPrescription.Strength} " +
                                      $"{SelectedPrescription.Form}";
 
-            RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(rxNumberSearchText, selectedItem: SelectedPrescription.UniqueId);
+            RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(rxNumberSearchText, searchItemUniqueId: SelectedPrescription.UniqueId);
         }
 
         public RxNumberSearchResultDataContract SelectedPrescription

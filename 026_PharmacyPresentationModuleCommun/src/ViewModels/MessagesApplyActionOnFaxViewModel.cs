@@ -326,8 +326,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             {
                 UniqueId = patientUniqueId,
                 SectionToLoad =
-                    LoadProfileSection.Core |
-                    LoadProfileSection.PharmacyLink
+                    LoadProfileSection.Demographic |
+                    LoadProfileSection.PatientPharmacyLinks
             });
 
             // _patient must be assigned before this setter runs. The setter reads IsPatientLinked

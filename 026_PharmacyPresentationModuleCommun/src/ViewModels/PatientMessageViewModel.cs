@@ -1,13 +1,11 @@
 using Infrastructure.Common.Context;
 using Pharmacy.Presentation.Composite.Interface;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Model.Patient;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Models;
 using Pharmacy.Presentation.Module.Communications.Views;
-using Pharmacy.Presentation.Message;
 using Pharmacy.Presentation.ViewModel;
 using System;
 using System.Globalization;

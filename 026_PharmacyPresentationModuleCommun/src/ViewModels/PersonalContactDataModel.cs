@@ -3,7 +3,6 @@ using Pharmacy.Presentation.Module.Communications.Events;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.AddressBook;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Model.HealthProvider;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
 using Pharmacy.Presentation.Module.Communications.Views;

@@ -10,7 +10,6 @@ namespace Pharmacy.Presentation.Module.Communications.Views
     using Pharmacy.Presentation.Helpers;
     using Pharmacy.Presentation.Module.Communications.Interface;
     using Pharmacy.Presentation.Module.Communications.Models;
-    using Pharmacy.Presentation.Module.Communications.Utils;
     using Pharmacy.Presentation.Module.Communications.Views.Interfaces;
 
     public partial class AddressBook : IAddressBook, ITokenAutoCompleteView, INotifyPropertyChanged, ITokenAutoCompleteViewStaticSource

@@ -26,7 +26,7 @@ namespace Pharmacy.Presentation.Module.Communications.Views
 
             // NotSent is the fallback for items that are neither a notification view model nor a
             // status, and for a null NotificationStatus.
-            CommunicationNotificationStatus communicationNotificationStatus = CommunicationNotificationStatus.NotSent;
+            CommunicationNotificationStatus communicationNotificationStatus = CommunicationNotificationStatus.Unknown;
             
             if (item is CommunicationNotificationsItemViewModel communicationNotificationsItemViewModel 
                 && communicationNotificationsItemViewModel.CommunicationNotification != null)
@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.Module.Communications.Views
             // Every uncompleted status except NotSent shows the sent template, even statuses the
             // switch lists under another template. This check must stay ahead of the switch.
             if (UncompletedNotificationStatus.UncompletedNotificationStatusList
-                .Where(s => s != CommunicationNotificationStatus.NotSent).Contains(communicationNotificationStatus))
+                .Where(s => s != CommunicationNotificationStatus.Unknown).Contains(communicationNotificationStatus))
             {
                 return NotificationSentDataTemplate;
             }
@@ -51,13 +51,13 @@ namespace Pharmacy.Presentation.Module.Communications.Views
             {
                 case CommunicationNotificationStatus.Sent:
                 case CommunicationNotificationStatus.Delivered:
-                case CommunicationNotificationStatus.Pending:
+                case CommunicationNotificationStatus.WaitingToSend:
                     return NotificationSentDataTemplate;
                 case CommunicationNotificationStatus.Completed:
                     return NotificationCompletedDataTemplate;
                 case CommunicationNotificationStatus.Error:
                     return NotificationErrorDataTemplate;
-                case CommunicationNotificationStatus.Unsubscribed:
+                case CommunicationNotificationStatus.BlackListed:
                     return NotificationUnsubscribedDataTemplate;
                 case CommunicationNotificationStatus.Declined:
                     return NotificationDeclinedDataTemplate;

@@ -458,7 +458,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 },
                 UiMessageBoxResourcesFactory);
 
-            CurrentGroupingOption = NoteGroupingType.GroupedBySubject;
+            CurrentGroupingOption = NoteGroupingType.GroupBySubject;
         }
 
         protected static void UiMessageBoxResourcesFactory(string requestName, out SoftwareLanguageDictionary detailMessage, out SoftwareLanguageDictionary message)
@@ -1590,16 +1590,16 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             switch(CurrentGroupingOption)
             {
-                case NoteGroupingType.GroupedByOldestDate:
-                case NoteGroupingType.GroupedByNewestDate:
+                case NoteGroupingType.GroupByModificationDateLess:
+                case NoteGroupingType.GroupByModificationDateMore:
                     _selectedGroupByPropertyName = GroupByModificationDatePropertyName;
                     break;
 
-                case NoteGroupingType.GroupedBySubject:
+                case NoteGroupingType.GroupBySubject:
                     _selectedGroupByPropertyName = GroupBySubjectPropertyName;
                     break;
 
-                case NoteGroupingType.GroupedByAuthor:
+                case NoteGroupingType.GroupByAuthor:
                     _selectedGroupByPropertyName = GroupByAuthorPropertyName;
                     break;
 
@@ -1659,7 +1659,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
             if (CurrentGroupingOption != null)
             {
-                if (CurrentGroupingOption != NoteGroupingType.Ungrouped)
+                if (CurrentGroupingOption != NoteGroupingType.None)
                 {
                     // The group property comes from SetGroupingForNotes, which must run before
                     // this whenever CurrentGroupingOption changes.
@@ -1667,10 +1667,10 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                     switch (CurrentGroupingOption.Value)
                     {
-                        case NoteGroupingType.GroupedByNewestDate:
+                        case NoteGroupingType.GroupByModificationDateMore:
                             collectionView.SortDescriptions.Add(new SortDescription(_selectedGroupByPropertyName, ListSortDirection.Descending));
                             break;
-                        case NoteGroupingType.GroupedByOldestDate:
+                        case NoteGroupingType.GroupByModificationDateLess:
                             collectionView.SortDescriptions.Add(new SortDescription(_selectedGroupByPropertyName, ListSortDirection.Ascending));
                             break;
                         default:
@@ -2661,7 +2661,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
             switch (CurrentGroupingOption)
             {
-                case NoteGroupingType.GroupedBySubject:
+                case NoteGroupingType.GroupBySubject:
                     string subject = groupingName as string;
 
                     // && binds tighter than ||. A note matches when its subject's name equals the
@@ -2673,7 +2673,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     }
                     break;
 
-                case NoteGroupingType.GroupedByNewestDate:
+                case NoteGroupingType.GroupByModificationDateMore:
 
                     // Date groups arrive as a DateTime? boxed by the group description. Any other
                     // object ends the print without sending anything.
@@ -2692,7 +2692,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     }
                     break;
 
-                case NoteGroupingType.GroupedByOldestDate:
+                case NoteGroupingType.GroupByModificationDateLess:
                     DateTime? modificationDateLess = groupingName as DateTime?;
                     if (modificationDateLess == null)
                     {
@@ -2708,7 +2708,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     }
                     break;
 
-                case NoteGroupingType.GroupedByAuthor:
+                case NoteGroupingType.GroupByAuthor:
 
                     string author = groupingName as string;
                     if (author == null)
@@ -2737,7 +2737,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
             switch (CurrentGroupingOption)
             {
-                case NoteGroupingType.GroupedBySubject:
+                case NoteGroupingType.GroupBySubject:
                     if(note.Subject == null)
                     {
                         return null;
@@ -2745,13 +2745,13 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                     return note.Subject.Name;
 
-                case NoteGroupingType.GroupedByNewestDate:
-                case NoteGroupingType.GroupedByOldestDate:
+                case NoteGroupingType.GroupByModificationDateMore:
+                case NoteGroupingType.GroupByModificationDateLess:
                     // The invariant culture keeps the group key the same across UI language
                     // changes.
                     return note.Detail.ModificationDate.Date.ToString(CultureInfo.InvariantCulture);
 
-                case NoteGroupingType.GroupedByAuthor:
+                case NoteGroupingType.GroupByAuthor:
                     return note.Detail.CreatorUserIdentifier.UserName;
             }
             return null;
@@ -2761,7 +2761,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             switch (CurrentGroupingOption)
             {
-                case NoteGroupingType.GroupedBySubject:
+                case NoteGroupingType.GroupBySubject:
                     string subject = groupingName as string;
                     if(subject == null)
                     {
@@ -2770,7 +2770,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     return NoteDataModelCollection.Where(noteDataContract => noteDataContract.Subject != null &&
                         noteDataContract.Subject.Name == subject).ToList();
 
-                case NoteGroupingType.GroupedByNewestDate:
+                case NoteGroupingType.GroupByModificationDateMore:
                     DateTime? modificationDateMore = groupingName as DateTime?;
                     if (modificationDateMore == null)
                     {
@@ -2781,7 +2781,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         .OrderByDescending(noteDataContract => noteDataContract.Detail.ModificationDate.Date)
                         .ToList();
 
-                case NoteGroupingType.GroupedByOldestDate:
+                case NoteGroupingType.GroupByModificationDateLess:
                     DateTime? modificationDateLess = groupingName as DateTime?;
                     if (modificationDateLess == null)
                     {
@@ -2792,7 +2792,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         .OrderBy(noteDataContract => noteDataContract.Detail.ModificationDate.Date)
                         .ToList();
 
-                case NoteGroupingType.GroupedByAuthor:
+                case NoteGroupingType.GroupByAuthor:
                     string author = groupingName as string;
                     if (author == null)
                     {
@@ -3237,7 +3237,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                                             },
                     NumberOfCopies = 1,
                     NoteDetailUniqueIds = noteDetailUniqueIds,
-                    NoteGroupingType = this.CurrentGroupingOption.GetValueOrDefault(NoteGroupingType.GroupedBySubject)
+                    NoteGroupingType = this.CurrentGroupingOption.GetValueOrDefault(NoteGroupingType.GroupBySubject)
                 },
                 false,
                 true);
@@ -3250,7 +3250,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 // During patient creation the alert panel opens at most once per workflow
                 // instance, and only after the patient's notes have been read.
                 if (ViewModelFactory.ApplicationContext.ActiveWorkflow != null &&
-                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.PatientCreation &&
+                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreatePatient &&
                     !_alertedWorkflows.Contains(ViewModelFactory.ApplicationContext.ActiveWorkflow.InstanceId))
                 {
                     if (_isPatientNotesHaveBeenRead)

@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             this.EventManager.Subscribe<AttachNotesEvent>(OnPrescriptionAttachNotesEvent);
             this.EventManager.Subscribe<AttachNotesCanAddSingleNoteEvent>(OnAttachNotesCanAddEvent);
             // Prescription notes are grouped by type by default.
-            this.CurrentGroupingOption = NoteGroupingType.ByType;
+            this.CurrentGroupingOption = NoteGroupingType.GroupBySubject;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             }
             else
             {
-                if (Module != Pharmacy.DataContract.ModuleType.Unknown && SourceId != null)
+                if (Module != Pharmacy.DataContract.ModuleType.None && SourceId != null)
                 {
                     // Other modules allow New only when they have a real source id.
                     return !SourceId.Equals(Guid.Empty);

@@ -63,7 +63,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			EventManager.Subscribe(new Action<DoEditProfessionalServiceNoteEvent>(this.OnDoEditProfessionalServiceNoteEvent));
 
 			// Notes start grouped by subject.
-			CurrentGroupingOption = NoteGroupingType.Subject;
+			CurrentGroupingOption = NoteGroupingType.GroupBySubject;
 		}
 
 		private void OnDoEditProfessionalServiceNoteEvent(DoEditProfessionalServiceNoteEvent e)

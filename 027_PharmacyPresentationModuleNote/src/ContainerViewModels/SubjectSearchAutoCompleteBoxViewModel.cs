@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             }
 
             DataContractBase sourceId = null;
-            ModuleType moduleType = ModuleType.Unknown;
+            ModuleType moduleType = ModuleType.None;
 
             // Source precedence is professional service, then a prescription with a non-empty
             // identifier, then the active patient. With none of them, SourceId stays null and

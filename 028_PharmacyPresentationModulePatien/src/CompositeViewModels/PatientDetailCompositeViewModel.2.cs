@@ -4,13 +4,11 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Input;
 
-using Infrastructure.Common.Util;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.WPF;
-using Infrastructure.WPF.Presentation.Composite.Extension;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Infrastructure.Workflow.Client;
@@ -23,42 +21,28 @@ using Infrastructure.Workflow.Client.Interface.Transaction;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 
-using Pharmacy.Common.Enum;
-using Pharmacy.Common.Util;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Admin;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.Message.Workflow;
-using Pharmacy.DataContract.Order.Script;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Patient.Allergy;
 using Pharmacy.DataContract.TorsaTro;
-using Pharmacy.DataContract.Prescriber;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Container.Interface.Scan;
-using Pharmacy.Presentation.Container.Interface.TaskList;
-using Pharmacy.Presentation.Container.Interface.ViewModel;
 using Pharmacy.Presentation.Model;
-using Pharmacy.Presentation.Module.Patient.DataContract;
 using Pharmacy.Presentation.Module.Patient.Interface;
-using Pharmacy.Presentation.Module.Patient.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Providers;
-using Pharmacy.Presentation.Smartgrid.Container.Event;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModelService.Information;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.Windows;
-using Pharmacy.Windows.Smartgrid.Container.Interface;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {

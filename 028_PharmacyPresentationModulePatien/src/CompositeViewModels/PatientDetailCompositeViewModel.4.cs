@@ -5,7 +5,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Communication;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Log;
 using Infrastructure.DataContract.Message;
 using Infrastructure.DataContract.Search;
 using Infrastructure.DataContract.Workflow;
@@ -25,33 +24,18 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Commands.PatientCommands;
-using Pharmacy.Presentation.Common.Model;
+using static Pharmacy.Presentation.Commands.PatientCommands;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Container.Enum;
 using Pharmacy.Presentation.Container.Event.Argument;
-using Pharmacy.Presentation.Container.Event.DIS;
-using Pharmacy.Presentation.Container.Event.Patient;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.Mapper.Patient;
-using Pharmacy.Presentation.Container.Model;
-using Pharmacy.Presentation.Container.Model.Common;
-using Pharmacy.Presentation.Container.ViewModelService.Validation;
 using Pharmacy.Presentation.DIS;
-using Pharmacy.Presentation.Exception;
 using Pharmacy.Presentation.Extension;
-using Pharmacy.Presentation.Extension.Exception;
 using Pharmacy.Presentation.Log.OperationLogger;
 using Pharmacy.Presentation.Model;
-using Pharmacy.Presentation.Module.Patient.Adapter;
-using Pharmacy.Presentation.Module.Patient.Event;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
-using Pharmacy.Presentation.Params;
-using Pharmacy.Presentation.Proxy.Interface.Patient;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.PrismEvent.Payload;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Workflow.Event;
@@ -152,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             // Updates may start only from the Normal or Edit state, so a save or another workflow
             // that is already under way cannot be interrupted.
-            if (ViewState != ViewState.Normal && ViewState != ViewState.Edit)
+            if (ViewState != ViewState.Normal && ViewState != ViewState.Update)
             {
                 return false;
             }

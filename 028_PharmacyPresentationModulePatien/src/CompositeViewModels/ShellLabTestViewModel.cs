@@ -5,24 +5,17 @@ using Infrastructure.Image;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Lab;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.ViewModels.Patient;
-using Pharmacy.Presentation.DataManager;
-using Pharmacy.Presentation.Manager;
 using Pharmacy.Presentation.Module.Patient.Controllers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
-using Pharmacy.Presentation.Module.Patient.PresentationTransition;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Patient;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.Presentation.Container.ViewModels.Patient.Lab;
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Infrastructure.Image;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.DataManager;
 using System;
 using Pharmacy.DataContract.Transaction;
 using Microsoft.Practices.Prism.Commands;
@@ -10,14 +9,10 @@ using CommonServiceLocator;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.ViewModels.Patient;
-using Pharmacy.Presentation.Manager;
 using Pharmacy.Presentation.Module.Patient.Controllers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using System.Windows;
 using System.Linq.Expressions;
-using Pharmacy.Presentation.Module.Patient.PresentationTransition;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Patient;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
@@ -160,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 if (!e.Show &&
                     (e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.Refraction ||
                     e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.SpecialTest ||
-                    e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.Prescription))
+                    e.SmartPopupType == Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PrintRefillAuthorization))
                 {
                     RefreshIndicator();
                 }

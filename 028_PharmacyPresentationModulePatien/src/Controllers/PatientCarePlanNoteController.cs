@@ -13,6 +13,7 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Infrastructure.DataContract.Common;
 using Infrastructure.Proxy;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.Controllers
 {

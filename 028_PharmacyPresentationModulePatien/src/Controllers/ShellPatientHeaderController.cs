@@ -19,6 +19,7 @@ using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Resources;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
+using Global = Pharmacy.Presentation.Module.Patient.Resources.Global;
 using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 using CdmMedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 

@@ -27,7 +27,7 @@ namespace Pharmacy.Presentation.Module.Patient.Helper
 				ShowShellRibbonMenuSmartPopupEvent showMessageEvent = new ShowShellRibbonMenuSmartPopupEventShowMessage
 				{
 					Show = true,
-					SmartPopupType = ShellRibbonMenuSmartPopupType.MessageWindow,
+					SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
 					AdditionalData = new ShowMessageAdditionalData
 					{
 						Title = Global.PharmacyLinkOfflineTitle,

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.CDM.Persistence;
 using Infrastructure.DataContract.Search;
-using Infrastructure.Workflow.Client.Common;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Pharmacy.Presentation.Common.Search;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Controller.Params;
 using Pharmacy.Presentation.ViewModel.Interface;

@@ -1,7 +1,5 @@
-using Infrastructure.Workflow.Client.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Common;
-using Pharmacy.Presentation.Common.View;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 

@@ -1,7 +1,6 @@
 using System;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Model.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 

@@ -1,7 +1,6 @@
 using Infrastructure.DataContract;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Model.Patient.Interface;
 
 namespace Pharmacy.Presentation.Module.Patient.Interface
 {

@@ -1,5 +1,4 @@
 using System;
-using Infrastructure.DataContract.System;
 using Infrastructure.Workflow.Client.Enum;
 using Pharmacy.Common;
 using Pharmacy.DataContract.Common;
@@ -8,7 +7,6 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
-using Pharmacy.Presentation.ViewModelService.Command;
 namespace Pharmacy.Presentation.Module.Patient.Interface
 {
     /// <summary>

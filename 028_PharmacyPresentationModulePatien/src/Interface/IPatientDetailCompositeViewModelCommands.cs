@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Pharmacy.Presentation.ViewModelService.Command;
 
 namespace Pharmacy.Presentation.Module.Patient.Interface
 {

@@ -1,4 +1,3 @@
-using Infrastructure.DataContract.System;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;

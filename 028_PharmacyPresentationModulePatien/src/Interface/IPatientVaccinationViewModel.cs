@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infrastructure.DataContract.System;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event;

@@ -1,6 +1,5 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.Presentation.Container.Interface.CompliancePack;
 using System;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;

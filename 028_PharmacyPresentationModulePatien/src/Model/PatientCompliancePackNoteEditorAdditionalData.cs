@@ -1,5 +1,4 @@
 using Pharmacy.DataContract.CompliancePack;
-using Pharmacy.Presentation.Container.Interface.CompliancePack;
 
 namespace Pharmacy.Presentation.Module.Patient.Model
 {

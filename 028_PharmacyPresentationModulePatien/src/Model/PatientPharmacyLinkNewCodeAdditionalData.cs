@@ -1,4 +1,3 @@
-using Pharmacy.Presentation.Container.Interface.CompliancePack;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Enum;
 

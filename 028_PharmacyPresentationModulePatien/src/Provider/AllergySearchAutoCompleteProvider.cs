@@ -17,7 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.Interface.PatientSearch;
 
 namespace Pharmacy.Presentation.Module.Patient.Provider
 {
@@ -137,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 
 			// Results arrive through SearchCallback, which receives the original filter so it can
 			// be offered as free text.
-			PatientModuleController.SearchAllergen(allSearchCriteria, allergenSearchResult => SearchCallback(allergenSearchResult, filter, callback));
+			PatientModuleController.SearchAllergen(allSearchCriteria, allergenSearchResult => SearchCallback(allergenSearchResult, filter, callback), false);
 		}
 
 		/// <summary>

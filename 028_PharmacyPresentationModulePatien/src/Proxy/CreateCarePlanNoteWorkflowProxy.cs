@@ -98,10 +98,10 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 			// Any workflow type other than the managed one counts as Invalid, so this proxy never
 			// enables saving for another workflow's context.
-			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Invalid;
+			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
 			// Saving is refused while a save is already running or no request is pending.
-			if (workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Invalid &&
+			if (workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle &&
 			    managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Saving)
 			{
 				object carePlanNoteDataContract;
@@ -129,9 +129,9 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 			if (workflowDataContext == null || workflowDataContext.State == WorkflowState.Completed)
 				return false;
 
-			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Invalid;
+			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
-			return (workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Invalid &&
+			return (workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle &&
 			        managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Saving);
 		}
 

@@ -73,7 +73,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
             workflowType = WorkflowType.CreatePatient;
-            viewState = ViewState.Editing;
+            viewState = ViewState.Update;
         }
 
         private void RequestPatientCompositeDataContract(WorkflowRequestDataContract requestPatientCompositeDataContract, IWorkflowDataContext workflowDataContext)
@@ -176,9 +176,9 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
             // The stored view state applies only when this context runs the managed workflow type;
             // any other type counts as Undefined and blocks the action.
-            ViewState currentViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Undefined;
+            ViewState currentViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Idle;
 
-            if (workflowDataContext.RequestDataCount > 0 && currentViewState != ViewState.Undefined && currentViewState != ViewState.ReadOnly)
+            if (workflowDataContext.RequestDataCount > 0 && currentViewState != ViewState.Idle && currentViewState != ViewState.Read)
             {
                 // While the copy-coverage question is still open, saving is refused even if the
                 // patient data is complete.
@@ -213,7 +213,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
                 return false;
             }
 
-            ViewState currentViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Undefined;
+            ViewState currentViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Idle;
 
             workflowDataContext.TryGetRequestData("Patient.CreatePatient.PatientCompositeDataContract", out object patientData);
             // A composite flagged ReturnedEditMode blocks cancelling; only the bare composite is
@@ -223,7 +223,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
                 return false;
             }
 
-            return workflowDataContext.RequestDataCount > 0 && currentViewState != ViewState.Undefined && currentViewState != ViewState.ReadOnly;
+            return workflowDataContext.RequestDataCount > 0 && currentViewState != ViewState.Idle && currentViewState != ViewState.Read;
         }
 
         public void SavePatient(IWorkflowDataContext workflowDataContext)

@@ -62,7 +62,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 		public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
 		{
-			workflowType = WorkflowType.UpdatePatientWorkflow;
+			workflowType = WorkflowType.UpdatePatient;
 			viewState = Infrastructure.Workflow.Client.Enum.ViewState.Patient;
 		}
 
@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 		/// </summary>
 		public void UpdatePatient(WorkflowMasterIdentifier workflowMasterIdentifier, PatientInitializationParameters patientInitializationParameters = null, Action<IWorkflowDataContext> callback = null)
 		{
-			CreateWorkflow(WorkflowType.UpdatePatientWorkflow, workflowMasterIdentifier, UpdatePatientWorkflowDefinition.GetParameters(null, patientInitializationParameters), callback);
+			CreateWorkflow(WorkflowType.UpdatePatient, workflowMasterIdentifier, UpdatePatientWorkflowDefinition.GetParameters(null, patientInitializationParameters), callback);
 		}
 
 		/// <summary>
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 		/// </summary>
 		public void UpdateDirectPatient(WorkflowMasterIdentifier workflowMasterIdentifier, PatientDataContract patientToUpdate, PatientAdditionalParametersDataContract patientAdditionalParameters)
 		{
-			CreateBatchWorkflow(WorkflowType.UpdatePatientWorkflow, workflowMasterIdentifier, false, UpdatePatientWorkflowDefinition.GetParameters(patientToUpdate, null, patientAdditionalParameters));
+			CreateBatchWorkflow(WorkflowType.UpdatePatient, workflowMasterIdentifier, false, UpdatePatientWorkflowDefinition.GetParameters(patientToUpdate, null, patientAdditionalParameters));
 		}
 
 		public bool CanSavePatient(IWorkflowDataContext workflowDataContext)
@@ -122,7 +122,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 			if (workflowDataContext.IsAutomatic)
 				return false;
 
-			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Invalid;
+			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
 			object savedRequestData;
 			workflowDataContext.TryGetRequestData("Patient.UpdatePatient.PatientCompositeDataContract", out savedRequestData);
@@ -138,7 +138,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 					return false;
 			}
 
-			return workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Invalid &&
+			return workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle &&
 			       managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Saving;
 		}
 
@@ -150,7 +150,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 			if (workflowDataContext.IsAutomatic)
 				return false;
 
-			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Invalid;
+			var managingViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
 			object savedRequestData;
 			workflowDataContext.TryGetRequestData("Patient.UpdatePatient.PatientCompositeDataContract", out savedRequestData);
@@ -172,7 +172,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 			// Same final rule as for saving: a pending request and a managed, non-saving view
 			// state.
-			return workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Invalid &&
+			return workflowDataContext.RequestDataCount > 0 && managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle &&
 			       managingViewState != Infrastructure.Workflow.Client.Enum.ViewState.Saving;
 		}
 

@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Hide events and other popup types also arrive here; only a show request for this
                 // popup may replace the request data.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AskConsentPopup)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AskConsent)
                 {
                     var askConsentWithDataAndResponseCallback = e as ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AskConsentEventDataContract, AskConsentEventResponseDataContract>;
                     // A show event without typed data and callback leaves the previous request
@@ -425,7 +425,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showAskConsentPopupEvent = new ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AskConsentPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AskConsent,
             };
             this.EventManager.Publish(showAskConsentPopupEvent);
             this.InitializeData();

@@ -8,7 +8,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.Common.Helper;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.Presentation.Context;
-    using Pharmacy.Presentation.ViewModelService.Common;
 
     /// <summary>
     /// A row in the recently opened patients list; every property returns null (or Guid.Empty) when
@@ -59,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // First".
             if (_applicationContext.ActiveProvince == EnumCanadaProvince.Alberta)
             {
-                return _history.FullName(FullNameFormat.FirstFirstLast, true);
+                return _history.FullName(FullNameFormat.FirstSpaceLast, true);
             }
             else
             {

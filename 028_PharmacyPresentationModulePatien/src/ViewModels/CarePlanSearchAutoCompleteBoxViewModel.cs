@@ -9,7 +9,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
-using Pharmacy.Presentation.Module.Patient.Model.ClinicalNote;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.Workflow;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.ValueType;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;

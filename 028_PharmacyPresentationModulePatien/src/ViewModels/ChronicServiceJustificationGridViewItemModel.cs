@@ -6,7 +6,6 @@ using Infrastructure.DataContract.Helper;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Utility;
 using Pharmacy.Presentation.ViewportManager;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.ViewModel;

@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             DestinationItem = GetStringFormattedItem(destination);
             // Setting the starting selection through the property raises change notifications, but
             // SelectionChange cannot be attached yet, so no callback runs during construction.
-            Selection = CompareSelectionChoice.NoSelection;
+            Selection = CompareSelectionChoice.None;
             DisplayMode = displayMode;
             IsMaskedDataIncluded = isMaskedDataIncluded;
             // These calls must stay after DisplayMode and CdmDataHandler are set: the extended
@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 // Unchecking local clears the selection instead of switching to remote, so a row
                 // can end up with nothing chosen.
-                Selection = (value) ? CompareSelectionChoice.Source : CompareSelectionChoice.NoSelection;
+                Selection = (value) ? CompareSelectionChoice.Source : CompareSelectionChoice.None;
             }
         }
 
@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     return;
                 }
-                Selection = (value) ? CompareSelectionChoice.Destination : CompareSelectionChoice.NoSelection;
+                Selection = (value) ? CompareSelectionChoice.Destination : CompareSelectionChoice.None;
             }
         }
 

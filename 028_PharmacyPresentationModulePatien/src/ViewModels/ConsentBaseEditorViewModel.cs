@@ -312,7 +312,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Choosing any real province forces the country to Canada; First throws if the
                 // country list has no entry with Canada's id.
-                if (_selectedProvince != EnumCanadaProvince.Unknown)
+                if (_selectedProvince != EnumCanadaProvince.None)
                     SelectedCountry = CountryList.First(s => s.UniqueId == HardcodedCollections.CountryCanada.UniqueId);
 
                 RaisePropertyChanged(() => SelectedProvince);
@@ -341,7 +341,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // non-null value, so assigning null here throws before the change notifications
                 // run.
                 if (_selectedCountry.UniqueId != HardcodedCollections.CountryCanada.UniqueId)
-                    SelectedProvince = EnumCanadaProvince.Unknown;
+                    SelectedProvince = EnumCanadaProvince.None;
 
                 RaisePropertyChanged(() => SelectedCountry);
                 RaisePropertyChanged(() => CodeInputMask);

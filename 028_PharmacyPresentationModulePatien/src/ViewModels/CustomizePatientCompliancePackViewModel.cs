@@ -8,7 +8,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Printing;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Printing;
-using Pharmacy.Presentation.Constant;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
@@ -23,7 +22,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #region Fields
 
         private DataContract.CompliancePack.PatientCompliancePackDataContract _additionalData;
-        private Action<Model.SmartPopupResponse<EmptyDataContract>> _responseCallback;
+        private Action<Presentation.Model.SmartPopupResponse<EmptyDataContract>> _responseCallback;
 
         private readonly Lazy<IPatientCompliancePackController> _patientCompliancePackController;
 
@@ -392,7 +391,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private void CancelCommandExecute()
         {
-            _responseCallback?.Invoke(Model.SmartPopupResponseExtensions.CancelledResponse<EmptyDataContract>());
+            _responseCallback?.Invoke(Presentation.Model.SmartPopupResponseExtensions.CancelledResponse<EmptyDataContract>());
 
             ClosePopup();
         }

@@ -1,5 +1,4 @@
 using System;
-using Pharmacy.Presentation.Common.Sites;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Params;
 using Pharmacy.Presentation.DataHandler;
@@ -8,22 +7,18 @@ using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
 using System.Windows.Controls;
 using Infrastructure.DataContract.CDM;
-using Pharmacy.Presentation.Common.Usercontrols.HealthCareProvider;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Resources;
-using Pharmacy.Presentation.Search;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.Presentation.ViewportManager.Interface;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Helpers.Constants;
 using Pharmacy.Presentation.Container;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

@@ -134,7 +134,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 if (MinValue > MaxValue)
                 {
                     AddError(PropertySupport.ExtractPropertyName(() => MaxValue),
-                             PatientLabReferenceRangeEditorViewModel.MaximumValueMustBeGreaterThanMinimumValue);
+                             Resources.PatientLabReferenceRangeEditorViewModel.MaximumValueMustBeGreaterThanMinimumValue);
                 }
             }
         }

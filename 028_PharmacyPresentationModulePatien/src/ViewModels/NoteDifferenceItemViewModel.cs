@@ -70,9 +70,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         public bool LocalChecked
         {
-            get { return this.Selection == CompareSelectionChoice.Yours; }
+            get { return this.Selection == CompareSelectionChoice.Local; }
             // Unchecking always goes back to None, even if a choice other than Yours was selected.
-            set { this.Selection = value ? CompareSelectionChoice.Yours : CompareSelectionChoice.None; }
+            set { this.Selection = value ? CompareSelectionChoice.Local : CompareSelectionChoice.None; }
         }
     
 

@@ -43,7 +43,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // null handling.
             SourceItem = GetStringFormattedItem(source);
             DestinationItem = GetStringFormattedItem(destination);
-            Selection = CompareSelectionChoice.Unselected;
+            Selection = CompareSelectionChoice.None;
             DisplayMode = displayMode;
             this._patientSyncDisObservationViewModel = patientSyncDisObservationViewModel;
             SourceExtendedItem = GetStringExtendedItem(source);
@@ -95,7 +95,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get { return Selection == CompareSelectionChoice.Local; }
             // Unchecking always goes to Unselected, even if the current selection was not Local.
-            set { Selection = value ? CompareSelectionChoice.Local : CompareSelectionChoice.Unselected; }
+            set { Selection = value ? CompareSelectionChoice.Local : CompareSelectionChoice.None; }
         }
 
         public bool LocalCheckVisibility

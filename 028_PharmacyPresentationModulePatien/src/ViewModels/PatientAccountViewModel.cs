@@ -8,7 +8,7 @@ using Pharmacy.Presentation.ViewModelService;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
-    public class PatientAccountViewModel : ViewModel
+    public class PatientAccountViewModel : ViewModelService.ViewModel
     {
         #region Constructor
 

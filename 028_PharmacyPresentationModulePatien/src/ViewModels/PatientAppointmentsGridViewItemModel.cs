@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Infrastructure.Common.Exception;
-using Infrastructure.Common.Helpers.LanguageHelper;
+using static Infrastructure.Common.Helpers.LanguageHelper;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;

@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Only the show event for this popup type reloads the plans; the close event
                 // published by ClosePopup carries Show = false and is ignored here.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.EditCarePlans)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientCarePlans)
                 {
                     LoadCarePlans();
                 }
@@ -227,7 +227,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<SavePatientCarePlansRequestDataContract>()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.EditCarePlans,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientCarePlans,
                 AdditionalData = savePatientCarePlansRequestDataContract
             };
 

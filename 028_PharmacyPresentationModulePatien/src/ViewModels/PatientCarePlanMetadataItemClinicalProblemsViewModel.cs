@@ -2,7 +2,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
-using Pharmacy.Common.Constant;
 using Infrastructure.DataContract.CDM.Enum;
 using System;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.ProfessionalService.Enum;
-using Pharmacy.Common.Constant;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using System;

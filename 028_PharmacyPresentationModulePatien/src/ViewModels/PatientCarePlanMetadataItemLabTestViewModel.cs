@@ -1,6 +1,5 @@
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.Formatter;
-using Pharmacy.Common.Constant;
 using Pharmacy.DataContract.LabTest;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 

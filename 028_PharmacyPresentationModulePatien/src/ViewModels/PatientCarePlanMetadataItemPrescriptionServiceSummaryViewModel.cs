@@ -2,7 +2,6 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
-using Pharmacy.Common.Constant;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Formatter;
-using Pharmacy.Common.Constant;
 using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;

@@ -5,7 +5,6 @@ using System.Windows;
 using Infrastructure.Common;
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.CDM.Enum;
-using Infrastructure.DataContract.CDM.Report;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;

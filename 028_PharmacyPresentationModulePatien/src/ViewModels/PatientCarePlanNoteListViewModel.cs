@@ -14,7 +14,6 @@ using Unity.Resolution;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Patient.Constants;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;

@@ -1,14 +1,11 @@
 using System;
 using System.ComponentModel;
-using Infrastructure.DataContract.CDM.Claim;
 using Pharmacy.DataContract.Claim;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Converters;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
-using Pharmacy.Presentation.Module.Patient.ViewModels.SelectionProcesses;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.Workflow;
 

@@ -14,8 +14,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	using Pharmacy.Presentation.ViewModel;
 	using Pharmacy.Presentation.Module.Patient.Interface;
 	using Infrastructure.Common;
-	using Pharmacy.Presentation.Resources.Labels.Common;
-	using Pharmacy.Presentation.ViewModel.Interface.Emr;
 	using System.Configuration;
 	using Pharmacy.Presentation.Helpers;
 	using Pharmacy.Presentation.Context;

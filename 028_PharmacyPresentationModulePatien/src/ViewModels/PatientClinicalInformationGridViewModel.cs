@@ -7,12 +7,10 @@ using System.Windows.Input;
 
 using Infrastructure.Common;
 using Infrastructure.Common.Exception;
-using Infrastructure.Common.i18n;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.Common.Validation.Attributes;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Note;
@@ -28,7 +26,6 @@ using Pharmacy.Presentation.Container.Event.Argument;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.ViewportManager;
-using Infrastructure.Event.ArgumentException;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Helpers;
@@ -816,7 +813,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // All DIS-sourced rows are removed before reloading, so a refresh never leaves stale
             // or doubled DIS entries. Native rows stay.
-            var disEntriesToRemove = Binding.Where(item => GetDataContract(item).System == InformationSystem.Dis).ToList();
+            var disEntriesToRemove = Binding.Where(item => GetDataContract(item).System == InformationSystem.DIS).ToList();
 
             foreach (var entryToRemove in disEntriesToRemove)
             {
@@ -847,7 +844,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             newDataContract.Note = disClinicalProblems.Note.Import();
                             AddItem(newDataContract, true, false);
 
-                            var modelToDelete = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System==InformationSystem.Dis);
+                            var modelToDelete = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System==InformationSystem.DIS);
                             if (modelToDelete != null)
                             {
                                 DeleteItem(modelToDelete);

@@ -7,7 +7,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using System.Linq;
     using Infrastructure.Common;
     using Infrastructure.Common.Exception;
-    using Infrastructure.Common.Extensions;
     using Infrastructure.Common.Helpers;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.CDM;
@@ -16,7 +15,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Infrastructure.WPF.ViewModelService.DirtyFlag;
     using Infrastructure.WPF.ViewModelService.Event;
     using Infrastructure.WPF.ViewModelService.Validation;
-    using Infrastructure.WPF.ViewModelService.Permission;
     using Microsoft.Practices.Prism.Commands;
     using Unity;
     using Unity.Resolution;
@@ -28,8 +26,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.Presentation.Container.Event.Argument;
     using Pharmacy.Presentation.Container.Interface;
     using Pharmacy.Presentation.Container.Interface.Patient;
-    using Pharmacy.Presentation.Container.Service.Integration;
-    using Pharmacy.Presentation.ContractProxyService;
     using Pharmacy.Presentation.Controller;
     using Pharmacy.Presentation.Converter;
     using Pharmacy.Presentation.Helpers;
@@ -39,6 +35,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.Presentation.ViewModelService.Persistence;
     using Pharmacy.Presentation.ViewportManager;
     using Resources;
+    using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
     [TypeConverter(typeof(ViewModelConverter<PatientClinicalInformationViewModel, IPatientClinicalInformationViewModel>))]
     public class PatientClinicalInformationViewModel : ContainerViewModel, IPatientClinicalInformationViewModel

@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Active status may be qualified with a full transfer out; any other status may be
             // qualified with its discontinuation reason.
-            if(prescriptionService.PrescriptionSpecific.RxStatus == Pharmacy.DataContract.Prescription.Enum.RxStatus.Active)
+            if(prescriptionService.PrescriptionSpecific.RxStatus == Pharmacy.DataContract.Prescription.Enum.RxStatus.None)
             {
                 RxStatus = PatientCompliancePackChangeDiffInfoViewModelResources.Active;
 

@@ -4,7 +4,6 @@ using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModelService.Helper;
 using Infrastructure.Common.Exception;
 using Infrastructure.Common.Helpers;
 using Pharmacy.Presentation.ViewModelService.Navigation;
@@ -85,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     // For SyncMed packs the text is "<packaging format> - <pack type>", or only
                     // the pack type when Format has no value.
-                    if ((Infrastructure.DataContract.Enum.CompliancePackType)Binding.SubType.Value == Infrastructure.DataContract.Enum.CompliancePackType.SyncMedPackaging)
+                    if ((Infrastructure.DataContract.Enum.CompliancePackType)Binding.SubType.Value == Infrastructure.DataContract.Enum.CompliancePackType.SynMed)
                     {
                         // The same Format value is read here as a SyncMed packaging type, while
                         // CompliancePackPrintingFormat reads it as a printing format.

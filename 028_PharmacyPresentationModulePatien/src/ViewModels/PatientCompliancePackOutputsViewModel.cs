@@ -15,7 +15,6 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Helpers.Interface;
-using Pharmacy.Presentation.Resource.Module.Patient;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;

@@ -6,7 +6,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
 
-    using Infrastructure.Client.Enum;
     using Infrastructure.Common.Exception;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.CDM;
@@ -29,7 +28,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Patient.Enum;
     using Pharmacy.DataContract.Printing;
-    using Pharmacy.Presentation.Constant;
     using Pharmacy.Presentation.Container.Interface;
     using Pharmacy.Presentation.Container.Interface.Note;
     using Pharmacy.Presentation.Container.Interface.Patient;
@@ -37,7 +35,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Pharmacy.Presentation.Controller.Params;
     using Pharmacy.Presentation.Converter;
     using Pharmacy.Presentation.Helpers;
-    using Pharmacy.Presentation.ISS.Task;
     using Pharmacy.Presentation.Model;
     using Pharmacy.Presentation.Module.Patient.Interface;
     using Pharmacy.Presentation.PrismEvent;

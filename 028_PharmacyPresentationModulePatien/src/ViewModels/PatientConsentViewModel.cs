@@ -10,7 +10,6 @@ using Infrastructure.Workflow.Client.Interface;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Pharmacy.DataContract.CMU.Controller;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TorsaTro;
@@ -150,7 +149,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return ViewState != Infrastructure.Workflow.Client.Enum.ViewState.View && ViewState != Infrastructure.Workflow.Client.Enum.ViewState.None;
+                return ViewState != Infrastructure.Workflow.Client.Enum.ViewState.Read && ViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle;
             }
         }
 

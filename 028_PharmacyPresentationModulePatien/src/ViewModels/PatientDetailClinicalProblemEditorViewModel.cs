@@ -37,6 +37,7 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.DataContract.Patient;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 using InformantDataContract = Pharmacy.DataContract.Patient.InformantDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -457,7 +458,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         // no reporter or a self-reporter needs no name.
         rst = rst &&
               (this.ReportedBy == ReporterType.None || this.ReportedBy == ReporterType.SelfReporter ||
-               this.ReportedBy == ReporterType.HealthProfessional &&
+               this.ReportedBy == ReporterType.HealthcareProvider &&
                !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName) ||
                this.ReportedBy == ReporterType.RelativeOrCaregiver &&
                !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName));

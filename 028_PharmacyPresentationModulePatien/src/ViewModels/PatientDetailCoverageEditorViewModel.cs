@@ -13,18 +13,14 @@ using System.Collections.Generic;
 using Infrastructure.Common;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Messages.Interface.Patient;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Common;
 using System.Linq;
 using Pharmacy.DataContract.Generator;
-using Pharmacy.Resource;
 using System.Globalization;
 using Pharmacy.Presentation.Common;
-using Infrastructure.DataContract.EDI;
 using Syrafen.Shared.Common;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

@@ -10,7 +10,6 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Pharmacy.Container.Container.Controller;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Generator;
 using Pharmacy.DataContract.Patient;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Infrastructure.Common;
 using Infrastructure.Common.Converter;
-using Infrastructure.Common.Localization;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.Workflow.Contract;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Generator;
@@ -19,7 +17,7 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Infrastructure.Common.Exception;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Container.Data;
+using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -59,16 +59,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         
         public Boolean LocalChecked
         {
-            get { return Selection == CompareSelectionChoice.LeftSelected; }
+            get { return Selection == CompareSelectionChoice.Local; }
             // Unchecking clears the row to None rather than switching sides; checking one side
             // sets Selection to that side, which unchecks the other through the derived getters.
-            set { Selection = value ? CompareSelectionChoice.LeftSelected : CompareSelectionChoice.None; }
+            set { Selection = value ? CompareSelectionChoice.Local : CompareSelectionChoice.None; }
         }
 
         public Boolean RemoteChecked
         {
-            get { return Selection == CompareSelectionChoice.RightSelected; }
-            set { Selection = value ? CompareSelectionChoice.RightSelected : CompareSelectionChoice.None; }
+            get { return Selection == CompareSelectionChoice.Remote; }
+            set { Selection = value ? CompareSelectionChoice.Remote : CompareSelectionChoice.None; }
         }
 
         public String LocalValue

@@ -20,7 +20,6 @@ using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
-using EventAggregator = Pharmacy.Presentation.ViewModelService.EventAggregator;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -22,11 +22,9 @@ using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Note;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.ViewModel.Note;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Converter;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 

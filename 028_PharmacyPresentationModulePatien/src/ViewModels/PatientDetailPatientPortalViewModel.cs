@@ -13,8 +13,6 @@ using Infrastructure.Common.Helper;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.DataContract.Configuration;
-using Pharmacy.DataContract.Exception;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.TaskItem;

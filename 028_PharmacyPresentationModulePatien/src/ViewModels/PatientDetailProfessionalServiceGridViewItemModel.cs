@@ -212,8 +212,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         // register or has no register number; otherwise it is shown as held both
                         // locally and in the register.
                         return this.Binding.DisExcluded || string.IsNullOrEmpty(this.Binding.DisNumber) ? EnumHelper<InformationSystem>.GetLocalizedText(InformationSystem.Local) : Global.LocalAndDisSystem;
-                    case InformationSystem.Dis:
-                        return EnumHelper<InformationSystem>.GetLocalizedText(InformationSystem.Dis);
+                    case InformationSystem.DIS:
+                        return EnumHelper<InformationSystem>.GetLocalizedText(InformationSystem.DIS);
                     // Any other system value gives an empty label.
                     default:
                         return string.Empty;

@@ -22,10 +22,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using Infrastructure.DataContract;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Regions;
-    using Navigation;
-    using Persistence;
+    using ViewModelService.Navigation;
+    using ViewModelService.Persistence;
     using ViewportManager;
-    using Container.Event.DIS;
 
     [TypeConverter(typeof(ViewModelConverter<PatientDetailProfessionalsServicesViewModel, IPatientDetailProfessionalsServicesViewModel>))]
     public class PatientDetailProfessionalsServicesViewModel : GridViewModel<IPatientDetailProfessionalServiceGridViewItemModel, IPatientDetailProfessionalsServicesEditorViewModel, PatientProfessionalServiceDataContract>,IPatientDetailProfessionalsServicesViewModel
@@ -309,7 +308,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IsShowEditor = false;
         }
 
-        public override void DoSave(Container.Event.ModalResult<PatientProfessionalServiceDataContract> modalResult)
+        public override void DoSave(Presentation.Container.Event.ModalResult<PatientProfessionalServiceDataContract> modalResult)
         {
             // Closes the editor before the list changes. It is then reset with no data, so a later
             // open does not show the saved entry.
@@ -329,7 +328,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             RaisePropertyChanged(() => ItemCollection);
         }
 
-        public override void DoCancel(Container.Event.ModalResult<PatientProfessionalServiceDataContract> modalResult)
+        public override void DoCancel(Presentation.Container.Event.ModalResult<PatientProfessionalServiceDataContract> modalResult)
         {
             DetailProfessionalServiceConditionEditor.SetPatientDetailProfessionalsServicesEditorData(false);
             IsShowEditor = false;

@@ -121,11 +121,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // when that lookup yields nothing, no value or NONE, so a result carrying only a name
             // still gets a province.
             var resultProvince = FindProvince(_patientDisSearchResult.Province.HasValue ? new DataContractBase(_patientDisSearchResult.Province.Value) : null);
-            if (resultProvince == null || !resultProvince.Province.HasValue || resultProvince.Province.Value == Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE)
+            if (resultProvince == null || !resultProvince.Province.HasValue || resultProvince.Province.Value == Infrastructure.DataContract.Enum.EnumCanadaProvince.None)
                 resultProvince = FindProvince(_patientDisSearchResult.ProvinceName);
             // A failed lookup leaves NONE rather than null, so the PHN entry always has a province
             // value.
-            var resultProvinceValue = resultProvince != null ? resultProvince.Province ?? Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE : Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE;
+            var resultProvinceValue = resultProvince != null ? resultProvince.Province ?? Infrastructure.DataContract.Enum.EnumCanadaProvince.None : Infrastructure.DataContract.Enum.EnumCanadaProvince.None;
             var phnList = new List<PhnDataContract>();
             // An empty PHN produces an empty PhnCollection rather than an entry with a blank
             // number.
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 var provinces = FindProvince(homeAddress.Province);
                 // Same two-step lookup as for the patient province: enum value first, then the
                 // province name.
-                if (provinces == null || !provinces.Province.HasValue || provinces.Province.Value == Infrastructure.DataContract.Enum.EnumCanadaProvince.NONE)
+                if (provinces == null || !provinces.Province.HasValue || provinces.Province.Value == Infrastructure.DataContract.Enum.EnumCanadaProvince.None)
                     provinces = FindProvince(homeAddress.ProvinceName);
 
                 homeAddress.Province = provinces;

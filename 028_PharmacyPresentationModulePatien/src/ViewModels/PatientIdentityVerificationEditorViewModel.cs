@@ -79,7 +79,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void SaveCommandExecute()
         {
-            _patientIdentityVerificationViewModel.IdentityVerificationStatus = PatientIdentityVerificationStatus.IdentityVerified;
+            _patientIdentityVerificationViewModel.IdentityVerificationStatus = PatientIdentityVerificationStatus.Verified;
             _patientIdentityVerificationViewModel.IdentityVerificationDate = DateTime.UtcNow;
             _patientIdentityVerificationViewModel.IdentityVerificationUserUniqueId = this.ViewModelFactory?.ApplicationContext?.ActiveUser?.UserUid;
             _patientIdentityVerificationViewModel.IdentityVerificationUserFullName = this.ViewModelFactory?.ApplicationContext?.ActiveUser?.FullName;

@@ -12,7 +12,6 @@ using Infrastructure.Proxy;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.Metadata;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Container;
@@ -23,7 +22,6 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
-using Pharmacy.Presentation.ViewModelService.Interface;
 using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

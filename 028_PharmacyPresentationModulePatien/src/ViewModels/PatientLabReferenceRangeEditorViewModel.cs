@@ -3,7 +3,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels {
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.Enum;
     using Infrastructure.DataContract.Helper;
-    using Infrastructure.DataContract.QueryCriteria;
     using Microsoft.Practices.Prism.Commands;
     using Unity;
     using Pharmacy.DataContract.LabTest;
@@ -46,7 +45,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels {
             this.EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>((showShellRibbonMenuSmartPopupEvent) => {
                 // Data reloads each time this popup is shown, so every opening reads fresh ranges
                 // for the active patient.
-                if (showShellRibbonMenuSmartPopupEvent.Show && showShellRibbonMenuSmartPopupEvent.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientLabReferenceRange) {
+                if (showShellRibbonMenuSmartPopupEvent.Show && showShellRibbonMenuSmartPopupEvent.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientLabReferenceRanges) {
                     this.LoadLabTests();
                 }
             });
@@ -219,7 +218,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels {
         private void ClosePopup(SavePatientLabReferenceRangesRequestDataContract savePatientLabReferenceRangesRequest = null) {
             ShowShellRibbonMenuSmartPopupEventWithData<SavePatientLabReferenceRangesRequestDataContract> showShellRibbonMenuSmartPopupEventWithData = new ShowShellRibbonMenuSmartPopupEventWithData<SavePatientLabReferenceRangesRequestDataContract>();
             showShellRibbonMenuSmartPopupEventWithData.Show = false;
-            showShellRibbonMenuSmartPopupEventWithData.SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabReferenceRange;
+            showShellRibbonMenuSmartPopupEventWithData.SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabReferenceRanges;
             showShellRibbonMenuSmartPopupEventWithData.AdditionalData = savePatientLabReferenceRangesRequest;
 
             this.EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopupEventWithData);

@@ -8,15 +8,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using System.Linq.Expressions;
     using System.Windows;
     using System.Windows.Data;
-    using global::Infrastructure.Common.Diagnostics.Log;
     using global::Infrastructure.Common.Extension;
     using global::Infrastructure.WPF.Extension;
-    using global::Infrastructure.WPF.ViewModel;
     using global::Infrastructure.DataContract.CDM;
     using global::Infrastructure.DataContract.Common;
     using global::Infrastructure.DataContract.Enum;
-    using global::Infrastructure.WPF.Services.Common;
-    using global::Infrastructure.WPF.Services.Common.EventManagerService;
     using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
     using Pharmacy.Presentation.Module.Patient.Interface;
     using Pharmacy.Presentation.PrismEvent;

@@ -1,6 +1,5 @@
 using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helpers;
-using Infrastructure.DataContract.CMS.Patient;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.DataContract.LabTest;
@@ -8,7 +7,6 @@ using Pharmacy.Presentation.Composite;
 using System;
 using Pharmacy.DataContract.LabTest.Enum;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.CMS.Encounter.Common.Enum;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

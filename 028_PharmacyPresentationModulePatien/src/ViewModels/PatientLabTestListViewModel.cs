@@ -1,7 +1,5 @@
-using Pharmacy.Presentation.DomainModel;
 using Pharmacy.DataContract;
 
-using Infrastructure.WPF.Attributes.UI;
 
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
@@ -11,9 +9,7 @@ using System;
 
 using System.Collections.Generic;
 using System.Linq;
-using Pharmacy.DataContract.LabTest.LabResult;
 using Pharmacy.DataContract.LabTest;
-using Infrastructure.DataContract.CMS.Patient;
 using Pharmacy.DataContract.Patient;
 using System.ComponentModel;
 using Pharmacy.Presentation.Module.Patient.Interface;

@@ -12,19 +12,16 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Pharmacy.DataContract.Common;
-using Infrastructure.DataContract.WDM;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.DIS;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
-using Infrastructure.WPF.ViewModelService.Edit;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Note;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Container.Interface.Clinical;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Helpers;
@@ -37,6 +34,7 @@ using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Infrastructure.Workflow.Client.Interface;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
@@ -202,7 +200,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 var reportedByValid = (ReportedBy == ReporterType.Patient
                    || ReportedBy == ReporterType.Undefined
                    || (ReportedBy == ReporterType.FamilyMember && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
-                   || (ReportedBy == ReporterType.HealthProfessional && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
+                   || (ReportedBy == ReporterType.HealthcareProvider && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
                    );
 
                 var result = reportedByValid

@@ -3,22 +3,17 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-using Pharmacy.DataContract.ARA.Enum;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.SYS.Enum;
-using Pharmacy.Presentation.Container.Interface.DIS;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModelService.Message;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 
 using Infrastructure.Common;
 using Infrastructure.Common.Exception;
-using Infrastructure.WPF.ViewModelService.Extension;
 using Microsoft.Practices.Prism.Events;
 using Pharmacy.Presentation.Helpers;
 

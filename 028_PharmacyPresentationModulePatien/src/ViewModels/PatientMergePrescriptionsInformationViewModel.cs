@@ -1,9 +1,7 @@
 using Pharmacy.Presentation.Container;
 using Microsoft.Practices.Prism.Commands;
 using System;
-using Infrastructure.WPF.ValidationErrorHandling;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.Presentation.Container.Services;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.Helpers;

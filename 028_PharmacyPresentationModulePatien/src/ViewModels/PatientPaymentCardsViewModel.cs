@@ -71,7 +71,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Setup request data contract
             ManagePaymentCardRequestDataContract dataContract = new ManagePaymentCardRequestDataContract
             {
-                ManagePaymentCardAction = ManagePaymentCardAction.Add,
+                ManagePaymentCardAction = ManagePaymentCardAction.CaptureCard,
                 StorePaymentCardReference = Guid.NewGuid().ToString("D"),
                 PatientLastName = ViewModelFactory.ApplicationContext.ActivePatient?.LastName,
                 PatientFirstName = ViewModelFactory.ApplicationContext.ActivePatient?.FirstName

@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
   #endregion
 
   [TypeConverter(typeof(ViewModelService.Converter.ViewModelConverter<PatientPaymentOptionsViewModel, IPatientPaymentOptionsViewModel>))]
-  public class PatientPaymentOptionsViewModel : Container.ContainerViewModel, IPatientPaymentOptionsViewModel
+  public class PatientPaymentOptionsViewModel : Presentation.Container.ContainerViewModel, IPatientPaymentOptionsViewModel
   {
     private decimal? _maximumPaymentsAmount;
     private ObservableConcurrentCollection<EnumViewModel<PaymentCardUsage>> _paymentCardUsageList;

@@ -5,17 +5,13 @@ using System.Linq;
 using Infrastructure.Common.Extension;
 using Pharmacy.Common;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.DispensaryService;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Printing;
-using Pharmacy.DataContract.WorkflowService;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface;
-using Pharmacy.Presentation.EventActionManager;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.UserSession;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Persistence;
@@ -219,8 +215,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         currentCollection.FirstOrDefault(
                             personalizationItem =>
                             personalizationItem.Category ==
-                                PatientPersonalizationCategory.PatientReceiptPersonalization &&
-                            personalizationItem.Type == PatientPersonalizationType.PatientThermalReceiptMessage);
+                                PatientPersonalizationCategory.ThermalReceipt &&
+                            personalizationItem.Type == PatientPersonalizationType.ThermalReceiptCustomMessage);
 
                     // A missing message ends up null, not the empty string set just above.
                     ThermalReceiptCustomMessage = thermalReceiptCustomMessage != null
@@ -231,7 +227,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         currentCollection.FirstOrDefault(
                             personalizationItem =>
                             personalizationItem.Category ==
-                                PatientPersonalizationCategory.PatientReceiptPersonalization &&
+                                PatientPersonalizationCategory.ThermalReceipt &&
                             personalizationItem.Type == PatientPersonalizationType.PatientReceiptCopyNumber);
 
                     NumberOfReceiptToPrint = receiptCopyNumber != null ? receiptCopyNumber.Value : null;
@@ -357,11 +353,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 dataContract.PersonalizationCollection = new BindingList<PatientPersonalizationDataContract>();
             }
 
-            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientReceiptPersonalization,
-                PatientPersonalizationType.PatientThermalReceiptMessage,
+            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.ThermalReceipt,
+                PatientPersonalizationType.ThermalReceiptCustomMessage,
                 ThermalReceiptCustomMessage);
 
-            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientReceiptPersonalization,
+            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.ThermalReceipt,
                PatientPersonalizationType.PatientReceiptCopyNumber,
                NumberOfReceiptToPrint);
 

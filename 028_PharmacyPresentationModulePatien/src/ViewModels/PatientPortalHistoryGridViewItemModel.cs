@@ -1,33 +1,19 @@
-using Infrastructure.Common.Enum;
 using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Patient;
-using Infrastructure.DataContract.Patient.File;
-using Infrastructure.DataContract.WorkflowStep;
-using Infrastructure.WPF.Common.Event;
-using Infrastructure.WPF.Common.Event.Activity;
-using Infrastructure.WPF.InteractionService.Common;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Patient.Immunization;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
-using Pharmacy.Presentation.Common.Enum;
-using Pharmacy.Presentation.Common.Event;
-using Pharmacy.Presentation.Common.Event.Common;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModelService.Common;
 using Pharmacy.Presentation.ViewModelService.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.ViewModelService.Provider;
-using Pharmacy.Presentation.ViewModelService.Result;
-using Pharmacy.Presentation.ViewModelService.Status;
 using Pharmacy.Presentation.ViewportManager;
 using System;
 using System.Collections.ObjectModel;
@@ -35,18 +21,8 @@ using System.Dynamic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Media.Imaging;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
-using Pharmacy.DataContract.Manufacturer;
-using Pharmacy.DataContract.Product;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Command;
-using Infrastructure.WPF.Common;
-using Infrastructure.DataContract.Workflow.Step;
-using Pharmacy.DataContract.Image;
-using Infrastructure.Workflow.TemplateProcessService.WorkflowStepManager;
-using Infrastructure.Workflow.WorkflowService.WorkflowXamlService;
-using Infrastructure.Common.Auto;
-using Pharmacy.DataContract.Payment;
-using Pharmacy.Presentation.ViewModel.ChangeObject;
 using PatientPortalHistoryGridViewItemModelResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientPortalHistoryGridViewItemModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -110,7 +86,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public String CompletionUserAndDate => Binding.CompletionUserAndDate();
 
 		// New Patient payload
-		public Boolean IsNewPatientPayload => (Binding?.Type == TaskItemType.PatientProfileUpdate || Binding?.Type == TaskItemType.PatientAddressUpdate || Binding?.Type == TaskItemType.PatientPhoneUpdate) && (IsAddressPayload || IsPhonePayload || IsCoveragePlanPayload || IsMedicalConditionPayload || IsAllergyPayload);
+		public Boolean IsNewPatientPayload => (Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.PatientPhoneUpdate) && (IsAddressPayload || IsPhonePayload || IsCoveragePlanPayload || IsMedicalConditionPayload || IsAllergyPayload);
 
 		// Address payload
 		public Boolean IsAddressPayload => TaskItemPayload?.AddressList != null && TaskItemPayload.AddressList.Any();

@@ -6,18 +6,12 @@ using System.Globalization;
 using System.Linq.Expressions;
 using System.Threading;
 using EO.Wpf;
-using Infrastructure.Client.Global;
-using Infrastructure.Client.Global.Services.Registries;
 using Infrastructure.Client.Security;
-using Infrastructure.DataContract.DataContractManager.Interface;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
-using Pharmacy.Common.Enum;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
-using Pharmacy.DataContract.Pharmacist;
-using Pharmacy.DataContract.Pharmacist.Enum;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Workflow;
@@ -32,18 +26,12 @@ using Pharmacy.Presentation.Module.Patient.Views;
 using Pharmacy.Presentation.Views.Interface;
 using System.Windows;
 using System.Xml;
-using Infrastructure.Image.Connection;
-using Pharmacy.Common.Helper.Dir;
 using System.Windows.Controls;
-using Pharmacy.Presentation.Image;
+using Pharmacy.Presentation.Helpers;
 using System.Reflection;
 using UserControl = System.Windows.Controls.UserControl;
-using Pharmacy.Presentation.Workflow.Workflows;
 using Unity;
-using Infrastructure.Workflow.Client.Model.Exception;
-using Pharmacy.Presentation.Unity;
 using EO.WebBrowser;
-using Pharmacy.Presentation.Module.Patient.Views.Interface;
 
 #endregion
 

@@ -2,14 +2,9 @@ using System;
 
 using Infrastructure.Common;
 using Infrastructure.WPF.TokenizedTextBox.Implementation;
-using Infrastructure.WPF.ViewModelService.Extension;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Unity;
 
-using Pharmacy.DataContract.ARA;
-using Pharmacy.DataContract.ARA.Enum;
-using Pharmacy.DataContract.ARA.Interfaces;
-using Pharmacy.DataContract.Dtf;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface.Note;
 using Pharmacy.Presentation.Controller;

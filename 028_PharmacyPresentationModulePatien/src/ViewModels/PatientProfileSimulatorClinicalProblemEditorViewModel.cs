@@ -10,18 +10,12 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Core;
-using Pharmacy.Presentation.Core.CommandManager;
-using Pharmacy.Presentation.Core.Validators;
-using Pharmacy.Presentation.Core.ViewModelEventType;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
-using Pharmacy.Presentation.Util.EventParameter;
 using DataContractPatient = Pharmacy.DataContract.Patient;
 using PresentationContract = Pharmacy.Presentation.Container.Interface.Patient;
 using PresentationInterface = Pharmacy.Presentation.ViewModel.Interface;
-using PresentationUtil = Pharmacy.Presentation.Util;
 using Pharmacy.DataContract.Common;
 using Pharmacy.Presentation.Services;
 using Pharmacy.Presentation.ViewModel;
@@ -32,15 +26,12 @@ using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Container.Interface;
-using Pharmacy.Presentation.PresentationEventType;
-using Pharmacy.Presentation.PresentationEventType.Allergy;
 using Pharmacy.Presentation.ViewModel.Interface;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Threading;
-using CommunityIngredientDataContract = Pharmacy.DataContract.CommunityKnowledgeManagement.IngredientDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
@@ -49,7 +40,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     using Infrastructure.DataContract.Enum;
 
-    using Pharmacy.Presentation.Core.Validators;
 
     using ReportedByType = DataContractPatient.ReporterType;
 

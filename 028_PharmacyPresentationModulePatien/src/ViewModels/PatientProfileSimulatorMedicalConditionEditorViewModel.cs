@@ -12,10 +12,8 @@ using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.Controller.Interface;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
-using Pharmacy.Presentation.Model.Patient;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
@@ -24,6 +22,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

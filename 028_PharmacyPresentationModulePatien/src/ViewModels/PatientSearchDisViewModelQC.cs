@@ -6,7 +6,7 @@ using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Container.Interface.Patient.QC;
+using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Helpers;
@@ -323,7 +323,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     _gendersQc = EnumViewModel<PersonGender>.GetItems(new PersonGenderConverter());
                     // The M value is removed from the list offered on this screen. First throws if
                     // the enum items contain no M.
-                    _gendersQc.Remove(_gendersQc.First(g => g.Value == PersonGender.M));
+                    _gendersQc.Remove(_gendersQc.First(g => g.Value == PersonGender.Male));
                 }
 
                 return _gendersQc;

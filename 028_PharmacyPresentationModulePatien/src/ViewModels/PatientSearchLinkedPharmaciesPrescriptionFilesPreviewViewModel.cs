@@ -19,7 +19,6 @@ using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.USS;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface;
-using Pharmacy.Presentation.Globalization;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
@@ -268,7 +267,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				var imageInfo = new ImageInfo
 				                {
 				                	FileInfoDataContract = fileInfo,
-				                	ThumbnailBitmapImage = fileInfo.Type == FileType.PDF &&
+				                	ThumbnailBitmapImage = fileInfo.Type == FileType.Document &&
 				                	                       (fileInfo.Thumbnail == null || fileInfo.Thumbnail.Data == null)
 				                	                       	? ImageInfo.DocumentThumbnail
 				                	                       	: fileInfo.Thumbnail.Data.GetBitmapImage()
@@ -286,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		private void ThumbnailToolTipOpeningExecute( ImageInfo imageInfo )
 		{
 			if( ( imageInfo.BitmapImage == null && imageInfo.FileInfoDataContract.Type == FileType.Digital )
-				|| ( imageInfo.BitmapImagePDF == null && imageInfo.FileInfoDataContract.Type == FileType.PDF ) )
+				|| ( imageInfo.BitmapImagePDF == null && imageInfo.FileInfoDataContract.Type == FileType.Document ) )
 			{
 				// A digital file with no file data keeps a null image and is tried again on the
 				// next tooltip.
@@ -296,7 +295,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				{
 					imageInfo.BitmapImage = imageInfo.FileInfoDataContract.FileData.Data.GetBitmapImage();
 				}
-				else if( imageInfo.FileInfoDataContract.Type == FileType.PDF )
+				else if( imageInfo.FileInfoDataContract.Type == FileType.Document )
 				{
 					// For a PDF only the first page is rendered for the tooltip.
 					imageInfo.BitmapImagePDF = PDFConverter.GetFirstPageBitmap(

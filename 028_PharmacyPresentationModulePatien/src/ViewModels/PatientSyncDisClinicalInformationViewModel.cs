@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infrastructure.Client.Util;
 using Infrastructure.Common.Compare;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Resource;
-using Pharmacy.Common.Constant;
-using Pharmacy.Common.Helpers;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.ServiceKey;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DataHandler;
@@ -80,7 +75,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <returns>list component</returns>
         public List<IDifferenceItemViewModel<ClinicalInformationItemDataContract>> GetSelectedClinicalProblemDifferences()
         {
-            return ClinicalProblemDifferences.Where(cp => cp.Selection != CompareSelectionChoice.NoSelection).ToList<IDifferenceItemViewModel<ClinicalInformationItemDataContract>>();
+            return ClinicalProblemDifferences.Where(cp => cp.Selection != CompareSelectionChoice.None).ToList<IDifferenceItemViewModel<ClinicalInformationItemDataContract>>();
         }
 
         /// <summary>
@@ -89,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <returns>list component</returns>
         public List<IDifferenceItemViewModel<ClinicalInformationItemDataContract>> GetSelectedMedicalConditionDifferences()
         {
-            return MedicalConditionDifferences.Where(mc => mc.Selection != CompareSelectionChoice.NoSelection).ToList<IDifferenceItemViewModel<ClinicalInformationItemDataContract>>();
+            return MedicalConditionDifferences.Where(mc => mc.Selection != CompareSelectionChoice.None).ToList<IDifferenceItemViewModel<ClinicalInformationItemDataContract>>();
         }
 
         /// <summary>
@@ -336,7 +331,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 else
                 {
-                    item.Selection = CompareSelectionChoice.NoSelection;
+                    item.Selection = CompareSelectionChoice.None;
                 }
             }
 
@@ -353,7 +348,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 else
                 {
-                    item.Selection = CompareSelectionChoice.NoSelection;
+                    item.Selection = CompareSelectionChoice.None;
                 }
             }
             // Individual editing availability follows the bulk flags, so the UI is told to re-read

@@ -82,11 +82,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 if (LocalAllChecked)
                 {
-                    differenceItemViewModel.Selection = CompareSelectionChoice.LeftSelected;
+                    differenceItemViewModel.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked)
                 {
-                    differenceItemViewModel.Selection = CompareSelectionChoice.RightSelected;
+                    differenceItemViewModel.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {

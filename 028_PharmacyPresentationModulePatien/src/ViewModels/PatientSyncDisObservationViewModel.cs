@@ -1,5 +1,4 @@
 using Infrastructure.Common.Compare;
-using Infrastructure.Common.Domain.Validation;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Container.Interface.Patient;

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infrastructure.Client.Util;
 using Infrastructure.Common.Compare;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Resource;
-using Pharmacy.Common.Constant;
-using Pharmacy.Common.Helpers;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.ServiceKey;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
@@ -80,7 +75,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <returns>list component</returns>
         public List<IDifferenceItemViewModel<PrescriptionServiceSummaryDataContract>> GetSelectedPrescriptionsDifferences()
         {
-            return PrescriptionsDifferences.Where(p => p.Selection != CompareSelectionChoice.NoSelection).ToList<IDifferenceItemViewModel<PrescriptionServiceSummaryDataContract>>();
+            return PrescriptionsDifferences.Where(p => p.Selection != CompareSelectionChoice.None).ToList<IDifferenceItemViewModel<PrescriptionServiceSummaryDataContract>>();
         }
 
         /// <summary>
@@ -211,7 +206,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 else
                 {
-                    item.Selection = CompareSelectionChoice.NoSelection;
+                    item.Selection = CompareSelectionChoice.None;
                 }
             }
             RaisePropertyChanged(() => IsIndividualDifferenceEnabled);

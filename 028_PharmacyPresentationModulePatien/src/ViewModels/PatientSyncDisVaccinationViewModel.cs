@@ -2,7 +2,6 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DIS;
-using Pharmacy.Presentation.DIS.DataRequest;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewportManager;
 using System;

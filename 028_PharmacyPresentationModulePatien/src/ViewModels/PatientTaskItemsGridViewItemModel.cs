@@ -6,6 +6,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.DataContract.Patient;
+using FollowUpType = Pharmacy.DataContract.Patient.Enum.FollowUpType;
 using PatientTaskItemsGridViewItemModelResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientTaskItemsGridViewItemModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

@@ -7,23 +7,16 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container.Interface.Patient;
-using Pharmacy.Presentation.Controllers.Base;
-using Pharmacy.Presentation.Controllers.Interface;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Shell.Handler;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Menu;
 using Pharmacy.Presentation.ViewModelService.Converter;
-using Pharmacy.Presentation.ViewModelService.DirtyFlag;
 using Pharmacy.Presentation.ViewModelService.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Persistence;
-using Pharmacy.Presentation.ViewModelService.Validation;
-using Pharmacy.Presentation.WPF.Command;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.Workflow;
 using System;
@@ -36,6 +29,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
 using Infrastructure.Common.Extension;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
@@ -144,7 +138,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemSmartPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
                 AdditionalData = taskItem
             };
             this.EventManager.Publish(smartPopupEvent);
@@ -173,7 +167,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<Tuple<TaskItemDataContract, bool>>
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemRecurrenceSmartPopup,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.RecurringTaskItemQuestion,
                     AdditionalData = tuple
                 };
                 this.EventManager.Publish(smartPopupEvent);
@@ -183,7 +177,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemSmartPopup,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
                     AdditionalData = taskItemDataContract
                 };
                 this.EventManager.Publish(smartPopupEvent);
@@ -293,7 +287,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<Tuple<TaskItemDataContract, bool>>
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemRecurrenceSmartPopup,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.RecurringTaskItemQuestion,
                     AdditionalData = tuple
                 };
                 this.EventManager.Publish(smartPopupEvent);

@@ -9,7 +9,6 @@ using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.Wrappers.Enums;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.Workflow;

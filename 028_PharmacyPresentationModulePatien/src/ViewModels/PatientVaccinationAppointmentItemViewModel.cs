@@ -1,6 +1,5 @@
 using Pharmacy.Presentation.Container;
 using Pharmacy.DataContract.Agenda;
-using Pharmacy.Presentation.Ext.Service.Session;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Infrastructure.Common.Exception;
 using CommonServiceLocator;

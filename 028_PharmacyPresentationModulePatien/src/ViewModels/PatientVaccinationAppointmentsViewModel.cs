@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
-using Pharmacy.Common.ObjectExtensions;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;

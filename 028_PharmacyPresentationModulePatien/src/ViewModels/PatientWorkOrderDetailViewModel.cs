@@ -28,7 +28,6 @@ using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Helper;
 using Pharmacy.Presentation.Module.Patient.Interface;
-using Pharmacy.Presentation.Module.Patient.Interface.Dialog;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
@@ -39,7 +38,6 @@ using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.EventsHistory.Enum;
 using Infrastructure.DataContract.Search;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.Image.Extensions;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using PatientWorkOrderDetailViewModelResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientWorkOrderDetailViewModel;
 

@@ -78,7 +78,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // A refund shows the refunded label whatever its status; otherwise the status enum
                 // supplies its own localized text.
-                return ARInvoiceDataContract?.IsRefund == true ? Resources.PatientWorkOrderInvoiceItemViewModel.Refunded : ((Enum)ARInvoiceDataContract?.Status).GetLocalizedText();
+                return ARInvoiceDataContract?.IsRefund == true ? Resources.PatientWorkOrderInvoiceItemViewModel.Refunded : ((System.Enum)ARInvoiceDataContract?.Status).GetLocalizedText();
             }
         }
 

@@ -6,7 +6,6 @@ using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.WPF.Common.Search;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.Module.Patient.Views;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Common.Search;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.DataContract.Patient;

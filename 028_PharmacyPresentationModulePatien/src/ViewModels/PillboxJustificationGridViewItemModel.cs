@@ -1,4 +1,3 @@
-using Infrastructure.Common.Attribute;
 using Infrastructure.Common.Exception;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
@@ -69,12 +68,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         public bool CanUpdate
         {
-            get => Binding.Status == PatientConsentStatus.Valid;
+            get => Binding.Status == PatientConsentStatus.Active;
         }
 
         public bool CanCopy
         {
-            get => Binding.Status == PatientConsentStatus.Valid;
+            get => Binding.Status == PatientConsentStatus.Active;
         }
 
         #region Override

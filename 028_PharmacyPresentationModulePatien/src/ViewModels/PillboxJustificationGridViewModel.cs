@@ -12,7 +12,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	using System.Windows.Data;
 	using System.ComponentModel;
 	using System.Windows.Controls.Primitives;
-	using Infrastructure.WPF.Presentation.Interface.ViewModel.Event;
 	using Microsoft.Practices.Prism.Commands;
 	using Pharmacy.Presentation.Container;
 

@@ -1,22 +1,14 @@
 using System;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.CDM.Base;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Services;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.Presentation.Common.Sites.LocalPrescriptionControl.LocalPrescriptionDetailControl.LocalPrescriptionTransferDetailControl;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.DataContract.Prescription;
-using Infrastructure.DataContract.Configuration;
-using Pharmacy.Presentation.Common.Sites.PrescriberSite;
-using Pharmacy.Presentation.Common.Sites;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.DataContract.Prescription.Interface;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.Constants;
 using DifferenceItemResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PrescriptionsDifferenceItemViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -180,7 +172,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     //Visible for a stopped prescription,
                     //or an active one whose remote counterpart is a historical medication
                     if (this.Source.IsStopped() ||
-                         (this.Source.RxStatus == RxStatus.Active &&
+                         (this.Source.RxStatus == RxStatus.None &&
                          this.Destination != null &&
                          this.Destination.DisStatusCode == DisPrescriptionActionStatus.HistoricalMedication))
                     {
@@ -344,7 +336,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // When a remote counterpart exists, an active local prescription is always
                 // labelled as DIS active, whatever the remote status is.
-                if (localPrescription.RxStatus == RxStatus.Active)
+                if (localPrescription.RxStatus == RxStatus.None)
                     return DifferenceItemResources.DisActiveLabel;
 
                 // The local-status category is read from the remote prescription, and only when it
@@ -374,7 +366,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <returns></returns>
         private static string GetRxStatusLabel(RxStatus status)
         {
-            if (status == RxStatus.Active)
+            if (status == RxStatus.None)
                 return DifferenceItemResources.DisActiveLabel;
             if (status == RxStatus.Stopped)
                 return DifferenceItemResources.DisStoppedLabel;

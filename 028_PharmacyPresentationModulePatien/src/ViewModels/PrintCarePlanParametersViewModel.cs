@@ -373,7 +373,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent e = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCarePlanParameters
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCarePlan
             };
 
             EventManager.Publish(e);
@@ -459,7 +459,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The event is shared by every ribbon popup, and the one published by ClosePopup also
             // arrives here. Only a Show for this popup type resets the options.
-            if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintCarePlanParameters)
+            if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintCarePlan)
             {
                 // The show event may come without data; then the cast gives null, both values are
                 // null, and the popup opens in care plan mode with nothing preselected.

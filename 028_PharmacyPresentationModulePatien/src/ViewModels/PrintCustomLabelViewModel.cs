@@ -1,6 +1,5 @@
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
-using Infrastructure.DataContract.Utilitary;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Microsoft.Practices.Prism.Commands;
 using Infrastructure.DataContract.CDM.Enum;

@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Utilitary;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
@@ -117,7 +116,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // keeps the previous patient's tests, dates or choices.
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintLabResultsParameters)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintLabResults)
                 {
                     InitializeOptions();
                 }
@@ -184,7 +183,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Editing a date by hand switches the quick filter to Custom. Custom leaves both
                 // dates as they are in UpdateDateFilters, so the value just typed is not
                 // overwritten.
-                SelectedQuickDateFilter = QuickDateFilter.Custom;
+                SelectedQuickDateFilter = QuickDateFilter.Customized;
                 PrintCommand.RaiseCanExecuteChanged();
             }
         }
@@ -202,7 +201,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Same rule as StartDate: a hand-typed end date forces Custom, which keeps the
                 // typed start date unchanged.
-                SelectedQuickDateFilter = QuickDateFilter.Custom;
+                SelectedQuickDateFilter = QuickDateFilter.Customized;
                 PrintCommand.RaiseCanExecuteChanged();
             }
         }
@@ -393,7 +392,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintLabResultsParameters
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintLabResults
             };
 
             EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
@@ -491,7 +490,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     break;
                 // Custom keeps whatever dates were entered. Any value not listed here falls to
                 // default, which also leaves the dates unchanged.
-                case QuickDateFilter.Custom:
+                case QuickDateFilter.Customized:
                     break;
                 default:
                     break;

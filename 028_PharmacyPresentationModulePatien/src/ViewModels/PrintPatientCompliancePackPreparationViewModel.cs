@@ -7,14 +7,11 @@ using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Commands;
 using Infrastructure.Client;
-using Infrastructure.Common.Localization;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.DataContract.Supply;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Common.Enums;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.DataContract.Patient;
@@ -25,22 +22,11 @@ using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Model;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Common;
-using Pharmacy.Proxy.WCF;
 using Infrastructure.DataContract.Workflow;
-using Pharmacy.Client.Events;
 using Infrastructure.DataContract.Patient;
 using System.Transactions;
-using Pharmacy.Proxy.WCF.Utils;
-using Pharmacy.Presentation.Layout;
 using Microsoft.Practices.Prism.Events;
-using Pharmacy.Client.VisualData;
-using Pharmacy.Proxy.WCF.Dto;
-using Pharmacy.Presentation.Container.Event.Day;
 using Pharmacy.Presentation.Container.Event.Prescription;
-using Pharmacy.DataContract.Day;
-using Pharmacy.Common.Extensions;
-using Pharmacy.DataContract.Medication;
-using Pharmacy.Proxy.WCF.Params;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {

@@ -13,7 +13,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     using Pharmacy.DataContract.Printing;
     using Pharmacy.DataContract.Printing.Enum;
-    using Pharmacy.DataContract.Visit;
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.PrismEvent;
     using Pharmacy.Presentation.Workflow;
@@ -82,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Options are reset each time this popup is shown, so choices from an earlier
                 // opening never carry over.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintVaccinationFormParameters)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintVaccinationForm)
                 {
                     InitializeOptions();
                 }
@@ -251,7 +250,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 var showEditableVaccinationFormEvent = new ShowShellRibbonMenuSmartPopupEventWithData<EditableVaccinationFormOptions>
                                                        {
                                                            Show = true,
-                                                           SmartPopupType = ShellRibbonMenuSmartPopupType.FillInPrintVaccinationForm,
+                                                           SmartPopupType = ShellRibbonMenuSmartPopupType.EditableVaccinationForm,
                                                            AdditionalData = editableVaccinationFormOptions
                                                        };
 
@@ -296,7 +295,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var closePrintPreviewConfigurationDataCommand = new ShowShellRibbonMenuSmartPopupEvent
                                                             {
                                                                 Show = false,
-                                                                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintVaccinationFormParameters
+                                                                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintVaccinationForm
                                                             };
 
             this.EventManager.Publish(closePrintPreviewConfigurationDataCommand);

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
-using Pharmacy.Presentation.Common.Sites;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Params;
 using Pharmacy.Presentation.Module.Patient;
 using Pharmacy.Presentation.Resources;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Common.Constants;
 using System.Windows.Controls;
 using Pharmacy.Presentation.Helpers;
 using System.Windows.Data;

@@ -5,7 +5,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     using System.Linq;
 
     using Infrastructure.DataContract.Helper;
-    using Infrastructure.DataContract.PrescriptionManagement.Enum;
 
     using Pharmacy.DataContract.Common;
     using Pharmacy.DataContract.Prescription;

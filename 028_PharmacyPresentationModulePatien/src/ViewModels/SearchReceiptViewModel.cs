@@ -57,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.ReceiptSearch)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.SearchReceipt)
                 {
                     // Each opening clears the search text and all receipt fields; the null
                     // callback also sets IsEmpty and ReceiptNotFound, so ReceiptNotFound is
@@ -264,7 +264,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var args = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.ReceiptSearch
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.SearchReceipt
             };
             EventManager.Publish(args);
         }

@@ -184,7 +184,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 if (ChangeList != null)
-                    return !ChangeList.Any(c => c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.Unchanged && !c.DataContract.SignatureDate.HasValue);
+                    return !ChangeList.Any(c => c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.None && !c.DataContract.SignatureDate.HasValue);
                 return true;
             }
         }
@@ -207,7 +207,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         #region Security properties
 
-        public bool HasSignCompliancePackAccess => ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.SignCompliancePack);
+        public bool HasSignCompliancePackAccess => ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.PatientCompliancePack);
 
         #endregion
 
@@ -275,7 +275,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (_additionalData == null)
                 return;
             var allUnsignedPrescriptionIds = ChangeList
-                .Where(c => c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.Unchanged && !c.DataContract.SignatureDate.HasValue)
+                .Where(c => c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.None && !c.DataContract.SignatureDate.HasValue)
                 .Select(c => c.DataContract.PrescriptionIdentifier);
 
             // When there is nothing left to sign, the popup closes without calling the controller
@@ -531,13 +531,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private IEnumerable<PatientCompliancePackChangeViewModel> GetSelectedUnsignedChanges()
         {
-            return ChangeList.Where(c => c.IsChecked && c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.Unchanged &&
+            return ChangeList.Where(c => c.IsChecked && c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.None &&
                                          !c.DataContract.SignatureDate.HasValue);
         }
 
         private IEnumerable<PatientCompliancePackChangeViewModel> GetSelectedSignedChanges()
         {
-            return ChangeList.Where(c => c.IsChecked && c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.Unchanged &&
+            return ChangeList.Where(c => c.IsChecked && c.DataContract != null && c.DataContract.ChangeType != PatientCompliancePackChangeType.None &&
                                          c.DataContract.SignatureDate.HasValue);
         }
 

@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public bool LocalChecked
         {
-            get => Selection == CompareSelectionChoice.LocalChecked;
+            get => Selection == CompareSelectionChoice.Local;
             set
             {
                 // While locked, the check boxes ignore input and the selection stays as it is.
@@ -92,14 +92,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
 
                 Selection = value
-                                ? CompareSelectionChoice.LocalChecked
+                                ? CompareSelectionChoice.Local
                                 : CompareSelectionChoice.None;
             }
         }
 
         public bool RemoteChecked
         {
-            get => Selection == CompareSelectionChoice.RemoteChecked;
+            get => Selection == CompareSelectionChoice.Remote;
             set
             {
                 // Rows that include masked data can never take the remote side; the matching check
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
 
                 Selection = value
-                                ? CompareSelectionChoice.RemoteChecked
+                                ? CompareSelectionChoice.Remote
                                 : CompareSelectionChoice.None;
             }
         }

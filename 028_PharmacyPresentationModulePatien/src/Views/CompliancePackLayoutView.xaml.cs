@@ -1,4 +1,3 @@
-using Pharmacy.Presentation.Module.Patient.Properties;
 
 
 namespace Pharmacy.Presentation.Module.Patient.Views

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Pharmacy.Presentation.Module.Patient.Properties;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 
 

@@ -1,5 +1,5 @@
 using System;
-using Infrastructure.WPF.Extensions;
+using Infrastructure.WPF.Extension;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 using System.Windows.Input;

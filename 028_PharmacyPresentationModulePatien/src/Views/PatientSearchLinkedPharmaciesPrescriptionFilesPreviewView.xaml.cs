@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using Infrastructure.WPF.Extensions;
+using Infrastructure.WPF.Extension;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 
 namespace Pharmacy.Presentation.Module.Patient.Views

@@ -1,5 +1,4 @@
 using Pharmacy.Presentation.Behaviors;
-using Pharmacy.Presentation.Core.Constants;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using System.Windows;

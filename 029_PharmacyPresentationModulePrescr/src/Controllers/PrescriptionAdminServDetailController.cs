@@ -6,6 +6,7 @@ using Infrastructure.Proxy;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 
 namespace Pharmacy.Presentation.Module.Prescription.Controllers
 {

@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
             return CdmClient().ReadList(new ReadListArgumentDataContract()
             {
                 Province = province,
-                StandardLists = new[] { StandardList.CompoundingCategory },
+                StandardLists = new[] { StandardList.CompoundCategory },
             }).Items;
         }
 

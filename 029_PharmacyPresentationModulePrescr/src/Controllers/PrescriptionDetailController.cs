@@ -3,11 +3,8 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Search;
-using Infrastructure.DataContract.Vigilance.Common.Log.BatchLog;
 using Infrastructure.Proxy;
-using Infrastructure.Proxy.ProxyHelpers;
 using Pharmacy.DataContract.Vigilance;
-using Pharmacy.DataContract.Vigilance.DataContracts.ProductGuards;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Controller.Params;
@@ -26,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 		/// the contract: inserting or removing an entry shifts every index after it and would route
 		/// calls to the wrong queue.
 		/// </summary>
-		private static readonly List<QueueableController> QueueableControllers = new[]
+		private static readonly List<QueueableController> QueueableControllers = QueueableController.InitList(new[]
 		{
 			"PrescriptionDetailController.GetPrescriptionDetail",
 			"PrescriptionDetailController.GetProductImagesWithoutImageData",
@@ -43,7 +40,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 			"PrescriptionDetailController.ReadAdministrationRouteCode",
             "PrescriptionDetailController.GetMonographCount",
             "PrescriptionDetailController.ReadClinicalServiceSubType"
-		}.InitList();
+		});
 
 		/// <summary>
 		/// ReadList runs on its own queue outside the indexed list, built with false as its second

@@ -22,14 +22,14 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 		/// ReadIndicationCode through ReadIndicationCode5 pick their queue by index, so this list's
 		/// order must match them.
 		/// </summary>
-		private static readonly List<QueueableController> QueueableControllers = new[]
+		private static readonly List<QueueableController> QueueableControllers = QueueableController.InitList(new[]
 		{
 			"PrescriptionIndicationController.ReadIndicationCode",
 			"PrescriptionIndicationController.ReadIndicationCode2",
 			"PrescriptionIndicationController.ReadIndicationCode3",
 			"PrescriptionIndicationController.ReadIndicationCode4",
 			"PrescriptionIndicationController.ReadIndicationCode5"
-		}.InitList();
+		});
 
 		protected readonly Func<IPharmacyCdmServiceSimpleClient> CdmClient;
 

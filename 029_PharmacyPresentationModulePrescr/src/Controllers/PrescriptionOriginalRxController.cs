@@ -11,9 +11,7 @@ using CommonServiceLocator;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
-using Pharmacy.Presentation.Module.Prescription.Controllers.Results;
 using Pharmacy.Presentation.ViewModel;
-using Infrastructure.DataContract.Person;
 
 namespace Pharmacy.Presentation.Module.Prescription.Controllers
 {

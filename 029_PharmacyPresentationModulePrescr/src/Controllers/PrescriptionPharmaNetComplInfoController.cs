@@ -14,15 +14,12 @@ using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.Presentation.Bus;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
-using Pharmacy.Presentation.Module.Prescription.Controllers.Results;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.DataContract.Search;
-using Infrastructure.Client.Controller;
 using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 
 

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Infrastructure.CDM.Enums;
 using Infrastructure.Common.Context;
-using Infrastructure.Common.Exceptions;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Context;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
 using Pharmacy.DataContract.Prescription;
@@ -103,7 +100,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
         {
             // Requests the Basic, Compliance, Clinical, Note and BillableProducts sections
             // together. The queued overload returns the same sections.
-            return PrescriptionClient().GetPrescriptionService(new GetPrescriptionServiceDataContract(prescriptionServiceUniqueId, FillInfosSection.Basic | FillInfosSection.Compliance | FillInfosSection.Clinical | FillInfosSection.Note | FillInfosSection.BillableProducts));
+            return PrescriptionClient().GetPrescriptionService(new GetPrescriptionServiceDataContract(prescriptionServiceUniqueId, FillInfosSection.None | FillInfosSection.PharmacyCompliancePack | FillInfosSection.Clinical | FillInfosSection.Note | FillInfosSection.BillableProducts));
         }
 
 

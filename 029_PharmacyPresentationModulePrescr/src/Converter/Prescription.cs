@@ -272,9 +272,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Converter
                 case RxStatus.Stopped:
                     // Unchecking, or a null value, always maps back to Active and never to the
                     // status held before.
-                    return (boolValue.GetValueOrDefault(false)) ? RxStatus.Stopped : RxStatus.Active;
+                    return (boolValue.GetValueOrDefault(false)) ? RxStatus.Stopped : RxStatus.None;
                 case RxStatus.Discontinued:
-                    return (boolValue.GetValueOrDefault(false)) ? RxStatus.Discontinued : RxStatus.Active;
+                    return (boolValue.GetValueOrDefault(false)) ? RxStatus.Discontinued : RxStatus.None;
                 default:
                     throw new NotSupportedException();
             }

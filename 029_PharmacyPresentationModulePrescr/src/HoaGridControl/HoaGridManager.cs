@@ -1,3 +1,4 @@
+using Infrastructure.Common.Exception;
 namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
 {
     using System.Windows.Controls;

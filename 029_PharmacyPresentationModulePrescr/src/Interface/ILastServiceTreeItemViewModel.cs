@@ -1,4 +1,3 @@
-using Pharmacy.DataContract.FDB;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.RxList;

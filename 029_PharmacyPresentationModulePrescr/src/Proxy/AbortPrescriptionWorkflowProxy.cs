@@ -33,7 +33,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PharmacyPresentationModulePrescriptionAbortPrescriptionWorkflow;
+            workflowType = WorkflowType.AbortPrescription;
             viewState = ViewState.NonPersistent;
         }
 
@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public void AbortPrescription(WorkflowMasterIdentifier workflowMasterIdentifier, WorkflowAbortPrescriptionDataContract abortPrescriptionDataContract)
         {
-            CreateWorkflow(WorkflowType.PharmacyPresentationModulePrescriptionAbortPrescriptionWorkflow, workflowMasterIdentifier, new List<WorkflowParameter>
+            CreateWorkflow(WorkflowType.AbortPrescription, workflowMasterIdentifier, new List<WorkflowParameter>
              {
                      new WorkflowParameter{Name = "AbortPrescriptionDataContract", Value = abortPrescriptionDataContract},
              });

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.DataContract.Workflow.DirectorWorkflow;
-using Infrastructure.DataContract.Workflow.Exceptions;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;

@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PharmacyPresentationModulePrescriptionConsultPrescriptionWorkflow;
+            workflowType = WorkflowType.ConsultPrescription;
             // NonPersistent allows several consult screens to be open at once, one per workflow
             // instance.
             viewState = ViewState.NonPersistent;      //can create multiple consult prescription screen
@@ -146,7 +146,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             // The completion args carry the consult workflow type as DefaultValue, so listeners
             // can tell which workflow ended. Unlike the abort proxy, completion is raised before
             // the refresh.
-            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = WorkflowType.PharmacyPresentationModulePrescriptionConsultPrescriptionWorkflow }, workflowDataContext));
+            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = WorkflowType.ConsultPrescription }, workflowDataContext));
             RaiseOnRefreshState(workflowDataContext);
         }
 
@@ -157,7 +157,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public void ConsultPrescription(WorkflowMasterIdentifier workflowMasterIdentifier, long rxNumber, string rxDisNumber, string txDisNumber, bool isDevice, PrescriptionServiceDataContract prescriptionSource, bool getDetailOnly, bool displayImportOptionMode)
         {
-            CreateWorkflow(WorkflowType.PharmacyPresentationModulePrescriptionConsultPrescriptionWorkflow, workflowMasterIdentifier, new List<WorkflowParameter>
+            CreateWorkflow(WorkflowType.ConsultPrescription, workflowMasterIdentifier, new List<WorkflowParameter>
              {
                     new WorkflowParameter{Name = "RxNumber", Value = rxNumber},
                     new WorkflowParameter{Name = "RxDisNumber", Value = rxDisNumber},

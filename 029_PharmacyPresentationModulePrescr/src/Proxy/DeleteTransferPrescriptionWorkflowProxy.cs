@@ -8,7 +8,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Client.Security;
 using Infrastructure.Workflow.Client;
-using Infrastructure.Workflow.Client.Business;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
@@ -16,11 +15,9 @@ using Infrastructure.Workflow.Client.Interface;
 using Unity;
 
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Prescription.Common;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition;
-using Pharmacy.Resources.Currents.Languages;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 
 namespace Pharmacy.Presentation.Module.Prescription.Proxy

@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         public void ExecutePrinting(WorkflowMasterIdentifier workflowMasterIdentifier, BatchPrintingParamDataContract printingParam, Guid groupUniqueId)
         {
             this.CreateWorkflow(
-                WorkflowType.GroupBatchPrinting,
+                WorkflowType.BatchPrinting,
                 workflowMasterIdentifier,
                 new List<WorkflowParameter>()
                     {
@@ -49,9 +49,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.GroupBatchPrinting;
+            workflowType = WorkflowType.BatchPrinting;
             // Edit state, shared with the other group batch proxies.
-            viewState = ViewState.Edit;
+            viewState = ViewState.Update;
         }
 
         public override void InitializeCore()

@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
             workflowType = WorkflowType.GroupBatchRefill;
-            viewState = ViewState.Edit;
+            viewState = ViewState.Update;
         }
 
         public override void InitializeCore()

@@ -32,8 +32,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.Batch_SendNotification;
-            viewState = ViewState.Create;
+            workflowType = WorkflowType.BatchSendNotification;
+            viewState = ViewState.Add;
         }
 
         #endregion
@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         {
             // Starts a Batch_SendNotification workflow with two named parameters: the notification
             // settings and the group's unique id, each keyed by its WorkflowParameterName entry.
-            CreateWorkflow(WorkflowType.Batch_SendNotification, workflowMasterIdentifier, new List<WorkflowParameter>() { new WorkflowParameter { Name = WorkflowParameterName.BatchSendNotificationParamParameter, Value = batchSendNotificationParam }, new WorkflowParameter { Name = WorkflowParameterName.GroupUniqueIdParam, Value = groupUniqueId } });
+            CreateWorkflow(WorkflowType.BatchSendNotification, workflowMasterIdentifier, new List<WorkflowParameter>() { new WorkflowParameter { Name = WorkflowParameterName.BatchSendNotificationParamParameter, Value = batchSendNotificationParam }, new WorkflowParameter { Name = WorkflowParameterName.GroupUniqueIdParam, Value = groupUniqueId } });
         }
 
         #endregion

@@ -31,8 +31,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.CreateGroupBatchSendToDispenser;
-            viewState = ViewState.Edit;
+            workflowType = WorkflowType.BatchSendToDispenser;
+            viewState = ViewState.Update;
         }
 
         #endregion
@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         public void ExecuteSendToDispenser(WorkflowMasterIdentifier workflowMasterIdentifier, SendToDispenserDataContract sendToDispenserParam, Guid groupUniqueId)
         {
             this.CreateWorkflow(
-                WorkflowType.CreateGroupBatchSendToDispenser,
+                WorkflowType.BatchSendToDispenser,
                 workflowMasterIdentifier,
                 new List<WorkflowParameter>()
                     {

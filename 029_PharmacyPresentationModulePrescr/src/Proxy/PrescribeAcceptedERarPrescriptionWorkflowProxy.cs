@@ -16,7 +16,6 @@ using Unity;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.Prescription;
-using Pharmacy.Resources.Currents.Languages;
 using WorkflowType = Infrastructure.DataContract.Workflow.WorkflowType;
 
 namespace Pharmacy.Presentation.Module.Prescription.Proxy

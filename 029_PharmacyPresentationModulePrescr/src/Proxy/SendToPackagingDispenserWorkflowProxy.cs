@@ -29,8 +29,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.CreateSendToPackagingDispenser;
-            viewState = ViewState.Edit;
+            workflowType = WorkflowType.SendToPackagingDispenser;
+            viewState = ViewState.Update;
         }
 
         #endregion
@@ -43,7 +43,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         public IWorkflowDataContext SendToPackagingDispenser(WorkflowMasterIdentifier workflowMasterIdentifier, SendToDispenserDataContract dispenserRequestParamDataContract)
         {
             return this.CreateWorkflow(
-                WorkflowType.CreateSendToPackagingDispenser,
+                WorkflowType.SendToPackagingDispenser,
                     workflowMasterIdentifier,
                     new List<WorkflowParameter>()
                         {

@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PrescriptionTransferOut;
+            workflowType = WorkflowType.TransferOutPrescription;
             viewState = ViewState.Update;
         }
 
@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public IWorkflowDataContext TransferOut(WorkflowMasterIdentifier workflowMasterIdentifier, WorkflowTransferPrescriptionContextDataContract workflowTransferPrescriptionContext)
         {
-            return this.CreateWorkflow(WorkflowType.PrescriptionTransferOut, workflowMasterIdentifier, new List<WorkflowParameter>
+            return this.CreateWorkflow(WorkflowType.TransferOutPrescription, workflowMasterIdentifier, new List<WorkflowParameter>
             {
                 new WorkflowParameter { Name = "TransferPrescriptionContext", Value = workflowTransferPrescriptionContext },
                 new WorkflowParameter { Name = "PrescriptionIdentifier", Value = workflowTransferPrescriptionContext.PrescriptionIdentifier },
@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
                 new WorkflowParameter { Name = "PrescriptionRxNumber", Value = workflowTransferPrescriptionContext.PrescriptionRxNumber.ToString(CultureInfo.InvariantCulture) },
                 new WorkflowParameter { Name = "PrescriptionTxNumber", Value = workflowTransferPrescriptionContext.PrescriptionTxNumber.ToString(CultureInfo.InvariantCulture) }
             }));
-            this.CreateBatchWorkflow(WorkflowType.PrescriptionTransferOut,
+            this.CreateBatchWorkflow(WorkflowType.TransferOutPrescription,
                 workflowMasterIdentifier,
                 false,
                 workflowParams);
@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             if (workflowDataContext == null) return false;
 
             // Cannot save if there is no new request data.
-            var viewState = this.ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : ViewState.None;
+            var viewState = this.ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : ViewState.Idle;
             object requestData;
             workflowDataContext.TryGetRequestData("Prescription.TransferOutPrescription.PrescriptionServiceWithTransferDataContract", out requestData);
             // The default is true, so a missing request, or one of another type, blocks saving.
@@ -144,7 +144,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
             return workflowDataContext.RequestDataCount > 0
                    && (!isLastRequestDataSubmitted)
-                   && (viewState != ViewState.None)
+                   && (viewState != ViewState.Idle)
                    && viewState != ViewState.Read;
         }
 

@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PrescriptionUpdate;
+            workflowType = WorkflowType.UpdatePrescription;
             viewState = ViewState.ReadUpdate;
         }
 
@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         /// </summary>
         public void Update(WorkflowMasterIdentifier workflowMasterIdentifier, Guid prescriptionIdentifier, long prescriptionRxNumber, long prescriptionTxNumber)
         {
-            this.CreateWorkflow(WorkflowType.PrescriptionUpdate, workflowMasterIdentifier, new List<WorkflowParameter>
+            this.CreateWorkflow(WorkflowType.UpdatePrescription, workflowMasterIdentifier, new List<WorkflowParameter>
             {
                 new WorkflowParameter { Name = "PrescriptionIdentifier", Value = prescriptionIdentifier },
                 new WorkflowParameter { Name = "PrescriptionRxNumber", Value = prescriptionRxNumber.ToString(CultureInfo.InvariantCulture) },
@@ -87,10 +87,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             if (workflowDataContext == null) return false;
 
             // Cannot save if there is no new request data.
-            var viewState = this.ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : ViewState.None;
+            var viewState = this.ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : ViewState.Idle;
 
             return workflowDataContext.RequestDataCount > 0
-                   && (viewState != ViewState.None)
+                   && (viewState != ViewState.Idle)
                    && viewState != ViewState.Read;
         }
 

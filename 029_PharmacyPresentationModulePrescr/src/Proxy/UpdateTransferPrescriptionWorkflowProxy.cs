@@ -133,11 +133,11 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             }
 
             // A context from another workflow type gets Unknown, which blocks saving.
-            var viewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Unknown;
+            var viewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : ViewState.Idle;
             object prescriptionServiceDataContractKey;
             workflowDataContext.TryGetRequestData("Prescription.TransferOutPrescription.PrescriptionServiceWithTransferDataContract", out prescriptionServiceDataContractKey);
             
-            return workflowDataContext.RequestDataCount > 0 && prescriptionServiceDataContractKey != null && viewState != ViewState.Unknown && viewState != ViewState.ReadOnly;
+            return workflowDataContext.RequestDataCount > 0 && prescriptionServiceDataContractKey != null && viewState != ViewState.Idle && viewState != ViewState.Read;
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.ViewModel.Interface;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {

@@ -6,11 +6,9 @@ using Microsoft.Practices.Prism.Regions;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Prescription.Constants;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Module.Prescription.Views;
 using Pharmacy.Presentation.Module.Prescription.Views.Resources;
-using Pharmacy.Presentation.Module.Prescription.ViewAdapters;
 using Pharmacy.Presentation.PrismEvent;
 using System;
 using System.ComponentModel;
@@ -20,11 +18,7 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using System.Linq;
 using Pharmacy.Presentation.ViewModelService.Converter;
-using Pharmacy.Presentation.ViewModelService.BusinessRule;
 using Pharmacy.Common;
-using Pharmacy.DataContract.Common.Enum;
-using Infrastructure.Client.RouterClient;
-using Ixbenia.Diagnostics;
 using System.ServiceModel;
 using Infrastructure.Common.Exception;
 using Pharmacy.Presentation.Container;
@@ -65,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // Only the opening of this popup type triggers a refill. Closing events, including
                 // the ones this class publishes, are ignored.
-                if (e.Show && (e.SmartPopupType == ShellRibbonMenuSmartPopupType.ChronicServiceJustificationList))
+                if (e.Show && (e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification))
                 {
                     // Clearing the selection before refilling is needed for the preselection rule
                     // below to run again. Without it, a choice from an earlier opening would
@@ -113,7 +107,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<ChronicServiceJustificationDataContract>
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ChronicServiceJustificationList,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification,
                 AdditionalData = dataToSave
             };
 
@@ -162,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // Only the first Valid entry in newest-first order is picked, so the preselection
                 // is the most recent valid justification. If none is Valid, the selection stays
                 // empty and OK stays disabled.
-                if ((service.Status == PatientConsentStatus.Valid) && (SelectedChronicService == Guid.Empty))
+                if ((service.Status == PatientConsentStatus.Active) && (SelectedChronicService == Guid.Empty))
                 {
                     SelectedChronicService = service.UniqueId;
                 }

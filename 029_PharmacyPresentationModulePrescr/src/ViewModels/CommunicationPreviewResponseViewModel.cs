@@ -1,22 +1,10 @@
 using System;
 using System.Linq;
-using Pharmacy.DataContract.Nomenclature;
 using Pharmacy.Presentation.Module.Prescription.Resources;
-using Pharmacy.Presentation.Module.Prescription.Utility;
 using Pharmacy.Presentation.Container;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Presentation.Module.Prescription.Workers;
-using Pharmacy.DataContract.Document;
 using Pharmacy.DataContract.Claim;
-using Pharmacy.DataContract.Miscellaneousservice;
-using Infrastructure.Proxy.ProxyManagement;
-using Pharmacy.Context.ProxyObject;
-using Pharmacy.DataContract.Entitlement;
-using Pharmacy.DataContract.Clinical;
-using Pharmacy.Context.ProxyObject.Prescription;
-using Pharmacy.Context.ProxyObject.Person.Person;
 using System.Windows;
-using Pharmacy.Presentation.UICommands;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {

@@ -8,7 +8,6 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Prescription;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
@@ -67,7 +66,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             this.Load(obj.PrescriptionCompliancePackParametersDataContract);
             this.EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                 {
-                    Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionCompliancePackPreparationParameters
+                    Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePackPreparation
                 });
         }
 

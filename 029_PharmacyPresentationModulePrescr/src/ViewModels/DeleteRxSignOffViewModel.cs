@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
                 // Only handle RxSignOffDelete popup type
-                if (!e.Show || e.SmartPopupType != ShellRibbonMenuSmartPopupType.RxSignOffDelete)
+                if (!e.Show || e.SmartPopupType != ShellRibbonMenuSmartPopupType.DeleteRxSignOff)
                     return;
 
                 // Retrieve data passed along popup type
@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.RxSignOffDelete
+                SmartPopupType = ShellRibbonMenuSmartPopupType.DeleteRxSignOff
             };
 
             EventManager.Publish(showShellRibbonMenuSmartPopupEvent);

@@ -5,7 +5,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Pharmacy.DataContract.DIS;
     using Pharmacy.Presentation.Converter;
     using Pharmacy.Presentation.DIS;
-    using Pharmacy.Presentation.Extensions;
     using Pharmacy.Presentation.Helpers;
     using Pharmacy.Presentation.Resources;
 

@@ -9,7 +9,6 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Converter;
-using Pharmacy.Presentation.Converter.DIS;
 using Pharmacy.Presentation.ViewModel.Interface;
 using System.Globalization;
 
@@ -54,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// An unknown unit shows the quantity alone, e.g. "30", otherwise "30 Tablet" with the
         /// localized unit name.
         /// </summary>
-        public string DispenseQty => _disDispense.IssuedQtyUnit != ObservationUnit.Unknown ? $"{_disDispense.IssuedQty} {_disDispense.IssuedQtyUnit.GetLocalizeText()}" : _disDispense.IssuedQty;
+        public string DispenseQty => _disDispense.IssuedQtyUnit != ObservationUnit.Undefined ? $"{_disDispense.IssuedQty} {_disDispense.IssuedQtyUnit.GetLocalizeText()}" : _disDispense.IssuedQty;
 
         /// <summary>
         /// Always suffixed with the localized day unit, even when the days supply is empty.

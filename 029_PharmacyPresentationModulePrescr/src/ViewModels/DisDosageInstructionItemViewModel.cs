@@ -6,7 +6,6 @@ using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
 using CommonServiceLocator;
-using Pharmacy.Common.ConsoleExtension;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.DataHandler;
@@ -115,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _isEditonEnabled = value;
                 // Changing edit mode also moves ViewState between InEdit and ReadOnly, which other
                 // members of the base class may depend on.
-                ViewState = value ? Infrastructure.Workflow.Client.Enum.ViewState.InEdit : Infrastructure.Workflow.Client.Enum.ViewState.ReadOnly;
+                ViewState = value ? Infrastructure.Workflow.Client.Enum.ViewState.Update : Infrastructure.Workflow.Client.Enum.ViewState.Read;
                 RaisePropertyChanged(() => IsEditionEnabled);
             }
         }

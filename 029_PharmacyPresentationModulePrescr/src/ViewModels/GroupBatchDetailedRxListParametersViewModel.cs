@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // AllPreviousPeriod when both dates are cleared. That filter setter then runs
                 // UpdateDateFilters, which leaves the dates unchanged for Custom and nulls them
                 // for AllPreviousPeriod.
-                AllRxQuickDateFilterValue = (StartDate == null && EndDate == null) ? QuickDateFilter.AllPreviousPeriod : QuickDateFilter.Custom;
+                AllRxQuickDateFilterValue = (StartDate == null && EndDate == null) ? QuickDateFilter.All : QuickDateFilter.Customized;
                 // Dates do not affect completeness here; an empty range means all previous
                 // periods. The event is still published so the parent stays in sync.
                 CheckIsAllMandatoryInfoFilledOut();
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 _endDate = value;
                 this.RaisePropertyChanged(() => this.EndDate);
-                AllRxQuickDateFilterValue = (StartDate == null && EndDate == null) ? QuickDateFilter.AllPreviousPeriod : QuickDateFilter.Custom;
+                AllRxQuickDateFilterValue = (StartDate == null && EndDate == null) ? QuickDateFilter.All : QuickDateFilter.Customized;
                 CheckIsAllMandatoryInfoFilledOut();
             }
         }
@@ -491,7 +491,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // A new form defaults to the last year. That selection fills both dates through
                 // UpdateDateFilters. The filter setter does nothing if Year is already selected,
                 // so the dates are then not refreshed.
-                AllRxQuickDateFilterValue = QuickDateFilter.Year;
+                AllRxQuickDateFilterValue = QuickDateFilter.LastYear;
 
                 DisplayAllDispenses = true;
 
@@ -602,7 +602,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             switch (quickDateFilterValue)
             {
-                case QuickDateFilter.AllPreviousPeriod:
+                case QuickDateFilter.All:
                     _endDate = null;
                     _startDate = null;
                     break;
@@ -635,12 +635,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     _startDate = DateTime.Now.AddMonths(-6);
                     break;
 
-                case QuickDateFilter.Year:
+                case QuickDateFilter.LastYear:
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddYears(-1);
                     break;
 
-                case QuickDateFilter.Custom:
+                case QuickDateFilter.Customized:
                     // Custom keeps whatever dates the user entered.
                     break;
 

@@ -7,7 +7,6 @@ using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Groups;
-using Pharmacy.Presentation.Container.Event.PrescriptionEdit;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService;
@@ -19,9 +18,7 @@ using Pharmacy.Presentation.PrismEvent;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Regions;
-using Pharmacy.Presentation.Container.Navigation;
 using Infrastructure.Common.Exception;
-using Pharmacy.Presentation.Container.Broker;
 using Infrastructure.DataContract.Enum;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels

@@ -7,7 +7,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Pharmacy.DataContract.Group;
     using Pharmacy.DataContract.Prescription;
     using Pharmacy.Presentation.Container;
-    using Pharmacy.Presentation.Container.Definition;
     using Pharmacy.Presentation.Container.Event.Argument;
     using Pharmacy.Presentation.Container.Event.Groups;
     using Pharmacy.Presentation.Container.Event.Groups.Argument;
@@ -16,7 +15,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Pharmacy.Presentation.Module.Prescription.Interface;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
-    using Pharmacy.Presentation.ViewModelService.Validation;
     using Pharmacy.Presentation.ViewportManager;
 
     using Infrastructure.DataContract.Enum;

@@ -6,13 +6,11 @@ using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Group;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Groups;
-using Pharmacy.Presentation.Container.ExtensionMethods;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.ViewModelService.ValidationRule.Builder;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels

@@ -19,14 +19,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using Unity;
     using Pharmacy.DataContract.Group;
 
-    using Pharmacy.Presentation.Container.Event.Prescription.GroupBatchSendToDispenserParametersViewModelEvent;
+    using static Pharmacy.Presentation.Container.Event.Prescription.GroupBatchSendToDispenserParametersViewModelEvent;
     using Pharmacy.Presentation.Container.Interface;
     using Converter;
 
     using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
     using Pharmacy.Presentation.Module.Prescription.Interface;
 
-    using Pharmacy.Presentation.Shared.Command;
     using Pharmacy.Presentation.ViewModelService.Converter;
     using Pharmacy.Presentation.ViewModelService.Navigation;
     using Pharmacy.Presentation.Container;

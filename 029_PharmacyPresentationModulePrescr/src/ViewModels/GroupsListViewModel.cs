@@ -18,7 +18,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
     using Pharmacy.Presentation.Converter;
     using Pharmacy.Presentation.DataHandler;
     using Pharmacy.Presentation.Helpers;
-    using Pharmacy.Presentation.Localization;
     using Pharmacy.Presentation.Module.Prescription.Controllers;
     using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
     using Pharmacy.Presentation.Module.Prescription.Controllers.Params;

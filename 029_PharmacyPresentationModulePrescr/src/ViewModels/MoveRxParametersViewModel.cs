@@ -5,6 +5,7 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
+using Pharmacy.Presentation.Module.Prescription.Interface;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {

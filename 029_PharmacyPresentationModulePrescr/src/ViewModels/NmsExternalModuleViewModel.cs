@@ -12,7 +12,6 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
-using Infrastructure.WPF.ViewModelService.Validation.NotifyDataErrorInfo;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Unity;

@@ -1,11 +1,8 @@
 using System;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Formatter;
-using Infrastructure.Proxy.Adaptor;
-using Pharmacy.Common.Refactor.Helpers;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Settings.Pharmacy;
 using Pharmacy.Presentation.Container;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels

@@ -6,10 +6,8 @@ using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Unity.Resolution;
-using Pharmacy.Common.Helpers;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.WorkSpace;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.PrismEvent;
 
@@ -52,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Only a show event of this popup type carrying decline data loads the rows.
             base.EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientPortalDeclineRxPopup &&
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientPortalDeclineRx &&
                     e is ShowShellRibbonMenuSmartPopupEventWithData<PatientPortalDeclineRxDataContract> popup)
                 {
                     var patientPortalDeclineRx = popup.AdditionalData;
@@ -84,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithData<PatientPortalDeclineRxDataContract>
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPortalDeclineRxPopup,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPortalDeclineRx,
                     AdditionalData = saveData
                         ? new PatientPortalDeclineRxDataContract { TaskItems = _tasks, PrescriptionServices = _prescriptionServices }
                         : null

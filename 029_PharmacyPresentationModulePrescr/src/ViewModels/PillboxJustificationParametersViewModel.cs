@@ -15,7 +15,6 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Resources;
-using Pharmacy.Presentation.ViewModelService.Command;
 using Pharmacy.Presentation.ViewModelService.Converter;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
@@ -47,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ShowPillboxJustificationParameters
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintPillboxJustification
             });
         }
 

@@ -2,12 +2,10 @@ using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.PrismEvent;
-using Infrastructure.Common.Logging;
 using System;
 using System.Linq.Expressions;
 using System.Reflection;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Presentation.ErrorHandling;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Infrastructure.Common.Helpers;
 

@@ -3,14 +3,13 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Container.Event.Prescription;
-using Pharmacy.Presentation.Container.Event.PrescriptionHistory;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Workflow;
 using Microsoft.Practices.Prism.Commands;
 using System;
-using Pharmacy.Presentation.ErrorHandling;
+using Pharmacy.Presentation.Module.Prescription.Interface;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {

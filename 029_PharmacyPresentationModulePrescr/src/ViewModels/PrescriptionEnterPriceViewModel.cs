@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			{
 				// Only a show event of this popup type that carries a decimal callback arms the
 				// popup; a plain event leaves the old callback.
-				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientEnterTotalCostSmartPopup && e is ShowShellRibbonMenuSmartPopupEventWithResponseCallback<decimal?> showShellRibbonMenuSmartPopupEventWithResponseCallback)
+				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrescriptionEnterPrice && e is ShowShellRibbonMenuSmartPopupEventWithResponseCallback<decimal?> showShellRibbonMenuSmartPopupEventWithResponseCallback)
 				{
 					_responseCallback = showShellRibbonMenuSmartPopupEventWithResponseCallback.ResponseCallback;
 					// Clearing the price on each show keeps OK disabled until a new value is
@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
 			{
 				Show = false,
-				SmartPopupType = ShellRibbonMenuSmartPopupType.PatientEnterTotalCostSmartPopup
+				SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionEnterPrice
 			});
 			// Dropped after closing so a later cancel, such as from going inactive, does not
 			// answer the same caller twice.

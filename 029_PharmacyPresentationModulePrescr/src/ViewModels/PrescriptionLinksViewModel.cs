@@ -1,11 +1,11 @@
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModelService.Converter;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
     using Pharmacy.Presentation.Container;
-    using Pharmacy.Presentation.Container.Prescription;
     using System.Collections.Generic;
     using System.ComponentModel;
     using Microsoft.Practices.ObjectBuilder2;

@@ -14,7 +14,7 @@ using Infrastructure.Client.Context;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Note;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.Container.Event.Prescription.StakeHoldersEditorViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.Prescription.StakeHoldersEditorViewModelEvent;
 using Pharmacy.Presentation.Container.Interface.Note;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Converter;
@@ -24,7 +24,6 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.Presentation.ViewportManager.Event;
 using Pharmacy.DataContract.Prescription;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
@@ -33,7 +32,6 @@ using Microsoft.Practices.Prism.Regions;
 using Pharmacy.Presentation.Container.Interface;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
-using Infrastructure.WPF.ViewModelService.IoC;
 using Infrastructure.WPF.ViewModelService.Validation;
 
 #endregion

@@ -17,16 +17,13 @@ using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Collection;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Prescription;
-using Pharmacy.Presentation.ExportData;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Resources;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Events;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
@@ -38,7 +35,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Infrastructure.WPF.Base.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using static Pharmacy.Presentation.Container.Event.Prescription.PrescriptionStatusChangeViewModelEvent;
 
@@ -391,7 +387,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			protected set;
 		}
 
-		protected bool ValidateRxStatusDate(DateTime? statusDate)
+		protected virtual bool ValidateRxStatusDate(DateTime? statusDate)
 		{
 			// The message is reset on every call, so a failure reported earlier by the
 			// release-date check is cleared here before the status date is checked again.

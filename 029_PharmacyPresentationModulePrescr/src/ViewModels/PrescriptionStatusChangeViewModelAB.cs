@@ -34,13 +34,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 {
                     DateTime prescriptionLastPickupDate = PrescriptionLastPickupDateTime.Value.Date;
                     if (rxStatusDate < prescriptionLastPickupDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateEarlierThanLastPickupDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateEarlierThanLastPickupDate;
                 }
                 else if (PrescriptionWrittenDateTime.HasValue)
                 {
                     DateTime prescriptionWrittenDate = PrescriptionWrittenDateTime.Value.Date;
                     if (rxStatusDate < prescriptionWrittenDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
                 }
 
                 // Visibility follows the message text, so any branch that sets a message also

@@ -33,13 +33,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 {
                     DateTime prescriptionLastPickupDate = PrescriptionLastPickupDateTime.Value.Date;
                     if (rxStatusDate < prescriptionLastPickupDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateEarlierThanLastPickupDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateEarlierThanLastPickupDate;
                 }
                 else if (PrescriptionWrittenDateTime.HasValue)
                 {
                     DateTime prescriptionWrittenDate = PrescriptionWrittenDateTime.Value.Date;
                     if (rxStatusDate < prescriptionWrittenDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
                 }
 
                 // The error shows exactly when a message was set, and the return value is the

@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // The future check runs first, so a future date reports only that error, even if
                 // it is also before the pickup date.
                 if (rxStatusDate > DateTime.Now.Date)
-                    StatusDateErrorMessage = Resources.Global.StatusDateCantBeInFuture;
+                    StatusDateErrorMessage = Prescription.Resources.Global.StatusDateCantBeInFuture;
                 else if (PrescriptionLastPickupDateTime.HasValue)
                 {
                     // The stored pickup and written dates are turned to local time before the day
@@ -62,13 +62,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     // DateTime.Now.
                     DateTime prescriptionLastPickupDate = PrescriptionLastPickupDateTime.Value.ToLocalTime().Date;
                     if (rxStatusDate < prescriptionLastPickupDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateEarlierThanLastPickupDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateEarlierThanLastPickupDate;
                 }
                 else if (PrescriptionWrittenDateTime.HasValue)
                 {
                     DateTime prescriptionWrittenDate = PrescriptionWrittenDateTime.Value.ToLocalTime().Date;
                     if (rxStatusDate < prescriptionWrittenDate)
-                        StatusDateErrorMessage = Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
+                        StatusDateErrorMessage = Prescription.Resources.Global.StatusDateCantBeBeforePrescriptionWrittenDate;
                 }
 
                 if (!String.IsNullOrEmpty(StatusDateErrorMessage))

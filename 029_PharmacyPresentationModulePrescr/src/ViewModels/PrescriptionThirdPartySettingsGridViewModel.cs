@@ -8,20 +8,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     using System.Windows.Input;
     using System.Windows.Threading;
 
-    using Infrastructure.Common.Logging.Logger;
     using Infrastructure.DataContract;
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.Enum;
-    using Infrastructure.WPF.Extensions;
 
     using Microsoft.Practices.Prism.Commands;
 
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Prescription;
-    using Pharmacy.Presentation.Container.Common;
-    using Pharmacy.Presentation.Container.Event.Common;
-    using Pharmacy.Presentation.Container.Event.GridViewItemEditorEvent;
-    using Pharmacy.Presentation.Container.Event.PrescriptionComponent;
+    using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
+    using static Pharmacy.Presentation.Container.Event.GridViewItemEditorEvent;
     using Pharmacy.Presentation.Container.Event.Prescription;
     using Pharmacy.Presentation.Container.Interface;
     using Pharmacy.Presentation.Container.Interface.Prescription;

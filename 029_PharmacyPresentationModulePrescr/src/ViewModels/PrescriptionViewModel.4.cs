@@ -10,45 +10,21 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.DataContract.Enum;
 
 using Pharmacy.Common;
-using Pharmacy.TypeExtension;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.DataContract.EventData;
-using Pharmacy.DataContract.Interface.Client;
-using Pharmacy.DataContract.PhysicianOrder;
-using Pharmacy.DataContract.Interface.Server;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.Prescription.Session;
-using Pharmacy.DataContract.Prescription.Container;
 using Pharmacy.DataContract.Claim;
-using Pharmacy.DataContract.ParentChild.Interface;
 
 using Pharmacy.Presentation;
-using Pharmacy.Presentation.V2.Common;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.UnityRegions;
 using Pharmacy.Presentation.ViewModelService;
-using Pharmacy.Presentation.ViewModelService.Image;
-using Pharmacy.Presentation.ViewModelService.IO;
-using Pharmacy.Presentation.ViewModelService.Rendering;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.Module.Prescription.Flow;
 using Pharmacy.Presentation.Module.Prescription.Enums;
-using Pharmacy.Presentation.Container.Interface.Print;
-using Pharmacy.Presentation.Container.Interface.Common;
-using Pharmacy.Presentation.Container.Interface.Setting;
 using Pharmacy.Presentation.Container.Interface.Prescription;
-using Pharmacy.Presentation.Module.Prescription.DocumentContainer;
-using Pharmacy.DataContract.Print;
 using Pharmacy.DataContract.Note;
-using Pharmacy.DataContract.Adjudication;
 using Pharmacy.Presentation.Module.Prescription.Common;
-using Pharmacy.Presentation.Module.Prescription.Container;
-using Pharmacy.Presentation.Module.Prescription.Container.Interface.Note;
-using Pharmacy.DataContract.Setting;
-using Pharmacy.Service.Interface.Service;
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
     /// <summary>

@@ -5,12 +5,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
     using Infrastructure.WPF;
     using Pharmacy.Presentation.Context;
-    using Pharmacy.Presentation.ViewModelService.List;
 
-    using Pharmacy.Common.Constants.Communication;
-    using Pharmacy.Common.Constants.Communication.Cap;
-    using Pharmacy.Common.Constants.Communication.Common;
-    using Pharmacy.Common.Constants.Communication.Externals;
 
     using Infrastructure.DataContract.Enum;
     using Infrastructure.DataContract.Common;
@@ -18,9 +13,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     
     using Pharmacy.DataContract.Enum;
     using Pharmacy.DataContract.Prescription;
-    using Pharmacy.DataContract.Prescription.REST;
-    using Pharmacy.DataContract.PatientCare;
-    using Pharmacy.DataContract.PatientCare.REST.Request;
 
     public partial class PrescriptionViewModel
     {           

@@ -4,14 +4,11 @@ using System.ComponentModel;
 using Pharmacy.Presentation.Context;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.Presentation.Module.Prescription.Properties;
 using Infrastructure.WPF;
-using Pharmacy.Presentation.Module.Prescription.Utilities;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Prescription.REP;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
     public partial class PrescriptionViewModel {

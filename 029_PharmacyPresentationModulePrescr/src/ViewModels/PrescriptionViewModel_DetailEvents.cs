@@ -1,29 +1,12 @@
 using System;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.Common.Validation;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Common.Resources;
-using Pharmacy.Common.Selection.ViewModel;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.Events.Note;
-using Pharmacy.Presentation.Events.Prescription;
-using Pharmacy.Presentation.Prescription;
-using Infrastructure.DataContract.Enum.IO;
-using Pharmacy.DataContract.DrugDatabase;
-using Pharmacy.Presentation.Events.Annotation.Template;
 using Pharmacy.Presentation.Module.Prescription.Commands;
-using Pharmacy.Presentation.Events.Annotation;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Product;
-using Pharmacy.Presentation.Regulatory.Model;
-using Pharmacy.Presentation.Events.Workflow;
-using Pharmacy.Presentation.Events.Workflow.Prescription;
-using Infrastructure.DataContract.Enum.Report;
-using Pharmacy.Presentation.Events.Workflow.Shared.Prescription;
-using Pharmacy.Presentation.LogicalObject.Note;
-using Pharmacy.Presentation.Events.Workflow.SpecialDistribution.Prescription;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {

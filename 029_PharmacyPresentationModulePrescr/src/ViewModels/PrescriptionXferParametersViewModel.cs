@@ -121,7 +121,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
       {
         Show = true,
-          SmartPopupType = ShellRibbonMenuSmartPopupType.TransferPrescriptionParameters
+          SmartPopupType = ShellRibbonMenuSmartPopupType.Transfer
       });
     }
 

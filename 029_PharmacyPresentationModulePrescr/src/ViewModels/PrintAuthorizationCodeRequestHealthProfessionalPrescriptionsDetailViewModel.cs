@@ -9,7 +9,6 @@ using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Unity;
-using Pharmacy.DataContract.Navigation;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription;

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
+using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Prescription;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.User;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface.Prescription;
@@ -25,6 +25,7 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Infrastructure.Common.Exception;
 using Infrastructure.DataContract.Interface;
+using Pharmacy.Presentation.Module.Prescription.Interface;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
@@ -96,14 +97,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Load rebuilds the groups before the popup is shown, so the popup opens with current
             // data.
             Load(obj.PrescriptionServices);
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequestParametersMenu });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequest });
         }
 
         private void OnPrescriberSearchSelectionEvent(object sender, SearchResultChosenEventArgs e)
         {
             if (e.Choice == null || e.Choice.Value == null)
                 return;
-            Prescriber = e.Choice.Value;
+            Prescriber = (HealthProfessionalDataContract)e.Choice.Value;
             RefreshListHealthProfesionnal();
         }
 

@@ -13,10 +13,8 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 
 using Pharmacy.DataContract.Printing;
-using Pharmacy.DataContract.Sales;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface;
-using Pharmacy.Presentation.DockingManager.Document.Interface;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.PrismEvent;
@@ -91,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 {
                     // The event is shared by every smart popup and also carries hide requests, so
                     // only a show request of this type loads the panel.
-                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintDetailedRxListParameters)
+                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintDetailedRxList)
                     {
                         Load(e);
                     }
@@ -109,7 +107,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         protected void SetDefaultValues()
         {
             // Prescription Filters
-            AllRxQuickDateFilterValue = QuickDateFilter.OneYear;
+            AllRxQuickDateFilterValue = QuickDateFilter.LastYear;
 
             // Selection Filters
             AntibioticsQuickDateFilterValue = QuickDateFilter.NoFilter;
@@ -210,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             ShowShellRibbonMenuSmartPopupEvent @event = new ShowShellRibbonMenuSmartPopupEventWithData<PrintPrescriptionListParamDataContract>
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintDetailedRxListParameters,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintDetailedRxList,
                 AdditionalData = !cancelled
                     ? new PrintPrescriptionListParamDataContract
                     {
@@ -863,7 +861,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-6);
                     break;
-                case QuickDateFilter.OneYear:
+                case QuickDateFilter.LastYear:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddYears(-1);
                     break;

@@ -185,7 +185,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // Custom is left out of the choices. Typed dates are shown as SelectDates instead.
                 return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>
-                    .GetItems().Where(f => f.Value != QuickDateFilter.Custom));
+                    .GetItems().Where(f => f.Value != QuickDateFilter.Customized));
             }
         }
 
@@ -233,8 +233,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // EndDate error, so ValidateDates must run after it. Otherwise the error would be
                 // wiped.
                 QuickDateFilterValue = StartDate != null || EndDate != null
-                    ? QuickDateFilter.SelectDates
-                    : QuickDateFilter.AnyDate;
+                    ? QuickDateFilter.Customized
+                    : QuickDateFilter.All;
 
                 ValidateDates(PropertySupport.ExtractPropertyName(() => EndDate), StartDate, EndDate);
             }
@@ -259,8 +259,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // Same ordering as in StartDate: the quick filter update clears the EndDate error,
                 // and validation runs after it to restore the error when the range is reversed.
                 QuickDateFilterValue = StartDate != null || EndDate != null
-                    ? QuickDateFilter.SelectDates
-                    : QuickDateFilter.AnyDate;
+                    ? QuickDateFilter.Customized
+                    : QuickDateFilter.All;
 
                 ValidateDates(PropertySupport.ExtractPropertyName(() => EndDate), StartDate, EndDate);
             }
@@ -513,7 +513,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             switch (quickDateFilterValue)
             {
-                case QuickDateFilter.AnyDate:
+                case QuickDateFilter.All:
                     endDate = null;
                     startDate = null;
                     break;
@@ -545,7 +545,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     startDate = DateTime.Now.AddYears(-1);
                     break;
                 // Custom dates are kept as they are. Only the error is cleared below.
-                case QuickDateFilter.SelectDates:
+                case QuickDateFilter.Customized:
                     break;
                 default:
                     endDate = null;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Infrastructure.Client.Services.LifeCycleEvent.PointsOfCapture.Prescription;
 using Infrastructure.Common.Exception;
-using Infrastructure.WPF.ViewModelService.IException;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.DataContract.TorsaTro;
@@ -30,6 +28,7 @@ using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 using Pharmacy.Presentation.ViewportManager;
+using Infrastructure.DataContract;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
@@ -119,7 +118,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.Prescription
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintRefillAuthorization
             });
         }
 

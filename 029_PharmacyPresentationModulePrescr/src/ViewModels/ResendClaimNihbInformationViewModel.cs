@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region Protected properties
 
-        protected override ShellRibbonMenuSmartPopupType ShellRibbonMenuSmartPopupType => ShellRibbonMenuSmartPopupType.ResendClaimNihbInfo;
+        protected override ShellRibbonMenuSmartPopupType ShellRibbonMenuSmartPopupType => ShellRibbonMenuSmartPopupType.ResendClaimNihbInformation;
 
         protected override DelegateCommand MainProcessCommand => OkCommand;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.Workflow.Client.Helper;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;

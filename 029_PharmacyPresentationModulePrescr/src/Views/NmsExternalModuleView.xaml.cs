@@ -13,18 +13,12 @@ using CommonServiceLocator;
 using Unity;
 
 using Pharmacy.Common;
-using Pharmacy.Contracts;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Messages;
-using Pharmacy.Facade.Proxy;
-using Pharmacy.ModuleCommon;
 using Pharmacy.Presentation;
-using Pharmacy.Presentation.Interactivity;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.Module.Prescription.Views;
 
 using Xceed.Wpf.Toolkit;
-using Pharmacy.Presentation.Module.Prescription.ApplicationServices;
 #endregion Using
 
 namespace Pharmacy.Presentation.Module.Prescription.Views

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pharmacy.Presentation.Module.Prescription.Properties;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 

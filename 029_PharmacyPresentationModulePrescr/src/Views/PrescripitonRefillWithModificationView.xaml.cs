@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Pharmacy.Presentation.Module.Prescription.Properties;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.Helpers;
 

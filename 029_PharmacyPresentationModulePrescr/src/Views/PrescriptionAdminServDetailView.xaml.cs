@@ -13,13 +13,8 @@ using CommonServiceLocator;
 using Unity;
 
 using Pharmacy.Common;
-using Pharmacy.Contracts;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Messages;
-using Pharmacy.Facade.Proxy;
-using Pharmacy.ModuleCommon;
 using Pharmacy.Presentation;
-using Pharmacy.Presentation.Interactivity;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.Module.Prescription.Views;
 

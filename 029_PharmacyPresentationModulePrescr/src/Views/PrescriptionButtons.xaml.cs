@@ -1,7 +1,6 @@
 using System.Windows;
 using Infrastructure.WPF;
 using Microsoft.Practices.Prism.Regions;
-using Pharmacy.Presentation.Core.Provinces;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
 

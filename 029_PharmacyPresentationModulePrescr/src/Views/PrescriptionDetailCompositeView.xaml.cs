@@ -1,7 +1,4 @@
 using Pharmacy.Presentation.Helpers;
-using Infrastructure.Presentation;
-using Pharmacy.Presentation.Constants;
-using Pharmacy.Presentation.Interfaces.Prescription;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -25,11 +25,11 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
             // EnumViewModel<PrescriptionGroup> throws InvalidCastException.
             switch (((EnumViewModel<PrescriptionGroup>)((CollectionViewGroup)item).Name).Value)
             {
-                case PrescriptionGroup.LocalPrescription:
+                case PrescriptionGroup.Local:
                     return Local;
-                case PrescriptionGroup.DISPrescription:
+                case PrescriptionGroup.DIS:
                     return DIS;
-                case PrescriptionGroup.LocalDISPrescription:
+                case PrescriptionGroup.LocalDIS:
                     return LocalDIS;
                 default:
                     return Local;

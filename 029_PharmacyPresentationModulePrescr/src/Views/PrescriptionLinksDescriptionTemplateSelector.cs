@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
 
             // Null or unrecognised items get DefaultTemplate, which returns null if left unset in
             // XAML.
-            if (itemModel != null && itemModel.LinkType == PrescriptionLinkedType.MachineryOrder)
+            if (itemModel != null && itemModel.LinkType == PrescriptionLinkedType.Order)
             {
                 return OrderTemplate;
             }

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pharmacy.Presentation.Module.Prescription.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Prescription.Views
 {

@@ -1,6 +1,4 @@
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Validation;
-using Pharmacy.DataContract.Client;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;

@@ -12,7 +12,6 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
   using Infrastructure.WPF.PrismEvent;
   using Interface.RxList;
   using CommonServiceLocator;
-  using Pharmacy.Common.Extensions;
   using Pharmacy.Presentation.PrismEvent;
   using Telerik.Windows.Controls;
   using ViewModels.RxList;

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Pharmacy.Presentation.Module.Prescription.ViewModel;
-using Pharmacy.Presentation.ViewModel.IEv;
 
 namespace Pharmacy.Presentation.Module.Prescription.Views
 {

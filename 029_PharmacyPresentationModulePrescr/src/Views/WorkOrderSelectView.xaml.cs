@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
-using Infrastructure.WPF.ListControl;
 
 namespace Pharmacy.Presentation.Module.Prescription.Views
 {

@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
             workflowType = WorkflowType.PrintingWithoutConsultation;
-            viewState = ViewState.None;
+            viewState = ViewState.Idle;
         }
 
         protected override void OnWorkflowComplete(

@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Printing.Proxy
             // Uses Printing, the same type passed to the helper in ExecutePrinting; changing
             // one without the other would make them disagree.
             workflowType = WorkflowType.Printing;
-            viewState = ViewState.None;
+            viewState = ViewState.Idle;
         }
 
         #endregion

@@ -1,4 +1,3 @@
-using Infrastructure.Client.Composite;
 using Infrastructure.DataContract.ProfessionalService;
 using Infrastructure.DataContract.ProfessionalService.Enum;
 using Infrastructure.DataContract.Workflow;
@@ -16,7 +15,6 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Interface.IxbeniaServices;
 using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.PrismEvents;
@@ -24,24 +22,17 @@ using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.RichDocument.Common.Interface;
 using Ixbenia.Data.RxConsultAction.Eco;
 using Ixbenia.Data.RxConsultAction.Fax;
 using Ixbenia.Data.RxConsultAction.Print;
 using System;
 using System.Linq;
-using Ixbenia.Data.RxConsultAction.Payload;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient.Enum;
-using Pharmacy.DataContract.DrugInformationConsultation;
 using Pharmacy.Presentation.Module.ProfessionalService.Commands;
 using Pharmacy.RichDocument;
-using Ixbenia.Data.RxConsultAction.Document;
-using Pharmacy.Presentation.Event;
 using Microsoft.Practices.ObjectBuilder2;
 using Infrastructure.Common;
-using Pharmacy.Presentation.Commands.Navigation;
-using Pharmacy.Presentation.Module.ProfessionalService.Views.Old.CompositeViews;
 
 namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 {
@@ -139,7 +130,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // Both operands test CurrentProfessionalService, so only that property decides between
             // View and Idle here.
             ViewState = CurrentProfessionalService != null || CurrentProfessionalService != null
-                ? ViewState.View
+                ? ViewState.Read
                 : ViewState.Idle;
         }
 
@@ -294,7 +285,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             });
             RefreshCommandBinding();
             // Edit takes precedence over View whenever an update workflow is selected.
-            ViewState = IsUpdateWorkflowSelected() ? ViewState.Edit : (CurrentProfessionalService != null ? ViewState.View : ViewState.Idle);
+            ViewState = IsUpdateWorkflowSelected() ? ViewState.Update : (CurrentProfessionalService != null ? ViewState.Read : ViewState.Idle);
         }
 
         private void OnPatientChanged(PatientSelectionChangedEvent patientSelectionEvent)

@@ -4,7 +4,6 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Controllers
     using System.Collections.Generic;
     using Infrastructure.DataContract.CDM;
     using Infrastructure.Proxy;
-    using Pharmacy.Common.Constant;
     using Pharmacy.DataContract.File;
     using Pharmacy.DataContract.ProfessionalService;
     using Pharmacy.DataContract.ProfessionalService.Enum;

@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
         {
             workflowType = WorkflowType.CreateProfessionalService;
-            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Edition;
+            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Update;
         }
 
         public string GetProfessionalServiceServiceDataContractRequest(IWorkflowDataContext workflowDataContext = null)
@@ -105,7 +105,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
 
             // Any workflow type other than the managed one maps to Unknown, which blocks saving
             // below.
-            var managedViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Unknown;
+            var managedViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
             workflowDataContext.TryGetRequestData("ProfessionalService.CreateProfessionalService.ProfessionalServiceDataContract", out var professionalServiceDataContractObject);
             var validAdministrative = false;
@@ -123,8 +123,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
                     {
                         // The service source and the requested mode must agree: administrative
                         // with true, anything else with false.
-                        validAdministrative = (professionalService.ProfessionalServiceSource == ProfessionalServiceSource.Administrative && isAdministrativeService.Value)
-                            || (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.Administrative && !isAdministrativeService.Value);
+                        validAdministrative = (professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService && isAdministrativeService.Value)
+                            || (professionalService.ProfessionalServiceSource != ProfessionalServiceSource.AdministrativeService && !isAdministrativeService.Value);
                     }
                 }
             }
@@ -139,8 +139,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
             // is neither Unknown nor Viewing.
             return workflowDataContext.RequestDataCount > 0
                 && validAdministrative
-                && managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Unknown
-                && managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Viewing;
+                && managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle
+                && managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Read;
         }
 
         public void SaveProfessionalService(IWorkflowDataContext workflowDataContext)

@@ -84,7 +84,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
         {
             workflowType = WorkflowType.DeleteProfessionalService;
             // Delete is managed in Modification state, not Edition as with create.
-            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Modification;
+            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Update;
         }
 
         protected override void OnWorkflowComplete(Infrastructure.DataContract.Workflow.WorkflowInstanceDataContract<System.Collections.Generic.IDictionary<string, object>> workflowInstanceDataContract, IWorkflowDataContext workflowDataContext)

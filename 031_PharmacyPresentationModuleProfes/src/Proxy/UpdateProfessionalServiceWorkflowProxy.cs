@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
         {
             workflowType = WorkflowType.UpdateProfessionalService;
-            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Modification;
+            viewState = Infrastructure.Workflow.Client.Enum.ViewState.Update;
         }
 
         public IWorkflowDataContext Update(ProfessionalServiceDataContract professionalService, WorkflowMasterIdentifier workflowMasterIdentifier, bool autoUpdate, bool isResendClaim, bool useOldRamqNumber = false, Action<IWorkflowDataContext> callback = null)
@@ -78,7 +78,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
             if (workflowDataContext == null)
                 return false;
 
-            var managedViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Unknown;
+            var managedViewState = ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
 
             workflowDataContext.TryGetRequestData("ProfessionalService.UpdateProfessionalService.ProfessionalServiceDataContract", out var professionalServiceDataContractObject);
             var validAdministrative = false;
@@ -96,9 +96,9 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
                     {
                         // The service source and the requested mode must agree: administrative
                         // with true, anything else with false.
-                        validAdministrative = (professionalService.ProfessionalServiceSource == Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceSource.Administrative
+                        validAdministrative = (professionalService.ProfessionalServiceSource == Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceSource.AdministrativeService
                             && isAdministrativeService.Value)
-                            || (professionalService.ProfessionalServiceSource != Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceSource.Administrative
+                            || (professionalService.ProfessionalServiceSource != Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceSource.AdministrativeService
                             && !isAdministrativeService.Value);
                     }
                 }
@@ -112,8 +112,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
             return workflowDataContext.RequestDataCount > 0 &&
                    validAdministrative &&
                    !IsResendClaim(workflowDataContext) &&
-                   managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Unknown &&
-                   managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Viewing;
+                   managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Idle &&
+                   managedViewState != Infrastructure.Workflow.Client.Enum.ViewState.Read;
         }
 
         public bool IsResendClaim(IWorkflowDataContext workflowDataContext)

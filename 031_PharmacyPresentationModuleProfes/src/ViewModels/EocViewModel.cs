@@ -1,9 +1,6 @@
 using EO.WebBrowser;
-using Infrastructure.Common.Service.Impl;
-using Infrastructure.Common.Service.Interface;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ProfessionalService.Enum;
-using Infrastructure.Proxy.Interface;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.ProfessionalService.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.ProfessionalService.Views;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Threading;
-using Infrastructure.Client.WPF;
 using Infrastructure.Common;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Vigilance.Enum;

@@ -10,7 +10,6 @@ using Infrastructure.Client.Security;
 using Infrastructure.Common;
 using Infrastructure.Common.Converter;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.DataContractGroup;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.EventsHistory.Enum;
 using Infrastructure.DataContract.Interface;

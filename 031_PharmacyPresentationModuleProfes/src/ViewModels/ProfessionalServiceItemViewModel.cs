@@ -9,9 +9,11 @@ using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.ProfessionalService.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Event.PorfessionalService.ProfessionalServiceItemViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.PorfessionalService.ProfessionalServiceItemViewModelEvent;
+using ProfessionalServiceSelectedEvent = Pharmacy.Presentation.Container.Event.PorfessionalService.ProfessionalServiceItemViewModelEvent.ProfessionalServiceSelectedEvent;
 using ProfessionalServiceItemViewModelResources = Pharmacy.Presentation.Module.ProfessionalService.ViewModels.Resources.ProfessionalServiceItemViewModel;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
@@ -196,7 +198,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             get
             {
-                return _professionalService.Status != ProfessionalServiceStatus.Active;
+                return _professionalService.Status != RecordStatus.Active;
             }
         }
 

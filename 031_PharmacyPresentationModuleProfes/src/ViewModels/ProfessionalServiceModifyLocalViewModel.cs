@@ -1,12 +1,8 @@
-using Infrastructure.Common.EventAggregator;
-using Infrastructure.Common.Service.Impl;
-using Infrastructure.Common.Service.Interface;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Resources.CDM;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Pharmacy.DataContract.ProfessionalService;
-using Pharmacy.DataContract.Resources.Dispensation;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Professional;
 using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
@@ -54,7 +50,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             // SetProfessionalServiceDataContract, so it changes that object before the update
             // event is published.
             ProfessionalServiceDataContract.TotalCost = _totalCostNullable;
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.LocalCostEditor });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.ProfessionalServiceApplyPrice });
             EventManager.Publish(new UpdateProfessionalServiceEvent { ProfessionalService = ProfessionalServiceDataContract, AutoUpdate = true });
 
 
@@ -98,7 +94,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         [ValidationErrorHandling]
         protected virtual void CancelCommandExecute()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.LocalCostEditor });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.ProfessionalServiceApplyPrice });
         }
 
         private bool CancelCommandCanExecute()

@@ -1,15 +1,9 @@
 using System.Windows;
 using Infrastructure.Common.Converter;
-using Infrastructure.Common.EventAggregator;
-using Infrastructure.Common.Service.Impl;
-using Infrastructure.Common.Service.Interface;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.ProfessionalService.Enum;
-using Infrastructure.Service.Definition.Common.Command;
-using Infrastructure.Workflow.Client.Workspace;
 using Pharmacy.Presentation.Module.ProfessionalService.Commands;
 using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
-using Pharmacy.Presentation.Module.ProfessionalService.Utility;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 

@@ -15,7 +15,6 @@ using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.DataContractExtension.File;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;

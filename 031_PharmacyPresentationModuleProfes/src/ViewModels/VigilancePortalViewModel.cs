@@ -26,7 +26,6 @@ using Infrastructure.WPF.PrismEvent;
 using Infrastructure.Workflow.Client.Interface;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Module.ProfessionalService.Controllers.Interfaces;
-using Pharmacy.Presentation.Module.ProfessionalService.Controls;
 using Pharmacy.Presentation.Module.ProfessionalService.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.PrismEvents;
@@ -37,7 +36,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.DataContract.ProfessionalService.Enum;
 using Application = System.Windows.Application;
-using IViewModelFactory = Infrastructure.WPF.Interface.IViewModelFactory;
 
 namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 {

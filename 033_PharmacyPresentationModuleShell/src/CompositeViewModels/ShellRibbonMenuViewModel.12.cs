@@ -21,7 +21,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Visibility comes only from the button's own IsVisible flag. Unlike the time slot and
 		/// message buttons, it does not depend on the active screen.
 		/// </summary>
-		public bool IsOthersWorkOrderCreateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderCreate).IsVisible;
+		public bool IsOthersWorkOrderCreateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderCreate).IsVisible;
 		#endregion Others Work Order Create
 
 		#region Others Work Order Update

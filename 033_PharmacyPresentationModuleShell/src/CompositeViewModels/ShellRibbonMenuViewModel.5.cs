@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.Commands;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.DataContract.LayoutFacility;
 using Infrastructure.WPF.KeyTips;
 using System.Windows.Controls.Primitives;
 

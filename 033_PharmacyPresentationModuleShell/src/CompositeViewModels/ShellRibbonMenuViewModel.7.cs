@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// caption, but no button header.
         /// </summary>
         public StringDataContract ProfessionalServicesMenuText =>
-            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.ProfessionalServicesMenu);
+            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.ProfessionalService);
 
         /// <summary>
         /// The image and key tip for the top-level menu are looked up by the menu's unique id. That

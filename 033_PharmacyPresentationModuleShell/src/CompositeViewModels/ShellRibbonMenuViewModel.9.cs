@@ -12,7 +12,6 @@ using Infrastructure.WPF.KeyTips;
 using System.Windows.Controls.Primitives;
 using Infrastructure.DataContract.Helper;
 using System.Windows.Input;
-using Pharmacy.Presentation.Common.Events.Patient;
 using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels

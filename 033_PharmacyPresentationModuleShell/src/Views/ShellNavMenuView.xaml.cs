@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Pharmacy.Presentation.Module.Shell.CompositeViewModels;
-using Pharmacy.Presentation.Module.Shell.ViewModels.Interface;
+using Pharmacy.Presentation.ViewModel.Interface;
 using Microsoft.Practices.Prism.Regions;
 using Infrastructure.Common;
 using Pharmacy.Presentation.Module.Shell.Resources;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
-using Infrastructure.Proxy.TransactionService.DataContracts;
 using Microsoft.Practices.Prism.Commands;
 using Infrastructure.Common.Extension;
 using Pharmacy.Presentation.PrismEvent;

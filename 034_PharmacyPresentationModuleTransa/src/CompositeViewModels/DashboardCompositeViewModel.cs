@@ -5,8 +5,6 @@ using System.Globalization;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
-using Pharmacy.Common.Logging.Constants;
-using Pharmacy.DataContract.AgendaItem;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Helpers;
@@ -17,11 +15,9 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Workflow;
 using System.Windows;
 using System.Windows.Data;
-using Infrastructure.Common.Logging;
 using Pharmacy.Presentation.ViewModelService;
 using Infrastructure.DataContract.Common;
 using System.Windows.Threading;
-using Event = Pharmacy.Common.Logging.Constants.Event;
 using Microsoft.Practices.ObjectBuilder2;
 using Unity;
 using Unity.Resolution;
@@ -677,7 +673,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             // The flag is true only when the portal provider is reported and its status is
             // Offline. A report without that provider sets the flag to false.
-            IsPharmacyLinkOffline = portalExternalProvider != null && portalExternalProvider.Status == Infrastructure.DataContract.Enum.ServerStatus.Offline;
+            IsPharmacyLinkOffline = portalExternalProvider != null && portalExternalProvider.Status == Infrastructure.DataContract.Enum.ServerStatus.Suspended;
         }
 
         #endregion

@@ -1,23 +1,17 @@
 #region Using Directives
 
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Extender;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Interface;
-using Infrastructure.View.WPF.ValueConverters;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
-using Pharmacy.DataContract.Process;
 using Pharmacy.Presentation.Composite;
-using Pharmacy.Presentation.Composite.Enum;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.DataContract;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Transaction.Enum;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Presentation.View;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.ViewModel;
 using System;

@@ -162,7 +162,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                                     {
                                         Invoice = WorkOrderDashboardTileDetails.WorkOrder.CurrentInvoice.ToDataContractBase(), 
                                         PaymentCard = paymentCard,
-                                        Status = ARPaymentStatus.Requested,
+                                        Status = ARPaymentStatus.Pending,
                                         Amount = TotalAmount,
                                         WorkOrderUniqueId = WorkOrderDashboardTileDetails.WorkOrder.UniqueId
                                     };

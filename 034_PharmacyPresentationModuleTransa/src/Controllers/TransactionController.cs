@@ -7,9 +7,9 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Error;
 using Infrastructure.DataContract.EventsHistory;
-using Infrastructure.DataContract.Fault;
 using Infrastructure.DataContract.Prescription;
 using Infrastructure.DataContract.Search;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.Proxy;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.CompliancePack;
@@ -22,10 +22,8 @@ using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DataHandler;
-using Pharmacy.Presentation.Helper;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Workflow;
-using Infrastructure.Common.Proxy;
 using Infrastructure.Common.Helpers;
 
 namespace Pharmacy.Presentation.Module.Transaction.Controllers

@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Proxy
             {
                 // The cast throws if the value is not a boxed Guid. ExecuteGroupBatchTransaction
                 // always supplies one.
-                workflowDataContext.RefreshKey((Guid)groupUniqueIdParameter.Value);
+                workflowDataContext.RefreshKey((Guid)groupUniqueIdParameter.Value, workflowDataContext.AdditionnalKeys);
             }
         }
 

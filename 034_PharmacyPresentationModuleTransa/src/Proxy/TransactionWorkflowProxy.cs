@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Infrastructure.DataContract.Ism;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Transaction;
 
-using Pharmacy.Common.IsmMessage;
-using Pharmacy.DataContract.IsmMessage;
-using Pharmacy.DataContract.Prescription.Helpers.InternalMessage;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.DataContract.Workflow.Context.Transaction.DIS;
 using Pharmacy.DataContract.Workflow.Definition.DIS;
 using Infrastructure.Client.Security;
 using Infrastructure.DataContract.Workflow.Notification;

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Templates
             // to the default presentation.
             switch (viewModel.ContainerContentValidationSignOffStatus)
             {
-                case ARDetailSignedMode.SignOffNotRequired:
+                case ARDetailSignedMode.NotRequired:
                     return SignOffNotRequiredStatusImageTemplate;
 
                 case ARDetailSignedMode.SignedOff:

@@ -81,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // None is never kept as the selection, because CounsellingTypeList leaves None out and
             // the combo box would have no matching item. When there is no matching work order
             // patient, or its type is None, the selection falls back to Office.
-            this.SelectedCounsellingType = this.CurrentWorkOrderPatient != null && this.CurrentWorkOrderPatient.CounsellingType != CounsellingType.None
+            this.SelectedCounsellingType = this.CurrentWorkOrderPatient != null && this.CurrentWorkOrderPatient.CounsellingType != CounsellingType.Unknown
                                                ? this.CurrentWorkOrderPatient.CounsellingType
                                                : CounsellingType.Office;
 
@@ -453,7 +453,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // This uses the same test as the constructor's fallback. Counselling is hidden
                 // exactly when the selection was forced to Office.
-                return this.CurrentWorkOrderPatient != null && this.CurrentWorkOrderPatient.CounsellingType != CounsellingType.None;
+                return this.CurrentWorkOrderPatient != null && this.CurrentWorkOrderPatient.CounsellingType != CounsellingType.Unknown;
             }
         }
 
@@ -483,7 +483,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // Every read builds a new collection, and None is left out so the pharmacist
                 // cannot pick it.
-                return EnumViewModel<CounsellingType>.GetItems(null, item => item != CounsellingType.None);
+                return EnumViewModel<CounsellingType>.GetItems(null, item => item != CounsellingType.Unknown);
             }
         }
 

@@ -8,7 +8,7 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.Enum;
-using Pharmacy.Presentation.Module.Transaction.PrismEvents.AutomaticDispenserTransactionViewModelEvent;
+using static Pharmacy.Presentation.Module.Transaction.PrismEvents.AutomaticDispenserTransactionViewModelEvent;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
@@ -176,7 +176,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             TransactionController.UpdateOutputsStatusAndDetailStatus(new UpdateStatusOutputListAndDetailsDataContract()
             {
                 OutputNumbers = selectedOutputs.Select(o => o.OutputNumber).Distinct().ToArray(),
-                Status = OutputStatus.Completed,
+                Status = OutputStatus.Done,
                 DetailStatus = OutputDetailStatus.PreparedAndActive
             }, 
             (r) =>

@@ -19,7 +19,7 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.Enum;
-using Pharmacy.Presentation.Module.Transaction.PrismEvents.AutomaticDispenserTransactionViewModelEvent;
+using static Pharmacy.Presentation.Module.Transaction.PrismEvents.AutomaticDispenserTransactionViewModelEvent;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.ViewModel;
@@ -258,7 +258,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // Guid.Parse throws a FormatException on a non-empty id that is not a GUID, which
             // aborts the whole build. Distinct keeps each patient to one profile lookup.
             var patientExternalIds = items
-                .Where(i => i.Status == OutputStatus.Completed && !String.IsNullOrEmpty(i.Transaction?.PatientExternalId))
+                .Where(i => i.Status == OutputStatus.Done && !String.IsNullOrEmpty(i.Transaction?.PatientExternalId))
                 .Select(i => i.Transaction.PatientExternalId)
                 .ToList()
                 .ConvertAll(Guid.Parse)
@@ -293,7 +293,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Only completed outputs with a patient id get their error flags recomputed. All other
             // items keep whatever QueueToDispenserValidationError they already had.
-            foreach (var item in  items.Where(i => i.Status == OutputStatus.Completed && !String.IsNullOrEmpty(i.Transaction?.PatientExternalId)))
+            foreach (var item in  items.Where(i => i.Status == OutputStatus.Done && !String.IsNullOrEmpty(i.Transaction?.PatientExternalId)))
             {
                 var validationErrors = QueueToDispenserValidationError.None;
 

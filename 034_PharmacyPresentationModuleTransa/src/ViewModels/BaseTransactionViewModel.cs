@@ -7,13 +7,12 @@ using Infrastructure.WPF.ViewModelService.Event;
 using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Transaction.Argument;
-using Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
-using ResourcesPharmacyPresentationViewModel = Pharmacy.Presentation.ViewModel.Resource;
 
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {

@@ -16,7 +16,6 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Container.Event.Agenda;
 using Pharmacy.Presentation.Container.Event.Transaction;
 using Pharmacy.Presentation.Container.Interface.Transaction;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;

@@ -71,7 +71,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 if (StateToLevelGroup(Result.State) == TransactionERarLevelGroup.Reply)
                     physician = Result.ReplyPhysician;
 
-                return physician?.FullName(FullNameFormat.LastName, true);
+                return physician?.FullName(FullNameFormat.LastCommaFirst, true);
             }
         }
 

@@ -4,11 +4,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
     using Microsoft.Practices.Prism.Commands;
     using Unity;
     using Pharmacy.Presentation.Container;
-    using Pharmacy.Presentation.DefinitionModel;
     using Pharmacy.Presentation.PrismEvent;
     using Pharmacy.Presentation.ViewModel;
     using Pharmacy.Common;
-    using Infrastructure.WPF.Common.Controls;
     using Pharmacy.Presentation.Controller;
     using Pharmacy.Presentation.Controller.Interfaces;
     using Infrastructure.DataContract.Enum;
@@ -61,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // configuration. Changes that were cancelled do not stay.
             this.EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
                 {
-                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.ManageDashboardDisplayActivity)
+                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.ManageDashboardDisplay)
                     {
                         this.LoadData();
                     }
@@ -164,7 +162,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent cEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ManageDashboardDisplayActivity
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ManageDashboardDisplay
             };
 
             this.EventManager.Publish(cEvent);

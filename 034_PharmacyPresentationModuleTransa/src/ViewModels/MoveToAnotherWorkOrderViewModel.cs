@@ -14,7 +14,6 @@ using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.Model;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
-using ResourceViewModel = Pharmacy.Presentation.ViewModel.Resource;
 
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {

@@ -1,7 +1,6 @@
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
     using System;
-    using Pharmacy.DataContract.Appointment.Enums;
     using Pharmacy.DataContract.Transaction;
     using Pharmacy.Presentation.Container;
     using Pharmacy.Presentation.Module.Agenda.Model;

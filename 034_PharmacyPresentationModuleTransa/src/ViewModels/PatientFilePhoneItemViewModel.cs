@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // The stored phone's type wins; the requested type is used only when there is no
             // stored entry, and Unknown when neither exists.
-            get { return LocalPhone?.Entry == null ? RequestedChangesPhone?.PhoneType ?? TypePhoneContactInfo.Unknown : LocalPhone.Entry.TypePhone; }
+            get { return LocalPhone?.Entry == null ? RequestedChangesPhone?.PhoneType ?? TypePhoneContactInfo.None : LocalPhone.Entry.TypePhone; }
         }
 
         public string PhoneTypeText

@@ -1,8 +1,6 @@
 using System;
-using Infrastructure.Presentation.Models.Dashboard.Patient;
 using Infrastructure.DataContract.Enum;
 using System.Windows.Threading;
-using Infrastructure.Presentation.Prism;
 using Microsoft.Practices.Prism.Events;
 using System.Linq.Expressions;
 using Microsoft.Practices.Prism.Commands;
@@ -10,32 +8,22 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels.Resources;
 using Pharmacy.Common;
-using Pharmacy.DataContract.Transaction.TaskItem;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.DataContract.Patient;
 using Infrastructure.DataContract.Formatter;
 using Pharmacy.DataContract.AR;
 using Pharmacy.DataContract.Prescription;
-using Infrastructure.Presentation.Dialog.Message;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.DataContract.Prescription.Refill;
 using Pharmacy.Presentation.Helpers;
 using System.Windows;
 using Pharmacy.Presentation.Module.Prescription.Resources;
 using Pharmacy.DataContract.File;
-using Infrastructure.DataContract.Formatter.Enum;
 using Infrastructure.Common.Extension;
-using Pharmacy.Common.Extensions;
-using Pharmacy.Util.Extensions.DataContract;
-using Infrastructure.Client.Logging;
-using Pharmacy.Presentation.ViewModels.Prescription;
-using Pharmacy.Presentation.Controller.Prescription;
 using Pharmacy.Presentation.Converter;
 using PharmacyPresentation = Pharmacy.Presentation;
-using InfrastructurePresentation = Infrastructure.Presentation;
 
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {

@@ -7,7 +7,6 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.DataContract.Transaction;
-using Pharmacy.DataContract.Transaction.TaskItem;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels.Resources;
 using Pharmacy.Presentation.PrismEvent;

@@ -5,7 +5,6 @@ using Infrastructure.DataContract;
 using Unity;
 using Unity.Resolution;
 using Pharmacy.DataContract.AR;
-using Pharmacy.DataContract.Constant;
 using Pharmacy.DataContract.File;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // title is bound.
                 switch (_request.RequestType)
                 {
-                    case TorsaTroRequestType.Refill:
+                    case TorsaTroRequestType.TorsaTroPrescriptionRefillRequest:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.RefillTitleText;
                     case TorsaTroRequestType.Ivr:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.IvrTitleText;

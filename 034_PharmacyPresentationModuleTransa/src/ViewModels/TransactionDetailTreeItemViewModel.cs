@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // A null transaction shows a bilingual "Loading" text and leaves the other
                 // properties unset.
-                return new StringDataContract(Resources.ResourceManager.GetString("Loading", LanguageHelper.CultureConstant.CiEn), Resources.ResourceManager.GetString("Loading", LanguageHelper.CultureConstant.CiFr));
+                return new StringDataContract(Resources.TransactionDetailTreeItemViewModel.ResourceManager.GetString("Loading", LanguageHelper.CultureConstant.CiEn), Resources.TransactionDetailTreeItemViewModel.ResourceManager.GetString("Loading", LanguageHelper.CultureConstant.CiFr));
             }
 
             // Besides returning the display text, this call fills TargetOperation,
@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             //TargetOperation for Invoice Transaction is empty if there is no information back from DIS for the transaction 
             TargetOperation = new StringDataContract(operationName.English, operationName.French);
             // A missing target description shows the bilingual "UnavailableData" text instead.
-            TargetDescription = scheduledTransaction.TargetDescription ?? new StringDataContract(Resources.ResourceManager.GetString("UnavailableData", LanguageHelper.CultureConstant.CiEn), Resources.ResourceManager.GetString("UnavailableData", LanguageHelper.CultureConstant.CiFr));
+            TargetDescription = scheduledTransaction.TargetDescription ?? new StringDataContract(Resources.TransactionDetailTreeItemViewModel.ResourceManager.GetString("UnavailableData", LanguageHelper.CultureConstant.CiEn), Resources.TransactionDetailTreeItemViewModel.ResourceManager.GetString("UnavailableData", LanguageHelper.CultureConstant.CiFr));
             // A null service date becomes an empty string. Both dates use the short date pattern
             // of the current culture at build time.
             ServiceDate = scheduledTransaction.ServiceDate == null ? string.Empty : scheduledTransaction.ServiceDate.Value.ToString("d");

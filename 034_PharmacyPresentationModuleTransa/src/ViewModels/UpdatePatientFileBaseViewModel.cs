@@ -5,17 +5,11 @@ using System.Linq;
 using System.Reflection;
 
 using Pharmacy.Presentation.Container;
-using Pharmacy.Presentation.Framework.Constants;
 using Pharmacy.DataContract;
-using Pharmacy.DataContract.Form;
-using Pharmacy.DataContract.ChartData;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Infrastructure.DataContract;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Common;
-using Infrastructure.Common.Wcf.Client;
-using Pharmacy.DataContract.Script;
-using Pharmacy.DataContract.DynamicList;
 using System.IO.IsolatedStorage;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.TaskItem;

@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 {
                     switch (this.ActionType.Value)
                     {
-                        case MedicalConditionActionType.New:
+                        case MedicalConditionActionType.Add:
                             break;
                         case MedicalConditionActionType.Delete:
                             // Delete rows show no text here; their name is still in
@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         public bool IsSearchBoxVisible
         {
-            get { return this.ActionType == MedicalConditionActionType.New; }
+            get { return this.ActionType == MedicalConditionActionType.Add; }
         }
 
         public bool IsMandatoryIndicatorVisible

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using Microsoft.Practices.Prism.Regions;
-using Pharmacy.Common.LocalizationService;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TaskItem;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Dialog.Interface;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 
 
@@ -59,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         return false;
                     }
 
-                    return updatePatientFileMedicalConditionViewModel.ActionType != MedicalConditionActionType.New;
+                    return updatePatientFileMedicalConditionViewModel.ActionType != MedicalConditionActionType.Add;
                 };
 
                 return _localMedicalConditions;
@@ -116,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
             if (!noKnownMedicalCondition)
             {
-                foreach (var medicalCondition in medicalConditionList.Where(mc => mc.MedicalConditionActionType == MedicalConditionActionType.New))
+                foreach (var medicalCondition in medicalConditionList.Where(mc => mc.MedicalConditionActionType == MedicalConditionActionType.Add))
                 {
                     this.MedicalConditions.Add(this.CreateUpdatePatientFileMedicalConditionViewModel(medicalCondition));
                 }
@@ -139,7 +137,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Blocks moving on while a ticked New row has no text, because AssignUpdateData splits
             // that text into the names to add.
-            return !this.MedicalConditions.Any(mc => mc.ActionType == MedicalConditionActionType.New && mc.IsChecked && string.IsNullOrWhiteSpace(mc.NewMedicalConditions));
+            return !this.MedicalConditions.Any(mc => mc.ActionType == MedicalConditionActionType.Add && mc.IsChecked && string.IsNullOrWhiteSpace(mc.NewMedicalConditions));
         }
 
         public override bool MustShowNoChangeSelectedWarning()
@@ -160,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Rows without a UniqueId cannot be deactivated and are dropped.
             var medicalConditionToDeactivate = this.MedicalConditions.Where(mc => mc.ActionType == MedicalConditionActionType.Delete && mc.IsChecked && mc.MedicalConditionUniqueId.HasValue).Select(mc => mc.MedicalConditionUniqueId.Value).ToList();
-            var medicalConditionToAdd = this.MedicalConditions.Where(mc => mc.ActionType == MedicalConditionActionType.New && mc.IsChecked).ToList();
+            var medicalConditionToAdd = this.MedicalConditions.Where(mc => mc.ActionType == MedicalConditionActionType.Add && mc.IsChecked).ToList();
             var medicalConditionToActivate = new List<Guid>();
             var medicalConditionToAddDataContract = new List<MedicalConditionDataContract>();
 
@@ -235,7 +233,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         private UpdatePatientFileMedicalConditionViewModel CreateUpdatePatientFileMedicalConditionViewModel(TaskItemPayloadMedicalConditionDataContract medicalCondition)
         {
-            return this.CreateUpdatePatientFileMedicalConditionViewModel(medicalConditionUniqueId: null, medicalConditionName: medicalCondition.Description, actionType: MedicalConditionActionType.New);
+            return this.CreateUpdatePatientFileMedicalConditionViewModel(medicalConditionUniqueId: null, medicalConditionName: medicalCondition.Description, actionType: MedicalConditionActionType.Add);
         }
 
         private UpdatePatientFileMedicalConditionViewModel CreateUpdatePatientFileMedicalConditionViewModel(Guid? medicalConditionUniqueId, string medicalConditionName, MedicalConditionActionType? actionType)

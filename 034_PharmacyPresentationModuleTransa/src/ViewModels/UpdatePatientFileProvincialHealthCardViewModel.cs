@@ -4,33 +4,21 @@ using System.Linq;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Infrastructure.DataContract.Intent;
-using Pharmacy.Presentation.ViewModelService.PersonName;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using System.ComponentModel;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Resources;
-using Pharmacy.Common.Exception;
-using Pharmacy.Common.Exception.MultilanguageException;
-using Infrastructure.DataContract.Validation;
-using Infrastructure.DataContract.ActionLog;
-using Pharmacy.DataContract.Logging;
-using Infrastructure.WPF.DirtyFlag;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Unity;
-using Pharmacy.Presentation.Common.ViewModelService.Event;
-using Pharmacy.Intent.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Pharmacy.DataContract.TaskItem;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.Event;
-using Pharmacy.DataContract.Subject;
 
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
@@ -69,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // Guid text format.
             var currentIrrelevantCoveragePlanCondition =
                 IsLocalPatientProvincialCoverageActive ?
-                    coveragePlanList.FirstOrDefault(cp => cp.PatPlnId == currentRamqInsuranceCard.UniqueId.ToString() && cp.CoveragePlanActionType == CoveragePlanActionType.Deleted) : null;
+                    coveragePlanList.FirstOrDefault(cp => cp.PatPlnId == currentRamqInsuranceCard.UniqueId.ToString() && cp.CoveragePlanActionType == CoveragePlanActionType.Delete) : null;
 
             // The section is evaluated only when some provincial plan is present in the request or
             // the active RAMQ card is being deleted. Otherwise it reports no changes.
@@ -143,7 +131,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                     var ramqPhn = patient.PhnCollection.FirstOrDefault(p => p.Province == EnumCanadaProvince.Quebec);
                     if (ramqPhn != null && ramqPhn.Province == EnumCanadaProvince.Quebec && !string.IsNullOrWhiteSpace(ramqPhn.Phn))
                     {
-                        var removeRamqCardIfInsurancePlanIsHonored = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Deleted && cp.PatPlnId == ramqPhn.Id.ToString());
+                        var removeRamqCardIfInsurancePlanIsHonored = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Delete && cp.PatPlnId == ramqPhn.Id.ToString());
                         // The delete entry refers to the PHN by its Id, not by the card's
                         // UniqueId.
                         if (removeRamqCardIfInsurancePlanIsHonored != null)

@@ -4,25 +4,16 @@ using System.Linq;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Regions;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.ViewModelService.PersonName;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Patient;
-using Infrastructure.DataContract.Intent;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using System.ComponentModel;
 using Pharmacy.Presentation.Container;
-using Pharmacy.Common.Exception;
-using Pharmacy.Common.Exception.MultilanguageException;
-using Infrastructure.DataContract.Validation;
-using Infrastructure.DataContract.ActionLog;
-using Pharmacy.DataContract.Logging;
-using Infrastructure.WPF.DirtyFlag;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Unity;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Resources;
 using System.Collections.ObjectModel;
-using Pharmacy.Intent.DataContract;
 using Infrastructure.DataContract.Common;
 using Pharmacy.DataContract.TaskItem;
 using Infrastructure.DataContract.Helper;
@@ -106,9 +97,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             
             if (coveragePlanList != null)
             {
-                if (coveragePlanList.Any(cp => cp.CoveragePlanActionType == CoveragePlanActionType.Deleted))
+                if (coveragePlanList.Any(cp => cp.CoveragePlanActionType == CoveragePlanActionType.Delete))
                 {
-                    foreach (var coveragePlan in coveragePlanList.Where(cp => cp.CoveragePlanActionType == CoveragePlanActionType.Deleted))
+                    foreach (var coveragePlan in coveragePlanList.Where(cp => cp.CoveragePlanActionType == CoveragePlanActionType.Delete))
                     {
                         // Rows are matched by comparing the card Guid as a string with PatPlnId.
                         // Deleted entries with no matching row, such as the excluded RAMQ card,

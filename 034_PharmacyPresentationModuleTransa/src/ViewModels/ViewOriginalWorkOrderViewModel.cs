@@ -1,4 +1,3 @@
-using Infrastructure.Presentation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;

@@ -1,4 +1,3 @@
-using Infrastructure.Presentation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Container;

@@ -1,10 +1,7 @@
 #region Using Directives
 
-using Pharmacy.Common.Verification;
-using Pharmacy.Common.VisualTree;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
-using Pharmacy.Presentation.Module.Transaction.Helpers;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,13 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using Infrastructure.Common;
-using Infrastructure.WPF.Events;
-using Infrastructure.WPF.SearchControl.Interfaces;
-using Pharmacy.Common.Constants;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
-using Pharmacy.Presentation.Module.Transaction.SharedData;
 
 namespace Pharmacy.Presentation.Module.Transaction.Views
 {

@@ -1,13 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pharmacy.Common.Constants;
 using Pharmacy.DataContract;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;
-using Infrastructure.WPF.Events;
-using Infrastructure.WPF.SearchControl.Interfaces;
 using Infrastructure.Common;
-using Pharmacy.Presentation.Module.Transaction.SharedData;
 
 namespace Pharmacy.Presentation.Module.Transaction.Views
 {

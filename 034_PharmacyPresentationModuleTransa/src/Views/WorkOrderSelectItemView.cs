@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Transaction.Registration;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;
 using Infrastructure.WPF;
 

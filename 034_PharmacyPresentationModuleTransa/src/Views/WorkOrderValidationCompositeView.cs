@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Pharmacy.Presentation.Module.Transaction.Registration;
 using Infrastructure.WPF;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Transaction.CompositeViewModels;

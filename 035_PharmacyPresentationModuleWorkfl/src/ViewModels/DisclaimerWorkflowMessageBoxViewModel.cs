@@ -20,7 +20,7 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
         public DisclaimerWorkflowMessageBoxViewModel(IEnumerable<WorkflowMessageBoxButtonDataContract> buttons, SoftwareLanguageDictionary detailMessage,
             SoftwareLanguageDictionary message,
             Action<UIMessageBoxViewModel, DataContract.Workflow.WorkflowMessageBoxButtonDataContract, string> actions)
-            : base(Guid.NewGuid(), buttons, detailMessage, message, actions, null)
+            : base(Guid.NewGuid(), buttons, detailMessage, message, null, actions, null)
         {
 
             _acceptCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(AcceptTerm);

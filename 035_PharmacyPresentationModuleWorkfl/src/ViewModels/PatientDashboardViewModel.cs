@@ -340,12 +340,12 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
       {
         // Claims count as information only when Informative or Clear; other severities fall
         // through to the question group.
-        return claimNotificationViewModel.Severity == ClaimSeverity.Informative || claimNotificationViewModel.Severity == ClaimSeverity.Clear;
+        return claimNotificationViewModel.Severity == ClaimSeverity.Information || claimNotificationViewModel.Severity == ClaimSeverity.Clear;
       }
       var communicationNotificationViewModel = s as CommunicationNotificationViewModel;
       if (communicationNotificationViewModel != null)
       {
-        return communicationNotificationViewModel.Severity == ClaimSeverity.Informative;
+        return communicationNotificationViewModel.Severity == ClaimSeverity.Information;
       }
       var disNotificationViewModel = s as DisNotificationViewModel;
       if (disNotificationViewModel != null)

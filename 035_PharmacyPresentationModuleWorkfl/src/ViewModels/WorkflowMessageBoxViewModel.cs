@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
                   workflowActivity.Buttons,
                   workflowActivity.DetailMessage,
                   workflowActivity.Message,
-                  null)
+                  null, null)
         {
             // Keeps the whole contract, since the base only receives buttons and messages.
             MessageBoxContract = workflowActivity;

@@ -1054,7 +1054,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             // Locking needs fast user access to be enabled and is refused to users holding the
             // multi-organisation connection right.
-            return ViewModelFactory.ApplicationContext.FastUserAccessMode != FastUserAccess.Disabled && !ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganisationsConnections);
+            return ViewModelFactory.ApplicationContext.FastUserAccessMode != FastUserAccess.Disable && !ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganisationsConnections);
         }
 
         private void Lock()
@@ -1205,8 +1205,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                        new WebAddress
                        {
                           Address = string.Format("{0}/Configurations/RoleBasedAccessManagement?calledByCyvivex=true", ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.CdmUrl)),
-                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.Cdm),
-                          TypeLink = BrowserTypeLink.Cdm
+                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.CentralDataManager),
+                          TypeLink = BrowserTypeLink.CentralDataManager
                        }
                    }
              };
@@ -2044,8 +2044,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                        new WebAddress
                        {
                           Address = string.Format("{0}/Configurations/ManagementOpeningHours?calledByCyvivex=true", ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.CdmUrl)),
-                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.Cdm),
-                          TypeLink = BrowserTypeLink.Cdm
+                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.CentralDataManager),
+                          TypeLink = BrowserTypeLink.CentralDataManager
                        }
                    }
              };
@@ -2148,7 +2148,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
             // The indicator is red if any remaining provider is Close. A null list counts as
             // green.
-            IsProviderStatusRed = providersStatusInformation != null && providersStatusInformation.Any(ps => ps.Status == ServerStatus.Close);
+            IsProviderStatusRed = providersStatusInformation != null && providersStatusInformation.Any(ps => ps.Status == ServerStatus.Suspended);
             IsProviderStatusGreen = !IsProviderStatusRed;
 
             RaisePropertyChanged(() => IsDisSystemOnline);
@@ -2158,19 +2158,19 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 var pharmacyLinkStatus = providersStatusInformation.FirstOrDefault(psi => psi.ExternalProviderUniqueId == ConstantUniqueIds.PharmacyLinkExternalProviderUniqueId);
                 // The patient portal is marked offline only when a PharmacyLink entry is present
                 // and Close. A missing entry counts as online.
-                ViewModelFactory.ApplicationContext.IsPatientPortalOffline = pharmacyLinkStatus != null && pharmacyLinkStatus.Status == ServerStatus.Close;
+                ViewModelFactory.ApplicationContext.IsPatientPortalOffline = pharmacyLinkStatus != null && pharmacyLinkStatus.Status == ServerStatus.Suspended;
 
                 List<ExternalProviderStatusDataContract> providerStatusNotified = null;
                 if (lastProvidersStatusInformation == null)
                 {
-                    providerStatusNotified = providersStatusInformation.Where(ps => ps.Status == ServerStatus.Close).ToList();
+                    providerStatusNotified = providersStatusInformation.Where(ps => ps.Status == ServerStatus.Suspended).ToList();
                 }
                 else
                 {
                     providerStatusNotified = providersStatusInformation.Where(ps =>
                     {
                         var lastProviderStatus = lastProvidersStatusInformation.FirstOrDefault(j => j.ExternalProviderUniqueId == ps.ExternalProviderUniqueId);
-                        return lastProviderStatus == null || lastProviderStatus.Status != ps.Status || ps.Status == ServerStatus.Close;
+                        return lastProviderStatus == null || lastProviderStatus.Status != ps.Status || ps.Status == ServerStatus.Suspended;
 
                     }).ToList();
                 }
@@ -2221,8 +2221,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                        new WebAddress
                        {
                           Address = string.Format("{0}/Product", ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.CdmUrl)),
-                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.Cdm),
-                          TypeLink = BrowserTypeLink.Cdm
+                          AuthorizationHeader = ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.CentralDataManager),
+                          TypeLink = BrowserTypeLink.CentralDataManager
                        }
                    }
              };

@@ -72,5 +72,7 @@ namespace Infrastructure.DataContract.CDM.Enum
         RefutedNoKnown = 18,
 
         ToxicReaction = 19,
+        Other = 20,
+        Condition = 21
     }
 }

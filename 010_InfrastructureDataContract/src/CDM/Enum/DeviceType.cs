@@ -58,14 +58,6 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// Kirby Lester device
         /// </summary>
         KirbyLesterKLSR = 10,
-        None = 0,
-
-        Apex = 11,
-
-        Max = 12,
-
-        Helix = 13,
-
-        Quadra = 14
+        None = 0
     }
 }

@@ -405,6 +405,11 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// Multipage fax, laid out in landscape
         /// </summary>
-        FaxMultipage = 98
+        FaxMultipage = 98,
+        NONRXRECEIPTTHERMAL = 99,
+        MedicationCarePlan = 100,
+        PatientCarePlanNote = 101,
+        PatientLabTestDSQ = 102,
+        BATCHDELIVERYFORM = 103
     }
 }

@@ -11,6 +11,13 @@ namespace Infrastructure.DataContract.ExternalSystem.Enum
         Caregiver = 3,
         SharedBy = 4,
         SharedTo = 5,
-        DeferredPairingCode = 6
+        DeferredPairingCode = 6,
+        /// <summary>
+        /// Direction of a link request between the pharmacy and a patient or caregiver.
+        /// </summary>
+        PharmacyToPatient = 7,
+        PatientToPharmacy = 8,
+        PharmacyToCaregiver = 9,
+        CaregiverToPharmacy = 10
     }
 }

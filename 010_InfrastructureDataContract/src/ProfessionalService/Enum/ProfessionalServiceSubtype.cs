@@ -365,6 +365,8 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
 
         RevisionOfAPersonalMedicationSheetLtc = 1627,
 
-        RevisionOfDiabetesMedication = 1628
+        RevisionOfDiabetesMedication = 1628,
+
+        PharmacistPrescriberCreation = 1629
     }
 }

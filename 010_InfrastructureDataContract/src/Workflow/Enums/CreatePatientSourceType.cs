@@ -7,6 +7,7 @@ namespace Infrastructure.DataContract.Workflow.Enums
     {
         Patient,
         Appointment,
-        PatientPortalRegistration
+        PatientPortalRegistration,
+        CopyPatient = 3
     }
 }

@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.AR.Enum
     {
         ConfirmBeforePay = 0,
         AutoCharge = 1,
-        PharmacyDefaultPayment = 2
+        PharmacyDefaultPayment = 2,
+        PaymentAtPickup = 3
     }
 }

@@ -16,6 +16,8 @@ namespace Pharmacy.DataContract.File.Enum
         LabTestResult = 6,
         CarePlanNote = 7,
         TaskItem = 8,
-        TaskItemScanImage = 9
+        TaskItemScanImage = 9,
+        PrescriptionRenewal = 10,
+        Presentation_RxDataEntry_AttachedImages = 11
     }
 }

@@ -12,6 +12,7 @@ namespace Pharmacy.DataContract.Patient.Enum
         Completed = 1,
         ToDo = 2,
         OnHold = 3,
-        Discarded = 4
+        Discarded = 4,
+        Unknown = 5
     }
 }

@@ -22,6 +22,7 @@ namespace Pharmacy.DataContract.Patient.Enum
         Inactive,
         Revoke,
         InReevaluation,
-        Refused
+        Refused,
+        Filled = 10
     }
 }

@@ -18,5 +18,6 @@ namespace Pharmacy.DataContract.Patient.Enum
         /// Maintenant
         /// </summary>
         Now,
+        None = 2
     }
 }

@@ -56,6 +56,16 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// <summary>
         /// Non utilisé par le DIS
         /// </summary>
-        Rejected
+        Rejected,
+        /// <summary>
+        /// Statuses of an imported prescription's lifecycle that the import maps to a local
+        /// status: Created, Acknowledged and Prepared leave it open; the others close it.
+        /// </summary>
+        Created = 11,
+        Acknowledged = 12,
+        Prepared = 13,
+        Dispensed = 14,
+        Expired = 15,
+        NoLongerRequired = 16
     }
 }

@@ -11,6 +11,11 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// </summary>
         Diagnosis,
         Symptom,
-        Other
+        Other,
+        /// <summary>
+        /// The indication of a prescription written at the pharmacy.
+        /// </summary>
+        Local = 3,
+        Coded = 4
     }
 }

@@ -8,6 +8,10 @@ namespace Pharmacy.DataContract.Prescription.Enum
         Paper,
         Electronic,
         Rls,
-        Pharmacy
+        Pharmacy,
+        /// <summary>
+        /// The patient's record in the registry (a registered patient with a PHN).
+        /// </summary>
+        Pat = 4
     }
 }

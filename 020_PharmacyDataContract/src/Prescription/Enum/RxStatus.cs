@@ -20,6 +20,7 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// <summary>
         /// Transférée
         /// </summary>
-        Transferred
+        Transferred,
+        Discontinued = 3
     }
 }

@@ -6,6 +6,7 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// Active is 0 and the default.
         /// </summary>
         Active,
-        Deleted
+        Deleted,
+        Unknown = 2
     }
 }

@@ -21,6 +21,9 @@ namespace Pharmacy.DataContract.TaskItem.Enum
         AwaitingDelivery = 5,
         Delivered = 6,
         Shipped = 7,
-        Closed = 8
+        Closed = 8,
+        Waiting = 9,
+        WaitingConfirm = 10,
+        Paid = 11
     }
 }

@@ -6,6 +6,7 @@ namespace Pharmacy.DataContract.TorsaTro.Enum
     public enum TorsaTroEnrollmentType
     {
         Card,
-        Email
+        Email,
+        EnrollmentAppClinicPlus = 2
     }
 }

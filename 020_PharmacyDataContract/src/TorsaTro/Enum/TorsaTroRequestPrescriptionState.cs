@@ -24,6 +24,7 @@ namespace Pharmacy.DataContract.TorsaTro.Enum
         /// <summary>
         /// Patient received the prescription
         /// </summary>
-        Released = 6
+        Released = 6,
+        Archived = 7
     }
 }

@@ -12,6 +12,7 @@ namespace Pharmacy.DataContract.TorsaTro.Enum
         Unspecified,
         PatientHealthPortal,
         Ivr,
-        Verbal
+        Verbal,
+        ESpace = 4
     }
 }

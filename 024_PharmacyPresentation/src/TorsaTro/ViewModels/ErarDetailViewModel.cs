@@ -21,10 +21,8 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Prism.Mvvm;
 using Pharmacy.Presentation.Container;
-using Infrastructure.Interface.Constant;
 using Pharmacy.Presentation.TorsaTro.Controller.Interface;
 using System;
-using Infrastructure.WPF.Controls;
 using Pharmacy.Presentation.Container.Event.Argument;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
@@ -92,14 +90,14 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             // Comment input is asked for only while the eRar is New or Deferred; in the other
             // states that allow cancel/close, the eRar is closed straight away without a comment.
-            return GetValue(() => Binding.Erar.State == TorsaTroERarState.New || Binding.Erar.State == TorsaTroERarState.Deferred);
+            return GetValue(() => Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred);
         }
 
         private bool CanDoCancelCloseCommand()
         {
             // Cancel/close is offered only for New, Deferred, Responded and Received eRars; every
             // other state, or no loaded Binding, disables the command.
-            return Binding != null && (Binding.Erar.State == TorsaTroERarState.New || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Responded || Binding.Erar.State == TorsaTroERarState.Received);
+            return Binding != null && (Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Responded || Binding.Erar.State == TorsaTroERarState.Received);
         }
 
         private void DoCancelCloseCommand()
@@ -126,7 +124,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             // Sending is allowed only for a New eRar, when the current user holds the
             // prescription-treatment-transfer role access and the patient is not deceased.
-            return (Binding != null && Binding.Erar.State == TorsaTroERarState.New
+            return (Binding != null && Binding.Erar.State == TorsaTroERarState.Created
                    && ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.PrescriptionTreatmentTransfer)
                    && !IsPatientDeceased);
         }
@@ -567,7 +565,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
             {
                 // A New eRar is cancelled, while an eRar in any other state is closed, so the
                 // title follows the same split.
-                return GetValue(() => Binding.Erar.State == TorsaTroERarState.New
+                return GetValue(() => Binding.Erar.State == TorsaTroERarState.Created
                     ? Pharmacy.Presentation.ViewModel.Resources.ErarDetailViewModel.CancelErarTitle
                     : Pharmacy.Presentation.ViewModel.Resources.ErarDetailViewModel.CloseErarTitle);
             }

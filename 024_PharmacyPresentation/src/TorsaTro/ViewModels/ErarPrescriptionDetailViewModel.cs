@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
                 // shows as an error.
                 if (IsResponseRenewed
                     || IsWorkflowStarted
-                    || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Approved
+                    || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Accepted
                     || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Modify)
                 {
                     return MessageType.Success;
@@ -329,7 +329,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
                 // Renewal is offered only for a received, approved or modified reply that has no
                 // workflow running, is not yet renewed and whose eRar is signed.
                 if (IsResponseReceived && !IsWorkflowStarted && !IsResponseRenewed && 
-                    (ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Approved
+                    (ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Accepted
                      || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Modify))
                 {
                     return Binding.ERarState == TorsaTroERarState.Signed;

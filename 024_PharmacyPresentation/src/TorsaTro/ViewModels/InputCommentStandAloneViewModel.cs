@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Pharmacy.Presentation.TorsaTro.Interface;
-using Infrastructure.WPF.ViewModelService.Constraint;
 using Pharmacy.Presentation.Container;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.TorsaTro.Container.Event;

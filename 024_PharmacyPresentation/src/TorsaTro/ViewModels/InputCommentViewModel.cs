@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Pharmacy.Presentation.TorsaTro.Interface;
-using Infrastructure.WPF.ViewModelService.Constraint;
 using Pharmacy.Presentation.Container;
 using Pharmacy.DataContract.TorsaTro;
 using Microsoft.Practices.Prism.Commands;
@@ -47,7 +46,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         /// </summary>
         private bool IsCommentRequired()
         {
-            return GetValue(() => Binding.Erar.State == TorsaTroERarState.WaitingForResponse || Binding.Erar.State == TorsaTroERarState.Cancelled);
+            return GetValue(() => Binding.Erar.State == TorsaTroERarState.Sent || Binding.Erar.State == TorsaTroERarState.Cancelled);
         }
         private bool IsCommentOk()
         {

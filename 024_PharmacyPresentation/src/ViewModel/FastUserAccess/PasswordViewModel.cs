@@ -4,14 +4,9 @@ using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 
 
-using Infrastructure.Proxy.Service;
 using Infrastructure.Common.Collection;
-using Infrastructure.Interface.Service;
-using Infrastructure.Common.Constants;
-using Infrastructure.Common.Directory;
 using Infrastructure.Common.Security;
 
-using Pharmacy.Common.PerceptClinic;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Event.FastUserAccess;
 using Pharmacy.Presentation.ViewportManager;

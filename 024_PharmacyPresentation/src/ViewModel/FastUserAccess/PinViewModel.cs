@@ -11,7 +11,6 @@ namespace Pharmacy.Presentation.ViewModel.FastUserAccess
     using System.Windows;
     using Infrastructure.Common.Collection;
     using Infrastructure.Common.Security;
-    using Infrastructure.DataContract.Authentication;
 
     /// <summary>
     /// Log-on view model that switches between PIN and password entry for the active user, and
@@ -32,7 +31,7 @@ namespace Pharmacy.Presentation.ViewModel.FastUserAccess
         {
             get
             {
-                return ActiveUser != null && ActiveUser.State == SessionState.Locked;
+                return ActiveUser != null && ActiveUser.State == SessionState.Lock;
             }
         }
 
@@ -100,8 +99,8 @@ namespace Pharmacy.Presentation.ViewModel.FastUserAccess
                     && !UserMustAcceptTermsAndConditionsDisclaimer
                     && ActiveUser != null)
                 {
-                    if ((ActiveUser.State == SessionState.Locked
-                        || ActiveUser.State == SessionState.LoggedOn)
+                    if ((ActiveUser.State == SessionState.Lock
+                        || ActiveUser.State == SessionState.Active)
                         && HasAPin
                         && CurrentMode != LogonMode.CreateUser
                         && CurrentMode != LogonMode.ResetPassword)

@@ -5,17 +5,11 @@ namespace Pharmacy.Presentation.ViewModel.NL
     using DataContract.Common;
     using Infrastructure.DataContract.CDM;
     using Infrastructure.DataContract.CDM.Enum;
-    using DataContract.CDM;
-    using Infrastructure.Client.WorkFlow.Interface.CDM.ClinicalProblem;
     using Microsoft.Practices.Prism.Commands;
-    using Common.Utility;
-    using Infrastructure.Workflow.Client.CDM;
     using Pharmacy.Presentation.Container.Event;
     using Infrastructure.Workflow.Client.Interface;
     using PrismEvent;
-    using Utility;
     using ViewModelService;
-    using Container.Event.UI;
 
     /// <summary>
     /// Clinical notes grid that sorts newest first by Date, with private entries allowed for

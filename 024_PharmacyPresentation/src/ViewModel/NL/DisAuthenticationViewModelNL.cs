@@ -1,13 +1,11 @@
 using System;
 using System.Text;
 using Infrastructure.Common;
-using Infrastructure.Common.RequestContext;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Message;
-using Infrastructure.Presentation.Constant;
 using Infrastructure.Proxy;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.DIS;

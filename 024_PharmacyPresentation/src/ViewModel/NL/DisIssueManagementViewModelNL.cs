@@ -3,7 +3,6 @@ using System.Linq;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.Presentation.PrismEvent;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Workflow;
 using Pharmacy.DataContract.DIS;
@@ -88,7 +87,7 @@ namespace Pharmacy.Presentation.ViewModel.NL
                 string workflowDataContract;
                 switch (workflowType)
                 {
-                    case WorkflowType.U_DIS_CONSULT_PRESCRIPTION:
+                    case WorkflowType.ConsultPrescription:
                         // Consult prescription workflows read the request under their own data
                         // key.
                         workflowDataContract = "ConsultPrescription.DisAddIssueManagementRequest";

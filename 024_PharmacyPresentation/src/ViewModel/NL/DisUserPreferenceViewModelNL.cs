@@ -2,13 +2,9 @@ using Infrastructure.Common.Collection;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Security;
 using Infrastructure.DataContract.Workflow;
-using Infrastructure.Presentation;
 using Infrastructure.Workflow.Client;
-using Infrastructure.Workflow.Client.DIS;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.DIS;
-using Infrastructure.Workflow.Client.Workflow;
-using Infrastructure.WPF.ViewModel;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.DIS;
@@ -104,7 +100,7 @@ namespace Pharmacy.Presentation.ViewModel.NL
         private void OnComplete(object sender, CompleteWorkflowEventArgs e)
         {            
             // Closes the User preference
-            if (e.WorkflowDataContext.WorkflowType == WorkflowType.DisUserPreferenceWorkflow)
+            if (e.WorkflowDataContext.WorkflowType == WorkflowType.UserPreference)
             {
                 IsOpen = false; 
             }
@@ -116,7 +112,7 @@ namespace Pharmacy.Presentation.ViewModel.NL
         /// <param name="e">Initialize request data event arguments.</param>
         private void OnInitializeRequestData(object sender, InitializeRequestDataEventArgs e)
         {
-            if (e.WorkflowDataContext.WorkflowType == WorkflowType.DisUserPreferenceWorkflow)
+            if (e.WorkflowDataContext.WorkflowType == WorkflowType.UserPreference)
             {
                 WorkflowDataContext = e.WorkflowDataContext;
                 if (e.RequestDataContract.DefaultValue is DisUserPreferenceDataContract)
@@ -145,7 +141,7 @@ namespace Pharmacy.Presentation.ViewModel.NL
         /// <param name="e">WorkflowDataContextEventArgs object.</param>
         private void OnWorkflowCreated(object sender, WorkflowDataContextEventArgs e)
         {
-            if (e.DataContext.WorkflowType == WorkflowType.DisUserPreferenceWorkflow)
+            if (e.DataContext.WorkflowType == WorkflowType.UserPreference)
             {
                 ViewModelFactory.ApplicationContext.SetActiveWorkflowContext(new ActiveWorkflowParameters(e.DataContext) { Activate = true });
                 WorkflowDataContext = e.DataContext;

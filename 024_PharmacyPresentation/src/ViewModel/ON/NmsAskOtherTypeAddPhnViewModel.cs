@@ -1,6 +1,5 @@
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.DataContract.Exceptions.Resource;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.PrismEvent;

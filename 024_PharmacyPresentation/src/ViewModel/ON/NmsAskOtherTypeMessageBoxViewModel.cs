@@ -1,15 +1,12 @@
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Interface;
-using Infrastructure.Workflow.Client.Workflow;
-using Pharmacy.DataContract.ClinicalLibrary;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.PrismEvent;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Infrastructure.Client.WorkFlow;
 
 namespace Pharmacy.Presentation.ViewModel.ON
 {

@@ -10,7 +10,6 @@ using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.DataContract.PatientMedication;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Context;

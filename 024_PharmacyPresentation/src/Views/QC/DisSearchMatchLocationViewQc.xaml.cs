@@ -8,7 +8,6 @@ using CommonServiceLocator;
 using Unity;
 using Unity.Resolution;
 using Pharmacy.DataContract.DIS;
-using Pharmacy.DataContract.QC;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel.QC;
 using Telerik.Windows.Controls;

@@ -1,17 +1,14 @@
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
-using Infrastructure.DataContract.Handler;
 using Infrastructure.DataContract.Messaging;
 using Infrastructure.DataContract.Messaging.MailDataContract;
 using Infrastructure.DataContract.Messaging.SecureMail;
-using Infrastructure.DataContract.Options;
+using SecureMail = Infrastructure.DataContract.Messaging.SecureMail;
 using Infrastructure.DataContract.Patient;
-using Infrastructure.DataContract.Print;
 using Infrastructure.DataContract.Report;
 using Infrastructure.DataContract.Search;
 using Pharmacy.DataContract.AddressBook;
 using Pharmacy.DataContract.File;
-using Pharmacy.DataContract.Options;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.Prescription;

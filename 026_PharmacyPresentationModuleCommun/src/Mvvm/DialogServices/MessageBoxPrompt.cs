@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Windows;
-using Pharmacy.Presentation.Module.Communications.Utils;
 
 namespace Pharmacy.Presentation.Module.Communications.Mvvm.DialogServices
 {

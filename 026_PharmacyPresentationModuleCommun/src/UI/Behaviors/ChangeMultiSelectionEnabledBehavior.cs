@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
 using Pharmacy.Presentation.Module.Communications.UI.AttachedProperties;
-using Pharmacy.Presentation.Module.Communications.Utils;
 
 namespace Pharmacy.Presentation.Module.Communications.UI.Behaviors
 {

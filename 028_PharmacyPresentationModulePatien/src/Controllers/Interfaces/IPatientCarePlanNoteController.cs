@@ -7,6 +7,7 @@ using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.ProfessionalService;
 using Pharmacy.DataContract.Prescription;
+using MedicalConditionDataContract = Infrastructure.DataContract.CDM.MedicalConditionDataContract;
 
 namespace Pharmacy.Presentation.Module.Patient.Controllers.Interfaces {
 

@@ -15,7 +15,7 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers.Interfaces
     /// callback rather than a return value, so callers must not assume the result is ready when the
     /// call returns.
     /// </summary>
-    public interface IPatientCompliancePackController
+    public partial interface IPatientCompliancePackController
     {
         void HasPatientCompliancePack(Guid patientUniqueId, Action<bool> callback);
 
@@ -62,13 +62,9 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers.Interfaces
         /// </summary>
         void ReadCompliancePackPrintingPreference(Guid printingPreferenceUniqueId, Action<PrintCompliancePackParamDataContract> callback);
 
-        PrintCompliancePackParamDataContract ReadCompliancePackPrintingPreference(Guid printingPreferenceUniqueId);
-
         /// <summary>
         /// Can be stopped with CancelGetLastPrescriptionServices.
         /// </summary>
         void GetLastPrescriptionServices(List<Guid> prescriptionIdentifiers, Action<List<PrescriptionServiceDataContract>> callback);
-
-        void CancelGetLastPrescriptionServices();
     }
 }

@@ -1,14 +1,11 @@
 using Infrastructure.Client;
 using Infrastructure.DataContract;
-using Pharmacy.Client.Events;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.CompliancePack;
-using Pharmacy.DataContract.Day;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.PrismEvent;
-using Pharmacy.Proxy.WCF;
 using System;
 using System.Collections.Generic;
 
@@ -19,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers.Interfaces
     /// callback instead of returning a value, and the two view models here run their UI state off
     /// that callback.
     /// </summary>
-    public interface IPatientCompliancePackController
+    public partial interface IPatientCompliancePackController
     {
         #region Methods
 

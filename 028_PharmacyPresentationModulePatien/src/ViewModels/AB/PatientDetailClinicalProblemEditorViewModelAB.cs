@@ -16,10 +16,8 @@ using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Model.Patient;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Validation;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
 {

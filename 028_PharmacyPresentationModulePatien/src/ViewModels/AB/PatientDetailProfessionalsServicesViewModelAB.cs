@@ -1,6 +1,5 @@
 using System.ComponentModel;
 
-using Infrastructure.Client.Helpers;
 using Pharmacy.Common.Resources;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;

@@ -14,7 +14,6 @@ using System.Linq;
 using Infrastructure.WPF;
 using System;
 using System.Windows.Input;
-using Pharmacy.Presentation.ViewportManager.Interface;
 
 
 
@@ -155,7 +154,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.FormViewModels
             set => EnrollmentType = (TorsaTroEnrollmentType)value;
         }
 
-        public bool IsEmailEnrollmentType => EnrollmentType == TorsaTroEnrollmentType.EnrollmentByEmail;
+        public bool IsEmailEnrollmentType => EnrollmentType == TorsaTroEnrollmentType.Email;
 
         public bool IsEmailOnlyEnrollmentMethod => ViewModelFactory.ApplicationContext.GetConfiguration<TorsaTroEnrollmentMethodType>(ConfigurationProperty.TorsaTroEnrollmentMethod) == TorsaTroEnrollmentMethodType.OnlyEnrollmentByEmail;
 

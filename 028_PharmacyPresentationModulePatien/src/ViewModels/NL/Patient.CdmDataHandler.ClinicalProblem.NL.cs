@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM.Enum;
-using Infrastructure.DataContract.Provider;
-using Infrastructure.DataContract.SearchProvider;
-using Infrastructure.Proxy.CDS;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.DIS;
@@ -12,21 +9,15 @@ using Pharmacy.Presentation.Module.Patient.Interface;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.ViewModel;
-using Pharmacy.Presentation.Container.Interface.Common;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.SearchProvider;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModels;
 using Pharmacy.Presentation.ViewModelService;
 using System.Windows.Controls;
 using Pharmacy.Common;
-using Pharmacy.Common.Enum;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Context;
-using Pharmacy.Presentation.Events;
 using Pharmacy.Presentation.Services;
 using Unity;
 using DateTimeContext = Infrastructure.Common.DateTimeContext;
@@ -132,7 +123,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
             get
             {
                 return Binding != null && Binding.Any() &&
-                       Binding.First().System != InformationSystem.Dis;
+                       Binding.First().System != InformationSystem.DIS;
             }
         }
 

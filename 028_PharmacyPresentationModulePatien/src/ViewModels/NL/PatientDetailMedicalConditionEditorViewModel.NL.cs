@@ -1,6 +1,3 @@
-using Infrastructure.DataContract.Provider;
-using Infrastructure.DataContract.SearchProvider;
-using Pharmacy.Constants;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
@@ -9,22 +6,15 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
-using Pharmacy.Presentation.Module.Patient.ViewModels.Popup;
-using Pharmacy.Presentation.SearchProvider;
 using Pharmacy.Presentation.Services;
 using Pharmacy.Presentation.ViewModel;
 using System;
 using System.Linq;
 using System.Windows.Controls;
 using Pharmacy.Common;
-using Pharmacy.Common.Context;
-using Pharmacy.Common.Extensions;
 using Pharmacy.DataContract.Patient.Enum;
-using Pharmacy.Presentation.Container.Interface.Common;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.DIS;
-using Pharmacy.Resources;
-using ProviderAssociation = Pharmacy.Common.Enum.ProviderAssociation;
 using DateTimeContext = Infrastructure.Common.DateTimeContext;
 using InformationSystem = Pharmacy.DataContract.Patient.Enum.InformationSystem;
 
@@ -46,7 +36,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
             get
             {
                 return Binding != null && Binding.Any() &&
-                       Binding.First().System != InformationSystem.Dis;
+                       Binding.First().System != InformationSystem.DIS;
             }
         }
 

@@ -2,23 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Infrastructure.Common.Validation;
 using Infrastructure.DataContract.DIS;
-using Infrastructure.DataContract.Exceptions;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.DIS;
-using Pharmacy.Common.PharmacyWorkflow;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Message.Workflow;
-using Pharmacy.DataContract.Validation;
 using Pharmacy.DataContract.Workflow;
-using Pharmacy.Presentation.Container.Interface.Patient.NL;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.Presentation.Workflow.Client;
 using Microsoft.Practices.Prism.Commands;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL

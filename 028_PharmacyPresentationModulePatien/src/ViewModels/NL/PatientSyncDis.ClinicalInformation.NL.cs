@@ -9,8 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Infrastructure.DataContract.CDM;
-using Pharmacy.Common.Enum;
-using Pharmacy.DataContract.Common.Extensions;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 {

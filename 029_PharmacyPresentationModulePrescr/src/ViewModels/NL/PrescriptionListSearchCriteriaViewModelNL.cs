@@ -1,11 +1,8 @@
 using System;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Table.Disclosure;
-using Infrastructure.DataContract.ViewModel;
 using Infrastructure.Workflow.Client.Interface;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Container.Event.Prescription;
-using Pharmacy.Presentation.Container.WorkflowData.ConsultPatient;
 using Pharmacy.Presentation.Module.Prescription.Resources;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.Resources;
 using Pharmacy.Presentation.PrismEvent;

@@ -5,21 +5,19 @@ using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
-using Infrastructure.View.Helpers;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
 using Infrastructure.Workflow.Client.Interface.Torsatro;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Infrastructure.Workflow.Client.Interface.Prescription;
-using Infrastructure.Workflow.Client.Manager.Request;
 using Pharmacy.Common.Helper;
 using Pharmacy.Common.Interface;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
-using Pharmacy.Presentation.Container.Event.Prescription.NmsExternalModuleViewModelEvent;
+using static Pharmacy.Presentation.Container.Event.Prescription.NmsExternalModuleViewModelEvent;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers;
@@ -38,6 +36,7 @@ using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using DisInformationContext = Pharmacy.Presentation.Context.DisInformationContext;
+using Pharmacy.Presentation.Container.Event.Prescription;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
 {

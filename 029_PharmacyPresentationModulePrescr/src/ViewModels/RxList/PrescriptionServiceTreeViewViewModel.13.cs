@@ -1,4 +1,3 @@
-using Rennetor.Client.ClientService.Common.AesContract.Helpers;
 using Infrastructure.Common.Configuration;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Exception;
@@ -13,33 +12,16 @@ using Pharmacy.DataContract.Converter;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.DataContract.Print;
-using Pharmacy.Presentation.Common.Helpers;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
-using Pharmacy.Presentation.CrossReference.Interface;
-using Pharmacy.Presentation.CrossReference.Mapping;
-using Pharmacy.Presentation.Dialog;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Interface.Common;
-using Pharmacy.Presentation.Module.DataModels.Patient.BloodTest;
-using Pharmacy.Presentation.Module.DataModels.Patient.Rx;
-using Pharmacy.Presentation.Module.Note.Resources;
 using Pharmacy.Presentation.Module.Prescription.Dialog;
-using Pharmacy.Presentation.Module.Prescription.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Interface;
-using Pharmacy.Presentation.Module.Prescription.Interface.Additional;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
-using Pharmacy.Presentation.Module.Prescription.ViewModels.OrderEntry;
 using Pharmacy.Presentation.Resources;
-using Pharmacy.Presentation.Resources.Controls;
-using Pharmacy.Presentation.Resources.Validation;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Rennetor.Common.DataModel.PatientDisabilities;
-using Pharmacy.Rennetor.Common.DataModel.Prescription;
-using Pharmacy.Rennetor.Common.DataModel.Prescription.Rx;
 using Pharmacy.Presentation.ViewportManager;
 using System;
 using System.Collections.Concurrent;
@@ -93,11 +75,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             SetDefaultSortOption(defaultSortingOrder);            
         }
 
-        private void SetDefaultSortOption(SortingOptions defaultSortOption = SortingOptions.Default)
+        private void SetDefaultSortOption(SortingOptions defaultSortOption = SortingOptions.None)
         {
             // Default is read as "no choice given", so this falls back to the configured order. If
             // that order is not among SortOptionViewModels, SelectedSortOption ends up null.
-            var defaultOption = defaultSortOption != SortingOptions.Default ?
+            var defaultOption = defaultSortOption != SortingOptions.None ?
                 defaultSortOption : ViewModelFactory.ApplicationContext.GetConfiguration<SortingOptions>(ConfigurationProperty.RxDefaultSortingOrder);
 
             _prescriptionServiceSummaryComparer = new SortOptionsConverter().ConvertToComparer(defaultOption, false);

@@ -5,35 +5,20 @@ using System.Collections.Generic;
 
 using EO.Internal;
 
-using Infrastructure.Common.Logger;
 using Infrastructure.WPF.ViewModelService;
 using Infrastructure.DataContract;
 using Infrastructure.Common.Exception;
-using Infrastructure.DataContract.Config;
 using Infrastructure.Common;
-using Infrastructure.DataContract.Login;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.Client.Proxy;
 
 using Microsoft.Practices.ObjectBuilder2;
 
 using Pharmacy.Common;
-using Pharmacy.Common.Enum;
-using Pharmacy.Common.Helpers;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.Transform;
-using Pharmacy.DataContract.Drug;
-using Pharmacy.DataContract.Kiosk;
-using Pharmacy.DataContract.IUP;
-using Pharmacy.DataContract.Settings;
-using Pharmacy.DataContract.Context.ApplicationContext;
-using Pharmacy.DataContract.Context.PatientContext;
-using Pharmacy.DataContract.Context.PrescriptionContext;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Common;
-using Pharmacy.Presentation.Controller.Proxy;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Helpers;
@@ -41,10 +26,6 @@ using Pharmacy.Presentation.Module.Prescription.Common;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Workflow;
-using Pharmacy.Presentation.Workflow.Context;
-using Pharmacy.Presentation.Controller.ProxyDispatcher;
-using Pharmacy.Presentation.Container.Event.Patient;
-using Pharmacy.Presentation.Module.Prescription.Common.Context;
 using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
@@ -278,7 +259,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 			}
 
 			var itemToSelect = default(ServiceTreeItemViewModel);
-			if (!string.IsNullOrEmpty((string)parameters.SelectedPrescription) && parameters.SelectedPrescription != Guid.Empty)	
+			if (!string.IsNullOrEmpty(parameters.SelectedPrescription?.ToString()) && parameters.SelectedPrescription != Guid.Empty)	
 			{
 				// Select the looked for prescription
 				itemToSelect = SearchByPrescriptionIdentifier(parameters.SelectedPrescription, parameters.SelectedPrescriptionService, parameters.SelectedTransferService);				

@@ -1,65 +1,29 @@
 using System.Windows.Controls;
 
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.Attribute;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.System.Reflection;
 using Infrastructure.WPF.ViewModelService.Event;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Comparer;
-using Pharmacy.DataContract.Prescription.State;
 using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.DIS;
-using Infrastructure.DataContract.Exception;
 using Infrastructure.WPF;
-using Infrastructure.WPF.ViewModelService.Permission;
-using Pharmacy.Common.Exception;
-using Pharmacy.Common.Extension;
 using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
-using Pharmacy.Presentation.Container.Event.Prescription.PrescriptionServiceTreeViewViewModelEvent;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Prescription.Event.PrescriptionOrder;
-using Pharmacy.Presentation.Module.Prescription.Event.PrescriptionService;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
 using Pharmacy.Presentation.Resources;
-using Pharmacy.Presentation.Screen.Patient.State;
 using Pharmacy.Presentation.ViewModel;
-using Pharmacy.Presentation.ViewModel.Article.Event;
-using Pharmacy.Presentation.ViewModel.Dialog;
 using Pharmacy.Presentation.ViewModel.Interface;
-using Pharmacy.Presentation.ViewModel.PluginService.Message;
-using Pharmacy.Presentation.ViewModel.PluginService.Message.Argument;
-using Pharmacy.Presentation.ViewModel.Prescription.Event;
-using Pharmacy.Presentation.ViewModel.Prescription.State;
-using Pharmacy.Presentation.ScreenContext;
-using Pharmacy.Presentation.ViewModelService.Authorization;
-using Pharmacy.Presentation.ViewModelService.HL7.Event;
-using Pharmacy.Presentation.ViewModelService.HL7.Utility;
-using Pharmacy.Presentation.ViewModelService.Interface.HL7;
 using Pharmacy.Presentation.ViewModelService.Navigation;
-using Pharmacy.Presentation.ViewModelService.Navigation.Event;
 using Pharmacy.Presentation.ViewportManager;
-using Pharmacy.Presentation.ViewportManager.EventArgument;
-using Pharmacy.Presentation.Configuration;
 
 using Ixbenia.Data;
-using Infrastructure.DataContract.CDM.Argument;
-using Infrastructure.DataContract.Dialog;
-using Infrastructure.DataContract.Dialog.BulletinBoard;
 
 using Infrastructure.DataContract.DIS;
-using Pharmacy.Common.Constant.DIS;
-using Pharmacy.DataContract.ConfigurationFile;
-using Pharmacy.DataContract.Converter.Dis;
-using Pharmacy.DataContract.Prescription.ArgumentObject;
-using Pharmacy.DataContract.Prescription.Draft;
-using Pharmacy.Presentation.Container.Event.Prescription.PrescriptionServiceEditViewModelEvent;
-using Pharmacy.Presentation.ViewModelService.Permission;
-using k = Infrastructure.DataContract.KVP;
 
 using Unity;
 
@@ -67,7 +31,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Pharmacy.Presentation.Module.Prescription.ScreenContext;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 {

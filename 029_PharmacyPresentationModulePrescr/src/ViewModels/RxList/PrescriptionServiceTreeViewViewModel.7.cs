@@ -3,16 +3,13 @@ using Microsoft.Practices.Prism.PubSubEvents;
 using Unity;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Common;
-using Pharmacy.DataContract.CPOE;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Commands;
-using Pharmacy.Presentation.Module.Prescription.Constants;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
-using Pharmacy.Presentation.Module.Prescription.ViewModels.RxData;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Workflow;
@@ -20,9 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Pharmacy.Presentation.Module.Prescription.Events;
-using Pharmacy.Presentation.Module.Note.Interface.RxList;
-using Pharmacy.Presentation.Module.Prescription.Views.RxDrags;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 {

@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             ResetFilters(resetServerCallFilter);
 
-            SetDefaultSortOption(SortingOptions.Default);
+            SetDefaultSortOption(SortingOptions.None);
         }
 
         #endregion Methods

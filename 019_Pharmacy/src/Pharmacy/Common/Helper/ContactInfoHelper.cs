@@ -23,7 +23,7 @@ namespace Pharmacy.Common.Helper
             // Null items and items with no entry are skipped rather than throwing.
             var phone = contactInfoCollection.FirstOrDefault(contactInfo => contactInfo != null
                                                                      && contactInfo.Entry != null
-                                                                     && contactInfo.Entry.Category == CategoryContactInfo.Contact
+                                                                     && contactInfo.Entry.Category == CategoryContactInfo.Phone
                                                                      && contactInfo.Entry.DefaultPhone == 1 && contactInfo.Entry != null);
 
             if (phone == null || phone.Entry == null)

@@ -77,9 +77,9 @@ namespace Pharmacy.Common.Helper
 
             // Cards marked Deleted are not counted, so replacing a card within the same change set
             // does not count as a duplicate.
-            var nbRamq = patientCards.Count(pc => pc.Status != TypeState.Deleted && InsuranceCardHelper.IsRamqCard(pc.Card));
-            var nbCnesst = patientCards.Count(pc => pc.Status != TypeState.Deleted && InsuranceCardHelper.IsCnesstCard(pc.Card));
-            var nbSaaq = patientCards.Count(pc => pc.Status != TypeState.Deleted && InsuranceCardHelper.IsSaaqCard(pc.Card));
+            var nbRamq = patientCards.Count(pc => pc.Status != TypeState.Delete && InsuranceCardHelper.IsRamqCard(pc.Card));
+            var nbCnesst = patientCards.Count(pc => pc.Status != TypeState.Delete && InsuranceCardHelper.IsCnesstCard(pc.Card));
+            var nbSaaq = patientCards.Count(pc => pc.Status != TypeState.Delete && InsuranceCardHelper.IsSaaqCard(pc.Card));
 
             if (nbRamq > 1 || nbCnesst > 1 || nbSaaq > 1)
             {

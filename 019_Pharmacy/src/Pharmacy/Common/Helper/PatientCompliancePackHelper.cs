@@ -55,7 +55,7 @@ namespace Pharmacy.Common.Helper
             // fixed meal-period hours.
             var timeSpans = isHourOfAdministration ? GetUniqueTimespans(services ?? details.Select(detail => detail.FullPrescriptionService), true)
                                                           : GetDefaultTimespans();
-            if (cellsDispositionType == CellsDispositionType.OnlyHourOfAdministration && hoaCalendarDefinition != null)
+            if (cellsDispositionType == CompliancePackCellsDispositionType.OnlyHourOfAdministration && hoaCalendarDefinition != null)
             {
                 var hoaDefinitionTimeSpans = hoaCalendarDefinition.ToListOfTimeSpan();
                 // Definition hours missing from the collected prescription hours are appended,

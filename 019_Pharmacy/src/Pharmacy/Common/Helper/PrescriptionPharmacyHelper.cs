@@ -198,7 +198,7 @@ namespace Pharmacy.Common.Helper
             prescriptionServiceFromDis.PrescriptionSpecific.UniqueId = Guid.Empty;
             prescriptionServiceFromDis.PrescriptionServiceSpecific.UniqueId = Guid.Empty;
             prescriptionServiceFromDis.Common.CreationDate = DateTime.MinValue;
-            prescriptionServiceFromDis.PrescriptionSpecific.RxStatus = RxStatus.New;
+            prescriptionServiceFromDis.PrescriptionSpecific.RxStatus = RxStatus.None;
             prescriptionServiceFromDis.PrescriptionSpecific.TransferredToEstablishmentUniqueId = null;
             prescriptionServiceFromDis.PrescriptionSpecific.PatientUniqueId = patientUniqueId;
 
@@ -243,9 +243,9 @@ namespace Pharmacy.Common.Helper
 
             // A no-substitution product selection is carried into the service as a no-substitution
             // request.
-            if (prescriptionServiceFromDis.PrescriptionSpecific.ProductSelection == ProductSelection.CannotSubstitute)
+            if (prescriptionServiceFromDis.PrescriptionSpecific.ProductSelection == ProductSelection.DoNotSubstitute)
             {
-                prescriptionServiceFromDis.PrescriptionServiceSpecific.ProductSubstitution = ProductSubstitution.PatientRequestNoSubstitution;
+                prescriptionServiceFromDis.PrescriptionServiceSpecific.ProductSubstitution = ProductSubstitution.PatientRefusedSubstitution;
             }
 
             // A prescription derived from another DIS record does not keep that record's DIS
@@ -266,13 +266,13 @@ namespace Pharmacy.Common.Helper
                     case DisPrescriptionActionStatus.Created:
                     case DisPrescriptionActionStatus.Acknowledged:
                     case DisPrescriptionActionStatus.Prepared:
-                        prescriptionSpecific.RxStatus = RxStatus.New;
+                        prescriptionSpecific.RxStatus = RxStatus.None;
                         break;
                     case DisPrescriptionActionStatus.Dispensed:
                     case DisPrescriptionActionStatus.Cancelled:
                     case DisPrescriptionActionStatus.Expired:
                     case DisPrescriptionActionStatus.NoLongerRequired:
-                        prescriptionSpecific.RxStatus = RxStatus.Closed;
+                        prescriptionSpecific.RxStatus = RxStatus.Stopped;
                         break;
                 }
 
@@ -379,7 +379,7 @@ namespace Pharmacy.Common.Helper
             {
                 prescriptionFromPrompedForm.PrescriptionSpecific.Attribute = PrescriptionAttribute.ReferenceLabNumber;
             }
-            if (prescriptionServiceFromDisDataContract.PrescriptionSpecific.PrescriptionSource == PrescriptionSource.ElectronicRx)
+            if (prescriptionServiceFromDisDataContract.PrescriptionSpecific.PrescriptionSource == PrescriptionSource.DisElectronicPrescription)
             {
                 prescriptionFromPrompedForm.PrescriptionSpecific.ImportDisNumber = prescriptionServiceFromDisDataContract.PrescriptionSpecific.RxDisNumber;
             }
@@ -428,7 +428,7 @@ namespace Pharmacy.Common.Helper
             {
                 prescriptionFromPrompedForm.PrescriptionSpecific.Attribute = PrescriptionAttribute.ReferenceLabNumber;
             }
-            if (prescriptionServiceFromDisDataContract.PrescriptionSpecific.PrescriptionSource == PrescriptionSource.ElectronicRx)
+            if (prescriptionServiceFromDisDataContract.PrescriptionSpecific.PrescriptionSource == PrescriptionSource.DisElectronicPrescription)
             {
                 prescriptionFromPrompedForm.PrescriptionSpecific.ImportDisNumber = prescriptionServiceFromDisDataContract.PrescriptionSpecific.RxDisNumber;
             }

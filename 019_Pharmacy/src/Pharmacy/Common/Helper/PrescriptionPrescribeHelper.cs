@@ -12,7 +12,7 @@ namespace Pharmacy.Common.Helper
         public static void SetDefaultData(PatientDataContract patient, PrescriptionServiceDataContract prescriptionService, bool dorvaFenEnabled)
         {
             prescriptionService.PrescriptionSpecific.Attribute = PrescriptionAttribute.New;
-            prescriptionService.PrescriptionSpecific.RxPrescriberType = RxPrescriberType.Local;
+            prescriptionService.PrescriptionSpecific.RxPrescriberType = RxPrescriberType.LocalPharmacist;
             prescriptionService.PrescriptionSpecific.RxAuthoritativeSource = GetDefaultAuthoritativeSource(patient, dorvaFenEnabled);
             // Replaces any existing indications with exactly one Local indication.
             prescriptionService.PrescriptionSpecific.PrescriptionIndications = new PrescriptionIndicationsDataContract
@@ -28,7 +28,7 @@ namespace Pharmacy.Common.Helper
 
         public static RxAuthoritativeSource GetDefaultAuthoritativeSource(PatientDataContract patient, bool dorvaFenEnabled)
         {
-            const RxAuthoritativeSource local = RxAuthoritativeSource.Local;
+            const RxAuthoritativeSource local = RxAuthoritativeSource.Pharmacy;
             // With electronic prescribing off the source is always Local, whatever the patient's
             // registry data.
             if (!dorvaFenEnabled) return local;

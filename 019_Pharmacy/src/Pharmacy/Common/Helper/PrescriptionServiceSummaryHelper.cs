@@ -85,11 +85,11 @@ namespace Pharmacy.Common.Helper
         private HashSet<HaveNoteResultDataContract> GetNoteResultData(Guid prescriptionIdentifier, Guid prescriptionServiceUniqueId)
         {
 
-            var importanceCompareContainer = new[] { Importance.Alerte, Importance.Warning };
+            var importanceCompareContainer = new[] { Importance.Alerte, Importance.AlerteAndPrivate };
             var messageNote = new NotePerModuleRequest()
             {
                 Sources = new List<Guid>() { prescriptionIdentifier, prescriptionServiceUniqueId },
-                ModuleType = ModuleType.Medication
+                ModuleType = ModuleType.Prescription
             };
 
             var listHaveNoteResults = NoteServiceSimpleClient.ReadAllMultipleSources(messageNote);
@@ -99,7 +99,7 @@ namespace Pharmacy.Common.Helper
                 .Select(note => new HaveNoteResultDataContract
                 {
                     SourceId = note.Source.UniqueId,
-                    HasAlert = (note.SourceType == ModuleType.Medication) && note.NoteDetails.Any(nd => nd.Status == TypeState.Active && importanceCompareContainer.Contains(nd.Importance))
+                    HasAlert = (note.SourceType == ModuleType.Prescription) && note.NoteDetails.Any(nd => nd.Status == TypeState.Active && importanceCompareContainer.Contains(nd.Importance))
                 });
 
             return new HashSet<HaveNoteResultDataContract>(notes);
@@ -593,7 +593,7 @@ namespace Pharmacy.Common.Helper
             {
                 result.Add(new PrescriptionServiceSignatureDataContract
                 {
-                    State = SignatureState.Signed,
+                    State = SignatureState.Active,
                     Type = StakeholderType.Dispenser
                 });
             }
@@ -605,7 +605,7 @@ namespace Pharmacy.Common.Helper
                 // round trip.
                 result.Add(new PrescriptionServiceSignatureDataContract
                 {
-                    State = SignatureState.Signed,
+                    State = SignatureState.Active,
                     Type = StakeholderType.Physician
                 });
             }
@@ -850,7 +850,7 @@ namespace Pharmacy.Common.Helper
             result.PriceCode = prescriptionService.PrescriptionServiceSpecific.PriceCode;
             // Transfer-out is checked before transfer-in, so a service with both is judged as a
             // transfer-out.
-            result.AllClaimRefused = prescriptionService.PrescriptionServiceSpecific.ClaimTransactions.AllClaimRefused(prescriptionService.IsTransferOut() ? TransferType.TransferOut : prescriptionService.IsTransferIn() ? TransferType.TransferIn : TransferType.None);
+            result.AllClaimRefused = prescriptionService.PrescriptionServiceSpecific.ClaimTransactions.AllClaimRefused(prescriptionService.IsTransferOut() ? TransferType.Out : prescriptionService.IsTransferIn() ? TransferType.In : TransferType.None);
             result.TotalCost = prescriptionService.PrescriptionServiceSpecific.TotalCost;
             result.IsNotCoveredAmount = prescriptionService.PrescriptionServiceSpecific.ClaimTransactions.IsNotCoveredAmount(prescriptionService.PrescriptionServiceSpecific.TotalCost);
             // True only when at least one claim judged by that adjudicator was accepted. A null

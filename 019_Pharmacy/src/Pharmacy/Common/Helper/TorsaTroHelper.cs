@@ -111,7 +111,7 @@ namespace Pharmacy.Common.Helper
 				Language = ConvertLanguage(patient.Language),
 				PatientFile = patient.Id.ToString(System.Globalization.CultureInfo.InvariantCulture).Take(20),
 				PhoneNumber = (patient.ContactInfoCollection.ConvertDefaultPhone()).Take(20),
-				WorkPhoneNumber = (patient.ContactInfoCollection.ConvertPhone(TypePhoneContactInfo.PrivateResidence, ContactTypeContactInfo.Home)).Take(20),
+				WorkPhoneNumber = (patient.ContactInfoCollection.ConvertPhone(TypePhoneContactInfo.Home, ContactTypeContactInfo.Personal)).Take(20),
 				Contacts = patient.ContactInfoCollection.ConvertPatientContact(),
 				Deceased = patient.Status != null && patient.Status.State == TypeState.Inactive,
 				Alias = string.Format("{0} {1}", patient.AlterFirstName, patient.AlterLastName).Trim().Take(25)
@@ -428,17 +428,17 @@ namespace Pharmacy.Common.Helper
 
 				// Each contact type is looked up independently, so one stored number can appear
 				// under several types. The first match per type wins.
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Mobile, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Cellular);
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.PrivateResidence, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Home);
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Business, Pharmacy.DataContract.Common.ContactTypeContactInfo.Home, eContactType.Work);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Cell, Pharmacy.DataContract.Common.ContactTypeContactInfo.Personal, eContactType.Cellular);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Home, Pharmacy.DataContract.Common.ContactTypeContactInfo.Personal, eContactType.Home);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Work, Pharmacy.DataContract.Common.ContactTypeContactInfo.Personal, eContactType.Work);
 
-				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Guardian, eContactType.ParentOrGuardian);
+				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Tutor, eContactType.ParentOrGuardian);
 				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Policyholder, eContactType.PolicyholderPhone);
 				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Fax, null, eContactType.Fax);
 				AddPatientContactPhone(contacts, patientContacts, null, Pharmacy.DataContract.Common.ContactTypeContactInfo.Prescriber, eContactType.PrescriberPhone);
-				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Other, null, eContactType.Other);
+				AddPatientContactPhone(contacts, patientContacts, Pharmacy.DataContract.Common.TypePhoneContactInfo.Others, null, eContactType.Other);
 
-				var email = contacts.ConvertEmail(Pharmacy.DataContract.Common.TypeEmailContactInfo.Personal);
+				var email = contacts.ConvertEmail(Pharmacy.DataContract.Common.TypeEmailContactInfo.Home);
 				if (!string.IsNullOrEmpty(email))
 				{
 					// Only the first personal email is sent, truncated to 100 characters.

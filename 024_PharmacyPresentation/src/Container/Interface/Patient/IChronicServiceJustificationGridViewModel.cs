@@ -1,5 +1,4 @@
 using Infrastructure.DataContract.Enum;
-using Infrastructure.WPF.Components;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface.Patient;

@@ -1,8 +1,6 @@
 using System.ServiceModel;
 using Infrastructure.DataContract;
-using Infrastructure.Interface.Commanding;
 using Infrastructure.WPF;
-using Infrastructure.WPF.Command;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Regions;
 using Unity;

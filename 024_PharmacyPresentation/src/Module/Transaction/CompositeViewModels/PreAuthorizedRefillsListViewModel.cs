@@ -4,7 +4,6 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Common.Helper.Resources;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;

@@ -1,4 +1,5 @@
 using System;
+using Infrastructure.WPF.AttachedCommands;
 
 namespace Pharmacy.Presentation.Module.Communications.UI.Behaviors.CommandBehavior
 {

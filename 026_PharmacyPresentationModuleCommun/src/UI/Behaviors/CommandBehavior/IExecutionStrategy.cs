@@ -1,3 +1,4 @@
+using Infrastructure.WPF.AttachedCommands;
 namespace Pharmacy.Presentation.Module.Communications.UI.Behaviors.CommandBehavior
 {
     /// <summary>

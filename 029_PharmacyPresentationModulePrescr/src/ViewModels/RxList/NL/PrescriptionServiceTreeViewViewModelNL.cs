@@ -15,7 +15,6 @@ using Pharmacy.DataContract.Prescription.Comparer;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Converter;
 using Infrastructure.DataContract.Enum;
-using Pharmacy.Common.Utilities;
 
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.NL

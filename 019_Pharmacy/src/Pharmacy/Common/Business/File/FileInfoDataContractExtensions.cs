@@ -21,7 +21,7 @@ namespace Pharmacy.Common.Business.File
                 {
                     return fileInfo.FileData.Data.GetBitmapImage();
                 }
-                else if (fileInfo.Type == FileType.PDF)
+                else if (fileInfo.Type == FileType.Document)
                 {
                     // The stream is disposed as soon as the first page has been rendered into a
                     // bitmap.

@@ -70,7 +70,7 @@ namespace Pharmacy.Common.Business.ThirdParty
                 // service. A null payload or a payload without an id keeps the original.
                 if (professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService && !string.IsNullOrWhiteSpace(professionalService.Payload))
                 {
-                    AdministrativeServicePayloadData payload = professionalService.Payload.Deserialize();
+                    AdministrativeServicePayloadData payload = AdministrativeServicePayloadDataExtensions.Deserialize(professionalService.Payload);
                     if (payload != null
                         && payload.ClinicalServiceSubTypeUniqueId.HasValue)
                     {

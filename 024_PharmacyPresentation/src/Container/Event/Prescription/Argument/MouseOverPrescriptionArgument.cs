@@ -1,7 +1,8 @@
 using System;
-using DataContract = Pharmacy.DataContract.Prescription;
 namespace Pharmacy.Presentation.Container.Event.Prescription.Argument
 {
+    using DataContract = Pharmacy.DataContract.Prescription;
+
     public class MouseOverPrescriptionArgument
     {
         public DataContract.PrescriptionServiceSummaryDataContract PrescriptionSummaryDataContract { get; set; }

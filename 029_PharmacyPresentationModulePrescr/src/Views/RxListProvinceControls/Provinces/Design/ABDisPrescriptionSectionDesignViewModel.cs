@@ -51,10 +51,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
 			if (disNoIssue != 0)
 			{
 				return string.Format("{0} {1}/ {2} {3}"
-					, disNoIssue, Resources.Global.DisDurIssues
-					, disNoIssueManaged, Resources.Global.DisIssueManaged);
+					, disNoIssue, Prescription.Resources.Global.DisDurIssues
+					, disNoIssueManaged, Prescription.Resources.Global.DisIssueManaged);
 			}
-			return Resources.Global.DisDurNoIssue;
+			return Prescription.Resources.Global.DisDurNoIssue;
 		}
 
 		public ABDisPrescriptionSectionDesignViewModel()

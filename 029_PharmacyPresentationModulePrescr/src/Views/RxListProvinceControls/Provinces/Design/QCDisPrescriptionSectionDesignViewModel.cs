@@ -1,20 +1,13 @@
 #region
 
 using System;
-using Infrastructure.Common.Timezone;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
-using Infrastructure.Proxy.Service;
 using Infrastructure.WPF.Helpers;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Common.ExtensionMethod;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.Module.Prescription.Common.ExtensionMethods;
-using Pharmacy.Presentation.Event.Note.Event;
 using Pharmacy.Presentation.Module.Prescription.Converter;
-using Pharmacy.Presentation.Module.Prescription.Events;
-using Pharmacy.Presentation.Module.Prescription.Views.RxEdit.Prescription;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Resources;
 using Pharmacy.Presentation.ViewModelService;
@@ -56,10 +49,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
             if (disNoIssue != 0)
             {
                 return string.Format("{0} {1}/ {2} {3}"
-                    , disNoIssue, Resources.Global.DisDurIssues
-                    , disNoIssueManaged, Resources.Global.DisIssueManaged);
+                    , disNoIssue, Prescription.Resources.Global.DisDurIssues
+                    , disNoIssueManaged, Prescription.Resources.Global.DisIssueManaged);
             }
-            return Resources.Global.DisDurNoIssue;
+            return Prescription.Resources.Global.DisDurNoIssue;
         }
 
         public string DisDispenseState

@@ -1,16 +1,9 @@
-using Infrastructure.Common.Timezone;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.Proxy.Service;
 using Infrastructure.WPF.Helpers;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Common.ExtensionMethod;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Prescription.Enum;
-using Pharmacy.Module.Prescription.Common.ExtensionMethods;
-using Pharmacy.Presentation.Event.Note.Event;
 using Pharmacy.Presentation.Module.Prescription.Converter;
-using Pharmacy.Presentation.Module.Prescription.Events;
-using Pharmacy.Presentation.Module.Prescription.Views.RxEdit.Prescription;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Resources;
 using Pharmacy.Presentation.ViewModelService;

@@ -1,0 +1,46 @@
+using System.Runtime.Serialization;
+
+namespace Infrastructure.DataContract.CDM
+{
+    /// <summary>
+    /// Row of a product search list: the product found plus the display and paging flags of the row.
+    /// </summary>
+    [DataContract]
+    public class SearchProductResultItemDataContract : DataContractBase
+    {
+        #region Properties
+
+        /// <summary>
+        /// The product pack found by the search.
+        /// </summary>
+        [DataMember]
+        public SearchProductResultDataContract SearchProductResult { get; set; }
+
+        /// <summary>
+        /// Generic row number of the product, the key the list groups its rows by.
+        /// </summary>
+        public int ItemGenericRowNo
+        {
+            get { return SearchProductResult == null ? 0 : SearchProductResult.GenericRowNo; }
+        }
+
+        /// <summary>
+        /// These properties have no DataMember, so they are never sent by WCF.
+        /// </summary>
+        public int ItemNumber { get; set; }
+
+        public bool IsOrderingActive { get; set; }
+
+        public bool IsVisible { get; set; }
+
+        public bool IsSeeMore { get; set; }
+
+        public bool IsNextPage { get; set; }
+
+        public bool HasInventoryDevice { get; set; }
+
+        public SearchProductItemCoverageInfo CoverageInfo { get; set; }
+
+        #endregion
+    }
+}
