@@ -474,7 +474,7 @@ namespace Infrastructure.Workflow.Client
         {
         }
 
-        public IWorkflowDataContext CreateWorkflow(WorkflowType workflowType, WorkflowMasterIdentifier masterWorkflowIdentifier, List<WorkflowParameter> parameters = null, Action<IWorkflowDataContext> callback = null, Guid? instanceId = null)
+        public IWorkflowDataContext CreateWorkflow(WorkflowType workflowType, WorkflowMasterIdentifier masterWorkflowIdentifier = null, List<WorkflowParameter> parameters = null, Action<IWorkflowDataContext> callback = null, Guid? instanceId = null)
         {
             return CreateWorkflowAsync(workflowType, masterWorkflowIdentifier, parameters, null, callback, instanceId);
         }

@@ -1190,7 +1190,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             // This only asks for confirmation. Deletion happens in DeleteSelectedAppointments once
             // a DeleteSelectedAgendaAppointments confirmation is published.
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.DeleteAppointmentConfirmation });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AgendaAppointmentConfirmDelete });
         }
 
         private bool CanDeleteAppointment()

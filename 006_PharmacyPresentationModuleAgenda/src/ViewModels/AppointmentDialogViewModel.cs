@@ -1390,7 +1390,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             else
                 additionalData.AppointmentUniqueId = AppointmentUniqueId;
 
-            var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<LinkPatientFileAdditionalData, EmptyDataContract>() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.LinkToPatientFile, AdditionalData = additionalData, ResponseCallback = (response => {
+            var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<LinkPatientFileAdditionalData, EmptyDataContract>() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.LinkPatientFile, AdditionalData = additionalData, ResponseCallback = (response => {
                 // Unlike the other navigations, the dialog is confirmed or closed only after the
                 // popup responds. The response value is not used.
                 if (saveBefore.GetValueOrDefault())

@@ -150,7 +150,7 @@ namespace Infrastructure.DataContract.CDM
                 appointmentTypeCommunicationMethod.AppointmentType.IsVaccination();
         }
 
-        public static AppointmentTypeCommunicationMethodDataContract CreateAppointmentTypeCommunicationMethod(AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod communicationMethod)
+        public static AppointmentTypeCommunicationMethodDataContract CreateAppointmentTypeCommunicationMethod(this AppointmentTypeDataContract appointmentType, DataContract.Enum.AppointmentCommunicationMethod communicationMethod)
         {
             if (appointmentType == null)
             {

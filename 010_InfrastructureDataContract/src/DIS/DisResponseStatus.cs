@@ -48,6 +48,30 @@ namespace Infrastructure.DataContract.DIS
         /// <summary>
         /// No reply came back for the request.
         /// </summary>
-        Failure
+        Failure,
+        /// <summary>
+        /// The drug-check service could not be reached.
+        /// </summary>
+        EliotCommunicationError,
+        /// <summary>
+        /// The drug-check service returned an error.
+        /// </summary>
+        EliotError,
+        /// <summary>
+        /// The order was routed without enough information for the drug check.
+        /// </summary>
+        OrderRoutedWithoutEnoughInformationForEliotCheck,
+        /// <summary>
+        /// The service found several matches.
+        /// </summary>
+        ServiceFoundMultipleMatches,
+        /// <summary>
+        /// The system is offline.
+        /// </summary>
+        SystemOffline,
+        /// <summary>
+        /// The request timed out.
+        /// </summary>
+        Timeout
     }
 }

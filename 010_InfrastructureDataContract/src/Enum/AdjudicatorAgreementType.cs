@@ -36,6 +36,10 @@ namespace Infrastructure.DataContract.Enum
         RestigoucheNationalDefence = 15,
 
         Refugees = 16,
-        PharmaNetComm = 17
+        PharmaNetComm = 17,
+        /// <summary>
+        /// No adjudicator agreement (no patient card).
+        /// </summary>
+        None = 18
     }
 }

@@ -29,6 +29,14 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The columns are the hours of administration of the active calendar definition.
         /// </summary>
-        OnlyHourOfAdministration = 4
+        OnlyHourOfAdministration = 4,
+        /// <summary>
+        /// Only the filled cells are printed.
+        /// </summary>
+        Filled = 5,
+        /// <summary>
+        /// Only the filled cells are printed, in the A-Z 15-cell layout.
+        /// </summary>
+        FilledAZ15 = 6
     }
 }

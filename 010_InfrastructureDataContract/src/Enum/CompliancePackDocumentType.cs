@@ -41,6 +41,26 @@ namespace Infrastructure.DataContract.Enum
         /// Format Jones Flex Rx Light 
         /// </summary>
         JonesFlexRxLight = 5,
-        ImprinterLongSheet = 6
+        ImprinterLongSheet = 6,
+        /// <summary>
+        /// Imprinter long sheet, in centimetres.
+        /// </summary>
+        ImprinterCentimeterLongSheet = 7,
+        /// <summary>
+        /// LX-350 printer short sheet.
+        /// </summary>
+        LX350PrinterShortSheet = 8,
+        /// <summary>
+        /// TX650 printer long sheet.
+        /// </summary>
+        Tx650PrinterLongSheet = 9,
+        /// <summary>
+        /// TX650 printer short sheet.
+        /// </summary>
+        Tx650PrinterShortSheet = 10,
+        /// <summary>
+        /// TX650 printer full sheet.
+        /// </summary>
+        Tx650PrinterFullSheet = 11
     }
 }

@@ -53,6 +53,26 @@ namespace Infrastructure.DataContract.Enum
         ScriptPro = 29,
         KirbyLester = 30,
         Km3a = 31,
-        CompliancePackImprinter = 32
+        CompliancePackImprinter = 32,
+        /// <summary>
+        /// Compliance pack imprinter, in centimetres.
+        /// </summary>
+        CompliancePackImprinterCm = 33,
+        /// <summary>
+        /// Compliance pack printed on an Epson LX-350.
+        /// </summary>
+        CompliancePackEpsonLx350 = 34,
+        /// <summary>
+        /// Compliance pack printed on a TX650.
+        /// </summary>
+        CompliancePackTx650 = 35,
+        /// <summary>
+        /// Compliance pack printed on a TX650, 15 cells or fewer.
+        /// </summary>
+        CompliancePackTx650Le15 = 36,
+        /// <summary>
+        /// Compliance pack printed on a TX650, 15 cells or more.
+        /// </summary>
+        CompliancePackTx650Ge15 = 37
     }
 }

@@ -17,6 +17,10 @@ namespace Infrastructure.DataContract.Enum
         TorsaTro = 1 << 0,
         InteractiveVoiceResponse = 1 << 1,
         ElectronicRefillAuthorizationRequest = 1 << 2,
+        /// <summary>
+        /// Shows the notification of a generic/DCI mismatch after an activation date change.
+        /// </summary>
+        DisplayActivationDateChangeMismatchGenericAndDciNotification = 1 << 3,
         AssystPdvClientAccount = 1 << 4,
         SMSAndEmailNotifications = 1 << 5,
         OnlinePayments = 1 << 6,

@@ -78,6 +78,70 @@ namespace Infrastructure.DataContract.Enum
         /// Custom. This shortcut is used to indicate that the user manually (Ctrl+click, Shift+click) had a multiple selection of Rx in the result list. There is no actual action, it is only used as a mean to know that the user had DIY selection.
         /// </summary>
         Custom = 16,
-        PrescriberSelection = 17
+        PrescriberSelection = 17,
+        /// <summary>
+        /// Select the Rx of the second prescriber
+        /// </summary>
+        Prescriber2Selection = 18,
+        /// <summary>
+        /// Select the Rx of the third prescriber
+        /// </summary>
+        Prescriber3Selection = 19,
+        /// <summary>
+        /// Select the Rx of the fourth prescriber
+        /// </summary>
+        Prescriber4Selection = 20,
+        /// <summary>
+        /// Select the Rx of the fifth prescriber
+        /// </summary>
+        Prescriber5Selection = 21,
+        /// <summary>
+        /// Select the patient
+        /// </summary>
+        PatientSelection = 22,
+        /// <summary>
+        /// Cost separation
+        /// </summary>
+        CostSeparation = 23,
+        /// <summary>
+        /// Drug interaction
+        /// </summary>
+        DrugInteraction = 24,
+        /// <summary>
+        /// Privacy
+        /// </summary>
+        Privacy = 25,
+        /// <summary>
+        /// Rx and printing preferences
+        /// </summary>
+        RxAndPrintingPreferences = 26,
+        /// <summary>
+        /// Open the patient file
+        /// </summary>
+        OpenDossierPatient = 27,
+        /// <summary>
+        /// Active prescriptions
+        /// </summary>
+        ActivePrescriptions = 28,
+        /// <summary>
+        /// Select the prescriber assistant
+        /// </summary>
+        PrescriberAssistantSelection = 29,
+        /// <summary>
+        /// Select the legal information
+        /// </summary>
+        LegalInformationSelection = 30,
+        /// <summary>
+        /// Select the clinic
+        /// </summary>
+        ClinicSelection = 31,
+        /// <summary>
+        /// Continue
+        /// </summary>
+        Continue = 32,
+        /// <summary>
+        /// Open the professional file
+        /// </summary>
+        OpenDossierProfessionnel = 33
     }
 }

@@ -28,6 +28,10 @@ namespace Infrastructure.DataContract.Enum
         PatientCompliancePack = 12,
         CanSignoffMedicalProcedureWorkflow = 13,
         SignOffIfPrescribingProvider = 14,
-        CanSignoffNonMedicalProcedureWorkflow = 15
+        CanSignoffNonMedicalProcedureWorkflow = 15,
+        /// <summary>
+        /// Can sign off a balance owing.
+        /// </summary>
+        BalanceOwing = 16
     }
 }

@@ -611,6 +611,62 @@ namespace Infrastructure.DataContract.Workflow
         PreAuthorizedRefillNextRefill = 942,
         TransferPharmacyIn = 943,
         BatchRefillPatientDetail = 944,
-        EditPrescription = 945
+        EditPrescription = 945,
+        /// <summary>
+        /// A prescription received from another pharmacy.
+        /// </summary>
+        PrescriptionReceived = 946,
+        /// <summary>
+        /// The prescriber refused the authorization.
+        /// </summary>
+        AuthorizationRefusal = 947,
+        /// <summary>
+        /// The prescriber's authorization is required.
+        /// </summary>
+        AuthorizationRequired = 948,
+        /// <summary>
+        /// The prescriber refused the authorization of a transfer.
+        /// </summary>
+        TransferAuthorizationRefusal = 949,
+        /// <summary>
+        /// The prescriber's authorization of a transfer is required.
+        /// </summary>
+        TransferAuthorizationRequired = 950,
+        /// <summary>
+        /// The prescriber's authorization is required before pick-up.
+        /// </summary>
+        AuthorizationPriorCollection = 951,
+        /// <summary>
+        /// The DIN of a transferred prescription changed.
+        /// </summary>
+        TransferDinChange = 952,
+        /// <summary>
+        /// The DIN of the prescription changed.
+        /// </summary>
+        DinChange = 953,
+        /// <summary>
+        /// The final check of a group batch.
+        /// </summary>
+        FinalCheck = 954,
+        /// <summary>
+        /// The parent placeholder of the group batch workflows.
+        /// </summary>
+        DummyWorflowParent = 955,
+        /// <summary>
+        /// The primary check-up of a prescription.
+        /// </summary>
+        PrimaryCheckUp = 956,
+        /// <summary>
+        /// A return transaction.
+        /// </summary>
+        ReturnTransaction = 957,
+        /// <summary>
+        /// The dispensing of a prescription.
+        /// </summary>
+        Dispensing = 958,
+        /// <summary>
+        /// The patient detail of a group batch notification send.
+        /// </summary>
+        BatchSendNotificationPatientDetail = 959
     }
 }

@@ -44,6 +44,12 @@ namespace Pharmacy.DataContract.Prescription
         [DataMember]
         public bool IsDevice { get; set; }
 
+        /// <summary>
+        /// True on the service whose Rx number was the one searched for.
+        /// </summary>
+        [DataMember]
+        public bool IsSelectedRxNumber { get; set; }
+
         [DataMember]
         [UssIncluded(Name = "MedicationStrength")]
         public string MedicationStrength { get; set; }

@@ -22,5 +22,6 @@ namespace Pharmacy.DataContract.TaskItem
         /// </summary>
         Mail = 4,
         Courier = 5,
+        DriveThru = 6,
     }
 }

@@ -465,14 +465,14 @@ namespace Pharmacy.Presentation.Context
 
             if (isCurrentUser && isCurrentWorkstation == false)
             {
-                ShowLockInformation(eErrorCodes.NEW_SESSION_ESTABLISHED_WITHSAMEUSERONNEWSTATION, sessionUpdateDataContract.UserLogin, sessionUpdateDataContract.WorkstationName);
+                ShowLockInformation(eErrorCodes.LockInformation, sessionUpdateDataContract.UserLogin, sessionUpdateDataContract.WorkstationName);
 
                 ApplicationLogger.LogTrace(string.Format("Lock session (same user [{0}] connecting on another workstation [{1}]).", sessionUpdateDataContract.UserUid, sessionUpdateDataContract.Workstationid), ErrorCode.SessionLocked, Current);
             }
 
             else if (isCurrentUser == false && isCurrentWorkstation)
             {
-                ShowLockInformation(eErrorCodes.NEW_SESSION_ESTABLISHED_WITHSAMEUSERONNEWSTATION, sessionUpdateDataContract.UserLogin, sessionUpdateDataContract.WorkstationName);
+                ShowLockInformation(eErrorCodes.LockInformation, sessionUpdateDataContract.UserLogin, sessionUpdateDataContract.WorkstationName);
 
                 ApplicationLogger.LogTrace(string.Format("Lock session (another user [{0}] connecting on same workstation [{1}]).", sessionUpdateDataContract.UserUid, sessionUpdateDataContract.Workstationid), ErrorCode.SessionLocked, Current);
             }

@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Helpers
 
                 // Applies after the first-claim choice, so discount-only requests or those without
                 // waive ability hide the check boxes everywhere.
-                displayWaiving = displayWaiving && waiveClaimRequest.AbilityToWaive != AbilityToWaive.None && !waiveClaimRequest.ShowDiscountOnly;
+                displayWaiving = displayWaiving && waiveClaimRequest.AbilityToWaive != AbilityToWaive.Hide && !waiveClaimRequest.ShowDiscountOnly;
 
                 claimingWaives.Add(GetPrescriptionClaimingWaiveItemViewModel(insuranceDataHandler, waiveClaimRequest, claimTransaction, waiveClaimRequest.TotalCost, isFirstAcceptedClaim, displayWaiving, enableWaiving, isLastClaim, headerDetails));
             }
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.Helpers
                 return EnumHelper<NotificationIdentifier>.GetLocalizedText(NotificationIdentifier.WaiveAndDiscountDiscountMessageOnly);
             }
 
-            if (request.NbrOfClaimExpected == 1 && request.AbilityToWaive != AbilityToWaive.None && request.DisplayDiscount)
+            if (request.NbrOfClaimExpected == 1 && request.AbilityToWaive != AbilityToWaive.Hide && request.DisplayDiscount)
             {
                 return EnumHelper<NotificationIdentifier>.GetLocalizedText(NotificationIdentifier.WaiveAndDiscountOneClaimMessage);
             }

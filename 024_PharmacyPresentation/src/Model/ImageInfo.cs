@@ -90,9 +90,9 @@ namespace Pharmacy.Presentation.Model
             {
                 switch (FileInfoDataContract.TableReference)
                 {
-                    case FileAssociationTableReference.Rx:
+                    case FileAssociationTableReference.Prescription:
                         return Global.LinkedToRx;
-                    case FileAssociationTableReference.TX:
+                    case FileAssociationTableReference.PrescriptionService:
                         return Global.LinkedToTx;
                     case FileAssociationTableReference.Patient:
                         return Global.LinkedToPatient;
@@ -100,10 +100,10 @@ namespace Pharmacy.Presentation.Model
                         return Global.LinkedToConsent;
                     case FileAssociationTableReference.LabTestResult:
                         return Global.LinkedToLabTestResult;
-                    case FileAssociationTableReference.PatientCarePlanNote:
+                    case FileAssociationTableReference.CarePlanNote:
                         return Global.LinkedToCarePlanNote;
                     case FileAssociationTableReference.TaskItem:
-                    case FileAssociationTableReference.TaskStage_TaskItem:
+                    case FileAssociationTableReference.TaskItemScanImage:
                         return Global.LinkedToTaskItem;
                     default:
                         return string.Empty;

@@ -251,7 +251,7 @@ namespace Pharmacy.Presentation.PrismEvent
             switch (workflowType)
             {
                 case WorkflowType.TransferPharmacyIn:
-                case WorkflowType.TransferPharmacyOut:
+                case WorkflowType.TransferOutPrescription:
                 case WorkflowType.PrescriptionReceived:
                     return CancelReasonType.Pharmacy;
 

@@ -36,7 +36,7 @@ namespace Pharmacy.Presentation.ViewModel
 			Status = appointment.Status;
 			AppointmentType = appointment.AppointmentType;
 			CommunicationMethod = appointment.CommunicationMethod;
-			AppointmentTypeCommunicationMethod = appointment.AppointmentType.CreateAppointmentTypeCommunicationMethod(appointment.CommunicationMethod);
+			AppointmentTypeCommunicationMethod = AppointmentTypeCommunicationMethodDataContractExtensions.CreateAppointmentTypeCommunicationMethod(appointment.AppointmentType, appointment.CommunicationMethod);
 			IsTimeSlot = appointment.IsTimeSlot;
 			IsOnlineText = appointment.IsOnline ? Resources.AgendaTooltipViewModel.Yes : Resources.AgendaTooltipViewModel.No;
 			// The online calendar applies only when the service is active and the appointment is

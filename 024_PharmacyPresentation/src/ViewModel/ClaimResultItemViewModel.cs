@@ -60,21 +60,21 @@ namespace Pharmacy.Presentation.ViewModel
                         // backing fields directly, so only the final refresh announces them.
                         FirstDetailMonth = (string)FormatTypeConverter.Convert(item.FormatType, item.Value);
                         break;
-                    case ClaimResultField.MonthlyCoverageAmount:
+                    case ClaimResultField.RamqMntAssuRamqMois:
                         // Values arrive as strings and are parsed to two decimal places in the
                         // current culture; the cast keeps null when conversion yields nothing.
                         _monthlyCoverageAmount = (decimal?)converter.ConvertBack(item.Value, NumberOfDigits.Two);
                         break;
-                    case ClaimResultField.MonthlyFranchise:
+                    case ClaimResultField.RamqMntFrnchMois:
                         _monthlyFranchise = (decimal?)converter.ConvertBack(item.Value, NumberOfDigits.Two);
                         break;
-                    case ClaimResultField.MonthlyCopay:
+                    case ClaimResultField.RamqMntCoassMois:
                         _monthlyCopay = (decimal?)converter.ConvertBack(item.Value, NumberOfDigits.Two);
                         break;
-                    case ClaimResultField.MonthlyCumulatedContribution:
+                    case ClaimResultField.RamqMntCumulContbMois:
                         _monthlyCumulatedContribution = (decimal?)converter.ConvertBack(item.Value, NumberOfDigits.Two);
                         break;
-                    case ClaimResultField.MonthlyResidualAmountBeforeCeiling:
+                    case ClaimResultField.RamqMntRsiduAvnPlafMois:
                         _monthlyResidualAmountBeforeCeiling = (decimal?)converter.ConvertBack(item.Value, NumberOfDigits.Two);
                         break;
                     default:

@@ -670,7 +670,7 @@ namespace Pharmacy.Presentation.ViewModel
                 case CompliancePackCellsDispositionType.Filled:
                     // Filled is not offered while the administration type is Pass.
                     return !(SelectedAdministrationType == AdministrationType.Pass);
-                case CompliancePackCellsDispositionType.AllCells:
+                case CompliancePackCellsDispositionType.RegularAllTime:
                     return true;
             }
 
@@ -719,7 +719,7 @@ namespace Pharmacy.Presentation.ViewModel
             if (currentSelectedCellsDispositionType == CompliancePackCellsDispositionType.Filled
                 && SelectedAdministrationType == AdministrationType.Pass)
             {
-                SelectedCellsDispositionType = CompliancePackCellsDispositionType.AllCells;
+                SelectedCellsDispositionType = CompliancePackCellsDispositionType.RegularAllTime;
             }
             else
             {

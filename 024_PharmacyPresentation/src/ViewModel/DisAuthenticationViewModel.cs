@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
             if (CredentialContextParam.DisCredentialContext != null &&
                 CredentialContextParam.DisCredentialContext.DisResponse != null &&
-                CredentialContextParam.DisCredentialContext.DisResponse.Status == DisResponseStatus.LogonError)
+                CredentialContextParam.DisCredentialContext.DisResponse.Status == DisResponseStatus.AuthenticationError)
             {
                 // Only the first issue is shown; with no issues the message is cleared, which also
                 // hides the message area.

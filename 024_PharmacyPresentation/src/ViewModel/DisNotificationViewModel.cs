@@ -216,7 +216,7 @@ namespace Pharmacy.Presentation.ViewModel
                 case DisResponseStatus.EliotCommunicationError:
                     this.Severity = DisSeverity.DisAlert;
                     break;
-                case DisResponseStatus.DisProcessingError:
+                case DisResponseStatus.ProcessingError:
                     this.Severity = DisSeverity.DisProcessingError;
                     break;
                 case DisResponseStatus.EliotError:
@@ -230,7 +230,7 @@ namespace Pharmacy.Presentation.ViewModel
                 case DisResponseStatus.Queued:
                     this.Severity = DisSeverity.DisQueued;
                     break;
-                case DisResponseStatus.ManagedUsingQueue:
+                case DisResponseStatus.ManagedByQueue:
                     this.Severity = DisSeverity.DisManagedUsingQueue;
                     break;
                 default:
@@ -242,7 +242,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Modify, Continue and Cancel are hidden (except the Success case for Cancel).
             var successDisResposes = (this.Status == DisResponseStatus.Accepted)
                 || (this.Status == DisResponseStatus.Queued)
-                || (this.Status == DisResponseStatus.ManagedUsingQueue)
+                || (this.Status == DisResponseStatus.ManagedByQueue)
                 || (this.Status == DisResponseStatus.OrderRoutedWithoutEnoughInformationForEliotCheck);
 
             // Ok is also shown whenever the notification allows it, even for failed statuses.

@@ -279,7 +279,7 @@ namespace Pharmacy.Presentation.ViewModel
 
     public bool IsReportedByNameVisible
     {
-      get { return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type != ReporterType.Consumer && ClinicalInformation.Informant.Type != ReporterType.NotSpecified; }
+      get { return ClinicalInformation.Informant != null && ClinicalInformation.Informant.Type != ReporterType.Patient && ClinicalInformation.Informant.Type != ReporterType.Undefined; }
     }
 
     /// <summary>
@@ -291,7 +291,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       get
       {
-        if (ClinicalInformation.Informant == null || ClinicalInformation.Informant.Type == ReporterType.Consumer || ClinicalInformation.Informant.Type == ReporterType.NotSpecified)
+        if (ClinicalInformation.Informant == null || ClinicalInformation.Informant.Type == ReporterType.Patient || ClinicalInformation.Informant.Type == ReporterType.Undefined)
         {
           return null;
         }
@@ -317,7 +317,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       get
       {
-        if (ClinicalInformation.Informant == null || ClinicalInformation.Informant.Type == ReporterType.Consumer || ClinicalInformation.Informant.Type == ReporterType.NotSpecified)
+        if (ClinicalInformation.Informant == null || ClinicalInformation.Informant.Type == ReporterType.Patient || ClinicalInformation.Informant.Type == ReporterType.Undefined)
         {
           return null;
         }

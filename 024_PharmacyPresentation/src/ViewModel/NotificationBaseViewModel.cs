@@ -137,11 +137,11 @@ namespace Pharmacy.Presentation.ViewModel
 
                 // The cancel case and the count case test the notification's own workflow type,
                 // not the override.
-                if (WorkflowType == WorkflowType.AbortPrescription && DispenseDeletionType == DispenseDeletionType.RollBack)
+                if (WorkflowType == WorkflowType.AbortPrescription && DispenseDeletionType == DispenseDeletionType.Cancel)
                 {
                     displayName = WorkflowDataViewModelResources.WorkflowName_PrescriptionCancelPrescriptionServiceService;
                 }
-                else if (WorkflowType == WorkflowType.UpdateMultiplePrescriptionServiceWorkflow && WorkflowDataContext != null && WorkflowDataContext.AdditionnalKeys != null && WorkflowDataContext.AdditionnalKeys.Count > 0)
+                else if (WorkflowType == WorkflowType.UpdateMultiplePrescriptionService && WorkflowDataContext != null && WorkflowDataContext.AdditionnalKeys != null && WorkflowDataContext.AdditionnalKeys.Count > 0)
                 {
                     // With three additional keys, the count resource is formatted with 3 as its
                     // only argument.

@@ -80,7 +80,7 @@ namespace Pharmacy.Presentation.ViewModel
 		        {
 		            var email = CreateNotificationRecipientItemViewModel(
 		                CreateNotificationRecipientDataContract(_patient.Email(),
-		                    NotificationRecipientType.ContactInfoEntryEmail),
+		                    NotificationRecipientType.Email),
 		                _patient.HasReceivedEmailConsent(), true);
 		            notificationRecipientItemList.Add(email);
 		        }
@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.ViewModel
 		        {
 		            var phone = CreateNotificationRecipientItemViewModel(
 		                CreateNotificationRecipientDataContract(mobilPhone.TypeValue,
-		                    NotificationRecipientType.ContactInfoEntryPhone), mobilPhone.HasReceivedNotificationConsent,
+		                    NotificationRecipientType.Sms), mobilPhone.HasReceivedNotificationConsent,
 		                true);
 		            notificationRecipientItemList.Add(phone);
 		        }
@@ -154,7 +154,7 @@ namespace Pharmacy.Presentation.ViewModel
 		    // Consent is true only for OptIn.
 		    var contactInfoEntryPhoneList = NotificationRecipientList.Where(nr =>
 		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction &&
-		        nr.NotificationRecipientType == NotificationRecipientType.ContactInfoEntryPhone);
+		        nr.NotificationRecipientType == NotificationRecipientType.Sms);
             contactInfoEntries.AddRange(contactInfoEntryPhoneList.
 		        Select(nr => new ContactInfoEntryDataContract
 		        {
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.ViewModel
 		    // a single personal e-mail.
 		    var notificationRecipientEmail = NotificationRecipientList.FirstOrDefault(nr =>
 		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction &&
-		        nr.NotificationRecipientType == NotificationRecipientType.ContactInfoEntryEmail);
+		        nr.NotificationRecipientType == NotificationRecipientType.Email);
 		    if (notificationRecipientEmail != null)
 		    {
 		        contactInfoEntries.Add(new ContactInfoEntryDataContract
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.ViewModel
 			return 	!_patient.HasEmail(false) && 
                     !NotificationRecipientList.Any(nr => 
 					nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction && 
-					nr.NotificationRecipientType == NotificationRecipientType.ContactInfoEntryEmail);
+					nr.NotificationRecipientType == NotificationRecipientType.Email);
 		}
 
 		public void RefreshCanSaveEmailToPatientFile()

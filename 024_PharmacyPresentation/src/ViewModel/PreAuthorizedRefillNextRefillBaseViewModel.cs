@@ -499,7 +499,7 @@ namespace Pharmacy.Presentation.ViewModel
                         workflowsByPatient = workflowsByPatient.Where(i => i.InstanceId != WorkflowClientController.ActiveWorkflow.InstanceId);
 
                     if (workflowsByPatient.Any())
-                        lockText = workflowsByPatient.First().FormatAlreadyInUse(WorkflowType.PreAuthorizedRefillNextRefill, showInstanceId: true);
+                        lockText = workflowsByPatient.First().FormatAlreadyInUse(WorkflowType.PreAuthorizedRefillNextRefill, true);
                 }
 
                 // Null clears the warning when nobody else holds the patient.

@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.ViewModel
                     // The list is built once from the Pharmacy on-demand service state and the
                     // configured delivery types. Configuration changes made afterwards are not
                     // reflected.
-                    List<ARPrePayMode> supportedPrePayModeList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.Pharmacy),
+                    List<ARPrePayMode> supportedPrePayModeList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.OnlinePayments),
                         ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.DeliveryRouteTypeActivation>(Infrastructure.DataContract.Enum.ConfigurationProperty.DeliveryTypes));
 
                     // The first entry wraps null and stands for "nothing chosen". InitializeData
@@ -520,7 +520,7 @@ namespace Pharmacy.Presentation.ViewModel
             // computed value matches no list entry, FirstOrDefault leaves the selection null.
             _usePatientDefaultServicePreferences = _preAuthorizedRefill.ComputedNextUsePatientDefaultServicePreferences();
             _selectedPrePayMode = PrePayModeList.FirstOrDefault(ppm => ppm.Value == _preAuthorizedRefill.ComputedNextPrePayMode(_patient,
-                ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.Pharmacy),
+                ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.OnlinePayments),
                 ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.DeliveryRouteTypeActivation>(Infrastructure.DataContract.Enum.ConfigurationProperty.DeliveryTypes)));
             _maxPaymentAmount = _preAuthorizedRefill.ComputedNextMaxPaymentAmount(_patient);
             _selectedDeliveryRouteType = DeliveryRouteTypeList.FirstOrDefault(drt => drt.Value == _preAuthorizedRefill.ComputedNextDeliveryRouteType(_patient,

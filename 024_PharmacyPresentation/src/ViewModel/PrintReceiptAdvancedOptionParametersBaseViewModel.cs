@@ -95,7 +95,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     // With no active patient the language follows the UI culture: any "en-"
                     // culture gives English, every other culture gives French.
-                    CustomMessage = stringDataContract.GetForLanguage(ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? SoftwareLanguage.EnglishISO2 : SoftwareLanguage.FrenchISO2);
+                    CustomMessage = stringDataContract.GetForLanguage(ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? SoftwareLanguage.English : SoftwareLanguage.French);
                 }
             }
         }

@@ -177,6 +177,19 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 return _attachedImages;
             }
+            private set
+            {
+                if (_attachedImages != null)
+                {
+                    _attachedImages.CollectionChanged -= AttachedImages_CollectionChanged;
+                }
+                _attachedImages = value;
+                if (_attachedImages != null)
+                {
+                    _attachedImages.CollectionChanged += AttachedImages_CollectionChanged;
+                }
+                RaisePropertyChanged(() => AttachedImages);
+            }
         }
 
         private void AttachedImages_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -365,7 +378,7 @@ namespace Pharmacy.Presentation.ViewModel
                             // The checksum is taken from the same stream that is sent as FileData.
                             // It is sent with IsThumbnail set, so the server treats the upload as
                             // this file's thumbnail rather than replacing the file itself.
-                            string checkSum = thumbnailStream.GetChecksum();
+                            string checkSum = Utility.GetChecksum(thumbnailStream);
                             var thumbnailfileUpdateMessageContract = new FileUpdateMessageContract
                                 {
                                     FileData = thumbnailStream,

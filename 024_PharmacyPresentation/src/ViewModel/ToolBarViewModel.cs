@@ -73,7 +73,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         protected bool IsInPatientUpdateWorkflow()
         {
-            return ViewModelFactory.ApplicationContext.ActiveWorkflow != null && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.PatientUpdate;
+            return ViewModelFactory.ApplicationContext.ActiveWorkflow != null && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.UpdatePatient;
         }
         #endregion // Protected methods
 

@@ -31,7 +31,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ConfirmRemovePatientLink
+                SmartPopupType = ShellRibbonMenuSmartPopupType.MessagesConfirmRemovePatientLink
             });
         }
 

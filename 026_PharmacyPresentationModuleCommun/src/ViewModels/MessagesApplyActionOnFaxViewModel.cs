@@ -638,7 +638,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
                 var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderSelectItemAdditionalData, TaskItemDataContract>();
                 showShellRibbonMenuSmartPopupEvent.Show = true;
-                showShellRibbonMenuSmartPopupEvent.SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelectItemSelectionPopup;
+                showShellRibbonMenuSmartPopupEvent.SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelectItem;
                 showShellRibbonMenuSmartPopupEvent.AdditionalData = new WorkOrderSelectItemAdditionalData()
                 {
                     WorkOrder = workOrder,

@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 			// The parameter name must match the one BuildLocalContext looks up, or the note never
 			// reaches the local context.
-			CreateWorkflow(WorkflowType.CreateCarePlanNoteWorkflow, workflowMaster.MasterIdentifier, new List<WorkflowParameter>
+			CreateWorkflow(WorkflowType.CreateCarePlanNote, workflowMaster.MasterIdentifier, new List<WorkflowParameter>
 			{
 				new WorkflowParameter
 				{
@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 		public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
 		{
-			workflowType = WorkflowType.CreateCarePlanNoteWorkflow;
+			workflowType = WorkflowType.CreateCarePlanNote;
 			viewState = Infrastructure.Workflow.Client.Enum.ViewState.Prescription;
 		}
 

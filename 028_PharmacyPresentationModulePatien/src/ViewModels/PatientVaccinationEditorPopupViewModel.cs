@@ -36,7 +36,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(
                 e =>
                 {
-                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientVaccinationAddPopup)
+                    if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AddVaccine)
                     {
                         // Loading is set back to false only inside the callback. If the callback
                         // never runs, the editor stays in the loading state.
@@ -139,7 +139,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent notification = new ShowShellRibbonMenuSmartPopupEventWithData<VaccinationDataContract>
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientVaccinationAddPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine,
                 AdditionalData = Binding
             };
             EventManager.Publish(notification);
@@ -150,7 +150,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Cancel publishes the same close event but carries no data, which lets listeners tell
             // it apart from a save.
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientVaccinationAddPopup });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine });
         }
     }
 }

@@ -628,7 +628,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<WorkOrderDataContract>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderRefund,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RefundWorkOrder,
                 AdditionalData = this._selectedWorkOrder.WorkOrderDataContract
             };
 
@@ -717,11 +717,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             switch (workOrder.ComputedStatus())
             {
                 case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Reception:
-                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderToValidate;
+                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderValidation;
                     break;
 
                 case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Validation:
-                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderToPayment;
+                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderPayment;
                     break;
 
                 case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Payment:

@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.PharmacyPresentationModulePrescriptionBatchImportPrescriptionWorkflow;
+            workflowType = WorkflowType.BatchImportPrescription;
             // Persistent keeps one Batch Import screen; a second start reuses that screen instead
             // of opening another.
             viewState = ViewState.Persistent;      // allow only one Batch Import screen to be created
@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         {
             // The master identifier is passed twice: once to tie the workflow to its master, and
             // once as the "MasterWorkflowId" parameter for the workflow to read.
-            CreateWorkflow(WorkflowType.PharmacyPresentationModulePrescriptionBatchImportPrescriptionWorkflow, workflowMasterIdentifier, new List<WorkflowParameter>
+            CreateWorkflow(WorkflowType.BatchImportPrescription, workflowMasterIdentifier, new List<WorkflowParameter>
              {  
                   new WorkflowParameter { Name = "MasterWorkflowId", Value = workflowMasterIdentifier},
                   new WorkflowParameter { Name = "CopyPrescriptionList", Value = copyPrescriptionDataList}

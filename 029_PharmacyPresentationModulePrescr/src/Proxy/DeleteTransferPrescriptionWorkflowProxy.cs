@@ -77,7 +77,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = WorkflowType.DeleteTransferPrescriptionWorkflow;
+            workflowType = WorkflowType.DeleteTransferPrescription;
             viewState = ViewState.Refresh;
         }
 
@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
                                 ? prescriptionService.PrescriptionSpecific.TransferIN.UniqueId
                                 : Guid.Empty;
 
-            return CreateWorkflow(WorkflowType.DeleteTransferPrescriptionWorkflow, workflowMasterIdentifier, new List<WorkflowParameter>
+            return CreateWorkflow(WorkflowType.DeleteTransferPrescription, workflowMasterIdentifier, new List<WorkflowParameter>
                    {
                        new WorkflowParameter
                        {
@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             }));
 
             // The workflows are started as one batch under the same master identifier.
-            CreateBatchWorkflow(WorkflowType.DeleteTransferPrescriptionWorkflow, workflowMasterIdentifier, false, batchWorkflowParameters);
+            CreateBatchWorkflow(WorkflowType.DeleteTransferPrescription, workflowMasterIdentifier, false, batchWorkflowParameters);
         }
 
         /// <summary>

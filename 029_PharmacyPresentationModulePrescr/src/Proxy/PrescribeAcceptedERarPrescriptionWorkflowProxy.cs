@@ -53,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out Infrastructure.Workflow.Client.Enum.ViewState viewState)
         {
-            workflowType = WorkflowType.PrescribeAcceptedERarWorkflow;
+            workflowType = WorkflowType.PrescribeAcceptedERarPrescription;
             viewState = Infrastructure.Workflow.Client.Enum.ViewState.GetValue;
         }
 
@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
             #endregion
 
-            CreateWorkflow(WorkflowType.PrescribeAcceptedERarWorkflow, workflowMasterIdentifier, parameters);
+            CreateWorkflow(WorkflowType.PrescribeAcceptedERarPrescription, workflowMasterIdentifier, parameters);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
             #endregion
 
-            CreateBatchWorkflow(WorkflowType.PrescribeAcceptedERarWorkflow, workflowMasterIdentifier, false, batchWorkflowParameters);
+            CreateBatchWorkflow(WorkflowType.PrescribeAcceptedERarPrescription, workflowMasterIdentifier, false, batchWorkflowParameters);
         }
 
         #endregion

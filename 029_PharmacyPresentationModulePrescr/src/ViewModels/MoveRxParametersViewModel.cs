@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         protected override void RaiseClosingEvent()
         {
-            this.EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.MoveRxPopup });
+            this.EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.MoveRxSearchPatient });
         }
 
         /// <summary>

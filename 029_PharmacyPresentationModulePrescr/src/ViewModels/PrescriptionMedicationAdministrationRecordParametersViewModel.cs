@@ -148,7 +148,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             RefreshListLocalization();
             DeletePrintingPreferenceCommand.RaiseCanExecuteChanged();
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintMedicationAdministrationRecordModal });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintMedicationAdministrationRecord });
             // This runs after the lists are refreshed and the defaults are set, so a configured
             // preset can override them. Loading is still true here, so applying it does not clear
             // the selection through HandleDirtyFlag.

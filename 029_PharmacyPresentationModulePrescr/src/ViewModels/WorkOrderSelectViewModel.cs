@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // Only a show event of this popup type that carries data and a callback is
                 // handled; a plain show event leaves the list empty.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.WorkOrderSelectPopup && e is ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderSelectAdditionalData, WorkOrderDataContract> showShellRibbonMenuSmartPopupEventWithDataAndResponseCallback)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.WorkOrderSelect && e is ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderSelectAdditionalData, WorkOrderDataContract> showShellRibbonMenuSmartPopupEventWithDataAndResponseCallback)
                 {
                     _additionalData = showShellRibbonMenuSmartPopupEventWithDataAndResponseCallback.AdditionalData;
                     _responseCallback = showShellRibbonMenuSmartPopupEventWithDataAndResponseCallback.ResponseCallback;
@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelectPopup
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelect
             };
             base.EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
             // Resetting after every close drops the callback, so a second OK or cancel invokes

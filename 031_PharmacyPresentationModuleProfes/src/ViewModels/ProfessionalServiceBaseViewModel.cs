@@ -232,7 +232,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 			return professionalService != null &&
 				   ViewModelFactory.ApplicationContext.ActiveWorkflow != null &&
 				   ViewModelFactory.ApplicationContext.ActiveWorkflow.Key == professionalService.UniqueId &&
-				   ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.UpdateProfessional;
+				   ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.UpdateProfessionalService;
 		}
 
 		protected bool IsInWorkflowCreateProfessional(Pharmacy.DataContract.ProfessionalService.ProfessionalServiceDataContract professionalService)
@@ -240,7 +240,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 			return professionalService != null &&
 				   ViewModelFactory.ApplicationContext.ActiveWorkflow != null &&
 				   ViewModelFactory.ApplicationContext.ActiveWorkflow.Key == professionalService.UniqueId &&
-				   ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessional;
+				   ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessionalService;
 		}
 
 		private bool IsInWorkflowCreateOrUpdate()
@@ -322,7 +322,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 			object tmp;
 			switch (workflowDataContext.WorkflowType)
 			{
-				case WorkflowType.CreateProfessional:
+				case WorkflowType.CreateProfessionalService:
 					workflow = workflowDataContext.GetProfessionalDataContext(out tmp);
 					if (ProfessionalServiceSource == ProfessionalServiceSource.PharmacyApplication)
 					{
@@ -347,7 +347,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 					}
 
 					break;
-				case WorkflowType.UpdateProfessional:
+				case WorkflowType.UpdateProfessionalService:
 					workflow = workflowDataContext.GetProfessionalDataContext(out tmp);
 
 					object autoUpdateParam;
@@ -664,7 +664,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 			// to three times.
 			if (!(ViewModelFactory.ApplicationContext.ActiveWorkflow != null && ProfessionalServiceToUpdate != null
 				&& ViewModelFactory.ApplicationContext.ActiveWorkflow.Key == ProfessionalServiceToUpdate.UniqueId
-				&& ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessional)
+				&& ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessionalService)
 				&& ProfessionalServiceToUpdate != null && ProfessionalServiceToUpdate.UniqueId != Guid.Empty)
 			{
 				ProfessionalServiceToUpdate.Payload = GetProfessionalServiceOutput();

@@ -131,7 +131,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispenserConfirmReception
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispensersTransactionsConfirmReception
                         });
                 return;
             }

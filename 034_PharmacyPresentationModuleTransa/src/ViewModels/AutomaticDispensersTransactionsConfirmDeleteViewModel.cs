@@ -22,7 +22,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         
         protected override void RaiseClosingEvent()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispenserConfirmDelete });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispensersTransactionsConfirmDelete });
         }
 
         public override string Title

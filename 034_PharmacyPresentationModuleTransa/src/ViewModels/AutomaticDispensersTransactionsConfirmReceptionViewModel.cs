@@ -21,7 +21,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         protected override void RaiseClosingEvent()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispenserConfirmReception });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.AutomaticDispensersTransactionsConfirmReception });
         }
 
         public override string Title

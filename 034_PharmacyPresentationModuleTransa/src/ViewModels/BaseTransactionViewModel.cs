@@ -8,6 +8,7 @@ using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Transaction.Argument;
 using static Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent;
+using TransactionLoadedEvent = Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent.TransactionLoadedEvent;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.ViewModels.Interface;
 using Pharmacy.Presentation.PrismEvent;

@@ -274,7 +274,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showInterventionPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AddWorkOrderInterventionAdditionalData, AddWorkOrderInterventionResponse>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AddWorkOrderInterventionPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AddWorkOrderIntervention,
                 AdditionalData = additionalData,
                 ResponseCallback = response =>
                 {
@@ -319,7 +319,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent viewWorkOrderNotesEvent = new ShowShellRibbonMenuSmartPopupEventWithData<Guid>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.OriginalWorkOrder,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ViewOriginalWorkOrder,
                 AdditionalData = _workOrder.UniqueId
             };
 

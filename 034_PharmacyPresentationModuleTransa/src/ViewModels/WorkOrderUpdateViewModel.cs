@@ -57,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.UpdateWorkOrder)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.WorkOrderUpdate)
                 {
                     if (e is ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderUpdateAdditionalData, UpdateWorkOrderDetailsResultDataContract> updateWoPopupArgs)
                     {
@@ -163,7 +163,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent popupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.UpdateWorkOrder
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderUpdate
             };
 
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(popupEvent);

@@ -73,6 +73,10 @@ namespace Infrastructure.DataContract.CDM.Enum
 
         ToxicReaction = 19,
         Other = 20,
-        Condition = 21
+        Condition = 21,
+        /// <summary>
+        /// A generic clinical note.
+        /// </summary>
+        GenericNote = 22
     }
 }

@@ -18,6 +18,16 @@ namespace Pharmacy.DataContract.Patient.Enum
         /// Maintenant
         /// </summary>
         Now,
-        None = 2
+        None = 2,
+
+        /// <summary>
+        /// Starts from scratch, with a quantity entered by the user
+        /// </summary>
+        FromScratch = 3,
+
+        /// <summary>
+        /// At the synchronization date
+        /// </summary>
+        AtSyncDate = 4
     }
 }

@@ -7,6 +7,21 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// </summary>
         Rx,
         Dispense,
-        ClinicalService
+        ClinicalService,
+
+        /// <summary>
+        /// Transfers and receipts from another pharmacy.
+        /// </summary>
+        Pharmacy,
+
+        /// <summary>
+        /// Authorizations asked of the prescriber who owns the prescription.
+        /// </summary>
+        PrescriberOwner,
+
+        /// <summary>
+        /// DIN changes.
+        /// </summary>
+        DinChange
     }
 }
