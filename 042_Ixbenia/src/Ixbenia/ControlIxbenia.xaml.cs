@@ -3,6 +3,7 @@ using EO.Wpf;
 using Ixbenia.Data.RxConsultAction.Eco;
 using Ixbenia.Data.RxConsultAction.Fax;
 using Ixbenia.Data.RxConsultAction.Print;
+using Ixbenia.Data.Util;
 using Ixbenia.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -131,8 +132,7 @@ namespace Ixbenia
                 return;
             }
 
-            var url = _ixbenia.EndPoint + "?intrant=" + Uri.EscapeDataString(SetViewerLanguage(_intrant, _language) ?? string.Empty)
-                + "&token=" + Uri.EscapeDataString(token ?? string.Empty);
+            var url = _ixbenia.EndPoint + "?" + RxVigilanceURLHelper.GetPostData(SetViewerLanguage(_intrant, _language), token);
             WebControlIxbenia.WebView.LoadUrlAsync(url);
         }
 

@@ -193,7 +193,15 @@ namespace Ixbenia.Data.Util
         /// </summary>
         private static string GetPostData(JObject intrant, string token)
         {
-            return "intrant=" + Uri.EscapeDataString(intrant.ToString(Formatting.None)) + "&token=" + Uri.EscapeDataString(token ?? string.Empty);
+            return GetPostData(intrant.ToString(Formatting.None), token);
+        }
+
+        /// <summary>
+        /// The same form data for an input already written as JSON text.
+        /// </summary>
+        public static string GetPostData(string intrant, string token)
+        {
+            return "intrant=" + Uri.EscapeDataString(intrant ?? string.Empty) + "&token=" + Uri.EscapeDataString(token ?? string.Empty);
         }
 
         private static string CombineUrl(string baseUrl, string path)
