@@ -702,7 +702,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
             {
                 try
                 {
-                    if (ImagesCollection[ImagesCollectionIndex].Type == FileType.Pdf)
+                    if (ImagesCollection[ImagesCollectionIndex].Type == FileType.Document)
                     {
                         // GetPdfStream may return a repaired copy in place of the original stream.
                         // The exception handler is attached only after the source is built.
@@ -876,8 +876,8 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
             TaskManager.StartNew(
                 readParameters => FileServiceController.ReadFileData(readParameters.Data),
                 new TaskParameter<ReadFileDataParam>(getScannedImageParam),
-                taskHandleUponException: OnFetchImageException,
-                taskHandleUponSuccess: DisplayFetchedImage
+                onExceptionCallback: OnFetchImageException,
+                onCompleteCallback: DisplayFetchedImage
             );
         }
 
@@ -1159,7 +1159,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
         {
             // This print method should only be enabled for a Drug Prescription
             if (WorkflowClientController.CurrentMasterWorkflowDataContext != null
-                && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.DrugPrescription
+                && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.Prescription
                 && ImagesCollection != null && ImagesCollection.Any() && ImagesCollection[ImagesCollectionIndex] != null && ImagesCollection[ImagesCollectionIndex].UniqueId != Guid.Empty)
             {
                 PrintImage(ImagesCollection[ImagesCollectionIndex]);
@@ -1190,7 +1190,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                PrintingWithoutConsultationWorkflowProxy.ExecutePrintingWithoutConsultation(
                   new PrintingImageParamDataContract()
                   {
-                    TemplateType = PrintingTemplateType.ImageReport,
+                    TemplateType = PrintingTemplateType.ScannedImage,
                     Patient = null,
                     NumberOfCopies = 1,
                     ImageWidth = (int)CurrentImage.Width,
@@ -1205,7 +1205,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                PrintingWithoutConsultationWorkflowProxy.ExecutePrintingWithoutConsultation(
                   new PrintingPdfParamDataContract()
                   {
-                    TemplateType = PrintingTemplateType.PdfReport,
+                    TemplateType = PrintingTemplateType.Pdf,
                     EventHistoryDescription = new StringDataContract(PrintingTemplateTypeExtraDescription.ResourceManager.GetString("ScannedImage", StringDataContract.EnglishCultureInfo), PrintingTemplateTypeExtraDescription.ResourceManager.GetString("ScannedImage", StringDataContract.FrenchCultureInfo)),
                     Patient = null,
                     NumberOfCopies = 1,
@@ -1364,7 +1364,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                 _printingWorkflowProxy.ExecutePrinting(WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier,
                   new PrintingParamDataContract()
                   {
-                    TemplateType = PrintingTemplateType.ImageReport,
+                    TemplateType = PrintingTemplateType.ScannedImage,
                     Patient = null,
                     NumberOfCopies = 1,
                     ImageWidth = (int)CurrentImage.Width,
@@ -1377,7 +1377,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                 _printingWorkflowProxy.ExecutePrinting(WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier,
                new PrintingPdfParamDataContract()
                {
-                 TemplateType = PrintingTemplateType.PdfReport,
+                 TemplateType = PrintingTemplateType.Pdf,
                  EventHistoryDescription = new StringDataContract(PrintingTemplateTypeExtraDescription.ResourceManager.GetString("ScannedImage", StringDataContract.EnglishCultureInfo), PrintingTemplateTypeExtraDescription.ResourceManager.GetString("ScannedImage", StringDataContract.FrenchCultureInfo)),
                  Patient = null,
                  NumberOfCopies = 1,

@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
 
             // Deselect on an empty list does nothing, and so does None, which UpdateFilters and
             // SendSearch assign after each search.
-            if (Thumbnails == null || !Thumbnails.Any() || SelectedQuickSelectionBasicItem != QuickSelectionBasic.Deselect)
+            if (Thumbnails == null || !Thumbnails.Any() || SelectedQuickSelectionBasicItem != QuickSelectionBasic.UnselectAll)
                 return;
 
             foreach (var thumbnail in Thumbnails)
@@ -215,7 +215,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
             RaisePropertyChanged(() => CanFilterByCurrentPatient);
             // Resetting the quick selection lets picking SelectAll or Deselect again register as a
             // change, because the setter ignores equal values.
-            SelectedQuickSelectionBasicItem = QuickSelectionBasic.None;
+            SelectedQuickSelectionBasicItem = QuickSelectionBasic.Default;
         }
 
         public void FocusPreviouslySelectedItem()
@@ -268,7 +268,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
         {
             ClearList();
             SearchImages();
-            SelectedQuickSelectionBasicItem = QuickSelectionBasic.None;
+            SelectedQuickSelectionBasicItem = QuickSelectionBasic.Default;
         }
 
         private void OnImageUpdated(ImageUpdatedEvent imageUpdatedEvent)
@@ -392,7 +392,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                 {
                     // Quick selection is disabled while linked images are included, so any pending
                     // selection is reset.
-                    SelectedQuickSelectionBasicItem = QuickSelectionBasic.None;
+                    SelectedQuickSelectionBasicItem = QuickSelectionBasic.Default;
                 }
                 SendSearch();
                 RaisePropertyChanged(() => IncludeLinkedImages);
@@ -596,7 +596,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                         PrescriptionServiceId = imageToDetach.FileAssociation.TableReference.Equals(FileAssociationTableReference.PrescriptionService) ? imageToDetach.LinkedItemUniqueId : Guid.Empty,
                         PatientId = (imageToDetach.FileAssociation.TableReference.Equals(FileAssociationTableReference.Patient) || imageToDetach.FileAssociation.TableReference.Equals(FileAssociationTableReference.Ssr)) ?
                         imageToDetach.LinkedItemUniqueId : Guid.Empty,
-                        ProfessionalServiceUniqueId = imageToDetach.FileAssociation.TableReference.Equals(FileAssociationTableReference.ProfessionalService) ? imageToDetach.LinkedItemUniqueId : Guid.Empty
+                        ProfessionalServiceUniqueId = imageToDetach.FileAssociation.TableReference.Equals(FileAssociationTableReference.ClinicalService) ? imageToDetach.LinkedItemUniqueId : Guid.Empty
                     }, FileAssociationDeleted);
         }
 

@@ -18,6 +18,7 @@ namespace Pharmacy.DataContract.File.Enum
         TaskItem = 8,
         TaskItemScanImage = 9,
         PrescriptionRenewal = 10,
-        Presentation_RxDataEntry_AttachedImages = 11
+        Presentation_RxDataEntry_AttachedImages = 11,
+        Ssr = 12
     }
 }

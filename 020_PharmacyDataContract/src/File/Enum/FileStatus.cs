@@ -8,6 +8,7 @@ namespace Pharmacy.DataContract.File.Enum
     public enum FileStatus
     {
         Exists = 0,
-        NotFound = 1
+        NotFound = 1,
+        Error = 2
     }
 }
