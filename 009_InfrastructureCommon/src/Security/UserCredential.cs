@@ -8,6 +8,17 @@ namespace Infrastructure.Common.Security
     /// </summary>
     public class UserCredential
     {
+        /// <summary>
+        /// Joins the temporary password and the two-factor code in the password sent to the token service.
+        /// </summary>
+        public const string TwoFactorAuthDelimiter = "|2FA|";
+
+        /// <summary>
+        /// Follows the temporary password in the password sent to the token service when the user accepted the
+        /// terms and conditions disclaimer.
+        /// </summary>
+        public const string DisclaimerAcceptedDelimiter = "|DISCLAIMER_ACCEPTED|";
+
         public string Username { get; set; }
 
         public string Password { get; set; }

@@ -10,6 +10,11 @@ namespace Infrastructure.DataContract.Workflow.Notification
     [DataContract]
     public class WorkflowNotification : ICloneable
     {
+        public WorkflowNotification()
+        {
+            NotificationDate = DateTime.Now;
+        }
+
         [DataMember]
         public Guid NotificationId { get; set; }
 
@@ -56,6 +61,18 @@ namespace Infrastructure.DataContract.Workflow.Notification
 
         [DataMember]
         public string[] WorkflowTags { get; set; }
+
+        /// <summary>
+        /// When the notification was raised.
+        /// </summary>
+        [DataMember]
+        public DateTime NotificationDate { get; set; }
+
+        /// <summary>
+        /// True for a notification made by the client alone: it is removed on the client, the workflow is not told.
+        /// </summary>
+        [DataMember]
+        public bool IsClientOnlyNotification { get; set; }
 
         /// <summary>
         /// Copy of the same kind of notification; the tag array is copied, the notification object
