@@ -2,7 +2,7 @@ namespace Pharmacy.DataContract
 {
     /// <summary>
     /// Stored as a byte, so every value must stay within 0 to 255; values step by ten and end at
-    /// 220.
+    /// 240.
     /// </summary>
     public enum ModuleType : byte
     {
@@ -28,6 +28,8 @@ namespace Pharmacy.DataContract
         ClinicalService = 190,
         ProfessionalServiceCancelReason = 200,
         PatientConsent = 210,
-        Vaccination = 220
+        Vaccination = 220,
+        PrescriptionSelection = 230,
+        DIS_EServices = 240
     }
 }

@@ -79,12 +79,12 @@ namespace Pharmacy.Presentation.Module.Note
             container.RegisterWithVirtualMethodInterceptor<INoteGridViewItemModel, NoteGridViewItemModel>();
             #endregion
 
-            var prescriptionViewProperties = ViewProperties.CreateInstance<PrescriptionNoteView>(ViewportViews.PrescriptionNoteView, EnumCanadaProvince.BritishColumbia, "RxNotes");
+            var prescriptionViewProperties = ViewProperties.CreateInstance<PrescriptionNoteView>(ViewportViews.PrescriptionNoteBrowser, EnumCanadaProvince.BritishColumbia, "RxNotes");
             regionManager.RegisterViewWithViewFactory(container, new[] { prescriptionViewProperties });
 
 
 
-            var professionalServiceViewProperties = ViewProperties.CreateInstance<ProfessionalServiceNoteView>(ViewportViews.ProfessionalServiceNoteView, EnumCanadaProvince.BritishColumbia, "ProfessionalServiceNotesRegion");
+            var professionalServiceViewProperties = ViewProperties.CreateInstance<ProfessionalServiceNoteView>(ViewportViews.ProfessionalServiceNoteBrowser, EnumCanadaProvince.BritishColumbia, "ProfessionalServiceNotesRegion");
             // Without this predicate the view gets no workflow check of its own. Setting it ties
             // the view to IsProfessionalServiceNoteWorkflow.
             professionalServiceViewProperties.IsProcessThisWorkflow = IsProfessionalServiceNoteWorkflow;
@@ -99,14 +99,14 @@ namespace Pharmacy.Presentation.Module.Note
         {
             var viewFactory = container.Resolve<IViewFactory>();
 
-            var patientNoteViewProperties = ViewProperties.CreateInstance<PatientNoteView>(ViewportViews.PatientNoteView, EnumCanadaProvince.BritishColumbia, "ShellNotesRegion");
+            var patientNoteViewProperties = ViewProperties.CreateInstance<PatientNoteView>(ViewportViews.NoteBrowser, EnumCanadaProvince.BritishColumbia, "ShellNotesRegion");
             patientNoteViewProperties.IsProcessThisWorkflow = IsNoteWorkflow;
             patientNoteViewProperties.HasFooter = true;
             // Both the patient and selection views use the same predicate, so any workflow that
             // matches one matches the other.
             viewFactory.RegisterView(true, patientNoteViewProperties);
 
-            var selectionNoteViewProperties = ViewProperties.CreateInstance<SelectionPrescriptionNoteView>(ViewportViews.SelectionPrescriptionNoteView, EnumCanadaProvince.BritishColumbia, "ShellSelectionNotesRegion");
+            var selectionNoteViewProperties = ViewProperties.CreateInstance<SelectionPrescriptionNoteView>(ViewportViews.SelectionNoteBrowser, EnumCanadaProvince.BritishColumbia, "ShellSelectionNotesRegion");
             selectionNoteViewProperties.IsProcessThisWorkflow = IsNoteWorkflow;
             selectionNoteViewProperties.HasFooter = true;
             viewFactory.RegisterView(true, selectionNoteViewProperties);
@@ -127,8 +127,8 @@ namespace Pharmacy.Presentation.Module.Note
             switch (activeWorkflow.WorkflowType)
             {
                 case WorkflowType.PharmacistNotes:
-                case WorkflowType.Notes:
-                case WorkflowType.ProfessionalServiceNote:
+                case WorkflowType.CreateNote:
+                case WorkflowType.CreateProfessionalNote:
                     return !activeWorkflow.IsProfessionalServiceNoteWorkflow;
             }
 
@@ -150,10 +150,10 @@ namespace Pharmacy.Presentation.Module.Note
 
             switch (activeWorkflow.WorkflowType)
             {
-                case WorkflowType.ProfessionalServiceNote:
+                case WorkflowType.CreateProfessionalNote:
                     return activeWorkflow.IsProfessionalServiceNoteWorkflow;
                 case WorkflowType.PharmacistNotes:
-                case WorkflowType.Notes:
+                case WorkflowType.CreateNote:
                     return true;
             }
 

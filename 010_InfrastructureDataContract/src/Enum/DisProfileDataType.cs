@@ -18,6 +18,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Le sumary de prescription au complet
         /// </summary>
-        RxSummaryData = 2
+        RxSummaryData = 2,
+        Pharmacist = 3
     }
 }

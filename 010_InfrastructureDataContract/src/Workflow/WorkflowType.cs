@@ -374,6 +374,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow to create a professional note
         /// </summary>
         CreateProfessionalNote = 104,
+        PharmacistNotes = 105,
 
         /// <summary>
         /// Represents a workflow to create a prescription without a patient
@@ -414,6 +415,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow that creates the master and slave workflows after an IEC
         /// </summary>
         CreateMasterSlaveAfterIEC = 177,
+        PrescriptionCreationWithReplacementService = 178,
 
         /// <summary>
         /// Represents the master workflow of a user

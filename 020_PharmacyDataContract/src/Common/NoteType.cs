@@ -29,6 +29,8 @@ namespace Pharmacy.DataContract.Common
         /// Used strictly in module communications. 
         /// </summary>
         ProfessionalService = 5,
-        Normal = 6
+        Normal = 6,
+        EhrPatientProgress = 7,
+        DiagnosticImagingService = 8
     }
 }

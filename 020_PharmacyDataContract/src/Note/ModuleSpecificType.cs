@@ -8,6 +8,8 @@ namespace Pharmacy.DataContract.Note
         None = 0,
         OTC = 31,
         ExternalPrescription = 32,
-        AdverseReaction = 71
+        AdverseReaction = 71,
+        PrescriptionNote = 72,
+        ProfessionalServiceNote = 73
     }
 }

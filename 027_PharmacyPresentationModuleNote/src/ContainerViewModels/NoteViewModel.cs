@@ -225,7 +225,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         /// </summary>
         protected readonly IWorkflowMessageManager _workflowMessageManager;
 
-        protected ViewportViews _viewportView = ViewportViews.NoViewport;
+        protected ViewportViews _viewportView = ViewportViews.None;
 
         // default subject if no subject is selected
         protected readonly SubjectDataContract _emptySubject = new SubjectDataContract
@@ -643,7 +643,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     // commands re-enable after any finished note workflow.
                     IsEditingOrDeleting = false;
                     break;
-                case WorkflowType.Print:
+                case WorkflowType.Printing:
                     IsPrinting = false;
                     break;
             }
@@ -660,7 +660,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 case WorkflowType.BatchCreateNote:
                     IsEditingOrDeleting = false;
                     break;
-                case WorkflowType.Print:
+                case WorkflowType.Printing:
                     IsPrinting = false;
                     break;
             }
@@ -751,7 +751,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             {
                 // A subject change moves the detail to another note, so it is taken out of its old
                 // note before the refreshed note is merged.
-                if (noteNotification.Operation == OperationType.Modification && noteNotification.IsSubjectHasBeenUpdated)
+                if (noteNotification.Operation == OperationType.Update && noteNotification.IsSubjectHasBeenUpdated)
                 {
                     RemoveNoteDetailFromView(noteNotification.NoteDetails);
                 }
@@ -859,7 +859,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // failing.
             if (!Enum.TryParse(eventArg.ViewKey, true, out ViewportViews viewportView))
             {
-                viewportView = ViewportViews.NoViewport;
+                viewportView = ViewportViews.None;
             }
 
             _viewportView = viewportView;
@@ -884,7 +884,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // The notes button is disabled only while a create-prescription workflow runs in the
             // prescription module.
             IsNotesButtonEnabled = !ViewModelFactory.ApplicationContext.ActiveWorkflowContext.IsCreatePrescriptionWorkflow() ||
-                (Module != ModuleType.Prescriptions);
+                (Module != ModuleType.Prescription);
         }
 
         /// <summary>
@@ -958,11 +958,11 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // is Warning or Critical, and in the prescription module must be of patient type. For
             // example, an active Critical service-type detail on a prescription does not raise the
             // flag.
-            return ((Module == ModuleType.Prescriptions && module == ModuleType.Consultation && _patientNotesLoadingDuringPrescription)
+            return ((Module == ModuleType.Prescription && module == ModuleType.Patient && _patientNotesLoadingDuringPrescription)
                 || (Module == module)) && notes.Any(note => note.SourceType == module &&
                     note.NoteDetails.Any(noteDetail => noteDetail.Status == TypeState.Active &&
-                        (module == ModuleType.Consultation || (module == ModuleType.Prescriptions && noteDetail.Type == NoteType.Patient)) &&
-                        (noteDetail.Importance == Importance.Warning || noteDetail.Importance == Importance.Critical)));
+                        (module == ModuleType.Patient || (module == ModuleType.Prescription && noteDetail.Type == NoteType.Prescription)) &&
+                        (noteDetail.Importance == Importance.Alerte || noteDetail.Importance == Importance.AlerteAndPrivate)));
         }
 
         protected void AddNotes(NoteDataContract[] notes)
@@ -970,7 +970,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             lock (_noteLock)
             {
                 AddNotesNoLock(notes.ToList());
-                MetricsLogger.CompleteMetricsLog(MetricsType.ApplicationStartup, MetricsExitPoint.LoadPatientKnowledgeBasePortlet);
+                MetricsLogger.CompleteMetricsLog(MetricsType.DisplaySelectedPatient, MetricsExitPoint.ServiceNoteLoaded);
             }
         }
 
@@ -1239,7 +1239,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             get
             {
-                return Module == ModuleType.Prescriptions || Module == ModuleType.ProfessionalServices || (ViewModelFactory.ApplicationContext.ActivePatient != null);
+                return Module == ModuleType.Prescription || Module == ModuleType.PatientProfessionalService || (ViewModelFactory.ApplicationContext.ActivePatient != null);
             }
         }
 
@@ -1328,7 +1328,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     return 0;
                 }
 
-                return Notes.SelectMany(n => n.NoteDetails).Count(nd => nd.Status == TypeState.Deleted);
+                return Notes.SelectMany(n => n.NoteDetails).Count(nd => nd.Status == TypeState.Delete);
             }
         }
 
@@ -1372,7 +1372,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 {
                     // A note counts as containing deleted notes when it is deleted itself or when
                     // any of its details is.
-                    return Notes.Any(n => n.Status == TypeState.Deleted || (n.NoteDetails != null && n.NoteDetails.Any(nd => nd.Status == TypeState.Deleted)));
+                    return Notes.Any(n => n.Status == TypeState.Delete || (n.NoteDetails != null && n.NoteDetails.Any(nd => nd.Status == TypeState.Delete)));
                 }
 
                 return false;
@@ -1720,7 +1720,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                 return
                     CollectionViewSource.GetDefaultView(
-                        NoteDataModelCollection.Where(n => n.Detail != null && n.Detail.Status != TypeState.Deleted).ToList());
+                        NoteDataModelCollection.Where(n => n.Detail != null && n.Detail.Status != TypeState.Delete).ToList());
             }
         }
 
@@ -1739,7 +1739,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                 return
                     CollectionViewSource.GetDefaultView(NoteDataModelCollection.Where(
-                        n => n.Detail != null && n.Detail.Status != TypeState.Deleted && n.IsEHR).ToList());
+                        n => n.Detail != null && n.Detail.Status != TypeState.Delete && n.IsEHR).ToList());
             }
         }
 
@@ -1758,7 +1758,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                 ICollectionView collection =
                     CollectionViewSource.GetDefaultView(NoteDataModelCollection
-                        .Where(n => n.Detail != null && n.Detail.Status != TypeState.Deleted &&
+                        .Where(n => n.Detail != null && n.Detail.Status != TypeState.Delete &&
                             (n.Warning || n.IsEHR))
                         .ToList());
 
@@ -1827,7 +1827,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     // Each note expands into one model per detail. Deleted details are skipped
                     // unless ShowDeleted is on. Text is converted to full HTML on a copy, so the
                     // stored detail keeps its lean form.
-                    list.AddRange(note.NoteDetails.Where(detail => ShowDeleted || detail.Status != TypeState.Deleted)
+                    list.AddRange(note.NoteDetails.Where(detail => ShowDeleted || detail.Status != TypeState.Delete)
                         .Select(detail => CreateNoteDataModel(localNote.Subject, GetHtmlNoteDetailDataContract(detail), LastDateSync, allItemIsChecked)));
                 }
             }
@@ -1880,7 +1880,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             get
             {
-                return Module == ModuleType.Prescriptions ? Global.TitlePrescription : Global.Title;
+                return Module == ModuleType.Prescription ? Resources.Global.TitlePrescription : Resources.Global.Title;
             }
         }
 
@@ -2011,7 +2011,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                             {
                                 DataContract = noteContainingDetailToDelete,
                                 PatientIdentifier = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
-                                ShowPatientFile = noteContainingDetailToDelete.SourceType != ModuleType.Prescriptions && noteContainingDetailToDelete.SourceType != ModuleType.ProfessionalServices
+                                ShowPatientFile = noteContainingDetailToDelete.SourceType != ModuleType.Prescription && noteContainingDetailToDelete.SourceType != ModuleType.PatientProfessionalService
                             });
                     }
 
@@ -2052,7 +2052,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             // Deletion requires a selected, non-deleted, non-DIS note with no editor open and no
             // note workflow in progress.
-            return CurrentNote != null && CurrentNote.CanDelete && CurrentNote.Detail.Status != TypeState.Deleted && IsSectionEnabled && !ShowEditNew && !IsEditingOrDeleting && !NoteDetailFromDis(CurrentNote.Detail);
+            return CurrentNote != null && CurrentNote.CanDelete && CurrentNote.Detail.Status != TypeState.Delete && IsSectionEnabled && !ShowEditNew && !IsEditingOrDeleting && !NoteDetailFromDis(CurrentNote.Detail);
         }
 
         /// <summary>
@@ -2123,11 +2123,11 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         }
                     };
 
-                if (Module == ModuleType.Prescriptions)
+                if (Module == ModuleType.Prescription)
                 {
                     viewParameterCollection.Add(typeof(PrescriptionServiceDataContract).Name, GetActivePrescriptionService());
                 }
-                else if (Module == ModuleType.ProfessionalServices)
+                else if (Module == ModuleType.PatientProfessionalService)
                 {
                     // A resumed draft uses the professional service stored with the draft. A fresh
                     // edit uses the current one.
@@ -2157,7 +2157,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             // Unlike delete, edit does not check the open editor here. DoEdit returns early when
             // the editor is already shown.
-            return CurrentNote != null && CurrentNote.CanEdit && CurrentNote.Detail.Status != TypeState.Deleted && !IsEditingOrDeleting && !NoteDetailFromDis(CurrentNote.Detail);
+            return CurrentNote != null && CurrentNote.CanEdit && CurrentNote.Detail.Status != TypeState.Delete && !IsEditingOrDeleting && !NoteDetailFromDis(CurrentNote.Detail);
         }
 
         /// <summary>
@@ -2219,12 +2219,12 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         }
                     };
 
-                if (Module == ModuleType.Prescriptions)
+                if (Module == ModuleType.Prescription)
                 {
                     viewParameterCollection.Add(typeof (PrescriptionServiceDataContract).Name,
                         GetActivePrescriptionService());
                 }
-                else if (Module == ModuleType.ProfessionalServices && CurrentProfessionalService != null)
+                else if (Module == ModuleType.PatientProfessionalService && CurrentProfessionalService != null)
                 {
                     viewParameterCollection.Add(typeof (ProfessionalServiceDataContract).Name,
                         CurrentProfessionalService);
@@ -2243,8 +2243,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 // batch note of the module's type. Larger batches go through BatchCreateNote on
                 // save instead.
                 if (Module.IsNoteWorkflowSupported() &&
-                    ((Module == ModuleType.Prescriptions && NoteEditor.BatchNotesCount(NoteType.Patient) <= 1) ||
-                    (Module == ModuleType.ProfessionalServices && NoteEditor.BatchNotesCount(NoteType.Professional) <= 1)))
+                    ((Module == ModuleType.Prescription && NoteEditor.BatchNotesCount(NoteType.Prescription) <= 1) ||
+                    (Module == ModuleType.PatientProfessionalService && NoteEditor.BatchNotesCount(NoteType.ProfessionalService) <= 1)))
                 {
                     StartDraftCreateNoteWorkflow();
                 }
@@ -2256,6 +2256,36 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         protected virtual PrescriptionServiceDataContract GetActivePrescriptionService()
         {
             return ViewModelFactory.ApplicationContext.ActivePrescriptionService;
+        }
+
+        /// <summary>
+        /// Gathers what the editor needs to attach a note: its source, whether the prescription
+        /// is a DIS one, its module specific type and the DIS numbers. A drafted note keeps the
+        /// source it was drafted for. Returns false when there is no source to attach to.
+        /// </summary>
+        protected virtual bool SetNoteReferenceData(ref Guid? sourceId, ref bool isEhrPrescription, ref ModuleSpecificType moduleSpecificType, ref string disNumber, ref string txDisNumber, bool isNoteDraft)
+        {
+            sourceId = isNoteDraft && CurrentNote != null && CurrentNote.SourceId != null ? CurrentNote.SourceId : SourceId;
+
+            if (sourceId == null)
+            {
+                return false;
+            }
+
+            disNumber = _disNumber;
+            txDisNumber = _txDisNumber;
+
+            var prescriptionService = GetActivePrescriptionService();
+            if (Module == ModuleType.Prescription && prescriptionService != null && prescriptionService.PrescriptionSpecific != null)
+            {
+                isEhrPrescription = prescriptionService.PrescriptionSpecific.IsDis;
+                if (prescriptionService.IsOverTheCounter())
+                {
+                    moduleSpecificType = ModuleSpecificType.OTC;
+                }
+            }
+
+            return true;
         }
 
         /// <summary>
@@ -2302,8 +2332,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 // A batch holding exactly one note of the module's type is saved as a single note
                 // through the draft workflow started for it. Any other count goes through the
                 // batch workflow.
-                if ((Module == ModuleType.Prescriptions && NoteEditor.BatchNotesCount(NoteType.Patient) == 1) ||
-                    (Module == ModuleType.ProfessionalServices && NoteEditor.BatchNotesCount(NoteType.Professional) == 1))
+                if ((Module == ModuleType.Prescription && NoteEditor.BatchNotesCount(NoteType.Prescription) == 1) ||
+                    (Module == ModuleType.PatientProfessionalService && NoteEditor.BatchNotesCount(NoteType.ProfessionalService) == 1))
                 {
                     if (noteData.Any())
                     {
@@ -2669,7 +2699,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     foreach (NoteDataContract note in Notes.Where(noteDataContract => noteDataContract.Subject != null && noteDataContract.Subject.Name == subject ||
                         (noteDataContract.Subject == null && subject == null)))
                     {
-                        noteIds.AddRange(note.NoteDetails.Where(nd => ShowDeleted || nd.Status != TypeState.Deleted).Select(nd => nd.UniqueId));
+                        noteIds.AddRange(note.NoteDetails.Where(nd => ShowDeleted || nd.Status != TypeState.Delete).Select(nd => nd.UniqueId));
                     }
                     break;
 
@@ -2686,7 +2716,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     foreach (NoteDataContract noteDataContract in Notes)
                     {
                         noteIds.AddRange(noteDataContract.NoteDetails.Where(nd =>
-                            nd.ModificationDate.Date == modificationDateMore && (ShowDeleted || nd.Status != TypeState.Deleted))
+                            nd.ModificationDate.Date == modificationDateMore && (ShowDeleted || nd.Status != TypeState.Delete))
                             .OrderByDescending(nd => nd.ModificationDate)
                             .Select(nd => nd.UniqueId));
                     }
@@ -2702,7 +2732,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     foreach (NoteDataContract noteDataContract in Notes)
                     {
                         noteIds.AddRange(noteDataContract.NoteDetails.Where(nd =>
-                            nd.ModificationDate.Date == modificationDateLess && (ShowDeleted || nd.Status != TypeState.Deleted))
+                            nd.ModificationDate.Date == modificationDateLess && (ShowDeleted || nd.Status != TypeState.Delete))
                             .OrderBy(nd => nd.ModificationDate)
                             .Select(nd => nd.UniqueId));
                     }
@@ -2719,7 +2749,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     foreach (NoteDataContract noteDataContract in Notes)
                     {
                         noteIds.AddRange(noteDataContract.NoteDetails.Where(nd =>
-                            nd.CreatorUserIdentifier.UserName == author && (ShowDeleted || nd.Status != TypeState.Deleted))
+                            nd.CreatorUserIdentifier.UserName == author && (ShowDeleted || nd.Status != TypeState.Delete))
                             .Select(nd => nd.UniqueId));
                     }
                     break;
@@ -2915,7 +2945,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
                 // In the consultation module with DIS active, the DIS profile's note subject is
                 // added after the sorted subjects.
-                if (Module == ModuleType.Consultation && ViewModelFactory.ApplicationContext.IsDisActivated())
+                if (Module == ModuleType.Patient && ViewModelFactory.ApplicationContext.IsDisActivated())
                 {
                     if (SourceId.HasValue)
                     {
@@ -2945,7 +2975,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     Identifier = nd.Identifier,
                     ModuleSpecificSourceType = nd.ModuleSpecificSourceType,
                     PatientIdentifier = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
-                    ShowPatientFile = nd.SourceType != ModuleType.Prescriptions && nd.SourceType != ModuleType.ProfessionalServices
+                    ShowPatientFile = nd.SourceType != ModuleType.Prescription && nd.SourceType != ModuleType.PatientProfessionalService
                 }).ToList();
 
             if (compositeParameters.Count > 0 && _createNoteWorkflowProxy != null)
@@ -2968,7 +2998,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     Identifier = noteData.Identifier,
                     ModuleSpecificSourceType = noteData.ModuleSpecificSourceType,
                     PatientIdentifier = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
-                    ShowPatientFile = note.SourceType != ModuleType.Prescriptions && note.SourceType != ModuleType.ProfessionalServices
+                    ShowPatientFile = note.SourceType != ModuleType.Prescription && note.SourceType != ModuleType.PatientProfessionalService
                 };
 
                 // When a draft workflow exists, the note is sent to it as a message instead of
@@ -3046,7 +3076,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 modifiedNote.Subject = modifyNoteDataContract.Subject;
                 modifiedNote.NoteDetails = new[] { modifiedNoteDetail };
                 NoteDataContract noteToDelete = null;
-                if (Module == ModuleType.Prescriptions)
+                if (Module == ModuleType.Prescription)
                 {
                     modifiedNote = ModifyPrescriptionServiceNote(modifiedNote, modifiedNoteDetail, ref noteToDelete);
                 }
@@ -3058,7 +3088,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     ModuleSpecificSourceType = moduleSpecificType,
                     RestoreMode = restoreMode,
                     PatientIdentifier = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
-                    ShowPatientFile = modifiedNote.SourceType != ModuleType.Prescriptions && modifiedNote.SourceType != ModuleType.ProfessionalServices
+                    ShowPatientFile = modifiedNote.SourceType != ModuleType.Prescription && modifiedNote.SourceType != ModuleType.PatientProfessionalService
                 };
 
                 // Updates also continue a running draft workflow when there is one.
@@ -3092,7 +3122,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         {
                             DataContract = noteToDelete,
                             PatientIdentifier = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
-                            ShowPatientFile = noteToDelete.SourceType != ModuleType.Prescriptions && noteToDelete.SourceType != ModuleType.ProfessionalServices
+                            ShowPatientFile = noteToDelete.SourceType != ModuleType.Prescription && noteToDelete.SourceType != ModuleType.PatientProfessionalService
                         });
                 }
             }
@@ -3111,10 +3141,10 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // service-type detail on the one whose source is PrescriptionServiceId. When the
             // source differs, the detail is cloned for deletion from the old note, and the note is
             // sent again with an empty id under the new source, so it is created there.
-            if ((modifiedNoteDetail.Type.Equals(NoteType.Patient) && !prescriptionserviceNote.Source.UniqueId.Equals(SourceId)) ||
+            if ((modifiedNoteDetail.Type.Equals(NoteType.Prescription) && !prescriptionserviceNote.Source.UniqueId.Equals(SourceId)) ||
                 (modifiedNoteDetail.Type.Equals(NoteType.Service) && !prescriptionserviceNote.Source.UniqueId.Equals(PrescriptionServiceId)))
             {
-                if (SourceId != null && modifiedNoteDetail.Type.Equals(NoteType.Patient))
+                if (SourceId != null && modifiedNoteDetail.Type.Equals(NoteType.Prescription))
                 {
                     noteToDelete = (NoteDataContract)prescriptionserviceNote.CloneWithDetailsWhere(nd => nd.UniqueId == modifiedNoteDetail.UniqueId);
 
@@ -3212,7 +3242,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
             // Prescription services are attached only outside the consultation and
             // professional-services modules, and only when one is active.
-            if (Module != ModuleType.Consultation && Module != ModuleType.ProfessionalServices)
+            if (Module != ModuleType.Patient && Module != ModuleType.PatientProfessionalService)
             {
                 pharmacyServices = ViewModelFactory.ApplicationContext.ActivePrescriptionService == null
                     ? new List<DataContractBase>()
@@ -3226,7 +3256,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier,
                 new PrintNotesParamDataContract
                 {
-                    TemplateType = PrintingTemplateType.NoteGroups,
+                    TemplateType = PrintingTemplateType.Notes,
                     Patient = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
                     PrescriptionServices = pharmacyServices,
                     ProfessionalServices = CurrentProfessionalService == null
@@ -3311,7 +3341,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                     {
                         Show = true,
-                        SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientTask
+                        SmartPopupType = ShellRibbonMenuSmartPopupType.PendingUpdatePatientTasks
                     });
                 }
             }
@@ -3349,7 +3379,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         public bool Subscribed { get; set; }
         public SubscriptionType SubscriptionType
         {
-            get { return SubscriptionType.Note; }
+            get { return SubscriptionType.WorkflowDelete; }
         }
 
         public void OnWorkflowItemCollectionUpdated(object sender, List<IWorkflowDataContext> workflowDataContexts)

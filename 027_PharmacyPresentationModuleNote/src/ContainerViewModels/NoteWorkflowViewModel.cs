@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 // Only edit notes that belong to the active note workflow
                 var activeWorkflow = ViewModelFactory.ApplicationContext.ActiveWorkflow;
 
-                if (activeWorkflow != null && activeWorkflow.WorkflowType == WorkflowType.PatientNoteWorkflow && activeWorkflow.InstanceId == note.WorkflowDataContextInstanceId)
+                if (activeWorkflow != null && activeWorkflow.WorkflowType == WorkflowType.CreateNote && activeWorkflow.InstanceId == note.WorkflowDataContextInstanceId)
                 {
                     // Launch this screen in the next job on the dispatch thread.
                     Dispatcher.LaunchInUiThread(

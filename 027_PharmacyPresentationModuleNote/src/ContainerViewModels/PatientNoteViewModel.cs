@@ -57,7 +57,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             this._patientCarePlanNoteControllerFactory = new Lazy<IPatientCarePlanNoteController>(patientCarePlanNoteControllerFactory);
             this._patientTaskItemControllerFactory = new Lazy<IPatientTaskItemController>(patientTaskItemControllerFactory);
 
-            this._viewportView = ViewportViews.NotesPatient;
+            this._viewportView = ViewportViews.NoteBrowser;
             Module = ModuleType.Patient;
 
             EventManager.Subscribe<PatientSelectionChangedEvent>(OnPatientSelectionChanged);
@@ -424,7 +424,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             IsChecked = false;
             switch (viewportView)
             {
-                case ViewportViews.Patient:
+                case ViewportViews.PatientRead:
                     // This must be evaluated before Module is set to Patient. It reloads notes
                     // only when coming back from another module to the already active patient.
                     var mustReadPatientNote = eventArg.EntityIdentifier != Guid.Empty && ViewModelFactory.ApplicationContext.ActivePatient != null && eventArg.EntityIdentifier == ViewModelFactory.ApplicationContext.ActivePatient.UniqueId && Module != ModuleType.Patient;
@@ -432,8 +432,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     if (mustReadPatientNote)
                         this.OnPatientSelectionChanged(new PatientSelectionChangedEvent { ActivePatient = ViewModelFactory.ApplicationContext.ActivePatient });
                     break;
-                case ViewportViews.NotesSubject:
-                case ViewportViews.NotesPatient:
+                case ViewportViews.NoteEditor:
+                case ViewportViews.NoteBrowser:
                     break;
                 default:
                     base.ViewActivateEventRaised(eventArg);
@@ -447,8 +447,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // prescription. Only active Important or Critical details qualify, and for
             // prescription notes only Professional ones.
             return ((Module == ModuleType.Prescription && module == ModuleType.Patient && _patientNotesLoadingDuringPrescription) || Module == module)
-                && notes.Any(note => note.SourceType == module && note.NoteDetails.Any(noteDetail => noteDetail.Status == TypeState.Active && (module == ModuleType.Patient || (module == ModuleType.Prescription && noteDetail.Type == NoteType.Professional)) &&
-                                        (noteDetail.Importance == Importance.Important || noteDetail.Importance == Importance.Critical)));
+                && notes.Any(note => note.SourceType == module && note.NoteDetails.Any(noteDetail => noteDetail.Status == TypeState.Active && (module == ModuleType.Patient || (module == ModuleType.Prescription && noteDetail.Type == NoteType.ProfessionalService)) &&
+                                        (noteDetail.Importance == Importance.Alerte || noteDetail.Importance == Importance.AlerteAndPrivate)));
         }
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                                 // Only alert care plans that are neither deleted nor closed are
                                 // kept. A null result becomes an empty list.
                                 var carePlanNoteCollection = carePlanNotes != null ? carePlanNotes
-                                        .Where(cpn => cpn.CarePlan.IsAlert && cpn.CarePlan.Status != CarePlanStatus.Deleted && !(cpn.CarePlan.Status == CarePlanStatus.Close))
+                                        .Where(cpn => cpn.CarePlan.IsAlert && cpn.CarePlan.Status != CarePlanStatus.Discarded && !(cpn.CarePlan.Status == CarePlanStatus.Completed))
                                         .ToList()
                                     : new List<CarePlanNoteDataContract>();
 

@@ -28,6 +28,7 @@ using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.Navig
 using Pharmacy.Presentation.Workflow;
 using Infrastructure.Workflow.Client.Interface.Printing;
 using Pharmacy.DataContract.Enum;
+using Infrastructure.DataContract.Workflow;
 
 namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 {
@@ -41,8 +42,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             : base((typeof(PrescriptionNoteViewModel)).Name, createNoteWorkflowProxy, deleteNoteWorkflowProxy, workflowMessageManager, viewportManagerFactory, controller,
                                                     workflowClientControllerFactory, disDataHandler, printWorkflowProxy)
         {
-            this._viewportView = ViewportViews.ContainerNotesPrescription;
-            this.Module = Pharmacy.DataContract.ModuleType.PrescriptionNotes;
+            this._viewportView = ViewportViews.PrescriptionNoteBrowser;
+            this.Module = Pharmacy.DataContract.ModuleType.Prescription;
             this.EventManager.Subscribe<PrescriptionServiceCreationCompleteEvent>(OnPrescriptionServiceCreationCompleteEvent);
             this.EventManager.Subscribe<PrescriptionServiceSelectionEvent>(OnPrescriptionServiceChanged);
             this.EventManager.Subscribe<PatientSelectionChangedEvent>(OnPatientChanged);
@@ -62,7 +63,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             // The event is shared by the note modules, so only prescription note data is handled
             // here.
-            if (obj?.NoteData.Module == Pharmacy.DataContract.ModuleType.PrescriptionNotes) 
+            if (obj?.NoteData.Module == Pharmacy.DataContract.ModuleType.Prescription) 
                 OnAttachNotesEvent(obj);
         }
 
@@ -70,7 +71,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         {
             // Notifications from other modules are ignored, because this view shows only
             // prescription notes.
-            if ( noteNotification.SourceType == Pharmacy.DataContract.ModuleType.PrescriptionNotes)
+            if ( noteNotification.SourceType == Pharmacy.DataContract.ModuleType.Prescription)
                 base.OnNoteChangeNotification(noteNotification);
         }
 
@@ -81,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // A change on the shown prescription, service or patient is handled by the base class.
             // Any other source only has its has-notes state republished, so the notes on screen
             // are not reloaded.
-            if (Module == Pharmacy.DataContract.ModuleType.PrescriptionNotes
+            if (Module == Pharmacy.DataContract.ModuleType.Prescription
                 && noteSourceId != SourceId
                 && noteSourceId != PrescriptionServiceId
                 && noteSourceId != activePatient.UniqueId)
@@ -89,7 +90,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 NotePerModuleRequest request = new NotePerModuleRequest
                 {
                     Sources = new List<Guid>() { noteSourceId },
-                    ModuleType = Pharmacy.DataContract.ModuleType.PrescriptionNotes
+                    ModuleType = Pharmacy.DataContract.ModuleType.Prescription
                 };
                 Controller.ReadPrescriptionAndServiceNotes(request, notes => 
                 {
@@ -120,8 +121,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             {
                 // Coming back to the main application center rebuilds the view from the selection
                 // held in the application context.
-                case ViewportViews.ContainerMyAppCenter:
-                    Module = Pharmacy.DataContract.ModuleType.PrescriptionNotes;
+                case ViewportViews.Dashboard:
+                    Module = Pharmacy.DataContract.ModuleType.Prescription;
                     OnPrescriptionServiceChanged(new PrescriptionServiceSelectionEvent
                     {
                         ActivePatient = ViewModelFactory.ApplicationContext.ActivePatient,
@@ -129,7 +130,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     });
                     break;
                 // The patient application center needs no action here.
-                case ViewportViews.ContainerPatientAppCenter:
+                case ViewportViews.PatientSearch:
                     break;
                 default:
                     base.ViewActivateEventRaised(eventArg);
@@ -139,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
         protected override bool CanNewExecute()
         {
-            if (Module == Pharmacy.DataContract.ModuleType.PrescriptionNotes)
+            if (Module == Pharmacy.DataContract.ModuleType.Prescription)
             {
                 if (SourceId != null && CurrentPrescriptionService != null)
                 {
@@ -181,7 +182,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             NotePerModuleRequest request = new NotePerModuleRequest
             {
                 Sources = new List<Guid>() { prescriptionIdentifier, prescriptionServiceUniqueId },
-                ModuleType = Pharmacy.DataContract.ModuleType.PrescriptionNotes
+                ModuleType = Pharmacy.DataContract.ModuleType.Prescription
             };
 
             Controller.ReadPrescriptionAndServiceNotes(request, LoadingPrescriptionAndServiceNotes);
@@ -301,7 +302,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             NotePerModuleRequest request = new NotePerModuleRequest
             {
                 Sources = new List<Guid>() { patientIdentifier },
-                ModuleType = Pharmacy.DataContract.ModuleType.PrescriptionNotes
+                ModuleType = Pharmacy.DataContract.ModuleType.Prescription
             };
             Controller.ReadPrescriptionAndServiceNotes(request, (notes) => LoadingExternalPrescriptionAndServiceNotes(notes, rxDisNumber));
         }
@@ -323,11 +324,11 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // from a different service, the whole batch is dropped. It most likely answers an
             // earlier selection, and loading it would mix notes across prescriptions.
             var isDislpay = notesDataContract.Any(n =>
-                n.SourceType == Pharmacy.DataContract.ModuleType.PrescriptionNotes && n.Source != null &&
+                n.SourceType == Pharmacy.DataContract.ModuleType.Prescription && n.Source != null &&
                 n.Source.UniqueId != Guid.Empty &&
                 ((SourceId != null && SourceId != Guid.Empty && n.Source.UniqueId != SourceId) &&
                  n.NoteDetails != null &&
-                 n.NoteDetails.Any(nd => nd.Type == NoteType.Free) ||
+                 n.NoteDetails.Any(nd => nd.Type == NoteType.Normal) ||
                  (CurrentPrescriptionService != null && 
                   CurrentPrescriptionService.UniqueId != Guid.Empty &&
                   n.Source.UniqueId != CurrentPrescriptionService.UniqueId && 
@@ -363,7 +364,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
             AddNotes(notesDataContract);
 
-            HasWarningLoaded = NotesHasAlert(notes, Pharmacy.DataContract.ModuleType.PrescriptionNotes);
+            HasWarningLoaded = NotesHasAlert(notes, Pharmacy.DataContract.ModuleType.Prescription);
         }
 
         protected void LoadingExternalPrescriptionAndServiceNotes(NoteDataContract[] notes, string disRxNumber)
@@ -372,12 +373,12 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             // note. A note with no matching detail is left out.
             var notesDataContract = notes.Where(note => note.NoteDetails.Any(detail => detail.DisNumber == disRxNumber)).Select(note => note.CloneWithDetailsWhere(detail => detail.DisNumber == disRxNumber) as NoteDataContract);
             AddNotes(notesDataContract.ToArray());
-            HasWarningLoaded = NotesHasAlert(notes, Pharmacy.DataContract.ModuleType.PrescriptionNotes);
+            HasWarningLoaded = NotesHasAlert(notes, Pharmacy.DataContract.ModuleType.Prescription);
         }
 
         protected override void SetDisNotesNotLock(List<NoteDataContract> list)
         {
-            if (Module == Pharmacy.DataContract.ModuleType.PrescriptionNotes && CurrentPrescriptionService != null && CurrentPrescriptionService.PrescriptionSpecific.DisNote != null)
+            if (Module == Pharmacy.DataContract.ModuleType.Prescription && CurrentPrescriptionService != null && CurrentPrescriptionService.PrescriptionSpecific.DisNote != null)
             {
                 // The registry note is told apart from stored notes by two marks together: a
                 // subject whose UniqueId is Guid.Empty and a ModificationDate of
@@ -393,7 +394,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         // holds a detail with the same text (compared as plain text) and a Status
                         // of None. This keeps content that already exists as a local note from
                         // showing twice.
-                        disDetails.RemoveAll(dis => note.NoteDetails.Any(local => dis.Text == local.Text.ToPlainText() && local.Status == TypeState.None));
+                        disDetails.RemoveAll(dis => note.NoteDetails.Any(local => dis.Text == FileDataConverter.ToPlainText(local.Text) && local.Status == TypeState.Unknown));
                     });
                     disNote.NoteDetails = disDetails.ToArray();
                 }
@@ -414,7 +415,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
         public void OnPatientChanged(PatientSelectionChangedEvent selection)
         {
-            if (Module != Pharmacy.DataContract.ModuleType.PrescriptionNotes)
+            if (Module != Pharmacy.DataContract.ModuleType.Prescription)
                 return;
 
             // The patient of the shown prescription is still the active one, so the notes stay.
@@ -429,7 +430,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
         public void OnPrescriptionServiceChanged(PrescriptionServiceSelectionEvent selection)
         {
-            if (Module != Pharmacy.DataContract.ModuleType.PrescriptionNotes)
+            if (Module != Pharmacy.DataContract.ModuleType.Prescription)
                 return;
 
             if (selection.ActivePrescriptionService == null)
@@ -558,7 +559,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             {
                 // The draft command is hidden in batch add unless the batch holds exactly one free
                 // note.
-                if (NoteEditor.IsBatchAdd && NoteEditor.BatchNotesCount(NoteType.Free) != 1)
+                if (NoteEditor.IsBatchAdd && NoteEditor.BatchNotesCount(NoteType.Normal) != 1)
                 {
                     return false;
                 }

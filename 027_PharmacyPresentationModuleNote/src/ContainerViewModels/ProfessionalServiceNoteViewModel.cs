@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			// module; the Module checks in the handlers below rely on them.
 			this._viewportView = ViewportViews.ProfessionalServices;
 			
-			this.Module = ModuleType.ProfessionalService;
+			this.Module = ModuleType.PatientProfessionalService;
 
 			// Handlers are subscribed here, so they receive events from construction onward,
 			// whether or not the view is shown.
@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 		{
 			// The view model ignores patient changes once its module is not ProfessionalService.
 			var currentModule = Module;
-			if (currentModule != ModuleType.ProfessionalService)
+			if (currentModule != ModuleType.PatientProfessionalService)
 			{
 				return;
 			}
@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 				return;
 			}
 
-			ClearBrowser(hasPerformCloseApplicationValidation: false);
+			ClearBrowser(resetIsPatientSelected: false);
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 		{
 			// Only notifications that come from professional services reach the base handling; all
 			// other sources are dropped.
-			if (noteNotification.SourceType == ModuleType.ProfessionalService)
+			if (noteNotification.SourceType == ModuleType.PatientProfessionalService)
 				base.OnNoteChangeNotification(noteNotification);
 		}
 
@@ -163,7 +163,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			{
 				// Activating the summary or the professional services view is deliberately not
 				// passed to the base handler.
-				case ViewportViews.SummaryP3:
+				case ViewportViews.ProfessionalServiceNoteBrowser:
 				case ViewportViews.ProfessionalServices:
 					break;
 				default:
@@ -189,7 +189,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
 			// Only ProfessionalService notes get attached; a non-null obj with null NoteData would
 			// throw on this line.
-			if (obj != null && obj.NoteData.Module == ModuleType.ProfessionalService)
+			if (obj != null && obj.NoteData.Module == ModuleType.PatientProfessionalService)
 			{
 				OnAttachNotesEvent(obj);
 			}
@@ -220,7 +220,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			LastDateSync = null;
 
 			UpdateIsNotesButtonEnabled();
-			ClearBrowser(hasPerformCloseApplicationValidation: false);
+			ClearBrowser(resetIsPatientSelected: false);
 			HasWarningLoaded = false;
 			RaisePropertyChanged(() => Title);
 			RaisePropertyChanged(() => DisplayNotes);
@@ -230,7 +230,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 		public void OnProfessionalServiceSelected(ProfessionalServiceSelectedEvent selection)
 		{
 			var currentModule = Module;
-			if (currentModule != ModuleType.ProfessionalService)
+			if (currentModule != ModuleType.PatientProfessionalService)
 			{
 				return;
 			}
@@ -255,7 +255,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			}
 
 			UpdateIsNotesButtonEnabled();
-			ClearBrowser(hasPerformCloseApplicationValidation: false);
+			ClearBrowser(resetIsPatientSelected: false);
 			HasWarningLoaded = false;
 			SourceId = professionalServiceUniqueId;
 			// This depends on CurrentPrescriptionService, not on the service that was just
@@ -282,7 +282,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			var request = new Pharmacy.DataContract.Message.Note.NotePerModuleRequest()
 			{
 				UniqueId = professionalServiceId,
-				ModuleType = ModuleType.ProfessionalService
+				ModuleType = ModuleType.PatientProfessionalService
 			};
 
 			Controller.ReadNotes(request, ReadProfessionalServiceNotesCallback);
@@ -308,7 +308,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			// If even one new service note belongs to a different service than SourceId or the
 			// current service, the whole batch is dropped as a stale reply for an earlier
 			// selection.
-			if (noteItems.Any(n => n.SourceType == ModuleType.ProfessionalService &&
+			if (noteItems.Any(n => n.SourceType == ModuleType.PatientProfessionalService &&
 								   n.Source != null && n.Source.UniqueId != Guid.Empty &&
 								   ((SourceId != null && SourceId != Guid.Empty &&
 									 n.Source.UniqueId != SourceId

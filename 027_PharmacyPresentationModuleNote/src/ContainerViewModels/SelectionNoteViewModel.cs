@@ -287,7 +287,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 		{
 			// The popup is closed before replying, so the requester can continue with the shell
 			// already restored.
-			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionSelection });
+			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.SelectionNotePrescription });
 
 			IsSelectionModeOpened = false;
 
@@ -305,7 +305,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 		/// </summary>
 		protected void DoSaveSelection()
 		{
-			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionSelection });
+			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.SelectionNotePrescription });
 
 			IsSelectionModeOpened = false;
 
@@ -402,7 +402,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			CancelSelectionCommand.RaiseCanExecuteChanged();
 
 			// The popup is shown last, once the list, count and commands are ready.
-			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionSelection });
+			EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent() { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.SelectionNotePrescription });
 		}
 		#endregion
 	}

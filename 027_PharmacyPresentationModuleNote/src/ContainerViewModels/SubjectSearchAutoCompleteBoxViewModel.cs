@@ -163,13 +163,13 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
             if (ActiveProfessionalService != null)
             {
                 sourceId = new DataContractBase(ActiveProfessionalService.UniqueId);
-                moduleType = ModuleType.ProfessionalService;
+                moduleType = ModuleType.PatientProfessionalService;
             }
             else if (ActivePrescriptionService != null && ActivePrescriptionService.PrescriptionSpecific != null
                      && ActivePrescriptionService.PrescriptionSpecific.PrescriptionIdentifier != Guid.Empty)
             {
                 sourceId = new DataContractBase(ActivePrescriptionService.PrescriptionSpecific.PrescriptionIdentifier);
-                moduleType = ModuleType.PharmacyValidation;
+                moduleType = ModuleType.Prescription;
             }
             else if (ViewModelFactory.ApplicationContext.ActivePatient != null)
             {

@@ -1,5 +1,6 @@
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Note;
+using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using System.Collections.Generic;
 
@@ -8,7 +9,7 @@ namespace Pharmacy.Presentation.Module.Note.Interface
     /// <summary>
     /// INoteEditorViewModel interface being implemented by the NoteEditorViewModel.
     /// </summary>
-    public interface INoteEditorViewModel: IPersistenceService<AddNoteDataContract>, IPersistenceService<List<AddNoteDataContract>>
+    public interface INoteEditorViewModel: IContainerViewModel, IPersistenceService<AddNoteDataContract>, IPersistenceService<List<AddNoteDataContract>>
     {
         /// <summary>
         /// Gets value flag to say if the batch add is on.

@@ -219,20 +219,20 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                         UserName = this.ViewModelFactory.UserContextManager.Current.FullName,
                         UniqueId = this.ViewModelFactory.UserContextManager.Current.UserUid
                     },
-                    Type = this.Module == ModuleType.Pharmacy ? NoteType.Prescription : NoteType.None,
+                    Type = this.Module == ModuleType.Prescription ? NoteType.Prescription : NoteType.Undefined,
                 }, null, false);
             CurrentNote.SourceId = sourceId;
             CurrentNote.NoteDraft = null;
 
             this.NoteText = string.Empty;
             this.ModuleSpecificSourceType = moduleSpecificType;
-            this.Type = this.Module == ModuleType.Pharmacy
+            this.Type = this.Module == ModuleType.Prescription
                 ? this.ModuleSpecificSourceType == ModuleSpecificType.PrescriptionNote && !_isEhrPrescription
                     ? NoteType.Service
                     : NoteType.Prescription
                 : this.Module == ModuleType.DIS_EServices
                     ? NoteType.DiagnosticImagingService
-                    : NoteType.None;
+                    : NoteType.Undefined;
             this.IsPrescriptionTypeSelected = (this.Type == NoteType.Prescription);
             this.Warning = false;
             IsNewNote = true;
@@ -241,7 +241,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             // This runs before IsPrivate is assigned. PrivateEnabled = false forces IsPrivate to
             // false, and the following line may then set it back to true while the checkbox stays
             // locked.
-            if (Module == ModuleType.Pharmacy)
+            if (Module == ModuleType.Prescription)
             {
                 var noteType = Type == NoteType.Service ? _txDisNumber : _disNumber;
                 if (string.IsNullOrEmpty(noteType))
@@ -253,7 +253,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             // Newfoundland and Labrador DIS, or for a pharmacy note under DIS when the relevant
             // DIS number is empty. Service notes use the Tx number; other note types use the plain
             // DIS number.
-            IsPrivate = IsNewfoundlandAndLabradorDisActivated && Module == ModuleType.Patient || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Pharmacy && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber); 
+            IsPrivate = IsNewfoundlandAndLabradorDisActivated && Module == ModuleType.Patient || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Prescription && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber); 
             Warning = false;
             this.RaisePropertyChanged(string.Empty);
         }
@@ -309,13 +309,13 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
 
             // The stored text is converted to HTML so the editor and the SaveIsEnable comparison
             // work on the same form.
-            this.NoteText = detail.Text.ToHtml();
+            this.NoteText = FileDataConverter.ToHtml(detail.Text);
             // Prescriptions that are EHR always edit as Prescription notes, whatever type the
             // stored detail holds.
             this.Type = isEhrPrescription ? NoteType.Prescription : detail.Type;
             this.IsPrescriptionTypeSelected = (this.Type == NoteType.Prescription);
-            Warning = detail.Importance == Importance.Critical || detail.Importance == Importance.Important;
-            if (Module == ModuleType.Pharmacy)
+            Warning = detail.Importance == Importance.AlerteAndPrivate || detail.Importance == Importance.Alerte;
+            if (Module == ModuleType.Prescription)
             {
                 var noteType = Type == NoteType.Service ? _txDisNumber : _disNumber;
                 if (string.IsNullOrEmpty(noteType))
@@ -325,8 +325,8 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             }
             // Critical means both warning and private, so an existing Critical note reloads with
             // both flags set. Secret reloads as private only.
-            IsPrivate = detail.Importance == Importance.Critical || detail.Importance == Importance.Secret || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Pharmacy && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber);
-            IsEhr = detail.Importance == Importance.EHR;
+            IsPrivate = detail.Importance == Importance.AlerteAndPrivate || detail.Importance == Importance.Private || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Prescription && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber);
+            IsEhr = detail.Importance == Importance.Ehr;
             IsNewNote = false;
             _isNoteDraft = isNoteDraft;
             this.ModuleSpecificSourceType = moduleSpecificType;
@@ -369,16 +369,16 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                         UserName = this.ViewModelFactory.UserContextManager.Current.FullName,
                         UniqueId = this.ViewModelFactory.UserContextManager.Current.UserUid
                     },
-                    Type = this.Module == ModuleType.Pharmacy ? NoteType.Prescription : NoteType.None,
+                    Type = this.Module == ModuleType.Prescription ? NoteType.Prescription : NoteType.Undefined,
                 }, null, false);
 
             this.NoteText = string.Empty;
-            this.Type = this.Module == ModuleType.Pharmacy ? NoteType.Prescription : this.Module == ModuleType.DIS_EServices ? NoteType.DiagnosticImagingService : NoteType.None;
+            this.Type = this.Module == ModuleType.Prescription ? NoteType.Prescription : this.Module == ModuleType.DIS_EServices ? NoteType.DiagnosticImagingService : NoteType.Undefined;
             this.IsPrescriptionTypeSelected = (this.Type == NoteType.Prescription);
             // With no valid prescriptions, the type list offers only Service. With no valid
             // services, it offers only Prescription. When both exist, the source type is left
             // unchanged.
-            if (this.Module == ModuleType.Pharmacy)
+            if (this.Module == ModuleType.Prescription)
             {
                 if (!attachData.AnyValidPrescriptions)
                 {
@@ -396,7 +396,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             IsNewNote = true;
             _isNoteDraft = false;
             this.IsEhr = false;
-            IsPrivate = IsNewfoundlandAndLabradorDisActivated && Module == ModuleType.Patient || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Pharmacy && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber);
+            IsPrivate = IsNewfoundlandAndLabradorDisActivated && Module == ModuleType.Patient || this.ViewModelFactory.ApplicationContext.IsDisActivated() && Module == ModuleType.Prescription && string.IsNullOrEmpty(Type == NoteType.Service ? _txDisNumber : _disNumber);
             this.RaisePropertyChanged(string.Empty);
         }
 
@@ -601,7 +601,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
         {
             get
             {
-                return this.Module == ModuleType.Pharmacy ? Visibility.Visible : Visibility.Collapsed;
+                return this.Module == ModuleType.Prescription ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -614,7 +614,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
 
             set
             {
-                if (this.Module == ModuleType.Pharmacy)
+                if (this.Module == ModuleType.Prescription)
                 {
                      _isPrescriptionTypeSelected = value;
                     this.Type = _isPrescriptionTypeSelected ? NoteType.Prescription : NoteType.Service;
@@ -638,8 +638,8 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                 _noteType = value; 
                 // Outside Pharmacy the warning is always allowed. In Pharmacy it is allowed only
                 // for Prescription notes, and disabling it clears Warning.
-                WarningEnabled = this.Module != ModuleType.Pharmacy || _noteType == NoteType.Prescription;
-                if (Module == ModuleType.Pharmacy)
+                WarningEnabled = this.Module != ModuleType.Prescription || _noteType == NoteType.Prescription;
+                if (Module == ModuleType.Prescription)
                 {
                     var noteType = Type == NoteType.Service ? _txDisNumber : _disNumber;
                     if (string.IsNullOrEmpty(noteType))
@@ -675,7 +675,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
         {
             get
             {
-                return this.Module == ModuleType.Patient || this.Module == ModuleType.Pharmacy || this.Module == ModuleType.DIS_EServices ? Visibility.Visible : Visibility.Collapsed;
+                return this.Module == ModuleType.Patient || this.Module == ModuleType.Prescription || this.Module == ModuleType.DIS_EServices ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -877,7 +877,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                         return
                             new ObservableConcurrentCollection<EnumViewModel<NoteType>>(
                                 EnumViewModel<NoteType>.GetItems(new NoteTypeConverter())
-                                                       .Where(t => t.Value != NoteType.None && t.Value != NoteType.General)
+                                                       .Where(t => t.Value != NoteType.Undefined && t.Value != NoteType.Normal)
                                                        .ToList());
                 }
             }
@@ -903,22 +903,22 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             // Important, then EHR, then Normal.
             if ((!this.ViewModelFactory.ApplicationContext.IsDisActivated() && Warning) || (this.ViewModelFactory.ApplicationContext.IsDisActivated() && Warning && IsPrivate))
             {
-                return Importance.Critical;
+                return Importance.AlerteAndPrivate;
             }
 
             if ((!this.ViewModelFactory.ApplicationContext.IsDisActivated() && !Warning) || (this.ViewModelFactory.ApplicationContext.IsDisActivated() && IsPrivate))
             {
-                return Importance.Secret;
+                return Importance.Private;
             }
 
             if (this.ViewModelFactory.ApplicationContext.IsDisActivated() && Warning)
             {
-                return Importance.Important;
+                return Importance.Alerte;
             }
 
             if (IsEhr)
             {
-                return Importance.EHR;
+                return Importance.Ehr;
             }
 
             return Importance.Normal;
@@ -936,23 +936,23 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                 // Important further down.
                 if (!this.ViewModelFactory.ApplicationContext.IsDisActivated() || (this.ViewModelFactory.ApplicationContext.IsDisActivated() && IsPrivate))
                 {
-                    return Importance.Critical;
+                    return Importance.AlerteAndPrivate;
                 }
             }
 
             if ((!this.ViewModelFactory.ApplicationContext.IsDisActivated() && !Warning) || (this.ViewModelFactory.ApplicationContext.IsDisActivated() && IsPrivate))
             {
-                return Importance.Secret;
+                return Importance.Private;
             }
 
             if (this.ViewModelFactory.ApplicationContext.IsDisActivated() && Warning)
             {
-                return Importance.Important;
+                return Importance.Alerte;
             }
 
             if (IsEhr)
             {
-                return Importance.EHR;
+                return Importance.Ehr;
             }
 
             return noteData.NoteDetailData.Importance;
@@ -968,7 +968,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                 bool textNote = !string.IsNullOrEmpty(SearchViewModel.SearchString);
                 // Text is compared after converting to plain text and trimming, so markup-only or
                 // whitespace-only content counts as empty. NoteText must not be null here.
-                bool noteText = !string.IsNullOrEmpty(NoteText.ToPlainText().Trim());
+                bool noteText = !string.IsNullOrEmpty(FileDataConverter.ToPlainText(NoteText).Trim());
                 bool noteSubject = SubjectText != _originalSubject;
                 bool noteChanges = CurrentNote.Detail == null || NoteText != CurrentNote.Detail.Text;
                 bool noteTypeChanges = CurrentNote.Detail == null || Type != CurrentNote.Detail.Type;
@@ -1033,7 +1033,7 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
             dataContract.Subject = Subject;
             dataContract.PrescriptionService = null;
             dataContract.ProfessionalService = null;
-            if (Module == ModuleType.Pharmacy)
+            if (Module == ModuleType.Prescription)
             {
                 dataContract.PrescriptionService = ActivePrescriptionService;
             }
