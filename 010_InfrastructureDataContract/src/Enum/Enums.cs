@@ -884,7 +884,12 @@ namespace Infrastructure.DataContract.Enum
         InvalidPharmacyConfiguration_214 = 277,
 
         #endregion
-        TOKEN_HAS_BEEN_CANCELLED = 278
+        TOKEN_HAS_BEEN_CANCELLED = 278,
+
+        /// <summary>
+        /// The user logs on for the first time and must change the password given to him.
+        /// </summary>
+        USER_MUST_CHANGE_PASSWORD_AT_FIRST_LOGON = 279
     }
 
     /// <summary>

@@ -3,9 +3,10 @@ namespace Infrastructure.DataContract.Enum
     public enum StandardSpecialProgramType
     {
         /// <summary>
-        /// Implicit values: PRG = 0, TherapeuticIndication = 1.
+        /// Implicit values: PRG = 0, TherapeuticIndication = 1, Insurance = 2.
         /// </summary>
         PRG,
-        TherapeuticIndication
+        TherapeuticIndication,
+        Insurance
     }
 }

@@ -55,5 +55,7 @@ namespace Infrastructure.DataContract.VersionControl
     [DataContract]
     public class CurrentServerVersion
     {
+        [DataMember]
+        public string ServerVersion { get; set; }
     }
 }

@@ -317,6 +317,21 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow to update Professional Service
         /// </summary>
         UpdateProfessionalService                      = 702,
+
+        /// <summary>
+        /// Represents a workflow to determine and provide a professional service of any kind
+        /// </summary>
+        GenericProfessionalService                     = 707,
+
+        /// <summary>
+        /// Represents a workflow to validate the provision of a professional service
+        /// </summary>
+        ProvisionOfServiceValidation                   = 708,
+
+        /// <summary>
+        /// Represents a workflow to search the provider of a professional service note
+        /// </summary>
+        ProfessionalServiceNoteProviderSearch          = 709,
         #endregion
 
         #region

@@ -59,6 +59,26 @@ namespace Pharmacy.DataContract.Prescription
 
         #endregion
 
+        #region Methods
+
+        /// <summary>
+        /// True when both stand for the same prescription service: the same creation, prescription
+        /// and service identifiers (two services not yet saved both have empty identifiers).
+        /// </summary>
+        public static bool CompareInstance(PrescriptionServiceDataContract a, PrescriptionServiceDataContract b)
+        {
+            if ((a == null) && (b == null))
+                return true;
+            if ((a == null) || (b == null))
+                return false;
+
+            return a.CreationIdentifier == b.CreationIdentifier &&
+                   a.PrescriptionSpecific.UniqueId == b.PrescriptionSpecific.UniqueId &&
+                   a.PrescriptionServiceSpecific.UniqueId == b.PrescriptionServiceSpecific.UniqueId;
+        }
+
+        #endregion
+
         #region ICloneable members
 
         /// <summary>

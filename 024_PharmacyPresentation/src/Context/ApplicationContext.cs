@@ -13,6 +13,7 @@ using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using CommonServiceLocator;
 using Pharmacy.DataContract.DUR;
 using Pharmacy.Presentation.Common;
@@ -383,7 +384,7 @@ namespace Pharmacy.Presentation.Context
         {
             // Both the VirtualVisit on-demand flag and the Virtual appointment method must be set.
             var videoMethodActive = this.GetConfiguration<AllowedAppointmentCommunicationMethods>(ConfigurationProperty.ContactMethodsAllowedForAppointments)
-                .HasFlag(AllowedAppointmentCommunicationMethods.Virtual);
+                .HasFlag(AllowedAppointmentCommunicationMethods.AuthorizeVirtualVisit);
 
             return IsOnDemandServiceActive(OnDemandService.VirtualVisit) && videoMethodActive;
         }
@@ -449,7 +450,7 @@ namespace Pharmacy.Presentation.Context
         public override ButtonHardCodedCollection GetButtonHardCodedCollection()
         {
             // Created on first request and then reused for the life of the context.
-            return _buttonHardCodedCollection ?? (_buttonHardCodedCollection = new ButtonHardCodedCollection(this));
+            return _buttonHardCodedCollection ?? (_buttonHardCodedCollection = new ButtonHardCodedCollection());
         }
 
         public override ApplicationUserDataContract[] GetAllCurrentTenantUsers()

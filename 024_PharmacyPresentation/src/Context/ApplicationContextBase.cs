@@ -346,8 +346,8 @@ namespace Pharmacy.Presentation.Context
             {
                 // The old context is deactivated before the new one is activated, so two patient
                 // consultation contexts are never active at once.
-                DeactivateContextWorkflow(oldPatientContext, WorkflowType.ConsultationPatient);
-                ActivateContextWorkflow(patientDataContract, WorkflowType.ConsultationPatient);
+                DeactivateContextWorkflow(oldPatientContext, WorkflowType.ConsultPatient);
+                ActivateContextWorkflow(patientDataContract, WorkflowType.ConsultPatient);
 
                 RefreshPatientContext();
 
@@ -384,8 +384,8 @@ namespace Pharmacy.Presentation.Context
             ActivePatientGroupDataContract = groupDataContract;
             if (isPatientGroupChanged)
             {
-                DeactivateContextWorkflow(oldGroupContext, WorkflowType.ConsultationGroup);
-                ActivateContextWorkflow(groupDataContract, WorkflowType.ConsultationGroup);
+                DeactivateContextWorkflow(oldGroupContext, WorkflowType.ConsultPatientGroup);
+                ActivateContextWorkflow(groupDataContract, WorkflowType.ConsultPatientGroup);
 
             }
 
@@ -409,8 +409,8 @@ namespace Pharmacy.Presentation.Context
 
             if (isGroupChange)
             {
-                DeactivateContextWorkflow(oldGroupContext, WorkflowType.ConsultationGroupProfile);
-                ActivateContextWorkflow(groupIdentifier, WorkflowType.ConsultationGroupProfile);
+                DeactivateContextWorkflow(oldGroupContext, WorkflowType.ConsultTransactionGroup);
+                ActivateContextWorkflow(groupIdentifier, WorkflowType.ConsultTransactionGroup);
 
             }
 
@@ -434,8 +434,8 @@ namespace Pharmacy.Presentation.Context
 
             if (isBalanceOwingChange)
             {
-                DeactivateContextWorkflow(oldBalanceOwingContext, WorkflowType.ConsultationBalanceOwing);
-                ActivateContextWorkflow(balanceOwingIdentifier, WorkflowType.ConsultationBalanceOwing);
+                DeactivateContextWorkflow(oldBalanceOwingContext, WorkflowType.ManageBalanceOwing);
+                ActivateContextWorkflow(balanceOwingIdentifier, WorkflowType.ManageBalanceOwing);
             }
         }
 
@@ -451,8 +451,8 @@ namespace Pharmacy.Presentation.Context
 
             if (isSendToDispenserChanged)
             {
-                DeactivateContextWorkflow(oldSendToDispenserContext, WorkflowType.ManageSendToDispenser);
-                ActivateContextWorkflow(sendToDispenserUniqueId, WorkflowType.ManageSendToDispenser);
+                DeactivateContextWorkflow(oldSendToDispenserContext, WorkflowType.SendToDispenser);
+                ActivateContextWorkflow(sendToDispenserUniqueId, WorkflowType.SendToDispenser);
             }
         }
 
@@ -472,7 +472,23 @@ namespace Pharmacy.Presentation.Context
             WorkflowClientController.DeactivateConsultationContext(oldActiveDataContract.UniqueId, workflowType);
         }
 
-        public SoftwareLanguage ActivePatientLanguage => ActivePatient != null ? LanguageHelper.GetPatientLanguage(ActivePatient.Language.ToString(), ActivePatient.SecondaryLanguage) : SoftwareLanguage.Unknown;
+        private void ActivateContextWorkflow(Guid? uniqueId, WorkflowType workflowType)
+        {
+            if (uniqueId == null)
+                return;
+
+            WorkflowClientController.ActivateConsultationContext(uniqueId.Value, workflowType);
+        }
+
+        private void DeactivateContextWorkflow(Guid? oldUniqueId, WorkflowType workflowType)
+        {
+            if (oldUniqueId == null)
+                return;
+
+            WorkflowClientController.DeactivateConsultationContext(oldUniqueId.Value, workflowType);
+        }
+
+        public SoftwareLanguage ActivePatientLanguage => ActivePatient != null ? LanguageHelper.GetPatientLanguage(ActivePatient.Language.ToString(), ActivePatient.SecondaryLanguage) : SoftwareLanguage.None;
 
         protected static bool AreSameInstance(PrescriptionServiceDataContract oldService,
                                               PrescriptionServiceDataContract newService)
@@ -616,7 +632,7 @@ namespace Pharmacy.Presentation.Context
             State = ApplicationContextState.Exit;
             if (lastState != ApplicationContextState.Logout)
             {
-                WorkflowClientController.SetActiveWorkflowContext(new ActiveWorkflowParameters(null));
+                WorkflowClientController.SetActiveWorkflowContext(new ActiveWorkflowParameters(null), false, null);
                 VisualiseurHelper.Kill(ServiceLocator.Current.GetInstance<IApplicationLogger>(), ActiveUser);
                 SilexUsbHub.DisconnectAll(this.GetConfiguration<string>(ConfigurationProperty.UsbNetworkHubVId), this.GetConfiguration<string>(ConfigurationProperty.UsbNetworkHubIp), this.GetConfiguration<bool>(ConfigurationProperty.UsbNetworkHubActivate));
             }
@@ -843,7 +859,7 @@ namespace Pharmacy.Presentation.Context
 
         public virtual void SetActiveWorkflowContext(ActiveWorkflowParameters activeWorkflowParameters)
         {
-            WorkflowClientController.SetActiveWorkflowContext(activeWorkflowParameters);
+            WorkflowClientController.SetActiveWorkflowContext(activeWorkflowParameters, false, null);
         }
 
         public void SetNewWorkflowDataContext(IWorkflowDataContext workflowDataContext)
@@ -1002,7 +1018,7 @@ namespace Pharmacy.Presentation.Context
 
         private static bool IsOnCreatePatientWorkflow(IWorkflowDataContext workflowDataContext)
         {
-            return workflowDataContext != null && workflowDataContext.WorkflowType == WorkflowType.ConsultationPatientSheet;
+            return workflowDataContext != null && workflowDataContext.WorkflowType == WorkflowType.CreatePatient;
         }
 
         #endregion Context relative to ProvisionOfServices Workflow
@@ -1067,9 +1083,9 @@ namespace Pharmacy.Presentation.Context
             {
                 var onDemandFunctionsActivation = this.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation);
 
-                // Needs both the on-demand flag and the administrator role.
-                return onDemandFunctionsActivation.HasFlag(OnDemandService.RequestForSearchingInExternalPharmaicesActivation)
-                       && UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.Administrator);
+                // Needs both the on-demand flag and the linked pharmacies search role.
+                return onDemandFunctionsActivation.HasFlag(OnDemandService.LinkedPharmacies)
+                       && UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.LinkedPharmaciesSearch);
             }
         }
 
@@ -1078,7 +1094,7 @@ namespace Pharmacy.Presentation.Context
             get
             {
                 return this.GetConfiguration<bool>(ConfigurationProperty.EnableAutomaticDispenser)
-                       && UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CommandCenterAutomaticDispenser);
+                       && UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AutomaticDispenserMenu);
             }
         }
 

@@ -505,7 +505,7 @@ namespace Pharmacy.Presentation.Context
             if (ex is MessageSecurityException && !(ex.InnerException is FaultException))
             {
                 ApplicationLogger.LogError(new Exception(ex.Message, ex), ErrorCode.SessionNotificationError_NotificationClient_OnSessionExecuted, Current);
-                _logonManager.SetLastMessageError(MessageType.Information, new StringDataContract(ex.Message), eErrorCodes.INVALIDOPERATIONEXCEPTION);
+                _logonManager.SetLastMessageError(MessageType.Information, new StringDataContract(ex.Message), eErrorCodes.InvalidOperation);
                 return;
             }
 
@@ -945,19 +945,19 @@ namespace Pharmacy.Presentation.Context
                     // prompt reappears with the stored error.
                     if (_logonManager.IsLogonModeCreateUser && !this.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreateUser))
                     {
-                        _logonManager.SetLastMessageError(MessageType.Error, Utility.GetErrorAllLanguagesString("NoCreateUserRoleAccess"), eErrorCodes.NOROLEACCESS);
+                        _logonManager.SetLastMessageError(MessageType.Alert, Utility.GetErrorAllLanguagesString("NoCreateUserRoleAccess"), eErrorCodes.NoCreateUserRoleAccess);
                         Logout();
                     }
 
                     else if (_logonManager.IsLogonModeResetPassword && !this.HasCurrentUserRoleAccess(RoleAccessCyvivex.ResetPassword))
                     {
-                        _logonManager.SetLastMessageError(MessageType.Error, Utility.GetErrorAllLanguagesString("NoResetPasswordRoleAccess"), eErrorCodes.NORESETPASSWORDROLEACCESS);
+                        _logonManager.SetLastMessageError(MessageType.Alert, Utility.GetErrorAllLanguagesString("NoResetPasswordRoleAccess"), eErrorCodes.NoResetPasswordRoleAccess);
                         Logout();
                     }
 
                     else if (!this.HasCurrentUserRoleAccess(RoleAccessCyvivex.CyvivexLogIn))
                     {
-                        _logonManager.SetLastMessageError(MessageType.Error, Utility.GetErrorAllLanguagesString("CyvivexLogInPermissionDenied"), eErrorCodes.CyvivexLogInPermissionDenied);
+                        _logonManager.SetLastMessageError(MessageType.Alert, Utility.GetErrorAllLanguagesString("CyvivexLogInPermissionDenied"), eErrorCodes.CyvivexLogInPermissionDenied);
                         Logout();
                     }
 
@@ -984,7 +984,7 @@ namespace Pharmacy.Presentation.Context
                             Logout();
                             // Thrown inside the try, so it is handled by the catch below and the
                             // prompt is shown again, not returned to the caller.
-                            throw new FaultException(new FaultReason(@"Pharmacist not found"), new FaultCode(eErrorCodes.PHARMACIST_NOT_FOUND_FOR_TENANT.ToString()));
+                            throw new FaultException(new FaultReason(@"Pharmacist not found"), new FaultCode(eErrorCodes.NoPharmacistAssociated.ToString()));
                         }
                         else if (response.FoundPharmacist == false)
                         {
@@ -1071,13 +1071,13 @@ namespace Pharmacy.Presentation.Context
                     }
 
                     // These two codes route the next pass to the change-password window.
-                    if (error == eErrorCodes.USER_MUST_CHANGE_PASSWORD_AT_NEXT_LOGON || error == eErrorCodes.USERACCOUNTEXPIRED)
+                    if (error == eErrorCodes.AccountMustChangePassword || error == eErrorCodes.OutsideEffectiveDate)
                     {
                         mustChangePwd = true;
                     }
 
                     userMustChangePwdAtFirstLogin = error == eErrorCodes.USER_MUST_CHANGE_PASSWORD_AT_FIRST_LOGON;
-                    passwordExpired = error == eErrorCodes.PASSWORDEXPIRED;
+                    passwordExpired = error == eErrorCodes.PasswordIsExpired;
 
                     // Here the logon window itself handles the change, through the flags passed to
                     // ShowLogonWindow. If the rejected credential carried a confirmed new
@@ -1292,7 +1292,7 @@ namespace Pharmacy.Presentation.Context
 
             // The establishment is read again only when it is missing or has changed. A tenant
             // whose establishment cannot be read fails the logon with
-            // EXCEPTION_JALSAVAN_ESTABLISHMENT_NOT_FOUND.
+            // TenantWithoutEstablishment.
             if ((applicationContext.ActiveEstablishment == null) || applicationContext.ActiveEstablishment.UniqueId != Current.EstablishmentUniqueId)
             {
                 var ipharmacyCdmServiceSimpleClient = ServiceLocator.Current.GetInstance<IPharmacyCdmServiceSimpleClient>();
@@ -1302,12 +1302,12 @@ namespace Pharmacy.Presentation.Context
                 {
                     throw new FaultException<JalsavanError>(new JalsavanError
                     {
-                        Type = eErrorCodes.EXCEPTION_JALSAVAN_ESTABLISHMENT_NOT_FOUND,
-                        Description = Enum.GetName(typeof(eErrorCodes), eErrorCodes.EXCEPTION_JALSAVAN_ESTABLISHMENT_NOT_FOUND),
+                        Type = eErrorCodes.TenantWithoutEstablishment,
+                        Description = Enum.GetName(typeof(eErrorCodes), eErrorCodes.TenantWithoutEstablishment),
                         InternalDescription = Infrastructure.Common.Resources.Global.TenantWithoutEstablishment,
                     },
                                                     new FaultReason(Infrastructure.Common.Resources.Global.TenantWithoutEstablishment),
-                                                    new FaultCode(eErrorCodes.EXCEPTION_JALSAVAN_ESTABLISHMENT_NOT_FOUND.ToString()));
+                                                    new FaultCode(eErrorCodes.TenantWithoutEstablishment.ToString()));
                 }
 
             }
@@ -1434,7 +1434,7 @@ namespace Pharmacy.Presentation.Context
                 // reported Open again. Current must be set for the state update.
                 RenewSessionToken(null);
                 Renew(null);
-                _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, Current.UserUid, SessionState.Active);
+                _sessionTokenHandler.UpdateState(ApplicationType.Cyvivex, Current.UserUid, SessionState.Active, null);
             }
             catch (Exception exception)
             {

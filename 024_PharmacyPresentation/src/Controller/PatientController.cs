@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Controller
         {
             // Two actions run in order: the image read runs in the background with the caller's
             // security context, then the callback runs on the UI thread with the read's result.
-            List<QueueableAction> actions = new List<QueueableAction>(2) {new QueueableAction<Guid, FileInfoDataContract[]>(GetAttachedImages, Context.SecurityContext.Current) {Param = patientIdentifier.UniqueId}, new QueueableAction<FileInfoDataContract[]>(callback, Context.SecurityContext.Current) {RunOnUI = true}};          
+            List<QueueableAction> actions = new List<QueueableAction>(2) {new QueueableAction<Guid, FileInfoDataContract[]>(GetAttachedImages, Infrastructure.Common.Context.SecurityContext.Current) {Param = patientIdentifier.UniqueId}, new QueueableAction<FileInfoDataContract[]>(callback, Infrastructure.Common.Context.SecurityContext.Current) {RunOnUI = true}};          
             QueueableControllers[1].QueueAction(actions, false);
         }
 
@@ -308,7 +308,7 @@ namespace Pharmacy.Presentation.Controller
         {
             // Same two-step shape as the attached image read: the background read first, then the
             // callback on the UI thread.
-            List<QueueableAction> actions = new List<QueueableAction>(2) {new QueueableAction<ReadAttachedImageParameterDataContract, FileInfoDataContract[]>(ReadConsentAttachedImages, Context.SecurityContext.Current) {Param = param}, new QueueableAction<FileInfoDataContract[]>(callback, Context.SecurityContext.Current) {RunOnUI = true}};          
+            List<QueueableAction> actions = new List<QueueableAction>(2) {new QueueableAction<ReadAttachedImageParameterDataContract, FileInfoDataContract[]>(ReadConsentAttachedImages, Infrastructure.Common.Context.SecurityContext.Current) {Param = param}, new QueueableAction<FileInfoDataContract[]>(callback, Infrastructure.Common.Context.SecurityContext.Current) {RunOnUI = true}};          
             QueueableControllers[6].QueueAction(actions, false);
         }
 

@@ -500,14 +500,14 @@ namespace Pharmacy.Presentation.Controller
         }
 
         /// <summary>
-        /// Reads only notes of the UniversalNote module type, for each side of the merge.
+        /// Reads only notes of the Note module type (the universal notes), for each side of the merge.
         /// </summary>
         ClinicalNotesPreMergeDataContract GetPreMergeClinicalNotesCallback(PatientPreMergeParamDataContract patientPreMergeParam)
         {
             return new ClinicalNotesPreMergeDataContract
                        {
-                           SourceClinicalNotes = _noteClient().ReadAll(new NotePerModuleRequest { UniqueId = patientPreMergeParam.SourceIdentification.UniqueId, ModuleType = ModuleType.UniversalNote }),
-                           DestinationClinicalNotes = _noteClient().ReadAll(new NotePerModuleRequest { UniqueId = patientPreMergeParam.DestinationIdentification.UniqueId, ModuleType = ModuleType.UniversalNote })
+                           SourceClinicalNotes = _noteClient().ReadAll(new NotePerModuleRequest { UniqueId = patientPreMergeParam.SourceIdentification.UniqueId, ModuleType = ModuleType.Note }),
+                           DestinationClinicalNotes = _noteClient().ReadAll(new NotePerModuleRequest { UniqueId = patientPreMergeParam.DestinationIdentification.UniqueId, ModuleType = ModuleType.Note })
                        };
         }
 

@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Infrastructure.Common.Helpers;
+using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Enum;
 using Infrastructure.Proxy;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Vigilance;
@@ -75,6 +80,18 @@ namespace Pharmacy.Presentation.Controller
                 }
             }
             return lstPrescriptions;
+        }
+
+        /// <summary>
+        /// Decodes the sig in the language of the user interface; the coded sig is kept when the
+        /// service has no text in that language.
+        /// </summary>
+        private string GetDecodedSig(string codedSig)
+        {
+            var language = LanguageHelper.ConvertToSoftwareLanguage(CultureInfo.CurrentUICulture).ConvertToEnumLanguage();
+            var decodedSigs = _pharmacyCdmClientFactory().ReadDecodedSig(new ReadDecodedSigDataContract { CodedSig = codedSig, Languages = new[] { language } });
+            var decodedSig = decodedSigs?.FirstOrDefault(i => i.Language == language);
+            return decodedSig != null ? decodedSig.DecodedSig : codedSig;
         }
     }
 }

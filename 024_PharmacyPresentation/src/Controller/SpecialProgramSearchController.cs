@@ -57,7 +57,7 @@ namespace Pharmacy.Presentation.Controller
             {
                 var readProductCoveragesDataContract = new ReadProductCoveragesDataContract
                 {
-                    ProductOrPackUniqueIdType = ReadProductCoveragesDataContract.UniqueIdType.ProductUniqueId,
+                    ProductOrPackUniqueIdType = ReadProductCoveragesDataContract.UniqueIdType.Product,
                     ProductOrPackUniqueId = param.ProductUniqueId,
                     ThirdPartiesUniqueId = new System.Guid[] {param.CurrentInsuranceUniqueId},
                     Date = param.ServiceDate.GetValueOrDefault(System.DateTime.Today)
