@@ -122,11 +122,11 @@ namespace Pharmacy.Presentation.Module.Patient
 				// Patient Search in Direct View
 				.RegisterViewWithViewFactory(container, new[]
 				{
-					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientSearchDis, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
 				})
 
 				// Observations
-				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientDetailObservations,
+				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientObservation,
 					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientDetailRightRegionObservation"))
 
 				// Events History
@@ -365,35 +365,35 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			#region viewFactory.RegisterView
 
-			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.ShellPatientDetail, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.PatientRead, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			// Only the patient detail and care plan note composites set IsProcessThisWorkflow, so
 			// only these two are matched to an active workflow by its type.
 			viewPropertyShellPatientDetail.IsProcessThisWorkflow = IsPatientWorkflow;
 			viewPropertyShellPatientDetail.HasFooter = true;
 			viewPropertyShellPatientDetail.ModelViewType = typeof(IPatientDetailCompositeViewModel);
-			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.PatientDetailGroup;
+			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.Patient;
 			viewFactory.RegisterView(true, viewPropertyShellPatientDetail);
 
-			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.ShellPatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.PatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyShellPatientSearch.HasFooter = true;
-			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearchGroup;
+			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearch;
 			viewFactory.RegisterView(true, viewPropertyShellPatientSearch);
 
-			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PatientPreAuthorizedRefills, ViewProperties.ViewAccessProvinces.All);
+			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PreAuthorizedRefillsPatient, ViewProperties.ViewAccessProvinces.All);
 			viewFactory.RegisterModalView(viewPropertyPatientPreAuthorizedRefills);
 			// The pre-authorized refills modal view is registered with a
 			// ContainerControlledLifetimeManager, so the container hands back one shared instance
 			// each time it is resolved.
 			container.RegisterType<PatientPreAuthorizedRefillsView>(new ContainerControlledLifetimeManager());
 
-			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.GlobalTaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.TaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientTaskItems.HasFooter = false;
 			viewFactory.RegisterView(true, viewPropertyPatientTaskItems);
 
 			// Despite the variable name, this registers the lab test composite view.
-			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.PatientLabTestComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.LabTests, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyInviteMyPatient.HasFooter = true;
-			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.Labtest;
+			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.LabTests;
 			viewFactory.RegisterView(true, viewPropertyInviteMyPatient);
 
 			var viewPropertyLabTestsManager = ViewProperties.CreateInstance<LabTestsManagerView>(ViewportViews.LabTestsManager, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
@@ -404,26 +404,26 @@ namespace Pharmacy.Presentation.Module.Patient
 			viewPropertyLabTestsManager.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.TopMost;
 			viewFactory.RegisterView(true, viewPropertyLabTestsManager);
 
-			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.PatientCarePlanNoteComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.CarePlanNote, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyCarePlanNoteComposite.IsProcessThisWorkflow = IsCarePlanNoteWorkflow;
 			viewPropertyCarePlanNoteComposite.HasFooter = true;
-			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanGroup;
+			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanNote;
 			viewFactory.RegisterView(true, viewPropertyCarePlanNoteComposite);
 
 			//Global Vaccination Composite
-			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.GlobalVaccinationComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.VaccinationView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyGlobalVaccinationComposite.HasFooter = true;
-			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.VaccinationGroup;
+			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.Vaccination;
 			viewFactory.RegisterView(true, viewPropertyGlobalVaccinationComposite);
 
-			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.PatientWorkOrderComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.WorkOrdersView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientWorkOrderComposite.HasFooter = true;
-			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrderGroup;
+			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrders;
 			viewFactory.RegisterView(true, viewPropertyPatientWorkOrderComposite);
 
-			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.PatientCompliancePackComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.CompliancePack, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientCompliancePackComposite.HasFooter = true;
-			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePackGroup;
+			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePack;
 			viewFactory.RegisterView(true, viewPropertyPatientCompliancePackComposite);
 			#endregion
 		}

@@ -103,12 +103,12 @@ namespace Infrastructure.DataContract.Formatter
             return dateTime.Value.ToString("dddd, MMMM d'" + suffix + "' yyyy 'at' hh:mm tt", cultureInfo);
         }
 
-        public static string GetLocalizedDate(this DateTime? date, CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo = null)
+        public static string GetLocalizedDate(this DateTime? date, CultureInfo cultureInfo = null, TimeZoneInfo timeZoneInfo = null)
         {
             return date?.GetLocalizedDate(cultureInfo, timeZoneInfo);
         }
 
-        public static string GetLocalizedDate(this DateTime date, CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo = null)
+        public static string GetLocalizedDate(this DateTime date, CultureInfo cultureInfo = null, TimeZoneInfo timeZoneInfo = null)
         {
             if (timeZoneInfo != null)
             {

@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             // The field is set without the setter and the change is raised two lines later, after
             // CurrentState has been updated.
-            _isChecked = eventArg.ViewKey == ViewportViews.LabTestOrderListView.ToString();
+            _isChecked = eventArg.ViewKey == ViewportViews.LabTests.ToString();
 
             CurrentState = GetCurrentState(eventArg.ViewKey);
 
@@ -209,7 +209,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             WorkflowClientController.StartLabTests();
             // Marks lab tests as the open view straight away, without waiting for a
             // ViewActivateEvent.
-            CurrentState = ViewportIdType.LabTestOrderListView;
+            CurrentState = ViewportIdType.LabTests;
         }
 
         /// <summary>

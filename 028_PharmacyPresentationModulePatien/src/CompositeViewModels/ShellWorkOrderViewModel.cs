@@ -131,7 +131,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private void OnShowWorkOrders()
         {
             WorkflowClientController.StartWorkOrders();
-            CurrentState = ViewportIdType.PatientWorkOrderListView;
+            CurrentState = ViewportIdType.WorkOrders;
         }
 
         #endregion //Properties
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             // The field is set without the setter, and the change is raised once CurrentState is
             // set.
-            _isChecked = eventArg.ViewKey == ViewportViews.WorkOrderListView.ToString();
+            _isChecked = eventArg.ViewKey == ViewportViews.WorkOrdersView.ToString();
 
             CurrentState = GetCurrentState(eventArg.ViewKey);
             RaisePropertyChanged(() => IsChecked);

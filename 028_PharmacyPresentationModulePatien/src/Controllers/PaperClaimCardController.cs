@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers
 
         public DataContractBase CreateOrUpdateCompleteCard(CardDataContract card)
         {
-            return _pharmacyCdmClientFactory().CreateOrUpdateCompleteCard(card);
+            return new DataContractBase(_pharmacyCdmClientFactory().CreateOrUpdateCompleteCard(card));
         }
 
         public void ReadAllCustomPaperClaimCards(Action<CardDataContract[]> callback)

@@ -31,7 +31,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 		public void Create(IMasterWorkflowDataContext workflowMaster, CarePlanNoteDataContract carePlanNote)
 		{
 			KeyIdentifier workflowKey = workflowMaster.Key;
-			carePlanNote.CarePlan.PatientUniqueId = workflowKey;
+			carePlanNote.CarePlan.PatientUniqueId = (Guid)workflowKey;
 
 			// The parameter name must match the one BuildLocalContext looks up, or the note never
 			// reaches the local context.

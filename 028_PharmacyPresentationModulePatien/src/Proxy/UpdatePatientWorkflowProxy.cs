@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 		/// </summary>
 		public void UpdatePatient(WorkflowMasterIdentifier workflowMasterIdentifier, PatientInitializationParameters patientInitializationParameters = null, Action<IWorkflowDataContext> callback = null)
 		{
-			CreateWorkflow(WorkflowType.UpdatePatient, workflowMasterIdentifier, UpdatePatientWorkflowDefinition.GetParameters(null, patientInitializationParameters), callback);
+			CreateWorkflow(WorkflowType.UpdatePatient, workflowMasterIdentifier, UpdatePatientWorkflowDefinition.GetParameters(null, patientInitializationParameters, null), callback);
 		}
 
 		/// <summary>

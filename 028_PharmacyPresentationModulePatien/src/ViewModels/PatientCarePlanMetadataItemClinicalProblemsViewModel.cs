@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     if (!_value.ItemCode.UniqueId.Equals(Guid.Empty))
                     {
-                        _ingredient = CdmDataHandler.ReadIngredient(_value.ItemCode.UniqueId);
+                        _ingredient = CdmDataHandler.ReadIngredient(_value.ItemCode);
                     }
                 }
                 return _ingredient;

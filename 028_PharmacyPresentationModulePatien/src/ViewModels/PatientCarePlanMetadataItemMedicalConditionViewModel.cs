@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     if (!_value.ItemCode.UniqueId.Equals(Guid.Empty))
                     {
-                        _medicalCondition = CdmDataHandler.ReadMedicalCondition(_value.ItemCode.UniqueId);
+                        _medicalCondition = CdmDataHandler.ReadMedicalCondition(_value.ItemCode);
                     }
                 }
                 return _medicalCondition;

@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return string.Empty;
                 }
 
-                return PatientDocumentDataContract.HealthProfessional.FullName(setShortFirstName: true);
+                return PatientDocumentDataContract.HealthProfessional.FullName(withFirstNameInitial: true);
             }
         }
 

@@ -157,7 +157,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                                                                                             {
                                                                                                                 TemplateType = PrintingTemplateType.PatientLabTestDSQ,
                                                                                                                 EventHistoryDescription = new StringDataContract(PrintingTemplateTypeExtraDescription.ResourceManager.GetString("PatientLabTestDSQ", StringDataContract.EnglishCultureInfo), PrintingTemplateTypeExtraDescription.ResourceManager.GetString("PatientLabTestDSQ", StringDataContract.FrenchCultureInfo)),
-                                                                                                                Patient = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
+                                                                                                                Patient = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
                                                                                                                 NumberOfCopies = 1,
                                                                                                                 PdfByte = GenerateReport(),
                                                                                                                 PrinterProperty = ConfigurationProperty.LaboratoryResultsReportPrinterName

@@ -163,7 +163,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             if (patient != null)
             {
-                return patient.FullName(FullNameFormat.LastCommaFirst, forceLowerCase: true);
+                return patient.FullName(FullNameFormat.LastCommaFirst).ToLower();
             }
 
             return Resources.Global.UnavailableContent;

@@ -272,9 +272,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void NavigateToPatientCommandExecute()
         {
             CloseCommandExecute();
-            // Only active records are retrieved for the client file, unlike the item navigation
-            // below.
-            _workflowClientController.StartConsultationPatientFile(new ConsultationPatientFileParameter(PatientUniqueId.Value, retrieveOnlyActive: true, showPatientAmendmentsAfterRetrieve: false, showPatientPreAmendmentsOnly: false));
+            // The client file is shown, unlike the item navigation below.
+            _workflowClientController.StartConsultationPatientFile(new ConsultationPatientFileParameter(PatientUniqueId.Value));
         }
 
         private bool NavigateToPatientCommandCanExecute()
@@ -335,7 +334,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private ReceiptItemViewModel CreateReceiptItem(ReceiptItemDataContract receiptItem)
         {
-            return GetViewModelFactory<ReceiptItemViewModel>(overrides: GetOverride("receiptItem", receiptItem)).Value;
+            return GetViewModelFactory<ReceiptItemViewModel>(true, new global::Unity.Resolution.ParameterOverride("receiptItem", receiptItem)).Value;
         }
 
         private void NavigateToPrescription(ReceiptItemViewModel receiptItem)
@@ -343,7 +342,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // The prescription is opened without showing the client file, with that prescription
             // and its service line preselected. PatientUniqueId.Value assumes the receipt has a
             // client.
-            var p = new ConsultationPatientFileParameter(PatientUniqueId.Value, retrieveOnlyActive: false, showPatientAmendmentsAfterRetrieve: false, showPatientPreAmendmentsOnly: false)
+            var p = new ConsultationPatientFileParameter(PatientUniqueId.Value)
             {
                 ShowPatientFile = false,
                 ForceSelectionPrescription = true,
@@ -358,7 +357,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The professional service is opened without the client file, by the item's own
             // UniqueId.
-            var p = new ConsultationPatientFileParameter(PatientUniqueId.Value, retrieveOnlyActive: false, showPatientAmendmentsAfterRetrieve: false, showPatientPreAmendmentsOnly: false)
+            var p = new ConsultationPatientFileParameter(PatientUniqueId.Value)
             {
                 ShowPatientFile = false,
                 ShowProfessionalService = true,

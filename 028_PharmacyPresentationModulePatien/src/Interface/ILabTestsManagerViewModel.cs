@@ -1,0 +1,9 @@
+namespace Pharmacy.Presentation.Module.Patient.Interface
+{
+    /// <summary>
+    /// Lab tests manager page.
+    /// </summary>
+    public interface ILabTestsManagerViewModel
+    {
+    }
+}

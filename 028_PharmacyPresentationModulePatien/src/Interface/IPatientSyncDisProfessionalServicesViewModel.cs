@@ -1,0 +1,9 @@
+namespace Pharmacy.Presentation.Container.Interface.Patient
+{
+    /// <summary>
+    /// DIS synchronization pane of the patient's professional services.
+    /// </summary>
+    public interface IPatientSyncDisProfessionalServicesViewModel : IContainerViewModel
+    {
+    }
+}
