@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Agenda
             // The agenda screen opens maximized in the shell viewport, with a footer and the
             // Agenda button context.
             var viewProperties = ViewProperties
-                .CreateInstance<AgendaView>(ViewportViews.Agenda, viewportKey: "ShellViewportRegion");
+                .CreateInstance<AgendaView>(ViewportViews.AgendaView, regionName: "ShellViewportRegion");
             viewProperties.ViewContext = ButtonCommandContext.Agenda;
             viewProperties.HasFooter = true;
 			viewFactory.RegisterView(maximized: true, viewProperties: viewProperties);
@@ -78,9 +78,9 @@ namespace Pharmacy.Presentation.Module.Agenda
             // Its view parameters reach the view model through InitializeView.
             viewProperties = ViewProperties
                 .CreateInstance<AppointmentNotificationWindow>(ViewportViews.AppointmentNotification,
-					viewportKey: "ShellViewportRegion");
+					regionName: "ShellViewportRegion");
             viewProperties.HasFooter = false;
-            viewProperties.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.DialogBox;
+            viewProperties.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.Popup;
             viewProperties.InitializeView = InitializeView;
 			viewFactory.RegisterView(maximized: false, viewProperties: viewProperties);
 

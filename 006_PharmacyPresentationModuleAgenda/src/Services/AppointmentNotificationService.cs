@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Agenda.Services
                 // Navigation runs through the captured dispatcher rather than on the
                 // notification's own thread.
                 _dispatcher.LaunchInUiThread(() =>
-                    _viewportManager.RequestNavigate(ViewportViews.NotifySurfaceForAppointment, parameterCollection),
+                    _viewportManager.RequestNavigate(ViewportViews.AppointmentNotification, parameterCollection),
                     DispatcherPriority.Normal
                 );
             }

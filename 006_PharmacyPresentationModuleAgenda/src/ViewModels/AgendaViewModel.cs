@@ -18,6 +18,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.Workflow.Client.Interface.Printing;
+using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using CommonServiceLocator;
@@ -27,6 +28,7 @@ using Pharmacy.Common.Helper;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Common;
+using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Composite;
@@ -783,9 +785,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             IDateSpan range = ScheduleView.VisibleRange;
 
-            // There are two print modes. DateRange sends a PDF of the rendered calendar and no
+            // There are two print modes. Calendar sends a PDF of the rendered calendar and no
             // appointment list; the other mode sends the appointment list and no PDF.
-            if (AgendaPrintViewModel.AgendaPrintMode == AgendaPrintModeEnum.DateRange)
+            if (AgendaPrintViewModel.AgendaPrintMode == AgendaPrintModeEnum.Calendar)
             {
                 var section = new Section();
                 var paragraph = new Paragraph();
@@ -852,12 +854,12 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                             continue;
 
                         // The full appointment is fetched per occurrence and its StartDate is
-                        // overwritten with that occurrence's start. Unscheduled (WithoutTimeSlot)
+                        // overwritten with that occurrence's start. Unscheduled (UnscheduledAppointment)
                         // appointments are left out unless the print options ask for them.
                         var appointment = _appointmentController.GetAppointment(Guid.Parse(appointmentToPrint.UniqueId));
 
                         if (AgendaPrintViewModel.IsPrintingUnscheduledAppointment ||
-                            appointment.Status != AppointmentStatus.WithoutTimeSlot)
+                            appointment.Status != AppointmentStatus.UnscheduledAppointment)
                         {
                             appointment.StartDate = occurrence.Start;
                             appointments.Add(appointment);
@@ -868,7 +870,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             _printingWithoutConsultationWorkflowProxy.ExecutePrintingWithoutConsultation(new PrintAgendaParamDataContract
             {
-                TemplateType = PrintingTemplateType.Agenda,
+                TemplateType = PrintingTemplateType.AgendaList,
                 NumberOfCopies = 1,
                 RangeFrom = range.Start,
                 RangeTo = range.End,
@@ -955,7 +957,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // cleared. Example: a 10:00 start with a 20-minute default gives an end of 10:20.
             if (!_keepValues)
             {
-                var emptySubtype = _appointmentTypes?.FirstOrDefault(i => i.AppointmentType == AppointmentType.Appointment && !i.IsSubType);
+                var emptySubtype = _appointmentTypes?.FirstOrDefault(i => i.AppointmentType == AppointmentType.Other && !i.IsSubType);
 
                 if (emptySubtype != null && emptySubtype.DefaultDuration.HasValue)
                     e.Appointment.End = e.Appointment.Start.AddMinutes(emptySubtype.DefaultDuration.Value);
@@ -1049,10 +1051,10 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             if (!(SelectedAppointment is AppointmentSummaryViewModel appointment))
                 return true;
 
-            // Only unscheduled (WithoutTimeSlot) appointments are locked. With no appointment
+            // Only unscheduled (UnscheduledAppointment) appointments are locked. With no appointment
             // selected, or with any other status, the call returns true without contacting the
             // controller.
-            if (appointment.Status == AppointmentStatus.WithoutTimeSlot)
+            if (appointment.Status == AppointmentStatus.UnscheduledAppointment)
             {
                 // The reservation lasts ten minutes in UTC: a lock taken at 14:00 UTC expires at
                 // 14:10 UTC. The session id matches the one sent on release.
@@ -1073,7 +1075,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             if (!(SelectedAppointment is AppointmentSummaryViewModel appointment))
                 return true;
-            if (appointment.Status == AppointmentStatus.WithoutTimeSlot)
+            if (appointment.Status == AppointmentStatus.UnscheduledAppointment)
             {
                 // Same request as the lock, without ReservedUntil.
                 var tryLockRequest = new TryLockTimeSlotRequestDataContract
@@ -1107,8 +1109,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             var showAppointmentWindowParamDataContract = new ShowAppointmentWindowParamDataContract()
             {
-                AppointmentType = AppointmentType.Consultation,
-                AppointmentCommunicationMethod = AppointmentCommunicationMethod.Virtual
+                AppointmentType = AppointmentType.GeneralConsultation,
+                AppointmentCommunicationMethod = AppointmentCommunicationMethod.VirtualVisit
             };
 
             OpenAppointmentDialogWithValues(showAppointmentWindowParamDataContract);
@@ -1123,7 +1125,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             ShowShellRibbonMenuSmartPopupEvent publishEventData = new ShowShellRibbonMenuSmartPopupEventWithData<Guid>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ListOnlineConsultations
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ViewOnlineCalendarDetails
             };
 
             EventManager.Publish(publishEventData);
@@ -1148,7 +1150,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             ShowShellRibbonMenuSmartPopupEvent publishEventData = new ShowShellRibbonMenuSmartPopupEventWithData<Guid>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientVisitChoice,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.VirtualVisitPatientInvitationConfirmation,
                 AdditionalData = Guid.Parse(appointment.UniqueId)
             };
 
@@ -1162,7 +1164,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             if (!(SelectedAppointment is AppointmentSummaryViewModel appointment))
                 return false;
 
-            return appointment.CommunicationMethod == AppointmentCommunicationMethod.Virtual;
+            return appointment.CommunicationMethod == AppointmentCommunicationMethod.VirtualVisit;
         }
 
         private void CreateTimeSlots()
@@ -1172,8 +1174,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private bool CanCreateTimeSlots()
         {
-            // Gated on ManagePersonnel role access, not on loading state.
-            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ManagePersonnel);
+            // Gated on CreationTimeSlotAgenda role access, not on loading state.
+            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreationTimeSlotAgenda);
         }
 
         private void DeleteTimeSlots()
@@ -1183,7 +1185,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private bool CanDeleteTimeSlots()
         {
-            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ManagePersonnel);
+            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreationTimeSlotAgenda);
         }
 
         private void DeleteAppointment()
@@ -1195,9 +1197,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private bool CanDeleteAppointment()
         {
-            // An empty selection disables delete, and so does any unscheduled (WithoutTimeSlot)
+            // An empty selection disables delete, and so does any unscheduled (UnscheduledAppointment)
             // appointment in the selection.
-            return !IsLoadingData && SelectedAppointments != null && SelectedAppointments.Any() && SelectedAppointments.All(appointment => appointment != null && appointment.Status != AppointmentStatus.WithoutTimeSlot);
+            return !IsLoadingData && SelectedAppointments != null && SelectedAppointments.Any() && SelectedAppointments.All(appointment => appointment != null && appointment.Status != AppointmentStatus.UnscheduledAppointment);
         }
 
         private void OnAppointmentSelectionChangedCommandExecute(object obj)
@@ -1247,8 +1249,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private void OnPublishConfirmDeleteMessages(PublishConfirmationEvent obj)
         {
-            //Only proceed to call if the publish event type is of type DeleteSelectedAgendaAppointments
-            if (obj.Type != ConfirmationType.DeleteSelectedAgendaAppointments)
+            //Only proceed to call if the publish event type is of type DeleteAgendaAppointment
+            if (obj.Type != ConfirmationType.DeleteAgendaAppointment)
                 return;
 
             DeleteSelectedAppointments();
@@ -1334,7 +1336,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 RolesUniqueIds.Clinician
             };
 
-            RoleFilters = roles == null ? new ObservableCollection<RoleViewModel>() : new ObservableCollection<RoleViewModel>(roles.Where(r => r.TenantLevel != StandardTenantType.CDM || cdmLevelRoles.Contains(r.UniqueId)).Select(ConvertToRoleViewModel));
+            RoleFilters = roles == null ? new ObservableCollection<RoleViewModel>() : new ObservableCollection<RoleViewModel>(roles.Where(r => r.TenantLevel != StandardTenantType.Cdm || cdmLevelRoles.Contains(r.UniqueId)).Select(ConvertToRoleViewModel));
             // Every role starts checked after each load, so earlier role choices are not kept.
             IsAllRolesFilterChecked = true;
 
@@ -1453,7 +1455,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
 
             // Registered only after every command exists.
-            RegisterCommands(this, ButtonCommandContext.AgendaPage);
+            RegisterCommands(this, ButtonCommandContext.Agenda);
         }
 
         private void RaiseCanExecuteChangedToAllCommands()
@@ -1500,7 +1502,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 Body = AppointmentDialogViewModel.Body,
                 RecurrencePattern = RecurrenceRuleToString(appointmentSummary.RecurrenceRule),
                 IsFullDay = appointmentSummary.IsAllDayEvent,
-                TimeMarker = appointmentSummary.TimeMarker != null ? (TimeMarkerValues)Enum.Parse(typeof(TimeMarkerValues), appointmentSummary.TimeMarker.TimeMarkerName) : TimeMarkerValues.No,
+                TimeMarker = appointmentSummary.TimeMarker != null ? (TimeMarkerValues)Enum.Parse(typeof(TimeMarkerValues), appointmentSummary.TimeMarker.TimeMarkerName) : TimeMarkerValues.None,
                 Category = AppointmentDialogViewModel.SelectedCategory.Parse(),
                 ApplicationUserUniqueId = AppointmentDialogViewModel.SelectedApplicationUser != null && AppointmentDialogViewModel.SelectedApplicationUser.UniqueId != Guid.Empty
                     ? AppointmentDialogViewModel.SelectedApplicationUser.UniqueId : (Guid?)null,
@@ -1515,7 +1517,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 ClinicalServiceId = AppointmentDialogViewModel.SelectedProfessionalService?.Id,
                 ClinicalServiceUniqueId = AppointmentDialogViewModel.SelectedProfessionalService?.UniqueId,
                 Reminder = ReminderToDateTime(appointmentSummary, AppointmentDialogViewModel.SelectedReminder),
-                AppointmentReminderStatus = (AppointmentReminderStatus?)appointmentSummary.AppointmentValue?.AppointmentReminderStatus ?? AppointmentReminderStatus.NotSent,
+                AppointmentReminderStatus = (AppointmentReminderStatus?)appointmentSummary.AppointmentValue?.AppointmentReminderStatus ?? AppointmentReminderStatus.Active,
                 CarePlanNoteUniqueId = AppointmentDialogViewModel.SelectedCarePlanNote != null && AppointmentDialogViewModel.SelectedCarePlanNote.UniqueId != Guid.Empty
                     ? AppointmentDialogViewModel.SelectedCarePlanNote.UniqueId : (Guid?)null,
                 VaccinationUniqueId = AppointmentDialogViewModel.SelectedVaccination != null && AppointmentDialogViewModel.SelectedVaccination.UniqueId != Guid.Empty
@@ -1558,7 +1560,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private DateTime? ReminderToDateTime(AppointmentSummaryViewModel appointmentSummary, Reminder reminder)
         {
-            if (reminder == null || reminder.AppointmentReminders == ViewModel.AppointmentReminder.NoReminder)
+            if (reminder == null || reminder.AppointmentReminders == AppointmentReminders.None)
                 return null;
 
             // The reminder enum value is read as minutes before the start. Example: a 09:00 local
@@ -1695,7 +1697,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 {
                     // We make sure to set the appointment as "Appointment" in the worst case scenario.
                     // Otherwise the default duration will be 0.
-                    showAppointmentWindowParam.FullAppointmentType = _appointmentTypes.FirstOrDefault(i => i.AppointmentType == AppointmentType.Appointment && !i.IsSubType);
+                    showAppointmentWindowParam.FullAppointmentType = _appointmentTypes.FirstOrDefault(i => i.AppointmentType == AppointmentType.Other && !i.IsSubType);
                 }
             }
 

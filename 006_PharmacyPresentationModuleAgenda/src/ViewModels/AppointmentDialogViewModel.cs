@@ -6,6 +6,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
+using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Unity.Resolution;
@@ -281,7 +282,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                         _appointmentCommunicationMethods = new ObservableCollection<EnumViewModel<AppointmentCommunicationMethod>>(EnumViewModel<AppointmentCommunicationMethod>.GetItems()
                             .Where(acm => values.Contains(acm.Value))
                             // Do not show PharmacyLink appointment type if not configured OR if not active
-                            .Where(acm => (IsVirtualVisitActive && HasPharmacyLinkPatientNetworkThirdPartyConfiguration) || acm.Value != AppointmentCommunicationMethod.EasyConnect)
+                            .Where(acm => (IsVirtualVisitActive && HasPharmacyLinkPatientNetworkThirdPartyConfiguration) || acm.Value != AppointmentCommunicationMethod.VirtualVisit)
                             .OrderBy(acm => acm.Text));
                 }
 
@@ -575,7 +576,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         public bool IsVaccination => AppointmentType.IsVaccination();
 
-        public bool IsVirtualVisit => AppointmentCommunicationMethod == AppointmentCommunicationMethod.EasyConnect;
+        public bool IsVirtualVisit => AppointmentCommunicationMethod == AppointmentCommunicationMethod.VirtualVisit;
 
 
         public bool IsVirtualVisitActive
@@ -950,7 +951,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// The contact number shows only for phone calls, and BindViewModelData fills it only for
         /// online bookings.
         /// </summary>
-        public bool IsContactPhoneNumberVisible => AppointmentCommunicationMethod == AppointmentCommunicationMethod.PhoneCall && !string.IsNullOrWhiteSpace(_contactPhoneNumber);
+        public bool IsContactPhoneNumberVisible => AppointmentCommunicationMethod == AppointmentCommunicationMethod.Phone && !string.IsNullOrWhiteSpace(_contactPhoneNumber);
 
         public bool IsModalOpen => ModalOverlayHelper.IsModalOverlayVisible();
 
@@ -1014,13 +1015,13 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             var status = Statuses.FirstOrDefault(s => s.AppointmentStatus == appointment.Status);
             if (status == null)
             {
-                status = Statuses.FirstOrDefault(s => s.AppointmentStatus == AppointmentStatus.NotConfirmed);
+                status = Statuses.FirstOrDefault(s => s.AppointmentStatus == AppointmentStatus.NotStarted);
             }
 
             SelectedStatus = status;
             SelectedReminder = ConvertReminder(appointment);
             IsTimeSlot = appointment.IsTimeSlot;
-            IsUnscheduledAppointment = appointment.Status == AppointmentStatus.Unscheduled;
+            IsUnscheduledAppointment = appointment.Status == AppointmentStatus.UnscheduledAppointment;
 
             // Reset has already filled the user lists. The list is rebuilt here in case it was
             // modified before.
@@ -1040,7 +1041,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             AppointmentUniqueId = Guid.Parse(appointment.UniqueId);
 
             // Special treatment for Unscheduled appointment types
-            if (appointment.Status == AppointmentStatus.Unscheduled && appointment.AllowedAppointmentTypes != null && appointment.AllowedAppointmentTypes.Count == 1)
+            if (appointment.Status == AppointmentStatus.UnscheduledAppointment && appointment.AllowedAppointmentTypes != null && appointment.AllowedAppointmentTypes.Count == 1)
             {
                 // An Unscheduled appointment with exactly one allowed type takes that type and
                 // that entry's communication method, instead of the appointment's own type and
@@ -1146,9 +1147,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             Subject = string.Empty;
             Body = string.Empty;
             SelectedCategory = null;
-            // NotConfirmed and 15 minutes are the starting values. Setting a type below (outside
+            // NotStarted and 15 minutes are the starting values. Setting a type below (outside
             // binding) replaces the reminder with the type's default.
-            SelectedStatus = Statuses.FirstOrDefault(s => s.AppointmentStatus == AppointmentStatus.NotConfirmed);
+            SelectedStatus = Statuses.FirstOrDefault(s => s.AppointmentStatus == AppointmentStatus.NotStarted);
             SelectedReminder = Reminders.FirstOrDefault(r => r.AppointmentReminders == AppointmentReminders.FifteenMinutes);
             IsTimeSlot = false;
             IsUnscheduledAppointment = false;
@@ -1232,7 +1233,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     // save button.
                     if (IsSaving)
                     {
-                        _originalContext.VaccinationBooster.BoosterStatus = VaccineBoosterStatus.Healthy;
+                        _originalContext.VaccinationBooster.BoosterStatus = VaccineBoosterStatus.Planned;
                         _appointmentPatientController.UpdateVaccinationBoosterStatus(_originalContext.VaccinationBooster);
                     }
 
@@ -1296,7 +1297,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // A context is built only for a known source. DailyPharmacyScheduler and CarePlan add
             // the patient, and CarePlan adds the note as well. Any other source keeps only the
             // source, which ReturnToOriginalContext sends to the dashboard.
-            if (appointment != null && e.EditAppointmentSource != EditAppointmentSource.NotDefined)
+            if (appointment != null && e.EditAppointmentSource != EditAppointmentSource.None)
             {
                 _originalContext = new ShowAppointmentWindowParamDataContract();
 
@@ -1304,7 +1305,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
                 switch (e.EditAppointmentSource)
                 {
-                    case EditAppointmentSource.DailyPharmacyScheduler:
+                    case EditAppointmentSource.Dashboard:
                         if (appointment.PatientUniqueId.HasValue)
                             _originalContext.Patient = new PatientDataContract() { UniqueId = appointment.PatientUniqueId.Value };
                         break;
@@ -1565,7 +1566,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             // The read-only schedule opens at the current start. A selection that is not cancelled
             // replaces both the start and the end.
-            var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<DateTime?, AgendaAvailabilitySearchResponse> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.ReadOnlySchedule, AdditionalData = TelerikAppointmentDialog?.ActualStart, ResponseCallback = response =>
+            var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<DateTime?, AgendaAvailabilitySearchResponse> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AgendaAvailabilitySearch, AdditionalData = TelerikAppointmentDialog?.ActualStart, ResponseCallback = response =>
             {
                 if (!response.IsCancelled && response.Value != null)
                 {
@@ -1768,7 +1769,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // Notes from suspended or closed care plans are left out, and the newest notes come
             // first. The Guid.Empty placeholder stays at the top.
             if (SelectedPatient != null)
-                carePlanNotes.AddRange(_appointmentPatientController.GetPatientLastestCarePlanNotes(SelectedPatient.UniqueId).Where(cpn => cpn.CarePlan.Status != CarePlanStatus.Suspended && cpn.CarePlan.Status != CarePlanStatus.Closed).OrderByDescending(cpn => cpn.CreationDate));
+                carePlanNotes.AddRange(_appointmentPatientController.GetPatientLastestCarePlanNotes(SelectedPatient.UniqueId).Where(cpn => cpn.CarePlan.Status != CarePlanStatus.OnHold && cpn.CarePlan.Status != CarePlanStatus.Completed).OrderByDescending(cpn => cpn.CreationDate));
 
             return carePlanNotes;
         }
@@ -1800,7 +1801,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 {
                     // The email row is read-only and bound to the patient's email. It starts
                     // checked when the patient has given email consent.
-                    var emailCorrespondance = CreateAppointmentCommunicationViewModel(Guid.Empty, SelectedFullPatientProfile.HasReceivedEmailConsent(), NotificationRecipientType.Patient, SelectedFullPatientProfile.Email(), true, true);
+                    var emailCorrespondance = CreateAppointmentCommunicationViewModel(Guid.Empty, SelectedFullPatientProfile.HasReceivedEmailConsent(), NotificationRecipientType.Email, SelectedFullPatientProfile.Email(), true, true);
                     appointmentCommunications.Add(emailCorrespondance);
                 }
 
@@ -1808,7 +1809,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 {
                     // One read-only row per mobile phone, checked when that phone has notification
                     // consent.
-                    var mobilePhoneCorrespondance = CreateAppointmentCommunicationViewModel(Guid.Empty, phone.HasReceivedNotificationConsent, NotificationRecipientType.Mobile, phone.TypeValue, true, false);
+                    var mobilePhoneCorrespondance = CreateAppointmentCommunicationViewModel(Guid.Empty, phone.HasReceivedNotificationConsent, NotificationRecipientType.Sms, phone.TypeValue, true, false);
                     appointmentCommunications.Add(mobilePhoneCorrespondance);
                 }
 
@@ -1831,7 +1832,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         private AppointmentCommunicationViewModel CreateAppointmentCommunicationInsertLine()
         {
-            return CreateAppointmentCommunicationViewModel(Guid.Empty, false, NotificationRecipientType.Undefined, "", false, false);
+            return CreateAppointmentCommunicationViewModel(Guid.Empty, false, NotificationRecipientType.Unknown, "", false, false);
         }
 
         private void RemoveEmptyAppointmentCommunicationLines()
@@ -1951,7 +1952,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // Indicators apply only to virtual visits with an assigned user. The configuration is
             // read in cascade for that user.
             if (SelectedApplicationUser != null && SelectedApplicationUser.UniqueId != Guid.Empty && IsVirtualVisit)
-                config = _cdmConfigurationController.ReadConfigurationCascade(ConfigurationProperty.InChargeAppointmentReminderMethod, ConfigurationCategory.Agenda, SelectedApplicationUser.UniqueId);
+                config = _cdmConfigurationController.ReadConfigurationCascade(ConfigurationProperty.InChargeAppointmentReminderMethod, ConfigurationCategory.User, SelectedApplicationUser.UniqueId);
 
             if (config != null)
             {
@@ -1968,7 +1969,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     string.IsNullOrWhiteSpace(SelectedApplicationUser.Email))
                     configurationValid = false;
 
-                if (inChargeAppointmentReminderMethod.HasFlag(InChargeAppointmentReminderMethod.MobilePhone) &&
+                if (inChargeAppointmentReminderMethod.HasFlag(InChargeAppointmentReminderMethod.Sms) &&
                     string.IsNullOrWhiteSpace(SelectedApplicationUser.MobilePhoneNumber))
                     configurationValid = false;
 
@@ -2062,14 +2063,14 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // reminder is used. This requires AppointmentType to be set first, so in
             // BindViewModelData the reminder is converted before the type is assigned and this
             // branch sees the type left by Reset.
-            if (appointment.Status == AppointmentStatus.Unscheduled && AppointmentType != null)
+            if (appointment.Status == AppointmentStatus.UnscheduledAppointment && AppointmentType != null)
             {
                 return Reminders.FirstOrDefault(r => r.AppointmentReminders == AppointmentType.GetDefaultReminder());
             }
             else
             {
                 if (!appointment.Reminder.HasValue)
-                    return Reminders.FirstOrDefault(r => r.AppointmentReminders == AppointmentReminders.OneDay);
+                    return Reminders.FirstOrDefault(r => r.AppointmentReminders == AppointmentReminders.None);
                 // The stored reminder is subtracted from Start, and GetReminder maps the result
                 // back to one of the Reminder presets. An appointment with no reminder falls back
                 // to OneDay.
@@ -2094,7 +2095,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // must carry a Patient object. That result gets Guid.Empty as its id, which makes
             // IsUnlinkedPatient true and enables the link-to-patient-file command. In every other
             // case a missing id gives null.
-            if (appointment.PatientUniqueId == null && (!(appointment.Status != AppointmentStatus.Unscheduled && appointment.IsTimeSlot && Guid.TryParse(appointment.UniqueId, out _)) || appointment.Patient == null))
+            if (appointment.PatientUniqueId == null && (!(appointment.Status != AppointmentStatus.UnscheduledAppointment && appointment.IsTimeSlot && Guid.TryParse(appointment.UniqueId, out _)) || appointment.Patient == null))
                 return null;
 
             return new PatientSearchResultDataContract

@@ -10,6 +10,7 @@ using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
@@ -61,7 +62,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// </summary>
         public bool IsApplicationUserOffline => _appointmentNotification is not null && _appointmentNotification.IsApplicationUserOffline;
         public string AppointmentTypeCommunicationMethod => _appointmentNotification is not null ? AppointmentTypeCommunicationMethodDataContractExtensions.CreateAppointmentTypeCommunicationMethod(_appointmentNotification.AppointmentType, _appointmentNotification.CommunicationMethod).ToDisplayText(true) : string.Empty;
-        public bool IsVirtualVisit => _appointmentNotification is not null && _appointmentNotification.CommunicationMethod is AppointmentCommunicationMethod.Online;
+        public bool IsVirtualVisit => _appointmentNotification is not null && _appointmentNotification.CommunicationMethod is AppointmentCommunicationMethod.VirtualVisit;
 
         /// <summary>
         /// Times are formatted in the UI culture and converted to the local time zone, not shown as
@@ -210,9 +211,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                             _healthProfessional = _appointmentController.ReadHealthProfessional(_appointmentNotification.HealthProfessionalUniqueId.GetValueOrDefault());
                         }
 
-                        // Reminder1 is preselected. If the list has no such entry,
+                        // FiveMinutes is preselected. If the list has no such entry,
                         // SelectedReminder is null and Snooze does nothing.
-                        SelectedReminder = Reminders.FirstOrDefault(r => r.AppointmentReminders is AppointmentReminders.Reminder1);
+                        SelectedReminder = Reminders.FirstOrDefault(r => r.AppointmentReminders is AppointmentReminders.FiveMinutes);
 
                         // Raised after every field is set, because the computed properties do not
                         // notify on their own. This also re-queries the navigation commands'
@@ -244,7 +245,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             // Every other navigation check starts from this one, so an inactive patient disables
             // all record links.
-            return _appointmentNotification?.PatientUniqueId != null && _appointmentNotification.PatientStatus == ProfileStatus.Active;
+            return _appointmentNotification?.PatientUniqueId != null && _appointmentNotification.PatientStatus == (short)TypeState.Active;
         }
 
 
@@ -266,7 +267,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         private bool CanNavigateToPrescription()
         {
             // Only in-progress prescriptions can be opened from the reminder.
-            return CanNavigateToPatient() && _appointmentNotification?.PrescriptionUniqueId != null && _appointmentNotification.PrescriptionStatus == PrescriptionDispenseStatus.Inprogress;
+            return CanNavigateToPatient() && _appointmentNotification?.PrescriptionUniqueId != null && _appointmentNotification.PrescriptionStatus == (short)RecordStatus.Active;
         }
 
         private void NavigateToProfessionalService()
@@ -285,7 +286,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         private bool CanNavigateToProfessionalService()
         {
             // Only in-progress clinical services can be opened.
-            return CanNavigateToPatient() && _appointmentNotification?.ClinicalServiceUniqueId != null && _appointmentNotification.ClinicalServiceStatus is ProfessionalServiceStatus.InProgress;
+            return CanNavigateToPatient() && _appointmentNotification?.ClinicalServiceUniqueId != null && _appointmentNotification.ClinicalServiceStatus is (short)RecordStatus.Active;
         }
 
         private void NavigateToCarePlan()

@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             this.TimeMarker = ConvertTimeMarker(appointment.TimeMarker);
             // Unscheduled slots always use the unreserved-slot brush, whatever category they
             // carry.
-            this.Category = appointment.Status == AppointmentStatus.Unscheduled ? ColorCategoryHelper.CreateUnreservedSlotCategoryBrush() : ColorCategoryHelper.GetCategory(appointment.Category);
+            this.Category = appointment.Status == AppointmentStatus.UnscheduledAppointment ? ColorCategoryHelper.CreateUnreservedSlotCategoryBrush() : ColorCategoryHelper.GetCategory(appointment.Category);
 
             this.ApplicationUserUniqueId = appointment.ApplicationUserUniqueId;
             Status = appointment.Status;
@@ -105,17 +105,17 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             }
         }
 
-        public bool IsUnscheduledAppointmentStatus => Status == AppointmentStatus.Unscheduled;
+        public bool IsUnscheduledAppointmentStatus => Status == AppointmentStatus.UnscheduledAppointment;
 
         /// <summary>
         /// The role is looked up through the service locator on every read, so the result follows
         /// the current user.
         /// </summary>
         public bool IsUnscheduledAppointmentStatusWithPermission =>
-            IsUnscheduledAppointmentStatus && ServiceLocator.Current.GetInstance<IViewModelFactoryService>().UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.SC_AG_DE_Permission);
+            IsUnscheduledAppointmentStatus && ServiceLocator.Current.GetInstance<IViewModelFactoryService>().UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreationTimeSlotAgenda);
 
         public bool IsUnscheduledAppointmentStatusWithoutPermission =>
-            IsUnscheduledAppointmentStatus && !ServiceLocator.Current.GetInstance<IViewModelFactoryService>().UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.SC_AG_DE_Permission);
+            IsUnscheduledAppointmentStatus && !ServiceLocator.Current.GetInstance<IViewModelFactoryService>().UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreationTimeSlotAgenda);
 
         /// <summary>
         /// True when a reference number or link id exists but the patient link is not confirmed.
@@ -201,7 +201,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         public List<AppointmentCommunicationDataContract> AppointmentCommunications => GetAppointmentDetail().AppointmentCommunications;
 
-        public bool IsVirtualVisit => CommunicationMethod == AppointmentCommunicationMethod.Online;
+        public bool IsVirtualVisit => CommunicationMethod == AppointmentCommunicationMethod.VirtualVisit;
 
         public string GuestMeetingUrl { get; set; }
 

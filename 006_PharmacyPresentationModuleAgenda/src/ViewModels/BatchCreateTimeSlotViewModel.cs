@@ -514,8 +514,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     // too: by configuration for phone and facility, by the virtual visit service
                     // for virtual. PhoneCall becomes the Home row.
                     saveHome = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizePhone) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizePhone);
-                    saveInPerson = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.Facility) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.Facility);
-                    saveVirtual = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.VirtualVisit) && ViewModelFactory.ApplicationContext.IsVirtualVisitActive();
+                    saveInPerson = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizeInPerson) && communicationMethodsAllowedForAppointments.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizeInPerson);
+                    saveVirtual = appointmentType.AllowedAppointmentCommunicationMethods.HasFlag(AllowedAppointmentCommunicationMethods.AuthorizeVirtualVisit) && ViewModelFactory.ApplicationContext.IsVirtualVisitActive();
                 }
 
                 if (appointmentType.IsVaccination())
@@ -557,7 +557,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     appointmentTypeCommunicationMethodBatchTimeSlots.Add(new AppointmentTypeCommunicationMethodBatchTimeSlotDataContract()
                     {
                         AppointmentType = appointmentType,
-                        AppointmentCommunicationMethod = AppointmentCommunicationMethod.Home,
+                        AppointmentCommunicationMethod = AppointmentCommunicationMethod.Phone,
                         Level = level
                     });
                 if (saveInPerson)
@@ -571,7 +571,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     appointmentTypeCommunicationMethodBatchTimeSlots.Add(new AppointmentTypeCommunicationMethodBatchTimeSlotDataContract()
                     {
                         AppointmentType = appointmentType,
-                        AppointmentCommunicationMethod = AppointmentCommunicationMethod.Virtual,
+                        AppointmentCommunicationMethod = AppointmentCommunicationMethod.VirtualVisit,
                         Level = level
                     });
             }
@@ -593,7 +593,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 appointmentTypeCommunicationMethodBatchTimeSlots
                     .Insert(appointmentTypeCommunicationMethodBatchTimeSlots.IndexOf(vaccination), new AppointmentTypeCommunicationMethodBatchTimeSlotDataContract()
                     {
-                        AppointmentTypeGroup = AppointmentTypeGroup.Vaccination,
+                        AppointmentTypeGroup = AppointmentTypeGroup.AllVaccination,
                         Level = 1
                     });
 
@@ -603,7 +603,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 appointmentTypeCommunicationMethodBatchTimeSlots
                     .Insert(appointmentTypeCommunicationMethodBatchTimeSlots.IndexOf(generalConsultation), new AppointmentTypeCommunicationMethodBatchTimeSlotDataContract()
                     {
-                        AppointmentTypeGroup = AppointmentTypeGroup.General,
+                        AppointmentTypeGroup = AppointmentTypeGroup.AllGeneralConsultation,
                         Level = 1
                     });
 

@@ -251,11 +251,11 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             var inChargeFilter = BatchDeleteTimeSlotInChargeFilter.AllUsers;
 
             if (IsSpecificUserChecked)
-                inChargeFilter = BatchDeleteTimeSlotInChargeFilter.SpecificUserInCharge;
-            else if (IsUnassignedChecked) inChargeFilter = BatchDeleteTimeSlotInChargeFilter.NoUserInCharge;
+                inChargeFilter = BatchDeleteTimeSlotInChargeFilter.SpecificUser;
+            else if (IsUnassignedChecked) inChargeFilter = BatchDeleteTimeSlotInChargeFilter.Unassigned;
 
             // The id is sent whenever a user is selected, even if the filter is not
-            // SpecificUserInCharge. ResetValues usually preselects the active user.
+            // SpecificUser. ResetValues usually preselects the active user.
             var applicationUserUniqueId = SelectedApplicationUser != null ? SelectedApplicationUser.UniqueId : (Guid?)null;
 
             // Save stays disabled while any of these values is null, so the defaults are not

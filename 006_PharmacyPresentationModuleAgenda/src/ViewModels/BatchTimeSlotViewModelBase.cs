@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         private DayOfWeekViewModel CreateDayOfWeekViewModel(EnumDayOfWeek dayOfWeek)
         {
             var viewModel = GetViewModelFactory<DayOfWeekViewModel>().Value;
-            viewModel.DayOfWeek = dayOfWeek;
+            viewModel.DayOfWeek = (DayOfWeek)dayOfWeek;
             viewModel.Text = EnumHelper.GetLocalizedText(dayOfWeek);
             // Every weekday change refreshes warnings and Save, because at least one checked day
             // is required.

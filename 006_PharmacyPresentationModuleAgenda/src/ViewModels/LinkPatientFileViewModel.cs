@@ -343,7 +343,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                     AdditionalData = new UpdatePatientFileForNewPatientAdditionalData
                     {
-                        PatientName = _patient.FullName(FullNameFormat.FirstNameLastName),
+                        PatientName = _patient.FullName(FullNameFormat.FirstSpaceLast),
                         PatientLinkGuid = _additionalData.PatientLinkGuid.Value
                     }
                 };
@@ -588,7 +588,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                     AdditionalData = new UpdatePatientFileForNewPatientAdditionalData
                     {
-                        PatientName = LocalPatient.PatientDataContract.ToPatientDataContract().FullName(FullNameFormat.FirstNameLastName),
+                        PatientName = LocalPatient.PatientDataContract.ToPatientDataContract().FullName(FullNameFormat.FirstSpaceLast),
                         PatientUniqueId = LocalPatient.UniqueId,
                         PatientLinkGuid = _additionalData.PatientLinkGuid.Value
                     }

@@ -126,8 +126,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             {
                 // The message is stored as one serialized object holding both languages.
                 var stringValue = DataContractSerializerHelper.DeserializeFromString<StringDataContract>(configurationMessage.Value);
-                OnlineAppointmentMessageFr = stringValue.GetForLanguage(SoftwareLanguage.Fr);
-                OnlineAppointmentMessageEn = stringValue.GetForLanguage(SoftwareLanguage.En);
+                OnlineAppointmentMessageFr = stringValue.GetForLanguage(SoftwareLanguage.French);
+                OnlineAppointmentMessageEn = stringValue.GetForLanguage(SoftwareLanguage.English);
             }
             // The dates are cleared before parsing so that a missing or empty setting shows no
             // date rather than one left from an earlier load.
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             // Enum.TryParse accepts a member name, a comma-separated list of flags or a number. If
             // the setting is missing or does not parse, the link keeps its previous visibility.
             if (configPharmaLinkEnablingType != null && Enum.TryParse(configPharmaLinkEnablingType.Value, out PharmacyLinkEnablingOptionsSystem pharmaLink))
-                IsGuestAppoinmentLinkVisible = pharmaLink.HasFlag(PharmacyLinkEnablingOptionsSystem.GuestAppointmentLink);
+                IsGuestAppoinmentLinkVisible = pharmaLink.HasFlag(PharmacyLinkEnablingOptionsSystem.AuthorizeGuestAppointment);
 
             // Every load ends in read-only mode with the confirmation closed, which is how Cancel
             // discards edits.
@@ -271,7 +271,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             _printingWithoutConsultationWorkflowProxy.ExecutePrintingWithoutConsultation(new PrintPharmaConnectAppointmentWebsiteParamDataContract
             {
-                TemplateType = PrintingTemplateType.PharmaConnectAppointmentWebsite,
+                TemplateType = PrintingTemplateType.PharmaConnectAppointmentWebsiteLabel,
                 NumberOfCopies = 1,
                 Website = AppointmentWebsite,
                 CultureInfo = culture

@@ -1,0 +1,33 @@
+using System;
+using Infrastructure.DataContract.CDM;
+using Pharmacy.Presentation.Container;
+
+namespace Pharmacy.Presentation.Module.Agenda.ViewModels
+{
+    /// <summary>
+    /// One role of the agenda's in-charge filter, checked to show the appointments of its users.
+    /// </summary>
+    public class RoleViewModel : ContainerViewModel
+    {
+        private readonly RoleDataContract _role;
+        private bool _isChecked;
+
+        public RoleViewModel(RoleDataContract role)
+            : base(typeof(RoleViewModel).Name)
+        {
+            _role = role;
+        }
+
+        public Guid RoleUniqueId => _role.UniqueId;
+
+        public bool IsChecked
+        {
+            get { return _isChecked; }
+            set
+            {
+                _isChecked = value;
+                RaisePropertyChanged(() => IsChecked);
+            }
+        }
+    }
+}
