@@ -15,5 +15,8 @@ namespace Infrastructure.Common
         PlanTypeValue = 9,
         ClaimNextInsurer = 10,
         PriceCode     = 11,
+        EnlistmentDate = 12,
+        AssociationNumber = 13,
+        AlbertaHealthCareCardExpirationDate = 14,
     }
 }

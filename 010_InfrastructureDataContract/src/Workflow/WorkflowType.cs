@@ -667,6 +667,8 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The patient detail of a group batch notification send.
         /// </summary>
-        BatchSendNotificationPatientDetail = 959
+        BatchSendNotificationPatientDetail = 959,
+        ScanEmptyBatchPrescription = 960,
+        ScanEmptyBatchAssociationPrescription = 961
     }
 }

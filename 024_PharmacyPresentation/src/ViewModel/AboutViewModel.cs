@@ -119,9 +119,9 @@ namespace Pharmacy.Presentation.ViewModel
         }
 
         /// <summary>
-        /// True only when the current user has the debug admin-tool role access.
+        /// True only when the current user has the multi-organization connection admin-tool role access (as the shell).
         /// </summary>
-        public bool IsMultiOrganizationsConnectionOrDebugSession => ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.IsDebug);
+        public bool IsMultiOrganizationsConnectionOrDebugSession => ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganizationsConnection);
 
         public string ApplicationVersion => _versionInfo.ApplicationVersion(_confAtt);
 

@@ -2,6 +2,7 @@ using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
+using Infrastructure.DataContract.Interface;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
@@ -41,7 +42,7 @@ namespace Pharmacy.Presentation.ViewModel
 			IsOnlineText = appointment.IsOnline ? Resources.AgendaTooltipViewModel.Yes : Resources.AgendaTooltipViewModel.No;
 			// The online calendar applies only when the service is active and the appointment is
 			// unscheduled.
-			IsOnlineCalendarActive = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlineCalendar) && appointment.Status == AppointmentStatus.Unscheduled;
+			IsOnlineCalendarActive = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlineCalendar) && appointment.Status == AppointmentStatus.UnscheduledAppointment;
 			PublicReferenceNumber = appointment.PublicReferenceNumber.FormatPublicReferenceNumber();
 			ReservationDate = appointment.ReservationDate?.ToLocalTime();
 			OnlinePatientNote = appointment.OnlinePatientNote;
@@ -51,11 +52,11 @@ namespace Pharmacy.Presentation.ViewModel
 		}
 
 		public AppointmentStatus Status { get; }
-		public bool IsUnscheduledAppointmentStatus => Status == AppointmentStatus.Unscheduled;
+		public bool IsUnscheduledAppointmentStatus => Status == AppointmentStatus.UnscheduledAppointment;
 
 		public string UniqueId { get; }
 		public DateTime Start { get; }
-		public string StartDateString => Start.ToLongDateString(System.Threading.Thread.CurrentThread.CurrentUICulture);
+		public string StartDateString => Start.ToString("D", System.Threading.Thread.CurrentThread.CurrentUICulture);
 		public string StartTimeString => Start.ToLocalTime().GetLocalizedTime(System.Threading.Thread.CurrentThread.CurrentUICulture, TimeZoneInfo.Local);
 		public DateTime End { get; }
 		public string EndTimeString => End.ToLocalTime().GetLocalizedTime(System.Threading.Thread.CurrentThread.CurrentUICulture, TimeZoneInfo.Local);

@@ -2,6 +2,7 @@ using Infrastructure.Common;
 using Infrastructure.Common.Exception;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface;
@@ -221,7 +222,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 var authorizationDataContract = new AuthorizationDataContract
                 {
-                    PatientId = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
+                    PatientId = ViewModelFactory.ApplicationContext.ActivePatient.ToDataContractBase(),
                     DateFrom = DateTime.Now,
                     DateTo = null,
                     Note = null

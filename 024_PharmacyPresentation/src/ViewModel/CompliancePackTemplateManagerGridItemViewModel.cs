@@ -7,7 +7,6 @@ using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
-using DataDictionaries = Infrastructure.DataContract.Resources.Dictionaries;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -398,7 +398,7 @@ namespace Pharmacy.Presentation.ViewModel
             // A cleared amount leaves any earlier PlanValue entry in place. It is not removed.
             if (this._planTypeValue.HasValue)
             {
-                this.FieldCollection[CardFieldNameEnum.PlanValue.ToString()] = this._planTypeValue.Value
+                this.FieldCollection[CardFieldNameEnum.PlanTypeValue.ToString()] = this._planTypeValue.Value
                     .ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
@@ -655,7 +655,7 @@ namespace Pharmacy.Presentation.ViewModel
                     if (_currentInsuranceCard.ThirdParty.UniqueId == ConstantUniqueIds.AssureThirdPartyUniqueId ||
                         _currentInsuranceCard.ThirdParty.UniqueId == ConstantUniqueIds.RssfpThirdPartyUniqueId)
                     {
-                        return CurrentBeneficiary == Beneficiary.SP;
+                        return CurrentBeneficiary == Beneficiary.Spouse;
                     }
                 }
                 return false;

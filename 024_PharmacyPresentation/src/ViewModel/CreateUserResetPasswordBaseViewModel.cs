@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.ViewModel
                     // contract's numeric field types.
                     var readUsersWithAccess = new ReadUsersWithAccessDataContract
                     {
-                        Application = RoleAccessApplication.Pharmacy,
+                        Application = RoleAccessApplication.Cyvivex,
                         TenantId = (int)ViewModelFactory.ApplicationContext.ActiveUser.TenantId,
                         Feature = (short)RoleAccessCyvivex
                     };

@@ -245,18 +245,18 @@ namespace Pharmacy.Presentation.ViewModel
         public DelegateCommand ViewCertificateCommand { get; private set; }
         public virtual bool IsAuthenticationMode
         {
-            get { return Stage == DisAuthenticationStage.Logon; }
+            get { return Stage == DisAuthenticationStage.Login; }
         }
         public bool IsPasswordChangeMode
         {
-            get { return Stage == DisAuthenticationStage.ExpiredPassword; }
+            get { return Stage == DisAuthenticationStage.ChangePassword; }
         }
         /// <summary>
         /// Login is offered in every stage except the expired password stage.
         /// </summary>
         public virtual bool CanLoginDis
         {
-            get { return !(Stage == DisAuthenticationStage.ExpiredPassword); }
+            get { return !(Stage == DisAuthenticationStage.ChangePassword); }
         }
         public bool EnableCurrentCredential
         {
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.ViewModel
         }
         protected virtual void SelectPasswordChangeModeExecute()
         {
-            SetViewMode(DisAuthenticationStage.ExpiredPassword);
+            SetViewMode(DisAuthenticationStage.ChangePassword);
         }
         /// <summary>
         /// When entering the expired password stage with a known user name, the current credential
@@ -294,7 +294,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected virtual void SetViewMode(DisAuthenticationStage viewMode)
         {
             Stage = viewMode;
-            if (viewMode == DisAuthenticationStage.ExpiredPassword && !string.IsNullOrEmpty(UserName))
+            if (viewMode == DisAuthenticationStage.ChangePassword && !string.IsNullOrEmpty(UserName))
             {
                 EnableCurrentCredential = false;
             }
@@ -312,7 +312,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                if (Stage == DisAuthenticationStage.ExpiredPassword)
+                if (Stage == DisAuthenticationStage.ChangePassword)
                 {
                     return Resources.DisAuthenticationViewModel.CancelDISButton_Content;
                 }
@@ -421,7 +421,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // Cancelling a password change marks the context as cancelled by the user but still
             // closes the view as connected.
-            if (Stage == DisAuthenticationStage.ExpiredPassword)
+            if (Stage == DisAuthenticationStage.ChangePassword)
             {
                 if (CredentialContextParam != null)
                 {

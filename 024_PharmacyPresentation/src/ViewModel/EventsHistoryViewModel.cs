@@ -308,7 +308,7 @@ namespace Pharmacy.Presentation.ViewModel
                 }
             };
 
-            if (referenceType == ReferenceType.Prescription)
+            if (referenceType == ReferenceType.PrescriptionService)
             {
                 CurrentReadEventsHistoriesCriteria.PrescriptionUniqueId = ReferenceUniqueId;
             }

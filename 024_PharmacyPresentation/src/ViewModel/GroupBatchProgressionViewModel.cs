@@ -17,6 +17,7 @@ using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
+using WorkflowDefinition = Infrastructure.DataContract.Workflow;
 
 namespace Pharmacy.Presentation.ViewModel
 {

@@ -76,7 +76,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                return Binding.Importance == Importance.ExclusivePatientPharmacy;
+                return Binding.Importance == Importance.Private;
             }
         }
 

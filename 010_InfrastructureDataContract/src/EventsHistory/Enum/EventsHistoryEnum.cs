@@ -56,7 +56,8 @@ namespace Infrastructure.DataContract.EventsHistory.Enum
         /// <summary>
         /// Generated when an extraction is undone. This indicates that the patient could have been inactivated again but the deleted data are restored.
         /// </summary>
-        Restore = 17
+        Restore = 17,
+        Untransfered = 18
     }
 
     /// <summary>
@@ -116,7 +117,14 @@ namespace Infrastructure.DataContract.EventsHistory.Enum
         /// <summary>
         /// The next new reference type takes 26.
         /// </summary>
-        ProfessionalServiceNote =25
+        ProfessionalServiceNote =25,
+        Medication = 26,
+        CareSheet = 27,
+        CareSheetTask = 28,
+        ChartNote = 29,
+        Estore = 30,
+        PatientGeneralNotes = 31,
+        EventsHistoryViewer = 32
     }
 
     /// <summary>
@@ -693,5 +701,15 @@ namespace Infrastructure.DataContract.EventsHistory.Enum
         PreAuthorizedRefillStatus = 31007,
 
         PreAuthorizedRefillSynchronizationDate = 31008,
+
+        DrugAdministrationInstructorLabel = 31009,
+
+        CareSheetContent = 31010,
+
+        CareSheetTaskContent = 31011,
+
+        ChartNote = 31012,
+
+        DrugAdministrationDescription = 31013,
     }
 }
