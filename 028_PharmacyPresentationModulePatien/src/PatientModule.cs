@@ -10,7 +10,15 @@ using Unity;
 using Unity.Lifetime;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
+using Infrastructure.Workflow.Client.Interface.Patient;
+using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
+using Pharmacy.Presentation.Module.Patient.Controllers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.Module.Patient.Provider;
+using Pharmacy.Presentation.Module.Patient.Proxy;
+using Pharmacy.Presentation.Module.Patient.ViewModels;
+using Pharmacy.Presentation.Module.Patient.ViewModels.NL;
 using Pharmacy.Presentation.Module.Patient.Views;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
@@ -28,6 +36,151 @@ namespace Pharmacy.Presentation.Module.Patient
 		public override void Configure(IUnityContainer container)
 		{
 			RegisterViewModels(container);
+		}
+
+		/// <summary>
+		/// Registers the module's controllers, workflow proxies and view models behind the
+		/// interfaces their callers resolve; the workflow proxies are shared, one each.
+		/// </summary>
+		public static void RegisterViewModels(IUnityContainer container)
+		{
+			// Controllers
+			container.RegisterType<ICommunicationSendController, CommunicationSendController>();
+			container.RegisterType<ICommunicationTemplateController, CommunicationTemplateController>();
+			container.RegisterType<IPaperClaimCardController, PaperClaimCardController>();
+			container.RegisterType<IPatientCarePlanNoteController, PatientCarePlanNoteController>();
+			container.RegisterType<IPatientCompliancePackController, PatientCompliancePackController>();
+			container.RegisterType<IPatientConsentController, PatientConsentController>();
+			container.RegisterType<IPatientDetailCompositeController, PatientDetailCompositeController>();
+			container.RegisterType<IPatientDetailDemographicController, PatientDetailDemographicController>();
+			container.RegisterType<IPatientLabTestController, PatientLabTestController>();
+			container.RegisterType<IPatientLabTestDSQController, PatientLabTestDSQController>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesController, PatientSearchLinkedPharmaciesController>();
+			container.RegisterType<IPatientTaskItemController, PatientTaskItemController>();
+			container.RegisterType<IPatientVaccinationController, PatientVaccinationController>();
+			container.RegisterType<IPatientWorkOrderController, PatientWorkOrderController>();
+			container.RegisterType<IReceiptController, ReceiptController>();
+			container.RegisterType<IShellPatientHeaderController, ShellPatientHeaderController>();
+
+			// Workflow proxies
+			container.RegisterType<ICreateCarePlanNoteWorkflowProxy, CreateCarePlanNoteWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<ICreatePatientWorkflowProxy, CreatePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IDeletePatientWorkflowProxy, DeletePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IMergePatientWorkflowProxy, MergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IUnMergePatientWorkflowProxy, UnMergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IUpdatePatientWorkflowProxy, UpdatePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+
+			// View models
+			container.RegisterType<IAllergySearchAutoCompleteProvider, AllergySearchAutoCompleteProvider>();
+			container.RegisterType<ICarePlanNoteScannedImagesBrowserViewModel, CarePlanNoteScannedImagesBrowserViewModel>();
+			container.RegisterType<ICarePlanSearchAutoCompleteBoxViewModel, CarePlanSearchAutoCompleteBoxViewModel>();
+			container.RegisterType<ICarePlanTemplateEditorViewModel, CarePlanTemplateEditorViewModel>();
+			container.RegisterType<ICarePlanTemplateManagerGridItemViewModel, CarePlanTemplateManagerGridItemViewModel>();
+			container.RegisterType<IChronicServiceJustificationEditorViewModel, ChronicServiceJustificationEditorViewModel>();
+			container.RegisterType<IChronicServiceJustificationGridViewItemModel, ChronicServiceJustificationGridViewItemModel>();
+			container.RegisterType<IChronicServiceJustificationGridViewModel, ChronicServiceJustificationGridViewModel>();
+			container.RegisterType<ICommunicationTemplateManagerGridItemViewModel, CommunicationTemplateManagerGridItemViewModel>();
+			container.RegisterType<ICommunicationTemplateManagerViewModel, CommunicationTemplateManagerViewModel>();
+			container.RegisterType<IGroupPatientListViewItemModel, GroupPatientListViewItemModel>();
+			container.RegisterType<ILabTestsManagerViewModel, LabTestsManagerViewModel>();
+			container.RegisterType<IPaperClaimCardTemplateManagerViewModel, PaperClaimCardTemplateManagerViewModel>();
+			container.RegisterType<IPatientAccountsViewModel, PatientAccountsViewModel>();
+			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
+			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
+			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
+			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
+			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
+			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
+			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
+			container.RegisterType<IPatientClinicalInformationGridViewItemModel, PatientClinicalInformationGridViewItemModel>();
+			container.RegisterType<IPatientClinicalInformationGridViewModel, PatientClinicalInformationGridViewModel>();
+			container.RegisterType<IPatientClinicalInformationViewModel, PatientClinicalInformationViewModel>();
+			container.RegisterType<IPatientClinicalProblemsHistoryGridViewItemModel, PatientClinicalProblemsHistoryGridViewItemModel>();
+			container.RegisterType<IPatientClinicalProblemsHistoryViewModel, PatientClinicalProblemsHistoryViewModel>();
+			container.RegisterType<IPatientCompliancePackOutputsGridViewItemModel, PatientCompliancePackOutputsGridViewItemModel>();
+			container.RegisterType<IPatientCompliancePackOutputsViewModel, PatientCompliancePackOutputsViewModel>();
+			container.RegisterType<IPatientConsentEditorViewModel, PatientConsentEditorViewModel>();
+			container.RegisterType<IPatientConsentGridViewItemModel, PatientConsentGridViewItemModel>();
+			container.RegisterType<IPatientConsentGridViewModel, PatientConsentGridViewModel>();
+			container.RegisterType<IPatientConsentScannedImagesBrowserViewModel, PatientConsentScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientConsentViewModel, PatientConsentViewModel>();
+			container.RegisterType<IPatientDetailCareProviderGridViewItemModel, PatientDetailCareProviderGridViewItemModel>();
+			container.RegisterType<IPatientDetailCareProviderViewModel, PatientDetailCareProviderViewModel>();
+			container.RegisterType<IPatientDetailClinicalProblemEditorViewModel, PatientDetailClinicalProblemEditorViewModel>();
+			container.RegisterType<IPatientDetailCompositeViewModel, PatientDetailCompositeViewModel>();
+			container.RegisterType<IPatientDetailCoverageEditorViewModel, PatientDetailCoverageEditorViewModel>();
+			container.RegisterType<IPatientDetailCoverageGridViewItemModel, PatientDetailCoverageGridViewItemModel>();
+			container.RegisterType<IPatientDetailCoverageViewModel, PatientDetailCoverageViewModel>();
+			container.RegisterType<IPatientDetailDifferenceItemViewModel, PatientDetailDifferenceItemViewModel>();
+			container.RegisterType<IPatientDetailGroupEditorViewModel, PatientDetailGroupEditorViewModel>();
+			container.RegisterType<IPatientDetailGroupGridViewItemModel, PatientDetailGroupGridViewItemModel>();
+			container.RegisterType<IPatientDetailGroupViewModel, PatientDetailGroupViewModel>();
+			container.RegisterType<IPatientDetailObservationEditorViewModel, PatientDetailObservationEditorViewModel>();
+			container.RegisterType<IPatientDetailObservationGridViewItemModel, PatientDetailObservationGridViewItemModel>();
+			container.RegisterType<IPatientDetailObservationViewModel, PatientDetailObservationViewModel>();
+			container.RegisterType<IPatientDetailPatientPortalViewModel, PatientDetailPatientPortalViewModel>();
+			container.RegisterType<IPatientDetailProfessionalServiceGridViewItemModel, PatientDetailProfessionalServiceGridViewItemModel>();
+			container.RegisterType<IPatientDetailProfessionalsServicesEditorViewModel, PatientDetailProfessionalsServicesEditorViewModel>();
+			container.RegisterType<IPatientDetailProfessionalsServicesViewModel, PatientDetailProfessionalsServicesViewModel>();
+			container.RegisterType<IPatientDiscountViewModel, PatientDiscountViewModel>();
+			container.RegisterType<IPatientDispensingOptionGridViewModel, PatientDispensingOptionGridViewModel>();
+			container.RegisterType<IPatientDocumentsViewModel, PatientDocumentsViewModel>();
+			container.RegisterType<IPatientIncidentEditorViewModel, PatientIncidentEditorViewModel>();
+			container.RegisterType<IPatientIncidentViewModel, PatientIncidentViewModel>();
+			container.RegisterType<IPatientIncidentsGridViewItemModel, PatientIncidentsGridViewItemModel>();
+			container.RegisterType<IPatientLabTestDSQViewModel, PatientLabTestDSQViewModel>();
+			container.RegisterType<IPatientLabTestDetailViewModel, PatientLabTestDetailViewModel>();
+			container.RegisterType<IPatientLabTestEditorRangeListViewItemModel, PatientLabTestEditorRangeListViewItemModel>();
+			container.RegisterType<IPatientLabTestListViewModel, PatientLabTestListViewModel>();
+			container.RegisterType<IPatientLabTestResultGridItemViewModel, PatientLabTestResultGridItemViewModel>();
+			container.RegisterType<IPatientLabTestResultScannedImagesBrowserViewModel, PatientLabTestResultScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientMedicalConditionEditorViewModel, PatientMedicalConditionEditorViewModel>();
+			container.RegisterType<IPatientMedicalConditionHistoryGridViewItemModel, PatientMedicalConditionHistoryGridViewItemModel>();
+			container.RegisterType<IPatientMedicalConditionHistoryViewModel, PatientMedicalConditionHistoryViewModel>();
+			container.RegisterType<IPatientMedicalConditionsGridViewItemModel, PatientMedicalConditionsGridViewItemModel>();
+			container.RegisterType<IPatientMedicalConditionsGridViewModel, PatientMedicalConditionsGridViewModel>();
+			container.RegisterType<IPatientMergeParametersViewModel, PatientMergeParametersViewModel>();
+			container.RegisterType<IPatientPaymentCardGridViewItemModel, PatientPaymentCardGridViewItemModel>();
+			container.RegisterType<IPatientPaymentCardsViewModel, PatientPaymentCardsViewModel>();
+			container.RegisterType<IPatientPaymentOptionsViewModel, PatientPaymentOptionsViewModel>();
+			container.RegisterType<IPatientPersonalizationViewModel, PatientPersonalizationViewModel>();
+			container.RegisterType<IPatientPortalHistoryGridViewItemModel, PatientPortalHistoryGridViewItemModel>();
+			container.RegisterType<IPatientProfileSimulatorClinicalProblemEditorViewModel, PatientProfileSimulatorClinicalProblemEditorViewModel>();
+			container.RegisterType<IPatientProfileSimulatorMedicalConditionEditorViewModel, PatientProfileSimulatorMedicalConditionEditorViewModel>();
+			container.RegisterType<IPatientScannedImagesBrowserViewModel, PatientScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientSearchDisViewModelAB, PatientSearchDisViewModelAB>();
+			container.RegisterType<IPatientSearchDisViewModelNL, PatientSearchDisViewModelNL>();
+			container.RegisterType<IPatientSearchDisViewModelQC, PatientSearchDisViewModelQC>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesPrescriptionFilesPreviewViewModel, PatientSearchLinkedPharmaciesPrescriptionFilesPreviewViewModel>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesViewModel, PatientSearchLinkedPharmaciesViewModel>();
+			container.RegisterType<IPatientSyncCompositeViewModel, PatientSyncDisCompositeViewModel>();
+			container.RegisterType<IPatientSyncDisClinicalInformationViewModel, PatientSyncDisClinicalInformationViewModel>();
+			container.RegisterType<IPatientSyncDisDemographicViewModel, PatientSyncDisDemographicViewModel>();
+			container.RegisterType<IPatientSyncDisNotesViewModel, PatientSyncDisNotesViewModel>();
+			container.RegisterType<IPatientSyncDisObservationViewModel, PatientSyncDisObservationViewModel>();
+			container.RegisterType<IPatientSyncDisPrescriptionsViewModel, PatientSyncDisPrescriptionsViewModel>();
+			container.RegisterType<IPatientSyncDisProfessionalServicesViewModel, PatientSyncDisProfessionalServicesViewModel>();
+			container.RegisterType<IPatientSyncDisVaccinationViewModel, PatientSyncDisVaccinationViewModel>();
+			container.RegisterType<IPatientTaskItemEditorViewModel, PatientTaskItemEditorViewModel>();
+			container.RegisterType<IPatientTaskItemsViewModel, PatientTaskItemsViewModel>();
+			container.RegisterType<IPatientTorsaTroEnrollmentEditorViewModel, PatientTorsaTroEnrollmentEditorViewModel>();
+			container.RegisterType<IPatientVaccinationAppointmentsViewModel, PatientVaccinationAppointmentsViewModel>();
+			container.RegisterType<IPatientVaccinationEditorPopupViewModel, PatientVaccinationEditorPopupViewModel>();
+			container.RegisterType<IPatientVaccinationGridViewItemModel, PatientVaccinationGridViewItemModel>();
+			container.RegisterType<IPatientVaccinationViewModel, PatientVaccinationViewModel>();
+			container.RegisterType<IPatientWorkOrderDetailViewModel, PatientWorkOrderDetailViewModel>();
+			container.RegisterType<IPatientWorkOrderListViewModel, PatientWorkOrderListViewModel>();
+			container.RegisterType<IPendingVaccinationsViewModel, PendingVaccinationsViewModel>();
+			container.RegisterType<IPillboxJustificationEditorViewModel, PillboxJustificationEditorViewModel>();
+			container.RegisterType<IPillboxJustificationGridViewItemModel, PillboxJustificationGridViewItemModel>();
+			container.RegisterType<IPillboxJustificationGridViewModel, PillboxJustificationGridViewModel>();
+			container.RegisterType<IReactionSearchViewModel, ReactionSearchViewModel>();
+			container.RegisterType<IRecentPatientHistoryViewModel, RecentPatientHistoryViewModel>();
+			container.RegisterType<IShellLabTestViewModel, ShellLabTestViewModel>();
+			container.RegisterType<ISimilarPatientViewModel, SimilarPatientViewModel>();
+			container.RegisterType<IUpdateFamilyCoverageItemRowViewModel, UpdateFamilyCoverageItemRowViewModel>();
+			container.RegisterType<IUpdateFamilyCoverageItemViewModel, UpdateFamilyCoverageItemViewModel>();
+			container.RegisterType<IVaccinationBoostersViewModel, VaccinationBoostersViewModel>();
 		}
 
 		public override void Configure(IRegionManager regionManager, IUnityContainer container)

@@ -144,5 +144,23 @@ namespace Pharmacy.Presentation.Module.Patient.Resources {
                 return ResourceManager.GetString("ToBeDetermined", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pharmacy link offline content.
+        /// </summary>
+        public static string PharmacyLinkOfflineContent {
+            get {
+                return ResourceManager.GetString("PharmacyLinkOfflineContent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pharmacy link offline title.
+        /// </summary>
+        public static string PharmacyLinkOfflineTitle {
+            get {
+                return ResourceManager.GetString("PharmacyLinkOfflineTitle", resourceCulture);
+            }
+        }
     }
 }

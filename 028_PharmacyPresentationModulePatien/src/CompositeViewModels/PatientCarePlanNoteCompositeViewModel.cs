@@ -1,0 +1,260 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.Workflow.Client.Interface;
+using Infrastructure.Workflow.Client.Interface.Patient;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.Module.Patient.PrismEvents;
+using Pharmacy.Presentation.Module.Patient.ViewModels;
+using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.Workflow;
+
+namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
+{
+    /// <summary>
+    /// Care plan notes of the active patient: the list of care plans and their notes, the detail
+    /// of the selected note or of the selected care plan, and the note being created.
+    /// </summary>
+    public class PatientCarePlanNoteCompositeViewModel : CompositeViewModel
+    {
+        private readonly Lazy<IWorkflowClientController> _workflowClientController;
+        private readonly Lazy<ICreateCarePlanNoteWorkflowProxy> _createCarePlanNoteWorkflowProxy;
+        private readonly Lazy<IPatientCarePlanNoteListViewModel> _patientCarePlanNoteList;
+        private readonly Lazy<IPatientCarePlanNoteDetailViewModel> _patientCarePlanNoteDetail;
+        private readonly Lazy<IPatientCarePlanNoteGroupDetailViewModel> _patientCarePlanNoteGroupDetail;
+
+        /// <summary>
+        /// The note handed to the create workflow, shown while that workflow is selected.
+        /// </summary>
+        private CarePlanNoteDataContract _carePlanNoteInCreation;
+
+        /// <summary>
+        /// The care plan note workflow shown in the detail, or null when a saved note or nothing is
+        /// shown.
+        /// </summary>
+        private IWorkflowDataContext _selectedWorkflow;
+
+        private bool _isCarePlanNoteSelected;
+        private bool _isCarePlanNoteGroupSelected;
+
+        public PatientCarePlanNoteCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<ICreateCarePlanNoteWorkflowProxy> createCarePlanNoteWorkflowProxyFactory)
+            : base(typeof(PatientCarePlanNoteCompositeViewModel).Name)
+        {
+            _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            _createCarePlanNoteWorkflowProxy = new Lazy<ICreateCarePlanNoteWorkflowProxy>(createCarePlanNoteWorkflowProxyFactory);
+            _patientCarePlanNoteList = GetViewModelFactory<IPatientCarePlanNoteListViewModel>();
+            _patientCarePlanNoteDetail = GetViewModelFactory<IPatientCarePlanNoteDetailViewModel>();
+            _patientCarePlanNoteGroupDetail = GetViewModelFactory<IPatientCarePlanNoteGroupDetailViewModel>();
+
+            EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
+            EventManager.Subscribe<CreateCarePlanNoteEvent>(e => CreateCarePlanNote(e.CarePlan));
+        }
+
+        #region Properties
+
+        private IWorkflowClientController WorkflowClientController => _workflowClientController.Value;
+
+        public IPatientCarePlanNoteListViewModel PatientCarePlanNoteList
+        {
+            get
+            {
+                var list = _patientCarePlanNoteList.Value;
+                list.ParentCompositeViewModel = this;
+                return list;
+            }
+        }
+
+        public IPatientCarePlanNoteDetailViewModel PatientCarePlanNoteDetail
+        {
+            get
+            {
+                var detail = _patientCarePlanNoteDetail.Value;
+                detail.ParentCompositeViewModel = this;
+                return detail;
+            }
+        }
+
+        public IPatientCarePlanNoteGroupDetailViewModel PatientCarePlanNoteGroupDetail
+        {
+            get
+            {
+                var groupDetail = _patientCarePlanNoteGroupDetail.Value;
+                groupDetail.ParentCompositeViewModel = this;
+                return groupDetail;
+            }
+        }
+
+        /// <summary>
+        /// True while a note (or the note in creation) fills the detail region.
+        /// </summary>
+        public bool IsCarePlanNoteSelected
+        {
+            get { return _isCarePlanNoteSelected; }
+            set
+            {
+                if (_isCarePlanNoteSelected != value)
+                {
+                    _isCarePlanNoteSelected = value;
+                    RaisePropertyChanged(() => IsCarePlanNoteSelected);
+                }
+            }
+        }
+
+        /// <summary>
+        /// True while a care plan and its notes fill the group detail region.
+        /// </summary>
+        public bool IsCarePlanNoteGroupSelected
+        {
+            get { return _isCarePlanNoteGroupSelected; }
+            set
+            {
+                if (_isCarePlanNoteGroupSelected != value)
+                {
+                    _isCarePlanNoteGroupSelected = value;
+                    RaisePropertyChanged(() => IsCarePlanNoteGroupSelected);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Called by the list when its selection changes: a note goes to the detail, a care plan
+        /// with its notes to the group detail.
+        /// </summary>
+        public void OnCarePlanNoteSelected(PatientCarePlanNoteBaseItemViewModel selectedCarePlanNote)
+        {
+            _selectedWorkflow = null;
+
+            var carePlanNoteItem = selectedCarePlanNote as PatientCarePlanNoteItemViewModel;
+            if (carePlanNoteItem != null)
+            {
+                IsCarePlanNoteGroupSelected = false;
+                PatientCarePlanNoteDetail.RefreshView(carePlanNoteItem.CarePlanNote, true, false);
+                IsCarePlanNoteSelected = true;
+                return;
+            }
+
+            var carePlanNoteGroup = selectedCarePlanNote as PatientCarePlanNoteGroupItemViewModel;
+            if (carePlanNoteGroup != null)
+            {
+                IsCarePlanNoteSelected = false;
+                PatientCarePlanNoteGroupDetail.RefreshView(carePlanNoteGroup.CarePlan,
+                    PatientCarePlanNoteList.CarePlanNoteList.OfType<PatientCarePlanNoteItemViewModel>().Where(n => n.Parent == carePlanNoteGroup).ToList());
+                return;
+            }
+
+            IsCarePlanNoteSelected = false;
+            IsCarePlanNoteGroupSelected = false;
+        }
+
+        /// <summary>
+        /// Starts the create workflow of a note, in the given care plan or in a new one.
+        /// </summary>
+        public void CreateCarePlanNote(CarePlanDataContract carePlan)
+        {
+            var masterWorkflow = WorkflowClientController.CurrentMasterWorkflowDataContext;
+            if (masterWorkflow == null)
+            {
+                return;
+            }
+
+            _carePlanNoteInCreation = new CarePlanNoteDataContract { CarePlan = carePlan ?? new CarePlanDataContract() };
+            _createCarePlanNoteWorkflowProxy.Value.Create(masterWorkflow, _carePlanNoteInCreation);
+            PatientCarePlanNoteList.RefreshView(null, true, true);
+        }
+
+        /// <summary>
+        /// Shows the note of the create workflow open on the active patient, if there is one.
+        /// </summary>
+        public void SelectCreateWorkflow()
+        {
+            var masterWorkflow = WorkflowClientController.CurrentMasterWorkflowDataContext;
+            var createWorkflow = masterWorkflow == null ? null : WorkflowClientController.IsCreateCarePlanExist(masterWorkflow.MasterUniqueId);
+            if (createWorkflow == null || _carePlanNoteInCreation == null)
+            {
+                return;
+            }
+
+            _selectedWorkflow = createWorkflow;
+            IsCarePlanNoteGroupSelected = false;
+            PatientCarePlanNoteDetail.RefreshView(_carePlanNoteInCreation, true, false);
+            IsCarePlanNoteSelected = true;
+            SetFocus(WorkflowType.CreateCarePlanNote);
+        }
+
+        public bool IsWorkflowSelected()
+        {
+            return _selectedWorkflow != null;
+        }
+
+        public bool IsUpdateWorkflowSelected()
+        {
+            return _selectedWorkflow != null && _selectedWorkflow.WorkflowType == WorkflowType.UpdateCarePlanNote;
+        }
+
+        /// <summary>
+        /// Puts the focus on the note of the detail when a note is shown, for any workflow type or
+        /// for the one named.
+        /// </summary>
+        public bool SetFocus(WorkflowType workflowType)
+        {
+            if (!IsCarePlanNoteSelected)
+            {
+                return false;
+            }
+
+            if (workflowType != WorkflowType.Unknown && (_selectedWorkflow == null || _selectedWorkflow.WorkflowType != workflowType))
+            {
+                return false;
+            }
+
+            PatientCarePlanNoteDetail.SetFocusOnNote();
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the care plan templates manager.
+        /// </summary>
+        public void ManageCarePlans()
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
+            {
+                Show = true,
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.CarePlanTemplateManager
+            });
+        }
+
+        /// <summary>
+        /// A web link of a note opens in the browser; any other link is left to the caller.
+        /// </summary>
+        public bool HyperlinkClicked(string url)
+        {
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+            {
+                return false;
+            }
+
+            Process.Start(uri.AbsoluteUri);
+            return true;
+        }
+
+        private void OnViewActivate(ViewActivateEvent e)
+        {
+            // The list is reloaded for the active patient each time the care plan notes view opens.
+            if (e.ViewKey == ViewportViews.CarePlanNote.ToString())
+            {
+                PatientCarePlanNoteList.RefreshView(null, false, false);
+            }
+        }
+
+        #endregion
+    }
+}
