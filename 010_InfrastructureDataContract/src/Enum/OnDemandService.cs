@@ -6,7 +6,7 @@ namespace Infrastructure.DataContract.Enum
 {
     /// <summary>
     /// Each service is a single bit, so the services a pharmacy has are combined into one value.
-    /// Some bits are not used, for example 1 &lt;&lt; 3 and 1 &lt;&lt; 7 to 1 &lt;&lt; 10. A new
+    /// Some bits are not used, for example 1 &lt;&lt; 9 and 1 &lt;&lt; 10. A new
     /// service needs an unused bit.
     /// </summary>
     [Flags]
@@ -24,6 +24,8 @@ namespace Infrastructure.DataContract.Enum
         AssystPdvClientAccount = 1 << 4,
         SMSAndEmailNotifications = 1 << 5,
         OnlinePayments = 1 << 6,
+        SendToDispenser = 1 << 7,
+        CondensedMedicationLabel = 1 << 8,
         OnlineCalendar = 1 << 11,
         VirtualVisit = 1 << 12,
         RxPhotos = 1 << 13,

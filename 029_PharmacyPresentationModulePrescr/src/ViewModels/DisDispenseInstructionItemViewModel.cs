@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.FillQuantity.HasValue 
-                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.FillQuantity.Value)} {DisDispensseInstruction.FillQuantityUnit.GetLocalizeText()}"
+                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.FillQuantity.Value)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.FillQuantityUnit)}"
                     : "-";
             }
         }
@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.TotalQuantity.HasValue 
-                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.TotalQuantity.Value)} {DisDispensseInstruction.TotalQuantityUnit.GetLocalizeText()}"
+                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.TotalQuantity.Value)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.TotalQuantityUnit)}"
                     : "-";
             }
 
@@ -79,7 +79,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.DurationTime.HasValue
-                    ? $"{DisDispensseInstruction.DurationTime.Value.ToString(CultureInfo.InvariantCulture)} {DisDispensseInstruction.DurationTimeUnit.GetLocalizeText()}"
+                    ? $"{DisDispensseInstruction.DurationTime.Value.ToString(CultureInfo.InvariantCulture)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.DurationTimeUnit)}"
                     : "-";
             }
         }
@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return !string.IsNullOrEmpty(DisDispensseInstruction.DispenseInterval)
-                    ? $"{DisDispensseInstruction.DispenseInterval} {DisDispensseInstruction.DispenseIntervalUnit.GetLocalizeText()}"
+                    ? $"{DisDispensseInstruction.DispenseInterval} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.DispenseIntervalUnit)}"
                     : "-";
             }
         }
@@ -99,7 +99,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.TotalDurationTime.HasValue
-                    ? $"{DisDispensseInstruction.TotalDurationTime.Value.ToString(CultureInfo.InvariantCulture)} {DisDispensseInstruction.TotalDurationTimeUnit.GetLocalizeText()}"
+                    ? $"{DisDispensseInstruction.TotalDurationTime.Value.ToString(CultureInfo.InvariantCulture)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.TotalDurationTimeUnit)}"
                     : "-";
             }
 
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.FirstFillQty.HasValue 
-                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.FirstFillQty.Value)} {DisDispensseInstruction.FirstFillQtyUnit.GetLocalizeText()}"
+                    ? $"{Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(DisDispensseInstruction.FirstFillQty.Value)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.FirstFillQtyUnit)}"
                     : "-";
             }
         }
@@ -120,7 +120,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return DisDispensseInstruction.FirstFillDurationTime.HasValue 
-                    ? $"{DisDispensseInstruction.FirstFillDurationTime.Value.ToString(CultureInfo.InvariantCulture)} {DisDispensseInstruction.FirstFillDurationTimeUnit.GetLocalizeText()}"
+                    ? $"{DisDispensseInstruction.FirstFillDurationTime.Value.ToString(CultureInfo.InvariantCulture)} {ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.FirstFillDurationTimeUnit)}"
                     : "-";
             }
         }
@@ -199,7 +199,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                                        string.Format("{0} {1}", 
                                                         Infrastructure.Common.Helpers.FloatingPointHelper.ToStringNoScientificNotation(
                                                             DisDispensseInstruction.Medication.ContainerQty.Value), 
-                                                        DisDispensseInstruction.Medication.ContainerQtyUnit.GetLocalizeText())
+                                                        ObservationUnitConverter.GetLocalizeText(DisDispensseInstruction.Medication.ContainerQtyUnit))
                                    : "-"
                            : "-"; 
             }

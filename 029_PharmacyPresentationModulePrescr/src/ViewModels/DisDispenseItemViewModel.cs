@@ -53,12 +53,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// An unknown unit shows the quantity alone, e.g. "30", otherwise "30 Tablet" with the
         /// localized unit name.
         /// </summary>
-        public string DispenseQty => _disDispense.IssuedQtyUnit != ObservationUnit.Undefined ? $"{_disDispense.IssuedQty} {_disDispense.IssuedQtyUnit.GetLocalizeText()}" : _disDispense.IssuedQty;
+        public string DispenseQty => _disDispense.IssuedQtyUnit != ObservationUnit.Undefined ? $"{_disDispense.IssuedQty} {ObservationUnitConverter.GetLocalizeText(_disDispense.IssuedQtyUnit)}" : _disDispense.IssuedQty;
 
         /// <summary>
         /// Always suffixed with the localized day unit, even when the days supply is empty.
         /// </summary>
-        public string DispenseDaysSupply => $"{_disDispense.DaysSupply} {ObservationUnit.Days.GetLocalizeText()}";
+        public string DispenseDaysSupply => $"{_disDispense.DaysSupply} {ObservationUnitConverter.GetLocalizeText(ObservationUnit.Days)}";
 
         public string DispenseResponsible => _disDispense.Responsible;
 

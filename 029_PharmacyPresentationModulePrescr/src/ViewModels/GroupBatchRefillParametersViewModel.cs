@@ -302,7 +302,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // Both the network third-party configuration and the active on-demand service are
                 // required. If either is missing, the option is hidden.
                 return ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration()
-                    && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PharmacyLinkForPatients);
+                    && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink);
             }
         }
 

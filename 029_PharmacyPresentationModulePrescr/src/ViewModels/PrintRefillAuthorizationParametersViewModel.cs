@@ -619,7 +619,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private void LoadConfiguration()
         {
-            IsElectronicModeEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Prescription);
+            IsElectronicModeEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.ElectronicRefillAuthorizationRequest);
             SendAfterCreationDefaultValue = ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.Pharmacist);
             IsSendAfterCreationEnabled = SendAfterCreationDefaultValue;
         }
