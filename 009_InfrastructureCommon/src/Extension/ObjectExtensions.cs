@@ -14,5 +14,13 @@ namespace Infrastructure.Common.Extension
         {
             return values != null && values.Contains(value);
         }
+
+        /// <summary>
+        /// The value as culture-independent text, which Enum.Parse or Boolean.TryParse read back.
+        /// </summary>
+        public static string ToStringForExport<T>(this T value)
+        {
+            return System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

@@ -29,6 +29,10 @@ namespace Infrastructure.DataContract.Common
         /// </summary>
         All = 16383,
         ForegroundWorkflow = 16384,
-        ViewDefault = 32768
+        ViewDefault = 32768,
+        PrescriptionSubmission = 65536,
+        PatientConsent = 131072,
+        PatientPreferences = 262144,
+        PatientForm = 524288
     };
 }

@@ -53,6 +53,14 @@ namespace Infrastructure.DataContract.Enum
         RxExpirationDiscontinueReasons = 1036,
         NTPPDiscontinuationReasons = 1037,
         IndicationCode = 1038,
-        StandardDiscontinuationReasons = 1039
+        StandardDiscontinuationReasons = 1039,
+        AllergyDiscontinuationReason = 1040,
+        IntoleranceDiscontinuationReason = 1041,
+        OrderDiscontinuationReason = 1042,
+        DiscontinuationReasonOfReconciliation = 1043,
+        PatientClinicalProblemsUpdateReasonType = 1044,
+        PatientClinicalProblemsSeverityType = 1045,
+        InternalProductNotificationIssueReason = 1046,
+        AllergyValidatedByCode = 1047
     }
 }

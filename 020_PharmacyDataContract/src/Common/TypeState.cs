@@ -16,6 +16,11 @@ namespace Pharmacy.DataContract.Common
         Deceased = 3,
         Delete = 4,
         Others = 5,
-        Unknown = 6
+        Unknown = 6,
+
+        /// <summary>
+        /// A card kept only for reading: it applies to a claim only when the claim status asks for it.
+        /// </summary>
+        ReadOnly = 7
     }
 }

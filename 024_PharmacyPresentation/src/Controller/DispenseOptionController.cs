@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Controller
         public void ReadAllDispensingOptions(Action<IEnumerable<DispensingOptionDataContract>> callback)
         {
             // Passes null as the parameter because the worker overload ignores it.
-            QueueableControllers[1].Enqueue(null, ReadAllDispensingOptions, callback);
+            QueueableControllers[1].Enqueue<object, IEnumerable<DispensingOptionDataContract>>(null, ReadAllDispensingOptions, callback);
         }
 
         public IEnumerable<DispensingOptionDataContract> ReadAllDispensingOptions(object param)

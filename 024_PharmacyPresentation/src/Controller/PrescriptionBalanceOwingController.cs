@@ -36,7 +36,7 @@ namespace Pharmacy.Presentation.Controller
     public void ReadAllSuppliers(Action<SupplierDataContract[]> callback)
     {
       // Suppliers take no criteria, so null is queued as the parameter.
-      _queueableControllers[0].Enqueue(null, ReadAllSuppliers, callback);
+      _queueableControllers[0].Enqueue<object, SupplierDataContract[]>(null, ReadAllSuppliers, callback);
     }
 
     private SupplierDataContract[] ReadAllSuppliers(object criteria)

@@ -211,13 +211,13 @@ namespace Pharmacy.Presentation.DIS
                     var loc = patient.ContactInfoCollection.FirstOrDefault(
                         a => 
                             disTelephoneTypeCollection != null && 
-                            a.Entry.Category == CategoryContactInfo.Telecommunication && 
+                            a.Entry.Category == CategoryContactInfo.Phone && 
                             a.Entry.TypePhone == disTelephoneTypeCollection[i]);
 
-                    // Any type other than HomeCell, Work or Fax is shown as a home phone row.
+                    // Any type other than Cell, Work or Fax is shown as a home phone row.
                     CompareOptions compareOption = CompareOptions.ContactHomePhone;
 
-                    if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.HomeCell)
+                    if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Cell)
                         compareOption = CompareOptions.ContactCellPhone;
                     else if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Work)
                         compareOption = CompareOptions.ContactWorkPhone;

@@ -1238,7 +1238,7 @@ namespace Pharmacy.Presentation.DataHandler
                 return;
             }
             var existingListItems =
-                ReadListItems(StandardList.PrescriptionRefusalReasonType, province);
+                ReadListItems(StandardList.RefusalReason, province);
             if (existingListItems != null)
             {
                 RefusalReasonsCache.AssignCollection(existingListItems);
@@ -1247,7 +1247,7 @@ namespace Pharmacy.Presentation.DataHandler
 
         /// <summary>
         /// Builds one merged list from several ReadList round trips. A first load makes four calls,
-        /// or six outside OT when the allergy read comes back null. The result serves every
+        /// or six outside Ontario when the allergy read comes back null. The result serves every
         /// discontinuation-reason read, and the callers filter it by StandardList.
         /// </summary>
         private void VerifyDiscontinuationReasonCache(EnumCanadaProvince province)
@@ -1264,14 +1264,14 @@ namespace Pharmacy.Presentation.DataHandler
             var intoleranceDiscontinuationReason =
                 ReadListItems(StandardList.IntoleranceDiscontinuationReason, province);
             IEnumerable<ListItemDataContract> existingListItems;
-            // OT merges prescription discontinuation reasons with allergy and intolerance reasons.
+            // Ontario merges prescription discontinuation reasons with allergy and intolerance reasons.
             // Every other province merges allergy, intolerance and order discontinuation reasons
             // instead. Both paths then add the reconciliation reasons, so the two provinces'
             // merged lists differ only in prescription versus order reasons.
-            if (province == EnumCanadaProvince.OT)
+            if (province == EnumCanadaProvince.Ontario)
             {
                 existingListItems =
-                    ReadListItems(StandardList.PrescriptionDiscontinuationReason, province);
+                    ReadListItems(StandardList.StandardDiscontinuationReasons, province);
                 if (allergyDiscontinuationReason != null)
                 {
                     // Union is deferred and drops items that compare equal under
@@ -1286,7 +1286,7 @@ namespace Pharmacy.Presentation.DataHandler
             }
             else
             {
-                // Outside OT, a null allergy result triggers one more read of both the allergy and
+                // Outside Ontario, a null allergy result triggers one more read of both the allergy and
                 // the intolerance lists. If that second read also comes back null, ToArray throws
                 // ArgumentNullException.
                 if (allergyDiscontinuationReason == null)
@@ -1300,7 +1300,7 @@ namespace Pharmacy.Presentation.DataHandler
                 {
                     existingListItems = allergyDiscontinuationReason;
                 }
-                // Order discontinuation reasons are only merged outside OT.
+                // Order discontinuation reasons are only merged outside Ontario.
                 var orderDiscontinuationReason =
                     ReadListItems(StandardList.OrderDiscontinuationReason, province).ToArray();
 
@@ -1330,7 +1330,7 @@ namespace Pharmacy.Presentation.DataHandler
                 return;
             }
             var existingListItems =
-                ReadListItems(StandardList.PatientSymptomCerty, province);
+                ReadListItems(StandardList.Certainty, province);
             if (existingListItems != null)
             {
                 CertaintyCache.AssignCollection(existingListItems);
@@ -1343,7 +1343,7 @@ namespace Pharmacy.Presentation.DataHandler
                 return;
             }
             var existingListItems =
-                ReadListItems(StandardList.RouteCode, province);
+                ReadListItems(StandardList.AdministrationRoute, province);
             if (existingListItems != null)
             {
                 RouteCodeCache.AssignCollection(existingListItems);
@@ -1430,7 +1430,7 @@ namespace Pharmacy.Presentation.DataHandler
                 return;
             }
             var existingListItems =
-                                ReadListItems(StandardList.AllergyReactionCode, province);
+                                ReadListItems(StandardList.ReactionCodeCodeSystem, province);
             if (existingListItems != null)
             {
                 ReactionCodeCache.AssignCollection(existingListItems);
@@ -1581,7 +1581,7 @@ namespace Pharmacy.Presentation.DataHandler
             {
                 return;
             }
-            var existingListItems = ReadListItems(StandardList.DispenseReversalReasonType, province);
+            var existingListItems = ReadListItems(StandardList.DispenseReversalReason, province);
             if (existingListItems != null)
             {
                 DispenseReversalReasonCache.AssignCollection(existingListItems);

@@ -17,10 +17,10 @@ namespace Pharmacy.Presentation.Helpers
         {
             { AppointmentStatus.NotStarted, "Images/Not-started.png" },
             { AppointmentStatus.InProgress, "Images/In-Progress.png" },
-            { AppointmentStatus.Postponed, "Images/Deferred.png" },
-            { AppointmentStatus.Cancelled, "Images/Not-executed.png" },
+            { AppointmentStatus.Deferred, "Images/Deferred.png" },
+            { AppointmentStatus.Cancel, "Images/Not-executed.png" },
             { AppointmentStatus.Completed, "Images/Completed.png" },
-            { AppointmentStatus.Unscheduled, "Images/Unscheduled.png" },
+            { AppointmentStatus.UnscheduledAppointment, "Images/Unscheduled.png" },
             { AppointmentStatus.All, "Images/All.png" },
         };
 
@@ -43,12 +43,12 @@ namespace Pharmacy.Presentation.Helpers
             ObservableCollection<ViewModel.Status> listStatus = new ObservableCollection<ViewModel.Status>();
             if (includeUnscheduledAppointment)
             {
-                listStatus.Add(GetStatus(AppointmentStatus.Unscheduled));
+                listStatus.Add(GetStatus(AppointmentStatus.UnscheduledAppointment));
             }
             listStatus.Add(GetStatus(AppointmentStatus.NotStarted));
             listStatus.Add(GetStatus(AppointmentStatus.InProgress));
-            listStatus.Add(GetStatus(AppointmentStatus.Postponed));
-            listStatus.Add(GetStatus(AppointmentStatus.Cancelled));
+            listStatus.Add(GetStatus(AppointmentStatus.Deferred));
+            listStatus.Add(GetStatus(AppointmentStatus.Cancel));
             listStatus.Add(GetStatus(AppointmentStatus.Completed));
             return listStatus;
         }

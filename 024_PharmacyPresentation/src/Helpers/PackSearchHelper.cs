@@ -72,8 +72,8 @@ namespace Pharmacy.Presentation.Helpers
             {
                 // Acquisition cost is evaluated with the default AAC configuration. Unit cost uses
                 // the caller's cost base.
-                result.AcquisitionCost = result.Price.GetPrice(PriceType.Aac, date, defaultAacConfiguration);
-                result.UnitCost = result.Price.GetPrice(defaultCostBase, date);
+                result.AcquisitionCost = PriceHelper.GetPrice(result.Price, PriceType.Aac, date, defaultAacConfiguration);
+                result.UnitCost = PriceHelper.GetPrice(result.Price, defaultCostBase, date);
             }
 
             ProductPackDataContract productPack = null;

@@ -144,7 +144,7 @@ namespace Pharmacy.Presentation.Helpers
             {
                 return new WorkflowMessage()
                 {
-                    MessageTypeResponse = buttonActionId == MessageBoxViewModelBase.ButtonActionId.OK ? WorkflowMessageTypeResponse.Yes : WorkflowMessageTypeResponse.No,
+                    MessageTypeResponse = buttonActionId == MessageBoxViewModelBase.ButtonActionId.Apply ? WorkflowMessageTypeResponse.Yes : WorkflowMessageTypeResponse.No,
                     MessageTypeListResponse = button == null ? null : new List<Guid>()
                         {
                             new Guid(button.Key)

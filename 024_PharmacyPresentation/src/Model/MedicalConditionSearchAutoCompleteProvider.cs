@@ -95,7 +95,7 @@ namespace Pharmacy.Presentation.Model
             {
                 medicalConditionSearchResultList.AddRange(medicalConditionList.Select(p => new MedicalConditionSearchResultDataContract
                 {
-                    Type = EnumMedicalConditionSearchResultType.ConditionAndDisease,
+                    Type = EnumMedicalConditionSearchResultType.MedicalCondition,
                     Name = p.Detail.Name.Current,
                     Id = p.Detail.Id,
                     UniqueId = p.Detail.UniqueId,

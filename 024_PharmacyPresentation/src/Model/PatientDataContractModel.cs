@@ -32,7 +32,7 @@ namespace Pharmacy.Presentation.Model
         /// <summary>
         /// Computed on every read; nothing is cached.
         /// </summary>
-        public string FullName => _patient.FullName(FullNameFormat.LastCommaFirst, true, false, Infrastructure.DataContract.Enum.EnumMiddleSecondNameFormat.Middle, null);
+        public string FullName => _patient.FullName(FullNameFormat.LastCommaFirst, true, false, Infrastructure.DataContract.Enum.EnumMiddleSecondNameFormat.MiddleName, null);
     }
 
 }

@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.ShortcutKeyHandling
 
         /// <summary>
         /// Maps the activated view's key (parsed case-insensitively) to the command context
-        /// attached to later shortcut events. Views not listed fall back to NONE.
+        /// attached to later shortcut events. Views not listed fall back to None.
         /// </summary>
         private void ViewActivateEventRaised(ViewActivateEvent eventArg)
         {
@@ -142,28 +142,28 @@ namespace Pharmacy.Presentation.ShortcutKeyHandling
             switch (viewportView)
             {
                 case ViewportManager.ViewportViews.PatientRead:
-                    _commandContext = ButtonCommandContext.PATIENT;
+                    _commandContext = ButtonCommandContext.Patient;
                     break;
                 case ViewportManager.ViewportViews.PatientMessages:
-                    _commandContext = ButtonCommandContext.PATIENT_MESSAGE;
+                    _commandContext = ButtonCommandContext.PatientMessages;
                     break;
                 case ViewportManager.ViewportViews.PrescriptionRead:
-                    _commandContext = ButtonCommandContext.PRESCRIPTION;
+                    _commandContext = ButtonCommandContext.Rx;
                     break;
                 case ViewportManager.ViewportViews.ProfessionalServices:
-                    _commandContext = ButtonCommandContext.PROFESSIONAL_SERVICES;
+                    _commandContext = ButtonCommandContext.ClinicalServices;
                     break;
                 case ViewportManager.ViewportViews.PrescriptionEntry:
-                    _commandContext = ButtonCommandContext.PRESCRIPTION_SUBMISSION;
+                    _commandContext = ButtonCommandContext.PrescriptionSubmission;
                     break;
                 case ViewportManager.ViewportViews.PatientConsent:
-                    _commandContext = ButtonCommandContext.PATIENT_CONSENT;
+                    _commandContext = ButtonCommandContext.PatientConsent;
                     break;
                 case ViewportManager.ViewportViews.PatientPreferences:
-                    _commandContext = ButtonCommandContext.PATIENT_PREFERENCES;
+                    _commandContext = ButtonCommandContext.PatientPreferences;
                     break;
                 case ViewportManager.ViewportViews.PatientForm:
-                    _commandContext = ButtonCommandContext.PATIENT_FORM;
+                    _commandContext = ButtonCommandContext.PatientForm;
                     break;
                 default:
                     _commandContext = ButtonCommandContext.None;

@@ -397,6 +397,26 @@ namespace Pharmacy.Presentation.ViewportManager
         /// <summary>
         /// Terms and Conditions
         /// </summary>
-        TermsAndConditionsDisclaimer
+        TermsAndConditionsDisclaimer,
+
+        /// <summary>
+        /// Prescription entry view
+        /// </summary>
+        PrescriptionEntry,
+
+        /// <summary>
+        /// Patient consent view
+        /// </summary>
+        PatientConsent,
+
+        /// <summary>
+        /// Patient preferences view
+        /// </summary>
+        PatientPreferences,
+
+        /// <summary>
+        /// Patient form view
+        /// </summary>
+        PatientForm
     }
 }

@@ -30,6 +30,11 @@ namespace Pharmacy.DataContract.Patient.Enum
         Stop,
 
         [Display(ResourceType = typeof(Ressource.Patient.Enum.PreAuthorizedRefillActionRes), Name = "Draft")]
-        Draft
+        Draft,
+
+        /// <summary>
+        /// Starts the refills that the refill scheduler found due.
+        /// </summary>
+        LaunchRefillScheduler
     }
 }

@@ -7,6 +7,7 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
+using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Resources;
 using System;

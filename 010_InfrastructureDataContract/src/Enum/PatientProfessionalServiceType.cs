@@ -1,0 +1,12 @@
+namespace Infrastructure.DataContract.Enum
+{
+    /// <summary>
+    /// Names the list of the patient's professional services for the list caches:
+    /// ListCacheManager&lt;ListItemDataContract, PatientProfessionalServiceType&gt; keeps that list
+    /// apart from the other lists of ListItemDataContract. The list items carry the codes, so the
+    /// type has no members of its own.
+    /// </summary>
+    public enum PatientProfessionalServiceType
+    {
+    }
+}
