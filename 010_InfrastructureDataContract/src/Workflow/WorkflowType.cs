@@ -389,6 +389,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow to create a professional note
         /// </summary>
         CreateProfessionalNote = 104,
+        PharmacistNotes = 105,
 
         /// <summary>
         /// Represents a workflow to create a prescription without a patient
@@ -429,6 +430,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow that creates the master and slave workflows after an IEC
         /// </summary>
         CreateMasterSlaveAfterIEC = 177,
+        PrescriptionCreationWithReplacementService = 178,
 
         /// <summary>
         /// Represents the master workflow of a user
@@ -682,6 +684,8 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The patient detail of a group batch notification send.
         /// </summary>
-        BatchSendNotificationPatientDetail = 959
+        BatchSendNotificationPatientDetail = 959,
+        ScanEmptyBatchPrescription = 960,
+        ScanEmptyBatchAssociationPrescription = 961
     }
 }
