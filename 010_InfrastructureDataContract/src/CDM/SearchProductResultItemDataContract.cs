@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Infrastructure.DataContract.CDM
@@ -22,6 +23,19 @@ namespace Infrastructure.DataContract.CDM
         public int ItemGenericRowNo
         {
             get { return SearchProductResult == null ? 0 : SearchProductResult.GenericRowNo; }
+        }
+
+        /// <summary>
+        /// Name, strength and form of the product, the text the pack lists are sorted by.
+        /// </summary>
+        public string CompleteDescription
+        {
+            get
+            {
+                return SearchProductResult == null
+                    ? string.Empty
+                    : string.Join(" ", new[] { SearchProductResult.ProductName, SearchProductResult.ProductStrength, SearchProductResult.FormName }.Where(t => !string.IsNullOrEmpty(t)));
+            }
         }
 
         /// <summary>

@@ -20,5 +20,7 @@ namespace Infrastructure.DataContract.Enum
         Case = 1 << 2,
 
         Display = 1 << 3,
+
+        Other = 1 << 4,
     }
 }

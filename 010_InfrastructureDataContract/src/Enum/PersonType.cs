@@ -13,5 +13,6 @@ namespace Infrastructure.DataContract.Enum
         /// The value 3 is not used, and Other is 4.
         /// </summary>
         Other = 4,
+        Member = 5,
     }
 }

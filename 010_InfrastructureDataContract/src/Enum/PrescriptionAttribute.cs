@@ -30,6 +30,9 @@ namespace Infrastructure.DataContract.Enum
         Refill = 20,
         FirstWasteRefill = 21,
         FirstVerifyRefill = 22,
-        Null = 23
+        Null = 23,
+        Other = 24,
+        NonMedication = 25,
+        Expiry = 26
     }
 }

@@ -22,6 +22,11 @@ namespace Infrastructure.DataContract.Enum
         PrescriptionServices = 10,
         Premix = 11,
         Restricted = 12,
-        RestrainedDrug = 13
+        RestrainedDrug = 13,
+        TProfessionalServices = 14,
+        Others = 15,
+        ANonMedications = 16,
+        XExpired = 17,
+        GPrescriptionsTransferredFromAnotherSite = 18
     }
 }

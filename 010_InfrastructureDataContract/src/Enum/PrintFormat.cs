@@ -14,6 +14,8 @@ namespace Infrastructure.DataContract.Enum
 
 		Label = 0x2,
         Statement = 0x3,
-        ShippingLabel = 0x4
+        ShippingLabel = 0x4,
+        Html = 0x5,
+        Pdf = 0x6
 	}
 }

@@ -35,6 +35,7 @@ namespace Infrastructure.DataContract.Enum
 
         Renewable = 2048,
         Undr = 4096,
-        Fne = 8192
+        Fne = 8192,
+        NotRenewable = 16384
     }
 }

@@ -12,6 +12,7 @@ namespace Infrastructure.DataContract.Enum
     public enum RxDisplaySummary
     {
         None = 0x00,
-        Dosage = 0x01
+        Dosage = 0x01,
+        SigSummaryView = 0x02
     }
 }

@@ -667,6 +667,16 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The patient detail of a group batch notification send.
         /// </summary>
-        BatchSendNotificationPatientDetail = 959
+        BatchSendNotificationPatientDetail = 959,
+        MasterWorkflow = 960,
+        MasterWorkflowProgram = 961,
+        BilanComparatifMedicationWorkflow = 962,
+        DeliverySiteWorkflow = 963,
+        MDSEdition = 964,
+        BatchExpressService = 965,
+        SPLITTING = 966,
+        PrescriptionMMBatchRenewal = 967,
+        PrescriptionGroupMMRenewal = 968,
+        SubTypePatientGroupPatient = 969
     }
 }

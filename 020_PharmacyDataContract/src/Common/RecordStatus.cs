@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.Common
         Active = 0,
         Cancelled = 1,
         Moved = 20,
-        Deleted = 50
+        Deleted = 50,
+        Unknown = 51
     }
 }

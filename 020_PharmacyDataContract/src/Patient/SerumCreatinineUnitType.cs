@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.Patient
         /// Unit of a serum creatinine value; the stored unit decides how the number is read.
         /// </summary>
         McMolPerL = 0,
-        MgPer100Ml = 1
+        MgPer100Ml = 1,
+        Unknown = 2
     }
 }

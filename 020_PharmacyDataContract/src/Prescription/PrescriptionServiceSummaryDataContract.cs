@@ -179,6 +179,12 @@ namespace Pharmacy.DataContract.Prescription
         [DataMember]
         public bool IsIncludedInDurAnalysis { get; set; }
 
+        /// <summary>
+        /// The row is shown whatever the filter of the Rx list.
+        /// </summary>
+        [DataMember]
+        public bool IsExcludedFromFilter { get; set; }
+
         [DataMember]
         public string PreviousRxDisNumber { get; set; }
 
@@ -440,6 +446,7 @@ namespace Pharmacy.DataContract.Prescription
             RemainingQty = prescriptionServiceSummary.RemainingQty;
             RemainingQtyUnit = prescriptionServiceSummary.RemainingQtyUnit;
             IsIncludedInDurAnalysis = prescriptionServiceSummary.IsIncludedInDurAnalysis;
+            IsExcludedFromFilter = prescriptionServiceSummary.IsExcludedFromFilter;
             PreviousRxDisNumber = prescriptionServiceSummary.PreviousRxDisNumber;
             RxAuthoritativeSource = prescriptionServiceSummary.RxAuthoritativeSource;
             AssignedFacility = prescriptionServiceSummary.AssignedFacility;

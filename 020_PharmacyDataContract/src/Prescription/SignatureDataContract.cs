@@ -17,7 +17,16 @@ namespace Pharmacy.DataContract.Prescription
         public SignatureState State { get; set; }
 
         [DataMember]
+        public Guid UserUniqueId { get; set; }
+
+        [DataMember]
         public string UserFullName { get; set; }
+
+        [DataMember]
+        public Guid SupervisorUniqueId { get; set; }
+
+        [DataMember]
+        public string SupervisorFullName { get; set; }
 
         /// <summary>
         /// UTC date of the signature; null while not signed.

@@ -26,6 +26,8 @@ namespace Pharmacy.DataContract.TaskItem
         FaxInboxTransfer,
         PatientDataDifferences,
         PharmacyLinkPatientProfileConsent,
+        RxDataEntryFromOutsideRefill = 18,
+        ServiceRxDataEntryFromOutsideRefill = 19,
 
     }
 }

@@ -30,7 +30,7 @@ using PatientDetailCareProviderEditorViewModelResources = Pharmacy.Presentation.
 namespace Pharmacy.Presentation.ViewModel
 {
     [TypeConverter(typeof(ViewModelConverter<PatientDetailCareProviderEditorViewModel, IPatientDetailCareProviderEditorViewModel>))]
-    public class PatientDetailCareProviderEditorViewModel : ContainerViewModel<PatientCareProviderDataContract>, IPatientDetailCareProviderEditorViewModel
+    public class PatientDetailCareProviderEditorViewModel : ContainerViewModel<PatientCareProviderDataContract>, IPatientDetailCareProviderEditorViewModel, IContextViewModel
     {
         public event EventHandler<CareProviderResultEventArgs> SaveCareProviderEvent;
         public event EventHandler<CareProviderResultEventArgs> CancelCareProviderEvent;

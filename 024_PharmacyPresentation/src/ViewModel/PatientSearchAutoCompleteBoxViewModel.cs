@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             GroupList = new List<string>
             {
-                ExtractPropertyName<PatientSearchResultDataContract>(p => p.Grouping),
+                ExtractPropertyName(() => new PatientSearchResultDataContract().Grouping),
             };
         }
 
@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected override void CancelAllSearch()
         {
             // Passing null parameters and a null callback is how pending searches are cancelled.
-            PatientModuleController.SearchPatient(null, null);
+            PatientModuleController.SearchPatient(null, null, false);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Pharmacy.Presentation.ViewModel
             _isMostRecentSearch = false;
             PatientSearchParametersDataContract searchOrder = new PatientSearchParametersDataContract
             {
-                Status = (byte)PersonStatus.Active,
+                Status = (byte)Pharmacy.DataContract.Common.RecordStatus.Active,
                 Keywords = SearchString,
                 PageSize = PageSize,
                 PageNumber = 1,
@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             PatientSearchParametersDataContract searchOrder = new PatientSearchParametersDataContract
             {
-                Status = (byte)PersonStatus.Active,
+                Status = (byte)Pharmacy.DataContract.Common.RecordStatus.Active,
                 Keywords = SearchString,
                 PageSize = PageSize,
                 PageNumber = pageNumber
@@ -153,12 +153,12 @@ namespace Pharmacy.Presentation.ViewModel
                     // the last load.
                     if (_patientFamily == null || _patientFamily.UniqueId != ViewModelFactory.ApplicationContext.ActivePatient.UniqueId) 
                     {
-                        _patientFamily = PatientModuleController.GetPatientFamily(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId);
+                        _patientFamily = PatientModuleController.GetPatientFamily(new Infrastructure.DataContract.DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId));
                     }
 
                     if (_patientFamily?.Family != null)
                     {
-                        patients.Results.AddRange(_patientFamily.Family.Select(i => new SearchProviderResultDataContract<PatientSearchResultDataContract> { Detail = i.ToPatientSearchResult(PatientSearchGroup.Family) }));
+                        patients.Results.AddRange(_patientFamily.Family.Select(i => new SearchProviderResultDataContract<PatientSearchResultDataContract> { Detail = i.ToPatientSearchResult(PatientSearchGroup.FamilyMember) }));
                     }
                 }           
 

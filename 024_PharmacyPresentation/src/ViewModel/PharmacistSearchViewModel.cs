@@ -26,7 +26,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // These type codes are sent with every search, both the first page and any later
             // pages.
-            FilterByStandardProfessionalType = new List<short> {(short) CareProviderType.Pharmacist, (short) CareProviderType.OptometristClinic};
+            FilterByStandardProfessionalType = new List<short> {(short) Infrastructure.DataContract.Enum.StandardProfessionalType.Pharmacist, (short) Infrastructure.DataContract.Enum.StandardProfessionalType.Optometrist};
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.ViewModel
         public override void SearchCallback(AggregateSearchResultDataContract<SearchResultHealthProfessionalDataContract> result)
         {
             HeaderName = Resources.PrescriberSearchViewModel.SearchResultsHeaderName;
-            // Results are rebuilt as copies grouped under NoSpecificPrescriber, so the base result
+            // Results are rebuilt as copies grouped under None, so the base result
             // list shows them as one ungrouped list; result.Results must not be null.
             var results = new AggregateSearchResultDataContract<SearchResultHealthProfessionalDataContract>
                               {
@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.ViewModel
                                                    {
                                                        Grouping =
                                                            HealthProfessionalGroup
-                                                           .NoSpecificPrescriber
+                                                           .None
                                                    }
                                                }).ToList());
 

@@ -63,7 +63,7 @@ using CommonResources = Pharmacy.Presentation.Resources;
             return new PreAuthorizedRefillDetailDataContract()
             {
                 UniqueId = _preAuthorizedRefillInfoItem.PreAuthorizedRefillDetailUniqueId ?? Guid.Empty,
-                Prescription = PrescriptionService.PrescriptionSpecific.PrescriptionIdentifier,
+                Prescription = new Infrastructure.DataContract.DataContractBase(PrescriptionService.PrescriptionSpecific.PrescriptionIdentifier),
                 QtyLocked = _preAuthorizedRefillInfoItem.QtyLocked,
                 QtyFilled = _preAuthorizedRefillInfoItem.QtyFilled
             };

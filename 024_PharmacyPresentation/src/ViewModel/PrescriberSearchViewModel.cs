@@ -1116,7 +1116,7 @@ namespace Pharmacy.Presentation.ViewModel
                             .ThenBy(i => i.HealthProfessional.FirstName)
                             .ToArray();
 
-           // Every patient care provider is grouped under CarePhysician, and exactly one of the
+           // Every patient care provider is grouped under FromPatientCareProvider, and exactly one of the
            // two care provider flags is set, depending on PrimaryPhysician.
            _allCareProviders = allPatientCareProvidersOrdered.Select(i => new SearchProviderResultDataContract<SearchResultHealthProfessionalDataContract>
                                                                                          {
@@ -1125,7 +1125,7 @@ namespace Pharmacy.Presentation.ViewModel
                                                                                                      {
                                                                                                          IsOtherCareProvider = !i.PrimaryPhysician,
                                                                                                          IsPrimaryCareProvider = i.PrimaryPhysician,
-                                                                                                         Grouping = HealthProfessionalGroup.CarePhysician,
+                                                                                                         Grouping = HealthProfessionalGroup.FromPatientCareProvider,
                                                                                                          CanPrescribe = i.HealthProfessional.ProfessionalType.CanPrescribe
                                                                                                      }
                                                                                          }).ToList();

@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 Binding.ContentContainerValidationSignature = new SignatureDataContract();
             }
-            Binding.ContentContainerValidationSignature.State = SignatureState.Signed;
+            Binding.ContentContainerValidationSignature.State = SignatureState.Active;
             FillSignature(Binding.ContentContainerValidationSignature);
             ContentContainerSignatureDate = DateTime.Now;
         }
@@ -889,7 +889,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         private static bool IsValidSignature(SignatureDataContract signature)
         {
-            return signature != null && signature.State == SignatureState.Signed;
+            return signature != null && signature.State == SignatureState.Active;
         }
 
         public bool IsDeliverySigned
@@ -1165,11 +1165,11 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 signature = new SignatureDataContract
                 {
-                    State = SignatureState.Signed
+                    State = SignatureState.Active
                 };
             }
 
-            if (signature.State == SignatureState.Signed)
+            if (signature.State == SignatureState.Active)
             {
                 signature.Date = DateTime.UtcNow;
                 // The health professional id is preferred, and the plain user id is used only when

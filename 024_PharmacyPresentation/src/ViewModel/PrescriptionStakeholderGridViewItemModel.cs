@@ -128,7 +128,7 @@ namespace Pharmacy.Presentation.ViewModel
                         return string.Format("C");
                     case StakeholderType.Pharmacist:
                         return "V";
-                    case StakeholderType.Prescriber:
+                    case StakeholderType.Physician:
                         return "P";
                     case StakeholderType.Technician:
                         return "O";

@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.ViewModel
 				// returns true and the fax settings decide.
 				if (printQueues.All(i => !i.IsPrintableOnly))
 				{
-					IsFaxEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Fax) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.None;
+					IsFaxEnabled = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Fax) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.NoFax;
 				}
 			}
 
@@ -293,7 +293,7 @@ namespace Pharmacy.Presentation.ViewModel
 				var attachedGuidImages = ScannedImagesManagementViewModel.UploadImagesCollection();
 				var patientAttachedImagesDataContract = new PatientAttachedImagesDataContract
 				{
-					Patient = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
+					Patient = new Infrastructure.DataContract.DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
 					AttachedImages = attachedGuidImages.ToArray(),
 					AttachedDate = DateTime.UtcNow
 				};

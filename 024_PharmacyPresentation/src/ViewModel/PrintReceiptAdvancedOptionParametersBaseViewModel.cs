@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.ViewModel
                 if (_printFormatList == null)
                 {
                     // HTML is never offered as a format choice.
-                    _printFormatList = EnumViewModel<PrintFormat>.GetItems(null, pf => pf != PrintFormat.HTML);
+                    _printFormatList = EnumViewModel<PrintFormat>.GetItems(null, pf => pf != PrintFormat.Html);
                 }
 
                 // Each read returns a new collection built from the cached items, so a caller that
@@ -176,7 +176,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // PDF excludes PrintOnlyNamesWithoutPrice. The list is cached, so
                 // ReloadPrintProductDetailsList must clear it after a format change or the old
                 // list stays.
-                if (PrintFormatSelection != null && PrintFormatSelection == PrintFormat.PDF)
+                if (PrintFormatSelection != null && PrintFormatSelection == PrintFormat.Pdf)
                 {
                     return _printProductDetailsList ?? (_printProductDetailsList = new ObservableConcurrentCollection<EnumViewModel<PrintProductDetails>>(EnumViewModel<PrintProductDetails>.GetItems(EnumHelper<PrintProductDetails>.GetValues()).Where(v => v.Value != PrintProductDetails.PrintOnlyNamesWithoutPrice)));                        
                 }
@@ -415,7 +415,7 @@ namespace Pharmacy.Presentation.ViewModel
             RaisePropertyChanged(() => PrintProductDetailsList);
 
             // Keep previous selection if it is available for the print format
-            if (PrintFormatSelection.HasValue && PrintFormatSelection.GetValueOrDefault() == PrintFormat.PDF && previousPrintProductDetailsSelection == PrintProductDetails.PrintOnlyNamesWithoutPrice)
+            if (PrintFormatSelection.HasValue && PrintFormatSelection.GetValueOrDefault() == PrintFormat.Pdf && previousPrintProductDetailsSelection == PrintProductDetails.PrintOnlyNamesWithoutPrice)
             {
                 PrintProductDetailsSelection = PrintProductDetails.PrintOnlyNamesWithPrice;
             }

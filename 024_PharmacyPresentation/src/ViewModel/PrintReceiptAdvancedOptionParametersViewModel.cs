@@ -227,7 +227,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             // This reads from ActivePatient without a null check, unlike SetDefaultCustomMessage.
             var defaultNumberCopies = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationIntValue(PatientPersonalizationCategory.ThermalReceipt,
-                                                                                                                    PatientPersonalizationType.Print_DefaultNombreCopies);
+                                                                                                                    PatientPersonalizationType.ThermalReceiptCopyNumber);
             NumberOfCopies = defaultNumberCopies;
 
             IsFromPrescription = parameters.IsFromPrescription;
@@ -240,7 +240,7 @@ namespace Pharmacy.Presentation.ViewModel
             if (ViewModelFactory.ApplicationContext.ActivePatient != null)
             {
                 CustomMessage = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationStringValue(PatientPersonalizationCategory.ThermalReceipt,
-                                                                                                                 PatientPersonalizationType.Print_DefaultMessage);
+                                                                                                                 PatientPersonalizationType.ThermalReceiptCustomMessage);
             }
 
             base.SetDefaultCustomMessage();

@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return;
             }
 
-            if (validationResult == PageRangeParser.PageRangeValidationResult.PageOutOfRange)
+            if (validationResult == PageRangeParser.PageRangeValidationResult.OutOfRange)
             {
                 PageRangeValidationError = Resources.PrintWithOptionsViewModel.PageRangeOutOfRangeError;
                 return;

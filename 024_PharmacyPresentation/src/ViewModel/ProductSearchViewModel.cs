@@ -19,8 +19,6 @@ using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Infrastructure.Workflow.Client;
-using static Pharmacy.DataContract.Request.ThirdPartiesRequestsDataContract;
-using DataContractActionHint = Infrastructure.DataContract.Common.DataContractActionHint;
 using System.Collections;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Workflow;

@@ -22,6 +22,7 @@ using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Persistence;
+using MedicalConditionDataContract = Pharmacy.DataContract.Patient.MedicalConditionDataContract;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -634,7 +635,7 @@ namespace Pharmacy.Presentation.ViewModel
         }
         private void ShowCounsellingSheetExecute()
         {
-            CallShowMonograph(MonographType.CounsellingSheet);
+            CallShowMonograph(MonographType.Patient);
         }
         private bool ShowCounsellingSheetCanExecute()
         {
@@ -646,7 +647,7 @@ namespace Pharmacy.Presentation.ViewModel
         }
         private void ShowProductMonographExecute()
         {
-            CallShowMonograph(MonographType.ProductMonograph);
+            CallShowMonograph(MonographType.Product);
         }
         private bool ShowProductMonographCanExecute()
         {
@@ -703,8 +704,8 @@ namespace Pharmacy.Presentation.ViewModel
         internal void CheckProductExtensionCallback(Dictionary<MonographType, int> monographCounts)
         {
             // TryGetValue sets a missing type's count to 0, which keeps its command disabled.
-            monographCounts.TryGetValue(MonographType.ProductMonograph, out _productMonographCount);
-            monographCounts.TryGetValue(MonographType.CounsellingSheet, out _counsellingSheetCount);
+            monographCounts.TryGetValue(MonographType.Product, out _productMonographCount);
+            monographCounts.TryGetValue(MonographType.Patient, out _counsellingSheetCount);
             ShowProductMonographCommand?.RaiseCanExecuteChanged();
             ShowCounsellingSheetCommand?.RaiseCanExecuteChanged();
         }

@@ -66,7 +66,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     var functionsFlag = ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation);
 
-                    if (functionsFlag.HasFlag(OnDemandService.PbmPharmacyLinkSoapApi))
+                    if (functionsFlag.HasFlag(OnDemandService.PatientPortalPharmacyLink))
                     {
                         // Passing false means an active provider gets no message, only its name
                         // and status.

@@ -32,7 +32,7 @@ namespace Pharmacy.Presentation.ViewModel
             : base(workflowMessage?.MessageId ?? Guid.NewGuid(),
                 buttons,
                 new SoftwareLanguageDictionary(string.Empty, string.Empty),
-                new SoftwareLanguageDictionary(string.Empty, string.Empty), workflowMessage)
+                new SoftwareLanguageDictionary(string.Empty, string.Empty), workflowMessage, null, null)
         {
             // The base is built with empty title and message texts, so every visible string is set
             // here or produced lazily by the overrides below.

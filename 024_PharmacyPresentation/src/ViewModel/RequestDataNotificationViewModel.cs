@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.ViewModel
         public RequestDataNotificationViewModel(WorkflowNotification workflowNotification,
                                                 IModuleWorkflowProxy moduleWorkflowProxy,
                                                 IWorkflowDataContext workflowDataContext,
-                                                IWorkflowMessageManager workflowMessageManager)
+                                                IWorkflowMessageManager workflowMessageManager = null)
             : base(workflowNotification, moduleWorkflowProxy, workflowDataContext)
         {
             // The name is read before the null checks in UpdateUiMessageBoxViewModel and
@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Dispose comes before ManageNotification. The property still points at the disposed
             // preview afterwards.
             PrintPreviewViewModel.Dispose();
-            ManageNotification();
+            ManageNotification(WorkflowNotificationAction.Closed);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Pharmacy.Presentation.ViewModel
                             // The response carries no data contract, and that absence marks a
                             // cancel.
                             ManageNotification(action: WorkflowNotificationAction.Cancel,
-                                               response: new WorkflowManageNotificationRequest
+                                               defaultRequest: new WorkflowManageNotificationRequest
                                                {
                                                    WorkflowInstanceId = WorkflowInstanceId,
                                                    DataContract =
@@ -215,7 +215,7 @@ namespace Pharmacy.Presentation.ViewModel
                             // Both buttons send WorkflowNotificationAction.Cancel. Print differs
                             // only by carrying a data contract with UseOriginalPrintInfo set.
                             ManageNotification(action: WorkflowNotificationAction.Cancel,
-                                               response: new WorkflowManageNotificationRequest
+                                               defaultRequest: new WorkflowManageNotificationRequest
                                                {
                                                    WorkflowInstanceId = WorkflowInstanceId,
                                                    DataContract =
@@ -435,7 +435,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         public override int Rank
         {
-            get { return (int)Notification.NotificationSpecialViewSortRank.PresciptionProcessingRequest; }
+            get { return (int)NotificationSpecialViewSortRank.PresciptionProcessingRequest; }
         }
 
         public override ICommand NotificationDoubleClicked

@@ -29,6 +29,7 @@ using Pharmacy.Common;
 using Pharmacy.Presentation.ViewModel.Resources;
 using System.ComponentModel;
 using RxDataEntryTaskItemEditorViewModelResource = Pharmacy.Presentation.ViewModel.Resources.RxDataEntryTaskItemEditorViewModel;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -53,8 +54,8 @@ namespace Pharmacy.Presentation.ViewModel
 			// Both image editors get this instance as "parent", so image additions and deletions
 			// call back into AddImageCommandExecute and DeleteImageCommandExecute to refresh the
 			// warning text and the save state.
-			_attachedImagesNewRxEditorControlViewModel = this.GetViewModelFactory<IAttachedImagesEditorControlViewModel>(useParentDataContext: true, parameterOverride: new ParameterOverride("parent", this));
-			_attachedImagesTransferRxEditorControlViewModel = this.GetViewModelFactory<IAttachedImagesEditorControlViewModel>(useParentDataContext: true, parameterOverride: new ParameterOverride("parent", this));
+			_attachedImagesNewRxEditorControlViewModel = this.GetViewModelFactory<IAttachedImagesEditorControlViewModel>(dependencies: new ParameterOverride("parent", this));
+			_attachedImagesTransferRxEditorControlViewModel = this.GetViewModelFactory<IAttachedImagesEditorControlViewModel>(dependencies: new ParameterOverride("parent", this));
 			// The collections must exist before InitializeData runs, because InitializeData clears
 			// them and adds the first blank transfer row.
 			TransferRxItems = new ObservableCollection<TransferRxItemViewModel>();
@@ -194,9 +195,9 @@ namespace Pharmacy.Presentation.ViewModel
 		/// </summary>
 		public IRxNumberSearchAutoCompleteViewModel RxNumberSearchAutoCompleteViewModel { get; private set; }
 
-		public bool IsRefillRxSelected => SelectedTaskItemType == TaskItemType.Refill;
+		public bool IsRefillRxSelected => SelectedTaskItemType == TaskItemType.RefillRx;
 		public bool IsNewRxSelected => SelectedTaskItemType == TaskItemType.NewRx;
-		public bool IsTransferRxSelected => SelectedTaskItemType == TaskItemType.Transfer;
+		public bool IsTransferRxSelected => SelectedTaskItemType == TaskItemType.TransferRx;
 
 		RxNumberSearchResultDataContract _selectedPrescription;
 		/// <summary>
@@ -290,7 +291,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			get
 			{
-				if (this.SelectedTaskItemType == TaskItemType.Refill)
+				if (this.SelectedTaskItemType == TaskItemType.RefillRx)
 				{
 					if (this.IsSelectedPrescriptionNotEligibleForOrder == true)
 					{
@@ -312,7 +313,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			get
 			{
-				if (this.SelectedTaskItemType == TaskItemType.Refill)
+				if (this.SelectedTaskItemType == TaskItemType.RefillRx)
 				{
 					if (this.IsSelectedPrescriptionNotEligibleForOrder == true)
 					{
@@ -330,7 +331,7 @@ namespace Pharmacy.Presentation.ViewModel
 						return RxDataEntryTaskItemEditorViewModelResource.AtLeastOneImageForNewPrescription;
 					}
 				}
-				else if (this.SelectedTaskItemType == TaskItemType.Transfer)
+				else if (this.SelectedTaskItemType == TaskItemType.TransferRx)
 				{
 					// A transfer needs at least one of these: an image, "transfer all", or a
 					// filled row. With none of them, the new-prescription image message is reused.
@@ -510,11 +511,11 @@ namespace Pharmacy.Presentation.ViewModel
 
 				// If the refill lookup never returned, nothing is copied from it. Save is disabled
 				// while the lookup is loading, though.
-				if (this.SelectedTaskItemType == TaskItemType.Refill && this._prescriptionServiceToRefill != null)
+				if (this.SelectedTaskItemType == TaskItemType.RefillRx && this._prescriptionServiceToRefill != null)
 				{
 					if (this.IsSelectedPrescriptionNotRefillable)
 					{
-						taskItemDataContract.Type = TaskItemType.RefillRequest;
+						taskItemDataContract.Type = TaskItemType.RenewRx;
 					}
 					taskItemDataContract.FillPrescriptionServiceInfos(_prescriptionServiceToRefill);
 				}
@@ -525,9 +526,9 @@ namespace Pharmacy.Presentation.ViewModel
 						taskItemDataContract.AttachedImages = this.AttachedImagesNewRxEditorControlViewModel.FileInfoUniqueIds.Select(i => new AttachedImageDataContract() { FileInfoUniqueId = i }).ToArray();
 					}
 					// The payload is built even with zero images, but Save is disabled then.
-					taskItemDataContract.FillPayloadNewRx(isNIS: false, isNewRx: true);
+					taskItemDataContract.FillPayloadNewRx(onFile: false, fillNow: true);
 				}
-				else if (SelectedTaskItemType == TaskItemType.Transfer)
+				else if (SelectedTaskItemType == TaskItemType.TransferRx)
 				{
 					if (this.AttachedImagesTransferRxEditorControlViewModel.ImageCount > 0)
 					{
@@ -566,7 +567,7 @@ namespace Pharmacy.Presentation.ViewModel
 				return false;
 			if (this.SelectedPatient == null)
 				return false;
-			else if (this.SelectedTaskItemType == TaskItemType.Refill)
+			else if (this.SelectedTaskItemType == TaskItemType.RefillRx)
 			{
 				// A selected prescription is required only for Refill. The eligibility warnings
 				// have already been checked above.
@@ -576,7 +577,7 @@ namespace Pharmacy.Presentation.ViewModel
 			{
 				return AttachedImagesNewRxEditorControlViewModel.ImageCount > 0;
 			}
-			else if (SelectedTaskItemType == TaskItemType.Transfer)
+			else if (SelectedTaskItemType == TaskItemType.TransferRx)
 			{
 				if (this.Establishment == null)
 					return false;
@@ -628,7 +629,7 @@ namespace Pharmacy.Presentation.ViewModel
 			_prescriptionServiceToRefill = null;
 			// The type is set before the other resets, and Refill is the default for each new
 			// request.
-			SelectedTaskItemType = TaskItemType.Refill;
+			SelectedTaskItemType = TaskItemType.RefillRx;
 
 			RxNumberSearchAutoCompleteViewModel.ClearSearchResults(false);
 			RxNumberSearchAutoCompleteViewModel.PatientUniqueId = null;
@@ -668,9 +669,9 @@ namespace Pharmacy.Presentation.ViewModel
 			// Deserialize TaskItemPayloadTransferRxRequestDataContract before calling PharmacyLinkController.GetRxDataEntryTaskItemEditorInformation, because the data will get replaced by EstablishmentDataContract in the callback
 			TaskItemPayloadTransferRxRequestDataContract taskItemPayloadTransferRxRequest = null;
 			Guid? establishmentUniqueId = null;
-			if (_additionalData.RxDataEntryTaskItem != null && _additionalData.RxDataEntryTaskItem.Type == TaskItemType.Transfer)
+			if (_additionalData.RxDataEntryTaskItem != null && _additionalData.RxDataEntryTaskItem.Type == TaskItemType.TransferRx)
 			{
-				taskItemPayloadTransferRxRequest = _additionalData.RxDataEntryTaskItem.Payload.DeserializeTransferRxRequest();
+				taskItemPayloadTransferRxRequest = TaskItemPayloadDataContractExtensions.DeserializeTransferRxRequest(_additionalData.RxDataEntryTaskItem.Payload);
 				Guid tempEstablishmentUniqueId;
 				// An unparsable or missing establishment id is sent as null and is not treated as
 				// an error.
@@ -709,9 +710,9 @@ namespace Pharmacy.Presentation.ViewModel
 				SelectedPatient = PatientList.FirstOrDefault(i => i.UniqueId == taskItem.PatientUniqueId) ?? PatientList.First();
 				SelectedTaskItemType = taskItem.Type;
 				PrescriptionNote = taskItem.Comment;
-				// A saved RefillRequest is edited as a Refill prescription selection.
-				// SelectedTaskItemType keeps RefillRequest, though.
-				if (taskItem.Type == TaskItemType.Refill || taskItem.Type == TaskItemType.RefillRequest)
+				// A saved RenewRx is edited as a RefillRx prescription selection.
+				// SelectedTaskItemType keeps RenewRx, though.
+				if (taskItem.Type == TaskItemType.RefillRx || taskItem.Type == TaskItemType.RenewRx)
 				{
 					// Setting the prescription starts a fresh eligibility lookup. That lookup
 					// excludes this task's own id, so the task is not counted against itself.
@@ -721,7 +722,7 @@ namespace Pharmacy.Presentation.ViewModel
 				{
 					AttachedImagesNewRxEditorControlViewModel.LoadFileInfo(taskItem.AttachedImages);
 				}
-				else if (taskItem.Type == TaskItemType.Transfer)
+				else if (taskItem.Type == TaskItemType.TransferRx)
 				{
 					AttachedImagesTransferRxEditorControlViewModel.LoadFileInfo(taskItem.AttachedImages);
 					TransferRxItems.Clear();
@@ -785,7 +786,7 @@ namespace Pharmacy.Presentation.ViewModel
 				// For example, Rx 1234 becomes "#1234 <short date> <product> <strength> <form>".
 				// The date uses the current culture's "d" format.
 				var searchString = $"#{SelectedPrescription.RxNumber} {SelectedPrescription.WrittenDate:d} {SelectedPrescription.ProductName} {SelectedPrescription.Strength} {SelectedPrescription.Form}";
-				RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, selectedInternalId: SelectedPrescription.UniqueId);
+				RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, searchItemUniqueId: SelectedPrescription.UniqueId);
 			}
 		}
 

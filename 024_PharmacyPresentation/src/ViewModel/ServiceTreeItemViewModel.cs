@@ -34,6 +34,7 @@ using System.Text;
 using Infrastructure.Common.Helpers;
 using Global = Pharmacy.Presentation.Resources.Global;
 using ServiceTreeItemViewModelResources = Pharmacy.Presentation.ViewModel.Resources.ServiceTreeItemViewModel;
+using WorkflowType = Infrastructure.DataContract.Workflow.WorkflowType;
 
 namespace Pharmacy.Presentation.ViewModel
 {
@@ -475,7 +476,7 @@ namespace Pharmacy.Presentation.ViewModel
             get
             {
                 return InternalPrescriptionServiceSummary.QtyIssued.HasValue
-                               ? InternalPrescriptionServiceSummary.QtyIssued.Value.ToStringNoScientificNotationWithPrecision(2)
+                               ? FloatingPointHelper.ToStringNoScientificNotationWithPrecision(InternalPrescriptionServiceSummary.QtyIssued.Value, 2)
                                : null;
             }
         }
@@ -505,7 +506,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public string DisDispenseState => EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(InternalPrescriptionServiceSummary.DisStatusCode);
 
-        public bool IsDisElectronicPrescription => InternalPrescriptionServiceSummary.PrescriptionSource == PrescriptionSource.Dsq;
+        public bool IsDisElectronicPrescription => InternalPrescriptionServiceSummary.PrescriptionSource == PrescriptionSource.DisElectronicPrescription;
 
         public void UpdateDisDispenseState(DisPrescriptionActionStatus disStatus)
         {
@@ -790,7 +791,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // Greyed-out rows show the written date labelled as the prescription date. All
                 // other rows show the service date.
-                DateTime? date = PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.VPrescriptionsGreyedOut ? WrittenDate : ServiceDate;
+                DateTime? date = PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.Deferred ? WrittenDate : ServiceDate;
                 // A null date does not equal default(DateTime). It passes this test, and an empty
                 // converted text returns null below.
                 if (date == default(DateTime))
@@ -798,7 +799,7 @@ namespace Pharmacy.Presentation.ViewModel
 
                 var dateText = (string)new DateConverter().Convert(date, typeof(string), null, null);
 
-                var serviceDateText = PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.VPrescriptionsGreyedOut ? ReadResource("RxListPrescriptionDate") : ReadResource("ServiceDate_Text");
+                var serviceDateText = PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.Deferred ? ReadResource("RxListPrescriptionDate") : ReadResource("ServiceDate_Text");
                 if (string.IsNullOrEmpty(dateText)) return null;
                 return (serviceDateText + " " + dateText);
             }
@@ -928,7 +929,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 if (LocalAndDisVisibility)
                 {
-                    return PrescriptionGroup.LocalLocation;
+                    return PrescriptionGroup.Local;
                 }
                 if (DisOnlyVisibility)
                 {
@@ -936,10 +937,10 @@ namespace Pharmacy.Presentation.ViewModel
                 }
                 if (LocalOnlyVisibility)
                 {
-                    return PrescriptionGroup.LocalLocation;
+                    return PrescriptionGroup.Local;
                 }
 
-                return PrescriptionGroup.LocalLocation;
+                return PrescriptionGroup.Local;
             }
         }
 
@@ -955,16 +956,16 @@ namespace Pharmacy.Presentation.ViewModel
             get
             {
                 if (Group == PrescriptionGroup.DIS)
-                    return PrescriptionSecondLevelGroup.IPrescriptionsPrescribedByDis;
+                    return PrescriptionSecondLevelGroup.DIS;
 
                 if (RxNumber == 0)
                     return PrescriptionSecondLevelGroup.TProfessionalServices;
 
                 if (RenewableState == RenewableState.Renewable || Deferred)
-                    return PrescriptionSecondLevelGroup.VPrescriptionsGreyedOut;
+                    return PrescriptionSecondLevelGroup.Deferred;
 
                 if (PrescriptionServiceSummary == null)
-                    return PrescriptionSecondLevelGroup.BAdministratedMedications;
+                    return PrescriptionSecondLevelGroup.Prescriptions;
 
                 if (PrescriptionAttribute == PrescriptionAttribute.Other)
                     return PrescriptionSecondLevelGroup.Others;
@@ -975,7 +976,7 @@ namespace Pharmacy.Presentation.ViewModel
                 if (PrescriptionAttribute == PrescriptionAttribute.Expiry)
                     return PrescriptionSecondLevelGroup.XExpired;
 
-                return PrescriptionSecondLevelGroup.BAdministratedMedications;
+                return PrescriptionSecondLevelGroup.Prescriptions;
             }
         }
 
@@ -1112,7 +1113,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool IssueIndicator => PrescriptionServiceSummary is DisPrescriptionServiceSummaryDataContract s && s.IssueIndicator;
 
-        public bool HasCarePlanNoteLinks => InternalPrescriptionServiceSummary.PrescriptionEntityLinks.HasFlag(EnumPrescriptionEntityLink.Pharmacy);
+        public bool HasCarePlanNoteLinks => InternalPrescriptionServiceSummary.PrescriptionEntityLinks.HasFlag(EnumPrescriptionEntityLink.CarePlanNote);
 
         public DelegateCommand<object> MouseEnterCarePlanNoteLinksCommand { get; private set; }
         private void OnMouseEnterCarePlanNoteLinks(object item)
@@ -1162,7 +1163,7 @@ namespace Pharmacy.Presentation.ViewModel
         public DelegateCommand ShowNotesCommand { get; private set; }
         private void OnShowNotesCommand()
         {
-            EventManager.Publish(new ShowNotesEvent() { ModuleType = ModuleType.ServiceItem });
+            EventManager.Publish(new ShowNotesEvent() { ModuleType = ModuleType.Prescription });
         }
 
         public DelegateCommand LaunchPrescriptionFilesPreviewCommand { get; private set; }
@@ -1329,7 +1330,7 @@ namespace Pharmacy.Presentation.ViewModel
             // administered medications. Deferred or other rows hide it.
             get => _isRxTherapeuticComplianceIconVisible &&
                 PrescriptionHelper.GetSecondLevelGroup(this.InternalPrescriptionServiceSummary.Attribute, this.InternalPrescriptionServiceSummary.ServiceDate) ==
-                Infrastructure.DataContract.Enum.PrescriptionSecondLevelGroup.BAdministratedMedications;
+                Infrastructure.DataContract.Enum.PrescriptionSecondLevelGroup.Prescriptions;
 
             set
             {
@@ -1588,10 +1589,10 @@ namespace Pharmacy.Presentation.ViewModel
         #endregion
 
         public bool IsInBatchOnce =>
-                this.InternalPrescriptionServiceSummary.BatchManagementStatus == BatchManagementStatus.Once;
+                this.InternalPrescriptionServiceSummary.BatchManagementStatus == BatchManagementStatus.InBatchOnce;
 
         public bool IsInBatch =>
-                this.InternalPrescriptionServiceSummary.BatchManagementStatus == BatchManagementStatus.Ongoing;
+                this.InternalPrescriptionServiceSummary.BatchManagementStatus == BatchManagementStatus.InBatch;
 
         public bool IsRxCheckBoxVisible
         {
@@ -1776,9 +1777,9 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
-        public bool HasOrderRefillRequest => WorkOrderStatus == RxSummaryWorkOrderStatus.RefillRequest;
+        public bool HasOrderRefillRequest => WorkOrderStatus == RxSummaryWorkOrderStatus.RxDataEntryRefillRx;
 
-        public bool HasOrderRenewalRequest => WorkOrderStatus == RxSummaryWorkOrderStatus.RenewalRequest;
+        public bool HasOrderRenewalRequest => WorkOrderStatus == RxSummaryWorkOrderStatus.RxDataEntryRenewRx;
 
         public bool HasOrderProcessedRequest
         {
@@ -1800,8 +1801,8 @@ namespace Pharmacy.Presentation.ViewModel
         public bool HasPreAuthorizedRefill => PreAuthorizedRefill != null;
 
         public bool IsPreAuthorizedRefillsVisible =>
-            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.ActivateRefillAuthorisationServices)
-            || ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.ActivateRefillAuthorisationOnTriggerServices);
+            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PreAuthorizedRefills)
+            || ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.AutoRefills);
 
         public RecordStatus Status
         {
@@ -1818,7 +1819,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
-        public bool IsDeleted { get => InternalPrescriptionServiceSummary.IsDeleted(); }
+        public bool IsDeleted { get => InternalPrescriptionServiceSummary.Status == RecordStatus.Deleted; }
 
         public bool IsIconVisible
         {
@@ -1842,7 +1843,7 @@ namespace Pharmacy.Presentation.ViewModel
             get
             {
                 if (ViewModelFactory.ApplicationContext.GetConfiguration<DispenseDeletionType>(ConfigurationProperty.DispenseDeletionType) ==
-                    DispenseDeletionType.CancellationOnly)
+                    DispenseDeletionType.Cancel)
                     return ReadResource("MoreRecentDispenseCancelled");
                 return ReadResource("MoreRecentDispenseDeleted");
             }
@@ -1881,8 +1882,8 @@ namespace Pharmacy.Presentation.ViewModel
                         ViewModelFactory.ApplicationContext.GetConfiguration<NotCoveredAmountRxDisplay>(
                             ConfigurationProperty.NotCoveredAmountRxDisplay);
 
-                    _isNotCoveredAmountSummaryDisplayVisible = notCoveredAmountSummaryDisplay == NotCoveredAmountRxDisplay.ListSummaryView
-                             || notCoveredAmountSummaryDisplay == NotCoveredAmountRxDisplay.AllViews;
+                    _isNotCoveredAmountSummaryDisplayVisible = notCoveredAmountSummaryDisplay == NotCoveredAmountRxDisplay.RxSummaryIconAndColor
+                             || notCoveredAmountSummaryDisplay == NotCoveredAmountRxDisplay.RxSummaryAndRxDetailIconAndColor;
                 }
 
                 return _isNotCoveredAmountSummaryDisplayVisible.Value;

@@ -86,7 +86,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             // Binds to the localized Current text of the Description, for example
             // "Description.Current".
-            var descBinding = new Binding($"{GetPropertyName(() => new SpecialConsiderationDataContract().Description)}.{GetPropertyName(() => new StringDataContract().Current)}");
+            var descBinding = new Binding($"{ExtractPropertyName(() => new SpecialConsiderationDataContract().Description)}.{ExtractPropertyName(() => new StringDataContract().Current)}");
 
             textBlockFactoryForDescription.SetValue(TextBlock.TextProperty, descBinding);
             textBlockFactoryForDescription.SetValue(TextBlock.TextWrappingProperty, TextWrapping.Wrap);
@@ -106,7 +106,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     Header = Resources.SpecialConsiderationSearchViewModel.SpecialConsiderationCode_Header,
                     Width = new DataGridLength(1, DataGridLengthUnitType.Auto),
-                    Binding = new Binding(GetPropertyName(() => new SpecialConsiderationDataContract().Code))
+                    Binding = new Binding(ExtractPropertyName(() => new SpecialConsiderationDataContract().Code))
                 },
             };
         }

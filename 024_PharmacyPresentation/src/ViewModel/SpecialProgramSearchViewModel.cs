@@ -123,12 +123,12 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                         new DataGridTextColumn
                         {
-                            Header = SpecialConsiderationSearchViewModel.SpecialConsiderationCode_Header,
+                            Header = Resources.SpecialConsiderationSearchViewModel.SpecialConsiderationCode_Header,
                             Binding = new Binding(PropertySupport.ExtractPropertyName(() => new SpecialProgramDataContract().Code))
                         },
                         new DataGridTextColumn
                         {
-                            Header = SpecialConsiderationSearchViewModel.SpecialConsiderationDescription_Header,
+                            Header = Resources.SpecialConsiderationSearchViewModel.SpecialConsiderationDescription_Header,
                             Binding = descriptionBinding,
                             CellStyle = CreateToolTipStyle(descriptionBinding),
                             MaxWidth = 300
@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.ViewModel
             var titleTextBlock = new TextBlock
             {
                 Uid = GenerateUid(),
-                Text = SpecialConsiderationSearchViewModel.SpecialConsiderationDescription_Header
+                Text = Resources.SpecialConsiderationSearchViewModel.SpecialConsiderationDescription_Header
             };
             var valueTextBlock = new TextBlock
             {

@@ -29,7 +29,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
     using Pharmacy.Presentation.ViewModelService.Navigation;
     using Pharmacy.Presentation.ViewModelService.Persistence;
     using Pharmacy.Presentation.ViewportManager;
-    using Resources = Pharmacy.Presentation.ViewModel.Resources.ThirdPartySettingsGridViewItemModel;
+    using ThirdPartySettingsGridViewItemModelResources = Pharmacy.Presentation.ViewModel.Resources.ThirdPartySettingsGridViewItemModel;
     using Common;
     using Pharmacy.Presentation.Helpers;
 
@@ -340,7 +340,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                 {
                     // Code comparison ignores case, though "41" has no letters, so it behaves as
                     // an exact match.
-                    var isEqualToCode41 = Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Code)
+                    var isEqualToCode41 = Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.InterventionCode)
                         && Binding.SpecialConsideration.Code.Equals("41", StringComparison.InvariantCultureIgnoreCase);
 
                     return (isEqualToCode41 || Binding.SpecialConsideration.Type.Equals(SpecialConsiderationType.Authorization));
@@ -412,7 +412,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
         {
             get
             {
-                return Resources.SpecialConsiderationTypeService;
+                return ThirdPartySettingsGridViewItemModelResources.SpecialConsiderationTypeService;
             }
         }
 
@@ -562,7 +562,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                 var specialConsideration = new ThirdPartySpecialConsiderationDataContract
                               {
                                       SpecialConsideration = result,
-                                      AutomaticSelection = SpecialConsiderationAutomaticSelection.Manual,
+                                      AutomaticSelection = SpecialConsiderationAutomaticSelection.None,
                                       PatientInsuranceCard = (thirdPartyViewModelData == null) ? null : new DataContractBase(thirdPartyViewModelData.PatientCard),
                                       SpecialConsiderationCode = (SpecialConsiderationHelper.IsOtherSpecialConsideration(result) ? null : result.Code),
                                       SpecialConsiderationId = new DataContractBase(result),
@@ -573,7 +573,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                                                                    {
                                                                        Name = subjectName
                                                                    },
-                                                     Status = TypeState.New,
+                                                     Status = TypeState.Active,
                                                      NoteDetails = noteDetails
                                                  }
                               };
@@ -641,7 +641,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                         {
                             Name = String.Format("{0} ", Binding.SpecialConsiderationCode)
                         },
-                        Status = TypeState.New,
+                        Status = TypeState.Active,
                         NoteDetails = noteDetails
                     };
                 else

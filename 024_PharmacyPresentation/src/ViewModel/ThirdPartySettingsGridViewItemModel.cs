@@ -315,7 +315,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // A row counts as automatic when either the AutoSelect or the Notification flag is
                 // set. NotActive alone does not count.
-                return AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.AutoSelect) ||
+                return AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.AutomaticSelection) ||
                     AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.Notification);
             }
         }
@@ -343,7 +343,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool IsActive
         {
-            get { return !AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.NotActive); }
+            get { return !AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.Disabled); }
             [NotifyWhenDirty]
             set
             {
@@ -358,11 +358,11 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     // Only the NotActive bit is cleared or set. The AutoSelect and Notification
                     // bits survive, so ThirdPartyCodeSource keeps its value.
-                    AutomaticSelection &= ~SpecialConsiderationAutomaticSelection.NotActive;
+                    AutomaticSelection &= ~SpecialConsiderationAutomaticSelection.Disabled;
                 }
                 else
                 {
-                    AutomaticSelection |= SpecialConsiderationAutomaticSelection.NotActive;
+                    AutomaticSelection |= SpecialConsiderationAutomaticSelection.Disabled;
                 }
 
                 RaisePropertyChanged(() => IsActive);
@@ -398,7 +398,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // AutoSelect takes precedence when both flags are set; a row with neither flag is
                 // reported as manual.
-                if(AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.AutoSelect))
+                if(AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.AutomaticSelection))
                 {
                     return Pharmacy.Presentation.ViewModel.Resources.ThirdPartySettingsGridViewItemModel.SourceAuto;
                 }

@@ -35,8 +35,8 @@ namespace Pharmacy.Presentation.ViewModel
                 PatientLastName = patient.LastName,
                 PatientFirstName = patient.FirstName,
                 Type = prescriptionServiceToRefill.IsNotRefillable()
-                    ? Infrastructure.DataContract.Enum.TaskItemType.ServiceRxDataEntryFromOutsideRefill
-                    : Infrastructure.DataContract.Enum.TaskItemType.RxDataEntryFromOutsideRefill
+                    ? Pharmacy.DataContract.TaskItem.TaskItemType.ServiceRxDataEntryFromOutsideRefill
+                    : Pharmacy.DataContract.TaskItem.TaskItemType.RxDataEntryFromOutsideRefill
             };
 
             // Prescription details are copied onto the task item after it is created.
@@ -98,7 +98,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// <summary>
         /// Gets the flag indicating if the view should allow updates of the backing data.
         /// </summary>
-        public override bool IsReadOnly { get { return RxDataEntryTaskItem == null || !RxDataEntryTaskItem.Status.IsActiveTaskItemStatus() || RxDataEntryTaskItem.IsFromPatientPortal(); } }
+        public override bool IsReadOnly { get { return RxDataEntryTaskItem == null || !Pharmacy.DataContract.Patient.Enum.TaskItemStatusExtensions.ActiveTaskItemStatuses.Contains(RxDataEntryTaskItem.Status) || RxDataEntryTaskItem.IsFromPatientPortal(); } }
 
         /// <summary>
         /// Gets the RxDataEntryTaskItem patient information.

@@ -543,7 +543,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// Consult and group workflows can be closed only while selected. Other types can always be
         /// closed.
         /// </summary>
-        public bool IsCloseEnabled { get { return IsSelected || (WorkflowType != WorkflowType.CONSULT && WorkflowType != WorkflowType.GROUP && WorkflowType != WorkflowType.GROUP_TRANSACTION); } }
+        public bool IsCloseEnabled { get { return IsSelected || (WorkflowType != WorkflowType.ConsultPatient && WorkflowType != WorkflowType.ConsultPatientGroup && WorkflowType != WorkflowType.ConsultTransactionGroup); } }
 
         public bool WorkflowCountForConsultationVisible
         {
@@ -827,7 +827,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // Batch renewals always display the waive-and-discount notification. Other
                 // workflows auto-manage it only until it has been displayed once.
-                if (notification.WorkflowType == WorkflowType.PrescriptionBatchRenewal || notification.WorkflowType == WorkflowType.PrescriptionMMBatchRenewal)
+                if (notification.WorkflowType == WorkflowType.BatchRefill || notification.WorkflowType == WorkflowType.PrescriptionMMBatchRenewal)
                 {
                     //need to show notification in batch renewal
                     return false;
@@ -849,6 +849,55 @@ namespace Pharmacy.Presentation.ViewModel
             return false;
         }
 
+        /// <summary>
+        /// Builds the view model of a notification from the type of its data contract; a notification
+        /// of no known type is shown as a request for data.
+        /// </summary>
+        private NotificationBaseViewModel GetBaseNotificationViewModel(WorkflowNotification notification, IWorkflowDataContext workflowDataContext)
+        {
+            switch (notification)
+            {
+                case FaultExceptionNotificationDataContract fault:
+                    return new FaultViewModel(fault, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowErrorNotificationDataContract error:
+                    return new ErrorNotificationViewModel(error, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowValidationNotificationDataContract validation:
+                    return new ValidationNotificationViewModel(validation, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowDURVigilanceAlertDataContract alert:
+                    return new AlertDURVigilanceViewModel(alert, _moduleWorkflowProxy, workflowDataContext, _prescriptionServiceControllerFunc);
+                case WorkflowBillingNotificationDataContract billing:
+                    return new BillingNotificationViewModel(billing, _moduleWorkflowProxy, workflowDataContext, _insuranceDataHandler);
+                case WorkflowClaimNotificationDataContract claim:
+                    return new ClaimNotificationViewModel(claim, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowCommunicationNotificationDataContract communication:
+                    return new CommunicationNotificationViewModel(communication, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowCancelReasonNotificationDataContract cancelReason:
+                    return new CancelReasonNotificationViewModel(cancelReason, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowReceiptNotificationDataContract receipt:
+                    return new ReceiptNotificationViewModel(receipt, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowRequestAACPriceNotificationDataContract aacPrice:
+                    return new RequestAACPriceNotificationViewModel(aacPrice, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowDisNotificationDataContract dis:
+                    return new DisNotificationViewModel(dis, _moduleWorkflowProxy, workflowDataContext, _disInteractionService);
+                case WorkflowDisSyncNotificationDataContract disSync:
+                    return new DisSyncNotificationViewModel(disSync, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowDisBroadcastNotificationDataContract disBroadcast:
+                    return new DisBroadcastNotificationViewModel(disBroadcast, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowERarNotificationDataContract eRar:
+                    return new ERarNotificationViewModel(eRar, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowPharmacyLinkDocumentNotificationDataContract pharmacyLinkDocument:
+                    return new PharmacyLinkDocumentNotificationViewModel(pharmacyLinkDocument, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowTorsaTroDocumentNotificationDataContract torsaTroDocument:
+                    return new TorsaTroDocumentNotificationViewModel(torsaTroDocument, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowNotificationRxEntryValidationSignOffMissingDataContract rxEntrySignOff:
+                    return new RxEntryValidationSignOffMissingViewModel(rxEntrySignOff, _moduleWorkflowProxy, workflowDataContext);
+                case WorkflowNotificationContentContainerValidationSignOffMissingDataContract contentContainerSignOff:
+                    return new ContentContainerValidationSignOffMissingViewModel(contentContainerSignOff, _moduleWorkflowProxy, workflowDataContext);
+                default:
+                    return new RequestDataNotificationViewModel(notification, _moduleWorkflowProxy, workflowDataContext, _workflowMessageManager);
+            }
+        }
+
         private void OverrideGroupBatchNotification(WorkflowNotification notification, NotificationBaseViewModel notificationViewModel, IWorkflowDataContext workflowDataContext)
         {
             if (notification != null)
@@ -858,7 +907,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // Batch renewal notifications are shown as the matching group renewal type. Their
                 // tags give the completed count and the Rx number used to find the patient.
                 // SameFour notifications keep their tags untouched.
-                if (notification.WorkflowType == WorkflowType.PrescriptionBatchRenewal)
+                if (notification.WorkflowType == WorkflowType.BatchRefill)
                 {
                     if (notification.NotificationIdentifier != NotificationIdentifier.SameFour)
                     {
@@ -869,7 +918,7 @@ namespace Pharmacy.Presentation.ViewModel
                             OverridePatientGroupNotificationBaseViewModelPatientUniqueId(notificationViewModel, workflowDataContext, RxNumber);
                         }
                     }
-                    notificationViewModel.WorkflowTypeOverride = WorkflowType.PrescriptionGroupRenewal;
+                    notificationViewModel.WorkflowTypeOverride = WorkflowType.GroupBatchRefill;
                 }
                 else if (notification.WorkflowType == WorkflowType.PrescriptionMMBatchRenewal)
                 {
@@ -964,7 +1013,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             switch (workflowItem.WorkflowType)
             {
-                case WorkflowType.CONSULT:
+                case WorkflowType.ConsultPatient:
                 {
                     var patientDataContract = workflowItem.GetPatientDataContract();
 
@@ -1012,13 +1061,13 @@ namespace Pharmacy.Presentation.ViewModel
 
                     break;
                 }
-                case WorkflowType.GROUP:
+                case WorkflowType.ConsultPatientGroup:
                 {
                     var groupDataContract = workflowItem.GetGroupDataContract();
                     UpdateCallback(groupDataContract);
                     break;
                 }
-                case WorkflowType.GROUP_TRANSACTION:
+                case WorkflowType.ConsultTransactionGroup:
                     {
                         // An empty or null key gives Guid.Empty. Any other key is unboxed as a
                         // Guid, and that cast throws if the key is a string.
@@ -1040,7 +1089,7 @@ namespace Pharmacy.Presentation.ViewModel
             // parse the tags.
 
 #pragma warning disable 472
-            if ((workflowItem.WorkflowType == WorkflowType.PrescriptionBatchRenewal || workflowItem.WorkflowType == WorkflowType.PrescriptionMMBatchRenewal) &&
+            if ((workflowItem.WorkflowType == WorkflowType.BatchRefill || workflowItem.WorkflowType == WorkflowType.PrescriptionMMBatchRenewal) &&
                 tags != null && tags.Length == 6 && !tags.Any(string.IsNullOrEmpty))
             {
                 TagValue = string.Format("{0}/{1}",
@@ -1061,7 +1110,7 @@ namespace Pharmacy.Presentation.ViewModel
                     MedicationStrength = strength;
                     MedicationForm = dosageForm;
                 }
-                else if (workflowItem.WorkflowType == WorkflowType.GROUP_BATCH_RENEWAL)
+                else if (workflowItem.WorkflowType == WorkflowType.GroupBatchRefill)
                 {
                     TagValue = string.Empty;
                     TagDescription = string.Empty;
@@ -1266,12 +1315,12 @@ namespace Pharmacy.Presentation.ViewModel
                 // it: prescription-service cancel in cancel-first mode, and batch delete with a
                 // count of its additional keys.
                 var workflowResourceBase = WorkflowDataViewModelResources.ResourceManager.GetString("WorkflowName_" + Name, LanguageHelper.ConvertToCultureInfo(ApplicationContext.ActiveCultureName));
-                if (WorkflowType == WorkflowType.PrescriptionCancelPrescriptionService &&
-                   DispenseDeletionType == DispenseDeletionType.CancelPrescriptionServiceFollowedByRecallWorkflow)
+                if (WorkflowType == WorkflowType.DeletePrescriptionService &&
+                   DispenseDeletionType == DispenseDeletionType.Cancel)
                 {
                     workflowResourceBase = WorkflowDataViewModelResources.WorkflowName_PrescriptionCancelPrescriptionServiceService;
                 }
-                else if (WorkflowType == WorkflowType.PrescriptionServiceBatchDelete && _workflowItem != null && _workflowItem.AdditionnalKeys != null &&
+                else if (WorkflowType == WorkflowType.BatchDeleteService && _workflowItem != null && _workflowItem.AdditionnalKeys != null &&
                     _workflowItem.AdditionnalKeys.Count > 0) // just to be sure
                 {
                     workflowResourceBase = string.Format(WorkflowDataViewModelResources.WorkflowName_UpdateMultiplePrescriptionServiceCount, _workflowItem.AdditionnalKeys.Count);

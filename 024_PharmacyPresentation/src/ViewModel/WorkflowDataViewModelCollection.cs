@@ -122,7 +122,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             // ProcessWorkflowData is the body the background thread runs. Each call drains
             // whatever is queued.
-            var backgroundThreadParameters = new Infrastructure.Common.Thread.BackgroundThreadParameters(ProcessWorkflowData);
+            var backgroundThreadParameters = new Infrastructure.Common.Thread.BackgroundThreadParameters(ProcessWorkflowData, 0);
             _workflowBackgroundAddWorker = new Infrastructure.Common.Thread.BackgroundThread(backgroundThreadParameters);
             // Worker exceptions are only logged, with the active user.
             _workflowBackgroundAddWorker.OnException.Event += (sender, exception) =>
@@ -264,19 +264,19 @@ namespace Pharmacy.Presentation.ViewModel
             if (workflowItem.WorkflowType == WorkflowType.Patient)
             {
                 intermediateAction =
-                    () => { workflowItem.GetPatientDataContract(initializationRequired: true); };
+                    () => { workflowItem.GetPatientDataContract(); };
             }
 
-            if (workflowItem.WorkflowType == WorkflowType.Group)
+            if (workflowItem.WorkflowType == WorkflowType.ConsultPatientGroup)
             {
                 intermediateAction =
-                    () => { workflowItem.GetGroupDataContract(initializationRequired: true); };
+                    () => { workflowItem.GetGroupDataContract(); };
             }
 
             if (workflowItem.WorkflowType == WorkflowType.SubTypePatientGroupPatient)
             {
                 intermediateAction =
-                    () => { workflowItem.GetSubWorkflowTypeDataContract(initializationRequired: true); };
+                    () => { workflowItem.GetSubWorkflowTypeDataContract(); };
             }
 
             var itemToProcess = new WorkflowItemToProcess(workflowItem, WorkflowItemToProcess.ActionToProcess.Add,
@@ -336,7 +336,7 @@ namespace Pharmacy.Presentation.ViewModel
                 }
 
                 return true;
-            }, itemToProcess, uiScheduler: _applicationContext.UiScheduler);
+            }, itemToProcess, taskScheduler: _applicationContext.UiScheduler);
         }
 
         private void AddItem(WorkflowItemToProcess itemToProcess)
@@ -352,7 +352,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 InternalAddWorkflow((IWorkflowDataContext)wDc);
                 return true;
-            }, itemToProcess.WorkflowDataContext, uiScheduler: _applicationContext.UiScheduler);
+            }, itemToProcess.WorkflowDataContext, taskScheduler: _applicationContext.UiScheduler);
         }
 
         /// <summary>
@@ -607,7 +607,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
 
             //Take all items of MasterUniqueId = Guid.Empty
-            TaskManager.StartNewWithNoContext(Clear, uiScheduler: _applicationContext.UiScheduler);
+            TaskManager.StartNewWithNoContext(Clear, taskScheduler: _applicationContext.UiScheduler);
 
             foreach (var datacontext in workflowDataContexts.Where(wdc => wdc.MasterUniqueId == Guid.Empty).ToList())
             {

@@ -79,7 +79,14 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// A final validation Stakeholder
         /// </summary>
-        Final
+        Final,
+
+        Caregiver = 13,
+        Technician = 14,
+        Nurse = 15,
+        Administrator = 16,
+        Intern = 17,
+        Deliveryman = 18
 
     }
 }

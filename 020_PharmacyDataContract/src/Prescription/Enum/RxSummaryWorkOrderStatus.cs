@@ -26,5 +26,13 @@ namespace Pharmacy.DataContract.Prescription.Enum
         WorkOrderPayment,
         [Description("WorkOrderPackagingDelivery")]
         WorkOrderPackagingDelivery,
+        [Description("Approved")]
+        Approved,
+        [Description("Denied")]
+        Denied,
+        [Description("ExpectToBeAvailable")]
+        ExpectToBeAvailable,
+        [Description("NotAvailable")]
+        NotAvailable,
     }
 }

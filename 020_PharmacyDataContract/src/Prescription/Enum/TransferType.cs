@@ -12,6 +12,8 @@ namespace Pharmacy.DataContract.Prescription.Enum
         [Description("Out")]
         Out,
         [Description("None")]
-        None
+        None,
+        [Description("Complete")]
+        Complete
     }
 }
