@@ -10,7 +10,15 @@ using Unity;
 using Unity.Lifetime;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Controller;
+using Infrastructure.Workflow.Client.Interface.Patient;
+using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
+using Pharmacy.Presentation.Module.Patient.Controllers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.Module.Patient.Provider;
+using Pharmacy.Presentation.Module.Patient.Proxy;
+using Pharmacy.Presentation.Module.Patient.ViewModels;
+using Pharmacy.Presentation.Module.Patient.ViewModels.NL;
 using Pharmacy.Presentation.Module.Patient.Views;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
@@ -28,6 +36,151 @@ namespace Pharmacy.Presentation.Module.Patient
 		public override void Configure(IUnityContainer container)
 		{
 			RegisterViewModels(container);
+		}
+
+		/// <summary>
+		/// Registers the module's controllers, workflow proxies and view models behind the
+		/// interfaces their callers resolve; the workflow proxies are shared, one each.
+		/// </summary>
+		public static void RegisterViewModels(IUnityContainer container)
+		{
+			// Controllers
+			container.RegisterType<ICommunicationSendController, CommunicationSendController>();
+			container.RegisterType<ICommunicationTemplateController, CommunicationTemplateController>();
+			container.RegisterType<IPaperClaimCardController, PaperClaimCardController>();
+			container.RegisterType<IPatientCarePlanNoteController, PatientCarePlanNoteController>();
+			container.RegisterType<IPatientCompliancePackController, PatientCompliancePackController>();
+			container.RegisterType<IPatientConsentController, PatientConsentController>();
+			container.RegisterType<IPatientDetailCompositeController, PatientDetailCompositeController>();
+			container.RegisterType<IPatientDetailDemographicController, PatientDetailDemographicController>();
+			container.RegisterType<IPatientLabTestController, PatientLabTestController>();
+			container.RegisterType<IPatientLabTestDSQController, PatientLabTestDSQController>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesController, PatientSearchLinkedPharmaciesController>();
+			container.RegisterType<IPatientTaskItemController, PatientTaskItemController>();
+			container.RegisterType<IPatientVaccinationController, PatientVaccinationController>();
+			container.RegisterType<IPatientWorkOrderController, PatientWorkOrderController>();
+			container.RegisterType<IReceiptController, ReceiptController>();
+			container.RegisterType<IShellPatientHeaderController, ShellPatientHeaderController>();
+
+			// Workflow proxies
+			container.RegisterType<ICreateCarePlanNoteWorkflowProxy, CreateCarePlanNoteWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<ICreatePatientWorkflowProxy, CreatePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IDeletePatientWorkflowProxy, DeletePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IMergePatientWorkflowProxy, MergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IUnMergePatientWorkflowProxy, UnMergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IUpdatePatientWorkflowProxy, UpdatePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+
+			// View models
+			container.RegisterType<IAllergySearchAutoCompleteProvider, AllergySearchAutoCompleteProvider>();
+			container.RegisterType<ICarePlanNoteScannedImagesBrowserViewModel, CarePlanNoteScannedImagesBrowserViewModel>();
+			container.RegisterType<ICarePlanSearchAutoCompleteBoxViewModel, CarePlanSearchAutoCompleteBoxViewModel>();
+			container.RegisterType<ICarePlanTemplateEditorViewModel, CarePlanTemplateEditorViewModel>();
+			container.RegisterType<ICarePlanTemplateManagerGridItemViewModel, CarePlanTemplateManagerGridItemViewModel>();
+			container.RegisterType<IChronicServiceJustificationEditorViewModel, ChronicServiceJustificationEditorViewModel>();
+			container.RegisterType<IChronicServiceJustificationGridViewItemModel, ChronicServiceJustificationGridViewItemModel>();
+			container.RegisterType<IChronicServiceJustificationGridViewModel, ChronicServiceJustificationGridViewModel>();
+			container.RegisterType<ICommunicationTemplateManagerGridItemViewModel, CommunicationTemplateManagerGridItemViewModel>();
+			container.RegisterType<ICommunicationTemplateManagerViewModel, CommunicationTemplateManagerViewModel>();
+			container.RegisterType<IGroupPatientListViewItemModel, GroupPatientListViewItemModel>();
+			container.RegisterType<ILabTestsManagerViewModel, LabTestsManagerViewModel>();
+			container.RegisterType<IPaperClaimCardTemplateManagerViewModel, PaperClaimCardTemplateManagerViewModel>();
+			container.RegisterType<IPatientAccountsViewModel, PatientAccountsViewModel>();
+			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
+			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
+			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
+			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
+			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
+			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
+			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
+			container.RegisterType<IPatientClinicalInformationGridViewItemModel, PatientClinicalInformationGridViewItemModel>();
+			container.RegisterType<IPatientClinicalInformationGridViewModel, PatientClinicalInformationGridViewModel>();
+			container.RegisterType<IPatientClinicalInformationViewModel, PatientClinicalInformationViewModel>();
+			container.RegisterType<IPatientClinicalProblemsHistoryGridViewItemModel, PatientClinicalProblemsHistoryGridViewItemModel>();
+			container.RegisterType<IPatientClinicalProblemsHistoryViewModel, PatientClinicalProblemsHistoryViewModel>();
+			container.RegisterType<IPatientCompliancePackOutputsGridViewItemModel, PatientCompliancePackOutputsGridViewItemModel>();
+			container.RegisterType<IPatientCompliancePackOutputsViewModel, PatientCompliancePackOutputsViewModel>();
+			container.RegisterType<IPatientConsentEditorViewModel, PatientConsentEditorViewModel>();
+			container.RegisterType<IPatientConsentGridViewItemModel, PatientConsentGridViewItemModel>();
+			container.RegisterType<IPatientConsentGridViewModel, PatientConsentGridViewModel>();
+			container.RegisterType<IPatientConsentScannedImagesBrowserViewModel, PatientConsentScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientConsentViewModel, PatientConsentViewModel>();
+			container.RegisterType<IPatientDetailCareProviderGridViewItemModel, PatientDetailCareProviderGridViewItemModel>();
+			container.RegisterType<IPatientDetailCareProviderViewModel, PatientDetailCareProviderViewModel>();
+			container.RegisterType<IPatientDetailClinicalProblemEditorViewModel, PatientDetailClinicalProblemEditorViewModel>();
+			container.RegisterType<IPatientDetailCompositeViewModel, PatientDetailCompositeViewModel>();
+			container.RegisterType<IPatientDetailCoverageEditorViewModel, PatientDetailCoverageEditorViewModel>();
+			container.RegisterType<IPatientDetailCoverageGridViewItemModel, PatientDetailCoverageGridViewItemModel>();
+			container.RegisterType<IPatientDetailCoverageViewModel, PatientDetailCoverageViewModel>();
+			container.RegisterType<IPatientDetailDifferenceItemViewModel, PatientDetailDifferenceItemViewModel>();
+			container.RegisterType<IPatientDetailGroupEditorViewModel, PatientDetailGroupEditorViewModel>();
+			container.RegisterType<IPatientDetailGroupGridViewItemModel, PatientDetailGroupGridViewItemModel>();
+			container.RegisterType<IPatientDetailGroupViewModel, PatientDetailGroupViewModel>();
+			container.RegisterType<IPatientDetailObservationEditorViewModel, PatientDetailObservationEditorViewModel>();
+			container.RegisterType<IPatientDetailObservationGridViewItemModel, PatientDetailObservationGridViewItemModel>();
+			container.RegisterType<IPatientDetailObservationViewModel, PatientDetailObservationViewModel>();
+			container.RegisterType<IPatientDetailPatientPortalViewModel, PatientDetailPatientPortalViewModel>();
+			container.RegisterType<IPatientDetailProfessionalServiceGridViewItemModel, PatientDetailProfessionalServiceGridViewItemModel>();
+			container.RegisterType<IPatientDetailProfessionalsServicesEditorViewModel, PatientDetailProfessionalsServicesEditorViewModel>();
+			container.RegisterType<IPatientDetailProfessionalsServicesViewModel, PatientDetailProfessionalsServicesViewModel>();
+			container.RegisterType<IPatientDiscountViewModel, PatientDiscountViewModel>();
+			container.RegisterType<IPatientDispensingOptionGridViewModel, PatientDispensingOptionGridViewModel>();
+			container.RegisterType<IPatientDocumentsViewModel, PatientDocumentsViewModel>();
+			container.RegisterType<IPatientIncidentEditorViewModel, PatientIncidentEditorViewModel>();
+			container.RegisterType<IPatientIncidentViewModel, PatientIncidentViewModel>();
+			container.RegisterType<IPatientIncidentsGridViewItemModel, PatientIncidentsGridViewItemModel>();
+			container.RegisterType<IPatientLabTestDSQViewModel, PatientLabTestDSQViewModel>();
+			container.RegisterType<IPatientLabTestDetailViewModel, PatientLabTestDetailViewModel>();
+			container.RegisterType<IPatientLabTestEditorRangeListViewItemModel, PatientLabTestEditorRangeListViewItemModel>();
+			container.RegisterType<IPatientLabTestListViewModel, PatientLabTestListViewModel>();
+			container.RegisterType<IPatientLabTestResultGridItemViewModel, PatientLabTestResultGridItemViewModel>();
+			container.RegisterType<IPatientLabTestResultScannedImagesBrowserViewModel, PatientLabTestResultScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientMedicalConditionEditorViewModel, PatientMedicalConditionEditorViewModel>();
+			container.RegisterType<IPatientMedicalConditionHistoryGridViewItemModel, PatientMedicalConditionHistoryGridViewItemModel>();
+			container.RegisterType<IPatientMedicalConditionHistoryViewModel, PatientMedicalConditionHistoryViewModel>();
+			container.RegisterType<IPatientMedicalConditionsGridViewItemModel, PatientMedicalConditionsGridViewItemModel>();
+			container.RegisterType<IPatientMedicalConditionsGridViewModel, PatientMedicalConditionsGridViewModel>();
+			container.RegisterType<IPatientMergeParametersViewModel, PatientMergeParametersViewModel>();
+			container.RegisterType<IPatientPaymentCardGridViewItemModel, PatientPaymentCardGridViewItemModel>();
+			container.RegisterType<IPatientPaymentCardsViewModel, PatientPaymentCardsViewModel>();
+			container.RegisterType<IPatientPaymentOptionsViewModel, PatientPaymentOptionsViewModel>();
+			container.RegisterType<IPatientPersonalizationViewModel, PatientPersonalizationViewModel>();
+			container.RegisterType<IPatientPortalHistoryGridViewItemModel, PatientPortalHistoryGridViewItemModel>();
+			container.RegisterType<IPatientProfileSimulatorClinicalProblemEditorViewModel, PatientProfileSimulatorClinicalProblemEditorViewModel>();
+			container.RegisterType<IPatientProfileSimulatorMedicalConditionEditorViewModel, PatientProfileSimulatorMedicalConditionEditorViewModel>();
+			container.RegisterType<IPatientScannedImagesBrowserViewModel, PatientScannedImagesBrowserViewModel>();
+			container.RegisterType<IPatientSearchDisViewModelAB, PatientSearchDisViewModelAB>();
+			container.RegisterType<IPatientSearchDisViewModelNL, PatientSearchDisViewModelNL>();
+			container.RegisterType<IPatientSearchDisViewModelQC, PatientSearchDisViewModelQC>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesPrescriptionFilesPreviewViewModel, PatientSearchLinkedPharmaciesPrescriptionFilesPreviewViewModel>();
+			container.RegisterType<IPatientSearchLinkedPharmaciesViewModel, PatientSearchLinkedPharmaciesViewModel>();
+			container.RegisterType<IPatientSyncCompositeViewModel, PatientSyncDisCompositeViewModel>();
+			container.RegisterType<IPatientSyncDisClinicalInformationViewModel, PatientSyncDisClinicalInformationViewModel>();
+			container.RegisterType<IPatientSyncDisDemographicViewModel, PatientSyncDisDemographicViewModel>();
+			container.RegisterType<IPatientSyncDisNotesViewModel, PatientSyncDisNotesViewModel>();
+			container.RegisterType<IPatientSyncDisObservationViewModel, PatientSyncDisObservationViewModel>();
+			container.RegisterType<IPatientSyncDisPrescriptionsViewModel, PatientSyncDisPrescriptionsViewModel>();
+			container.RegisterType<IPatientSyncDisProfessionalServicesViewModel, PatientSyncDisProfessionalServicesViewModel>();
+			container.RegisterType<IPatientSyncDisVaccinationViewModel, PatientSyncDisVaccinationViewModel>();
+			container.RegisterType<IPatientTaskItemEditorViewModel, PatientTaskItemEditorViewModel>();
+			container.RegisterType<IPatientTaskItemsViewModel, PatientTaskItemsViewModel>();
+			container.RegisterType<IPatientTorsaTroEnrollmentEditorViewModel, PatientTorsaTroEnrollmentEditorViewModel>();
+			container.RegisterType<IPatientVaccinationAppointmentsViewModel, PatientVaccinationAppointmentsViewModel>();
+			container.RegisterType<IPatientVaccinationEditorPopupViewModel, PatientVaccinationEditorPopupViewModel>();
+			container.RegisterType<IPatientVaccinationGridViewItemModel, PatientVaccinationGridViewItemModel>();
+			container.RegisterType<IPatientVaccinationViewModel, PatientVaccinationViewModel>();
+			container.RegisterType<IPatientWorkOrderDetailViewModel, PatientWorkOrderDetailViewModel>();
+			container.RegisterType<IPatientWorkOrderListViewModel, PatientWorkOrderListViewModel>();
+			container.RegisterType<IPendingVaccinationsViewModel, PendingVaccinationsViewModel>();
+			container.RegisterType<IPillboxJustificationEditorViewModel, PillboxJustificationEditorViewModel>();
+			container.RegisterType<IPillboxJustificationGridViewItemModel, PillboxJustificationGridViewItemModel>();
+			container.RegisterType<IPillboxJustificationGridViewModel, PillboxJustificationGridViewModel>();
+			container.RegisterType<IReactionSearchViewModel, ReactionSearchViewModel>();
+			container.RegisterType<IRecentPatientHistoryViewModel, RecentPatientHistoryViewModel>();
+			container.RegisterType<IShellLabTestViewModel, ShellLabTestViewModel>();
+			container.RegisterType<ISimilarPatientViewModel, SimilarPatientViewModel>();
+			container.RegisterType<IUpdateFamilyCoverageItemRowViewModel, UpdateFamilyCoverageItemRowViewModel>();
+			container.RegisterType<IUpdateFamilyCoverageItemViewModel, UpdateFamilyCoverageItemViewModel>();
+			container.RegisterType<IVaccinationBoostersViewModel, VaccinationBoostersViewModel>();
 		}
 
 		public override void Configure(IRegionManager regionManager, IUnityContainer container)
@@ -122,11 +275,11 @@ namespace Pharmacy.Presentation.Module.Patient
 				// Patient Search in Direct View
 				.RegisterViewWithViewFactory(container, new[]
 				{
-					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientSearchDis, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
 				})
 
 				// Observations
-				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientDetailObservations,
+				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientObservation,
 					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientDetailRightRegionObservation"))
 
 				// Events History
@@ -365,35 +518,35 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			#region viewFactory.RegisterView
 
-			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.ShellPatientDetail, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.PatientRead, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			// Only the patient detail and care plan note composites set IsProcessThisWorkflow, so
 			// only these two are matched to an active workflow by its type.
 			viewPropertyShellPatientDetail.IsProcessThisWorkflow = IsPatientWorkflow;
 			viewPropertyShellPatientDetail.HasFooter = true;
 			viewPropertyShellPatientDetail.ModelViewType = typeof(IPatientDetailCompositeViewModel);
-			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.PatientDetailGroup;
+			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.Patient;
 			viewFactory.RegisterView(true, viewPropertyShellPatientDetail);
 
-			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.ShellPatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.PatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyShellPatientSearch.HasFooter = true;
-			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearchGroup;
+			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearch;
 			viewFactory.RegisterView(true, viewPropertyShellPatientSearch);
 
-			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PatientPreAuthorizedRefills, ViewProperties.ViewAccessProvinces.All);
+			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PreAuthorizedRefillsPatient, ViewProperties.ViewAccessProvinces.All);
 			viewFactory.RegisterModalView(viewPropertyPatientPreAuthorizedRefills);
 			// The pre-authorized refills modal view is registered with a
 			// ContainerControlledLifetimeManager, so the container hands back one shared instance
 			// each time it is resolved.
 			container.RegisterType<PatientPreAuthorizedRefillsView>(new ContainerControlledLifetimeManager());
 
-			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.GlobalTaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.TaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientTaskItems.HasFooter = false;
 			viewFactory.RegisterView(true, viewPropertyPatientTaskItems);
 
 			// Despite the variable name, this registers the lab test composite view.
-			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.PatientLabTestComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.LabTests, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyInviteMyPatient.HasFooter = true;
-			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.Labtest;
+			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.LabTests;
 			viewFactory.RegisterView(true, viewPropertyInviteMyPatient);
 
 			var viewPropertyLabTestsManager = ViewProperties.CreateInstance<LabTestsManagerView>(ViewportViews.LabTestsManager, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
@@ -404,26 +557,26 @@ namespace Pharmacy.Presentation.Module.Patient
 			viewPropertyLabTestsManager.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.TopMost;
 			viewFactory.RegisterView(true, viewPropertyLabTestsManager);
 
-			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.PatientCarePlanNoteComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.CarePlanNote, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyCarePlanNoteComposite.IsProcessThisWorkflow = IsCarePlanNoteWorkflow;
 			viewPropertyCarePlanNoteComposite.HasFooter = true;
-			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanGroup;
+			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanNote;
 			viewFactory.RegisterView(true, viewPropertyCarePlanNoteComposite);
 
 			//Global Vaccination Composite
-			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.GlobalVaccinationComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.VaccinationView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyGlobalVaccinationComposite.HasFooter = true;
-			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.VaccinationGroup;
+			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.Vaccination;
 			viewFactory.RegisterView(true, viewPropertyGlobalVaccinationComposite);
 
-			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.PatientWorkOrderComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.WorkOrdersView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientWorkOrderComposite.HasFooter = true;
-			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrderGroup;
+			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrders;
 			viewFactory.RegisterView(true, viewPropertyPatientWorkOrderComposite);
 
-			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.PatientCompliancePackComposite, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.CompliancePack, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
 			viewPropertyPatientCompliancePackComposite.HasFooter = true;
-			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePackGroup;
+			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePack;
 			viewFactory.RegisterView(true, viewPropertyPatientCompliancePackComposite);
 			#endregion
 		}
