@@ -206,7 +206,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         private void OnShowLabTests()
         {
-            WorkflowClientController.StartLabTests();
+            WorkflowClientController.StartLabTests(null);
             // Marks lab tests as the open view straight away, without waiting for a
             // ViewActivateEvent.
             CurrentState = ViewportIdType.LabTests;

@@ -7,6 +7,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
+using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Interface.Patient;

@@ -201,7 +201,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent evt = new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.NewLabResult,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest,
                 AdditionalData = labResult
             };
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(evt);
@@ -263,7 +263,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent evt = new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.NewLabResult,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest,
                 AdditionalData = labResult
             };
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(evt);

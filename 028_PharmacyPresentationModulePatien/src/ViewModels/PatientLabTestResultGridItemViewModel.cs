@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent eventSmartPopup = new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>
             {
                 Show = true,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientBiologyUpdate,
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientLabTest,
                 AdditionalData = labTest
             };
             EventManager.Publish(eventSmartPopup);

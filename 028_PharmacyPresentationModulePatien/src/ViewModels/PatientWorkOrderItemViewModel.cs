@@ -112,7 +112,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public string WorkOrderDeliveryNote => WorkOrderDataContract?.DeliveryComment;
 
-        public WorkOrderDetailedStatus? WorkOrderStatus => WorkOrderDataContract.WorkOrderStatus();
+        public WorkOrderDetailedStatus? WorkOrderStatus => WorkOrderDataContract.WorkOrderStatus(null);
 
         public string WorkOrderStatusString => WorkOrderStatus?.GetLocalizedText();
 

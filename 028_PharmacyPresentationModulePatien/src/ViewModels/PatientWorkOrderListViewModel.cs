@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Counter updates are ignored unless the work order view is the active one, so hidden
             // instances do not reload.
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientWorkOrder.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString())
             {
                 Dispatcher.LaunchInUiThread(() =>
                 {
