@@ -72,7 +72,7 @@ namespace Pharmacy.Presentation.Module.Agenda
                 .CreateInstance<AgendaView>(ViewportViews.AgendaView, regionName: "ShellViewportRegion");
             viewProperties.ViewContext = ButtonCommandContext.Agenda;
             viewProperties.HasFooter = true;
-			viewFactory.RegisterView(maximized: true, viewProperties: viewProperties);
+			viewFactory.RegisterView(registerInRegionManager: true, properties: viewProperties);
 
             // The notification window opens as a dialog box, not maximized and without a footer.
             // Its view parameters reach the view model through InitializeView.
@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Agenda
             viewProperties.HasFooter = false;
             viewProperties.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.Popup;
             viewProperties.InitializeView = InitializeView;
-			viewFactory.RegisterView(maximized: false, viewProperties: viewProperties);
+			viewFactory.RegisterView(registerInRegionManager: false, properties: viewProperties);
 
 			// Prism creates each view when a region with the exact same name appears, so these
 			// strings must match the region names declared in the hosting views.

@@ -840,13 +840,13 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 appointments = new AppointmentsCollectionDataContract();
 
                 //If you clicked directly on a specific date, only print the appointments of this date
-                var appointmentsToPrint = Appointments.Where(i => i.GetOccurrences(range.Start, range.End).Any() && FilterAppointment(i));
+                var appointmentsToPrint = Appointments.Where(i => Occurrence.GetOccurrences(i, range).Any() && FilterAppointment(i));
 
                 // Only appointments that pass the current filters and have an occurrence in range
                 // are printed. A recurring appointment yields one printed entry per occurrence.
                 foreach (var appointmentToPrint in appointmentsToPrint)
                 {
-                    foreach (Occurrence occurrence in appointmentToPrint.GetOccurrences(range.Start, range.End))
+                    foreach (Occurrence occurrence in Occurrence.GetOccurrences(appointmentToPrint, range))
                     {
                         // Occurrences starting outside the range are skipped, even if they overlap
                         // it. Both ends of the range are inclusive.
@@ -1503,7 +1503,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 RecurrencePattern = RecurrenceRuleToString(appointmentSummary.RecurrenceRule),
                 IsFullDay = appointmentSummary.IsAllDayEvent,
                 TimeMarker = appointmentSummary.TimeMarker != null ? (TimeMarkerValues)Enum.Parse(typeof(TimeMarkerValues), appointmentSummary.TimeMarker.TimeMarkerName) : TimeMarkerValues.None,
-                Category = AppointmentDialogViewModel.SelectedCategory.Parse(),
+                Category = ColorCategoryHelper.Parse(AppointmentDialogViewModel.SelectedCategory),
                 ApplicationUserUniqueId = AppointmentDialogViewModel.SelectedApplicationUser != null && AppointmentDialogViewModel.SelectedApplicationUser.UniqueId != Guid.Empty
                     ? AppointmentDialogViewModel.SelectedApplicationUser.UniqueId : (Guid?)null,
                 Status = AppointmentDialogViewModel.SelectedStatus.AppointmentStatus,

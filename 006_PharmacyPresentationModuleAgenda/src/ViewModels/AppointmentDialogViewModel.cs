@@ -953,7 +953,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// </summary>
         public bool IsContactPhoneNumberVisible => AppointmentCommunicationMethod == AppointmentCommunicationMethod.Phone && !string.IsNullOrWhiteSpace(_contactPhoneNumber);
 
-        public bool IsModalOpen => ModalOverlayHelper.IsModalOverlayVisible();
+        public bool IsModalOpen => ModalOverlayHelper.IsModalOverlayVisible(null);
 
         public DelegateCommand ShowPatientNavigationConfirmationCommand { get; private set; }
         public DelegateCommand HidePatientNavigationConfirmationCommand { get; private set; }
@@ -1400,7 +1400,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     CloseDialogs();
             }) };
 
-            EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopupEvent);
         }
 
         private void ShowPrescriptionNavigationConfirmation()
@@ -1575,7 +1575,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 }
             } };
 
-            EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopupEvent);
         }
 
         private bool CanSaveAppointment(object arg)
@@ -1909,9 +1909,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             if (SelectedPatient == null)
                 PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue(string.Empty, false);
             else if (!string.IsNullOrEmpty(SelectedPatient.PhoneNumber))
-                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue($"{SelectedPatient.FirstName} {SelectedPatient.LastName} ({SelectedPatient.PhoneNumber.GetFormattedPhoneNumber(false)})", false, uniqueId: SelectedPatient.UniqueId);
+                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue($"{SelectedPatient.FirstName} {SelectedPatient.LastName} ({PhoneNumberFormatter.GetFormattedPhoneNumber(SelectedPatient.PhoneNumber, false)})", false, searchItemUniqueId: SelectedPatient.UniqueId);
             else
-                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue($"{SelectedPatient.FirstName} {SelectedPatient.LastName}", false, uniqueId: SelectedPatient.UniqueId);
+                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue($"{SelectedPatient.FirstName} {SelectedPatient.LastName}", false, searchItemUniqueId: SelectedPatient.UniqueId);
         }
 
         private void RefreshRxNumberSearchString()
@@ -1921,7 +1921,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             else
             {
                 var searchString = $"#{SelectedPrescription.RxNumber} {SelectedPrescription.WrittenDate:d} {SelectedPrescription.ProductName} {SelectedPrescription.Strength} {SelectedPrescription.Form}";
-                RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, uniqueId: SelectedPrescription.UniqueId);
+                RxNumberSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, searchItemUniqueId: SelectedPrescription.UniqueId);
             }
         }
 
@@ -1932,7 +1932,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             else
             {
                 var searchString = $"#{SelectedProfessionalService.ServiceNumber} {SelectedProfessionalService.ServiceDate:d} {SelectedProfessionalService.Title}";
-                ProfessionalServiceSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, uniqueId: SelectedProfessionalService.UniqueId);
+                ProfessionalServiceSearchAutoCompleteViewModel.SetSearchStringValue(searchString, false, searchItemUniqueId: SelectedProfessionalService.UniqueId);
             }
         }
 
@@ -1941,9 +1941,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             if (SelectedHealthProfessional == null)
                 PrescriberSearchViewModel.SetSearchStringValue(string.Empty, false);
             else if (!string.IsNullOrEmpty(SelectedHealthProfessional.PhoneNumber))
-                PrescriberSearchViewModel.SetSearchStringValue($"{SelectedHealthProfessional.GetStringFormattedPrescriberNameAndLicence()} ({SelectedHealthProfessional.PhoneNumber.GetFormattedPhoneNumber(false)})", false, uniqueId: SelectedHealthProfessional.UniqueId);
+                PrescriberSearchViewModel.SetSearchStringValue($"{PrescriptionFormatter.GetStringFormattedPrescriberNameAndLicence(SelectedHealthProfessional)} ({PhoneNumberFormatter.GetFormattedPhoneNumber(SelectedHealthProfessional.PhoneNumber, false)})", false, searchItemUniqueId: SelectedHealthProfessional.UniqueId);
             else
-                PrescriberSearchViewModel.SetSearchStringValue($"{SelectedHealthProfessional.GetStringFormattedPrescriberNameAndLicence()}", false, uniqueId: SelectedHealthProfessional.UniqueId);
+                PrescriberSearchViewModel.SetSearchStringValue($"{PrescriptionFormatter.GetStringFormattedPrescriberNameAndLicence(SelectedHealthProfessional)}", false, searchItemUniqueId: SelectedHealthProfessional.UniqueId);
         }
 
         private void UpdateInChargeAppointmentReminderMethodIndicators()

@@ -381,7 +381,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 ShowShellRibbonMenuSmartPopupEventShowMessage showShellRibbonMenuSmartPopupEventShowMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.Message,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                     AdditionalData = new ShowMessageAdditionalData
                     {
                         Title = Resources.LinkPatientFileViewModel.MismatchConfirmationTitle,
@@ -397,7 +397,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                             DoLink();
                     }
                 };
-                EventManager.Publish(showShellRibbonMenuSmartPopupEventShowMessage);
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopupEventShowMessage);
             }
             else
                 DoLink();
@@ -543,7 +543,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             // Header example: the name followed by " - " and the default phone, or only the name
             // when no phone is found.
-            string patientPhoneNumber = ContactInfoHelper.GetDefaultPhoneNumberFormattedWithExtension(_patient.ContactInfoCollection, ignoreTypePhone: true);
+            string patientPhoneNumber = ContactInfoHelper.GetDefaultPhoneNumberFormattedWithExtension(_patient.ContactInfoCollection);
             if (string.IsNullOrWhiteSpace(patientPhoneNumber))
                 PatientInfoHeader = string.Format("{0}", _patient.FullName());
             else
@@ -616,7 +616,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// </summary>
         private PatientDataContract GetPatientFromTasks(Guid patientLinkGuid)
         {
-            SearchPharmacyLinkTasksRequestDataContract searchPharmacyLinkTasksRequestDataContract = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.AllActiveTasksLoggedInUser)
+            SearchPharmacyLinkTasksRequestDataContract searchPharmacyLinkTasksRequestDataContract = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.TaskItemPatient)
             {
                 PatientLinkGuids = new List<Guid> { patientLinkGuid }
             };
@@ -718,7 +718,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                         // Linking always resets identity verification to NotVerified, even when
                         // the returned link is neither a main account nor a caregiver and the
                         // profiles are left unchanged.
-                        patientRelationsDataContract.IdentityVerificationStatus = PatientIdentityVerificationStatus.NotVerified;
+                        patientRelationsDataContract.IdentityVerificationStatus = PatientIdentityVerificationStatus.Unverified;
 
                         WorkingWorkflowDataContract<PatientDataContract> workingWorkflowDataContract = new WorkingWorkflowDataContract<PatientDataContract>(patientRelationsDataContract);
                         workflowDataContext.SetData("ConsultPatientUpdateStash", workingWorkflowDataContract);
@@ -782,7 +782,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             {
                 get
                 {
-                    return _dataContract == null ? null : $"{_dataContract.FullName(omitMiddleName: false)} ({BirthDate})";
+                    return _dataContract == null ? null : $"{_dataContract.FullName(middleSecondNameFormat: EnumMiddleSecondNameFormat.MiddleName)} ({BirthDate})";
                 }
             }
 
@@ -898,7 +898,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                         ContactInfoDataContract mobileContactInfo = _dataContract.ContactInfoCollection
                                 .FirstOrDefault(ci => ci.Entry != null
                                     && ci.Entry.Category == CategoryContactInfo.Phone
-                                    && ci.Entry.TypePhone == TypePhoneContactInfo.Mobile);
+                                    && ci.Entry.TypePhone == TypePhoneContactInfo.Cell);
                         return PhoneNumberFormatter.GetFormattedPhoneNumber(mobileContactInfo?.Entry?.TypeValue, true);
                     }
 

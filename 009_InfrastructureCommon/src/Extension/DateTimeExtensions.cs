@@ -56,6 +56,15 @@ namespace Infrastructure.Common.Extension
             return Resources.AbbreviationMonth.ResourceManager.GetString(((AbbreviationMonth)(value.Month - 1)).ToString(), culture);
         }
 
+        /// <summary>
+        /// The date moved up to the next multiple of the step (10:07 by 15 minutes gives 10:15); a
+        /// date already on a step is kept.
+        /// </summary>
+        public static DateTime RoundUp(this DateTime value, TimeSpan step)
+        {
+            return new DateTime((value.Ticks + step.Ticks - 1) / step.Ticks * step.Ticks, value.Kind);
+        }
+
         private static string AppendTimeZone(string text, DateTime value, TimeZoneInfo timeZone, bool showTimeZone)
         {
             if (timeZone == null || !showTimeZone)

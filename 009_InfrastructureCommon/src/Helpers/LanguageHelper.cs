@@ -298,7 +298,7 @@ namespace Infrastructure.Common.Helpers
         /// <returns>
         /// The System.Globalization.CultureInfo.
         /// </returns>
-        public static CultureInfo ConvertToCultureInfo(string cultureName)
+        public static CultureInfo ConvertToCultureInfo(this string cultureName)
         {
             // Null, blank and non-French names all fall through to English.
             if (IsFrenchCulture(cultureName))

@@ -130,7 +130,7 @@ namespace Pharmacy.DataContract.Agenda
         /// Only an 8-character value is split as 3-2-3, for example "ABC12345" becomes
         /// "ABC-12-345". Any other length, or null, is returned unchanged.
         /// </summary>
-        public static string FormatPublicReferenceNumber(string publicReferenceNumber)
+        public static string FormatPublicReferenceNumber(this string publicReferenceNumber)
         {
             if (publicReferenceNumber != null && publicReferenceNumber.Length == 8)
             {
