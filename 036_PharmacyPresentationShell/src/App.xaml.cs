@@ -212,8 +212,8 @@ namespace Pharmacy.Presentation.Shell
             lock (ResumeLock)
             {
                 // Several resume codes can arrive for one wake-up. The lock serialises them, and
-                // the Default state returns early.
-                if (_applicationContext.State == ApplicationContextState.Default)
+                // the Initialize state returns early.
+                if (_applicationContext.State == ApplicationContextState.Initialize)
                     return;
                 try
                 {

@@ -246,7 +246,7 @@ namespace Pharmacy.Presentation.Shell {
                                                             if (!File.Exists(unityOverrideFilePathName))
                                                                 return;
 
-                                                            container.OverrideWithConfigFile(new FileInfo(unityOverrideFilePathName), UnityConfigSectionName, UnityContainerName);
+                                                            container.OverrideWithConfigFile(new System.IO.FileInfo(unityOverrideFilePathName), UnityConfigSectionName, UnityContainerName);
                                                         });
 
 
@@ -462,7 +462,7 @@ namespace Pharmacy.Presentation.Shell {
         private void InitializePerformanceMetrics() {
             var appContext = Container.Resolve<IApplicationContext>();
             
-            OperationLogger.MetricsLogger.EnableMetricsRecordingToFile =
+            Pharmacy.Presentation.Log.OperationLogger.MetricsLogger.EnableMetricsRecordingToFile =
                                 appContext.GetConfiguration<bool>(ConfigurationProperty.EnablePerformanceMetrics);
         }
 

@@ -57,6 +57,12 @@ namespace Infrastructure.DataContract.CDM
         public string Email { get; set; }
 
         /// <summary>
+        /// The third-party configurations of the user's tenant, read by the shell to show the pharmacy link networks.
+        /// </summary>
+        [DataMember]
+        public TenantThirdPartyConfigurationDataContract[] TenantThirdPartyConfiguration { get; set; }
+
+        /// <summary>
         /// Nullable so that the Required check can reject a missing domain; a non-nullable Guid
         /// would always hold a value and pass.
         /// </summary>

@@ -12,6 +12,7 @@ namespace Infrastructure.DataContract.Enum
         Locked = 2,
         Sleep = 3,
         Exit = 4,
-        Logout = 5
+        Logout = 5,
+        LockedAndPushed = 6
     };
 }

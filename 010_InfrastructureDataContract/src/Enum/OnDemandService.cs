@@ -26,6 +26,8 @@ namespace Infrastructure.DataContract.Enum
         OnlinePayments = 1 << 6,
         SendToDispenser = 1 << 7,
         CondensedMedicationLabel = 1 << 8,
+        CommerceService = 1 << 9,
+        CommunicationTemplate = 1 << 10,
         OnlineCalendar = 1 << 11,
         VirtualVisit = 1 << 12,
         RxPhotos = 1 << 13,

@@ -14,5 +14,9 @@ namespace Infrastructure.DataContract.Enum
         Pack = 2,
 
         Case = 3,
+
+        Prescription = 4,
+
+        Commercialisation = 5,
     }
 }

@@ -39,6 +39,8 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         StopRx = 20,
         ReactivateStoppedRx = 21,
-        ManageUsersPage = 22
+        ManageUsersPage = 22,
+        AccessToUserRolesView = 23,
+        AccessToCommunicationTemplateManager = 24
     }
 }

@@ -155,6 +155,7 @@ namespace Infrastructure.DataContract.Enum
         ConfigOption,
         DisplayRecurringTaskItem,
         UpdatePatientDashboardTile,
-        OnlineAppointmentTransactionTile
+        OnlineAppointmentTransactionTile,
+        SignetReceiptList
     }
 }

@@ -18,6 +18,8 @@ namespace Pharmacy.DataContract.DIS
         Completed = 7,
 
         UserCertificate = 8,
-        UserNotAuthorized = 9
+        UserNotAuthorized = 9,
+        DisWorkingOffline = 10,
+        DisWorkingOnline = 11
     }
 }

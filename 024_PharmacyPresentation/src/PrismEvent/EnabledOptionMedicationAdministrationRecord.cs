@@ -10,6 +10,7 @@ namespace Pharmacy.Presentation.PrismEvent
         /// </summary>
         EmptyOnly,
         EmptyAndPersonnalInfo,
-        All
+        All,
+        MarChartEditor
     }
 }

@@ -165,7 +165,11 @@ namespace Pharmacy.Presentation.ViewportManager
         /// <summary>
         /// Professional Note browser keys
         /// </summary>
-        ProfessionalNoteBrowser
+        ProfessionalNoteBrowser,
+
+        ProductCreateFromMedNG,
+        Manufacturing,
+        Print
 
     }
 }

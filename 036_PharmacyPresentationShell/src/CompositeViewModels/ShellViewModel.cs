@@ -21,14 +21,12 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
-using Infrastructure.DataContract.DataContractExtension;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Security;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Proxy;
-using Infrastructure.Proxy.Extension;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.WPF.ConfirmationButton;
@@ -50,10 +48,8 @@ using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.MessageBoxManager;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module;
-using Pharmacy.Presentation.ParametersHelper;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Shell.Controllers.Interfaces;
 using Pharmacy.Presentation.Shell.Resources;
@@ -210,7 +206,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         public bool IsModalOverlayVisible
         {
-            get { return ModalOverlayHelper.IsModalOverlayVisible(); }
+            get { return ModalOverlayHelper.IsModalOverlayVisible(null); }
         }
 
         public bool StillModalExistsAfterClose(object modalToClose)
@@ -299,20 +295,20 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             //Create the help window to prealable to put it in the content of the form
             PresentationModule.CreateHelpView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
-            ViewportManager.RequestNavigate(ViewportViews.CyvivexHelp);
+            ViewportManager.RequestNavigate(ViewportViews.Help);
         }
 
         private void HelpCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             //Create the help window to prealable to put it in the content of the form
             PresentationModule.CreateHelpView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
-            ViewportManager.RequestNavigate(ViewportViews.CyvivexHelp);
+            ViewportManager.RequestNavigate(ViewportViews.Help);
         }
 
         public DelegateCommand ContactUsCommand { get; private set; }
         private void LoadContactUsWindow()
         {
-            ViewportManager.RequestNavigate(ViewportViews.ContactUs);
+            ViewportManager.RequestNavigate(ViewportViews.ContactUsView);
         }
 
         public DelegateCommand ShowLiveChatCommand { get; private set; }
@@ -402,7 +398,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             {
                 switch (CurrentState)
                 {
-                    case ViewportIdType.Product:
+                    case ViewportIdType.Produit:
                     case ViewportIdType.ProductCreateFromMedNG:
                     case ViewportIdType.Prescription:
                     case ViewportIdType.Manufacturing:
@@ -720,7 +716,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             if (!ViewModelFactory.ApplicationContext.DisUserLogged)
             {
-                ShowDisLogin(DisAuthenticationStage.DisConnection);
+                ShowDisLogin(DisAuthenticationStage.Login);
             }
         }
 
@@ -792,7 +788,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 RaisePropertyChanged(() => DisLogoutLoginHeader);
                 RaisePropertyChanged(() => EHROnline);
             }
-            ShowDisLogin(DisAuthenticationStage.DisConnection);
+            ShowDisLogin(DisAuthenticationStage.Login);
         }
 
         private void RefreshEHRSession()
@@ -979,7 +975,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
                 // The callback can arrive off the UI thread, so navigation is marshalled to the
                 // dispatcher.
-                Dispatcher.LaunchInUiThread(() => ViewportManager.RequestNavigate(ViewportViews.ProviderStatusNotification, parameterCollection), DispatcherPriority.Normal);
+                Dispatcher.LaunchInUiThread(() => ViewportManager.RequestNavigate(ViewportViews.ProvidersStatusNotificationView, parameterCollection), DispatcherPriority.Normal);
             }
         }
 
@@ -1054,7 +1050,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             // Locking needs fast user access to be enabled and is refused to users holding the
             // multi-organisation connection right.
-            return ViewModelFactory.ApplicationContext.FastUserAccessMode != FastUserAccess.Disable && !ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganisationsConnections);
+            return ViewModelFactory.ApplicationContext.FastUserAccessMode != FastUserAccess.Disable && !ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganizationsConnection);
         }
 
         private void Lock()
@@ -1130,14 +1126,14 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         private static void LoadProfileSimulatorWindow()
         {
-            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.ExtemporaneousManufacturingCalculationSimulation);
+            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.ProfileSimulatorView);
         }
 
         public DelegateCommand PriceQuoteCommand { get; private set; }
 
         private static void LoadPriceQuoteWindow()
         {
-            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.PriceQuote);
+            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.PriceQuoteView);
         }
 
         public DelegateCommand MarChartEditorCommand { get; private set; }
@@ -1156,13 +1152,13 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         public DelegateCommand CarePlanTemplateCommand { get; private set; }
         private void CarePlanTemplateWindow()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.CarePlanTemplate });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.CarePlanTemplateManager });
         }
 
         public DelegateCommand CommunicationTemplateManagerCommand { get; private set; }
         private void CommunicationTemplateManagerWindow()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.CommunicationTemplate });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.CommunicationTemplateManager });
         }
 
         private bool CommunicationTemplateManagerWindowCanExecute()
@@ -1173,14 +1169,14 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         public DelegateCommand PaperClaimCardTemplateCommand { get; private set; }
         private void PaperClaimCardTemplateCommandWindow()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.ClaimCard });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PaperClaimCardTemplateManager });
         }
 
         public DelegateCommand PrescriptionLogCommand { get; private set; }
 
         private static void LoadPrescriptionLogWindow()
         {
-            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.PrescriptionLog);
+            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.PrescriptionLogView);
         }
 
         public DelegateCommand OrderingCommand { get; private set; }
@@ -1188,7 +1184,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         private void LoadOrderingWebSite()
         {
             PresentationModule.CreateOrderingView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
-            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.BrowserOrdering);
+            ServiceLocator.Current.GetInstance<IViewportManager>().RequestNavigate(ViewportViews.OrderingView);
         }
 
         public DelegateCommand UserAccountsManagementCommand { get; private set; }
@@ -1198,7 +1194,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             PresentationModule.CreateCentralDataManagerView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
             var viewportManager = ServiceLocator.Current.GetInstance<IViewportManager>();
-            ViewportViews webBrowserView = ViewportViews.CentralDataManager;
+            ViewportViews webBrowserView = ViewportViews.CentralDataManagerView;
             var viewParameterCollection = new ViewParameterCollection
             {
                     {  "ParameterShowCentralDataManager",
@@ -1306,7 +1302,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 parameterList.Add(typeof(DisSearchMatchHealthProfessionalParameterDataContract).Name, new DisSearchMatchHealthProfessionalParameterDataContract());
                 var viewParameterCollection = parameterList;
 
-                ViewportManager.RequestNavigate(ViewportViews.DisSearchMatchHealthProfessional, viewParameterCollection);
+                ViewportManager.RequestNavigate(ViewportViews.DisSearchMatchHealthProfessionalView, viewParameterCollection);
             }
         }
 
@@ -1314,7 +1310,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             if (IsDisQuebec)
             {
-                ViewportManager.RequestNavigate(ViewportViews.DisSearchMatchLocation);
+                ViewportManager.RequestNavigate(ViewportViews.DisSearchMatchLocationView);
             }
         }
 
@@ -1390,7 +1386,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 ResponsiblalnoTrocist = string.Empty;
                 // Setting Province also raises the province-dependent properties and refreshes the
                 // EHR indicators.
-                Province = EnumCanadaProvince.Unspecified;
+                Province = EnumCanadaProvince.None;
             }
             else
             {
@@ -1423,7 +1419,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
             var context = new DisCredentialContextDataContract
             {
-                Stage = DisAuthenticationStage.DisConnection,
+                Stage = DisAuthenticationStage.Login,
                 UserUid = ViewModelFactory.ApplicationContext.ActiveUser.UserUid
             };
 
@@ -1905,7 +1901,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         private void DoCreate()
         {
-            WorkflowClientController.StartCreationPatientFile(new CreationPatientFileParameter());
+            WorkflowClientController.StartCreationPatientFile(new CreationPatientFileParameter(null));
         }
 
         #region Sr Fax Online fax service
@@ -1921,7 +1917,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.SrFax) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) == FaxType.SrFax;
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Fax) && ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) == FaxType.SrFax;
             }
         }
 
@@ -1931,7 +1927,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AccessToCompliancePackEditor);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CompliancePackEditor);
             }
         }
 
@@ -1954,8 +1950,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.UserAccountsManagement) ||
-                    ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AccessToUserAccountView) ||
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.ManageUsers) ||
+                    ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ManageUsersPage) ||
                     ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AccessToUserRolesView);
             }
         }
@@ -1964,7 +1960,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.UserAccountsManagement);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.ManageUsers);
             }
         }
 
@@ -1972,13 +1968,13 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganisationsConnections);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.MultiOrganizationsConnection);
             }
         }
 
         public bool IsPrescriptionLogVisible
         {
-            get { return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AccessToPrescriptionLog); }
+            get { return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.PrescriptionLog); }
         }
 
         public bool IsOrderingVisible
@@ -2037,7 +2033,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             PresentationModule.CreateCentralDataManagerView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
             var viewportManager = ServiceLocator.Current.GetInstance<IViewportManager>();
-            ViewportViews webBrowserView = ViewportViews.CentralDataManager;
+            ViewportViews webBrowserView = ViewportViews.CentralDataManagerView;
             var viewParameterCollection = new ViewParameterCollection
                 {
                     {  "ParameterShowCentralDataManager",
@@ -2065,7 +2061,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 parameterList.Add(typeof(ManageUsersOverrideAccessParameter).Name, new ManageUsersOverrideAccessParameter { ShowUserPermissionManagementLogin = false });
                 var viewParameterCollection = parameterList;
 
-                ViewportManager.RequestNavigate(ViewportViews.ManageUsersView, viewParameterCollection);
+                ViewportManager.RequestNavigate(ViewportViews.ManageUsersOverrideAccessView, viewParameterCollection);
             }
         }
 
@@ -2103,7 +2099,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 parameterList.Add(typeof(ManageUsersOverrideAccessParameter).Name, new ManageUsersOverrideAccessParameter { ShowUserPermissionManagementLogin = true });
                 var viewParameterCollection = parameterList;
 
-                ViewportManager.RequestNavigate(ViewportViews.ManageUsersView, viewParameterCollection);
+                ViewportManager.RequestNavigate(ViewportViews.ManageUsersOverrideAccessView, viewParameterCollection);
             }
         }
 
@@ -2141,7 +2137,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
             // When the PharmacyLink on-demand service is off, its provider is dropped before
             // anything else. It then cannot turn the indicator red or raise a notification.
-            if (providersStatusInformation != null && !ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.PharmacyLink))
+            if (providersStatusInformation != null && !ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.PatientPortalPharmacyLink))
             {
                 providersStatusInformation = providersStatusInformation.Where(psi => psi.ExternalProviderUniqueId != ConstantUniqueIds.PharmacyLinkExternalProviderUniqueId);
             }
@@ -2203,7 +2199,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.ManipulateProducts);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessAdminTools.Products);
             }
         }
 
@@ -2214,7 +2210,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             PresentationModule.CreateCentralDataManagerView(ViewModelFactory.ViewModelContainer.Resolve<IViewFactory>());
             var viewportManager = ServiceLocator.Current.GetInstance<IViewportManager>();
-            ViewportViews webBrowserView = ViewportViews.CentralDataManager;
+            ViewportViews webBrowserView = ViewportViews.CentralDataManagerView;
             var viewParameterCollection = new ViewParameterCollection
                 {
                     {  "ParameterShowCentralDataManager",
@@ -2241,7 +2237,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         private void AddPackCommandExecute()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.Pack });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddPack });
         }
 
 
