@@ -15,6 +15,7 @@ namespace Infrastructure.DataContract.Enum
         MCIP = 3,
         Pat = 4,
         Prc = 5,
-        Dispensing = 6
+        Dispensing = 6,
+        PensionPlan = 7
     }
 }

@@ -220,7 +220,7 @@ namespace Pharmacy.Presentation.DIS
                     return;
                 }
 
-                if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.QCCertificate)
+                if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.UserCertificate)
                 {
                     var requestUserAuthentication = true;
                     ApplicationUserDataContract applicationUserContext = ReadApplicationUser();
@@ -417,7 +417,7 @@ namespace Pharmacy.Presentation.DIS
                         ResetDisCredentials();
                         requestUserAuthentication = true;
                     }
-                    else if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.TokenExpired || credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.Unauthorized)
+                    else if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.Expired || credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.UserNotAuthorized)
                     {
                         var userCancelled = credentialContext.DisCredentialContext.UserCancelled;
 
@@ -536,13 +536,13 @@ namespace Pharmacy.Presentation.DIS
 
             // An unrequested stage is asked for from the server first, so an already authenticated
             // user skips both auto sign-in and the view.
-            if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.NotRequested)
+            if (credentialContext.DisCredentialContext.Stage == DisAuthenticationStage.Unknown)
             {
                 //get new stage.
                 credentialContext.DisCredentialContext.Stage = _disClientFactory.Invoke().GetCredentialStage();
             }
 
-            if ((credentialContext.DisCredentialContext.Stage != DisAuthenticationStage.Authenticated) && (!TryAuthenticationViewAutoLogin(credentialContext, disPin)))
+            if ((credentialContext.DisCredentialContext.Stage != DisAuthenticationStage.Completed) && (!TryAuthenticationViewAutoLogin(credentialContext, disPin)))
             {
                 if (_applicationContext.State != ApplicationContextState.Ready)
                 {

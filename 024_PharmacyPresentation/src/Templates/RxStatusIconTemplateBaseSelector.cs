@@ -35,15 +35,15 @@ namespace Pharmacy.Presentation.Templates
             {
                 case RenewableState.Deferred:
                     return RenewDefferedDataTemplate;
-                case RenewableState.RenewDone:
+                case RenewableState.Done:
                     return RenewDoneDataTemplate;
-                case RenewableState.RenewDoneButExtendable:
+                case RenewableState.DoneButExtendable:
                     return RenewDoneButExtendableDataTemplate;
-                case RenewableState.RenewDue:
+                case RenewableState.Due:
                     return RenewDueDataTemplate;
-                case RenewableState.RenewNotDue:
+                case RenewableState.NotDue:
                     return RenewNotDueDataTemplate;
-                case RenewableState.RenewStopped:
+                case RenewableState.Stopped:
                     return RenewStoppedDataTemplate;
                 default:
                     return RenewEmptyStateDataTemplate;
