@@ -12,6 +12,10 @@ namespace Infrastructure.DataContract.Enum
         Locked = 2,
         Sleep = 3,
         Exit = 4,
-        Logout = 5
+        Logout = 5,
+        /// <summary>
+        /// The user confirmed the exit of the application.
+        /// </summary>
+        ExitApplicationConfirm = 6
     };
 }

@@ -28,6 +28,10 @@ namespace Infrastructure.DataContract.Enum
         RecentPatientCache = 19,
 
         RecentHealthProfessionalCache = 20,
-        NotifierPharmacieSynchronisationParametre = 21
+        NotifierPharmacieSynchronisationParametre = 21,
+        /// <summary>
+        /// A cached search failed on the server.
+        /// </summary>
+        CachedSearchError = 22
     }
 }

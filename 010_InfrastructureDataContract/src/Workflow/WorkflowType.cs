@@ -684,6 +684,35 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The patient detail of a group batch notification send.
         /// </summary>
-        BatchSendNotificationPatientDetail = 959
+        BatchSendNotificationPatientDetail = 959,
+        // The workflow types that the presentation's workflow client controller names and no member
+        // above stands for.
+        AcgPerio = 960,
+        UpdateRxPatient = 961,
+        UpdateRxPatientFromConsultation = 962,
+        PatientAssessment = 963,
+        ManualDelivery = 964,
+        QuantityAdministered = 965,
+        ClarificationOfItems = 966,
+        Clarification = 967,
+        CreationDrugAtcWeight = 968,
+        AtcWeightException = 969,
+        CreationDrugOtherWeight = 970,
+        OtherWeightException = 971,
+        Descriptive = 972,
+        DispenseHistory = 973,
+        OpiotcException = 974,
+        UpdateRxAtcWeight = 975,
+        UpdateRxOtherWeight = 976,
+        ReprintImageDispense = 977,
+        RxPrepRecipe = 978,
+        SplitInvoiceMed = 979,
+        ConsultationSession = 980,
+        BatchPrescription = 981,
+        PatientCheckout = 982,
+        PatientDeactivatedDecisionsNeedReview = 983,
+        CreateNoneMedicationPrescriptionWorkflow = 984,
+        FvhcpRefillWorkflow = 985,
+        DeleteFVHCPPrescriptionWorkflow = 986
     }
 }

@@ -27,6 +27,18 @@ namespace Infrastructure.Workflow.Client.Enum
         Active,
         Inactive,
         Silent,
-        NoSelection
+        NoSelection,
+        /// <summary>
+        /// The loading of the context was cancelled (another master was picked).
+        /// </summary>
+        Cancel,
+        /// <summary>
+        /// The consultation cannot be completed for the patient asked.
+        /// </summary>
+        CannotCompleteConsult,
+        /// <summary>
+        /// The context is kept by its provider after it ends (the sign-out context).
+        /// </summary>
+        Cache
     }
 }

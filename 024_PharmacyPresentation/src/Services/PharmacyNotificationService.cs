@@ -78,14 +78,14 @@ namespace Pharmacy.Presentation.Services
             {
                 _eventManager.Publish(new AppointmentsChangedEvent());
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.CachedSearchCompleted ||
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.Cache ||
                      dc.PharmacyNotificationType == PharmacyNotificationType.CachedSearchError)
             {
                 // Completion and error share one event that carries the whole contract, so
                 // subscribers read PharmacyNotificationType to tell them apart.
                 _eventManager.Publish(new CacheEvent { PharmacyNotificationDataContract = dc });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.BalanceOwingNotification)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.BalanceOwingChanged)
             {
                 // The type flag and the runtime class must agree. If the server sends this type on
                 // a different contract class, the notification is dropped.
@@ -106,11 +106,11 @@ namespace Pharmacy.Presentation.Services
                         PendingWaitingActionCount = scheduledTransactionNotification.PendingWaitingActionCount
                     });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ImageWasScanned)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.ImageScanned)
             {
                 _eventManager.Publish(new ImageScannedEvent());
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.DispenserWorkOrderAlert)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.DispenserWorkOrderStatusAvailable)
             {
                 var dispenserWorkerOrderStatus = dc as PharmacyDispenserNotificationDataContract;
                 if (dispenserWorkerOrderStatus != null)
@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.Services
                     });
                 }
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.TaskItemProductTotals)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.TaskItemChanged)
             {
                 var drugProductTotals = dc as TaskItemNotificationDataContract;
                 if (drugProductTotals != null)
@@ -134,21 +134,21 @@ namespace Pharmacy.Presentation.Services
                     });
                 }
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.DashboardTileCountsChanged)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.DashboardTilesChanged)
             {
                 var dashboardTilesNotificationDataContract = dc as DashboardTilesNotificationDataContract;
                 if (dashboardTilesNotificationDataContract != null) _eventManager.Publish(new DashboardTilesTotalCountEvent { TotalCount = dashboardTilesNotificationDataContract.Count });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.PreAuthorizedRefillCountsUpdated)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.PreAuthorizedRefillsChanged)
             {
                 var preAuthorizedRefillsNotificationDataContract = dc as PreAuthorizedRefillsNotificationDataContract;
                 if (preAuthorizedRefillsNotificationDataContract != null) _eventManager.Publish(new PreAuthorizedRefillsTotalCountEvent { TotalCount = preAuthorizedRefillsNotificationDataContract.Count });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.BookedVaccination)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.AssignVaccinationToAppointmentNotification)
             {
                 _eventManager.Publish(new AssignVaccinationToAppointmentEvent());
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.NewCommunicationFax)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.CommunicationFaxChanged)
             {
                 var communicationFaxNotificationDataContract = dc as CommunicationFaxNotificationDataContract;
                 // A new fax surfaces as the unread-messages count, not as its own event.
@@ -177,7 +177,7 @@ namespace Pharmacy.Presentation.Services
                 // through, unlike the count notifications, which pass only Count.
                 if (refundSessionNotificationDataContract != null) _eventManager.Publish(new RefundSessionEvent { RefundSessionNotification = refundSessionNotificationDataContract });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.PharmacyLinkGetUserAccountNotification)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.PharmacyLinkGetUserAccount)
             {
                 var pharmacyLinkGetUserAccountNotificationDataContract = dc as PharmacyLinkGetUserAccountNotificationDataContract;
                 if (pharmacyLinkGetUserAccountNotificationDataContract != null) _eventManager.Publish(new PharmacyLinkGetUserAccountEvent { PharmacyLinkGetUserAccountNotification = pharmacyLinkGetUserAccountNotificationDataContract });
@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Services
                 var pharmacyLinkPatientRegistrationUpdatedDataContract = dc as PharmacyLinkPatientRegistrationUpdatedDataContract;
                 if (pharmacyLinkPatientRegistrationUpdatedDataContract != null) _eventManager.Publish(new PharmacyLinkPatientRegistrationUpdatedEvent { PharmacylinkRegistrationUpdateData = pharmacyLinkPatientRegistrationUpdatedDataContract });
             }
-            else if (dc.PharmacyNotificationType == PharmacyNotificationType.BatchOperationCompleteNotification)
+            else if (dc.PharmacyNotificationType == PharmacyNotificationType.BatchOperationCompleted)
             {
                 var batchOperationNotification = dc as BatchOperationCompleteNotification;
                 if (batchOperationNotification != null)

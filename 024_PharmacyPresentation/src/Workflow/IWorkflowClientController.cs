@@ -116,7 +116,7 @@ namespace Pharmacy.Presentation.Workflow
         /// </summary>
         void StartManageDashboardTile(Guid responsibleUniqueId, Action<IWorkflowDataContext, bool> callback, Action<string> updateLockedWarningTextActionCallback);
 
-        void CancelManageDashboardTile(IWorkflowDataContext workflowDataContext, StartConsultationPatientFileDataContract startConsultationPatientFile);
+        void CancelManageDashboardTile(IWorkflowDataContext workflowDataContext, StartConsultationPatientFileDataContract startConsultationPatientFile = null);
 
         void StartPreAuthorizedRefillsPatientView();
 

@@ -25,6 +25,10 @@ namespace Pharmacy.Presentation.Workflow
         /// 129 is 128 plus SelectFirstService (1), so this value also reports
         /// HasFlag(SelectFirstService).
         /// </summary>
-        SelectFirstServiceForPrefetch = 129
+        SelectFirstServiceForPrefetch = 129,
+        /// <summary>
+        /// Checks the services of the caller's own list (PrescriptionIdentifierCustomCheckedCollection).
+        /// </summary>
+        CheckServiceCustom = 256
     }
 }

@@ -183,7 +183,7 @@ namespace Pharmacy.Presentation.Workflow
         /// <summary>
         /// Sets the active workflow context.
         /// </summary>
-        public void SetActiveWorkflowContext(ActiveWorkflowParameters activeWorkflowParameters, bool async, WorkflowDataContextFallbackParameter workflowDataContextFallbackParameter)
+        public void SetActiveWorkflowContext(ActiveWorkflowParameters activeWorkflowParameters, bool async = true, WorkflowDataContextFallbackParameter workflowDataContextFallbackParameter = null)
         {
             // The flag stays set until one of the return paths or the callback below clears it;
             // early returns must reset it as well.
@@ -205,7 +205,7 @@ namespace Pharmacy.Presentation.Workflow
                 }
             }
 
-            var param = new WorkflowClientManager.ActiveWorkflowParams(activeWorkflowParameters);
+            var param = new WorkflowClientManager.ActiveWorkflowParams(activeWorkflowParameters, null);
 
             // no change
             if (newDataContextInstanceId == Guid.Empty && paramWorkflowInstanceId == Guid.Empty)
@@ -274,7 +274,7 @@ namespace Pharmacy.Presentation.Workflow
                     // Reset before sending so the wait below is released only by the reply to this
                     // request.
                     _refreshActiveWorkflowState.Reset();
-                    WorkflowSendClientProxy.Send<WorkflowInstanceDataContract<bool>, List<WorkflowItem>>(new SendWorkflowCommand(SendWorkflowCommandType.GetActiveUsers),
+                    WorkflowSendClientProxy.Send<WorkflowInstanceDataContract<bool>, List<WorkflowItem>>(new SendWorkflowCommand(SendWorkflowCommandType.List),
                         null,
                        new WorkflowInstanceDataContract<bool> { Data = false }, 
                        RefreshActiveWorkflowState);
@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.Workflow
                         // Going from a prescription workflow to anything other than a consultation
                         // is treated as printing, so the prescription selection is republished
                         // below.
-                        printingWithAdHoocWorkflow = activeWorkflowParams.NewWorkflow.WorkflowType != WorkflowType.Consultation;
+                        printingWithAdHoocWorkflow = activeWorkflowParams.NewWorkflow.WorkflowType != WorkflowType.ConsultPatient;
                     }
                 }
                 var eventMessage = new CurrentWorkflowChangingEvent
@@ -521,7 +521,7 @@ namespace Pharmacy.Presentation.Workflow
             // the call does nothing.
             if (CurrentMasterWorkflowDataContext != null)
             {
-                if (!CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.Admission))
+                if (!CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.AdmitPatient))
                 {
                     StartConsultationPatientFile(new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key));
                     ShowView(ViewportViews.WorkOrdersView);
@@ -541,16 +541,16 @@ namespace Pharmacy.Presentation.Workflow
                                                             && wf.Slave != null).SelectMany(wf => wf.Slave.Values);
 
             // all type 155 in master
-            var admissionAndTransferConsultationWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.NewMasterAdmissionConsultation);
+            var admissionAndTransferConsultationWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.UpdatePrescriptionService);
             workflowRelatedWorkOrders.AddRange(admissionAndTransferConsultationWorkflows);
 
             // all type 153 in master
-            var newNewReferralWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.NewMasterNewReferral);
+            var newNewReferralWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.RefillPrescription);
             workflowRelatedWorkOrders.AddRange(newNewReferralWorkflows);
 
             // types 162 in master
             var blanketTaskItemWorkflows = WorkflowList.Values.Where(wf => wf.Slave != null).SelectMany(wf => wf.Slave.Values)
-                .Where(wf => wf.WorkflowType == WorkflowType.BlanketOrder);
+                .Where(wf => wf.WorkflowType == WorkflowType.GroupBatchRefill);
             foreach (var blanketTaskItemWorkflow in blanketTaskItemWorkflows)
             {
                 // The stash is retrieved before the request data is read, so the selection is
@@ -572,7 +572,7 @@ namespace Pharmacy.Presentation.Workflow
 
             //all type 801 in master
             var scheduledTransactionWorkflows = WorkflowList.Values.Where(wf => wf.Slave != null).SelectMany(wf => wf.Slave.Values)
-                .Where(wf => wf.WorkflowType == WorkflowType.ScheduledTransaction);
+                .Where(wf => wf.WorkflowType == WorkflowType.GroupBatchTransaction);
             foreach (var scheduledTransactionWorkflow in scheduledTransactionWorkflows)
             {
                 scheduledTransactionWorkflow.RetrieveStash("TransactionListParam");

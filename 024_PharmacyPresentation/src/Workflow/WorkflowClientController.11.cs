@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Workflow
                     slaveWorkflowDataContext,
                     (guid, item) =>
                     {
-                        item.Refresh(slave);
+                        item.Refresh(slave, false);
                         return item;
                     });
             }

@@ -191,7 +191,7 @@ namespace Pharmacy.Presentation.Workflow
                         CurrentMasterWorkflowDataContext.AssignInstanceIdentifier(workflowNotificationInstance);
                     }
 
-                    WorkflowSendClientProxy.Send(new SendWorkflowCommand(SendWorkflowCommandType.NotificationGet), null, workflowNotificationInstance,
+                    WorkflowSendClientProxy.Send(new SendWorkflowCommand(SendWorkflowCommandType.GetNotifications), null, workflowNotificationInstance,
                             communicationStatus =>
                             {
                                 // LastCall is stamped on the communication status callback, so
@@ -303,12 +303,12 @@ namespace Pharmacy.Presentation.Workflow
                     if (groupbatchTransaction != null)
                     {
                         workflowDataContext = groupbatchTransaction;
-                        notification.WorkflowType = WorkflowType.GroupCriteriaConsultation;
+                        notification.WorkflowType = WorkflowType.GroupBatchTransaction;
                     }
-                    else if (ActiveWorkflow != null && ActiveWorkflow.WorkflowType == WorkflowType.GroupCriteriaConsultation && ActiveWorkflow.MasterUniqueId == notification.MasterWorkflowInstanceId && workflowDataContext.WorkflowType == WorkflowType.ConsultMultiplePatient && workflowDataContext.InstanceId == notification.MasterWorkflowInstanceId)
+                    else if (ActiveWorkflow != null && ActiveWorkflow.WorkflowType == WorkflowType.GroupBatchTransaction && ActiveWorkflow.MasterUniqueId == notification.MasterWorkflowInstanceId && workflowDataContext.WorkflowType == WorkflowType.ConsultTransactionGroup && workflowDataContext.InstanceId == notification.MasterWorkflowInstanceId)
                     {
                         workflowDataContext = ActiveWorkflow;
-                        notification.WorkflowType = WorkflowType.GroupCriteriaConsultation;
+                        notification.WorkflowType = WorkflowType.GroupBatchTransaction;
                     }
 
                     bool isWorkflowFound = true;
@@ -328,7 +328,7 @@ namespace Pharmacy.Presentation.Workflow
                         if (workflowDataContext.InstanceId != notification.WorkflowInstanceId &&
                             workflowDataContext.InstanceId == notification.MasterWorkflowInstanceId)
                         {
-                            if (notification.WorkflowType == WorkflowType.PrintWithoutConsult)
+                            if (notification.WorkflowType == WorkflowType.PrintingWithoutConsultation)
                                 isWorkflowFound = false;
                             else if (isWorkflowMessageWarning && !notification.MustManageNotification)
                                 isWorkflowFound = false;
@@ -380,7 +380,7 @@ namespace Pharmacy.Presentation.Workflow
 
             foreach (IWorkflowDataContext workflowDataContext in workflowDataContexts.Keys)
             {
-                RefreshWorkflowNotifications(workflowDataContext, WorkflowRefreshType.Error);
+                RefreshWorkflowNotifications(workflowDataContext, WorkflowRefreshType.AddNotification);
             }
 
             // A batch that reaches NotificationMaxCount may be partial. If the server announced a
@@ -457,7 +457,7 @@ namespace Pharmacy.Presentation.Workflow
 
                 // A slave that is already Closing is not handled again, so a repeated end event
                 // does nothing.
-                if (slaveWorkflowDataContext == null || slaveWorkflowDataContext.ClientState == WorkflowClientState.Closing)
+                if (slaveWorkflowDataContext == null || slaveWorkflowDataContext.ClientState == WorkflowClientState.PendingRemoval)
                 {
                     return;
                 }
@@ -479,14 +479,14 @@ namespace Pharmacy.Presentation.Workflow
                         {
                             // Closed is set in finally, so the slave leaves Closing even if the
                             // handling throws.
-                            slaveWorkflowDataContext.ClientState = WorkflowClientState.Closed;
+                            slaveWorkflowDataContext.ClientState = WorkflowClientState.Removed;
                         }
                     }
                 }, true);
 
                 // Closing is set after the enqueue. A second end event that arrives before the
                 // queued work runs is then ignored.
-                slaveWorkflowDataContext.ClientState = WorkflowClientState.Closing;
+                slaveWorkflowDataContext.ClientState = WorkflowClientState.PendingRemoval;
 
             }
             catch (KeyNotFoundException ex)

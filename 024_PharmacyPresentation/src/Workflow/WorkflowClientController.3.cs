@@ -162,8 +162,8 @@ namespace Pharmacy.Presentation.Workflow
 			WebAddress webAddress = new WebAddress
 			{
 				Address = this._applicationContext.GetConfiguration<string>(ConfigurationProperty.AdministrativePortalUrl) + WorkflowClientController.CreateGroupUrlPrefix,
-				AuthorizationHeader = this._applicationContext.GetAuthorizationHeader(BrowserTypeLink.None),
-				TypeLink = BrowserTypeLink.None
+				AuthorizationHeader = this._applicationContext.GetAuthorizationHeader(BrowserTypeLink.AdministrativePortal),
+				TypeLink = BrowserTypeLink.AdministrativePortal
 			};
 			// The view is locked to the portal page: no navigation, no close button and no
 			// pop-out. ForceRefresh reloads the page even when the management view already exists.
@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.Workflow
 					webAddress
 				}
 			};
-			base.ShowView(ViewportViews.ManagementView, parameters, default(Guid));
+			ShowView(ViewportViews.ManagementView, parameters, default(Guid));
 		}
 
 		private void OnWorkflowClientConnectionReestablished(object sender, WorkflowClientConnectArgument connectArg)
@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Workflow
 		/// </summary>
 		protected void InitializeCommand()
 		{
-			new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowNotification, this._applicationContext.ActiveUser.TenantId);
+			new Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand(ReceiveWorkflowCommandType.NotificationAvailable, this._applicationContext.ActiveUser.TenantId);
 		}
 
 		/// <summary>
@@ -273,7 +273,7 @@ namespace Pharmacy.Presentation.Workflow
 			{
 				return;
 			}
-			if (e.WorkflowDataContext.WorkflowType == WorkflowType.WorkflowUserDisconnect)
+			if (e.WorkflowDataContext.WorkflowType == WorkflowType.UserDisconnect)
 			{
 				DisResponse disResponse = e.WorkflowEvent.Data as DisResponse;
 				if (disResponse != null && disResponse.Status == DisResponseStatus.SystemOffline)
@@ -433,8 +433,8 @@ namespace Pharmacy.Presentation.Workflow
 		/// </summary>
 		private WorkflowType[] _printWorkflowTypeSupported = new WorkflowType[]
 		{
-			WorkflowType.WorkflowEnterAdditionalInformation,
-			WorkflowType.WorkflowEnterAdditionalInformationPatient
+			WorkflowType.Printing,
+			WorkflowType.PrintSheet
 		};
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using Infrastructure.Common.Event;
+using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client;
@@ -50,7 +51,7 @@ namespace Pharmacy.Presentation.Workflow
                 // GetWorkflowCount() is read when the queued action runs, not when it is enqueued.
                 // After several deletions every event may report the final count.
                 _workflowUpdateQueuable.Enqueue(() => _onWorkflowDeleted.RaiseEvent(this,
-                    new WorkflowDeleteEventArgs(GetWorkflowCount(), guid, WorkflowType.UNDEFINED)));
+                    new WorkflowDeleteEventArgs(GetWorkflowCount(), guid, WorkflowType.Unknown)));
             }
         }
 
@@ -166,14 +167,14 @@ namespace Pharmacy.Presentation.Workflow
         {
             // The server's reply is handled by OnRefreshWorkflowItems, which replaces the whole
             // local list.
-            WorkflowSendClientProxy.Send(new SendWorkflowCommand(SendWorkflowCommandType.REFRESH_WORKFLOW_ITEM), null, new WorkflowInstanceDataContract<bool> { Data = false }, (List<WorkflowItem> workflowItems) => OnRefreshWorkflowItems(workflowItems));
+            WorkflowSendClientProxy.Send(new SendWorkflowCommand(SendWorkflowCommandType.List), null, new WorkflowInstanceDataContract<bool> { Data = false }, (List<WorkflowItem> workflowItems) => OnRefreshWorkflowItems(workflowItems));
         }
 
         protected void OnRefreshWorkflowItems(List<WorkflowItem> workflowItems)
         {
             // Contexts are built before the list is cleared. The collection event is queued first,
             // but it runs later with these contexts, not with WorkflowList.
-            var workflowDataContexts = workflowItems.Select(workflowItem => CreateWorkflowDataContext(this, workflowItem)).ToList();
+            var workflowDataContexts = workflowItems.Select(workflowItem => CreateWorkflowDataContext(workflowItem)).ToList();
             _workflowItemCollectionUpdateQueue.Enqueue(() => DoWorkflowItemCollectionUpdated(workflowDataContexts));
             // The current master is reset before clearing, so it never points at an entry that no
             // longer exists.
@@ -304,7 +305,7 @@ namespace Pharmacy.Presentation.Workflow
             else
                 RemoveSlaveWorkflow(masterInstanceId, instanceId);
 
-            _workflowUpdateQueuable.Enqueue(() => _onWorkflowDeleted.RaiseEvent(this, new WorkflowDeleteEventArgs(GetWorkflowCount(), instanceId, WorkflowType.UNDEFINED)));
+            _workflowUpdateQueuable.Enqueue(() => _onWorkflowDeleted.RaiseEvent(this, new WorkflowDeleteEventArgs(GetWorkflowCount(), instanceId, WorkflowType.Unknown)));
         }
 
         protected void DoWorkflowUpdateTag(WorkflowUpdateTags workflowUpdateTags)
@@ -312,14 +313,14 @@ namespace Pharmacy.Presentation.Workflow
             var workflowDataContext = FindWorkflow(workflowUpdateTags.WorkflowInstanceId);
             workflowDataContext?.RefreshTags(workflowUpdateTags.Tags);
             // RefreshWorkflow ignores a null context, so an unknown id raises no event.
-            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.TAG);
+            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.UpdateTag);
         }
 
         protected void DoWorkflowUpdateOwnerObservers(WorkflowOwnerObservers workflowOwnerObservers)
         {
             var workflowDataContext = FindWorkflow(workflowOwnerObservers.WorkflowInstanceId);
             workflowDataContext?.RefreshOwnerObservers(workflowOwnerObservers.Owner, workflowOwnerObservers.Observers);
-            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.OWNERS);
+            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.UpdateOwnerObservers);
         }
 
         protected void DoWorkflowKickUser(WorkflowKickUser workflowKickUser)
@@ -339,7 +340,7 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     var workflowEnd = workflowDelete.WorkflowEnd;
                     // consult patient with drug prescribed, after queued
-                    if (_applicationContext != null && _applicationContext.ActiveWorkflow != null && _applicationContext.ActiveWorkflow.MasterIdentifier != null && workflowEnd.Type == WorkflowType.CONSULT_PATIENT &&
+                    if (_applicationContext != null && _applicationContext.ActiveWorkflow != null && _applicationContext.ActiveWorkflow.MasterIdentifier != null && workflowEnd.Type == WorkflowType.ConsultPatient &&
                         (workflowEnd.WorkflowInstanceId == _applicationContext.ActiveWorkflow.InstanceId ||
                          workflowEnd.WorkflowInstanceId == _applicationContext.ActiveWorkflow.MasterIdentifier.MasterInstanceId))
                         ProcessConsultationPatientWorkflowEnd();
@@ -350,7 +351,7 @@ namespace Pharmacy.Presentation.Workflow
                             )
                     {
                         // if we ended a create patient workflow and we are awaiting for ending, process consult patient
-                        if (workflowDelete.WorkflowEnd.Type == WorkflowType.CREATE_PATIENT)
+                        if (workflowDelete.WorkflowEnd.Type == WorkflowType.CreatePatient)
                         {
                             // The lookup must happen now, because line 319 removes the master
                             // before the queued action runs.
@@ -376,21 +377,21 @@ namespace Pharmacy.Presentation.Workflow
                 RemoveSlaveWorkflow(workflowDelete.MasterWorkflowInstanceId, workflowDelete.WorkflowInstanceId);
 
             // When WorkflowEnd is null the type is reported as UNDEFINED.
-            _workflowUpdateQueuable.Enqueue(() => _onWorkflowDeleted.RaiseEvent(this, new WorkflowDeleteEventArgs(GetWorkflowCount(), workflowDelete.WorkflowInstanceId, workflowDelete.WorkflowEnd == null ? WorkflowType.UNDEFINED : workflowDelete.WorkflowEnd.Type)));
+            _workflowUpdateQueuable.Enqueue(() => _onWorkflowDeleted.RaiseEvent(this, new WorkflowDeleteEventArgs(GetWorkflowCount(), workflowDelete.WorkflowInstanceId, workflowDelete.WorkflowEnd == null ? WorkflowType.Unknown : workflowDelete.WorkflowEnd.Type)));
         }
 
         protected void DoWorkflowUpdateKey(WorkflowKey workflowKey)
         {
             var workflowDataContext = FindWorkflow(workflowKey.WorkflowInstanceId);
             workflowDataContext?.RefreshKey(workflowKey.Key, workflowKey.AdditionnalKeys);
-            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.KEY);
+            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.UpdateKey);
         }
 
         protected void DoWorkflowUpdateFlag(WorkflowUpdateFlag workflowUpdateFlag)
         {
             var workflowDataContext = FindWorkflow(workflowUpdateFlag.WorkflowInstanceId);
             workflowDataContext?.RefreshFlag(workflowUpdateFlag.Flag);
-            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.FLAG);
+            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.UpdateFlag);
         }
 
         /// <summary>
@@ -405,7 +406,7 @@ namespace Pharmacy.Presentation.Workflow
             {
                 // to refresh mode which transform into warning
                 if (workflowFailure.FailureNotification is FaultExceptionNotificationDataContract exceptionFailureNotificationDataContract &&
-                    null != exceptionFailureNotificationDataContract.Error && exceptionFailureNotificationDataContract.Error.Type == ErrorStatus.ApplicationFoundNoRecordByUniqueKeyException)
+                    null != exceptionFailureNotificationDataContract.Error && exceptionFailureNotificationDataContract.Error.Type == eErrorCodes.NotFound)
                 {
                     // master1slave0 doesn't report failure to master
                     if (!IsMasterWorkflow(workflowDataContext))
@@ -423,7 +424,7 @@ namespace Pharmacy.Presentation.Workflow
                                 // Each slave receives its own clone of the notification rather
                                 // than a shared instance.
                                 slave.ReportFailure(workflowFailure.FailureNotification.Clone() as WorkflowNotification);
-                                RefreshWorkflow(slave, WorkflowRefreshType.FAILURE);
+                                RefreshWorkflow(slave, WorkflowRefreshType.ReportFailure);
                             });
                     }
                 }
@@ -431,7 +432,7 @@ namespace Pharmacy.Presentation.Workflow
 
             // When the failure was moved to the master, the refresh event is raised for the
             // master, not for the slave that was named.
-            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.FAILURE);
+            RefreshWorkflow(workflowDataContext, WorkflowRefreshType.ReportFailure);
         }
 
         protected void DoWorkflowUpdateState(WorkflowUpdateState workflowUpdateState)
@@ -440,7 +441,7 @@ namespace Pharmacy.Presentation.Workflow
             workflowDataContext?.RefreshState(workflowUpdateState.WorkflowState);
             // State changes use their own event, _onWorkflowRefreshState, not the general refresh
             // event.
-            RefreshWorkflowState(workflowDataContext, WorkflowRefreshType.STATE);
+            RefreshWorkflowState(workflowDataContext, WorkflowRefreshType.UpdateState);
         }
 
         private void RefreshWorkflow(IWorkflowDataContext workflowDataContext, WorkflowRefreshType workflowRefreshType)
@@ -486,31 +487,31 @@ namespace Pharmacy.Presentation.Workflow
             var postRedirect = false;
             switch (workflowEnd.Type)
             {
-                case WorkflowType.USER_PREFERENCE:
+                case WorkflowType.UserPreference:
                     postRedirect = ProcessUserPreferenceWorkflowEnd(workflowEnd);
                     break;
-                case WorkflowType.USER_CONNECT:
+                case WorkflowType.UserConnect:
                     postRedirect = ProcessUserConnectWorkflowEnd(workflowEnd);
                     break;
-                case WorkflowType.CONSULT_PATIENT:
+                case WorkflowType.ConsultPatient:
                     postRedirect = ProcessConsultationPatientWorkflowEnd();
                     break;
-                case WorkflowType.CONSULT_PATIENT_GROUP:
+                case WorkflowType.ConsultPatientGroup:
                     postRedirect = ProcessConsultationPatientGroupWorkflowEnd();
                     break;
-                case WorkflowType.CREATE_PATIENT:
+                case WorkflowType.CreatePatient:
                     postRedirect = ProcessCreatePatientWorkflowEnd(workflowEnd);
                     break;
-                case WorkflowType.MANAGE_BALANCE_OWING:
+                case WorkflowType.ManageBalanceOwing:
                     postRedirect = ProcessManageBalanceOwingWorkflowEnd();
                     break;
-                case WorkflowType.MANAGE_DASHBOARD_TILE:
+                case WorkflowType.ManageDashboardTile:
                     postRedirect = ProcessManageDashboardTileWorkflowEnd();
                     break;
-                case WorkflowType.SEND_TO_DISPENSER:
+                case WorkflowType.SendToDispenser:
                     postRedirect = ProcessSendToDispenserWorkflowEnd();
                     break;
-                case WorkflowType.PRINTING_WITHOUT_CONSULTATION:
+                case WorkflowType.PrintingWithoutConsultation:
                     postRedirect = ProcessPrintingWithoutConsultationWorkflowEnd();
                     break;
             }

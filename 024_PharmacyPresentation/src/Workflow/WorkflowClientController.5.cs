@@ -3,64 +3,28 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using Common.Logging;
-using Infrastructure.Common.Business.Login;
-using Infrastructure.Component.ManualVoiding.Workflow.Master.Controller.Core;
-using Infrastructure.Component.ManualVoiding.Workflow.Master.Controller.MasterManualVoiding;
-using Infrastructure.Component.ManualVoiding.Workflow.Master.Controller.SlaveManualVoiding;
-using Infrastructure.Component.ManualVoiding.Workflow.Proxy;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Security;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Interface;
-using Infrastructure.Interface.Log.Service;
-using Infrastructure.Interface.Security;
-using Infrastructure.Interface.Visual;
 using Infrastructure.Interface.Workflow;
-using Infrastructure.Presentation.Security;
-using Infrastructure.Proxies.Audit;
-using Infrastructure.Shell.DataContracts.Authentication;
-using Infrastructure.Shell.DataContracts.Tray;
 using Infrastructure.WPF.PrismEvent;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Microsoft.Practices.Prism.Commands;
-using Pharmacy.Client.Protocol.Payload;
-using Pharmacy.Common.Import.Consent;
-using Pharmacy.Component.Interface.Common.Business.ProfessionalActivity;
-using Pharmacy.Component.Interface.Common.Business.Rbac;
-using Pharmacy.Component.Interface.Consultation.ClinicalRecords;
-using Pharmacy.Component.Interface.Information.Drug.Location;
-using Pharmacy.Component.Interface.Information.Manufacturer;
-using Pharmacy.Component.Interface.MedicationSheet;
-using Pharmacy.Component.Interface.Patient;
-using Pharmacy.Component.Interface.Permanent.Drug;
-using Pharmacy.Component.Interface.Patient.DIS;
-using Pharmacy.Component.Interface.PerformanceIndicatorBusinessRule;
-using Pharmacy.Component.Interface.Preference;
-using Pharmacy.Component.Interface.Prescription;
-using Pharmacy.Component.Interface.Queue;
-using Pharmacy.DataContract.Charge;
-using Pharmacy.DataContract.Drug;
-using Pharmacy.DataContract.Drug.Location;
-using Pharmacy.DataContract.Drug.Manufacturer;
-using Pharmacy.DataContract.Drug.Product;
 using Pharmacy.DataContract.Group;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.DataContract.Patient;
-using Pharmacy.DataContract.Patient.DIS;
 using Pharmacy.DataContract.Prescription;
-using Pharmacy.DataContract.User;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition;
-using Pharmacy.Domain.Patient;
-using Pharmacy.External.OcsProxy;
-using Pharmacy.Infrastructure.DataContract.Clarification;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Log.OperationLogger;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Providers;
+using Pharmacy.Presentation.Workflow.Event;
 using Telerik.Windows.Controls;
 
 namespace Pharmacy.Presentation.Workflow
@@ -112,8 +76,8 @@ namespace Pharmacy.Presentation.Workflow
                         // Do Nothing
                         break;
                     }
-                case WorkflowType.ProfessionalService:
-                case WorkflowType.PharmacistService:
+                case WorkflowType.CreateProfessionalService:
+                case WorkflowType.UpdateProfessionalService:
                 case WorkflowType.PatientAssessment:
                     {
                         processSucceeded = ProcessProfessionalServiceWorkflowEnd(workflowEnd);
@@ -133,31 +97,31 @@ namespace Pharmacy.Presentation.Workflow
                 case WorkflowType.OpiotcException:
                 case WorkflowType.UpdateRxAtcWeight:
                 case WorkflowType.UpdateRxOtherWeight:
-                case WorkflowType.EditRx:
-                case WorkflowType.Prescribing:
-                case WorkflowType.UpdateRx:
-                case WorkflowType.CancellationRx:
+                case WorkflowType.EditPrescription:
+                case WorkflowType.CreatePrescription:
+                case WorkflowType.UpdatePrescription:
+                case WorkflowType.DeletePrescription:
                 case WorkflowType.ReprintImageDispense:
                 case WorkflowType.RxPrepRecipe:
                     {
                         processSucceeded = ProcessPrescriptionWorkflowEnd(workflowEnd);
                         break;
                     }
-                case WorkflowType.CreateRxImportedFromConsultation:
+                case WorkflowType.ConsultPrescription:
                     {
                         processSucceeded = ProcessConsultPrescriptionWorkflowEnd(workflowEnd);
                         break;
                     }
-                case WorkflowType.PrintWithoutConsultation:
+                case WorkflowType.PrintingWithoutConsultation:
                     {
                         processSucceeded = true;
                         break;
                     }
 
-                case WorkflowType.MedicationTransfer:
-                case WorkflowType.MedicationRecipeBatchMixed:
-                case WorkflowType.MedicationRecipeBatchFormulation:
-                case WorkflowType.CancellationAllRx:
+                case WorkflowType.GroupBatchRefill:
+                case WorkflowType.BatchPrinting:
+                case WorkflowType.BatchSendToDispenser:
+                case WorkflowType.BatchSendNotification:
                     {
                         processSucceeded = ProcessGroupBatchWorkflowEnd(workflowEnd);
                         break;
@@ -168,14 +132,14 @@ namespace Pharmacy.Presentation.Workflow
                         break;
                     }
 
-                case WorkflowType.TransactionEdit:
+                case WorkflowType.Transaction:
                     {
                         processSucceeded = ProcessTransactionWorkflowEnd(workflowEnd);
                         break;
                     }
 
-                case WorkflowType.NotePerspective:
-                case WorkflowType.BookmarkPerspective:
+                case WorkflowType.CreateCarePlanNote:
+                case WorkflowType.UpdateCarePlanNote:
                     {
                         processSucceeded = ProcessCarePlanNoteWorkflowEnd(workflowEnd);
                         break;
@@ -213,10 +177,10 @@ namespace Pharmacy.Presentation.Workflow
             var hasCreations = workflowEnd.Outputs != null && workflowEnd.Outputs.ContainsKey("CreatedPrescription") && (bool)workflowEnd.Outputs["CreatedPrescription"];
             if (IsOwnerActiveWorkflow(workflowEnd) && !hasCreations)
             {
-                // Uses CurrentMasterWorkflowDataContext.Key.Value without a null check. The caller
+                // Uses CurrentMasterWorkflowDataContext.Key without a null check. The caller
                 // has already matched the current master to this workflow's master.
                 StartConsultationPatientFile(
-                    new ConsultationPatientFileParameter(CurrentMasterWorkflowDataContext.Key.Value)
+                    new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key)
                     {
                         MustIgnoreViewSwitching = true
                     });
@@ -232,7 +196,7 @@ namespace Pharmacy.Presentation.Workflow
             if (_applicationContext.IsDisProvinceActivated(EnumCanadaProvince.BritishColumbia))
             {
                 //Process the event In master phn control View
-                if (WorkflowList.FirstOrDefault(master => master.Key.Equals(workflowEnd.MasterWorkflowInstanceId)).Value.Master.WorkflowType == WorkflowType.ConsultationPatient)
+                if (WorkflowList.FirstOrDefault(master => master.Key.Equals(workflowEnd.MasterWorkflowInstanceId)).Value.Master.WorkflowType == WorkflowType.ConsultPatient)
                 {
                     EventManager.PublishToKeyIdentifier(new NmsAskOtherTypeRefreshPhnEvent(), workflowEnd.MasterWorkflowInstanceId);
                 }
@@ -302,13 +266,13 @@ namespace Pharmacy.Presentation.Workflow
                 if (CurrentMasterWorkflowDataContext != null &&
                     CurrentMasterWorkflowDataContext.Key != null)
                 {
-                    if (CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.ConsultationPatient)
+                    if (CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.ConsultPatient)
                         && workflowEnd.Key == CurrentMasterWorkflowDataContext.Key)
                     {
                         CurrentMasterWorkflowDataContext.SetData("ConsultPatientRefreshRequest", true);
                     }
                     StartConsultationPatientFile(
-                        new ConsultationPatientFileParameter(CurrentMasterWorkflowDataContext.Key.Value, true) { PatientUpdateFinished = true });
+                        new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key, true) { PatientUpdateFinished = true });
                 }
             }
             else
@@ -317,7 +281,7 @@ namespace Pharmacy.Presentation.Workflow
                 // published instead of reopening the view. FirstOrDefault on a dictionary returns
                 // a default pair whose Value is null, so this assumes the master is still listed.
                 var masterWf = WorkflowList.FirstOrDefault(master => master.Key.Equals(workflowEnd.MasterWorkflowInstanceId));
-                if (masterWf.Value.Master.WorkflowType == WorkflowType.ConsultationPatient)
+                if (masterWf.Value.Master.WorkflowType == WorkflowType.ConsultPatient)
                 {
                     masterWf.Value.Master.RetrieveStash("ConsultPatientRetrieveStash");
                     _eventManager.Publish(new WorkflowItemRefreshEvent() { WorkflowItem = masterWf.Value.Master });
@@ -337,7 +301,7 @@ namespace Pharmacy.Presentation.Workflow
                     // The flag is set before reopening so that the consultation view can tell the
                     // reload came from a merge or unmerge.
                     CurrentMasterWorkflowDataContext.IsFromMergeUnmergeWorkflow = true;
-                    if (CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.ConsultationPatient))
+                    if (CurrentMasterWorkflowDataContext.WorkflowType.Equals(WorkflowType.ConsultPatient))
                     {
                         CurrentMasterWorkflowDataContext.RetrieveStash("ConsultPatientRetrieveStash");
                         CurrentMasterWorkflowDataContext.SetData("ConsultPatient.DisStopWaitForNextRefresh", true);
@@ -346,7 +310,7 @@ namespace Pharmacy.Presentation.Workflow
                     // ForcePrescriptionReload is set because merging or unmerging can change which
                     // prescriptions belong to the patient.
                     StartConsultationPatientFile(
-                        new ConsultationPatientFileParameter(CurrentMasterWorkflowDataContext.Key.Value, true)
+                        new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key, true)
                         {
                             PatientUpdateFinished = true,
                             ForcePrescriptionReload = true
@@ -356,7 +320,7 @@ namespace Pharmacy.Presentation.Workflow
             else
             {
                 var masterWf = WorkflowList.FirstOrDefault(master => master.Key.Equals(workflowEnd.MasterWorkflowInstanceId));
-                if (masterWf.Value.Master.WorkflowType == WorkflowType.ConsultationPatient)
+                if (masterWf.Value.Master.WorkflowType == WorkflowType.ConsultPatient)
                 {
                     masterWf.Value.Master.RetrieveStash("ConsultPatientRetrieveStash");
                     masterWf.Value.Master.SetData("ConsultPatient.DisStopWaitForNextRefresh", true);
@@ -402,7 +366,7 @@ namespace Pharmacy.Presentation.Workflow
                 }
                 if (workflowEnd.Outputs != null && workflowEnd.Outputs.ContainsKey("WorkflowExecutionPath"))
                 {
-                    OperationLogger.MetricsLogger.LogWorkflowExecutionPath(WorkflowType.CreatePatient, workflowEnd.Outputs["WorkflowExecutionPath"] as string);
+                    MetricsLogger.LogWorkflowExecutionPath(WorkflowType.CreatePatient, workflowEnd.Outputs["WorkflowExecutionPath"] as string);
                 }
 
                 StartConsultationPatientFile(consultationPatientParam);
@@ -508,7 +472,7 @@ namespace Pharmacy.Presentation.Workflow
             if (IsOwnerActiveWorkflow(workflowEnd))
             {
                 StartConsultationPatientFile(
-                    new ConsultationPatientFileParameter(CurrentMasterWorkflowDataContext.Key.Value)
+                    new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key)
                     {
                         MustIgnoreViewSwitching = true
                     });
@@ -521,7 +485,7 @@ namespace Pharmacy.Presentation.Workflow
             if (IsOwnerActiveWorkflow(workflowEnd))
             {
                 StartConsultationPatientFile(
-                    new ConsultationPatientFileParameter(CurrentMasterWorkflowDataContext.Key.Value)
+                    new ConsultationPatientFileParameter((Guid)CurrentMasterWorkflowDataContext.Key)
                     {
                         MustIgnoreViewSwitching = true
                     });
@@ -560,7 +524,7 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     Patient = obj.PatientToImport,
                     IsImportationFromOtherPharmacy = true,
-                    PatientSearchParam = obj.PatientToImport.GetSearchExistingPatientParam(obj.SearchPatientPageSize),
+                    PatientSearchParam = PatientSearchExistingHelper.GetSearchExistingPatientParam(obj.PatientToImport, obj.SearchPatientPageSize),
                     TransferFromOtherPharmacy = transferFromOtherPharmacy
                 }));
             }

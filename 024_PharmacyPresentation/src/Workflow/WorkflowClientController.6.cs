@@ -72,7 +72,7 @@ namespace Pharmacy.Presentation.Workflow
 						{
 							workflowDataContextFailed.RefreshState(Infrastructure.DataContract.Workflow.WorkflowState.Failed);
 							_applicationContext.SetNewWorkflowDataContext(workflowDataContextFailed);
-							RefreshWorkflow(workflowDataContextFailed, WorkflowRefreshType.Application);
+							RefreshWorkflow(workflowDataContextFailed, WorkflowRefreshType.UpdateState);
 						}});
 					var powerConsultAction = ((IPatientDetailCompositeViewModel)PharmacyServiceProvider.GetInstance().ViewModelProvider.GetViewModel(properties, patientFileParameter.PatientIdentifier)).ConsultPatientWorkflowProxy.ConsultPatientAsync(patientFileParameter.PatientIdentifier, patientDataContract, newConsultation => {
 						// Go on only when the consult can complete, or when the caller asked for
@@ -95,13 +95,13 @@ namespace Pharmacy.Presentation.Workflow
 						patientFileParameter.TransferFromOtherPharmacy,
 						startPatientConsultationReturn, 
 						isSpyingMode:patientFileParameter.IsSpyingMode, 
-						additionalParameters: patientFileParameter.AdditionalParameters);
+						consultPatientAdditionalParameters: patientFileParameter.AdditionalParameters);
 					
 					if (patientFileParameter.NoPatientSelection)
 					{
 						// With no patient selection, the new context is marked NotSelected and is
 						// not tracked as the master currently loading.
-						powerConsultAction.SetContextStatus(Infrastructure.Workflow.Client.Enum.WorkflowDataContextStatus.NotSelected);
+						powerConsultAction.SetContextStatus(Infrastructure.Workflow.Client.Enum.WorkflowDataContextStatus.NoSelection);
 					}
 					else
 					{
@@ -337,7 +337,7 @@ namespace Pharmacy.Presentation.Workflow
 									// by prescription id for PrescriptionEdit, by service id, or
 									// by creation id for Prescription, BatchPrescription or
 									// ConsultationSession.
-									if ((patientFileParameter.PrescriptionIdentifier.IsLocalIdentifier() && prescriptionLoaded != null && (prescriptionSlaveWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.PrescriptionEdit && prescriptionLoaded.PrescriptionSpecific.PrescriptionIdentifier.Equals((Guid)patientFileParameter.PrescriptionIdentifier)
+									if ((patientFileParameter.PrescriptionIdentifier.IsLocalIdentifier() && prescriptionLoaded != null && (prescriptionSlaveWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.EditPrescription && prescriptionLoaded.PrescriptionSpecific.PrescriptionIdentifier.Equals((Guid)patientFileParameter.PrescriptionIdentifier)
 									                                                                                                                                                                                                                                                      || prescriptionLoaded.PrescriptionServiceSpecific.UniqueId.Equals(patientFileParameter.PrescriptionServiceUniqueId)	// desired service was found on prescription
 									                                                                                                                                                                                                                                                      || ((prescriptionSlaveWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.Prescription
 									                                                                                                                                                                                                                                                           || prescriptionSlaveWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.BatchPrescription
@@ -406,7 +406,7 @@ namespace Pharmacy.Presentation.Workflow
 							typeof(ProfessionalServiceLoadingParameters).Name, profesionalServiceLoadingParameter
 						}
 					};
-					ShowView(ViewportViews.ProfessionalDetailRead, viewParameters);
+					ShowView(ViewportViews.ProfessionalServices, viewParameters);
 				}
 				else if (patientFileParameter.ShowCarePlanNote || patientFileParameter.ShowCarePlanNoteGroup) {
 					var carePlanNoteLoadingParameter = new CarePlanNoteLoadingParameters
@@ -438,7 +438,7 @@ namespace Pharmacy.Presentation.Workflow
 						SetActiveWorkflowWithoutManageView(consultation, false, false);
 						migthHaveToSetExistingConsultationWorkfowAsActive = false;
 					}
-					ShowView(ViewportViews.CarePlanNoteRead, viewParameters);
+					ShowView(ViewportViews.CarePlanNote, viewParameters);
 				}
 				else if (patientFileParameter.ShowPreAuthorizedRefills) {
 
@@ -473,7 +473,7 @@ namespace Pharmacy.Presentation.Workflow
 							typeof(WorkOrderLoadingParameters).Name, workOrderLoadingParameters
 						}
 					};
-					ShowView(ViewportViews.PatientPayment, viewParameters);
+					ShowView(ViewportViews.WorkOrdersView, viewParameters);
 				}
 			}
 			// Activation that is still pending because no branch above did it.
@@ -524,7 +524,7 @@ namespace Pharmacy.Presentation.Workflow
 			MasterWorkflow masterWorkflow = WorkflowList[consultation.InstanceId];
 			// Success means the master is a Patient workflow with no PatientUpdate slave still
 			// open.
-			bool stuffHasLanded = consultation.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.Patient && masterWorkflow.Slave.All(s => s.Value.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.PatientUpdate);
+			bool stuffHasLanded = consultation.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.Patient && masterWorkflow.Slave.All(s => s.Value.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.UpdatePatient);
 			return new CreateMasterWorkflowCallbackResult
 			{
 				PatientUniqueId = consultation.InstanceId,

@@ -57,11 +57,11 @@ namespace Pharmacy.Presentation.Workflow
                 // Only the blank creation passes the callback that makes the new workflow active.
                 wfProxy.Create(null, CreatePatientCallBack, viewInstanceId);
             }
-            else if (patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.PatientFile)
+            else if (patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.CopyPatient)
             {
                 wfProxy.CopyPatient(patientFileParameter.CreatePatientSource.SourceUniqueId, viewInstanceId);
             }
-            else if (patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.Transaction || patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.Refill)
+            else if (patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.Appointment || patientFileParameter.CreatePatientSource.SourceType == CreatePatientSourceType.PatientPortalRegistration)
             {
                 wfProxy.CreatePatientFromSource(patientFileParameter.CreatePatientSource.SourceType, patientFileParameter.CreatePatientSource.SourceUniqueId, viewInstanceId, patientFileParameter.CreatePatientSource.PatientLinkGuid, patientFileParameter.PatientCompositeDataContract);
             }

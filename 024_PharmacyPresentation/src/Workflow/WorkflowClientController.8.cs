@@ -150,38 +150,38 @@ namespace Pharmacy.Presentation.Workflow
             // that are not listed keep the empty name, and the lookup then returns null.
             switch (workflowDataContext.WorkflowType)
             {
-                case WorkflowType.ConsultWorkflow:
+                case WorkflowType.ConsultPrescription:
                     requestName = "DisPrescriptionQueryResponse";
                     break;
-                case WorkflowType.CreatePrescriptionWorkflow:
+                case WorkflowType.CreatePrescription:
                 case WorkflowType.CreateNoneMedicationPrescriptionWorkflow:
                     requestName = "Prescription.CreatePrescription.PrescriptionServiceDataContract";
                     break;
-                case WorkflowType.RefillModifyWorkflow:
+                case WorkflowType.RefillPrescription:
                     requestName = "Prescription.RefillPrescription.PrescriptionServiceDataContract";
                     break;
                 case WorkflowType.FvhcpRefillWorkflow:
                     requestName = "Prescription.RefillPrescription.SourcePrescriptionServiceDataContract";
                     break;
-                case WorkflowType.VitalCyclePrescriptionModifyWorkflow:
+                case WorkflowType.UpdatePrescriptionService:
                     requestName = "Prescription.UpdatePrescriptionService.PrescriptionServiceDataContract";
                     break;
-                case WorkflowType.RefillPrescriptionWorkflow:
+                case WorkflowType.UpdatePrescription:
                     requestName = "Prescription.UpdatePrescription.PrescriptionDataContract";
                     break;
-                case WorkflowType.TransferOutPrescriptionWorkflow:
-                case WorkflowType.TransferOutReturnWorkflow:
+                case WorkflowType.TransferOutPrescription:
+                case WorkflowType.UpdateTransferPrescription:
                     requestName = "Prescription.TransferOutPrescription.PrescriptionServiceWithTransferDataContract";
                     break;
-                case WorkflowType.DeletePrescriptionWorkflow:
-                case WorkflowType.ProcessRxOrderWorkflow:
+                case WorkflowType.DeletePrescription:
+                case WorkflowType.DeletePrescriptionService:
                 case WorkflowType.DeleteFVHCPPrescriptionWorkflow:
                     requestName = "PrescriptionServiceToDelete";
                     break;
-                case WorkflowType.PrescriptionQueryWorkflow:
+                case WorkflowType.DirectPrescriptionSearch:
                     requestName = "PrescriptionDataContract";
                     break;
-                case WorkflowType.NoteWorkflow:
+                case WorkflowType.CreateNote:
                     requestName = "CreateNoteRetrieveStash";
                     break;
             }
@@ -299,7 +299,7 @@ namespace Pharmacy.Presentation.Workflow
             // InstanceId and the slave type. The first matching slave is returned, or null if
             // there is none, even though the method name reads like a yes/no test.
             return WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
-                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.UpdatePatientFileWorkflow))
+                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.UpdatePatient))
                 .Select(a => a.slave)
                 .FirstOrDefault();
         }
@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Workflow
         public IWorkflowDataContext IsCreateCarePlanExist(Guid masterWorkflowUniqueId)
         {
             return WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
-                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.SelectCarePlanWorkflow))
+                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.CreateCarePlanNote))
                 .Select(a => a.slave)
                 .FirstOrDefault();
         }
@@ -321,7 +321,7 @@ namespace Pharmacy.Presentation.Workflow
         private IWorkflowDataContext IsBatchRefillExist(Guid masterWorkflowUniqueId)
         {
             return WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
-                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.BatchRefillWorkflow))
+                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.BatchRefill))
                 .Select(a => a.slave)
                 .FirstOrDefault();
         }
@@ -332,7 +332,7 @@ namespace Pharmacy.Presentation.Workflow
         private IWorkflowDataContext IsBatchTransactionExist(Guid masterWorkflowUniqueId)
         {
             return WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
-                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.BatchTransactionWorkflow))
+                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.GroupBatchTransaction))
                 .Select(a => a.slave)
                 .FirstOrDefault();
         }
@@ -343,7 +343,7 @@ namespace Pharmacy.Presentation.Workflow
             // slaves. A master matches when its "SubWorkflowTypeParam" data holds both the
             // requested sub-workflow type and the requested transaction category.
             var subWorkflowTypeDataContracts = WorkflowList.Values.Where(
-                master => master.Master.WorkflowType.Equals(WorkflowType.ConsultTransactionGroupWorkflow))
+                master => master.Master.WorkflowType.Equals(WorkflowType.ConsultTransactionGroup))
                 .Select(master => master.Master);
             if (subWorkflowTypeDataContracts != null)
             {
@@ -376,7 +376,7 @@ namespace Pharmacy.Presentation.Workflow
         public bool IsPrintingExistInWorkflowList(Guid masterWorkflowUniqueId)
         {
             return WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
-                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.PrintingWorkflow))
+                .Where(a => a.master.Master.InstanceId.Equals(masterWorkflowUniqueId) && a.slave.WorkflowType.Equals(WorkflowType.Printing))
                 .Select(a => a.slave)
                 .FirstOrDefault() != null;
         }

@@ -47,7 +47,7 @@ namespace Pharmacy.Presentation.Workflow
                 (masterWorkflow, slaveWorkflow) => new { masterWorkflow, slaveWorkflow })
                 .Where(a => a.slaveWorkflow.AdditionnalKeys != null && excludedWorkflowTypesPredicate(a.slaveWorkflow))
                 .Select(a => a.slaveWorkflow)
-                .SelectMany(i => i.AdditionnalKeys);
+                .SelectMany(i => i.AdditionnalKeys.Select(k => k.Key));
 
             // Union removes duplicates, so a key that is both a slave key and an additional key of
             // another slave appears once.
@@ -107,7 +107,7 @@ namespace Pharmacy.Presentation.Workflow
             UserDisconnectWorkflowProxy.OnCancel.Event += OnUserDisconnectCancelled;
             // When the application is already exiting through the system or after the exit
             // confirmation, the user disconnect workflow is not started again.
-            if (_applicationContext.State != ApplicationContextState.SysExit && _applicationContext.State != ApplicationContextState.ExitApplicationConfirm)
+            if (_applicationContext.State != ApplicationContextState.Exit && _applicationContext.State != ApplicationContextState.ExitApplicationConfirm)
             {
                 UserDisconnect(true);
             }
@@ -245,7 +245,7 @@ namespace Pharmacy.Presentation.Workflow
             {
                 // A callback already set on the parameter is replaced only when prescription
                 // options are given; with null or empty options the caller's callback is kept.
-                patientFileParameter.SlaveWorkflowToCreateForMasterCallback = consultation => CreatePrescriptionWorkflowProxy.BatchCreate(consultation.MasterIdentifier, false, false, false, false, createPrescriptionOptions, PrescriptionAttribute.None, true, true);
+                patientFileParameter.SlaveWorkflowToCreateForMasterCallback = consultation => CreatePrescriptionWorkflowProxy.BatchCreate(consultation.MasterIdentifier, false, false, false, false, createPrescriptionOptions, PrescriptionAttribute.Null, true, true);
             }
 
             // The patientUniqueId argument is not used; the patient comes from

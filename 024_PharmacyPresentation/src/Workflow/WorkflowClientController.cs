@@ -186,6 +186,10 @@ namespace Pharmacy.Presentation.Workflow
         #endregion
 
         #region Constructor
+        // The constructor of another version of this controller (a base taking the application
+        // context, the controller as its own workflow client manager): WorkflowClientController.3.cs
+        // holds the constructor built, against ModuleWorkflowProxyFactory's factories.
+#if WORKFLOW_CLIENT_CONTROLLER_OTHER_VERSION
         public WorkflowClientController(
             IApplicationContext applicationContext,
             Func<IPharmacyCdmServiceSimpleClient> cdmClient,
@@ -280,6 +284,7 @@ namespace Pharmacy.Presentation.Workflow
                 "WorkflowClientController");
 
         }
+#endif
         #endregion
 
         #region Workflow Queue
@@ -290,7 +295,7 @@ namespace Pharmacy.Presentation.Workflow
         /// Passes this controller as the owner-side provider of every data context it creates.
         /// </summary>
         protected IWorkflowDataContext CreateWorkflowDataContext(
-            WorkflowItem workflowItem, WorkflowOwner workflowOwner)
+            WorkflowItem workflowItem = null, WorkflowOwner workflowOwner = null)
             => base.CreateWorkflowDataContext(this, workflowItem, workflowOwner);
 
 
@@ -348,7 +353,7 @@ namespace Pharmacy.Presentation.Workflow
         /// </summary>
         public int GetWorkflowCount()
             => WorkflowList.Select(workflow =>
-                workflow.Value.Master.WorkflowType == WorkflowType.DISPATIENTSEARCH ? 1 : workflow.Value.Slave.Count)
+                workflow.Value.Master.WorkflowType == WorkflowType.PatientSearchDis ? 1 : workflow.Value.Slave.Count)
                 .Sum();
 
         /// <summary>
@@ -522,7 +527,7 @@ namespace Pharmacy.Presentation.Workflow
             if (workflowDataContext == null)
                 return;
 
-            workflowDataContext.SetContextStatus(WorkflowDataContextStatus.Deactivate);
+            workflowDataContext.SetContextStatus(WorkflowDataContextStatus.Inactive);
 
             var resetEvent = new ManualResetEvent(false);
             // The wait below is released only from the observable callback. The caller's callback
@@ -609,7 +614,7 @@ namespace Pharmacy.Presentation.Workflow
             }
 
             foreach (var workflowDataContext in workflowsToRefresh)
-                RefreshWorkflowNotifications(workflowDataContext, WorkflowRefreshType.NotificationsRemoved);
+                RefreshWorkflowNotifications(workflowDataContext, WorkflowRefreshType.RemoveNotification);
         }
 
         /// <summary>

@@ -29,6 +29,12 @@ namespace Pharmacy.DataContract.TorsaTro.Enum
         /// member order.
         /// </summary>
         Declined,
-        Closed
+        Closed,
+        // put aside by the pharmacy before sending
+        Deferred,
+        // the answer could not be delivered
+        Failure,
+        // the prescription was signed
+        Signed
     }
 }

@@ -1,3 +1,4 @@
+using Infrastructure.DataContract;
 using System.Net.Sockets;
 using System.ServiceModel;
 using Infrastructure.Common.Helpers;
@@ -41,7 +42,7 @@ namespace Pharmacy.Presentation.TorsaTro.Controller
 
         public PatientDataContract LoadPatient(Guid patientUniqueId)
         {
-            return PatientDataHandler.GetFullProfile(patientUniqueId);
+            return PatientDataHandler.GetFullProfile(new DataContractBase(patientUniqueId));
         }
        
         /// <summary>

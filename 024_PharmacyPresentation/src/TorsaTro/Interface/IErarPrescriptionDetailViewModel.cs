@@ -1,3 +1,4 @@
+using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.Presentation.Container.Interface;
 
 namespace Pharmacy.Presentation.TorsaTro.Interface
@@ -7,5 +8,9 @@ namespace Pharmacy.Presentation.TorsaTro.Interface
     /// </summary>
     public interface IErarPrescriptionDetailViewModel : IContainerViewModel
     {
+        /// <summary>
+        /// Copies the prescription's reply into the contract given.
+        /// </summary>
+        void AssignDataContext(ref TorsaTroERarPrescriptionReplyResponseDataContract dataContract);
     }
 }

@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.TorsaTro.Notification
         public void Initialize()
         {
             if (!NotificationClient.IsConnected)
-                NotificationClient.Connect(new ConnectionArguments(ExceptionCallback));
+                NotificationClient.Connect(new ConnectionArguments(ExceptionCallback, null));
 
             NotificationClient.Subscribe(new SubscribeArguments<TorsaTroPendingTransactionNotificationDataContract>(string.Format("/{0}/TorsaTro", UserContextManager.Current.TenantId), ProcessNotification));
         }

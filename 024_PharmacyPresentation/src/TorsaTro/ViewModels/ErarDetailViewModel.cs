@@ -32,6 +32,7 @@ using System.ComponentModel;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.ViewModelService.Converter;
+using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
@@ -97,7 +98,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             // Cancel/close is offered only for New, Deferred, Responded and Received eRars; every
             // other state, or no loaded Binding, disables the command.
-            return Binding != null && (Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Responded || Binding.Erar.State == TorsaTroERarState.Received);
+            return Binding != null && (Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Replied || Binding.Erar.State == TorsaTroERarState.Replied);
         }
 
         private void DoCancelCloseCommand()
@@ -125,7 +126,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
             // Sending is allowed only for a New eRar, when the current user holds the
             // prescription-treatment-transfer role access and the patient is not deceased.
             return (Binding != null && Binding.Erar.State == TorsaTroERarState.Created
-                   && ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.PrescriptionTreatmentTransfer)
+                   && ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ERar)
                    && !IsPatientDeceased);
         }
 
@@ -183,7 +184,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             // Renewal is possible only once the prescriber has Responded, at least one valid
             // prescription is selected, and the patient is not deceased.
-            return Binding != null && Binding.Erar.State == TorsaTroERarState.Responded && ResponseSelected() && !IsPatientDeceased;
+            return Binding != null && Binding.Erar.State == TorsaTroERarState.Replied && ResponseSelected() && !IsPatientDeceased;
         }
 
         private void DoRenewRxCommand(bool? deferred)
@@ -273,7 +274,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             var printRefillElectronicAuthorizationParamDataContract = new PrintingRefillElectronicAuthorizationParamDataContract
             {
-                TemplateType = PrintingTemplateType.RefillElectronicAuthorization,
+                TemplateType = PrintingTemplateType.ElectronicRefillAuthorization,
                 Patient = ErarDetailController.LoadPatient(GetValue(() => Binding.Erar.Patient.UniqueId)),
                 NumberOfCopies = 1,
                 TorsaTroERarResponseDataContract = Binding.Erar
@@ -609,8 +610,8 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
             {
                 // The reply time is shown only for Responded, Received or Failure; other states
                 // show none, although LastStateChange is still set.
-                return GetValue(() => (Binding.Erar.State == TorsaTroERarState.Responded ||
-                    Binding.Erar.State == TorsaTroERarState.Received ||
+                return GetValue(() => (Binding.Erar.State == TorsaTroERarState.Replied ||
+                    Binding.Erar.State == TorsaTroERarState.Replied ||
                     Binding.Erar.State == TorsaTroERarState.Failure) ? (DateTime?)Binding.Erar.LastStateChange : (DateTime?)null);
             }
         }

@@ -311,12 +311,12 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
                 if (IsResponseRenewed
                     || IsWorkflowStarted
                     || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Accepted
-                    || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Modify)
+                    || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Substituted)
                 {
                     return MessageType.Success;
                 }
 
-                return MessageType.Error;
+                return MessageType.Alert;
             }
         }
 
@@ -330,7 +330,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
                 // workflow running, is not yet renewed and whose eRar is signed.
                 if (IsResponseReceived && !IsWorkflowStarted && !IsResponseRenewed && 
                     (ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Accepted
-                     || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Modify))
+                     || ReceivedStatus == (short)TorsaTroErarPrescriptionStatus.Substituted))
                 {
                     return Binding.ERarState == TorsaTroERarState.Signed;
                 }

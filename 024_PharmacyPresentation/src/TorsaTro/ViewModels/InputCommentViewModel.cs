@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         /// </summary>
         private bool IsCommentRequired()
         {
-            return GetValue(() => Binding.Erar.State == TorsaTroERarState.Sent || Binding.Erar.State == TorsaTroERarState.Cancelled);
+            return GetValue(() => Binding.Erar.State == TorsaTroERarState.Sent || Binding.Erar.State == TorsaTroERarState.Closed);
         }
         private bool IsCommentOk()
         {
