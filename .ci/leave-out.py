@@ -16,6 +16,8 @@ START = '  <ItemGroup Label="LeftOut" Condition="\'$(LeaveOut)\' != \'false\'">'
 
 def read_left_out(text):
     found = {}
+    group = re.search(r'<ItemGroup Label="LeftOut"[^>]*>(.*?)</ItemGroup>', text, re.S)
+    text = group.group(1) if group else ""
     for m in re.finditer(r'<(Compile|Page|ApplicationDefinition) Remove="([^"]+)" /> <!-- (.*?) -->', text):
         found[(m.group(1), m.group(2))] = m.group(3)
     return found

@@ -13,6 +13,10 @@ namespace Infrastructure.DataContract.Enum
         Sleep = 3,
         Exit = 4,
         Logout = 5,
-        LockedAndPushed = 6
+        LockedAndPushed = 6,
+        /// <summary>
+        /// The user confirmed the exit of the application.
+        /// </summary>
+        ExitApplicationConfirm = 7
     };
 }

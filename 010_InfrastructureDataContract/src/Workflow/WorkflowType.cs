@@ -696,6 +696,35 @@ namespace Infrastructure.DataContract.Workflow
         SPLITTING = 968,
         PrescriptionMMBatchRenewal = 969,
         PrescriptionGroupMMRenewal = 970,
-        SubTypePatientGroupPatient = 971
+        SubTypePatientGroupPatient = 971,
+        // The workflow types that the presentation's workflow client controller names and no member
+        // above stands for.
+        AcgPerio = 972,
+        UpdateRxPatient = 973,
+        UpdateRxPatientFromConsultation = 974,
+        PatientAssessment = 975,
+        ManualDelivery = 976,
+        QuantityAdministered = 977,
+        ClarificationOfItems = 978,
+        Clarification = 979,
+        CreationDrugAtcWeight = 980,
+        AtcWeightException = 981,
+        CreationDrugOtherWeight = 982,
+        OtherWeightException = 983,
+        Descriptive = 984,
+        DispenseHistory = 985,
+        OpiotcException = 986,
+        UpdateRxAtcWeight = 987,
+        UpdateRxOtherWeight = 988,
+        ReprintImageDispense = 989,
+        RxPrepRecipe = 990,
+        SplitInvoiceMed = 991,
+        ConsultationSession = 992,
+        BatchPrescription = 993,
+        PatientCheckout = 994,
+        PatientDeactivatedDecisionsNeedReview = 995,
+        CreateNoneMedicationPrescriptionWorkflow = 996,
+        FvhcpRefillWorkflow = 997,
+        DeleteFVHCPPrescriptionWorkflow = 998
     }
 }
