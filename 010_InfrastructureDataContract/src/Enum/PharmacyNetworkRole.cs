@@ -14,5 +14,6 @@ namespace Infrastructure.DataContract.Enum
         StaffOffice = 3,
         StudentLevel1 = 4,
         StudentLevel2 = 5,
+        Administrator = 6,
     }
 }

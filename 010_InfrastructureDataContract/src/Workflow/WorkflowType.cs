@@ -686,6 +686,13 @@ namespace Infrastructure.DataContract.Workflow
         /// </summary>
         BatchSendNotificationPatientDetail = 959,
         ScanEmptyBatchPrescription = 960,
-        ScanEmptyBatchAssociationPrescription = 961
+        ScanEmptyBatchAssociationPrescription = 961,
+        U_DIS_CONTINUE_MEDICATION_ORDER_V2 = 962,
+        U_DIS_DUR_MEDICATION_ORDER_SIGN = 963,
+        U_DIS_MAKE_MEDICATION_ORDER = 964,
+        U_DIS_RENEWAL_AUTHORISATION_REQUEST = 965,
+        U_DIS_MAKE_MEDICATION_ORDER_CONSULT = 966,
+        U_CPOE_PRESCRIPTION = 967,
+        U_EXTERNAL_PRESCRIPTION = 968
     }
 }

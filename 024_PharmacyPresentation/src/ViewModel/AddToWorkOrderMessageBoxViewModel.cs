@@ -43,7 +43,7 @@ namespace Pharmacy.Presentation.ViewModel
             IWorkflowDataContext workflowDataContext,
             Action<UIMessageBoxViewModel, WorkflowMessageBoxButtonDataContract, ButtonActionId> actions)
             : base(workflowMessage.MessageId, buttons, new SoftwareLanguageDictionary(string.Empty, string.Empty),
-            new SoftwareLanguageDictionary(string.Empty, string.Empty), workflowMessage)
+            new SoftwareLanguageDictionary(string.Empty, string.Empty), workflowMessage, null, null)
         {
             CreateNewWorkOrderButtonText = SoftwareLanguageDictionary.GetLocalizedMessage(Resources.AddToWorkOrderMessageBoxViewModel.ResourceManager, nameof(Resources.AddToWorkOrderMessageBoxViewModel.ButtonCreateNewWorkOrder));
             CreateNewWorkOrderAllButtonText = SoftwareLanguageDictionary.GetLocalizedMessage(Resources.AddToWorkOrderMessageBoxViewModel.ResourceManager, nameof(Resources.AddToWorkOrderMessageBoxViewModel.ButtonCreateNewWorkOrderAll));
@@ -194,7 +194,7 @@ namespace Pharmacy.Presentation.ViewModel
 
                     PreAuthorizedRefillForWorkOrderCreation.FillWorkOrderInformation(WorkOrderWithDefaultValues, Patient,
                         Patient.PrimaryPaymentCard(),
-                        ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Folder),
+                        ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments),
                         ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
                 }
 

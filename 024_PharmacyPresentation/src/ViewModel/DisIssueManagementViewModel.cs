@@ -306,7 +306,7 @@ namespace Pharmacy.Presentation.ViewModel
                 IsPrintedOnPaperPrescription = this.IsManagedIssuesPrinted             
             };
 
-            var managedIssueManagementNotificationRequest = new Infrastructure.DataContract.Workflow.Notification.WorkflowManageNotificationRequest
+            var managedIssueManagementNotificationRequest = new Infrastructure.DataContract.Workflow.WorkflowManageNotificationRequest
             {
                 WorkflowInstanceId = IssueManagement.WorkflowInstanceId,
                 DataContract =  new Infrastructure.DataContract.Workflow.Notification.WorkflowNotificationResponse<DisIssueManagementListDataContract> {
@@ -352,7 +352,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                return PatientData.FullName(Infrastructure.DataContract.Enum.FullNameFormat.FullName);
+                return PatientData.FullName(Infrastructure.DataContract.Enum.FullNameFormat.FirstSpaceLast);
             }
         }
 

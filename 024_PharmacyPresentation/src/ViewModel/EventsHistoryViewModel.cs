@@ -122,7 +122,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>
                     (
                         EnumViewModel<QuickDateFilter>.GetItems()
-                        .Where(f => f.Value != QuickDateFilter.Unspecified)
+                        .Where(f => f.Value != QuickDateFilter.NoFilter)
                     );
             }
         }
@@ -195,7 +195,7 @@ namespace Pharmacy.Presentation.ViewModel
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddDays(-7);
                     break;
-                case QuickDateFilter.LastFortnight:
+                case QuickDateFilter.Last2Weeks:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddDays(-14);
                     break;
@@ -203,11 +203,11 @@ namespace Pharmacy.Presentation.ViewModel
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-1);
                     break;
-                case QuickDateFilter.LastThreeMonths:
+                case QuickDateFilter.Last3Months:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-3);
                     break;
-                case QuickDateFilter.LastSixMonths:
+                case QuickDateFilter.Last6Months:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-6);
                     break;

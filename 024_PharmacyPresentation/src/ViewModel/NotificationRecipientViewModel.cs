@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.ViewModel
 		public bool IsCyvivexNotificationPreferencesVisible => !IsPatientPortalNotificationPreferencesInformationVisible && ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration();
 
 		public bool IsInactivalnoTrocyLinkWarningVisible => !ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() || 
-		                                                    !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.UserManagement);
+		                                                    !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.PatientPortalPharmacyLink);
 
         /// <summary>
         /// Uses _patient without a null check, so it is only safe to read after LoadData has set a
@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.ViewModel
 		    // Every phone row marked for the patient file is returned as a cell phone entry.
 		    // Consent is true only for OptIn.
 		    var contactInfoEntryPhoneList = NotificationRecipientList.Where(nr =>
-		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction &&
+		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.DoNotSave &&
 		        nr.NotificationRecipientType == NotificationRecipientType.Sms);
             contactInfoEntries.AddRange(contactInfoEntryPhoneList.
 		        Select(nr => new ContactInfoEntryDataContract
@@ -162,24 +162,24 @@ namespace Pharmacy.Presentation.ViewModel
 		            TypePhone = TypePhoneContactInfo.Cell,
 		            TypeValue = nr.Recipient,
 		            HasReceivedNotificationConsent = nr.NotificationRecipientTypeSaveToPatientFile ==
-		                                             NotificationRecipientTypeSaveToPatientFile.OptIn
+		                                             NotificationRecipientTypeSaveToPatientFile.SaveAndEnableNotifications
 		        }).ToList()
 		    );
 
 		    // At most one e-mail is returned, the first marked row, because the patient file holds
 		    // a single personal e-mail.
 		    var notificationRecipientEmail = NotificationRecipientList.FirstOrDefault(nr =>
-		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction &&
+		        nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.DoNotSave &&
 		        nr.NotificationRecipientType == NotificationRecipientType.Email);
 		    if (notificationRecipientEmail != null)
 		    {
 		        contactInfoEntries.Add(new ContactInfoEntryDataContract
 		        {
 		            Category = CategoryContactInfo.Email,
-		            TypeEmail = TypeEmailContactInfo.Personal,
+		            TypeEmail = TypeEmailContactInfo.Home,
 		            TypeValue = notificationRecipientEmail.Recipient,
 		            HasReceivedNotificationConsent = notificationRecipientEmail.NotificationRecipientTypeSaveToPatientFile ==
-		                                             NotificationRecipientTypeSaveToPatientFile.OptIn
+		                                             NotificationRecipientTypeSaveToPatientFile.SaveAndEnableNotifications
 		        });
 		    }
             return contactInfoEntries;
@@ -279,7 +279,7 @@ namespace Pharmacy.Presentation.ViewModel
 			// save an e-mail. This keeps the patient file to a single personal e-mail.
 			return 	!_patient.HasEmail(false) && 
                     !NotificationRecipientList.Any(nr => 
-					nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.NoAction && 
+					nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.DoNotSave && 
 					nr.NotificationRecipientType == NotificationRecipientType.Email);
 		}
 

@@ -201,17 +201,17 @@ namespace Pharmacy.Presentation.ViewModel.NL
             // last one is deleted and the dialog closes.
             if(_userPreferenceData.BroadcastMessage.Count > 1)
             {
-                _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.Next;
+                _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.GetNext;
             }
             else
             {
-                _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.Delete;
+                _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.EndPoll;
             }
             // The request data must be in place before SetData sends it on.
             WorkflowDataContext.TryAddRequestData("DIS.WorkflowMessage.UserPreference", _userPreferenceData);
             WorkflowDataContext.SetData("DIS.WorkflowMessage.UserPreference");
 
-            if (_userPreferenceData.BroadcastMessage.ActionRequest == MessageAction.Delete)
+            if (_userPreferenceData.BroadcastMessage.ActionRequest == MessageAction.EndPoll)
             {
                 IsOpen = false;
             }
@@ -230,7 +230,7 @@ namespace Pharmacy.Presentation.ViewModel.NL
         /// </summary>
         private void OnCancel()
         {           
-            _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.Cancel;
+            _userPreferenceData.BroadcastMessage.ActionRequest = MessageAction.EndPollNoDelete;
             WorkflowDataContext.TryAddRequestData("DIS.WorkflowMessage.UserPreference", _userPreferenceData);
             WorkflowDataContext.SetData("DIS.WorkflowMessage.UserPreference");
             IsOpen = false;

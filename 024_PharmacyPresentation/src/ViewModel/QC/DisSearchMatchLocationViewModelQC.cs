@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
             // callback then reads all establishment types and keeps only those the codeset
             // references.
             DisSearchMatchLocationController.ReadProvinceEstablishmentType(
-               new ReadCodesetFromReferenceDataContract() { ThirdPartyUniqueId = Common.Helper.DisHelper.GetDisThirdPartyUniqueId(ViewModelFactory.ApplicationContext.ActiveProvince), CodeSystem = "EstablishmentTypeCode" },
+               new ReadCodesetFromReferenceDataContract() { ThirdPartyUniqueId = Pharmacy.Common.Helper.DisHelper.GetDisThirdPartyUniqueId(ViewModelFactory.ApplicationContext.ActiveProvince), CodeSystem = "EstablishmentTypeCode" },
                LoadEstablishmentType);
 
             // The workstation and tenant are read only when linking the local pharmacy. In
@@ -611,7 +611,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
                             Name = selectedGridItem.Binding.Name,
                             Province = EnumHelper.GetLocalizedText(EnumCanadaProvince.Quebec),
                             Country = HardcodedCollections.CountryCanada.Name.Current,
-                            ThirdPartyUniqueId = Common.Helper.DisHelper.GetDisThirdPartyUniqueId(EnumCanadaProvince.Quebec),
+                            ThirdPartyUniqueId = Pharmacy.Common.Helper.DisHelper.GetDisThirdPartyUniqueId(EnumCanadaProvince.Quebec),
                         };
                         DisSearchMatchLocationController.UpdateEstablishment(WorkStationTenant.Establishment);
                     }
