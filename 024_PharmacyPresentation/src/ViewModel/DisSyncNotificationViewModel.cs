@@ -167,7 +167,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // If DIS is not activated for any province, the system is reported online so no
                 // offline state is shown.
-                if (!ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.All))
+                if (!ApplicationContext.IsDisProvinceActivated<EnumCanadaProvince>(EnumCanadaProvince.CanadaWide))
                     return true;
 
                 return  !ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.DisSystemOffline);

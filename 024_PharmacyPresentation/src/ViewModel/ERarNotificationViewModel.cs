@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.ViewModel
     {
       get
       {
-        Infrastructure.DataContract.Enum.SoftwareLanguage language = Thread.CurrentThread.CurrentUICulture.ConvertToSoftwareLanguage();
+        Infrastructure.DataContract.Enum.SoftwareLanguage language = Infrastructure.Common.Helpers.LanguageHelper.ConvertToSoftwareLanguage(Thread.CurrentThread.CurrentUICulture);
         return !_message.ContainsKey(language) ? string.Empty : _message[language];
       }
     }

@@ -379,13 +379,13 @@ namespace Pharmacy.Presentation.ViewModel
         {
             switch (severity)
             {
-                case ErrorSeverity.Fatal:
+                case ErrorSeverity.High:
                     return 3;
 
-                case ErrorSeverity.Error:
+                case ErrorSeverity.Moderate:
                     return 13;
 
-                case ErrorSeverity.Warning:
+                case ErrorSeverity.Low:
                     return 23;
 
 
@@ -450,13 +450,13 @@ namespace Pharmacy.Presentation.ViewModel
         {
             switch (severity)
             {
-                case BroadcastSeverity.Error:
+                case BroadcastSeverity.High:
                     return 1;
 
-                case BroadcastSeverity.Warning:
+                case BroadcastSeverity.Medium:
                     return 2;
 
-                case BroadcastSeverity.Information:
+                case BroadcastSeverity.Low:
                     return 3;
 
                 default:
@@ -493,10 +493,10 @@ namespace Pharmacy.Presentation.ViewModel
         {
             switch (severity)
             {
-                case ExternalProviderSeverity.Blocking:
+                case ExternalProviderSeverity.Canceled:
                     return 300;
 
-                case ExternalProviderSeverity.Warning:
+                case ExternalProviderSeverity.Managed:
                     return 400;
 
                 default:
