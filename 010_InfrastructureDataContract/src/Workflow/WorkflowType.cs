@@ -725,6 +725,13 @@ namespace Infrastructure.DataContract.Workflow
         PatientDeactivatedDecisionsNeedReview = 995,
         CreateNoneMedicationPrescriptionWorkflow = 996,
         FvhcpRefillWorkflow = 997,
-        DeleteFVHCPPrescriptionWorkflow = 998
+        DeleteFVHCPPrescriptionWorkflow = 998,
+        U_DIS_CONTINUE_MEDICATION_ORDER_V2 = 1010,
+        U_DIS_DUR_MEDICATION_ORDER_SIGN = 1011,
+        U_DIS_MAKE_MEDICATION_ORDER = 1012,
+        U_DIS_RENEWAL_AUTHORISATION_REQUEST = 1013,
+        U_DIS_MAKE_MEDICATION_ORDER_CONSULT = 1014,
+        U_CPOE_PRESCRIPTION = 1015,
+        U_EXTERNAL_PRESCRIPTION = 1016
     }
 }
