@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Module.Patient.Templates
                     return CarePlanOnHoldDataTemplate;
                 case CarePlanStatus.Discarded:
                     return CarePlanDiscardedDataTemplate;
-                case CarePlanStatus.Complete:
+                case CarePlanStatus.Completed:
                     return CarePlanCompletedDataTemplate;
                 // Status values not listed also fall back to the to-do template.
                 default:

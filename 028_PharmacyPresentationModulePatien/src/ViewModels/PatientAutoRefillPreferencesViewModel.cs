@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Only the AutoTransaction mode counts as automatic charging; the null entry and
                 // every other mode give false.
-                return prePayMode.Value == ARPrePayMode.AutoTransaction;
+                return prePayMode.Value == ARPrePayMode.AutoCharge;
             }
         }
 

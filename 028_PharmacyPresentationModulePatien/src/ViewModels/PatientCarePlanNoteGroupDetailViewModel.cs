@@ -65,7 +65,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SortOptionViewModels = new ObservableConcurrentCollection<EnumViewModel<CarePlanSortingOptions>>(EnumViewModel<CarePlanSortingOptions>.GetItems(EnumHelper<CarePlanSortingOptions>.GetValues()));
             // The field starts at its default value. If that default equals DateAsc, the setter's
             // equality check returns early and no change notification is raised.
-            SelectedSortOption = CarePlanSortingOptions.DateAsc;
+            SelectedSortOption = CarePlanSortingOptions.Chronological;
         }
 
         #endregion
@@ -168,10 +168,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     switch (SelectedSortOption)
                     {
-                        case CarePlanSortingOptions.DateAsc:
+                        case CarePlanSortingOptions.Chronological:
                             _carePlanNoteCollection = CollectionViewSource.GetDefaultView(this.Binding.OrderBy(i => i.CreationDate));
                             break;
-                        case CarePlanSortingOptions.DateDesc:
+                        case CarePlanSortingOptions.MostRecentToOldest:
                             _carePlanNoteCollection = CollectionViewSource.GetDefaultView(this.Binding.OrderByDescending(i => i.CreationDate));
                             break;
                     }

@@ -97,12 +97,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _includeDeleted = false;
             RaisePropertyChanged<bool>(() => IncludeDeleted);
 
-            // Default filter shows Active, Inactive and Voided plans; any other status starts
+            // Default filter shows in progress, on hold and discarded plans; any other status starts
             // unselected.
             CarePlanStatusFilterList.ForEach(status =>
-                                             status.IsSelected = status.Status == CarePlanStatus.Active
-                                                                 || status.Status == CarePlanStatus.Inactive
-                                                                 || status.Status == CarePlanStatus.Voided);
+                                             status.IsSelected = status.Status == CarePlanStatus.InProgress
+                                                                 || status.Status == CarePlanStatus.OnHold
+                                                                 || status.Status == CarePlanStatus.Discarded);
         }
 
         public void ApplyFilters()

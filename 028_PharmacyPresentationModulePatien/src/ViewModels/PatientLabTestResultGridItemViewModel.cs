@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return Binding == null
-                    ? LabResultInterpretation.None
+                    ? LabResultInterpretation.Unknown
                     : Binding.PrimaryValueInterpretation();
             }
         }
@@ -322,7 +322,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return Binding == null
-                    ? LabResultInterpretation.None
+                    ? LabResultInterpretation.Unknown
                     : Binding.SecondaryValueInterpretation();
             }
         }

@@ -122,7 +122,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// Card details show only for credit-card prepay and only when a card display string
         /// exists, so a credit-card order without card data hides the section.
         /// </summary>
-        public bool IsPaymentInfoVisible => WorkOrderDataContract?.PrePayMode == ARPrePayMode.CreditCard && !string.IsNullOrEmpty(CreditCard);
+        public bool IsPaymentInfoVisible => WorkOrderDataContract?.PrePayMode == ARPrePayMode.AutoCharge && !string.IsNullOrEmpty(CreditCard);
 
         public string CreditCard => WorkOrderDataContract.CreditCardDisplay();
 
