@@ -155,6 +155,8 @@ namespace Infrastructure.DataContract.Enum
         ConfigOption,
         DisplayRecurringTaskItem,
         UpdatePatientDashboardTile,
-        OnlineAppointmentTransactionTile
+        OnlineAppointmentTransactionTile,
+        Refraction,
+        SpecialTest
     }
 }
