@@ -156,6 +156,8 @@ namespace Infrastructure.DataContract.Enum
         DisplayRecurringTaskItem,
         UpdatePatientDashboardTile,
         OnlineAppointmentTransactionTile,
-        SignetReceiptList
+        SignetReceiptList,
+        Refraction,
+        SpecialTest
     }
 }
