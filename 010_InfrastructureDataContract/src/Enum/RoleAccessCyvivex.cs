@@ -39,6 +39,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         StopRx = 20,
         ReactivateStoppedRx = 21,
-        ManageUsersPage = 22
+        ManageUsersPage = 22,
+        Pharmacist = 23
     }
 }

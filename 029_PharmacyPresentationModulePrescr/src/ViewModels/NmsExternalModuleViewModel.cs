@@ -9,6 +9,7 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.WPF.ViewModelService.DirtyFlag;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.WPF.ViewModelService.Validation;

@@ -21,6 +21,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        public ResendClaimNihbInformationViewModel()
+            : base(typeof(ResendClaimNihbInformationViewModel).Name)
+        {
+            OkCommand = new DelegateCommand(OkCommandExecute, OkCommandCanExecute);
+            CancelCommand = new DelegateCommand(CancelCommandExecute);
+        }
+
+        #endregion
+
         #region Protected properties
 
         protected override ShellRibbonMenuSmartPopupType ShellRibbonMenuSmartPopupType => ShellRibbonMenuSmartPopupType.ResendClaimNihbInformation;
@@ -126,7 +137,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        public string SeparatedFeesDrugCostText => _additionalData?.PrescriptionServiceSpecific?.TotalDrugCost.ToTwoDigitsPrice();
+        public string SeparatedFeesDrugCostText => _additionalData?.PrescriptionServiceSpecific?.TotalDrugCost?.ToTwoDigitsPrice();
 
         public string SeparatedFeesMarkupText => _additionalData?.PrescriptionServiceSpecific?.WholesalerMargin.ToTwoDigitsPrice();
 
@@ -145,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         public string SeparatedFeesTotalText => _additionalData?.PrescriptionServiceSpecific == null
             ? null
-            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost).ToTwoDigitsPrice();
+            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost)?.ToTwoDigitsPrice();
 
         public bool IsCombinedFees
         {
@@ -163,7 +174,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         public string CombinedFeesDrugCostText => _additionalData?.PrescriptionServiceSpecific == null
             ? null
-            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost).ToTwoDigitsPrice();
+            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost)?.ToTwoDigitsPrice();
 
         /// <summary>
         /// Markup and dispensing fee are folded into drug cost when fees are combined, so they
@@ -178,7 +189,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         public string CombinedFeesTotalText => _additionalData?.PrescriptionServiceSpecific == null
             ? null
-            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost).ToTwoDigitsPrice();
+            : (_additionalData.PrescriptionServiceSpecific.TotalCost - _additionalData.PrescriptionServiceSpecific.RxCost + _additionalData.PrescriptionServiceSpecific.WholesalerMargin - _additionalData.PrescriptionServiceSpecific.CompoundingCharge.GetValueOrDefault() - _additionalData.PrescriptionServiceSpecific.SpecialServiceFee + _additionalData.PrescriptionServiceSpecific.FeeMarkup + _additionalData.PrescriptionServiceSpecific.TotalDrugCost)?.ToTwoDigitsPrice();
 
         #endregion
     }

@@ -61,13 +61,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             return _activePatientFile.HasValue &&
                    WorkflowClientController.CurrentMasterWorkflowDataContext != null &&
-                   WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.Consultation;
+                   WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.ConsultPatient;
         }
 
         private void ShowRxProfile()
         {
             Guid? newRxPatientProfile = WorkflowClientController.CurrentMasterWorkflowDataContext != null &&
-                                        WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.Consultation
+                                        WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.ConsultPatient
                                             ? (Guid?)WorkflowClientController.CurrentMasterWorkflowDataContext.Key
                                             : null;
 
@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             // The button reflects whether the activated view is the Rx view. Any view change
             // resets the remembered profile.
-            _rxActive = eventArg.ViewKey == ViewportViews.Rx.ToString();
+            _rxActive = eventArg.ViewKey == ViewportViews.PrescriptionRead.ToString();
             _isChecked = _rxActive;
             _rxPatientProfile = null;
             RxCommand.RaiseCanExecuteChanged();
