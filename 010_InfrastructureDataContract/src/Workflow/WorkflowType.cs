@@ -684,6 +684,18 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// The patient detail of a group batch notification send.
         /// </summary>
-        BatchSendNotificationPatientDetail = 959
+        BatchSendNotificationPatientDetail = 959,
+        ScanEmptyBatchPrescription = 960,
+        ScanEmptyBatchAssociationPrescription = 961,
+        MasterWorkflow = 962,
+        MasterWorkflowProgram = 963,
+        BilanComparatifMedicationWorkflow = 964,
+        DeliverySiteWorkflow = 965,
+        MDSEdition = 966,
+        BatchExpressService = 967,
+        SPLITTING = 968,
+        PrescriptionMMBatchRenewal = 969,
+        PrescriptionGroupMMRenewal = 970,
+        SubTypePatientGroupPatient = 971
     }
 }
