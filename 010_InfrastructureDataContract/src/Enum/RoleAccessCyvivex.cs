@@ -41,6 +41,7 @@ namespace Infrastructure.DataContract.Enum
         ReactivateStoppedRx = 21,
         ManageUsersPage = 22,
         AccessToUserRolesView = 23,
-        AccessToCommunicationTemplateManager = 24
+        AccessToCommunicationTemplateManager = 24,
+        Pharmacist = 25
     }
 }
