@@ -29,6 +29,9 @@ namespace Infrastructure.DataContract.Enum
 
         WorkOrderStatusUpdateSucceeded = 15,
         IN_PREPARATION = 16,
-        Transferring = 17
+        Transferring = 17,
+        InProgressInDispenser = 18,
+        TO_PREPARE = 19,
+        PartiallyReceived = 20
     }
 }

@@ -17,7 +17,6 @@ using Infrastructure.Common.Collection;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Common;
-using Pharmacy.Presentation.ViewModels;
 using Infrastructure.WPF.Command;
 
 namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels

@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // The task item type is the request validation note type, although the tile
                 // category is file association.
-                return TaskItemType.PatientRequestValidationNote;
+                return TaskItemType.NewGuestAppointmentPatient;
             }
         }
 

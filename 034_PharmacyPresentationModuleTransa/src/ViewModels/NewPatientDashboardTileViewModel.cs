@@ -8,6 +8,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
     using Pharmacy.DataContract.TaskItem;
     using Pharmacy.DataContract.Transaction;
     using Infrastructure.DataContract.Enum;
+    using TaskItemType = Infrastructure.DataContract.Enum.TaskItemType;
 
     /// <summary>
     /// New patient DashboardTile view model used in the launch activity module.
@@ -53,7 +54,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return TaskItemType.PatientValidationNewPatientAssociation;
+                return TaskItemType.NewPatient;
             }
         }
 

@@ -19,7 +19,6 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Helpers;
 using System.Windows;
-using Pharmacy.Presentation.Module.Prescription.Resources;
 using Pharmacy.DataContract.File;
 using Infrastructure.Common.Extension;
 using Pharmacy.Presentation.Converter;

@@ -36,6 +36,11 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             _isDataEntryMode = isDataEntryMode;
         }
 
+        /// <summary>
+        /// Whether the item may be saved; an item without rules of its own always may.
+        /// </summary>
+        public virtual bool IsValid => true;
+
         public TaskItemDataContract TaskItem
         {
             get { return _taskItem; }

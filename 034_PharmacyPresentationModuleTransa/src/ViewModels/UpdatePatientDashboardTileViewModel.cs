@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         public override TaskItemType TaskItemType
         {
-            get { return TaskItemType.Update; }
+            get { return TaskItemType.UpdatePatient; }
         }
 
         public override DateTime CreationDate
