@@ -214,7 +214,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 		/// linked, and the popup data carries a non-default user account.
 		/// </summary>
 		public bool IsUnlinkedPatientIndicatorVisible =>
-			ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(Infrastructure.DataContract.Enum.ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.RxDataEntryDashboard)
+			ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(Infrastructure.DataContract.Enum.ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.ActivateUnlinkedPatientIndicator)
 			&& !IsPatientPharmacyLink
 			&& _rxDataEntryDashboardTilePopupAdditionalData?.UserAccountGuid != default;
 

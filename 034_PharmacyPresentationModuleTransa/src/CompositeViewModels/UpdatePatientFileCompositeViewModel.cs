@@ -816,7 +816,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         /// <summary>
         /// Gets a value indicating whether the unlinked patient indicator must be visible.
         /// </summary>
-        public bool IsUnlinkedPatientIndicatorVisible => this.ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.WorkflowFunctionalityActivation) && !this.IsPatientPharmacyLink;
+        public bool IsUnlinkedPatientIndicatorVisible => this.ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.ActivateUnlinkedPatientIndicator) && !this.IsPatientPharmacyLink;
 
         /// <summary>
         /// Gets or sets the save button text.

@@ -182,7 +182,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             {
                 return WorkOrderDashboardTileDetails?.WorkOrder != null
                     && WorkOrderDashboardTileDetails.WorkOrder.ForceValidation
-                    && WorkOrderDashboardTileDetails.WorkOrder.Status != WorkOrderStatus.Cancelled;
+                    && WorkOrderDashboardTileDetails.WorkOrder.Status != WorkOrderStatus.Closed;
             }
         }
 

@@ -47,7 +47,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Templates
                 case ARDetailSignedMode.NotRequired:
                     return SignOffNotRequiredStatusImageTemplate;
 
-                case ARDetailSignedMode.SignedOff:
+                case ARDetailSignedMode.Signed:
                     return SignedStatusImageTemplate;
 
                 case ARDetailSignedMode.NotSigned:

@@ -80,10 +80,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
             // None is never kept as the selection, because CounsellingTypeList leaves None out and
             // the combo box would have no matching item. When there is no matching work order
-            // patient, or its type is None, the selection falls back to Office.
+            // patient, or its type is None, the selection falls back to Accepted.
             this.SelectedCounsellingType = this.CurrentWorkOrderPatient != null && this.CurrentWorkOrderPatient.CounsellingType != CounsellingType.Unknown
                                                ? this.CurrentWorkOrderPatient.CounsellingType
-                                               : CounsellingType.Office;
+                                               : CounsellingType.Accepted;
 
             // This runs after the fields are set, because CurrentWorkOrderPatient reads
             // _workOrderPatients and PatientUniqueId. A missing patient passes null to the

@@ -189,9 +189,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             get
             {
                 // Three conditions must all hold: pharmacy-link configuration includes
-                // IdentityAndPrescriptionAdjudication, the patient is not yet linked, and the work
+                // ActivateUnlinkedPatientIndicator, the patient is not yet linked, and the work
                 // order is linked to the patient portal.
-                return ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.IdentityAndPrescriptionAdjudication) && !IsPatientPharmacyLink && _workOrder.IsLinkedToPatientPortal();
+                return ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.ActivateUnlinkedPatientIndicator) && !IsPatientPharmacyLink && _workOrder.IsLinkedToPatientPortal();
             }
         }
 

@@ -301,7 +301,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // check uses the local clock.
                 if (item.Transaction?.StartDate != null && item.Transaction.StartDate.Value.Date < DateTime.Now.Date)
                 {
-                    validationErrors |= QueueToDispenserValidationError.StartDateInThePast;
+                    validationErrors |= QueueToDispenserValidationError.InvalidStartDate;
                 }
 
                 if (patients == null)

@@ -407,7 +407,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PharmacyLinkOnlinePayment);
+                return this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments);
             }
         }
 

@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Rows without a requested change report Nothing, so a row with no request reads as
             // unchanged.
-            get { return RequestedChangesPhone?.AdtPatPhoneActionType ?? PhoneActionType.Nothing; }
+            get { return RequestedChangesPhone?.AdtPatPhoneActionType ?? PhoneActionType.Unknown; }
         }
 
         public string RequestedChangesPhoneNumber

@@ -197,7 +197,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         var dc = new TorsaTroUpdateDocumentRequestDataContract()
                         {
                             DocumentOID = document.DocumentOID,
-                            NewState = TorsaTroDocumentState.Archived,
+                            NewState = TorsaTroDocumentState.Declined,
                             Comment = TorsaTroPatientRequestTreeItemViewModelResources.PatientNotFound
                         };
                         // Document updates take a callback, so the reload after archiving runs
@@ -273,7 +273,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 var dc = new TorsaTroUpdateDocumentRequestDataContract()
                 {
                     DocumentOID = transactionDocument.DocumentOID,
-                    NewState = TorsaTroDocumentState.Archived,
+                    NewState = TorsaTroDocumentState.Declined,
                     Comment = TorsaTroPatientRequestTreeItemViewModelResources.PharmacyExpireReasonText
                 };
                 // The empty callback means expiring a document does not trigger a pending reload,

@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 {
                     case TorsaTroRequestType.TorsaTroPrescriptionRefillRequest:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.RefillTitleText;
-                    case TorsaTroRequestType.Ivr:
+                    case TorsaTroRequestType.IvrPrescriptionRefillRequest:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.IvrTitleText;
                     case TorsaTroRequestType.Public:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.PublicTitleText;

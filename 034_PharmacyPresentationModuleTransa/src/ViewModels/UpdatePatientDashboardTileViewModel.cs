@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         public override DashboardDisplay DashboardTileCategory
         {
-            get { return DashboardDisplay.UpdateTask; }
+            get { return DashboardDisplay.PatientValidationPatientFileUpdate; }
         }
 
         public override string PatientFullName

@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 			if (patient?.ClinicalInformation?.ClinicalProblemCollection != null)
 			{
 				foreach (var clinicalProblem in patient.ClinicalInformation.ClinicalProblemCollection.Where(cp =>
-						cp.Type == Infrastructure.DataContract.CDM.Enum.ClinicalProblemsType.Allergie &&
+						cp.Type == Infrastructure.DataContract.CDM.Enum.ClinicalProblemsType.Allergy &&
 						cp.Status == ClinicalInformationItemStatus.Active))
 				{
 					// Payload entries are matched to active allergies by comparing PatAlgId with
@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 						{
 							ActiveDate = DateTime.Today,
 							Status = ClinicalInformationItemStatus.Active,
-							Type = ClinicalProblemsType.Allergie,
+							Type = ClinicalProblemsType.Allergy,
 							Name = tag,
 						};
 
@@ -304,7 +304,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 						// reactivated instead of a new problem being created.
 						var existingInactiveAllergy = this._patient?.ClinicalInformation?.ClinicalProblemCollection?
 							.FirstOrDefault(cp =>
-								cp.Type == ClinicalProblemsType.Allergie &&
+								cp.Type == ClinicalProblemsType.Allergy &&
 								cp.Status == ClinicalInformationItemStatus.Inactive && // We look for inactive allergy
 								cp.Name == newAllergy.Name); // We check by name
 							

@@ -84,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // A null action type reads as the enum default here, so it only shows the search
                 // box if New is that default.
-                return ActionType.GetValueOrDefault() == AllergyActionType.New;//New
+                return ActionType.GetValueOrDefault() == AllergyActionType.Add;//New
             }
         }
 

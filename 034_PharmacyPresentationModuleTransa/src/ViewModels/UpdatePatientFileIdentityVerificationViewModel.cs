@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // no status, only finalization.
                 if (ConfirmIdentity)
                 {
-                    updateDirectPatientWorkflowParameters.IdentityVerificationStatus = PatientIdentityVerificationStatus.Confirmed;
+                    updateDirectPatientWorkflowParameters.IdentityVerificationStatus = PatientIdentityVerificationStatus.Verified;
                 }
                 else if (RejectIdentityWithoutPatientCreation)
                 {

@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             if(!HasPhoneRequestedChanges)
             {
                 // Load existing phone
-                foreach(ContactInfoDataContract contactInfo in patient.Phones().Where(p => p.Entry?.ContactType == ContactTypeContactInfo.Phone))
+                foreach(ContactInfoDataContract contactInfo in patient.Phones().Where(p => p.Entry?.ContactType == ContactTypeContactInfo.Personal))
                 {
                     var phoneItem = new PatientFilePhoneItemViewModel
                     {

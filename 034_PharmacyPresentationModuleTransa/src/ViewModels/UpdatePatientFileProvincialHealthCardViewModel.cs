@@ -66,10 +66,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // The card number is added as a Quebec provincial plan. Its matching
                 // non-provincial Added entry with the same client id is looked up next, and only
                 // when the added plan carries a client id.
-                var addRamqCardFromPlanList = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.ProvincialPlanProv.HasValue && cp.ProvincialPlanProv.Value == EnumCanadaProvince.Quebec && cp.CoveragePlanActionType == CoveragePlanActionType.Added);
+                var addRamqCardFromPlanList = coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.ProvincialPlanProv.HasValue && cp.ProvincialPlanProv.Value == EnumCanadaProvince.Quebec && cp.CoveragePlanActionType == CoveragePlanActionType.Add);
                 var removeRamqCardFromPlanList =
                     addRamqCardFromPlanList != null && addRamqCardFromPlanList.ClientIdSpecified ?
-                        coveragePlanList.FirstOrDefault(cp => !cp.IsProvincialPlan && cp.ClientIdSpecified && IsClientIdEqual(cp.ClientId, addRamqCardFromPlanList.ClientId) && cp.CoveragePlanActionType == CoveragePlanActionType.Added)
+                        coveragePlanList.FirstOrDefault(cp => !cp.IsProvincialPlan && cp.ClientIdSpecified && IsClientIdEqual(cp.ClientId, addRamqCardFromPlanList.ClientId) && cp.CoveragePlanActionType == CoveragePlanActionType.Add)
                         : null;
 
                 // The flags are reset before the branches below, because each branch sets only the
@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         HasProvincialHealthCardRequestedChanges = false;
                     }
                 }
-                else if (coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Added) != null)
+                else if (coveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Add) != null)
                 {
                     HasProvincialHealthCardRequestedChanges = true;
                     IsProvincialHealthCardSupported = false;
