@@ -303,7 +303,7 @@ namespace Pharmacy.Presentation
                 // Lock mode wins; create-user or reset-password mode is kept only while the view
                 // is still in that mode and an error is pending, otherwise plain authentication is
                 // used.
-                var logonMode = isInLockMode ? LogonMode.LockRecovery : IsLogonModeCreateUser && IsInError() ? LogonMode.CreateUser : IsLogonModeResetPassword && IsInError() ? LogonMode.ResetPassword : LogonMode.Authentication;
+                var logonMode = isInLockMode ? LogonMode.Lock : IsLogonModeCreateUser && IsInError() ? LogonMode.CreateUser : IsLogonModeResetPassword && IsInError() ? LogonMode.ResetPassword : LogonMode.Authentication;
                 var activeSessionList = RaiseActiveSessionList();
 
                 // A user just created or reset is prefilled once with the temporary password, then
@@ -479,8 +479,8 @@ namespace Pharmacy.Presentation
         /// <returns>Retur true if is in error</returns>
         public bool IsInError()
         {
-            // All three must hold: a message object, non-empty text and a code other than Success.
-            return LastErrorMessage != null && !string.IsNullOrEmpty(LastErrorMessage.Current) && LastErrorCode != eErrorCodes.Success;
+            // All three must hold: a message object, non-empty text and a code other than Unknown (no error).
+            return LastErrorMessage != null && !string.IsNullOrEmpty(LastErrorMessage.Current) && LastErrorCode != eErrorCodes.Unknown;
         }
 
         /// <summary>Gets the error exception.</summary>

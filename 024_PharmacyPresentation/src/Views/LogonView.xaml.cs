@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
 using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Telerik.Windows.Controls;
 using Infrastructure.WPF.PrismEvent;
