@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using Castle.DynamicProxy;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.DataContract.Workflow.Notification;
+using Infrastructure.WPF.PrismEvent;
+using Infrastructure.Workflow.Client.Command;
+using Infrastructure.Workflow.Client.Enum;
+using Infrastructure.Workflow.Client.Interface;
+using Pharmacy.Presentation.Workflow;
+using Xunit;
+
+namespace Pharmacy.Presentation.Tests
+{
+    public class WorkflowClientControllerTests
+    {
+        /// <summary>
+        /// Stands for the outside collaborators: records the commands sent to the workflow client.
+        /// </summary>
+        private class RecordingInterceptor : IInterceptor
+        {
+            public List<Tuple<SendWorkflowCommandType, object>> Sent { get; } = new List<Tuple<SendWorkflowCommandType, object>>();
+
+            public void Intercept(IInvocation invocation)
+            {
+                if (invocation.Method.Name == "Send" && invocation.Arguments[0] is SendWorkflowCommand command)
+                    Sent.Add(Tuple.Create(command.Command, invocation.Arguments[2]));
+                if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                    invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
+            }
+        }
+
+        [Fact]
+        public void BatchNotificationAnswersAreSentToTheWorkflowClientInOneCommand()
+        {
+            var generator = new ProxyGenerator();
+            var workflowClient = new RecordingInterceptor();
+            var clientProxy = generator.CreateInterfaceProxyWithoutTarget<IWorkflowClientProxy>(workflowClient);
+
+            // The constructor the container uses: the manager and the event manager, then factories.
+            var controller = new WorkflowClientController(
+                generator.CreateInterfaceProxyWithoutTarget<IWorkflowClientManager>(new RecordingInterceptor()), null,
+                generator.CreateInterfaceProxyWithoutTarget<IEventManager>(new RecordingInterceptor()),
+                () => null, () => null, () => null, () => clientProxy, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null);
+            var requests = new List<WorkflowManageNotificationRequest>
+            {
+                new WorkflowManageNotificationRequest { WorkflowInstanceId = Guid.NewGuid() },
+                new WorkflowManageNotificationRequest { WorkflowInstanceId = Guid.NewGuid() }
+            };
+
+            controller.ManageBatchNotifications(requests);
+
+            var sent = Assert.Single(workflowClient.Sent);
+            Assert.Equal(SendWorkflowCommandType.ManageBatchNotifications, sent.Item1);
+            Assert.Same(requests, ((WorkflowInstanceDataContract<List<WorkflowManageNotificationRequest>>)sent.Item2).Data);
+        }
+    }
+}
