@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
                 }
             }
 
-            SetViewMode(DisAuthenticationStage.Authentication);
+            SetViewMode(DisAuthenticationStage.Login);
 
             //Auto-Select Certificate
             if (Certificates != null && SelectedCertificate == null && Certificates.Count == 1)
@@ -77,6 +77,24 @@ namespace Pharmacy.Presentation.ViewModel.QC
         {
             _inactiveEventResult = true;
             CancelExecute();
+        }
+
+        /// <summary>
+        /// The new password is handed back through the credential context for the caller to send, as the
+        /// other provinces do at the change password stage.
+        /// </summary>
+        protected override void ChangePasswordExecute()
+        {
+            if (!ValidateLoginFields() || !ValidateChangePasswordFields()) return;
+            CredentialContextParam.DisChangePassword = new DisChangePasswordDataContract
+            {
+                Credential = new DisCredential(),
+                NewPassword = NewPassword
+            };
+            PopulateDisCredential(CredentialContextParam.DisChangePassword.Credential);
+
+            CredentialContextParam.DisCredentialContext.UserCancelled = false;
+            CloseView(true);
         }
 
         /// <summary>
