@@ -317,6 +317,21 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow to update Professional Service
         /// </summary>
         UpdateProfessionalService                      = 702,
+
+        /// <summary>
+        /// Represents a workflow to determine and provide a professional service of any kind
+        /// </summary>
+        GenericProfessionalService                     = 707,
+
+        /// <summary>
+        /// Represents a workflow to validate the provision of a professional service
+        /// </summary>
+        ProvisionOfServiceValidation                   = 708,
+
+        /// <summary>
+        /// Represents a workflow to search the provider of a professional service note
+        /// </summary>
+        ProfessionalServiceNoteProviderSearch          = 709,
         #endregion
 
         #region
@@ -374,6 +389,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow to create a professional note
         /// </summary>
         CreateProfessionalNote = 104,
+        PharmacistNotes = 105,
 
         /// <summary>
         /// Represents a workflow to create a prescription without a patient
@@ -414,6 +430,7 @@ namespace Infrastructure.DataContract.Workflow
         /// Represents a workflow that creates the master and slave workflows after an IEC
         /// </summary>
         CreateMasterSlaveAfterIEC = 177,
+        PrescriptionCreationWithReplacementService = 178,
 
         /// <summary>
         /// Represents the master workflow of a user
@@ -668,15 +685,17 @@ namespace Infrastructure.DataContract.Workflow
         /// The patient detail of a group batch notification send.
         /// </summary>
         BatchSendNotificationPatientDetail = 959,
-        MasterWorkflow = 960,
-        MasterWorkflowProgram = 961,
-        BilanComparatifMedicationWorkflow = 962,
-        DeliverySiteWorkflow = 963,
-        MDSEdition = 964,
-        BatchExpressService = 965,
-        SPLITTING = 966,
-        PrescriptionMMBatchRenewal = 967,
-        PrescriptionGroupMMRenewal = 968,
-        SubTypePatientGroupPatient = 969
+        ScanEmptyBatchPrescription = 960,
+        ScanEmptyBatchAssociationPrescription = 961,
+        MasterWorkflow = 962,
+        MasterWorkflowProgram = 963,
+        BilanComparatifMedicationWorkflow = 964,
+        DeliverySiteWorkflow = 965,
+        MDSEdition = 966,
+        BatchExpressService = 967,
+        SPLITTING = 968,
+        PrescriptionMMBatchRenewal = 969,
+        PrescriptionGroupMMRenewal = 970,
+        SubTypePatientGroupPatient = 971
     }
 }

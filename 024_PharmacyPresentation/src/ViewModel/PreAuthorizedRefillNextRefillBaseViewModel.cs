@@ -534,7 +534,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // Passes the stored context, which stays null when the tile was not newly created
             // here.
-            WorkflowClientController.CancelManageDashboardTile(_workflowDataContext);
+            WorkflowClientController.CancelManageDashboardTile(_workflowDataContext, null);
         }
 
         #endregion Responsible Lock
