@@ -603,11 +603,11 @@ namespace Pharmacy.Presentation.ViewModel
 				if (_prePayModeList == null)
 				{
 					List<ARPrePayMode> supportedPaymentTypes = WorkOrderDataHelper.GetSupportedPaymentTypes(
-						ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.ARPayment),
-						ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
+						ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments),
+						ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes), null);
 					var prePayModeItems = new List<ARPrePayModeViewModel>
 					{
-						new ARPrePayModeViewModel()
+						new ARPrePayModeViewModel(null)
 					};
 					prePayModeItems.AddRange(supportedPaymentTypes.Select(pt => new ARPrePayModeViewModel(pt)));
 					_prePayModeList = new ObservableConcurrentCollection<ARPrePayModeViewModel>(prePayModeItems);
@@ -667,10 +667,10 @@ namespace Pharmacy.Presentation.ViewModel
 					List<DeliveryRouteType> supportedDeliveryRouteTypes = WorkOrderDataHelper.GetSupportedDeliveryTypes(
 						ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
 					// Ready for pickup is not offered as a refill delivery choice.
-					supportedDeliveryRouteTypes.Remove(DeliveryRouteType.ReadyForPickup);
+					supportedDeliveryRouteTypes.Remove(DeliveryRouteType.Pickup);
 					var deliveryRouteTypeItems = new List<DeliveryRouteTypeViewModel>
 					{
-						new DeliveryRouteTypeViewModel()
+						new DeliveryRouteTypeViewModel(null)
 					};
 					deliveryRouteTypeItems.AddRange(supportedDeliveryRouteTypes.Select(drt => new DeliveryRouteTypeViewModel(drt)));
 					_deliveryRouteTypeList = new ObservableConcurrentCollection<DeliveryRouteTypeViewModel>(deliveryRouteTypeItems);
@@ -773,7 +773,7 @@ namespace Pharmacy.Presentation.ViewModel
 				preAuthorizedRefill = new PreAuthorizedRefillDataContract()
 				{
 					Patient = _additionalData.Patient.ToDataContractBase(),
-					Status = PreAuthorizedRefillStatus.Normal
+					Status = PreAuthorizedRefillStatus.Enrolled
 				};
 			preAuthorizedRefill.Comment = this.Comment;
 			// Sync-only plans never carry payment or delivery preferences and always get the
@@ -1047,7 +1047,7 @@ namespace Pharmacy.Presentation.ViewModel
 			_additionalData = null;
 			_showAllRxes = false;
 			_preAuthorizedRefill = null;
-			_status = PreAuthorizedRefillStatus.Normal;
+			_status = PreAuthorizedRefillStatus.Enrolled;
 			_comment = null;
 			_usePatientDefaultServicePreferences = true;
 			// The first entry is the empty placeholder added in PrePayModeList.
@@ -1109,26 +1109,26 @@ namespace Pharmacy.Presentation.ViewModel
 				if (getPreAuthorizedRefillInfoResponse.Included != null && getPreAuthorizedRefillInfoResponse.Included.Count > 0)
 				{
 					IncludedPrescriptions.AddRange(getPreAuthorizedRefillInfoResponse.Included.
-						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, isOtherRxFromProfile: false)));
+						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, otherRxFromProfile: false)));
 				}
 				if (getPreAuthorizedRefillInfoResponse.Suggested != null && getPreAuthorizedRefillInfoResponse.Suggested.Count > 0)
 				{
 					// Suggested prescriptions start as added, with StartMode Now, so saving can
 					// start their refills immediately.
 					AddedPrescriptions.AddRange(getPreAuthorizedRefillInfoResponse.Suggested.
-						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, isOtherRxFromProfile: false) { StartMode = PreAuthorizedRefillStartMode.Now }));
+						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, otherRxFromProfile: false) { StartMode = PreAuthorizedRefillStartMode.Now }));
 				}
 				if (getPreAuthorizedRefillInfoResponse.Excluded != null && getPreAuthorizedRefillInfoResponse.Excluded.Count > 0)
 				{
 					ExcludedPrescriptions.AddRange(getPreAuthorizedRefillInfoResponse.Excluded.
-						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, isOtherRxFromProfile: false)));
+						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, otherRxFromProfile: false)));
 				}
 				if (getPreAuthorizedRefillInfoResponse.AllOthers != null && getPreAuthorizedRefillInfoResponse.AllOthers.Count > 0)
 				{
 					// Other prescriptions on the profile go to the excluded list with a flag, so
 					// the excluded filter can hide them unless ShowAllRxes is set.
 					ExcludedPrescriptions.AddRange(getPreAuthorizedRefillInfoResponse.AllOthers.
-						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, isOtherRxFromProfile: true)));
+						Select(i => new PreAuthorizedRefillEditorDetailViewModel(i, otherRxFromProfile: true)));
 				}
 
 				// Goes through the setter on purpose, so each change triggers its own

@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.ViewModel
                         _responseCallback = e2.ResponseCallback;
 
                         // Lock responsible
-                        LockResponsible(false);
+                        LockResponsible(false, null);
 
                         // Load data
                         LoadData(_additionalData?.PreAuthorizedRefillUniqueId);
@@ -121,7 +121,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                var prePayMode = _preAuthorizedRefill.ComputedNextPrePayMode(_patient, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PreAuthorizedRefillsWithAccount), ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
+                var prePayMode = _preAuthorizedRefill.ComputedNextPrePayMode(_patient, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments), ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
                 if (prePayMode == null)
                 {
                     return string.Empty;
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                var prePayMode = _preAuthorizedRefill.ComputedNextPrePayMode(_patient, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PreAuthorizedRefillsWithAccount), ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
+                var prePayMode = _preAuthorizedRefill.ComputedNextPrePayMode(_patient, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments), ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
                 return prePayMode == Pharmacy.DataContract.AR.Enum.ARPrePayMode.AutoCharge;
             }
         }
