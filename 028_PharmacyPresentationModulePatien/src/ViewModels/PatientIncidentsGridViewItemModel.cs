@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return "I";
                     case Infrastructure.DataContract.Enum.IncidentType.Other:
                         return "O";
-                    case Infrastructure.DataContract.Enum.IncidentType.Unknown:
+                    case Infrastructure.DataContract.Enum.IncidentType.Undefined:
                         return "?";
                     case Infrastructure.DataContract.Enum.IncidentType.NearMis:
                         return "C";

@@ -42,7 +42,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public Boolean IsActive
         {
             // Anything other than ACTIVE, including DEACTIVATED, reads as inactive.
-            get { return Binding.Status == TypeState.ACTIVE; }
+            get { return Binding.Status == TypeState.Active; }
             set
             {
                 // Setting the current value returns early, so the row is not marked dirty when
@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return;
                 }
 
-                Binding.Status = value ? TypeState.ACTIVE : TypeState.DEACTIVATED;
+                Binding.Status = value ? TypeState.Active : TypeState.Inactive;
 
                 // Only this property writes back to Binding, so it is the only one marked dirty on
                 // user edits.

@@ -204,13 +204,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (country != null && country.Name != null && country.Name.Current != null &&
                 !country.Name.Current.Equals("Canada", StringComparison.InvariantCultureIgnoreCase))
             {
-                SelectedProvince = EnumCanadaProvince.na;
+                SelectedProvince = EnumCanadaProvince.None;
             }
         }
 
         public EnumCanadaProvince SelectedProvince
         {
-            get { return SearchProvince?.Province ?? EnumCanadaProvince.na; }
+            get { return SearchProvince?.Province ?? EnumCanadaProvince.None; }
             set
             {
                 // If no province carries the value, SearchProvince becomes null and
@@ -239,7 +239,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Any real province forces the country to Canada. That setter calls SetProvice
                     // with Canada, which does not touch the province again, so the two setters do
                     // not loop.
-                    if (_searchProvince.Province != EnumCanadaProvince.na)
+                    if (_searchProvince.Province != EnumCanadaProvince.None)
                     {
                         SearchCountry = HardcodedCollections.CountryCanada;
                     }
@@ -381,7 +381,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             // A province of na is treated as not entered.
-            if (SearchProvince != null && SearchProvince.Province != EnumCanadaProvince.na)
+            if (SearchProvince != null && SearchProvince.Province != EnumCanadaProvince.None)
             {
                 if (IsEHRRequirements2025Active)
                 {
@@ -582,7 +582,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SearchCity = String.Empty;
             // Province is reset before country. Clearing the country then also clears the postal
             // code.
-            SelectedProvince = EnumCanadaProvince.na;
+            SelectedProvince = EnumCanadaProvince.None;
             SearchCountry = null;
             SearchMotherFirstName = String.Empty;
             SearchMotherLastName = String.Empty;

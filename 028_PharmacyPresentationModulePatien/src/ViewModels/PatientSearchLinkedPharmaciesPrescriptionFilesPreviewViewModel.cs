@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // GetPrescriptionFilesCallBack, so a closed preview is not refilled.
                 _rxNumber = 0;
                 CommunicationErrorMessage = string.Empty;
-                CommunicationErrorType = MessageType.Empty;
+                CommunicationErrorType = MessageType.None;
                 ParentViewModel.IsPrescriptionFilesPreviewVisible = false;
                 IsLoading = false;
                 if (AttachedImages != null) AttachedImages.Clear();

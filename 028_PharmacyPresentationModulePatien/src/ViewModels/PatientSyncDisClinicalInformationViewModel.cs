@@ -53,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return ViewportViews.PatientSyncDisClinicalInformationView;
+                return ViewportViews.PatientSyncDisClinicalInformation;
             }
         }
         /// <summary>

@@ -25,7 +25,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public override ViewportViews ViewportViewType
         {
-            get { return ViewportViews.PatientObservationSyncDis; }
+            get { return ViewportViews.PatientSyncDisObservation; }
         }
 
         public ObservableConcurrentCollection<ObservationDifferenceItemViewModel> ObservationDifferences { get; private set; }

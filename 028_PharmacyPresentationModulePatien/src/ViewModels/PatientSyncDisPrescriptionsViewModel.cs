@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return ViewportViews.PatientSyncDisPrescriptionsView;
+                return ViewportViews.PatientSyncDisPrescriptions;
             }
         }
 

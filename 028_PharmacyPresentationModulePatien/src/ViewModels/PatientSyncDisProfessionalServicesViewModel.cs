@@ -39,7 +39,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     public ObservableConcurrentCollection<ProfessionalServiceDifferenceItemViewModel> ProfessionalServicesDifferences { get; private set; }
     public override ViewportManager.ViewportViews ViewportViewType
     {
-      get { return ViewportManager.ViewportViews.DISProfessionalServices; }
+      get { return ViewportManager.ViewportViews.PatientSyncDisProfessionalServices; }
     }
     #endregion
 

@@ -385,7 +385,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			    // paper-claim card.
 			    if (ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() && patientCards != null)
 			    {
-				    return patientCards.Any(pc => pc.Status == TypeState.ACTIVE &&
+				    return patientCards.Any(pc => pc.Status == TypeState.Active &&
 						ConstantUniqueIds.IsPaperClaimCard(pc.Card.UniqueId, pc.ThirdPartyUniqueId));
 			    }
 			    
