@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
 			EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
 			{
-				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.RxDataEntryDashboardTile)
+				if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.RxDataEntry)
 				{
 					_smartPopupIsShowing = true;
 					_rxDataEntryDashboardTilePopupAdditionalData = (e as ShowShellRibbonMenuSmartPopupEventWithData<RxDataEntryDashboardTilePopupAdditionalData>)?.AdditionalData;
@@ -648,7 +648,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 			var evnt = new ShowShellRibbonMenuSmartPopupEvent
 			{
 				Show = false,
-				SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntryDashboardTile
+				SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntry
 			};
 
 			EventManager.Publish(evnt);

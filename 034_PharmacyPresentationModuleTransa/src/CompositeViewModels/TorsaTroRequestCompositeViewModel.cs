@@ -201,7 +201,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             ShowShellRibbonMenuSmartPopupEvent showEvent = new ShowShellRibbonMenuSmartPopupEventWithData<TorsaTroPreviewDocumentDataContract>
             {
                 Show = true,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.TorsaTroPreviewDocument,
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PreviewDocument,
                 AdditionalData = new TorsaTroPreviewDocumentDataContract()
                 {
                     Document = torsaTroRefillRequestTransactionDocumentTreeItemViewModel.Document,

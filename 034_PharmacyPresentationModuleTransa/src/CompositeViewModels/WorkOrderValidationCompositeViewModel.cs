@@ -206,7 +206,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             get
             {
                 return WorkOrderDashboardTileDetails?.ARDetails != null
-                    && WorkOrderDashboardTileDetails.ARDetails.All(d => d != null && d.RxEntryValidationSignedMode != ARDetailSignedMode.UnSigned);
+                    && WorkOrderDashboardTileDetails.ARDetails.All(d => d != null && d.RxEntryValidationSignedMode != ARDetailSignedMode.Unsigned);
             }
         }
 
@@ -215,7 +215,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             get
             {
                 return WorkOrderDashboardTileDetails?.ARDetails != null
-                    && WorkOrderDashboardTileDetails.ARDetails.All(d => d != null && d.ContainerContentValidationSignedMode != ARDetailSignedMode.UnSigned);
+                    && WorkOrderDashboardTileDetails.ARDetails.All(d => d != null && d.ContainerContentValidationSignedMode != ARDetailSignedMode.Unsigned);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     identifiers.AddRange(
                         WorkOrderDashboardTileDetails.ARDetails.Where(arDetail => arDetail?.Patient != null && arDetail.Patient.UniqueId == patientUniqueId.Value
                                                                                && arDetail.PrescriptionRxUniqueId != null
-                                                                               && (arDetail.RxEntryValidationSignedMode == ARDetailSignedMode.UnSigned || arDetail.ContainerContentValidationSignedMode == ARDetailSignedMode.UnSigned)
+                                                                               && (arDetail.RxEntryValidationSignedMode == ARDetailSignedMode.Unsigned || arDetail.ContainerContentValidationSignedMode == ARDetailSignedMode.Unsigned)
                         ).Select(arDetail => arDetail.PrescriptionRxUniqueId.Value));
 
                     if (identifiers.Any())
@@ -909,7 +909,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             return WorkOrderDashboardTileDetails?.ARDetails != null
                 && WorkOrderDashboardTileDetails.ARDetails.Any(arDetail => arDetail != null
                                                                         && arDetail.Patient?.UniqueId == patientUniqueId
-                                                                        && arDetail?.CounsellingSignedMode == ARDetailSignedMode.UnSigned);
+                                                                        && arDetail?.CounsellingSignedMode == ARDetailSignedMode.Unsigned);
         }
         #endregion
 

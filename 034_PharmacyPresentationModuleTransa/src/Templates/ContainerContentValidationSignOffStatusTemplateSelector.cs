@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Templates
                 case ARDetailSignedMode.Signed:
                     return SignedStatusImageTemplate;
 
-                case ARDetailSignedMode.NotSigned:
+                case ARDetailSignedMode.Unsigned:
                     return NotSignedStatusImageTemplate;
 
                 default:

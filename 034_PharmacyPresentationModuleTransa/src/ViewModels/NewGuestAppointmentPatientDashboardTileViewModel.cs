@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEventWithData<LinkPatientFileAdditionalData> showAddPatientFilePopup = new ShowShellRibbonMenuSmartPopupEventWithData<LinkPatientFileAdditionalData>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AddPatient,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.LinkPatientFile,
                 AdditionalData = new LinkPatientFileAdditionalData
                 {
                     AppointmentUniqueId = this._newGuestAppointmentPatientDashboardTile.AppointmentUniqueId

@@ -100,7 +100,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEventWithData<LinkPatientFileAdditionalData> showAddPatientFilePopup = new ShowShellRibbonMenuSmartPopupEventWithData<LinkPatientFileAdditionalData>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AddPatient,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.LinkPatientFile,
                 AdditionalData = new LinkPatientFileAdditionalData
                 {
                     PatientLinkGuid = this._newPatientDashboardTile.PatientLinkGuid

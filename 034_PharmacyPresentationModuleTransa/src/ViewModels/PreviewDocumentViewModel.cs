@@ -106,7 +106,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // Only the show event for this popup type loads a document; events for other
                 // popups, and the matching hide event that ClosePopup publishes, are ignored.
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.TorsaTroRefillRequestTransactionDocumentPreviewSmartPopup)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PreviewDocument)
                 {
                     var torsaTroDocument = (e as ShowShellRibbonMenuSmartPopupEventWithData<TorsaTroPreviewDocumentDataContract>)?.AdditionalData;
                     // The reload callback is kept so the pending-request list can be refreshed
@@ -327,7 +327,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
              var closeSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.TorsaTroRefillRequestTransactionDocumentPreviewSmartPopup
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PreviewDocument
             };
             EventManager.Publish(closeSmartPopupEvent);
         }

@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent eventArgs = new ShowShellRibbonMenuSmartPopupEventWithData<RxDataEntryDashboardTilePopupAdditionalData>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntryDashboardTile,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxDataEntry,
                 AdditionalData = new RxDataEntryDashboardTilePopupAdditionalData(_rxDataEntryDashboardTile)
             };
 

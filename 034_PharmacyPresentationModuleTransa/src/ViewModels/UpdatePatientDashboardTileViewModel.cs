@@ -65,7 +65,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<UpdatePatientDashboardTileDataContract>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientSmartPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                 AdditionalData = _updatePatientDashboardTile
             };
 
