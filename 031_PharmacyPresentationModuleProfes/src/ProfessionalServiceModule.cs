@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
             // The composite view is tied to the Quebec province value and placed in the shell
             // viewport region.
             ViewProperties viewProperties = ViewProperties.CreateInstance<ProfessionalServiceCompositeView>(
-                            ViewportViews.ProfessionalServicesView,
+                            ViewportViews.ProfessionalServices,
                             Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec,
                             "ShellViewportRegion");
 

@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         {
             // ApplicationContext is dereferenced here before the null check further down, so that
             // check never guards this line.
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -127,7 +127,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         private bool ProfessionalServiceResendClaimCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         private bool ProfessionalServicesResendClaimWithOldRamqNumberCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -243,7 +243,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
         private bool ProfessionalServicesResendClaimNihbCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }

@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         {
             // The backing field is set directly because the setter would raise a notification only
             // on change; notification is raised explicitly below.
-            _isChecked = eventArg.ViewKey == ViewportViews.ProfessionalService.ToString();
+            _isChecked = eventArg.ViewKey == ViewportViews.ProfessionalServices.ToString();
 
             RaisePropertyChanged(() => IsChecked);
             RaisePropertyChanged(() => ShowProfessionalServicesCommand);

@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Controllers
         {
             // The metrics log is started here and completed only after a successful service call.
             // If the call throws, the log is never completed.
-            MetricsLogger.StartMetricsLog(MetricsType.PatientServiceVerifyScreeningBeforeOpenProfessionalServiceScreen);
+            MetricsLogger.StartMetricsLog(MetricsType.GetProfessionalServiceInput);
             // Queued. The result arrives through the callback, not on return.
             QueueableControllers[0].Enqueue(dataContract, GetProfessionalServiceInput, callback);
         }
@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Controllers
         private ProfessionalServiceInputDataContract GetProfessionalServiceInput(ProfessionalServiceInputParamDataContract dataContract)
         {
             var result = this.ProfessionalServiceClient.Invoke().GetProfessionalServiceInput(dataContract);
-            MetricsLogger.CompleteMetricsLog(MetricsType.PatientServiceVerifyScreeningBeforeOpenProfessionalServiceScreen, true);
+            MetricsLogger.CompleteMetricsLog(MetricsType.GetProfessionalServiceInput, true);
             return result;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Drawing.Printing;
 using System.Net;
 using Infrastructure.Common.Constant;
 using Infrastructure.DataContract.Enum;
@@ -59,7 +60,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Converter
             // These page settings are defaults only. Configure overwrites orientation and size
             // before every conversion.
             this._htmlToPdfConverter.PdfDocumentOptions.PdfPageOrientation = GetPageOrientation(PrintingOrientation.Portrait);
-            this._htmlToPdfConverter.PdfDocumentOptions.PdfPageSize = GetPageSize(PaperSize.A4);
+            this._htmlToPdfConverter.PdfDocumentOptions.PdfPageSize = GetPageSize(new PaperSize { RawKind = (int)PaperKind.A4 });
             this._htmlToPdfConverter.ClipHtmlView = true;
         }
 
@@ -73,7 +74,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Converter
         private static PdfPageSize GetPageSize(PaperSize paperSize)
         {
             // Any paper size other than Legal maps to Letter.
-            return paperSize == PaperSize.Legal ? PdfPageSize.Legal : PdfPageSize.Letter;
+            return paperSize?.Kind == PaperKind.Legal ? PdfPageSize.Legal : PdfPageSize.Letter;
         }
 
         /// <summary>

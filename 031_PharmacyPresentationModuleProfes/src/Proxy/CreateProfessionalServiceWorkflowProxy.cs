@@ -177,7 +177,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
             // If the result key is missing or Data is null, the event is still raised with a null
             // DefaultValue.
             workflowInstanceDataContract?.Data?.TryGetValue("CreatedProfessionalService", out createdProfessionalService);
-            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = createdProfessionalService }, workflowDataContext, isCompletedWithContext: true));
+            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = createdProfessionalService }, workflowDataContext, isCurrentContext: true));
         }
         #endregion
     }

@@ -93,7 +93,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
 
             // Delete returns the workflow type as the result rather than an entity, so listeners
             // can tell which workflow finished.
-            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = WorkflowType.DeleteProfessionalService }, workflowDataContext, isCompletedWithContext: true));
+            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = WorkflowType.DeleteProfessionalService }, workflowDataContext, isCurrentContext: true));
         }
 
         private void RequestProfessionalServiceDataContract(WorkflowRequestDataContract requestProfessionalServiceDataContract, IWorkflowDataContext workflowDataContext)

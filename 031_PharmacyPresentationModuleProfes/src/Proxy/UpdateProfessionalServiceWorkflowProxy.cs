@@ -162,7 +162,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
             // The result is read from "UpdatedProfessionalService"; if it is missing, the
             // completion event carries a null DefaultValue.
             workflowInstanceDataContract?.Data?.TryGetValue("UpdatedProfessionalService", out createdProfessionalService);
-            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = createdProfessionalService }, workflowDataContext, isCompletedWithContext: true));
+            RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = createdProfessionalService }, workflowDataContext, isCurrentContext: true));
         }
 
         #region IActivatableWorkflowEntityProxy Members

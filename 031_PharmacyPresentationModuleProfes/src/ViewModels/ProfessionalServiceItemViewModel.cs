@@ -563,7 +563,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             // The request is scoped to the professional service module and carries no record
             // identifier.
-            EventManager.Publish(new ShowNotesEvent { ModuleType = Pharmacy.DataContract.ModuleType.ProfessionalService });
+            EventManager.Publish(new ShowNotesEvent { ModuleType = Pharmacy.DataContract.ModuleType.PatientProfessionalService });
         }
 
         #endregion

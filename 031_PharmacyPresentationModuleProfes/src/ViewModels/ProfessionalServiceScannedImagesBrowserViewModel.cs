@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             : base(fileImageHelperFactory,
             controllerFactory,
             typeof(ProfessionalServiceScannedImagesBrowserViewModel).Name,
-            ModuleType.ProfessionalService,
+            ModuleType.PatientProfessionalService,
             workflowClientControllerFactory,
             scannedImagesWindowManager)
         {

@@ -63,7 +63,7 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
         public void DeclineTerms()
         {
             // If no button matches the cancel id, FirstOrDefault passes null to the button action.
-            this.ActionOnButtonPressed(this.ButtonList.FirstOrDefault(b => b.UniqueId == WorkflowMessageBoxButtonHelper.ButtonCancel.UniqueId), ButtonActionId.Negative);
+            this.ActionOnButtonPressed(this.ButtonList.FirstOrDefault(b => b.UniqueId == WorkflowMessageBoxButtonHelper.ButtonCancel.UniqueId), ButtonActionId.Cancel);
             this.StayOpen = false;
         }
 
@@ -74,9 +74,9 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             if (!_hasAccepted)
             {
                 _hasAccepted = true;
-                // Accept is looked up by the helper's accept id and reported as Positive; if no
+                // Accept is looked up by the helper's accept id and reported as Apply; if no
                 // button matches, null is passed on.
-                this.ActionOnButtonPressed(this.ButtonList.FirstOrDefault(b => b.UniqueId == WorkflowMessageBoxButtonHelper.ButtonAccept.UniqueId), ButtonActionId.Positive);
+                this.ActionOnButtonPressed(this.ButtonList.FirstOrDefault(b => b.UniqueId == WorkflowMessageBoxButtonHelper.ButtonAccept.UniqueId), ButtonActionId.Apply);
                 this.StayOpen = false;
             }
         }

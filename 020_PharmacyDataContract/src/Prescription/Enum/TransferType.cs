@@ -14,6 +14,8 @@ namespace Pharmacy.DataContract.Prescription.Enum
         [Description("None")]
         None,
         [Description("Complete")]
-        Complete
+        Complete,
+        [Description("Pending")]
+        Pending
     }
 }
