@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isVirtualVisitWorlflow
                     && CurrentProfessionalService != null && ActivePatient != null
                     && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;
@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isActiveFile
                            && CurrentProfessionalService != null && ActivePatient != null
                            && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                           && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                           && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;
@@ -210,7 +210,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 // The patient match and the patient-file master check are applied only once every
                 // card condition has passed; any failure returns false.
                 if (CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile)
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient)
                 {
                     return true;
                 }
@@ -263,7 +263,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isActiveFile
                     && CurrentProfessionalService != null && ActivePatient != null
                     && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;

@@ -53,7 +53,7 @@ using List = System.Collections.Generic.List<string>;
 using MouseButton = System.Windows.Input.MouseButton;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using ProfessionalServiceMessage = Pharmacy.Presentation.Module.ProfessionalService.Resources.Global;
-using QuickActionList = System.Collections.Generic.List<Infrastructure.DataContract.Common.ButtonCommandDataContract>;
+using QuickActionList = System.Collections.Generic.List<Pharmacy.Presentation.Common.ButtonCommandDataContract>;
 using Timer = System.Timers.Timer;
 using WindowState = System.Windows.WindowState;
 

@@ -141,6 +141,6 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         public bool IsPatientSelected
             => _activePatientFile != null && WorkflowClientController.CurrentMasterWorkflowDataContext != null &&
-                WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.PatientFile;
+                WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.ConsultPatient;
     }
 }

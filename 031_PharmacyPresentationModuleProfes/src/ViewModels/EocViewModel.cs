@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             // EffectCouteurOrdonance.
             get
             {
-                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.EffectCouteurOrdonance;
+                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.EmergencyOralContraception;
             }
         }
 

@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             // The meds check screen reports itself as the RxReview service type.
             get
             {
-                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.RxReview;
+                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.MedsCheck;
             }
         }
 

@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             get
             {
-                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.OpinionOfTheorator;
+                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.Opinion;
             }
         }
 

@@ -86,12 +86,12 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         }
 
         /// <summary>
-        /// The credentials are taken for the HtmProfessionalService link type, so this page is
+        /// The credentials are taken for the OldPharmacistPrescriberProfessionalService link type, so this page is
         /// opened with the headers for that link type.
         /// </summary>
         protected override AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.HtmProfessionalService);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldPharmacistPrescriberProfessionalService);
         }
 
         #endregion

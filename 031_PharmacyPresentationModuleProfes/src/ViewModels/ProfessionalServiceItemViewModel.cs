@@ -278,7 +278,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                     var display = ViewModelFactory.ApplicationContext.GetConfiguration<NotCoveredAmountRxDisplay>(ConfigurationProperty.NotCoveredAmountRxDisplay);
                     // Only ShowOnly and ShowAndLabelDetail show the uncovered amount summary; any
                     // other setting hides it.
-                    _isNotCoveredAmountSummaryDisplayVisible = display == NotCoveredAmountRxDisplay.ShowOnly || display == NotCoveredAmountRxDisplay.ShowAndLabelDetail;
+                    _isNotCoveredAmountSummaryDisplayVisible = display == NotCoveredAmountRxDisplay.RxSummaryIconAndColor || display == NotCoveredAmountRxDisplay.RxSummaryAndRxDetailIconAndColor;
                 }
 
                 return _isNotCoveredAmountSummaryDisplayVisible.Value;

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 InsertInputInformation(
                     webBrowser.WebControl,
                     ProfessionalServiceToUpdate == null || string.IsNullOrEmpty(ProfessionalServiceToUpdate.Payload)
-                    ? ProfessionalServiceOperation.Undefined: ProfessionalServiceOperation.Update,
+                    ? ProfessionalServiceOperation.Creation: ProfessionalServiceOperation.Modification,
                     (p) =>
                 {
                     if (p)

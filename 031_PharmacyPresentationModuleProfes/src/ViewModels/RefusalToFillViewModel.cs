@@ -217,7 +217,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 var listDataContract = Controller.ReadList(new ReadListArgumentDataContract
                 {
                     Province = ViewModelFactory.ApplicationContext.ActiveProvince,
-                    StandardLists = new StandardList[] { StandardList.RefusalToFillReasonFR }
+                    StandardLists = new StandardList[] { StandardList.RefusalReason }
                 });
 
                 if (listDataContract != null)

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         protected virtual bool ValidateServiceType(CreateRefusalEvent createRefusalEvent)
         {
-            return createRefusalEvent.ServiceType == Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.WorkflowEntryRefusal;
+            return createRefusalEvent.ServiceType == Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.Refusal;
         }
 
         protected internal virtual void RefreshViewModel()
@@ -66,7 +66,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         }
 
-        protected internal override ProfessionalServiceType? ProfessionalServiceType => Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.WorkflowEntryRefusal;
+        protected internal override ProfessionalServiceType? ProfessionalServiceType => Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.Refusal;
 
         /// <summary>
         /// The page path is appended directly, so the configured base URL must end with a slash.

@@ -49,6 +49,8 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         ModificationOfDrugTherapyAttestation = 39,
         RxPrescribeAndRx = 40,
         SmokingCessation = 41,
-        OtherProfessionalServiceType = 42
+        OtherProfessionalServiceType = 42,
+        Antibiotherapie = 43,
+        PreventMedicationPostOpe = 44
     }
 }

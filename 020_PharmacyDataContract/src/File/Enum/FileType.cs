@@ -8,6 +8,7 @@ namespace Pharmacy.DataContract.File.Enum
     public enum FileType : short
     {
         Image = 0,
-        Document = 1
+        Document = 1,
+        NotDefine = 2
     }
 }
