@@ -120,6 +120,19 @@ namespace Infrastructure.Common.Extension
 
             return mode == CaseConversionMode.Uppercase ? value.ToUpper(CultureInfo.CurrentCulture) : value;
         }
+
+        /// <summary>
+        /// The text with each word capitalised and the rest in lower case, by the rules of the current culture; null stays null.
+        /// </summary>
+        public static string ToTitleCase(this string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(value.ToLower(CultureInfo.CurrentCulture));
+        }
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         /// </summary>
         protected override Infrastructure.Client.Security.AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.HtmCognitiveService);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldProfessionalServiceEoc);
         }
 
         #endregion

@@ -63,7 +63,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         /// </summary>
         protected override Infrastructure.Client.Security.AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.HTMmedsCheck);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldProfessionalServiceMedCheck);
         }
 
         #endregion

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         protected override Infrastructure.Client.Security.AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.HtmOpinion);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldProfessionalServiceOpinion);
         }
 
         /// <summary>

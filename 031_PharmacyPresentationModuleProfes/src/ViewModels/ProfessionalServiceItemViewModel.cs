@@ -394,7 +394,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
             if (_professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService)
             {
-                var data = _professionalService.Payload.Deserialize();
+                var data = AdministrativeServicePayloadDataExtensions.Deserialize(_professionalService.Payload);
                 if (data != null)
                 {
                     // The title is built from the English and French texts so that Current follows

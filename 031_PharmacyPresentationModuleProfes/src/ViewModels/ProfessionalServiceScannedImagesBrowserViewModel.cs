@@ -127,7 +127,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
                 PrintExecute(new PrintingParamDataContract
                 {
-                    TemplateType = PrintingTemplateType.PrintImage,
+                    TemplateType = PrintingTemplateType.ScannedImage,
                     NumberOfCopies = 1,
                     ImageWidth = (int)imageInfo.BitmapImage.Width,
                     ImageHeight = (int)imageInfo.BitmapImage.Height,
@@ -150,7 +150,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 {
                     PrintExecute(new PrintingPdfParamDataContract
                     {
-                        TemplateType = PrintingTemplateType.PrintPdf,
+                        TemplateType = PrintingTemplateType.Pdf,
                         NumberOfCopies = 1,
                         PdfByte = imageInfo.FileInfoDataContract.FileData.Data
                     }, false, true);

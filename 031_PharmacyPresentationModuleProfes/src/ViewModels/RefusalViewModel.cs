@@ -75,7 +75,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         protected override Infrastructure.Client.Security.AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.ScWebSiteRefusal);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldProfessionalServiceRefusal);
         }
     }
 }
