@@ -338,7 +338,7 @@ namespace Pharmacy.Presentation
             container.RegisterWithVirtualMethodInterceptor<IDisLocationViewModel, DisLocationGridViewModel>();
             container.RegisterWithVirtualMethodInterceptor<IDisLocationGridViewItemModel, DisLocationGridViewItemModel>();
 
-            container.RegisterWithVirtualMethodInterceptor<Pharmacy.Presentation.TorsaTro.Interface.IErarDetailViewModel, Pharmacy.Presentation.TorsaTro.ViewModels.ErarDetailViewModel>();
+            container.RegisterWithVirtualMethodInterceptor<Pharmacy.Presentation.Container.Interface.IErarDetailViewModel, Pharmacy.Presentation.TorsaTro.ViewModels.ErarDetailViewModel>();
             container.RegisterWithVirtualMethodInterceptor<Pharmacy.Presentation.TorsaTro.Interface.IErarPrescriptionDetailViewModel, Pharmacy.Presentation.TorsaTro.ViewModels.ErarPrescriptionDetailViewModel>();
             container.RegisterWithVirtualMethodInterceptor<Pharmacy.Presentation.TorsaTro.Interface.IInputCommentViewModel, Pharmacy.Presentation.TorsaTro.ViewModels.InputCommentViewModel>();
             container.RegisterWithVirtualMethodInterceptor<Pharmacy.Presentation.TorsaTro.Interface.IInputCommentStandAloneViewModel, Pharmacy.Presentation.TorsaTro.ViewModels.InputCommentStandAloneViewModel>();

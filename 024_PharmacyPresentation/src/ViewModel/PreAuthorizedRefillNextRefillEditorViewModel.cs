@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.ViewModel
                     // configured delivery types. Configuration changes made afterwards are not
                     // reflected.
                     List<ARPrePayMode> supportedPrePayModeList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.OnlinePayments),
-                        ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.DeliveryRouteTypeActivation>(Infrastructure.DataContract.Enum.ConfigurationProperty.DeliveryTypes));
+                        ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.DeliveryRouteTypeActivation>(Infrastructure.DataContract.Enum.ConfigurationProperty.DeliveryTypes), null);
 
                     // The first entry wraps null and stands for "nothing chosen". InitializeData
                     // selects it, so ProcessCommandCanExecute blocks saving until a real mode is

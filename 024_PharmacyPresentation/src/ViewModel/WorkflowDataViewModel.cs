@@ -428,7 +428,7 @@ namespace Pharmacy.Presentation.ViewModel
                         // the list does not count.
                         var faultExceptionData = _workflowItem.Notifications.FirstOrDefault(n => n is FaultExceptionNotificationDataContract) as FaultExceptionNotificationDataContract;
 
-                        if (faultExceptionData != null && faultExceptionData.Error.Type == ErrorCode.NodeDown)
+                        if (faultExceptionData != null && faultExceptionData.Error.Type == eErrorCodes.WorkflowServerUnavailable)
                         {
                             return true;
                         }

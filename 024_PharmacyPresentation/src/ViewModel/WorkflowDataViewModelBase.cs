@@ -23,5 +23,21 @@ namespace Pharmacy.Presentation.ViewModel
         /// been added.
         /// </summary>
         public Guid WorkflowInstanceId { get; protected set; }
+
+        /// <summary>
+        /// The user context manager of the application, as the container holds it.
+        /// </summary>
+        protected Infrastructure.Client.Security.IUserContextManager UserContextManager
+        {
+            get { return Container.Resolve<Infrastructure.Client.Security.IUserContextManager>(); }
+        }
+
+        /// <summary>
+        /// The context of the user logged on.
+        /// </summary>
+        protected IUserContext UserContext
+        {
+            get { return UserContextManager.Current; }
+        }
     }
 }
