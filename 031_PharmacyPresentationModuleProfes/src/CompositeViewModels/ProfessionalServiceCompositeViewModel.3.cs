@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         {
             // ApplicationContext is dereferenced here before the null check further down, so that
             // check never guards this line.
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isVirtualVisitWorlflow
                     && CurrentProfessionalService != null && ActivePatient != null
                     && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;
@@ -127,7 +127,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         private bool ProfessionalServiceResendClaimCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isActiveFile
                            && CurrentProfessionalService != null && ActivePatient != null
                            && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                           && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                           && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;
@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         private bool ProfessionalServicesResendClaimWithOldRamqNumberCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -210,7 +210,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 // The patient match and the patient-file master check are applied only once every
                 // card condition has passed; any failure returns false.
                 if (CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile)
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient)
                 {
                     return true;
                 }
@@ -243,7 +243,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
         private bool ProfessionalServicesResendClaimNihbCommandCanExecute()
         {
-            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalService.ToString())
+            if (ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProfessionalServices.ToString())
             {
                 return false;
             }
@@ -263,7 +263,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 return !IsDeleted(CurrentProfessionalService) && !isActiveFile
                     && CurrentProfessionalService != null && ActivePatient != null
                     && CurrentProfessionalService.PatientUniqueId.Equals(ActivePatientUniqueId)
-                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.PatientFile;
+                    && masterDataContext != null && masterDataContext.WorkflowType == WorkflowType.ConsultPatient;
             }
 
             return true;

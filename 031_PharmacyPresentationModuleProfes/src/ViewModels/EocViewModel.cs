@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             // EffectCouteurOrdonance.
             get
             {
-                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.EffectCouteurOrdonance;
+                return Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.EmergencyOralContraception;
             }
         }
 
@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         /// </summary>
         protected override Infrastructure.Client.Security.AuthorizationHeader GetAuthorizationHeader()
         {
-            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.HtmCognitiveService);
+            return ViewModelFactory.ApplicationContext.GetAuthorizationHeader(Infrastructure.DataContract.Enum.BrowserTypeLink.OldProfessionalServiceEoc);
         }
 
         #endregion

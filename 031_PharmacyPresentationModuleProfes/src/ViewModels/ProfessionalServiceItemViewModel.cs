@@ -278,7 +278,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                     var display = ViewModelFactory.ApplicationContext.GetConfiguration<NotCoveredAmountRxDisplay>(ConfigurationProperty.NotCoveredAmountRxDisplay);
                     // Only ShowOnly and ShowAndLabelDetail show the uncovered amount summary; any
                     // other setting hides it.
-                    _isNotCoveredAmountSummaryDisplayVisible = display == NotCoveredAmountRxDisplay.ShowOnly || display == NotCoveredAmountRxDisplay.ShowAndLabelDetail;
+                    _isNotCoveredAmountSummaryDisplayVisible = display == NotCoveredAmountRxDisplay.RxSummaryIconAndColor || display == NotCoveredAmountRxDisplay.RxSummaryAndRxDetailIconAndColor;
                 }
 
                 return _isNotCoveredAmountSummaryDisplayVisible.Value;
@@ -394,7 +394,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
             if (_professionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService)
             {
-                var data = _professionalService.Payload.Deserialize();
+                var data = AdministrativeServicePayloadDataExtensions.Deserialize(_professionalService.Payload);
                 if (data != null)
                 {
                     // The title is built from the English and French texts so that Current follows
@@ -563,7 +563,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             // The request is scoped to the professional service module and carries no record
             // identifier.
-            EventManager.Publish(new ShowNotesEvent { ModuleType = Pharmacy.DataContract.ModuleType.ProfessionalService });
+            EventManager.Publish(new ShowNotesEvent { ModuleType = Pharmacy.DataContract.ModuleType.PatientProfessionalService });
         }
 
         #endregion
