@@ -16,9 +16,17 @@ namespace Pharmacy.Presentation.Workflow
         WorkflowDelete = 1 << 3,
         WorkflowRefresh = 1 << 4,
         WorkflowRefreshNotifications = 1 << 5,
+        PrescriptionServicePersisted = 1 << 6,
+        Patient = 1 << 7,
+        ProfessionalServices = 1 << 8,
+        RescheduleVirtualVisit = 1 << 9,
+        WorkOrderDetailsUpdate = 1 << 10,
+        WorkflowFetched = 1 << 11,
+        ResponsibleDetailsChange = 1 << 12,
+        Dashboard = 1 << 13,
         /// <summary>
-        /// 64 is the highest bit defined here.
+        /// 16384 is the highest bit defined here.
         /// </summary>
-        PrescriptionServicePersisted = 1 << 6
+        User = 1 << 14
     }
 }
