@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -54,7 +55,7 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
 
             // The collection is created on the UI dispatcher so that WPF bindings own it on the UI
             // thread. The assignment bypasses the setter, so no change notification is raised.
-            UI.Dispatcher.Invoke(() =>
+            Infrastructure.WPF.Helpers.UI.Dispatcher.Invoke(() =>
             {
                 this._contacts = new ObservableCollection<Contact>();
             });
@@ -64,7 +65,7 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
         {
             // The list changes at once on the UI thread, and the server add is started afterwards
             // without waiting for it. A failed save leaves the contact shown locally.
-            UI.Dispatcher.BeginInvoke(() =>
+            Infrastructure.WPF.Helpers.UI.Dispatcher.BeginInvoke(new Action(() =>
             {
                 // A contact with no owner is assigned to the current user before it is shown or
                 // saved.
@@ -76,7 +77,7 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
 
                 TaskManager.StartNew(taskParameter => _messagingController.AddAddressBookContact(contact.ToDataContract()),
                              new TaskParameter());
-            }
+            })
             );
         }
 
@@ -95,12 +96,12 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
         {
             // The contact is removed locally first, and the server delete then runs in the
             // background with no rollback if it fails.
-            UI.Dispatcher.BeginInvoke(() =>
+            Infrastructure.WPF.Helpers.UI.Dispatcher.BeginInvoke(new Action(() =>
             {
                 _contacts.Remove(contact);
                 TaskManager.StartNew(taskParameter => _messagingController.DeleteAddressBookContact(contact.ToDataContract()),
                              new TaskParameter());
-            }
+            })
 
             );
         }

@@ -3,6 +3,7 @@ using Infrastructure.WPF.ViewModelService.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
+using Pharmacy.Presentation.Module.Communications.Utils;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using Infrastructure.WPF.ViewModelService.Validation;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
+using Pharmacy.Presentation.Module.Communications.Utils;
 using System.ComponentModel;
 using Pharmacy.Presentation.Module.Communications.ViewModels;
 using System.Windows.Input;

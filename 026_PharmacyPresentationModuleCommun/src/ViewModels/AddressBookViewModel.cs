@@ -11,6 +11,7 @@ using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
+using Pharmacy.Presentation.Module.Communications.Utils;
 using Pharmacy.Presentation.Module.Communications.Models.DesignDataModels;
 using System.ComponentModel;
 using System.Windows.Data;

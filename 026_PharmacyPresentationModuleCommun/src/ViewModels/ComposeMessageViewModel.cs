@@ -29,6 +29,7 @@ using Pharmacy.Presentation.Module.Communications.Events;
 using static Pharmacy.Presentation.Module.Communications.Events.AttachmentDisplayViewModelEvent;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
+using Pharmacy.Presentation.Module.Communications.Utils;
 using Pharmacy.Presentation.Module.Communications.Views.Interfaces;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModelService.Converter;

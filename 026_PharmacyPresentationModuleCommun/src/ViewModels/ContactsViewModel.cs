@@ -375,7 +375,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
             // Sorted by first and last name of the health professional; results are appended, so
             // callers reset the list first.
-            foreach (HealthProviderDataContract healthProviderDataContract in result.HealthProviders.OrderBy(i=>i.HealthProfessional.FullName(FullNameFormat.FirstLastName, true)))
+            foreach (HealthProviderDataContract healthProviderDataContract in result.HealthProviders.OrderBy(i=>i.HealthProfessional.FullName(FullNameFormat.FirstSpaceLast, true)))
             {
                 var item = ViewModelFactory.GetViewModelFactory<IHealthProviderDataModel>();
                 // Every item shares this error view model, so a failure shown by one item appears

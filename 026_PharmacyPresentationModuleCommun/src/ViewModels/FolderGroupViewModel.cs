@@ -25,7 +25,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
             AddFolderToGroupCommand = new DelegateCommand(AddFolderToGroupCommandExecute, AddFolderToGroupCommandCanExecute);
 
-            if (!IsInDesignMode)
+            if (!Infrastructure.WPF.Helpers.UI.IsInDesignMode)
             {
                 // Not subscribed in the designer, where the event manager is not set up.
                 EventManager.Subscribe<FolderCreatedEvent>(e => FolderCreated(e.Tag));

@@ -165,7 +165,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                             city += ",";
                         }
 
-                        return string.Format("{0} {1} {2}", city, this.Binding.Establishment.Province.GetEnumDescription(), this.Binding.Establishment.PostalCode);
+                        return string.Format("{0} {1} {2}", city, this.Binding.Establishment.Province.GetEnumDescription(true), this.Binding.Establishment.PostalCode);
                     }
 
                     if (string.IsNullOrWhiteSpace(this.Binding.HealthProfessional.City)
@@ -178,7 +178,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         city2 += ",";
                     }
 
-                    return string.Format("{0} {1} {2}", city2, this.Binding.HealthProfessional.Province.GetEnumDescription(), this.Binding.HealthProfessional.PostalCode);
+                    return string.Format("{0} {1} {2}", city2, this.Binding.HealthProfessional.Province.GetEnumDescription(true), this.Binding.HealthProfessional.PostalCode);
                 });
             }
         }

@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             _messagingController = new Lazy<IMessagingController>(messagingController);
             // The child receives this instance as "parent" so it can call
             // OnSelectedOpenWorkOrderChanged back.
-            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(parameterOverride: new ParameterOverride("parent", this));
+            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(true, new ParameterOverride("parent", this));
 
             LinkRxItems = new ObservableCollection<LinkRxItemViewModel>();
 

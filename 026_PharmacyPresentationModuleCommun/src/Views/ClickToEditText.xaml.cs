@@ -125,6 +125,18 @@ namespace Pharmacy.Presentation.Module.Communications.Views
 		}
 
         /// <summary>
+        /// Cancels a paste whose text holds any disallowed character.
+        /// </summary>
+		private void InterceptInvalidPastedChars(object sender, DataObjectPastingEventArgs args)
+		{
+			var text = args.SourceDataObject.GetData(DataFormats.UnicodeText) as string;
+			if (text != null && DisallowedCharacters.ToCharArray().Any(x => text.Contains(x)))
+			{
+				args.CancelCommand();
+			}
+		}
+
+        /// <summary>
         /// OnLoaded Event Handler
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs args)

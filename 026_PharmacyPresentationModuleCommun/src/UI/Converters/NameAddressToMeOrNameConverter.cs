@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using Pharmacy.Presentation.Module.Communications.Utils;
 
 namespace Pharmacy.Presentation.Module.Communications.UI.Converters
 {
