@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 return number;
             }
 
-            var formattedNumber = PhoneNumberFormatter.GetFormattedPhoneNumber(number, assumeLocalizedNumber: false);
+            var formattedNumber = PhoneNumberFormatter.GetFormattedPhoneNumber(number);
             if (!string.IsNullOrEmpty(formattedNumber))
             {
                 return formattedNumber;

@@ -53,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 		{
             // At design time a design service and sample data stand in for the resolved controller
             // and the event subscription.
-            if (Helpers.UI.IsInDesignMode)
+            if (Infrastructure.WPF.Helpers.UI.IsInDesignMode)
 		    {
                 _addressBookController = new DesignAddressBookService();
                 AddDesignModeData();

@@ -32,13 +32,13 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         {
             // In design mode both commands are no-ops, so the designer never runs removal or
             // raises the show event.
-            RemoveAttachmentCommand = Helpers.UI.IsInDesignMode ? 
+            RemoveAttachmentCommand = Infrastructure.WPF.Helpers.UI.IsInDesignMode ? 
                                       new DelegateCommand<object>(param =>
                                                                       {
                                                                       }) :
                                       new DelegateCommand<object>(RemoveAttachmentCommandExecute);
 
-            GetAttachmentCommand = Helpers.UI.IsInDesignMode ? 
+            GetAttachmentCommand = Infrastructure.WPF.Helpers.UI.IsInDesignMode ? 
                                    new DelegateCommand<object>(param => 
                                                                    {
                                                                    }) :

@@ -498,7 +498,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             var setPersonalContactSmartPopup = new PrismEvent.ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AddressBookContactDataContract, EmptyDataContract>
                                                    {
                                                        Show = true,
-                                                       SmartPopupType = ShellRibbonMenuSmartPopupType.SetPersonalContact,
+                                                       SmartPopupType = ShellRibbonMenuSmartPopupType.AddEditContact,
                                                        AdditionalData = contact,
                                                        ResponseCallback = response =>
                                                                               {

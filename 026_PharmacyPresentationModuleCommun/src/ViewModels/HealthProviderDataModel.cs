@@ -197,8 +197,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                             || !string.IsNullOrWhiteSpace(this.Binding.Establishment.FaxNumber))
                         {
                             return String.Format("{0}: {1}     {2}: {3}",
-                                ModuleResources.Phone, this.Binding.Establishment.PhoneNumber.GetFormattedPhoneNumber(true),
-                                ModuleResources.Fax, this.Binding.Establishment.FaxNumber.GetFormattedPhoneNumber(true));
+                                ModuleResources.Phone, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.Establishment.PhoneNumber, true),
+                                ModuleResources.Fax, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.Establishment.FaxNumber, true));
                         }
                         return null;
                     }
@@ -207,8 +207,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         || !string.IsNullOrWhiteSpace(this.Binding.HealthProfessional.FaxNumber))
                     {
                         return String.Format("{0}: {1}     {2}: {3}",
-                            ModuleResources.Phone, this.Binding.HealthProfessional.PhoneNumber.GetFormattedPhoneNumber(true),
-                            ModuleResources.Fax, this.Binding.HealthProfessional.FaxNumber.GetFormattedPhoneNumber(true));
+                            ModuleResources.Phone, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.HealthProfessional.PhoneNumber, true),
+                            ModuleResources.Fax, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.HealthProfessional.FaxNumber, true));
                     }
                     return null;
                 });

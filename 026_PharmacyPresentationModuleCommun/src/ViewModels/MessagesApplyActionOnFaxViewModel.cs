@@ -1,4 +1,5 @@
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Unity.Resolution;

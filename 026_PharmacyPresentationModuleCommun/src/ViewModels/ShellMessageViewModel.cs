@@ -80,7 +80,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 // Fax processing counts only when the service is active and a fax type other than
                 // None is configured.
                 var processingCurrentFaxesServiceItemsActive = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.Fax)
-                                                    && ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.FaxType>(Infrastructure.DataContract.Enum.ConfigurationProperty.FaxType) != Infrastructure.DataContract.Enum.FaxType.None;
+                                                    && ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.FaxType>(Infrastructure.DataContract.Enum.ConfigurationProperty.FaxType) != Infrastructure.DataContract.Enum.FaxType.NoFax;
 
                 var generatingErarResponseServiceItems = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.ElectronicRefillAuthorizationRequest);
 
