@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             // No need to check connection information. If no ip exists, there should be not data coming
             switch (messagingNotificationType)
             {
-                case MessagingNotificationType.MessageReceived:
+                case MessagingNotificationType.NewMessage:
                     // Type will be NewMessageDataContract
                     var newMessageDataContract = (NewMessageDataContract)o;
                     if (newMessageDataContract == null || string.IsNullOrWhiteSpace(newMessageDataContract.Folder) || newMessageDataContract.NumberOfMessages <= 0)
@@ -366,7 +366,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     }
                     break;
 
-                case MessagingNotificationType.MessageSent:
+                case MessagingNotificationType.UpdateFolder:
                     if (this.UpdateFolderAction != null)
                     {
                         var updateFolderDataContract = (UpdateFolderDataContract)o;
@@ -397,7 +397,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         UpdateFolderAction(new UpdateFolderDataContract { Folder = flagsChanged.Folder });
                     }
                     break;
-                case MessagingNotificationType.IdleConnectionstatusChanged:
+                case MessagingNotificationType.IdleConnectedChanged:
                     var cc = (IdleConnectedChangedDataContract)o;
                     if (cc != null)
                     {

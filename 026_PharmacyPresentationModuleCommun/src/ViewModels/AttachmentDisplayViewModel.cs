@@ -104,7 +104,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// </summary>
         public void AddAttachment(AttachmentDataContract newAttachment)
         {
-            var error = MessagingHelper.NewAttachmentValidationResult.Ok;
+            var error = MessagingHelper.NewAttachmentValidationResult.Valid;
             // Read before taking the lock so the configuration lookup does not run while the
             // collection is held.
             var maxNumberOfAttachments = this.GetMaxNumberOfAttachments();
@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         _attachments = new ObservableCollection<object>();
 
                     error = MessagingHelper.ValidateNewAttachment(_attachments, newAttachment, maxNumberOfAttachments);
-                    if (error == MessagingHelper.NewAttachmentValidationResult.Ok)
+                    if (error == MessagingHelper.NewAttachmentValidationResult.Valid)
                         _attachments.Add(newAttachment);
                 }
 
@@ -125,7 +125,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 // just refreshes the bindings below.
                 switch (error)
                 {
-                    case MessagingHelper.NewAttachmentValidationResult.InvalidExtension:
+                    case MessagingHelper.NewAttachmentValidationResult.BadExtension:
                         var messageBoxPrompt = new MessageBoxPrompt();
                         messageBoxPrompt.ShowWarning(this, AttachmentDisplayViewModelResources.BadExtension);
                         break;
@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                                                      String.Format(AttachmentDisplayViewModelResources.MaxSizeReached, 10L));
                         break;
 
-                    case MessagingHelper.NewAttachmentValidationResult.MaxNumberOfAttachmentsReached:
+                    case MessagingHelper.NewAttachmentValidationResult.NumberOfAttachmentReached:
                         messageBoxPrompt = new MessageBoxPrompt();
                         messageBoxPrompt.ShowWarning(this, 
                                                      String.Format(AttachmentDisplayViewModelResources.NumberOfAttachmentReached, maxNumberOfAttachments));

@@ -23,6 +23,7 @@ using static Pharmacy.Presentation.Module.Communications.Events.FolderViewModelE
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
 using Pharmacy.Presentation.Module.Communications.UI.DragAndDrop;
+using Unity;
 using Infrastructure.DataContract.Messaging;
 using MessageFilters = Pharmacy.Presentation.Module.Communications.Utils.MessageFilter;
 using MessageFilterEnum = Pharmacy.Presentation.Module.Communications.Utils.MessageFilter.MessageFilterEnum;

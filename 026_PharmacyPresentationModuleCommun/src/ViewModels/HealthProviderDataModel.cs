@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         {
             // Built as "Last, First Middle@EstablishmentName"; the establishment name is appended
             // even when the provider has no establishment.
-            get { return this.GetValue(() => this.Binding.HealthProfessional.FullName(FullNameFormat.LastName_First_Middle, true, false) + "@" + this.Binding.Establishment.Name); }
+            get { return this.GetValue(() => this.Binding.HealthProfessional.FullName(FullNameFormat.FamilyNameFirstNameMiddleInitial, true, false) + "@" + this.Binding.Establishment.Name); }
         }
 
         public string ProfessionalServices

@@ -222,7 +222,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 return false;
             }
 
-            return _patient.IsRestrictedToDeferredPrescription(ViewModelFactory.ApplicationContext.HasPatientPortalOptionActive(Infrastructure.DataContract.Enum.PharmacyLinkEnablingOptionsSystem.IndependentPatientRxNotes));
+            return _patient.IsRestrictedToDeferredPrescription(ViewModelFactory.ApplicationContext.HasPatientPortalOptionActive(Infrastructure.DataContract.Enum.PharmacyLinkEnablingOptionsSystem.AuthorizeOnlyCreationOfDeferredPrescription));
         }
 
         private void ClosePopup()

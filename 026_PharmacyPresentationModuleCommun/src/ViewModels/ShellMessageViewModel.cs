@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 var result = _activePatientFile.HasValue
                     && (processingCurrentFaxesServiceItemsActive || generatingErarResponseServiceItems || scheduleVirtualVisitItemActive)
                     && WorkflowClientController.CurrentMasterWorkflowDataContext != null
-                    && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.PatientFile;
+                    && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.ConsultPatient;
 
                 return result;
             }
