@@ -253,7 +253,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             // stored as "+1-123" if stripping leaves the same digits. A contact with a null Fax is
             // passed to StripPhoneNumber on the second test.
             lock (SyncRoot)
-                return Contacts.FirstOrDefault(s => s.Fax == faxNumber || s.Fax.StripPhoneNumber() == faxNumber.StripPhoneNumber());
+                return Contacts.FirstOrDefault(s => s.Fax == faxNumber || PhoneNumberHelper.StripPhoneNumber(s.Fax) == PhoneNumberHelper.StripPhoneNumber(faxNumber));
         }
 
         public void Add(Contact contact)
@@ -351,7 +351,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     c.LastNameUpperCaseCache.Contains(filter) ||
                     (!IsLookingForFaxContact && c.EmailUpperCaseCache.Contains(filter)) ||
                     (IsLookingForFaxContact && c.Fax != null && c.Fax.Contains(filter)) || 
-                    (IsLookingForFaxContact && c.Fax != null && c.Fax.StripPhoneNumber() != null && filter.StripPhoneNumber() != null && c.Fax.StripPhoneNumber().Contains(filter.StripPhoneNumber()));
+                    (IsLookingForFaxContact && c.Fax != null && PhoneNumberHelper.StripPhoneNumber(c.Fax) != null && PhoneNumberHelper.StripPhoneNumber(filter) != null && PhoneNumberHelper.StripPhoneNumber(c.Fax).Contains(PhoneNumberHelper.StripPhoneNumber(filter)));
             }
             
             return c.FirstNameUpperCaseCache.StartsWith(filter) || 
