@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             if (!IsPatientDisplay)
             {
                 PatientSearchAutoCompleteBoxViewModel.ClearSearchResults();
-                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue();
+                PatientSearchAutoCompleteBoxViewModel.SetSearchStringValue(string.Empty);
             }
 
             // Clears the grid and resets the count and page index before the new read. Later pages
