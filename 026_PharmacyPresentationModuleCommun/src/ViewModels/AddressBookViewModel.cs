@@ -11,6 +11,7 @@ using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.Module.Communications.Models;
+using Pharmacy.Presentation.Module.Communications.Utils;
 using Pharmacy.Presentation.Module.Communications.Models.DesignDataModels;
 using System.ComponentModel;
 using System.Windows.Data;
@@ -52,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 		{
             // At design time a design service and sample data stand in for the resolved controller
             // and the event subscription.
-            if (Helpers.UI.IsInDesignMode)
+            if (Infrastructure.WPF.Helpers.UI.IsInDesignMode)
 		    {
                 _addressBookController = new DesignAddressBookService();
                 AddDesignModeData();
@@ -252,7 +253,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             // stored as "+1-123" if stripping leaves the same digits. A contact with a null Fax is
             // passed to StripPhoneNumber on the second test.
             lock (SyncRoot)
-                return Contacts.FirstOrDefault(s => s.Fax == faxNumber || s.Fax.StripPhoneNumber() == faxNumber.StripPhoneNumber());
+                return Contacts.FirstOrDefault(s => s.Fax == faxNumber || PhoneNumberHelper.StripPhoneNumber(s.Fax) == PhoneNumberHelper.StripPhoneNumber(faxNumber));
         }
 
         public void Add(Contact contact)
@@ -350,7 +351,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     c.LastNameUpperCaseCache.Contains(filter) ||
                     (!IsLookingForFaxContact && c.EmailUpperCaseCache.Contains(filter)) ||
                     (IsLookingForFaxContact && c.Fax != null && c.Fax.Contains(filter)) || 
-                    (IsLookingForFaxContact && c.Fax != null && c.Fax.StripPhoneNumber() != null && filter.StripPhoneNumber() != null && c.Fax.StripPhoneNumber().Contains(filter.StripPhoneNumber()));
+                    (IsLookingForFaxContact && c.Fax != null && PhoneNumberHelper.StripPhoneNumber(c.Fax) != null && PhoneNumberHelper.StripPhoneNumber(filter) != null && PhoneNumberHelper.StripPhoneNumber(c.Fax).Contains(PhoneNumberHelper.StripPhoneNumber(filter)));
             }
             
             return c.FirstNameUpperCaseCache.StartsWith(filter) || 

@@ -165,7 +165,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                             city += ",";
                         }
 
-                        return string.Format("{0} {1} {2}", city, this.Binding.Establishment.Province.GetEnumDescription(), this.Binding.Establishment.PostalCode);
+                        return string.Format("{0} {1} {2}", city, this.Binding.Establishment.Province.GetEnumDescription(true), this.Binding.Establishment.PostalCode);
                     }
 
                     if (string.IsNullOrWhiteSpace(this.Binding.HealthProfessional.City)
@@ -178,7 +178,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         city2 += ",";
                     }
 
-                    return string.Format("{0} {1} {2}", city2, this.Binding.HealthProfessional.Province.GetEnumDescription(), this.Binding.HealthProfessional.PostalCode);
+                    return string.Format("{0} {1} {2}", city2, this.Binding.HealthProfessional.Province.GetEnumDescription(true), this.Binding.HealthProfessional.PostalCode);
                 });
             }
         }
@@ -197,8 +197,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                             || !string.IsNullOrWhiteSpace(this.Binding.Establishment.FaxNumber))
                         {
                             return String.Format("{0}: {1}     {2}: {3}",
-                                ModuleResources.Phone, this.Binding.Establishment.PhoneNumber.GetFormattedPhoneNumber(true),
-                                ModuleResources.Fax, this.Binding.Establishment.FaxNumber.GetFormattedPhoneNumber(true));
+                                ModuleResources.Phone, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.Establishment.PhoneNumber, true),
+                                ModuleResources.Fax, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.Establishment.FaxNumber, true));
                         }
                         return null;
                     }
@@ -207,8 +207,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         || !string.IsNullOrWhiteSpace(this.Binding.HealthProfessional.FaxNumber))
                     {
                         return String.Format("{0}: {1}     {2}: {3}",
-                            ModuleResources.Phone, this.Binding.HealthProfessional.PhoneNumber.GetFormattedPhoneNumber(true),
-                            ModuleResources.Fax, this.Binding.HealthProfessional.FaxNumber.GetFormattedPhoneNumber(true));
+                            ModuleResources.Phone, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.HealthProfessional.PhoneNumber, true),
+                            ModuleResources.Fax, PhoneNumberFormatter.GetFormattedPhoneNumber(this.Binding.HealthProfessional.FaxNumber, true));
                     }
                     return null;
                 });
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         {
             // Built as "Last, First Middle@EstablishmentName"; the establishment name is appended
             // even when the provider has no establishment.
-            get { return this.GetValue(() => this.Binding.HealthProfessional.FullName(FullNameFormat.LastName_First_Middle, true, false) + "@" + this.Binding.Establishment.Name); }
+            get { return this.GetValue(() => this.Binding.HealthProfessional.FullName(FullNameFormat.FamilyNameFirstNameMiddleInitial, true, false) + "@" + this.Binding.Establishment.Name); }
         }
 
         public string ProfessionalServices

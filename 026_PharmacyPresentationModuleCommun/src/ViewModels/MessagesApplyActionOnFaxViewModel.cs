@@ -1,4 +1,5 @@
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Interface;
 using Microsoft.Practices.Prism.Commands;
 using Unity;
 using Unity.Resolution;
@@ -61,7 +62,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             _messagingController = new Lazy<IMessagingController>(messagingController);
             // The child receives this instance as "parent" so it can call
             // OnSelectedOpenWorkOrderChanged back.
-            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(parameterOverride: new ParameterOverride("parent", this));
+            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(true, new ParameterOverride("parent", this));
 
             LinkRxItems = new ObservableCollection<LinkRxItemViewModel>();
 
@@ -221,7 +222,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 return false;
             }
 
-            return _patient.IsRestrictedToDeferredPrescription(ViewModelFactory.ApplicationContext.HasPatientPortalOptionActive(Infrastructure.DataContract.Enum.PharmacyLinkEnablingOptionsSystem.IndependentPatientRxNotes));
+            return _patient.IsRestrictedToDeferredPrescription(ViewModelFactory.ApplicationContext.HasPatientPortalOptionActive(Infrastructure.DataContract.Enum.PharmacyLinkEnablingOptionsSystem.AuthorizeOnlyCreationOfDeferredPrescription));
         }
 
         private void ClosePopup()

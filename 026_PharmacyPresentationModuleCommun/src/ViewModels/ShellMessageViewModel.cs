@@ -79,10 +79,10 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             {
                 // Fax processing counts only when the service is active and a fax type other than
                 // None is configured.
-                var processingCurrentFaxesServiceItemsActive = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.ProcessingCurrentFaxes)
-                                                    && ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.FaxType>(Infrastructure.DataContract.Enum.ConfigurationProperty.FaxType) != Infrastructure.DataContract.Enum.FaxType.None;
+                var processingCurrentFaxesServiceItemsActive = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.Fax)
+                                                    && ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.FaxType>(Infrastructure.DataContract.Enum.ConfigurationProperty.FaxType) != Infrastructure.DataContract.Enum.FaxType.NoFax;
 
-                var generatingErarResponseServiceItems = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.GeneratingErarResponse);
+                var generatingErarResponseServiceItems = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.ElectronicRefillAuthorizationRequest);
 
                 var scheduleVirtualVisitItemActive = ViewModelFactory.ApplicationContext.IsVirtualVisitActive();
 
@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 var result = _activePatientFile.HasValue
                     && (processingCurrentFaxesServiceItemsActive || generatingErarResponseServiceItems || scheduleVirtualVisitItemActive)
                     && WorkflowClientController.CurrentMasterWorkflowDataContext != null
-                    && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.PatientFile;
+                    && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.ConsultPatient;
 
                 return result;
             }
