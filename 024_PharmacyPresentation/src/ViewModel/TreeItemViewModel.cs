@@ -47,6 +47,9 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
+        /// <summary>
+        /// Set by the tree view; becoming true calls OnExpand.
+        /// </summary>
         public bool IsExpanded
         {
             get { return _isExpanded; }
@@ -59,6 +62,10 @@ namespace Pharmacy.Presentation.ViewModel
 
                 _isExpanded = value;
                 RaisePropertyChanged(() => IsExpanded);
+                if (_isExpanded)
+                {
+                    OnExpand();
+                }
             }
         }
 
@@ -99,6 +106,13 @@ namespace Pharmacy.Presentation.ViewModel
         /// Called after IsSelected changed.
         /// </summary>
         protected virtual void OnSelectionChange()
+        {
+        }
+
+        /// <summary>
+        /// Called each time IsExpanded becomes true.
+        /// </summary>
+        protected virtual void OnExpand()
         {
         }
 
