@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.ViewModel
 			}
 		}
 		/// <summary>
-		/// The browser stays hidden while waiting for the URL and after an Unauthorized reply.
+		/// The browser stays hidden while waiting for the URL and after a ForbiddenAccess reply.
 		/// </summary>
 		public bool IsBrowserVisible => !IsLoadingUrl && !ForbiddenAccess;
 
@@ -173,7 +173,7 @@ namespace Pharmacy.Presentation.ViewModel
 			// path from sending a cancel.
 			_managePaymentCardRequest = null;
 
-			var args = new ShowShellRibbonMenuSmartPopupEventShowMessage
+			ShowShellRibbonMenuSmartPopupEvent args = new ShowShellRibbonMenuSmartPopupEventShowMessage
 			{
 				Show = true,
 				SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
@@ -229,13 +229,13 @@ namespace Pharmacy.Presentation.ViewModel
 					{
 						WebView.Url = managePaymentCardNotificationEvent.Url;
 					}
-					else if (managePaymentCardNotificationEvent.Status == ManagePaymentCardNotificationStatus.Unauthorized)
+					else if (managePaymentCardNotificationEvent.Status == ManagePaymentCardNotificationStatus.ForbiddenAccess)
 					{
 						ForbiddenAccess = true;
 					}
 					else
 					{
-						// Any status other than a usable Success URL or Unauthorized ends the
+						// Any status other than a usable Success URL or ForbiddenAccess ends the
 						// flow, passing the event's card, possibly null, to the caller.
 						_responseCallback?.Invoke(managePaymentCardNotificationEvent.PatientPaymentCard);
 						ClosePopup();
