@@ -197,7 +197,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         private void AddImageCommandExecute()
         {
-            var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
+            ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
             {
                 Show = true,
                 SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.AttachScannedImages,
