@@ -555,6 +555,17 @@ namespace Telerik.Windows.Controls
         }
 
         /// <summary>
+        /// The nearest ancestor of type T in the visual tree, or null.
+        /// </summary>
+        public static T GetVisualParent<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var parent = element is Visual ? VisualTreeHelper.GetParent(element) : null;
+            while (parent != null && !(parent is T))
+                parent = VisualTreeHelper.GetParent(parent);
+            return parent as T;
+        }
+
+        /// <summary>
         /// The descendants of type T, depth first.
         /// </summary>
         public static IEnumerable<T> ChildrenOfType<T>(this DependencyObject element) where T : DependencyObject
