@@ -11,12 +11,6 @@ namespace Pharmacy.Presentation.Common
     public partial class ButtonHardCodedCollection
     {
         /// <summary>
-        /// Fallback icon path used by GetImage for any button whose Icon is null, which is every
-        /// entry here except the generic visit button.
-        /// </summary>
-        public const string DefaultImagePath = "/Pharmacy.Presentation.Module.Shell;component/Views/Resources/Images/Ribbon_Empty_Lg.png";
-
-        /// <summary>
         /// Master list of ribbon buttons, looked up by UniqueId or ButtonCommand. Lookups by
         /// UniqueId use Single, so each Guid must appear exactly once or those calls throw. Lookups
         /// by ButtonCommand use First, so if two entries share a command only the earlier one is
@@ -111,7 +105,7 @@ namespace Pharmacy.Presentation.Common
                Group = ButtonCommandGroup.PatientFile,
                ToolTipMessage = Resources.ButtonDesc_GenericVisit,
                IsVisible = true,
-               Icon = new IconDataContract("/Pharmacy.Presentation.Module.Shell;component/Views/Resources/Images/Ribbon_GenericVisit_Lg.png"),
+               Icon = new IconDataContract { ImagePath = "/Pharmacy.Presentation.Module.Shell;component/Views/Resources/Images/Ribbon_GenericVisit_Lg.png" },
                IsAllowed = true
            },
            

@@ -48,7 +48,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// by unique id. Both keys must refer to the same button, or the label and the action drift
         /// apart.
         /// </summary>
-        public StringDataContract PrintCarePlanHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlan));
+        public StringDataContract PrintCarePlanHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCarePlan));
         public CompositeCommand PrintCarePlanCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintCarePlanUniqueId);
         public Guid PrintCarePlanUniqueId => ButtonHardCodedCollection.PrintCarePlanUniqueId;
 
@@ -63,13 +63,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// IsVisible is read from the button object on each get. Bindings only see a change when
         /// the property is read again.
         /// </summary>
-        public bool IsPrintCarePlanVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlan)).IsVisible;
+        public bool IsPrintCarePlanVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCarePlan)).IsVisible;
 
         #endregion Print Care Plan Command Button
 
         #region Print Vaccination Form Command Button
 
-        public StringDataContract PrintVaccinationFormHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.VaccinationForm));
+        public StringDataContract PrintVaccinationFormHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintVaccinationForm));
         public CompositeCommand PrintVaccinationFormCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintVaccinationFormUniqueId);
         public Guid PrintVaccinationFormUniqueId => ButtonHardCodedCollection.PrintVaccinationFormUniqueId;
 
@@ -81,15 +81,15 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Same pattern as line 48, for the VaccinationForm button.
+        /// Same pattern as line 48, for the PrintVaccinationForm button.
         /// </summary>
-        public bool IsPrintVaccinationFormVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.VaccinationForm)).IsVisible;
+        public bool IsPrintVaccinationFormVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintVaccinationForm)).IsVisible;
 
         #endregion Print Vaccination Form Command Button
 
         #region Print Professional Communication Command Button
 
-        public StringDataContract PrintProfessionalCommunicationHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalCommunication));
+        public StringDataContract PrintProfessionalCommunicationHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintProfessionalCommunication));
         public CompositeCommand PrintProfessionalCommunicationCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalCommunicationUniqueId);
         public Guid PrintProfessionalCommunicationUniqueId => ButtonHardCodedCollection.PrintProfessionalCommunicationUniqueId;
 
@@ -105,10 +105,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Print Patient File Notes Command Button
 
         /// <summary>
-        /// This shares the PatientFileNotes button with line 219, so the label text is the same in
+        /// This shares the PrintPatientFileNotes button with line 219, so the label text is the same in
         /// both places.
         /// </summary>
-        public StringDataContract PrintPatientFileNotesHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientFileNotes));
+        public StringDataContract PrintPatientFileNotesHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintPatientFileNotes));
         public CompositeCommand PrintPatientFileNotesCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintPatientFileNotesUniqueId);
         public Guid PrintPatientFileNotesUniqueId => ButtonHardCodedCollection.PrintPatientFileNotesUniqueId;
 
@@ -124,10 +124,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Print Custom Label Command Button
 
         /// <summary>
-        /// Both this header and the one at line 236 resolve to the CustomLabel button, so they
+        /// Both this header and the one at line 236 resolve to the PrintCustomLabel button, so they
         /// always show the same text.
         /// </summary>
-        public StringDataContract PrintCustomLabelHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CustomLabel));
+        public StringDataContract PrintCustomLabelHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCustomLabel));
         public CompositeCommand PrintCustomLabelCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintCustomLabelUniqueId);
         public Guid PrintCustomLabelUniqueId => ButtonHardCodedCollection.PrintCustomLabelUniqueId;
 
@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// This flag is shared with the professional services custom label at line 247.
         /// </summary>
-        public bool IsPrintCustomLabelVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CustomLabel)).IsVisible;
+        public bool IsPrintCustomLabelVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCustomLabel)).IsVisible;
 
         #endregion Print Custom Label Command Button
 
@@ -184,7 +184,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// buttons exist or are visible.
         /// </summary>
         public StringDataContract PrintProfessionalServicesReceiptsCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintProfessionalServicesReceipt);
-        public StringDataContract PrintProfessionalServicesReceiptsHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalServicesReceipt));
+        public StringDataContract PrintProfessionalServicesReceiptsHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceipt));
         public CompositeCommand PrintProfessionalServicesReceiptsCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesReceiptsUniqueId);
         /// <summary>
         /// Only the receipt and documents entries pass a command parameter. Whatever
@@ -204,7 +204,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Print Professional Services Income Tax Receipt Command Button
 
-        public StringDataContract PrintProfessionalServicesIncomeTaxReceiptHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalServicesIncomeTaxReceipt));
+        public StringDataContract PrintProfessionalServicesIncomeTaxReceiptHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintIncomeTaxReceipt));
         public CompositeCommand PrintProfessionalServicesIncomeTaxReceiptCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesIncomeTaxReceiptUniqueId);
         /// <summary>
         /// Separate id from the plain receipt, so the income tax receipt can carry its own
@@ -224,7 +224,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Print Professional Services Receipt Advanced Option Command Button
 
-        public StringDataContract PrintProfessionalServicesReceiptAdvancedOptionHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalServicesReceiptAdvancedOption));
+        public StringDataContract PrintProfessionalServicesReceiptAdvancedOptionHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceiptAdvancedOption));
         public CompositeCommand PrintProfessionalServicesReceiptAdvancedOptionCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesReceiptAdvancedOptionUniqueId);
         /// <summary>
         /// The advanced option gets its own command and parameter by id, even though it sits in the
@@ -244,7 +244,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Print Professional Services Receipt Print Preview Command Button
 
-        public StringDataContract PrintProfessionalServicesReceiptPrintPreviewHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalServicesReceiptPrintPreview));
+        public StringDataContract PrintProfessionalServicesReceiptPrintPreviewHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceiptPrintPreview));
         public CompositeCommand PrintProfessionalServicesReceiptPrintPreviewCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesReceiptPrintPreviewUniqueId);
         /// <summary>
         /// The preview entry reaches a command through its own id. Keep the id and enum pair
@@ -274,7 +274,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Print Professional Services Documents Command Button
 
-        public StringDataContract PrintProfessionalServicesDocumentsHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ProfessionalServicesDocument));
+        public StringDataContract PrintProfessionalServicesDocumentsHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintProfessionalServiceDocuments));
         public CompositeCommand PrintProfessionalServicesDocumentsCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesDocumentsUniqueId);
         /// <summary>
         /// The documents entry passes its parameter the same way as the receipt entries, through
@@ -295,11 +295,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Print Professional Services Patient File Notes Command Button
 
         /// <summary>
-        /// Text comes from the shared PatientFileNotes button, while the command and key tip use
+        /// Text comes from the shared PrintPatientFileNotes button, while the command and key tip use
         /// the professional services id. A label change therefore affects both entries, but their
         /// commands stay separate.
         /// </summary>
-        public StringDataContract PrintProfessionalServicesPatientFileNotesHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientFileNotes));
+        public StringDataContract PrintProfessionalServicesPatientFileNotesHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintPatientFileNotes));
         public CompositeCommand PrintProfessionalServicesPatientFileNotesCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesPatientFileNotesUniqueId);
         public Guid PrintProfessionalServicesPatientFileNotesUniqueId => ButtonHardCodedCollection.PrintProfessionalServicesPatientFileNotesUniqueId;
 
@@ -311,20 +311,20 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Reads the same PatientFileNotes button as the top-level patient file notes entry, so one
+        /// Reads the same PrintPatientFileNotes button as the top-level patient file notes entry, so one
         /// IsVisible flag drives both menus.
         /// </summary>
-        public bool IsProfessionalServicesPrintPatientFileNotesVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientFileNotes)).IsVisible;
+        public bool IsProfessionalServicesPrintPatientFileNotesVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintPatientFileNotes)).IsVisible;
 
         #endregion Print Professional Services Patient File Notes Command Button
 
         #region Print Professional Services Custom Label Command Button
 
         /// <summary>
-        /// Same split as line 219: the shared CustomLabel text, with the
+        /// Same split as line 219: the shared PrintCustomLabel text, with the
         /// professional-services-specific command and key tip.
         /// </summary>
-        public StringDataContract PrintProfessionalServicesCustomLabelHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CustomLabel));
+        public StringDataContract PrintProfessionalServicesCustomLabelHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCustomLabel));
         public CompositeCommand PrintProfessionalServicesCustomLabelCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesCustomLabelUniqueId);
         public Guid PrintProfessionalServicesCustomLabelUniqueId => ButtonHardCodedCollection.PrintProfessionalServicesCustomLabelUniqueId;
 
@@ -336,10 +336,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Reads the same CustomLabel button as line 112, so hiding the custom label hides it in
+        /// Reads the same PrintCustomLabel button as line 112, so hiding the custom label hides it in
         /// both the print list and the professional services list.
         /// </summary>
-        public bool IsProfessionalServicesPrintCustomLabelVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CustomLabel)).IsVisible;
+        public bool IsProfessionalServicesPrintCustomLabelVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintCustomLabel)).IsVisible;
 
         #endregion Print Professional Services Custom Label Command Button
 
@@ -391,7 +391,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// Header by enum, command by AttachImagesPatientUniqueId. Both must name the same button.
         /// </summary>
-        public StringDataContract OthersAttachImagesPatientHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesPatient));
+        public StringDataContract OthersAttachImagesPatientHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesPatient));
         public CompositeCommand OthersAttachImagesPatientCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachImagesPatientUniqueId);
         public Guid OthersAttachImagesPatientUniqueId => ButtonHardCodedCollection.AttachImagesPatientUniqueId;
 
@@ -407,7 +407,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// PatientProfile is the only view that offers two attach buttons, this one and the patient
         /// notes button.
         /// </summary>
-        public bool IsOthersAttachImagesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
+        public bool IsOthersAttachImagesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
 
         #endregion Others Attach Images Patient Command Button
 
@@ -417,7 +417,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Header by enum, command by AttachImagesRxUniqueId. Keep the pair aligned when adding
         /// buttons.
         /// </summary>
-        public StringDataContract OthersAttachImagesRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesRx));
+        public StringDataContract OthersAttachImagesRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesRx));
         public CompositeCommand OthersAttachImagesRxCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachImagesRxUniqueId);
         public Guid OthersAttachImagesRxUniqueId => ButtonHardCodedCollection.AttachImagesRxUniqueId;
 
@@ -432,7 +432,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the Prescription view, which matches the single attach button the group
         /// allows there.
         /// </summary>
-        public bool IsOthersAttachImagesRxVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesRx)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Prescription.ToString();
+        public bool IsOthersAttachImagesRxVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesRx)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Prescription.ToString();
 
         #endregion Others Attach Images Rx Command Button
 
@@ -441,7 +441,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// Header by enum, command by AttachImagesClinicalServiceUniqueId.
         /// </summary>
-        public StringDataContract OthersAttachImagesClinicalServiceHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesClinicalService));
+        public StringDataContract OthersAttachImagesClinicalServiceHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesClinicalService));
         public CompositeCommand OthersAttachImagesClinicalServiceCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachImagesClinicalServiceUniqueId);
         public Guid OthersAttachImagesClinicalServiceUniqueId => ButtonHardCodedCollection.AttachImagesClinicalServiceUniqueId;
 
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the ClinicalIntervention view. Keep this view in the group's list at
         /// line 269, or the button can never be seen.
         /// </summary>
-        public bool IsOthersAttachImagesClinicalServiceVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesClinicalService)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalIntervention.ToString();
+        public bool IsOthersAttachImagesClinicalServiceVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesClinicalService)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalIntervention.ToString();
 
         #endregion Others Attach Images Clinical Service Command Button
 
@@ -465,7 +465,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// Header by enum, command by AttachImagesCarePlanNoteUniqueId.
         /// </summary>
-        public StringDataContract OthersAttachImagesCarePlanNoteHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesCarePlanNote));
+        public StringDataContract OthersAttachImagesCarePlanNoteHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesCarePlanNote));
         public CompositeCommand OthersAttachImagesCarePlanNoteCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachImagesCarePlanNoteUniqueId);
         public Guid OthersAttachImagesCarePlanNoteUniqueId => ButtonHardCodedCollection.AttachImagesCarePlanNoteUniqueId;
 
@@ -480,7 +480,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the CarePlan view, which must also stay listed in the group and menu
         /// conditions.
         /// </summary>
-        public bool IsOthersAttachImagesCarePlanNoteVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ImagesCarePlanNote)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlan.ToString();
+        public bool IsOthersAttachImagesCarePlanNoteVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesCarePlanNote)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlan.ToString();
 
         #endregion Others Attach Images CarePlanNote Command Button
 
@@ -489,7 +489,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// Header by enum, command by AttachNotesPatientUniqueId.
         /// </summary>
-        public StringDataContract OthersAttachNotesPatientHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.NotesPatient));
+        public StringDataContract OthersAttachNotesPatientHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes));
         public CompositeCommand OthersAttachNotesPatientCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachNotesPatientUniqueId);
         public Guid OthersAttachNotesPatientUniqueId => ButtonHardCodedCollection.AttachNotesPatientUniqueId;
 
@@ -504,7 +504,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Shares the PatientProfile condition with the patient images button, so both show or hide
         /// together when the view changes.
         /// </summary>
-        public bool IsOthersAttachNotesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.NotesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
+        public bool IsOthersAttachNotesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
 
         #endregion Others Attach Notes Patient Command Button
     }

@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // The caption comes from the shared button entry for the command enum, not from the
             // unique id. Buttons that share an enum value show the same text in every view.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)); }
         }
         /// <summary>
         /// Commands and key tips are looked up by unique id. Each ribbon slot can carry its own
@@ -55,7 +55,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
                 // The enabled state from the button collection is checked first. A button switched
                 // off there stays hidden on every view, whatever screen is open.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes).IsVisible)
                     return false;
 
                 // The view test compares against the enum member's name as an exact,
@@ -70,9 +70,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Attach Notes Professional Service
         public StringDataContract OthersAttachNotesProfessionalServiceHeader
         {
-            // The caption is read from the AttachNotesRx button entry, so it matches the Rx
+            // The caption is read from the AttachNotes button entry, so it matches the Rx
             // attach-notes caption.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)); }
         }
         public CompositeCommand OthersAttachNotesProfessionalServiceCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachNotesProfessionalServiceUniqueId); } }
         public Guid OthersAttachNotesProfessionalServiceUniqueId { get { return ButtonHardCodedCollection.AttachNotesProfessionalServiceUniqueId; } }
@@ -95,9 +95,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Visibility is gated by the AttachNotesRx button entry's IsVisible flag, and then
+                // Visibility is gated by the AttachNotes button entry's IsVisible flag, and then
                 // limited to the professional service review view.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes).IsVisible)
                     return false;
 
                 // This shows only on the professional service review view. The Rx variant above
@@ -178,9 +178,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region CreateVirtualVisitPatient
         public StringDataContract OthersCreateVirtualVisitPatientHeader
         {
-            // Every virtual visit slot reads the EnterVirtualVisit caption and enabled flag, and
+            // Every virtual visit slot reads the CreateVirtualVisit caption and enabled flag, and
             // they are told apart only by unique id and view.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitPatientCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitPatientUniqueId); } }
         public Guid OthersCreateVirtualVisitPatientUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitPatientUniqueId; } }
@@ -203,9 +203,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Hiding EnterVirtualVisit hides the virtual visit slot on all four views
+                // Hiding CreateVirtualVisit hides the virtual visit slot on all four views
                 // together.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
@@ -250,7 +250,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Rx
         public StringDataContract OthersCreateVirtualVisitRxHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitRxCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitRxUniqueId); } }
         public Guid OthersCreateVirtualVisitRxUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitRxUniqueId; } }
@@ -273,7 +273,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
@@ -318,7 +318,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Clinical Service
         public StringDataContract OthersCreateVirtualVisitClinicalServiceHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitClinicalServiceCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitClinicalServiceUniqueId); } }
         public Guid OthersCreateVirtualVisitClinicalServiceUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitClinicalServiceUniqueId; } }
@@ -341,7 +341,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
@@ -386,7 +386,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Care Plan Note
         public StringDataContract OthersCreateVirtualVisitCarePlanNoteHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitCarePlanNoteCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitCarePlanNoteUniqueId); } }
         public Guid OthersCreateVirtualVisitCarePlanNoteUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitCarePlanNoteUniqueId; } }
@@ -409,7 +409,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
@@ -466,7 +466,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteAppointment));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AgendaDeleteAppointment));
             }
         }
         /// <summary>
@@ -495,9 +495,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // The delete slot has its own DeleteAppointment flag, separate from
+                // The delete slot has its own AgendaDeleteAppointment flag, separate from
                 // CreateAppointment, so the two can be hidden independently.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteAppointment).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AgendaDeleteAppointment).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
@@ -535,9 +535,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Both incident slots read the CreateAdvise caption and enabled flag. They differ
+                // Both incident slots read the IncidentCreate caption and enabled flag. They differ
                 // only in the view where they appear.
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate));
             }
         }
         public CompositeCommand OthersIncidentCreateCommand
@@ -567,9 +567,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Disabling CreateAdvise hides both incident slots, and the group check above then
+                // Disabling IncidentCreate hides both incident slots, and the group check above then
                 // hides the group as well.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate).IsVisible)
                     return false;
 
                 // The plain incident slot appears on the lookup view, and the Rx slot appears on
@@ -584,7 +584,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate));
             }
         }
         public CompositeCommand OthersIncidentRxCreateCommand
@@ -612,7 +612,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate).IsVisible)
                     return false;
 
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();

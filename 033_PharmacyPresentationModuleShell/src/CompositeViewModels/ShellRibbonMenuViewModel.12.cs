@@ -30,7 +30,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// while the command and key tip are looked up by WorkOrderUpdateUniqueId. Both keys must
 		/// refer to the same button or the label and the action will not match.
 		/// </summary>
-		public StringDataContract OthersWorkOrderUpdateHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderUpdate)); } }
+		public StringDataContract OthersWorkOrderUpdateHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderUpdate)); } }
 
 		/// <summary>
 		/// A new lookup runs on every read, so bindings always get whatever command is registered
@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Shown on every screen when the button's flag allows it, because no ActiveViewKey check
 		/// applies here.
 		/// </summary>
-		public bool IsOthersWorkOrderUpdateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderUpdate).IsVisible;
+		public bool IsOthersWorkOrderUpdateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderUpdate).IsVisible;
 		#endregion Others Work Order Update
 
 		#region Others Work Order Copy
@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Label for the work order copy button. The enum entry here and WorkOrderCopyUniqueId
 		/// below must name the same button.
 		/// </summary>
-		public StringDataContract OthersWorkOrderCopyHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderCopy)); } }
+		public StringDataContract OthersWorkOrderCopyHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderCopy)); } }
 
 		/// <summary>
 		/// Resolved by WorkOrderCopyUniqueId, not by the enum used for the label and visibility.
@@ -93,7 +93,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Depends only on the button flag, with no screen check, the same as update.
 		/// </summary>
-		public bool IsOthersWorkOrderCopyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderCopy).IsVisible;
+		public bool IsOthersWorkOrderCopyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderCopy).IsVisible;
 		#endregion
 
 		#region Time Slots Create Time Slots
@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The TimeSlots label pairs with a command property named Agenda. Both point at the button
 		/// behind CreateTimeSlotsUniqueId.
 		/// </summary>
-		public StringDataContract TimeSlotsCreateTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsCreateTimeSlots)); } }
+		public StringDataContract TimeSlotsCreateTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTimeSlots)); } }
 
 		/// <summary>
 		/// The XAML binds to the Agenda name, so renaming this property to match the TimeSlots
@@ -130,7 +130,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// equal the string name of ViewportViews.Agenda. The key is compared by exact,
 		/// case-sensitive string equality, so renaming the enum member changes the match.
 		/// </summary>
-		public bool IsTimeSlotsCreateTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsCreateTimeSlots).IsVisible
+		public bool IsTimeSlotsCreateTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTimeSlots).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
 		#endregion
 
@@ -139,7 +139,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Label for deleting time slots. It pairs with AgendaDeleteTimeSlotsCommand below.
 		/// </summary>
-		public StringDataContract TimeSlotsDeleteTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsDeleteTimeSlots)); } }
+		public StringDataContract TimeSlotsDeleteTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteTimeSlots)); } }
 
 		public CompositeCommand AgendaDeleteTimeSlotsCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.DeleteTimeSlotsUniqueId);
 
@@ -162,7 +162,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The same rule as creating time slots: the flag must be set and the Agenda screen must be
 		/// active.
 		/// </summary>
-		public bool IsTimeSlotsDeleteTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsDeleteTimeSlots).IsVisible
+		public bool IsTimeSlotsDeleteTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteTimeSlots).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
 		#endregion
 
@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The region and the command use Agenda names, while the label, id and key tip use
 		/// OthersCreateVirtualVisit. All of them resolve to CreateVirtualVisitUniqueId.
 		/// </summary>
-		public StringDataContract OthersCreateVirtualVisitHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersCreateVirtualVisit)); } }
+		public StringDataContract OthersCreateVirtualVisitHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); } }
 
 		public CompositeCommand AgendaNewVirtualVisitCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitUniqueId);
 
@@ -193,7 +193,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Limited to the Agenda screen, even though the button belongs to the Others group.
 		/// </summary>
-		public bool IsOthersCreateVirtualVisitVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersCreateVirtualVisit).IsVisible
+		public bool IsOthersCreateVirtualVisitVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
 		#endregion
 

@@ -114,8 +114,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // straight from whether NIHB claiming is active in the current application context.
             // This visibility is pushed onto the button objects rather than exposed through a
             // notified property, so it only updates when this method runs.
-            ButtonHardCodedCollection.GetButton(Infrastructure.DataContract.Common.ButtonCommandEnum.Claim).IsVisible = IsNihbClaimingActive(ViewModelFactory.ApplicationContext);
-            // This is the same check as the Claim button, evaluated a second time, so the two
+            ButtonHardCodedCollection.GetButton(Infrastructure.DataContract.Common.ButtonCommandEnum.RxResendClaimNihb).IsVisible = IsNihbClaimingActive(ViewModelFactory.ApplicationContext);
+            // This is the same check as the Rx NIHB resend button, evaluated a second time, so the two
             // buttons are always set from one context and stay in agreement. If the check ever
             // starts reading state that can change between calls, evaluate it once and reuse the
             // result.

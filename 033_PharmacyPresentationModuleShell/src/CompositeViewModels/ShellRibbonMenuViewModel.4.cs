@@ -306,9 +306,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // The patient menu headers go through GetButtonText, the same as ribbon buttons, so
             // conditional labels apply to them too. GetButton must find a button for
-            // CreatePatient, because GetButtonText reads its condition list and command straight
+            // PatientCreate, because GetButtonText reads its condition list and command straight
             // away.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreatePatient)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientCreate)); }
         }
 
         public CompositeCommand PatientCreateCommand
@@ -342,7 +342,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientCopyHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CopyPatient)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientCopy)); }
         }
 
         public CompositeCommand PatientCopyCommand
@@ -370,7 +370,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientMergeHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MergePatient)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientMerge)); }
         }
 
         public CompositeCommand PatientMergeCommand
@@ -398,7 +398,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientUnmergeHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.UnmergePatient)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientUnmerge)); }
         }
 
         public CompositeCommand PatientUnmergeCommand
@@ -426,7 +426,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientDeleteHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeletePatient)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientDelete)); }
         }
 
         public CompositeCommand PatientDeleteCommand
@@ -459,7 +459,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddCoverageHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddCoverage)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddCoverage)); }
         }
 
         public CompositeCommand PatientAddCoverageCommand
@@ -487,7 +487,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddAllergyHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddAllergyIntolerance)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddAllergy)); }
         }
 
         public CompositeCommand PatientAddAllergyCommand
@@ -515,7 +515,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddMedicalConditionHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddMedicalCondition)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddMedicalCondition)); }
         }
 
         public CompositeCommand PatientAddMedicalConditionCommand
@@ -543,7 +543,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddConsentHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddConsent)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddConsent)); }
         }
 
         public CompositeCommand PatientAddConsentCommand
@@ -571,7 +571,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddPictureHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddPicture)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddPicture)); }
         }
 
         public CompositeCommand PatientAddPictureCommand
@@ -599,7 +599,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddCustomizedOptionsHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddCustomizedOptions)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddCustomizedOptions)); }
         }
 
         public CompositeCommand PatientAddCustomizedOptionsCommand
@@ -627,7 +627,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddPillboxJustificationHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddPillboxJustification)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddPillboxJustification)); }
         }
 
         public CompositeCommand PatientAddPillboxJustificationCommand
@@ -655,7 +655,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddChronicServiceJustificationHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddChronicServiceJustification)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddChronicServiceJustification)); }
         }
 
         public CompositeCommand PatientAddChronicServiceJustificationCommand
@@ -683,7 +683,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddGroupHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddGroup)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddGroup)); }
         }
 
         public CompositeCommand PatientAddGroupCommand
@@ -711,7 +711,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddPreAuthorizedRefillsHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AddPreAuthorizedRefills)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientAddPreAuthorizedRefills)); }
         }
 
         public CompositeCommand PatientAddPreAuthorizedRefillsCommand

@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// looked up by unique id. Both keys must refer to the same entry in
         /// ButtonHardCodedCollection for the text to match the action.
         /// </summary>
-        public StringDataContract RxDeleteDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxDeleteDispenseCommand));
+        public StringDataContract RxDeleteDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxDeleteDispense));
 
         /// <summary>
         /// Commands are CompositeCommands taken from the collection by id, so every handler
@@ -63,10 +63,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Send Dispense to Account
 
         /// <summary>
-        /// The text comes from the DispenseOnAccountCommand entry even though the other members use
+        /// The text comes from the RxSendDispenseToAccount entry even though the other members use
         /// RxSendDispenseToAccountUniqueId. Keep the enum and the id pointing at the same button.
         /// </summary>
-        public StringDataContract RxSendDispenseToAccountHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DispenseOnAccountCommand));
+        public StringDataContract RxSendDispenseToAccountHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxSendDispenseToAccount));
 
         public CompositeCommand RxSendDispenseToAccountCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxSendDispenseToAccountUniqueId);
 
@@ -83,13 +83,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visibility is read from the same enum entry as the header, so the text and the
         /// visibility always come from one button.
         /// </summary>
-        public bool IsRxSendDispenseToAccountVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DispenseOnAccountCommand).IsVisible;
+        public bool IsRxSendDispenseToAccountVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxSendDispenseToAccount).IsVisible;
 
         #endregion Send Dispense to Account
 
         #region Balance Owing
 
-        public StringDataContract RxBalanceOwingHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxBalanceOwingCommand));
+        public StringDataContract RxBalanceOwingHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxBalanceOwing));
 
         public CompositeCommand RxBalanceOwingCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxBalanceOwingUniqueId);
 
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Like the other members in this class, this is recomputed on every read. Nothing is
         /// cached, so a change in the collection shows up the next time the binding reads it.
         /// </summary>
-        public StringDataContract RxSignedOffHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxSignedOffCommand));
+        public StringDataContract RxSignedOffHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxSignedOff));
 
         public CompositeCommand RxSignedOffCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxSignedOffUniqueId);
 
@@ -127,7 +127,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Manage providers
 
-        public StringDataContract RxManageProviderHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ManageProvider));
+        public StringDataContract RxManageProviderHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxManageProvider));
 
         public CompositeCommand RxManageProviderCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxManageProviderUniqueId);
 
@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Rx Ehr Import Locally
 
-        public StringDataContract RxEhrImportLocallyHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrImportLocallyCommand));
+        public StringDataContract RxEhrImportLocallyHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrImportLocally));
 
         public CompositeCommand RxEhrImportLocallyCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxEhrImportLocallyUniqueId);
 
@@ -188,13 +188,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Each EHR button's own visibility feeds HasAnyVisibleButtonInGroup, so these flags
         /// together decide IsRxEhrCommandGroupVisible.
         /// </summary>
-        public bool IsRxEhrImportLocallyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrImportLocallyCommand).IsVisible;
+        public bool IsRxEhrImportLocallyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrImportLocally).IsVisible;
 
         #endregion Rx Ehr Import Locally
 
         #region Rx Ehr Refuse To Dispense
 
-        public StringDataContract RxEhrRefuseToDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrRefuseToDispenseCommand));
+        public StringDataContract RxEhrRefuseToDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrRefuseToDispense));
 
         public CompositeCommand RxEhrRefuseToDispenseCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxEhrRefuseToDispenseUniqueId);
 
@@ -207,13 +207,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxEhrRefuseToDispenseVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrRefuseToDispenseCommand).IsVisible;
+        public bool IsRxEhrRefuseToDispenseVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrRefuseToDispense).IsVisible;
 
         #endregion Rx Ehr Refuse To Dispense
 
         #region Rx Ehr Submit Dispense
 
-        public StringDataContract RxEhrSubmitDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrSubmitDispenseCommand));
+        public StringDataContract RxEhrSubmitDispenseHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrSubmitDispense));
 
         public CompositeCommand RxEhrSubmitDispenseCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxEhrSubmitDispenseUniqueId);
 
@@ -226,13 +226,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxEhrSubmitDispenseVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrSubmitDispenseCommand).IsVisible;
+        public bool IsRxEhrSubmitDispenseVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrSubmitDispense).IsVisible;
 
         #endregion Rx Ehr Submit Dispense
 
         #region Rx Ehr Prescribe
 
-        public StringDataContract RxEhrPrescribeHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrPrescribeCommand));
+        public StringDataContract RxEhrPrescribeHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrPrescribe));
 
         public CompositeCommand RxEhrPrescribeCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxEhrPrescribeUniqueId);
 
@@ -245,13 +245,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxEhrPrescribeVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrPrescribeCommand).IsVisible;
+        public bool IsRxEhrPrescribeVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrPrescribe).IsVisible;
 
         #endregion Rx Ehr Prescribe
 
         #region Rx Ehr Adapt Renew
 
-        public StringDataContract RxEhrAdaptRenewHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrAdaptRenewCommand));
+        public StringDataContract RxEhrAdaptRenewHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrAdaptRenew));
 
         public CompositeCommand RxEhrAdaptRenewCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxEhrAdaptRenewUniqueId);
 
@@ -264,7 +264,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxEhrAdaptRenewVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EhrAdaptRenewCommand).IsVisible;
+        public bool IsRxEhrAdaptRenewVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxEhrAdaptRenew).IsVisible;
 
         #endregion Rx Ehr Adapt Renew
 
@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Rx PatientPortal Accept Request
 
-        public StringDataContract RxPatientPortalAcceptRequestHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalAcceptRequestCommand));
+        public StringDataContract RxPatientPortalAcceptRequestHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalAcceptRequest));
 
         public CompositeCommand RxPatientPortalAcceptRequestCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalAcceptRequestUniqueId);
 
@@ -323,7 +323,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Rx PatientPortal Accept Request Without Refill
 
-        public StringDataContract RxPatientPortalAcceptRequestWithoutRefillHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalAcceptRequestWithoutRefillCommand));
+        public StringDataContract RxPatientPortalAcceptRequestWithoutRefillHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalAcceptRequestWithoutRefill));
 
         public CompositeCommand RxPatientPortalAcceptRequestWithoutRefillCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalAcceptRequestWithoutRefillUniqueId);
 
@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         #region Rx PatientPortal Decline Request
 
-        public StringDataContract RxPatientPortalDeclineRequestHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalDeclineRequestCommand));
+        public StringDataContract RxPatientPortalDeclineRequestHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalDeclineRequest));
 
         public CompositeCommand RxPatientPortalDeclineRequestCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalDeclineRequestUniqueId);
 
@@ -372,7 +372,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public Guid RxPatientPortalPrintRefillAuthorizationUniqueId => ButtonHardCodedCollection.RxPatientPortalPrintRefillAuthorizationUniqueId;
 
-        public StringDataContract RxPatientPortalPrintRefillAuthorizationHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalPrintRefillAuthorizationCommand));
+        public StringDataContract RxPatientPortalPrintRefillAuthorizationHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalPrintRefillAuthorization));
 
         public CompositeCommand RxPatientPortalPrintRefillAuthorizationCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalPrintRefillAuthorizationUniqueId);
 
@@ -387,7 +387,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The print and clinical service buttons expose visibility, but the accept and decline
         /// buttons above do not. Those are shown whenever their group is shown.
         /// </summary>
-        public bool IsRxPatientPortalPrintRefillAuthorizationVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalPrintRefillAuthorizationCommand).IsVisible;
+        public bool IsRxPatientPortalPrintRefillAuthorizationVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalPrintRefillAuthorization).IsVisible;
 
         #endregion Rx PatientPortal Print Refill Authorization
 
@@ -395,7 +395,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public Guid RxPatientPortalAddClinicalServiceUniqueId => ButtonHardCodedCollection.RxPatientPortalAddClinicalServiceUniqueId;
 
-        public StringDataContract RxPatientPortalAddClinicalServiceHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalAddClinicalServiceCommand));
+        public StringDataContract RxPatientPortalAddClinicalServiceHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalAddClinicalService));
 
         public CompositeCommand RxPatientPortalAddClinicalServiceCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalAddClinicalServiceUniqueId);
 
@@ -406,13 +406,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxPatientPortalAddClinicalServiceVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalAddClinicalServiceCommand).IsVisible;
+        public bool IsRxPatientPortalAddClinicalServiceVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalAddClinicalService).IsVisible;
 
         #endregion Rx PatientPortal Add Clinical Service
 
         #region Rx PatientPortal Send Ready To Pickup
 
-        public StringDataContract RxPatientPortalSendReadyToPickupHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalSendReadyToPickupCommand));
+        public StringDataContract RxPatientPortalSendReadyToPickupHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalSendReadyToPickup));
 
         public CompositeCommand RxPatientPortalSendReadyToPickupCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxPatientPortalSendReadyToPickupUniqueId);
 
@@ -425,7 +425,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public bool IsRxPatientPortalSendReadyToPickupVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PatientPortalSendReadyToPickupCommand).IsVisible;
+        public bool IsRxPatientPortalSendReadyToPickupVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxPatientPortalSendReadyToPickup).IsVisible;
 
         #endregion Rx PatientPortal Send Ready To Pickup
 
@@ -466,7 +466,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The transfer buttons expose no visibility property here, so they are shown whenever the
         /// transfer menu is.
         /// </summary>
-        public StringDataContract TransferOutHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferOutCommand));
+        public StringDataContract TransferOutHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferOut));
 
         public CompositeCommand TransferOutCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.TransferOutUniqueId);
 
@@ -487,7 +487,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Transfer in has two entry points, creating a new Rx or adding to an existing one. Each
         /// has its own command, id and key tip.
         /// </summary>
-        public StringDataContract TransferInCreateNewRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferInCreateNewRxCommand));
+        public StringDataContract TransferInCreateNewRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferInCreateNewRx));
 
         public CompositeCommand TransferInCreateNewRxCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.TransferInCreateNewRxUniqueId);
 
@@ -500,7 +500,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             ToolTipHorizontalOffset = ToolTipHorizontalOffset
         };
 
-        public StringDataContract TransferInAddToExistingRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferInAddToExistingRxCommand));
+        public StringDataContract TransferInAddToExistingRxHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferInAddToExistingRx));
 
         public CompositeCommand TransferInAddToExistingRxCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.TransferInAddToExistingRxUniqueId);
 
@@ -528,7 +528,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// This region reuses the name Transfer In, but these members belong to the delete group
         /// and use the TransferDelete ids.
         /// </summary>
-        public StringDataContract TransferDeleteTransferInHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferDeleteTransferInCommand));
+        public StringDataContract TransferDeleteTransferInHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferDeleteTransferIn));
 
         public CompositeCommand TransferDeleteTransferInCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.TransferDeleteTransferInUniqueId);
 
@@ -549,7 +549,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// This is the delete counterpart of Transfer Out, tied to its own unique id rather than
         /// TransferOutUniqueId.
         /// </summary>
-        public StringDataContract TransferDeleteTransferOutHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferDeleteTransferOutCommand));
+        public StringDataContract TransferDeleteTransferOutHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TransferDeleteTransferOut));
 
         public CompositeCommand TransferDeleteTransferOutCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.TransferDeleteTransferOutUniqueId);
 

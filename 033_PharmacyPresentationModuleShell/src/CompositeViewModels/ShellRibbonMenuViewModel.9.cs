@@ -196,7 +196,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                return this.GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceipts));
+                return this.GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceipt));
             }
         }
 
@@ -249,10 +249,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // The caption comes from the enum member PrintIncomeTaxReceiptOption, but the
+                // The caption comes from the enum member PrintIncomeTaxReceipt, but the
                 // command, parameter, id and key tip use PrintIncomeTaxReceiptUniqueId. Keep the
                 // two names paired when renaming either.
-                return this.GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintIncomeTaxReceiptOption));
+                return this.GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintIncomeTaxReceipt));
             }
         }
 
