@@ -63,6 +63,10 @@ namespace Infrastructure.DataContract.Common
         MyDirectory = 40,
         Child = 41,
         PUSH_NOTIFICATION = 42,
-        Credential = 43
+        Credential = 43,
+        /// <summary>
+        /// Caption of the ribbon's patient portal group while the PatientPortal service is off.
+        /// </summary>
+        AIPCommandGroup = 44
     }
 }

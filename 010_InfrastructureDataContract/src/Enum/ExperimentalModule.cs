@@ -18,6 +18,11 @@ namespace Infrastructure.DataContract.Enum
         Feature3 = 0x004,
         Feature4 = 0x008,
         Feature5 = 0x10,
-        Feature6 = 0x20
+        Feature6 = 0x20,
+        /// <summary>
+        /// Flags the shell's navigation menu checks (pre-authorized refill platform and its EP list).
+        /// </summary>
+        PreAuthRefillPlatform = 0x40,
+        EP = 0x80
     }
 }

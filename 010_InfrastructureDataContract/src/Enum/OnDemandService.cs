@@ -32,10 +32,18 @@ namespace Infrastructure.DataContract.Enum
         VirtualVisit = 1 << 12,
         RxPhotos = 1 << 13,
         EmrDisClient = 1 << 14,
+        /// <summary>
+        /// Services the shell's menus check that no member stood for; they take the free bits.
+        /// </summary>
+        Messaging = 1 << 15,
         PacMed = 1 << 16,
         Fax = 1 << 17,
         AssystPdvInventory = 1 << 18,
         LiveChat = 1 << 19,
+        RenewalRequest = 1 << 20,
+        DorvafenUdam = 1 << 21,
+        HealthRecordExportCorporative = 1 << 22,
+        RxInfo = 1 << 23,
         DsqViewer = 1 << 24,
         CyvivexClientAccount = 1 << 25,
         PatientPortalPharmacyLink = 1 << 26,

@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // The filter drops Erar counts, so those never reach this handler. The handler runs on
             // the publisher's thread, so a publisher off the UI thread raises PropertyChanged from
             // that thread.
-            EventManager.Subscribe<TorsaTroPendingTransactionCountEvent>(OnTorsaTroPendingTransactionCountEvent, ThreadOption.PublisherThread, false, e => e.Category != TorsaTroTransactionCategory.Erar);
+            EventManager.Subscribe<TorsaTroPendingTransactionCountEvent>(OnTorsaTroPendingTransactionCountEvent, ThreadOption.PublisherThread, false, e => e.Category != TorsaTroTransactionCategory.Erars);
             EventManager.Subscribe<ThirdPartyConnectionEvent>(OnThirdPartyConnectionEvent);
             // IsAutomaticDispensersMenuEnabled is a live read of the application context. It is
             // re-notified on unlock so the binding picks up the new value.
@@ -327,14 +327,14 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // four is set, no call is made.
             var onDemandServices = ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation);
 
-            if (onDemandServices.HasFlag(OnDemandService.RxRefillRequest) || onDemandServices.HasFlag(OnDemandService.RenewalRequest) || onDemandServices.HasFlag(OnDemandService.PreAuthorizedRefillRequest) || onDemandServices.HasFlag(OnDemandService.Erar))            
+            if (onDemandServices.HasFlag(OnDemandService.TorsaTro) || onDemandServices.HasFlag(OnDemandService.RenewalRequest) || onDemandServices.HasFlag(OnDemandService.PreAuthorizedRefills) || onDemandServices.HasFlag(OnDemandService.ElectronicRefillAuthorizationRequest))            
             {
                 var request = new TorsaTroListTransactionsCountRequestDataContract
                 {
-                    IncludeRxRequests = onDemandServices.HasFlag(OnDemandService.RxRefillRequest) || onDemandServices.HasFlag(OnDemandService.RenewalRequest),
-                    IncludePreAuthorizedRefills = onDemandServices.HasFlag(OnDemandService.PreAuthorizedRefillRequest),
-                    IncludeErars = onDemandServices.HasFlag(OnDemandService.Erar),
-                    IncludeDocuments = onDemandServices.HasFlag(OnDemandService.RxRefillRequest)
+                    IncludeRxRequests = onDemandServices.HasFlag(OnDemandService.TorsaTro) || onDemandServices.HasFlag(OnDemandService.RenewalRequest),
+                    IncludePreAuthorizedRefills = onDemandServices.HasFlag(OnDemandService.PreAuthorizedRefills),
+                    IncludeErars = onDemandServices.HasFlag(OnDemandService.ElectronicRefillAuthorizationRequest),
+                    IncludeDocuments = onDemandServices.HasFlag(OnDemandService.TorsaTro)
                 };
                 TorsaTroController.ListTransactionsCount(request, response =>
                 {
@@ -351,19 +351,19 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                         // The handler is called directly rather than through a publish, so only
                         // this menu's counter changes. Other subscribers to the event are not told
                         // about this count.
-                        OnTorsaTroPendingTransactionCountEvent(new TorsaTroPendingTransactionCountEvent { Count = response.RxRequestsCount.Value, Category = TorsaTroTransactionCategory.RxRequest });
+                        OnTorsaTroPendingTransactionCountEvent(new TorsaTroPendingTransactionCountEvent { Count = response.RxRequestsCount.Value, Category = TorsaTroTransactionCategory.RefillRequest });
                     }
 
                     if (response.PreAuthorizedRefillsCount.HasValue)
                     {
-                        OnTorsaTroPendingTransactionCountEvent(new TorsaTroPendingTransactionCountEvent { Count = response.PreAuthorizedRefillsCount.Value, Category = TorsaTroTransactionCategory.PreAuthorizedRefillRequest });
+                        OnTorsaTroPendingTransactionCountEvent(new TorsaTroPendingTransactionCountEvent { Count = response.PreAuthorizedRefillsCount.Value, Category = TorsaTroTransactionCategory.PreAuthorizedRefills });
                     }
 
                     if (response.ErarsCount.HasValue)
                     {
                         // Erar counts are only published for other subscribers. This menu's own
                         // subscription filters them out.
-                        EventManager.Publish(new TorsaTroPendingTransactionCountEvent { Count = response.ErarsCount.Value, Category = TorsaTroTransactionCategory.Erar });
+                        EventManager.Publish(new TorsaTroPendingTransactionCountEvent { Count = response.ErarsCount.Value, Category = TorsaTroTransactionCategory.Erars });
                     }
 
                     if (response.DocumentsCount.HasValue)
@@ -385,7 +385,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         void ShowAgenda(ShowAppointmentWindowParamDataContract showAppointmentWindowParam)
         {
             WorkflowClientController.StartAgendaView(showAppointmentWindowParam);
-            CurrentState = ViewportIdType.AgendaView;
+            CurrentState = ViewportIdType.Agenda;
         }
 
         void OnShowVaccination()
@@ -395,8 +395,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         void ShowVaccination()
         {
-            WorkflowClientController.StartVaccination();
-            CurrentState = ViewportIdType.VaccinationMainView;
+            WorkflowClientController.StartVaccination(null);
+            CurrentState = ViewportIdType.Vaccination;
         }
 
         public bool HasCommunicationModule { get; private set; }
@@ -417,7 +417,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // A group with no value leaves the view state unchanged.
             if (selectionEvent.SelectedGroup.HasValue)
             {
-				CurrentState = ViewportIdType.AutomaticDispensersMenu;
+				CurrentState = ViewportIdType.AutomaticDispensersTransactions;
             }
 		}
 
@@ -426,7 +426,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// resource text is reread in the new culture.
         /// </summary>
         public string PatientPortalTabName =>
-            (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RxRefillRequest) &&
+            (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro) &&
              ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.DorvafenUdam)) ?
                 Resources.Global.PatientPortalTabNameBothModuleActivated :
                 Resources.Global.PatientPortalTabNameOneModuleActivated;
@@ -435,12 +435,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Renewal alone activates the portal only while DorvafenUdam is inactive.
         /// </summary>
         public bool IsPatientPortalActivated =>
-            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RxRefillRequest) ||
+            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro) ||
             (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RenewalRequest) &&
              !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.DorvafenUdam));
 
         public bool IsPreAuthorizedRefillsActivated =>
-            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PreAuthorizedRefillRequest);
+            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PreAuthorizedRefills);
 
         public bool IsPreAuthorizedRefillsEPActivated =>
             ViewModelFactory.ApplicationContext.GetConfiguration<ExperimentalModule>(ConfigurationProperty.ExperimentalModule).HasFlag(ExperimentalModule.PreAuthRefillPlatform) &&
@@ -449,19 +449,19 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         public bool IsAutomaticDispensersMenuEnabled => ViewModelFactory.ApplicationContext.IsAutomaticDispensersMenuEnabled;
 
 		/// <summary>
-		/// Renewal alone enables the dashboard only while RxRefillRequest is inactive.
+		/// Renewal alone enables the dashboard only while TorsaTro is inactive.
 		/// </summary>
 		public bool IsDashboardMenuEnabled =>
 		    ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.DorvafenUdam) ||
 		    ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.HealthRecordExportCorporative) ||
 		    (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RenewalRequest) &&
-		     !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RxRefillRequest));
+		     !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro));
 
         private void OnTorsaTroPendingTransactionCountEvent(TorsaTroPendingTransactionCountEvent e)
         {
             switch (e.Category)
             {
-                case TorsaTroTransactionCategory.RxRequest:
+                case TorsaTroTransactionCategory.RefillRequest:
                     if (_torsaTroRequestsTotalCount != e.Count)
                     {
                         _torsaTroRequestsTotalCount = e.Count;
@@ -469,7 +469,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                         RaisePropertyChanged(() => TorsaTroRequestsAndDocumentsTotalCount);
                     }
                     break;
-                case TorsaTroTransactionCategory.RxRequestProcessed:
+                case TorsaTroTransactionCategory.RefillRequestCompleted:
                     // The count is lowered only when it is above zero, and it is clamped so it
                     // never goes negative. For example, 3 minus 5 gives 0. When the count is
                     // already 0, no notification is raised.
@@ -482,7 +482,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                         RaisePropertyChanged(() => TorsaTroRequestsAndDocumentsTotalCount);
                     }
                     break;
-			    case TorsaTroTransactionCategory.PreAuthorizedRefillRequest:
+			    case TorsaTroTransactionCategory.PreAuthorizedRefills:
 			        // The same category feeds two counters. With PreAuthRefillPlatform set it
 			        // updates the EP counter; otherwise it updates the legacy counter.
 			        if (ViewModelFactory.ApplicationContext.GetConfiguration<ExperimentalModule>(ConfigurationProperty.ExperimentalModule).HasFlag(ExperimentalModule.PreAuthRefillPlatform))
@@ -517,7 +517,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         void OnViewReports()
         {
             WorkflowClientController.StartReport();
-            CurrentState = ViewportIdType.ReportsView;
+            CurrentState = ViewportIdType.Report;
         }
         // Void method that opens view for management
         void OnShowManagement()
@@ -530,22 +530,22 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         void OnShowPatientGroups()
         {
             WorkflowClientController.StartPatientGroups();
-            CurrentState = ViewportIdType.PatientGroupsView;
+            CurrentState = ViewportIdType.PatientGroups;
         }
 
         void OnSearchPatients()
         {
             EventManager.Publish(new PatientDashboardToggleStateEvent { IsOpen = false });
             WorkflowClientController.StartSearchPatientFile();
-            CurrentState = ViewportIdType.PatientSearchView;
+            CurrentState = ViewportIdType.Patient;
         }
 
         void SearchPatient(SearchPatientEvent e)
         {
-            // The command already sets PatientSearchView, so the assignment after it changes
+            // The command already sets the Patient state, so the assignment after it changes
             // nothing and raises no notification.
             SearchPatientsCommand.Execute();
-            CurrentState = ViewportIdType.PatientSearchView;
+            CurrentState = ViewportIdType.Patient;
         }
 
         /// <summary>
@@ -556,7 +556,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         void SwitchToCommunicationsView(PatientDataContract patient, IEnumerable<PrescriptionServiceDataContract> prescriptions, List<MessageItem> messageItems, CommunicationMessage? message, bool reloadConfiguration)
         {
             WorkflowClientController.StartCommunication(patient, prescriptions, messageItems, message, reloadConfiguration);
-            CurrentState = ViewportIdType.Communication;
+            CurrentState = ViewportIdType.Messages;
         }
 
         void SwitchToAgendaView(ShowAppointmentWindowEvent e)
@@ -575,7 +575,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             EventManager.Publish(new PatientDashboardToggleStateEvent { IsOpen = false });
             WorkflowClientController.StartTaskItems();
-            CurrentState = ViewportIdType.TaskItemsView;
+            CurrentState = ViewportIdType.TaskItems;
         }
 
         void OnShowRxVigilance()
@@ -589,14 +589,14 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             EventManager.Publish(new PatientDashboardToggleStateEvent { IsOpen = false });
             WorkflowClientController.StartPendingTransaction();
             // The pending transactions view marks the automatic dispensers menu entry as active.
-            CurrentState = ViewportIdType.AutomaticDispensersMenu;
+            CurrentState = ViewportIdType.AutomaticDispensersTransactions;
         }
 
 		  void OnShowDashboard()
         {
             EventManager.Publish(new PatientDashboardToggleStateEvent { IsOpen = false });
             WorkflowClientController.StartDashboard();
-            CurrentState = ViewportIdType.DashboardMenu;
+            CurrentState = ViewportIdType.Dashboard;
         }
 
         void OnShowBalanceOwingTransactions()
@@ -642,7 +642,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             EventManager.Publish(new PatientDashboardToggleStateEvent { IsOpen = false });
             WorkflowClientController.StartAutomaticDispensersTransactions();
-            CurrentState = ViewportIdType.TransactionList;
+            CurrentState = ViewportIdType.AutomaticDispensersTransactions;
         }
 
         void OnShortcutKeyEvent(ShortcutKeyEvent e)

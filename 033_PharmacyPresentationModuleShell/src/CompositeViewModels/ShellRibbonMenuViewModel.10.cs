@@ -157,7 +157,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The menu text comes from the ButtonCommandType enum through EnumHelper rather than from
         /// a button, so it does not depend on any button being defined.
         /// </summary>
-        public StringDataContract PrintProfessionalServicesMenuText => EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.PrintProfessionalServices);
+        public StringDataContract PrintProfessionalServicesMenuText => EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.PrintProfessionalService);
 
         /// <summary>
         /// The image and key tip are looked up by the menu's own unique id, separate from the ids
@@ -173,7 +173,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// buttons exist. View keys are compared as enum name strings, so renaming a member changes
         /// which screens match.
         /// </summary>
-        public bool IsPrintProfessionalServicesMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.PrintProfessionalServices, CurrentContext) && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientAssessment.ToString() && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientProfileHistory.ToString();
+        public bool IsPrintProfessionalServicesMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.PrintProfessionalService, CurrentContext) && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientObservation.ToString() && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PrescriptionRxProfile.ToString();
 
         #endregion Professional Services Menu Command Button
 
@@ -183,7 +183,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The group header comes from ButtonCommandGroup, so it is independent of which receipt
         /// buttons exist or are visible.
         /// </summary>
-        public StringDataContract PrintProfessionalServicesReceiptsCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintProfessionalServicesReceipt);
+        public StringDataContract PrintProfessionalServicesReceiptsCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintReceipts);
         public StringDataContract PrintProfessionalServicesReceiptsHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.PrintReceipt));
         public CompositeCommand PrintProfessionalServicesReceiptsCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.PrintProfessionalServicesReceiptsUniqueId);
         /// <summary>
@@ -268,7 +268,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Only a header is exposed for this group, taken from ButtonCommandGroup. Its entries are
         /// the properties that follow.
         /// </summary>
-        public StringDataContract PrintProfessionalServicesThirdPartyCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintProfessionalServicesThirdParty);
+        public StringDataContract PrintProfessionalServicesThirdPartyCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintThirdParty);
 
         #endregion Print Professional Services Third Party Command Group
 
@@ -366,7 +366,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// renaming a ViewportViews member silently hides the menu there. It is re-evaluated on
         /// every read and is not tied to any button's IsVisible flag.
         /// </summary>
-        public bool IsOthersMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Prescription.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalIntervention.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientAssessment.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.IndustryNotes.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlan.ToString();
+        public bool IsOthersMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientObservation.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.NoteBrowser.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
 
         #endregion Others Menu Command Button
 
@@ -376,13 +376,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The "Others" attach group reuses the UtilitiesAttach group header, so changing that enum
         /// text changes this caption too.
         /// </summary>
-        public StringDataContract OthersAttachCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.UtilitiesAttach);
+        public StringDataContract OthersAttachCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Attach);
 
         /// <summary>
         /// The attach group uses only four of the six Others views. On PatientAssessment and
         /// IndustryNotes the Others menu shows while this group stays hidden.
         /// </summary>
-        public bool IsOthersAttachCommandGroupVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Prescription.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalIntervention.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlan.ToString();
+        public bool IsOthersAttachCommandGroupVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
 
         #endregion Others Attach Command Group
 
@@ -407,7 +407,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// PatientProfile is the only view that offers two attach buttons, this one and the patient
         /// notes button.
         /// </summary>
-        public bool IsOthersAttachImagesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
+        public bool IsOthersAttachImagesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
 
         #endregion Others Attach Images Patient Command Button
 
@@ -432,7 +432,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the Prescription view, which matches the single attach button the group
         /// allows there.
         /// </summary>
-        public bool IsOthersAttachImagesRxVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesRx)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Prescription.ToString();
+        public bool IsOthersAttachImagesRxVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesRx)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
 
         #endregion Others Attach Images Rx Command Button
 
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the ClinicalIntervention view. Keep this view in the group's list at
         /// line 269, or the button can never be seen.
         /// </summary>
-        public bool IsOthersAttachImagesClinicalServiceVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesClinicalService)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalIntervention.ToString();
+        public bool IsOthersAttachImagesClinicalServiceVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesClinicalService)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
 
         #endregion Others Attach Images Clinical Service Command Button
 
@@ -480,7 +480,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Visible only on the CarePlan view, which must also stay listed in the group and menu
         /// conditions.
         /// </summary>
-        public bool IsOthersAttachImagesCarePlanNoteVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesCarePlanNote)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlan.ToString();
+        public bool IsOthersAttachImagesCarePlanNoteVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesCarePlanNote)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
 
         #endregion Others Attach Images CarePlanNote Command Button
 
@@ -504,7 +504,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Shares the PatientProfile condition with the patient images button, so both show or hide
         /// together when the view changes.
         /// </summary>
-        public bool IsOthersAttachNotesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientProfile.ToString();
+        public bool IsOthersAttachNotesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
 
         #endregion Others Attach Notes Patient Command Button
     }

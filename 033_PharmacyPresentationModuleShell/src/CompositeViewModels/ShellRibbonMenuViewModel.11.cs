@@ -62,7 +62,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // case-sensitive string. Renaming a ViewportViews member changes the key this
                 // expects, so the button never shows until the key set elsewhere matches the new
                 // name.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Attach Notes Rx
@@ -103,7 +103,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // This shows only on the professional service review view. The Rx variant above
                 // shows only on pharmacy review, so at most one attach-notes button is visible at
                 // a time.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion Attach Notes Professional Service
@@ -113,7 +113,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // The group caption is taken from the ButtonCommandGroup enum through EnumHelper, not
             // from a button entry.
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersAgendaCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Agenda); }
         }
 
         public bool IsOthersAgendaCommandGroupVisible
@@ -123,9 +123,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // The Agenda group checks only the active view, not its buttons' enabled state. It
                 // stays visible on these five views even when every appointment and virtual visit
                 // button inside it is hidden.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString())
                     return true;
 
                 return false;
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // The patient-level appointment appears only on the lookup view. The Rx, clinical
                 // service and care plan note slots each own one other view, so each view shows at
                 // most one appointment button.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion  Create Appointment Patient
@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion CreateVirtualVisitPatient
@@ -242,7 +242,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion  Create Appointment Rx
@@ -276,7 +276,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion  Create Virtual Visit Rx
@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion  Create Appointment Clinical Service
@@ -344,7 +344,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion  Create Virtual Visit Clinical Service
@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion  Create Appointment Care Plan Note
@@ -412,7 +412,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion  Create Virtual Visit Care Plan Note
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The new-appointment slot is limited to the Agenda view, which is also one of the
                 // views where the Agenda group is shown.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
             }
         }
         #endregion CreateNewAppointment
@@ -500,7 +500,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AgendaDeleteAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
             }
         }
         #endregion DeleteAppointment
@@ -508,7 +508,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Incident Advise
         public StringDataContract OthersIncidentCommandGroupHeader
         {
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersIncident); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Incident); }
         }
 
         public bool IsOthersIncidentCommandGroupVisible
@@ -522,7 +522,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The incident group appears only on lookup and pharmacy review. These are the
                 // only views where one of its two children can be visible.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString())
                     return true;
 
                 return false;
@@ -574,7 +574,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The plain incident slot appears on the lookup view, and the Rx slot appears on
                 // pharmacy review.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion Incident Advise Create
@@ -615,7 +615,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Incident Advise Rx Create
@@ -623,7 +623,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Task Item
         public StringDataContract OthersTaskItemCommandGroupHeader
         {
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersTaskItemCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TaskItem); }
         }
 
         public bool IsOthersTaskItemCommandGroupVisible
@@ -637,8 +637,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The group appears on lookup, pharmacy review and care plan note review. These
                 // match the views of its three children.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString())
                     return true;
 
                 return false;
@@ -686,7 +686,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTaskItem).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion Task Item Create
@@ -728,7 +728,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     return false;
 
                 // The care plan note task slot appears only on the care plan note review view.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion Task Item Care Plan Note Create
@@ -770,7 +770,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     return false;
 
                 // The Rx task slot appears only on pharmacy review.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Task Item Rx Create
@@ -780,7 +780,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // Only a caption is supplied for this group. No visibility property for it appears
             // here.
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersLabTestCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.LabTest); }
         }
         #endregion Others Lab Test
 

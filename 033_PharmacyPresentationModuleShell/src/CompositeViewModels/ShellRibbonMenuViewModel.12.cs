@@ -127,11 +127,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
 		/// <summary>
 		/// Both conditions must hold. The button flag must be set, and the active screen key must
-		/// equal the string name of ViewportViews.Agenda. The key is compared by exact,
+		/// equal the string name of ViewportViews.AgendaView. The key is compared by exact,
 		/// case-sensitive string equality, so renaming the enum member changes the match.
 		/// </summary>
 		public bool IsTimeSlotsCreateTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTimeSlots).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Time Slots Delete Time Slots
@@ -163,7 +163,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// active.
 		/// </summary>
 		public bool IsTimeSlotsDeleteTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteTimeSlots).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Agenda New Virtual Visit
@@ -194,7 +194,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Limited to the Agenda screen, even though the button belongs to the Others group.
 		/// </summary>
 		public bool IsOthersCreateVirtualVisitVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Messages Menu
@@ -223,8 +223,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// flag involved. It shows on either the PatientFile screen or the MessagesFaxes screen.
 		/// Its child buttons each limit themselves to one of those two screens.
 		/// </summary>
-		public bool IsMessagesMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString()
-												|| ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+		public bool IsMessagesMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString()
+												|| ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Menu
 
 		#region Messages fax command group
@@ -251,7 +251,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on the MessagesFaxes screen. Contacts has no patient file variant.
 		/// </summary>
 		public bool IsMessagesContactsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesContacts).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Contacts
 
 		#region Messages New Fax
@@ -267,7 +267,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on the MessagesFaxes screen, in addition to the button flag.
 		/// </summary>
 		public bool IsMessagesNewFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesNewFax).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages New Fax
 
 		#region Attach Patient
@@ -283,7 +283,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on the MessagesFaxes screen.
 		/// </summary>
 		public bool IsMessagesAttachPatientVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesAttachPatient).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Attach patient
 
 		#region Remove Patient Link
@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// screen.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLink).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Remove Patient Link
 
 		#region Remove Patient Link In Patient File
@@ -317,7 +317,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// be hidden while the other stays visible.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLinkInPatientFile).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Remove Patient Link In Patient File
 
 		#region Messages Delete
@@ -333,7 +333,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on MessagesFaxes. A separate PatientFile twin follows.
 		/// </summary>
 		public bool IsMessagesDeleteVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDelete).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 
 		#endregion Messages Delete
 
@@ -351,7 +351,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// each checks a different screen.
 		/// </summary>
 		public bool IsMessagesDeleteInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDeleteInPatientFile).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Messages Delete In Patient File
 
 		#region Messages Edit
@@ -367,7 +367,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on MessagesFaxes. Edit has no PatientFile twin.
 		/// </summary>
 		public bool IsMessagesEditVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesEdit).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Edit
 
 		#region Messages Action On Fax
@@ -383,7 +383,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on MessagesFaxes. A separate PatientFile twin follows.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFax).IsVisible
-			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Action On Fax
 
 		#region Messages Action On Fax In Patient File
@@ -399,7 +399,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Only on the PatientFile screen, with its own id and flag.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFaxInPatientFile).IsVisible
-			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Messages Action On Fax In Patient File
 
 		#endregion End of Messages fax command group

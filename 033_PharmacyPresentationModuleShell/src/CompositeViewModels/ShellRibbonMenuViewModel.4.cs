@@ -47,12 +47,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public bool IsProfessionalServicesGroupButtonCollectionVisible
         {
-            get { return IsGroupButtonCollectionVisible(ButtonCommandType.ProfessionalServices); }
+            get { return IsGroupButtonCollectionVisible(ButtonCommandType.ProfessionalService); }
         }
 
         public bool IsPrintProfessionalServicesGroupButtonCollectionVisible
         {
-            get { return IsGroupButtonCollectionVisible(ButtonCommandType.PrintProfessionalServices); }
+            get { return IsGroupButtonCollectionVisible(ButtonCommandType.PrintProfessionalService); }
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public bool IsTransferGroupButtonCollectionVisible
         {
-            get { return IsGroupButtonCollectionVisible(ButtonCommandType.Transfers); }
+            get { return IsGroupButtonCollectionVisible(ButtonCommandType.Transfer); }
         }
 
         public bool IsAutomaticDispensersTransactionsGroupButtonCollectionVisible
@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // This needs two things: the Others group must be visible, and the active view must
             // not be the progressive search view. The view key is compared as a string against the
             // enum name, so renaming that ViewportViews member changes this result.
-            get { return IsOthersGroupButtonCollectionVisible && this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.ProgressiveSearchView.ToString(); }
+            get { return IsOthersGroupButtonCollectionVisible && this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientSearch.ToString(); }
         }
 
         public bool IsOthersGroupButtonCollectionVisible
@@ -151,12 +151,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public ObservableCollection<ButtonViewModelBase> ProfessionalServicesGroupButtonCollection
         {
-            get { return _professionalServicesGroupButtonCollection ?? (_professionalServicesGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.ProfessionalServices)); }
+            get { return _professionalServicesGroupButtonCollection ?? (_professionalServicesGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.ProfessionalService)); }
         }
 
         public ObservableCollection<ButtonViewModelBase> PrintProfessionalServicesGroupButtonCollection
         {
-            get { return _printProfessionalServicesGroupButtonCollection ?? (_printProfessionalServicesGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.PrintProfessionalServices)); }
+            get { return _printProfessionalServicesGroupButtonCollection ?? (_printProfessionalServicesGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.PrintProfessionalService)); }
         }
 
         public ObservableCollection<ButtonViewModelBase> PendingTransactionsGroupButtonCollection
@@ -176,7 +176,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public ObservableCollection<ButtonViewModelBase> TransferGroupButtonCollection
         {
-            get { return _transferGroupButtonCollection ?? (_transferGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.Transfers)); }
+            get { return _transferGroupButtonCollection ?? (_transferGroupButtonCollection = GetGroupButtonCollection(ButtonCommandType.Transfer)); }
         }
 
         public ObservableCollection<ButtonViewModelBase> AutomaticDispensersTransactionsGroupButtonCollection
@@ -215,7 +215,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // A button is built only if it has a real command and its default context is not
             // Disabled. Rows with ButtonCommand None, or with the Disabled usage, stay in the
             // hard-coded table but never reach the ribbon.
-            var visibleButtons = allowdedButtons.Where(g => g.ButtonCommand != ButtonCommandEnum.None && g.DefaultContext != ButtonCommandContextUsage.Disabled).ToList();
+            var visibleButtons = allowdedButtons.Where(g => g.ButtonCommand != ButtonCommandEnum.None && g.DefaultContext != ButtonCommandContext.None).ToList();
             collection.AddRange(ConvertToButtonsViewModel(visibleButtons));
 
             return collection;
@@ -228,7 +228,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// ribbon image so it keeps its place in the layout. Key tips sit above the button, placed
         /// on top and raised by 6 units, with the key sequence taken as is from the data contract.
         /// </summary>
-        private static List<ButtonViewModel> ConvertToButtonsViewModel(List<ButtonCommandDataContract> buttons)
+        private List<ButtonViewModel> ConvertToButtonsViewModel(List<ButtonCommandDataContract> buttons)
         {
             return buttons.Select(button => new ButtonViewModel
             {
@@ -248,7 +248,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// MAB1337623 buttons' label could change depending some conditions.
         /// </summary>
-        private static StringDataContract GetButtonText(ButtonCommandDataContract button)
+        private StringDataContract GetButtonText(ButtonCommandDataContract button)
         {
             // The first conditional text whose IsConditionFilled is true wins, so the order of
             // ConditionalButtonTextList decides the label when several conditions hold at once.
@@ -292,7 +292,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // The patient menu is hidden on the automatic dispensers transactions view and on the
             // virtual visit transactions view, and shown on every other view. The match is on the
             // enum names as strings, the same way as the Others menu check.
-            get { return this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.AutomaticDispensersTransactionsView.ToString() && this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.VirtualVisitTransactionsView.ToString(); }
+            get { return this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.AutomaticDispensersTransactions.ToString() && this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PendingTransactions.ToString(); }
         }
 
         public StringDataContract PatientFileCommandGroupHeader
@@ -454,7 +454,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         public StringDataContract PatientAddCommandGroupHeader
         {
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PatientAdd); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Add); }
         }
 
         public StringDataContract PatientAddCoverageHeader

@@ -60,12 +60,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// is compared as a string, so renaming either enum member changes the string the active
         /// view key has to match.
         /// </summary>
-        public Boolean IsRxMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.RxTransferNoActivalnoTrocyView.ToString() && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.RxTransferCompareView.ToString();                
+        public Boolean IsRxMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.TorsaTroRequests.ToString() && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.TorsaTroRequests.ToString();                
         /// <summary>
         /// Group headers come from the ButtonCommandGroup enum through EnumHelper, so they are not
         /// tied to any button entry.
         /// </summary>
-        public StringDataContract RxCreateCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Create);
+        public StringDataContract RxCreateCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.CreateRx);
         public StringDataContract RxCreateWrittenHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxCreateWritten));        
         public CompositeCommand RxCreateWrittenCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxCreateWrittenUniqueId);      
         public Guid RxCreateWrittenUniqueId => ButtonHardCodedCollection.RxCreateWrittenUniqueId;
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// <summary>
         /// The management group covers everything from the authorization codes down to move.
         /// </summary>
-        public StringDataContract RxManagementCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Management);       
+        public StringDataContract RxManagementCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.RxManagement);       
         public StringDataContract RxAddInterventionAuthorizationCodeHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.RxAddInterventionAuthorizationCode));        
         public CompositeCommand RxAddInterventionAuthorizationCodeCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.RxAddInterventionAuthorizationCodeUniqueId);       
         public Guid RxAddInterventionAuthorizationCodeUniqueId => ButtonHardCodedCollection.RxAddInterventionAuthorizationCodeUniqueId;       

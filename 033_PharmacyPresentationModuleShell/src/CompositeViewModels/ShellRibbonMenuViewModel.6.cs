@@ -149,13 +149,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// collection.
         /// </summary>
         public StringDataContract RxEhrCommandGroupHeader =>
-            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.EhrCommandGroup);
+            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Ehr);
 
         /// <summary>
         /// Visibility of the EHR group is derived from its buttons, so hiding the last visible EHR
         /// button hides the group and changes both row positions.
         /// </summary>
-        public bool IsRxEhrCommandGroupVisible => ButtonHardCodedCollection.HasAnyVisibleButtonInGroup(ButtonCommandGroup.EhrCommandGroup);
+        public bool IsRxEhrCommandGroupVisible => ButtonHardCodedCollection.HasAnyVisibleButtonInGroup(ButtonCommandGroup.Ehr);
         /// <summary>
         /// Row for the EHR group. It yields 1 while the EHR group has no visible button and 0 once
         /// it has one. It mirrors PatientPortalRowPosition, which gives the opposite value, so the
@@ -276,8 +276,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// it, because visibility below is always checked against PatientPortalCommandGroup.
         /// </summary>
         public StringDataContract PatientPortalCommandGroupHeader =>
-            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortal)
-                ? EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PatientPortalCommandGroup)
+            ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink)
+                ? EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PatientPortal)
                 : EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.AIPCommandGroup);
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// was chosen above. If every button in the group is hidden, the whole group collapses,
         /// which also shifts the row positions.
         /// </summary>
-        public bool IsPatientPortalCommandGroupVisible => ButtonHardCodedCollection.HasAnyVisibleButtonInGroup(ButtonCommandGroup.PatientPortalCommandGroup);
+        public bool IsPatientPortalCommandGroupVisible => ButtonHardCodedCollection.HasAnyVisibleButtonInGroup(ButtonCommandGroup.PatientPortal);
 
         /// <summary>
         /// This keys off the EHR group's visibility, not the patient portal's own, so the patient
@@ -437,7 +437,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The transfer menu caption comes from ButtonCommandType through EnumHelper, not from the
         /// button collection like the item headers do.
         /// </summary>
-        public StringDataContract TransferMenuText => EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.TransferMenu);
+        public StringDataContract TransferMenuText => EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.Transfer);
 
         /// <summary>
         /// The image path is looked up by the menu's unique id. The menu itself has no command.
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// Group captions for the transfer menu come from the enum, like the other command groups.
         /// </summary>
         public StringDataContract TransferAddCommandGroupHeader =>
-            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TransferAddCommandGroup);
+            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TransferAdd);
         #endregion Transfer add group
 
 
@@ -518,7 +518,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Transfer delete group
 
         public StringDataContract TransferDeleteCommandGroupHeader =>
-            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TransferDeleteCommandGroup);
+            EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TransferDelete);
 
         #endregion Transfer delete group
 

@@ -46,8 +46,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             this.ButtonHardCodedCollection.ProfessionalServicesMenuUniqueId);
 
         /// <summary>
-        /// The menu is shown unless the active view key equals the text of ViewportViews.Patient or
-        /// ViewportViews.ClientDashBoard. The comparison is an ordinary case-sensitive string
+        /// The menu is shown unless the active view key equals the text of ViewportViews.PatientSearch or
+        /// ViewportViews.Dashboard. The comparison is an ordinary case-sensitive string
         /// equality, so the key must be stored exactly as the enum's ToString output. A null or
         /// empty key matches neither value, so the menu stays visible. The value is recomputed on
         /// every read and nothing here raises a change notification, so the view only updates when
@@ -55,9 +55,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// </summary>
         public bool IsProfessionalServicesMenuVisible =>
             this.ViewModelFactory.ApplicationContext.ActiveViewKey !=
-            ViewportViews.Patient.ToString()
+            ViewportViews.PatientSearch.ToString()
             && this.ViewModelFactory.ApplicationContext.ActiveViewKey !=
-            (ViewportViews.ClientDashBoard.ToString());
+            (ViewportViews.Dashboard.ToString());
         #endregion
 
         #region Clinical Services

@@ -162,15 +162,15 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// show on that view. Button settings play no part in this check.
         /// </summary>
         public bool IsTherapeuticAdvisorMenuVisible =>
-            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientManagementView.ToString()
-            && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientGroups.ToString()
+            && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientSearch.ToString();
 
         /// <summary>
         /// Group headers are enum texts, like the menu caption, and do not go through
         /// GetButtonText.
         /// </summary>
         public StringDataContract TherapeuticAdvisorRxCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorRxCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorRx);
 
         public StringDataContract TherapeuticAdvisorAnalyzeRxHeader => GetButtonText(
             ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TherapeuticAdvisorAnalyzeRx));
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// header defined above.
         /// </summary>
         public StringDataContract TherapeuticAdvisorPatientCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorPatientCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorPatient);
 
         public StringDataContract TherapeuticAdvisorAnalyzePatientHeader => GetButtonText(
             ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TherapeuticAdvisorAnalyzePatient));
@@ -359,7 +359,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         public Guid PrintMenuUniqueId => ButtonHardCodedCollection.PrintMenuUniqueId;
 
         public StringDataContract PrintMenuText =>
-            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.Printing);
+            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.Print);
 
         public string PrintMenuImagePath => ButtonHardCodedCollection.GetImage(ButtonHardCodedCollection.PrintMenuUniqueId);
 
@@ -371,15 +371,15 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// views. If no printing button applies to the context, the menu stays hidden on every
         /// view.
         /// </summary>
-        public bool IsPrintMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.Printing,
+        public bool IsPrintMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.Print,
                                               CurrentContext) &&
                                           ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews
-                                              .PatientManagementView.ToString() &&
+                                              .PatientGroups.ToString() &&
                                           ViewModelFactory.ApplicationContext.ActiveViewKey !=
-                                          ViewportViews.PatientView.ToString();
+                                          ViewportViews.PatientSearch.ToString();
 
         public StringDataContract PrintPatientCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.PrintPatientCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.PrintPatient);
 
         /// <summary>
         /// The label header is resolved through the button enum, while the command and parameter
@@ -487,7 +487,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// </summary>
         public bool IsPrintCompliancePackVisible => ButtonHardCodedCollection
             .GetButton(ButtonCommandEnum.PrintCompliancePack).IsVisible &&
-            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientCompliancePackTabView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.CompliancePack.ToString();
 
         /// <summary>
         /// The header reuses the PrintCompliancePack button text, so both compliance pack entries
@@ -523,7 +523,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// </summary>
         public bool IsPrintCompliancePackFromPatientCompliancePackTabVisible => ButtonHardCodedCollection
             .GetButton(ButtonCommandEnum.PrintCompliancePack).IsVisible &&
-            ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientCompliancePackTabView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CompliancePack.ToString();
 
         #endregion
     }

@@ -185,7 +185,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // Group headers are not buttons. Their caption comes from the ButtonCommandGroup
                 // enum through EnumHelper, not from ButtonHardCodedCollection, so they have no
                 // command, id or key tip.
-                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintReceiptsCommandGroup);
+                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintReceipts);
             }
         }
 
@@ -407,7 +407,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
                 // This is a group caption taken from ButtonCommandGroup, like the receipts group,
                 // and not a button lookup.
-                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintPharmacistCommandGroup);
+                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintPharmacist);
             }
         }
 
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
                 // The filing card entry is enabled only when CurrentContext is ViewPatientProfile.
                 // Any other context disables it, and it has no other condition.
-                return this.CurrentContext == ButtonCommandContext.ViewPatientProfile;
+                return this.CurrentContext == ButtonCommandContext.Patient;
             }
         }
 
@@ -747,7 +747,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     // ordinary string equality, which is ordinal and case-sensitive. The key
                     // stored in ApplicationContext must match that name exactly, or this entry
                     // stays visible on the compliance pack tab too.
-                    return this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientCompliancePackTab.ToString();
+                    return this.ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.CompliancePack.ToString();
                 }
 
                 // When the shared button is hidden, the active view is not consulted at all, and
@@ -823,7 +823,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     // exactly one of the two entries shows, and this one shows only on the patient
                     // compliance pack tab. Changing one condition without the other would show
                     // both entries at once, or neither.
-                    return this.ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientCompliancePackTab.ToString();
+                    return this.ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CompliancePack.ToString();
                 }
 
                 // As in the general entry, a hidden shared button hides this entry even on the
@@ -885,7 +885,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
                 // The enum member is Print3rdPartyCommandGroup, while the property spells it
                 // Third. Search for both forms when renaming.
-                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Print3rdPartyCommandGroup);
+                return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.PrintThirdParty);
             }
         }
 

@@ -28,12 +28,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     IsOthersLabTestClinicalServiceCreateVisible ||
                     IsOthersManagePatientLabReferenceRangesVisible ||
                     IsOthersManageLabTestVisible) &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
         /// <summary>
@@ -68,10 +68,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // below cover those two views. Each of the three create buttons therefore appears
                 // in its own views only.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.LabTestCreate).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // unique id and key tip come from LabTestRxCreateUniqueId. Turning LabTestCreate
                 // on or off therefore affects this button as well.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.LabTestCreate).IsVisible &&
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString();
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
 
@@ -107,7 +107,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // keeps the capital L as declared in ButtonHardCodedCollection, so it must be
                 // spelled that way to compile.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.LabTestCreate).IsVisible &&
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString();
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
 
@@ -124,12 +124,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // work order and clinical service views where only the Rx or clinical-service
                 // create variant appears.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ManagePatientLabReferenceRanges).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -143,12 +143,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             get
             {
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.ManageLabTest).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -166,7 +166,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         // Vaccine
         // ButtonCommand.VaccineAdd
-        public StringDataContract OthersVaccinationCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Others_Vaccination);
+        public StringDataContract OthersVaccinationCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Vaccination);
         /// <summary>
         /// The group header comes from the ButtonCommandGroup enum entry, not from a button, so
         /// renaming a button leaves the group caption unchanged.
@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // inside IsOthersVaccineAddVisible. Both must name the same view, or the group and
                 // its button disagree.
                 return IsOthersVaccineAddVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString());
             }
         }
         public StringDataContract OthersVaccineAddHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.VaccineAdd));
@@ -193,13 +193,13 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // Vaccine add is limited to VaccinationManagement, even though the lab and care
                 // plan groups also show in that view.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.VaccineAdd).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString());
             }
         }
 
         // CarePlanNote
         // ButtonCommand.CarePlanCreate
-        public StringDataContract OthersCarePlanNoteCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Others_CarePlanNote);
+        public StringDataContract OthersCarePlanNoteCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.CarePlanNote);
         public bool IsOthersCarePlanNoteCommandGroupVisible
         {
             get
@@ -211,12 +211,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     IsOthersCarePlanNoteCreateVisible ||
                     IsOthersCarePlanNoteDeleteVisible ||
                     IsOthersCarePlanManageVisible) &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
         public StringDataContract OthersCarePlanCreateHeader => GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlanCreate));
@@ -228,12 +228,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             get
             {
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlanCreate).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -247,12 +247,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             get
             {
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlanNoteCreate).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -272,12 +272,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             get
             {
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlanNoteDelete).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
@@ -291,18 +291,18 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             get
             {
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CarePlanManage).IsVisible &&
-                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Lab.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationManagement.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrderPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ClinicalServiceById.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabPrototype.ToString() ||
-                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrder.ToString());
+                    (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTests.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.LabTestsManager.ToString() ||
+                    ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.WorkOrdersView.ToString());
             }
         }
 
         // Notification
         // ButtonCommand.NotificationSend
-        public StringDataContract OthersNotificationCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Others_Notification);
+        public StringDataContract OthersNotificationCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Notification);
         public bool IsOthersNotificationCommandGroupVisible
         {
             get
@@ -331,7 +331,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         // WorkOrder
         // ButtonCommand.WorkOrderCreate
-        public StringDataContract OthersWorkOrderCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Others_WorkOrder);
+        public StringDataContract OthersWorkOrderCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.WorkOrder);
         public bool IsOthersWorkOrderCommandGroupVisible
         {
             get

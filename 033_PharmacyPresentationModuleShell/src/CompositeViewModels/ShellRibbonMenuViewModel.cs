@@ -152,7 +152,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // The loading flag is raised only while the patient view is the current context and
             // the header reports that it is not loaded. A null event or any other context clears
             // it.
-            var isLoading = CurrentContext == ButtonCommandContext.ViewPatient && obj != null && !obj.IsLoaded;
+            var isLoading = CurrentContext == ButtonCommandContext.Patient && obj != null && !obj.IsLoaded;
             IsPatientLoading = isLoading;
         }
         #endregion
@@ -210,14 +210,14 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
 
                 templateType = e.Argument.PrintFormat.Value == PrintFormat.Html
-                 ? PrintingTemplateType.ClinicalServiceReceiptDetailV7
-                 : PrintingTemplateType.ClinicalServiceReceiptDetail;
+                 ? PrintingTemplateType.ThermalReceiptAlt
+                 : PrintingTemplateType.LaserReceipt;
             }
             else
             {
                 templateType = e.Argument.PrintFormat.Value == PrintFormat.Html
-                ? PrintingTemplateType.ClinicalServiceReceiptSummaryV7
-                : PrintingTemplateType.ClinicalServiceReceiptSummary;
+                ? PrintingTemplateType.ThermalReceiptSummaryAlt
+                : PrintingTemplateType.LaserReceiptSummary;
             }
 
             // For Rx Print Preview (Advanced)
@@ -271,12 +271,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // Only a refreshable event with a real context that differs from the current one
             // changes the ribbon. A null event, ViewNone or a repeat of the same context leaves
             // the buttons and the loading flag as they are.
-            if (eventArg != null && eventArg.CanRefreshRibbon && eventArg.ViewContext != ButtonCommandContext.ViewNone && eventArg.ViewContext != CurrentContext)
+            if (eventArg != null && eventArg.CanRefreshRibbon && eventArg.ViewContext != ButtonCommandContext.None && eventArg.ViewContext != CurrentContext)
             {
                 CurrentContext = eventArg.ViewContext;
                 // Leaving the patient view clears the loading flag, so a load that was still
                 // pending there cannot leave the ribbon stuck in a loading state.
-                if(CurrentContext != ButtonCommandContext.ViewPatient)
+                if(CurrentContext != ButtonCommandContext.Patient)
                     IsPatientLoading = false;
 
                 // Every button group gets the new context before RefreshProperties runs, so any
