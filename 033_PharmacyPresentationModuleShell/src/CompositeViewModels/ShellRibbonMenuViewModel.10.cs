@@ -169,7 +169,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         /// <summary>
         /// The menu needs at least one PrintProfessionalServices button in the current context. It
-        /// is also hidden on the PatientAssessment and PatientProfileHistory views even when such
+        /// is also hidden on the PatientObservation and PrescriptionRxProfile views even when such
         /// buttons exist. View keys are compared as enum name strings, so renaming a member changes
         /// which screens match.
         /// </summary>
@@ -379,8 +379,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         public StringDataContract OthersAttachCommandGroupHeader => EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Attach);
 
         /// <summary>
-        /// The attach group uses only four of the six Others views. On PatientAssessment and
-        /// IndustryNotes the Others menu shows while this group stays hidden.
+        /// The attach group uses only four of the six Others views. On PatientObservation and
+        /// NoteBrowser the Others menu shows while this group stays hidden.
         /// </summary>
         public bool IsOthersAttachCommandGroupVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
 
@@ -404,7 +404,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
         /// <summary>
         /// Each attach button needs both its button's IsVisible flag and one specific active view.
-        /// PatientProfile is the only view that offers two attach buttons, this one and the patient
+        /// PatientRead is the only view that offers two attach buttons, this one and the patient
         /// notes button.
         /// </summary>
         public bool IsOthersAttachImagesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesPatient)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
@@ -429,7 +429,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Visible only on the Prescription view, which matches the single attach button the group
+        /// Visible only on the PrescriptionRead view, which matches the single attach button the group
         /// allows there.
         /// </summary>
         public bool IsOthersAttachImagesRxVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesRx)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
@@ -453,7 +453,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Visible only on the ClinicalIntervention view. Keep this view in the group's list at
+        /// Visible only on the ProfessionalServices view. Keep this view in the group's list at
         /// line 269, or the button can never be seen.
         /// </summary>
         public bool IsOthersAttachImagesClinicalServiceVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesClinicalService)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
@@ -477,7 +477,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Visible only on the CarePlan view, which must also stay listed in the group and menu
+        /// Visible only on the CarePlanNote view, which must also stay listed in the group and menu
         /// conditions.
         /// </summary>
         public bool IsOthersAttachImagesCarePlanNoteVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachImagesCarePlanNote)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
@@ -501,7 +501,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         };
 
         /// <summary>
-        /// Shares the PatientProfile condition with the patient images button, so both show or hide
+        /// Shares the PatientRead condition with the patient images button, so both show or hide
         /// together when the view changes.
         /// </summary>
         public bool IsOthersAttachNotesPatientVisible => ((ButtonCommandDataContractBase)ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)).IsVisible && ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();

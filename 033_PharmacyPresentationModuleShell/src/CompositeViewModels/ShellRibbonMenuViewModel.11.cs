@@ -454,7 +454,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                // The new-appointment slot is limited to the Agenda view, which is also one of the
+                // The new-appointment slot is limited to the AgendaView view, which is also one of the
                 // views where the Agenda group is shown.
                 return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
             }

@@ -220,7 +220,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
 		/// <summary>
 		/// This property is the only thing that decides the menu's visibility, with no IsVisible
-		/// flag involved. It shows on either the PatientFile screen or the MessagesFaxes screen.
+		/// flag involved. It shows on either the PatientMessages screen or the Communications screen.
 		/// Its child buttons each limit themselves to one of those two screens.
 		/// </summary>
 		public bool IsMessagesMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString()
@@ -248,7 +248,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesContactsKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesContactsUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen. Contacts has no patient file variant.
+		/// Only on the Communications screen. Contacts has no patient file variant.
 		/// </summary>
 		public bool IsMessagesContactsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesContacts).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -264,7 +264,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesNewFaxKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesNewFaxUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen, in addition to the button flag.
+		/// Only on the Communications screen, in addition to the button flag.
 		/// </summary>
 		public bool IsMessagesNewFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesNewFax).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesAttachPatientKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesAttachPatientUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen.
+		/// Only on the Communications screen.
 		/// </summary>
 		public bool IsMessagesAttachPatientVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesAttachPatient).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -296,7 +296,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesRemovePatientLinkKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesRemovePatientLinkUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// The MessagesFaxes version. A separate button with its own id serves the PatientFile
+		/// The Communications version. A separate button with its own id serves the PatientMessages
 		/// screen.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLink).IsVisible
@@ -313,7 +313,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesRemovePatientLinkInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesRemovePatientLinkInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// The PatientFile twin of the remove link button. Its id and flag are its own, so one can
+		/// The PatientMessages twin of the remove link button. Its id and flag are its own, so one can
 		/// be hidden while the other stays visible.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLinkInPatientFile).IsVisible
@@ -330,7 +330,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesDeleteKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesDeleteUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. A separate PatientFile twin follows.
+		/// Only on Communications. A separate PatientMessages twin follows.
 		/// </summary>
 		public bool IsMessagesDeleteVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDelete).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -347,7 +347,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesDeleteInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesDeleteInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the PatientFile screen. The two delete buttons are never both visible, because
+		/// Only on the PatientMessages screen. The two delete buttons are never both visible, because
 		/// each checks a different screen.
 		/// </summary>
 		public bool IsMessagesDeleteInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDeleteInPatientFile).IsVisible
@@ -364,7 +364,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesEditKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesEditUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. Edit has no PatientFile twin.
+		/// Only on Communications. Edit has no PatientMessages twin.
 		/// </summary>
 		public bool IsMessagesEditVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesEdit).IsVisible
 				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -380,7 +380,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesApplyActionOnFaxKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesApplyActionOnFaxUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. A separate PatientFile twin follows.
+		/// Only on Communications. A separate PatientMessages twin follows.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFax).IsVisible
 			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
@@ -396,7 +396,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesApplyActionOnFaxInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesApplyActionOnFaxInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the PatientFile screen, with its own id and flag.
+		/// Only on the PatientMessages screen, with its own id and flag.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFaxInPatientFile).IsVisible
 			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();

@@ -366,7 +366,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         public string PrintMenuKeyTip => ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.PrintMenuUniqueId);
 
         /// <summary>
-        /// The print menu shows only when both conditions hold. At least one Printing button must
+        /// The print menu shows only when both conditions hold. At least one Print button must
         /// be available in CurrentContext, and the active view must be neither of the two patient
         /// views. If no printing button applies to the context, the menu stays hidden on every
         /// view.
@@ -483,7 +483,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The compliance pack button is shown on every view except the patient compliance pack
         /// tab. Its counterpart below shows only on that tab. While the button's IsVisible flag is
         /// set, exactly one of the two entries is visible at a time. For example, on
-        /// PatientCompliancePackTabView this getter returns false and the counterpart returns true.
+        /// CompliancePack this getter returns false and the counterpart returns true.
         /// </summary>
         public bool IsPrintCompliancePackVisible => ButtonHardCodedCollection
             .GetButton(ButtonCommandEnum.PrintCompliancePack).IsVisible &&

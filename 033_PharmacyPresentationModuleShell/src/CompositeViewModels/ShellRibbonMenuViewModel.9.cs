@@ -454,7 +454,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // The filing card entry is enabled only when CurrentContext is ViewPatientProfile.
+                // The filing card entry is enabled only when CurrentContext is Patient.
                 // Any other context disables it, and it has no other condition.
                 return this.CurrentContext == ButtonCommandContext.Patient;
             }

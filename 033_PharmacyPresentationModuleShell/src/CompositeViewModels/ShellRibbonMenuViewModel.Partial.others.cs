@@ -63,8 +63,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // This is narrower than the group's view list. WorkOrderPrototype and
-                // ClinicalServiceById are left out because the Rx and clinical-service variants
+                // This is narrower than the group's view list. PrescriptionRead and
+                // ProfessionalServices are left out because the Rx and clinical-service variants
                 // below cover those two views. Each of the three create buttons therefore appears
                 // in its own views only.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.LabTestCreate).IsVisible &&
@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Vaccine add is limited to VaccinationManagement, even though the lab and care
+                // Vaccine add is limited to VaccinationView, even though the lab and care
                 // plan groups also show in that view.
                 return ButtonHardCodedCollection.GetButton(ButtonCommandEnum.VaccineAdd).IsVisible &&
                     (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.VaccinationView.ToString());

@@ -269,7 +269,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         private void ViewActivateEventRaised(ViewActivateEvent eventArg)
         {
             // Only a refreshable event with a real context that differs from the current one
-            // changes the ribbon. A null event, ViewNone or a repeat of the same context leaves
+            // changes the ribbon. A null event, None or a repeat of the same context leaves
             // the buttons and the loading flag as they are.
             if (eventArg != null && eventArg.CanRefreshRibbon && eventArg.ViewContext != ButtonCommandContext.None && eventArg.ViewContext != CurrentContext)
             {
