@@ -212,8 +212,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             // order in the group. Two buttons with the same Index keep their order in ButtonArray,
             // because OrderBy is a stable sort.
             var allowdedButtons = ButtonHardCodedCollection.ButtonArray.Where(b => b.Type == type).OrderBy(b => b.Index).ToList();
-            // A button is built only if it has a real command and its default context is not
-            // Disabled. Rows with ButtonCommand None, or with the Disabled usage, stay in the
+            // A button is built only if it has a real command and it has a default context.
+            // Rows with ButtonCommand None, or with no default context, stay in the
             // hard-coded table but never reach the ribbon.
             var visibleButtons = allowdedButtons.Where(g => g.ButtonCommand != ButtonCommandEnum.None && g.DefaultContext != ButtonCommandContext.None).ToList();
             collection.AddRange(ConvertToButtonsViewModel(visibleButtons));
