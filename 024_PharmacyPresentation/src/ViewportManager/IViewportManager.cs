@@ -30,7 +30,7 @@ namespace Pharmacy.Presentation.ViewportManager
         /// <param name="parameterCollection">The parameter collection to apply to the provided view.</param>
         /// <param name="entityIdentifier">The entity identifier.</param>
         /// <returns>Returns if the request has succeeded. If navigation occur a true boolean value is returned.</returns>
-        bool RequestNavigate(ViewportViews viewIdentifier, ViewParameterCollection parameterCollection, Guid entityIdentifier = new Guid());
+        bool RequestNavigate(ViewportViews viewIdentifier, ViewParameterCollection parameterCollection = null, Guid entityIdentifier = new Guid());
 
         /// <summary>
         /// Requests the viewport to do interation in the proxy part of the particular viewport.

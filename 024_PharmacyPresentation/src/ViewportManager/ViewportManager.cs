@@ -194,7 +194,7 @@ namespace Pharmacy.Presentation.ViewportManager
         /// <param name="parameterCollection">View Parameters</param>
         /// <param name="entityIdentifier">Identifier of the entity displayed by the view</param>
         /// <returns>Boolean indicating if operation succeeded</returns>
-        public bool RequestNavigate(ViewportViews viewIdentifier, ViewParameterCollection parameterCollection, Guid entityIdentifier = default(Guid))
+        public bool RequestNavigate(ViewportViews viewIdentifier, ViewParameterCollection parameterCollection = null, Guid entityIdentifier = default(Guid))
         {
             var isFirstOpeningApp = parameterCollection == null;
 
