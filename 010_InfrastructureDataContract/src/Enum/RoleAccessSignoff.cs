@@ -32,6 +32,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Can sign off a balance owing.
         /// </summary>
-        BalanceOwing = 16
+        BalanceOwing = 16,
+        Pharmacist = 17,
+        PharmacyTechnician = 18,
+        SupportStaff = 19,
+        FilledDispenser = 20,
+        Dispenser = 21
     }
 }

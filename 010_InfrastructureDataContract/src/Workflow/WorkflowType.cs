@@ -732,6 +732,14 @@ namespace Infrastructure.DataContract.Workflow
         U_DIS_RENEWAL_AUTHORISATION_REQUEST = 1013,
         U_DIS_MAKE_MEDICATION_ORDER_CONSULT = 1014,
         U_CPOE_PRESCRIPTION = 1015,
-        U_EXTERNAL_PRESCRIPTION = 1016
+        U_EXTERNAL_PRESCRIPTION = 1016,
+        ViewClaim = 1017,
+        PickupInput = 1018,
+        TransferView = 1019,
+        DisplayPrescriptionEvent = 1020,
+        PrescriptionTransfer = 1021,
+        RenewalRequestFromPatient = 1022,
+        RenewalRequestFromPrescriberWithoutApproval = 1023,
+        AddRenewalRequestFromDigitalPrescription = 1024
     }
 }

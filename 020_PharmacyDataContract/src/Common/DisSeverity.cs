@@ -14,6 +14,8 @@ namespace Pharmacy.DataContract.Common
         Queued = 4,
         AcceptedWithIssues = 5,
         ManagedByQueue = 6,
-        ProfileOutDated = 7
+        ProfileOutDated = 7,
+        EliotError = 8,
+        DisEvaluationNotCompleted = 9
     }
 }

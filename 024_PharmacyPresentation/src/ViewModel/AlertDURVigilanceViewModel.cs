@@ -1,6 +1,7 @@
 using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;

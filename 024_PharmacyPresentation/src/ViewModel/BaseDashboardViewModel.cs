@@ -1110,7 +1110,7 @@ namespace Pharmacy.Presentation.ViewModel
                     {
                         workOrderWithDefaultValues = new WorkOrderDataContract();
                         preAuthorizedRefillForWorkOrderCreation.FillWorkOrderInformation(workOrderWithDefaultValues, patient, patient.PrimaryPaymentCard(),
-                                                                                      ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.FuturePickupAndAutoDelivery),
+                                                                                      ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.OnlinePayments),
                                                                                       ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.DeliveryRouteTypeActivation>(Infrastructure.DataContract.Enum.ConfigurationProperty.DeliveryTypes));
                     }
                 }
@@ -1468,7 +1468,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             // Display the button if the user is able to Signoff the validation OR if the user is able to call the validation
             return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(Infrastructure.DataContract.Enum.RoleAccessSignoff.ContentContainerValidation) ||
-                   ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(Infrastructure.DataContract.Enum.RoleAccessSignoff.CallContentContainerValidation);
+                   ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(Infrastructure.DataContract.Enum.RoleAccessSignoff.DelegationContentContainerValidation);
         }
 
         private void SignOffAllMissingContentContainerValidationCommandExecute(ReadOnlyObservableCollection<Object> notifications)

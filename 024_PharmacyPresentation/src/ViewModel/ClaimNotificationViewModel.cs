@@ -11,6 +11,7 @@ using Infrastructure.Common.ExternalSystem.MessageBuilders;
 using Infrastructure.Common.ExternalSystem.MessageBuilders.Cpha;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.ExternalSystem.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client.Interface;
@@ -302,7 +303,7 @@ namespace Pharmacy.Presentation.ViewModel
 				// True only when ThirdParty and the response codes are non-null. The Any() calls
 				// on the codes in the next statements rely on this short-circuit to avoid a null
 				// dereference.
-				bool isNormalRequestRefused = communicationResponse.RequestMessage == CommunicationRequestMessages.NormalRequest
+				bool isNormalRequestRefused = communicationResponse.RequestMessage == ExternalSystemMessages.ProviderClaim
 					&& RequestRefused && notification.CommunicationResponse.ThirdParty != null
 					&& communicationResponse.CommunicationResponseCodes != null;
 				DisplaySynchronizePayment = isNormalRequestRefused && communicationResponse.CommunicationResponseCodes.CanSynchronize(ThirdParty) && !notification.DisabledSynchronize;
@@ -317,10 +318,10 @@ namespace Pharmacy.Presentation.ViewModel
 
 				ValidationMessages = notification.ValidationMessages;
 
-				IsReversalClaimRefused = communicationResponse.RequestMessage == CommunicationRequestMessages.ReversalClaimRequest && RequestRefused;
+				IsReversalClaimRefused = communicationResponse.RequestMessage == ExternalSystemMessages.ReversalClaim && RequestRefused;
 				// A refusal that offers payment synchronisation is not treated as a provider
 				// refusal, so synchronisation replaces the next insurer and cash options.
-				IsProviderClaimRefused = communicationResponse.RequestMessage == CommunicationRequestMessages.NormalRequest && RequestRefused && !DisplaySynchronizePayment;
+				IsProviderClaimRefused = communicationResponse.RequestMessage == ExternalSystemMessages.ProviderClaim && RequestRefused && !DisplaySynchronizePayment;
 				DisplayMoreInsurer = IsProviderClaimRefused && notification.HasMoreInsurer && !IsClaimValidation;
 				DisplayPayCash = IsProviderClaimRefused || IsClaimValidation;
 				// Retry and queuing both need a server error. Both are hidden when
@@ -330,8 +331,8 @@ namespace Pharmacy.Presentation.ViewModel
 				DisplayQueuing = ((notification.CanQueueAction && RequestRefused && communicationResponse.MessageError != null && !DisplaySynchronizePayment && !DisplayReasons && !DisplayInitialMeetingConfirmation) || notification.IsProviderOffline);
 				// Reads DisplayRetry, so it must be set after it. Retry and modify are never both
 				// shown.
-				DisplayModifyRx = communicationResponse.RequestMessage == CommunicationRequestMessages.NormalRequest && (RequestRefused || IsClaimValidation) && !DisplayRetry && communicationResponse.IsRxClaim && !notification.DisableModifyRx;
-				DisplayModifyClinicalService = communicationResponse.RequestMessage == CommunicationRequestMessages.NormalRequest && (RequestRefused || IsClaimValidation) && !DisplayRetry && communicationResponse.IsClinicalServiceClaim && !notification.DisableModifyClinicalService;
+				DisplayModifyRx = communicationResponse.RequestMessage == ExternalSystemMessages.ProviderClaim && (RequestRefused || IsClaimValidation) && !DisplayRetry && communicationResponse.IsRxClaim && !notification.DisableModifyRx;
+				DisplayModifyClinicalService = communicationResponse.RequestMessage == ExternalSystemMessages.ProviderClaim && (RequestRefused || IsClaimValidation) && !DisplayRetry && communicationResponse.IsClinicalServiceClaim && !notification.DisableModifyClinicalService;
 				DisplayPinSelection = notification.IsProfessionalServicePinSelection;
 
 				// Reads DisplayModifyRx, so it must be set after it. It is also limited to the
@@ -568,7 +569,7 @@ namespace Pharmacy.Presentation.ViewModel
 				return validationMessage;
 			}
 
-			var mainValidationMessages = ValidationMessages.Where(vm => vm.ValidationType == ValidationType.TypeFieldLength || vm.ValidationType == ValidationType.MaxFieldLength).ToList();
+			var mainValidationMessages = ValidationMessages.Where(vm => vm.ValidationType == ValidationType.CphaError).ToList();
 			if (mainValidationMessages.Any())
 			{
 				// Cast throws if a field length message is not a CphaValidationMessage, so these
@@ -588,12 +589,12 @@ namespace Pharmacy.Presentation.ViewModel
 				}
 			}
 
-			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.DispenseFeeIsNegative).ToList().Any())
+			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.DispensingFee).ToList().Any())
 			{
 				validationMessage += Environment.NewLine + ClaimNotificationViewModelResources.DispensingFeeNegativeHeaderMessage + Environment.NewLine;
 			}
 
-			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.CobNotAllowed).ToList().Any())
+			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.COBNotAllowed).ToList().Any())
 			{
 				validationMessage += Environment.NewLine + ClaimNotificationViewModelResources.COBNotAllowedHeaderMessage + Environment.NewLine;
 			}
@@ -609,7 +610,7 @@ namespace Pharmacy.Presentation.ViewModel
 			}
 
 			var messages = new List<string>();
-			List<ClaimValidationMessage> mainValidationMessages = ValidationMessages.Where(vm => vm.ValidationType == ValidationType.TypeFieldLength || vm.ValidationType == ValidationType.MaxFieldLength).ToList();
+			List<ClaimValidationMessage> mainValidationMessages = ValidationMessages.Where(vm => vm.ValidationType == ValidationType.CphaError).ToList();
 			if (mainValidationMessages.Any())
 			{
 				// Same Cast precondition as in GetValidationMessage. Each CphaFieldResult is read
@@ -627,12 +628,12 @@ namespace Pharmacy.Presentation.ViewModel
 				}
 			}
 
-			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.DispenseFeeIsNegative).ToList().Any())
+			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.DispensingFee).ToList().Any())
 			{
 				messages.Add(ClaimNotificationViewModelResources.DispensingFeeNegativeMessage);
 			}
 
-			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.CobNotAllowed).ToList().Any())
+			if (ValidationMessages.Where(vm => vm.ValidationType == ValidationType.COBNotAllowed).ToList().Any())
 			{
 				messages.Add(ClaimNotificationViewModelResources.COBNotAllowedMessage);
 			}

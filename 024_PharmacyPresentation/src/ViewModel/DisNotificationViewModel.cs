@@ -195,7 +195,7 @@ namespace Pharmacy.Presentation.ViewModel
             this.Issues = notification.Response.Issues ?? new List<DisIssue>(0);
             this.Detail = notification.Response.Detail ?? new StringDataContract();
             // IssueManagement and IssueManagementId are kept as they come and may be null. The
-            // DisFound branch in ManageNotification and GetWorkflowManageNotificationRequest reads
+            // AcceptedWithIssues branch in ManageNotification and GetWorkflowManageNotificationRequest reads
             // IssueManagement.IssueManagementCollection.
             this.IssueManagement = notification.Response.IssueManagement;
             this.IssueManagementId = notification.Response.IssueManagementId;
@@ -214,24 +214,24 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 case DisResponseStatus.CommunicationError:
                 case DisResponseStatus.EliotCommunicationError:
-                    this.Severity = DisSeverity.DisAlert;
+                    this.Severity = DisSeverity.CommunicationError;
                     break;
                 case DisResponseStatus.ProcessingError:
-                    this.Severity = DisSeverity.DisProcessingError;
+                    this.Severity = DisSeverity.ProcessingError;
                     break;
                 case DisResponseStatus.EliotError:
                     this.Severity = DisSeverity.EliotError;
                     break;
                 case DisResponseStatus.Accepted:
-                    // An accepted evaluation that still returned issues is ranked as DisFound
+                    // An accepted evaluation that still returned issues is ranked as AcceptedWithIssues
                     // rather than as a plain success.
-                    this.Severity = this.Issues.Any() ? DisSeverity.DisFound : DisSeverity.EvaluationSuccess;
+                    this.Severity = this.Issues.Any() ? DisSeverity.AcceptedWithIssues : DisSeverity.Accepted;
                     break;
                 case DisResponseStatus.Queued:
-                    this.Severity = DisSeverity.DisQueued;
+                    this.Severity = DisSeverity.Queued;
                     break;
                 case DisResponseStatus.ManagedByQueue:
-                    this.Severity = DisSeverity.DisManagedUsingQueue;
+                    this.Severity = DisSeverity.ManagedByQueue;
                     break;
                 default:
                     this.Severity = DisSeverity.DisEvaluationNotCompleted;
@@ -288,7 +288,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // A notification is manageable unless it is a clean success with no issue
                 // management to offer.
-                return this.Severity != DisSeverity.EvaluationSuccess || this.DisplayManageIssue;
+                return this.Severity != DisSeverity.Accepted || this.DisplayManageIssue;
             }
         }
 
@@ -311,18 +311,18 @@ namespace Pharmacy.Presentation.ViewModel
         {
             switch (severity)
             {
-                case DisSeverity.DisAlert:
-                case DisSeverity.DisProcessingError:
+                case DisSeverity.CommunicationError:
+                case DisSeverity.ProcessingError:
                     return 3;
                 case DisSeverity.DisEvaluationNotCompleted:
                 case DisSeverity.EliotError:
                     return 4;
-                case DisSeverity.DisQueued:
-                case DisSeverity.DisManagedUsingQueue:
+                case DisSeverity.Queued:
+                case DisSeverity.ManagedByQueue:
                     return 14;
-                case DisSeverity.DisFound:
+                case DisSeverity.AcceptedWithIssues:
                     return 20;
-                case DisSeverity.EvaluationSuccess:
+                case DisSeverity.Accepted:
                     return 30;
                 default:
                     throw new InvalidEnumArgumentException("severity", (int)severity, typeof(DisSeverity));
@@ -368,20 +368,20 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                // Both EvaluationSuccess and DisFound show the accepted text. Every status without
+                // Both Accepted and AcceptedWithIssues show the accepted text. Every status without
                 // its own case, including incomplete evaluations, shows the refused text.
                 switch (Severity)
                 {
-                    case DisSeverity.DisAlert:
+                    case DisSeverity.CommunicationError:
                         return DisNotificationViewModelResources.DisCommunicationError;
-                    case DisSeverity.EvaluationSuccess:
-                    case DisSeverity.DisFound:
+                    case DisSeverity.Accepted:
+                    case DisSeverity.AcceptedWithIssues:
                         return DisNotificationViewModelResources.DisAccepted;
-                    case DisSeverity.DisQueued:
+                    case DisSeverity.Queued:
                         return DisNotificationViewModelResources.DisQueued;
-                    case DisSeverity.DisManagedUsingQueue:
+                    case DisSeverity.ManagedByQueue:
                         return DisNotificationViewModelResources.DisManagedByQueue;
-                    case DisSeverity.DisProcessingError:
+                    case DisSeverity.ProcessingError:
                         return DisNotificationViewModelResources.DisProcessingError;
                     case DisSeverity.EliotError:
                         return DisNotificationViewModelResources.DisProfileOutDated;
@@ -525,8 +525,8 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         public override WorkflowManageNotificationRequest GetWorkflowManageNotificationRequest(WorkflowNotificationAction action, WorkflowMessage response = null)
         {
-            if (Severity == DisSeverity.EvaluationSuccess
-                || (Severity == DisSeverity.DisFound && this.IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
+            if (Severity == DisSeverity.Accepted
+                || (Severity == DisSeverity.AcceptedWithIssues && this.IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
                 return base.GetWorkflowManageNotificationRequest(action, response);
 
             // For an Ok in these prescription workflows, the pending issue management request
@@ -535,10 +535,10 @@ namespace Pharmacy.Presentation.ViewModel
                 && ((this._workflowDataContext.WorkflowType == WorkflowType.AddRenewalRequestFromDigitalPrescription)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.Prescription)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.PrescriptionTransfer)
-                    || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPharmacy)
+                    || (this._workflowDataContext.WorkflowType == WorkflowType.PharmacyRefillRenewalRequestWorkflow)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPatient)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPrescriberWithoutApproval)
-                    || (this._workflowDataContext.WorkflowType == WorkflowType.ModifyPrescription)))
+                    || (this._workflowDataContext.WorkflowType == WorkflowType.UpdatePrescription)))
             {
                 this._workflowDataContext.SetData("DIS.Prescription.DisAddIssueManagementRequest", null);
             }
@@ -562,8 +562,8 @@ namespace Pharmacy.Presentation.ViewModel
         private void ManageNotification(WorkflowNotificationAction action)
         {
             //Cas où il n'y a pas d'alerte ou que des warnings
-            if (Severity == DisSeverity.EvaluationSuccess
-                || (Severity == DisSeverity.DisFound && IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
+            if (Severity == DisSeverity.Accepted
+                || (Severity == DisSeverity.AcceptedWithIssues && IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
             {
                 base.ManageNotification(action);
             }
@@ -589,10 +589,10 @@ namespace Pharmacy.Presentation.ViewModel
                 && ((this._workflowDataContext.WorkflowType == WorkflowType.AddRenewalRequestFromDigitalPrescription)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.Prescription)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.PrescriptionTransfer)
-                    || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPharmacy)
+                    || (this._workflowDataContext.WorkflowType == WorkflowType.PharmacyRefillRenewalRequestWorkflow)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPatient)
                     || (this._workflowDataContext.WorkflowType == WorkflowType.RenewalRequestFromPrescriberWithoutApproval)
-                    || (this._workflowDataContext.WorkflowType == WorkflowType.ModifyPrescription)))
+                    || (this._workflowDataContext.WorkflowType == WorkflowType.UpdatePrescription)))
             {
                 // Same clearing as in GetWorkflowManageNotificationRequest, done before the action
                 // is passed on.
