@@ -334,6 +334,7 @@ namespace Pharmacy.Presentation.ViewModel
             // the others.
             switch (severity)
             {
+                case FaultExceptionSeverity.Fatal:
                 case FaultExceptionSeverity.Blocking:
                     return 1;
 
