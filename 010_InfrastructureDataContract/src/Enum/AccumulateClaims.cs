@@ -21,6 +21,11 @@ namespace Infrastructure.DataContract.Enum
         GroupBatchRefill = 8,
         PostDatedDispense = 16,
         ProfessionalServiceCreation = 32,
-        ProfessionalServiceUpdate = 64
+        ProfessionalServiceUpdate = 64,
+        Disabled = 128,
+        READ_ONLY = 256,
+        ENABLED = 512,
+        DailyEmergencyModeEnabled = 1024,
+        ElectricityOutageEmergencyModeEnabled = 2048
     }
 }

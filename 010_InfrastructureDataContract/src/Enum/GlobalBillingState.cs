@@ -15,6 +15,9 @@ namespace Infrastructure.DataContract.Enum
         AutomaticPrintingSameDateRx = 3,
         PharmacyPatientInvoice = 4,
         InstitutionPatientInvoice = 5,
-        PharmacyInputInvoice = 6
+        PharmacyInputInvoice = 6,
+        BillingModuleConfiguration = 7,
+        Forced = 8,
+        Optional = 9
     }
 }

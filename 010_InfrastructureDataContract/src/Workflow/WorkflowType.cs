@@ -740,6 +740,17 @@ namespace Infrastructure.DataContract.Workflow
         PrescriptionTransfer = 1021,
         RenewalRequestFromPatient = 1022,
         RenewalRequestFromPrescriberWithoutApproval = 1023,
-        AddRenewalRequestFromDigitalPrescription = 1024
+        AddRenewalRequestFromDigitalPrescription = 1024,
+        CnsAndOTCConsultations = 1025,
+        InitialMeeting = 1026,
+        InitialMeetingQuestioning = 1027,
+        CCAM = 1028,
+        PatientRestriction = 1029,
+        SimpleInvoicing = 1030,
+        OrderInvoicing = 1031,
+        ScanToDeliver = 1032,
+        PrescriptionQACheck = 1033,
+        PrescriptionRelease = 1034,
+        MachineStockAdjustment = 1035
     }
 }

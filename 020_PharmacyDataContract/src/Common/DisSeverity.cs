@@ -16,6 +16,7 @@ namespace Pharmacy.DataContract.Common
         ManagedByQueue = 6,
         ProfileOutDated = 7,
         EliotError = 8,
-        DisEvaluationNotCompleted = 9
+        DisEvaluationNotCompleted = 9,
+        Informative = 10
     }
 }

@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.Common
     {
         High = 0,
         Fatal = 1,
-        Blocking = 2
+        Blocking = 2,
+        Information = 3
     }
 }

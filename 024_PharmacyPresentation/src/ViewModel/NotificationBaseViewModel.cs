@@ -338,6 +338,9 @@ namespace Pharmacy.Presentation.ViewModel
                 case FaultExceptionSeverity.Blocking:
                     return 1;
 
+                case FaultExceptionSeverity.Information:
+                    return 400;
+
                 default:
                     // Any value without a mapped rank throws instead of getting a default place in
                     // the ordering.

@@ -417,6 +417,8 @@ namespace Pharmacy.Presentation.ViewportManager
         /// <summary>
         /// Patient form view
         /// </summary>
-        PatientForm
+        PatientForm,
+        ChoiceDataView,
+        ManageInventoryDataView
     }
 }

@@ -21,7 +21,7 @@ namespace Pharmacy.Presentation.Module.Workflow.Converter
             {
                 // Items that are not WorkflowDataViewModel are never counted, so group headers or
                 // other objects in the view add nothing.
-                var workflowDataViewModel = workflowDataViewModelList.Count(it => it is Pharmacy.Presentation.ViewModel.WorkflowDataViewModel && ((it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.Consultation && (it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.CnsAndOTCConsultations && (it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.RxPickUp));
+                var workflowDataViewModel = workflowDataViewModelList.Count(it => it is Pharmacy.Presentation.ViewModel.WorkflowDataViewModel && ((it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.ConsultPatient && (it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.CnsAndOTCConsultations && (it as Pharmacy.Presentation.ViewModel.WorkflowDataViewModel).WorkflowType != WorkflowType.PickupInput));
                 // Invariant culture keeps the digits plain whatever the UI language.
                 return workflowDataViewModel.ToString(CultureInfo.InvariantCulture);
             }

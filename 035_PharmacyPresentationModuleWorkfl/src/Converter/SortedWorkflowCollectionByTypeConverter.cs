@@ -27,18 +27,18 @@ namespace Pharmacy.Presentation.Module.Workflow.Converter
                 if (workflowDataViewModel1 != null &&
                     workflowDataViewModel2 != null)
                 {
-                    if ((workflowDataViewModel1.WorkflowType == WorkflowType.Consultation) &&
-                        (workflowDataViewModel2.WorkflowType == WorkflowType.Consultation))
+                    if ((workflowDataViewModel1.WorkflowType == WorkflowType.ConsultPatient) &&
+                        (workflowDataViewModel2.WorkflowType == WorkflowType.ConsultPatient))
                     {
                         // Two consultations are equal, so their relative order is whatever the
                         // sort leaves.
                         return 0;
                     }
-                    if (workflowDataViewModel1.WorkflowType == WorkflowType.Consultation)
+                    if (workflowDataViewModel1.WorkflowType == WorkflowType.ConsultPatient)
                     {
                         return -1;
                     }
-                    if (workflowDataViewModel2.WorkflowType == WorkflowType.Consultation)
+                    if (workflowDataViewModel2.WorkflowType == WorkflowType.ConsultPatient)
                     {
                         return 1;
                     }

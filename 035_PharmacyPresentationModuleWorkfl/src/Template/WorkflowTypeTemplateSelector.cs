@@ -15,7 +15,7 @@ namespace Pharmacy.Presentation.Module.Workflow.Template {
             if (data != null) {
                 // Consultation, InitialMeeting and InitialMeetingQuestioning share the
                 // consultation template. Every other workflow type gets OtherWorkflowTemplate.
-                if (data.WorkflowType == WorkflowType.Consultation || data.WorkflowType == WorkflowType.InitialMeeting || data.WorkflowType == WorkflowType.InitialMeetingQuestioning) {
+                if (data.WorkflowType == WorkflowType.ConsultPatient || data.WorkflowType == WorkflowType.InitialMeeting || data.WorkflowType == WorkflowType.InitialMeetingQuestioning) {
                     return this.ConsultationWorkflowTemplate;
                 }
                 else {
