@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // The caption comes from the shared button entry for the command enum, not from the
             // unique id. Buttons that share an enum value show the same text in every view.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)); }
         }
         /// <summary>
         /// Commands and key tips are looked up by unique id. Each ribbon slot can carry its own
@@ -55,14 +55,14 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
             {
                 // The enabled state from the button collection is checked first. A button switched
                 // off there stays hidden on every view, whatever screen is open.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes).IsVisible)
                     return false;
 
                 // The view test compares against the enum member's name as an exact,
                 // case-sensitive string. Renaming a ViewportViews member changes the key this
                 // expects, so the button never shows until the key set elsewhere matches the new
                 // name.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Attach Notes Rx
@@ -70,9 +70,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Attach Notes Professional Service
         public StringDataContract OthersAttachNotesProfessionalServiceHeader
         {
-            // The caption is read from the AttachNotesRx button entry, so it matches the Rx
+            // The caption is read from the AttachNotes button entry, so it matches the Rx
             // attach-notes caption.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes)); }
         }
         public CompositeCommand OthersAttachNotesProfessionalServiceCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.AttachNotesProfessionalServiceUniqueId); } }
         public Guid OthersAttachNotesProfessionalServiceUniqueId { get { return ButtonHardCodedCollection.AttachNotesProfessionalServiceUniqueId; } }
@@ -95,15 +95,15 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Visibility is gated by the AttachNotesRx button entry's IsVisible flag, and then
+                // Visibility is gated by the AttachNotes button entry's IsVisible flag, and then
                 // limited to the professional service review view.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotesRx).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AttachNotes).IsVisible)
                     return false;
 
                 // This shows only on the professional service review view. The Rx variant above
                 // shows only on pharmacy review, so at most one attach-notes button is visible at
                 // a time.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion Attach Notes Professional Service
@@ -113,7 +113,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // The group caption is taken from the ButtonCommandGroup enum through EnumHelper, not
             // from a button entry.
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersAgendaCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Agenda); }
         }
 
         public bool IsOthersAgendaCommandGroupVisible
@@ -123,9 +123,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // The Agenda group checks only the active view, not its buttons' enabled state. It
                 // stays visible on these five views even when every appointment and virtual visit
                 // button inside it is hidden.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString())
                     return true;
 
                 return false;
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 // The patient-level appointment appears only on the lookup view. The Rx, clinical
                 // service and care plan note slots each own one other view, so each view shows at
                 // most one appointment button.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion  Create Appointment Patient
@@ -178,9 +178,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region CreateVirtualVisitPatient
         public StringDataContract OthersCreateVirtualVisitPatientHeader
         {
-            // Every virtual visit slot reads the EnterVirtualVisit caption and enabled flag, and
+            // Every virtual visit slot reads the CreateVirtualVisit caption and enabled flag, and
             // they are told apart only by unique id and view.
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitPatientCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitPatientUniqueId); } }
         public Guid OthersCreateVirtualVisitPatientUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitPatientUniqueId; } }
@@ -203,12 +203,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Hiding EnterVirtualVisit hides the virtual visit slot on all four views
+                // Hiding CreateVirtualVisit hides the virtual visit slot on all four views
                 // together.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion CreateVirtualVisitPatient
@@ -242,7 +242,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion  Create Appointment Rx
@@ -250,7 +250,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Rx
         public StringDataContract OthersCreateVirtualVisitRxHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitRxCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitRxUniqueId); } }
         public Guid OthersCreateVirtualVisitRxUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitRxUniqueId; } }
@@ -273,10 +273,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion  Create Virtual Visit Rx
@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion  Create Appointment Clinical Service
@@ -318,7 +318,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Clinical Service
         public StringDataContract OthersCreateVirtualVisitClinicalServiceHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitClinicalServiceCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitClinicalServiceUniqueId); } }
         public Guid OthersCreateVirtualVisitClinicalServiceUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitClinicalServiceUniqueId; } }
@@ -341,10 +341,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServiceReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.ProfessionalServices.ToString();
             }
         }
         #endregion  Create Virtual Visit Clinical Service
@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion  Create Appointment Care Plan Note
@@ -386,7 +386,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Create Virtual Visit Care Plan Note
         public StringDataContract OthersCreateVirtualVisitCarePlanNoteHeader
         {
-            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit)); }
+            get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); }
         }
         public CompositeCommand OthersCreateVirtualVisitCarePlanNoteCommand { get { return ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitCarePlanNoteUniqueId); } }
         public Guid OthersCreateVirtualVisitCarePlanNoteUniqueId { get { return ButtonHardCodedCollection.CreateVirtualVisitCarePlanNoteUniqueId; } }
@@ -409,10 +409,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.EnterVirtualVisit).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion  Create Virtual Visit Care Plan Note
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The new-appointment slot is limited to the Agenda view, which is also one of the
                 // views where the Agenda group is shown.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
             }
         }
         #endregion CreateNewAppointment
@@ -466,7 +466,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteAppointment));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AgendaDeleteAppointment));
             }
         }
         /// <summary>
@@ -495,12 +495,12 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // The delete slot has its own DeleteAppointment flag, separate from
+                // The delete slot has its own AgendaDeleteAppointment flag, separate from
                 // CreateAppointment, so the two can be hidden independently.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteAppointment).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.AgendaDeleteAppointment).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
             }
         }
         #endregion DeleteAppointment
@@ -508,7 +508,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Incident Advise
         public StringDataContract OthersIncidentCommandGroupHeader
         {
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersIncident); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.Incident); }
         }
 
         public bool IsOthersIncidentCommandGroupVisible
@@ -522,7 +522,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The incident group appears only on lookup and pharmacy review. These are the
                 // only views where one of its two children can be visible.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString())
                     return true;
 
                 return false;
@@ -535,9 +535,9 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Both incident slots read the CreateAdvise caption and enabled flag. They differ
+                // Both incident slots read the IncidentCreate caption and enabled flag. They differ
                 // only in the view where they appear.
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate));
             }
         }
         public CompositeCommand OthersIncidentCreateCommand
@@ -567,14 +567,14 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                // Disabling CreateAdvise hides both incident slots, and the group check above then
+                // Disabling IncidentCreate hides both incident slots, and the group check above then
                 // hides the group as well.
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate).IsVisible)
                     return false;
 
                 // The plain incident slot appears on the lookup view, and the Rx slot appears on
                 // pharmacy review.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion Incident Advise Create
@@ -584,7 +584,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise));
+                return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate));
             }
         }
         public CompositeCommand OthersIncidentRxCreateCommand
@@ -612,10 +612,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             get
             {
-                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateAdvise).IsVisible)
+                if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.IncidentCreate).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Incident Advise Rx Create
@@ -623,7 +623,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         #region Task Item
         public StringDataContract OthersTaskItemCommandGroupHeader
         {
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersTaskItemCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.TaskItem); }
         }
 
         public bool IsOthersTaskItemCommandGroupVisible
@@ -637,8 +637,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
                 // The group appears on lookup, pharmacy review and care plan note review. These
                 // match the views of its three children.
-                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString()
-                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString())
+                if (ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString() || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString()
+                    || ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString())
                     return true;
 
                 return false;
@@ -686,7 +686,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                 if (!ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTaskItem).IsVisible)
                     return false;
 
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyLookup.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientRead.ToString();
             }
         }
         #endregion Task Item Create
@@ -728,7 +728,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     return false;
 
                 // The care plan note task slot appears only on the care plan note review view.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNoteReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CarePlanNote.ToString();
             }
         }
         #endregion Task Item Care Plan Note Create
@@ -770,7 +770,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
                     return false;
 
                 // The Rx task slot appears only on pharmacy review.
-                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PharmacyReview.ToString();
+                return ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PrescriptionRead.ToString();
             }
         }
         #endregion Task Item Rx Create
@@ -780,7 +780,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         {
             // Only a caption is supplied for this group. No visibility property for it appears
             // here.
-            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.OthersLabTestCommand); }
+            get { return EnumHelper<ButtonCommandGroup>.GetStringDataContract(ButtonCommandGroup.LabTest); }
         }
         #endregion Others Lab Test
 
