@@ -159,6 +159,12 @@ namespace Infrastructure.DataContract.CDM
         [DataMember]
         public byte? SearchTypeUsed { get; set; }
 
+        /// <summary>
+        /// The UPC of the pack found, read when the product was found by UPC.
+        /// </summary>
+        [DataMember]
+        public string UPC { get; set; }
+
         [DataMember]
         public int? Priority { get; set; }
 

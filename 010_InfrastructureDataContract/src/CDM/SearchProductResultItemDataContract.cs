@@ -55,6 +55,14 @@ namespace Infrastructure.DataContract.CDM
 
         public SearchProductItemCoverageInfo CoverageInfo { get; set; }
 
+        /// <summary>
+        /// True for a row of a product found, false for the see-more and next-page rows.
+        /// </summary>
+        public bool ItemIsSearchResult
+        {
+            get { return SearchProductResult != null && !IsSeeMore && !IsNextPage; }
+        }
+
         #endregion
     }
 }

@@ -78,6 +78,16 @@ namespace Infrastructure.DataContract.Enum
         Condensed = 0x0008000000000000,
 
         /// <summary>
+        /// Layouts that the format lists never offer.
+        /// </summary>
+        ShadedBoxes = 0x0010000000000000,
+        Tabular = 0x0020000000000000,
+        Classical = 0x0040000000000000,
+        CareNotesForHandicapManagementGroup = 0x0080000000000000,
+        CareNotesForIpsaGroup = 0x0100000000000000,
+        TreatmentForm = 0x0200000000000000,
+
+        /// <summary>
         /// Format Prn
         /// </summary>
         Prn = 0x0400000000000000,

@@ -12,6 +12,7 @@ namespace Infrastructure.DataContract.Enum
         PackagingMethod = 3,
         Service = 4,
         DispensingOptionCompliancePack = 5,
-        Pharmacy = 6
+        Pharmacy = 6,
+        MedicationImage = 7
     }
 }

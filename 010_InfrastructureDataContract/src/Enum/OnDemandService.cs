@@ -32,6 +32,7 @@ namespace Infrastructure.DataContract.Enum
         VirtualVisit = 1 << 12,
         RxPhotos = 1 << 13,
         EmrDisClient = 1 << 14,
+        ExtraPharmacyLinkUserAccounts = 1 << 15,
         PacMed = 1 << 16,
         Fax = 1 << 17,
         AssystPdvInventory = 1 << 18,

@@ -24,6 +24,7 @@ namespace Infrastructure.DataContract.Enum
         SendDataToSalesforceMarketingCloud = 1 << 12,
         ActivatePatientIdentityVerification = 1 << 13,
         AuthorizeTransferPrescriptions = 1 << 16,
-        AuthorizeOrderCreationForLinkedPatientOnly = 1 << 18
+        AuthorizeOrderCreationForLinkedPatientOnly = 1 << 18,
+        BypassPatientInformationValidation = 1 << 19
     }
 }

@@ -75,6 +75,8 @@ namespace Infrastructure.DataContract.Enum
 
         Practicant = 57,
 
-        OtherOrInconsistentWithDomain = 58
+        OtherOrInconsistentWithDomain = 58,
+
+        DO = 59
     }
 }

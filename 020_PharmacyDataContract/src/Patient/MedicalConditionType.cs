@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.Patient
         Acute = 1,
         Chronic = 2,
         NoKnownMedicalConditions = 3,
-        Dementia = 4
+        Dementia = 4,
+        Drg = 5
     }
 }

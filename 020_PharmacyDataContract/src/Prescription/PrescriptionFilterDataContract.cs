@@ -7,6 +7,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Validator;
 using Pharmacy.DataContract.Prescription.Enum;
+using ProductSearchType = Pharmacy.DataContract.Prescription.Enum.ProductSearchType;
 
 namespace Pharmacy.DataContract.Prescription
 {

@@ -20,5 +20,7 @@ namespace Pharmacy.DataContract.TaskItem
         DraftPrescription = 4,
         IntegratedSystem = 5,
         DeliveryService = 6,
+        OrderManagement = 7,
+        OrderManagementWalkIn = 8,
     }
 }

@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.TaskItem
         PackagingDelivery = 50,
         Completed = 60,
         Closed = 70,
-        ProcessingPrescriptions = 80
+        ProcessingPrescriptions = 80,
+        New = 90
     }
 }

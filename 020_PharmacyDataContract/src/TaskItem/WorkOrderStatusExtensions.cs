@@ -126,12 +126,12 @@ namespace Pharmacy.DataContract.TaskItem
             return ActiveWorkOrderStatuses.Select(s => (byte) s);
         }
 
-        public static bool IsPaymentSectionEditable(WorkOrderStatus workOrderStatus)
+        public static bool IsPaymentSectionEditable(this WorkOrderStatus workOrderStatus)
         {
             return PaymentSectionEditableStatuses.Contains(workOrderStatus);
         }
 
-        public static bool IsDeliverySectionEditable(WorkOrderStatus workOrderStatus)
+        public static bool IsDeliverySectionEditable(this WorkOrderStatus workOrderStatus)
         {
             return DeliverySectionEditableStatuses.Contains(workOrderStatus);
         }

@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.Controller
         PageNumber = 1,
         Date = DateTime.Today,
         ThirdPartyUniqueIdList = null,
-        SearchType = (Byte)Infrastructure.DataContract.Search.Enum.CdmProductSearchTypeEnumDataContract.SearchByGenericGroup
+        SearchType = (Byte)Infrastructure.DataContract.Enum.ProductSearchType.GenericEquivalent
       };
 
       return CdmClient.Invoke().ProductSearch(product);

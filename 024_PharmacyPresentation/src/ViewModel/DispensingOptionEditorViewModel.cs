@@ -244,7 +244,7 @@ namespace Pharmacy.Presentation.ViewModel
 		public ObservableConcurrentCollection<EnumViewModel<MedicalConditionType>> CategoryList
 		{
             // Built once and cached. Drg is excluded from the choices.
-            get { return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(converter: null, predicate: item => item != MedicalConditionType.Drg)); }
+            get { return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(converter: null, filteredFunc: item => item != MedicalConditionType.Drg)); }
 		}
 
 		public ObservableConcurrentCollection<EnumViewModel<CompliancePackPrintingFormat>> CompliancePackFormatList

@@ -628,7 +628,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-               return Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.Type == DispensingOptionType.Compliance && item.IsCompliancePack);
+               return Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.Type == DispensingOptionType.DispensingOptionCompliancePack && item.IsCompliancePack);
             }
         }
 
@@ -1496,7 +1496,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             var compliancePack = DispensingOptionBinding.OfType<PharmacyCompliancePackDataContract>().FirstOrDefault();
             if (compliancePack != null)
-                compliancePack.PrintingTemplate = template == null ? null : new DataContractBase(template.PrintingPreferenceUniqueId);
+                compliancePack.PrintingTemplate = template?.PrintingPreferenceUniqueId == null ? null : new DataContractBase(template.PrintingPreferenceUniqueId.Value);
         }
 
         private void UpdateCompliancePackPackagingTypeList()
@@ -1537,7 +1537,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Only PacMed and SynMed have packaging types. Any other pack type supports none.
             if (compliancePackType == StandardDispensingOption.PacMedMultiDoses)
             {
-                return CompliancePackPrintingType.PacMedMultiDoses.IsCompliancePackPackagingTypeSupported((CompliancePackPackagingType)packagingType);
+                return CompliancePackPrintingType.PacMed.IsCompliancePackPackagingTypeSupported((CompliancePackPackagingType)packagingType);
             }
             if (compliancePackType == StandardDispensingOption.SynMed)
             {
@@ -1602,7 +1602,7 @@ namespace Pharmacy.Presentation.ViewModel
                     {
 
                         isSelectedCompliancePackPackagingTypeAvailable =
-                            CompliancePackPrintingType.PacMedMultiDoses.IsCompliancePackPackagingTypeSupported(
+                            CompliancePackPrintingType.PacMed.IsCompliancePackPackagingTypeSupported(
                                 (CompliancePackPackagingType)selectedCompliancePackPackagingType.Value);
                     }
 

@@ -257,7 +257,7 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 // A new item list is built on every read, so the binding should not keep a
                 // reference and expect it to stay the same.
-                return EnumViewModel<ConsentFormMethod>.GetItems(null);
+                return EnumViewModel<ConsentFormMethod>.GetItems((System.Windows.Data.IValueConverter)null);
             }
         }
         #endregion
@@ -360,7 +360,7 @@ namespace Pharmacy.Presentation.ViewModel
                     Patient = ViewModelFactory.ApplicationContext.ActivePatient?.ToDataContractBase(),
                     Status = Status,
                     Method = SelectedConsentFormMethod,
-                    Type = ConsentType.PatientConsent,
+                    Type = ConsentType.Standard,
                     ConsentFormUniqueId = ConstantUniqueIds.PreAuthorizedRefillConsentFormUniqueId,
                     Form = _preAuthorizedRefillConsentForm,
                 };
@@ -398,14 +398,14 @@ namespace Pharmacy.Presentation.ViewModel
                                 CreationDate = DateTime.UtcNow,
                                 ModificationDate = DateTime.UtcNow,
                                 Status = TypeState.Active,
-                                Type = NoteType.FreeNote,
+                                Type = NoteType.Normal,
                                 Text = Note,
                                 CreatorUserIdentifier = new UserIdentifierDataContract()
                                 {
                                     UniqueId = ViewModelFactory.ApplicationContext.ActiveUser.UserUid,
                                     UserName = ViewModelFactory.ApplicationContext.ActiveUser.FullName,
                                 },
-                                Importance = Importance.Low,
+                                Importance = Importance.Normal,
                             }
                         }
                     };
@@ -428,7 +428,7 @@ namespace Pharmacy.Presentation.ViewModel
                             StartDate != null &&
                             (IsRefused || EndDate != null) &&
                             HealthProfessional != null &&
-                            SelectedConsentFormMethod != ConsentFormMethod.None);
+                            SelectedConsentFormMethod != ConsentFormMethod.Undefined);
             return isValid && !HasWarnings;
         }
         #endregion
@@ -469,12 +469,12 @@ namespace Pharmacy.Presentation.ViewModel
         {
             _responseCallback = null;
 
-            Status = PatientConsentStatus.Granted;
+            Status = PatientConsentStatus.Active;
             StartDate = null;
             EndDate = null;
             ReminderDate = null;
             HealthProfessional = null;
-            SelectedConsentFormMethod = ConsentFormMethod.None;
+            SelectedConsentFormMethod = ConsentFormMethod.Undefined;
             Note = null;
         }
 
@@ -498,7 +498,7 @@ namespace Pharmacy.Presentation.ViewModel
             var healthProfessional = PatientModuleController.ReadHealthProfessional(healthProfessionalParam);
             HealthProfessional = healthProfessional?.HealthProfessional;
 
-            SelectedConsentFormMethod = ConsentFormMethod.Phone;
+            SelectedConsentFormMethod = ConsentFormMethod.Verbal;
 
             // The consent form is read only once and then kept for later openings. IsLoading stays
             // true until the callback returns.

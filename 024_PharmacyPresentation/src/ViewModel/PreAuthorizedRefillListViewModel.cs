@@ -130,13 +130,13 @@ namespace Pharmacy.Presentation.ViewModel
         }
 
         /// <summary>
-        /// Default filter shows only Active and Temporarily statuses; setting IsSelected reapplies
+        /// Default filter shows only Enrolled and Paused statuses; setting IsSelected reapplies
         /// the filters once per status.
         /// </summary>
         private void InitializeData()
         {
             PreAuthorizedRefillCollection.Clear();
-            PreAuthorizedRefillStatusFilterList.ForEach(status => status.IsSelected = status.Status ==PreAuthorizedRefillStatus.Active || status.Status == PreAuthorizedRefillStatus.Temporarily);
+            PreAuthorizedRefillStatusFilterList.ForEach(status => status.IsSelected = status.Status ==PreAuthorizedRefillStatus.Enrolled || status.Status == PreAuthorizedRefillStatus.Paused);
         }
 
         private void LoadData()
@@ -248,9 +248,9 @@ namespace Pharmacy.Presentation.ViewModel
 
         /// <summary>
         /// Unlike New and Sync, Edit and Print do not check for a deceased patient, and they reject
-        /// refills with Auto recurrence.
+        /// auto refills.
         /// </summary>
-        private bool EditPreAuthorizedRefillCanExecute(PreAuthorizedRefillListItemViewModel preAuthorizedRefill) => preAuthorizedRefill != null && !_isInPatientCreationWorkflow && _consultPatientWorkflowIsClosable && preAuthorizedRefill.PreAuthorizedRefill?.RecurrenceType != PreAuthorizedRefillRecurrenceType.Auto;
+        private bool EditPreAuthorizedRefillCanExecute(PreAuthorizedRefillListItemViewModel preAuthorizedRefill) => preAuthorizedRefill != null && !_isInPatientCreationWorkflow && _consultPatientWorkflowIsClosable && preAuthorizedRefill.PreAuthorizedRefill?.IsAutoRefill != true;
         #endregion EditPreAuthorizedRefillCommand
 
         #region PrintPreAuthorizedRefillCommand
@@ -268,7 +268,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     var printPreAuthorizedRefillProgramParam = new PrintPreAuthorizedRefillProgramParamDataContract
                     {
-                        TemplateType = PrintingTemplateType.PreAuthorizedRefillListReport,
+                        TemplateType = PrintingTemplateType.PreAuthorizedRefillProgram,
                         FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
                         PreAuthorizedRefillUniqueId = preAuthorizedRefill.PreAuthorizedRefill.UniqueId,
                         Culture = CultureInfo.CurrentUICulture,
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
-        private bool PrintPreAuthorizedRefillCanExecute(PreAuthorizedRefillListItemViewModel preAuthorizedRefill) => preAuthorizedRefill != null && !_isInPatientCreationWorkflow && _consultPatientWorkflowIsClosable && preAuthorizedRefill.PreAuthorizedRefill?.RecurrenceType != PreAuthorizedRefillRecurrenceType.Auto;
+        private bool PrintPreAuthorizedRefillCanExecute(PreAuthorizedRefillListItemViewModel preAuthorizedRefill) => preAuthorizedRefill != null && !_isInPatientCreationWorkflow && _consultPatientWorkflowIsClosable && preAuthorizedRefill.PreAuthorizedRefill?.IsAutoRefill != true;
         #endregion Print
         #endregion
 

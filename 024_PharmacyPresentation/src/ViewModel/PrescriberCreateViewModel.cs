@@ -172,7 +172,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     var newHealthProfessionalLicense = new HealthProfessionalLicenseDataContract()
                     {
-                        LicenseType = LicenseType.DissertationNumber,
+                        LicenseType = LicenseType.DIS,
                         HealthProfessionalUniqueId = healthProfessionalId,
                         License = CurrentBinding.HealthProfessionalDisLicense
                     };
@@ -321,7 +321,7 @@ namespace Pharmacy.Presentation.ViewModel
                 && HealthProfessionalBinding.ProfessionalLicense.Length > healthProfessionalLicence.MaxLength)
             {
                 ErrorMessage = Pharmacy.Presentation.ViewModel.Resources.PrescriberSearchViewModel.InvalidProfessionalLicenseLengthError;
-                ErrorSeverity = MessageType.Error;
+                ErrorSeverity = MessageType.Alert;
             }
             else
             {
@@ -432,7 +432,7 @@ namespace Pharmacy.Presentation.ViewModel
             // A prefilled type is matched to a loaded type by StandardProfessionalType rather than
             // by id; the Other type is never matched this way. The first match wins.
             if (HealthProfessionalBinding.ProfessionalType != null
-                && HealthProfessionalBinding.ProfessionalType.StandardProfessionalType != StandardProfessionalTypeEnum.Other)
+                && HealthProfessionalBinding.ProfessionalType.StandardProfessionalType != StandardProfessionalType.Other)
             {
                 var professionalType = professionalTypes
                     .FirstOrDefault(l => l.StandardProfessionalType == HealthProfessionalBinding.ProfessionalType.StandardProfessionalType);

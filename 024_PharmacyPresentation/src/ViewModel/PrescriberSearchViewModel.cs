@@ -631,9 +631,9 @@ namespace Pharmacy.Presentation.ViewModel
 					var profType = ProfessionalTypeItems.First(item => item.UniqueId == SelectedProfessionalType);
 					// These three professional types keep the claim licence as typed, and it is
 					// not converted from the professional licence.
-					if (profType.StandardProfessionalType != StandardProfessionalType.DO && profType.StandardProfessionalType != StandardProfessionalType.DietitianNutritionist && profType.StandardProfessionalType != StandardProfessionalType.Optometrist)
+					if (profType.StandardProfessionalType != StandardProfessionalType.DO && profType.StandardProfessionalType != StandardProfessionalType.Dietician && profType.StandardProfessionalType != StandardProfessionalType.Optometrist)
 					{
-						CurrentBinding.ClaimLicense = LicenseConverterUsingProfessionalType.Convert(value, null, LicenseType.HealthCareProvider, profType.StandardProfessionalType, Province, ViewModelFactory.ApplicationContext.ActiveProvince);
+						CurrentBinding.ClaimLicense = LicenseConverterUsingProfessionalType.Convert(value, null, LicenseType.CPHA, profType.StandardProfessionalType, Province, ViewModelFactory.ApplicationContext.ActiveProvince);
 					}
 					RaisePropertyChanged(() => ClaimLicence);
 				}
@@ -772,9 +772,9 @@ namespace Pharmacy.Presentation.ViewModel
                 if (SelectedProfessionalType != Guid.Empty)
                 {
                     var profType = ProfessionalTypeItems.First(item => item.UniqueId == SelectedProfessionalType);
-                    if (profType.StandardProfessionalType != StandardProfessionalType.DO && profType.StandardProfessionalType != StandardProfessionalType.DietitianNutritionist && profType.StandardProfessionalType != StandardProfessionalType.Optometrist)
+                    if (profType.StandardProfessionalType != StandardProfessionalType.DO && profType.StandardProfessionalType != StandardProfessionalType.Dietician && profType.StandardProfessionalType != StandardProfessionalType.Optometrist)
                     {
-                        CurrentBinding.ProfessionalLicense = LicenseConverterUsingProfessionalType.Convert(value, LicenseType.HealthCareProvider, LicenseType.ProfessionalLicense,
+                        CurrentBinding.ProfessionalLicense = LicenseConverterUsingProfessionalType.Convert(value, LicenseType.CPHA, LicenseType.Professional,
                                                                                profType.StandardProfessionalType, Province, ViewModelFactory.ApplicationContext.ActiveProvince);
                     }
                     RaisePropertyChanged(() => HealthProfessionalLicence);

@@ -230,9 +230,9 @@ namespace Pharmacy.Presentation.ViewModel
             }
             // The local flag flips before the update is sent, so the controller receives the new
             // value.
-            param.IsFavorite = !param.IsFavorite;
+            param.SearchProductResult.IsFavorite = !param.SearchProductResult.IsFavorite;
 
-            CallUpdateIsFavorite(param.SearchProductResult.PackUniqueId, param.SearchProductResult.Source, param.IsFavorite);
+            CallUpdateIsFavorite(param.SearchProductResult.PackUniqueId, param.SearchProductResult.Source, param.SearchProductResult.IsFavorite);
 
             base.ChangeFavoriteStatusCommandExecute(param);
         }

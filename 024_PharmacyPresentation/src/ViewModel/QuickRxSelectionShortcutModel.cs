@@ -17,7 +17,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// <summary>
         /// Only AutomationId, Text and Value are copied from the source item.
         /// </summary>
-        public QuickRxSelectionShortcutModel(EnumViewModel<QuickRxSelectionShortcut> quickRxSelectionShortcutEnumViewModel, bool isWaterMark = false, bool isHiddenItem = false)
+        public QuickRxSelectionShortcutModel(EnumViewModel<QuickRxSelectionShortcut> quickRxSelectionShortcutEnumViewModel, bool isWaterMark = false, bool isHiddenItem = false, bool isFocused = false, bool useLightColor = false)
         {
             AutomationId = quickRxSelectionShortcutEnumViewModel.AutomationId;
             Text = quickRxSelectionShortcutEnumViewModel.Text;
@@ -26,7 +26,16 @@ namespace Pharmacy.Presentation.ViewModel
             IsWaterMark = isWaterMark;
 
             _isHiddenItem = isHiddenItem;
+            IsFocused = isFocused;
+            UseLightColor = useLightColor;
         }
+
+        public bool IsFocused { get; }
+
+        /// <summary>
+        /// True when the shortcut's option is not offered, so the entry is shown in the light color.
+        /// </summary>
+        public bool UseLightColor { get; }
 
         public bool IsWaterMark
         {

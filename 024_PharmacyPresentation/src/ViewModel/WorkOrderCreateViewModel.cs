@@ -159,7 +159,7 @@ public class WorkOrderCreateViewModel : ContainerViewModel
 
         var workOrder = new WorkOrderDataContract
         {
-            Source = WorkOrderSource.Ceb,
+            Source = WorkOrderSource.PharmacistAddition,
             AccountType = ARAccountType.Patient,
             Status = WorkOrderStatus.New
         };
@@ -358,13 +358,13 @@ public class WorkOrderCreateViewModel : ContainerViewModel
     private void SelectPreAuthorizedRefillDefaultResponsible(CreateWorkOrderInformationDataContract workOrderInformation, WorkOrderCreateAdditionalData additionalData)
     {
         if (additionalData.WorkOrderWithDefaultValues is null
-            || additionalData.WorkOrderWithDefaultValues.Source != WorkOrderSource.RefillAutomation
+            || additionalData.WorkOrderWithDefaultValues.Source != WorkOrderSource.PreAuthorizedRefill
             || additionalData.Patient is null)
         {
             return;
         }
 
-        if (additionalData.WorkOrderWithDefaultValues.PrePayMode == ARPrePayMode.CreditCard
+        if (additionalData.WorkOrderWithDefaultValues.PrePayMode == ARPrePayMode.AutoCharge
             && additionalData.WorkOrderWithDefaultValues.PaymentCard is not null
             && !string.IsNullOrWhiteSpace(additionalData.WorkOrderWithDefaultValues.PaymentCard.CardholderName)
             && workOrderInformation.UserAccounts is not null)

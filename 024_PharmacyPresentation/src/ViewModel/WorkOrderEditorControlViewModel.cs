@@ -690,7 +690,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         public bool IsDeliveryAddressMandatoryVisible
         {
-            get { return SelectedDeliveryType == DeliveryRouteType.Delivery; }
+            get { return SelectedDeliveryType == DeliveryRouteType.StoreDelivery; }
         }
 
         /// <summary>
@@ -1713,7 +1713,7 @@ namespace Pharmacy.Presentation.ViewModel
             bool isPaymentInformationValid = SelectedPaymentType != ARPrePayMode.AutoCharge || (SelectedPaymentType == ARPrePayMode.AutoCharge && SelectedPaymentCard != null);
             // Only the Delivery route needs an address and a phone. Pickup and the other routes
             // pass without them.
-            bool isDeliveryInformationValid = SelectedDeliveryType != DeliveryRouteType.Delivery || (SelectedDeliveryAddress != null && SelectedDeliveryPhoneNumber != null);
+            bool isDeliveryInformationValid = SelectedDeliveryType != DeliveryRouteType.StoreDelivery || (SelectedDeliveryAddress != null && SelectedDeliveryPhoneNumber != null);
 
             bool isNotificationRecipientValid = NotificationRecipientViewModel.IsValid();
 

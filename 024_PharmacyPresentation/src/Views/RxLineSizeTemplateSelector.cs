@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Views
                 {
                     case CompliancePackRxLineSize.Small:
                         return SmallTemplate;
-                    case CompliancePackRxLineSize.SmallSimplified:
+                    case CompliancePackRxLineSize.Small_Simplified:
                         return SmallSimplifiedTemplate;
                     case CompliancePackRxLineSize.Medium:
                         return MediumTemplate;

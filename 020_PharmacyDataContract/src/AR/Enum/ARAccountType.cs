@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.AR.Enum
     public enum ARAccountType
     {
         PostPay = 0,
-        PrePay = 1
+        PrePay = 1,
+        Patient = 2
     }
 }

@@ -14,6 +14,7 @@ namespace Pharmacy.DataContract.AR.Enum
         ConfirmBeforePay = 0,
         AutoCharge = 1,
         PharmacyDefaultPayment = 2,
-        PaymentAtPickup = 3
+        PaymentAtPickup = 3,
+        NoCharge = 4
     }
 }

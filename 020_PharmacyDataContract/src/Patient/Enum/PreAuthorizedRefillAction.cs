@@ -35,6 +35,7 @@ namespace Pharmacy.DataContract.Patient.Enum
         /// <summary>
         /// Starts the refills that the refill scheduler found due.
         /// </summary>
-        LaunchRefillScheduler
+        LaunchRefillScheduler,
+        Delete
     }
 }

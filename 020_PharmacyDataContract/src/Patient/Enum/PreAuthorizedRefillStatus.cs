@@ -18,6 +18,7 @@ namespace Pharmacy.DataContract.Patient.Enum
         Stopped,
         PreQualified,
         Draft,
-        EnrolledWithExpiredConsent
+        EnrolledWithExpiredConsent,
+        Synchronize
     }
 }
