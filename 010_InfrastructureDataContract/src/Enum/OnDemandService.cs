@@ -53,6 +53,10 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// This is the highest bit that stays positive in the int underlying type.
         /// </summary>
-        AutoRefills = 1 << 30
+        AutoRefills = 1 << 30,
+        /// <summary>
+        /// The sign bit: the last free one.
+        /// </summary>
+        ExtraPharmacyLinkUserAccounts = 1 << 31
     }
 }
