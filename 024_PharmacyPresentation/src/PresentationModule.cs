@@ -57,6 +57,7 @@ using Pharmacy.DataContract.Workflow;
 using Infrastructure.Common.Collection;
 using Pharmacy.Presentation.ViewModels;
 using Infrastructure.Common.Constant;
+using RegionName = Pharmacy.Presentation.Common.RegionNames;
 
 namespace Pharmacy.Presentation
 {
@@ -441,7 +442,7 @@ namespace Pharmacy.Presentation
         /// </summary>
         public static void ConfigureBootstrapper(IUnityContainer container, IRegionManager regionManager)
         {
-            container.RegisterType<IViewFactory, ViewportManager.ViewFactory>(new ContainerControlledLifetimeManager());
+            container.RegisterType<ViewportManager.IViewFactory, ViewportManager.ViewFactory>(new ContainerControlledLifetimeManager());
 
             var viewsProperties = new List<ViewportManager.ViewProperties>();
             // The password view serves two FastUserAccess values, so AddRange takes several view

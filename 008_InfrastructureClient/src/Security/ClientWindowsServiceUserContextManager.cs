@@ -301,5 +301,19 @@ namespace Infrastructure.Client.Security
         {
             throw new NotImplementedException();
         }
+
+        /// <summary>
+        /// An agent's manager holds no session to read the server configuration with, and agents
+        /// open no help or central data manager page.
+        /// </summary>
+        public string CyvivexHelpUrl
+        {
+            get { throw new NotSupportedException("A Windows service agent opens no help page."); }
+        }
+
+        public string CyvivexCDMUrl
+        {
+            get { throw new NotSupportedException("A Windows service agent opens no central data manager page."); }
+        }
     }
 }

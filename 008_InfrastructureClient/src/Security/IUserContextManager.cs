@@ -84,5 +84,12 @@ namespace Infrastructure.Client.Security
         bool HasPharmacistRole();
 
         bool IsLogonModeCreateUserOrResetPassword { get; }
+
+        /// <summary>
+        /// The help site and the central data manager addresses, read before any user is logged on.
+        /// </summary>
+        string CyvivexHelpUrl { get; }
+
+        string CyvivexCDMUrl { get; }
     }
 }

@@ -14,6 +14,7 @@ using Infrastructure.DataContract.Session;
 using Infrastructure.Common;
 using Infrastructure.Common.Constant;
 using Infrastructure.Common.Interfaces;
+using Infrastructure.Common.Converter;
 
 namespace Infrastructure.Client.Security
 {
@@ -273,6 +274,26 @@ namespace Infrastructure.Client.Security
         public bool HasPharmacistRole()
         {
             throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Read from the server configuration through the system session on every access.
+        /// </summary>
+        public string CyvivexHelpUrl
+        {
+            get { return ReadConfigurationValue(ConfigurationProperty.CyvivexHelpUrl); }
+        }
+
+        public string CyvivexCDMUrl
+        {
+            get { return ReadConfigurationValue(ConfigurationProperty.CdmUrl); }
+        }
+
+        private string ReadConfigurationValue(Guid configurationProperty)
+        {
+            var configurationDataContract = _sessionTokenHandler.ReadConfiguration(new ReadConfigurationDataContract() { UniqueId = configurationProperty });
+
+            return (string)FormatTypeConverter.Convert(configurationDataContract.Parameter.FormatType, configurationDataContract.Value);
         }
     }
 }
