@@ -19,7 +19,7 @@ namespace Pharmacy.Presentation
         /// Registers every entry with the view factory, but binds only the first entry's region;
         /// the others are reachable through the factory alone.
         /// </summary>
-        public static IRegionManager RegisterViewWithViewFactory(this IRegionManager regionManager, IUnityContainer container, ViewProperties[] viewProperties)
+        public static IRegionManager RegisterViewWithViewFactory(this IRegionManager regionManager, IUnityContainer container, params ViewProperties[] viewProperties)
         {
             // Null or empty input registers nothing and returns the manager unchanged.
             if (viewProperties == null || viewProperties.Length == 0) return regionManager;
