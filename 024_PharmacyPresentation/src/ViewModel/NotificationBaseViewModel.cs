@@ -334,8 +334,12 @@ namespace Pharmacy.Presentation.ViewModel
             // the others.
             switch (severity)
             {
+                case FaultExceptionSeverity.Fatal:
                 case FaultExceptionSeverity.Blocking:
                     return 1;
+
+                case FaultExceptionSeverity.Information:
+                    return 400;
 
                 default:
                     // Any value without a mapped rank throws instead of getting a default place in
