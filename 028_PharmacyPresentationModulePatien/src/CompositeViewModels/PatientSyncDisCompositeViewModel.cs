@@ -489,11 +489,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             DifferenceDisplayMode returnValue;
             if (disProfile != null && disProfile.IsSynchronized != null)
             {
-                returnValue = disProfile.IsSynchronized.Value ? DifferenceDisplayMode.Local : DifferenceDisplayMode.Secondary;
+                returnValue = disProfile.IsSynchronized.Value ? DifferenceDisplayMode.DisplayOnly : DifferenceDisplayMode.Synchronize;
             }
             else
             {
-                returnValue = DifferenceDisplayMode.Difference;
+                returnValue = DifferenceDisplayMode.Synchronize;
             }
 
             switch (viewportViewType)
@@ -505,25 +505,25 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 case ViewportViews.DisAlertsAndMedicationsVaccinationView:
                     if (_secondaryPhnInformation)
                     {
-                        returnValue = DifferenceDisplayMode.Local;
+                        returnValue = DifferenceDisplayMode.DisplayOnly;
                     }
                     break;
                 case ViewportViews.DisPatientSyncView:
                     if (_secondaryPhnInformation)
                     {
-                        returnValue = DifferenceDisplayMode.Difference;
+                        returnValue = DifferenceDisplayMode.Synchronize;
                     }
                     break;
                 case ViewportViews.DisAlertsAndMedicationsView:
-                    returnValue = DifferenceDisplayMode.Difference;
+                    returnValue = DifferenceDisplayMode.Synchronize;
                     if (_secondaryPhnInformation)
                     {
-                        returnValue = DifferenceDisplayMode.Local;
+                        returnValue = DifferenceDisplayMode.DisplayOnly;
                     }
                     break;
                 // View types not listed above always use Difference, whatever the profile says.
                 default:
-                    returnValue = DifferenceDisplayMode.Difference;
+                    returnValue = DifferenceDisplayMode.Synchronize;
                     break;
             }
 

@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Selection == CompareSelectionChoice.Source;
+                return Selection == CompareSelectionChoice.Local;
             }
             set
             {
@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 // Unchecking local clears the selection instead of switching to remote, so a row
                 // can end up with nothing chosen.
-                Selection = (value) ? CompareSelectionChoice.Source : CompareSelectionChoice.None;
+                Selection = (value) ? CompareSelectionChoice.Local : CompareSelectionChoice.None;
             }
         }
 
@@ -144,7 +144,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Selection == CompareSelectionChoice.Destination;
+                return Selection == CompareSelectionChoice.Remote;
             }
             set
             {
@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     return;
                 }
-                Selection = (value) ? CompareSelectionChoice.Destination : CompareSelectionChoice.None;
+                Selection = (value) ? CompareSelectionChoice.Remote : CompareSelectionChoice.None;
             }
         }
 
@@ -165,7 +165,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // A side with no item never shows its check box, and Remote display mode hides
                 // both boxes, leaving the row read-only.
-                return Source != null && DisplayMode != DifferenceDisplayMode.Remote;
+                return Source != null && DisplayMode != DifferenceDisplayMode.DisplayOnly;
             }
         }
 
@@ -173,7 +173,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Destination != null && DisplayMode != DifferenceDisplayMode.Remote && !IsMaskedDataIncluded;
+                return Destination != null && DisplayMode != DifferenceDisplayMode.DisplayOnly && !IsMaskedDataIncluded;
             }
         }
 
@@ -320,7 +320,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             // clinical information indicator specific (e.g. not medical condition or clinical problems)
-            if (DisplayMode != DifferenceDisplayMode.Remote)
+            if (DisplayMode != DifferenceDisplayMode.DisplayOnly)
             {
                 returnValueBuilder.AppendLine();
                 returnValueBuilder.Append(GetReporterInformationString(clinicalInformationItem));

@@ -113,7 +113,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public bool LocalCheckVisibility
         {
             // A null source is never selectable, and DestinationOnly mode hides the checkbox too.
-            get { return this.Source != null && this.DisplayMode != DifferenceDisplayMode.DestinationOnly; }
+            get { return this.Source != null && this.DisplayMode != DifferenceDisplayMode.DisplayOnly; }
         }
 
         #endregion

@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The local checkbox is hidden when there is no local observation or when the list
             // display mode is active.
-            get { return (Source != null && DisplayMode != DifferenceDisplayMode.ListDisDifferenceView); }
+            get { return (Source != null && DisplayMode != DifferenceDisplayMode.DisplayOnly); }
         }
 
         #endregion

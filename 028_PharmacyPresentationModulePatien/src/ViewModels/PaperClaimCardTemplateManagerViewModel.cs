@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // changes saved elsewhere. A popup of another type or a hide request is ignored.
             EventManager.Subscribe<PrismEvent.ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.ModifyPaperClaimCard)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PaperClaimCardTemplateManager)
                 {
                     SetDefaultValues();
                     LoadData();
@@ -538,7 +538,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             EventManager.Publish(new PrismEvent.ShowShellRibbonMenuSmartPopupEvent()
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ModifyPaperClaimCard,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PaperClaimCardTemplateManager,
             });
         }
         #endregion

@@ -18,6 +18,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// Identifies this grid as the source when an appointment is edited from it, so the
         /// workflow can tell it apart from the plain appointments grid.
         /// </summary>
-        protected override EditAppointmentSource EditAppointmentSource => EditAppointmentSource.PatientAppointmentsCarePlanNoteGrid;
+        protected override EditAppointmentSource EditAppointmentSource => EditAppointmentSource.CarePlan;
     }
 }

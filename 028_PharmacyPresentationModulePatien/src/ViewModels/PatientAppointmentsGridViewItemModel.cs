@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         protected virtual EditAppointmentSource EditAppointmentSource
         {
-            get { return EditAppointmentSource.UiAgendaView; }
+            get { return EditAppointmentSource.Patient; }
         }
 
         /// <summary>

@@ -347,11 +347,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                // In Manitoba, only the source system decides: rows from CDS can never be toggled
+                // In Manitoba, only the source system decides: rows from the DIS can never be toggled
                 // here, whatever their refuted state or category.
                 if (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Manitoba))
                 {
-                    return Binding != null && Binding.System != InformationSystem.CDS;
+                    return Binding != null && Binding.System != InformationSystem.DIS;
                 }
                 // Outside Manitoba, editing is blocked only when all three hold: the item is
                 // refuted, it is an allergy or intolerance, and Ontario is activated. Every other

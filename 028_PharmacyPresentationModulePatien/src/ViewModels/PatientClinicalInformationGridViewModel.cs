@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // system.
                 if (CurrentItem == null) { return false; }
                 var selectedClinical = GetDataContract(CurrentItem);
-                return selectedClinical != null && selectedClinical.System == InformationSystem.Native;
+                return selectedClinical != null && selectedClinical.System == InformationSystem.Local;
             }
         }
 
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // A DIS entry already copied into a native row (same DisNumber) only refreshes
                 // that row's DIS-owned fields and merges notes. Otherwise the DIS entry is added
                 // as its own row.
-                var model = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == clinicalProblem.DisNumber && GetDataContract(item).System == InformationSystem.Native);
+                var model = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == clinicalProblem.DisNumber && GetDataContract(item).System == InformationSystem.Local);
                 if (model == null)
                 {
                     var itemModel = CreateDataModel(clinicalProblem);
@@ -812,7 +812,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             // All DIS-sourced rows are removed before reloading, so a refresh never leaves stale
-            // or doubled DIS entries. Native rows stay.
+            // or doubled DIS entries. Local rows stay.
             var disEntriesToRemove = Binding.Where(item => GetDataContract(item).System == InformationSystem.DIS).ToList();
 
             foreach (var entryToRemove in disEntriesToRemove)
@@ -852,7 +852,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         }
                         else
                         {
-                            var model = Binding.First(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System == InformationSystem.Native);
+                            var model = Binding.First(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System == InformationSystem.Local);
                             var localClinicalProblemsDataContract = GetDataContract(model);
                             disClinicalProblems.Clone(localClinicalProblemsDataContract);
                             model.RefreshDataModel();

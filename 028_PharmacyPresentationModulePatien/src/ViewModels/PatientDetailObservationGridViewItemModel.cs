@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <summary>
         /// Empty for any system other than Ehr, so the label only has text for Ehr rows.
         /// </summary>
-        public string EhrSystemLabel => System is InformationSystem.Ehr ? EnumHelper<InformationSystem>.GetLocalizedText(InformationSystem.Ehr, null) : string.Empty;
+        public string EhrSystemLabel => System is InformationSystem.DIS ? EnumHelper<InformationSystem>.GetLocalizedText(InformationSystem.DIS, null) : string.Empty;
 
         /// <summary>
         /// Observation note.

@@ -94,7 +94,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<PatientDocumentDataContract>()
             {
                 Show = true,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientDocument,
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.ViewPatientDocumentInformation,
                 AdditionalData = PatientDocumentDataContract
             };
             this.EventManager.Publish(showShellRibbonMenuSmartPopupEvent);

@@ -217,9 +217,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 // Editing is always allowed unless the QC province is activated. In that case it
-                // is only allowed for rows whose system is not SIURMA.
+                // is only allowed for rows whose system is not DIS.
                 return !ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Quebec)
-                    || ( Binding != null && !Binding.System.Equals(InformationSystem.SIURMA));
+                    || ( Binding != null && !Binding.System.Equals(InformationSystem.DIS));
             }
         }
 

@@ -526,9 +526,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (disProfileDataContract!=null && disProfileDataContract.UniqueId != this.KeyIdentifier)
                 return;
 
-            // Only External rows are removed here. Local rows, including those that took registry
+            // Only DIS rows are removed here. Local rows, including those that took registry
             // fields from an earlier load, stay and are matched again by DisNumber.
-            var medicalConditionLocals = this.Binding.Where(gridViewitem => GetDataContract(gridViewitem).System == InformationSystem.External).ToList();
+            var medicalConditionLocals = this.Binding.Where(gridViewitem => GetDataContract(gridViewitem).System == InformationSystem.DIS).ToList();
 
             foreach (var medicalConditionLocal in medicalConditionLocals)
             {
@@ -550,7 +550,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         var medicalCondition = (DisMedicalConditionDataContract)medicalConditionDifference.Destination;
 
                         // No local source means the remote item is new. It is copied in as a local
-                        // item, and the External row with the same DisNumber is then deleted so it
+                        // item, and the DIS row with the same DisNumber is then deleted so it
                         // does not show twice.
                         if (medicalConditionDifference.Source == null)
                         {
@@ -564,7 +564,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 
                             var itemEditors = this.Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == medicalCondition.DisNumber
-                                                                                && GetDataContract(item).System == InformationSystem.External);
+                                                                                && GetDataContract(item).System == InformationSystem.DIS);
                             if (itemEditors != null)
                             {
 

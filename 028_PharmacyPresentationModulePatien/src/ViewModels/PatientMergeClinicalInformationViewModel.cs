@@ -301,12 +301,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     }
                 }
 
-                clinicalInformationDifferences.Add(new ClinicalInformationDifferenceItemViewModel(sourceClinicalInformationItem, destinationClinicalInformationItem, DifferenceDisplayMode.Default));
+                clinicalInformationDifferences.Add(new ClinicalInformationDifferenceItemViewModel(sourceClinicalInformationItem, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize));
             }
 
             // Destination items left over have no source counterpart and go on the destination
             // side only.
-            clinicalInformationDifferences.AddRange(destinationClinicalInformationItemsRemainder.Select(destinationClinicalInformationItem => new ClinicalInformationDifferenceItemViewModel(null, destinationClinicalInformationItem, DifferenceDisplayMode.Default)));
+            clinicalInformationDifferences.AddRange(destinationClinicalInformationItemsRemainder.Select(destinationClinicalInformationItem => new ClinicalInformationDifferenceItemViewModel(null, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize)));
 
             return clinicalInformationDifferences;
         }

@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         protected override void RaiseClosingEvent()
         {
-            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.None });
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMerge });
         }
 
         protected override void ValidatePatient()

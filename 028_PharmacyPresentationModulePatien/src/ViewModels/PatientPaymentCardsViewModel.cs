@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<ManagePaymentCardRequestDataContract, PatientPaymentCardDataContract>
                 {
                     Show = true,
-                    SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientPaymentCard,
+                    SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.AddPatientPaymentCard,
                     AdditionalData = dataContract,
                     ResponseCallback = response =>
                     {

@@ -273,7 +273,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // A demographic query yields at most one patient, so the count is 1 on a passing
             // response with a result and 0 otherwise. A zero count takes the issues or default
             // branch of ProcessResult.
-            ProcessResult(response.Status == DisResponseStatus.Pass && response.Result != null ? 1 : 0,
+            ProcessResult(response.Status == DisResponseStatus.Success && response.Result != null ? 1 : 0,
                 response,
                 () =>
                 {

@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         protected bool DisplayModeVisibility
         {
-            get { return (DisplayMode == DifferenceDisplayMode.RemoteDisDifferenceView); }
+            get { return (DisplayMode == DifferenceDisplayMode.Synchronize); }
         }
 
         public bool DisplayAllInformation { get; set; }

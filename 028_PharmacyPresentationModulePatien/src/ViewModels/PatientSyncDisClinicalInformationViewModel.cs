@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Unchanged items are listed only when the comparer was asked to include them;
                     // they are always shown in All mode whatever DisplayMode is.
                     case DifferenceType.None:
-                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.All, false, IsMaskedDataIncluded, CdmDataHandler);
+                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemSame.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemSame);
                         break;
@@ -182,7 +182,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return DisCompareUtil.CompareClinicalProblems(localClinicalProblems,
                                                                     disClinicalProblems,
                                                                     DisplayAllInformation ||
-                                                                        (DisplayMode == DifferenceDisplayMode.All),
+                                                                        (DisplayMode == DifferenceDisplayMode.DisplayOnly),
                                                                     false);
         }
 
@@ -220,7 +220,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             var comparison = DisCompareUtil.CompareMedicalConditions(CurrentPatient, disProfile, DisplayAllInformation ||
-                                                                        (DisplayMode == DifferenceDisplayMode.All));
+                                                                        (DisplayMode == DifferenceDisplayMode.DisplayOnly));
 
             foreach (var diff in comparison)
             {
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         }
                         break;
                     case DifferenceType.None:
-                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.All, false, IsMaskedDataIncluded, CdmDataHandler);
+                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemSame.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemSame);
                         break;
@@ -323,11 +323,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // has data and its check is visible, else it is cleared.
                 if (LocalAllChecked && item.Source != null && item.LocalCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.LocalSelected;
+                    item.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked && item.Destination != null && item.RemoteCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.RemoteSelected;
+                    item.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {
@@ -340,11 +340,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 item.CheckedLocked = LocalAllChecked || RemoteAllChecked;
                 if (LocalAllChecked && item.Source != null && item.LocalCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.LocalSelected;
+                    item.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked && item.Destination != null && item.RemoteCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.RemoteSelected;
+                    item.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {

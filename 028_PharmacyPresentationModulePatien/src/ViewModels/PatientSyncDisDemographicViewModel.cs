@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var comparisonList = PatientComparator.Compare(CurrentPatient, disProfile, ViewModelFactory.ApplicationContext);
             // Identical fields are dropped only in differences-only mode when full display is not
             // requested.
-            if (DisplayMode == DifferenceDisplayMode.DifferencesOnly && !DisplayAllInformation)
+            if (DisplayMode == DifferenceDisplayMode.Synchronize && !DisplayAllInformation)
             {
                 comparisonList = comparisonList.Where(pd => pd.IsDifferent).ToList();
             }

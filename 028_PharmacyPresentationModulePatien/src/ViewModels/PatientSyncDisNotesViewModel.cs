@@ -77,9 +77,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <returns></returns>
         public List<NoteDifferenceItemViewModel> GetSelectedNoteDifferences()
         {
-            // Rows left as Abandoned are not part of the selection; any other choice, Local or
+            // Rows left as None are not part of the selection; any other choice, Local or
             // otherwise, counts as selected.
-            return NotesDifferences.Where(mc => mc.Selection != CompareSelectionChoice.Abandoned).ToList();
+            return NotesDifferences.Where(mc => mc.Selection != CompareSelectionChoice.None).ToList();
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         protected override void UpdateDifferencesGrid()
         {
              // Every row is reassigned, so unchecking check-all also resets rows the user had set
-             // individually back to Abandoned.
+             // individually back to None.
              foreach (NoteDifferenceItemViewModel note in NotesDifferences)
             {
                 //Check all the rows which can be selected (i.e local data exists)
@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 //Set to none the rows that cannot be selected
                 else
                 {
-                    note.Selection = CompareSelectionChoice.Abandoned;
+                    note.Selection = CompareSelectionChoice.None;
                 }
             }
 			
@@ -173,7 +173,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 DisCompareUtil.CompareNotes(new List<NoteDetailDataContract>(),
                     disProfile.Notes.NoteDetails,
                     DisplayAllInformation ||
-                    DisplayMode == DifferenceDisplayMode.Remote, nd => string.IsNullOrEmpty(nd.DisUndoMessageId));
+                    DisplayMode == DifferenceDisplayMode.DisplayOnly, nd => string.IsNullOrEmpty(nd.DisUndoMessageId));
 
             foreach (CompareDifference<NoteDetailDataContract> diff in noteDifferences)
             {
@@ -196,7 +196,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     case DifferenceType.NoChange: // Same 
                         // Unchanged rows are always built in Remote mode, whatever the current
                         // display mode.
-                        NoteDifferenceItemViewModel noteDifference = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.Remote);
+                        NoteDifferenceItemViewModel noteDifference = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly);
                         NotesDifferences.Add(noteDifference);
                         break;
                 }

@@ -40,9 +40,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public List<IDifferenceItemViewModel<ObservationDataContract>> GetSelectedObservationDifferences()
         {
-            // A row counts as selected when its choice differs from Expected, which is the value
+            // A row counts as selected when its choice differs from None, which is the value
             // UpdateDifferencesGrid writes for unchecked rows.
-            return ObservationDifferences.Where(cp => cp.Selection != CompareSelectionChoice.Expected).Cast<IDifferenceItemViewModel<ObservationDataContract>>().ToList();
+            return ObservationDifferences.Where(cp => cp.Selection != CompareSelectionChoice.None).Cast<IDifferenceItemViewModel<ObservationDataContract>>().ToList();
         }
 
 
@@ -66,7 +66,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Unchanged items are included in the comparison when all information is displayed or
             // when the mode is LocalRemote.
-            List<CompareDifference<ObservationDataContract>> observationDifferences = DataContract.DIS.DisCompareUtil.CompareObservations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.LocalRemote);
+            List<CompareDifference<ObservationDataContract>> observationDifferences = DataContract.DIS.DisCompareUtil.CompareObservations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly);
 
             foreach (CompareDifference<ObservationDataContract> difference in observationDifferences)
             {
@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     case DifferenceType.None:
                         // Unchanged rows always use the LocalRemote mode, whatever mode is
                         // current, so both sides are shown.
-                        var observationNone = new ObservationDifferenceItemViewModel(difference.DataAfter, difference.DataBefore, DifferenceDisplayMode.LocalRemote, this);
+                        var observationNone = new ObservationDifferenceItemViewModel(difference.DataAfter, difference.DataBefore, DifferenceDisplayMode.DisplayOnly, this);
                         ObservationDifferences.Add(observationNone);
                         break;
                 }
@@ -117,14 +117,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             foreach (var observationDifference in ObservationDifferences)
             {
                 // Only rows that have a source value and a visible local checkbox follow the
-                // master checkbox. All other rows are reset to Expected.
+                // master checkbox. All other rows are reset to None.
                 if (LocalAllChecked && observationDifference.Source != null && observationDifference.LocalCheckVisibility)
                 {
-                    observationDifference.Selection = CompareSelectionChoice.Source;
+                    observationDifference.Selection = CompareSelectionChoice.Local;
                 }
                 else
                 {
-                    observationDifference.Selection = CompareSelectionChoice.Expected;
+                    observationDifference.Selection = CompareSelectionChoice.None;
                 }
             }
 

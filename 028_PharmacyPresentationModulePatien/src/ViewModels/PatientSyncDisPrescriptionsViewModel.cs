@@ -132,7 +132,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Identical entries are returned only when DisplayAllInformation is set or the mode is
             // All.
-            var comparison = DisCompareUtil.ComparePrescriptionStatus(localLastSuccessList, summaryPrescriptions, DisplayAllInformation || (DisplayMode == DifferenceDisplayMode.All));
+            var comparison = DisCompareUtil.ComparePrescriptionStatus(localLastSuccessList, summaryPrescriptions, DisplayAllInformation || (DisplayMode == DifferenceDisplayMode.DisplayOnly));
 
             foreach (var diff in comparison)
             {
@@ -143,7 +143,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     case DifferenceType.None:
                         // Argument order here is before then after, the reverse of the clinical
                         // item constructor.
-                        var itemSame = new PrescriptionsDifferenceItemViewModel(diff.DataBefore, diff.DataAfter, DifferenceDisplayMode.All, CdmDataHandler, this);
+                        var itemSame = new PrescriptionsDifferenceItemViewModel(diff.DataBefore, diff.DataAfter, DifferenceDisplayMode.DisplayOnly, CdmDataHandler, this);
                         PrescriptionsDifferences.Add(itemSame);
                         break;
                     case DifferenceType.Changed:
@@ -198,11 +198,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // IsLocalCheckVisible while the remote check uses RemoteCheckVisibility.
                 if (LocalAllChecked && item.Source != null && item.IsLocalCheckVisible == true)
                 {
-                    item.Selection = CompareSelectionChoice.LocalSelected;
+                    item.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked && item.Destination != null && item.RemoteCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.RemoteSelected;
+                    item.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {

@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       foreach (var item in ProfessionalServicesDifferences)
         if (LocalAllChecked && item.Source != null && item.LocalCheckVisibility)
         {
-          item.Selection = CompareSelectionChoice.Selected;
+          item.Selection = CompareSelectionChoice.Local;
         }
         else
         {
@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
       // Unchanged entries are requested when all information is shown or the screen is in Simple
       // mode.
-      var patientProfessionalServicesDifferences = DisCompareUtil.CompareProfessionalServices(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.Simple);
+      var patientProfessionalServicesDifferences = DisCompareUtil.CompareProfessionalServices(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly);
 
       foreach (var difference in patientProfessionalServicesDifferences)
         switch (difference.Type)
@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           case Infrastructure.Common.Compare.DifferenceType.None:
             // Unchanged entries are always shown in Simple mode, whatever the screen's current
             // DisplayMode.
-            var pvm = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore , DifferenceDisplayMode.Simple);
+            var pvm = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore , DifferenceDisplayMode.DisplayOnly);
             pvm.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvm);
             break;

@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 			// Unchanged entries are requested from the comparison when either
 			// DisplayAllInformation is set or the mode is DisplayAll.
-			var vaccinationDifferences = DisCompareUtil.CompareVaccinations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayAll);
+			var vaccinationDifferences = DisCompareUtil.CompareVaccinations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly);
 			
 			foreach (var compareDifference in vaccinationDifferences)
 			{
@@ -83,10 +83,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 						VaccinationDifferences.Add(vaccinationItemDeleted);
 						break;
 					case DifferenceType.None:
-						// Unchanged entries always use DifferenceDisplayMode.DisplayAll rather
+						// Unchanged entries always use DifferenceDisplayMode.DisplayOnly rather
 						// than the screen's DisplayMode, so a matching entry shows both sides
 						// whatever mode is chosen.
-						var vaccinationItemNoDifference = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DifferenceDisplayMode.DisplayAll, this, IsMaskedDataIncluded);
+						var vaccinationItemNoDifference = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DifferenceDisplayMode.DisplayOnly, this, IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemNoDifference);
 						break;
 				}

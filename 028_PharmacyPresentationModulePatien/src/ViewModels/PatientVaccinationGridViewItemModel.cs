@@ -92,9 +92,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return string.Empty;
                 }
 
-                if (this.Binding.System == Pharmacy.DataContract.Patient.Enum.InformationSystem.DrugInfo)
+                if (this.Binding.System == Pharmacy.DataContract.Patient.Enum.InformationSystem.DIS)
                 {
-                    // Same split as LastAdministrationDateString: DrugInfo records show only the
+                    // Same split as LastAdministrationDateString: DIS records show only the
                     // date, other systems show date and time.
                     return DateTimeFormatter.GetLocalizedDate(this.Binding.AdministrationDate, new CultureInfo(this.ViewModelFactory.ApplicationContext.ActiveCultureName), TimeZoneInfo.Local);
                 }
@@ -114,9 +114,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return string.Empty;
                 }
 
-                if (this.Binding.System == Pharmacy.DataContract.Patient.Enum.InformationSystem.DrugInfo)
+                if (this.Binding.System == Pharmacy.DataContract.Patient.Enum.InformationSystem.DIS)
                 {
-                    // The DrugInfo branch formats only the date part; every other system also
+                    // The DIS branch formats only the date part; every other system also
                     // shows the time of day, so records from the two sources render differently in
                     // the same column.
                     return DateTimeFormatter.GetLocalizedDate(LastAdministrationDate, new CultureInfo(this.ViewModelFactory.ApplicationContext.ActiveCultureName), TimeZoneInfo.Local);

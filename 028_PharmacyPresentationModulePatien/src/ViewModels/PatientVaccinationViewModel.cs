@@ -802,7 +802,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 						    // update difference requires a matching local record.
 						    var pharmacyItem = Binding.First(item =>
 							    GetDataContract(item).DisNumber == disVaccination.DisNumber &&
-							    GetDataContract(item).System == InformationSystem.Pharmacy);
+							    GetDataContract(item).System == InformationSystem.Local);
 
 						    var ontarioVaccination = GetDataContract(pharmacyItem);
 						    disVaccination.Clone(ontarioVaccination);
@@ -839,7 +839,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			    // external note is merged into the local one.
 			    var existingItem = Binding.FirstOrDefault(item =>
 				       GetDataContract(item).DisNumber == vaccination.DisNumber &&
-				       GetDataContract(item).System == InformationSystem.Pharmacy);
+				       GetDataContract(item).System == InformationSystem.Local);
 			    
 			    if (existingItem == null)
 			    {

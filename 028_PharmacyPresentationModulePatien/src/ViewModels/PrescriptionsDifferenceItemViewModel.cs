@@ -160,7 +160,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 //If the current prescription is null or it is a simple compare disabling the checkbox
-                if (this.Source == null || DisplayMode == DifferenceDisplayMode.SimpleCompare)
+                if (this.Source == null || DisplayMode == DifferenceDisplayMode.DisplayOnly)
                 {
                     return false;
                 }
@@ -191,7 +191,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The remote checkbox only needs a remote prescription and a mode other than
             // SimpleCompare; unlike the local side, the status is not checked.
-            get { return Destination != null && DisplayMode != DifferenceDisplayMode.SimpleCompare; }
+            get { return Destination != null && DisplayMode != DifferenceDisplayMode.DisplayOnly; }
         }
         #endregion
 

@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Only the local side can be checked, and only when a local service exists outside
             // SimpleCompare mode.
-            get { return Source != null && !(DisplayMode == DifferenceDisplayMode.SimpleCompare); }
+            get { return Source != null && !(DisplayMode == DifferenceDisplayMode.DisplayOnly); }
         }
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 // No check box when there is no local record or only one column is displayed.
-                return Source != null && DisplayMode != DifferenceDisplayMode.OneColumn;
+                return Source != null && DisplayMode != DifferenceDisplayMode.NotVisible;
             }
         }
 
@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return Destination != null &&
-                       DisplayMode != DifferenceDisplayMode.OneColumn && !IsMaskedDataIncluded;
+                       DisplayMode != DifferenceDisplayMode.NotVisible && !IsMaskedDataIncluded;
             }
         }
 

@@ -94,14 +94,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
         }
 
         /// <summary>
-        /// Items whose first bound record comes from InformationSystem.SU are read-only; an empty
+        /// Items whose first bound record comes from InformationSystem.DIS are read-only; an empty
         /// or null binding also disables the view.
         /// </summary>
         public override bool IsViewEnabled
         {
             get
             {
-                return Binding != null && Binding.Any() && !(((ClinicalInformationItemDataContract) Binding.First()).System == InformationSystem.SU);
+                return Binding != null && Binding.Any() && !(((ClinicalInformationItemDataContract) Binding.First()).System == InformationSystem.DIS);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
 
                 var currentItem = GetDataContract(CurrentItem);
 
-                return currentItem != null && currentItem.System == InformationSystem.AB
+                return currentItem != null && currentItem.System == InformationSystem.DIS
                     && string.IsNullOrEmpty(currentItem.DisNumber) ;
             }
         }

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
             List<ClinicalProblemsDataContract> disClinicalProblems)
         {
             return DisCompareUtil.CompareClinicalProblems(localClinicalProblems, disClinicalProblems,
-                DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DISOnly, true);
+                DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly, true);
         }
 
         /// <summary>

@@ -407,7 +407,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
         {
             // A demographic query gives a count of 1 only on a passing response with a result, and
             // 0 otherwise.
-            ProcessResult(response.Status == DisResponseStatus.Pass && response.Result != null ? 1 : 0,
+            ProcessResult(response.Status == DisResponseStatus.Success && response.Result != null ? 1 : 0,
                 response,
                 () =>
                 {

@@ -30,7 +30,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
         /// </summary>
         protected override List<CompareDifference<ClinicalProblemsDataContract>> CompareClinicalProblems(List<ClinicalProblemsDataContract> localClinicalProblems, List<ClinicalProblemsDataContract> disClinicalProblems)
         {
-            return DisCompareUtil.CompareClinicalProblems(localClinicalProblems, disClinicalProblems, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.UniqueDisDiff, showHistory: true);
+            return DisCompareUtil.CompareClinicalProblems(localClinicalProblems, disClinicalProblems, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly, showHistory: true);
         }
 
         #endregion
