@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         {
                             Patient = CurrentPatient,
                             AppointmentType = AppointmentType.Appointment,
-                            AppointmentCommunicationMethod = AppointmentCommunicationMethod.Person
+                            AppointmentCommunicationMethod = AppointmentCommunicationMethod.InPerson
                         }
                 };
             EventManager.Publish(showAppointmentWindowEvent);
@@ -365,7 +365,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         {
                             Patient = CurrentPatient,
                             AppointmentType = AppointmentType.Appointment,
-                            AppointmentCommunicationMethod = AppointmentCommunicationMethod.Video
+                            AppointmentCommunicationMethod = AppointmentCommunicationMethod.VirtualVisit
                         }
                 };
             EventManager.Publish(showAppointmentWindowEvent);
@@ -417,7 +417,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             var taskItem = new TaskItemDataContract
             {
                 PatientUniqueId = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
-                Type = TaskItemType.TaskItem
+                Type = TaskItemType.FollowUp
             };
 
             var showPopup = new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>

@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 						// blocks it, an allergy does not.
 						if (noKnownIngredientType == EnumIngredientType.Vaccin && medicationIngredent.AllergenType.UniqueId == Guid.Parse(AllergenTypeDrugGuid))
 						{
-							if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.SideEffect)
+							if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.AdverseReaction)
 							{
 								return false;
 							}
@@ -359,7 +359,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 
 						if (noKnownIngredientType == EnumIngredientType.Food && medicationIngredent.AllergenType.UniqueId == Guid.Parse(AllergenTypeEnvironementalGuid))
 						{
-							if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.SideEffect)
+							if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.AdverseReaction)
 							{
 								return false;
 							}
@@ -374,7 +374,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 					// allergy blocks Environemental.
 					if (noKnownIngredientType == EnumIngredientType.Food)
 					{
-						if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.SideEffect)
+						if (clinicalProblem.Type == ClinicalProblemsType.Intolerance || clinicalProblem.Type == ClinicalProblemsType.AdverseReaction)
 						{
 							return false;
 						}

@@ -63,7 +63,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                             Func<IPrintingWorkflowProxy> printingWorkflowProxyFactory,
                                             Func<IPatientCarePlanNoteController> patientCarePlanNoteControllerFactory)
 
-            : base(fileImageHelperFactory, controllerFactory, typeof(CarePlanNoteScannedImagesBrowserViewModel).Name, DataContract.ModuleType.PatientNotes, workflowClientControllerFactory, scannedImagesWindowManager)
+            : base(fileImageHelperFactory, controllerFactory, typeof(CarePlanNoteScannedImagesBrowserViewModel).Name, DataContract.ModuleType.Note, workflowClientControllerFactory, scannedImagesWindowManager)
         {
             _printingWorkflowProxy = new Lazy<IPrintingWorkflowProxy>(printingWorkflowProxyFactory);
             _patientCarePlanNoteController = new Lazy<IPatientCarePlanNoteController>(patientCarePlanNoteControllerFactory);

@@ -118,7 +118,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             Binding.Name = TemplateName;
             // Text arrives as formatted markup and is reduced with ToLeanHtml before storing.
-            Binding.Text = Text.ToLeanHtml();
+            Binding.Text = Pharmacy.Presentation.Common.FileDataConverter.ToLeanHtml(Text);
 
             ParentViewModel?.DoSave(Binding, _isNewOne);
         }

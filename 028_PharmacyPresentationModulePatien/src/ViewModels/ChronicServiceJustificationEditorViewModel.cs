@@ -103,7 +103,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _enumStatuses = new List<PatientConsentStatus>();
             switch (_editorMode)
             {
-                case EditorMode.ReadOnly:
+                case EditorMode.Update:
                     {
                         _enumStatuses.AddRange(new List<PatientConsentStatus>
                                {
@@ -712,7 +712,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             switch (EditorMode)
             {
-                case EditorMode.ReadOnly:
+                case EditorMode.Update:
                     {
                         // A closed record (expired, cancelled or completed) opens locked. Its own
                         // status is appended to the choices when the read-only list lacks it, for

@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // The editor gets a clone, so edits do not reach the grid row until DoSave calls
                 // UpdateItem, and cancelling leaves the row unchanged.
-                InitializeDetailView(chronicServiceJustificationGridViewItemModel.Binding.Clone() as ChronicServiceJustificationDataContract, EditorMode.Modify);
+                InitializeDetailView(chronicServiceJustificationGridViewItemModel.Binding.Clone() as ChronicServiceJustificationDataContract, EditorMode.Update);
             }
             else
             {
@@ -384,7 +384,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     AddItem(chronicServiceJustificationModified, true, false);
                     break;
 
-                case EditorMode.Modify:
+                case EditorMode.Update:
                     UpdateItem(chronicServiceJustificationModified);
                     break;
 

@@ -199,7 +199,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var returnValue = clinicalInformationItem.Name;
 
             var clinicalProblem = clinicalInformationItem as ClinicalProblemsDataContract;
-            if (clinicalProblem != null && clinicalProblem.Severity != ClinicalProblemsSeverity.NotSpecified && CdmDataHandler != null)
+            if (clinicalProblem != null && clinicalProblem.Severity != ClinicalProblemsSeverity.Undefined && CdmDataHandler != null)
             {
                 // Severity text comes from the CDM list matched on its standard value; with no
                 // match or no text the name is shown without severity instead of failing.

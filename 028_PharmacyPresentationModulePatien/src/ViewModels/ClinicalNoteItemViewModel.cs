@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return _detail.Text.ToHtml();
+                return Pharmacy.Presentation.Common.FileDataConverter.ToHtml(_detail.Text);
             }
         }
 

@@ -8,6 +8,7 @@ using Pharmacy.DataContract.CompliancePack;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Patient.ViewModels.Resources;
 using Pharmacy.Presentation.Workflow;
+using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.ViewModel;

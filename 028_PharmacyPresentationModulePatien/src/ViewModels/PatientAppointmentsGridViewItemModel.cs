@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public bool IsVirtualVisit
         {
-            get { return Binding == null ? false : Binding.CommunicationMethod == AppointmentCommunicationMethod.Virtual; }
+            get { return Binding == null ? false : Binding.CommunicationMethod == AppointmentCommunicationMethod.VirtualVisit; }
         }
 
         #endregion
@@ -297,7 +297,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // The command is enabled only for virtual appointments, the same test IsVirtualVisit
             // uses.
-            return Binding.CommunicationMethod == AppointmentCommunicationMethod.Virtual;
+            return Binding.CommunicationMethod == AppointmentCommunicationMethod.VirtualVisit;
         }
 
         public AgendaTooltipViewModel TooltipDataContext

@@ -81,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override string DroppedSubCategory => string.Empty;
 
         /// <summary> Gets the dropped text </summary>
-        public override string DroppedText => (_value.Type == ClinicalProblemsType.AdverseReaction_Noted) ?
+        public override string DroppedText => (_value.Type == ClinicalProblemsType.AdverseReaction) ?
             Description :
             (string.IsNullOrWhiteSpace(Description)) ?
                 _value.ActiveDate.GetLocalizedDate() :
@@ -98,15 +98,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             switch (clinicalProblemsType)
             {
                 case ClinicalProblemsType.Allergy:
-                case ClinicalProblemsType.AdverseReaction_Noted:
+                case ClinicalProblemsType.AdverseReaction:
                     return PatientCarePlanMetadataItemViewModel.Allergies;
                 case ClinicalProblemsType.Intolerance:
                     return PatientCarePlanMetadataItemViewModel.Intolerances;
-                case ClinicalProblemsType.Ineffective_Drugs:
+                case ClinicalProblemsType.IneffectiveDrug:
                     return PatientCarePlanMetadataItemViewModel.IneffectiveDrugs;
-                case ClinicalProblemsType.Active_Ingredients_Avoid:
+                case ClinicalProblemsType.ProductToAvoid:
                     return PatientCarePlanMetadataItemViewModel.ProductsToAvoid;
-                case ClinicalProblemsType.Therapeutic_Classification_Avoid:
+                case ClinicalProblemsType.ProductClassToAvoid:
                     return PatientCarePlanMetadataItemViewModel.ClassificationToAvoid;
                 case ClinicalProblemsType.AdverseReaction:
                     return PatientCarePlanMetadataItemViewModel.AdverseReactions;
@@ -127,29 +127,29 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     case ClinicalProblemsType.Allergy:
                     case ClinicalProblemsType.Intolerance:
-                    case ClinicalProblemsType.Active_Ingredients_Avoid:
-                    case ClinicalProblemsType.Therapeutic_Classification_Avoid:
+                    case ClinicalProblemsType.ProductToAvoid:
+                    case ClinicalProblemsType.ProductClassToAvoid:
                         {
                             if (_value.Certainty == ClinicalProblemsCertainty.NotDefined)
                             {
 
-                                return _value.Severity == ClinicalProblemsSeverity.NotDefined ?
+                                return _value.Severity == ClinicalProblemsSeverity.Undefined ?
                                     DisplayName() :
                                     $"{DisplayName()} ({SeverityText(_value.Severity)})";
                             }
                             else
                             {
-                                return _value.Severity == ClinicalProblemsSeverity.NotDefined ?
+                                return _value.Severity == ClinicalProblemsSeverity.Undefined ?
                                     $"{DisplayName()} ({CertaintyString(_value.Certainty)})" :
                                     $"{DisplayName()} ({CertaintyString(_value.Certainty)}, {SeverityText(_value.Severity)})";
                             }
                         }
-                    case ClinicalProblemsType.Ineffective_Drugs:
+                    case ClinicalProblemsType.IneffectiveDrug:
                     case ClinicalProblemsType.AdverseReaction:
-                        return _value.Severity == ClinicalProblemsSeverity.NotDefined ? 
+                        return _value.Severity == ClinicalProblemsSeverity.Undefined ? 
                             DisplayName() : 
                             $"{DisplayName()} ({SeverityText(_value.Severity)})";
-                    case ClinicalProblemsType.AdverseReaction_Noted:
+                    case ClinicalProblemsType.AdverseReaction:
                         return EnumHelper<ClinicalProblemsType>.GetLocalizedText(_value.Type);
                     default:
                         return string.Empty;
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         /// <summary> Gets the effective date of the metadata item. </summary>
-        public override string EffectiveDate => (_value.Type == ClinicalProblemsType.AdverseReaction_Noted) ?
+        public override string EffectiveDate => (_value.Type == ClinicalProblemsType.AdverseReaction) ?
             string.Empty : 
             _value.ActiveDate.GetLocalizedDate();
     }

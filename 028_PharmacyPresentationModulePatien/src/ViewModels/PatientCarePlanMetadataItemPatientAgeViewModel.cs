@@ -20,7 +20,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override string DroppedSubCategory => string.Empty;
 
         /// <summary> Gets the dropped text </summary>
-        public override string DroppedText => _value.BirthDate.Value.Date.CalculateFormattedAge(TimeZoneInfo.Utc, true, null, null);
+        public override string DroppedText => Infrastructure.Common.Helpers.BirthDateHelper.CalculateFormattedAge(_value.BirthDate.Value.Date, TimeZoneInfo.Utc, true, null, null);
 
         /// <summary>  Gets the category of the metadata item </summary>
         public override string Category =>  PatientCarePlanMetadataItemViewModel.Patient;
@@ -35,6 +35,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override string SearchableText => Category + Description + EffectiveDate + Value;
 
         /// <summary> Gets the  Age </summary>
-        public string Value => _value.BirthDate.Value.Date.CalculateFormattedAge(TimeZoneInfo.Utc, true, null, null);
+        public string Value => Infrastructure.Common.Helpers.BirthDateHelper.CalculateFormattedAge(_value.BirthDate.Value.Date, TimeZoneInfo.Utc, true, null, null);
     }
 }

@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     strQty = FloatingPointHelper.ToStringNoScientificNotationWithPrecision(_value.QtyIssued.Value, 2) + " ";
                 }
 
-                var strProductName = _value.MedicationName.GetStringFormattedProduct(
+                var strProductName = Pharmacy.DataContract.Common.PrescriptionFormatter.GetStringFormattedProduct(_value.MedicationName, 
                     _value.MedicationStrength,
                     _value.MedicationFormDescription != null ? _value.MedicationFormDescription.Current : _value.MedicationForm);
 

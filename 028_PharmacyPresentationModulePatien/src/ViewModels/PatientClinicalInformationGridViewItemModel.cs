@@ -521,7 +521,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Flag reactions are joined with ", ". For example, two matching flags give
                     // "A, B". Aggregate needs at least one match, so a value with no known flag
                     // would throw.
-                    if (Binding.ReportedReactionsList != null && Binding.ReportedReactionsList != ReportedReaction.NotSet)
+                    if (Binding.ReportedReactionsList != null && Binding.ReportedReactionsList != ReportedReaction.None)
                     {
                         // Each known reaction whose flag is set in the stored value contributes
                         // its localized description.

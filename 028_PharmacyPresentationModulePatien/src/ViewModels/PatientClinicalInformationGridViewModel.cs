@@ -165,7 +165,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // no-known-allergy entry is deactivated before the grid refreshes.
             if (NoKnownAllergy 
                 && dataContract.Status != ClinicalInformationItemStatus.Inactive 
-                && dataContract.Type != ClinicalProblemsType.NoKnownAllergy 
+                && dataContract.Type != ClinicalProblemsType.NoKnownAllergies 
                 && dataContract.Type == ClinicalProblemsType.Allergy)
             {
                 DeactivateNoKnownAllergy();
@@ -323,7 +323,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     var model = item as PatientClinicalInformationGridViewItemModel;
                     if (model == null) { return false; }
-                    var returnValue = !(model.Category == ClinicalProblemsType.NoKnownAllergy);
+                    var returnValue = !(model.Category == ClinicalProblemsType.NoKnownAllergies);
                     if (!IncludeInactive)
                     {
                         returnValue = returnValue && model.Binding.Status == ClinicalInformationItemStatus.Active;
@@ -456,14 +456,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private IPatientClinicalInformationGridViewItemModel[] ReturnAllNoKnownAllergies()
         {
-            return Binding.Where(dataModel => GetDataContract(dataModel).Type == ClinicalProblemsType.NoKnownAllergy).ToArray();
+            return Binding.Where(dataModel => GetDataContract(dataModel).Type == ClinicalProblemsType.NoKnownAllergies).ToArray();
         }
 
         private ClinicalProblemsDataContract CreateNoKnownAllergy()
         {
             var noKnownAllergy = new ClinicalProblemsDataContract
             {
-                Name = ClinicalProblemsType.NoKnownAllergy.ToString(),
+                Name = ClinicalProblemsType.NoKnownAllergies.ToString(),
             };
             noKnownAllergy.Creation = DateTimeContext.UtcNow;
             noKnownAllergy.CreationUserIdentifier = new UserIdentifierDataContract
@@ -471,8 +471,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 UserName = ViewModelFactory.UserContextManager.Current.FullName,
                 UniqueId = ViewModelFactory.UserContextManager.Current.UserUid,
             };
-            noKnownAllergy.Type = ClinicalProblemsType.NoKnownAllergy;
-            noKnownAllergy.Severity = ClinicalProblemsSeverity.None;
+            noKnownAllergy.Type = ClinicalProblemsType.NoKnownAllergies;
+            noKnownAllergy.Severity = ClinicalProblemsSeverity.Undefined;
             noKnownAllergy.Status = ClinicalInformationItemStatus.Active;
             UpdateNoKnownAllergy(noKnownAllergy);
 

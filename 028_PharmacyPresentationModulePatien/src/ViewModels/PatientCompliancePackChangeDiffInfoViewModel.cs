@@ -416,7 +416,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // French UI cultures get a 24-hour clock, for example 08:30; others get a 12-hour
             // clock with a designator, for example 8:30 AM.
             var currentCulture = System.Globalization.CultureInfo.CurrentUICulture.Name;
-            if (!currentCulture.IsFrenchCulture())
+            if (!Infrastructure.Common.Helpers.LanguageHelper.IsFrenchCulture(currentCulture))
             {
                 // The time of day is added to the minimum DateTime only to format it. A span of a
                 // day or more would roll into the next day and show only the remainder.

@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IPrintingWorkflowProxy printingWorkflowProxy,
             Func<IWorkflowClientController> workflowClientControllerFactory,
             Func<IScannedImagesWindowManager> scannedImagesWindowManager)
-            : base(fileImageHelperFactory, controllerFactory, typeof(PatientConsentScannedImagesBrowserViewModel).Name, ModuleType.PatientDetails, workflowClientControllerFactory, scannedImagesWindowManager)
+            : base(fileImageHelperFactory, controllerFactory, typeof(PatientConsentScannedImagesBrowserViewModel).Name, ModuleType.Patient, workflowClientControllerFactory, scannedImagesWindowManager)
         {          
             this._patientConsentController = new Lazy<IPatientConsentController>(patientConsentControllerFactory);
             this._printingWorkflowProxy = printingWorkflowProxy;

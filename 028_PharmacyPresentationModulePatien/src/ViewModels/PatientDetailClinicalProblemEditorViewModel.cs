@@ -236,10 +236,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       this.UpdateReason = this.Binding == null || !this.Binding.Any()
         ? ClinicalProblemsUpdateReason.None : this.Binding.First().UpdateReason;
       this.Severity = this.Binding == null || !this.Binding.Any()
-        ? (int) ClinicalProblemsSeverity.None
+        ? (int) ClinicalProblemsSeverity.Undefined
         : (int) this.Binding.First().Severity;
       this.Category = this.Binding == null || !this.Binding.Any()
-        ? ClinicalProblemsType.None : this.Binding.First().Type;
+        ? ClinicalProblemsType.Undefined : this.Binding.First().Type;
       this.Certainty = this.Binding == null || !this.Binding.Any()
         ? ClinicalProblemsCertainty.None : this.Binding.First().Certainty;
       // New items default to the current time; existing items use the stored date, and MinValue,
@@ -428,14 +428,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         bool rst;
         switch (this.Category)
         {
-          case ClinicalProblemsType.None:
+          case ClinicalProblemsType.Undefined:
             rst = false;
             break;
           case ClinicalProblemsType.Allergy:
             // Allergies check ProblemsCertainty, not Certainty, so the Confirmed value reported
             // when modification is disabled does not satisfy the rule.
             rst = (!this.IsCertaintyRequired || this.ProblemsCertainty != ClinicalProblemsCertainty.None) &&
-                  (!this.IsSeverityRequired || this.Severity != (int) ClinicalProblemsSeverity.None);
+                  (!this.IsSeverityRequired || this.Severity != (int) ClinicalProblemsSeverity.Undefined);
             break;
           case ClinicalProblemsType.Intolerance:
             // When the drug information system is not activated, intolerances are always saveable;
@@ -543,7 +543,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           // stored type.
           if (!this.IsNewOne)
           {
-            if (this.Binding == null || (!this.Binding.Any() && _category != ClinicalProblemsType.None
+            if (this.Binding == null || (!this.Binding.Any() && _category != ClinicalProblemsType.Undefined
             || this.Binding.Any() && this.Binding.First().Type != _category))
             {
               this.HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => this.Category));
@@ -620,7 +620,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
       get
       {
-        return this.Category != ClinicalProblemsType.None && EnableModification;
+        return this.Category != ClinicalProblemsType.Undefined && EnableModification;
       }
     }
 
@@ -1177,7 +1177,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Responsible = this.Responsible,
             AdverseReaction = adverseReaction,
             ReportedReaction = this.ReportedReaction == null ? null : new DataContractBase(this.ReportedReaction.Value),
-            ReportedReactionsList = (this.ReactionsList == null || !this.ReactionsList.Any(rl => rl.IsSelected)) ? null : (ReportedReaction?)Infrastructure.DataContract.Enum.ReportedReaction.NoReason,
+            ReportedReactionsList = (this.ReactionsList == null || !this.ReactionsList.Any(rl => rl.IsSelected)) ? null : (ReportedReaction?)Infrastructure.DataContract.Enum.ReportedReaction.None,
           };
 
           if (IsReactionsSectionVisible && this.ReactionsList != null)
@@ -1279,7 +1279,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           {
             // Start from NoReason so the OR below has a non-null base; a nullable enum OR-ed with
             // null would stay null.
-            this.Binding.First().ReportedReactionsList = (ReportedReaction?)Infrastructure.DataContract.Enum.ReportedReaction.NoReason;
+            this.Binding.First().ReportedReactionsList = (ReportedReaction?)Infrastructure.DataContract.Enum.ReportedReaction.None;
             foreach (var r in this.ReactionsList.Where(rl => rl.IsSelected))
             {
               this.Binding.First().ReportedReactionsList = this.Binding.First().ReportedReactionsList | r.ReportedReaction;
@@ -1395,7 +1395,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     private void InitValue()
     {
-      this.Category = ClinicalProblemsType.None;
+      this.Category = ClinicalProblemsType.Undefined;
       this.Severity = null;
       this.Certainty = ClinicalProblemsCertainty.None;
       this.UpdateReason = ClinicalProblemsUpdateReason.None;
@@ -1450,7 +1450,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           this.Certainty = ClinicalProblemsCertainty.Unconfirmed;
         }
 
-        if (this.Category == ClinicalProblemsType.None)
+        if (this.Category == ClinicalProblemsType.Undefined)
         {
           switch (ingredient.IngredientType)
           {

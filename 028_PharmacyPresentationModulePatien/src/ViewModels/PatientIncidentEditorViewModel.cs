@@ -137,8 +137,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return
                 !IsDeleted
                 && !IsIncidentDateEmpty
-                && IncidentType != IncidentType.None
-                && IncidentSeverity != IncidentSeverity.None
+                && IncidentType != IncidentType.Undefined
+                && IncidentSeverity != IncidentSeverity.Undefined
                 && !RxNumberSearchViewModel.HasErrors;
         }
 
@@ -333,12 +333,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 bool raiseNotif = false;
                 if (_incidentType != value)
                 {
-                    // The event list depends only on whether the type is CareProvider, so it is
+                    // The event list depends only on whether the type is ConfidentialityBreach, so it is
                     // rebuilt and the chosen event cleared only when the type moves into or out of
-                    // CareProvider or None. Switching between two other types keeps the current
+                    // ConfidentialityBreach or Undefined. Switching between two other types keeps the current
                     // event.
-                    if (_incidentType == IncidentType.None || _incidentType == IncidentType.CareProvider ||
-                        value == IncidentType.CareProvider || value == IncidentType.None)
+                    if (_incidentType == IncidentType.Undefined || _incidentType == IncidentType.ConfidentialityBreach ||
+                        value == IncidentType.ConfidentialityBreach || value == IncidentType.Undefined)
                     {
                         raiseNotif = true;
                     }
@@ -350,7 +350,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 if (raiseNotif)
                 {
                     RaisePropertyChanged(() => IncidentEventList);
-                    IncidentEvent = IncidentEvent.None;
+                    IncidentEvent = IncidentEvent.Undefined;
                 }
                 RaisePropertyChanged(() => IsIncidentEventListEnabled);
 
@@ -387,11 +387,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 // A new collection is built on each read, sorted by display text, holding the
-                // care-provider events when the type is CareProvider and the other events
+                // confidentiality-breach events when the type is ConfidentialityBreach and the other events
                 // otherwise.
                 return
                     new ObservableConcurrentCollection<EnumViewModel<IncidentEvent>>(
-                        EnumViewModel<IncidentEvent>.GetItems(IncidentEventExtensions.GetIncidentEventList(IncidentType == IncidentType.CareProvider)).OrderBy(i => i.Text));
+                        EnumViewModel<IncidentEvent>.GetItems(IncidentEventExtensions.GetIncidentEventList(IncidentType == IncidentType.ConfidentialityBreach)).OrderBy(i => i.Text));
             }
         }
 
@@ -399,7 +399,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return IncidentType != IncidentType.None;
+                return IncidentType != IncidentType.Undefined;
             }
         }
 
@@ -515,9 +515,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IsIncidentDateEmpty = false;
             // An unset date, DateTime.MinValue, is shown as the current local time.
             IncidentDate = Binding != null && Binding.IncidentDate != DateTime.MinValue ? Binding.IncidentDate : DateTime.Now;
-            IncidentType = Binding != null ? Binding.IncidentType : IncidentType.None;
-            IncidentSeverity = Binding != null ? Binding.Severity : IncidentSeverity.None;
-            IncidentEvent = Binding != null ? Binding.EventType : IncidentEvent.None;
+            IncidentType = Binding != null ? Binding.IncidentType : IncidentType.Undefined;
+            IncidentSeverity = Binding != null ? Binding.Severity : IncidentSeverity.Undefined;
+            IncidentEvent = Binding != null ? Binding.EventType : IncidentEvent.Undefined;
             IncidentDescription = Binding != null ? Binding.Description : string.Empty;
             IncidentSolution = Binding != null ? Binding.Solution : string.Empty;
 

@@ -80,7 +80,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
 
                 // Maps the incident type to a one-character column code; the full localized name
-                // is in IncidentTypeToolTip. NearMis shows as "C".
+                // is in IncidentTypeToolTip. ConfidentialityBreach shows as "C".
                 switch (Binding.IncidentType)
                 {
                     case Infrastructure.DataContract.Enum.IncidentType.Accident:
@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return "O";
                     case Infrastructure.DataContract.Enum.IncidentType.Undefined:
                         return "?";
-                    case Infrastructure.DataContract.Enum.IncidentType.NearMis:
+                    case Infrastructure.DataContract.Enum.IncidentType.ConfidentialityBreach:
                         return "C";
                 }
 

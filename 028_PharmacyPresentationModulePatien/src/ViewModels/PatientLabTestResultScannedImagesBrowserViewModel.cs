@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Func<IWorkflowClientController> workflowClientControllerFactory,
             Func<IScannedImagesWindowManager> scannedImagesWindowManager,
             Func<IPatientLabTestController> patientLabTestControllerFactory)
-            : base(fileImageHelperFactory, controllerFactory, typeof(PatientLabTestResultScannedImagesBrowserViewModel).Name, Pharmacy.DataContract.ModuleType.Encounter, workflowClientControllerFactory, scannedImagesWindowManager)
+            : base(fileImageHelperFactory, controllerFactory, typeof(PatientLabTestResultScannedImagesBrowserViewModel).Name, Pharmacy.DataContract.ModuleType.Observation, workflowClientControllerFactory, scannedImagesWindowManager)
         {
             _printingWorkflowProxy = printingWorkflowProxy;
             _patientLabTestControllerFactory = new Lazy<IPatientLabTestController>(patientLabTestControllerFactory);

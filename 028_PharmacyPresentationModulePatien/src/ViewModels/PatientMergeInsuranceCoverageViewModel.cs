@@ -62,13 +62,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         [ValidationErrorHandling]
         protected virtual void ExecuteNext()
         {
-            // In Quebec the next step is the Quebec health insurance preview; everywhere else it
-            // goes straight to clinical services.
+            // The next step is the clinical services preview (this version has no Quebec health
+            // insurance step).
             EventManager.Publish(new PatientMergePreviewEvent
             {
-                Step = ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec
-                           ? PatientMergePreviewStep.PreviewHealthInsuranceQuebec
-                           : PatientMergePreviewStep.PreviewClinicalServicesInformation,
+                Step = PatientMergePreviewStep.PreviewClinicalServicesInformation,
                 PatientToMerge = _preMergeData.SourcePatient.ToDataContractBase(),
                 PatientPreMerge = _preMergeData,
                 IsOpen = true,

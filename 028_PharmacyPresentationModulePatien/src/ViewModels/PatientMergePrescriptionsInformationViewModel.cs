@@ -96,7 +96,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			EventManager.Publish(new PatientMergePreviewEvent
 			{
-				Step = ViewModelFactory.ApplicationContext.ActiveProvince == Infrastructure.DataContract.Enum.EnumCanadaProvince.Quebec ? PatientMergePreviewStep.PreviewBillingBalancingInformation : PatientMergePreviewStep.PreviewServicesInformation,
+				Step = PatientMergePreviewStep.PreviewClinicalServicesInformation,
 				PatientToMerge = _preMergeData.SourcePatient.ToDataContractBase(),
 				PatientPreMerge = _preMergeData,
 				IsOpen = true

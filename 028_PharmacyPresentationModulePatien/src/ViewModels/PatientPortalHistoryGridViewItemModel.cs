@@ -86,7 +86,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public String CompletionUserAndDate => Binding.CompletionUserAndDate();
 
 		// New Patient payload
-		public Boolean IsNewPatientPayload => (Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.PatientPhoneUpdate) && (IsAddressPayload || IsPhonePayload || IsCoveragePlanPayload || IsMedicalConditionPayload || IsAllergyPayload);
+		public Boolean IsNewPatientPayload => (Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.UpdatePatient || Binding?.Type == TaskItemType.UpdatePatient) && (IsAddressPayload || IsPhonePayload || IsCoveragePlanPayload || IsMedicalConditionPayload || IsAllergyPayload);
 
 		// Address payload
 		public Boolean IsAddressPayload => TaskItemPayload?.AddressList != null && TaskItemPayload.AddressList.Any();
@@ -253,7 +253,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// </summary>
 		public Boolean IsRefillPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.Manual;
 		public Boolean IsRenewPayload => Binding?.Type == TaskItemType.RenewRx;
-		public Boolean IsTransferRxPayload => Binding?.Type == TaskItemType.Transfer;
+		public Boolean IsTransferRxPayload => Binding?.Type == TaskItemType.TransferRx;
 		public Boolean IsIvrRxPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.Ivr;
 		public Boolean HasWorkOrder => Binding?.WorkOrderUniqueId != null;
 		public String WorkOrderHeader => String.Format(PatientPortalHistoryGridViewItemModelResources.WorkOrderHeader, Binding.WorkOrderNum, WorkOrderDate);

@@ -239,7 +239,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var language = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("fr", StringComparison.OrdinalIgnoreCase) ? "fr" : "en";
             var webAddress = new WebAddress
             {
-                Address = PreAuthorizedRefillsUrl.Combine("Services", language, "Synchronization", "Index") + "?version=5",
+                Address = Pharmacy.Presentation.Common.EoWebBrowserExtension.Combine(PreAuthorizedRefillsUrl, "Services", language, "Synchronization", "Index") + "?version=5",
                 AuthorizationHeader = new AuthorizationHeader(AuthorizationHeader.AuthorizationType.Basic,
                                                               torsaTroAuthorization.Authorization)
             };

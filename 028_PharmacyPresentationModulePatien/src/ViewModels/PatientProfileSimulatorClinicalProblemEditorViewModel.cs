@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             TagName = "";
 
             Severity = 0;
-            Category = ClinicalProblemsType.Unknown;
+            Category = ClinicalProblemsType.Undefined;
             Certainty = ClinicalProblemsCertainty.Unknown;
             ActiveDate = DateTime.MinValue;
             ServiceLocationAddress = null;
@@ -107,7 +107,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return
                 ((this.Category == ClinicalProblemsType.Condition && this.Certainty != ClinicalProblemsCertainty.Unknown) ||
                  this.Category == ClinicalProblemsType.Immunization || this.Category == ClinicalProblemsType.AdverseReaction ||
-                 (this.Category != ClinicalProblemsType.Unknown && this.Category != ClinicalProblemsType.Condition && this.Category != ClinicalProblemsType.Immunization && this.Category != ClinicalProblemsType.AdverseReaction)) &&
+                 (this.Category != ClinicalProblemsType.Undefined && this.Category != ClinicalProblemsType.Condition && this.Category != ClinicalProblemsType.Immunization && this.Category != ClinicalProblemsType.AdverseReaction)) &&
                 !string.IsNullOrEmpty(this.TagName);
         }
 
@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     },
 
                     #region ClinicalProblemsDataContract specific
-                    Severity = Severity.HasValue ? (ClinicalProblemsSeverity)Severity.Value : ClinicalProblemsSeverity.NotSpecified,
+                    Severity = Severity.HasValue ? (ClinicalProblemsSeverity)Severity.Value : ClinicalProblemsSeverity.Undefined,
                     Type = this.Category,
                     Certainty = this.Certainty,
                     Status = Pharmacy.DataContract.Patient.ClinicalInformationItemStatus.Active,

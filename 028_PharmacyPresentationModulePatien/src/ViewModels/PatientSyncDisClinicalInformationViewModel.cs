@@ -131,19 +131,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (diff.Type)
                 {
-                    case DifferenceType.Added:
+                    case DifferenceType.Add:
                         // Added: present only on the remote side, so the item has a new value and
                         // no old one.
                         var itemAdded = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, null, DisplayMode, false, IsMaskedDataIncluded,CdmDataHandler);
                         itemAdded.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemAdded);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var itemModified = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemModified.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemModified);
                         break;
-                    case DifferenceType.Removed:
+                    case DifferenceType.Delete:
                         // Removed: present only locally, so the item has an old value and no new
                         // one.
                         var itemRemoved = new ClinicalInformationDifferenceItemViewModel(null, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
@@ -226,17 +226,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (diff.Type)
                 {
-                    case DifferenceType.Added:
+                    case DifferenceType.Add:
                         var itemAdded = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, null, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemAdded.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemAdded);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var itemModified = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemModified.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemModified);
                         break;
-                    case DifferenceType.Removed:
+                    case DifferenceType.Delete:
                         // Local conditions flagged as set in offline mode are left out when
                         // missing remotely, so they are never offered for removal.
                         if (!diff.DataBefore.IsSetAsOfflineMode)

@@ -179,21 +179,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (diff.Type)
                 {
-                    case DifferenceType.Added: // New 
+                    case DifferenceType.Add: // New 
                         // Added rows carry remote data only, with no local source.
                         NoteDifferenceItemViewModel noteDifferenceNew = new NoteDifferenceItemViewModel(diff.DataAfter, null, DisplayMode);
                         NotesDifferences.Add(noteDifferenceNew);
                         break;
-                    case DifferenceType.Changed: // Modified 
+                    case DifferenceType.Update: // Modified 
                         NoteDifferenceItemViewModel noteDifferenceMod = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode);
                         NotesDifferences.Add(noteDifferenceMod);
                         break;
-                    case DifferenceType.Removed: // Removed 
+                    case DifferenceType.Delete: // Removed 
                         // Removed rows carry local data only, with no remote value.
                         NoteDifferenceItemViewModel noteDifferenceOld = new NoteDifferenceItemViewModel(null, diff.DataBefore, DisplayMode);
                         NotesDifferences.Add(noteDifferenceOld);
                         break;
-                    case DifferenceType.NoChange: // Same 
+                    case DifferenceType.None: // Same 
                         // Unchanged rows are always built in Remote mode, whatever the current
                         // display mode.
                         NoteDifferenceItemViewModel noteDifference = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly);

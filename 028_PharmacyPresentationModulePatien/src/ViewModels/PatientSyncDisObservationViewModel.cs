@@ -72,15 +72,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (difference.Type)
                 {
-                    case DifferenceType.Added:
+                    case DifferenceType.Add:
                         var observationAdd = new ObservationDifferenceItemViewModel(difference.DataAfter, null, DisplayMode, this);
                         ObservationDifferences.Add(observationAdd);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var observationChange = new ObservationDifferenceItemViewModel(difference.DataAfter, difference.DataBefore, DisplayMode, this);
                         ObservationDifferences.Add(observationChange);
                         break;
-                    case DifferenceType.Deleted:
+                    case DifferenceType.Delete:
                         var observationDelete = new ObservationDifferenceItemViewModel(null, difference.DataBefore, DisplayMode, this);
                         ObservationDifferences.Add(observationDelete);
                         break;

@@ -146,7 +146,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         var itemSame = new PrescriptionsDifferenceItemViewModel(diff.DataBefore, diff.DataAfter, DifferenceDisplayMode.DisplayOnly, CdmDataHandler, this);
                         PrescriptionsDifferences.Add(itemSame);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var itemModified = new PrescriptionsDifferenceItemViewModel(diff.DataBefore, diff.DataAfter, DisplayMode, CdmDataHandler, this);
                         PrescriptionsDifferences.Add(itemModified);
                         break;

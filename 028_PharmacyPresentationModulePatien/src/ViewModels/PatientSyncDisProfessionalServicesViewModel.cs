@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       foreach (var difference in patientProfessionalServicesDifferences)
         switch (difference.Type)
         {
-          case Infrastructure.Common.Compare.DifferenceType.Insert:
+          case Infrastructure.Common.Compare.DifferenceType.Add:
             var pvmi = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, null, this.DisplayMode);
             pvmi.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvmi);

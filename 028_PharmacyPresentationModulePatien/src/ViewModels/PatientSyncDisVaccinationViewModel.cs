@@ -67,17 +67,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			{
 				switch (compareDifference.Type)
 				{
-					case DifferenceType.AddedToSource:
+					case DifferenceType.Add:
 						// Added entries exist only on the service side, so the item has no local
 						// value.
 						var vaccinationItemAdded = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, null, DisplayMode,  this,IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemAdded);
 						break;
-					case DifferenceType.Modified:
+					case DifferenceType.Update:
 						var vaccinationItemModified = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DisplayMode, this,IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemModified);
 						break;
-					case DifferenceType.DeletedFromSource:
+					case DifferenceType.Delete:
 						// Deleted entries exist only locally, so the item has no service value.
 						var vaccinationItemDeleted = new VaccinationDifferenceItemViewModel(null, compareDifference.DataBefore, DisplayMode, this, IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemDeleted);

@@ -195,7 +195,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             ConsultationPatientFileParameter consultationPatientFileParameter = new ConsultationPatientFileParameter(taskItem.PatientUniqueId.Value, true, false, false, null, null, null);
             // The patient file opens directly on its task tab.
-            consultationPatientFileParameter.PatientTabIndex = (int) PatientFileTabType.TaskItems;
+            consultationPatientFileParameter.PatientTabIndex = Pharmacy.Presentation.ViewModel.PatientTabIndex.TaskItemsTabIndex;
 
             WorkflowClientController.StartConsultationPatientFile(consultationPatientFileParameter);
         }

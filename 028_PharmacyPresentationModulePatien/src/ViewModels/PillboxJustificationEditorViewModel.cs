@@ -115,21 +115,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			_enumStatuses = new List<PatientConsentStatus>();
 			switch (_editorMode)
 			{
-				case EditorMode.Modification:
+				case EditorMode.Update:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
 						PatientConsentStatus.Created,
 						PatientConsentStatus.Relieved
 					});
 					break;
-				case EditorMode.OverrideShortTermDuration:
+				case EditorMode.Copy:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
 						PatientConsentStatus.Active,
 						PatientConsentStatus.CompletionPending
 					});
 					break;
-				case EditorMode.Creation:
+				case EditorMode.Add:
 				default:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
@@ -521,7 +521,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 			switch (EditorMode)
 			{
-				case EditorMode.Modification:
+				case EditorMode.Update:
 					// A justification that is already pending, active or relieved opens read-only.
 					// CanDoSave then always refuses.
 					if (Binding.Status == PatientConsentStatus.CompletionPending || Binding.Status == PatientConsentStatus.Active || Binding.Status == PatientConsentStatus.Relieved)
@@ -558,7 +558,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 					IsConfirmationChecked = true;
 					break;
 
-				case EditorMode.OverrideShortTermDuration:
+				case EditorMode.Copy:
 					IsReadOnly = false;
 					// Set after SetStatuses, so CompletionPending is among the offered choices.
 					SelectedStatus = PatientConsentStatus.CompletionPending;
@@ -590,7 +590,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 					break;
 
-				case EditorMode.Creation:
+				case EditorMode.Add:
 				default:
 					IsReadOnly = false;
 					SelectedStatus = PatientConsentStatus.Created;
@@ -672,11 +672,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			// A sync status that is already set is kept, so a record created but not yet synced
 			// stays Created after later edits.
 			if (Binding.SyncStatus == ConsentSyncStatus.Unknow)
-				Binding.SyncStatus = EditorMode == EditorMode.Creation ? ConsentSyncStatus.Created : ConsentSyncStatus.Modified;
+				Binding.SyncStatus = EditorMode == EditorMode.Add ? ConsentSyncStatus.Created : ConsentSyncStatus.Modified;
 
 			// When overriding a short-term justification, the original record receives the status
 			// chosen in the form, and the copy is saved as a new Created record.
-			if (EditorMode == EditorMode.OverrideShortTermDuration)
+			if (EditorMode == EditorMode.Copy)
 			{
 				OriginalBinding.Status = Binding.Status;
 				Binding.Status = PatientConsentStatus.Created;

@@ -404,9 +404,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SelectedCarePlan = null;
             CarePlans = null;
 
-            // Every opening starts from the Section sort with preview off, whatever was chosen
+            // Every opening starts from the chronological sort with preview off, whatever was chosen
             // last time.
-            SelectedSortingOptions = CarePlanSortingOptions.Section;
+            SelectedSortingOptions = CarePlanSortingOptions.Chronological;
             PrintPreview = false;
 
             // The mode flags above do not re-query the command themselves, so it is refreshed here

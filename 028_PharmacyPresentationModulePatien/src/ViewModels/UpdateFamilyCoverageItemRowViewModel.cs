@@ -142,7 +142,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return UpdateFamilyCoverage != null
-                       && UpdateFamilyCoverage.EventType == Infrastructure.DataContract.EventsHistory.Enum.EventType.Insurance;
+                       && UpdateFamilyCoverage.EventType == Infrastructure.DataContract.EventsHistory.Enum.EventType.Addition;
             }
         }
 

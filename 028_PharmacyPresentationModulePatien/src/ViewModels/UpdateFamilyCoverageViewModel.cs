@@ -96,15 +96,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             EventType evenType = dc.EventType;
             string title = string.Empty;
-            if (evenType == EventType.Insurance)
+            if (evenType == EventType.Addition)
             {
                 title += UpdateFamilyCoverageResources.Add;
             }
-            else if (evenType == EventType.UpdateValidityEndDate)
+            else if (evenType == EventType.Delete)
             {
                 title += UpdateFamilyCoverageResources.Delete;
             }
-            else if (evenType == EventType.CoverageCardStatus)
+            else if (evenType == EventType.Update)
             {
                 // For card status changes, e.g. not status-only and activating gives
                 // "Modify/Activate"; status-only gives just "Activate".
@@ -197,7 +197,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     {
                         // Only checked rows adding coverage need a role; unchecked rows and other
                         // event types never block saving.
-                        if (row.UpdateFamilyCoverage != null && row.UpdateFamilyCoverage.EventType == EventType.Insurance)
+                        if (row.UpdateFamilyCoverage != null && row.UpdateFamilyCoverage.EventType == EventType.Addition)
                         {
                             if (row.CurrentBeneficiary == null)
                                 return false;

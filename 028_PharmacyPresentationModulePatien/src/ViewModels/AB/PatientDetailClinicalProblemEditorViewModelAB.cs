@@ -284,7 +284,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
             get
             {
                 var isSaveEnabled =
-                    Category != ClinicalProblemsType.None &&
+                    Category != ClinicalProblemsType.Undefined &&
                     Category != ClinicalProblemsType.AdverseReaction && 
                     Category != ClinicalProblemsType.Intolerance &&
                     Category != ClinicalProblemsType.Directive;
@@ -446,7 +446,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
 
                 
 
-            else if (Category != ClinicalProblemsType.Directive && Category != ClinicalProblemsType.None && ReportedBy == ReporterType.NoAdditionalInformation)
+            else if (Category != ClinicalProblemsType.Directive && Category != ClinicalProblemsType.Undefined && ReportedBy == ReporterType.NoAdditionalInformation)
             {
                 selectionOk = false;
             }

@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.FormViewModels
 
         public bool IsEmailEnrollmentType => EnrollmentType == TorsaTroEnrollmentType.Email;
 
-        public bool IsEmailOnlyEnrollmentMethod => ViewModelFactory.ApplicationContext.GetConfiguration<TorsaTroEnrollmentMethodType>(ConfigurationProperty.TorsaTroEnrollmentMethod) == TorsaTroEnrollmentMethodType.OnlyEnrollmentByEmail;
+        public bool IsEmailOnlyEnrollmentMethod => ViewModelFactory.ApplicationContext.GetConfiguration<TorsaTroEnrollmentMethodType>(ConfigurationProperty.TorsaTroEnrollmentMethod) == TorsaTroEnrollmentMethodType.Email;
 
 
         #endregion

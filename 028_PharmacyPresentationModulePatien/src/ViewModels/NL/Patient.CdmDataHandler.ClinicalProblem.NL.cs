@@ -169,7 +169,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
         {
             get
             {
-                Boolean valueToSave = ((Category == ClinicalProblemsType.MedicalCondition)
+                Boolean valueToSave = ((Category == ClinicalProblemsType.Condition)
                                         && (ProblemsCertainty != ClinicalProblemsCertainty.None)
                                         && (AllergyCategory != AllergyCategory.None))
 
@@ -184,7 +184,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
                                         || ((Category == ClinicalProblemsType.AdverseReaction) && !this.ViewModelFactory.ApplicationContext.IsDisActivated())
 
 
-                                      || ((Category != ClinicalProblemsType.None) && (Category != ClinicalProblemsType.MedicalCondition)
+                                      || ((Category != ClinicalProblemsType.Undefined) && (Category != ClinicalProblemsType.Condition)
                                           && (Category != ClinicalProblemsType.Intolerance) && (Category != ClinicalProblemsType.AdverseReaction));
 
                 Boolean reporterInfoComplete;
@@ -303,7 +303,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 
             switch (Category)
             {
-                case ClinicalProblemsType.MedicalCondition:
+                case ClinicalProblemsType.Condition:
                 case ClinicalProblemsType.Intolerance:
                 case ClinicalProblemsType.AdverseReaction:
                     ActiveBlackoutDates = new CalendarDateRange[] {new CalendarDateRange(DateTimeContext.Now.AddDays(1), DateTime.MaxValue)};
