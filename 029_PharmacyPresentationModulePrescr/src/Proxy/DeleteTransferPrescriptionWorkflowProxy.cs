@@ -32,10 +32,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         #region CTOR
 
         [InjectionConstructor]
-        public DeleteTransferPrescriptionWorkflowProxy([Dependency(WorkflowProxyName.UserContextManagerFactory)] Func<IUserContextManager> userContextManagerFactory,
-            [Dependency(WorkflowProxyName.WorkflowClientProxyFactory)] Func<IWorkflowClientProxy> clientProxyFactory,
-            [Dependency(WorkflowProxyName.WorkflowSlaveEventProviderFactory)] Func<IWorkflowSlaveEventProvider> workflowSlaveEventProviderFactory,
-            [Dependency(WorkflowProxyName.WorkflowDataContextProviderFactory)] Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
+        public DeleteTransferPrescriptionWorkflowProxy(Func<IUserContextManager> userContextManagerFactory,
+            Func<IWorkflowClientProxy> clientProxyFactory,
+            Func<IWorkflowSlaveEventProvider> workflowSlaveEventProviderFactory,
+            Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
             : base(userContextManagerFactory, clientProxyFactory, workflowSlaveEventProviderFactory, workflowDataContextProviderFactory)
         {
         }
@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
                 var prescriptionIdentifierParameter = parameters.FirstOrDefault(p => p.Name.Equals("PrescriptionIdentifier"));
 
                 if (prescriptionIdentifierParameter != null)
-                    workflowDataContext.RefreshKey((Guid)prescriptionIdentifierParameter.Value);
+                    workflowDataContext.RefreshKey((Guid)prescriptionIdentifierParameter.Value, workflowDataContext.AdditionnalKeys);
             }
 
             // The base runs after the key refresh, so it sees the refreshed key.
@@ -113,9 +113,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             // actual state. A null transferType, or a direction that does not match, gives
             // Guid.Empty; for example, TransferOut on a service that is only transferred in gives
             // Guid.Empty.
-            var transferUniqueId = transferType.HasValue && transferType.Value == TransferType.TransferOut && prescriptionService.IsTransferOut()
+            var transferUniqueId = transferType.HasValue && transferType.Value == TransferType.Out && prescriptionService.IsTransferOut()
                                 ? prescriptionService.PrescriptionSpecific.Transfer.UniqueId
-                                : transferType.HasValue && transferType.Value == TransferType.TransferIn && prescriptionService.IsTransferIn()
+                                : transferType.HasValue && transferType.Value == TransferType.In && prescriptionService.IsTransferIn()
                                 ? prescriptionService.PrescriptionSpecific.TransferIN.UniqueId
                                 : Guid.Empty;
 
@@ -159,9 +159,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             {
                 // Same direction check as in DeleteTransfer: Guid.Empty unless transferType
                 // matches the service's transfer state.
-                var transferUniqueId = transferType.HasValue && transferType.Value == TransferType.TransferOut && service.IsTransferOut()
+                var transferUniqueId = transferType.HasValue && transferType.Value == TransferType.Out && service.IsTransferOut()
                                     ? service.PrescriptionSpecific.Transfer.UniqueId
-                                    : transferType.HasValue && transferType.Value == TransferType.TransferIn && service.IsTransferIn()
+                                    : transferType.HasValue && transferType.Value == TransferType.In && service.IsTransferIn()
                                     ? service.PrescriptionSpecific.TransferIN.UniqueId
                                     : Guid.Empty;
 

@@ -7,6 +7,7 @@ using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Command;
 using Infrastructure.Workflow.Client.Enum;
 using Infrastructure.Workflow.Client.Interface;
+using ReceiveWorkflowCommand = Infrastructure.Workflow.Client.Command.ReceiveWorkflowCommand;
 
 using Unity;
 
@@ -49,9 +50,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         #region CTOR
 
         [InjectionConstructor]
-        public ModulePrescriptionProxy([Dependency(WorkflowProxyName.UserContextManagerFactory)] Func<IUserContextManager> userContextManagerFactory,
-                                       [Dependency(WorkflowProxyName.WorkflowClientProxyFactory)] Func<IWorkflowClientProxy> clientProxyFactory,
-                                       [Dependency(WorkflowProxyName.WorkflowDataContextProviderFactory)] Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
+        public ModulePrescriptionProxy(Func<IUserContextManager> userContextManagerFactory,
+                                       Func<IWorkflowClientProxy> clientProxyFactory,
+                                       Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
             : base(userContextManagerFactory, clientProxyFactory)
         {
             _workflowDataContextProviderFactory = new Lazy<IWorkflowDataContextProvider>(workflowDataContextProviderFactory);
@@ -65,7 +66,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         {
             // The subscription is scoped to the tenant of the current user at initialization time;
             // a later tenant change is not picked up.
-            _workflowEventReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.WorkflowEvent, UserContextManager.Current.TenantId);
+            _workflowEventReceiveCommand = new ReceiveWorkflowCommand(ReceiveWorkflowCommandType.Event, UserContextManager.Current.TenantId);
 
             WorkflowClientProxy.Subscribe<WorkflowEvent>(_workflowEventReceiveCommand, WorkflowEvent);
         }

@@ -29,10 +29,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         #region CTOR
 
         [InjectionConstructor]
-        public PrescribeAcceptedERarPrescriptionWorkflowProxy([Dependency(WorkflowProxyName.UserContextManagerFactory)] Func<IUserContextManager> userContextManagerFactory,
-            [Dependency(WorkflowProxyName.WorkflowClientProxyFactory)] Func<IWorkflowClientProxy> clientProxyFactory,
-            [Dependency(WorkflowProxyName.WorkflowSlaveEventProviderFactory)] Func<IWorkflowSlaveEventProvider> workflowSlaveEventProviderFactory,
-            [Dependency(WorkflowProxyName.WorkflowDataContextProviderFactory)] Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
+        public PrescribeAcceptedERarPrescriptionWorkflowProxy(Func<IUserContextManager> userContextManagerFactory,
+            Func<IWorkflowClientProxy> clientProxyFactory,
+            Func<IWorkflowSlaveEventProvider> workflowSlaveEventProviderFactory,
+            Func<IWorkflowDataContextProvider> workflowDataContextProviderFactory)
             : base(userContextManagerFactory, clientProxyFactory, workflowSlaveEventProviderFactory, workflowDataContextProviderFactory)
         {
         }
@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             // when no imported service is attached. Deferral is taken from the accepted request.
             var parameters = CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), false, false, false, false,
                 copyPrescriptionData, null, copyPrescriptionData.ImportedService == null,
-                default(AdministrativeServiceType), string.Empty, null, default(PrescriptionAttribute), copyPrescriptionData.ERarPrescription.Deferred);
+                default(AdministrativeServiceType), string.Empty, null, default(PrescriptionAttribute), copyPrescriptionData.ERarPrescription.Deferred, null, copyPrescriptionData.CreatePrescriptionOption);
 
             parameters = GetWorkflowParameter(parameters, copyPrescriptionData.ERarPrescription.ERarOidGuid, copyPrescriptionData.ERarPrescription.ERarPrescriptionOidGuid);
 
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
 
                 GetWorkflowParameter(baseList: CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), false, false, false, false,
                     cp, null, cp.ImportedService == null,
-                    default(AdministrativeServiceType), string.Empty, null, default(PrescriptionAttribute), cp.ERarPrescription.Deferred),
+                    default(AdministrativeServiceType), string.Empty, null, default(PrescriptionAttribute), cp.ERarPrescription.Deferred, null, cp.CreatePrescriptionOption),
                 eRarOid: cp.ERarPrescription.ERarOidGuid, eRarPrescriptionOid: cp.ERarPrescription.ERarPrescriptionOidGuid)));
 
 

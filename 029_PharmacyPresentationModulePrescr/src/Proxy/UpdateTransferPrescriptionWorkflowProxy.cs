@@ -175,7 +175,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         {
             if (workflowDataContext.Cancel())
             {
-                RaiseOnRefreshState();
+                RaiseOnRefreshState(workflowDataContext);
             }
         }
 

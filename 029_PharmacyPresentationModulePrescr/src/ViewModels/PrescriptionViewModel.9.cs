@@ -12,7 +12,6 @@ using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Pharmacy.DataContract;
 using Pharmacy.Common;
-using Pharmacy.Common.Constants;
 using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Composite;

@@ -1633,40 +1633,26 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region Deprescribing Fields
         private bool _isDetailAdminServDeprescribingChanging;
-        private bool _isdetailAdminServDeprescribingEnabled;
-        private bool _isdetailAdminServDeprescribingVisible;
         #endregion
 
         #region Palliative Care Administrative Service Fields
 
-        private bool _isdetailAdminServPalliativeCareClientSupportEnabled;
-        private bool _isdetailAdminServPalliativeCareClientSupportVisible;
         #endregion
 
         #region Client Support After an Hospitalisation
         /// <summary>
         /// Hospitalization reasons held as a single string.
         /// </summary>
-        private String _detailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasons = null;
-        private bool _isdetailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasonsEnabled = false;
 
         private bool _isDetailAdminServClientSupportAfterHospitalizationChanging;
-        private bool _isdetailAdminServClientSupportAfterHospitalizationEnabled;
-        private bool _isdetailAdminServClientSupportAfterHospitalizationVisible;
         #endregion
 
         #region Emergency Drug Administration Fields
-        private Nullable<Guid> _detailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId = null;
-        private bool _isdetailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueIdEnabled = false;
 
         private bool _isDetailAdminServEmergencyDrugAdministrationChanging;
-        private bool _isdetailAdminServEmergencyDrugAdministrationEnabled;
-        private bool _isdetailAdminServEmergencyDrugAdministrationVisible;
         #endregion
 
         #region OnCall Service Fields
-        private bool _isdetailAdminServOnCallServiceEnabled;
-        private bool _isdetailAdminServOnCallServiceVisible;
         #endregion
 
         #region Clinical Service Claim Only Fields
@@ -1674,16 +1660,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// The subtype Guid and the full subtype record are held together; both null until a
         /// subtype is chosen.
         /// </summary>
-        private Nullable<Guid> _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId = null;
-        private bool _isdetailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueIdEnabled = false;
-        private ClinicalServiceSubTypeDataContract _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubType = null;
-        private bool _isdetailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeEnabled = false;
 
-        private Nullable<Guid> _detailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId = null;
-        private bool _isdetailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueIdEnabled = false;
 
         private bool _isDetailAdminServClinicalServiceClaimOnlyChanging;
-        private bool _isdetailAdminServClinicalServiceClaimOnlyEnabled;
         private bool _isdetailAdminServClinicalServiceClaimOnlyVisible;
         #endregion
 
@@ -2112,35 +2091,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private bool _isdisDetailDisSummaryDisDerivedFromEnabled = false;
         private String _disDetailDisSummaryDisRegistrySource = null;
         private bool _isdisDetailDisSummaryDisRegistrySourceEnabled = false;
-        private Nullable<Guid> _disDetailDisSummaryDisPrescriberEstablishmentUniqueId = null;
-        private bool _isdisDetailDisSummaryDisPrescriberEstablishmentUniqueIdEnabled = false;
-        private EstablishmentDataContract _disDetailDisSummaryDisPrescriberEstablishment = null;
-        private bool _isdisDetailDisSummaryDisPrescriberEstablishmentEnabled = false;
         /// <summary>
         /// Non-nullable Guid, Guid.Empty when there is no previous Rx.
         /// </summary>
-        private Guid _disDetailDisSummaryPreviousRxUniqueId;
-        private bool _isdisDetailDisSummaryPreviousRxUniqueIdEnabled = false;
-        private string _disDetailDisSummaryImportDisNumber = null;
-        private bool _isdisDetailDisSummaryImportDisNumberEnabled = false;
-        private PrescriptionSource _disDetailDisSummaryPrescriptionSource;
-        private bool _isdisDetailDisSummaryPrescriptionSourceEnabled = false;
-        private Guid _disDetailDisSummaryPrescriptionExtensionUniqueId;
-        private bool _isdisDetailDisSummaryPrescriptionExtensionUniqueIdEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationId = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationIdEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationType = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationTypeEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationTypeDescription = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationTypeDescriptionEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationName = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationNameEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationStreetAddress = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationStreetAddressEnabled = false;
-        private String _disDetailDisSummaryDisPrescriberLocationCity = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationCityEnabled = false;
         private String _disDetailDisSummaryDisPrescriberLocationProvince = null;
-        private bool _isdisDetailDisSummaryDisPrescriberLocationProvinceEnabled = false;
         private String _disDetailDisSummaryDisPrescriberLocationCountry = null;
         private bool _isdisDetailDisSummaryDisPrescriberLocationCountryEnabled = false;
         private String _disDetailDisSummaryDisPrescriberLocationPostalCode = null;

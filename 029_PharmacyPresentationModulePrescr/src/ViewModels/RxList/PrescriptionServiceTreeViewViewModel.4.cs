@@ -9,7 +9,6 @@ using Infrastructure.DataContract.Workflow;
 using Infrastructure.WPF.ViewModelService;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Common;
-using Pharmacy.Common.Constants;
 using Pharmacy.DataContract;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Prescription;
