@@ -73,6 +73,10 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Compliance pack printed on a TX650, 15 cells or more.
         /// </summary>
-        CompliancePackTx650Ge15 = 37
+        CompliancePackTx650Ge15 = 37,
+        /// <summary>
+        /// Compliance pack sent to a dispenser rather than printed.
+        /// </summary>
+        SendToDispenser = 38
     }
 }

@@ -572,7 +572,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
             get {
                 // Both the third-party configuration and the on-demand service must be active for
                 // patient notifications to be offered.
-                return ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.SendMessageToPatientAppViaPharmacyLinkNetwork);
+                return ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink);
             }
         }
 
@@ -1090,10 +1090,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
             // below must be pushed after this line.
             GroupBatchOperation = BatchOperation.GenerateReport;
             IsBatchOperationGenerateReportReceiptAdvancedOptions = batchPrintingGenerateReportParameters.ReportType == ReportType.Receipt;
-            IsBatchOperationGenerateReportDeliveryReceipt = batchPrintingGenerateReportParameters.ReportType == ReportType.DeliveryReceipt;
+            IsBatchOperationGenerateReportDeliveryReceipt = batchPrintingGenerateReportParameters.ReportType == ReportType.DeliveryForm;
             IsBatchOperationGenerateReportDetailedRxList = batchPrintingGenerateReportParameters.ReportType == ReportType.DetailedRxList;
             IsBatchOperationGenerateReportPatientLabel = batchPrintingGenerateReportParameters.ReportType == ReportType.PatientLabel;
-            IsBatchOperationGenerateReportGroupPatientList = batchPrintingGenerateReportParameters.ReportType == ReportType.PatientList;
+            IsBatchOperationGenerateReportGroupPatientList = batchPrintingGenerateReportParameters.ReportType == ReportType.GroupPatientList;
             // Patient selection starts off for reports. Only a medication administration record
             // without patient info, or a compliance pack preparation, turns it back on below.
             IsBatchOperationGenerateReportEnabled = false;

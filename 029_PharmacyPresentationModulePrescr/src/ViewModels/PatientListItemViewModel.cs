@@ -136,14 +136,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             if (details.Thumbnail != null && details.Thumbnail.Data != null)
             {
-                return BitmapImageConverter.ConvertJpeg(details.Thumbnail.Data);
+                return PatientPictureHandler.GetPictureFromBytes(details.Thumbnail.Data);
             }
             var patient = new PatientDataContract { Gender = details.PatientGender };
             PatientPictureHandler.LoadDefaultPicture(patient);
 
             if (patient.Picture != null && patient.Picture.Thumbnail != null && patient.Picture.Thumbnail.Data != null)
             {
-                return BitmapImageConverter.ConvertJpeg(patient.Picture.Thumbnail.Data);
+                return PatientPictureHandler.GetPictureFromBytes(patient.Picture.Thumbnail.Data);
             }
 
             return null;

@@ -82,10 +82,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             var patient = ViewModelFactory.ApplicationContext.ActivePatient;
 
             IsThermalReceiptFormat = true;
-            // Picks the first address the patient has, in the order delivery, billing, domicile;
-            // domicile is the fallback and is never filtered out of the list.
+            // Picks the first address the patient has, in the order delivery, billing, home;
+            // home is the fallback and is never filtered out of the list.
             AddressType = patient.HasAddressDelivery() ? AddressType.Delivery :
-                patient.HasAddressBilling() ? AddressType.Billing : AddressType.Domicile;
+                patient.HasAddressBilling() ? AddressType.Billing : AddressType.Home;
             NumberOfCopies = ViewModelFactory.ApplicationContext.GetConfiguration<int>(ConfigurationProperty.ThermalReceiptNumberOfCopiesForDelivery);
             PrintPreview = true;
 

@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             // The child receives this instance as "parent" so it can report selection changes back
             // through OnSelectedOpenWorkOrderChanged.
-            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(addParent: true, new ParameterOverride("parent", this));
+            _openWorkOrderSelectViewModel = GetViewModelFactory<IOpenWorkOrderSelectViewModel>(true, new ParameterOverride("parent", this));
             OkCommand = new DelegateCommand(OkCommandExecute, OkCommandCanExecute);
             CancelCommand = new DelegateCommand(CancelCommandExecute);
             // Runs after the commands exist because IsNewWorkOrder raises
@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // A null list is ignored, leaving the cleared child as it is.
             if (workOrders != null)
             {
-                OpenWorkOrderSelectViewModel.LoadData(null, workOrders, null);
+                OpenWorkOrderSelectViewModel.LoadData(null, workOrders, null, false);
             }
         }
     }
