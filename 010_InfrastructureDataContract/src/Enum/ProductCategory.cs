@@ -112,6 +112,10 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         HighRisk = 123,
         /// <summary>
+        /// pk = 124. Controlled substance.
+        /// </summary>
+        ControlledSubstance = 124,
+        /// <summary>
         /// pk = 300
         /// </summary>
         Generic = 300,

@@ -7,6 +7,10 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         PRG,
         TherapeuticIndication,
-        Insurance
+        Insurance,
+        /// <summary>
+        /// Exceptional medication program.
+        /// </summary>
+        Exceptional = 3
     }
 }

@@ -94,6 +94,45 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         {
             return true;
         }
+
+        /// <summary>
+        /// The import saves nothing itself (CanSavePrescription is false), so the saving, DUR and
+        /// price-code members are inert and name no request, as in the transfer proxies.
+        /// </summary>
+        public void SavePrescription(IWorkflowDataContext workflowDataContext)
+        {
+        }
+
+        public void CheckDur(IWorkflowDataContext workflowDataContext, PrescriptionServiceDataContract prescriptionServiceDataContract)
+        {
+        }
+
+        public string CheckDurRequest()
+        {
+            return null;
+        }
+
+        public void EvaluatePriceCode(IWorkflowDataContext workflowDataContext)
+        {
+        }
+
+        public string EvaluatePriceCodeRequest()
+        {
+            return null;
+        }
+
+        public void PutPriceCode(IWorkflowDataContext workflowDataContext)
+        {
+        }
+
+        public string PutPriceCodeRequest()
+        {
+            return null;
+        }
+
+        public void NmsSendWithDu(IWorkflowDataContext workflowDataContext)
+        {
+        }
         #endregion IPrescriptionWorkflowProxy
     }
 }

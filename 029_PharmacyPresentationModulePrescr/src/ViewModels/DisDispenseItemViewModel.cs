@@ -106,9 +106,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         public string DispenseAdditionalSig => _disDispense.AdditionalInstructions;
 
-        public string DispenseSupervisorName => IPersonDataContractExtensions.FullName(_disDispense.Supervisor, FullNameFormat.ProfessionalFormal, true, false, default(EnumMiddleSecondNameFormat), null);
+        public string DispenseSupervisorName => IPersonDataContractExtensions.FullName(_disDispense.Supervisor, FullNameFormat.FirstSpaceLast, true, false, default(EnumMiddleSecondNameFormat), null);
 
-        public string DispenseDataEntererName => IPersonDataContractExtensions.FullName(_disDispense.DataEnterer, FullNameFormat.ProfessionalFormal, true, false, default(EnumMiddleSecondNameFormat), null);
+        public string DispenseDataEntererName => IPersonDataContractExtensions.FullName(_disDispense.DataEnterer, FullNameFormat.FirstSpaceLast, true, false, default(EnumMiddleSecondNameFormat), null);
 
         /// <summary>
         /// Null when there is no service location.

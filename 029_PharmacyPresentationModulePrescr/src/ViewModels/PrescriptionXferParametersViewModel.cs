@@ -241,12 +241,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
     public bool IsTransferIn
     {
-      get { return TransferType == TransferType.TransferIn; }
+      get { return TransferType == TransferType.In; }
     }
 
     public bool IsTransferOut
     {
-      get { return TransferType == TransferType.TransferOut; }
+      get { return TransferType == TransferType.Out; }
     }
 
     public TransferType TransferType
@@ -257,11 +257,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         _transferType = value;
         // For a transfer-out, the configured default mode presets the check boxes: electronic
         // modes turn on automatic transfer, and the modes with manual turn on full transfer.
-        if (_transferType == TransferType.TransferOut)
+        if (_transferType == TransferType.Out)
         {
           var defaultTransferOutMode = ViewModelFactory.ApplicationContext.GetConfiguration<DefaultTransferOutMode>(ConfigurationProperty.DefaultTransferOutMode);
-          IsAutomaticTransfer = defaultTransferOutMode == DefaultTransferOutMode.ElectronicAndManual || defaultTransferOutMode == DefaultTransferOutMode.ElectronicOnly;
-          IsFullTransfer = defaultTransferOutMode == DefaultTransferOutMode.ElectronicAndManual || defaultTransferOutMode == DefaultTransferOutMode.ManualOnly;
+          IsAutomaticTransfer = defaultTransferOutMode == DefaultTransferOutMode.AutomaticFullTransfer || defaultTransferOutMode == DefaultTransferOutMode.AutomaticTransferredRefills;
+          IsFullTransfer = defaultTransferOutMode == DefaultTransferOutMode.AutomaticFullTransfer || defaultTransferOutMode == DefaultTransferOutMode.ModifyTransfersBeforeSaving;
         }
         RaisePropertyChanged(() => TransferType);
         RaisePropertyChanged(() => IsTransferIn);

@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// True only when an ODB special consideration of type AccessMedicationCode exists; a null
+        /// True only when an ODB special consideration of type MedicalReason exists; a null
         /// result gives false.
         /// </summary>
         private bool HasOdbMedicalReasonCodes()
@@ -298,7 +298,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (ProductSearchResult == null)
                 return false;
             var result = PrintAuthorizationCodeRequestController.ReadAllProductThirdPartySpecialConsiderationsByProductAndOdbThirdParty(ProductSearchResult.UniqueId);
-            return result != null && result.Any(sc => sc.SpecialConsideration.Type == SpecialConsiderationType.AccessMedicationCode);
+            return result != null && result.Any(sc => sc.SpecialConsideration.Type == SpecialConsiderationType.MedicalReason);
         }
 
         public DelegateCommand ProcessCommand { get; private set; }
