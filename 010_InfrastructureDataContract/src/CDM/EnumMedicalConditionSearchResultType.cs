@@ -18,6 +18,11 @@ namespace Infrastructure.DataContract.CDM
         /// <summary>
         /// The condition was an entered by Pharmacien. 
         /// </summary>
-        Personal
+        Personal,
+
+        /// <summary>
+        /// The condition comes from the global list, not from the CDM.
+        /// </summary>
+        MtzGlobal
     }
 }

@@ -732,6 +732,11 @@ namespace Infrastructure.DataContract.Workflow
         U_DIS_RENEWAL_AUTHORISATION_REQUEST = 1013,
         U_DIS_MAKE_MEDICATION_ORDER_CONSULT = 1014,
         U_CPOE_PRESCRIPTION = 1015,
-        U_EXTERNAL_PRESCRIPTION = 1016
+        U_EXTERNAL_PRESCRIPTION = 1016,
+
+        /// <summary>
+        /// Sub workflow type of a DIS transaction group (the DIS section of the transaction screen).
+        /// </summary>
+        WorkflowActivityDisGroup = 1017
     }
 }

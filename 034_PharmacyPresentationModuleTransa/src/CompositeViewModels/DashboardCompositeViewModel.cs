@@ -545,7 +545,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     WorkOrderPaymentTiles.AddRange(dashboardTiles.WorkOrderDashboardTiles.Where(dt => dt.ComputedStatus() == Pharmacy.DataContract.TaskItem.WorkOrderStatus.Payment).Select(dt => new WorkOrderDashboardTileViewModel(dt)));
                     BlockedWorkOrdersCount += WorkOrderPaymentTiles.Count(dt => dt.IsBlocked);
 
-                    WorkOrderPackagingDeliveryTiles.AddRange(dashboardTiles.WorkOrderDashboardTiles.Where(dt => dt.ComputedStatus() == Pharmacy.DataContract.TaskItem.WorkOrderStatus.PackagingAndDelivery).Select(dt => new WorkOrderDashboardTileViewModel(dt)));
+                    WorkOrderPackagingDeliveryTiles.AddRange(dashboardTiles.WorkOrderDashboardTiles.Where(dt => dt.ComputedStatus() == Pharmacy.DataContract.TaskItem.WorkOrderStatus.PackagingDelivery).Select(dt => new WorkOrderDashboardTileViewModel(dt)));
                     BlockedWorkOrdersCount += WorkOrderPackagingDeliveryTiles.Count(dt => dt.IsBlocked);
                 }
             }

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = Pharmacy.DataContract.Workflow.Definition.DIS.GroupBatchTransactionWorkflowDefinitionConstants.GroupBatchTransactionWorkflow;
+            workflowType = WorkflowType.GroupBatchTransaction;
             viewState = ViewState.Processing;
         }
 
@@ -72,17 +72,17 @@ namespace Pharmacy.Presentation.Module.Transaction.Proxy
         /// </summary>
         public void ExecuteGroupBatchTransaction(WorkflowMasterIdentifier workflowMasterIdentifier, ScheduledTransactionSearchResultDataContract[] transactionList, Guid groupUniqueId)
         {
-            CreateWorkflow(Pharmacy.DataContract.Workflow.Definition.DIS.GroupBatchTransactionWorkflowDefinitionConstants.GroupBatchTransactionWorkflow,
+            CreateWorkflow(WorkflowType.GroupBatchTransaction,
                 workflowMasterIdentifier, new List<WorkflowParameter>
                     {
                         new WorkflowParameter
                             {
-                                Name = Pharmacy.DataContract.Workflow.Definition.DIS.GroupBatchTransactionWorkflowDefinitionConstants.TransactionListParam,
+                                Name = Pharmacy.DataContract.Workflow.Definition.Group.GroupBatchTransactionWorkflowDefinition.TransactionListParameter,
                                 Value = transactionList
                             },
                         new WorkflowParameter
                             {
-                                Name = Pharmacy.DataContract.Workflow.Definition.DIS.GroupBatchTransactionWorkflowDefinitionConstants.GroupUniqueIdParam,
+                                Name = Pharmacy.DataContract.Workflow.Definition.Group.GroupBatchTransactionWorkflowDefinition.GroupUniqueIdParameter,
                                 Value = groupUniqueId
                             }
                     });

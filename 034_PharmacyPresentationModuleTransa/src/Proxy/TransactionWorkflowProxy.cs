@@ -33,7 +33,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Proxy
 
         public override void InitializeManageWorkflow(out WorkflowType workflowType, out ViewState viewState)
         {
-            workflowType = TransactionWorkflowDefinition.TransactionWorkflow;
+            workflowType = WorkflowType.Transaction;
             // Both flags are set, so this workflow is managed in the processing view and in the
             // history view.
             viewState = ViewState.Processing | ViewState.History;

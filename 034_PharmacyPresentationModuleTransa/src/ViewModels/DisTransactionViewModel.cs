@@ -36,7 +36,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         #region " Constructors "
         public DisTransactionViewModel(Func<ITransactionController> transactionControllerFactory, IGroupBatchTransactionWorkflowProxy groupBatchTransactionWorkflowProxy, Func<IWorkflowClientController> workflowClientController, IConsultTransactionGroupWorkflowProxy consultTransactionGroupWorkflowProxy)
-            : base(typeof(DisTransactionViewModel).Name, transactionControllerFactory, TransactionSection.Dis, groupBatchTransactionWorkflowProxy, workflowClientController, consultTransactionGroupWorkflowProxy)
+            : base(typeof(DisTransactionViewModel).Name, transactionControllerFactory, TransactionSection.DIS, groupBatchTransactionWorkflowProxy, workflowClientController, consultTransactionGroupWorkflowProxy)
         {
             _disTransactionConfirmation = GetViewModelFactory<IDisTransactionConfirmationViewModel>();
         }
@@ -148,7 +148,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             base.LoadPendingTransactions();
             //Load Transactions For Dis
-            this.TransactionController.LoadPendingTransactionsAsync(TransactionCategory.Dis, LoadPendingTransactionsCallback);
+            this.TransactionController.LoadPendingTransactionsAsync(TransactionCategory.DIS, LoadPendingTransactionsCallback);
         }
 
         public override void LoadPendingTransactionsCallback(System.Collections.Generic.IEnumerable<Pharmacy.DataContract.Transaction.ScheduledTransactionSearchResultDataContract> transactions)
@@ -294,7 +294,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return TransactionCategory.Dis;
+                return TransactionCategory.DIS;
             }
         }
         #endregion

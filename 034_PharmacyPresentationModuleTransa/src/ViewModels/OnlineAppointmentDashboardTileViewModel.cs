@@ -21,12 +21,12 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         }
 
         /// <summary>
-        /// A non-blank patient note makes the tile NotePending; a null, empty or whitespace-only
-        /// note falls back to Note.
+        /// A non-blank patient note makes the tile an appointment request with note; a null, empty
+        /// or whitespace-only note falls back to the plain appointment request.
         /// </summary>
         public override DashboardDisplay DashboardTileCategory => !string.IsNullOrWhiteSpace(_onlineAppointmentDashboardTile.OnlinePatientNote) ?
-                                                                      DashboardDisplay.NotePending :
-                                                                      DashboardDisplay.Note;
+                                                                      DashboardDisplay.PatientValidationAppointmentRequestValidationWithNote :
+                                                                      DashboardDisplay.PatientValidationAppointmentRequestValidation;
 
         public override string PatientFullName => FullNameFormatter.GetFormattedLastNameCommaFirstName(_onlineAppointmentDashboardTile.PatientLastName, _onlineAppointmentDashboardTile.PatientFirstName);
 

@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             : base(
                 typeof(PrescriptionFailedClaimTransactionViewModel).Name,
                 transactionControllerFactory,
-                TransactionSection.FailedClaim,
+                TransactionSection.Claim,
                 TransactionCategory.FailedClaim,
                 workflowClientController,
                 patientController,

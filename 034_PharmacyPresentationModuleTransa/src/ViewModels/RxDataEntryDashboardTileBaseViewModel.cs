@@ -27,7 +27,7 @@ using PharmacyPresentation = Pharmacy.Presentation;
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
     /// <summary>
-    /// Shared shape of an Rx data-entry dashboard tile. Every tile reports the RxDataEntryTile
+    /// Shared shape of an Rx data-entry dashboard tile. Every tile reports the DataEntry
     /// category, and each subclass supplies patient, due date, counts, work order text, the blocked
     /// state and what opening the popup does.
     /// </summary>
@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return DashboardDisplay.RxDataEntryTile;
+                return DashboardDisplay.DataEntry;
             }
         }
 

@@ -48,7 +48,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.RefillTitleText;
                     case TorsaTroRequestType.IvrPrescriptionRefillRequest:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.IvrTitleText;
-                    case TorsaTroRequestType.Public:
+                    case TorsaTroRequestType.PublicPrescriptionRefillRequest:
                         return Resources.TorsaTroPatientRequestTreeItemViewModel.PublicTitleText;
                     default:
                         throw new ArgumentOutOfRangeException();
