@@ -182,35 +182,35 @@ namespace Pharmacy.Presentation.Module.Transaction
             var viewFactory = container.Resolve<IViewFactory>();
             // Every view in this method targets the shell viewport with EnumCanadaProvince.None.
             // None of them is limited to one province.
-            var view = ViewProperties.CreateInstance<TransactionCompositeView>(ViewportViews.TRANSACTIONVIEW, EnumCanadaProvince.None,"ShellViewportRegion");
-            // The viewport uses this predicate to test the active workflow. Group batch and plain
-            // batch creation both select the transaction view.
+            var view = ViewProperties.CreateInstance<TransactionCompositeView>(ViewportViews.PendingTransactions, EnumCanadaProvince.None,"ShellViewportRegion");
+            // The viewport uses this predicate to test the active workflow. The group batch and the
+            // transaction group consultation both select the transaction view.
             view.IsProcessThisWorkflow = IsGroupWorkflow;
             view.HasFooter = true;
-            view.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Logged_in;
+            view.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.PendingTransaction;
             viewFactory.RegisterView(true, view);
 
             // No workflow predicate is set for the dashboard, unlike the transaction,
             // balance-owing and dispenser views.
-            view = ViewProperties.CreateInstance<DashboardCompositeView>(ViewportViews.DASHBOARDVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<DashboardCompositeView>(ViewportViews.Dashboard, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<BalanceOwingTransactionCompositeView>(ViewportViews.BALANCEOWINGTRANSACTIONVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<BalanceOwingTransactionCompositeView>(ViewportViews.BalanceOwingTransactions, EnumCanadaProvince.None, "ShellViewportRegion");
             view.IsProcessThisWorkflow = IsManageBalanceOwingWorkflow;
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<AutomaticDispensersTransactionsCompositeView>(ViewportViews.AUTOMATICDISPENSERSTRANSACTIONSVIEW, EnumCanadaProvince.None, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<AutomaticDispensersTransactionsCompositeView>(ViewportViews.AutomaticDispensersTransactions, EnumCanadaProvince.None, "ShellViewportRegion");
             view.IsProcessThisWorkflow = IsSendToDispenserWorkflow;
             view.HasFooter = true;
-            // The dispenser view uses the PrescriptionTransferInitialization button context, not
-            // Logged_in as the transaction view does.
-            view.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.PrescriptionTransferInitialization;
+            // The dispenser view uses the AutomaticDispensersTransactions button context, not
+            // PendingTransaction as the transaction view does.
+            view.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.AutomaticDispensersTransactions;
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<TorsaTroRequestCompositeView>(ViewportViews.TORSATROREQUEST, EnumCanadaProvince.None, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<TorsaTroRequestCompositeView>(ViewportViews.TorsaTroRequests, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
 
-            view = ViewProperties.CreateInstance<PreAuthorizedRefillListView>(ViewportViews.PREAUTHORIZEDREFILL, EnumCanadaProvince.None, "ShellViewportRegion");
+            view = ViewProperties.CreateInstance<PreAuthorizedRefillListView>(ViewportViews.PreAuthorizedRefillList, EnumCanadaProvince.None, "ShellViewportRegion");
             viewFactory.RegisterView(true, view);
         }        
 
@@ -218,20 +218,20 @@ namespace Pharmacy.Presentation.Module.Transaction
         {
             // A null workflow returns false, so the view is never chosen when no workflow is
             // active.
-            return activeWorkflow!=null && (activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.Enum.WorkflowType.CreateGroupBatch ||
-                                            activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.Enum.WorkflowType.CreateBatch);
+            return activeWorkflow!=null && (activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.GroupBatchTransaction ||
+                                            activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.ConsultTransactionGroup);
         }
 
         public static bool IsManageBalanceOwingWorkflow(IWorkflowDataContext activeWorkflow)
         {
-            // This is true only for TransactionActivation workflows, and false for null.
-            return activeWorkflow != null && activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.Enum.WorkflowType.TransactionActivation;
+            // This is true only for ManageBalanceOwing workflows, and false for null.
+            return activeWorkflow != null && activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.ManageBalanceOwing;
         }
 
         public static bool IsSendToDispenserWorkflow(IWorkflowDataContext activeWorkflow)
         {
             // This is true only for SendToDispenser workflows, and false for null.
-            return activeWorkflow != null && activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.Enum.WorkflowType.SendToDispenser;
+            return activeWorkflow != null && activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.SendToDispenser;
         }
        
     }

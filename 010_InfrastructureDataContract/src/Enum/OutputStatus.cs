@@ -32,6 +32,11 @@ namespace Infrastructure.DataContract.Enum
         Transferring = 17,
         InProgressInDispenser = 18,
         TO_PREPARE = 19,
-        PartiallyReceived = 20
+        PartiallyReceived = 20,
+
+        /// <summary>
+        /// No dispenser status (listed with the processed outputs of the automatic dispensers).
+        /// </summary>
+        None = 21
     }
 }

@@ -232,7 +232,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
 
         protected PatientDataContract GetCachedPatientFullProfile(Guid patientUniqueId)
         {
-            return PatientDataHandler.GetFullProfile(patientUniqueId);
+            return PatientDataHandler.GetFullProfile(new Infrastructure.DataContract.DataContractBase(patientUniqueId));
         }
 
         /// <summary>
@@ -369,9 +369,9 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
 
         public void GetQueuedAutomaticDispensersTransactions(Action<OutputDataContract[]> callback)
         {
-            // Queue and ProcessPending are the statuses treated as still waiting.
+            // Queued and InProgressInDispenser are the statuses treated as still waiting.
             AutomaticDispensersQueueableController.Enqueue(
-                new[] { OutputStatus.Queue, OutputStatus.ProcessPending },
+                new[] { OutputStatus.Queued, OutputStatus.InProgressInDispenser },
                 GetQueuedAutomaticDispensersTransactions,
                 callback);
         }
@@ -379,9 +379,9 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
         public void GetProcessedAutomaticDispensersTransactions(Action<OutputDataContract[]> callback)
         {
             // Reuses GetQueuedAutomaticDispensersTransactions; only the status set differs. Here
-            // it is ProcessCompleted, ProcessError and None.
+            // it is Done, Error and None.
             AutomaticDispensersQueueableController.Enqueue(
-                new[] { OutputStatus.ProcessCompleted, OutputStatus.ProcessError, OutputStatus.None },
+                new[] { OutputStatus.Done, OutputStatus.Error, OutputStatus.None },
                 GetQueuedAutomaticDispensersTransactions,
                 callback);
         }

@@ -164,7 +164,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 i.IsDisabled = TransactionController.IsConsultPatientOpenned(i.PatientSummary.UniqueId);
                 // The title message goes by order of precedence: a deceased patient first, then a
                 // linked patient that must be closed, otherwise a patient that must be linked.
-                i.ExtraTitleMessage = i.PatientSummary != null && i.PatientSummary.Status != null && i.PatientSummary.Status.State == (Pharmacy.DataContract.Common.TypeState)(int)Infrastructure.DataContract.Common.TypeState.DeceasedPatient
+                i.ExtraTitleMessage = i.PatientSummary != null && i.PatientSummary.Status != null && i.PatientSummary.Status.State == Pharmacy.DataContract.Common.TypeState.Deceased
                                           ? Resources.TransactionDetailTreeItemViewModel.DeceasedPatient
                                           : i.IsPatientLinkedToDis
                                                 ? Resources.TransactionDetailTreeItemViewModel.PatientMustBeClosed

@@ -66,9 +66,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 HealthProfessionalDataContract physician = null;
                 // Opened and Request states show the requesting physician and Reply states the
                 // replying one; an unknown state throws in StateToLevelGroup.
-                if (StateToLevelGroup(Result.State) == TransactionERarLevelGroup.Opened || StateToLevelGroup(Result.State) == TransactionERarLevelGroup.Request)
+                if (StateToLevelGroup(Result.State) == TransactionERarLevelGroup.WaitingToSend || StateToLevelGroup(Result.State) == TransactionERarLevelGroup.WaitingForReply)
                     physician = Result.RequestPhysician;
-                if (StateToLevelGroup(Result.State) == TransactionERarLevelGroup.Reply)
+                if (StateToLevelGroup(Result.State) == TransactionERarLevelGroup.Replied)
                     physician = Result.ReplyPhysician;
 
                 return physician?.FullName(FullNameFormat.LastCommaFirst, true);
@@ -87,14 +87,14 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             switch (state)
             {
-                case TorsaTroERarState.Requested:
-                    return TransactionERarLevelGroup.Request;
-                case TorsaTroERarState.Replying:
-                    return TransactionERarLevelGroup.Opened;
-                case TorsaTroERarState.Reported:
+                case TorsaTroERarState.Sent:
+                    return TransactionERarLevelGroup.WaitingForReply;
+                case TorsaTroERarState.Created:
+                    return TransactionERarLevelGroup.WaitingToSend;
+                case TorsaTroERarState.Replied:
                 case TorsaTroERarState.Closed:
-                case TorsaTroERarState.Dispensing:
-                    return TransactionERarLevelGroup.Reply;
+                case TorsaTroERarState.Signed:
+                    return TransactionERarLevelGroup.Replied;
                 default:
                     throw new ArgumentOutOfRangeException("state");
             }
@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         public bool IsWarningImageVisible
         {
-            get { return Result.Urgency == TorsaTroERarUrgency.High; }
+            get { return Result.Urgency == TorsaTroERarUrgency.Urgent; }
         }
 
         public string State

@@ -425,7 +425,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 // PharmacyLink enabling options.
                 return this.ViewModelFactory.ApplicationContext != null
                     && this.ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptionsSystem>(ConfigurationProperty.PharmacyLinkEnablingOptionsSystem)
-                        .HasFlag(PharmacyLinkEnablingOptionsSystem.PL_OptionSuccursale_ActiverDemandeDeRDVEnMode_Invite);
+                        .HasFlag(PharmacyLinkEnablingOptionsSystem.AuthorizeGuestAppointment);
             }
         }
     }

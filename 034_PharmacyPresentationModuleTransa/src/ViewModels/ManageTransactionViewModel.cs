@@ -109,18 +109,18 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                     // the entry is still written.
                     eventHistItems.Add(new EventsHistoryDataContract
                     {
-                        EventType = EventType.ManageTransactions,
+                        EventType = EventType.DeleteDisScheduledTransaction,
                         UserUniqueId = (this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.ActiveUser != null) ? this.ViewModelFactory.ApplicationContext.ActiveUser.UserUid : Guid.Empty,
                         UserName = (this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.ActiveUser != null) ? this.ViewModelFactory.ApplicationContext.ActiveUser.UserName : string.Empty,
                         SupervisorUniqueId = (this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.PharmacystResponsible != null) ? this.ViewModelFactory.ApplicationContext.PharmacystResponsible.UserUniqueId : Guid.Empty,
                         SupervisorName = (this.ViewModelFactory.ApplicationContext != null && this.ViewModelFactory.ApplicationContext.PharmacystResponsible != null) ? this.ViewModelFactory.ApplicationContext.PharmacystResponsible.UserFullName : string.Empty,
                         PatientUniqueId = transactionItem.PatientUniqueId,
                         PrescriptionUniqueId = (transactionItem.PrescriptionIdentifier == Guid.Empty ? (Guid?)null : transactionItem.PrescriptionIdentifier),
-                        ReferenceType = ReferenceType.Transaction,
+                        ReferenceType = ReferenceType.DisScheduledTransaction,
                         ReferenceDescription = transactionItem.TargetDescription,
                         ReferenceUniqueId = transactionItem.TargetUniqueId,
                         EventsHistoryDetails = new EventsHistoryDetailDataContract[]{
-                            new EventsHistoryDetailDataContract{ LabelType = LabelType.Operation, OriginalValue = GetOperationName(transactionItem.Operation)}
+                            new EventsHistoryDetailDataContract{ LabelType = LabelType.DisScheduledTransaction, OriginalValue = GetOperationName(transactionItem.Operation)}
                         }
                     });
                 }

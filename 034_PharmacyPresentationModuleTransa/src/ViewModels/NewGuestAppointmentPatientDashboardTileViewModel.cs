@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 }
             };
 
-            this.EventManager.Publish(showAddPatientFilePopup);
+            this.EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showAddPatientFilePopup);
         }
     }
 }

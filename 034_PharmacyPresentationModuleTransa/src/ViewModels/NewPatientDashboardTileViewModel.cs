@@ -107,7 +107,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 }
             };
 
-            this.EventManager.Publish(showAddPatientFilePopup);
+            this.EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showAddPatientFilePopup);
         }
     }
 }

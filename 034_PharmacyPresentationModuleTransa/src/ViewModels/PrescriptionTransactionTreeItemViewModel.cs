@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         public bool IsDeletable
         {
             // Deletion is allowed for users with that role access, or for any deceased patient.
-            get { return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.AppGpms) || IsDeceased; }
+            get { return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.DeleteEhrTransactions) || IsDeceased; }
         }
 
         public PatientSummaryDataContract Patient

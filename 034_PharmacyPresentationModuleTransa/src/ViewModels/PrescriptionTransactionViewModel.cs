@@ -738,11 +738,11 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
                 RequestNavigate(GroupBatchProgressionViewModel, NavigationRequestType.SelectionRequestType, new ViewParameterCollection { { "GroupBatchProgressionSetDefaultValues", null } });
                 SetProgressBarCompletedStateAndIncompletedCount();
-                WorkflowClientController.SubscribeDashboard(GroupBatchProgressionViewModel);
+                WorkflowClientController.SubscribeDashboard((IDashboardEventProvider)GroupBatchProgressionViewModel);
             }
             else
             {
-                WorkflowClientController.UnsubscribeDashboard(GroupBatchProgressionViewModel);
+                WorkflowClientController.UnsubscribeDashboard((IDashboardEventProvider)GroupBatchProgressionViewModel);
             }
         }
 

@@ -13,6 +13,7 @@ using Pharmacy.Presentation.PrismEvent;
 using System;
 using System.Globalization;
 using System.Linq;
+using TaskItemType = Infrastructure.DataContract.Enum.TaskItemType;
 
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
@@ -151,7 +152,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.PatientProfileChangeRequest);
+                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.TransferRx);
             }
         }
 
@@ -159,14 +160,14 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                // The two request icons are exclusive; a profile change request takes precedence
-                // over a preference change request.
+                // The two request icons are exclusive; a transfer request takes precedence
+                // over a new Rx request.
                 if (IsTransferRequestVisible)
                 {
                     return false;
                 }
 
-                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.PatientPreferenceChangeRequest);
+                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.NewRx);
             }
         }
 
@@ -176,7 +177,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // Pending and ready differ only by status. A transfer request without a completion
                 // note counts as neither.
-                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.PatientProfileChangeRequest && t.Status == TaskItemStatus.InProgress && !String.IsNullOrEmpty(t.CompletionNote));
+                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.TransferRx && t.Status == TaskItemStatus.Started && !String.IsNullOrEmpty(t.CompletionNote));
             }
         }
 
@@ -184,7 +185,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.PatientProfileChangeRequest && t.Status == TaskItemStatus.Completed && !String.IsNullOrEmpty(t.CompletionNote));
+                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.TransferRx && t.Status == TaskItemStatus.Completed && !String.IsNullOrEmpty(t.CompletionNote));
             }
         }
 
@@ -192,13 +193,13 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.RenewRx && t.Status == TaskItemStatus.InProgress);
+                return _rxDataEntryDashboardTile.Tasks().Any(t => t.Type == TaskItemType.RenewRx && t.Status == TaskItemStatus.Started);
             }
         }
 
         public bool HasIvrSource
         {
-            get { return _rxDataEntryDashboardTile.WorkOrders().Any(wo => wo.Source == WorkOrderSource.Ivr); }
+            get { return _rxDataEntryDashboardTile.WorkOrders().Any(wo => wo.Source == WorkOrderSource.TorsaTroIvr); }
         }
 
         protected override void OpenPopupCommandExecute()

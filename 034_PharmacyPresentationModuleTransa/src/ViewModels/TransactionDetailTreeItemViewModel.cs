@@ -115,6 +115,21 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         #endregion
 
+        #region Events
+
+        /// <summary>
+        /// Raised when the row is checked or unchecked.
+        /// </summary>
+        public event System.EventHandler<System.EventArgs> ItemChecked;
+
+        protected override void OnChecked(bool automaticSelection)
+        {
+            base.OnChecked(automaticSelection);
+            ItemChecked?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        #endregion
+
         #region Properties (Presentation)
 
         /// <summary>

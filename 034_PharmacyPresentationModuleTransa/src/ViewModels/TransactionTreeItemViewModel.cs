@@ -132,6 +132,22 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         #region Events
 
         /// <summary>
+        /// Raised when the item, or one of its detail rows, is checked or unchecked.
+        /// </summary>
+        public event EventHandler<EventArgs> ItemChecked;
+
+        protected override void OnChecked(bool automaticSelection)
+        {
+            base.OnChecked(automaticSelection);
+            FireItemChecked(this, EventArgs.Empty);
+        }
+
+        protected void FireItemChecked(object sender, EventArgs e)
+        {
+            ItemChecked?.Invoke(this, e);
+        }
+
+        /// <summary>
         /// Triggered when asynchronous details have been loaded
         /// </summary>
         public event EventHandler<EventArgs> ItemLoaded;

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Infrastructure.Common.Extension;
 using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
