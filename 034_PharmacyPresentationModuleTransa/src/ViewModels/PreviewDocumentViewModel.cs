@@ -205,10 +205,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             var updateDocumentRequest = new TorsaTroUpdateDocumentRequestDataContract
             {
                 DocumentOID = TorsaTroDocumentItem.DocumentOID,
-                NewState = TorsaTroDocumentState.Refused,
+                NewState = TorsaTroDocumentState.Declined,
                 Comment = comment
             };
-            // The pending list reloads only after the server call answers, so it shows the Refused
+            // The pending list reloads only after the server call answers, so it shows the Declined
             // state.
             TorsaTroController.UpdateDocument(updateDocumentRequest, response =>
             {
@@ -260,20 +260,20 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                     {
                         new WorkflowCreatePrescriptionOptionDataContract
                         {
-                            // Dates are sent in UTC. VIP pickup leaves service date and release
+                            // Dates are sent in UTC. Delayed pickup leaves service date and release
                             // status unset; otherwise the service date is the pickup date, or the
                             // upload date when there is none.
                             CreatePrescriptionFromDocument = new CreatePrescriptionFromDocumentDataContract
                             {
                                 TorsaTroDocumentOID = TorsaTroDocumentItem.DocumentOID,
                                 WrittenDate = TorsaTroDocumentItem.Document.UploadDate.ToUniversalTime(),
-                                ServiceDate = TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.VIP
+                                ServiceDate = TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.Delayed
                                     ? (DateTime?)null
                                     : (TorsaTroDocumentItem.Document.PickupDate ?? TorsaTroDocumentItem.Document.UploadDate).ToUniversalTime(),
-                                ReleaseStatus = TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.VIP
+                                ReleaseStatus = TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.Delayed
                                     ? (ReleaseStatus?)null
-                                    : (TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.COUR)
-                                    ? ReleaseStatus.Released
+                                    : (TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.Pickup)
+                                    ? ReleaseStatus.WalkIn
                                     : ReleaseStatus.Delivery
                             },
                             FileInfoUniqueIds = images,
@@ -296,12 +296,12 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ClosePopup();
             if (TorsaTroDocumentItem != null)
             {
-                // The images are stored on the patient before the document is marked Attached, so
+                // The images are stored on the patient before the document is marked Processed, so
                 // the state is changed only after the images were handed off.
                 var images = ScannedImagesManagementViewModel.UploadImagesCollection();
                 var attachedImages = new PatientAttachedImagesDataContract
                 {
-                    Patient = TorsaTroDocumentItem.Document.Patient.UniqueId,
+                    Patient = new Infrastructure.DataContract.DataContractBase(TorsaTroDocumentItem.Document.Patient.UniqueId),
                     AttachedImages = images.ToArray(),
                     AttachedDate = DateTime.UtcNow
                 };
@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 var updateDocumentRequest = new TorsaTroUpdateDocumentRequestDataContract
                 {
                     DocumentOID = TorsaTroDocumentItem.DocumentOID,
-                    NewState = TorsaTroDocumentState.Attached,
+                    NewState = TorsaTroDocumentState.Processed,
                 };
 
                 TorsaTroController.UpdateDocument(updateDocumentRequest, response =>
@@ -352,9 +352,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         public string UploadDate => TorsaTroDocumentItem != null ? TorsaTroDocumentItem.UploadDate : string.Empty;
 
         /// <summary>
-        /// For VIP pickup the release mode is shown in place of a release date.
+        /// For a delayed pickup the release mode is shown in place of a release date.
         /// </summary>
-        public string ReleaseDate => TorsaTroDocumentItem != null ? (TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.VIP ? TorsaTroDocumentItem.ReleaseMode : TorsaTroDocumentItem.ReleaseDate) : string.Empty;
+        public string ReleaseDate => TorsaTroDocumentItem != null ? (TorsaTroDocumentItem.Document.PickupType == TorsaTroDocumentPickupType.Delayed ? TorsaTroDocumentItem.ReleaseMode : TorsaTroDocumentItem.ReleaseDate) : string.Empty;
 
         public string Comments => TorsaTroDocumentItem != null ? TorsaTroDocumentItem.Comments : string.Empty;
 

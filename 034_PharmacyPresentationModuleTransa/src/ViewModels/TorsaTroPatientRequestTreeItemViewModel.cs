@@ -262,7 +262,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 }
                 // Only the request count is republished here; the document branch publishes the
                 // document category instead.
-                _publishRefillRequestCount?.Invoke(TorsaTroTransactionCategory.Requests);
+                _publishRefillRequestCount?.Invoke(TorsaTroTransactionCategory.RefillRequest);
                 return;
             }
 
