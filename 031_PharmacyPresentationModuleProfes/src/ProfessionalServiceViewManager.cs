@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
 
             _professionalServicesViews = new Dictionary<ProfessionalServiceType, Type>
             {
-                {ProfessionalServiceType.Eoc, typeof (EocView)},
+                {ProfessionalServiceType.EmergencyOralContraception, typeof (EocView)},
                 {ProfessionalServiceType.Refusal, typeof (RefusalView)},
                 {ProfessionalServiceType.RefusalToFill, typeof (RefusalToFillView)},
                 {ProfessionalServiceType.Opinion, typeof (OpinionView)},
@@ -239,7 +239,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
 
             switch (professionalServiceSource)
             {
-                case ProfessionalServiceSource.Rx:
+                case ProfessionalServiceSource.Manual:
                     if (professionalServiceType != null &&
                         _professionalServicesViews.ContainsKey(professionalServiceType.Value))
                     {
@@ -249,10 +249,10 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
                     // return null.
                     break;
 
-                case ProfessionalServiceSource.VigiligancePortal:
+                case ProfessionalServiceSource.RxAutomation:
                     return typeof(VigilancePortalView);
 
-                case ProfessionalServiceSource.RxConsult:
+                case ProfessionalServiceSource.RxConsultAction:
                     return typeof(RxConsultActionView);
 
                 case ProfessionalServiceSource.AdministrativeService:

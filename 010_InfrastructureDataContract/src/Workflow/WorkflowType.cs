@@ -751,6 +751,11 @@ namespace Infrastructure.DataContract.Workflow
         ScanToDeliver = 1032,
         PrescriptionQACheck = 1033,
         PrescriptionRelease = 1034,
-        MachineStockAdjustment = 1035
+        MachineStockAdjustment = 1035,
+
+        /// <summary>
+        /// Represents a workflow that shows a professional service's documents (display only)
+        /// </summary>
+        DocumentManagement = 1036
     }
 }

@@ -606,7 +606,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
 			// Reads the DIN and the name from the payload keys. If a key is missing, the out value
 			// stays null.
-			var payload = ProfessionalServiceToUpdate.Payload.ToExpando();
+			var payload = DataInterchangeFormatConverter.ToExpando(ProfessionalServiceToUpdate.Payload);
 			payload.TryGetValue("s_produit_din", out string din);
 			payload.TryGetValue("s_produit_detail", out string productName);
 
@@ -818,13 +818,13 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 		{
 			if (IsProfessionalServiceViewActive)
 			{
-				var event2 = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
+				ShowShellRibbonMenuSmartPopupEvent event2 = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
 				{
 					Show = true,
 					SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
 					AdditionalData = new AttachScannedImagesAdditionalData
 					{
-						FileAssociationTableReference = FileAssociationTableReference.ProfessionalServiceImage
+						FileAssociationTableReference = FileAssociationTableReference.ClinicalService
 					},
 					ResponseCallback = response =>
 					{
@@ -1281,7 +1281,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 		private void OnShowNotesEvent(ShowNotesEvent obj)
 		{
 			// Switches to the notes tab only for service notes, and only when notes exist.
-			if (SelectedTabIndex != NotesTabIndex && NotesTotalCount > 0 && obj.ModuleType == ModuleType.Service)
+			if (SelectedTabIndex != NotesTabIndex && NotesTotalCount > 0 && obj.ModuleType == ModuleType.PatientProfessionalService)
 			{
 				UpdateSelectedTabIndex(NotesTabIndex);
 			}

@@ -241,7 +241,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             CreateRefusalEventData = new CreateRefusalEvent()
             {
                 ServiceType = Infrastructure.DataContract.ProfessionalService.Enum.ProfessionalServiceType.RefusalToFill,
-                ServiceSubtype = ProfessionalServiceSubtype.RefusalToFill,
+                ServiceSubtype = ProfessionalServiceSubtype.Ab011RefusalToFill,
                 ProductUniqueId = professionalServiceDataContract.ProductUniqueId,
                 HealthProfessionalUniqueId = professionalServiceDataContract.HealthProfessionalUniqueId,
                 PrescriptionUniqueId = professionalServiceDataContract.PrescriptionUniqueId,

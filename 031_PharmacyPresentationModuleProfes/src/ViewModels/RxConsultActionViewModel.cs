@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         #region Overriden Properties
 
-        protected internal override ProfessionalServiceSource ProfessionalServiceSource => ProfessionalServiceSource.RxVigilance;
+        protected internal override ProfessionalServiceSource ProfessionalServiceSource => ProfessionalServiceSource.RxConsultAction;
         protected internal override ProfessionalServiceType? ProfessionalServiceType => null;
         protected internal override string ProfessionalServiceUrl => null;
 
@@ -384,7 +384,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             {
                 ProfessionalServiceEcoOutput = ecos,
                 ProfessionalServiceSavedServiceData = savedServiceData,
-                ProfessionalServiceSource = ProfessionalServiceSource.RxVigilance,
+                ProfessionalServiceSource = ProfessionalServiceSource.RxConsultAction,
                 SpecialConsiderations = SpecialConsiderations,
                 Account = ClinicalServiceAccount.HasValue ? new global::Infrastructure.DataContract.DataContractBase(ClinicalServiceAccount) : null
             });
@@ -519,7 +519,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 return;
             }
 
-            if (ProfessionalServiceToUpdate == null || ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.RxVigilance)
+            if (ProfessionalServiceToUpdate == null || ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.RxConsultAction)
             {
                 return;
             }

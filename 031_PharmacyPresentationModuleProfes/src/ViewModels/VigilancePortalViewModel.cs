@@ -520,7 +520,7 @@ IsVigilanceInitialized();
                 return;
             }
 
-            if (ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.ClinicalServices && ProfessionalServiceToUpdate.Subtype == ProfessionalServiceSubtype.InterventionClaimOnlyRxAutomation)
+            if (ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.ClinicalServicesPortal && ProfessionalServiceToUpdate.Subtype == ProfessionalServiceSubtype.InterventionClaimOnlyRxAutomation)
             {
 
                 var subtypeDataContract = HardcodedCollections.GetProfessionalServiceSubtype(ProfessionalServiceToUpdate.SubtypeToClaim());
@@ -621,7 +621,7 @@ IsVigilanceInitialized();
             }
 
             // For the add-document subtype, only the documentation button is turned on.
-            if (ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.ClinicalServices && ProfessionalServiceToUpdate.Subtype == ProfessionalServiceSubtype.InterventionDocumentationAjoutDocument)
+            if (ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.ClinicalServicesPortal && ProfessionalServiceToUpdate.Subtype == ProfessionalServiceSubtype.InterventionDocumentationAjoutDocument)
             {
                 var callBack = "$('#btnDocumentation').attr('disabled', false)";
                 EoInvokeScript(EoVigilancePortalWebBrowser.WebView, "eval", callBack);

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Pharmacy.Presentation.Base;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using Infrastructure.WPF.PrismEvent;
-using Pharmacy.Presentation.Constant;
 using Pharmacy.Presentation.Module.ProfessionalService.Interface;
 using Pharmacy.Presentation.PrismEvent;
 

@@ -27,6 +27,18 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
 
         Eco,
 
-        Historic
+        Historic,
+
+        Workflow,
+
+        PharmacyAccess,
+
+        PharmacyApplication,
+
+        BeernEncounter,
+
+        BeernVaccinAdministration,
+
+        RxAutomation
     }
 }

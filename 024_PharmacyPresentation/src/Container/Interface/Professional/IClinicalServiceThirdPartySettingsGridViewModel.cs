@@ -12,7 +12,7 @@ namespace Pharmacy.Presentation.Container.Interface.Professional
     /// Interface for clinical service third paty settings grid view model
     /// </summary>
     public interface IClinicalServiceThirdPartySettingsGridViewModel : IThirdPartySettingsGridViewModel,
-        IPersistenceService<ThirdPartySpecialConsiderationDataContract[]>
+        IPersistenceService<ThirdPartySpecialConsiderationDataContract[]>, IContainerViewModel
     {
         /// <summary>
         /// Gets or sets the current clinical service.

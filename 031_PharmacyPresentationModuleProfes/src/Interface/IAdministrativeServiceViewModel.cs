@@ -1,0 +1,12 @@
+using Pharmacy.Presentation.Container.Interface;
+
+namespace Pharmacy.Presentation.Module.ProfessionalService.Interface
+{
+    /// <summary>
+    /// The administrative service shown in the professional services top region; a child of the
+    /// professional service composite, which passes it its view state and gathers its dirty flags.
+    /// </summary>
+    public interface IAdministrativeServiceViewModel : IContainerViewModel
+    {
+    }
+}
