@@ -756,6 +756,11 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Sub workflow type of a DIS transaction group (the DIS section of the transaction screen).
         /// </summary>
-        WorkflowActivityDisGroup = 1036
+        WorkflowActivityDisGroup = 1036,
+
+        /// <summary>
+        /// Represents a workflow that shows a professional service's documents (display only)
+        /// </summary>
+        DocumentManagement = 1037
     }
 }
