@@ -751,6 +751,16 @@ namespace Infrastructure.DataContract.Workflow
         ScanToDeliver = 1032,
         PrescriptionQACheck = 1033,
         PrescriptionRelease = 1034,
-        MachineStockAdjustment = 1035
+        MachineStockAdjustment = 1035,
+
+        /// <summary>
+        /// Sub workflow type of a DIS transaction group (the DIS section of the transaction screen).
+        /// </summary>
+        WorkflowActivityDisGroup = 1036,
+
+        /// <summary>
+        /// Represents a workflow that shows a professional service's documents (display only)
+        /// </summary>
+        DocumentManagement = 1037
     }
 }

@@ -36,7 +36,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         #region " Constructors "
         public DisTransactionViewModel(Func<ITransactionController> transactionControllerFactory, IGroupBatchTransactionWorkflowProxy groupBatchTransactionWorkflowProxy, Func<IWorkflowClientController> workflowClientController, IConsultTransactionGroupWorkflowProxy consultTransactionGroupWorkflowProxy)
-            : base(typeof(DisTransactionViewModel).Name, transactionControllerFactory, TransactionSection.Dis, groupBatchTransactionWorkflowProxy, workflowClientController, consultTransactionGroupWorkflowProxy)
+            : base(typeof(DisTransactionViewModel).Name, transactionControllerFactory, TransactionSection.DIS, groupBatchTransactionWorkflowProxy, workflowClientController, consultTransactionGroupWorkflowProxy)
         {
             _disTransactionConfirmation = GetViewModelFactory<IDisTransactionConfirmationViewModel>();
         }
@@ -148,7 +148,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             base.LoadPendingTransactions();
             //Load Transactions For Dis
-            this.TransactionController.LoadPendingTransactionsAsync(TransactionCategory.Dis, LoadPendingTransactionsCallback);
+            this.TransactionController.LoadPendingTransactionsAsync(TransactionCategory.DIS, LoadPendingTransactionsCallback);
         }
 
         public override void LoadPendingTransactionsCallback(System.Collections.Generic.IEnumerable<Pharmacy.DataContract.Transaction.ScheduledTransactionSearchResultDataContract> transactions)
@@ -164,7 +164,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 i.IsDisabled = TransactionController.IsConsultPatientOpenned(i.PatientSummary.UniqueId);
                 // The title message goes by order of precedence: a deceased patient first, then a
                 // linked patient that must be closed, otherwise a patient that must be linked.
-                i.ExtraTitleMessage = i.PatientSummary != null && i.PatientSummary.Status != null && i.PatientSummary.Status.State == (Pharmacy.DataContract.Common.TypeState)(int)Infrastructure.DataContract.Common.TypeState.DeceasedPatient
+                i.ExtraTitleMessage = i.PatientSummary != null && i.PatientSummary.Status != null && i.PatientSummary.Status.State == Pharmacy.DataContract.Common.TypeState.Deceased
                                           ? Resources.TransactionDetailTreeItemViewModel.DeceasedPatient
                                           : i.IsPatientLinkedToDis
                                                 ? Resources.TransactionDetailTreeItemViewModel.PatientMustBeClosed
@@ -294,7 +294,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                return TransactionCategory.Dis;
+                return TransactionCategory.DIS;
             }
         }
         #endregion
