@@ -473,9 +473,7 @@ namespace Infrastructure.DataContract.Common
         NEW_NEWBORN = 215,
         PRIORITY_INIT = 216,
         CREDENTIAL = 217,
-        ADMIN_RECORD = 218,
+        ADMIN_RECORD = 218
         #endregion
-        AttachNotesRx = 219,
-        Claim = 220
     }
 }
