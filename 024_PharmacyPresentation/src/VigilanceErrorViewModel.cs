@@ -41,5 +41,16 @@ namespace Pharmacy.Presentation
         /// The load to run again when the user continues.
         /// </summary>
         public Action LastAction { get; set; }
+
+        /// <summary>
+        /// True while a retry runs, so the panel shows its progress.
+        /// </summary>
+        public bool IsRetryInProgress { get; private set; }
+
+        public void RetryInProgress(bool isRetryInProgress)
+        {
+            IsRetryInProgress = isRetryInProgress;
+            RaisePropertyChanged(() => IsRetryInProgress);
+        }
     }
 }

@@ -23,6 +23,11 @@ namespace Infrastructure.DataContract.Enum
         Delivery = 6,
         BlisterPack = 7,
         Trough = 8,
-        CompliancePackRx = 9
+        CompliancePackRx = 9,
+
+        /// <summary>
+        /// Every administration type, as a filter.
+        /// </summary>
+        All = 10
     }
 }

@@ -40,6 +40,7 @@ namespace Infrastructure.DataContract.Enum
 		PreviewOnDeferredRxRefill = 0x080000,
 		DirectPrintingOnDeferredRxBatchRefill = 0x100000,
 		DirectPrintingWithAuxiliaryOnDeferredRxRefill = 0x200000,
-		DirectPrintingWithAuxiliaryOnDeferredRxBatchRefill = 0x400000
+		DirectPrintingWithAuxiliaryOnDeferredRxBatchRefill = 0x400000,
+		GenerateAndAutomaticallyDisplayPreview = 0x800000
 	}
 }

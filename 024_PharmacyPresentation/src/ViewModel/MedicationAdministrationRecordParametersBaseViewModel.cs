@@ -35,6 +35,10 @@ namespace Pharmacy.Presentation.ViewModel
     /// </summary>
     public abstract class MedicationAdministrationRecordParametersBaseViewModel : ContainerViewModel, IMedicationAdministrationRecordParametersBaseViewModel
     {
+        protected MedicationAdministrationRecordParametersBaseViewModel() : base(nameof(MedicationAdministrationRecordParametersBaseViewModel))
+        {
+        }
+
         #region Commands
 
         public ICommand DeleteItemCommand { get; set; }
@@ -92,7 +96,7 @@ namespace Pharmacy.Presentation.ViewModel
         }
 
         /// <summary>
-        /// The layout used for Kardex format. GetDefaultLayout returns the array itself, so callers
+        /// The layout used for the Kardex format (LandscapeCondensed). GetDefaultLayout returns the array itself, so callers
         /// must not change it.
         /// </summary>
         private PrintingMarChartPageLayout[] defaultPrintingObjects;
@@ -105,7 +109,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // Only Kardex gets the condensed default. Condensed format uses the regular default
             // even though it shares the print template with Kardex.
-            if (marChartFormat == MarChartFormat.KardexFormat)
+            if (marChartFormat == MarChartFormat.LandscapeCondensed)
             {
                 return condensedDefaultPrintingObjects;
             }
@@ -193,19 +197,19 @@ namespace Pharmacy.Presentation.ViewModel
         }
 
         /// <summary>
-        /// Both Condensed and Kardex map to MedicationAdministrationRecord2. Any new MarChartFormat
+        /// Both Landscape and LandscapeCondensed (Kardex) map to MedicationAdministrationRecordLandscape. Any new MarChartFormat
         /// value must be added here, or building the contract throws.
         /// </summary>
         private PrintingTemplateType MarChartFormatToPrintingTemplateType()
         {
             switch (SelectedFormat)
             {
-                case MarChartFormat.RegularFormat:
-                    return PrintingTemplateType.MedicationAdministrationRecord1;
-                case MarChartFormat.CondensedFormat:
-                    return PrintingTemplateType.MedicationAdministrationRecord2;
-                case MarChartFormat.KardexFormat:
-                    return PrintingTemplateType.MedicationAdministrationRecord2;
+                case MarChartFormat.Portrait:
+                    return PrintingTemplateType.MedicationAdministrationRecord;
+                case MarChartFormat.Landscape:
+                    return PrintingTemplateType.MedicationAdministrationRecordLandscape;
+                case MarChartFormat.LandscapeCondensed:
+                    return PrintingTemplateType.MedicationAdministrationRecordLandscape;
                 default:
                     throw new Exception("Invalid SelectedFormat item");
             }
@@ -228,7 +232,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Only the exact culture name "en-CA" selects English. Every other culture falls back
             // to French.
             SelectedLanguage = ViewModelFactory.ApplicationContext.ActiveCultureName == "en-CA" ? SoftwareLanguage.English : SoftwareLanguage.French;
-            SelectedFormat = MarChartFormat.RegularFormat;
+            SelectedFormat = MarChartFormat.Portrait;
             Signature1 = null;
             Signature2 = null;
             Signature3 = null;
@@ -237,7 +241,7 @@ namespace Pharmacy.Presentation.ViewModel
             SelectedAdministrationType = AdministrationType.All;
             RxMarChart = true;
             EnterDosesOfDailyCalendar = false;
-            SelectedRxSorting = RxSortingOrder.NameSortOrder;
+            SelectedRxSorting = RxSortingOrder.AlphabeticalOrder;
             ManageSheetHole = false;
             UseAllSpaceForCalendarBoxes = false;
             DisplayDosesInHourBox = false;
@@ -247,7 +251,7 @@ namespace Pharmacy.Presentation.ViewModel
             DisplayColumnOfInitialsInCalendar = false;
             DisplayPatientAddress = false;
             DisplayIndicationAfterSIG = false;
-            SelectedPatientMiddleSecondNameFormat = EnumMiddleSecondNameFormat.Full;
+            SelectedPatientMiddleSecondNameFormat = EnumMiddleSecondNameFormat.MiddleName;
 
             // Raised here because the setters above fire change notices only when a value really
             // changes. After a reset to values that were already set, the enabled flags could
@@ -790,12 +794,12 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool DisplayDosesInHourBoxEnabled
         {
-            get { return SelectedFormat != MarChartFormat.KardexFormat && IsSelectedPeriodDays; }
+            get { return SelectedFormat != MarChartFormat.LandscapeCondensed && IsSelectedPeriodDays; }
         }
 
         public bool DisplayLastDispenseDateEnabled
         {
-            get { return SelectedFormat != MarChartFormat.KardexFormat; }
+            get { return SelectedFormat != MarChartFormat.LandscapeCondensed; }
         }
 
         /// <summary>
@@ -824,7 +828,7 @@ namespace Pharmacy.Presentation.ViewModel
                         }
                         // Only on entering Kardex. The user can then clear DisplayPrescriber, and
                         // it is not forced on again while Kardex stays selected.
-                        if (_selectedFormat == MarChartFormat.KardexFormat && oldFormat != MarChartFormat.KardexFormat)
+                        if (_selectedFormat == MarChartFormat.LandscapeCondensed && oldFormat != MarChartFormat.LandscapeCondensed)
                         {
                             DisplayPrescriber = true;
                         }
@@ -1200,7 +1204,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return PeriodCount != null &&
                        PeriodCount > 0 &&
                        StartDate != null &&
-                       SelectedLanguage != SoftwareLanguage.NoneSelected &&
+                       SelectedLanguage != SoftwareLanguage.None &&
                        NumberOfCopies > 0 &&
                        CurrentMarChartPrintingObjectList != null &&
                        CurrentMarChartPrintingObjectList.Any();

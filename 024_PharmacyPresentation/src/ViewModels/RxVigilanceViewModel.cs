@@ -29,6 +29,7 @@ using Infrastructure.Common.Helpers;
 using Action = System.Action;
 using Infrastructure.Proxy;
 using Infrastructure.DataContract.Interface;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 
 namespace Pharmacy.Presentation.ViewModels
 {
@@ -251,7 +252,7 @@ namespace Pharmacy.Presentation.ViewModels
                 if (BrowserViewModel.WebAddress == null)
                 {
                     HasLoadError = true;
-                    VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("RxVigilanceCommunicationError");
+                    VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("RxVigilanceCommunicationError").Current;
                 }
             }
         }
@@ -268,7 +269,7 @@ namespace Pharmacy.Presentation.ViewModels
                     LoadProductMonographPage(prescriptionServiceDataContract, false);
                 };
                 VigilanceError.ShowContinue = true;
-                VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError");
+                VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError").Current;
                 HasLoadError = true;
                 return;
             }
@@ -279,9 +280,9 @@ namespace Pharmacy.Presentation.ViewModels
                     LoadProductMonographPage(prescriptionServiceDataContract, forceReload);
                 };
             VigilanceError.ShowContinue = true;
-            VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError");
+            VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError").Current;
             AddActivityMessage?.Invoke("LoadProductMonographPage return WebAddredd");
-            MonographType = MonographType.ProductMonograph;
+            MonographType = MonographType.Product;
             BrowserViewModel.CanIncludeAuxiliary = false;
             BrowserViewModel.WebAddress = GetProductMonographUrlWithNewSessionKey(prescriptionServiceDataContract, forceReload);
             if (BrowserViewModel.WebAddress != null)
@@ -317,9 +318,9 @@ namespace Pharmacy.Presentation.ViewModels
                 LoadPatientLeafletPage(prescriptionServiceDataContract, includeAuxiliarySheetByDefault, false);
             };
             VigilanceError.ShowContinue = true;
-            VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError");
+            VigilanceError.Message = LocalizationResource.ResourceManager.GetLocalizedMessage("CommunicationError").Current;
             AddActivityMessage?.Invoke("LoadPatientLeafletPage return WebAddredd");
-            MonographType = MonographType.PatientLeaflet;
+            MonographType = MonographType.Patient;
             // Only the patient leaflet offers the auxiliary sheet option. The other pages switch
             // it off.
             BrowserViewModel.CanIncludeAuxiliary = true;
@@ -401,7 +402,7 @@ namespace Pharmacy.Presentation.ViewModels
         protected virtual WebAddress GetHomeUrlWithNewSessionKey(bool forceNewSession)
         {
             AddActivityMessage?.Invoke("GetHomeUrlWithNewSessionKey, forceNewSession = " + forceNewSession.ToString());
-            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.Home, forceNewSession);
+            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.VigilanceHomePage, forceNewSession);
 
             // The key may be null here. The URL is still built, and HasLoadError was already
             // raised by GetManagedVigilanceKey.
@@ -420,7 +421,7 @@ namespace Pharmacy.Presentation.ViewModels
             {
                 Address = url,
                 UsePostData = true,
-                TypeLink = BrowserTypeLink.Home
+                TypeLink = BrowserTypeLink.VigilanceHome
             };
         }
 
@@ -428,7 +429,7 @@ namespace Pharmacy.Presentation.ViewModels
         protected virtual WebAddress GetProductMonographUrlWithNewSessionKey(PrescriptionServiceDataContract prescriptionServiceDataContract, bool forceNewSession)
         {
             AddActivityMessage?.Invoke("GetProductMonographUrlWithNewSessionKey, forceNewSession = " + forceNewSession.ToString());
-            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.ProductMonographWithoutInjectionData, forceNewSession);
+            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.ProductMonograph, forceNewSession);
 
             string url = RxVigilanceURLHelper.GetProductMonograph(this.ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.RxVigilanceBaseUrl), vigilanceKey, prescriptionServiceDataContract.Common.ProductIdentifier,
                 this.ViewModelFactory.ApplicationContext.ActiveCultureName);
@@ -444,7 +445,7 @@ namespace Pharmacy.Presentation.ViewModels
             {
                 Address = url,
                 UsePostData = true,
-                TypeLink = BrowserTypeLink.ProductMonograph
+                TypeLink = BrowserTypeLink.VigilanceProductMonograph
             };
         }
 
@@ -454,12 +455,12 @@ namespace Pharmacy.Presentation.ViewModels
             AddActivityMessage?.Invoke("GetPatientLeafletUrlWithNewSessionKey, forceNewSession = " + forceNewSession.ToString());
             // The leaflet uses its own session key type, separate from the home and monograph
             // keys.
-            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.PatientLeafletWithoutInjectionData, forceNewSession);
+            string vigilanceKey = GetManagedVigilanceKey(SessionKeyType.PatientLeaflet, forceNewSession);
 
             // The last argument is true when the PrintOrPreviewCounsellingSheet bit mask lacks the
             // GenerateAndAutomaticallyDisplayPreview flag. For example, a value with that bit
             // cleared passes true.
-            string url = RxVigilanceEndpointHelper.GetPatientLeaflet(this.ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.RxVigilanceBaseUrl), vigilanceKey, CounsellingSheetAction.Print, prescriptionServiceDataContract, this.ViewModelFactory.ApplicationContext.ActivePatient,
+            string url = RxVigilanceEndpointHelper.GetPatientLeaflet(this.ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.RxVigilanceBaseUrl), vigilanceKey, CounsellingSheetAction.print, prescriptionServiceDataContract, this.ViewModelFactory.ApplicationContext.ActivePatient,
                 GetPharmacistSignature(prescriptionServiceDataContract), this.ViewModelFactory.ApplicationContext.GetConfiguration<string>(ConfigurationProperty.PharmacyName), this.ViewModelFactory.ApplicationContext.ActiveEstablishment, null,
                 RxVigilanceEndpointHelper.GetCurrentPatientVigilanceLanguage(this.ViewModelFactory.ApplicationContext.ActivePatient.Language, this.ViewModelFactory.ApplicationContext.ActivePatient.SecondaryLanguage),
                 true, (this.ViewModelFactory.ApplicationContext.GetConfiguration<int>(ConfigurationProperty.PrintOrPreviewCounsellingSheet) &
@@ -476,7 +477,7 @@ namespace Pharmacy.Presentation.ViewModels
             {
                 Address = url,
                 UsePostData = true,
-                TypeLink = BrowserTypeLink.PatientLeaflet
+                TypeLink = BrowserTypeLink.VigilancePatientLeaflet
             };
         }
 
@@ -497,7 +498,7 @@ namespace Pharmacy.Presentation.ViewModels
         /// </summary>
         private static bool WebsiteIsVigilance(BrowserTypeLink browserTypeLink)
         {
-            return (browserTypeLink == BrowserTypeLink.ProductMonograph || browserTypeLink == BrowserTypeLink.Home || browserTypeLink == BrowserTypeLink.PatientLeaflet);
+            return (browserTypeLink == BrowserTypeLink.VigilanceProductMonograph || browserTypeLink == BrowserTypeLink.VigilanceHome || browserTypeLink == BrowserTypeLink.VigilancePatientLeaflet);
         }
 
         protected void OnNavigationError(object sender, WebBrowserArgs e)
@@ -670,7 +671,7 @@ namespace Pharmacy.Presentation.ViewModels
                             string result;
                             // Leaflets can render one of several layouts, so several element ids
                             // are probed. Monographs only need the 'main' container.
-                            if (MonographType == MonographType.PatientLeaflet)
+                            if (MonographType == MonographType.Patient)
                             {
                                 result = @"var divElement = document.getElementById('defaultCheck2');
                                 var result = '';
@@ -721,7 +722,7 @@ namespace Pharmacy.Presentation.ViewModels
                                 string res = monographLoadedResult as string;
                                 if (res != null && !string.IsNullOrWhiteSpace(res))
                                 {
-                                    if (MonographType == MonographType.PatientLeaflet)
+                                    if (MonographType == MonographType.Patient)
                                     {
                                         // A second check confirms that the print or schedule
                                         // controls exist. The schedule container counts only when
@@ -891,7 +892,7 @@ namespace Pharmacy.Presentation.ViewModels
             };
 
             // Monographs carry no schedule, so the page is not queried.
-            if (MonographType == MonographType.ProductMonograph)
+            if (MonographType == MonographType.Product)
             {
                 return printInfo;
             }
