@@ -28,6 +28,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Every administration type, as a filter.
         /// </summary>
-        All = 10
+        All = 10,
+        Pass = 11,
+        Bin = 12
     }
 }

@@ -12,7 +12,7 @@ namespace Infrastructure.DataContract.Enum
     public enum CompliancePackPrintingFormat : ulong
     {
         /// <summary>
-        /// This is a ulong flags type. The single bits sit in three separate ranges: bits 0 to 3,
+        /// This is a ulong flags type. The single bits sit in three separate ranges: bits 0 to 9,
         /// bits 32 to 35 and bits 48 to 61. Only combinations of these bits are valid.
         /// </summary>
         None = 0x0000000000000000,
@@ -36,6 +36,16 @@ namespace Infrastructure.DataContract.Enum
         /// Format simplifié 
         /// </summary>
         Simplified = 0x0000000000000008,
+
+        /// <summary>
+        /// Administration, orientation and cell layouts of the pack templates.
+        /// </summary>
+        Trough = 0x0000000000000010,
+        Default = 0x0000000000000020,
+        FilledAZ15Cells = 0x0000000000000040,
+        Portrait = 0x0000000000000080,
+        ByColumns = 0x0000000000000100,
+        JonesCells = 0x0000000000000200,
 
         /// <summary>
         /// Pictogrammes

@@ -327,8 +327,8 @@ namespace Pharmacy.Presentation.ViewModel
                 // each read.
                 var compliancePackSupportedPrintingFormats = ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations);
                 var isDispillEnabled = CompliancePackPrintingType.Dispill.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
-                var isDistriMedicA4Enabled = CompliancePackPrintingType.DistriMedicCompliancePack.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
-                var isDistriMedicLetterEnabled = CompliancePackPrintingType.DistriMedicCompliancePackLetterPortrait.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
+                var isDistriMedicA4Enabled = CompliancePackPrintingType.DistrimedicA4.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
+                var isDistriMedicLetterEnabled = CompliancePackPrintingType.DistrimedicLetter.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
                 var isEcoPillEnabled = CompliancePackPrintingType.EcoPill.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
                 var isDosettEnabled = CompliancePackPrintingType.Dosett.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
                 var isJonesEnabled = CompliancePackPrintingType.Jones.IsCompliancePackPrintingTypeSupported(compliancePackSupportedPrintingFormats);
@@ -349,8 +349,8 @@ namespace Pharmacy.Presentation.ViewModel
                 collection.AddRange(_compliancePackTypeList
                         .Where(cpt =>
                                 (cpt.Value == CompliancePackType.Dispill && isDispillEnabled) ||
-                                (cpt.Value == CompliancePackType.DistriMedic && isDistriMedicA4Enabled) ||
-                                (cpt.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait && isDistriMedicLetterEnabled) ||
+                                (cpt.Value == CompliancePackType.DistriMedicA4 && isDistriMedicA4Enabled) ||
+                                (cpt.Value == CompliancePackType.DistriMedicLetter && isDistriMedicLetterEnabled) ||
                                 (cpt.Value == CompliancePackType.Ecopill && isEcoPillEnabled) ||
                                 (cpt.Value == CompliancePackType.Dosett && isDosettEnabled) ||
                                 (cpt.Value == CompliancePackType.Jones && isJonesEnabled) ||
@@ -460,8 +460,8 @@ namespace Pharmacy.Presentation.ViewModel
 
             // A flag depends on the printing type of the compliance pack
             if (format.HasFlag(CompliancePackPrintingFormat.Portrait)
-                && selectedPrintingType != CompliancePackPrintingType.DistriMedicCompliancePack
-                && selectedPrintingType != CompliancePackPrintingType.DistriMedicCompliancePackLetterPortrait
+                && selectedPrintingType != CompliancePackPrintingType.DistrimedicA4
+                && selectedPrintingType != CompliancePackPrintingType.DistrimedicLetter
                 && selectedPrintingType != CompliancePackPrintingType.Dispill
                 && selectedPrintingType != CompliancePackPrintingType.EcoPill)
             {
@@ -521,8 +521,8 @@ namespace Pharmacy.Presentation.ViewModel
                 return CompliancePackAdministrationTypeCollection.Any()
                         && SelectedCompliancePackType.HasValue
                         && (
-                            SelectedCompliancePackType.Value == CompliancePackType.DistriMedic
-                            || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait
+                            SelectedCompliancePackType.Value == CompliancePackType.DistriMedicA4
+                            || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicLetter
                             || SelectedCompliancePackType.Value == CompliancePackType.Ecopill
                             || SelectedCompliancePackType.Value == CompliancePackType.Dispill
                             || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRx
@@ -627,8 +627,8 @@ namespace Pharmacy.Presentation.ViewModel
                 return CompliancePackCellsDispositionTypeCollection.Any()
                                     && SelectedCompliancePackType.HasValue
                                     && (
-                SelectedCompliancePackType.Value == CompliancePackType.DistriMedic
-                || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicCompliancePackLetterPortrait
+                SelectedCompliancePackType.Value == CompliancePackType.DistriMedicA4
+                || SelectedCompliancePackType.Value == CompliancePackType.DistriMedicLetter
                 || SelectedCompliancePackType.Value == CompliancePackType.Ecopill
                 || SelectedCompliancePackType.Value == CompliancePackType.Dispill
                 || SelectedCompliancePackType.Value == CompliancePackType.JonesFlexRx
