@@ -28,6 +28,7 @@ namespace Infrastructure.DataContract.Address
         /// Billing address
         /// </summary>
         Billing,
-        Station = 4
+        Station = 4,
+        Unspecified = 5
     }
 }

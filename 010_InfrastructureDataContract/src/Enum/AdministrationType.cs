@@ -30,6 +30,9 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         All = 10,
         Pass = 11,
-        Bin = 12
+        Bin = 12,
+        NotAssociated = 13,
+        DosesPerCell = 14,
+        MedicationsPerCell = 15
     }
 }

@@ -37,6 +37,9 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Only the filled cells are printed, in the A-Z 15-cell layout.
         /// </summary>
-        FilledAZ15 = 6
+        FilledAZ15 = 6,
+        Undefined = 7,
+        Spanned = 8,
+        SaddleStitching = 9
     }
 }

@@ -22,6 +22,8 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Rx numbering
         /// </summary>
-        RxNumbering = 2
+        RxNumbering = 2,
+        MaxRx = 3,
+        NoPharmacyIdentifiers = 4
     }
 }

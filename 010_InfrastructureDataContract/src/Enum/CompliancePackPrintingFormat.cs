@@ -12,7 +12,7 @@ namespace Infrastructure.DataContract.Enum
     public enum CompliancePackPrintingFormat : ulong
     {
         /// <summary>
-        /// This is a ulong flags type. The single bits sit in three separate ranges: bits 0 to 9,
+        /// This is a ulong flags type. The single bits sit in three separate ranges: bits 0 to 10,
         /// bits 32 to 35 and bits 48 to 61. Only combinations of these bits are valid.
         /// </summary>
         None = 0x0000000000000000,
@@ -46,6 +46,11 @@ namespace Infrastructure.DataContract.Enum
         Portrait = 0x0000000000000080,
         ByColumns = 0x0000000000000100,
         JonesCells = 0x0000000000000200,
+
+        /// <summary>
+        /// A bitmap image, as the template preview asks.
+        /// </summary>
+        Bmp = 0x0000000000000400,
 
         /// <summary>
         /// Pictogrammes

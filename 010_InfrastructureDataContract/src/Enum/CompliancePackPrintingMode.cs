@@ -17,6 +17,12 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Un seul médicament par case.
         /// </summary>
-        Unidose = 1
+        Unidose = 1,
+
+        /// <summary>
+        /// Template modes: scheduled doses only, or with the PRN doses.
+        /// </summary>
+        WithScheduled = 2,
+        WithPrn = 3
     }
 }

@@ -27,6 +27,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// 6 char par ligne
         /// </summary>
-        Large = 3
+        Large = 3,
+        TwoLines = 4
     }
 }

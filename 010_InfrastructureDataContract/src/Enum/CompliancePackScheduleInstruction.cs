@@ -20,6 +20,7 @@ namespace Infrastructure.DataContract.Enum
         /// Le retrait des directives s'applique seulement pour la production d'emballages
         /// Multidose et Unidose au format Long.
         /// </summary>
-        ReplaceScheduleByInstructions = 1
+        ReplaceScheduleByInstructions = 1,
+        DisplayedOnCell = 2
     }
 }

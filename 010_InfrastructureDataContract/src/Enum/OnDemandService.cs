@@ -37,6 +37,7 @@ namespace Infrastructure.DataContract.Enum
         Fax = 1 << 17,
         AssystPdvInventory = 1 << 18,
         LiveChat = 1 << 19,
+        Drugbank = 1 << 20,
         DsqViewer = 1 << 24,
         CyvivexClientAccount = 1 << 25,
         PatientPortalPharmacyLink = 1 << 26,

@@ -14,6 +14,7 @@ namespace Infrastructure.DataContract.Enum
         RxNumber = 2,
         ProductGenericName = 3,
 
-        AlphabeticalOrder = 4
+        AlphabeticalOrder = 4,
+        Ascending = 5
     }
 }

@@ -263,7 +263,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // list that the old format had emptied, and it refreshes the date-format
                 // enablement.
                 if (_includePrn)
-                    SelectedCellFormat = CompliancePackCellFormat.MakeStandard;
+                    SelectedCellFormat = CompliancePackCellFormat.Standard;
             }
         }
 
@@ -590,9 +590,9 @@ namespace Pharmacy.Presentation.ViewModel
                     // reset to NothingDisplayed, and that reset raises its own change and clears
                     // the preview. Moving away from that format does not restore the earlier list
                     // choice.
-                    if (DisplayMedicationList != CompliancePackMedicationList.NothingDisplayed && value == CompliancePackCellFormat.MakeWithoutMedicationList)
+                    if (DisplayMedicationList != CompliancePackMedicationList.None && value == CompliancePackCellFormat.Accessibility)
                     {
-                        DisplayMedicationList = CompliancePackMedicationList.NothingDisplayed;
+                        DisplayMedicationList = CompliancePackMedicationList.None;
                     }
 
                     RaisePropertyChanged(() => SelectedCellFormat);
@@ -780,7 +780,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Worked example: the date-format list is enabled only when the date is displayed and
             // the cell format is not MakeWithoutMedicationList. DisplayDate true with MakeStandard
             // enables it; DisplayDate true with MakeWithoutMedicationList disables it.
-            get { return DisplayDate && (SelectedCellFormat != CompliancePackCellFormat.MakeWithoutMedicationList); }
+            get { return DisplayDate && (SelectedCellFormat != CompliancePackCellFormat.Accessibility); }
         }
 
         private bool _displaySyranexBarcode;
@@ -874,7 +874,7 @@ namespace Pharmacy.Presentation.ViewModel
 
         public bool IsCellFormatAccessibilitySelected
         {
-            get { return SelectedCellFormat == CompliancePackCellFormat.MakeWithoutMedicationList; }
+            get { return SelectedCellFormat == CompliancePackCellFormat.Accessibility; }
         }
         #endregion
 
@@ -907,7 +907,7 @@ namespace Pharmacy.Presentation.ViewModel
                 Binding.AdministrationType = AdministrationType.MedicationsPerCell;
                 Binding.RxSorting = RxSortingOrder.Ascending;
                 Binding.RxLineSize = CompliancePackRxLineSize.TwoLines;
-                Binding.CellFormat = CompliancePackCellFormat.MakeStandard;
+                Binding.CellFormat = CompliancePackCellFormat.Standard;
                 // Spanned pairs with the MedicationsPerCell default set above.
                 // RefreshCellDispositionType would force Spanned for that administration type
                 // anyway.
@@ -976,7 +976,7 @@ namespace Pharmacy.Presentation.ViewModel
             DisplayMedicationList = Binding.DisplayMedicationList;
 
             DisplayDate = Binding.DisplayDate;
-            DisplaySyranexBarcode = Binding.DisplaySyranexBarcode;
+            DisplaySyranexBarcode = Binding.DisplayDomedicBarcode;
             SelectedDrawing = Binding.Drawing;
             DisplayGroupInfo = Binding.DisplayGroupInfo;
             HighContrast = Binding.HighContrast;
@@ -1045,7 +1045,7 @@ namespace Pharmacy.Presentation.ViewModel
                 CellsDispositionType = SelectedCellLayout,
                 DisplayMedicationList = DisplayMedicationList,
                 DisplayDate = DisplayDate,
-                DisplaySyranexBarcode = DisplaySyranexBarcode,
+                DisplayDomedicBarcode = DisplaySyranexBarcode,
                 Drawing = SelectedDrawing,
                 DisplayGroupInfo = DisplayGroupInfo,
 
@@ -1144,7 +1144,7 @@ namespace Pharmacy.Presentation.ViewModel
                         // A key that is missing resets that field to null or Undefined instead of
                         // keeping the earlier value.
                         ErrorMessage = parameterCollection.ContainsKey("ParameterErrorMessage") ? (string)parameterCollection["ParameterErrorMessage"] : null;
-                        ErrorSeverity = parameterCollection.ContainsKey("ParameterErrorSeverity") ? (MessageType)parameterCollection["ParameterErrorSeverity"] : MessageType.Undefined;
+                        ErrorSeverity = parameterCollection.ContainsKey("ParameterErrorSeverity") ? (MessageType)parameterCollection["ParameterErrorSeverity"] : MessageType.None;
                         break;
                     }
 
@@ -1254,7 +1254,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // The preview content is reset before the preview becomes visible, so the view never
             // shows a stale queue.
-            PrintPreviewViewModel.ResetPrintPreview(printingQueue);
+            PrintPreviewViewModel.ResetPrintPreview(new[] { printingQueue });
             LoadingPreview = false;
             IsPreviewVisible = true;
         }
@@ -1338,7 +1338,7 @@ namespace Pharmacy.Presentation.ViewModel
             // shows a barcode only in that case.
             if (DisplaySyranexBarcode)
             {
-                patient.ExternalProviders = new[] { new PatientPersonalizationExternalProviderDataContract { Value = ConstantUniqueIds.ProviderSyranexServiceUniqueId.ToString(), Type = PatientPersonalizationType.ProviderSyranexService } };
+                patient.ExternalProviders = new[] { new PatientPersonalizationExternalProviderDataContract { Value = ConstantUniqueIds.ProviderDomedicServiceUniqueId.ToString(), Type = PatientPersonalizationType.ProviderDomedicXPillPro } };
             }
 
             // A default picture is attached so that the preview has a patient image to lay out.
@@ -1354,10 +1354,10 @@ namespace Pharmacy.Presentation.ViewModel
             // The four columns take their hours from the configured calendar. The sample doses
             // therefore fall at the installation's morning, noon, dinner and night times.
             var hoaConfiguration = ViewModelFactory.ApplicationContext.GetConfiguration<HoaCalendarDefinitionDataContract>(Infrastructure.DataContract.Enum.ConfigurationProperty.HoaCalendarDefinition);
-            var morningColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Morning(hoaConfiguration) };
-            var afternoonColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Noon(hoaConfiguration) };
-            var noonColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Dinner(hoaConfiguration) };
-            var nightColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Night(hoaConfiguration) };
+            var morningColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Morning(hoaConfiguration, null) };
+            var afternoonColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Noon(hoaConfiguration, null) };
+            var noonColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Dinner(hoaConfiguration, null) };
+            var nightColumn = new HoaCalendarColumn { Hour = HoaTimeHelper.Night(hoaConfiguration, null) };
             var columnCollection = new HoaCalendarColumns();
             // Clones are added to the collection, so each calendar holds its own column instances
             // rather than sharing the originals.
