@@ -12,6 +12,9 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.Workflow;
+using Pharmacy.DataContract.Prescription;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace Pharmacy.Presentation.Helpers
 {
@@ -267,6 +270,47 @@ namespace Pharmacy.Presentation.Helpers
             if(workflowPreAuthRefills.NewRefills.Any())
             {
                 workflowClientController.StartPreAuthorizedRefillsWorkflow(workflowPreAuthRefills);
+            }
+        }
+
+        /// <summary>
+        /// The profile that the pre-authorized refills page loads: the patient and the last
+        /// prescription services, as JSON, with their dates in the user's time zone.
+        /// </summary>
+        public static string GetPreAuthorizedRefillsProfile(PatientDataContract patient, LastPrescriptionServicesDataContract lastPrescriptionServices, TimeZoneInfo userTimeZone)
+        {
+            var settings = new JsonSerializerSettings();
+            settings.Converters.Add(new UserTimeZoneDateTimeConverter(userTimeZone));
+            return JsonConvert.SerializeObject(new { Patient = patient, LastPrescriptionServices = lastPrescriptionServices }, settings);
+        }
+
+        /// <summary>
+        /// The workflow data that the pre-authorized refills page returns as JSON.
+        /// </summary>
+        public static WorkflowPreAuthorizedRefillsDataContract GetPreAuthorizedRefillsListResult(string result)
+        {
+            return JsonConvert.DeserializeObject<WorkflowPreAuthorizedRefillsDataContract>(result);
+        }
+
+        /// <summary>
+        /// Writes the UTC dates in the given time zone.
+        /// </summary>
+        private sealed class UserTimeZoneDateTimeConverter : IsoDateTimeConverter
+        {
+            private readonly TimeZoneInfo _userTimeZone;
+
+            public UserTimeZoneDateTimeConverter(TimeZoneInfo userTimeZone)
+            {
+                _userTimeZone = userTimeZone;
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                if (value is DateTime dateTime && dateTime.Kind != DateTimeKind.Local && _userTimeZone != null)
+                {
+                    value = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(dateTime, DateTimeKind.Utc), _userTimeZone);
+                }
+                base.WriteJson(writer, value, serializer);
             }
         }
     }

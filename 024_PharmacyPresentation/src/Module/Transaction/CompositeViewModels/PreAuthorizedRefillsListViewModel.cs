@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             // shows this patient.
             TorsaTroController.DeletePatientPreAuthorization(patientUniqueId);
             Reload();
-            MessageBox.Show(PreAuthorizedRefillListViewModel.PatientNotFound, PreAuthorizedRefillListViewModel.Error);
+            MessageBox.Show(ViewModel.Resources.PreAuthorizedRefillListViewModel.PatientNotFound, ViewModel.Resources.PreAuthorizedRefillListViewModel.Error);
         }
     }
 }
