@@ -131,19 +131,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (diff.Type)
                 {
-                    case DifferenceType.Added:
+                    case DifferenceType.Add:
                         // Added: present only on the remote side, so the item has a new value and
                         // no old one.
                         var itemAdded = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, null, DisplayMode, false, IsMaskedDataIncluded,CdmDataHandler);
                         itemAdded.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemAdded);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var itemModified = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemModified.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemModified);
                         break;
-                    case DifferenceType.Removed:
+                    case DifferenceType.Delete:
                         // Removed: present only locally, so the item has an old value and no new
                         // one.
                         var itemRemoved = new ClinicalInformationDifferenceItemViewModel(null, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Unchanged items are listed only when the comparer was asked to include them;
                     // they are always shown in All mode whatever DisplayMode is.
                     case DifferenceType.None:
-                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.All, false, IsMaskedDataIncluded, CdmDataHandler);
+                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemSame.SelectionChange += OnSelectionChange;
                         ClinicalProblemDifferences.Add(itemSame);
                         break;
@@ -182,7 +182,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return DisCompareUtil.CompareClinicalProblems(localClinicalProblems,
                                                                     disClinicalProblems,
                                                                     DisplayAllInformation ||
-                                                                        (DisplayMode == DifferenceDisplayMode.All),
+                                                                        (DisplayMode == DifferenceDisplayMode.DisplayOnly),
                                                                     false);
         }
 
@@ -220,23 +220,23 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             var comparison = DisCompareUtil.CompareMedicalConditions(CurrentPatient, disProfile, DisplayAllInformation ||
-                                                                        (DisplayMode == DifferenceDisplayMode.All));
+                                                                        (DisplayMode == DifferenceDisplayMode.DisplayOnly));
 
             foreach (var diff in comparison)
             {
                 switch (diff.Type)
                 {
-                    case DifferenceType.Added:
+                    case DifferenceType.Add:
                         var itemAdded = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, null, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemAdded.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemAdded);
                         break;
-                    case DifferenceType.Changed:
+                    case DifferenceType.Update:
                         var itemModified = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemModified.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemModified);
                         break;
-                    case DifferenceType.Removed:
+                    case DifferenceType.Delete:
                         // Local conditions flagged as set in offline mode are left out when
                         // missing remotely, so they are never offered for removal.
                         if (!diff.DataBefore.IsSetAsOfflineMode)
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         }
                         break;
                     case DifferenceType.None:
-                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.All, false, IsMaskedDataIncluded, CdmDataHandler);
+                        var itemSame = new ClinicalInformationDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly, false, IsMaskedDataIncluded, CdmDataHandler);
                         itemSame.SelectionChange += OnSelectionChange;
                         MedicalConditionDifferences.Add(itemSame);
                         break;
@@ -323,11 +323,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // has data and its check is visible, else it is cleared.
                 if (LocalAllChecked && item.Source != null && item.LocalCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.LocalSelected;
+                    item.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked && item.Destination != null && item.RemoteCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.RemoteSelected;
+                    item.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {
@@ -340,11 +340,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 item.CheckedLocked = LocalAllChecked || RemoteAllChecked;
                 if (LocalAllChecked && item.Source != null && item.LocalCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.LocalSelected;
+                    item.Selection = CompareSelectionChoice.Local;
                 }
                 else if (RemoteAllChecked && item.Destination != null && item.RemoteCheckVisibility == true)
                 {
-                    item.Selection = CompareSelectionChoice.RemoteSelected;
+                    item.Selection = CompareSelectionChoice.Remote;
                 }
                 else
                 {
