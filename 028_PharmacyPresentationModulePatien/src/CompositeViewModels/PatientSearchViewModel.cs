@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Infrastructure.DataContract.Search;
+using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Controller;
@@ -169,8 +170,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            MetricsLogger.StartMetricsLog(MetricsType.SearchStart);
-            MetricsLogger.StartMetricsLog(MetricsType.Consultation);
+            MetricsLogger.StartMetricsLog(MetricsType.PatientSearch);
+            MetricsLogger.StartMetricsLog(MetricsType.DisplaySelectedPatient);
 
             WorkflowClientController.StartConsultationPatientFile(new ConsultationPatientFileParameter(patient.UniqueId)
             {

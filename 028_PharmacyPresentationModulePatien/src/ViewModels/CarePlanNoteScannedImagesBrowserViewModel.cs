@@ -116,7 +116,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 var param = new PrintingParamDataContract()
                 {
-                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.CarePlanNoteScanImage,
+                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ScannedImage,
                     NumberOfCopies = 1,
                     ImageWidth = (int)imageInfo.BitmapImage.Width,
                     ImageHeight = (int)imageInfo.BitmapImage.Height,
@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 var param = new PrintingPdfParamDataContract()
                 {
-                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PdfPreview,
+                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Pdf,
                     NumberOfCopies = 1,
                     PdfByte = imageInfo.FileInfoDataContract.FileData.Data
                 };
@@ -234,7 +234,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 foreach (var fileInfo in fileInfos)
                 {
                     fileInfo.AttachedDate = DateTime.Now;
-                    fileInfo.TableReference = FileAssociationTableReference.PatientCarePlanNote;
+                    fileInfo.TableReference = FileAssociationTableReference.CarePlanNote;
                 }
             }
             CurrentBinding = fileInfos;

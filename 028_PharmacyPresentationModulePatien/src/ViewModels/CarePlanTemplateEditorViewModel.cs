@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private bool SaveCommandCanExecute()
         {
-            var plainText = Text.ToPlainText();
+            var plainText = Pharmacy.Presentation.Common.FileDataConverter.ToPlainText(Text);
 
             return !string.IsNullOrWhiteSpace(TemplateName) && !string.IsNullOrWhiteSpace(plainText);
         }

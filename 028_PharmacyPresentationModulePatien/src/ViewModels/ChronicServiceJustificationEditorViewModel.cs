@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _enumStatuses.AddRange(new List<PatientConsentStatus>
                                {
                                    PatientConsentStatus.Active,
-                                   PatientConsentStatus.Completed
+                                   PatientConsentStatus.Inactive
                                });
                         break;
                     }
@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _enumStatuses.AddRange(new List<PatientConsentStatus>
                                {
                                    PatientConsentStatus.Expired,
-                                   PatientConsentStatus.Cancelled
+                                   PatientConsentStatus.Stop
                                });
                         break;
                     }
@@ -243,7 +243,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return SelectedStatus == PatientConsentStatus.Completed;
+                return SelectedStatus == PatientConsentStatus.Inactive;
             }
         }
 
@@ -718,7 +718,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         // status is appended to the choices when the read-only list lacks it, for
                         // example expired or cancelled, so the combo can still display the current
                         // value.
-                        if (Binding.Status == PatientConsentStatus.Expired || Binding.Status == PatientConsentStatus.Cancelled || Binding.Status == PatientConsentStatus.Completed)
+                        if (Binding.Status == PatientConsentStatus.Expired || Binding.Status == PatientConsentStatus.Stop || Binding.Status == PatientConsentStatus.Inactive)
                         {
                             IsReadOnly = true;
 
@@ -752,9 +752,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     {
                         IsReadOnly = false;
 
-                        // Cancelled is preselected because this status is applied to the original
+                        // Stop is preselected because this status is applied to the original
                         // record on save, not to the copy.
-                        SelectedStatus = PatientConsentStatus.Cancelled;
+                        SelectedStatus = PatientConsentStatus.Stop;
                         JustificationDate = DateTime.Now;
 
                         // Initialiser les valeurs
@@ -881,7 +881,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // A record already flagged for sync keeps its flag. Only an unchanged one is marked:
             // an increment when added, a change otherwise.
             if (Binding.SyncStatus == ConsentSyncStatus.Unchanged)
-                Binding.SyncStatus = (EditorMode == EditorMode.Add ? ConsentSyncStatus.Incremented : ConsentSyncStatus.Changed);
+                Binding.SyncStatus = (EditorMode == EditorMode.Add ? ConsentSyncStatus.Added : ConsentSyncStatus.Updated);
 
             // In copy mode one save produces two records. The record being renewed takes the
             // status the user picked, which the copy list limits to expired or cancelled. The new
@@ -894,13 +894,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Ajout d'une justification
                 Binding.Status = PatientConsentStatus.Active;
-                Binding.SyncStatus = ConsentSyncStatus.Incremented;
+                Binding.SyncStatus = ConsentSyncStatus.Added;
 
                 // Only an untouched original is promoted to changed. A status set by an earlier
                 // edit in the session is kept.
                 if (OriginalBinding.SyncStatus == ConsentSyncStatus.Unchanged)
                 {
-                    OriginalBinding.SyncStatus = ConsentSyncStatus.Changed;
+                    OriginalBinding.SyncStatus = ConsentSyncStatus.Updated;
                 }
             }
 

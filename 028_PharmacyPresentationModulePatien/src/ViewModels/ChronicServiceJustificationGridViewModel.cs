@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         /// <summary>
         /// Creation needs a composite that allows adding. It is also refused while any entry not
-        /// flagged Deleted has status Given, so at most one live Given justification can exist.
+        /// flagged Deleted has status Active, so at most one live Active justification can exist.
         /// With no Binding, creation is allowed.
         /// </summary>
         private bool CanCreate()
@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 if (Binding is not null)
                 {
-                    return ChronicServiceJustificationBinding.Where(s => s.SyncStatus != ConsentSyncStatus.Deleted).All(s => s.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Given);
+                    return ChronicServiceJustificationBinding.Where(s => s.SyncStatus != ConsentSyncStatus.Deleted).All(s => s.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Active);
                 }
                 return true;
             }
@@ -145,7 +145,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // The filter always hides entries flagged Deleted, since they stay in Binding
                 // until the record is saved. With IncludeInactive off, only entries whose status
-                // is Given are shown.
+                // is Active are shown.
                 _itemCollection.Filter = item =>
                 {
                     if (item is not ChronicServiceJustificationGridViewItemModel consentItemModel)
@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     if (!IncludeInactive)
                     {
-                        return consentItemModel.Binding.Status == Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Given && consentItemModel.SynchroStatus != ConsentSyncStatus.Deleted;
+                        return consentItemModel.Binding.Status == Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Active && consentItemModel.SynchroStatus != ConsentSyncStatus.Deleted;
                     }
 
                     return consentItemModel.SynchroStatus != ConsentSyncStatus.Deleted;
@@ -270,7 +270,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             if (CurrentItem is ChronicServiceJustificationGridViewItemModel consentItemModel)
             {
-                if (consentItemModel.SynchroStatus == ConsentSyncStatus.New)
+                if (consentItemModel.SynchroStatus == ConsentSyncStatus.Added)
                 {
                     base.DeleteItem(consentItemModel);
                 }
@@ -321,8 +321,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         /// <summary>
-        /// A Given entry can always be copied. Any other entry can be copied only when no entry in
-        /// Binding is Given, and this check also counts entries flagged Deleted.
+        /// An Active entry can always be copied. Any other entry can be copied only when no entry in
+        /// Binding is Active, and this check also counts entries flagged Deleted.
         /// </summary>
         private bool CanCopy()
         {
@@ -334,11 +334,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ChronicServiceJustificationDataContract consentDataContract = GetDataContract(CurrentItem);
             if (consentDataContract is not null)
             {
-                if (consentDataContract.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Given)
+                if (consentDataContract.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Active)
                 {
                     if (ChronicServiceJustificationBinding is not null)
                     {
-                        return ChronicServiceJustificationBinding.All(pj => pj.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Given);
+                        return ChronicServiceJustificationBinding.All(pj => pj.Status != Pharmacy.DataContract.Patient.Enum.PatientConsentStatus.Active);
                     }
 
                     return false;

@@ -396,15 +396,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Complete, Mix, None. Any other index stores Undefined.
                 if (value == 1)
                 {
-                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.Complete;
+                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.ExclusiveBreastfeeding;
                 }
                 else if (value == 2)
                 {
-                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.Mix;
+                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.MixedBreastfeeding;
                 }
                 else if (value == 3)
                 {
-                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.None;
+                    CurrentBinding.Nursing = Pharmacy.DataContract.Patient.NursingType.No;
                 }
                 else
                 {
@@ -451,13 +451,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // value outside the three known cases leaves the index unchanged.
                 switch (CurrentBinding.Nursing)
                 {
-                    case Pharmacy.DataContract.Patient.NursingType.Complete:
+                    case Pharmacy.DataContract.Patient.NursingType.ExclusiveBreastfeeding:
                         NursingTypeSelectedIndex = 1;
                         break;
-                    case Pharmacy.DataContract.Patient.NursingType.Mix:
+                    case Pharmacy.DataContract.Patient.NursingType.MixedBreastfeeding:
                         NursingTypeSelectedIndex = 2;
                         break;
-                    case Pharmacy.DataContract.Patient.NursingType.None:
+                    case Pharmacy.DataContract.Patient.NursingType.No:
                         NursingTypeSelectedIndex = 3;
                         break;
                 }
@@ -517,7 +517,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public virtual bool Pregnant
         {
-            get { return Pregnancy != null ? Pregnancy.Pregnant == PregnantType.Affirmative : false; }
+            get { return Pregnancy != null ? Pregnancy.Pregnant == PregnantType.Yes : false; }
             [NotifyWhenDirty]
             set
             {
@@ -525,7 +525,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // setters do nothing until it exists.
                 if (Pregnancy == null)
                     Pregnancy = new PregnancyDataContract();
-                Pregnancy.Pregnant = value ? PregnantType.Affirmative : PregnantType.Negative;
+                Pregnancy.Pregnant = value ? PregnantType.Yes : PregnantType.No;
 
                 RaisePropertyChanged(() => EnablePregnancy);
                 RaisePropertyChanged(() => Pregnant);
@@ -619,7 +619,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return Pregnancy != null && EstimatedDueDate != null ?
-                PregnancyDueDateGenerator.Generate(EstimatedDueDate.Value, PregnancyDueDateGenerator.Units.Weeks) : string.Empty;
+                PregnancyDueDateGenerator.Generate(EstimatedDueDate.Value, PregnancyDueDateGenerator.Units.WeeksLeft) : string.Empty;
             }
         }
 
@@ -995,7 +995,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // When the unit is mg/dL, the value is shown in µmol/L by multiplying by 88.4 and
                 // truncating to short. For example, 2 gives 176.8, which is shown as 176. The
                 // backing field keeps the raw value.
-                return SerumCreatinineUnit == SerumCreatinineUnitType.mgdl && _serumCreatinine != null ? (short)(_serumCreatinine * 88.4) : _serumCreatinine;
+                return SerumCreatinineUnit == SerumCreatinineUnitType.MgPer100Ml && _serumCreatinine != null ? (short)(_serumCreatinine * 88.4) : _serumCreatinine;
             }
             [NotifyWhenDirty]
             set
@@ -1216,11 +1216,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 switch (GetFormulaName())
                 {
                     case "Cockcroft - Gault":
-                        requirementFailed = PatientBirthDate != null && PatientGender != PersonGender.Undefined && WeightKilos > 0 && MetricHeight > 0;
+                        requirementFailed = PatientBirthDate != null && PatientGender != PersonGender.None && WeightKilos > 0 && MetricHeight > 0;
                         requirementError = Resources.PatientClinicalInformationViewModel.CockcroftGaultCalculationRequirement;
                         break;
                     case "Schwartz":
-                        requirementFailed = PatientBirthDate != null && PatientGender != PersonGender.Undefined && MetricHeight > 0;
+                        requirementFailed = PatientBirthDate != null && PatientGender != PersonGender.None && MetricHeight > 0;
                         requirementError = Resources.PatientClinicalInformationViewModel.SchwartzCalculationRequirement;
                         break;
 
@@ -1273,10 +1273,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // missing clearance or serum is saved as 0.
             CreatinineClearanceDataContract creatinineClearanceDataContract = new CreatinineClearanceDataContract()
                 {
-                    Formula = Formula,
+                    Formula = new DataContractBase(Formula),
                     CreatinineClearance = _crClMlMin.GetValueOrDefault(),
                     SerumCreatinine = _serumCreatinine.GetValueOrDefault(),
-                    SerumCreatinineUnit = SerumCreatinineUnitType.umol,
+                    SerumCreatinineUnit = SerumCreatinineUnitType.McMolPerL,
                     CreatinineMeasureType = _creatinineMeasureType
                 };
             return creatinineClearanceDataContract;
@@ -1289,7 +1289,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // default once a list is present.
             SerumCreatinine = default(Nullable<Int16>);
             CrClMlMin = default(Nullable<Int16>);
-            SerumCreatinineUnit = SerumCreatinineUnitType.umol;
+            SerumCreatinineUnit = SerumCreatinineUnitType.McMolPerL;
             LoadMeasureTypes();
             CreatinineMeasureType = CreatinineMeasureType.Clearance;
             Formula = Guid.Empty;
@@ -1704,7 +1704,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Header refreshes are skipped while loading, so the header is refreshed at most once
             // per load rather than once per field.
             if (PatientComposite != null && !Loading)
-                PatientComposite.RefreshPatientHeader(refreshMedicationAlert: false);
+                PatientComposite.RefreshPatientHeader();
         }
 
         public IPatientDetailCompositeViewModel PatientComposite { get; set; }

@@ -449,7 +449,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     rowDescriptions.Add(PatientCompliancePackChangeDiffInfoViewModelResources.Friday);
                     rowDescriptions.Add(PatientCompliancePackChangeDiffInfoViewModelResources.Saturday);
                     break;
-                case HoaCalendarType.WeeklyCycle:
+                case HoaCalendarType.Cyclic:
                     // Each label is the row's start date and its cycle length; the next row starts
                     // that many days later. For example, a start on the 1st with cycle lengths 7
                     // and 14 labels rows the 1st (7) and the 8th (14).
@@ -460,14 +460,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         rowDate = rowDate.AddDays(row.CycleLength);
                     }
                     break;
-                case HoaCalendarType.DailyCycle:
+                case HoaCalendarType.Daily:
                     foreach (var row in hoaCalendar.Rows.OrderBy(r => r.RowIndex))
                     {
                         // Labels are 1-based, so row index 0 is shown as Day 1.
                         rowDescriptions.Add($"{PatientCompliancePackChangeDiffInfoViewModelResources.Day} {row.RowIndex + 1}");
                     }
                     break;
-                case HoaCalendarType.EvenOddDayOfYear:
+                case HoaCalendarType.EvenOddDay:
                     if(hoaCalendar.EvenOddDay.HasValue)
                     {
                         var eoDescription = hoaCalendar.EvenOddDay.Value == HoaCalendarEvenOddDay.EvenDay

@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     {
                         FileInfoUniqueId = i.UniqueId,
                         AttachedDate = i.AttachedDate,
-                        TableReference = FileAssociationTableReference.PatientConsent
+                        TableReference = FileAssociationTableReference.Consent
                     }).ToArray();
             }
         }
@@ -275,7 +275,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 this.PrintExecute(
                     new PrintingParamDataContract
                     {
-                        TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Image,
+                        TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ScannedImage,
                         NumberOfCopies = 1,
                         ImageWidth = (int)imageInfo.BitmapImage.Width,
                         ImageHeight = (int)imageInfo.BitmapImage.Height,

@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Binding.PrescriptionProductName = Prescription == null ? string.Empty : Prescription.ProductName;
             Binding.PrescriptionMedicationStrength = Prescription == null ? string.Empty : Prescription.Strength;
             Binding.PrescriptionMedicationForm = Prescription == null ? string.Empty : Prescription.Form;
-            Binding.PrescriptionStatus = Prescription == null ? RecordStatus.Normal : Prescription.Status;
+            Binding.PrescriptionStatus = Prescription == null ? RecordStatus.Active : Prescription.Status;
             Binding.Description = IncidentDescription;
             Binding.Severity = IncidentSeverity;
             Binding.EventType = IncidentEvent;
@@ -185,11 +185,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithData<PatientIncidentDataContract>()
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncidentForPatientFile,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncident,
                     AdditionalData = Binding
                 };
 
-            EventManager.Publish(e);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(e);
         }
 
         private readonly DelegateCommand _cancelCommand;
@@ -207,10 +207,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithData<PatientIncidentDataContract>()
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncidentForPatientFile
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncident
                 };
 
-            EventManager.Publish(e);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(e);
         }
 
         private DelegateCommand _showPrescriptionNavigationCommand;
@@ -247,11 +247,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithData<ConsultationPatientFileParameter>()
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncidentForPatientFile,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncident,
                     AdditionalData = parameter
                 };
 
-            EventManager.Publish(e);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(e);
         }
 
         private bool _isDeleted;
@@ -608,7 +608,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 return
-                    Prescription == null || Prescription.Status == RecordStatus.Normal;
+                    Prescription == null || Prescription.Status == RecordStatus.Active;
             }
         }
 
@@ -727,7 +727,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (e.SmartPopupType)
                 {
-                    case ShellRibbonMenuSmartPopupType.PatientIncidentForPatientFile:
+                    case ShellRibbonMenuSmartPopupType.PatientIncident:
                         // The popup event of this type may come without data; only an event
                         // carrying an incident opens the editor.
                         PatientIncidentDataContract selectedIncident = (e as ShowShellRibbonMenuSmartPopupEventWithData<PatientIncidentDataContract>)?.AdditionalData;

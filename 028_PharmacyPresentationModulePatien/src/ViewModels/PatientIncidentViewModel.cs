@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientIncident,
                 AdditionalData = adata
             };
-            EventManager.Publish(eventPublish);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(eventPublish);
         }
 
         private void DoEditDataContract(PatientIncidentsGridViewItemModel obj)
@@ -214,7 +214,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientIncident,
                 AdditionalData = GetDataContract(obj)
             };
-            EventManager.Publish(eventPublish);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(eventPublish);
         }
 
         private bool CanDoDelete()

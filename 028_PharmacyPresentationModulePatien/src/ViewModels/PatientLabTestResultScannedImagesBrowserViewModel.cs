@@ -78,7 +78,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     FileInfoUniqueId = i.UniqueId,
                     AttachedDate = i.AttachedDate,
-                    TableReference = Pharmacy.DataContract.File.Enum.FileAssociationTableReference.PatientLabTestResult
+                    TableReference = Pharmacy.DataContract.File.Enum.FileAssociationTableReference.LabTestResult
                 }).ToArray();
             }
         }
@@ -219,7 +219,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 PrintExecute(new PrintingParamDataContract
                 {
-                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.LabResultToFax,
+                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ScannedImage,
                     NumberOfCopies = 1,
                     ImageWidth = (int)imageInfo.BitmapImage.Width,
                     ImageHeight = (int)imageInfo.BitmapImage.Height,
@@ -251,7 +251,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 PrintExecute(new PrintingPdfParamDataContract
                 {
-                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PdfBytes,
+                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Pdf,
                     NumberOfCopies = 1,
                     PdfByte = imageInfo.FileInfoDataContract.FileData.Data,
                 }, false, true);

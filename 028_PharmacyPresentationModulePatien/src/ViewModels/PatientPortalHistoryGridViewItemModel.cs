@@ -97,7 +97,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public TaskItemPayloadAddressDataContract PayloadPrimaryAddress => IsAddressPayload == true ? TaskItemPayload?.AddressList.FirstOrDefault(a => a.UseForPrimary) : null;
 		public String HomeAddress => PayloadPrimaryAddress != null ? PayloadPrimaryAddress.Address1 + (PayloadPrimaryAddress.Address2Specified == true ? string.Format(" {0}", PayloadPrimaryAddress.Address2) : String.Empty) : null;
 		public String HomeCity => PayloadPrimaryAddress?.City;
-		public String HomeProvince => ((Enum)PayloadPrimaryAddress?.Province).GetLocalizedText();
+		public String HomeProvince => ((System.Enum)PayloadPrimaryAddress?.Province).GetLocalizedText();
 		public String HomePostalCode => PayloadPrimaryAddress?.PostalCode;
 		public Boolean HasDeliveryAddress => PayloadDeliveryAddress != null;
 		/// <summary>
@@ -107,17 +107,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public TaskItemPayloadAddressDataContract PayloadDeliveryAddress => IsAddressPayload == true ? TaskItemPayload?.AddressList.FirstOrDefault(a => a.UseForDelivery && !a.UseForPrimary) : null;
 		public String DeliveryAddress => PayloadDeliveryAddress != null ? PayloadDeliveryAddress.Address1 + (PayloadDeliveryAddress.Address2Specified == true ? string.Format(" {0}", PayloadDeliveryAddress.Address2) : String.Empty) : null;
 		public String DeliveryCity => PayloadDeliveryAddress?.City;
-		public String DeliveryProvince => ((Enum)PayloadDeliveryAddress?.Province).GetLocalizedText();
+		public String DeliveryProvince => ((System.Enum)PayloadDeliveryAddress?.Province).GetLocalizedText();
 		public String DeliveryPostalCode => PayloadDeliveryAddress?.PostalCode;
-		public String DeliveryPhone => (PayloadDeliveryAddress?.Phone).StripPhoneNumber().GetFormattedPhoneNumber(true);
+		public String DeliveryPhone => PhoneNumberFormatter.GetFormattedPhoneNumber(PhoneNumberHelper.StripPhoneNumber(PayloadDeliveryAddress?.Phone), true);
 		public String DeliveryExtension => PayloadDeliveryAddress?.PhoneExtension;
 		public Boolean HasBillingAddress => PayloadBillingAddress != null;
 		public TaskItemPayloadAddressDataContract PayloadBillingAddress => IsAddressPayload == true ? TaskItemPayload?.AddressList.FirstOrDefault(a => a.UseForBilling && !a.UseForPrimary) : null;
 		public String BillingAddress => PayloadBillingAddress != null ? PayloadBillingAddress.Address1 + (PayloadBillingAddress.Address2Specified == true ? string.Format(" {0}", PayloadBillingAddress.Address2) : String.Empty) : null;
 		public String BillingCity => PayloadBillingAddress?.City;
-		public String BillingProvince => ((Enum)PayloadBillingAddress?.Province).GetLocalizedText();
+		public String BillingProvince => ((System.Enum)PayloadBillingAddress?.Province).GetLocalizedText();
 		public String BillingPostalCode => PayloadBillingAddress?.PostalCode;
-		public String BillingPhone => (PayloadBillingAddress?.Phone).StripPhoneNumber().GetFormattedPhoneNumber(true);
+		public String BillingPhone => PhoneNumberFormatter.GetFormattedPhoneNumber(PhoneNumberHelper.StripPhoneNumber(PayloadBillingAddress?.Phone), true);
 		public String BillingExtension => PayloadBillingAddress?.PhoneExtension;
 
 		// Phone payload
@@ -161,18 +161,18 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				return new ObservableCollection<TaskItemPayloadCoveragePlanDataContract>(deletedCoveragePlans);
 			}
 		}
-		public String ProvincialHealthCard => IsCoveragePlanPayload ? TaskItemPayload?.CoveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Upsert)?.ClientId.CaseConvert(CaseConversionMode.Uppercase) : null;
+		public String ProvincialHealthCard => IsCoveragePlanPayload ? TaskItemPayload?.CoveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Add)?.ClientId.CaseConvert(CaseConversionMode.Uppercase) : null;
 		/// <summary>
 		/// Provincial plans are left out here because they are shown on their own through
 		/// ProvincialHealthCard. Deleted plans are left out because DeletedCoveragePlans lists
 		/// them.
 		/// </summary>
-		public TaskItemPayloadCoveragePlanDataContract PayloadPrimaryCoveragePlan => IsCoveragePlanPayload == true ? TaskItemPayload?.CoveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan == false && cp.CoveragePlanActionType == CoveragePlanActionType.Upsert) : null;
+		public TaskItemPayloadCoveragePlanDataContract PayloadPrimaryCoveragePlan => IsCoveragePlanPayload == true ? TaskItemPayload?.CoveragePlanList.FirstOrDefault(cp => cp.IsProvincialPlan == false && cp.CoveragePlanActionType == CoveragePlanActionType.Add) : null;
 		public Boolean HasPrimaryInsurance => PayloadPrimaryCoveragePlan != null;
 		public Boolean HasPrimaryInsuranceDetail => !String.IsNullOrEmpty(PrimaryInsurerName) || !String.IsNullOrEmpty(PrimaryCardNumber) || !String.IsNullOrEmpty(PrimaryRelationship);
 		public String PrimaryInsurerName => PayloadPrimaryCoveragePlan?.PlanDescription;
 		public String PrimaryCardNumber => PayloadPrimaryCoveragePlan?.ClientId;
-		public String PrimaryRelationship => ((Enum)PayloadPrimaryCoveragePlan?.Relationship).GetLocalizedText();
+		public String PrimaryRelationship => ((System.Enum)PayloadPrimaryCoveragePlan?.Relationship).GetLocalizedText();
 		public Boolean HasPrimaryImages => PrimaryCardFrontsideImage != null || PrimaryCardBacksideImage != null;
 		/// <summary>
 		/// The first document is taken as the front of the card and the second as the back. A
@@ -181,7 +181,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public BitmapImage PrimaryCardFrontsideImage => PayloadPrimaryCoveragePlan?.DocumentList != null && PayloadPrimaryCoveragePlan.DocumentList.Any() ? ConvertBase64StringToBitmapImage(PayloadPrimaryCoveragePlan.DocumentList[0].Base64String) : null;
 		public BitmapImage PrimaryCardBacksideImage => PayloadPrimaryCoveragePlan?.DocumentList != null && PayloadPrimaryCoveragePlan.DocumentList.Count() >= 2 ? ConvertBase64StringToBitmapImage(PayloadPrimaryCoveragePlan.DocumentList[1].Base64String) : null;
 		/// <summary>
-		/// The secondary plan is the second non-provincial Upsert entry in list order, so it pairs
+		/// The secondary plan is the second non-provincial Add entry in list order, so it pairs
 		/// with PayloadPrimaryCoveragePlan, which takes the first. With one such entry there is no
 		/// secondary; with three or more, only the second is shown.
 		/// </summary>
@@ -193,7 +193,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 					return null;
 
 				var secondaryPlans = TaskItemPayload?.CoveragePlanList
-															 .Where(cp => !cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Upsert)
+															 .Where(cp => !cp.IsProvincialPlan && cp.CoveragePlanActionType == CoveragePlanActionType.Add)
 															 .ToList();
 
 				// Count > 1 is required because index 1 is the second match. A single primary plan
@@ -206,7 +206,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		public Boolean HasSecondaryInsuranceDetail => !String.IsNullOrEmpty(SecondaryInsurerName) || !String.IsNullOrEmpty(SecondaryCardNumber) || !String.IsNullOrEmpty(SecondaryRelationship);
 		public String SecondaryInsurerName => PayloadSecondaryCoveragePlan?.PlanDescription;
 		public String SecondaryCardNumber => PayloadSecondaryCoveragePlan?.ClientId;
-		public String SecondaryRelationship => ((Enum)PayloadSecondaryCoveragePlan?.Relationship).GetLocalizedText();
+		public String SecondaryRelationship => ((System.Enum)PayloadSecondaryCoveragePlan?.Relationship).GetLocalizedText();
 		public Boolean HasSecondaryImages => SecondaryCardFrontsideImage != null || SecondaryCardBacksideImage != null;
 		public BitmapImage SecondaryCardFrontsideImage => PayloadSecondaryCoveragePlan?.DocumentList != null && PayloadSecondaryCoveragePlan.DocumentList.Any() ? ConvertBase64StringToBitmapImage(PayloadSecondaryCoveragePlan.DocumentList[0].Base64String) : null;
 		public BitmapImage SecondaryCardBacksideImage => PayloadSecondaryCoveragePlan?.DocumentList != null && PayloadSecondaryCoveragePlan.DocumentList.Count() >= 2 ? ConvertBase64StringToBitmapImage(PayloadSecondaryCoveragePlan.DocumentList[1].Base64String) : null;
@@ -251,16 +251,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// A refill is split by its source: a Manual refill is shown as a portal refill, and an Ivr
 		/// refill as a phone-line request. Refills from any other source match neither flag.
 		/// </summary>
-		public Boolean IsRefillPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.Manual;
+		public Boolean IsRefillPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.PharmacyLinkPatientPortal;
 		public Boolean IsRenewPayload => Binding?.Type == TaskItemType.RenewRx;
 		public Boolean IsTransferRxPayload => Binding?.Type == TaskItemType.TransferRx;
-		public Boolean IsIvrRxPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.Ivr;
+		public Boolean IsIvrRxPayload => Binding?.Type == TaskItemType.RefillRx && Binding?.WorkOrderSource == WorkOrderSource.TorsaTroIvr;
 		public Boolean HasWorkOrder => Binding?.WorkOrderUniqueId != null;
 		public String WorkOrderHeader => String.Format(PatientPortalHistoryGridViewItemModelResources.WorkOrderHeader, Binding.WorkOrderNum, WorkOrderDate);
 		public Guid? WorkOrderGroup => Binding?.WorkOrderUniqueId;
 		public String WorkOrderDate => Binding?.WorkOrderDate != null && Binding.WorkOrderDate.HasValue == true ? Binding?.WorkOrderDate.Value.ToLocalTime().GetLocalizedDateTime(CultureInfo.CurrentUICulture) : null;
 		public String WorkOrderComment => Binding?.WorkOrderComment;
-		public String WorkOrderDeliveryRoute => ((Enum)Binding?.WorkOrderDeliveryRouteType).GetLocalizedText();
+		public String WorkOrderDeliveryRoute => ((System.Enum)Binding?.WorkOrderDeliveryRouteType).GetLocalizedText();
 		public String WorkOrderDeliveryComment => Binding?.WorkOrderDeliveryComment;
 		/// <summary>
 		/// The Rx number is always rendered as 8 digits through RxNumber.
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// A decline reason exists only for Deleted tasks. Every other status gives an empty string
 		/// rather than null.
 		/// </summary>
-		public String DeclineReason => Binding?.Status == TaskItemStatus.Deleted ? Binding?.CompletionNote : String.Empty;
+		public String DeclineReason => Binding?.Status == Pharmacy.DataContract.Patient.Enum.TaskItemStatus.NotExecuted ? Binding?.CompletionNote : String.Empty;
 
 		// Images
 		public ObservableCollection<BitmapImage> Images

@@ -33,6 +33,10 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ScheduleView;
 using Telerik.Windows.Controls.ScheduleView.ICalendar;
 using KeyIdentifier = Infrastructure.DataContract.Workflow.KeyIdentifier;
+using CarePlanStatus = Pharmacy.DataContract.Patient.Enum.CarePlanStatus;
+using FollowUpType = Pharmacy.DataContract.Patient.Enum.FollowUpType;
+using RecordStatus = Pharmacy.DataContract.Common.RecordStatus;
+using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
 using PatientTaskItemEditorViewModelResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientTaskItemEditorViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -363,7 +367,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// condition enables navigation to that prescription.
         /// </summary>
         public bool IsRxNumberSearchViewModelEnabled =>
-            Prescription == null || Prescription.Status == RecordStatus.Created;
+            Prescription == null || Prescription.Status == RecordStatus.Active;
 
         private void OnRxNumberSearchStringChangingEvent(
             object sender,
@@ -435,7 +439,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public bool IsProfessionalServiceSearchViewModelEnabled =>
             ProfessionalService == null ||
-            ProfessionalService.Status == RecordStatus.Created;
+            ProfessionalService.Status == RecordStatus.Active;
 
         private void OnProfessionalServiceSearchStringChangingEvent(
             object sender,
@@ -740,7 +744,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 Binding.PrescriptionProductName = string.Empty;
                 Binding.PrescriptionMedicationStrength = string.Empty;
                 Binding.PrescriptionMedicationForm = string.Empty;
-                Binding.PrescriptionStatus = RecordStatus.Undefined;
+                Binding.PrescriptionStatus = RecordStatus.Unknown;
             }
             else
             {
@@ -790,7 +794,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             else
             {
                 Binding.ClinicalServiceUniqueId = null;
-                Binding.ClinicalServiceStatus = RecordStatus.Undefined;
+                Binding.ClinicalServiceStatus = RecordStatus.Unknown;
                 Binding.ClinicalServiceNumber = null;
                 Binding.ClinicalServiceTitle = null;
                 Binding.ClinicalServiceDate = null;
@@ -820,7 +824,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private bool CanDoSave()
         {
-            return SelectedFollowUpType != FollowUpType.Undefined &&
+            return SelectedFollowUpType != FollowUpType.Unassigned &&
                    !string.IsNullOrWhiteSpace(Description) &&
                    !IsPeriodicityPopupOpen &&
                    !RxNumberSearchViewModel.HasErrors &&
@@ -863,7 +867,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool CanShowPrescriptionNavigationConfirmation()
         {
-            return Prescription != null && Prescription.Status == RecordStatus.Created && !IsNavigating;
+            return Prescription != null && Prescription.Status == RecordStatus.Active && !IsNavigating;
         }
 
         private void HidePrescriptionNavigationConfirmation()
@@ -929,7 +933,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool CanShowProfessionalServiceNavigationConfirmation()
         {
-            return ProfessionalService != null && ProfessionalService.Status == RecordStatus.Created &&
+            return ProfessionalService != null && ProfessionalService.Status == RecordStatus.Active &&
                    !IsNavigating;
         }
 
@@ -1127,13 +1131,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             RaisePropertyChanged(() => AssignedUserCollection);
 
             IsAlert = Binding != null && Binding.IsAlert;
-            SelectedFollowUpType = Binding != null ? Binding.FollowUpType : FollowUpType.Undefined;
+            SelectedFollowUpType = Binding != null ? Binding.FollowUpType : FollowUpType.Unassigned;
             Description = Binding != null ? Binding.Description : string.Empty;
             Comment = Binding != null ? Binding.Comment : string.Empty;
             // With no Binding, the empty Guid selects the "no user" entry.
             SelectedAssignedUser = Binding != null ? Binding.AssignTo : Guid.Empty;
             DueDateInput = Binding != null ? Binding.DueDate : DateTime.Now;
-            SelectedTaskItemStatus = Binding != null ? Binding.Status : TaskItemStatus.Created;
+            SelectedTaskItemStatus = Binding != null ? Binding.Status : TaskItemStatus.NotStarted;
 
             RxNumberSearchResultDataContract prescription = null;
             if (Binding != null)
@@ -1316,11 +1320,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.V_Edtask,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
                     AdditionalData = taskItem
                 };
 
-            EventManager.Publish(showShellRibbonMenuSmartPopup);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopup);
         }
 
         private void ReadAllPharmacyUsersToAssign()
@@ -1373,8 +1377,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 result.AddRange(_patientCarePlanNoteController
                     .GetPatientLastestCarePlanNotes(Binding.PatientUniqueId.Value)
-                    .Where(cpn => cpn.CarePlan.Status != CarePlanStatus.Erased &&
-                                  cpn.CarePlan.Status != CarePlanStatus.Disabled)
+                    .Where(cpn => cpn.CarePlan.Status != CarePlanStatus.Discarded &&
+                                  cpn.CarePlan.Status != CarePlanStatus.Unknown)
                     .OrderByDescending(cpn => cpn.CreationDate));
             }
 
@@ -1389,7 +1393,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Only show events for the task editor popup load data. Hide events, including the one
             // this editor publishes itself, are ignored.
-            if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.V_Edtask)
+            if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.TaskItemEditor)
             {
                 var taskItem =
                     (e as ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>)?.AdditionalData;

@@ -105,7 +105,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// <summary>Gets the status.</summary>
         public TaskItemStatus? Status
         {
-            get { return _taskItemDataContract?.Status; }
+            get { return (TaskItemStatus?)_taskItemDataContract?.Status; }
         }
 
         /// <summary>Gets the rx number and product.</summary>

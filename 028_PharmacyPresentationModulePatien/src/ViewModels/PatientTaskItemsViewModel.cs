@@ -367,19 +367,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void SetDefaultFilters()
         {
             this.IncludeDeleted = false;
-            this.FollowUpTypeFilter = FollowUpType.None;
+            this.FollowUpTypeFilter = FollowUpType.Unassigned;
             this.AssignedToUserFilter = null;
             foreach (var status in this.StatusFilterList)
             {
                 // default should be all except Deleted and Completed
-                status.IsSelected = (status.Status != TaskItemStatus.Deleted) && (status.Status != TaskItemStatus.Completed);
+                status.IsSelected = (status.Status != TaskItemStatus.NotExecuted) && (status.Status != TaskItemStatus.Completed);
             }
 
             // Derived screens reset their own filters here, before the sort reset triggers the
             // final refresh.
             this.SetCustomFilters();
 
-            this.SelectedTaskItemSort = TaskItemSort.None;
+            this.SelectedTaskItemSort = TaskItemSort.DueDate;
         }
 
         protected virtual void SetCustomFilters()
@@ -451,7 +451,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private FollowUpType _followUpTypeFilter;
         /// <summary>
-        /// Filter Value to select only tasks of this type, if FollowUpType.None all type will be shown.
+        /// Filter Value to select only tasks of this type, if FollowUpType.Unassigned all type will be shown.
         /// </summary>
         public FollowUpType FollowUpTypeFilter
         {
@@ -615,31 +615,31 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IOrderedEnumerable<TaskItemDataContract> orderedFollowUpTaskItemColl;
             switch (this.SelectedTaskItemSort)
             {
-                case TaskItemSort.Description:
+                case TaskItemSort.DescriptionDueDate:
                     // Ties are ordered by due date. With the default comparer, null strings and
                     // null dates come first.
                     orderedFollowUpTaskItemColl = followUpTaskItemColl.OrderBy(ti => ti.Description).ThenBy(ti => ti.DueDate);
                     break;
-                case TaskItemSort.Type:
+                case TaskItemSort.TypeDueDate:
                     // Type order follows the localized text of the current language, not the enum
                     // value.
                     orderedFollowUpTaskItemColl = followUpTaskItemColl.OrderBy(ti => ti.FollowUpType.GetLocalizedText()).ThenBy(ti => ti.DueDate);
                     break;
-                case TaskItemSort.PrescriptionNumber:
+                case TaskItemSort.RxNumberDueDate:
                     orderedFollowUpTaskItemColl = followUpTaskItemColl.OrderBy(ti => ti.PrescriptionOriginalRxNumber).ThenBy(ti => ti.DueDate);
                     break;
-                case TaskItemSort.Medication:
+                case TaskItemSort.PrescriptionProductNameDueDate:
                     orderedFollowUpTaskItemColl = followUpTaskItemColl
                         .OrderBy(ti => ti.PrescriptionProductName)
                         .ThenBy(ti => ti.PrescriptionMedicationStrength)
                         .ThenBy(ti => ti.PrescriptionMedicationForm)
                         .ThenBy(ti => ti.DueDate);
                     break;
-                case TaskItemSort.AssignTo:
+                case TaskItemSort.AssignedToUserDueDate:
                     orderedFollowUpTaskItemColl = followUpTaskItemColl.OrderBy(ti => ti.AssignedToUserFullName).ThenBy(ti => ti.DueDate);
                     break;
                 default:
-                    // TaskItemSort.None and any unlisted value fall back to due-date order.
+                    // TaskItemSort.DueDate and any unlisted value fall back to due-date order.
                     orderedFollowUpTaskItemColl = followUpTaskItemColl.OrderBy(ti => ti.DueDate);
                     break;
             }
@@ -751,9 +751,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // A task with no due date always passes the due-date filter, and only the date
                 // parts are compared, so a task due late on the cut-off day is still kept.
                 include = ((!this.DueDateFilter.HasValue || (!taskItem.DueDate.HasValue || taskItem.DueDate.Value.Date <= this.DueDateFilter.Value.Date))
-                    && (this.FollowUpTypeFilter == FollowUpType.None || taskItem.FollowUpType == this.FollowUpTypeFilter)
+                    && (this.FollowUpTypeFilter == FollowUpType.Unassigned || (FollowUpType)taskItem.FollowUpType == this.FollowUpTypeFilter)
                     && (!this.AssignedToUserFilter.HasValue || this.AssignedToUserFilter.Value == Guid.Empty || taskItem.AssignTo == this.AssignedToUserFilter.Value)
-                    && this.StatusFilterList.Single(s => s.Status == taskItem.Status).IsSelected
+                    && this.StatusFilterList.Single(s => s.Status == (TaskItemStatus)taskItem.Status).IsSelected
                     && (
                        string.IsNullOrWhiteSpace(this.SearchText) ||
                        this.ContainsSearchText(taskItem, this.SearchText)

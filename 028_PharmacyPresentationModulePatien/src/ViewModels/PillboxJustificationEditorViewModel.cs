@@ -106,9 +106,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		}
 
 		/// <summary>
-		/// Builds the statuses the user may pick in the current mode. Modification offers Created
-		/// and Relieved, OverrideShortTermDuration offers Active and CompletionPending, and
-		/// Creation or any other mode offers only Created.
+		/// Builds the statuses the user may pick in the current mode. Update offers Active
+		/// and Inactive, Copy (short-term override) offers Active and InReevaluation, and
+		/// Add or any other mode offers only Active.
 		/// </summary>
 		private void SetStatuses()
 		{
@@ -118,22 +118,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				case EditorMode.Update:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
-						PatientConsentStatus.Created,
-						PatientConsentStatus.Relieved
+						PatientConsentStatus.Active,
+						PatientConsentStatus.Inactive
 					});
 					break;
 				case EditorMode.Copy:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
 						PatientConsentStatus.Active,
-						PatientConsentStatus.CompletionPending
+						PatientConsentStatus.InReevaluation
 					});
 					break;
 				case EditorMode.Add:
 				default:
 					_enumStatuses.AddRange(new List<PatientConsentStatus>
 					{
-						PatientConsentStatus.Created
+						PatientConsentStatus.Active
 					});
 					break;
 			}
@@ -165,9 +165,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				_status = value;
 				RaisePropertyChanged(() => SelectedStatus);
 				RaisePropertyChanged(() => IsEndDateRequiredFieldVisible);
-				// A Created justification carries no end date, so switching back to Created clears
+				// An Active justification carries no end date, so switching back to Active clears
 				// any date already entered.
-				if (SelectedStatus == PatientConsentStatus.Created)
+				if (SelectedStatus == PatientConsentStatus.Active)
 				{
 					// Runs after IsEndDateRequiredFieldVisible is raised, so the end date field
 					// hides before its value is cleared.
@@ -227,7 +227,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 		public bool IsEndDateRequiredFieldVisible
 		{
-			get { return SelectedStatus == PatientConsentStatus.Relieved; }
+			get { return SelectedStatus == PatientConsentStatus.Inactive; }
 		}
 
 		public bool IsEndDateValid
@@ -524,7 +524,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				case EditorMode.Update:
 					// A justification that is already pending, active or relieved opens read-only.
 					// CanDoSave then always refuses.
-					if (Binding.Status == PatientConsentStatus.CompletionPending || Binding.Status == PatientConsentStatus.Active || Binding.Status == PatientConsentStatus.Relieved)
+					if (Binding.Status == PatientConsentStatus.InReevaluation || Binding.Status == PatientConsentStatus.Active || Binding.Status == PatientConsentStatus.Inactive)
 					{
 						IsReadOnly = true;
 
@@ -561,7 +561,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				case EditorMode.Copy:
 					IsReadOnly = false;
 					// Set after SetStatuses, so CompletionPending is among the offered choices.
-					SelectedStatus = PatientConsentStatus.CompletionPending;
+					SelectedStatus = PatientConsentStatus.InReevaluation;
 					JustificationDate = DateTime.Now;
 					IsConfirmationChecked = false;
 					// Empty ids on the justification, its note, note details and criteria make the
@@ -593,7 +593,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				case EditorMode.Add:
 				default:
 					IsReadOnly = false;
-					SelectedStatus = PatientConsentStatus.Created;
+					SelectedStatus = PatientConsentStatus.Active;
 					JustificationDate = DateTime.Now;
 					// Prefills the responsible pharmacist when one is configured. If the read
 					// returns nothing, the professional is left unchanged.
@@ -671,20 +671,20 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 			// A sync status that is already set is kept, so a record created but not yet synced
 			// stays Created after later edits.
-			if (Binding.SyncStatus == ConsentSyncStatus.Unknow)
-				Binding.SyncStatus = EditorMode == EditorMode.Add ? ConsentSyncStatus.Created : ConsentSyncStatus.Modified;
+			if (Binding.SyncStatus == ConsentSyncStatus.Unchanged)
+				Binding.SyncStatus = EditorMode == EditorMode.Add ? ConsentSyncStatus.Added : ConsentSyncStatus.Updated;
 
 			// When overriding a short-term justification, the original record receives the status
 			// chosen in the form, and the copy is saved as a new Created record.
 			if (EditorMode == EditorMode.Copy)
 			{
 				OriginalBinding.Status = Binding.Status;
-				Binding.Status = PatientConsentStatus.Created;
-				Binding.SyncStatus = ConsentSyncStatus.Created;
+				Binding.Status = PatientConsentStatus.Active;
+				Binding.SyncStatus = ConsentSyncStatus.Added;
 
 				// The original is flagged as Modified only if it had no pending sync status yet.
-				if (OriginalBinding.SyncStatus == ConsentSyncStatus.Unknow)
-					OriginalBinding.SyncStatus = ConsentSyncStatus.Modified;
+				if (OriginalBinding.SyncStatus == ConsentSyncStatus.Unchanged)
+					OriginalBinding.SyncStatus = ConsentSyncStatus.Updated;
 			}
 
 			// The grid receives the mode together with both records, so it can add, replace or

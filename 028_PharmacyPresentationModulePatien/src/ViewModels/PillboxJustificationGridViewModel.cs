@@ -122,7 +122,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				return
 					PillboxJustificationBinding.Where(
 						s =>
-						s.SyncStatus != ConsentSyncStatus.ToBeDeleted)
+						s.SyncStatus != ConsentSyncStatus.Deleted)
 						.All(
 							s =>
 							s.Status != PatientConsentStatus.Active);
@@ -159,9 +159,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 					// Rows marked ToBeDeleted are always hidden; inactive rows are hidden too
 					// unless IncludeInactive is set.
 					if (!IncludeInactive)
-						return (pillboxJustification.Status == PatientConsentStatus.Active) && (pillboxJustification.SynchroStatus != ConsentSyncStatus.ToBeDeleted);
+						return (pillboxJustification.Status == PatientConsentStatus.Active) && (pillboxJustification.SynchroStatus != ConsentSyncStatus.Deleted);
 
-					return pillboxJustification.SynchroStatus != ConsentSyncStatus.ToBeDeleted;
+					return pillboxJustification.SynchroStatus != ConsentSyncStatus.Deleted;
 				};
 				return _itemCollection;
 			}
@@ -311,7 +311,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				// never removes it from Binding.
 				DeleteItem(pillboxJustificationGridViewItemModel);
 
-				pillboxJustificationGridViewItemModel.SynchroStatus = ConsentSyncStatus.ToBeDeleted;
+				pillboxJustificationGridViewItemModel.SynchroStatus = ConsentSyncStatus.Deleted;
 				pillboxJustificationGridViewItemModel.Binding.Deleted = DateTime.UtcNow;
 			}
 

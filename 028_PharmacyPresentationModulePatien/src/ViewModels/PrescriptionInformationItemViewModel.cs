@@ -7,14 +7,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	{
 		#region Fields
 
-		private readonly LastPrescriptionServiceRow _prescriptionService;
+		private readonly Pharmacy.DataContract.Prescription.PrescriptionServiceDataContract _prescriptionService;
 
 		#endregion
 		
 		/// <summary>
 		/// Default constructor
 		/// </summary>
-		public PrescriptionInformationItemViewModel(LastPrescriptionServiceRow prescriptionService)
+		public PrescriptionInformationItemViewModel(Pharmacy.DataContract.Prescription.PrescriptionServiceDataContract prescriptionService)
 		{
 			_prescriptionService = prescriptionService;
 		}
@@ -25,13 +25,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			get {
 				// Returns an empty string only when the row is null; nested members are read
 				// without null checks.
-				return _prescriptionService == null ? string.Empty : string.Format("Rx {0}", _prescriptionService.Service.PrescriptionSpecific.RxNumber.To8DigitsString());
+				return _prescriptionService == null ? string.Empty : string.Format("Rx {0}", _prescriptionService.PrescriptionSpecific.RxNumber.To8DigitsString());
 			} 
 		}
 
 		public string ProductName { 
 			get {
-				return _prescriptionService == null ? string.Empty : _prescriptionService.Service.Common.ProductName;
+				return _prescriptionService == null ? string.Empty : _prescriptionService.Common.ProductName;
 			} 
 		}
 
@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			{
 				// An empty string is shown when the row is null or has no service date; the date
 				// uses the current UI culture.
-				return _prescriptionService == null || !_prescriptionService.Service.PrescriptionServiceSpecific.ServiceDate.HasValue ? string.Empty : _prescriptionService.Service.PrescriptionServiceSpecific.ServiceDate.Value.GetLocalizedDate(System.Globalization.CultureInfo.CurrentUICulture, null);
+				return _prescriptionService == null || !_prescriptionService.PrescriptionServiceSpecific.ServiceDate.HasValue ? string.Empty : _prescriptionService.PrescriptionServiceSpecific.ServiceDate.Value.GetLocalizedDate(System.Globalization.CultureInfo.CurrentUICulture, null);
 			}
 		}
 		#endregion		

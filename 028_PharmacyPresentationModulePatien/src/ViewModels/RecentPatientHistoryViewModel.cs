@@ -167,7 +167,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // null.
             var patientCacheHistory = RecentPatientsCacheDataHandler.RecentPatients.FirstOrDefault(ph => ph.PatientUniqueId == patientIdentifier.Value);
 
-            var selectedPatient = patientCacheHistory.ToPatientSearchResult(PatientSearchGroup.SearchResults);
+            var selectedPatient = patientCacheHistory.ToPatientSearchResult(PatientSearchGroup.None);
 
             // Choosing the patient already open does nothing, so the open file is not reloaded.
             if (this.ViewModelFactory.ApplicationContext.ActivePatient != null && patientIdentifier.HasValue)
@@ -199,8 +199,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // begins, so the measured time covers starting it.
             if (consultationPatientFileParameter.ShowPatientFile)
             {
-                MetricsLogger.StartMetricsLog(MetricsType.SearchStart);
-                MetricsLogger.StartMetricsLog(MetricsType.Consultation);
+                MetricsLogger.StartMetricsLog(MetricsType.PatientSearch);
+                MetricsLogger.StartMetricsLog(MetricsType.DisplaySelectedPatient);
             }
 
             if (consultationPatientFileParameter.ShowPrescription)

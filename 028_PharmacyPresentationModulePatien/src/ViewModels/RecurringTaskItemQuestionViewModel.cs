@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	            SmartPopupType = ShellRibbonMenuSmartPopupType.DisplayRecurringTaskItem,
 	            AdditionalData = taskItem
 	        };
-	        EventManager.Publish(args);
+	        EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(args);
         }
 
 	    private void CancelCommandExecute()
