@@ -306,7 +306,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var medicalCondition = clinicalInformationItem as MedicalConditionDataContract;
             if (medicalCondition != null)
             {
-                if (medicalCondition.Type != MedicalConditionType.NotSpecified)
+                if (medicalCondition.Type != MedicalConditionType.Undefined)
                 {
                     returnValueBuilder.AppendLine(MedicalConditionTypeConverter.GetLocalizeText(medicalCondition.Type));
                 }

@@ -18,7 +18,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     /// Browser panel for lab tests that blanks itself when the app goes inactive and reopens on
     /// unlock.
     /// </summary>
-    public class LabTestsManagerViewModel : BrowserViewModel, ILabTestsManagerViewModel
+    public class LabTestsManagerViewModel : BrowserViewModel, ILabTestsManagerViewModel, IDisposable
     {
         private bool _isOpen;
 
@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             WebAddress = new WebAddress
             {
                 Address = WebAddress.AboutBlank.Address,
-                TypeLink = Infrastructure.DataContract.Enum.BrowserTypeLink.ManagementPortal,
+                TypeLink = Infrastructure.DataContract.Enum.BrowserTypeLink.AdministrativePortal,
                 AdministrativePortalLogoutUri = obj.AdministrativePortalLogoutUri,
             };
 

@@ -1,4 +1,6 @@
 using System;
+using CommonServiceLocator;
+using Unity;
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
@@ -28,6 +30,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// The container's view model factory service, as the composites take it.
+        /// </summary>
+        protected override IViewModelFactoryService ViewModelFactory => ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<IViewModelFactoryService>();
 
         #region Fields
 

@@ -174,7 +174,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Commerce also needs an active patient, since its link is built from that
                 // patient's id.
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Commerce)
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.CommerceService)
                     && ViewModelFactory.ApplicationContext.ActivePatient != null;
             }
         }
@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.AssystPdv);
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.AssystPdvClientAccount);
             }
         }
         #endregion

@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         /// <summary> Gets the description of the metadata item. </summary>
         public override string Description =>
-            _value.Type == MedicalConditionType.Simple ? 
+            _value.Type == MedicalConditionType.Undefined ? 
             DisplayName() : 
             $"{DisplayName()} ({EnumHelper<MedicalConditionType>.GetLocalizedText(_value.Type)})";
 

@@ -301,14 +301,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// <summary>
 		/// Can the reported date be shown and edited.
 		/// </summary>
-		public bool IsReportedDateAvailable { get { return ReportedBy != Pharmacy.DataContract.Patient.ReporterType.None; } }
+		public bool IsReportedDateAvailable { get { return ReportedBy != Pharmacy.DataContract.Patient.ReporterType.Undefined; } }
 
 		/// <remarks>
 		/// <para>Gets the list of reporter types.</para>
 		/// </remarks>
 		public ObservableConcurrentCollection<EnumViewModel<ReporterType>> ReportedByList
 		{
-			get { return _reportedByList ?? (_reportedByList = EnumViewModel<ReporterType>.GetItems(new Converter.ReporterTypeConverter())); }
+			get { return _reportedByList ?? (_reportedByList = EnumViewModel<ReporterType>.GetItems(new Pharmacy.Presentation.Converter.ReporterTypeConverter())); }
 		}
 
 		/// <remarks>
@@ -336,12 +336,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				RaisePropertyChanged(() => IsReportedDateAvailable);
 
 				//reset whatever reported date value we had
-				if (!_reportedDate.HasValue && _reportedBy != ReporterType.None)
+				if (!_reportedDate.HasValue && _reportedBy != ReporterType.Undefined)
 				{
 					//set reported date now when the value selected is not none and prev val is not a value
 					ReportedDate = DateTimeContext.Now;
 				}
-				else if (_reportedBy == ReporterType.None)
+				else if (_reportedBy == ReporterType.Undefined)
 				{
 					//clear out reported date now when its none - the select rdn for none will effectively be the "doesn't apply"
 					//with a 1 click approach
@@ -379,9 +379,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 				// against the bound informant's Type, or against None when there is no informant.
 				if (false == IsNewOne)
 				{
-					if (null == Binding || ((Binding.Any() == false && _reportedBy != ReporterType.None)
+					if (null == Binding || ((Binding.Any() == false && _reportedBy != ReporterType.Undefined)
 						|| (Binding.Any() && null != Binding.First().Informant && Binding.First().Informant.Type != _reportedBy) ||
-						(Binding.Any() && null == Binding.First().Informant && _reportedBy != ReporterType.None)))
+						(Binding.Any() && null == Binding.First().Informant && _reportedBy != ReporterType.Undefined)))
 					{
 						HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => ReportedBy));
 					}
@@ -479,7 +479,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// </remarks>
 		public bool IsSectionHealthcareProviderIsAvailable
 		{
-			get { return ReportedBy == ReporterType.HealthCareProvider; }
+			get { return ReportedBy == ReporterType.HealthcareProvider; }
 		}
 
 		/// <remarks>

@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             },
                             new SoftwareLanguageDictionary(string.Empty, string.Empty),
                             new SoftwareLanguageDictionary("Duplication de l'allergie/intolerance/réaction indésirable [" + dataContract.Name + "] a été trouvée", "Duplicated Allergy/intolerance/Adverse Reaction found [" + dataContract.Name + "] already exists in this profile."),
-                            (r, p, m) => { },
+                            null, (r, p, m) => { },
                             null));
                     if (PatientClinicalInformationViewModel != null)
                     {
@@ -633,7 +633,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 if (ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.BritishColumbia))
                 {
-                    newDatacontract.Informant = new InformantDataContract { Type = ReporterType.Unknown, ReportedDate = DateTimeContext.UtcNow };
+                    newDatacontract.Informant = new InformantDataContract { Type = ReporterType.Undefined, ReportedDate = DateTimeContext.UtcNow };
                 }
 
                 InitializeDetailView(newDatacontract, true);

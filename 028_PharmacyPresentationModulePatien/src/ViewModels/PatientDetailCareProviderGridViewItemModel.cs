@@ -317,8 +317,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             this.RefreshDataModel();
             // Only the primary-physician and address columns are flagged dirty.
-            this.HandleDirtyFlag(this.PropertyName(() => this.PrimaryPhysician));
-            this.HandleDirtyFlag(this.PropertyName(() => this.EstablishmentAddress));
+            this.HandleDirtyFlag(this.ExtractPropertyName(() => this.PrimaryPhysician));
+            this.HandleDirtyFlag(this.ExtractPropertyName(() => this.EstablishmentAddress));
         }
 
         /// <summary>

@@ -234,14 +234,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       this.NoteDetail = string.Empty;
 
       this.UpdateReason = this.Binding == null || !this.Binding.Any()
-        ? ClinicalProblemsUpdateReason.None : this.Binding.First().UpdateReason;
+        ? ClinicalProblemsUpdateReason.Undefined : this.Binding.First().UpdateReason;
       this.Severity = this.Binding == null || !this.Binding.Any()
         ? (int) ClinicalProblemsSeverity.Undefined
         : (int) this.Binding.First().Severity;
       this.Category = this.Binding == null || !this.Binding.Any()
         ? ClinicalProblemsType.Undefined : this.Binding.First().Type;
       this.Certainty = this.Binding == null || !this.Binding.Any()
-        ? ClinicalProblemsCertainty.None : this.Binding.First().Certainty;
+        ? ClinicalProblemsCertainty.Undefined : this.Binding.First().Certainty;
       // New items default to the current time; existing items use the stored date, and MinValue,
       // which the ActiveDate getter shows as empty, when there is no binding.
       this.ActiveDate = this.IsNewOne
@@ -410,7 +410,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     public override bool IsCertaintyInformationIndicatorVisible
     {
-      get { return this.IsSectionCertaintyEnabled && this.Certainty == ClinicalProblemsCertainty.None; }
+      get { return this.IsSectionCertaintyEnabled && this.Certainty == ClinicalProblemsCertainty.Undefined; }
     }
 
     public override bool IsSectionAdverseReaction
@@ -434,14 +434,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           case ClinicalProblemsType.Allergy:
             // Allergies check ProblemsCertainty, not Certainty, so the Confirmed value reported
             // when modification is disabled does not satisfy the rule.
-            rst = (!this.IsCertaintyRequired || this.ProblemsCertainty != ClinicalProblemsCertainty.None) &&
+            rst = (!this.IsCertaintyRequired || this.ProblemsCertainty != ClinicalProblemsCertainty.Undefined) &&
                   (!this.IsSeverityRequired || this.Severity != (int) ClinicalProblemsSeverity.Undefined);
             break;
           case ClinicalProblemsType.Intolerance:
             // When the drug information system is not activated, intolerances are always saveable;
             // otherwise certainty must be set if required.
             rst = !this.ViewModelFactory.ApplicationContext.IsDisActivated() ||
-                  !this.IsCertaintyRequired || this.ProblemsCertainty != ClinicalProblemsCertainty.None;
+                  !this.IsCertaintyRequired || this.ProblemsCertainty != ClinicalProblemsCertainty.Undefined;
             break;
           case ClinicalProblemsType.AdverseReaction:
             // With the drug information system active, an adverse reaction needs a chosen reaction
@@ -741,7 +741,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         // whatever is stored.
         if (!this.EnableModification)
         {
-          return ClinicalProblemsCertainty.Confirmed;
+          return ClinicalProblemsCertainty.Documented;
         }
         return this.ProblemsCertainty;
       }
@@ -756,7 +756,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         if (!this.IsNewOne)
         {
-          if (this.Binding == null || (!this.Binding.Any()  && ProblemsCertainty != ClinicalProblemsCertainty.None || 
+          if (this.Binding == null || (!this.Binding.Any()  && ProblemsCertainty != ClinicalProblemsCertainty.Undefined || 
             this.Binding.Any() && this.Binding.First().Certainty != this.ProblemsCertainty))
           {
             this.HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => this.Certainty));
@@ -1397,8 +1397,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
       this.Category = ClinicalProblemsType.Undefined;
       this.Severity = null;
-      this.Certainty = ClinicalProblemsCertainty.None;
-      this.UpdateReason = ClinicalProblemsUpdateReason.None;
+      this.Certainty = ClinicalProblemsCertainty.Undefined;
+      this.UpdateReason = ClinicalProblemsUpdateReason.Undefined;
       this.ActiveDate = DateTimeContext.Now;
       this.Refute = false;
       this.Inactive = false;
@@ -1445,7 +1445,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         // Non-standard ingredients default to Unconfirmed certainty, and when the category is
         // still None, to Allergy or Intolerance by ingredient type.
-        if (this.Certainty == ClinicalProblemsCertainty.None)
+        if (this.Certainty == ClinicalProblemsCertainty.Undefined)
         {
           this.Certainty = ClinicalProblemsCertainty.Unconfirmed;
         }

@@ -232,10 +232,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Each column is flagged dirty before its change notification so the grid sees the
             // flag when it redraws.
-            this.HandleDirtyFlag(GetPropertyName(() => this.Code));
+            this.HandleDirtyFlag(ExtractPropertyName(() => this.Code));
             this.RaisePropertyChanged(() => this.Code);
 
-            this.HandleDirtyFlag(GetPropertyName(() => this.MaskedCode));
+            this.HandleDirtyFlag(ExtractPropertyName(() => this.MaskedCode));
             this.RaisePropertyChanged(() => this.MaskedCode);
         }
         #endregion

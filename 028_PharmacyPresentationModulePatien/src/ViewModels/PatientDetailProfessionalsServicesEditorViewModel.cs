@@ -1,3 +1,4 @@
+using Infrastructure.DataContract.Interface;
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -614,7 +615,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             ModalResult<PatientProfessionalServiceDataContract>
-                            modalResult = new ModalResult<PatientProfessionalServiceDataContract>((int)ModalResultTypeContract.Ok,
+                            modalResult = new ModalResult<PatientProfessionalServiceDataContract>(ModalResult<PatientProfessionalServiceDataContract>.Button.Save,
                                                                                                    IsNewOne,
                                                                                                    Binding);
             // The parent list receives Binding itself, not a copy, with IsNewOne telling it

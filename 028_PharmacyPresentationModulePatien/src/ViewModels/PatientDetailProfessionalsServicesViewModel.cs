@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     dataContract.Note = dataContract.Note.MergeExternal(professionalService.Note);
                     // Refreshes the row's display with the merged values, since the data contract
                     // was changed in place.
-                    professionalServiceViewModel.PatientDetailProfessionalServiceItemRefresh(loaded: true);
+                    professionalServiceViewModel.PatientDetailProfessionalServiceItemRefresh(false, true);
                 }
             }
         }
@@ -145,7 +145,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                         if (item != null)
                         {
-                            item.PatientDetailProfessionalServiceItemRefresh(selected: true);
+                            item.PatientDetailProfessionalServiceItemRefresh(true, false);
                         }
                     }
                 }
@@ -321,7 +321,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 UpdateItem(modalResult.Data);
             }
-            DetailProfessionalServiceConditionEditor.SetPatientDetailProfessionalsServicesEditorData(false);
+            DetailProfessionalServiceConditionEditor.SetPatientDetailProfessionalsServicesEditorData(false, null);
             // The binding and the view are both raised so the grid picks up the added or updated
             // row together with the current filter and grouping.
             RaisePropertyChanged(() => Binding);
@@ -330,7 +330,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public override void DoCancel(Presentation.Container.Event.ModalResult<PatientProfessionalServiceDataContract> modalResult)
         {
-            DetailProfessionalServiceConditionEditor.SetPatientDetailProfessionalsServicesEditorData(false);
+            DetailProfessionalServiceConditionEditor.SetPatientDetailProfessionalsServicesEditorData(false, null);
             IsShowEditor = false;
         }
 
@@ -375,7 +375,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             throw new RequestNavigateDeprecatedException(GetType(), requestType.ToString());
         }
 
-        protected override NavigationResult OnNavigatedTo(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
+        protected override Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult OnNavigatedTo(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
         {
             throw new RequestNavigateDeprecatedException(GetType(), requestType.ToString());
         }

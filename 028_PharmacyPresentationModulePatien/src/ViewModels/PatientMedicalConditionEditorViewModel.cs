@@ -161,7 +161,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         public override bool IsCategoryRequired
         {
-            get { return ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Ontario && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Bc; }
+            get { return ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.Ontario && ViewModelFactory.ApplicationContext.ActiveProvince != EnumCanadaProvince.BritishColumbia; }
         }
 
         #region IMedicalConditionEditorViewModel, ILifestyleEditorViewModel
@@ -199,7 +199,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // professionals need both a first and a last name.
                 var reportedByValid = (ReportedBy == ReporterType.Patient
                    || ReportedBy == ReporterType.Undefined
-                   || (ReportedBy == ReporterType.FamilyMember && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
+                   || (ReportedBy == ReporterType.Guardian && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
                    || (ReportedBy == ReporterType.HealthcareProvider && !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName))
                    );
 
@@ -274,7 +274,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Built once on first use. Lifestyle is left out because it is not offered as a
             // category on this screen.
-            get { return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(null, item => item != MedicalConditionType.Lifestyle)); }
+            get { return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(null, item => item != MedicalConditionType.NoKnownMedicalConditions)); }
         }
         #endregion
 
@@ -484,7 +484,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         Modification = DateTimeContext.UtcNow,
                         CreationUserIdentifier = new UserIdentifierDataContract { UniqueId = ViewModelFactory.UserContextManager.Current.UserUid, UserName = ViewModelFactory.UserContextManager.Current.FullName },
                         ModificationUserIdentifier = new UserIdentifierDataContract { UniqueId = ViewModelFactory.UserContextManager.Current.UserUid, UserName = ViewModelFactory.UserContextManager.Current.FullName },
-                        IsFromCdm = searchResult != null && searchResult.Type != EnumMedicalConditionSearchResultType.VitalSignCdm,
+                        IsFromCdm = searchResult != null && searchResult.Type != EnumMedicalConditionSearchResultType.Personal,
                         ItemCode = RequestHelper.CreateRequest(searchResult != null ? searchResult.UniqueId : Guid.Empty),
                         Name = tag,
                         Note = new NoteDataContract { Subject = new SubjectDataContract { Name = tag }, NoteDetails = noteDetails },

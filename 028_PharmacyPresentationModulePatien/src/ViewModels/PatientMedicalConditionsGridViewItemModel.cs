@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using Infrastructure.Common.Exception;
+using Microsoft.Practices.Prism.ViewModel;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Pharmacy.DataContract.Note;
@@ -98,21 +99,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Each field's dirty flag is set before its change notification, so the grid styles
             // the row as dirty when it redraws. ShowVigilance is only re-raised and not flagged.
-            HandleDirtyFlag(() => IsFromCdm);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => IsFromCdm));
             RaisePropertyChanged(() => IsFromCdm);
-            HandleDirtyFlag(() => Name);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => Name));
             RaisePropertyChanged(() => Name);
-            HandleDirtyFlag(() => Category);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => Category));
             RaisePropertyChanged(() => Category);
-            HandleDirtyFlag(() => IsActive);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => IsActive));
             RaisePropertyChanged(() => IsActive);
-            HandleDirtyFlag(() => Note);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => Note));
             RaisePropertyChanged(() => Note);
-            HandleDirtyFlag(() => LastUpdate);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => LastUpdate));
             RaisePropertyChanged(() => LastUpdate);
-            HandleDirtyFlag(() => Username);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => Username));
             RaisePropertyChanged(() => Username);
-            HandleDirtyFlag(() => ShowNote);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => ShowNote));
             RaisePropertyChanged(() => ShowNote);
 
             RaisePropertyChanged(() => ShowVigilance);
@@ -144,7 +145,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Built once and cached. Vigilance is left out of the selectable categories, so
                 // for a Vigilance row Category finds no match and returns an empty string.
                 return _categoryList ?? (_categoryList = new ObservableConcurrentCollection<EnumViewModel<MedicalConditionType>>
-                        (EnumViewModel<MedicalConditionType>.GetItems(null, item => !item.Equals(MedicalConditionType.Vigilance))));
+                        (EnumViewModel<MedicalConditionType>.GetItems(null, item => !item.Equals(MedicalConditionType.NoKnownMedicalConditions))));
             }
         }
 
@@ -184,7 +185,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     || (Binding.Status.Equals(ClinicalInformationItemStatus.Active) && !value))
                 {
                     // The dirty flag is recorded before the status changes.
-                    HandleDirtyFlag(() => IsActive);
+                    HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => IsActive));
 
                     Binding.Status = value ? ClinicalInformationItemStatus.Active : ClinicalInformationItemStatus.Inactive;
                     RaisePropertyChanged(() => IsActive);

@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             new List<WorkflowMessageBoxButtonDataContract> {
                                             new WorkflowMessageBoxButtonDataContract { Key = "Ok", Caption = new SoftwareLanguageDictionary("Ok", "Ok") }
                             },
-                            new SoftwareLanguageDictionary(string.Empty, string.Empty), new SoftwareLanguageDictionary("Duplication de la condition médicale [" + medicalConditionContract.Name + "] a été trouvée", "Duplicated medical condition found [" + medicalConditionContract.Name + "] already exists in this profile."), (r, p, m) =>
+                            new SoftwareLanguageDictionary(string.Empty, string.Empty), new SoftwareLanguageDictionary("Duplication de la condition médicale [" + medicalConditionContract.Name + "] a été trouvée", "Duplicated medical condition found [" + medicalConditionContract.Name + "] already exists in this profile."), null, (r, p, m) =>
                             {
                             },
                         null));

@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             Severity = 0;
             Category = ClinicalProblemsType.Undefined;
-            Certainty = ClinicalProblemsCertainty.Unknown;
+            Certainty = ClinicalProblemsCertainty.Undefined;
             ActiveDate = DateTime.MinValue;
             ServiceLocationAddress = null;
             Responsible = null;
@@ -105,7 +105,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override bool CanDoSave()
         {
             return
-                ((this.Category == ClinicalProblemsType.Condition && this.Certainty != ClinicalProblemsCertainty.Unknown) ||
+                ((this.Category == ClinicalProblemsType.Condition && this.Certainty != ClinicalProblemsCertainty.Undefined) ||
                  this.Category == ClinicalProblemsType.Immunization || this.Category == ClinicalProblemsType.AdverseReaction ||
                  (this.Category != ClinicalProblemsType.Undefined && this.Category != ClinicalProblemsType.Condition && this.Category != ClinicalProblemsType.Immunization && this.Category != ClinicalProblemsType.AdverseReaction)) &&
                 !string.IsNullOrEmpty(this.TagName);

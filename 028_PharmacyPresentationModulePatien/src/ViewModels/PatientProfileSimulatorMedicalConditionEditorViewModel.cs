@@ -46,12 +46,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             ConditionsList.Clear();
             HasValidationError = false;
-            TagName = ""; Category = MedicalConditionType.Unknown;
+            TagName = ""; Category = MedicalConditionType.Undefined;
             // DateTime.MinValue marks the active date as unset, because ActiveDate cannot be null
             // here, unlike EndDate.
             ActiveDate = DateTime.MinValue; EndDate = null;
             ServiceLocationAddress = null; Responsible = null;
-            ReportedDate = null; ReportedBy = ReporterType.Unknown;
+            ReportedDate = null; ReportedBy = ReporterType.Undefined;
             InformantFirstName = null; InformantLastName = null; InformantIdentifier = null;
             InformantRelation = null; InformantProfessionalType = null;
             RaisePropertyChanged(string.Empty);
@@ -112,7 +112,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         UniqueId = ViewModelFactory.UserContextManager.Current.UserUid,
                         UserName = ViewModelFactory.UserContextManager.Current.FullName
                     },
-                    IsFromCdm = conditionSearchResult != null && conditionSearchResult.Type != EnumMedicalConditionSearchResultType.Unverified,
+                    IsFromCdm = conditionSearchResult != null && conditionSearchResult.Type != EnumMedicalConditionSearchResultType.Personal,
                     ItemCode = RequestHelper.CreateRequest(conditionSearchResult != null ? conditionSearchResult.UniqueId : Guid.Empty),
                     Name = tag,
                     Note = new NoteDataContract()
@@ -293,7 +293,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Built once and cached. ShareConditionToPatient is left out of the choices
                 // offered here.
-                return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(null, item => item != MedicalConditionType.ShareConditionToPatient));
+                return _categoryList ?? (_categoryList = EnumViewModel<MedicalConditionType>.GetItems(null, item => item != MedicalConditionType.NoKnownMedicalConditions));
             }
         }
 
