@@ -3,7 +3,7 @@ namespace Pharmacy.Presentation.Container.Interface.Patient
     /// <summary>
     /// DIS synchronization pane of the patient's clinical information.
     /// </summary>
-    public interface IPatientSyncDisClinicalInformationViewModel : IContainerViewModel
+    public interface IPatientSyncDisClinicalInformationViewModel : IPatientSyncDisViewModel
     {
     }
 }

@@ -101,13 +101,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     }
                 }
                     
-                // With no SubType the text of CompliancePackType.Auto is shown.
+                // With no SubType the text of CompliancePackType.BasedOnRxDistributionMode is shown.
                 return Binding != null && Binding.SubType.HasValue
                     ? ((CompliancePackType) Binding.SubType).GetLocalizedText(
                         ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-")
                             ? LanguageHelper.CultureConstant.CiEn
                             : LanguageHelper.CultureConstant.CiFr)
-                    : Infrastructure.DataContract.Enum.CompliancePackType.Auto.GetLocalizedText(
+                    : Infrastructure.DataContract.Enum.CompliancePackType.BasedOnRxDistributionMode.GetLocalizedText(
                         ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-")
                             ? LanguageHelper.CultureConstant.CiEn
                             : LanguageHelper.CultureConstant.CiFr);

@@ -200,7 +200,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             _attachedImageCommand = new DelegateCommand<object>(AttachedImageExecute);
             _noteGridViewModel = GetViewModelFactory<INoteGridViewModel>();
-            _scannedImagesBrowser = GetViewModelFactory<IPatientConsentScannedImagesBrowserViewModel>(assignCurrentPatientUniqueIdToViewModelParameterFactory: false);
+            _scannedImagesBrowser = GetViewModelFactory<IPatientConsentScannedImagesBrowserViewModel>(false);
 
             // Printing is routed through this handler, which the view invokes with its browser
             // control.
@@ -241,7 +241,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 var param = new PrintConsentParamDataContract
                 {
-                    TemplateType = PrintingTemplateType.PatientConsentForm,
+                    TemplateType = PrintingTemplateType.Consent,
                     NumberOfCopies = 1,
                     HtmlDocument = htmlConsentDocument
                 };

@@ -95,7 +95,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             switch (valueType)
             {
-                case CompareOptions.GenerDateofBirthFilter:
+                case CompareOptions.BirthDate:
                     // Dates follow the current culture's short date pattern, not a fixed format.
                     return ((DateTime)valueToDisplay).ToShortDateString();
 
@@ -145,23 +145,23 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             switch (InformationToDisplay.CompareOptions)
             {
-                case CompareOptions.Generalnames:
+                case CompareOptions.FirstName:
                         return PatientDetailDifferenceViewModel.FirstNameLabel;
-                case CompareOptions.Generalnamel:
+                case CompareOptions.LastName:
                         return PatientDetailDifferenceViewModel.LastNameLabel;
-                case CompareOptions.AlternaFilsprename:
+                case CompareOptions.AlterFirstName:
                         return PatientDetailDifferenceViewModel.AlterFirstNameLabel;
-                case CompareOptions.AlternaFilsprenamel:
+                case CompareOptions.AlterLastName:
                         return PatientDetailDifferenceViewModel.AlterLastNameLabel;
-                case CompareOptions.GenerMiddleName:
+                case CompareOptions.MiddleName:
                         return PatientDetailDifferenceViewModel.MiddleNameLabel;
-                case CompareOptions.GenerDateofBirthFilter:
+                case CompareOptions.BirthDate:
                         return PatientDetailDifferenceViewModel.DateOfBirthLabel;
-                case CompareOptions.GenerPhn:
+                case CompareOptions.Phn:
                         return PatientDetailDifferenceViewModel.PhnLabel;
-                case CompareOptions.Addressnum:
+                case CompareOptions.AddressStreetNumber:
                         return PatientDetailDifferenceViewModel.AddressNumberLabel;
-                case CompareOptions.AddressStreet:
+                case CompareOptions.AddressStreetName:
                         return PatientDetailDifferenceViewModel.AddressStreetLabel;
                 case CompareOptions.AddressProvince:
                         return PatientDetailDifferenceViewModel.ProvinceLabel;
@@ -169,11 +169,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return PatientDetailDifferenceViewModel.PostalCodeLabel;
                 case CompareOptions.AddressCity:
                         return PatientDetailDifferenceViewModel.AddressCity;
-                case CompareOptions.AddressApart:
+                case CompareOptions.AddressUnitSuiteApt:
                         return PatientDetailDifferenceViewModel.AppartmentLabel;
                 case CompareOptions.AddressCountry:
                         return PatientDetailDifferenceViewModel.AddressCountry;
-                case CompareOptions.GenderGender:
+                case CompareOptions.Gender:
                         return PatientDetailDifferenceViewModel.GenderLabel;
                 case CompareOptions.ContactHomePhone:
                         return PatientDetailDifferenceViewModel.ContactHomePhoneLabel;
@@ -183,13 +183,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return PatientDetailDifferenceViewModel.ContactCellPhoneLabel;
                 case CompareOptions.ContactPagerPhone:
                         return PatientDetailDifferenceViewModel.ContactPagerPhoneLabel;
-                case CompareOptions.GenerMomLastName:
+                case CompareOptions.MotherLastName:
                         return PatientDetailDifferenceViewModel.MotherLastNameLabel;
-                case CompareOptions.GenerMomFirstName:
+                case CompareOptions.MotherFirstName:
                         return PatientDetailDifferenceViewModel.MotherFirstNameLabel;
-                case CompareOptions.GenerDadLastName:
+                case CompareOptions.FatherLastName:
                         return PatientDetailDifferenceViewModel.FatherLastNameLabel;
-                case CompareOptions.GenerDadFirstName:
+                case CompareOptions.FatherFirstName:
                         return PatientDetailDifferenceViewModel.FatherFirstNameLabel;
                 default:
                     // Any option not listed here shows this fixed text, so a newly compared field

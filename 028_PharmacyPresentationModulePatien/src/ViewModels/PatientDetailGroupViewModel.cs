@@ -109,9 +109,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             if (modalResult.IsNewOne)
             {
-                // fireChangedEvent is false here; the header refresh at the end of this method
+                // forceRefresh is false here; the header refresh at the end of this method
                 // reports the change instead.
-                this.AddItem(modalResult.Data, newAdd: true, fireChangedEvent: false);
+                this.AddItem(modalResult.Data, true, false);
             }
             else
             {

@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         Category =
                             Pharmacy.DataContract.Common.CategoryContactInfo.Registration,
                         ContactType = Pharmacy.DataContract.Common.
-                            ContactTypeContactInfo.Residence,
+                            ContactTypeContactInfo.Personal,
                         TypeValue = ContactInfoTypeValue,
                         TypePhone = _patientDisSearchResult.PhoneType
                     }
@@ -211,7 +211,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             Category =
                                 Pharmacy.DataContract.Common.CategoryContactInfo.Registration,
                             ContactType = Pharmacy.DataContract.Common.
-                                ContactTypeContactInfo.Residence,
+                                ContactTypeContactInfo.Personal,
                             TypeValue = phoneNumbers[i],
                             TypePhone = phoneTypes[i]
                         }

@@ -197,7 +197,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             //Attach the document
                             var patientAttachedImagesDataContract = new PatientAttachedImagesDataContract
                             {
-                                Patient = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
+                                Patient = new DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
                                 AttachedImages = new[] { response.ThumbnailGuid.Value },
                                 AttachedDate = DateTime.UtcNow
                             };

@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Setting Annual runs UpdateDateFilters, which fills the from/to dates; in the
             // constructor this is what gives the filters their first values.
-            if (resetFilter) { QuickDateFilterValue = QuickDateFilter.Annual; }
+            if (resetFilter) { QuickDateFilterValue = QuickDateFilter.LastYear; }
 
             DsqLaboratoryTestList = null;
             _dsqLaboratoryTestListResponse = null;
@@ -408,7 +408,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Filter the enum value
                 return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>.GetItems(null, null).
-                                                                                           Where(f => f.Value != QuickDateFilter.Unknown && f.Value != 0)); //The Enum Value 8 is being remove in view model
+                                                                                           Where(f => f.Value != QuickDateFilter.Default && f.Value != 0)); //The Enum Value 8 is being remove in view model
             }
         }
 
@@ -450,7 +450,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 RaisePropertyChanged(() => FromDateFilter);
                 // A manual date means a custom range; the field is written directly so the
                 // quick-filter setter does not recompute the dates.
-                _quickDateFilterValue = QuickDateFilter.None;
+                _quickDateFilterValue = QuickDateFilter.Customized;
                 UpdateDateFilters();
             }
         }
@@ -471,7 +471,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 _toDateFilter = value;
 
                 RaisePropertyChanged(() => ToDateFilter);
-                _quickDateFilterValue = QuickDateFilter.None;
+                _quickDateFilterValue = QuickDateFilter.Customized;
                 UpdateDateFilters();
             }
         }
@@ -483,7 +483,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             switch (QuickDateFilterValue)
             {
-                case QuickDateFilter.Weekly:
+                case QuickDateFilter.LastWeek:
                     _toDateFilter = DateTime.Today;
                     // The end is today at midnight and the start is now minus the span with its
                     // time of day, e.g. at 15:30 on the 20th Weekly gives the 13th 15:30 to the
@@ -491,28 +491,28 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     _fromDateFilter = DateTime.Now.AddDays(-7);
                     break;
 
-                case QuickDateFilter.BiNonadening:
+                case QuickDateFilter.Last2Weeks:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddDays(-14);
                     break;
-                case QuickDateFilter.Monthly:
+                case QuickDateFilter.LastMonth:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-1);
                     break;
 
-                case QuickDateFilter.TriMonthly:
+                case QuickDateFilter.Last3Months:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-3);
                     break;
 
-                case QuickDateFilter.SemiAnnual:
+                case QuickDateFilter.Last6Months:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddMonths(-6);
                     break;
 
                 // Any other value, including None, leaves the dates as they are, so a manual range
                 // is kept.
-                case QuickDateFilter.Annual:
+                case QuickDateFilter.LastYear:
                     _toDateFilter = DateTime.Today;
                     _fromDateFilter = DateTime.Now.AddYears(-1);
                     break;

@@ -291,7 +291,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ViewportViews.LabTestsManager,
                 new ViewParameterCollection
                 {
-                    { "ParameterShowLabTestsManager", new WebAddress() { TypeLink = BrowserTypeLink.LabTestDefinition, Address = url, AuthorizationHeader = this.ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.LabTestDefinition) } },
+                    { "ParameterShowLabTestsManager", new WebAddress() { TypeLink = BrowserTypeLink.AdministrativePortal, Address = url, AuthorizationHeader = this.ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.LabTestDefinition) } },
                     { "OnCloseAction", new CloseActionDataContract() { OnCloseAction = RefreshLabTestValue } }
                 });
         }
@@ -365,9 +365,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                // None is not offered as a choice; the other values map to fixed periods or to a
+                // NoFilter is not offered as a choice; the other values map to fixed periods or to a
                 // custom range.
-                return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>.GetItems().Where(f => f.Value != QuickDateFilter.None));
+                return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>.GetItems().Where(f => f.Value != QuickDateFilter.NoFilter));
             }
         }
 
@@ -403,7 +403,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Any manual date edit turns the quick filter into CustomDateRange.
                 // UpdateDateFilters leaves the dates untouched for that value, so this does not
                 // loop back into the setters.
-                QuickDateFilterValue = QuickDateFilter.CustomDateRange;
+                QuickDateFilterValue = QuickDateFilter.Customized;
                 RefreshCollection();
             }
         }
@@ -419,7 +419,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _toDateFilter = value;
                 RaisePropertyChanged(() => ToDateFilter);
-                QuickDateFilterValue = QuickDateFilter.CustomDateRange;
+                QuickDateFilterValue = QuickDateFilter.Customized;
                 RefreshCollection();
             }
         }
@@ -984,9 +984,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 foreach (var itm in ItemCollection)
                 {
                     PatientLabTestResultGridItemViewModel i = itm as PatientLabTestResultGridItemViewModel;
-                    // A single result in the filtered view whose primary reference range is a
-                    // PlusMinusRange hides the primary band for the whole chart.
-                    if (i.Binding.PrimaryValueReferenceRange != null && i.Binding.PrimaryValueReferenceRange.Level == LabReferenceRangeLevel.PlusMinusRange)
+                    // A single result in the filtered view whose primary reference range is set at
+                    // the result level hides the primary band for the whole chart.
+                    if (i.Binding.PrimaryValueReferenceRange != null && i.Binding.PrimaryValueReferenceRange.Level == LabReferenceRangeLevel.Result)
                     {
                         return false;
                     }
@@ -1036,7 +1036,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     PatientLabTestResultGridItemViewModel i = itm as PatientLabTestResultGridItemViewModel;
                     // Same rule as the primary band, applied to the secondary value's reference
                     // range.
-                    if (i.Binding.SecondaryValueReferenceRange != null && i.Binding.SecondaryValueReferenceRange.Level == LabReferenceRangeLevel.PlusMinusRange)
+                    if (i.Binding.SecondaryValueReferenceRange != null && i.Binding.SecondaryValueReferenceRange.Level == LabReferenceRangeLevel.Result)
                     {
                         return false;
                     }
@@ -1233,7 +1233,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _fromDateFilter = null;
                         break;
                     }
-                case QuickDateFilter.LastSevenDays:
+                case QuickDateFilter.LastWeek:
                     {
                         _toDateFilter = DateTime.Today;
                         // The lower bound uses DateTime.Now but the upper bound uses
@@ -1242,7 +1242,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _fromDateFilter = DateTime.Now.AddDays(-7);
                         break;
                     }
-                case QuickDateFilter.LastFourteenDays:
+                case QuickDateFilter.Last2Weeks:
                     {
                         _toDateFilter = DateTime.Today;
                         _fromDateFilter = DateTime.Now.AddDays(-14);
@@ -1254,13 +1254,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _fromDateFilter = DateTime.Now.AddMonths(-1);
                         break;
                     }
-                case QuickDateFilter.LastThreeMonths:
+                case QuickDateFilter.Last3Months:
                     {
                         _toDateFilter = DateTime.Today;
                         _fromDateFilter = DateTime.Now.AddMonths(-3);
                         break;
                     }
-                case QuickDateFilter.LastSixMonths:
+                case QuickDateFilter.Last6Months:
                     {
                         _toDateFilter = DateTime.Today;
                         _fromDateFilter = DateTime.Now.AddMonths(-6);
@@ -1272,7 +1272,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         _fromDateFilter = DateTime.Now.AddYears(-1);
                         break;
                     }
-                case QuickDateFilter.CustomDateRange:
+                case QuickDateFilter.Customized:
                     {
                         // do nothing
                         break;

@@ -425,12 +425,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             string result = string.Empty;
 
-            if (Binding.PrimaryValueReferenceRange != null && Binding.PrimaryValueReferenceRange.Level == LabReferenceRangeLevel.Numeric)
+            if (Binding.PrimaryValueReferenceRange != null && Binding.PrimaryValueReferenceRange.Level == LabReferenceRangeLevel.Result)
             {
                 result = Binding.PrimaryValueReferenceRange.DisplayValue(true, Binding.PrimaryValueName.Current);
             }
 
-            if (Binding.SecondaryValueReferenceRange != null && Binding.SecondaryValueReferenceRange.Level == LabReferenceRangeLevel.Numeric)
+            if (Binding.SecondaryValueReferenceRange != null && Binding.SecondaryValueReferenceRange.Level == LabReferenceRangeLevel.Result)
             {
                 if (!string.IsNullOrEmpty(result))
                 {

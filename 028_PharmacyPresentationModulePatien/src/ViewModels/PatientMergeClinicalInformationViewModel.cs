@@ -301,12 +301,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     }
                 }
 
-                clinicalInformationDifferences.Add(new ClinicalInformationDifferenceItemViewModel(sourceClinicalInformationItem, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize));
+                clinicalInformationDifferences.Add(new ClinicalInformationDifferenceItemViewModel(sourceClinicalInformationItem, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize, false));
             }
 
             // Destination items left over have no source counterpart and go on the destination
             // side only.
-            clinicalInformationDifferences.AddRange(destinationClinicalInformationItemsRemainder.Select(destinationClinicalInformationItem => new ClinicalInformationDifferenceItemViewModel(null, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize)));
+            clinicalInformationDifferences.AddRange(destinationClinicalInformationItemsRemainder.Select(destinationClinicalInformationItem => new ClinicalInformationDifferenceItemViewModel(null, destinationClinicalInformationItem, DifferenceDisplayMode.Synchronize, false)));
 
             return clinicalInformationDifferences;
         }

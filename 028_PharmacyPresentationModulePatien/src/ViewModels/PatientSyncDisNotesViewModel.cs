@@ -181,22 +181,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     case DifferenceType.Add: // New 
                         // Added rows carry remote data only, with no local source.
-                        NoteDifferenceItemViewModel noteDifferenceNew = new NoteDifferenceItemViewModel(diff.DataAfter, null, DisplayMode);
+                        NoteDifferenceItemViewModel noteDifferenceNew = new NoteDifferenceItemViewModel(diff.DataAfter, null, DisplayMode, false);
                         NotesDifferences.Add(noteDifferenceNew);
                         break;
                     case DifferenceType.Update: // Modified 
-                        NoteDifferenceItemViewModel noteDifferenceMod = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode);
+                        NoteDifferenceItemViewModel noteDifferenceMod = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DisplayMode, false);
                         NotesDifferences.Add(noteDifferenceMod);
                         break;
                     case DifferenceType.Delete: // Removed 
                         // Removed rows carry local data only, with no remote value.
-                        NoteDifferenceItemViewModel noteDifferenceOld = new NoteDifferenceItemViewModel(null, diff.DataBefore, DisplayMode);
+                        NoteDifferenceItemViewModel noteDifferenceOld = new NoteDifferenceItemViewModel(null, diff.DataBefore, DisplayMode, false);
                         NotesDifferences.Add(noteDifferenceOld);
                         break;
                     case DifferenceType.None: // Same 
                         // Unchanged rows are always built in Remote mode, whatever the current
                         // display mode.
-                        NoteDifferenceItemViewModel noteDifference = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly);
+                        NoteDifferenceItemViewModel noteDifference = new NoteDifferenceItemViewModel(diff.DataAfter, diff.DataBefore, DifferenceDisplayMode.DisplayOnly, false);
                         NotesDifferences.Add(noteDifference);
                         break;
                 }

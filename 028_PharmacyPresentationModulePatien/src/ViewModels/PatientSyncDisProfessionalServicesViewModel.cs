@@ -120,19 +120,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         switch (difference.Type)
         {
           case Infrastructure.Common.Compare.DifferenceType.Add:
-            var pvmi = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, null, this.DisplayMode);
+            var pvmi = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, null, this.DisplayMode, false);
             pvmi.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvmi);
             break;
 
           case Infrastructure.Common.Compare.DifferenceType.Update:
-            var pvmu = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore, this.DisplayMode);
+            var pvmu = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore, this.DisplayMode, false);
             pvmu.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvmu);
             break;
 
           case Infrastructure.Common.Compare.DifferenceType.Delete:
-            var pvmd = new ProfessionalServiceDifferenceItemViewModel(null, difference.DataBefore, this.DisplayMode);
+            var pvmd = new ProfessionalServiceDifferenceItemViewModel(null, difference.DataBefore, this.DisplayMode, false);
             pvmd.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvmd);
             break;
@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           case Infrastructure.Common.Compare.DifferenceType.None:
             // Unchanged entries are always shown in Simple mode, whatever the screen's current
             // DisplayMode.
-            var pvm = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore , DifferenceDisplayMode.DisplayOnly);
+            var pvm = new ProfessionalServiceDifferenceItemViewModel(difference.DataAfter, difference.DataBefore , DifferenceDisplayMode.DisplayOnly, false);
             pvm.SelectionChange += OnSelectionChange;
             ProfessionalServicesDifferences.Add(pvm);
             break;

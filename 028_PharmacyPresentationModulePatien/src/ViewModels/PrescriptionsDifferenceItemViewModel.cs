@@ -6,6 +6,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.DataContract.Prescription;
+using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;

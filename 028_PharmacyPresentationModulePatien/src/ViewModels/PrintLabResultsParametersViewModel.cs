@@ -317,7 +317,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // IncludeGraph.
             var data = new PrintingLabResultsParamDataContract
             {
-                TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.LabTest,
+                TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.LabResults,
                 Patient = new Infrastructure.DataContract.DataContractBase(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId),
                 LabTestUniqueIds = LabTests.Where(lt => lt.IsChecked).Select(lt => lt.LabTestUniqueId).ToList(),
                 StartDate = StartDate,
