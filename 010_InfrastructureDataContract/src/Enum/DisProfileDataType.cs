@@ -19,6 +19,11 @@ namespace Infrastructure.DataContract.Enum
         /// Le sumary de prescription au complet
         /// </summary>
         RxSummaryData = 2,
-        Pharmacist = 3
+        Pharmacist = 3,
+
+        /// <summary>
+        /// A filtered profile result.
+        /// </summary>
+        Filtered = 4
     }
 }

@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientController);
 
             // Defaults
-            DisDisplayOption = DisDisplayOption.Prescriptions;
+            DisDisplayOption = DisDisplayOption.AllPrescriptions;
 
             // Subscribe
             EventManager.Subscribe<DisDisplayOptionGetValueEvent>(OnDisDisplayOptionGetValueEvent);
@@ -231,12 +231,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             IWorkflowDataContext patientSearchWorkflowContext = ViewModelFactory.ApplicationContext.ActiveWorkflowContext;
             // When another workflow is active, the query goes to its master context. If that
             // context is missing or is not a patient search, nothing is stored.
-            if (patientSearchWorkflowContext.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.PatientSearchWorkflow)
+            if (patientSearchWorkflowContext.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.PatientSearchDis)
             {
                 patientSearchWorkflowContext = WorkflowClientController.GetMasterWorkflowDataContext(ViewModelFactory.ApplicationContext.ActiveWorkflowContext);
             }
 
-            if (patientSearchWorkflowContext != null && patientSearchWorkflowContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.PatientSearchWorkflow)
+            if (patientSearchWorkflowContext != null && patientSearchWorkflowContext.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.PatientSearchDis)
             {
                 // The query is written both as data and as request data under the same key.
                 // OnPrescriptionFilterLoaded reads the request data copy back.

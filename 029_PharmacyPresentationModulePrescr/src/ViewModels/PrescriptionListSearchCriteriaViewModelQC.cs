@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void ResetDefault(bool resetDisplayOption)
         {
             if (resetDisplayOption) 
-                DisDisplayOption = DisDisplayOption.Default;
+                DisDisplayOption = DisDisplayOption.AllPrescriptions;
             StartDate = null;
             EndDate = null;
         }
@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             RaisePropertyChanged(() => EndDate);
             RaiseAllCanExecute();
 
-            DisDisplayOption = DisDisplayOption.Default;
+            DisDisplayOption = DisDisplayOption.AllPrescriptions;
         }
 
         protected override DisMedicationProfileQueryDataContract BuildQueryParameters()
