@@ -505,7 +505,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 IncludePrn = false;
 
                 DetailedRxListGroupingOptionValue = DetailedRxListGroupingOption.GroupByPatient;
-                DetailedRxListSortingOptionValue = DetailedRxListSortingOption.SortByPrescriptionNumber;
+                DetailedRxListSortingOptionValue = DetailedRxListSortingOption.RxNumber;
             }
 
             Active = true;
@@ -550,7 +550,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 PrintPrescriptionListParam = new PrintPrescriptionListParamDataContract
                 {
-                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.RXLIST,
+                    TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PrescriptionList,
                     IsRxToPrintBasedOnRxSelection = false,
                     StartDate = StartDate,
                     EndDate = EndDate,
@@ -607,30 +607,30 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     _startDate = null;
                     break;
 
-                case QuickDateFilter.Week:
+                case QuickDateFilter.LastWeek:
                     // The end date is today at midnight, but the start date keeps the current time
-                    // of day. For example, Week chosen at 15:30 on the 10th gives a start of the
+                    // of day. For example, LastWeek chosen at 15:30 on the 10th gives a start of the
                     // 3rd at 15:30 and an end of the 10th at 00:00.
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddDays(-7);
                     break;
 
-                case QuickDateFilter.FortNight:
+                case QuickDateFilter.Last2Weeks:
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddDays(-14);
                     break;
 
-                case QuickDateFilter.Month:
+                case QuickDateFilter.LastMonth:
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddMonths(-1);
                     break;
 
-                case QuickDateFilter.ThreeMonths:
+                case QuickDateFilter.Last3Months:
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddMonths(-3);
                     break;
 
-                case QuickDateFilter.SixMonths:
+                case QuickDateFilter.Last6Months:
                     _endDate = DateTime.Today;
                     _startDate = DateTime.Now.AddMonths(-6);
                     break;

@@ -125,9 +125,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             PrintPreview = true;
 
-            DetailedRxListGroupingOptionValue = DetailedRxListGroupingOption.NoGroup;
+            DetailedRxListGroupingOptionValue = DetailedRxListGroupingOption.IncludeSubTypeInMainGroup;
 
-            DetailedRxListSortingOptionValue = DetailedRxListSortingOption.DrugName;
+            DetailedRxListSortingOptionValue = DetailedRxListSortingOption.ProductName;
 
             Note = String.Empty;
         }
@@ -252,8 +252,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 additionalAhfsClassGroups.Add(new AhfsClassGroupDataContract
                 {
-                    StartDate = (AntibioticsQuickDateFilterValue == QuickDateFilter.AllRx) ? DateTime.MinValue : AntibioticsStartDate,
-                    EndDate = (AntibioticsQuickDateFilterValue == QuickDateFilter.AllRx) ? DateTime.MaxValue : AntibioticsEndDate,
+                    StartDate = (AntibioticsQuickDateFilterValue == QuickDateFilter.All) ? DateTime.MinValue : AntibioticsStartDate,
+                    EndDate = (AntibioticsQuickDateFilterValue == QuickDateFilter.All) ? DateTime.MaxValue : AntibioticsEndDate,
                     AhfsClasses = HardcodedCollections.Antibiotics.Select(c => c.Value).ToList()
                 });
             }
@@ -261,8 +261,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 additionalAhfsClassGroups.Add(new AhfsClassGroupDataContract
                 {
-                    StartDate = AnticoagulantsQuickDateFilterValue == QuickDateFilter.AllRx ? DateTime.MinValue : AnticoagulantsStartDate,
-                    EndDate = AnticoagulantsQuickDateFilterValue == QuickDateFilter.AllRx ? DateTime.MaxValue : AnticoagulantsEndDate,
+                    StartDate = AnticoagulantsQuickDateFilterValue == QuickDateFilter.All ? DateTime.MinValue : AnticoagulantsStartDate,
+                    EndDate = AnticoagulantsQuickDateFilterValue == QuickDateFilter.All ? DateTime.MaxValue : AnticoagulantsEndDate,
                     AhfsClasses = HardcodedCollections.Anticoagulants.Select(c => c.Value).ToList()
                 });
             }
@@ -270,8 +270,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 additionalAhfsClassGroups.Add(new AhfsClassGroupDataContract
                 {
-                    StartDate = CorticosteroidsQuickDateFilterValue == QuickDateFilter.AllRx ? DateTime.MinValue : CorticosteroidsStartDate,
-                    EndDate = CorticosteroidsQuickDateFilterValue == QuickDateFilter.AllRx ? DateTime.MaxValue : CorticosteroidsEndDate,
+                    StartDate = CorticosteroidsQuickDateFilterValue == QuickDateFilter.All ? DateTime.MinValue : CorticosteroidsStartDate,
+                    EndDate = CorticosteroidsQuickDateFilterValue == QuickDateFilter.All ? DateTime.MaxValue : CorticosteroidsEndDate,
                     AhfsClasses = HardcodedCollections.Corticosteroids.Select(c => c.Value).ToList()
                 });
             }
@@ -375,8 +375,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // into AllRx once both dates are cleared. Because UpdateDateFilters leaves the
                 // dates alone for CustomInterval, the value the user typed survives.
                 AllRxQuickDateFilterValue = StartDate.HasValue || EndDate.HasValue
-                                                ? QuickDateFilter.CustomInterval
-                                                : QuickDateFilter.AllRx;
+                                                ? QuickDateFilter.Customized
+                                                : QuickDateFilter.All;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => EndDate), StartDate, EndDate);
             }
         }
@@ -395,8 +395,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 RaisePropertyChanged(() => EndDate);
 
                 AllRxQuickDateFilterValue = StartDate.HasValue || EndDate.HasValue
-                                                ? QuickDateFilter.CustomInterval
-                                                : QuickDateFilter.AllRx;
+                                                ? QuickDateFilter.Customized
+                                                : QuickDateFilter.All;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => EndDate), StartDate, EndDate);
             }
         }
@@ -413,7 +413,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return
                     new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(
                         EnumViewModel<QuickDateFilter>.GetItems()
-                            .Where(f => f.Value != QuickDateFilter.AllRx)
+                            .Where(f => f.Value != QuickDateFilter.All)
                             .OrderBy(i => QuickDateFilterExtensions.QuickDateFilterForAhfsClasses[i.Value]));
             }
         }
@@ -454,7 +454,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // For the class windows, clearing both dates falls back to NoFilter rather than
                 // AllRx. NoFilter leaves the class group out of the printed request, while AllRx
                 // sends it with the widest date range.
-                AntibioticsQuickDateFilterValue = AntibioticsStartDate.HasValue || AntibioticsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                AntibioticsQuickDateFilterValue = AntibioticsStartDate.HasValue || AntibioticsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => AntibioticsEndDate), AntibioticsStartDate, AntibioticsEndDate);
             }
         }
@@ -472,7 +472,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _antibioticsEndDate = value;
                 RaisePropertyChanged(() => AntibioticsEndDate);
 
-                AntibioticsQuickDateFilterValue = AntibioticsStartDate.HasValue || AntibioticsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                AntibioticsQuickDateFilterValue = AntibioticsStartDate.HasValue || AntibioticsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => AntibioticsEndDate), AntibioticsStartDate, AntibioticsEndDate);
             }
         }
@@ -510,7 +510,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _anticoagulantsStartDate = value;
                 RaisePropertyChanged(() => AnticoagulantsStartDate);
 
-                AnticoagulantsQuickDateFilterValue = AnticoagulantsStartDate.HasValue || AnticoagulantsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                AnticoagulantsQuickDateFilterValue = AnticoagulantsStartDate.HasValue || AnticoagulantsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => AnticoagulantsEndDate), AnticoagulantsStartDate, AnticoagulantsEndDate);
             }
         }
@@ -528,7 +528,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _anticoagulantsEndDate = value;
                 RaisePropertyChanged(() => AnticoagulantsEndDate);
 
-                AnticoagulantsQuickDateFilterValue = AnticoagulantsStartDate.HasValue || AnticoagulantsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                AnticoagulantsQuickDateFilterValue = AnticoagulantsStartDate.HasValue || AnticoagulantsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => AnticoagulantsEndDate), AnticoagulantsStartDate, AnticoagulantsEndDate);
             }
         }
@@ -566,7 +566,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _corticosteroidsStartDate = value;
                 RaisePropertyChanged(() => CorticosteroidsStartDate);
 
-                CorticosteroidsQuickDateFilterValue = CorticosteroidsStartDate.HasValue || CorticosteroidsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                CorticosteroidsQuickDateFilterValue = CorticosteroidsStartDate.HasValue || CorticosteroidsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => CorticosteroidsEndDate), CorticosteroidsStartDate, CorticosteroidsEndDate);
             }
         }
@@ -584,7 +584,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _corticosteroidsEndDate = value;
                 RaisePropertyChanged(() => CorticosteroidsEndDate);
 
-                CorticosteroidsQuickDateFilterValue = CorticosteroidsStartDate.HasValue || CorticosteroidsEndDate.HasValue ? QuickDateFilter.CustomInterval : QuickDateFilter.NoFilter;
+                CorticosteroidsQuickDateFilterValue = CorticosteroidsStartDate.HasValue || CorticosteroidsEndDate.HasValue ? QuickDateFilter.Customized : QuickDateFilter.NoFilter;
                 ValidateDates(PropertySupport.ExtractPropertyName(() => CorticosteroidsEndDate), CorticosteroidsStartDate, CorticosteroidsEndDate);
             }
         }
@@ -833,7 +833,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             switch (quickDateFilterValue)
             {
                 // AllRx clears both dates, which the printing step receives as an unbounded range.
-                case QuickDateFilter.AllRx:
+                case QuickDateFilter.All:
                     endDate = null;
                     startDate = null;
                     break;
@@ -841,23 +841,23 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // of day. For example, at 14:30 on the 15th, OneWeek gives a start of the 8th at
                 // 14:30 and an end of the 15th at 00:00. AddMonths clamps to the last day of a
                 // shorter month, so from 31 March, OneMonth starts on 28 or 29 February.
-                case QuickDateFilter.OneWeek:
+                case QuickDateFilter.LastWeek:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddDays(-7);
                     break;
-                case QuickDateFilter.TwoWeeks:
+                case QuickDateFilter.Last2Weeks:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddDays(-14);
                     break;
-                case QuickDateFilter.OneMonth:
+                case QuickDateFilter.LastMonth:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-1);
                     break;
-                case QuickDateFilter.ThreeMonths:
+                case QuickDateFilter.Last3Months:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-3);
                     break;
-                case QuickDateFilter.SixMonths:
+                case QuickDateFilter.Last6Months:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-6);
                     break;
@@ -867,7 +867,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     break;
                 // The dates are left untouched so that values entered by hand are kept when the
                 // setters switch to this filter.
-                case QuickDateFilter.CustomInterval:
+                case QuickDateFilter.Customized:
                     // do nothing, user can set it manually
                     break;
                 // NoFilter and any value not listed clear both dates.

@@ -410,7 +410,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             var printingPatientFileNotesParam = new PrintingPatientFileNotesParamDataContract
             {
-                TemplateType = PrintingTemplateType.PatientFileNotesSummaryDefaultTemplate,
+                TemplateType = PrintingTemplateType.PatientFileNotes,
                 NumberOfCopies = 1,
                 Patient = ViewModelFactory.ApplicationContext.ActivePatient,
                 PrescriptionServiceUniqueIds = _prescriptionServices != null
@@ -481,15 +481,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             IsProfessionalServiceNotes = false;
             IsBasedOnSelectionEnabled = false;
             IncludeAllRxSelectionServices = false;
-            // Year1 also fills StartDate and EndDate through UpdateDateFilters. This needs
+            // LastYear also fills StartDate and EndDate through UpdateDateFilters. This needs
             // PrintCommand, which the constructor creates before calling this method.
-            QuickDateFilterValue = QuickDateFilter.Year1;
+            QuickDateFilterValue = QuickDateFilter.LastYear;
             IncludeSourceTypePatient = true;
             IncludeSourceTypeRx = true;
             IncludeSourceTypeService = true;
             IncludeSourceTypeProfessionalService = true;
             PatientFileNotesGroupingOptionValue = PatientFileNotesGroupingOption.None;
-            PatientFileNotesSortingOptionValue = PatientFileNotesSortingOption.Desc;
+            PatientFileNotesSortingOptionValue = PatientFileNotesSortingOption.MostRecentToOldest;
             PrintPreview = true;
         }
 
@@ -517,30 +517,30 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     endDate = null;
                     startDate = null;
                     break;
-                case QuickDateFilter.Day1:
+                case QuickDateFilter.LastWeek:
                     endDate = DateTime.Today;
                     // The start uses DateTime.Now and keeps the time of day, while the end is
-                    // DateTime.Today at midnight. For example, Day1 chosen at 15:00 on the 20th
+                    // DateTime.Today at midnight. For example, LastWeek chosen at 15:00 on the 20th
                     // gives a start of the 13th at 15:00 and an end of the 20th at 00:00.
                     startDate = DateTime.Now.AddDays(-7);
                     break;
-                case QuickDateFilter.Day2:
+                case QuickDateFilter.Last2Weeks:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddDays(-14);
                     break;
-                case QuickDateFilter.Month1:
+                case QuickDateFilter.LastMonth:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-1);
                     break;
-                case QuickDateFilter.Month3:
+                case QuickDateFilter.Last3Months:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-3);
                     break;
-                case QuickDateFilter.Month6:
+                case QuickDateFilter.Last6Months:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddMonths(-6);
                     break;
-                case QuickDateFilter.Year1:
+                case QuickDateFilter.LastYear:
                     endDate = DateTime.Today;
                     startDate = DateTime.Now.AddYears(-1);
                     break;
