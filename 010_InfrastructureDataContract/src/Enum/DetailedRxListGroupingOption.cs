@@ -17,6 +17,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Regroupe les souspréfixes dans des groupes séparés
         /// </summary>
-        SeparateSubType = 1
+        SeparateSubType = 1,
+
+        /// <summary>
+        /// Regroupe les prescriptions par patient
+        /// </summary>
+        GroupByPatient = 2
     }
 }
