@@ -18,6 +18,11 @@ namespace Infrastructure.DataContract.Enum
         Feature3 = 0x004,
         Feature4 = 0x008,
         Feature5 = 0x10,
-        Feature6 = 0x20
+        Feature6 = 0x20,
+
+        /// <summary>
+        /// The dashboard refreshes the pre-authorized refill list when their total count changes.
+        /// </summary>
+        DashboardNextPreAuthorizedRefill = 0x40
     }
 }

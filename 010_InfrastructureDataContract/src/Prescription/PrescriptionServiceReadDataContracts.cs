@@ -58,6 +58,22 @@ namespace Infrastructure.DataContract.Prescription
     [DataContract]
     public class SearchResultOutputDataContract : DataContractBase
     {
+        [DataMember]
+        public string PatientLastName { get; set; }
+
+        [DataMember]
+        public string PatientFirstName { get; set; }
+
+        [DataMember]
+        public System.DateTime? BirthDate { get; set; }
+
+        /// <summary>
+        /// The birth date as the search results show it (short date), empty when unknown.
+        /// </summary>
+        public string BirthDateDisplay
+        {
+            get { return BirthDate.HasValue ? BirthDate.Value.ToShortDateString() : string.Empty; }
+        }
     }
 
     /// <summary>

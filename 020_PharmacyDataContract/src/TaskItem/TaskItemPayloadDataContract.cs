@@ -105,12 +105,12 @@ namespace Pharmacy.DataContract.TaskItem
             return result != null;
         }
 
-        public static TaskItemPayloadNewRxRequestDataContract DeserializeNewRxRequest(string payload)
+        public static TaskItemPayloadNewRxRequestDataContract DeserializeNewRxRequest(this string payload)
         {
             return string.IsNullOrWhiteSpace(payload) ? null : JsonConvert.DeserializeObject<TaskItemPayloadNewRxRequestDataContract>(payload);
         }
 
-        public static TaskItemPayloadTransferRxRequestDataContract DeserializeTransferRxRequest(string payload)
+        public static TaskItemPayloadTransferRxRequestDataContract DeserializeTransferRxRequest(this string payload)
         {
             return string.IsNullOrWhiteSpace(payload) ? null : JsonConvert.DeserializeObject<TaskItemPayloadTransferRxRequestDataContract>(payload);
         }

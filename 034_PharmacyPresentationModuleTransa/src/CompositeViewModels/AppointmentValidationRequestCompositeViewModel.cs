@@ -305,7 +305,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     return true;
                 }
 
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.EditingAgenda);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.CreationTimeSlotAgenda);
             }
         }
 
@@ -320,7 +320,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             {
                 TransactionController.ChangeTaskItemsStatus(new List<ChangeTaskItemStatusDataContract>
                 {
-                    new ChangeTaskItemStatusDataContract(new DataContractBase(_onlineAppointmentDashboardTile.TaskItemUniqueId), TaskItemStatus.Done)
+                    new ChangeTaskItemStatusDataContract(new DataContractBase(_onlineAppointmentDashboardTile.TaskItemUniqueId), TaskItemStatus.Completed)
                 });
             }
 
@@ -347,7 +347,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             {
                 TransactionController.ChangeTaskItemsStatus(new List<ChangeTaskItemStatusDataContract>
                 {
-                    new ChangeTaskItemStatusDataContract(new DataContractBase(_onlineAppointmentDashboardTile.TaskItemUniqueId), TaskItemStatus.Deleted)
+                    new ChangeTaskItemStatusDataContract(new DataContractBase(_onlineAppointmentDashboardTile.TaskItemUniqueId), TaskItemStatus.NotExecuted)
                 });
             }
 
@@ -373,7 +373,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             {
                 AppointmentUniqueId = _onlineAppointmentDashboardTile.AppointmentUniqueId,
                 StartDate = _onlineAppointmentDashboardTile.AppointmentStartDate,
-                EditAppointmentSource = EditAppointmentSource.DashboardOnlineAppointment
+                EditAppointmentSource = EditAppointmentSource.Dashboard
             };
 
             // The edit event is published before the agenda view starts. The order of these two

@@ -220,7 +220,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             this.PatientController.ReadAllPreAuthorizedRefillsForPatientsAsync(
                 new ReadAllForPatientsParamDataContract
                 {
-                    PreAuthorizedRefillStatuses = new List<PreAuthorizedRefillStatus>() { PreAuthorizedRefillStatus.InProgress }
+                    PreAuthorizedRefillStatuses = new List<PreAuthorizedRefillStatus>() { PreAuthorizedRefillStatus.Enrolled }
                 },
                 this.LoadPreAuthorizedRefillListCallback);
 
@@ -428,7 +428,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             foreach (var preAuthorizedRefill in this.PreAuthorizedRefillCollection)
             {
-                preAuthorizedRefill.IsVisible = (this._selectedContactedFilter == Enum.ContactedFilter.None ||
+                preAuthorizedRefill.IsVisible = (this._selectedContactedFilter == Enum.ContactedFilter.All ||
                                                  (this._selectedContactedFilter == Enum.ContactedFilter.Contacted && preAuthorizedRefill.IsContacted) ||
                                                  (this._selectedContactedFilter == Enum.ContactedFilter.NotContacted && !preAuthorizedRefill.IsContacted))
                                                 && (!this._selectedNextOperationFilter.HasValue || preAuthorizedRefill.NextOperation == this._selectedNextOperationFilter.Value)

@@ -1,3 +1,4 @@
+using Unity;
 using Infrastructure.Common.Extension;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.CDM;
@@ -250,7 +251,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 							{
 							case RxDataEntryNewRxAction.Refuse:
 								taskUniqueIdWithStatus.Add(
-									new ChangeTaskItemStatusDataContract(newRx.TaskItemUniqueId, TaskItemStatus.Processed)
+									new ChangeTaskItemStatusDataContract(new Infrastructure.DataContract.DataContractBase(newRx.TaskItemUniqueId), TaskItemStatus.Completed)
 									{
 										CompletionNote = newRx.RefusalReason,
 										InitiateWorkOrderValidationIfNeeded = true
@@ -274,7 +275,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 							case RxDataEntryNewRxAction.LinkFiles:
 								var patientAttachedImagesContract = new PatientAttachedImagesDataContract
 								{
-									Patient = _rxDataEntryDashboardTileDetails.FullPatient.UniqueId,
+									Patient = new Infrastructure.DataContract.DataContractBase(_rxDataEntryDashboardTileDetails.FullPatient.UniqueId),
 									AttachedImages = newRx.TaskItemFileUniqueIds.ToArray(),
 									AttachedDate = DateTime.UtcNow
 								};
@@ -283,7 +284,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 								// changed in one batch below.
 								PatientDataHandler.InsertImages(patientAttachedImagesContract);
 
-								taskUniqueIdWithStatus.Add(new ChangeTaskItemStatusDataContract(newRx.TaskItemUniqueId, TaskItemStatus.Processed)
+								taskUniqueIdWithStatus.Add(new ChangeTaskItemStatusDataContract(new Infrastructure.DataContract.DataContractBase(newRx.TaskItemUniqueId), TaskItemStatus.Completed)
 								{
 									InitiateWorkOrderValidationIfNeeded = true
 								});
@@ -299,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 							{
 							case RxDataEntryTransferRxAction.Refuse:
 								taskUniqueIdWithStatus.Add(
-									new ChangeTaskItemStatusDataContract(transferRx.TaskItemUniqueId, TaskItemStatus.Processed)
+									new ChangeTaskItemStatusDataContract(new Infrastructure.DataContract.DataContractBase(transferRx.TaskItemUniqueId), TaskItemStatus.Completed)
 									{
 										CompletionNote = transferRx.RefusalReason,
 										InitiateWorkOrderValidationIfNeeded = true
@@ -323,8 +324,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 										FileInfoUniqueIds = transferRx.TaskItemFileUniqueIds,
 										TransferContextOverride = new WorkflowTransferPrescriptionContextDataContract
 										{
-											TransferType = Pharmacy.DataContract.Prescription.Enum.TransferType.TransferInDocument,
-											TransferInType = Pharmacy.DataContract.Prescription.Enum.TransferInType.Manual,
+											TransferType = Pharmacy.DataContract.Prescription.Enum.TransferType.In,
+											TransferInType = Pharmacy.DataContract.Prescription.Enum.TransferInType.CreateNewRx,
 											ContactedEstablishment = null,
 											ContactedEstablishmentUniqueId = transferRequestPayload.EstablishmentUniqueId.AsNullableGuid(),
 											EstablishmentFaxNumber = null,
@@ -339,14 +340,14 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 							case RxDataEntryTransferRxAction.LinkFiles:
 								var patientAttachedImagesContract = new PatientAttachedImagesDataContract
 								{
-									Patient = _rxDataEntryDashboardTileDetails.FullPatient.UniqueId,
+									Patient = new Infrastructure.DataContract.DataContractBase(_rxDataEntryDashboardTileDetails.FullPatient.UniqueId),
 									AttachedImages = transferRx.TaskItemFileUniqueIds.ToArray(),
 									AttachedDate = DateTime.UtcNow
 								};
 
 								PatientDataHandler.InsertImages(patientAttachedImagesContract);
 
-								taskUniqueIdWithStatus.Add(new ChangeTaskItemStatusDataContract(transferRx.TaskItemUniqueId, TaskItemStatus.Processed)
+								taskUniqueIdWithStatus.Add(new ChangeTaskItemStatusDataContract(new Infrastructure.DataContract.DataContractBase(transferRx.TaskItemUniqueId), TaskItemStatus.Completed)
 								{
 									InitiateWorkOrderValidationIfNeeded = true
 								});
@@ -356,7 +357,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 								// Calling the pharmacy leaves the task in the New status, keeping
 								// it pending while saving the transfer comment as its note.
 								taskUniqueIdWithStatus.Add(
-									new ChangeTaskItemStatusDataContract(transferRx.TaskItemUniqueId, TaskItemStatus.New)
+									new ChangeTaskItemStatusDataContract(new Infrastructure.DataContract.DataContractBase(transferRx.TaskItemUniqueId), TaskItemStatus.NotStarted)
 									{
 										CompletionNote = transferRx.TransferComment
 									});
@@ -481,7 +482,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 						var workflowDataContext = workflowForResponsible.First();
 						// Only the first matching workflow is reported, so the warning shows one
 						// holder even when several workflows lock the same responsible person.
-						lockText = workflowDataContext.FormatAlreadyInUse(WorkflowType.RxDataEntryDashboard);
+						lockText = workflowDataContext.FormatAlreadyInUse(WorkflowType.ManageDashboardTile);
 					}
 				}
 

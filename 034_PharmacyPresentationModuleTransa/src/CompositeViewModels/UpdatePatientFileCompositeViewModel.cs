@@ -1065,8 +1065,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
         private bool IsAllergiesModifiable()
         {
-            // Allergy edits require cashier role access.
-            return this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.Cashier);
+            // Allergy edits require the role access that manages allergy updates from the patient.
+            return this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ManagePatientAllergyUpdatesFromPatient);
         }
 
         /// <summary>

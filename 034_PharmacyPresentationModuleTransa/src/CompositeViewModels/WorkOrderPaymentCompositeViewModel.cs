@@ -260,8 +260,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             // Update control statuses
             ARPrePayMode? prePayMode = WorkOrderDashboardTileDetails.WorkOrder.PrePayMode;
-            // Waiting only in pre-pay-out mode and only while the limit is not exceeded.
-            WaitingForPayment = prePayMode == ARPrePayMode.PrePayOut && !WorkOrderBasicInfoViewModel.IsMaxPaymentAmountExceeded;
+            // Waiting only in confirm-before-pay mode and only while the limit is not exceeded.
+            WaitingForPayment = prePayMode == ARPrePayMode.ConfirmBeforePay && !WorkOrderBasicInfoViewModel.IsMaxPaymentAmountExceeded;
             IsPaymentProcessing = WorkOrderDashboardTileDetails.WorkOrder.IsPaymentProcessing(WorkOrderDashboardTileDetails.ARPayments);
             // Called on ARPayments without the null check used above.
             IsPaymentInError = WorkOrderDashboardTileDetails.ARPayments.IsAllPaymentInError();

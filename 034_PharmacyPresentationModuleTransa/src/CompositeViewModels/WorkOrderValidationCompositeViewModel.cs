@@ -541,7 +541,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     // Only CallPatient puts the formatted phone number in the note. Every other
                     // type writes its localized name instead.
                     string counsellingNoteText = counselling.SelectedCounsellingType == CounsellingType.CallPatient ?
-                                   string.Format(WorkOrderValidationCompositeViewModelResources.CounsellingPhoneNumber, counselling.CounsellingPhoneNumber.GetFormattedPhoneNumber()) :
+                                   string.Format(WorkOrderValidationCompositeViewModelResources.CounsellingPhoneNumber, PhoneNumberFormatter.GetFormattedPhoneNumber(counselling.CounsellingPhoneNumber)) :
                                    EnumHelper.GetLocalizedText(counselling.SelectedCounsellingType);
 
                     var prescriptionServiceSignature = new PrescriptionServiceSignatureDataContract

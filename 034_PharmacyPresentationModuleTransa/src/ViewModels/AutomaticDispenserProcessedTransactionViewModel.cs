@@ -154,7 +154,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         private void OnPublishConfirmReceptionForInProgressCompliancePacks(PublishConfirmationEvent e)
         {
-            if (e == null || e.Type != ConfirmationType.OK)
+            if (e == null || e.Type != ConfirmationType.ReceptionCompliancePack)
             {
                 return;
             }
@@ -177,7 +177,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 OutputNumbers = selectedOutputs.Select(o => o.OutputNumber).Distinct().ToArray(),
                 Status = OutputStatus.Done,
-                DetailStatus = OutputDetailStatus.PreparedAndActive
+                DetailStatus = OutputDetailStatus.Prepared
             }, 
             (r) =>
             {

@@ -241,19 +241,19 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Checked in priority order: patient problems first, then group deactivation, then a
             // passed start date, and the generic error last. Only the first match is shown.
-            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.WrongPatient)
-                || QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.OtherOutputWithSameOutputNumber)
-                || QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.PatientNotFound))
+            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.InactivePatient)
+                || QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.DeceasedPatient)
+                || QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.DeletedPatient))
             {
                 return Resources.AutomaticDispenserTransactionTreeItemViewModel.DispenserValidationErrorInvalidPatient;
             }
 
-            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.PatientDeactivatedFromGroup))
+            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.TemporarilyDeactivatedFromGroupPatient))
             {
                 return Resources.AutomaticDispenserTransactionTreeItemViewModel.DispenserValidationErrorPatientDeactivatedFromGroup;
             }
 
-            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.StartDatePassed))
+            if(QueueToDispenserValidationError.HasFlag(QueueToDispenserValidationError.InvalidStartDate))
             {
                 return Resources.AutomaticDispenserTransactionTreeItemViewModel.DispenserValidationErrorStartDatePassed;
             }  

@@ -318,17 +318,17 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         // The profile states are mutually exclusive, so at most one profile flag
                         // is set. The group-deactivation check below is independent and can add to
                         // it.
-                        if (patient.Status.State == TypeState.Invalid)
+                        if (patient.Status.State == TypeState.Deceased)
                         {
-                            validationErrors |= QueueToDispenserValidationError.InvalidProfile;
+                            validationErrors |= QueueToDispenserValidationError.DeceasedPatient;
                         } 
-                        else if (patient.Status.State == TypeState.Inactive || patient.Status.State == TypeState.PotentialDuplicate)
+                        else if (patient.Status.State == TypeState.Inactive || patient.Status.State == TypeState.Unknown)
                         {
-                            validationErrors |= QueueToDispenserValidationError.PatientProfileHasIssue;
+                            validationErrors |= QueueToDispenserValidationError.InactivePatient;
                         }
-                        else if (patient.Status.State == TypeState.PendingDeletion)
+                        else if (patient.Status.State == TypeState.Delete)
                         {
-                            validationErrors |= QueueToDispenserValidationError.PendingDeletion;
+                            validationErrors |= QueueToDispenserValidationError.DeletedPatient;
                         }
 
                         // A group only counts if it is temporarily deactivated on the order's
@@ -338,13 +338,13 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                                                                  pg.DepartureDate, pg.ReturnDate,
                                                                  item.Transaction.StartDate.Value.Date)) == true)
                         {
-                            validationErrors |= QueueToDispenserValidationError.PatientGroupDeactivated;
+                            validationErrors |= QueueToDispenserValidationError.TemporarilyDeactivatedFromGroupPatient;
                         }
                     }
                 }
 
                 // The flags are combined with OR, so one order can carry, for example, both
-                // StartDateInThePast and InvalidProfile.
+                // InvalidStartDate and DeceasedPatient.
                 item.QueueToDispenserValidationError = validationErrors;
             }
 
@@ -748,7 +748,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 IsActive &&
                 IsEnabled && 
                 CanSendToDispenser &&
-                this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.RoleAccess306) &&
+                this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.SendCompliancePackToDispenser) &&
                 TransactionTreeItemViewModelCollection != null && TransactionTreeItemViewModelCollection.Any(t => t.IsChecked);
         }
 
@@ -1507,7 +1507,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         public void LoadRowDetails(ProductOutputCompliancePack productOutputCompliancePack)
         {
             DateTime? startDate = CompliancePackOutputDetails?.Output?.StartDate;
-            short? duration = CompliancePackOutputDetails?.Output?.Duration;
+            short? duration = (short?)CompliancePackOutputDetails?.Output?.Duration;
 
             CompliancePackOutputHelper.LoadRowDetails(productOutputCompliancePack, GetColumnCount(), _columnIndexes, startDate, duration);
         }

@@ -8,7 +8,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
     /// <summary>
     /// Popup asking to confirm a delete; a Yes answer is broadcast as a PublishConfirmationEvent of
-    /// type Yes.
+    /// type DeleteCompliancePack.
     /// </summary>
     public class AutomaticDispensersTransactionsConfirmDeleteViewModel : ConfirmationPopupViewModel, IAutomaticDispensersTransactionsConfirmDeleteViewModel
     {
@@ -17,7 +17,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // The popup is closed before the answer is published, so handlers run with the popup
             // already hidden.
             RaiseClosingEvent();
-            EventManager.Publish(new PublishConfirmationEvent{ Type = ConfirmationType.Yes });
+            EventManager.Publish(new PublishConfirmationEvent{ Type = ConfirmationType.DeleteCompliancePack });
         }
         
         protected override void RaiseClosingEvent()

@@ -7,7 +7,7 @@ using Pharmacy.Presentation.ViewModel.Interface;
 namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 {
     /// <summary>
-    /// Popup asking to confirm reception of unfinished packs; a Yes answer is published as type OK,
+    /// Popup asking to confirm reception of unfinished packs; a Yes answer is published as type ReceptionCompliancePack,
     /// which is what the processed-transaction screen listens for.
     /// </summary>
     public class AutomaticDispensersTransactionsConfirmReceptionViewModel : ConfirmationPopupViewModel, IAutomaticDispensersTransactionsConfirmReceptionViewModel
@@ -16,7 +16,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // Closes first, then publishes, so the status update starts after the popup is hidden.
             RaiseClosingEvent();
-            EventManager.Publish(new PublishConfirmationEvent { Type = ConfirmationType.OK });
+            EventManager.Publish(new PublishConfirmationEvent { Type = ConfirmationType.ReceptionCompliancePack });
         }
 
         protected override void RaiseClosingEvent()

@@ -64,7 +64,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 return RequestedChangesPhone == null
                     ? LocalPhoneNumber
                     : PhoneActionType != PhoneActionType.Delete
-                        ? PhoneNumberHelper.StripPhoneNumber(RequestedChangesPhone.Phone).GetFormattedPhoneNumber()
+                        ? PhoneNumberFormatter.GetFormattedPhoneNumber(PhoneNumberHelper.StripPhoneNumber(RequestedChangesPhone.Phone))
                         : Resources.PatientFilePhoneItemViewModel.Deleted;
             }
         }

@@ -151,11 +151,11 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             }
         }
 
-        public string PatientAge => Patient?.BirthDate.HasValue != true ? null : Patient.BirthDate.Value.CalculateFormattedAge();
+        public string PatientAge => Patient?.BirthDate.HasValue != true ? null : BirthDateHelper.CalculateFormattedAge(Patient.BirthDate.Value, TimeZoneInfo.Local);
 
         public string PatientGender => Patient == null ? null : EnumHelper.GetLocalizedText(Patient.Gender);
 
-        public string PatientPhone => (Patient?.DefaultPhoneNumber()).GetFormattedPhoneNumber();
+        public string PatientPhone => PhoneNumberFormatter.GetFormattedPhoneNumber(Patient?.DefaultPhoneNumber());
 
         public bool IsContacted
         {

@@ -7,6 +7,7 @@ using Pharmacy.DataContract.File;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TaskItem;
+using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Helpers;
@@ -48,7 +49,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             _attachedImagesEditorControlViewModel =
                 GetViewModelFactory<IAttachedImagesEditorControlViewModel>(
-                    parameterOverrides: new ParameterOverride("parent", this));
+                    true, new ParameterOverride("parent", this));
 
             // May be null; in that case no default action or instruction is set.
             _taskItemPayloadNewRxRequest = taskItem.Payload.DeserializeNewRxRequest();
@@ -57,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 // Unlike the transfer view model, only Open tasks get a default action and an
                 // instruction.
-                if (taskItem.Status == TaskItemStatus.Open)
+                if (taskItem.Status == TaskItemStatus.NotStarted)
                 {
                     _showInstruction = taskItem.UniqueId != Guid.Empty;
                     if (_taskItemPayloadNewRxRequest.NewRxActionFillNow)

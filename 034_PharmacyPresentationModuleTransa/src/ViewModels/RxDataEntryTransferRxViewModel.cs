@@ -9,6 +9,7 @@ using Pharmacy.DataContract.File;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.TaskItem;
+using TaskItemStatus = Pharmacy.DataContract.Patient.Enum.TaskItemStatus;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Helpers;
@@ -55,7 +56,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             _attachedImagesEditorControlViewModel =
                 GetViewModelFactory<IAttachedImagesEditorControlViewModel>(
-                    parameterOverrides: new ParameterOverride("parent", this));
+                    true, new ParameterOverride("parent", this));
 
             _transactionController = new Lazy<ITransactionController>(transactionControllerFactory);
 
@@ -64,8 +65,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
             if (_taskItemPayloadTransferRxRequest != null)
             {
-                if (taskItem.Status == TaskItemStatus.Open ||
-                    taskItem.Status == TaskItemStatus.Done)
+                if (taskItem.Status == TaskItemStatus.NotStarted ||
+                    taskItem.Status == TaskItemStatus.Completed)
                 {
                     // Instructions only show for a task that already has an id, so a new unsaved
                     // task with an empty Guid gets none.
@@ -92,8 +93,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             if (_taskItemPayloadTransferRxRequest != null)
             {
-                if (TaskItem.Status == TaskItemStatus.Open ||
-                    TaskItem.Status == TaskItemStatus.Done)
+                if (TaskItem.Status == TaskItemStatus.NotStarted ||
+                    TaskItem.Status == TaskItemStatus.Completed)
                 {
                     if (_taskItemPayloadTransferRxRequest.TransferFromRxActionFillNow)
                     {
@@ -118,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 }
             }
 
-            if (TaskItem.Status == TaskItemStatus.Done)
+            if (TaskItem.Status == TaskItemStatus.Completed)
             {
                 if (!string.IsNullOrEmpty(TaskItem.CompletionNote))
                 {
@@ -285,7 +286,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // worked out again for the new status.
             if (TaskItem.Status == TaskItemStatus.Waiting)
             {
-                TaskItem.Status = TaskItemStatus.Done;
+                TaskItem.Status = TaskItemStatus.Completed;
                 SetSelectionAction();
             }
 

@@ -11,6 +11,7 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.DataContract.Enum;
+using TaskItemType = Pharmacy.DataContract.TaskItem.TaskItemType;
 using Microsoft.Practices.ObjectBuilder2;
 using Pharmacy.Presentation.Container;
 using Pharmacy.DataContract.AR;
@@ -72,7 +73,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // Tasks whose type is not one of the four listed here get no view model. Each task
             // receives its own list of charges, matched by UniqueId.
             Refills = new ObservableCollection<RxDataEntryRefillRxViewModel>(
-                    rxDataEntryWorkOrder.Tasks.Where(ti => ti.Type == TaskItemType.FillRx)
+                    rxDataEntryWorkOrder.Tasks.Where(ti => ti.Type == TaskItemType.RefillRx)
                     .Select(ti => ViewModelFactory.ViewModelContainer.Resolve<RxDataEntryRefillRxViewModel>(new DependencyOverride<TaskItemDataContract>(ti),
                     new DependencyOverride<List<ARDetailDataContract>>(GetTaskARDetails(ti.UniqueId, rxDataEntryWorkOrder))))
             );

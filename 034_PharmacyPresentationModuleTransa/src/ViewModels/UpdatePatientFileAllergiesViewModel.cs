@@ -228,7 +228,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 				return;
 			}
 
-			var noKnownAllergyClinicalProblem = this._patient?.ClinicalInformation?.ClinicalProblemCollection?.FirstOrDefault(cp => cp.Type == ClinicalProblemsType.NoKnownAllergy);
+			var noKnownAllergyClinicalProblem = this._patient?.ClinicalInformation?.ClinicalProblemCollection?.FirstOrDefault(cp => cp.Type == ClinicalProblemsType.NoKnownAllergies);
 
 			if (this.NoKnownAllergyRequested)
 			{
@@ -246,8 +246,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 						{
 							ActiveDate = DateTime.Today,
 							Status = ClinicalInformationItemStatus.Active,
-							Type = ClinicalProblemsType.NoKnownAllergy,
-							Name = ClinicalProblemsType.NoKnownAllergy.ToString(),
+							Type = ClinicalProblemsType.NoKnownAllergies,
+							Name = ClinicalProblemsType.NoKnownAllergies.ToString(),
 							Creation = DateTimeContext.UtcNow,
 							CreationUserIdentifier = new UserIdentifierDataContract
 							{

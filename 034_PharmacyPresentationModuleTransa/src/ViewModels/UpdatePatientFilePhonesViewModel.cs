@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         PatientPhones.FirstOrDefault(p => p.RequestedChangesPhone?.AdtPatPhoneActionType == PhoneActionType.Add
                                                           && p.LocalPhone?.Entry?.TypePhone == phone.PhoneType
                                                           && p.LocalPhoneNumber == PhoneNumberFormatter
-                                                              .GetFormattedPhoneNumber(phone.Phone.StripPhoneNumber(),
+                                                              .GetFormattedPhoneNumber(PhoneNumberHelper.StripPhoneNumber(phone.Phone),
                                                                   true)
                                                           && p.LocalPhoneExtension == phone.Extension);
 
@@ -112,7 +112,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         // punctuation from a stored one is not added again.
                         var existingPhoneWithSameTypeAndPhoneNumberIntoDataBase =
                             PatientPhones.Any(p => p.LocalPhone?.Entry?.TypePhone == phone.PhoneType
-                            && p.LocalPhoneNumber == PhoneNumberFormatter.GetFormattedPhoneNumber(phone.Phone.StripPhoneNumber(),true)
+                            && p.LocalPhoneNumber == PhoneNumberFormatter.GetFormattedPhoneNumber(PhoneNumberHelper.StripPhoneNumber(phone.Phone),true)
                             && (p.LocalPhoneExtension ?? String.Empty) == (phone.Extension ?? String.Empty));
 
                         // A new row is created only when the number is neither already requested
@@ -179,9 +179,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             updateDirectPatientWorkflowParameters.PhonesToRemove = PatientPhones.Where(p => p.IsChecked && p.PhoneActionType == PhoneActionType.Update && p.LocalPhoneUniqueId != null).Select(p => p.LocalPhoneUniqueId.Value).ToList();
             updateDirectPatientWorkflowParameters.ContactInfoEntriesToAdd = PatientPhones.Where(p => p.IsChecked && p.PhoneActionType == PhoneActionType.Add).Select(p => new ContactInfoEntryDataContract
             {
-                Category = CategoryContactInfo.Other,
+                Category = CategoryContactInfo.Personal,
                 TypePhone = p.PhoneType,
-                TypeValue = p.RequestedChangesPhone.Phone.StripPhoneNumber(),
+                TypeValue = PhoneNumberHelper.StripPhoneNumber(p.RequestedChangesPhone.Phone),
                 PhoneExtension = p.RequestedChangesPhone.Extension.TakeOnlyDigits(),
             }).ToList();
         }

@@ -138,10 +138,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         public string PaymentType => _workOrder == null ? string.Empty : _workOrder.PrePayMode.GetLocalizedText();
 
         /// <summary>
-        /// Payment details show only for the Payment pre-pay mode and only when a card is attached,
+        /// Payment details show only for the AutoCharge pre-pay mode and only when a card is attached,
         /// since an empty card string hides them.
         /// </summary>
-        public bool IsPaymentInfoVisible => _workOrder?.PrePayMode == ARPrePayMode.Payment && !string.IsNullOrEmpty(CreditCard);
+        public bool IsPaymentInfoVisible => _workOrder?.PrePayMode == ARPrePayMode.AutoCharge && !string.IsNullOrEmpty(CreditCard);
 
         public string CreditCard => _workOrder?.PaymentCard == null ? string.Empty : $"{_workOrder.PaymentCard.CardType.GetLocalizedText()}     {_workOrder.PaymentCard.MaskedCardNumber}     {Resources.WorkOrderBasicInfoViewModel.Expiration} {_workOrder.PaymentCard.FormattedExpiryDate()}";
         
@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         /// </summary>
         public string DeliveryAddress => _workOrder?.DeliveryAddress.FormattedLabelStyle();
         
-        public string DeliveryPhoneNumber => _workOrder == null ? string.Empty : _workOrder.DeliveryPhoneNumber.GetFormattedPhoneNumberWithExtension(_workOrder.DeliveryPhoneExtension);
+        public string DeliveryPhoneNumber => _workOrder == null ? string.Empty : PhoneNumberFormatter.GetFormattedPhoneNumberWithExtension(_workOrder.DeliveryPhoneNumber, _workOrder.DeliveryPhoneExtension);
         
         public string DeliveryNote => _workOrder?.DeliveryComment;
 
@@ -164,7 +164,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         
         public string DeliveryDueDateString => _workOrder?.DueDate == null ? null : _workOrder.DueDate.Value.GetLocalizedDateTime(ViewModelFactory.ApplicationContext.ActiveCultureName.ConvertToCultureInfo(), TimeZoneInfo.Local);
         
-        public bool IsStoreDelivery => _workOrder?.DeliveryRouteType == DeliveryRouteType.PickUpInStore;
+        public bool IsStoreDelivery => _workOrder?.DeliveryRouteType == DeliveryRouteType.StoreDelivery;
 
         public DateTime? DueDate => _workOrder?.DueDate;
 
@@ -211,7 +211,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             }
         }
 
-        public bool IsPrintWorkOrderDeliveryFormVisible => _workOrder?.Status == WorkOrderStatus.Ready;
+        public bool IsPrintWorkOrderDeliveryFormVisible => _workOrder?.Status == WorkOrderStatus.PackagingDelivery;
 
         public DelegateCommand UpdateWorkOrderBasicInfoCommand { get; private set; }
 
