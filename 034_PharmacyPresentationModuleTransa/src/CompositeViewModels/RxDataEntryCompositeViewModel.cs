@@ -327,7 +327,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 											TransferType = Pharmacy.DataContract.Prescription.Enum.TransferType.In,
 											TransferInType = Pharmacy.DataContract.Prescription.Enum.TransferInType.CreateNewRx,
 											ContactedEstablishment = null,
-											ContactedEstablishmentUniqueId = transferRequestPayload.EstablishmentUniqueId.AsNullableGuid(),
+											ContactedEstablishmentUniqueId = Guid.TryParse(transferRequestPayload.EstablishmentUniqueId, out var establishmentUniqueId) ? establishmentUniqueId : (Guid?)null,
 											EstablishmentFaxNumber = null,
 											EstablishmentDisLocationId = null,
 											ContactedPharmacist = null,
@@ -482,7 +482,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 						var workflowDataContext = workflowForResponsible.First();
 						// Only the first matching workflow is reported, so the warning shows one
 						// holder even when several workflows lock the same responsible person.
-						lockText = workflowDataContext.FormatAlreadyInUse(WorkflowType.ManageDashboardTile);
+						lockText = workflowDataContext.FormatAlreadyInUse(WorkflowType.ManageDashboardTile, true);
 					}
 				}
 

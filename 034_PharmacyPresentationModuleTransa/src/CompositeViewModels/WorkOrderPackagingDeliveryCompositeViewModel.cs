@@ -109,7 +109,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         protected override void ControllerRequestCallback()
         {
             // Load delivery data
-            WorkOrderDeliveryViewModel.LoadData();
+            WorkOrderDeliveryViewModel.LoadData(WorkOrderDashboardTileDetails?.WorkOrder?.Deliveries);
         }
 
         protected override void InitializeCommands()

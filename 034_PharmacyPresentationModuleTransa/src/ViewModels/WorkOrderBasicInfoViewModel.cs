@@ -226,7 +226,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showWorkOrderUpdateEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderUpdateAdditionalData, UpdateWorkOrderDetailsResultDataContract>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderUpdateInformationPopup,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderUpdate,
                 AdditionalData = workOrderUpdateAdditionalData,
                 ResponseCallback = response =>
                 {
@@ -305,7 +305,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent viewWorkOrderNotesEvent = new ShowShellRibbonMenuSmartPopupEventWithData<List<WorkOrderNoteDataContract>>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderInterventionList,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ViewWorkOrderNotes,
                 AdditionalData = _workOrder?.Notes
             };
 
@@ -330,13 +330,13 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         private void PrintWorkOrderDeliveryFormCommandExecute()
         {
-            var printingTemplateType = PrintingTemplateType.WorkOrderDeliveryForm;
-            // The with-quantity template is used only when configured; any other setting falls
-            // back to the plain delivery form.
+            var printingTemplateType = PrintingTemplateType.WorkOrderDeliveryReceiptAlt;
+            // The label template is used only when configured; any other setting falls back to
+            // the receipt.
             if (ViewModelFactory.ApplicationContext.GetConfiguration<WorkOrderDeliveryFormPrintingFormat>(
-                    ConfigurationProperty.WorkOrderDeliveryFormPrintingFormat) == WorkOrderDeliveryFormPrintingFormat.WithQuantity)
+                    ConfigurationProperty.WorkOrderDeliveryFormPrintingFormat) == WorkOrderDeliveryFormPrintingFormat.Label)
             {
-                printingTemplateType = PrintingTemplateType.WorkOrderDeliveryFormWithQuantity;
+                printingTemplateType = PrintingTemplateType.WorkOrderDeliveryLabel;
             }
 
             // Delivery forms always go to the printer, never to fax.
