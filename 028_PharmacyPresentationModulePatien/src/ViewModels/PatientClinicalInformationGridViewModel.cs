@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // system.
                 if (CurrentItem == null) { return false; }
                 var selectedClinical = GetDataContract(CurrentItem);
-                return selectedClinical != null && selectedClinical.System == InformationSystem.Native;
+                return selectedClinical != null && selectedClinical.System == InformationSystem.Local;
             }
         }
 
@@ -165,7 +165,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // no-known-allergy entry is deactivated before the grid refreshes.
             if (NoKnownAllergy 
                 && dataContract.Status != ClinicalInformationItemStatus.Inactive 
-                && dataContract.Type != ClinicalProblemsType.NoKnownAllergy 
+                && dataContract.Type != ClinicalProblemsType.NoKnownAllergies 
                 && dataContract.Type == ClinicalProblemsType.Allergy)
             {
                 DeactivateNoKnownAllergy();
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // A DIS entry already copied into a native row (same DisNumber) only refreshes
                 // that row's DIS-owned fields and merges notes. Otherwise the DIS entry is added
                 // as its own row.
-                var model = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == clinicalProblem.DisNumber && GetDataContract(item).System == InformationSystem.Native);
+                var model = Binding.FirstOrDefault(item => GetDataContract(item).DisNumber == clinicalProblem.DisNumber && GetDataContract(item).System == InformationSystem.Local);
                 if (model == null)
                 {
                     var itemModel = CreateDataModel(clinicalProblem);
@@ -323,7 +323,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     var model = item as PatientClinicalInformationGridViewItemModel;
                     if (model == null) { return false; }
-                    var returnValue = !(model.Category == ClinicalProblemsType.NoKnownAllergy);
+                    var returnValue = !(model.Category == ClinicalProblemsType.NoKnownAllergies);
                     if (!IncludeInactive)
                     {
                         returnValue = returnValue && model.Binding.Status == ClinicalInformationItemStatus.Active;
@@ -456,14 +456,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private IPatientClinicalInformationGridViewItemModel[] ReturnAllNoKnownAllergies()
         {
-            return Binding.Where(dataModel => GetDataContract(dataModel).Type == ClinicalProblemsType.NoKnownAllergy).ToArray();
+            return Binding.Where(dataModel => GetDataContract(dataModel).Type == ClinicalProblemsType.NoKnownAllergies).ToArray();
         }
 
         private ClinicalProblemsDataContract CreateNoKnownAllergy()
         {
             var noKnownAllergy = new ClinicalProblemsDataContract
             {
-                Name = ClinicalProblemsType.NoKnownAllergy.ToString(),
+                Name = ClinicalProblemsType.NoKnownAllergies.ToString(),
             };
             noKnownAllergy.Creation = DateTimeContext.UtcNow;
             noKnownAllergy.CreationUserIdentifier = new UserIdentifierDataContract
@@ -471,8 +471,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 UserName = ViewModelFactory.UserContextManager.Current.FullName,
                 UniqueId = ViewModelFactory.UserContextManager.Current.UserUid,
             };
-            noKnownAllergy.Type = ClinicalProblemsType.NoKnownAllergy;
-            noKnownAllergy.Severity = ClinicalProblemsSeverity.None;
+            noKnownAllergy.Type = ClinicalProblemsType.NoKnownAllergies;
+            noKnownAllergy.Severity = ClinicalProblemsSeverity.Undefined;
             noKnownAllergy.Status = ClinicalInformationItemStatus.Active;
             UpdateNoKnownAllergy(noKnownAllergy);
 
@@ -812,7 +812,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             // All DIS-sourced rows are removed before reloading, so a refresh never leaves stale
-            // or doubled DIS entries. Native rows stay.
+            // or doubled DIS entries. Local rows stay.
             var disEntriesToRemove = Binding.Where(item => GetDataContract(item).System == InformationSystem.DIS).ToList();
 
             foreach (var entryToRemove in disEntriesToRemove)
@@ -852,7 +852,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         }
                         else
                         {
-                            var model = Binding.First(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System == InformationSystem.Native);
+                            var model = Binding.First(item => GetDataContract(item).DisNumber == disClinicalProblems.DisNumber && GetDataContract(item).System == InformationSystem.Local);
                             var localClinicalProblemsDataContract = GetDataContract(model);
                             disClinicalProblems.Clone(localClinicalProblemsDataContract);
                             model.RefreshDataModel();

@@ -61,32 +61,32 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
 			// Unchanged entries are requested from the comparison when either
 			// DisplayAllInformation is set or the mode is DisplayAll.
-			var vaccinationDifferences = DisCompareUtil.CompareVaccinations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayAll);
+			var vaccinationDifferences = DisCompareUtil.CompareVaccinations(CurrentPatient, disProfile, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly);
 			
 			foreach (var compareDifference in vaccinationDifferences)
 			{
 				switch (compareDifference.Type)
 				{
-					case DifferenceType.AddedToSource:
+					case DifferenceType.Add:
 						// Added entries exist only on the service side, so the item has no local
 						// value.
 						var vaccinationItemAdded = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, null, DisplayMode,  this,IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemAdded);
 						break;
-					case DifferenceType.Modified:
+					case DifferenceType.Update:
 						var vaccinationItemModified = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DisplayMode, this,IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemModified);
 						break;
-					case DifferenceType.DeletedFromSource:
+					case DifferenceType.Delete:
 						// Deleted entries exist only locally, so the item has no service value.
 						var vaccinationItemDeleted = new VaccinationDifferenceItemViewModel(null, compareDifference.DataBefore, DisplayMode, this, IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemDeleted);
 						break;
 					case DifferenceType.None:
-						// Unchanged entries always use DifferenceDisplayMode.DisplayAll rather
+						// Unchanged entries always use DifferenceDisplayMode.DisplayOnly rather
 						// than the screen's DisplayMode, so a matching entry shows both sides
 						// whatever mode is chosen.
-						var vaccinationItemNoDifference = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DifferenceDisplayMode.DisplayAll, this, IsMaskedDataIncluded);
+						var vaccinationItemNoDifference = new VaccinationDifferenceItemViewModel(compareDifference.DataAfter, compareDifference.DataBefore, DifferenceDisplayMode.DisplayOnly, this, IsMaskedDataIncluded);
 						VaccinationDifferences.Add(vaccinationItemNoDifference);
 						break;
 				}

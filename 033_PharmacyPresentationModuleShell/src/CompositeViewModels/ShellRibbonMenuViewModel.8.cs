@@ -162,15 +162,15 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// show on that view. Button settings play no part in this check.
         /// </summary>
         public bool IsTherapeuticAdvisorMenuVisible =>
-            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientManagementView.ToString()
-            && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientGroups.ToString()
+            && ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientSearch.ToString();
 
         /// <summary>
         /// Group headers are enum texts, like the menu caption, and do not go through
         /// GetButtonText.
         /// </summary>
         public StringDataContract TherapeuticAdvisorRxCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorRxCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorRx);
 
         public StringDataContract TherapeuticAdvisorAnalyzeRxHeader => GetButtonText(
             ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TherapeuticAdvisorAnalyzeRx));
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// header defined above.
         /// </summary>
         public StringDataContract TherapeuticAdvisorPatientCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorPatientCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.TherapeuticAdvisorPatient);
 
         public StringDataContract TherapeuticAdvisorAnalyzePatientHeader => GetButtonText(
             ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TherapeuticAdvisorAnalyzePatient));
@@ -359,27 +359,27 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         public Guid PrintMenuUniqueId => ButtonHardCodedCollection.PrintMenuUniqueId;
 
         public StringDataContract PrintMenuText =>
-            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.Printing);
+            EnumHelper<ButtonCommandType>.GetStringDataContract(ButtonCommandType.Print);
 
         public string PrintMenuImagePath => ButtonHardCodedCollection.GetImage(ButtonHardCodedCollection.PrintMenuUniqueId);
 
         public string PrintMenuKeyTip => ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.PrintMenuUniqueId);
 
         /// <summary>
-        /// The print menu shows only when both conditions hold. At least one Printing button must
+        /// The print menu shows only when both conditions hold. At least one Print button must
         /// be available in CurrentContext, and the active view must be neither of the two patient
         /// views. If no printing button applies to the context, the menu stays hidden on every
         /// view.
         /// </summary>
-        public bool IsPrintMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.Printing,
+        public bool IsPrintMenuVisible => ButtonHardCodedCollection.IsAnyButtonInContext(ButtonCommandType.Print,
                                               CurrentContext) &&
                                           ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews
-                                              .PatientManagementView.ToString() &&
+                                              .PatientGroups.ToString() &&
                                           ViewModelFactory.ApplicationContext.ActiveViewKey !=
-                                          ViewportViews.PatientView.ToString();
+                                          ViewportViews.PatientSearch.ToString();
 
         public StringDataContract PrintPatientCommandGroupHeader => EnumHelper<ButtonCommandGroup>
-            .GetStringDataContract(ButtonCommandGroup.PrintPatientCommandGroup);
+            .GetStringDataContract(ButtonCommandGroup.PrintPatient);
 
         /// <summary>
         /// The label header is resolved through the button enum, while the command and parameter
@@ -483,11 +483,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// The compliance pack button is shown on every view except the patient compliance pack
         /// tab. Its counterpart below shows only on that tab. While the button's IsVisible flag is
         /// set, exactly one of the two entries is visible at a time. For example, on
-        /// PatientCompliancePackTabView this getter returns false and the counterpart returns true.
+        /// CompliancePack this getter returns false and the counterpart returns true.
         /// </summary>
         public bool IsPrintCompliancePackVisible => ButtonHardCodedCollection
             .GetButton(ButtonCommandEnum.PrintCompliancePack).IsVisible &&
-            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.PatientCompliancePackTabView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey != ViewportViews.CompliancePack.ToString();
 
         /// <summary>
         /// The header reuses the PrintCompliancePack button text, so both compliance pack entries
@@ -523,7 +523,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
         /// </summary>
         public bool IsPrintCompliancePackFromPatientCompliancePackTabVisible => ButtonHardCodedCollection
             .GetButton(ButtonCommandEnum.PrintCompliancePack).IsVisible &&
-            ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientCompliancePackTabView.ToString();
+            ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.CompliancePack.ToString();
 
         #endregion
     }
