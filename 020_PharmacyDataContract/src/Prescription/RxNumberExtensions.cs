@@ -15,5 +15,16 @@ namespace Pharmacy.DataContract.Prescription
 
             return String.Format("{0:00000000}", rxNumber.Value);
         }
+
+        /// <summary>
+        /// The same eight-digit form for a transaction number; null gives an empty string.
+        /// </summary>
+        public static String To8DigitsString(this TxNumber txNumber)
+        {
+            if (txNumber == null)
+                return string.Empty;
+
+            return String.Format("{0:00000000}", txNumber.Value);
+        }
     }
 }

@@ -262,9 +262,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             get
             {
-                // The stored source is cast to ARTransactionSource with no range check. A value
+                // The stored source is cast to ARDetailSource with no range check. A value
                 // outside the enum goes to GetLocalizedText as it is.
-                return ((ARTransactionSource)this._arDetail.Source).GetLocalizedText();
+                return ((ARDetailSource)this._arDetail.Source).GetLocalizedText();
             }
         }
 

@@ -331,7 +331,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             if (_arDetail?.Patient == null || _parentViewModel == null) return;
 
             // Opens the patient file in creation mode rather than on a prescription or service.
-            ConsultationPatientFileParameter patientFileParameter = new ConsultationPatientFileParameter(_arDetail.Patient.UniqueId, showCreationMode: true);
+            ConsultationPatientFileParameter patientFileParameter = new ConsultationPatientFileParameter(_arDetail.Patient.UniqueId, showPatientFile: true);
 
             StartConsultationPatientFileDataContract startConsultationPatientFileDataContract = new StartConsultationPatientFileDataContract()
             {
@@ -392,7 +392,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // neither, no popup is published.
             if (_arDetail.PrescriptionRxUniqueId.HasValue)
             {
-                additionalData.ReferenceType = ReferenceType.Prescription;
+                additionalData.ReferenceType = ReferenceType.PrescriptionService;
                 additionalData.ReferenceUniqueId = _arDetail.PrescriptionRxUniqueId.Value;
             }
             else if (_arDetail.ProfessionalService != null)
@@ -408,7 +408,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent ev = new ShowShellRibbonMenuSmartPopupEventWithData<EventsHistoryViewerAdditionalData>()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.SavedList,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.EventsHistoryViewer,
                 AdditionalData = additionalData
             };
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(ev);

@@ -316,7 +316,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 if (Result.LastBalanceOwing != null)
                 {
-                    return Result.LastBalanceOwing.BuildBalanceOwingAdditionalDetails(BalanceOwingFormatType.MultiLinesHtmlBold, CultureInfo.DefaultThreadCurrentCulture);
+                    return Result.LastBalanceOwing.BuildBalanceOwingAdditionalDetails(BalanceOwingFormatType.MultilineFormat, CultureInfo.DefaultThreadCurrentCulture);
                 }
                 return null;
             }
@@ -328,7 +328,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             {
                 if (Result.LastBalanceOwing != null)
                 {
-                    return Result.LastBalanceOwing.BuildBalanceOwingOrderedProduct(BalanceOwingFormatType.MultiLinesHtmlBold, CultureInfo.DefaultThreadCurrentCulture);
+                    return Result.LastBalanceOwing.BuildBalanceOwingOrderedProduct(BalanceOwingFormatType.MultilineFormat, CultureInfo.DefaultThreadCurrentCulture);
                 }
                 return null;
             }
