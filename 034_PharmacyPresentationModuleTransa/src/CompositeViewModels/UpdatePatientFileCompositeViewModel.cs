@@ -1039,7 +1039,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                         // so filtering can change which task becomes the source.
                         createPatientSource = new CreatePatientSourceDataContract
                         {
-                            SourceType = CreatePatientSourceType.TaskItem,
+                            SourceType = CreatePatientSourceType.PatientPortalRegistration,
                             SourceUniqueId = taskItems.First().UniqueId,
                             PatientLinkGuid = taskItems.First().PatientLinkGuid,
                         };
