@@ -23,6 +23,11 @@ namespace Infrastructure.DataContract.Enum
         /// Flags the shell's navigation menu checks (pre-authorized refill platform and its EP list).
         /// </summary>
         PreAuthRefillPlatform = 0x40,
-        EP = 0x80
+        EP = 0x80,
+
+        /// <summary>
+        /// The dashboard refreshes the pre-authorized refill list when their total count changes.
+        /// </summary>
+        DashboardNextPreAuthorizedRefill = 0x100
     }
 }
