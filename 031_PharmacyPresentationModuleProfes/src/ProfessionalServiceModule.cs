@@ -192,7 +192,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
                             "ShellViewportRegion");
 
             viewProperties.HasFooter = true;
-            viewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.ProfessionalServiceView;
+            viewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.ClinicalServices;
 
             // Called once per module configuration; registering again would add the same view
             // properties a second time.

@@ -79,7 +79,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
         private void PopOutVigilance(PopOutVigilanceEvent e)
         {
             // Events of any other kind are ignored.
-            if (e.Kind == PopOutEventKind.PopOutVigilance)
+            if (e.Kind == PopOutEventKind.PopOut)
             {
                 var popoutView = _container.Resolve<IRxVigilancePoppedOutView>();
                 var viewModel = _container.Resolve<IRxVigilanceViewModel>();

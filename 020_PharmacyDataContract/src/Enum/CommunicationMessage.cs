@@ -5,5 +5,5 @@ namespace Pharmacy.DataContract.Enum
     /// <summary>
     /// The single member is zero and is the default.
     /// </summary>
-    public enum CommunicationMessage { ProcessingFax }
+    public enum CommunicationMessage { ProcessingFax, VigilanceFax }
 }

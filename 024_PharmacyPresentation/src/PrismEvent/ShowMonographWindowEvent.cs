@@ -29,5 +29,10 @@ namespace Pharmacy.Presentation.PrismEvent
         /// Whether the auxiliary sheet is included with the leaflet.
         /// </summary>
         public bool IncludeAuxiliarySheetByDefault { get; set; }
+
+        /// <summary>
+        /// Called when the window closes with the counselling completed, with the print response if any.
+        /// </summary>
+        public System.Action<DisplayCounsellingSheetResponseDataContract> CallBackCompleted { get; set; }
     }
 }

@@ -55,11 +55,11 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // Creation is handled only when the request carries a service contract; any other
             // completion, including a creation without a contract, falls to the final branch,
             // which clears the selection and refreshes the list.
-            if(professionalService != null && e.WorkflowDataContext.WorkflowType == WorkflowType.ProfessionalServiceCreation)
+            if(professionalService != null && e.WorkflowDataContext.WorkflowType == WorkflowType.CreateProfessionalService)
             {
                 // A service annulled during creation is never added to the list; the composite
                 // view is only cleared.
-                if (professionalService.Status == RecordStatus.Annulled)
+                if (professionalService.Status == RecordStatus.Cancelled)
                     EventManager.Publish(new ClearProfessionalServiceCompositeViewEvent());
                 else
                 {
@@ -93,7 +93,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 }
 
             }
-            else if(professionalService != null && e.WorkflowDataContext.WorkflowType == WorkflowType.ProfessionalServiceModification)
+            else if(professionalService != null && e.WorkflowDataContext.WorkflowType == WorkflowType.UpdateProfessionalService)
             {
                 // Cleared before the update so the list refresh and selection change below run
                 // with no live workflow context.
@@ -104,7 +104,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             {
                 // Outputs is read here without the null check used for CompletedTaskItems above,
                 // so a deletion workflow is expected to always supply an Outputs dictionary.
-                if(e.WorkflowDataContext.WorkflowType == WorkflowType.ProfessionalServiceDeletion && e.WorkflowDataContext.Outputs.ContainsKey("ProfessionalService"))
+                if(e.WorkflowDataContext.WorkflowType == WorkflowType.DeleteProfessionalService && e.WorkflowDataContext.Outputs.ContainsKey("ProfessionalService"))
                 {
                     var professionalServiceDelete = e.WorkflowDataContext.Outputs["ProfessionalService"] as ProfessionalServiceDataContract;
                     EventManager.Publish(new AfterDeleteProfessionalServiceEvent { ProfessionalService = professionalServiceDelete });
@@ -120,7 +120,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // The delete branch above already cleared the selection; this check only fires when
             // the deleted service came back through the request's default value and still matches
             // the one shown.
-            if(e.WorkflowDataContext.WorkflowType == WorkflowType.ProfessionalServiceDeletion && professionalService != null && CurrentProfessionalService != null && professionalService.UniqueId == CurrentProfessionalService.UniqueId)
+            if(e.WorkflowDataContext.WorkflowType == WorkflowType.DeleteProfessionalService && professionalService != null && CurrentProfessionalService != null && professionalService.UniqueId == CurrentProfessionalService.UniqueId)
             {
                 CurrentProfessionalService = null;
                 EventManager.Publish(new ClearProfessionalServiceCompositeViewEvent());
@@ -227,7 +227,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             var viewParamerters = new ViewParameterCollection { { "UpdateService", professionalService } };
             // AddAndSort is used when the modified service belongs to the active modification
             // workflow; otherwise the whole list is refreshed.
-            if (currentWorkflow != null && currentWorkflow.Key == professionalService.UniqueId && currentWorkflow.WorkflowType == WorkflowType.ProfessionalServiceModification)
+            if (currentWorkflow != null && currentWorkflow.Key == professionalService.UniqueId && currentWorkflow.WorkflowType == WorkflowType.UpdateProfessionalService)
             {
                 RequestNavigate(ProfessionalServiceList, NavigationRequestType.AddAndSort, viewParamerters);
             }
@@ -255,8 +255,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 // under that other workflow.
                 if (workflowDataContext == null
                     && ViewModelFactory.ApplicationContext.ActiveWorkflow != null
-                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.EmptyWorkflow
-                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.PatientConsultationFile
+                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.Unknown
+                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType != WorkflowType.ConsultPatient
                     && ViewModelFactory.ApplicationContext.ActiveWorkflow.IsProfessionalServiceNoteWorkflow == false)
                 {
                     WorkflowClientController.StartConsultationPatientFile(new ConsultationPatientFileParameter(ActivePatientUniqueId));
@@ -337,7 +337,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
             // Updates are refused without a master instance, for an unsaved service with an empty
             // identifier, or for an annulled service.
-            if (masterIdentifier == null || masterIdentifier.MasterInstanceId == Guid.Empty || updateProfessionalServiceEvent.ProfessionalService == null || updateProfessionalServiceEvent.ProfessionalService.UniqueId == Guid.Empty || updateProfessionalServiceEvent.ProfessionalService.Status == RecordStatus.Annulled)
+            if (masterIdentifier == null || masterIdentifier.MasterInstanceId == Guid.Empty || updateProfessionalServiceEvent.ProfessionalService == null || updateProfessionalServiceEvent.ProfessionalService.UniqueId == Guid.Empty || updateProfessionalServiceEvent.ProfessionalService.Status == RecordStatus.Cancelled)
             {
                 return;
             }
@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
             // On modification of a saved service, the pricing policy may ask for the price code,
             // its description and the total cost to be cleared so pricing is worked out again.
-            if (_currentContext.WorkflowType == WorkflowType.ProfessionalServiceModification && CurrentProfessionalService.UniqueId != Guid.Empty)
+            if (_currentContext.WorkflowType == WorkflowType.UpdateProfessionalService && CurrentProfessionalService.UniqueId != Guid.Empty)
             {
                 var getIsResetDetailPricingPricingPolicyEvent = new GetIsResetDetailPricingPricingPolicyEvent();
                 EventManager.Publish(getIsResetDetailPricingPricingPolicyEvent);
@@ -396,7 +396,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // Only the update proxy saves a modification of a saved service not sourced from a
             // workflow; every other case, including workflow-sourced modifications, saves through
             // the creation proxy.
-            if (_currentContext.WorkflowType == WorkflowType.ProfessionalServiceModification && saveProfessionalServiceEvent.ProfessionalServiceSource != ProfessionalServiceSource.Workflow && CurrentProfessionalService.UniqueId != Guid.Empty)
+            if (_currentContext.WorkflowType == WorkflowType.UpdateProfessionalService && saveProfessionalServiceEvent.ProfessionalServiceSource != ProfessionalServiceSource.Workflow && CurrentProfessionalService.UniqueId != Guid.Empty)
             {
                 _updateProfessionalServiceWorkflowProxy.SaveProfessionalService(_currentContext);
             }
@@ -613,10 +613,10 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // We don't want to clear anything when the VM is shown because of a Professional service CUD
             if (ViewModelFactory.ApplicationContext.ActiveWorkflow != null)
             {
-                if (ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.ProfessionalServiceCreation || 
-                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.ProfessionalServiceModification ||
-                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.ProfessionalServiceDeletion ||
-                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.ProfessionalServiceNote)
+                if (ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessionalService || 
+                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.UpdateProfessionalService ||
+                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.DeleteProfessionalService ||
+                    ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreateProfessionalNote)
                 {
                     return;
                 }

@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                     case Key.G:
                         // Ctrl+G attaches notes only from the professional-service button context
                         // and does not mark the event handled.
-                        if (e.CommandContext == ButtonCommandContext.ViewProfessionalService && CanAttachNotes())
+                        if (e.CommandContext == ButtonCommandContext.ClinicalServices && CanAttachNotes())
                         {
                             DoAttachNotes();
                         }

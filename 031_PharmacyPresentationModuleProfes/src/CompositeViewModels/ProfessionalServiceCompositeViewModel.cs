@@ -248,7 +248,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             _currentContext = null;
             CurrentProfessionalService = null;
 
-            RegisterCommands(this, ButtonCommandContext.Professional);
+            RegisterCommands(this, ButtonCommandContext.ClinicalServices);
 
             WorkflowClientController.SubscribeDashboard(this);
         }

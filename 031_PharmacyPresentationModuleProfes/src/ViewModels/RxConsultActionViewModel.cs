@@ -164,7 +164,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                         // Passing null removes any embedded control from the view before the
                         // stored attachments are shown.
                         ControlIxbeniaChanged?.Invoke(null);
-                        ScannedImagesManagementViewModel.RefreshScannedImageSelection(GetAllAttachments(professionalService));
+                        ScannedImagesManagementViewModel.RefreshScannedImageSelection(GetAllAttachments(professionalService), true, Guid.Empty);
                         // Display mode never keeps a session attached, so the view falls back to
                         // the stored content.
                         _isIxbeniaLoaded = false;
@@ -225,7 +225,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                             _isIxbeniaLoaded = true;
                             RaisePropertyChanged(() => IsInDisplayMode);
                             control.LanguageChanged();
-                            control.WebControl.AttachInputContextSensitiveEvents();
+                            EoWebBrowserExtension.AttachInputContextSensitiveEvents(control.WebControl);
                             ControlIxbeniaChanged?.Invoke(control);
                         }
                     });
@@ -386,7 +386,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 ProfessionalServiceSavedServiceData = savedServiceData,
                 ProfessionalServiceSource = ProfessionalServiceSource.RxConsultAction,
                 SpecialConsiderations = SpecialConsiderations,
-                Account = ClinicalServiceAccount.HasValue ? new global::Infrastructure.DataContract.DataContractBase(ClinicalServiceAccount) : null
+                Account = ClinicalServiceAccount.HasValue ? new global::Infrastructure.DataContract.DataContractBase(ClinicalServiceAccount.Value) : null
             });
             RaisePropertyChanged(() => IsSpecialConsiderationEnabled);
             RaisePropertyChanged(() => IsClinicalServiceAccountsEnabled);
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                     FileInfoDataContract contract = new FileInfoDataContract()
                     {
                         Name = attachment.Filename,
-                        Type = FileType.ElectronicForm,
+                        Type = FileType.Document,
                         FileData = new FileDataContract() { Data = Convert.FromBase64String(attachment.Base64Content) },
                         Index = attachmentIndex
                     };

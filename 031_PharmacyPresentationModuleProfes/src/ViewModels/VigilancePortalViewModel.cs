@@ -19,6 +19,7 @@ using Infrastructure.Common.Thread;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using Infrastructure.DataContract.ProfessionalService.Enum;
 using Infrastructure.Printing.Interface;
 using Infrastructure.WPF;
@@ -236,8 +237,8 @@ IsVigilanceInitialized();
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.VigilanceFax) &&
-                    ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.Disabled;
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Fax) &&
+                    ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType) != FaxType.NoFax;
             }
         }
         #endregion
@@ -692,7 +693,7 @@ IsVigilanceInitialized();
                     UniqueId = professionalService.UniqueId,
                     Type = professionalService.Type ?? (ProfessionalServiceType ?? default(ProfessionalServiceType)),
                     Source = ProfessionalServiceSource,
-                    Operation = payload == null ? ProfessionalServiceOperation.New : ProfessionalServiceOperation.Update,
+                    Operation = payload == null ? ProfessionalServiceOperation.Creation : ProfessionalServiceOperation.Modification,
                     Patient = new DataContractBase(professionalActiveId),
                     SelectedPrescriptionServices = ProfessionalServiceToUpdate?.SelectedPrescriptionServices,
                     SelectedElectronicPrescriptionServices = ProfessionalServiceToUpdate?.SelectedElectronicPrescriptionServices,

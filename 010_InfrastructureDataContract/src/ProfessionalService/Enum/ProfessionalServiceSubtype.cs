@@ -367,6 +367,20 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
 
         RevisionOfDiabetesMedication = 1628,
 
-        PharmacistPrescriberCreation = 1629
+        PharmacistPrescriberCreation = 1629,
+
+        InterventionClaimOnlyRxAutomation = 1630,
+
+        InterventionClaimOnlyRxAutomationQC2 = 1631,
+
+        InterventionClaimOnlyRxAutomationQC3 = 1632,
+
+        InterventionClaimOnlyRxAutomationQC4 = 1633,
+
+        InterventionClaimOnlyRxAutomationQC6 = 1634,
+
+        InterventionClaimOnlyRxAutomationRefusDIN = 1635,
+
+        InterventionDocumentationAjoutDocument = 1636
     }
 }

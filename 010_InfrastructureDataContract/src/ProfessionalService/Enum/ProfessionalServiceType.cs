@@ -51,6 +51,7 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         SmokingCessation = 41,
         OtherProfessionalServiceType = 42,
         Antibiotherapie = 43,
-        PreventMedicationPostOpe = 44
+        PreventMedicationPostOpe = 44,
+        Vigilance = 45
     }
 }

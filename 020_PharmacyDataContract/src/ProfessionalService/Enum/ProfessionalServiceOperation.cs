@@ -7,6 +7,7 @@ namespace Pharmacy.DataContract.ProfessionalService.Enum
     {
         Creation,
         Modification,
-        Display
+        Display,
+        RxConsultActionGet
     }
 }
