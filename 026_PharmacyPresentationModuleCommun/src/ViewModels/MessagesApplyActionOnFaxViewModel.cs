@@ -6,6 +6,7 @@ using Unity.Resolution;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Search;
 using Pharmacy.DataContract.Transaction;
+using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Communications.Enum;

@@ -603,7 +603,7 @@ namespace Pharmacy.Presentation.Module.Communications.UI.DragAndDrop
         {
             // True when the press lands on anything inside a ScrollBar.
             var r = VisualTreeHelper.HitTest((Visual)sender, e.GetPosition((IInputElement)sender));
-            return r.VisualHit.GetVisualAncestor<ScrollBar>() != null;
+            return r.VisualHit.GetAncestor<ScrollBar>() != null;
         }
         
         private static void ShowOrUpdateDraggedAdorner(Point currentPosition)
