@@ -415,9 +415,9 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                // Product pictures can only be offered when the Drugbank on-demand service flag is
+                // Product pictures can only be offered when the RxPhotos on-demand service flag is
                 // set. This is re-read from configuration on every binding read.
-                return ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.Drugbank);
+                return ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.RxPhotos);
             }
         }
 

@@ -136,6 +136,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // Refused changes the label, the warnings and the rule that EndDate is required,
                 // so every dependent property is raised here.
                 RaisePropertyChanged(() => IsRefused);
+                RaisePropertyChanged(() => IsActive);
                 RaisePropertyChanged(() => StartDateLabel);
                 RaisePropertyChanged(() => HasWarnings);
                 RaisePropertyChanged(() => WarningMessages);
@@ -151,6 +152,28 @@ namespace Pharmacy.Presentation.ViewModel
         public bool IsRefused
         {
             get { return Status == PatientConsentStatus.Refused; }
+            set
+            {
+                if (value)
+                {
+                    Status = PatientConsentStatus.Refused;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The other choice of the status radio buttons.
+        /// </summary>
+        public bool IsActive
+        {
+            get { return Status == PatientConsentStatus.Active; }
+            set
+            {
+                if (value)
+                {
+                    Status = PatientConsentStatus.Active;
+                }
+            }
         }
 
         #endregion
