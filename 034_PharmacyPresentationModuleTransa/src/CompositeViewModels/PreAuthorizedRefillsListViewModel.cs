@@ -136,8 +136,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             string culture = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("fr", StringComparison.OrdinalIgnoreCase) ? "fr" : "en";
             WebAddress = new WebAddress
             {
-                Address = PreAuthorizedRefillsUrl.Combine("Services", culture, "Synchronization", "List") + "?version=5",
-                AuthorizationHeader = new AuthorizationHeader(AuthorizationHeader.AuthorizationType.HttpHeaderFields, torsaTroAuthorization.Authorization)
+                Address = EoWebBrowserExtension.Combine(PreAuthorizedRefillsUrl, "Services", culture, "Synchronization", "List") + "?version=5",
+                AuthorizationHeader = new AuthorizationHeader(AuthorizationHeader.AuthorizationType.Basic, torsaTroAuthorization.Authorization)
             };
         }
 
