@@ -29,6 +29,7 @@ using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Workflow;
 using System;
+using Infrastructure.DataContract.Workflow;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Data;
@@ -259,9 +260,9 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         {
             get
             {
-                // Either the equipment container role or the product container role is enough.
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.EquipmentContainerValidation)
-                    || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.ProductContainerValidation);
+                // Either the content container role or its delegation role is enough.
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.ContentContainerValidation)
+                    || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.DelegationContentContainerValidation);
             }
         }
 
@@ -269,7 +270,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.Counselling);
+                return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.PatientCounselling);
             }
         }
 
@@ -285,7 +286,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.EnableWorkOrderPharmacistAdditionActivation);
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.WorkOrderPharmacistAddition);
             }
         }
 
@@ -396,7 +397,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 }
             };
 
-            EventManager.Publish(moveToAnotherWorkOrderPopupSettings);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(moveToAnotherWorkOrderPopupSettings);
         }
 
         /// <summary>
@@ -466,7 +467,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     }
                 }
             };
-            EventManager.Publish(signOffPopupSettings);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(signOffPopupSettings);
         }
 
         private bool ManageSignOffsCommandCanExecute(Guid? patientUniqueId)
@@ -538,25 +539,25 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
                 if (counselling != null && prescriptionServices.Any())
                 {
-                    // Only CallPatient puts the formatted phone number in the note. Every other
+                    // Only ByTelephone puts the formatted phone number in the note. Every other
                     // type writes its localized name instead.
-                    string counsellingNoteText = counselling.SelectedCounsellingType == CounsellingType.CallPatient ?
+                    string counsellingNoteText = counselling.SelectedCounsellingType == CounsellingType.ByTelephone ?
                                    string.Format(WorkOrderValidationCompositeViewModelResources.CounsellingPhoneNumber, PhoneNumberFormatter.GetFormattedPhoneNumber(counselling.CounsellingPhoneNumber)) :
                                    EnumHelper.GetLocalizedText(counselling.SelectedCounsellingType);
 
                     var prescriptionServiceSignature = new PrescriptionServiceSignatureDataContract
                     {
-                        Type = StakeholderType.Patient,
+                        Type = StakeholderType.PatientAdvice,
                         Date = DateTime.UtcNow,
-                        PatientResponse = counselling.SelectedCounsellingType == CounsellingType.CallPatient ? PatientResponse.Accept : PatientResponse.Refuse,
-                        PatientAdvice = counselling.SelectedCounsellingType != CounsellingType.CallPatient ? null : new PatientAdviceDataContract
+                        PatientResponse = counselling.SelectedCounsellingType == CounsellingType.ByTelephone ? PatientResponse.Accepted : PatientResponse.Refused,
+                        PatientAdvice = counselling.SelectedCounsellingType != CounsellingType.ByTelephone ? null : new PatientAdviceDataContract
                         {
-                            TransmissionMode = AdviceTransmissionMode.SpeakToPatient
+                            TransmissionMode = AdviceTransmissionMode.ByPhone
                         },
                         Note = new NoteDataContract
                         {
                             CreationDate = DateTime.UtcNow,
-                            Subject = new SubjectDataContract { Name = StakeholderType.Patient.ToString() },
+                            Subject = new SubjectDataContract { Name = StakeholderType.PatientAdvice.ToString() },
                             Status = TypeState.Active,
                             NoteDetails = new[] { new NoteDetailDataContract
                             {
@@ -572,7 +573,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                                     UniqueId = ViewModelFactory.ApplicationContext.ActiveUser.UserUid,
                                     UserName = ViewModelFactory.ApplicationContext.ActiveUser.FullName
                                 },
-                                Importance = Importance.Low
+                                Importance = Importance.Normal
                             }}
                         }
                     };
@@ -595,7 +596,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         /// </summary>
         private bool CounsellingSignOffCommandCanExecute(Guid? patientUniqueId)
         {
-            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.Counselling) && ARDetails != null &&
+            return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.PatientCounselling) && ARDetails != null &&
                    ARDetails.Any(a => a?.PatientUniqueId == patientUniqueId && a?.IsUnsignedCounselling == true);
         }
 
@@ -653,7 +654,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     return true;
             }
 
-            return indicatorContentContainerValidationSignOff.IndicatorContentContainerValidationSignOffType == MissingContentContainerValidationSignOff.AllowDispense;
+            return indicatorContentContainerValidationSignOff.IndicatorContentContainerValidationSignOffType == MissingContentContainerValidationSignOff.NotifyAndAllowSigningPreviousDispenseAfterRefill;
         }
 
         /// <summary>
@@ -957,8 +958,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 // The stake holder type depends on whether the active user is the responsible one,
                 // not on which container role granted access.
                 var stakeholderType = ViewModelFactory.ApplicationContext.ActiveUserIsResponsible
-                    ? StakeholderType.ResponsiblalnoTrocist
-                    : StakeholderType.Assistant;
+                    ? StakeholderType.Pharmacist
+                    : StakeholderType.Technician;
 
                 var prescriptionServices = ARDetails.Where(d => (!checkedOnly || d.IsChecked) && d.IsUnsignedContainerContentValidation && d.PrescriptionService != null).Select(d => d.PrescriptionService);
 
@@ -998,7 +999,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 var showMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.Message,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                     AdditionalData = new Pharmacy.Presentation.Model.ShowMessageAdditionalData
                     {
                         Title = WorkOrderValidationCompositeViewModelResources.RelatedWorkflowPopupTitle,
@@ -1007,7 +1008,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     }
                 };
 
-                EventManager.Publish(showMessage);
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showMessage);
 
                 return true;
             }
@@ -1020,7 +1021,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             var showMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.Message,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                 AdditionalData = new Pharmacy.Presentation.Model.ShowMessageAdditionalData
                 {
                     Title = WorkOrderValidationCompositeViewModelResources.CompleteWithoutSignatureConfirmationTitle,
@@ -1037,7 +1038,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 }
             };
 
-            EventManager.Publish(showMessage);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showMessage);
         }
 
         /// <summary>
@@ -1086,7 +1087,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 var showMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.Message,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                     AdditionalData = new Pharmacy.Presentation.Model.ShowMessageAdditionalData
                     {
                         Title = WorkOrderValidationCompositeViewModelResources.PackagingDeliveryNotificationConfirmationTitle,
@@ -1102,7 +1103,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     }
                 };
 
-                EventManager.Publish(showMessage);
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showMessage);
             }
             else
             {
