@@ -237,7 +237,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Every clinical problem's details start with its localized type, then an optional
                 // certainty, then always a line break.
                 returnValueBuilder.Append(ClinicalProblemsTypeConverter.GetLocalizeText(clinicalProblem.Type));
-                if (clinicalProblem.Certainty != ClinicalProblemsCertainty.NotSpecified && CdmDataHandler != null)
+                if (clinicalProblem.Certainty != ClinicalProblemsCertainty.Undefined && CdmDataHandler != null)
                 {
                     var certaintyDataContract = CdmDataHandler.ReadAllCertainty().FirstOrDefault(u => u.StandardValue == (int)clinicalProblem.Certainty);
 

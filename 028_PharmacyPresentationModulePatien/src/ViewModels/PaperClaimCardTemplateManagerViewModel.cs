@@ -450,7 +450,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     {
                         Show = true,
                         SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
-                        AdditionalData = new Model.ShowMessageAdditionalData{
+                        AdditionalData = new Pharmacy.Presentation.Model.ShowMessageAdditionalData{
                             Title = Resources.PaperClaimCardTemplateManagerViewModel.Warning,
                             Content = Resources.PaperClaimCardTemplateManagerViewModel.IsCardUsedMessage,
                             OkCommandVisible = true

@@ -284,7 +284,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent evt = new ShowShellRibbonMenuSmartPopupEventWithData<Guid>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.VirtualVisitPatientInvitation,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.VirtualVisitPatientInvitationConfirmation,
                 AdditionalData = Binding.UniqueId
             };
             EventManager.Publish(evt);

@@ -81,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override string DroppedSubCategory => string.Empty;
 
         /// <summary> Gets the dropped text </summary>
-        public override string DroppedText => (_value.Type == ClinicalProblemsType.AdverseReaction) ?
+        public override string DroppedText => (_value.Type == ClinicalProblemsType.Reaction) ?
             Description :
             (string.IsNullOrWhiteSpace(Description)) ?
                 _value.ActiveDate.GetLocalizedDate() :
@@ -98,7 +98,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             switch (clinicalProblemsType)
             {
                 case ClinicalProblemsType.Allergy:
-                case ClinicalProblemsType.AdverseReaction:
+                case ClinicalProblemsType.Reaction:
                     return PatientCarePlanMetadataItemViewModel.Allergies;
                 case ClinicalProblemsType.Intolerance:
                     return PatientCarePlanMetadataItemViewModel.Intolerances;
@@ -130,7 +130,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     case ClinicalProblemsType.ProductToAvoid:
                     case ClinicalProblemsType.ProductClassToAvoid:
                         {
-                            if (_value.Certainty == ClinicalProblemsCertainty.NotDefined)
+                            if (_value.Certainty == ClinicalProblemsCertainty.Undefined)
                             {
 
                                 return _value.Severity == ClinicalProblemsSeverity.Undefined ?
@@ -149,7 +149,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return _value.Severity == ClinicalProblemsSeverity.Undefined ? 
                             DisplayName() : 
                             $"{DisplayName()} ({SeverityText(_value.Severity)})";
-                    case ClinicalProblemsType.AdverseReaction:
+                    case ClinicalProblemsType.Reaction:
                         return EnumHelper<ClinicalProblemsType>.GetLocalizedText(_value.Type);
                     default:
                         return string.Empty;
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         /// <summary> Gets the effective date of the metadata item. </summary>
-        public override string EffectiveDate => (_value.Type == ClinicalProblemsType.AdverseReaction) ?
+        public override string EffectiveDate => (_value.Type == ClinicalProblemsType.Reaction) ?
             string.Empty : 
             _value.ActiveDate.GetLocalizedDate();
     }

@@ -159,8 +159,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Anything other than Active, including missing data, is shown with the Obselete
                 // resource text.
                 return ClinicalInformation != null && ClinicalInformation.Status == ClinicalInformationItemStatus.Active
-                            ? Resources.Active
-                            : Resources.Obselete;
+                            ? Resources.PatientClinicalProblemsHistoryDataModel.Active
+                            : Resources.PatientClinicalProblemsHistoryDataModel.Obselete;
             }
         }
 

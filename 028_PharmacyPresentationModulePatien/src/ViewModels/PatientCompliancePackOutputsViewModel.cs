@@ -311,7 +311,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var startDate = CompliancePackOutputDetails?.Output?.StartDate;
             var duration = CompliancePackOutputDetails?.Output?.Duration;
 
-            CompliancePackOutputHelper.LoadRowDetails(productOutputCompliancePack, GetColumnCount(), _columnIndexes, startDate, duration);
+            CompliancePackOutputHelper.LoadRowDetails(productOutputCompliancePack, GetColumnCount(), _columnIndexes, startDate, (short?)duration);
         }
 
         #endregion

@@ -331,7 +331,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // to Modified by a later edit.
             if (Binding.SyncStatus == ConsentSyncStatus.Null)
             {
-                Binding.SyncStatus = EditorMode == PatientConsentEditorMode.New
+                Binding.SyncStatus = EditorMode == PatientConsentEditorMode.Add
                     ? ConsentSyncStatus.New
                     : ConsentSyncStatus.Modified;
             }
@@ -469,7 +469,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return EditorMode == PatientConsentEditorMode.New;
+                return EditorMode == PatientConsentEditorMode.Add;
             }
         }
 
@@ -895,7 +895,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Load();
 
             NoteGridViewModel.SetCurrentNote(Binding != null && Binding.Note != null ? Binding.Note : null);
-            NoteGridViewModel.IsNewOne = EditorMode == PatientConsentEditorMode.New;
+            NoteGridViewModel.IsNewOne = EditorMode == PatientConsentEditorMode.Add;
             NoteGridViewModel.IsBtnNoteVisible = true;
             if (Binding == null || Binding.Note == null)
             {
@@ -1011,7 +1011,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // then restored from the binding and override those defaults.
                 SelectedConsentForm = null;
             }
-            else if (EditorMode == PatientConsentEditorMode.View && ConsentFormList != null)
+            else if (EditorMode == PatientConsentEditorMode.Update && ConsentFormList != null)
             {
                 // In View mode the form is matched by its current display name against the list
                 // from the controller, so the list entry, not the stored copy, becomes the
@@ -1026,7 +1026,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Status = Binding == null ? PatientConsentStatus.Null : Binding.Status;
             // A new consent always starts now, in local time. Stored dates are kept in UTC and
             // converted to local time for editing; DoSave converts them back.
-            StartDate = Binding == null || EditorMode == PatientConsentEditorMode.New ? DateTime.Now : Binding.StartDate.ToLocalTime();
+            StartDate = Binding == null || EditorMode == PatientConsentEditorMode.Add ? DateTime.Now : Binding.StartDate.ToLocalTime();
             ReminderDate = Binding != null ? Binding.ReminderDate?.ToLocalTime() : null;
             // ExpirationDate is assigned after StartDate on purpose, so a stored end date replaces
             // the value UpdateExpirationDate derived from the form duration when StartDate
@@ -1040,7 +1040,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 HealthProfessional = Binding.HealthProfessional;
             }
-            else if (EditorMode == PatientConsentEditorMode.New && ViewModelFactory.ApplicationContext.PharmacystResponsible != null)
+            else if (EditorMode == PatientConsentEditorMode.Add && ViewModelFactory.ApplicationContext.PharmacystResponsible != null)
             {
                 var param = new ReadHealthProfessionalParam
                 {

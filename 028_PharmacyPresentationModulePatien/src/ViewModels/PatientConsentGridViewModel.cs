@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             switch (editorActionResult.EditorMode)
             {
-                case PatientConsentEditorMode.Create:
+                case PatientConsentEditorMode.Add:
 
                     // Cancel and any mode other than Create or Update only close the editor and
                     // refresh the view.
@@ -126,7 +126,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     Type = ConsentType.Financial,
                     Note = new NoteDataContract()
                 },
-                PatientConsentEditorMode.Create);
+                PatientConsentEditorMode.Add);
             }
             else
             {

@@ -81,7 +81,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void DoCancel()
         {
-            this.ParentGridViewModel.DoCancel(new ModalResult<PatientGroupDataContract>((int)MessageBoxButton.Cancel, false, null));
+            this.ParentGridViewModel.DoCancel(new ModalResult<PatientGroupDataContract>(ModalResult<PatientGroupDataContract>.Button.Cancel, false, null));
             this.GroupSearchViewModel.SetSearchStringValue(string.Empty);
         }
 
@@ -115,7 +115,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             this.Binding.ReturnDate = this.ReturnDate;
             this.Binding.DepartureReason = this.DepartureReason;
 
-            this.ParentGridViewModel.DoSave(new ModalResult<PatientGroupDataContract>((int)MessageBoxButton.Ok, this.IsNewOne, this.Binding));
+            this.ParentGridViewModel.DoSave(new ModalResult<PatientGroupDataContract>(ModalResult<PatientGroupDataContract>.Button.Save, this.IsNewOne, this.Binding));
             this.GroupSearchViewModel.SetSearchStringValue(string.Empty);
         }
 

@@ -118,7 +118,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 this.UpdateItem(modalResult.Data);
             }
 
-            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(newOne: false, binding: null);
+            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(isNewOne: false, patientGroup: null);
 
             this.RefreshViewWithBinding();
 
@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override void DoCancel(ModalResult<PatientGroupDataContract> modalResult)
         {
             this.IsShowEditor = false;
-            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(newOne: false, binding: null);
+            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(isNewOne: false, patientGroup: null);
         }
 
         public void RefreshCommand()

@@ -228,7 +228,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             personalizationItem =>
                             personalizationItem.Category ==
                                 PatientPersonalizationCategory.ThermalReceipt &&
-                            personalizationItem.Type == PatientPersonalizationType.PatientReceiptCopyNumber);
+                            personalizationItem.Type == PatientPersonalizationType.ThermalReceiptCopyNumber);
 
                     NumberOfReceiptToPrint = receiptCopyNumber != null ? receiptCopyNumber.Value : null;
 
@@ -265,7 +265,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         personalizationItem =>
                         personalizationItem.Category ==
                             PatientPersonalizationCategory.UserConfigurationType &&
-                        personalizationItem.Type == PatientPersonalizationType.UseRxLabelAccessibilityFormat);
+                        personalizationItem.Type == PatientPersonalizationType.RxLabelAccessibilityFormat);
 
                     bool useRxLabelAccessibilityFormat;
 
@@ -358,7 +358,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ThermalReceiptCustomMessage);
 
             dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.ThermalReceipt,
-               PatientPersonalizationType.PatientReceiptCopyNumber,
+               PatientPersonalizationType.ThermalReceiptCopyNumber,
                NumberOfReceiptToPrint);
 
             // Both null and the empty entry save a null value, which clears the patient's own
@@ -367,20 +367,20 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 SelectedPrintingPreference.PrintingPreferenceUniqueId.HasValue == false)
             {
                 dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientMarChartPrintingPreference,
-               PatientPersonalizationType.PatientMarChartPrintingPreferenceUniqueId,
+               PatientPersonalizationType.MarChartPrintingPreferenceUniqueId,
                (String)null);
             }
             else
             {
                 dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientMarChartPrintingPreference,
-               PatientPersonalizationType.PatientMarChartPrintingPreferenceUniqueId,
+               PatientPersonalizationType.MarChartPrintingPreferenceUniqueId,
                SelectedPrintingPreference.PrintingPreferenceUniqueId.Value.ToString());
             }
 
             // Saved as the text of bool.ToString, "True" or "False", which bool.TryParse reads
             // back on load.
             dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.UserConfigurationType,
-               PatientPersonalizationType.UseRxLabelAccessibilityFormat,
+               PatientPersonalizationType.RxLabelAccessibilityFormat,
                this.UseRxLabelAccessibilityFormat.ToString());
         }
 

@@ -217,7 +217,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Resources.HeaderText;
+                return Resources.PatientSyncDisNotesViewModel.HeaderText;
             }
         }
 	}

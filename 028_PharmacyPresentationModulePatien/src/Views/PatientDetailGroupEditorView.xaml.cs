@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Patient.Views
             // Without this view model as DataContext, key presses pass through unhandled.
             if (vm != null)
             {
-                e.Handled = e.SaveOnEnter(PatientGroupSaveButton, vm.SaveCommand.CanExecute, vm.SaveCommand.Execute);
+                e.Handled = Pharmacy.Presentation.Helpers.ViewHelper.SaveOnEnter(e, PatientGroupSaveButton, vm.SaveCommand.CanExecute, vm.SaveCommand.Execute);
             }
         }
     }
