@@ -732,6 +732,35 @@ namespace Infrastructure.DataContract.Workflow
         U_DIS_RENEWAL_AUTHORISATION_REQUEST = 1013,
         U_DIS_MAKE_MEDICATION_ORDER_CONSULT = 1014,
         U_CPOE_PRESCRIPTION = 1015,
-        U_EXTERNAL_PRESCRIPTION = 1016
+        U_EXTERNAL_PRESCRIPTION = 1016,
+        ViewClaim = 1017,
+        PickupInput = 1018,
+        TransferView = 1019,
+        DisplayPrescriptionEvent = 1020,
+        PrescriptionTransfer = 1021,
+        RenewalRequestFromPatient = 1022,
+        RenewalRequestFromPrescriberWithoutApproval = 1023,
+        AddRenewalRequestFromDigitalPrescription = 1024,
+        CnsAndOTCConsultations = 1025,
+        InitialMeeting = 1026,
+        InitialMeetingQuestioning = 1027,
+        CCAM = 1028,
+        PatientRestriction = 1029,
+        SimpleInvoicing = 1030,
+        OrderInvoicing = 1031,
+        ScanToDeliver = 1032,
+        PrescriptionQACheck = 1033,
+        PrescriptionRelease = 1034,
+        MachineStockAdjustment = 1035,
+
+        /// <summary>
+        /// Sub workflow type of a DIS transaction group (the DIS section of the transaction screen).
+        /// </summary>
+        WorkflowActivityDisGroup = 1036,
+
+        /// <summary>
+        /// Represents a workflow that shows a professional service's documents (display only)
+        /// </summary>
+        DocumentManagement = 1037
     }
 }

@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         #region Overriden Properties
 
-        protected internal override ProfessionalServiceSource ProfessionalServiceSource => ProfessionalServiceSource.RxVigilance;
+        protected internal override ProfessionalServiceSource ProfessionalServiceSource => ProfessionalServiceSource.RxConsultAction;
         protected internal override ProfessionalServiceType? ProfessionalServiceType => null;
         protected internal override string ProfessionalServiceUrl => null;
 
@@ -164,7 +164,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                         // Passing null removes any embedded control from the view before the
                         // stored attachments are shown.
                         ControlIxbeniaChanged?.Invoke(null);
-                        ScannedImagesManagementViewModel.RefreshScannedImageSelection(GetAllAttachments(professionalService));
+                        ScannedImagesManagementViewModel.RefreshScannedImageSelection(GetAllAttachments(professionalService), true, Guid.Empty);
                         // Display mode never keeps a session attached, so the view falls back to
                         // the stored content.
                         _isIxbeniaLoaded = false;
@@ -225,7 +225,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                             _isIxbeniaLoaded = true;
                             RaisePropertyChanged(() => IsInDisplayMode);
                             control.LanguageChanged();
-                            control.WebControl.AttachInputContextSensitiveEvents();
+                            EoWebBrowserExtension.AttachInputContextSensitiveEvents(control.WebControl);
                             ControlIxbeniaChanged?.Invoke(control);
                         }
                     });
@@ -384,9 +384,9 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
             {
                 ProfessionalServiceEcoOutput = ecos,
                 ProfessionalServiceSavedServiceData = savedServiceData,
-                ProfessionalServiceSource = ProfessionalServiceSource.RxVigilance,
+                ProfessionalServiceSource = ProfessionalServiceSource.RxConsultAction,
                 SpecialConsiderations = SpecialConsiderations,
-                Account = ClinicalServiceAccount.HasValue ? new global::Infrastructure.DataContract.DataContractBase(ClinicalServiceAccount) : null
+                Account = ClinicalServiceAccount.HasValue ? new global::Infrastructure.DataContract.DataContractBase(ClinicalServiceAccount.Value) : null
             });
             RaisePropertyChanged(() => IsSpecialConsiderationEnabled);
             RaisePropertyChanged(() => IsClinicalServiceAccountsEnabled);
@@ -456,7 +456,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                     FileInfoDataContract contract = new FileInfoDataContract()
                     {
                         Name = attachment.Filename,
-                        Type = FileType.ElectronicForm,
+                        Type = FileType.Document,
                         FileData = new FileDataContract() { Data = Convert.FromBase64String(attachment.Base64Content) },
                         Index = attachmentIndex
                     };
@@ -519,7 +519,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                 return;
             }
 
-            if (ProfessionalServiceToUpdate == null || ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.RxVigilance)
+            if (ProfessionalServiceToUpdate == null || ProfessionalServiceToUpdate.ProfessionalServiceSource != ProfessionalServiceSource.RxConsultAction)
             {
                 return;
             }

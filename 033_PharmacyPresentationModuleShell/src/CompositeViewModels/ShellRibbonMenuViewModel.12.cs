@@ -30,7 +30,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// while the command and key tip are looked up by WorkOrderUpdateUniqueId. Both keys must
 		/// refer to the same button or the label and the action will not match.
 		/// </summary>
-		public StringDataContract OthersWorkOrderUpdateHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderUpdate)); } }
+		public StringDataContract OthersWorkOrderUpdateHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderUpdate)); } }
 
 		/// <summary>
 		/// A new lookup runs on every read, so bindings always get whatever command is registered
@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Shown on every screen when the button's flag allows it, because no ActiveViewKey check
 		/// applies here.
 		/// </summary>
-		public bool IsOthersWorkOrderUpdateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderUpdate).IsVisible;
+		public bool IsOthersWorkOrderUpdateVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderUpdate).IsVisible;
 		#endregion Others Work Order Update
 
 		#region Others Work Order Copy
@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// Label for the work order copy button. The enum entry here and WorkOrderCopyUniqueId
 		/// below must name the same button.
 		/// </summary>
-		public StringDataContract OthersWorkOrderCopyHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderCopy)); } }
+		public StringDataContract OthersWorkOrderCopyHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderCopy)); } }
 
 		/// <summary>
 		/// Resolved by WorkOrderCopyUniqueId, not by the enum used for the label and visibility.
@@ -93,7 +93,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Depends only on the button flag, with no screen check, the same as update.
 		/// </summary>
-		public bool IsOthersWorkOrderCopyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersWorkOrderCopy).IsVisible;
+		public bool IsOthersWorkOrderCopyVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.WorkOrderCopy).IsVisible;
 		#endregion
 
 		#region Time Slots Create Time Slots
@@ -102,7 +102,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The TimeSlots label pairs with a command property named Agenda. Both point at the button
 		/// behind CreateTimeSlotsUniqueId.
 		/// </summary>
-		public StringDataContract TimeSlotsCreateTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsCreateTimeSlots)); } }
+		public StringDataContract TimeSlotsCreateTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTimeSlots)); } }
 
 		/// <summary>
 		/// The XAML binds to the Agenda name, so renaming this property to match the TimeSlots
@@ -127,11 +127,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
 		/// <summary>
 		/// Both conditions must hold. The button flag must be set, and the active screen key must
-		/// equal the string name of ViewportViews.Agenda. The key is compared by exact,
+		/// equal the string name of ViewportViews.AgendaView. The key is compared by exact,
 		/// case-sensitive string equality, so renaming the enum member changes the match.
 		/// </summary>
-		public bool IsTimeSlotsCreateTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsCreateTimeSlots).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+		public bool IsTimeSlotsCreateTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateTimeSlots).IsVisible
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Time Slots Delete Time Slots
@@ -139,7 +139,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Label for deleting time slots. It pairs with AgendaDeleteTimeSlotsCommand below.
 		/// </summary>
-		public StringDataContract TimeSlotsDeleteTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsDeleteTimeSlots)); } }
+		public StringDataContract TimeSlotsDeleteTimeSlotsHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteTimeSlots)); } }
 
 		public CompositeCommand AgendaDeleteTimeSlotsCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.DeleteTimeSlotsUniqueId);
 
@@ -162,8 +162,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The same rule as creating time slots: the flag must be set and the Agenda screen must be
 		/// active.
 		/// </summary>
-		public bool IsTimeSlotsDeleteTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.TimeSlotsDeleteTimeSlots).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+		public bool IsTimeSlotsDeleteTimeSlotsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.DeleteTimeSlots).IsVisible
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Agenda New Virtual Visit
@@ -171,7 +171,7 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// The region and the command use Agenda names, while the label, id and key tip use
 		/// OthersCreateVirtualVisit. All of them resolve to CreateVirtualVisitUniqueId.
 		/// </summary>
-		public StringDataContract OthersCreateVirtualVisitHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersCreateVirtualVisit)); } }
+		public StringDataContract OthersCreateVirtualVisitHeader { get { return GetButtonText(ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit)); } }
 
 		public CompositeCommand AgendaNewVirtualVisitCommand => ButtonHardCodedCollection.GetCommand(ButtonHardCodedCollection.CreateVirtualVisitUniqueId);
 
@@ -193,8 +193,8 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		/// <summary>
 		/// Limited to the Agenda screen, even though the button belongs to the Others group.
 		/// </summary>
-		public bool IsOthersCreateVirtualVisitVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.OthersCreateVirtualVisit).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Agenda.ToString();
+		public bool IsOthersCreateVirtualVisitVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.CreateVirtualVisit).IsVisible
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.AgendaView.ToString();
 		#endregion
 
 		#region Messages Menu
@@ -220,11 +220,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 
 		/// <summary>
 		/// This property is the only thing that decides the menu's visibility, with no IsVisible
-		/// flag involved. It shows on either the PatientFile screen or the MessagesFaxes screen.
+		/// flag involved. It shows on either the PatientMessages screen or the Communications screen.
 		/// Its child buttons each limit themselves to one of those two screens.
 		/// </summary>
-		public bool IsMessagesMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString()
-												|| ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+		public bool IsMessagesMenuVisible => ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString()
+												|| ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Menu
 
 		#region Messages fax command group
@@ -248,10 +248,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesContactsKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesContactsUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen. Contacts has no patient file variant.
+		/// Only on the Communications screen. Contacts has no patient file variant.
 		/// </summary>
 		public bool IsMessagesContactsVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesContacts).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Contacts
 
 		#region Messages New Fax
@@ -264,10 +264,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesNewFaxKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesNewFaxUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen, in addition to the button flag.
+		/// Only on the Communications screen, in addition to the button flag.
 		/// </summary>
 		public bool IsMessagesNewFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesNewFax).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages New Fax
 
 		#region Attach Patient
@@ -280,10 +280,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesAttachPatientKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesAttachPatientUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the MessagesFaxes screen.
+		/// Only on the Communications screen.
 		/// </summary>
 		public bool IsMessagesAttachPatientVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesAttachPatient).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Attach patient
 
 		#region Remove Patient Link
@@ -296,11 +296,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesRemovePatientLinkKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesRemovePatientLinkUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// The MessagesFaxes version. A separate button with its own id serves the PatientFile
+		/// The Communications version. A separate button with its own id serves the PatientMessages
 		/// screen.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLink).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Remove Patient Link
 
 		#region Remove Patient Link In Patient File
@@ -313,11 +313,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesRemovePatientLinkInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesRemovePatientLinkInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// The PatientFile twin of the remove link button. Its id and flag are its own, so one can
+		/// The PatientMessages twin of the remove link button. Its id and flag are its own, so one can
 		/// be hidden while the other stays visible.
 		/// </summary>
 		public bool IsMessagesRemovePatientLinkInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesRemovePatientLinkInPatientFile).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Remove Patient Link In Patient File
 
 		#region Messages Delete
@@ -330,10 +330,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesDeleteKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesDeleteUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. A separate PatientFile twin follows.
+		/// Only on Communications. A separate PatientMessages twin follows.
 		/// </summary>
 		public bool IsMessagesDeleteVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDelete).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 
 		#endregion Messages Delete
 
@@ -347,11 +347,11 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesDeleteInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesDeleteInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the PatientFile screen. The two delete buttons are never both visible, because
+		/// Only on the PatientMessages screen. The two delete buttons are never both visible, because
 		/// each checks a different screen.
 		/// </summary>
 		public bool IsMessagesDeleteInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesDeleteInPatientFile).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Messages Delete In Patient File
 
 		#region Messages Edit
@@ -364,10 +364,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesEditKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesEditUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. Edit has no PatientFile twin.
+		/// Only on Communications. Edit has no PatientMessages twin.
 		/// </summary>
 		public bool IsMessagesEditVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesEdit).IsVisible
-				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+				&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Edit
 
 		#region Messages Action On Fax
@@ -380,10 +380,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesApplyActionOnFaxKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesApplyActionOnFaxUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on MessagesFaxes. A separate PatientFile twin follows.
+		/// Only on Communications. A separate PatientMessages twin follows.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFax).IsVisible
-			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.MessagesFaxes.ToString();
+			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.Communications.ToString();
 		#endregion Messages Action On Fax
 
 		#region Messages Action On Fax In Patient File
@@ -396,10 +396,10 @@ namespace Pharmacy.Presentation.Module.Shell.CompositeViewModels
 		public KeyTip MessagesApplyActionOnFaxInPatientFileKeyTip => new KeyTip() { KeySequence = ButtonHardCodedCollection.GetKeyTip(ButtonHardCodedCollection.MessagesApplyActionOnFaxInPatientFileUniqueId), ToolTipPlacementMode = PlacementMode.Left, ToolTipHorizontalOffset = ToolTipHorizontalOffset };
 
 		/// <summary>
-		/// Only on the PatientFile screen, with its own id and flag.
+		/// Only on the PatientMessages screen, with its own id and flag.
 		/// </summary>
 		public bool IsMessagesApplyActionOnFaxInPatientFileVisible => ButtonHardCodedCollection.GetButton(ButtonCommandEnum.MessagesApplyActionOnFaxInPatientFile).IsVisible
-			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientFile.ToString();
+			&& ViewModelFactory.ApplicationContext.ActiveViewKey == ViewportViews.PatientMessages.ToString();
 		#endregion Messages Action On Fax In Patient File
 
 		#endregion End of Messages fax command group
