@@ -27,6 +27,12 @@ namespace Infrastructure.DataContract.Enum
         SentFolderName = 3,
 
         [Description("Outbox")]
-        OutboxFolderName = 4
+        OutboxFolderName = 4,
+
+        /// <summary>
+        /// The inbox as the account names it (its member name).
+        /// </summary>
+        [Description("Inbox")]
+        Inbox = 5
     }
 }

@@ -411,6 +411,16 @@ namespace Infrastructure.DataContract.Enum
         /// Search all 
         /// </summary>
         All,
+
+        /// <summary>
+        /// Not sent
+        /// </summary>
+        NoNotification,
+
+        /// <summary>
+        /// Not known
+        /// </summary>
+        Unknown,
     }
 
     /// <summary>

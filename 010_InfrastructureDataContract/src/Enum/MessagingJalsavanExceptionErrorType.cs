@@ -13,6 +13,7 @@ namespace Infrastructure.DataContract.Enum
         SocketException,
         CustomMessage,
         ReceiverMustHaveCertificate,
-        UserNotConnected
+        UserNotConnected,
+        MessageDeleted
     }
 }

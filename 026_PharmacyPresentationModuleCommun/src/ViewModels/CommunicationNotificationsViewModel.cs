@@ -354,7 +354,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         public bool IsNotificationServiceEnabled
         {
             get { return ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() &&
-                         (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PliProvider) || ViewModelFactory.ApplicationContext.IsVirtualVisitActive()); }
+                         (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink) || ViewModelFactory.ApplicationContext.IsVirtualVisitActive()); }
         }
 
         /// <summary>
@@ -844,7 +844,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 // index -1 and sorts first.
                 return _statusList ??
                        (_statusList =
-                        new ObservableConcurrentCollection<EnumViewModel<CommunicationNotificationStatus>>(EnumViewModel<CommunicationNotificationStatus>.GetItems(null, i => i.AttributeIsDefined<CommunicationNotificationStatusFiltered>())
+                        new ObservableConcurrentCollection<EnumViewModel<CommunicationNotificationStatus>>(EnumViewModel<CommunicationNotificationStatus>.GetItems(null, i => EnumHelper.AttributeIsDefined<CommunicationNotificationStatusFiltered>(i))
                                                                                                                                                         .OrderBy(m => OrderedCommunicationNotificationStatus.OrderedList.IndexOf(m.Value))));
             }
         }
