@@ -754,8 +754,13 @@ namespace Infrastructure.DataContract.Workflow
         MachineStockAdjustment = 1035,
 
         /// <summary>
+        /// Sub workflow type of a DIS transaction group (the DIS section of the transaction screen).
+        /// </summary>
+        WorkflowActivityDisGroup = 1036,
+
+        /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1036
+        DocumentManagement = 1037
     }
 }

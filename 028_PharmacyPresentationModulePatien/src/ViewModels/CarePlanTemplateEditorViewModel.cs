@@ -118,7 +118,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             Binding.Name = TemplateName;
             // Text arrives as formatted markup and is reduced with ToLeanHtml before storing.
-            Binding.Text = Text.ToLeanHtml();
+            Binding.Text = Pharmacy.Presentation.Common.FileDataConverter.ToLeanHtml(Text);
 
             ParentViewModel?.DoSave(Binding, _isNewOne);
         }
@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private bool SaveCommandCanExecute()
         {
-            var plainText = Text.ToPlainText();
+            var plainText = Pharmacy.Presentation.Common.FileDataConverter.ToPlainText(Text);
 
             return !string.IsNullOrWhiteSpace(TemplateName) && !string.IsNullOrWhiteSpace(plainText);
         }

@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IPrintingWorkflowProxy printingWorkflowProxy,
             Func<IWorkflowClientController> workflowClientControllerFactory,
             Func<IScannedImagesWindowManager> scannedImagesWindowManager)
-            : base(fileImageHelperFactory, controllerFactory, typeof(PatientConsentScannedImagesBrowserViewModel).Name, ModuleType.PatientDetails, workflowClientControllerFactory, scannedImagesWindowManager)
+            : base(fileImageHelperFactory, controllerFactory, typeof(PatientConsentScannedImagesBrowserViewModel).Name, ModuleType.Patient, workflowClientControllerFactory, scannedImagesWindowManager)
         {          
             this._patientConsentController = new Lazy<IPatientConsentController>(patientConsentControllerFactory);
             this._printingWorkflowProxy = printingWorkflowProxy;
@@ -119,7 +119,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     {
                         FileInfoUniqueId = i.UniqueId,
                         AttachedDate = i.AttachedDate,
-                        TableReference = FileAssociationTableReference.PatientConsent
+                        TableReference = FileAssociationTableReference.Consent
                     }).ToArray();
             }
         }
@@ -275,7 +275,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 this.PrintExecute(
                     new PrintingParamDataContract
                     {
-                        TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Image,
+                        TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ScannedImage,
                         NumberOfCopies = 1,
                         ImageWidth = (int)imageInfo.BitmapImage.Width,
                         ImageHeight = (int)imageInfo.BitmapImage.Height,

@@ -69,8 +69,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             TagName = "";
 
             Severity = 0;
-            Category = ClinicalProblemsType.Unknown;
-            Certainty = ClinicalProblemsCertainty.Unknown;
+            Category = ClinicalProblemsType.Undefined;
+            Certainty = ClinicalProblemsCertainty.Undefined;
             ActiveDate = DateTime.MinValue;
             ServiceLocationAddress = null;
             Responsible = null;
@@ -105,9 +105,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override bool CanDoSave()
         {
             return
-                ((this.Category == ClinicalProblemsType.Condition && this.Certainty != ClinicalProblemsCertainty.Unknown) ||
+                ((this.Category == ClinicalProblemsType.Condition && this.Certainty != ClinicalProblemsCertainty.Undefined) ||
                  this.Category == ClinicalProblemsType.Immunization || this.Category == ClinicalProblemsType.AdverseReaction ||
-                 (this.Category != ClinicalProblemsType.Unknown && this.Category != ClinicalProblemsType.Condition && this.Category != ClinicalProblemsType.Immunization && this.Category != ClinicalProblemsType.AdverseReaction)) &&
+                 (this.Category != ClinicalProblemsType.Undefined && this.Category != ClinicalProblemsType.Condition && this.Category != ClinicalProblemsType.Immunization && this.Category != ClinicalProblemsType.AdverseReaction)) &&
                 !string.IsNullOrEmpty(this.TagName);
         }
 
@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     },
 
                     #region ClinicalProblemsDataContract specific
-                    Severity = Severity.HasValue ? (ClinicalProblemsSeverity)Severity.Value : ClinicalProblemsSeverity.NotSpecified,
+                    Severity = Severity.HasValue ? (ClinicalProblemsSeverity)Severity.Value : ClinicalProblemsSeverity.Undefined,
                     Type = this.Category,
                     Certainty = this.Certainty,
                     Status = Pharmacy.DataContract.Patient.ClinicalInformationItemStatus.Active,

@@ -6,6 +6,7 @@ using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.DataContract.Prescription;
+using Pharmacy.Common.Helper;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
@@ -160,7 +161,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 //If the current prescription is null or it is a simple compare disabling the checkbox
-                if (this.Source == null || DisplayMode == DifferenceDisplayMode.SimpleCompare)
+                if (this.Source == null || DisplayMode == DifferenceDisplayMode.DisplayOnly)
                 {
                     return false;
                 }
@@ -191,7 +192,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The remote checkbox only needs a remote prescription and a mode other than
             // SimpleCompare; unlike the local side, the status is not checked.
-            get { return Destination != null && DisplayMode != DifferenceDisplayMode.SimpleCompare; }
+            get { return Destination != null && DisplayMode != DifferenceDisplayMode.DisplayOnly; }
         }
         #endregion
 

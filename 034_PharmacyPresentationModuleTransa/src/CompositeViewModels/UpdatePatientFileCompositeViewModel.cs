@@ -1039,7 +1039,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                         // so filtering can change which task becomes the source.
                         createPatientSource = new CreatePatientSourceDataContract
                         {
-                            SourceType = CreatePatientSourceType.TaskItem,
+                            SourceType = CreatePatientSourceType.PatientPortalRegistration,
                             SourceUniqueId = taskItems.First().UniqueId,
                             PatientLinkGuid = taskItems.First().PatientLinkGuid,
                         };
@@ -1065,8 +1065,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
         private bool IsAllergiesModifiable()
         {
-            // Allergy edits require cashier role access.
-            return this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.Cashier);
+            // Allergy edits require the role access that manages allergy updates from the patient.
+            return this.ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.ManagePatientAllergyUpdatesFromPatient);
         }
 
         /// <summary>
