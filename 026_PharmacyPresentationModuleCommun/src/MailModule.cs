@@ -137,14 +137,14 @@ namespace Pharmacy.Presentation.Module.Communications
             Pharmacy.Presentation.ViewportManager.IViewFactory viewFactory = container.Resolve<Pharmacy.Presentation.ViewportManager.IViewFactory>();
             // Mail detail view, not tied to a province (NONE), placed in the shell viewport
             // region.
-            var _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<MailView>(Pharmacy.Presentation.ViewportManager.ViewportViews.MailDetail, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
-            _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.FaxReview;
+            var _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<MailView>(Pharmacy.Presentation.ViewportManager.ViewportViews.Communications, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
+            _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Messages;
             _ViewProperties.HasFooter = true;
             // The predicate lets the mail view claim only active faxing-provider workflows.
             _ViewProperties.IsProcessThisWorkflow = IsFaxWorkflow;
             viewFactory.RegisterView(true, _ViewProperties);
-            _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<PatientMessageView>(Pharmacy.Presentation.ViewportManager.ViewportViews.PatientMessageView, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
-            _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.MessagesNarrativeEdit;
+            _ViewProperties = Pharmacy.Presentation.ViewportManager.ViewProperties.CreateInstance<PatientMessageView>(Pharmacy.Presentation.ViewportManager.ViewportViews.PatientMessages, Infrastructure.DataContract.Enum.EnumCanadaProvince.None, Presentation.Common.RegionNames.ShellViewportRegion);
+            _ViewProperties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.PatientMessages;
             _ViewProperties.HasFooter = true;
 
             viewFactory.RegisterView(true, _ViewProperties);
@@ -156,7 +156,7 @@ namespace Pharmacy.Presentation.Module.Communications
         /// </summary>
         bool IsFaxWorkflow(Infrastructure.Workflow.Client.Interface.IWorkflowDataContext activeWorkflow)
         {
-            return (activeWorkflow != null) && (activeWorkflow.WorkflowType == Infrastructure.DataContract.WorkflowProcess.EnumPharmacyWorkflowType.FaxingProvider);
+            return (activeWorkflow != null) && (activeWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.Faxing);
         }
 
         #endregion

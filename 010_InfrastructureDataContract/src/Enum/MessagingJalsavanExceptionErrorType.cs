@@ -13,6 +13,8 @@ namespace Infrastructure.DataContract.Enum
         SocketException,
         CustomMessage,
         ReceiverMustHaveCertificate,
-        UserNotConnected
+        UserNotConnected,
+        MessageDeleted,
+        SendMessageError
     }
 }

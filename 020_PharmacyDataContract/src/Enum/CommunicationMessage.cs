@@ -3,7 +3,7 @@ using System;
 namespace Pharmacy.DataContract.Enum
 {
     /// <summary>
-    /// The single member is zero and is the default.
+    /// ProcessingFax is zero and is the default.
     /// </summary>
-    public enum CommunicationMessage { ProcessingFax }
+    public enum CommunicationMessage { ProcessingFax, ServiceStarting }
 }

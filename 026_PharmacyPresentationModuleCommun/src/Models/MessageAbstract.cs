@@ -54,7 +54,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
         /// FaxHeader gives a FaxMessage. Any other non-null header leaves MailMessage null, and the
         /// shared steps below then throw.
         /// </summary>
-        public MessageAbstract(MailHeaderDataContract mailHeader, MessageType messageType, bool isShowingPatientMessages)
+        public MessageAbstract(MailHeaderDataContract mailHeader, MessageType messageType, bool isShowingPatientMessages = false)
         {
             this.Type = messageType;
             this.IsShowingPatientMessages = isShowingPatientMessages;
@@ -322,18 +322,18 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 // raised and IsAnswered is not re-announced.
                 if (value)
                 {
-                    this.messageFlags |= MessageFlags.Read;
+                    this.messageFlags |= MessageFlags.Seen;
                 }
                 else
                 {
-                    this.messageFlags &= ~MessageFlags.Read;
+                    this.messageFlags &= ~MessageFlags.Seen;
                 }
 
                 this.RaisePropertyChanged(() => this.IsRead);
             }
         }
 
-        public bool IsFailedToSend => this.Status == CommunicationFaxStatus.FailedToSend;
+        public bool IsFailedToSend => this.Status == CommunicationFaxStatus.Failed;
 
         /// <summary>
         /// Gets IsAnswered flag.

@@ -9,6 +9,7 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Messaging;
 using Infrastructure.DataContract.Messaging.MailDataContract;
 using Infrastructure.DataContract.Messaging.SecureMail;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.Printing.Helper;
 using Infrastructure.Proxy;
 using Infrastructure.Workflow.Client;
@@ -572,7 +573,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<IPersonalContactDataModel>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.AddressBookAttachIntent,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.Contacts,
                 ResponseCallback = response =>
                 {
                     if (!response.IsCancelled && response.Value != null)
@@ -653,7 +654,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ScannedImagesCaptureApplication,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
                 AdditionalData = new AttachScannedImagesAdditionalData
                 {
                     FileAssociationTableReference = FileAssociationTableReference.CommunicationMailMessage,
@@ -798,7 +799,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// <summary>
         /// Runs on the send thread. The clipboard copy is best effort, and its failures are ignored
         /// on purpose. Direct printing happens before the workflow request, only when the fax type
-        /// is PrintToGivenPrinter.
+        /// is AllInOnePrinter.
         /// </summary>
         private void SendCommandExecuteCallBack(SendMessageRequest sendMessageRequest, IWorkflowDataContext workflowDataContext)
         {
@@ -818,7 +819,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 }
             }
 
-            if (faxType == FaxType.PrintToGivenPrinter)
+            if (faxType == FaxType.AllInOnePrinter)
             {
                 PrintFaxMessageDirectToPrinter(faxMessage);
             }
@@ -844,7 +845,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             var device = MessagingController.ReadDevice(deviceId);
             pdfPrintingMode = device.GetPdfPrintingMode();
 
-            var displayNameConfiguration = device.DeviceConfigurations.FirstOrDefault(dc => dc.DeviceParameter.Property == DeviceParameterProperty.DisplayName);
+            var displayNameConfiguration = device.DeviceConfigurations.FirstOrDefault(dc => dc.DeviceParameter.Property == DeviceParameterProperty.LogicalName);
             if (displayNameConfiguration == null)
             {
                 return null;
@@ -856,7 +857,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         private bool ValidateAllInOnePrinterName()
         {
             var faxType = ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType);
-            if (faxType != FaxType.PrintToGivenPrinter)
+            if (faxType != FaxType.AllInOnePrinter)
             {
                 return true;
             }
@@ -898,7 +899,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         {
                             FaxRecipientName = faxMessage.ToName,
                             FaxSubject = faxMessage.Subject,
-                            FaxRecipientFaxNumber = faxMessage.To.StripPhoneNumber(),
+                            FaxRecipientFaxNumber = PhoneNumberHelper.StripPhoneNumber(faxMessage.To),
                             FaxNote = faxMessage.Body,
                             FaxSenderName = faxMessage.From.DisplayName,
                             Language = CultureInfo.CurrentCulture.Name,
@@ -1611,7 +1612,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             // the priority on the message itself.
             FaxCoverPageDetailsDataContract faxCoverPageDetails = GetCoverDetails();
             
-            message.To = FaxNumber.StripPhoneNumber();
+            message.To = PhoneNumberHelper.StripPhoneNumber(FaxNumber);
 
             if (Attachments != null)
             {

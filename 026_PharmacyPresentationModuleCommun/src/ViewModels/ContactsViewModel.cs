@@ -509,7 +509,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                                                                                       OnLaunchSearch(true, true);
                                                                               }
                                                    };
-            EventManager.Publish(setPersonalContactSmartPopup);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(setPersonalContactSmartPopup);
         }
         #endregion Personal 
 

@@ -762,6 +762,18 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             RaisePropertyChanged(() => IsSelectionButtonsEnabled);
         }
 
+        /// <summary>
+        /// Takes the messages out of the folder's lists (they are deleted or recovered elsewhere).
+        /// </summary>
+        private void Delete(IEnumerable<MessageAbstract> messages)
+        {
+            foreach (var message in messages)
+            {
+                Messages.Remove(message);
+                FilteredMessages?.Remove(message);
+            }
+        }
+
         private void DeleteMessageCallBack(DeleteMessageResponse deleteMessageResponse)
         {
             MessagingErrorViewModel.RefreshResponse(deleteMessageResponse.Exception);

@@ -1,4 +1,5 @@
 using System;
+using Infrastructure.DataContract.Interface;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.PrismEvent;
 using Infrastructure.DataContract.Enum;
@@ -39,7 +40,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.MessagesAttachPatientSearch
+                SmartPopupType = ShellRibbonMenuSmartPopupType.MessagesAttachPatient
             });
         }
 

@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             LoadConfiguration();
             // Commands are created and configuration loaded before registration, so the
             // patient-file button context only receives initialised commands.
-            this.RegisterCommands(this, ButtonCommandContext.PatientFile);
+            this.RegisterCommands(this, ButtonCommandContext.PatientMessages);
         }
         public override bool IsShowingPatientMessages { get { return true; } }
 

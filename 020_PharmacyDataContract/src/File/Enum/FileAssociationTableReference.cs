@@ -19,6 +19,7 @@ namespace Pharmacy.DataContract.File.Enum
         TaskItemScanImage = 9,
         PrescriptionRenewal = 10,
         Presentation_RxDataEntry_AttachedImages = 11,
-        Ssr = 12
+        Ssr = 12,
+        CommunicationMailMessage = 13
     }
 }
