@@ -77,7 +77,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
             switch (_monographType)
             {
-                case MonographType.ProductMonograph:
+                case MonographType.Product:
                     LoadProductMonographPage(_prescriptionServiceDataContract, false);
                     break;
                 // Every type other than ProductMonograph loads the patient leaflet.
@@ -103,7 +103,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 
         static string GetFormattedWindowTitle(MonographType monographType, string productIdentifier)
         {
-            return monographType == MonographType.ProductMonograph
+            return monographType == MonographType.Product
                 ? String.Format(Global.TitleProductMonograph, productIdentifier)
                 : String.Format(Global.TitleCounsellingSheet, productIdentifier);
         }
