@@ -2,6 +2,7 @@ using System;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.PrismEvent;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Interface;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 
@@ -39,7 +40,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.MessagesAttachPatientSearch
+                SmartPopupType = ShellRibbonMenuSmartPopupType.MessagesAttachPatient
             });
         }
 
