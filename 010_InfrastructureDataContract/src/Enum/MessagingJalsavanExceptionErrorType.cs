@@ -14,6 +14,7 @@ namespace Infrastructure.DataContract.Enum
         CustomMessage,
         ReceiverMustHaveCertificate,
         UserNotConnected,
-        MessageDeleted
+        MessageDeleted,
+        SendMessageError
     }
 }

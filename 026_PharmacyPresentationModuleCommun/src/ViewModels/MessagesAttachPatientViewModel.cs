@@ -1,8 +1,8 @@
 using System;
+using Infrastructure.DataContract.Interface;
 using Pharmacy.Presentation.Module.Communications.Events;
 using Pharmacy.Presentation.PrismEvent;
 using Infrastructure.DataContract.Enum;
-using Infrastructure.DataContract.Interface;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 

@@ -1,7 +1,7 @@
 namespace Pharmacy.Presentation.ViewModel.Interface
 {
     /// <summary>
-    /// The patient search that links the chosen patient to the selected messages.
+    /// The patient search popup that links the selected messages to a patient.
     /// </summary>
     public interface IMessagesAttachPatientViewModel : ISearchPatientViewModel
     {
