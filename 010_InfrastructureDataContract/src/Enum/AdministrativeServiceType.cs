@@ -38,6 +38,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Patient referral
         /// </summary>
-        PatientReferral = 18
+        PatientReferral = 18,
+        Service = 19
     }
 }

@@ -33,6 +33,8 @@ namespace Infrastructure.DataContract.Enum
         Null = 23,
         Other = 24,
         NonMedication = 25,
-        Expiry = 26
+        Expiry = 26,
+        WalkInBillable = 27,
+        Queue = 28
     }
 }

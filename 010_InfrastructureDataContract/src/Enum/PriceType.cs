@@ -52,6 +52,8 @@ namespace Infrastructure.DataContract.Enum
 		/// A cost base that is not recognized: no alternate cost base is searched for it.
 		/// </summary>
 		Unrecognized = 19,
-        Default = 20
+        Default = 20,
+        Unitary = 21,
+        ProvinceCostBase = 22
 	}
 }

@@ -36,6 +36,8 @@ namespace Infrastructure.DataContract.Enum
         StatAddInfo29OutsideProvince,
         StatAddInfo32OutsideProvince,
         CodeDUrgence = 26,
-        RFU = 27
+        RFU = 27,
+        ExceptionCode = 28,
+        OdbException = 29
     }
 }

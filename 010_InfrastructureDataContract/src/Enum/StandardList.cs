@@ -61,6 +61,8 @@ namespace Infrastructure.DataContract.Enum
         PatientClinicalProblemsUpdateReasonType = 1044,
         PatientClinicalProblemsSeverityType = 1045,
         InternalProductNotificationIssueReason = 1046,
-        AllergyValidatedByCode = 1047
+        AllergyValidatedByCode = 1047,
+        ChangeRxStatusReasons = 1048,
+        DiscontinuationRxReasonMedicalPrescription = 1049
     }
 }

@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Exceptional medication program.
         /// </summary>
-        Exceptional = 3
+        Exceptional = 3,
+        OdbTherapeuticClass = 4
     }
 }

@@ -33,6 +33,8 @@ namespace Pharmacy.DataContract.Prescription
         Invoice = 0x200000,
         AutoRefill = 0x400000,
         TaskItemFollowUp = 0x800000,
+        Clinical = 0x1000000,
+        BillableProducts = 0x2000000,
         /// <summary>
         /// 13107199 is 0xC7FFFF. It sets every bit above except PrescriptionExtension,
         /// FirstServiceDate and Invoice.

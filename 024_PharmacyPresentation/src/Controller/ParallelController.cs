@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Controller
     /// With sub-tasks that will be executed when main task returns with success
     /// Unexecuted subTasks will be discarded when new Enqueue batch is called or Cancel()
     /// </summary>
-    public void Enqueue<TParam, TResult>(TParam param, ParallelAction<TParam, TResult>[] parallelActions) where TResult : TParam
+    public void Enqueue<TParam, TResult>(TParam param, params ParallelAction<TParam, TResult>[] parallelActions) where TResult : TParam
     {
       // The lock makes the cancel-and-replace of the token atomic between concurrent Enqueue
       // calls.
@@ -110,7 +110,7 @@ namespace Pharmacy.Presentation.Controller
 
   public class ParallelAction<TParam, TResult> : QueueableAction<TParam, TResult>
   {
-    public ParallelAction(Func<TParam, TResult> function, Infrastructure.Common.Interfaces.ISecurityContextInstance securityContextInstance, ParallelAction<TParam, TResult>[] subTasks = null) : base(function, securityContextInstance)
+    public ParallelAction(Func<TParam, TResult> function, Infrastructure.Common.Interfaces.ISecurityContextInstance securityContextInstance, params ParallelAction<TParam, TResult>[] subTasks) : base(function, securityContextInstance)
     {
       SubTasks = new System.Collections.Generic.List<ParallelAction<TParam, TResult>>();
       if (subTasks != null)

@@ -48,7 +48,7 @@ namespace Pharmacy.Presentation.ViewModel
         }
 
         /// <summary>
-        /// Set by the tree view; becoming true calls OnExpand.
+        /// Set by the tree view; becoming true calls OnExpand, becoming false OnHide.
         /// </summary>
         public bool IsExpanded
         {
@@ -66,6 +66,10 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     OnExpand();
                 }
+                else
+                {
+                    OnHide();
+                }
             }
         }
 
@@ -77,6 +81,11 @@ namespace Pharmacy.Presentation.ViewModel
             get { return _isChecked; }
             set { SetIsChecked(value, false); }
         }
+
+        /// <summary>
+        /// IsChecked as it was before its last change.
+        /// </summary>
+        public bool? PreviousCheckState { get; private set; }
 
         #endregion
 
@@ -97,6 +106,7 @@ namespace Pharmacy.Presentation.ViewModel
                 return;
             }
 
+            PreviousCheckState = _isChecked;
             _isChecked = value;
             RaisePropertyChanged(() => IsChecked);
             OnChecked(automaticSelection);
@@ -113,6 +123,13 @@ namespace Pharmacy.Presentation.ViewModel
         /// Called each time IsExpanded becomes true.
         /// </summary>
         protected virtual void OnExpand()
+        {
+        }
+
+        /// <summary>
+        /// Called each time IsExpanded becomes false.
+        /// </summary>
+        protected virtual void OnHide()
         {
         }
 

@@ -29,8 +29,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Common
             PrescriptionCountDataContract[] prescriptionTotalCountCollection,
             List<Guid> prescriptionServiceSummaryCheckedCollection,
             PrescriptionCountDataContract[] prescriptionCountCollection,
-            bool autoSelectPatientPortalQuickRxSelection,
-            List<Guid> prescriptionIdentifierCustomCheckedCollection
+            bool autoSelectPatientPortalQuickRxSelection = false,
+            List<Guid> prescriptionIdentifierCustomCheckedCollection = null
         )
         {
             PatientUniqueId = patientUniqueId;

@@ -74,8 +74,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Converter
                     return Pharmacy.Presentation.Module.Prescription.Resources.Global.IndicationTypeDiagnosis;
                 case IndicationTypeOption.Symptom:
                     return Pharmacy.Presentation.Module.Prescription.Resources.Global.IndicationTypeSymptom;
-                case IndicationTypeOption.ICD:
-                    // ICD is shown with the code-assertion text.
+                case IndicationTypeOption.Assertion:
+                    // An ICD code assertion is shown with the code-assertion text.
                     return Pharmacy.Presentation.Module.Prescription.Resources.Global.IndicationCodeAssertion;
                 case IndicationTypeOption.Other:
                     return Pharmacy.Presentation.Module.Prescription.Resources.Global.IndicationTypeOther;
@@ -101,9 +101,9 @@ namespace Pharmacy.Presentation.Module.Prescription.Converter
                 var dataContext = value as IWorkflowDataContext;
                 var tempRx = dataContext.ExtractPrescriptionFromStash();
 
-                var prescriptionSource = PrescriptionSource.Undefined;
+                var prescriptionSource = PrescriptionSource.Unknown;
                 var rxDisNumber = string.Empty;
-                var disStatusCode = DisPrescriptionActionStatus.NoChange;
+                var disStatusCode = DisPrescriptionActionStatus.Unknown;
                 var isDataContextCreatePrescriptionWorkflow = dataContext.IsCreatePrescriptionWorkflow();
                 // A walk-in billable default applies only in a create-prescription workflow whose
                 // attribute tag differs from the Service name. Every other case starts as Queue. A
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Converter
                     {
                         rxDisNumber = tempRx.PrescriptionSpecific.ImportDisNumber;
                         // Source and DIS status are copied only for transfers. Any other source
-                        // keeps Undefined and NoChange, but the DIS number is copied for every
+                        // keeps the Unknown source and status, but the DIS number is copied for every
                         // stashed prescription.
                         if (tempRx.PrescriptionSpecific.PrescriptionSource ==
                             PrescriptionSource.Transfer)

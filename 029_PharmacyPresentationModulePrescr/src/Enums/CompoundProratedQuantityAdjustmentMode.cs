@@ -19,6 +19,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Enums
 		/// <summary>
 		/// The number of Device and the quantities of all Ingredient are modified.
 		/// </summary>
-		AdjustAllIngredientsAndDevices
+		AdjustAllIngredientsAndDevices,
+		/// <summary>
+		/// The adjustment was cancelled; nothing is modified.
+		/// </summary>
+		Cancelled
 	}
 }

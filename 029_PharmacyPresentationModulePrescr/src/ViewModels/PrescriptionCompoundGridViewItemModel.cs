@@ -50,7 +50,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         protected Guid? RamqUniqueIdentifier()
         {
             // This returns null when there is no dictionary or no RAMQ entry.
-            return (ThirdParties != null && ThirdParties.ContainsKey(StandardThirdParty.RAMQ)) ? ThirdParties[StandardThirdParty.RAMQ] : (Guid?)null;
+            return (ThirdParties != null && ThirdParties.ContainsKey(StandardThirdParty.Ramq)) ? ThirdParties[StandardThirdParty.Ramq] : (Guid?)null;
         }
 
         public bool IsEmpty
@@ -419,7 +419,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             PriceType priceType = ViewModelFactory.ApplicationContext.GetConfiguration<PriceType>(ConfigurationProperty.DefaultCostBase);
             // The provincial cost base replaces the configured default only for provincially
             // insured patients, and only when such a price exists.
-            if (PrescriptionCompoundGridViewModel.PatientInsurerType == PatientInsurerType.PatientIsProvinciallyInsured && PriceHelper.PriceExists(prices, PriceType.ProvinceCostBase))
+            if (PrescriptionCompoundGridViewModel.PatientInsurerType == PatientInsurerType.Ramq && PriceHelper.PriceExists(prices, PriceType.ProvinceCostBase))
             {
                 priceType = PriceType.ProvinceCostBase;
             }
@@ -436,13 +436,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // and special program lookups.
                 if (_thirdParties != null)
                 {
-                    if (ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() && _thirdParties.ContainsKey(StandardThirdParty.RAMQ))
+                    if (ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() && _thirdParties.ContainsKey(StandardThirdParty.Ramq))
                     {
-                        return _thirdParties[StandardThirdParty.RAMQ];
+                        return _thirdParties[StandardThirdParty.Ramq];
                     }
-                    if (ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() && _thirdParties.ContainsKey(StandardThirdParty.ODB))
+                    if (ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() && _thirdParties.ContainsKey(StandardThirdParty.Odb))
                     {
-                        return _thirdParties[StandardThirdParty.ODB];
+                        return _thirdParties[StandardThirdParty.Odb];
                     }
                 }
                 return Guid.Empty;

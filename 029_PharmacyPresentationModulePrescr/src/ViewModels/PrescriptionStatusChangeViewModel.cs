@@ -400,7 +400,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			{
 				var helperStatusDate = statusDate.Value.Date;
 
-                var isReasonStopPrescriptionSelected = SelectedReason != null && SelectedReason.StandardList == (int)StandardListEnum.DiscontinuationRxReasonMedicalPrescription;
+                var isReasonStopPrescriptionSelected = SelectedReason != null && SelectedReason.StandardList == StandardList.DiscontinuationRxReasonMedicalPrescription;
                 // A future date is allowed only for the medical-prescription reason, the one that
                 // also shows a resume date. Example: with today the 10th, a status date of the
                 // 12th fails for any other reason.
@@ -463,9 +463,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 		    return true;
 	    }
 
-		public bool IsRxStatusReleaseVisible
+		public virtual bool IsRxStatusReleaseVisible
 		{
-			get { return SelectedReason != null && SelectedReason.StandardList == (int)StandardListEnum.DiscontinuationRxReasonMedicalPrescription; }
+			get { return SelectedReason != null && SelectedReason.StandardList == StandardList.DiscontinuationRxReasonMedicalPrescription; }
 		}
 
 		#endregion
@@ -500,6 +500,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 		private bool IsEditMode { get; set; }
 
 		#endregion
+
+		/// <summary>
+		/// The prescriber can be edited unless the view is shown in a tooltip.
+		/// </summary>
+		public virtual bool IsPrescriberEnable
+		{
+			get { return !IsOpenedInToolTip; }
+		}
 
 		public virtual bool IsPrescriberRequiredFieldVisible
 		{
@@ -554,7 +562,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 					Reason = string.Empty;
 				}
                 //clear the dates
-                if (_selectedReason != null && _selectedReason.StandardList != (int)StandardListEnum.DiscontinuationRxReasonMedicalPrescription)
+                if (_selectedReason != null && _selectedReason.StandardList != StandardList.DiscontinuationRxReasonMedicalPrescription)
 				{
 					RxStatusReleaseDateTime = null;
 				}
@@ -698,7 +706,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             };
 		}
 
-		protected bool CanSaveExecute()
+		protected virtual bool CanSaveExecute()
 		{
 			// With no prescription loaded and not in batch mode, save is always enabled. Otherwise
 			// it needs a reason, a prescriber and the stop permission.
@@ -770,6 +778,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			SelectedReason = ReasonList.Where(r => r.UniqueId == _discontinuationReason).FirstOrDefault();
 		}
 
+		/// <summary>
+		/// Reads the reasons the display mode offers: the discontinuation reasons only when suspend is
+		/// excluded, otherwise the discontinuation and change-status reasons.
+		/// </summary>
+		protected void UpdateReasonList(DisplayModeEnum displayMode)
+		{
+			var province = ViewModelFactory.ApplicationContext.ActiveProvince;
+			if (displayMode == DisplayModeEnum.ExcludeSuspend)
+				Controller.ReadAllDiscontinuationReason(UpdateReasonList, province);
+			else
+				Controller.ReadAllChangeRxStatusReason(UpdateReasonList, province);
+		}
+
 		public void InitializePrescriptionStatusChangeData(DisplayModeEnum displayMode)
 		{
 			var statusChangeParams = new StatusChangeParams();
@@ -793,7 +814,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Applique les paramètres
             ApplyParams(parameters);
 			// Mettre à jour la liste des raisons
-			UpdateReasonList(DisplayModeEnum.Inclusion);
+			UpdateReasonList(DisplayModeEnum.Normal);
 		}
 
 		public void SetPrescriptionStatusChangeData(DisplayModeEnum displayMode, bool isEditMode, StatusChangeParams parameters)
@@ -878,7 +899,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             var patientPendingTransactions = Controller.GetPatientPendingTransactions(new ScheduledTransactionSearchParamDataContract
             {
                 PatientUniqueId = activePatientUniqueId,
-                Category = TransactionCategory.OutGoing
+                Category = TransactionCategory.Claim
                 , IgnoreDate = true
             });
 
@@ -919,7 +940,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             return
                 ViewModelFactory.ApplicationContext.ActiveWorkflow != null &&
-                ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == ApplicationWorkflowType.ModifiedPrescriptionService;
+                ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.UpdatePrescriptionService;
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Pharmacy.DataContract.Prescription.Enum
         Erar = 1 << 3,
         ProfessionalServicePrescription = 1 << 4,
         Vaccination = 1 << 5,
-        EmergencyDrugAdministration = 1 << 6
+        EmergencyDrugAdministration = 1 << 6,
+        Transfer = 1 << 7
     }
 }

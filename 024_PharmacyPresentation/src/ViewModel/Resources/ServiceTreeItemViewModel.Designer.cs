@@ -99,5 +99,32 @@ namespace Pharmacy.Presentation.ViewModel.Resources {
                 return ResourceManager.GetString("SignatureIndicatorRxEntryNotValidated_ToolTip", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dorvafen.
+        /// </summary>
+        public static string DisAuthorityDorvafen {
+            get {
+                return ResourceManager.GetString("DisAuthorityDorvafen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location assigned.
+        /// </summary>
+        public static string LocationAssigned_Text {
+            get {
+                return ResourceManager.GetString("LocationAssigned_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rx {0}.
+        /// </summary>
+        public static string RxText {
+            get {
+                return ResourceManager.GetString("RxText", resourceCulture);
+            }
+        }
     }
 }

@@ -101,16 +101,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             {
                 // This metric is completed in ReloadCallback, so it closes only when the reload
                 // path answers the HistoryPrescription request.
-                MetricsLogger.StartMetricsLog(MetricsType.PharmacyWindow_Expand_TreeItem);
+                MetricsLogger.StartMetricsLog(MetricsType.LoadServicesHistory);
                 PrescriptionSelectionArgument presSelectionArgument = new PrescriptionSelectionArgument(PrescriptionServiceSummary);
                 Raise(new LastServiceTreeItemViewModelEvent.HistoryPrescription(this, presSelectionArgument));
             }
-            Raise(new LastServiceTreeItemViewModelEvent.CollapseHistoryPrescription(this));
+            Raise(new LastServiceTreeItemViewModelEvent.CollapseHistoryPrescription(this, false));
         }
 
         protected override void OnHide()
         {
-            Raise(new LastServiceTreeItemViewModelEvent.CollapseHistoryPrescription(this, isHiding: true));
+            Raise(new LastServiceTreeItemViewModelEvent.CollapseHistoryPrescription(this, true));
         }
 
         public void ReloadCallback(List<PrescriptionServiceSummaryDataContract> historyList)
@@ -120,7 +120,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             this._children.Clear();
 
             LoadCallback(historyList);
-            MetricsLogger.CompleteMetricsLog(MetricsType.PharmacyWindow_Expand_TreeItem);
+            MetricsLogger.CompleteMetricsLog(MetricsType.LoadServicesHistory);
         }
 
         public void LoadCallback(List<PrescriptionServiceSummaryDataContract> historyList)
@@ -400,7 +400,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Each child is given this row as its parent and is subscribed right away. Its events
             // are forwarded until CleanUpSubscriptions removes them.
             var historyTreeItemViewModel = new HistoryServiceTreeItemViewModel(this, CDMDataHandler);
-            historyTreeItemViewModel.SetPrescriptionSummaryData(prescriptionServiceSummaryDataContract, insertBarCode: true);
+            historyTreeItemViewModel.SetPrescriptionSummaryData(prescriptionServiceSummaryDataContract, true, false);
 
             this.SubscribeHistoryViewModel(historyTreeItemViewModel);
 
@@ -497,7 +497,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get
             {
-                if (this.Group == PrescriptionGroup.Archived &&
+                if (this.Group == PrescriptionGroup.DIS &&
                     this.ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec &&
                     this.ViewModelFactory.ApplicationContext.IsDisActivated())
                 {
@@ -506,8 +506,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                     // group.
                     switch (this.DisPrescriptionServiceSummary?.DisRegistrySource ?? String.Empty)
                     {
-                        case "MedicationDomain": return PrescriptionSecondLevelGroup.QCDISFacturation;
-                        case "ElectronicRxDomain": return PrescriptionSecondLevelGroup.QCDISPharmacyRx;
+                        case "MedicationDomain": return PrescriptionSecondLevelGroup.MedicationDomain;
+                        case "ElectronicRxDomain": return PrescriptionSecondLevelGroup.ElectronicRxDomain;
                     }
                 }
                 return base.PrescriptionSecondLevelGroup;

@@ -40,7 +40,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 var placeholder = (PlaceholderSummaryDataContract)(object)InternalPrescriptionServiceSummary;
                 // Both conditions are needed: a non-empty number is not shown unless the
                 // prescription came from the drug information system.
-                return !string.IsNullOrEmpty(placeholder.RxDisNumber) && placeholder.PrescriptionSource == PrescriptionSource.DrugInformationSystem;
+                return !string.IsNullOrEmpty(placeholder.RxDisNumber) && placeholder.PrescriptionSource == PrescriptionSource.DisMedicationDomain;
             }
         }
 

@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
         #region Delegates
 
-        public void UpdatePatientPortalQuickRxSelection(bool? autoSelectPatientPortalQuickRxSelection)
+        public void UpdatePatientPortalQuickRxSelection(bool? autoSelectPatientPortalQuickRxSelection = null)
         {
             // Works on a snapshot of the last-service items, so the portal-request checks below
             // never enumerate the live collection while it can change.

@@ -15,7 +15,6 @@ using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Prescription.Dialog;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
 using Pharmacy.Presentation.Resources;

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
                 // provinces that differ need one.
                 case EnumCanadaProvince.Alberta: return Alberta ?? Default;
                 case EnumCanadaProvince.Quebec: return Quebec ?? Default;
-                case EnumCanadaProvince.Newfoundland: return NewfoundLand ?? Default;
+                case EnumCanadaProvince.NewfoundlandAndLabrador: return NewfoundLand ?? Default;
                 case EnumCanadaProvince.Ontario: return Ontario ?? Default;
                 case EnumCanadaProvince.None: return Default;
                 // Any province without a case here throws, so adding a province to the enum

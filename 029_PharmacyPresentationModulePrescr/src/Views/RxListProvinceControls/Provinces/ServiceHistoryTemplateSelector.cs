@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
                     return AdministrativeServiceTemplate;
                 }
                 else if(((ViewModel.ServiceTreeItemViewModel)item).TransferType == 
-                        DataContract.Prescription.Enum.TransferType.Refilling)
+                        DataContract.Prescription.Enum.TransferType.Out)
                 {
                     return CommonRefilledOutPrescriptionTemplate;
                 }
