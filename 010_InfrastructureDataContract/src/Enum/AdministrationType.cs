@@ -33,6 +33,11 @@ namespace Infrastructure.DataContract.Enum
         Bin = 12,
         NotAssociated = 13,
         DosesPerCell = 14,
-        MedicationsPerCell = 15
+        MedicationsPerCell = 15,
+
+        /// <summary>
+        /// The administrations of each prescription, as the group batch chart takes by default.
+        /// </summary>
+        RxAdministration = 16
     }
 }

@@ -136,10 +136,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // falling back to the blank chart.
             switch (obj.EnabledSection)
             {
-                case EnabledOptionMedicationAdministrationRecord.PatientInfoEmptyMarChart:
+                case EnabledOptionMedicationAdministrationRecord.EmptyAndPersonnalInfo:
                     PatientInfoEmptyMarChart = true;
                     break;
-                case EnabledOptionMedicationAdministrationRecord.RxMarChart:
+                case EnabledOptionMedicationAdministrationRecord.All:
                     RxMarChart = true;
                     break;
                 default:
@@ -184,7 +184,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             if (ViewModelFactory.ApplicationContext.ActivePatient != null && ViewModelFactory.ApplicationContext.ActivePatient.PersonalizationCollection != null)
             {
-                Guid? patientPreference = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationGuidValue(PatientPersonalizationCategory.MarChartPrintingPreference, PatientPersonalizationType.MarChartPrintingPreferenceUniqueId);
+                Guid? patientPreference = ViewModelFactory.ApplicationContext.ActivePatient.ReadPersonalizationGuidValue(PatientPersonalizationCategory.MarChart, PatientPersonalizationType.MarChartPrintingPreferenceUniqueId);
                 if (patientPreference != null && patientPreference != Guid.Empty)
                 {
                     var matchPreference = PrintingPreferencesList.FirstOrDefault(i => i.PrintingPreferenceUniqueId == patientPreference);
@@ -229,7 +229,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 PrintingPreferenceName = selectedPrintingPreference.PrintingPreferenceName;
                 // When only the blank chart section is enabled, the preset must not change
                 // EmptyMarChart, because that option is forced by EnabledSection.
-                if (EnabledSection != EnabledOptionMedicationAdministrationRecord.EmptyMarChart)
+                if (EnabledSection != EnabledOptionMedicationAdministrationRecord.EmptyOnly)
                 {
                     EmptyMarChart = selectedPrintingPreference.PrintEmptyMarChart;
                 }
@@ -421,7 +421,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // The patient-info chart is allowed whenever the prescription chart is, since it
                 // needs only a subset of the data, but never in editor mode.
-                return (EnabledSection == EnabledOptionMedicationAdministrationRecord.PatientInfoEmptyMarChart || EnabledSection == EnabledOptionMedicationAdministrationRecord.RxMarChart) && !IsEditorMode;
+                return (EnabledSection == EnabledOptionMedicationAdministrationRecord.EmptyAndPersonnalInfo || EnabledSection == EnabledOptionMedicationAdministrationRecord.All) && !IsEditorMode;
             }
         }
 
@@ -429,7 +429,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return EnabledSection == EnabledOptionMedicationAdministrationRecord.RxMarChart;
+                return EnabledSection == EnabledOptionMedicationAdministrationRecord.All;
             }
         }
 
@@ -492,7 +492,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         [ValidationErrorHandling]
         protected virtual void ExecuteOk()
         {
-            CloseMedicationAdministrationRecordParametersViewModelEvent(CloseMedicationAdministrationRecordAction.Ok);
+            CloseMedicationAdministrationRecordParametersViewModelEvent(CloseMedicationAdministrationRecordAction.Print);
         }
 
         private bool OkCanExecute()
@@ -755,7 +755,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // The timer is stopped first so that a timeout cannot fire after the preview has been
             // shown.
             _previewGenerationTimer.Stop();
-            PrintPreviewViewModel.ResetPrintPreview(printingQueue);
+            PrintPreviewViewModel.ResetPrintPreview(new[] { printingQueue });
             LoadingPreview = false;
             IsPreviewVisible = true;
             IsPreviewGenerationTimeOut = false;
