@@ -7,7 +7,7 @@ namespace Pharmacy.Presentation.Container.Interface.Prescription
     /// Interface for prescription third paty settings grid view model
     /// </summary>
     public interface IPrescriptionThirdPartySettingsGridViewModel : IThirdPartySettingsGridViewModel,
-        IPersistenceService<ThirdPartySpecialConsiderationDataContract[]>
+        IPersistenceService<ThirdPartySpecialConsiderationDataContract[]>, IContainerViewModel
     {
         /// <summary>
         /// Gets or sets the current prescription.
