@@ -23,6 +23,21 @@ namespace Infrastructure.DataContract.Enum
         Delivery = 6,
         BlisterPack = 7,
         Trough = 8,
-        CompliancePackRx = 9
+        CompliancePackRx = 9,
+
+        /// <summary>
+        /// Every administration type, as a filter.
+        /// </summary>
+        All = 10,
+        Pass = 11,
+        Bin = 12,
+        NotAssociated = 13,
+        DosesPerCell = 14,
+        MedicationsPerCell = 15,
+
+        /// <summary>
+        /// The administrations of each prescription, as the group batch chart takes by default.
+        /// </summary>
+        RxAdministration = 16
     }
 }

@@ -34,7 +34,9 @@ namespace Infrastructure.DataContract.Enum
         Other = 24,
         NonMedication = 25,
         Expiry = 26,
-        WalkInBillable = 27,
-        Queue = 28
+        PRN = 27,
+        Monitored = 28,
+        WalkInBillable = 29,
+        Queue = 30
     }
 }

@@ -109,16 +109,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             if (modalResult.IsNewOne)
             {
-                // fireChangedEvent is false here; the header refresh at the end of this method
+                // forceRefresh is false here; the header refresh at the end of this method
                 // reports the change instead.
-                this.AddItem(modalResult.Data, newAdd: true, fireChangedEvent: false);
+                this.AddItem(modalResult.Data, true, false);
             }
             else
             {
                 this.UpdateItem(modalResult.Data);
             }
 
-            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(newOne: false, binding: null);
+            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(isNewOne: false, patientGroup: null);
 
             this.RefreshViewWithBinding();
 
@@ -147,7 +147,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public override void DoCancel(ModalResult<PatientGroupDataContract> modalResult)
         {
             this.IsShowEditor = false;
-            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(newOne: false, binding: null);
+            this.PatientGroupEditorViewModel.SetPatientDetailGroupEditorData(isNewOne: false, patientGroup: null);
         }
 
         public void RefreshCommand()
