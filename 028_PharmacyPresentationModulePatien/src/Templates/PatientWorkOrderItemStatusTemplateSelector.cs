@@ -68,12 +68,12 @@ namespace Pharmacy.Presentation.Module.Patient.Templates
                             return WaitingDataTemplate;
 
                         case WorkOrderDetailedStatus.Paid:
-                        case WorkOrderDetailedStatus.PartialPaid:
-                        case WorkOrderDetailedStatus.Collected:
-                        // To-do and processing orders share the paid template with paid and
-                        // collected ones.
-                        case WorkOrderDetailedStatus.Todo:
-                        case WorkOrderDetailedStatus.Processing:
+                        case WorkOrderDetailedStatus.PaidInPerson:
+                        case WorkOrderDetailedStatus.PickedUpInPharmacy:
+                        // Orders awaiting delivery or shipped share the paid template with paid and
+                        // picked-up ones.
+                        case WorkOrderDetailedStatus.AwaitingDelivery:
+                        case WorkOrderDetailedStatus.Shipped:
                             return PaidDataTemplate;
 
                         case WorkOrderDetailedStatus.Refunded:

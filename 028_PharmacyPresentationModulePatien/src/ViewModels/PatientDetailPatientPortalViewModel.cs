@@ -93,12 +93,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // The browser needs a patient with a non-empty key, an active TorsaTroManager
             // service and a configured portal URL; if any is missing, the history view may be used
             // instead.
-            get { return CurrentPatientTorsaTro != null && !string.IsNullOrEmpty(CurrentPatientTorsaTro.PatientKey) && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTroManager) && !string.IsNullOrEmpty(PatientPortalUrl); }
+            get { return CurrentPatientTorsaTro != null && !string.IsNullOrEmpty(CurrentPatientTorsaTro.PatientKey) && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro) && !string.IsNullOrEmpty(PatientPortalUrl); }
         }
 
         private bool ShouldLoadPharmacyLinkHistory
         {
-            get { return !IsPatientPortalBrowserVisible && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPcl); }
+            get { return !IsPatientPortalBrowserVisible && ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink); }
         }
 
         public bool IsPatientPortalHistoryVisible

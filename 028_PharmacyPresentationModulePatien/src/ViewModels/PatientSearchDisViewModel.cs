@@ -525,26 +525,26 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         protected virtual void RefreshSearchParameters(Dictionary<SearchKeyword, object> criterias)
         {
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_LASTNAME))
-                SearchLastName = criterias[SearchKeyword.PATIENT_LASTNAME].ToString();
+            if (criterias.ContainsKey(SearchKeyword.LastName))
+                SearchLastName = criterias[SearchKeyword.LastName].ToString();
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_FIRSTNAME))
-                SearchFirstName = criterias[SearchKeyword.PATIENT_FIRSTNAME].ToString();
+            if (criterias.ContainsKey(SearchKeyword.FirstName))
+                SearchFirstName = criterias[SearchKeyword.FirstName].ToString();
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_PHONE))
-                SearchPhone = criterias[SearchKeyword.PATIENT_PHONE].ToString();
+            if (criterias.ContainsKey(SearchKeyword.Telephone))
+                SearchPhone = criterias[SearchKeyword.Telephone].ToString();
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_POSTAL_CODE))
-                SearchPostalCode = criterias[SearchKeyword.PATIENT_POSTAL_CODE].ToString();
+            if (criterias.ContainsKey(SearchKeyword.PostalCode))
+                SearchPostalCode = criterias[SearchKeyword.PostalCode].ToString();
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_BIRTHDATE))
-                SearchBirthDate = (DateTime)(criterias[SearchKeyword.PATIENT_BIRTHDATE]);
+            if (criterias.ContainsKey(SearchKeyword.BirthDate))
+                SearchBirthDate = (DateTime)(criterias[SearchKeyword.BirthDate]);
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_GENDER))
-                SearchGender = ((PersonGender)criterias[SearchKeyword.PATIENT_GENDER]);
+            if (criterias.ContainsKey(SearchKeyword.Gender))
+                SearchGender = ((PersonGender)criterias[SearchKeyword.Gender]);
 
-            if (criterias.ContainsKey(SearchKeyword.PATIENT_PHN))
-                SearchPhn = criterias[SearchKeyword.PATIENT_PHN].ToString();
+            if (criterias.ContainsKey(SearchKeyword.Phn))
+                SearchPhn = criterias[SearchKeyword.Phn].ToString();
         }
 
         protected virtual void RefreshPatientNotFound()
@@ -558,22 +558,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             var searchCriterias = new Dictionary<SearchKeyword, object>();
             if (!string.IsNullOrEmpty(SearchLastName))
-                searchCriterias.Add(SearchKeyword.PATIENT_LASTNAME, SearchLastName);
+                searchCriterias.Add(SearchKeyword.LastName, SearchLastName);
 
             if (!string.IsNullOrEmpty(SearchFirstName))
-                searchCriterias.Add(SearchKeyword.PATIENT_FIRSTNAME, SearchFirstName);
+                searchCriterias.Add(SearchKeyword.FirstName, SearchFirstName);
 
             if (!string.IsNullOrEmpty(SearchPhone))
-                searchCriterias.Add(SearchKeyword.PATIENT_PHONE, SearchPhone);
+                searchCriterias.Add(SearchKeyword.Telephone, SearchPhone);
 
             if (!string.IsNullOrEmpty(SearchPostalCode))
-                searchCriterias.Add(SearchKeyword.PATIENT_POSTAL_CODE, SearchPostalCode);
+                searchCriterias.Add(SearchKeyword.PostalCode, SearchPostalCode);
 
             if (SearchBirthDate.HasValue)
-                searchCriterias.Add(SearchKeyword.PATIENT_BIRTHDATE, SearchBirthDate.Value);
+                searchCriterias.Add(SearchKeyword.BirthDate, SearchBirthDate.Value);
 
             if (SearchGender != PersonGender.Undefined)
-                searchCriterias.Add(SearchKeyword.PATIENT_GENDER, SearchGender);
+                searchCriterias.Add(SearchKeyword.Gender, SearchGender);
 
             return searchCriterias;
         }

@@ -350,7 +350,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             if (SearchBirthDate != null)
             {
-                criterias.Add(SearchKeyword.DateOfBirth, SearchBirthDate.Value);
+                criterias.Add(SearchKeyword.BirthDate, SearchBirthDate.Value);
             }
 
             if (SearchGender != PersonGender.na)
@@ -385,11 +385,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 if (IsEHRRequirements2025Active)
                 {
-                    criterias.Add(SearchKeyword.Province, SearchProvince.Abbreviation.Current.Take(3));
+                    criterias.Add(SearchKeyword.StateProvince, SearchProvince.Abbreviation.Current.Take(3));
                 }
                 else
                 {
-                    criterias.Add(SearchKeyword.Province, SearchProvince.Name.Current);
+                    criterias.Add(SearchKeyword.StateProvince, SearchProvince.Name.Current);
                 }
             }
 
@@ -412,22 +412,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             if (!String.IsNullOrEmpty(SearchMotherLastName))
             {
-                criterias.Add(SearchKeyword.MotherLastName, SearchMotherLastName);
+                criterias.Add(SearchKeyword.MothersLastName, SearchMotherLastName);
             }
 
             if (!String.IsNullOrEmpty(SearchMotherFirstName))
             {
-                criterias.Add(SearchKeyword.MotherFirstName, SearchMotherFirstName);
+                criterias.Add(SearchKeyword.MothersFirstName, SearchMotherFirstName);
             }
 
             if (!String.IsNullOrEmpty(SearchFathersLastName))
             {
-                criterias.Add(SearchKeyword.FatherLastName, SearchFathersLastName);
+                criterias.Add(SearchKeyword.FathersLastName, SearchFathersLastName);
             }
 
             if (!String.IsNullOrEmpty(SearchFathersFirstName))
             {
-                criterias.Add(SearchKeyword.FatherFirstName, SearchFathersFirstName);
+                criterias.Add(SearchKeyword.FathersFirstName, SearchFathersFirstName);
             }
 
             return criterias;
@@ -743,8 +743,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 DateTime? currentPatientBirthDate = SelectedPatient.BirthDate;
                 DateTime? createdPatientBirthDate 
-                    = SearchCriterias.ContainsKey(SearchKeyword.DateOfBirth)
-                    ? (DateTime?) SearchCriterias[SearchKeyword.DateOfBirth] 
+                    = SearchCriterias.ContainsKey(SearchKeyword.BirthDate)
+                    ? (DateTime?) SearchCriterias[SearchKeyword.BirthDate] 
                     : null;
 
                 if (IsBirthDateDifferent(currentPatientBirthDate, createdPatientBirthDate))
@@ -813,16 +813,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 SearchCity = criterias[SearchKeyword.City].ToString();
             }
-            if (criterias.ContainsKey(SearchKeyword.Province))
+            if (criterias.ContainsKey(SearchKeyword.StateProvince))
             {
                 // The province is matched by abbreviation or by full name, ignoring case, so
                 // criteria saved in either form are restored.
                 SearchProvince = HardcodedCollections.Provinces
                     .FirstOrDefault(i => (!string.IsNullOrEmpty(i.Abbreviation.Current) &&
-                                          i.Abbreviation.Current.Equals(criterias[SearchKeyword.Province].ToString(),
+                                          i.Abbreviation.Current.Equals(criterias[SearchKeyword.StateProvince].ToString(),
                                               StringComparison.InvariantCultureIgnoreCase)) ||
                                          (!string.IsNullOrEmpty(i.Name.Current) &&
-                                          i.Name.Current.Equals(criterias[SearchKeyword.Province].ToString(),
+                                          i.Name.Current.Equals(criterias[SearchKeyword.StateProvince].ToString(),
                                               StringComparison.InvariantCultureIgnoreCase))
                     );
             }

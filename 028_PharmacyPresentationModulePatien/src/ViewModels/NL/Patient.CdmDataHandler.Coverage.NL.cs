@@ -26,11 +26,9 @@ using Pharmacy.Presentation.Services;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModelService;
 using Pharmacy.Presentation.ViewModelService.Converter;
-using PopupReport.Event;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Printing;
 using Pharmacy.DataContract.Patient.Enum;
-using SelectPrintObject;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 {

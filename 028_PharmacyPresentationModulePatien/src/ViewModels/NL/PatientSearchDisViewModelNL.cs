@@ -503,9 +503,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
         {
             base.RefreshSearchParameters(criterias);
 
-            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.PatientAddress))
+            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.Address))
             {
-                SearchAddress = criterias[Infrastructure.Common.Search.SearchKeyword.PatientAddress].ToString();
+                SearchAddress = criterias[Infrastructure.Common.Search.SearchKeyword.Address].ToString();
             }
 
             if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.MiddleName))
@@ -513,19 +513,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
                 SearchMiddleName = criterias[Infrastructure.Common.Search.SearchKeyword.MiddleName].ToString();
             }
 
-            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.PatientCity))
+            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.City))
             {
-                SearchCity = criterias[Infrastructure.Common.Search.SearchKeyword.PatientCity].ToString();
+                SearchCity = criterias[Infrastructure.Common.Search.SearchKeyword.City].ToString();
             }
 
-            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.PatientProvince))
+            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.StateProvince))
             {
-                SearchProvince = criterias[Infrastructure.Common.Search.SearchKeyword.PatientProvince].ToString();
+                SearchProvince = criterias[Infrastructure.Common.Search.SearchKeyword.StateProvince].ToString();
             }
 
-            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.PatientCountry))
+            if (criterias.ContainsKey(Infrastructure.Common.Search.SearchKeyword.Country))
             {
-                SearchCountry = criterias[Infrastructure.Common.Search.SearchKeyword.PatientCountry].ToString();
+                SearchCountry = criterias[Infrastructure.Common.Search.SearchKeyword.Country].ToString();
             }
         }
 
@@ -538,7 +538,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 
             if (!string.IsNullOrEmpty(SearchAddress))
             {
-                parameters.Add(Infrastructure.Common.Search.SearchKeyword.PatientAddress, SearchAddress);
+                parameters.Add(Infrastructure.Common.Search.SearchKeyword.Address, SearchAddress);
             }
 
             if (!string.IsNullOrEmpty(SearchMiddleName))
@@ -548,17 +548,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 
             if (!string.IsNullOrEmpty(SearchCity))
             {
-                parameters.Add(Infrastructure.Common.Search.SearchKeyword.PatientCity, SearchCity);
+                parameters.Add(Infrastructure.Common.Search.SearchKeyword.City, SearchCity);
             }
 
             if (!string.IsNullOrEmpty(SearchProvince))
             {
-                parameters.Add(Infrastructure.Common.Search.SearchKeyword.PatientProvince, SearchProvince);
+                parameters.Add(Infrastructure.Common.Search.SearchKeyword.StateProvince, SearchProvince);
             }
 
             if (!string.IsNullOrEmpty(SearchCountry))
             {
-                parameters.Add(Infrastructure.Common.Search.SearchKeyword.PatientCountry, SearchCountry);
+                parameters.Add(Infrastructure.Common.Search.SearchKeyword.Country, SearchCountry);
             }
 
             return parameters;

@@ -72,5 +72,212 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.Resources {
                 return ResourceManager.GetString("FilterDifferenceInformation", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City.
+        /// </summary>
+        public static string AddressCity {
+            get {
+                return ResourceManager.GetString("AddressCity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country.
+        /// </summary>
+        public static string AddressCountry {
+            get {
+                return ResourceManager.GetString("AddressCountry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Civic number.
+        /// </summary>
+        public static string AddressNumberLabel {
+            get {
+                return ResourceManager.GetString("AddressNumberLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Street.
+        /// </summary>
+        public static string AddressStreetLabel {
+            get {
+                return ResourceManager.GetString("AddressStreetLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alternate first name.
+        /// </summary>
+        public static string AlterFirstNameLabel {
+            get {
+                return ResourceManager.GetString("AlterFirstNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alternate last name.
+        /// </summary>
+        public static string AlterLastNameLabel {
+            get {
+                return ResourceManager.GetString("AlterLastNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Apartment.
+        /// </summary>
+        public static string AppartmentLabel {
+            get {
+                return ResourceManager.GetString("AppartmentLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cell phone.
+        /// </summary>
+        public static string ContactCellPhoneLabel {
+            get {
+                return ResourceManager.GetString("ContactCellPhoneLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Home phone.
+        /// </summary>
+        public static string ContactHomePhoneLabel {
+            get {
+                return ResourceManager.GetString("ContactHomePhoneLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pager.
+        /// </summary>
+        public static string ContactPagerPhoneLabel {
+            get {
+                return ResourceManager.GetString("ContactPagerPhoneLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Work phone.
+        /// </summary>
+        public static string ContactWorkPhoneLabel {
+            get {
+                return ResourceManager.GetString("ContactWorkPhoneLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date of birth.
+        /// </summary>
+        public static string DateOfBirthLabel {
+            get {
+                return ResourceManager.GetString("DateOfBirthLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Father's first name.
+        /// </summary>
+        public static string FatherFirstNameLabel {
+            get {
+                return ResourceManager.GetString("FatherFirstNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Father's last name.
+        /// </summary>
+        public static string FatherLastNameLabel {
+            get {
+                return ResourceManager.GetString("FatherLastNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name.
+        /// </summary>
+        public static string FirstNameLabel {
+            get {
+                return ResourceManager.GetString("FirstNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gender.
+        /// </summary>
+        public static string GenderLabel {
+            get {
+                return ResourceManager.GetString("GenderLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name.
+        /// </summary>
+        public static string LastNameLabel {
+            get {
+                return ResourceManager.GetString("LastNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle name.
+        /// </summary>
+        public static string MiddleNameLabel {
+            get {
+                return ResourceManager.GetString("MiddleNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mother's first name.
+        /// </summary>
+        public static string MotherFirstNameLabel {
+            get {
+                return ResourceManager.GetString("MotherFirstNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mother's last name.
+        /// </summary>
+        public static string MotherLastNameLabel {
+            get {
+                return ResourceManager.GetString("MotherLastNameLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Health insurance number.
+        /// </summary>
+        public static string PhnLabel {
+            get {
+                return ResourceManager.GetString("PhnLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Postal code.
+        /// </summary>
+        public static string PostalCodeLabel {
+            get {
+                return ResourceManager.GetString("PostalCodeLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Province.
+        /// </summary>
+        public static string ProvinceLabel {
+            get {
+                return ResourceManager.GetString("ProvinceLabel", resourceCulture);
+            }
+        }
     }
 }
