@@ -52,7 +52,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Built once and cached; a later change to the registry or delivery
                     // configuration is not reflected until a new instance is created.
                     var prePayModeEnumList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments),
-                        ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
+                        ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes), null);
                     // A null entry comes first so the user can pick "no preference"; loading falls
                     // back to it when the patient's value is not in the list.
                     var prePayModeList = new[] { new ARPrePayModeViewModel(null) }.ToList();

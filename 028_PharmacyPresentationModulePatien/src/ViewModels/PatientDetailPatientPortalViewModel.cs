@@ -309,7 +309,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Active = false;
             Loading = true;
 
-            var searchTasksRequest = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.PatientHistory)
+            var searchTasksRequest = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.TaskItemPatient)
             {
                 Types = TaskItemTypeExtensions.GetPatientPortalHistoryTaskItemTypes(),
                 Statuses = new List<TaskItemStatus> { TaskItemStatus.Completed, TaskItemStatus.Cancelled },

@@ -222,7 +222,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Offline mode, an application state other than Default, or any failed access rule
             // clears the list instead of calling the service.
-            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Default)
+            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Ready)
             {
                 ResetError();
                 return;
@@ -261,7 +261,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The same checks are repeated because this runs later on the UI thread, after a
             // credential prompt, when the patient or connection state may have changed.
-            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Default)
+            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Ready)
             {
                 ResetError();
                 return;
@@ -317,7 +317,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Checked again right before the key is loaded, since building the service object may
             // have taken time.
-            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Default)
+            if (!DsqLabResultsCanExecute() || ViewModelFactory.ApplicationContext.DisUserWorkingOffline || ViewModelFactory.ApplicationContext.State != ApplicationContextState.Ready)
             {
                 ResetError();
                 return;

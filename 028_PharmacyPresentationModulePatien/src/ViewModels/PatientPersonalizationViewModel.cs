@@ -234,7 +234,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     var printingPreference = currentCollection.FirstOrDefault(
                             i =>
-                                i.Category == PatientPersonalizationCategory.PatientMarChartPrintingPreference &&
+                                i.Category == PatientPersonalizationCategory.MarChart &&
                                 i.Type ==
                                     PatientPersonalizationType.
                                         PatientMarChartPrintingPreferenceUniqueId);
@@ -264,7 +264,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     currentCollection.FirstOrDefault(
                         personalizationItem =>
                         personalizationItem.Category ==
-                            PatientPersonalizationCategory.UserConfigurationType &&
+                            PatientPersonalizationCategory.Printing &&
                         personalizationItem.Type == PatientPersonalizationType.RxLabelAccessibilityFormat);
 
                     bool useRxLabelAccessibilityFormat;
@@ -366,20 +366,20 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (SelectedPrintingPreference == null ||
                 SelectedPrintingPreference.PrintingPreferenceUniqueId.HasValue == false)
             {
-                dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientMarChartPrintingPreference,
+                dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.MarChart,
                PatientPersonalizationType.MarChartPrintingPreferenceUniqueId,
                (String)null);
             }
             else
             {
-                dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.PatientMarChartPrintingPreference,
+                dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.MarChart,
                PatientPersonalizationType.MarChartPrintingPreferenceUniqueId,
                SelectedPrintingPreference.PrintingPreferenceUniqueId.Value.ToString());
             }
 
             // Saved as the text of bool.ToString, "True" or "False", which bool.TryParse reads
             // back on load.
-            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.UserConfigurationType,
+            dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.Printing,
                PatientPersonalizationType.RxLabelAccessibilityFormat,
                this.UseRxLabelAccessibilityFormat.ToString());
         }

@@ -423,7 +423,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // When nothing is selected, a blank placeholder patient keeps detail bindings from
                 // hitting null. The names are single spaces rather than empty.
-                return SelectedPatient ?? new PatientDisDataModel(new PatientDisSearchResultDataContract { LastName = " ", FirstName = " " });
+                return SelectedPatient ?? new PatientDisDataModel(new PatientDisSearchResultDataContract { LastName = " ", FirstName = " " }, false);
             }
         }
         public bool IsPatientSelected
@@ -670,7 +670,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             ProcessResult(response.Status == DisResponseStatus.Success && response.Result != null ? response.Result.Count : 0, response, () =>
             {
-                Patients.AddRange(response.Result.Select(p => new PatientDisDataModel(p)));
+                Patients.AddRange(response.Result.Select(p => new PatientDisDataModel(p, false)));
             });
         }
 

@@ -353,7 +353,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 criterias.Add(SearchKeyword.BirthDate, SearchBirthDate.Value);
             }
 
-            if (SearchGender != PersonGender.na)
+            if (SearchGender != PersonGender.None)
             {
                 criterias.Add(SearchKeyword.Gender, SearchGender);
             }
@@ -446,7 +446,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                   && !String.IsNullOrWhiteSpace(SearchLastName)
                                   && !String.IsNullOrWhiteSpace(SearchFirstName)
                                   && SearchBirthDate != null
-                                  && SearchGender != PersonGender.na
+                                  && SearchGender != PersonGender.None
                                   && (!String.IsNullOrWhiteSpace(SearchPhn) && IsAddressSpecified
                                       || IsMotherSpecified
                                       || !String.IsNullOrWhiteSpace(SearchPhn) && IsFatherSpecified
@@ -460,7 +460,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                   || !String.IsNullOrEmpty(SearchFirstName)
                                   && !String.IsNullOrEmpty(SearchLastName)
                                   && SearchBirthDate != null
-                                  && SearchGender != PersonGender.na);
+                                  && SearchGender != PersonGender.None);
             }
 
             PatientNotFoundCommand.RaiseCanExecuteChanged();
@@ -914,7 +914,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public bool IsDifferent(PersonGender? searchGender, PersonGender? resultGender)
         {
             // A search sex of na or null never flags a difference.
-            if (SelectedPatient == null || searchGender == null || searchGender == PersonGender.na)
+            if (SelectedPatient == null || searchGender == null || searchGender == PersonGender.None)
             {
                 return false;
             }

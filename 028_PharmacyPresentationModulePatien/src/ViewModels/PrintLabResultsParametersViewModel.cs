@@ -454,37 +454,37 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             switch (SelectedQuickDateFilter)
             {
-                case QuickDateFilter.NONE:
+                case QuickDateFilter.NoFilter:
                     // The backing fields are set directly instead of through StartDate and
                     // EndDate. Those setters would force the filter back to Custom and call this
                     // method again.
                     _startDate = null;
                     _endDate = null;
                     break;
-                case QuickDateFilter.LAST_WEEK:
+                case QuickDateFilter.LastWeek:
                     // Start keeps the current time of day, while end is today at midnight. For
                     // example, at 15:00 on day 10, LAST_WEEK gives day 3 at 15:00 through day 10
                     // at 00:00.
                     _startDate = DateTime.Now.AddDays(-7); 
                     _endDate =  DateTime.Today;
                     break;
-                case QuickDateFilter.LAST_2_WEEK:
+                case QuickDateFilter.Last2Weeks:
                     _startDate = DateTime.Now.AddDays(-14);
                     _endDate = DateTime.Today;
                     break;
-                case QuickDateFilter.LAST_MONTH:
+                case QuickDateFilter.LastMonth:
                     _startDate = DateTime.Now.AddMonths(-1);
                     _endDate = DateTime.Today;
                     break;
-                case QuickDateFilter.LAST_3_MONTHS:
+                case QuickDateFilter.Last3Months:
                     _startDate = DateTime.Now.AddMonths(-3);
                     _endDate = DateTime.Today;
                     break;
-                case QuickDateFilter.LAST_6_MONTHS:
+                case QuickDateFilter.Last6Months:
                     _startDate = DateTime.Now.AddMonths(-6);
                     _endDate = DateTime.Today;
                     break;
-                case QuickDateFilter.LAST_YEAR:
+                case QuickDateFilter.LastYear:
                     _startDate = DateTime.Now.AddYears(-1);
                     _endDate = DateTime.Today;
                     break;
