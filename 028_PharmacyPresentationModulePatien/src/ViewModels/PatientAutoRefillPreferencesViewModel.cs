@@ -1,3 +1,4 @@
+using Microsoft.Practices.Prism.ViewModel;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
 using Pharmacy.Common.Helper;
@@ -76,7 +77,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // IsAutoCharge depends on the selected mode, so it is re-raised here to update the
                 // max-amount field's state.
                 RaisePropertyChanged(() => IsAutoCharge);
-                HandleDirtyFlag(() => SelectedPrePayMode);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => SelectedPrePayMode));
             }
         }
 
@@ -139,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _selectedDeliveryRouteType = value;
                 RaisePropertyChanged(() => SelectedDeliveryRouteType);
-                HandleDirtyFlag(() => SelectedDeliveryRouteType);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => SelectedDeliveryRouteType));
             }
         }
         #endregion

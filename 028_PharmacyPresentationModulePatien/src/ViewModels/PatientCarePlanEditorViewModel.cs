@@ -1,6 +1,7 @@
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
     using System;
+    using Microsoft.Practices.Prism.ViewModel;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
@@ -330,7 +331,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     RaisePropertyChanged(() => CarePlanName);
 
-                    HandleDirtyFlag(() => CarePlanName);
+                    HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CarePlanName));
 
                     RemoveError(() => CarePlanName);
 
@@ -358,7 +359,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     RaisePropertyChanged(() => IsAlert);
 
-                    HandleDirtyFlag(() => IsAlert);
+                    HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => IsAlert));
                 }
             }
         }
@@ -389,7 +390,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     RaisePropertyChanged(() => StatusValue);
 
-                    HandleDirtyFlag(() => StatusValue);
+                    HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => StatusValue));
                 }
             }
         }

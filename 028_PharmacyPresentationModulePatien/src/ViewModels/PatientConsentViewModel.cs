@@ -1106,7 +1106,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (!PatientIsPharmacyLinkMain() && patientPharmacyLink.LinkType == PatientPharmacyLinkType.MainAccount)
             {
                 CurrentBinding.PharmacyLinkProfiles.MainAccount = patientPharmacyLink;
-                HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
             }
             else if (patientPharmacyLink.LinkType == PatientPharmacyLinkType.Caregiver)
             {
@@ -1117,7 +1117,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
                 caregivers.Add(patientPharmacyLink);
                 CurrentBinding.PharmacyLinkProfiles.Caregivers = caregivers.ToArray();
-                HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
             }
 
             RefreshPharmacyLinkSection();
@@ -1232,7 +1232,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             CurrentBinding.PharmacyLinkProfiles.MainAccount = null;
             CurrentBinding.PharmacyLinkProfiles.DeferredRegistrationLink = null;
 
-            HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+            HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
             RefreshPharmacyLinkSection();
         }
 
@@ -1284,7 +1284,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         var patientPharmacyLink = CurrentBinding.PharmacyLinkProfiles.SharedProfiles.ToList();
                         patientPharmacyLink.Remove(obj.PatientPharmacyLink);
                         CurrentBinding.PharmacyLinkProfiles.SharedProfiles = patientPharmacyLink.ToArray();
-                        HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                        HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
                     }
                 }
                 else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.ShareToLink)
@@ -1294,7 +1294,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         var patientPharmacyLink = CurrentBinding.PharmacyLinkProfiles.SharingToProfiles.ToList();
                         patientPharmacyLink.Remove(obj.PatientPharmacyLink);
                         CurrentBinding.PharmacyLinkProfiles.SharingToProfiles = patientPharmacyLink.ToArray();
-                        HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                        HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
                     }
                 }
                 else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.Caregiver)
@@ -1304,7 +1304,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         var patientPharmacyLink = CurrentBinding.PharmacyLinkProfiles.Caregivers.ToList();
                         patientPharmacyLink.Remove(obj.PatientPharmacyLink);
                         CurrentBinding.PharmacyLinkProfiles.Caregivers = patientPharmacyLink.ToArray();
-                        HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                        HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
                     }
                 }
             }
@@ -1416,7 +1416,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                       obj.LinkStatus = LinkStatus.NotSpecified;
                                   }
 
-                                  HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                                  HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
                               }
 
                           }
@@ -1452,7 +1452,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 pplViewModel.ExpiredLinkCleared = true;
                 pplViewModel.PatientPharmacyLink.LinkExpiryDate = null;
                 pplViewModel.UpdateLinkMessageStatus();
-                HandleDirtyFlag(() => CurrentBinding.PharmacyLinkProfiles);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
             }
         }
         #endregion
