@@ -1,3 +1,4 @@
+using Microsoft.Practices.Prism.ViewModel;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
 using Pharmacy.Common.Helper;
@@ -51,8 +52,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     // Built once and cached; a later change to the registry or delivery
                     // configuration is not reflected until a new instance is created.
-                    var prePayModeEnumList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.RegistryHasReservationEnabled),
-                        ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes));
+                    var prePayModeEnumList = WorkOrderDataHelper.GetSupportedPaymentTypes(ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnlinePayments),
+                        ViewModelFactory.ApplicationContext.GetConfiguration<DeliveryRouteTypeActivation>(ConfigurationProperty.DeliveryTypes), null);
                     // A null entry comes first so the user can pick "no preference"; loading falls
                     // back to it when the patient's value is not in the list.
                     var prePayModeList = new[] { new ARPrePayModeViewModel(null) }.ToList();
@@ -76,7 +77,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // IsAutoCharge depends on the selected mode, so it is re-raised here to update the
                 // max-amount field's state.
                 RaisePropertyChanged(() => IsAutoCharge);
-                HandleDirtyFlag(() => SelectedPrePayMode);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => SelectedPrePayMode));
             }
         }
 
@@ -139,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _selectedDeliveryRouteType = value;
                 RaisePropertyChanged(() => SelectedDeliveryRouteType);
-                HandleDirtyFlag(() => SelectedDeliveryRouteType);
+                HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => SelectedDeliveryRouteType));
             }
         }
         #endregion
