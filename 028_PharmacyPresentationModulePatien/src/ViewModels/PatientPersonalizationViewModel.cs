@@ -237,7 +237,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                 i.Category == PatientPersonalizationCategory.MarChart &&
                                 i.Type ==
                                     PatientPersonalizationType.
-                                        PatientMarChartPrintingPreferenceUniqueId);
+                                        MarChartPrintingPreferenceUniqueId);
 
                     if (printingPreference != null)
                     {

@@ -572,7 +572,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (SearchBirthDate.HasValue)
                 searchCriterias.Add(SearchKeyword.BirthDate, SearchBirthDate.Value);
 
-            if (SearchGender != PersonGender.Undefined)
+            if (SearchGender != PersonGender.None)
                 searchCriterias.Add(SearchKeyword.Gender, SearchGender);
 
             return searchCriterias;
@@ -637,7 +637,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SearchPhn = String.Empty;
             SearchPostalCode = String.Empty;
             SearchPhone = String.Empty;
-            SearchGender = PersonGender.Undefined;
+            SearchGender = PersonGender.None;
             SearchBirthDate = null;
         }
 
