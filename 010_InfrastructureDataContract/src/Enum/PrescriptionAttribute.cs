@@ -35,6 +35,8 @@ namespace Infrastructure.DataContract.Enum
         NonMedication = 25,
         Expiry = 26,
         PRN = 27,
-        Monitored = 28
+        Monitored = 28,
+        WalkInBillable = 29,
+        Queue = 30
     }
 }
