@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 {
                     var getOpenWorkOrdersRequestDataContract = new GetOpenWorkOrdersRequestDataContract
                     {
-                        UserAccountGuids = _patient?.PharmacyLinkProfiles.GetUserAccountGuids(excludeNotYetActiveProfiles: true),
+                        UserAccountGuids = _patient?.PharmacyLinkProfiles.GetUserAccountGuids(removeExpiredLink: true),
                         PatientUniqueId = PatientSearchResult.UniqueId
                     };
 
@@ -345,7 +345,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
         private void GetOpenWorkOrdersCallback(List<WorkOrderDataContract> workOrders)
         {
-            OpenWorkOrderSelectViewModel.LoadData(_patient, workOrders);
+            OpenWorkOrderSelectViewModel.LoadData(_patient, workOrders, null, true);
 
             IsLoading = false;
         }
@@ -504,7 +504,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PharmacistAdditionOnWorkOrder);
+                return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.WorkOrderPharmacistAddition);
             }
         }
 
@@ -632,11 +632,11 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
                 var newTaskItem = new TaskItemDataContract()
                 {
-                    Type = SelectedMessagesFaxContent == MessagesFaxContent.NewRx ? TaskItemType.NewPrescription : TaskItemType.FaxRefill,
+                    Type = SelectedMessagesFaxContent == MessagesFaxContent.NewRx ? Pharmacy.DataContract.TaskItem.TaskItemType.FaxInboxNew : Pharmacy.DataContract.TaskItem.TaskItemType.FaxInboxTransfer,
                 };
 
-                // Deferred items are created without printing a medication label.
-                newTaskItem.FillPayload(IsDeferred, printMedicationLabelOption: !IsDeferred);
+                // Deferred items are put on file, not filled now.
+                newTaskItem.FillPayload(IsDeferred, fillNow: !IsDeferred);
 
                 var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderSelectItemAdditionalData, TaskItemDataContract>();
                 showShellRibbonMenuSmartPopupEvent.Show = true;
@@ -661,7 +661,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     }
                 };
 
-                EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showShellRibbonMenuSmartPopupEvent);
             }
 
             OkCommand.RaiseCanExecuteChanged();
