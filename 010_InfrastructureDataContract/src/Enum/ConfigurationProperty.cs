@@ -33,6 +33,7 @@ namespace Infrastructure.DataContract.Enum
         public static readonly Guid AutomaticWorkflowCleanupActivation = Key(nameof(AutomaticWorkflowCleanupActivation));
         public static readonly Guid AutomaticallyCreateOrder = Key(nameof(AutomaticallyCreateOrder));
         public static readonly Guid BannerId = Key(nameof(BannerId));
+        public static readonly Guid BypassAllContainerValidationsForDispense = Key(nameof(BypassAllContainerValidationsForDispense));
         public static readonly Guid CanvasPaperClaimCard = Key(nameof(CanvasPaperClaimCard));
         public static readonly Guid CdmExportEndTime = Key(nameof(CdmExportEndTime));
         public static readonly Guid CdmExportStartTime = Key(nameof(CdmExportStartTime));

@@ -761,6 +761,12 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+
+        /// <summary>
+        /// Work order workflows that the work order validation lists as related (tagged with the order).
+        /// </summary>
+        WorkOrderProcessingDone = 1038,
+        HomecareKitProcessing = 1039
     }
 }

@@ -442,7 +442,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             var signOffPopupSettings = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<StakeHolderParametersAdditionalData, PrescriptionServiceSignatureChangedDataContract[]>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PharmacistSignature,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxSignedOff,
                 AdditionalData = additionalData,
                 ResponseCallback = response =>
                 {
@@ -641,7 +641,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             if (!ViewModelFactory.ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.AllowCompletingOrderWithoutSignatures))
                 return false;
 
-            if (ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.BypassAllContainerValidationsForDispense))
+            if (ViewModelFactory.ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.BypassAllContainerValidationsForDispense))
                 return true;
 
             var indicatorContentContainerValidationSignOff = ViewModelFactory.ApplicationContext.GetConfiguration<IndicatorContentContainerValidationSignOffDataContract>(ConfigurationProperty.IndicatorContentContainerValidationSignOff);

@@ -270,6 +270,35 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
             }
         }
 
+        public void ListERarAsync(Guid patientUniqueId, Action<TorsaTroListERarResponseDataContract> callback)
+        {
+            TorsaTroQueueableController.Enqueue(patientUniqueId, ListPatientERar, callback);
+        }
+
+        /// <summary>
+        /// Same request as ListERar, limited to the patient's eRARs.
+        /// </summary>
+        internal TorsaTroListERarResponseDataContract ListPatientERar(Guid patientUniqueId)
+        {
+            try
+            {
+                var proxy = _torsaTroClientFactory();
+                var requestDataContract = new TorsaTroListERarRequestDataContract
+                {
+                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null
+                        ? Guid.Empty
+                        : _applicationContext.PharmacystResponsible.Pharmacyst,
+                    PatientUniqueId = patientUniqueId
+                };
+
+                return proxy.ListERar(requestDataContract);
+            }
+            catch (FaultException<TorsaTroJalsavanError> ex)
+            {
+                return new TorsaTroListERarResponseDataContract { Exception = ExceptionHelper.ConvertException(ex.Detail) };
+            }
+        }
+
         public void GetERarAsync(string eRarOid, Action<TorsaTroGetERarResponseDataContract> callback)
         {
             TorsaTroQueueableController.Enqueue(eRarOid, GetERar, callback);

@@ -152,6 +152,13 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         public bool IsMaxPaymentAmountExceeded => _workOrder != null && _workOrder.TotalAmount.HasValue && _workOrder.TotalAmountExceedsMaxPaymentAmount(_workOrder.TotalAmount.Value);
 
         /// <summary>
+        /// Taxes of the work order's current invoice; 0 without one.
+        /// </summary>
+        public decimal FederalTaxAmount => _workOrder?.CurrentInvoice?.FederalTax ?? 0;
+
+        public decimal ProvincialTaxAmount => _workOrder?.CurrentInvoice?.ProvincialTax ?? 0;
+
+        /// <summary>
         /// Unlike its neighbours this yields null, not an empty string, with no work order.
         /// </summary>
         public string DeliveryAddress => _workOrder?.DeliveryAddress.FormattedLabelStyle();

@@ -41,7 +41,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Views
 
         private void WebBrowserLoadCompleted(object sender, EO.WebBrowser.LoadCompletedEventArgs e)
         {
-            (DataContext as PreAuthorizedRefillsListViewModel).WebBrowserLoadCompleted();
+            (DataContext as PreAuthorizedRefillsListViewModel).WebBrowserLoadCompleted(sender as EO.WebBrowser.WebView);
         }
     }
 }

@@ -47,6 +47,10 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces
         /// </summary>
         void CountPendingTransactionsAsync(TransactionCategory transactionCategory, Action<ScheduledTransactionCountResultDataContract> callback);
         void ListERarAsync(Action<TorsaTroListERarResponseDataContract> callback);
+        /// <summary>
+        /// The eRARs of one patient (the eRAR window of a patient's notification).
+        /// </summary>
+        void ListERarAsync(Guid patientUniqueId, Action<TorsaTroListERarResponseDataContract> callback);
         void GetERarAsync(string eRarOid, Action<TorsaTroGetERarResponseDataContract> callback);
         void GetPrescriptionServices(ReadPrescriptionServicesDataContract request, Action<PrescriptionServicesDataContract> callback);
         void LoadProductsImages(Guid[] uniqueIds, Action<ProductImageDataContract[]> callback);

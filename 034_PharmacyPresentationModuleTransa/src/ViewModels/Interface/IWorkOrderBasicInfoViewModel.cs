@@ -14,6 +14,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels.Interface
         /// True when the payments go past the maximum amount allowed.
         /// </summary>
         bool IsMaxPaymentAmountExceeded { get; }
+        decimal FederalTaxAmount { get; }
+        decimal ProvincialTaxAmount { get; }
         bool SetInitialFocus { get; set; }
         string ResponsibleLockWarningText { get; set; }
 
