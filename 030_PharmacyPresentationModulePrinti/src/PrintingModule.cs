@@ -1,6 +1,10 @@
+using Infrastructure.WPF.PrismEvent;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Printing;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using Pharmacy.Presentation.Module.Printing.Views;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Module.Printing.Proxy;
 using Unity;
 using Unity.Lifetime;
@@ -31,6 +35,22 @@ namespace Pharmacy.Presentation.Module.Printing
 
             container.RegisterType<IPrintingWithoutConsultationWorkflowProxy, PrintingWithoutConsultationWorkflowProxy>(new ContainerControlledLifetimeManager());
             container.RegisterInstance<IWorkflowProxyBase>(typeof(IPrintingWithoutConsultationWorkflowProxy).Name, container.Resolve<IPrintingWithoutConsultationWorkflowProxy>());
+        }
+
+        /// <summary>
+        /// A printing queue entry asked for in preview opens in the preview window; the caller is
+        /// told once the window is closed.
+        /// </summary>
+        public override void Configure(IRegionManager regionManager, IUnityContainer container)
+        {
+            base.Configure(regionManager, container);
+
+            container.Resolve<IEventManager>().Subscribe<PrintPreviewEvent>(e =>
+            {
+                var printPreviewView = new PrintPreviewView(new[] { e.PrintingQueue });
+                printPreviewView.Closed += (sender, args) => e.CallBackCompleted?.Invoke();
+                printPreviewView.Show();
+            }, ThreadOption.UIThread, true);
         }
 
         #endregion

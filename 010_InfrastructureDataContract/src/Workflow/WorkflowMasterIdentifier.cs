@@ -7,7 +7,7 @@ namespace Infrastructure.DataContract.Workflow
     /// Identifies the master workflow that a workflow runs under.
     /// </summary>
     [DataContract]
-    public class WorkflowMasterIdentifier
+    public class WorkflowMasterIdentifier : ICloneable
     {
         public WorkflowMasterIdentifier()
         {
@@ -26,6 +26,14 @@ namespace Infrastructure.DataContract.Workflow
 
         [DataMember]
         public Guid MasterInstanceId { get; set; }
+
+        /// <summary>
+        /// A copy with the same master instance id.
+        /// </summary>
+        public object Clone()
+        {
+            return new WorkflowMasterIdentifier(this);
+        }
 
         /// <summary>
         /// Takes the master instance id of the given identifier; null gives Guid.Empty.

@@ -761,6 +761,21 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+
+        /// <summary>
+        /// Represents a professional service workflow for a therapeutic result specific test
+        /// </summary>
+        TherapeuticResultSpecificTestProfessionalService = 1038,
+
+        /// <summary>
+        /// Represents a professional service workflow for a patient observation specific test
+        /// </summary>
+        PatientObservationSpecificTestProfessionalService = 1039,
+
+        /// <summary>
+        /// Represents a professional service workflow for the requests of a patient from the patient portal
+        /// </summary>
+        RxPatientPortalPatientRequestsProfessionalService = 1040
     }
 }

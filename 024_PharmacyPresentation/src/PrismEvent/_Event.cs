@@ -159,6 +159,16 @@ namespace Pharmacy.Presentation.PrismEvent
     {
         public PrintPreviewAction Action { get; set; }
     }
+
+    /// <summary>
+    /// Asks for the preview of a printing queue entry; CallBackCompleted runs once the preview
+    /// is closed.
+    /// </summary>
+    public class PrintPreviewEvent : CompositePresentationEvent<PrintPreviewEvent>
+    {
+        public Pharmacy.DataContract.Printing.PrintingQueueDataContract PrintingQueue { get; set; }
+        public System.Action CallBackCompleted { get; set; }
+    }
     // PrintPreviewAction stands in PrintPreviewAction.cs (one copy).
 }
 namespace Pharmacy.Presentation.PrismEvent

@@ -169,7 +169,12 @@ namespace Pharmacy.Presentation.ViewportManager
 
         ProductCreateFromMedNG,
         Manufacturing,
-        Print
+        Print,
+
+        /// <summary>
+        /// Professional service history detail keys
+        /// </summary>
+        ProfessionalServiceHistoryDetail
 
     }
 }

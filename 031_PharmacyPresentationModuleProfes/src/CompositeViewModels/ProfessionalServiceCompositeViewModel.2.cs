@@ -345,7 +345,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // Workflow update automatically.
             bool autoUpdate = updateProfessionalServiceEvent.AutoUpdate ?? updateProfessionalServiceEvent.ProfessionalService.ProfessionalServiceSource == ProfessionalServiceSource.Workflow;
             CurrentProfessionalService = updateProfessionalServiceEvent.ProfessionalService;
-            _updateProfessionalServiceWorkflowProxy.Update(updateProfessionalServiceEvent.ProfessionalService, masterIdentifier, autoUpdate);
+            _updateProfessionalServiceWorkflowProxy.Update(updateProfessionalServiceEvent.ProfessionalService, masterIdentifier, autoUpdate, false);
             _currentProfessionalServiceProxy = _updateProfessionalServiceWorkflowProxy;
         }
 

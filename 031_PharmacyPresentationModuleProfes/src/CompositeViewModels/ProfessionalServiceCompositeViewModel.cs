@@ -370,7 +370,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
             if (viewType == ViewportManager.ViewportIdType.ProfessionalServiceHistoryDetail)
             {
-                viewType = ViewportManager.ViewportIdType.ProfessionalServiceDetail;
+                viewType = ViewportManager.ViewportIdType.ProfessionalServices;
             }
 
             CurrentState = viewType;
@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             // Leaving the detail view closes the consult popup and clears the service, context and
             // proxy together, so commands never see a half-cleared state. This only happens when a
             // context exists.
-            if (CurrentState != ViewportManager.ViewportIdType.ProfessionalServiceDetail)
+            if (CurrentState != ViewportManager.ViewportIdType.ProfessionalServices)
             {
                 if (_currentContext != null)
                 {
@@ -413,7 +413,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         /// </summary>
         internal bool IsUpdateWorkflowSelected()
         {
-            return _currentContext != null && _currentContext.WorkflowType == (int)ProfessionalServiceWorkflowType.UpdateInProgressClinicalService;
+            return _currentContext != null && _currentContext.WorkflowType == WorkflowType.UpdateProfessionalService;
         }
 
         /// <summary>
