@@ -338,9 +338,15 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 }
 
                 EventManager.Publish(new ClearRxConsultActionIxbeniaEvent { InstanceId = e.DataContext.InstanceId });
-                CurrentProfessionalService = CurrentProfessionalService != null && CurrentProfessionalService.UniqueId != Guid.Empty ? CurrentProfessionalService : null;
-                if (CurrentProfessionalService == null)
+                // A saved service is shown again as it was; a service that was being created is
+                // dropped.
+                if (CurrentProfessionalService != null && CurrentProfessionalService.UniqueId != Guid.Empty)
                 {
+                    CurrentProfessionalService = CurrentProfessionalService;
+                }
+                else
+                {
+                    CurrentProfessionalService = null;
                     EventManager.Publish(new ClearProfessionalServiceCompositeViewEvent());
                 }
                 RefreshCommandBinding();
