@@ -767,6 +767,21 @@ namespace Infrastructure.DataContract.Workflow
         /// Work order workflows that the work order validation lists as related (tagged with the order).
         /// </summary>
         WorkOrderProcessingDone = 1038,
-        HomecareKitProcessing = 1039
+        HomecareKitProcessing = 1039,
+
+        /// <summary>
+        /// Represents a professional service workflow for a therapeutic result specific test
+        /// </summary>
+        TherapeuticResultSpecificTestProfessionalService = 1040,
+
+        /// <summary>
+        /// Represents a professional service workflow for a patient observation specific test
+        /// </summary>
+        PatientObservationSpecificTestProfessionalService = 1041,
+
+        /// <summary>
+        /// Represents a professional service workflow for the requests of a patient from the patient portal
+        /// </summary>
+        RxPatientPortalPatientRequestsProfessionalService = 1042
     }
 }
