@@ -167,7 +167,7 @@ public partial class PrescriptionViewModel
       private void DisDetailDisSummaryPickupDateChanged()
     {
         if (DisDetailDisSummaryPickupDate == null)
-            DeleteStakeHolder(Infrastructure.DataContract.CDM.Enum.StakeholderType.Pickup);
+            DeleteStakeHolder(Infrastructure.DataContract.CDM.Enum.StakeholderType.RxPickUp);
     }
 
     /// <summary>

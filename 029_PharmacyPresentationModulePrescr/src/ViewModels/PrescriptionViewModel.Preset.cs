@@ -38,7 +38,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 }
                 // The context is opened and closed with nothing registered in it, so no field name
                 // is added for this property.
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                 }
             }
         }
@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // being set can see the flag as true, and anything that runs on dispose sees it as
                 // false.
                 _isDetailAdminServClientSupportAfterHospitalizationChanging = true;
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     // This assignment goes through the public setter, so it is skipped when the
                     // value is equal and is otherwise registered in the context that is already
                     // open.
@@ -140,7 +140,7 @@ private String _detailAdminServClientSupportAfterHospitalizationCareServiceAfter
                 if (value == _detailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasons) {
                     return;
                 }
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     // The property name is registered with the current context before the field
                     // changes, so the context tracks this field as edited.
                     PropertyContext.Current.Add(nameof(DetailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasons));
@@ -161,7 +161,7 @@ private String _detailAdminServClientSupportAfterHospitalizationCareServiceAfter
                 }
                 // ownsContext is true only when this call created the context. Only the owner may
                 // dispose it, so a caller's outer context is not closed early.
-                bool ownsContext = PropertyContext.GetSafeContext(context: this, safeContext: out PropertyContext safeContext, events: AllEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext safeContext, AllEvents);
                 safeContext.Add(nameof(DetailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasons));
                 _detailAdminServClientSupportAfterHospitalizationCareServiceAfterHospitalizationReasons = value;
                 // The context is disposed here only if this setter created it. A joined context is
@@ -256,7 +256,7 @@ private String _detailAdminServClientSupportAfterHospitalizationCareServiceAfter
                     value = new RxAdminServOnCallService();
                 }
                 // Nothing is copied from the value, so the context registers no field name.
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                 }
             }
         }
@@ -315,7 +315,7 @@ private String _detailAdminServClientSupportAfterHospitalizationCareServiceAfter
                 // The changing flag is set and then cleared within the same context. No field is
                 // assigned in between.
                 _isDetailAdminServDeprescribingChanging = true;
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     _isDetailAdminServDeprescribingChanging = false;
                 }
             }
@@ -392,7 +392,7 @@ public RxAdminServDrugTeaching DetailAdminServDrugTeaching {
         // The flag is true while the child id is being assigned and false again before the context
         // is disposed.
         _isDetailAdminServDrugTeachingChanging = true;
-        using (new PropertyContext(context: this, events: AllEvents)) {
+        using (new PropertyContext(this, AllEvents)) {
             DetailAdminServDrugTeachingDrugTeachingPrescriptionServiceUniqueId = value.DrugTeachingPrescriptionServiceUniqueId;
             _isDetailAdminServDrugTeachingChanging = false;
         }
@@ -419,7 +419,7 @@ public RxAdminServEmergencyDrugAdministration DetailAdminServEmergencyDrugAdmini
             value = new RxAdminServEmergencyDrugAdministration();
         }
         _isDetailAdminServEmergencyDrugAdministrationChanging = true;
-        using (new PropertyContext(context: this, events: AllEvents)) {
+        using (new PropertyContext(this, AllEvents)) {
             // Through the public setter, an equal id is skipped and a changed id is registered in
             // the open context.
             DetailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId = value.EmergencyDrugProductPackUniqueId;
@@ -439,7 +439,7 @@ private System.Nullable<System.Guid> _detailAdminServEmergencyDrugAdministration
                 if (value == _detailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId) {
                     return;
                 }
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     PropertyContext.Current.Add(nameof(DetailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId));
                     _detailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId = value;
                 }
@@ -453,7 +453,7 @@ private System.Nullable<System.Guid> _detailAdminServEmergencyDrugAdministration
                     return;
                 }
                 // The context is joined if one is open, otherwise it is created and owned here.
-                bool ownsContext = PropertyContext.GetSafeContext(context: this, safeContext: out PropertyContext safeContext, events: AllEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext safeContext, AllEvents);
                 safeContext.Add(nameof(DetailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId));
                 _detailAdminServEmergencyDrugAdministrationEmergencyDrugProductPackUniqueId = value;
                 // The context is disposed only when it is owned, so an outer context stays open.
@@ -543,7 +543,7 @@ private System.Nullable<System.Guid> _detailAdminServClinicalServiceClaimOnlyCli
                 if (value == _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId) {
                     return;
                 }
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     PropertyContext.Current.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId));
                     _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId = value;
                 }
@@ -560,7 +560,7 @@ private System.Nullable<System.Guid> _detailAdminServClinicalServiceClaimOnlyCli
                 }
                 // Only the creator of the context disposes it. When nested, the outer context's
                 // owner closes it.
-                bool ownsContext = PropertyContext.GetSafeContext(context: this, safeContext: out PropertyContext safeContext, events: AllEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext safeContext, AllEvents);
                 safeContext.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId));
                 _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubTypeUniqueId = value;
                 if (ownsContext)
@@ -581,7 +581,7 @@ private ClinicalServiceSubTypeDataContract _detailAdminServClinicalServiceClaimO
                 if (ReferenceEquals(value, _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubType)) {
                     return;
                 }
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     // The name is added before the field is replaced, so the context tracks this
                     // property as edited.
                     PropertyContext.Current.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceSubType));
@@ -598,7 +598,7 @@ private ClinicalServiceSubTypeDataContract _detailAdminServClinicalServiceClaimO
                     return;
                 }
                 // The context is joined or created. ownsContext tells which of the two happened.
-                bool ownsContext = PropertyContext.GetSafeContext(context: this, safeContext: out PropertyContext safeContext, events: AllEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext safeContext, AllEvents);
                 safeContext.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceSubType));
                 _detailAdminServClinicalServiceClaimOnlyClinicalServiceSubType = value;
                 if (ownsContext)
@@ -617,7 +617,7 @@ private System.Nullable<System.Guid> _detailAdminServClinicalServiceClaimOnlyCli
                 if (value == _detailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId) {
                     return;
                 }
-                using (new PropertyContext(context: this, events: AllEvents)) {
+                using (new PropertyContext(this, AllEvents)) {
                     PropertyContext.Current.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId));
                     _detailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId = value;
                 }
@@ -631,7 +631,7 @@ private System.Nullable<System.Guid> _detailAdminServClinicalServiceClaimOnlyCli
                     return;
                 }
                 // The context is disposed below only if it was created here.
-                bool ownsContext = PropertyContext.GetSafeContext(context: this, safeContext: out PropertyContext safeContext, events: AllEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext safeContext, AllEvents);
                 safeContext.Add(nameof(DetailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId));
                 _detailAdminServClinicalServiceClaimOnlyClinicalServiceReferenceProductPackUniqueId = value;
                 if (ownsContext)

@@ -274,9 +274,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private bool _detailPricingIsPriceCodeSelected = false;
         private bool _detailPricingCanCalculatePriceCode = false;
         /// <summary>
-        /// Pricing starts with the regular fee type until a price code selects another.
+        /// Pricing starts with the fee-code fee type until a price code selects another.
         /// </summary>
-        private PricingFeeType _detailPricingPriceCodeFeeType = PricingFeeType.Regular; //Initial FeeType
+        private PricingFeeType _detailPricingPriceCodeFeeType = PricingFeeType.FeeCode; //Initial FeeType
         /// <summary>
         /// The nullable total sits beside the non-nullable _detailPricingTotalCost further down;
         /// null here means no total is shown, while the other always holds a number.
@@ -644,11 +644,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private bool _isotherDetailReleaseStatusTooltipEnabled = false;
         /// <summary>
         /// Index 0 selects the first dosage entry by default; the HOA calendar type starts as
-        /// Immediate.
+        /// Daily.
         /// </summary>
         private int _detailDosageSelectedIndex = 0;
         private bool _isdetailDosageSelectedIndexEnabled = false;
-        private HoaCalendarType _detailDosageHoaSelectedCalendarType = HoaCalendarType.Immediate;
+        private HoaCalendarType _detailDosageHoaSelectedCalendarType = HoaCalendarType.Daily;
         private bool _isdetailDosageHoaSelectedCalendarTypeEnabled = false;
         private String _detailDosageHoaSelectedCalendarTypeText = null;
         private bool _isdetailDosageHoaSelectedCalendarTypeTextEnabled = false;
@@ -940,10 +940,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private ProductSubstitution? _detailIdentificationProductSubstitution = null;
         private bool _isdetailIdentificationProductSubstitutionEnabled = false;
         /// <summary>
-        /// A new service starts as NotValidated, while the original Rx status further down starts
-        /// as Active. The two defaults differ, so do not copy one into the other without checking.
+        /// A new service starts with no status (None), as the original Rx status further down does.
         /// </summary>
-        private RxStatus _detailIdentificationRxStatus = RxStatus.NotValidated;
+        private RxStatus _detailIdentificationRxStatus = RxStatus.None;
         private bool _isdetailIdentificationRxStatusEnabled = false;
         private Nullable<Guid> _detailIdentificationRxStatusDetail = null;
         private bool _isdetailIdentificationRxStatusDetailEnabled = false;
@@ -1267,7 +1266,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private Guid _detailPrescriberPrescriberUniqueId;
         private bool _isdetailPrescriberPrescriberUniqueIdEnabled = false;
-        private RxPrescriberType _detailPrescriberRxPrescriberType = RxPrescriberType.Clinician;
+        private RxPrescriberType _detailPrescriberRxPrescriberType = RxPrescriberType.Doctor;
         private bool _isdetailPrescriberRxPrescriberTypeEnabled = false;
         private Nullable<Guid> _detailPrescriberRxStatusPrescriber = null;
         private bool _isdetailPrescriberRxStatusPrescriberEnabled = false;
@@ -1486,8 +1485,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private RxNumber _detailOriginalRxOriginalRxNumber = null;
         private bool _isdetailOriginalRxOriginalRxNumberEnabled = false;
         /// <summary>
-        /// Original Rx status starts as Active; compare with the NotValidated default of the
-        /// service status.
+        /// Original Rx status starts with no status (None), the active state.
         /// </summary>
         private RxStatus _detailOriginalRxRxStatus = RxStatus.None;
         private bool _isdetailOriginalRxRxStatusEnabled = false;
@@ -1904,10 +1902,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private Guid _transferTransferInTransferUniqueId;
         private bool _istransferTransferInTransferUniqueIdEnabled = false;
         /// <summary>
-        /// The transfer-in record starts with its type already set to TransferIn, and the
-        /// transfer-out record below starts as TransferOut.
+        /// The transfer-in record starts with its type already set to In, and the
+        /// transfer-out record below starts as Out.
         /// </summary>
-        private TransferType _transferTransferInType = TransferType.TransferIn;
+        private TransferType _transferTransferInType = TransferType.In;
         private bool _istransferTransferInTypeEnabled = false;
         private DateTime _transferTransferInTransferDate;
         private bool _istransferTransferInTransferDateEnabled = false;
@@ -1983,7 +1981,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private bool _istransferTransferOutCreationUserUniqueIdEnabled = false;
         private Guid _transferTransferOutTransferUniqueId;
         private bool _istransferTransferOutTransferUniqueIdEnabled = false;
-        private TransferType _transferTransferOutType = TransferType.TransferOut;
+        private TransferType _transferTransferOutType = TransferType.Out;
         private bool _istransferTransferOutTypeEnabled = false;
         private DateTime _transferTransferOutTransferDate;
         private bool _istransferTransferOutTransferDateEnabled = false;
@@ -2297,7 +2295,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         #region Chrach Prescription List
 
         /// <summary>true if user wants to display prescription query results without prescription list</summary>
-        protected DisplayModeList DisplayMode = DisplayModeList.List;
+        protected DisplayModeList DisplayMode = DisplayModeList.UnfilledSummary;
 
         /// <summary>Prescription list total count</summary>
         private long _prescriptionListCount = 0;

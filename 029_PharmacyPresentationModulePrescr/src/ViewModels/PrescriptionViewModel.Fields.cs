@@ -1,0 +1,6141 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
+using System.Xaml;
+using System.Xml.Serialization;
+using Infrastructure.Common;
+using Infrastructure.Common.Collection;
+using Infrastructure.Common.Interfaces;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.Address;
+using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Parameter;
+using Infrastructure.DataContract.Pricing.Enum;
+using Infrastructure.DataContract.Search;
+using Infrastructure.DataContract.Security;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.DataContract.Workflow.Notification;
+using Infrastructure.Workflow.Client;
+using Infrastructure.Workflow.Client.Interface;
+using Infrastructure.Workflow.Client.Interface.Torsatro;
+using Infrastructure.Workflow.Client.Interface.Prescription;
+using Infrastructure.Workflow.Client.Interface.Printing;
+using Infrastructure.Workflow.Client.Proxy;
+using Infrastructure.WPF.Command;
+using Microsoft.Practices.Prism;
+using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Unity;
+using Pharmacy.Common.Helper;
+using Pharmacy.Common.Interface;
+using Pharmacy.DataContract.Claim;
+using Pharmacy.DataContract.Common;
+using Pharmacy.DataContract.DIS;
+using Pharmacy.DataContract.Enum;
+using Pharmacy.DataContract.File;
+using Pharmacy.DataContract.Message.Patient;
+using Pharmacy.DataContract.Note;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
+using Pharmacy.DataContract.Prescription.Enum;
+using Pharmacy.DataContract.ProfessionalService;
+using Pharmacy.Presentation.Command;
+using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Event;
+using Pharmacy.Presentation.Container.Event.Prescription;
+using static Pharmacy.Presentation.Container.Event.Prescription.PrescriptionStatusChangeViewModelEvent;
+using Pharmacy.Presentation.Container.Interface;
+using Pharmacy.Presentation.Container.Interface.EventsHistory;
+using Pharmacy.Presentation.Container.Interface.Note;
+using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Container.Interface.Prescription;
+using Pharmacy.Presentation.Container.Interface.Prescription.QC;
+using Pharmacy.Presentation.Context;
+using Pharmacy.Presentation.Controller;
+using Pharmacy.Presentation.DataHandler;
+using Pharmacy.Presentation.DIS;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.Helpers.Interface;
+using Pharmacy.Presentation.Module.Note.Interface;
+using Pharmacy.Presentation.Module.Prescription.Commands;
+using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Prescription.Converter;
+using Pharmacy.Presentation.Module.Prescription.Enums;
+using Pharmacy.Presentation.Module.Prescription.HoaGridControl;
+using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
+using Pharmacy.Presentation.TorsaTro.Interface;
+using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewModel.Interface;
+using Pharmacy.Presentation.ViewModelService.Navigation;
+using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.Workflow;
+using Xceed.Wpf.Toolkit;
+using Binding = System.Windows.Data.Binding;
+using Infrastructure.Workflow.Client.Event;
+using Infrastructure.WPF;
+using Infrastructure.DataContract.Helper;
+using StakeholderType = Infrastructure.DataContract.CDM.Enum.StakeholderType;
+using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
+
+namespace Pharmacy.Presentation.Module.Prescription.ViewModels
+{
+    public partial class PrescriptionViewModel
+    {
+        public void UpdateProperty(string property) { RaisePropertyChanged(property); }
+        public string DisDetailInformationDisDrugName => _disDetailInformationDisDrugName;
+        public string DisDetailInformationDisProductIdentifier => _disDetailInformationDisProductIdentifier;
+        public string DisDetailInformationDisDrugContainerQuantity => _disDetailInformationDisDrugContainerQuantity;
+        public string DisDetailInformationDisDrugContainerType => _disDetailInformationDisDrugContainerType;
+        public string DisDetailInformationDisDrugFormDescription => _disDetailInformationDisDrugForm;
+        public string DisDetailInformationDisDrugDescription => _disDetailInformationDisDrugDescription;
+        public bool DisDetailInformationIsDisProductCompositionVisible => _disDetailInformationIsDisProductCompositionVisible;
+        public bool DisDetailInformationIsDisProductCompound => _disDetailInformationIsDisProductCompound;
+        public IEnumerable<IDisIngredientItemViewModel> DisDetailInformationDisDrugIngredientInterfaces => null;
+        public void OtherDispensingOptionGridSelectedCompliancePackChanged(CompliancePackTypeModel compliancePackTypeModel) { }
+        public void EvaluateDispensingOptionSource() { }
+        public void UpdateDispensingOptions(ClinicalInformationItemDataContract[] clinicalInformationItems) { }
+        public bool Loading { get; set; }
+        public NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection) { return new NavigationResult(true, null); }
+        public void AsyncRequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection, Action<NavigationResult> navigationResultCallback) { }
+        public bool Subscribed { get; set; }
+        public SubscriptionType SubscriptionType => SubscriptionType.None;
+        public void OnWorkflowItemCollectionUpdated(object sender, List<IWorkflowDataContext> workflowDataContexts) { }
+        public void OnMilestoneUpdated(object sender, MilestoneUpdateArgument milestoneUpdateArgument) { }
+        public void OnWorkflowCreated(object sender, WorkflowCreateEventArgs e) { }
+        public void OnWorkflowDeleted(object sender, WorkflowDeleteEventArgs e) { }
+        public void OnWorkflowRefresh(object sender, WorkflowRefreshEventArgs e) { }
+        public void OnWorkflowRefreshNotifications(object sender, WorkflowRefreshEventArgs e) { }
+        public void OnPrescriptionServicePersisted(object sender, PrescriptionServiceDataContract prescriptionService) { }
+        private const ContextViewModelEvent AllContextViewModelEvents = ContextViewModelEvent.All;
+        private const ContextViewModelEvent AllEvents = ContextViewModelEvent.AllEvents;
+
+        #region Pricing updates
+
+        /// <summary>
+        /// Pricing snapshot taken before an edit; cleared when a new pricing block is loaded.
+        /// </summary>
+        private RxPricing DetailPricingRestorePoint { get; set; }
+
+        /// <summary>Sum of the fees added to the selling cost.</summary>
+        public decimal DetailPricingTotalFee
+        {
+            get { return _detailPricingTotalFee; }
+        }
+
+        /// <summary>Amount the patient pays once the coverages have paid their part.</summary>
+        public decimal? DetailPricingPatientPaysAmount
+        {
+            get { return _detailPricingPatientPaysAmount; }
+        }
+
+        /// <summary>Amount paid by the coverages of the claim transactions.</summary>
+        public decimal? DetailPricingCoveragePaidAmount
+        {
+            get { return _detailPricingCoveragePaidAmount; }
+        }
+
+        /// <summary>Amount that no coverage paid.</summary>
+        public decimal? DetailPricingNotCoveredAmount
+        {
+            get { return _detailPricingNotCoveredAmount; }
+        }
+
+        public bool DetailPricingIsAllClaimRefused
+        {
+            get { return _detailPricingIsAllClaimRefused; }
+        }
+
+        public bool DetailPricingIsEditorEnabled
+        {
+            get { return _detailPricingIsEditorEnabled; }
+        }
+
+        public string DetailPricingApplicableTaxesAbbreviation
+        {
+            get { return _detailPricingApplicableTaxesAbbreviation; }
+        }
+
+        public decimal DetailPricingBaseCostTaxAmount
+        {
+            get { return _detailPricingBaseCostTaxAmount; }
+        }
+
+        public string DetailPricingBaseCostDescription
+        {
+            get { return _detailPricingBaseCostDescription; }
+        }
+
+        public string DetailPricingMarkupDescription
+        {
+            get { return _detailPricingMarkupDescription; }
+        }
+
+        public BaseClaimTransactionDataContract DetailPricingCashTransaction
+        {
+            get { return _detailPricingCashTransaction; }
+        }
+
+        public bool IsDetailPricingPpbVisible
+        {
+            get { return _isDetailPricingPpbVisible; }
+        }
+
+        /// <summary>
+        /// Recomputes the figures that follow from the cost, the markup and the fees. The total
+        /// cost is recomputed when it is the changed component or when none is named.
+        /// </summary>
+        private void UpdateAllPricingDetails(PricingCalculationComponents changedComponent, bool updatePatientPays)
+        {
+            if (changedComponent == PricingCalculationComponents.None || changedComponent == PricingCalculationComponents.TotalCost)
+            {
+                IpDetailPricingTotalCost = DetailPricingRxCost + DetailPricingFeeMarkup + DetailPricingFeeUpCharge;
+            }
+
+            UpdateDetailPricingTotalFee();
+            IpDetailPricingProfit = DetailPricingTotalCost + _detailPricingTotalFee - DetailPricingRxCost;
+            UpdateDetailPricingBaseCostTaxAmount();
+
+            if (updatePatientPays)
+            {
+                UpdateDetailPricingPatientPaysAmount();
+            }
+        }
+
+        /// <summary>The unit cost is the cost with its markup, spread over the quantity issued.</summary>
+        private void InternalUpdateDetailPricingUnitCost()
+        {
+            var quantity = DetailQuantitiesQtyIssued.GetValueOrDefault();
+            IpDetailPricingUnitCost = quantity > 0
+                ? Math.Round((DetailPricingRxCost + DetailPricingFeeMarkup) / quantity, 4)
+                : DetailPricingInitialUnitCost;
+        }
+
+        private void UpdateDetailPricingTotalFee()
+        {
+            _detailPricingTotalFee = DetailPricingPharmacistFee
+                                     + DetailPricingCompliancePackFee.GetValueOrDefault()
+                                     + DetailPricingCompoundingCharge
+                                     + DetailPricingSpecialServiceFee
+                                     + DetailPricingAdditionalFee;
+            RaisePropertyChanged("DetailPricingTotalFee");
+        }
+
+        private void UpdateDetailPricingMarkupDescription()
+        {
+            _detailPricingMarkupDescription = DetailPricingFeeUpCharge != 0M
+                ? string.Format("{0:C} + {1:C}", DetailPricingFeeMarkup, DetailPricingFeeUpCharge)
+                : string.Format("{0:C}", DetailPricingFeeMarkup);
+            RaisePropertyChanged("DetailPricingMarkupDescription");
+        }
+
+        private void UpdateDetailPricingBaseCostDescription()
+        {
+            _detailPricingBaseCostDescription = string.Join(" - ", new[] { DetailPricingAcquisitionCode, DetailPricingSupplierName }.Where(s => !string.IsNullOrEmpty(s)));
+            RaisePropertyChanged("DetailPricingBaseCostDescription");
+        }
+
+        private void UpdateDetailPricingApplicableTaxesAbbreviation()
+        {
+            _detailPricingApplicableTaxesAbbreviation = DetailPricingTaxableAttribute.GetTaxableAbbreviation() ?? string.Empty;
+            RaisePropertyChanged("DetailPricingApplicableTaxesAbbreviation");
+        }
+
+        /// <summary>Tax on the selling cost at the rates that apply to the taxable attribute.</summary>
+        private void UpdateDetailPricingBaseCostTaxAmount()
+        {
+            var taxes = _detailPricingTaxesHelperLazy.Value.CalcuteSalesTaxes(DetailPricingTotalCost, ViewModelFactory.ApplicationContext.ActiveProvince, DetailPricingTaxableAttribute);
+            _detailPricingBaseCostTaxAmount = taxes == null ? 0M : taxes.TotalTax;
+            RaisePropertyChanged("DetailPricingBaseCostTaxAmount");
+        }
+
+        /// <summary>The cash transaction is the claim that the patient pays in cash.</summary>
+        private void UpdateDetailPricingCashTransaction()
+        {
+            _detailPricingCashTransaction = (DetailPricingClaimTransactions ?? new BaseClaimTransactionDataContract[0])
+                .FirstOrDefault(c => c.ClaimStatus == ClaimStatus.PayCash);
+            RaisePropertyChanged("DetailPricingCashTransaction");
+            UpdateDetailPricingPatientPaysAmount();
+        }
+
+        private void UpdateDetailPricingPatientPaysAmount()
+        {
+            var total = DetailPricingTotalCost + _detailPricingTotalFee - DetailPricingDiscount.GetValueOrDefault();
+            _detailPricingPatientPaysAmount = total - _detailPricingCoveragePaidAmount.GetValueOrDefault();
+            RaisePropertyChanged("DetailPricingPatientPaysAmount");
+        }
+
+        /// <summary>The pricing editor is open while the pricing section is and no claim has been accepted.</summary>
+        private void UpdateDetailPricingIsEditorEnabled()
+        {
+            var claims = DetailPricingClaimTransactions ?? new BaseClaimTransactionDataContract[0];
+            _detailPricingIsEditorEnabled = IsDetailPricingEnabled && claims.All(c => c.ClaimStatus != ClaimStatus.Accepted);
+            RaisePropertyChanged("DetailPricingIsEditorEnabled");
+        }
+
+        /// <summary>
+        /// Sums what the accepted claims paid and what is left uncovered; the claim results are
+        /// kept for the claim result grid.
+        /// </summary>
+        private void UpdateClaimInformations(BaseClaimTransactionDataContract[] claimTransactions, PrescriptionServiceClaimResultDataContract[] claimResults)
+        {
+            var accepted = claimTransactions.Where(c => c.ClaimStatus == ClaimStatus.Accepted).ToArray();
+            _detailPricingIsAllClaimRefused = claimTransactions.Length > 0 && claimTransactions.All(c => c.ClaimStatus == ClaimStatus.Rejected);
+            _detailPricingCoveragePaidAmount = claimTransactions.Length == 0 ? (decimal?)null : accepted.Sum(c => c.PlanPays.GetValueOrDefault());
+            _detailPricingNotCoveredAmount = claimTransactions.Length == 0 ? (decimal?)null
+                : accepted.Sum(c => c.CopayToCollect.GetValueOrDefault() + c.DeductibleToCollect.GetValueOrDefault() + c.CoInsuranceToCollect.GetValueOrDefault());
+            _detailPricingIsNotCoveredAmountRxDisplayVisible = _detailPricingNotCoveredAmount.GetValueOrDefault() != 0M;
+            RaisePropertyChanged("DetailPricingIsAllClaimRefused");
+            RaisePropertyChanged("DetailPricingCoveragePaidAmount");
+            RaisePropertyChanged("DetailPricingNotCoveredAmount");
+            UpdateDetailPricingCashTransaction();
+        }
+
+        /// <summary>Shows the PPB indicator when the product is known to be PPB; null hides it.</summary>
+        private void DisplayPpbIndicator(bool? isPpb)
+        {
+            _isDetailPricingPpbVisible = isPpb == true;
+            RaisePropertyChanged("IsDetailPricingPpbVisible");
+        }
+
+        /// <summary>
+        /// The price code of the current pricing with its edited cost, markup, upcharge and fee:
+        /// the customized price code.
+        /// </summary>
+        private PricingPolicyDataContract GetCustomizedPriceCodeSearchResultDataContract()
+        {
+            return new PricingPolicyDataContract
+            {
+                PriceCode = Infrastructure.DataContract.Resources.CDM.PricingPolicyDataContractRes.CustomizedPricingPolicyPriceCode,
+                FeeType = _detailPricingPriceCodeFeeType,
+                FeeCode = DetailPricingFeeCode,
+                FeeSession = DetailPricingProductFeeSession,
+                FixedFee = DetailPricingPharmacistFee,
+                Markup = DetailPricingFeeMarkup,
+                Upcharge = DetailPricingFeeUpCharge,
+                UnitaryPrice = DetailPricingUnitCost
+            };
+        }
+
+        /// <summary>Takes the given price code as the current one, unless the price code is locked.</summary>
+        private void DetailPricingRefreshCurrentPriceCode(PricingPolicyDataContract priceCode, bool isCustomized)
+        {
+            if (priceCode == null || DetailPricingIsPriceCodeLocked)
+            {
+                return;
+            }
+
+            IpDetailPricingPriceCode = priceCode.PriceCode;
+            IpDetailPricingPriceCodeDescription = isCustomized ? priceCode.PriceCode : (priceCode.Name == null ? null : priceCode.Name.ToString());
+            _detailPricingPriceCodeFeeType = priceCode.FeeType;
+            _detailPricingIsPriceCodeSelected = true;
+        }
+
+        /// <summary>A new quantity changes the cost of the Rx: the unit cost and every total follow.</summary>
+        private void DetailPricingCalculatePricingOnDetailQuantitiesChanged()
+        {
+            if (_isPrescriptionDataContextChanging)
+            {
+                return;
+            }
+
+            IpDetailPricingRxCost = Math.Round(DetailPricingInitialUnitCost * DetailQuantitiesQtyIssued.GetValueOrDefault(), 2);
+            InternalUpdateDetailPricingUnitCost();
+            UpdateAllPricingDetails(PricingCalculationComponents.None, true);
+        }
+
+        /// <summary>The compliance pack fee applies only while the Rx is included in a compliance pack.</summary>
+        private void UpdateCompliancePackPricing()
+        {
+            if (OtherDetailIsIncludedInCompliancePack != true)
+            {
+                IpDetailPricingCompliancePackFee = null;
+            }
+
+            UpdateAllPricingDetails(PricingCalculationComponents.CompliancePackFee, true);
+        }
+
+        #endregion
+
+        #region Detail updates
+
+        /// <summary>Refill detail shown beside the number of refills: refills remaining out of refills prescribed.</summary>
+        public string DetailQuantitiesNumberRefillsDetail
+        {
+            get
+            {
+                return DetailQuantitiesNumberOfRefills.HasValue
+                    ? string.Format("{0} / {1}", _detailQuantitiesRefillsRemaining ?? DetailQuantitiesNumberOfRefills.Value.ToString(), DetailQuantitiesNumberOfRefills.Value)
+                    : _detailQuantitiesNumberOfRefillsString;
+            }
+        }
+
+        /// <summary>The remaining quantity and days follow the quantities prescribed and issued.</summary>
+        private void UpdateDetailQuantitiesRemainingQuantities()
+        {
+            var prescribed = DetailQuantitiesTotalQtyPrescribed ?? DetailQuantitiesQtyPrescribed * (1 + DetailQuantitiesNumberOfRefills.GetValueOrDefault());
+            _detailQuantitiesRemainingQty = Math.Max(0M, prescribed - DetailQuantitiesQtyTotalIssued);
+            RaisePropertyChanged("DetailQuantitiesRemainingQty");
+            RaisePropertyChanged("DetailQuantitiesNumberRefillsDetail");
+        }
+
+        /// <summary>A Rx whose refills are not indicated shows the not-indicated marker.</summary>
+        private void SetDetailQuantitiesNumberOfRefills()
+        {
+            _detailQuantitiesNumberOfRefillsString = DetailQuantitiesNumberOfRefills.HasValue
+                ? DetailQuantitiesNumberOfRefills.Value.ToString()
+                : NumberOfRefillsNotIndicated;
+            RaisePropertyChanged("DetailQuantitiesNumberOfRefillsString");
+            RaisePropertyChanged("DetailQuantitiesNumberRefillsDetail");
+        }
+
+        /// <summary>The refill count can be typed only while the quantities section is enabled.</summary>
+        private void UpdateIsDetailQuantitiesNumberOfRefillsStringEnabled()
+        {
+            _isdetailQuantitiesNumberOfRefillsStringEnabled = IsDetailQuantitiesEnabled;
+            RaisePropertyChanged("IsDetailQuantitiesNumberOfRefillsStringEnabled");
+        }
+
+        private void DetailProductSetRxLegalStatusText()
+        {
+            _detailProductRxLegalStatusText = EnumHelper.GetLocalizedText(DetailProductRxLegalStatus);
+            RaisePropertyChanged("DetailProductRxLegalStatusText");
+        }
+
+        /// <summary>A decoded sig depends on the product form: its bindings are read again.</summary>
+        private void DetailDosageOnSigRelatedChange()
+        {
+            RaisePropertyChanged("DetailDosageSig");
+            RaisePropertyChanged("DetailDosageSigDecoded");
+            RaisePropertyChanged("DetailDosageSigDecodedNonLatin");
+        }
+
+        private void DetailDosageProductCategoriesChanged()
+        {
+            DetailDosageOnSigRelatedChange();
+        }
+
+        /// <summary>The pharmaco profile section shows for a profile transmission product.</summary>
+        private void UpdateDetailAdminServPharmacoProfileVisibility()
+        {
+            IsDetailAdminServPharmacoProfileVisible = DetailProductProductCategories != null &&
+                DetailProductProductCategories.Any(c => c.Category == ProductCategory.ProfileTransmission);
+        }
+
+        /// <summary>The compound totals and expiration are read again from the compound of the product.</summary>
+        private void ReloadDetailProductCompoundDataPresentation()
+        {
+            var compound = DetailProductCompound;
+            _detailProductIsCompound = compound != null;
+            RaisePropertyChanged("DetailProductIsCompound");
+            RaisePropertyChanged("DetailProductCompoundTotalBilled");
+            RaisePropertyChanged("DetailProductCompoundTotalPrepared");
+            RaisePropertyChanged("DetailProductCompoundRxCost");
+            RaisePropertyChanged("DetailProductCompoundExpirationDate");
+        }
+
+        /// <summary>The special considerations grid follows the product of the Rx.</summary>
+        private void OtherSpecialConsiderationsOnProductUniqueIdChanged()
+        {
+            if (_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
+            {
+                RaisePropertyChanged("OtherSpecialConsiderations");
+            }
+        }
+
+        private void RefreshOtherDispensingOptionGrid()
+        {
+            if (_otherDispensingOptionGridLazy.IsValueCreated)
+            {
+                EvaluateDispensingOptionSource();
+            }
+        }
+
+        /// <summary>Removes the signatures of the given stakeholder type.</summary>
+        private void DeleteStakeHolder(StakeholderType stakeholderType)
+        {
+            var stakeholders = OtherStakeholdersStakeholders;
+            if (stakeholders == null || stakeholders.All(s => s.Type != stakeholderType))
+            {
+                return;
+            }
+
+            OtherStakeholdersStakeholders = stakeholders.Where(s => s.Type != stakeholderType).ToArray();
+        }
+
+        #endregion
+
+        #region Generated
+
+        public RxAdminServDetail DetailAdminServDetail
+        {
+            get
+            {
+                return new RxAdminServDetail
+                {
+
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxAdminServDetail();
+                }
+
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxAdminServEmergencyTransport), "EmergencyTransportPrescriptionServiceUniqueId")]
+        public Nullable<Guid> DetailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId
+        {
+            get { return _detailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId");
+                    _detailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId = value;
+                }
+            }
+        }
+
+        public bool IsDetailAdminServEmergencyTransportEnabled
+        {
+            get { return _isdetailAdminServEmergencyTransportEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailAdminServEmergencyTransportEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServEmergencyTransportEnabled = value;
+                RaiseIsDetailAdminServEmergencyTransportEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServEmergencyTransportEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServEmergencyTransportEnabled");
+        }
+
+        public bool IsDetailAdminServEmergencyTransportVisible
+        {
+            get { return _isdetailAdminServEmergencyTransportVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailAdminServEmergencyTransportVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServEmergencyTransportVisible = value;
+                RaiseIsDetailAdminServEmergencyTransportVisible();
+            }
+        }
+
+        private void RaiseIsDetailAdminServEmergencyTransportVisible()
+        {
+            RaisePropertyChanged("IsDetailAdminServEmergencyTransportVisible");
+        }
+
+        public RxAdminServEmergencyTransport DetailAdminServEmergencyTransport
+        {
+            get
+            {
+                return new RxAdminServEmergencyTransport
+                {
+                    EmergencyTransportPrescriptionServiceUniqueId = DetailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxAdminServEmergencyTransport();
+                }
+
+                _isDetailAdminServEmergencyTransportChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailAdminServEmergencyTransportEmergencyTransportPrescriptionServiceUniqueId = value.EmergencyTransportPrescriptionServiceUniqueId;
+                    _isDetailAdminServEmergencyTransportChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxAdminServPackagingFee), "PackagingFeePrescriptionServiceUniqueId")]
+        public Nullable<Guid> DetailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId
+        {
+            get { return _detailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId");
+                    _detailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId = value;
+                }
+            }
+        }
+
+        public bool IsDetailAdminServPackagingFeeEnabled
+        {
+            get { return _isdetailAdminServPackagingFeeEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailAdminServPackagingFeeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPackagingFeeEnabled = value;
+                RaiseIsDetailAdminServPackagingFeeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPackagingFeeEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServPackagingFeeEnabled");
+        }
+
+        public bool IsDetailAdminServPackagingFeeVisible
+        {
+            get { return _isdetailAdminServPackagingFeeVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailAdminServPackagingFeeVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPackagingFeeVisible = value;
+                RaiseIsDetailAdminServPackagingFeeVisible();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPackagingFeeVisible()
+        {
+            RaisePropertyChanged("IsDetailAdminServPackagingFeeVisible");
+        }
+
+        public RxAdminServPackagingFee DetailAdminServPackagingFee
+        {
+            get
+            {
+                return new RxAdminServPackagingFee
+                {
+                    PackagingFeePrescriptionServiceUniqueId = DetailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxAdminServPackagingFee();
+                }
+
+                _isDetailAdminServPackagingFeeChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailAdminServPackagingFeePackagingFeePrescriptionServiceUniqueId = value.PackagingFeePrescriptionServiceUniqueId;
+                    _isDetailAdminServPackagingFeeChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxAdminServPharmaceuticalAssessmentOTC), "PharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId")]
+        public List<Guid> DetailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId
+        {
+            get { return _detailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId");
+                    _detailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId = value;
+                }
+            }
+        }
+
+        public bool IsDetailAdminServPharmaceuticalAssessmentOTCEnabled
+        {
+            get { return _isdetailAdminServPharmaceuticalAssessmentOTCEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailAdminServPharmaceuticalAssessmentOTCEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPharmaceuticalAssessmentOTCEnabled = value;
+                RaiseIsDetailAdminServPharmaceuticalAssessmentOTCEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPharmaceuticalAssessmentOTCEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServPharmaceuticalAssessmentOTCEnabled");
+        }
+
+        public bool IsDetailAdminServPharmaceuticalAssessmentOTCVisible
+        {
+            get { return _isdetailAdminServPharmaceuticalAssessmentOTCVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailAdminServPharmaceuticalAssessmentOTCVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPharmaceuticalAssessmentOTCVisible = value;
+                RaiseIsDetailAdminServPharmaceuticalAssessmentOTCVisible();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPharmaceuticalAssessmentOTCVisible()
+        {
+            RaisePropertyChanged("IsDetailAdminServPharmaceuticalAssessmentOTCVisible");
+        }
+
+        public RxAdminServPharmaceuticalAssessmentOTC DetailAdminServPharmaceuticalAssessmentOTC
+        {
+            get
+            {
+                return new RxAdminServPharmaceuticalAssessmentOTC
+                {
+                    PharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId = DetailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxAdminServPharmaceuticalAssessmentOTC();
+                }
+
+                _isDetailAdminServPharmaceuticalAssessmentOTCChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailAdminServPharmaceuticalAssessmentOTCPharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId = value.PharmaceuticalAssessmentOTCListPrescriptionServiceUniqueId;
+                    _isDetailAdminServPharmaceuticalAssessmentOTCChanging = false;
+                }
+            }
+        }
+
+        public bool IsDetailAdminServPharmacoProfileEnabled
+        {
+            get { return _isdetailAdminServPharmacoProfileEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailAdminServPharmacoProfileEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPharmacoProfileEnabled = value;
+                RaiseIsDetailAdminServPharmacoProfileEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPharmacoProfileEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServPharmacoProfileEnabled");
+        }
+
+        public bool IsDetailAdminServPharmacoProfileVisible
+        {
+            get { return _isdetailAdminServPharmacoProfileVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailAdminServPharmacoProfileVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPharmacoProfileVisible = value;
+                RaiseIsDetailAdminServPharmacoProfileVisible();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPharmacoProfileVisible()
+        {
+            RaisePropertyChanged("IsDetailAdminServPharmacoProfileVisible");
+        }
+
+        public RxAdminServPharmacoProfile DetailAdminServPharmacoProfile
+        {
+            get
+            {
+                return new RxAdminServPharmacoProfile
+                {
+
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxAdminServPharmacoProfile();
+                }
+
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "Sig")]
+        public string DetailDosageSig
+        {
+            get { return _detailDosageSig; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageSig)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageSig");
+                    _detailDosageSig = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "SigDecoded")]
+        public string DetailDosageSigDecoded
+        {
+            get { return _detailDosageSigDecoded; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageSigDecoded)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageSigDecoded");
+                    _detailDosageSigDecoded = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "SigDecodedNonLatin")]
+        public string DetailDosageSigDecodedNonLatin
+        {
+            get { return _detailDosageSigDecodedNonLatin; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageSigDecodedNonLatin)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageSigDecodedNonLatin");
+                    _detailDosageSigDecodedNonLatin = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "Indication")]
+        public string DetailDosageIndication
+        {
+            get { return _detailDosageIndication; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageIndication)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageIndication");
+                    _detailDosageIndication = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "IndicationDecoded")]
+        public string DetailDosageIndicationDecoded
+        {
+            get { return _detailDosageIndicationDecoded; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageIndicationDecoded)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageIndicationDecoded");
+                    _detailDosageIndicationDecoded = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "IsPrn")]
+        public bool DetailDosageIsPrn
+        {
+            get { return _detailDosageIsPrn; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageIsPrn)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageIsPrn");
+                    _detailDosageIsPrn = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "HoaCalendar")]
+        public HoaCalendarDataContract DetailDosageHoaCalendar
+        {
+            get { return _detailDosageHoaCalendar; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageHoaCalendar)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageHoaCalendar");
+                    _detailDosageHoaCalendar = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "AdministrationRouteUniqueId")]
+        public Guid DetailDosageAdministrationRouteUniqueId
+        {
+            get { return _detailDosageAdministrationRouteUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageAdministrationRouteUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageAdministrationRouteUniqueId");
+                    _detailDosageAdministrationRouteUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "AdministrationRouteName")]
+        public string DetailDosageAdministrationRouteName
+        {
+            get { return _detailDosageAdministrationRouteName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageAdministrationRouteName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageAdministrationRouteName");
+                    _detailDosageAdministrationRouteName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "ProductSigs")]
+        public ProductSigDataContract[] DetailDosageProductSigs
+        {
+            get { return _detailDosageProductSigs; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageProductSigs)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageProductSigs");
+                    _detailDosageProductSigs = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDosage), "PrescriptionServiceIngestions")]
+        public PrescriptionServiceIngestionDataContract[] DetailDosagePrescriptionServiceIngestions
+        {
+            get { return _detailDosagePrescriptionServiceIngestions; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosagePrescriptionServiceIngestions)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosagePrescriptionServiceIngestions");
+                    _detailDosagePrescriptionServiceIngestions = value;
+                }
+            }
+        }
+
+        public bool IsDetailDosageEnabled
+        {
+            get { return _isdetailDosageEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailDosageEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailDosageEnabled = value;
+                RaiseIsDetailDosageEnabled();
+            }
+        }
+
+        private void RaiseIsDetailDosageEnabled()
+        {
+            RaisePropertyChanged("IsDetailDosageEnabled");
+        }
+
+        public bool IsDetailDosageVisible
+        {
+            get { return _isdetailDosageVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailDosageVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailDosageVisible = value;
+                RaiseIsDetailDosageVisible();
+            }
+        }
+
+        private void RaiseIsDetailDosageVisible()
+        {
+            RaisePropertyChanged("IsDetailDosageVisible");
+        }
+
+        public RxDosage DetailDosage
+        {
+            get
+            {
+                return new RxDosage
+                {
+                    Sig = DetailDosageSig,
+                    SigDecoded = DetailDosageSigDecoded,
+                    SigDecodedNonLatin = DetailDosageSigDecodedNonLatin,
+                    Indication = DetailDosageIndication,
+                    IndicationDecoded = DetailDosageIndicationDecoded,
+                    IsPrn = DetailDosageIsPrn,
+                    HoaCalendar = DetailDosageHoaCalendar,
+                    AdministrationRouteUniqueId = DetailDosageAdministrationRouteUniqueId,
+                    AdministrationRouteName = DetailDosageAdministrationRouteName,
+                    ProductSigs = DetailDosageProductSigs,
+                    PrescriptionServiceIngestions = DetailDosagePrescriptionServiceIngestions
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxDosage();
+                }
+
+                _isDetailDosageChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailDosageSig = value.Sig;
+                    DetailDosageSigDecoded = value.SigDecoded;
+                    DetailDosageSigDecodedNonLatin = value.SigDecodedNonLatin;
+                    DetailDosageIndication = value.Indication;
+                    DetailDosageIndicationDecoded = value.IndicationDecoded;
+                    DetailDosageIsPrn = value.IsPrn;
+                    DetailDosageHoaCalendar = value.HoaCalendar;
+                    DetailDosageAdministrationRouteUniqueId = value.AdministrationRouteUniqueId;
+                    DetailDosageAdministrationRouteName = value.AdministrationRouteName;
+                    DetailDosageProductSigs = value.ProductSigs;
+                    DetailDosagePrescriptionServiceIngestions = value.PrescriptionServiceIngestions;
+                    _isDetailDosageChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "PatientUniqueId")]
+        public Guid DetailIdentificationPatientUniqueId
+        {
+            get { return _detailIdentificationPatientUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationPatientUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationPatientUniqueId");
+                    _detailIdentificationPatientUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxNumber")]
+        public RxNumber DetailIdentificationRxNumber
+        {
+            get { return _detailIdentificationRxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxNumber");
+                    _detailIdentificationRxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "TxNumber")]
+        public TxNumber DetailIdentificationTxNumber
+        {
+            get { return _detailIdentificationTxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationTxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationTxNumber");
+                    _detailIdentificationTxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "OriginalRxNumber")]
+        public RxNumber DetailIdentificationOriginalRxNumber
+        {
+            get { return _detailIdentificationOriginalRxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationOriginalRxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationOriginalRxNumber");
+                    _detailIdentificationOriginalRxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "WrittenDate")]
+        public DateTime? DetailIdentificationWrittenDate
+        {
+            get { return _detailIdentificationWrittenDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationWrittenDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationWrittenDate");
+                    _detailIdentificationWrittenDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ServiceDate")]
+        public DateTime? DetailIdentificationServiceDate
+        {
+            get { return _detailIdentificationServiceDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationServiceDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationServiceDate");
+                    _detailIdentificationServiceDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxExpiryDate")]
+        public DateTime? DetailIdentificationRxExpiryDate
+        {
+            get { return _detailIdentificationRxExpiryDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxExpiryDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxExpiryDate");
+                    _detailIdentificationRxExpiryDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "Attribute")]
+        public PrescriptionAttribute DetailIdentificationAttribute
+        {
+            get { return _detailIdentificationAttribute; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationAttribute)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationAttribute");
+                    _detailIdentificationAttribute = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "DUROptions")]
+        public DUROptions DetailIdentificationDUROptions
+        {
+            get { return _detailIdentificationDUROptions; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationDUROptions)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationDUROptions");
+                    _detailIdentificationDUROptions = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ProductSelection")]
+        public ProductSelection DetailIdentificationProductSelection
+        {
+            get { return _detailIdentificationProductSelection; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationProductSelection)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationProductSelection");
+                    _detailIdentificationProductSelection = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ProductSubstitutionReason")]
+        public ProductSubstitutionReason DetailIdentificationProductSubstitutionReason
+        {
+            get { return _detailIdentificationProductSubstitutionReason; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationProductSubstitutionReason)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationProductSubstitutionReason");
+                    _detailIdentificationProductSubstitutionReason = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ProductSubstitution")]
+        public ProductSubstitution? DetailIdentificationProductSubstitution
+        {
+            get { return _detailIdentificationProductSubstitution; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationProductSubstitution)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationProductSubstitution");
+                    _detailIdentificationProductSubstitution = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxStatus")]
+        public RxStatus DetailIdentificationRxStatus
+        {
+            get { return _detailIdentificationRxStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxStatus");
+                    _detailIdentificationRxStatus = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxStatusDetail")]
+        public Nullable<Guid> DetailIdentificationRxStatusDetail
+        {
+            get { return _detailIdentificationRxStatusDetail; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxStatusDetail)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxStatusDetail");
+                    _detailIdentificationRxStatusDetail = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxStatusDateTime")]
+        public Nullable<DateTime> DetailIdentificationRxStatusDateTime
+        {
+            get { return _detailIdentificationRxStatusDateTime; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxStatusDateTime)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxStatusDateTime");
+                    _detailIdentificationRxStatusDateTime = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxStatusPrescriber")]
+        public HealthProfessionalDataContract DetailIdentificationRxStatusPrescriber
+        {
+            get { return _detailIdentificationRxStatusPrescriber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxStatusPrescriber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxStatusPrescriber");
+                    _detailIdentificationRxStatusPrescriber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "RxStatusNote")]
+        public NoteDataContract DetailIdentificationRxStatusNote
+        {
+            get { return _detailIdentificationRxStatusNote; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationRxStatusNote)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationRxStatusNote");
+                    _detailIdentificationRxStatusNote = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "IsIncludedInDurAnalysis")]
+        public bool DetailIdentificationIsIncludedInDurAnalysis
+        {
+            get { return _detailIdentificationIsIncludedInDurAnalysis; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationIsIncludedInDurAnalysis)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationIsIncludedInDurAnalysis");
+                    _detailIdentificationIsIncludedInDurAnalysis = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "TransferredToEstablishmentUniqueId")]
+        public Nullable<Guid> DetailIdentificationTransferredToEstablishmentUniqueId
+        {
+            get { return _detailIdentificationTransferredToEstablishmentUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationTransferredToEstablishmentUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationTransferredToEstablishmentUniqueId");
+                    _detailIdentificationTransferredToEstablishmentUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ServiceIndex")]
+        public int DetailIdentificationServiceIndex
+        {
+            get { return _detailIdentificationServiceIndex; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationServiceIndex)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationServiceIndex");
+                    _detailIdentificationServiceIndex = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "CreationDate")]
+        public DateTime DetailIdentificationCreationDate
+        {
+            get { return _detailIdentificationCreationDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationCreationDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationCreationDate");
+                    _detailIdentificationCreationDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "CreationUserUniqueId")]
+        public Guid DetailIdentificationCreationUserUniqueId
+        {
+            get { return _detailIdentificationCreationUserUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationCreationUserUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationCreationUserUniqueId");
+                    _detailIdentificationCreationUserUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "PrescriptionIdentifier")]
+        public Guid DetailIdentificationPrescriptionIdentifier
+        {
+            get { return _detailIdentificationPrescriptionIdentifier; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationPrescriptionIdentifier)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationPrescriptionIdentifier");
+                    _detailIdentificationPrescriptionIdentifier = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "CanDeleteService")]
+        public bool DetailIdentificationCanDeleteService
+        {
+            get { return _detailIdentificationCanDeleteService; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationCanDeleteService)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationCanDeleteService");
+                    _detailIdentificationCanDeleteService = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "CanDeleteOriginal")]
+        public bool DetailIdentificationCanDeleteOriginal
+        {
+            get { return _detailIdentificationCanDeleteOriginal; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationCanDeleteOriginal)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationCanDeleteOriginal");
+                    _detailIdentificationCanDeleteOriginal = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "AttachedImages")]
+        public AttachedImageDataContract[] DetailIdentificationAttachedImages
+        {
+            get { return _detailIdentificationAttachedImages; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationAttachedImages)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationAttachedImages");
+                    _detailIdentificationAttachedImages = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "TreatmentTypeUniqueId")]
+        public Nullable<Guid> DetailIdentificationTreatmentTypeUniqueId
+        {
+            get { return _detailIdentificationTreatmentTypeUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationTreatmentTypeUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationTreatmentTypeUniqueId");
+                    _detailIdentificationTreatmentTypeUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "PrescriptionLinkedWorkOrders")]
+        public PrescriptionLinkedWorkOrdersDataContract DetailIdentificationPrescriptionLinkedWorkOrders
+        {
+            get { return _detailIdentificationPrescriptionLinkedWorkOrders; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationPrescriptionLinkedWorkOrders)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationPrescriptionLinkedWorkOrders");
+                    _detailIdentificationPrescriptionLinkedWorkOrders = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "ServiceId")]
+        public long DetailIdentificationServiceId
+        {
+            get { return _detailIdentificationServiceId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationServiceId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationServiceId");
+                    _detailIdentificationServiceId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "LastPrescriptionServiceId")]
+        public Nullable<long> DetailIdentificationLastPrescriptionServiceId
+        {
+            get { return _detailIdentificationLastPrescriptionServiceId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationLastPrescriptionServiceId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationLastPrescriptionServiceId");
+                    _detailIdentificationLastPrescriptionServiceId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "OriginalTxNumber")]
+        public TxNumber DetailIdentificationOriginalTxNumber
+        {
+            get { return _detailIdentificationOriginalTxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationOriginalTxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationOriginalTxNumber");
+                    _detailIdentificationOriginalTxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "LinkedVaccinationUniqueId")]
+        public Nullable<Guid> DetailIdentificationLinkedVaccinationUniqueId
+        {
+            get { return _detailIdentificationLinkedVaccinationUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationLinkedVaccinationUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationLinkedVaccinationUniqueId");
+                    _detailIdentificationLinkedVaccinationUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxIdentification), "LinkedEmergencyDrugAdministration")]
+        public PrescriptionLinkedEmergencyDrugAdministrationDataContract DetailIdentificationLinkedEmergencyDrugAdministration
+        {
+            get { return _detailIdentificationLinkedEmergencyDrugAdministration; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailIdentificationLinkedEmergencyDrugAdministration)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailIdentificationLinkedEmergencyDrugAdministration");
+                    _detailIdentificationLinkedEmergencyDrugAdministration = value;
+                }
+            }
+        }
+
+        public bool IsDetailIdentificationEnabled
+        {
+            get { return _isdetailIdentificationEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailIdentificationEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailIdentificationEnabled = value;
+                RaiseIsDetailIdentificationEnabled();
+            }
+        }
+
+        private void RaiseIsDetailIdentificationEnabled()
+        {
+            RaisePropertyChanged("IsDetailIdentificationEnabled");
+            RaiseIsDetailIdentificationDispenserTransmissionNumberEnabled();
+            RaiseIsDetailIdentificationServiceAttachedImagesEnabled();
+            RaiseIsDetailIdentificationStatusEnabled();
+            RaiseIsDetailIdentificationStatusDateTimeEnabled();
+            RaiseIsDetailIdentificationStatusUserUniqueIdEnabled();
+            RaiseIsDetailIdentificationStatusReasonEnabled();
+            RaiseIsDetailIdentificationStatusUserNameEnabled();
+            RaiseIsDetailIdentificationRxStatusReleaseDateTimeEnabled();
+            RaiseIsDetailIdentificationPrescriptionLinkedProfessionalServicesEnabled();
+            RaiseIsDetailIdentificationPrescriptionLinkedSourceRxEnabled();
+            RaiseIsDetailIdentificationPrescriptionLinkedCarePlanNotesEnabled();
+            RaiseIsDetailIdentificationPrescriptionLinkedTaskItemFollowUpsEnabled();
+            RaiseIsDetailIdentificationPrescriptionLinkedWorkOrdersEnabled();
+        }
+
+        public bool IsDetailIdentificationVisible
+        {
+            get { return _isdetailIdentificationVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailIdentificationVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailIdentificationVisible = value;
+                RaiseIsDetailIdentificationVisible();
+            }
+        }
+
+        private void RaiseIsDetailIdentificationVisible()
+        {
+            RaisePropertyChanged("IsDetailIdentificationVisible");
+        }
+
+        public RxIdentification DetailIdentification
+        {
+            get
+            {
+                return new RxIdentification
+                {
+                    PatientUniqueId = DetailIdentificationPatientUniqueId,
+                    RxNumber = DetailIdentificationRxNumber,
+                    TxNumber = DetailIdentificationTxNumber,
+                    OriginalRxNumber = DetailIdentificationOriginalRxNumber,
+                    WrittenDate = DetailIdentificationWrittenDate,
+                    ServiceDate = DetailIdentificationServiceDate,
+                    RxExpiryDate = DetailIdentificationRxExpiryDate,
+                    Attribute = DetailIdentificationAttribute,
+                    DUROptions = DetailIdentificationDUROptions,
+                    ProductSelection = DetailIdentificationProductSelection,
+                    ProductSubstitutionReason = DetailIdentificationProductSubstitutionReason,
+                    ProductSubstitution = DetailIdentificationProductSubstitution,
+                    RxStatus = DetailIdentificationRxStatus,
+                    RxStatusDetail = DetailIdentificationRxStatusDetail,
+                    RxStatusDateTime = DetailIdentificationRxStatusDateTime,
+                    RxStatusPrescriber = DetailIdentificationRxStatusPrescriber,
+                    RxStatusNote = DetailIdentificationRxStatusNote,
+                    IsIncludedInDurAnalysis = DetailIdentificationIsIncludedInDurAnalysis,
+                    TransferredToEstablishmentUniqueId = DetailIdentificationTransferredToEstablishmentUniqueId,
+                    ServiceIndex = DetailIdentificationServiceIndex,
+                    CreationDate = DetailIdentificationCreationDate,
+                    CreationUserUniqueId = DetailIdentificationCreationUserUniqueId,
+                    PrescriptionIdentifier = DetailIdentificationPrescriptionIdentifier,
+                    CanDeleteService = DetailIdentificationCanDeleteService,
+                    CanDeleteOriginal = DetailIdentificationCanDeleteOriginal,
+                    AttachedImages = DetailIdentificationAttachedImages,
+                    TreatmentTypeUniqueId = DetailIdentificationTreatmentTypeUniqueId,
+                    DispenserTransmissionNumber = DetailIdentificationDispenserTransmissionNumber,
+                    ServiceAttachedImages = DetailIdentificationServiceAttachedImages,
+                    Status = DetailIdentificationStatus,
+                    StatusDateTime = DetailIdentificationStatusDateTime,
+                    StatusUserUniqueId = DetailIdentificationStatusUserUniqueId,
+                    StatusReason = DetailIdentificationStatusReason,
+                    StatusUserName = DetailIdentificationStatusUserName,
+                    RxStatusReleaseDateTime = DetailIdentificationRxStatusReleaseDateTime,
+                    PrescriptionLinkedProfessionalServices = DetailIdentificationPrescriptionLinkedProfessionalServices,
+                    PrescriptionLinkedSourceRx = DetailIdentificationPrescriptionLinkedSourceRx,
+                    PrescriptionLinkedCarePlanNotes = DetailIdentificationPrescriptionLinkedCarePlanNotes,
+                    PrescriptionLinkedTaskItemFollowUps = DetailIdentificationPrescriptionLinkedTaskItemFollowUps,
+                    PrescriptionLinkedWorkOrders = DetailIdentificationPrescriptionLinkedWorkOrders,
+                    ServiceId = DetailIdentificationServiceId,
+                    LastPrescriptionServiceId = DetailIdentificationLastPrescriptionServiceId,
+                    OriginalTxNumber = DetailIdentificationOriginalTxNumber,
+                    LinkedVaccinationUniqueId = DetailIdentificationLinkedVaccinationUniqueId,
+                    LinkedEmergencyDrugAdministration = DetailIdentificationLinkedEmergencyDrugAdministration
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxIdentification();
+                }
+
+                _isDetailIdentificationChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailIdentificationPatientUniqueId = value.PatientUniqueId;
+                    DetailIdentificationRxNumber = value.RxNumber;
+                    DetailIdentificationTxNumber = value.TxNumber;
+                    DetailIdentificationOriginalRxNumber = value.OriginalRxNumber;
+                    DetailIdentificationWrittenDate = value.WrittenDate;
+                    DetailIdentificationServiceDate = value.ServiceDate;
+                    DetailIdentificationRxExpiryDate = value.RxExpiryDate;
+                    DetailIdentificationAttribute = value.Attribute;
+                    DetailIdentificationDUROptions = value.DUROptions;
+                    DetailIdentificationProductSelection = value.ProductSelection;
+                    DetailIdentificationProductSubstitutionReason = value.ProductSubstitutionReason;
+                    DetailIdentificationProductSubstitution = value.ProductSubstitution;
+                    DetailIdentificationRxStatus = value.RxStatus;
+                    DetailIdentificationRxStatusDetail = value.RxStatusDetail;
+                    DetailIdentificationRxStatusDateTime = value.RxStatusDateTime;
+                    DetailIdentificationRxStatusPrescriber = value.RxStatusPrescriber;
+                    DetailIdentificationRxStatusNote = value.RxStatusNote;
+                    DetailIdentificationIsIncludedInDurAnalysis = value.IsIncludedInDurAnalysis;
+                    DetailIdentificationTransferredToEstablishmentUniqueId = value.TransferredToEstablishmentUniqueId;
+                    DetailIdentificationServiceIndex = value.ServiceIndex;
+                    DetailIdentificationCreationDate = value.CreationDate;
+                    DetailIdentificationCreationUserUniqueId = value.CreationUserUniqueId;
+                    DetailIdentificationPrescriptionIdentifier = value.PrescriptionIdentifier;
+                    DetailIdentificationCanDeleteService = value.CanDeleteService;
+                    DetailIdentificationCanDeleteOriginal = value.CanDeleteOriginal;
+                    DetailIdentificationAttachedImages = value.AttachedImages;
+                    DetailIdentificationTreatmentTypeUniqueId = value.TreatmentTypeUniqueId;
+                    DetailIdentificationDispenserTransmissionNumber = value.DispenserTransmissionNumber;
+                    DetailIdentificationServiceAttachedImages = value.ServiceAttachedImages;
+                    DetailIdentificationStatus = value.Status;
+                    DetailIdentificationStatusDateTime = value.StatusDateTime;
+                    DetailIdentificationStatusUserUniqueId = value.StatusUserUniqueId;
+                    DetailIdentificationStatusReason = value.StatusReason;
+                    DetailIdentificationStatusUserName = value.StatusUserName;
+                    DetailIdentificationRxStatusReleaseDateTime = value.RxStatusReleaseDateTime;
+                    DetailIdentificationPrescriptionLinkedProfessionalServices = value.PrescriptionLinkedProfessionalServices;
+                    DetailIdentificationPrescriptionLinkedSourceRx = value.PrescriptionLinkedSourceRx;
+                    DetailIdentificationPrescriptionLinkedCarePlanNotes = value.PrescriptionLinkedCarePlanNotes;
+                    DetailIdentificationPrescriptionLinkedTaskItemFollowUps = value.PrescriptionLinkedTaskItemFollowUps;
+                    DetailIdentificationPrescriptionLinkedWorkOrders = value.PrescriptionLinkedWorkOrders;
+                    DetailIdentificationServiceId = value.ServiceId;
+                    DetailIdentificationLastPrescriptionServiceId = value.LastPrescriptionServiceId;
+                    DetailIdentificationOriginalTxNumber = value.OriginalTxNumber;
+                    DetailIdentificationLinkedVaccinationUniqueId = value.LinkedVaccinationUniqueId;
+                    DetailIdentificationLinkedEmergencyDrugAdministration = value.LinkedEmergencyDrugAdministration;
+                    _isDetailIdentificationChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "QtyPrescribed")]
+        public decimal DetailQuantitiesQtyPrescribed
+        {
+            get { return _detailQuantitiesQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesQtyPrescribed");
+                    _detailQuantitiesQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "NumberOfRefills")]
+        public Nullable<int> DetailQuantitiesNumberOfRefills
+        {
+            get { return _detailQuantitiesNumberOfRefills; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesNumberOfRefills)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesNumberOfRefills");
+                    _detailQuantitiesNumberOfRefills = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "StopDate")]
+        public Nullable<DateTime> DetailQuantitiesStopDate
+        {
+            get { return _detailQuantitiesStopDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesStopDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesStopDate");
+                    _detailQuantitiesStopDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "QtyIssued")]
+        public Nullable<decimal> DetailQuantitiesQtyIssued
+        {
+            get { return _detailQuantitiesQtyIssued; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesQtyIssued)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesQtyIssued");
+                    _detailQuantitiesQtyIssued = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "PackSizeQuantity")]
+        public Nullable<decimal> DetailQuantitiesPackSizeQuantity
+        {
+            get { return _detailQuantitiesPackSizeQuantity; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesPackSizeQuantity)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesPackSizeQuantity");
+                    _detailQuantitiesPackSizeQuantity = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "PackSizeLevel")]
+        public Nullable<PackSizeLevel> DetailQuantitiesPackSizeLevel
+        {
+            get { return _detailQuantitiesPackSizeLevel; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesPackSizeLevel)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesPackSizeLevel");
+                    _detailQuantitiesPackSizeLevel = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "PackUnit")]
+        public String DetailQuantitiesPackUnit
+        {
+            get { return _detailQuantitiesPackUnit; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesPackUnit)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesPackUnit");
+                    _detailQuantitiesPackUnit = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "InventorySource")]
+        public Nullable<InventorySource> DetailQuantitiesInventorySource
+        {
+            get { return _detailQuantitiesInventorySource; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesInventorySource)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesInventorySource");
+                    _detailQuantitiesInventorySource = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "DaysSupply")]
+        public Nullable<short> DetailQuantitiesDaysSupply
+        {
+            get { return _detailQuantitiesDaysSupply; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesDaysSupply)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesDaysSupply");
+                    _detailQuantitiesDaysSupply = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "TotalDaysSupply")]
+        public Nullable<int> DetailQuantitiesTotalDaysSupply
+        {
+            get { return _detailQuantitiesTotalDaysSupply; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesTotalDaysSupply)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesTotalDaysSupply");
+                    _detailQuantitiesTotalDaysSupply = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "TotalQtyPrescribed")]
+        public Nullable<decimal> DetailQuantitiesTotalQtyPrescribed
+        {
+            get { return _detailQuantitiesTotalQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesTotalQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesTotalQtyPrescribed");
+                    _detailQuantitiesTotalQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "QtyTotalIssued")]
+        public decimal DetailQuantitiesQtyTotalIssued
+        {
+            get { return _detailQuantitiesQtyTotalIssued; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesQtyTotalIssued)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesQtyTotalIssued");
+                    _detailQuantitiesQtyTotalIssued = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "RemainingDays")]
+        public Nullable<int> DetailQuantitiesRemainingDays
+        {
+            get { return _detailQuantitiesRemainingDays; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesRemainingDays)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesRemainingDays");
+                    _detailQuantitiesRemainingDays = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "RemainingDaysBasedOnNextRefillDate")]
+        public Nullable<int> DetailQuantitiesRemainingDaysBasedOnNextRefillDate
+        {
+            get { return _detailQuantitiesRemainingDaysBasedOnNextRefillDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesRemainingDaysBasedOnNextRefillDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesRemainingDaysBasedOnNextRefillDate");
+                    _detailQuantitiesRemainingDaysBasedOnNextRefillDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "QtyMaxIssuedByService")]
+        public Nullable<decimal> DetailQuantitiesQtyMaxIssuedByService
+        {
+            get { return _detailQuantitiesQtyMaxIssuedByService; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesQtyMaxIssuedByService)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesQtyMaxIssuedByService");
+                    _detailQuantitiesQtyMaxIssuedByService = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "NextQtyIssued")]
+        public Nullable<decimal> DetailQuantitiesNextQtyIssued
+        {
+            get { return _detailQuantitiesNextQtyIssued; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesNextQtyIssued)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesNextQtyIssued");
+                    _detailQuantitiesNextQtyIssued = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "NextDaysSupply")]
+        public Nullable<short> DetailQuantitiesNextDaysSupply
+        {
+            get { return _detailQuantitiesNextDaysSupply; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesNextDaysSupply)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesNextDaysSupply");
+                    _detailQuantitiesNextDaysSupply = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "MinimumRefillInterval")]
+        public Nullable<short> DetailQuantitiesMinimumRefillInterval
+        {
+            get { return _detailQuantitiesMinimumRefillInterval; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesMinimumRefillInterval)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesMinimumRefillInterval");
+                    _detailQuantitiesMinimumRefillInterval = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "TransferredInQty")]
+        public Nullable<decimal> DetailQuantitiesTransferredInQty
+        {
+            get { return _detailQuantitiesTransferredInQty; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesTransferredInQty)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesTransferredInQty");
+                    _detailQuantitiesTransferredInQty = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "SpecialFlag")]
+        public SpecialFlag DetailQuantitiesSpecialFlag
+        {
+            get { return _detailQuantitiesSpecialFlag; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesSpecialFlag)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesSpecialFlag");
+                    _detailQuantitiesSpecialFlag = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "CompleteTransferOutDate")]
+        public Nullable<DateTime> DetailQuantitiesCompleteTransferOutDate
+        {
+            get { return _detailQuantitiesCompleteTransferOutDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesCompleteTransferOutDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesCompleteTransferOutDate");
+                    _detailQuantitiesCompleteTransferOutDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "ConversionSource")]
+        public ConversionSources DetailQuantitiesConversionSource
+        {
+            get { return _detailQuantitiesConversionSource; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesConversionSource)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesConversionSource");
+                    _detailQuantitiesConversionSource = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "BalanceOwingStatus")]
+        public BalanceOwingStatus DetailQuantitiesBalanceOwingStatus
+        {
+            get { return _detailQuantitiesBalanceOwingStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesBalanceOwingStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesBalanceOwingStatus");
+                    _detailQuantitiesBalanceOwingStatus = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "BalanceOwingTotalQtyIssued")]
+        public decimal DetailQuantitiesBalanceOwingTotalQtyIssued
+        {
+            get { return _detailQuantitiesBalanceOwingTotalQtyIssued; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesBalanceOwingTotalQtyIssued)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesBalanceOwingTotalQtyIssued");
+                    _detailQuantitiesBalanceOwingTotalQtyIssued = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxQuantities), "BalanceOwing")]
+        public PrescriptionServiceBalanceOwingDataContract DetailQuantitiesBalanceOwing
+        {
+            get { return _detailQuantitiesBalanceOwing; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailQuantitiesBalanceOwing)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailQuantitiesBalanceOwing");
+                    _detailQuantitiesBalanceOwing = value;
+                }
+            }
+        }
+
+        public bool IsDetailQuantitiesEnabled
+        {
+            get { return _isdetailQuantitiesEnabled && IsDetailEnabled; }
+            set
+            {
+                if (_isdetailQuantitiesEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailQuantitiesEnabled = value;
+                RaiseIsDetailQuantitiesEnabled();
+            }
+        }
+
+        private void RaiseIsDetailQuantitiesEnabled()
+        {
+            RaisePropertyChanged("IsDetailQuantitiesEnabled");
+        }
+
+        public bool IsDetailQuantitiesVisible
+        {
+            get { return _isdetailQuantitiesVisible && IsDetailVisible; }
+            set
+            {
+                if (_isdetailQuantitiesVisible == value)
+                {
+                    return;
+                }
+
+                _isdetailQuantitiesVisible = value;
+                RaiseIsDetailQuantitiesVisible();
+            }
+        }
+
+        private void RaiseIsDetailQuantitiesVisible()
+        {
+            RaisePropertyChanged("IsDetailQuantitiesVisible");
+        }
+
+        public RxQuantities DetailQuantities
+        {
+            get
+            {
+                return new RxQuantities
+                {
+                    QtyPrescribed = DetailQuantitiesQtyPrescribed,
+                    NumberOfRefills = DetailQuantitiesNumberOfRefills,
+                    StopDate = DetailQuantitiesStopDate,
+                    QtyIssued = DetailQuantitiesQtyIssued,
+                    PackSizeQuantity = DetailQuantitiesPackSizeQuantity,
+                    PackSizeLevel = DetailQuantitiesPackSizeLevel,
+                    PackUnit = DetailQuantitiesPackUnit,
+                    InventorySource = DetailQuantitiesInventorySource,
+                    DaysSupply = DetailQuantitiesDaysSupply,
+                    TotalDaysSupply = DetailQuantitiesTotalDaysSupply,
+                    TotalQtyPrescribed = DetailQuantitiesTotalQtyPrescribed,
+                    QtyTotalIssued = DetailQuantitiesQtyTotalIssued,
+                    RemainingDays = DetailQuantitiesRemainingDays,
+                    RemainingDaysBasedOnNextRefillDate = DetailQuantitiesRemainingDaysBasedOnNextRefillDate,
+                    QtyMaxIssuedByService = DetailQuantitiesQtyMaxIssuedByService,
+                    NextQtyIssued = DetailQuantitiesNextQtyIssued,
+                    NextDaysSupply = DetailQuantitiesNextDaysSupply,
+                    MinimumRefillInterval = DetailQuantitiesMinimumRefillInterval,
+                    TransferredInQty = DetailQuantitiesTransferredInQty,
+                    SpecialFlag = DetailQuantitiesSpecialFlag,
+                    CompleteTransferOutDate = DetailQuantitiesCompleteTransferOutDate,
+                    ConversionSource = DetailQuantitiesConversionSource,
+                    BalanceOwingStatus = DetailQuantitiesBalanceOwingStatus,
+                    BalanceOwingTotalQtyIssued = DetailQuantitiesBalanceOwingTotalQtyIssued,
+                    BalanceOwing = DetailQuantitiesBalanceOwing
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxQuantities();
+                }
+
+                _isDetailQuantitiesChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    DetailQuantitiesQtyPrescribed = value.QtyPrescribed;
+                    DetailQuantitiesNumberOfRefills = value.NumberOfRefills;
+                    DetailQuantitiesStopDate = value.StopDate;
+                    DetailQuantitiesQtyIssued = value.QtyIssued;
+                    DetailQuantitiesPackSizeQuantity = value.PackSizeQuantity;
+                    DetailQuantitiesPackSizeLevel = value.PackSizeLevel;
+                    DetailQuantitiesPackUnit = value.PackUnit;
+                    DetailQuantitiesInventorySource = value.InventorySource;
+                    DetailQuantitiesDaysSupply = value.DaysSupply;
+                    DetailQuantitiesTotalDaysSupply = value.TotalDaysSupply;
+                    DetailQuantitiesTotalQtyPrescribed = value.TotalQtyPrescribed;
+                    DetailQuantitiesQtyTotalIssued = value.QtyTotalIssued;
+                    DetailQuantitiesRemainingDays = value.RemainingDays;
+                    DetailQuantitiesRemainingDaysBasedOnNextRefillDate = value.RemainingDaysBasedOnNextRefillDate;
+                    DetailQuantitiesQtyMaxIssuedByService = value.QtyMaxIssuedByService;
+                    DetailQuantitiesNextQtyIssued = value.NextQtyIssued;
+                    DetailQuantitiesNextDaysSupply = value.NextDaysSupply;
+                    DetailQuantitiesMinimumRefillInterval = value.MinimumRefillInterval;
+                    DetailQuantitiesTransferredInQty = value.TransferredInQty;
+                    DetailQuantitiesSpecialFlag = value.SpecialFlag;
+                    DetailQuantitiesCompleteTransferOutDate = value.CompleteTransferOutDate;
+                    DetailQuantitiesConversionSource = value.ConversionSource;
+                    DetailQuantitiesBalanceOwingStatus = value.BalanceOwingStatus;
+                    DetailQuantitiesBalanceOwingTotalQtyIssued = value.BalanceOwingTotalQtyIssued;
+                    DetailQuantitiesBalanceOwing = value.BalanceOwing;
+                    _isDetailQuantitiesChanging = false;
+                }
+            }
+        }
+
+        public bool IsOtherDetailEnabled
+        {
+            get { return _isotherDetailEnabled && IsOtherEnabled; }
+            set
+            {
+                if (_isotherDetailEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherDetailEnabled = value;
+                RaiseIsOtherDetailEnabled();
+            }
+        }
+
+        private void RaiseIsOtherDetailEnabled()
+        {
+            RaisePropertyChanged("IsOtherDetailEnabled");
+            RaiseIsOtherDetailCreationIdentifierEnabled();
+            RaiseIsOtherDetailPharmacistUniqueIdEnabled();
+            RaiseIsOtherDetailAdjudicationDateEnabled();
+            RaiseIsOtherDetailProfessionalServiceIdEnabled();
+            RaiseIsOtherDetailReleaseStatusEnabled();
+            RaiseIsOtherDetailAccountEnabled();
+            RaiseIsOtherDetailIsDispensingOptionsFromPrescriptionEnabled();
+            RaiseIsOtherDetailCanDeleteServiceEnabled();
+            RaiseIsOtherDetailServiceTypeEnabled();
+            RaiseIsOtherDetailBatchManagementStatusEnabled();
+            RaiseIsOtherDetailPrintOptionNbLabelEnabled();
+            RaiseIsOtherDetailIsIncludedInCompliancePackEnabled();
+            RaiseIsOtherDetailIsExcludedInCompliancePackEnabled();
+            RaiseIsOtherDetailIncludeInMarEnabled();
+            RaiseIsOtherDetailExternalProvidersEnabled();
+            RaiseIsOtherDetailAutoRefillEnabled();
+            RaiseIsOtherDetailAutoRefillUniqueIdEnabled();
+        }
+
+        public bool IsOtherDetailVisible
+        {
+            get { return _isotherDetailVisible && IsOtherVisible; }
+            set
+            {
+                if (_isotherDetailVisible == value)
+                {
+                    return;
+                }
+
+                _isotherDetailVisible = value;
+                RaiseIsOtherDetailVisible();
+            }
+        }
+
+        private void RaiseIsOtherDetailVisible()
+        {
+            RaisePropertyChanged("IsOtherDetailVisible");
+        }
+
+        public RxOtherDetails OtherDetail
+        {
+            get
+            {
+                return new RxOtherDetails
+                {
+                    CreationIdentifier = OtherDetailCreationIdentifier,
+                    PharmacistUniqueId = OtherDetailPharmacistUniqueId,
+                    AdjudicationDate = OtherDetailAdjudicationDate,
+                    ProfessionalServiceId = OtherDetailProfessionalServiceId,
+                    ReleaseStatus = OtherDetailReleaseStatus,
+                    Account = OtherDetailAccount,
+                    IsDispensingOptionsFromPrescription = OtherDetailIsDispensingOptionsFromPrescription,
+                    CanDeleteService = OtherDetailCanDeleteService,
+                    ServiceType = OtherDetailServiceType,
+                    BatchManagementStatus = OtherDetailBatchManagementStatus,
+                    PrintOptionNbLabel = OtherDetailPrintOptionNbLabel,
+                    IsIncludedInCompliancePack = OtherDetailIsIncludedInCompliancePack,
+                    IsExcludedInCompliancePack = OtherDetailIsExcludedInCompliancePack,
+                    IncludeInMar = OtherDetailIncludeInMar,
+                    ExternalProviders = OtherDetailExternalProviders,
+                    AutoRefill = OtherDetailAutoRefill,
+                    AutoRefillUniqueId = OtherDetailAutoRefillUniqueId
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxOtherDetails();
+                }
+
+                _isOtherDetailChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    OtherDetailCreationIdentifier = value.CreationIdentifier;
+                    OtherDetailPharmacistUniqueId = value.PharmacistUniqueId;
+                    OtherDetailAdjudicationDate = value.AdjudicationDate;
+                    OtherDetailProfessionalServiceId = value.ProfessionalServiceId;
+                    OtherDetailReleaseStatus = value.ReleaseStatus;
+                    OtherDetailAccount = value.Account;
+                    OtherDetailIsDispensingOptionsFromPrescription = value.IsDispensingOptionsFromPrescription;
+                    OtherDetailCanDeleteService = value.CanDeleteService;
+                    OtherDetailServiceType = value.ServiceType;
+                    OtherDetailBatchManagementStatus = value.BatchManagementStatus;
+                    OtherDetailPrintOptionNbLabel = value.PrintOptionNbLabel;
+                    OtherDetailIsIncludedInCompliancePack = value.IsIncludedInCompliancePack;
+                    OtherDetailIsExcludedInCompliancePack = value.IsExcludedInCompliancePack;
+                    OtherDetailIncludeInMar = value.IncludeInMar;
+                    OtherDetailExternalProviders = value.ExternalProviders;
+                    OtherDetailAutoRefill = value.AutoRefill;
+                    OtherDetailAutoRefillUniqueId = value.AutoRefillUniqueId;
+                    _isOtherDetailChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriptionServiceClaimResult), "PrescriptionServiceClaimResult")]
+        public PrescriptionServiceClaimResultDataContract[] OtherPrescriptionServiceClaimResultPrescriptionServiceClaimResult
+        {
+            get { return _otherPrescriptionServiceClaimResultPrescriptionServiceClaimResult; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _otherPrescriptionServiceClaimResultPrescriptionServiceClaimResult)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("OtherPrescriptionServiceClaimResultPrescriptionServiceClaimResult");
+                    _otherPrescriptionServiceClaimResultPrescriptionServiceClaimResult = value;
+                }
+            }
+        }
+
+        public bool IsOtherPrescriptionServiceClaimResultEnabled
+        {
+            get { return _isotherPrescriptionServiceClaimResultEnabled && IsOtherEnabled; }
+            set
+            {
+                if (_isotherPrescriptionServiceClaimResultEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherPrescriptionServiceClaimResultEnabled = value;
+                RaiseIsOtherPrescriptionServiceClaimResultEnabled();
+            }
+        }
+
+        private void RaiseIsOtherPrescriptionServiceClaimResultEnabled()
+        {
+            RaisePropertyChanged("IsOtherPrescriptionServiceClaimResultEnabled");
+        }
+
+        public bool IsOtherPrescriptionServiceClaimResultVisible
+        {
+            get { return _isotherPrescriptionServiceClaimResultVisible && IsOtherVisible; }
+            set
+            {
+                if (_isotherPrescriptionServiceClaimResultVisible == value)
+                {
+                    return;
+                }
+
+                _isotherPrescriptionServiceClaimResultVisible = value;
+                RaiseIsOtherPrescriptionServiceClaimResultVisible();
+            }
+        }
+
+        private void RaiseIsOtherPrescriptionServiceClaimResultVisible()
+        {
+            RaisePropertyChanged("IsOtherPrescriptionServiceClaimResultVisible");
+        }
+
+        public RxPrescriptionServiceClaimResult OtherPrescriptionServiceClaimResult
+        {
+            get
+            {
+                return new RxPrescriptionServiceClaimResult
+                {
+                    PrescriptionServiceClaimResult = OtherPrescriptionServiceClaimResultPrescriptionServiceClaimResult
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxPrescriptionServiceClaimResult();
+                }
+
+                _isOtherPrescriptionServiceClaimResultChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    OtherPrescriptionServiceClaimResultPrescriptionServiceClaimResult = value.PrescriptionServiceClaimResult;
+                    _isOtherPrescriptionServiceClaimResultChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriptionServiceClaimStatus), "PrescriptionServiceClaimStatus")]
+        public PrescriptionServiceClaimStatusDataContract[] OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus
+        {
+            get { return _otherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _otherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus");
+                    _otherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus = value;
+                }
+            }
+        }
+
+        public bool IsOtherPrescriptionServiceClaimStatusEnabled
+        {
+            get { return _isotherPrescriptionServiceClaimStatusEnabled && IsOtherEnabled; }
+            set
+            {
+                if (_isotherPrescriptionServiceClaimStatusEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherPrescriptionServiceClaimStatusEnabled = value;
+                RaiseIsOtherPrescriptionServiceClaimStatusEnabled();
+            }
+        }
+
+        private void RaiseIsOtherPrescriptionServiceClaimStatusEnabled()
+        {
+            RaisePropertyChanged("IsOtherPrescriptionServiceClaimStatusEnabled");
+        }
+
+        public bool IsOtherPrescriptionServiceClaimStatusVisible
+        {
+            get { return _isotherPrescriptionServiceClaimStatusVisible && IsOtherVisible; }
+            set
+            {
+                if (_isotherPrescriptionServiceClaimStatusVisible == value)
+                {
+                    return;
+                }
+
+                _isotherPrescriptionServiceClaimStatusVisible = value;
+                RaiseIsOtherPrescriptionServiceClaimStatusVisible();
+            }
+        }
+
+        private void RaiseIsOtherPrescriptionServiceClaimStatusVisible()
+        {
+            RaisePropertyChanged("IsOtherPrescriptionServiceClaimStatusVisible");
+        }
+
+        public RxPrescriptionServiceClaimStatus OtherPrescriptionServiceClaimStatus
+        {
+            get
+            {
+                return new RxPrescriptionServiceClaimStatus
+                {
+                    PrescriptionServiceClaimStatus = OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxPrescriptionServiceClaimStatus();
+                }
+
+                _isOtherPrescriptionServiceClaimStatusChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus = value.PrescriptionServiceClaimStatus;
+                    _isOtherPrescriptionServiceClaimStatusChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxThirdPartySpecialConsiderations), "SpecialConsiderations")]
+        public ThirdPartySpecialConsiderationDataContract[] OtherSpecialConsiderationsSpecialConsiderations
+        {
+            get { return _otherSpecialConsiderationsSpecialConsiderations; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _otherSpecialConsiderationsSpecialConsiderations)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("OtherSpecialConsiderationsSpecialConsiderations");
+                    _otherSpecialConsiderationsSpecialConsiderations = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxThirdPartySpecialConsiderations), "ApplicableCoverageCards")]
+        public IEnumerable<PatientCardDataContract> OtherSpecialConsiderationsApplicableCoverageCards
+        {
+            get { return _otherSpecialConsiderationsApplicableCoverageCards; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _otherSpecialConsiderationsApplicableCoverageCards)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("OtherSpecialConsiderationsApplicableCoverageCards");
+                    _otherSpecialConsiderationsApplicableCoverageCards = value;
+                }
+            }
+        }
+
+        public bool IsOtherSpecialConsiderationsEnabled
+        {
+            get { return _isotherSpecialConsiderationsEnabled && IsOtherEnabled; }
+            set
+            {
+                if (_isotherSpecialConsiderationsEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherSpecialConsiderationsEnabled = value;
+                RaiseIsOtherSpecialConsiderationsEnabled();
+            }
+        }
+
+        private void RaiseIsOtherSpecialConsiderationsEnabled()
+        {
+            RaisePropertyChanged("IsOtherSpecialConsiderationsEnabled");
+        }
+
+        public bool IsOtherSpecialConsiderationsVisible
+        {
+            get { return _isotherSpecialConsiderationsVisible && IsOtherVisible; }
+            set
+            {
+                if (_isotherSpecialConsiderationsVisible == value)
+                {
+                    return;
+                }
+
+                _isotherSpecialConsiderationsVisible = value;
+                RaiseIsOtherSpecialConsiderationsVisible();
+            }
+        }
+
+        private void RaiseIsOtherSpecialConsiderationsVisible()
+        {
+            RaisePropertyChanged("IsOtherSpecialConsiderationsVisible");
+        }
+
+        public RxThirdPartySpecialConsiderations OtherSpecialConsiderations
+        {
+            get
+            {
+                return new RxThirdPartySpecialConsiderations
+                {
+                    SpecialConsiderations = OtherSpecialConsiderationsSpecialConsiderations,
+                    ApplicableCoverageCards = OtherSpecialConsiderationsApplicableCoverageCards
+                };
+            }
+            [NotifyWhenDirty]
+            set
+            {
+                if (value == null)
+                {
+                    value = new RxThirdPartySpecialConsiderations();
+                }
+
+                _isOtherSpecialConsiderationsChanging = true;
+                using (new PropertyContext(this, ContextViewModelEvent.All))
+                {
+                    OtherSpecialConsiderationsSpecialConsiderations = value.SpecialConsiderations;
+                    OtherSpecialConsiderationsApplicableCoverageCards = value.ApplicableCoverageCards;
+                    _isOtherSpecialConsiderationsChanging = false;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "Attribute")]
+        public PrescriptionAttribute DetailOriginalRxAttribute
+        {
+            get { return _detailOriginalRxAttribute; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxAttribute)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxAttribute");
+                    _detailOriginalRxAttribute = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "CreationDate")]
+        public DateTime DetailOriginalRxCreationDate
+        {
+            get { return _detailOriginalRxCreationDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxCreationDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxCreationDate");
+                    _detailOriginalRxCreationDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "CreationUserUniqueId")]
+        public Guid DetailOriginalRxCreationUserUniqueId
+        {
+            get { return _detailOriginalRxCreationUserUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxCreationUserUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxCreationUserUniqueId");
+                    _detailOriginalRxCreationUserUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "DUROptions")]
+        public DUROptions DetailOriginalRxDUROptions
+        {
+            get { return _detailOriginalRxDUROptions; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxDUROptions)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxDUROptions");
+                    _detailOriginalRxDUROptions = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "DisOriginalTxNumber")]
+        public string DetailOriginalRxDisOriginalTxNumber
+        {
+            get { return _detailOriginalRxDisOriginalTxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxDisOriginalTxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxDisOriginalTxNumber");
+                    _detailOriginalRxDisOriginalTxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ExpectedServiceDate")]
+        public Nullable<DateTime> DetailOriginalRxExpectedServiceDate
+        {
+            get { return _detailOriginalRxExpectedServiceDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxExpectedServiceDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxExpectedServiceDate");
+                    _detailOriginalRxExpectedServiceDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "HealthProfessional")]
+        public HealthProfessionalDataContract DetailOriginalRxHealthProfessional
+        {
+            get { return _detailOriginalRxHealthProfessional; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxHealthProfessional)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxHealthProfessional");
+                    _detailOriginalRxHealthProfessional = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "HealthProfessionalEstablishments")]
+        public HealthProfessionalEstablishmentDataContract[] DetailOriginalRxHealthProfessionalEstablishments
+        {
+            get { return _detailOriginalRxHealthProfessionalEstablishments; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxHealthProfessionalEstablishments)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxHealthProfessionalEstablishments");
+                    _detailOriginalRxHealthProfessionalEstablishments = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "HealthProfessionalRestrictions")]
+        public HealthProfessionalRestrictionDataContract[] DetailOriginalRxHealthProfessionalRestrictions
+        {
+            get { return _detailOriginalRxHealthProfessionalRestrictions; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxHealthProfessionalRestrictions)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxHealthProfessionalRestrictions");
+                    _detailOriginalRxHealthProfessionalRestrictions = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "HoaCalendar")]
+        public HoaCalendarDataContract DetailOriginalRxHoaCalendar
+        {
+            get { return _detailOriginalRxHoaCalendar; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxHoaCalendar)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxHoaCalendar");
+                    _detailOriginalRxHoaCalendar = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ImageUniqueId")]
+        public Nullable<Guid> DetailOriginalRxImageUniqueId
+        {
+            get { return _detailOriginalRxImageUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxImageUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxImageUniqueId");
+                    _detailOriginalRxImageUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "Indications")]
+        public PrescriptionIndicationsDataContract DetailOriginalRxIndications
+        {
+            get { return _detailOriginalRxIndications; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxIndications)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxIndications");
+                    _detailOriginalRxIndications = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "MedicationGenericName")]
+        public string DetailOriginalRxMedicationGenericName
+        {
+            get { return _detailOriginalRxMedicationGenericName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxMedicationGenericName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxMedicationGenericName");
+                    _detailOriginalRxMedicationGenericName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "MedicationStrength")]
+        public string DetailOriginalRxMedicationStrength
+        {
+            get { return _detailOriginalRxMedicationStrength; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxMedicationStrength)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxMedicationStrength");
+                    _detailOriginalRxMedicationStrength = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "NumberOfRefills")]
+        public Nullable<int> DetailOriginalRxNumberOfRefills
+        {
+            get { return _detailOriginalRxNumberOfRefills; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxNumberOfRefills)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxNumberOfRefills");
+                    _detailOriginalRxNumberOfRefills = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalAdministrationRouteName")]
+        public String DetailOriginalRxOriginalAdministrationRouteName
+        {
+            get { return _detailOriginalRxOriginalAdministrationRouteName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalAdministrationRouteName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalAdministrationRouteName");
+                    _detailOriginalRxOriginalAdministrationRouteName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalAdministrationRouteUniqueId")]
+        public Nullable<Guid> DetailOriginalRxOriginalAdministrationRouteUniqueId
+        {
+            get { return _detailOriginalRxOriginalAdministrationRouteUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalAdministrationRouteUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalAdministrationRouteUniqueId");
+                    _detailOriginalRxOriginalAdministrationRouteUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalMinimumRefillInterval")]
+        public Nullable<short> DetailOriginalRxOriginalMinimumRefillInterval
+        {
+            get { return _detailOriginalRxOriginalMinimumRefillInterval; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalMinimumRefillInterval)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalMinimumRefillInterval");
+                    _detailOriginalRxOriginalMinimumRefillInterval = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalNumberOfRefills")]
+        public Nullable<int> DetailOriginalRxOriginalNumberOfRefills
+        {
+            get { return _detailOriginalRxOriginalNumberOfRefills; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalNumberOfRefills)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalNumberOfRefills");
+                    _detailOriginalRxOriginalNumberOfRefills = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalQtyPrescribed")]
+        public Nullable<decimal> DetailOriginalRxOriginalQtyPrescribed
+        {
+            get { return _detailOriginalRxOriginalQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalQtyPrescribed");
+                    _detailOriginalRxOriginalQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalRxNumber")]
+        public RxNumber DetailOriginalRxOriginalRxNumber
+        {
+            get { return _detailOriginalRxOriginalRxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalRxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalRxNumber");
+                    _detailOriginalRxOriginalRxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "OriginalTotalQtyPrescribed")]
+        public Nullable<decimal> DetailOriginalRxOriginalTotalQtyPrescribed
+        {
+            get { return _detailOriginalRxOriginalTotalQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxOriginalTotalQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxOriginalTotalQtyPrescribed");
+                    _detailOriginalRxOriginalTotalQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PatientUniqueId")]
+        public Guid DetailOriginalRxPatientUniqueId
+        {
+            get { return _detailOriginalRxPatientUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPatientUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPatientUniqueId");
+                    _detailOriginalRxPatientUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PrescriberEstablishmentUniqueId")]
+        public Nullable<Guid> DetailOriginalRxPrescriberEstablishmentUniqueId
+        {
+            get { return _detailOriginalRxPrescriberEstablishmentUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPrescriberEstablishmentUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPrescriberEstablishmentUniqueId");
+                    _detailOriginalRxPrescriberEstablishmentUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PrescriberProfessionalType")]
+        public ProfessionalTypeDataContract DetailOriginalRxPrescriberProfessionalType
+        {
+            get { return _detailOriginalRxPrescriberProfessionalType; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPrescriberProfessionalType)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPrescriberProfessionalType");
+                    _detailOriginalRxPrescriberProfessionalType = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PrescriberUniqueId")]
+        public Guid DetailOriginalRxPrescriberUniqueId
+        {
+            get { return _detailOriginalRxPrescriberUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPrescriberUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPrescriberUniqueId");
+                    _detailOriginalRxPrescriberUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PrescriptionId")]
+        public long DetailOriginalRxPrescriptionId
+        {
+            get { return _detailOriginalRxPrescriptionId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPrescriptionId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPrescriptionId");
+                    _detailOriginalRxPrescriptionId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "PrescriptionIdentifier")]
+        public Guid DetailOriginalRxPrescriptionIdentifier
+        {
+            get { return _detailOriginalRxPrescriptionIdentifier; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxPrescriptionIdentifier)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxPrescriptionIdentifier");
+                    _detailOriginalRxPrescriptionIdentifier = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ProductIdentifier")]
+        public String DetailOriginalRxProductIdentifier
+        {
+            get { return _detailOriginalRxProductIdentifier; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxProductIdentifier)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxProductIdentifier");
+                    _detailOriginalRxProductIdentifier = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ProductName")]
+        public String DetailOriginalRxProductName
+        {
+            get { return _detailOriginalRxProductName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxProductName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxProductName");
+                    _detailOriginalRxProductName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ProductPackUniqueId")]
+        public Guid DetailOriginalRxProductPackUniqueId
+        {
+            get { return _detailOriginalRxProductPackUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxProductPackUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxProductPackUniqueId");
+                    _detailOriginalRxProductPackUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ProductSelection")]
+        public ProductSelection DetailOriginalRxProductSelection
+        {
+            get { return _detailOriginalRxProductSelection; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxProductSelection)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxProductSelection");
+                    _detailOriginalRxProductSelection = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "ProductUniqueId")]
+        public Nullable<Guid> DetailOriginalRxProductUniqueId
+        {
+            get { return _detailOriginalRxProductUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxProductUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxProductUniqueId");
+                    _detailOriginalRxProductUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "QtyMaxIssuedByService")]
+        public Nullable<decimal> DetailOriginalRxQtyMaxIssuedByService
+        {
+            get { return _detailOriginalRxQtyMaxIssuedByService; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxQtyMaxIssuedByService)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxQtyMaxIssuedByService");
+                    _detailOriginalRxQtyMaxIssuedByService = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "QtyPrescribed")]
+        public decimal DetailOriginalRxQtyPrescribed
+        {
+            get { return _detailOriginalRxQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxQtyPrescribed");
+                    _detailOriginalRxQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxAuthoritativeSource")]
+        public RxAuthoritativeSource DetailOriginalRxRxAuthoritativeSource
+        {
+            get { return _detailOriginalRxRxAuthoritativeSource; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxAuthoritativeSource)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxAuthoritativeSource");
+                    _detailOriginalRxRxAuthoritativeSource = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxDisNumber")]
+        public string DetailOriginalRxRxDisNumber
+        {
+            get { return _detailOriginalRxRxDisNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxDisNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxDisNumber");
+                    _detailOriginalRxRxDisNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxExpiryDate")]
+        public Nullable<DateTime> DetailOriginalRxRxExpiryDate
+        {
+            get { return _detailOriginalRxRxExpiryDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxExpiryDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxExpiryDate");
+                    _detailOriginalRxRxExpiryDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxLegalStatus")]
+        public RxLegalStatus DetailOriginalRxRxLegalStatus
+        {
+            get { return _detailOriginalRxRxLegalStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxLegalStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxLegalStatus");
+                    _detailOriginalRxRxLegalStatus = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxNumber")]
+        public RxNumber DetailOriginalRxRxNumber
+        {
+            get { return _detailOriginalRxRxNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxNumber");
+                    _detailOriginalRxRxNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxPrescriberType")]
+        public RxPrescriberType DetailOriginalRxRxPrescriberType
+        {
+            get { return _detailOriginalRxRxPrescriberType; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxPrescriberType)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxPrescriberType");
+                    _detailOriginalRxRxPrescriberType = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxReleaseDetail")]
+        public Guid DetailOriginalRxRxReleaseDetail
+        {
+            get { return _detailOriginalRxRxReleaseDetail; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxReleaseDetail)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxReleaseDetail");
+                    _detailOriginalRxRxReleaseDetail = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxStatus")]
+        public RxStatus DetailOriginalRxRxStatus
+        {
+            get { return _detailOriginalRxRxStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxStatus");
+                    _detailOriginalRxRxStatus = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxStatusDetail")]
+        public Nullable<Guid> DetailOriginalRxRxStatusDetail
+        {
+            get { return _detailOriginalRxRxStatusDetail; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxStatusDetail)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxStatusDetail");
+                    _detailOriginalRxRxStatusDetail = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxStatusNote")]
+        public NoteDataContract DetailOriginalRxRxStatusNote
+        {
+            get { return _detailOriginalRxRxStatusNote; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxStatusNote)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxStatusNote");
+                    _detailOriginalRxRxStatusNote = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "RxStatusPrescriber")]
+        public Nullable<Guid> DetailOriginalRxRxStatusPrescriber
+        {
+            get { return _detailOriginalRxRxStatusPrescriber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxRxStatusPrescriber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxRxStatusPrescriber");
+                    _detailOriginalRxRxStatusPrescriber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "StopDate")]
+        public Nullable<DateTime> DetailOriginalRxStopDate
+        {
+            get { return _detailOriginalRxStopDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxStopDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxStopDate");
+                    _detailOriginalRxStopDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "TotalQtyPrescribed")]
+        public Nullable<decimal> DetailOriginalRxTotalQtyPrescribed
+        {
+            get { return _detailOriginalRxTotalQtyPrescribed; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxTotalQtyPrescribed)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxTotalQtyPrescribed");
+                    _detailOriginalRxTotalQtyPrescribed = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "Transfer")]
+        public TransferDataContract DetailOriginalRxTransfer
+        {
+            get { return _detailOriginalRxTransfer; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxTransfer)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxTransfer");
+                    _detailOriginalRxTransfer = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "TransferIN")]
+        public TransferDataContract DetailOriginalRxTransferIN
+        {
+            get { return _detailOriginalRxTransferIN; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxTransferIN)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxTransferIN");
+                    _detailOriginalRxTransferIN = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "TransferredInQty")]
+        public Nullable<decimal> DetailOriginalRxTransferredInQty
+        {
+            get { return _detailOriginalRxTransferredInQty; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxTransferredInQty)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxTransferredInQty");
+                    _detailOriginalRxTransferredInQty = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "TreatmentTypeUniqueId")]
+        public Nullable<Guid> DetailOriginalRxTreatmentTypeUniqueId
+        {
+            get { return _detailOriginalRxTreatmentTypeUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxTreatmentTypeUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxTreatmentTypeUniqueId");
+                    _detailOriginalRxTreatmentTypeUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "UniqueId")]
+        public Guid DetailOriginalRxUniqueId
+        {
+            get { return _detailOriginalRxUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxUniqueId");
+                    _detailOriginalRxUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxOriginalPrescription), "WrittenDate")]
+        public DateTime DetailOriginalRxWrittenDate
+        {
+            get { return _detailOriginalRxWrittenDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailOriginalRxWrittenDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailOriginalRxWrittenDate");
+                    _detailOriginalRxWrittenDate = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriber), "PrescriberEstablishmentUniqueId")]
+        public Nullable<Guid> DetailPrescriberPrescriberEstablishmentUniqueId
+        {
+            get { return _detailPrescriberPrescriberEstablishmentUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailPrescriberPrescriberEstablishmentUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailPrescriberPrescriberEstablishmentUniqueId");
+                    _detailPrescriberPrescriberEstablishmentUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriber), "PrescriberProfessionalType")]
+        public ProfessionalTypeDataContract DetailPrescriberPrescriberProfessionalType
+        {
+            get { return _detailPrescriberPrescriberProfessionalType; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailPrescriberPrescriberProfessionalType)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailPrescriberPrescriberProfessionalType");
+                    _detailPrescriberPrescriberProfessionalType = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriber), "PrescriberUniqueId")]
+        public Guid DetailPrescriberPrescriberUniqueId
+        {
+            get { return _detailPrescriberPrescriberUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailPrescriberPrescriberUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailPrescriberPrescriberUniqueId");
+                    _detailPrescriberPrescriberUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriber), "RxPrescriberType")]
+        public RxPrescriberType DetailPrescriberRxPrescriberType
+        {
+            get { return _detailPrescriberRxPrescriberType; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailPrescriberRxPrescriberType)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailPrescriberRxPrescriberType");
+                    _detailPrescriberRxPrescriberType = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxPrescriber), "RxStatusPrescriber")]
+        public Nullable<Guid> DetailPrescriberRxStatusPrescriber
+        {
+            get { return _detailPrescriberRxStatusPrescriber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailPrescriberRxStatusPrescriber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailPrescriberRxStatusPrescriber");
+                    _detailPrescriberRxStatusPrescriber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "MedicationGenericName")]
+        public string DetailProductMedicationGenericName
+        {
+            get { return _detailProductMedicationGenericName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductMedicationGenericName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductMedicationGenericName");
+                    _detailProductMedicationGenericName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "MedicationManuf")]
+        public string DetailProductMedicationManuf
+        {
+            get { return _detailProductMedicationManuf; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductMedicationManuf)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductMedicationManuf");
+                    _detailProductMedicationManuf = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "MedicationStrength")]
+        public string DetailProductMedicationStrength
+        {
+            get { return _detailProductMedicationStrength; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductMedicationStrength)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductMedicationStrength");
+                    _detailProductMedicationStrength = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "ProductIdentifier")]
+        public String DetailProductProductIdentifier
+        {
+            get { return _detailProductProductIdentifier; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductProductIdentifier)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductProductIdentifier");
+                    _detailProductProductIdentifier = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "ProductLegalStatus")]
+        public StandardLegalStatus? DetailProductProductLegalStatus
+        {
+            get { return _detailProductProductLegalStatus; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductProductLegalStatus)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductProductLegalStatus");
+                    _detailProductProductLegalStatus = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "ProductName")]
+        public String DetailProductProductName
+        {
+            get { return _detailProductProductName; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductProductName)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductProductName");
+                    _detailProductProductName = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "ProductPackUniqueId")]
+        public Guid DetailProductProductPackUniqueId
+        {
+            get { return _detailProductProductPackUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductProductPackUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductProductPackUniqueId");
+                    _detailProductProductPackUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxProduct), "ProductPackUnitUniqueId")]
+        public Guid DetailProductProductPackUnitUniqueId
+        {
+            get { return _detailProductProductPackUnitUniqueId; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailProductProductPackUnitUniqueId)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailProductProductPackUnitUniqueId");
+                    _detailProductProductPackUnitUniqueId = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDisSummary), "RxDisNumber")]
+        public String DisDetailDisSummaryRxDisNumber
+        {
+            get { return _disDetailDisSummaryRxDisNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _disDetailDisSummaryRxDisNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DisDetailDisSummaryRxDisNumber");
+                    _disDetailDisSummaryRxDisNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDisSummary), "TxDisNumber")]
+        public String DisDetailDisSummaryTxDisNumber
+        {
+            get { return _disDetailDisSummaryTxDisNumber; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _disDetailDisSummaryTxDisNumber)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DisDetailDisSummaryTxDisNumber");
+                    _disDetailDisSummaryTxDisNumber = value;
+                }
+            }
+        }
+
+        [DataContractAssociation(typeof(RxDispensingOptions), "PharmacyDispensingOptions")]
+        public PharmacyDispensingOptionDataContract[] OtherDispensingOptionsPharmacyDispensingOptions
+        {
+            get { return _otherDispensingOptionsPharmacyDispensingOptions; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _otherDispensingOptionsPharmacyDispensingOptions)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("OtherDispensingOptionsPharmacyDispensingOptions");
+                    _otherDispensingOptionsPharmacyDispensingOptions = value;
+                }
+            }
+        }
+
+        protected RxNumber IpDetailIdentificationOriginalRxNumber
+        {
+            set
+            {
+                if (Equals(value, _detailIdentificationOriginalRxNumber)) return;
+                PropertyContext propertyContext;
+                var needToDispose = PropertyContext.GetSafeContext(this, out propertyContext, ContextViewModelEvent.RefreshState);
+                propertyContext.Add("DetailIdentificationOriginalRxNumber");
+                _detailIdentificationOriginalRxNumber = value;
+                if (needToDispose) propertyContext.Dispose();
+            }
+        }
+
+        protected DateTime? IpDetailIdentificationWrittenDate
+        {
+            set
+            {
+                if (Equals(value, _detailIdentificationWrittenDate)) return;
+                PropertyContext propertyContext;
+                var needToDispose = PropertyContext.GetSafeContext(this, out propertyContext, ContextViewModelEvent.RefreshState);
+                propertyContext.Add("DetailIdentificationWrittenDate");
+                _detailIdentificationWrittenDate = value;
+                if (needToDispose) propertyContext.Dispose();
+            }
+        }
+
+        protected DateTime? IpTransferOriginalRxInformationFirstServiceDate
+        {
+            set
+            {
+                if (Equals(value, _transferOriginalRxInformationFirstServiceDate)) return;
+                PropertyContext propertyContext;
+                var needToDispose = PropertyContext.GetSafeContext(this, out propertyContext, ContextViewModelEvent.RefreshState);
+                propertyContext.Add("TransferOriginalRxInformationFirstServiceDate");
+                _transferOriginalRxInformationFirstServiceDate = value;
+                if (needToDispose) propertyContext.Dispose();
+            }
+        }
+
+        protected DateTime? IpTransferOriginalRxInformationLastServiceDate
+        {
+            set
+            {
+                if (Equals(value, _transferOriginalRxInformationLastServiceDate)) return;
+                PropertyContext propertyContext;
+                var needToDispose = PropertyContext.GetSafeContext(this, out propertyContext, ContextViewModelEvent.RefreshState);
+                propertyContext.Add("TransferOriginalRxInformationLastServiceDate");
+                _transferOriginalRxInformationLastServiceDate = value;
+                if (needToDispose) propertyContext.Dispose();
+            }
+        }
+
+        public bool IsPrescriptionDataContextEnabled
+        {
+            get { return _isprescriptionDataContextEnabled; }
+            set
+            {
+                if (_isprescriptionDataContextEnabled == value)
+                {
+                    return;
+                }
+
+                _isprescriptionDataContextEnabled = value;
+                RaiseIsPrescriptionDataContextEnabled();
+            }
+        }
+
+        private void RaiseIsPrescriptionDataContextEnabled()
+        {
+            RaisePropertyChanged("IsPrescriptionDataContextEnabled");
+            RaiseIsDetailEnabled();
+            RaiseIsDisDetailEnabled();
+            RaiseIsExternalModuleEnabled();
+            RaiseIsExternalCommunicationModuleEnabled();
+            RaiseIsOtherEnabled();
+            RaiseIsRefreshOptionsEnabled();
+        }
+
+        public bool IsPrescriptionDataContextVisible
+        {
+            get { return _isprescriptionDataContextVisible; }
+            set
+            {
+                if (_isprescriptionDataContextVisible == value)
+                {
+                    return;
+                }
+
+                _isprescriptionDataContextVisible = value;
+                RaiseIsPrescriptionDataContextVisible();
+            }
+        }
+
+        private void RaiseIsPrescriptionDataContextVisible()
+        {
+            RaisePropertyChanged("IsPrescriptionDataContextVisible");
+            RaiseIsDetailVisible();
+            RaiseIsDisDetailVisible();
+            RaiseIsExternalModuleVisible();
+            RaiseIsExternalCommunicationModuleVisible();
+            RaiseIsOtherVisible();
+            RaiseIsRefreshOptionsVisible();
+        }
+
+        public bool IsTransferOriginalRxInformationEnabled
+        {
+            get { return _istransferOriginalRxInformationEnabled && IsPrescriptionDataContextEnabled; }
+            set
+            {
+                if (_istransferOriginalRxInformationEnabled == value)
+                {
+                    return;
+                }
+
+                _istransferOriginalRxInformationEnabled = value;
+                RaiseIsTransferOriginalRxInformationEnabled();
+            }
+        }
+
+        private void RaiseIsTransferOriginalRxInformationEnabled()
+        {
+            RaisePropertyChanged("IsTransferOriginalRxInformationEnabled");
+        }
+
+        public bool IsDetailAdminServDeprescribingAdminDeprescribingServiceEnabled
+        {
+            get { return _isdetailAdminServDeprescribingAdminDeprescribingServiceEnabled && IsDetailAdminServDeprescribingEnabled; }
+            set
+            {
+                if (_isdetailAdminServDeprescribingAdminDeprescribingServiceEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServDeprescribingAdminDeprescribingServiceEnabled = value;
+                RaiseIsDetailAdminServDeprescribingAdminDeprescribingServiceEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServDeprescribingAdminDeprescribingServiceEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServDeprescribingAdminDeprescribingServiceEnabled");
+        }
+
+        public bool IsDetailAdminServDeprescribingAdminDeprescribingServiceListEnabled
+        {
+            get { return _isdetailAdminServDeprescribingAdminDeprescribingServiceListEnabled && IsDetailAdminServDeprescribingEnabled; }
+            set
+            {
+                if (_isdetailAdminServDeprescribingAdminDeprescribingServiceListEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServDeprescribingAdminDeprescribingServiceListEnabled = value;
+                RaiseIsDetailAdminServDeprescribingAdminDeprescribingServiceListEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServDeprescribingAdminDeprescribingServiceListEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServDeprescribingAdminDeprescribingServiceListEnabled");
+        }
+
+        public bool IsDetailAdminServPatientSupportProgramSupportProgramEnabled
+        {
+            get { return _isdetailAdminServPatientSupportProgramSupportProgramEnabled && IsDetailAdminServPatientSupportProgramEnabled; }
+            set
+            {
+                if (_isdetailAdminServPatientSupportProgramSupportProgramEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPatientSupportProgramSupportProgramEnabled = value;
+                RaiseIsDetailAdminServPatientSupportProgramSupportProgramEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPatientSupportProgramSupportProgramEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServPatientSupportProgramSupportProgramEnabled");
+        }
+
+        public bool IsDetailAdminServPatientSupportProgramSupportProgramListEnabled
+        {
+            get { return _isdetailAdminServPatientSupportProgramSupportProgramListEnabled && IsDetailAdminServPatientSupportProgramEnabled; }
+            set
+            {
+                if (_isdetailAdminServPatientSupportProgramSupportProgramListEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServPatientSupportProgramSupportProgramListEnabled = value;
+                RaiseIsDetailAdminServPatientSupportProgramSupportProgramListEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServPatientSupportProgramSupportProgramListEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServPatientSupportProgramSupportProgramListEnabled");
+        }
+
+        public bool IsDetailAdminServTrainingAdminTrainingServiceEnabled
+        {
+            get { return _isdetailAdminServTrainingAdminTrainingServiceEnabled && IsDetailAdminServTrainingEnabled; }
+            set
+            {
+                if (_isdetailAdminServTrainingAdminTrainingServiceEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServTrainingAdminTrainingServiceEnabled = value;
+                RaiseIsDetailAdminServTrainingAdminTrainingServiceEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServTrainingAdminTrainingServiceEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServTrainingAdminTrainingServiceEnabled");
+        }
+
+        public bool IsDetailAdminServTrainingAdminTrainingServiceListEnabled
+        {
+            get { return _isdetailAdminServTrainingAdminTrainingServiceListEnabled && IsDetailAdminServTrainingEnabled; }
+            set
+            {
+                if (_isdetailAdminServTrainingAdminTrainingServiceListEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServTrainingAdminTrainingServiceListEnabled = value;
+                RaiseIsDetailAdminServTrainingAdminTrainingServiceListEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServTrainingAdminTrainingServiceListEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServTrainingAdminTrainingServiceListEnabled");
+        }
+
+        public bool IsDetailAdminServVaccineAdministeredVaccineEnabled
+        {
+            get { return _isdetailAdminServVaccineAdministeredVaccineEnabled && IsDetailAdminServVaccineEnabled; }
+            set
+            {
+                if (_isdetailAdminServVaccineAdministeredVaccineEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServVaccineAdministeredVaccineEnabled = value;
+                RaiseIsDetailAdminServVaccineAdministeredVaccineEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServVaccineAdministeredVaccineEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServVaccineAdministeredVaccineEnabled");
+        }
+
+        public bool IsDetailAdminServVaccineAdministeredVaccineListEnabled
+        {
+            get { return _isdetailAdminServVaccineAdministeredVaccineListEnabled && IsDetailAdminServVaccineEnabled; }
+            set
+            {
+                if (_isdetailAdminServVaccineAdministeredVaccineListEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailAdminServVaccineAdministeredVaccineListEnabled = value;
+                RaiseIsDetailAdminServVaccineAdministeredVaccineListEnabled();
+            }
+        }
+
+        private void RaiseIsDetailAdminServVaccineAdministeredVaccineListEnabled()
+        {
+            RaisePropertyChanged("IsDetailAdminServVaccineAdministeredVaccineListEnabled");
+        }
+
+        private void RaiseIsDetailIdentificationPrescriptionLinkedWorkOrdersEnabled()
+        {
+            RaisePropertyChanged("IsDetailIdentificationPrescriptionLinkedWorkOrdersEnabled");
+        }
+
+        public bool IsDetailOriginalRxAttributeEnabled
+        {
+            get { return _isdetailOriginalRxAttributeEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxAttributeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxAttributeEnabled = value;
+                RaiseIsDetailOriginalRxAttributeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxAttributeEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxAttributeEnabled");
+        }
+
+        public bool IsDetailOriginalRxCreationDateEnabled
+        {
+            get { return _isdetailOriginalRxCreationDateEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxCreationDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxCreationDateEnabled = value;
+                RaiseIsDetailOriginalRxCreationDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxCreationDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxCreationDateEnabled");
+        }
+
+        public bool IsDetailOriginalRxCreationUserUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxCreationUserUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxCreationUserUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxCreationUserUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxCreationUserUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxCreationUserUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxCreationUserUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxCustomSigEnabled
+        {
+            get { return _isdetailOriginalRxCustomSigEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxCustomSigEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxCustomSigEnabled = value;
+                RaiseIsDetailOriginalRxCustomSigEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxCustomSigEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxCustomSigEnabled");
+        }
+
+        public bool IsDetailOriginalRxDUROptionsEnabled
+        {
+            get { return _isdetailOriginalRxDUROptionsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxDUROptionsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxDUROptionsEnabled = value;
+                RaiseIsDetailOriginalRxDUROptionsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxDUROptionsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxDUROptionsEnabled");
+        }
+
+        public bool IsDetailOriginalRxDisOriginalTxNumberEnabled
+        {
+            get { return _isdetailOriginalRxDisOriginalTxNumberEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxDisOriginalTxNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxDisOriginalTxNumberEnabled = value;
+                RaiseIsDetailOriginalRxDisOriginalTxNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxDisOriginalTxNumberEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxDisOriginalTxNumberEnabled");
+        }
+
+        public bool IsDetailOriginalRxEditionModeEnabled
+        {
+            get { return _isdetailOriginalRxEditionModeEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxEditionModeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxEditionModeEnabled = value;
+                RaiseIsDetailOriginalRxEditionModeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxEditionModeEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxEditionModeEnabled");
+        }
+
+        public bool IsDetailOriginalRxExpectedServiceDateEnabled
+        {
+            get { return _isdetailOriginalRxExpectedServiceDateEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxExpectedServiceDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxExpectedServiceDateEnabled = value;
+                RaiseIsDetailOriginalRxExpectedServiceDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxExpectedServiceDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxExpectedServiceDateEnabled");
+        }
+
+        public bool IsDetailOriginalRxHealthProfessionalEnabled
+        {
+            get { return _isdetailOriginalRxHealthProfessionalEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxHealthProfessionalEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxHealthProfessionalEnabled = value;
+                RaiseIsDetailOriginalRxHealthProfessionalEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxHealthProfessionalEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxHealthProfessionalEnabled");
+        }
+
+        public bool IsDetailOriginalRxHealthProfessionalEstablishmentsEnabled
+        {
+            get { return _isdetailOriginalRxHealthProfessionalEstablishmentsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxHealthProfessionalEstablishmentsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxHealthProfessionalEstablishmentsEnabled = value;
+                RaiseIsDetailOriginalRxHealthProfessionalEstablishmentsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxHealthProfessionalEstablishmentsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxHealthProfessionalEstablishmentsEnabled");
+        }
+
+        public bool IsDetailOriginalRxHealthProfessionalRestrictionsEnabled
+        {
+            get { return _isdetailOriginalRxHealthProfessionalRestrictionsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxHealthProfessionalRestrictionsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxHealthProfessionalRestrictionsEnabled = value;
+                RaiseIsDetailOriginalRxHealthProfessionalRestrictionsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxHealthProfessionalRestrictionsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxHealthProfessionalRestrictionsEnabled");
+        }
+
+        public bool IsDetailOriginalRxHoaCalendarEnabled
+        {
+            get { return _isdetailOriginalRxHoaCalendarEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxHoaCalendarEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxHoaCalendarEnabled = value;
+                RaiseIsDetailOriginalRxHoaCalendarEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxHoaCalendarEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxHoaCalendarEnabled");
+        }
+
+        public bool IsDetailOriginalRxImageUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxImageUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxImageUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxImageUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxImageUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxImageUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxImageUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxIndicationsEnabled
+        {
+            get { return _isdetailOriginalRxIndicationsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxIndicationsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxIndicationsEnabled = value;
+                RaiseIsDetailOriginalRxIndicationsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxIndicationsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxIndicationsEnabled");
+        }
+
+        public bool IsDetailOriginalRxMedicationBrandNameEnabled
+        {
+            get { return _isdetailOriginalRxMedicationBrandNameEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxMedicationBrandNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxMedicationBrandNameEnabled = value;
+                RaiseIsDetailOriginalRxMedicationBrandNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxMedicationBrandNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxMedicationBrandNameEnabled");
+        }
+
+        public bool IsDetailOriginalRxMedicationGenericNameEnabled
+        {
+            get { return _isdetailOriginalRxMedicationGenericNameEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxMedicationGenericNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxMedicationGenericNameEnabled = value;
+                RaiseIsDetailOriginalRxMedicationGenericNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxMedicationGenericNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxMedicationGenericNameEnabled");
+        }
+
+        public bool IsDetailOriginalRxMedicationStrengthEnabled
+        {
+            get { return _isdetailOriginalRxMedicationStrengthEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxMedicationStrengthEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxMedicationStrengthEnabled = value;
+                RaiseIsDetailOriginalRxMedicationStrengthEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxMedicationStrengthEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxMedicationStrengthEnabled");
+        }
+
+        public bool IsDetailOriginalRxNumberOfRefillsEnabled
+        {
+            get { return _isdetailOriginalRxNumberOfRefillsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxNumberOfRefillsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxNumberOfRefillsEnabled = value;
+                RaiseIsDetailOriginalRxNumberOfRefillsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxNumberOfRefillsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxNumberOfRefillsEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalAdministrationRouteNameEnabled
+        {
+            get { return _isdetailOriginalRxOriginalAdministrationRouteNameEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalAdministrationRouteNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalAdministrationRouteNameEnabled = value;
+                RaiseIsDetailOriginalRxOriginalAdministrationRouteNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalAdministrationRouteNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalAdministrationRouteNameEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalAdministrationRouteUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalMinimumRefillIntervalEnabled
+        {
+            get { return _isdetailOriginalRxOriginalMinimumRefillIntervalEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalMinimumRefillIntervalEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalMinimumRefillIntervalEnabled = value;
+                RaiseIsDetailOriginalRxOriginalMinimumRefillIntervalEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalMinimumRefillIntervalEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalMinimumRefillIntervalEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalNumberOfRefillsEnabled
+        {
+            get { return _isdetailOriginalRxOriginalNumberOfRefillsEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalNumberOfRefillsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalNumberOfRefillsEnabled = value;
+                RaiseIsDetailOriginalRxOriginalNumberOfRefillsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalNumberOfRefillsEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalNumberOfRefillsEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalQtyPrescribedEnabled
+        {
+            get { return _isdetailOriginalRxOriginalQtyPrescribedEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalQtyPrescribedEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalQtyPrescribedEnabled = value;
+                RaiseIsDetailOriginalRxOriginalQtyPrescribedEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalQtyPrescribedEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalQtyPrescribedEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalRxNumberEnabled
+        {
+            get { return _isdetailOriginalRxOriginalRxNumberEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalRxNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalRxNumberEnabled = value;
+                RaiseIsDetailOriginalRxOriginalRxNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalRxNumberEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalRxNumberEnabled");
+        }
+
+        public bool IsDetailOriginalRxOriginalTotalQtyPrescribedEnabled
+        {
+            get { return _isdetailOriginalRxOriginalTotalQtyPrescribedEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxOriginalTotalQtyPrescribedEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxOriginalTotalQtyPrescribedEnabled = value;
+                RaiseIsDetailOriginalRxOriginalTotalQtyPrescribedEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxOriginalTotalQtyPrescribedEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxOriginalTotalQtyPrescribedEnabled");
+        }
+
+        public bool IsDetailOriginalRxPatientUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxPatientUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPatientUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPatientUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxPatientUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPatientUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPatientUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberAddressEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberAddressEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberAddressEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberAddressEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberAddressEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberAddressEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberAddressEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberEstablishmentUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberEstablishmentUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberEstablishmentUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberEstablishmentUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberEstablishmentUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberEstablishmentUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberEstablishmentUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberLicenseEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberLicenseEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberLicenseEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberLicenseEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberLicenseEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberLicenseEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberLicenseEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberNameEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberNameEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberNameEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberNameEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberProfessionalTypeEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberProfessionalTypeEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberProfessionalTypeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberProfessionalTypeEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberProfessionalTypeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberProfessionalTypeEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberProfessionalTypeEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriberUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxPrescriberUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriberUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriberUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxPrescriberUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriberUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriberUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriptionAttributeEnabled
+        {
+            get { return _isdetailOriginalRxPrescriptionAttributeEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriptionAttributeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriptionAttributeEnabled = value;
+                RaiseIsDetailOriginalRxPrescriptionAttributeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriptionAttributeEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriptionAttributeEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriptionIdEnabled
+        {
+            get { return _isdetailOriginalRxPrescriptionIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriptionIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriptionIdEnabled = value;
+                RaiseIsDetailOriginalRxPrescriptionIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriptionIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriptionIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxPrescriptionIdentifierEnabled
+        {
+            get { return _isdetailOriginalRxPrescriptionIdentifierEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxPrescriptionIdentifierEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxPrescriptionIdentifierEnabled = value;
+                RaiseIsDetailOriginalRxPrescriptionIdentifierEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxPrescriptionIdentifierEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxPrescriptionIdentifierEnabled");
+        }
+
+        public bool IsDetailOriginalRxProductIdentifierEnabled
+        {
+            get { return _isdetailOriginalRxProductIdentifierEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxProductIdentifierEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxProductIdentifierEnabled = value;
+                RaiseIsDetailOriginalRxProductIdentifierEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxProductIdentifierEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxProductIdentifierEnabled");
+        }
+
+        public bool IsDetailOriginalRxProductNameEnabled
+        {
+            get { return _isdetailOriginalRxProductNameEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxProductNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxProductNameEnabled = value;
+                RaiseIsDetailOriginalRxProductNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxProductNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxProductNameEnabled");
+        }
+
+        public bool IsDetailOriginalRxProductPackUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxProductPackUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxProductPackUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxProductPackUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxProductPackUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxProductPackUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxProductPackUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxProductSelectionEnabled
+        {
+            get { return _isdetailOriginalRxProductSelectionEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxProductSelectionEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxProductSelectionEnabled = value;
+                RaiseIsDetailOriginalRxProductSelectionEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxProductSelectionEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxProductSelectionEnabled");
+        }
+
+        public bool IsDetailOriginalRxProductUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxProductUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxProductUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxProductUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxProductUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxProductUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxProductUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxQtyMaxIssuedByServiceEnabled
+        {
+            get { return _isdetailOriginalRxQtyMaxIssuedByServiceEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxQtyMaxIssuedByServiceEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxQtyMaxIssuedByServiceEnabled = value;
+                RaiseIsDetailOriginalRxQtyMaxIssuedByServiceEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxQtyMaxIssuedByServiceEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxQtyMaxIssuedByServiceEnabled");
+        }
+
+        public bool IsDetailOriginalRxQtyPrescribedEnabled
+        {
+            get { return _isdetailOriginalRxQtyPrescribedEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxQtyPrescribedEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxQtyPrescribedEnabled = value;
+                RaiseIsDetailOriginalRxQtyPrescribedEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxQtyPrescribedEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxQtyPrescribedEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxAuthoritativeSourceEnabled
+        {
+            get { return _isdetailOriginalRxRxAuthoritativeSourceEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxAuthoritativeSourceEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxAuthoritativeSourceEnabled = value;
+                RaiseIsDetailOriginalRxRxAuthoritativeSourceEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxAuthoritativeSourceEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxAuthoritativeSourceEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxDisNumberEnabled
+        {
+            get { return _isdetailOriginalRxRxDisNumberEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxDisNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxDisNumberEnabled = value;
+                RaiseIsDetailOriginalRxRxDisNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxDisNumberEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxDisNumberEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxExpiryDateEnabled
+        {
+            get { return _isdetailOriginalRxRxExpiryDateEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxExpiryDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxExpiryDateEnabled = value;
+                RaiseIsDetailOriginalRxRxExpiryDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxExpiryDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxExpiryDateEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxLegalStatusEnabled
+        {
+            get { return _isdetailOriginalRxRxLegalStatusEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxLegalStatusEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxLegalStatusEnabled = value;
+                RaiseIsDetailOriginalRxRxLegalStatusEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxLegalStatusEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxLegalStatusEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxNumberEnabled
+        {
+            get { return _isdetailOriginalRxRxNumberEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxNumberEnabled = value;
+                RaiseIsDetailOriginalRxRxNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxNumberEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxNumberEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxPrescriberTypeEnabled
+        {
+            get { return _isdetailOriginalRxRxPrescriberTypeEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxPrescriberTypeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxPrescriberTypeEnabled = value;
+                RaiseIsDetailOriginalRxRxPrescriberTypeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxPrescriberTypeEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxPrescriberTypeEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxReleaseDetailEnabled
+        {
+            get { return _isdetailOriginalRxRxReleaseDetailEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxReleaseDetailEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxReleaseDetailEnabled = value;
+                RaiseIsDetailOriginalRxRxReleaseDetailEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxReleaseDetailEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxReleaseDetailEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxStatusDetailEnabled
+        {
+            get { return _isdetailOriginalRxRxStatusDetailEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxStatusDetailEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxStatusDetailEnabled = value;
+                RaiseIsDetailOriginalRxRxStatusDetailEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxStatusDetailEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxStatusDetailEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxStatusEnabled
+        {
+            get { return _isdetailOriginalRxRxStatusEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxStatusEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxStatusEnabled = value;
+                RaiseIsDetailOriginalRxRxStatusEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxStatusEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxStatusEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxStatusNoteEnabled
+        {
+            get { return _isdetailOriginalRxRxStatusNoteEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxStatusNoteEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxStatusNoteEnabled = value;
+                RaiseIsDetailOriginalRxRxStatusNoteEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxStatusNoteEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxStatusNoteEnabled");
+        }
+
+        public bool IsDetailOriginalRxRxStatusPrescriberEnabled
+        {
+            get { return _isdetailOriginalRxRxStatusPrescriberEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxRxStatusPrescriberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxRxStatusPrescriberEnabled = value;
+                RaiseIsDetailOriginalRxRxStatusPrescriberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxRxStatusPrescriberEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxRxStatusPrescriberEnabled");
+        }
+
+        public bool IsDetailOriginalRxSigDecodedApplicationEnabled
+        {
+            get { return _isdetailOriginalRxSigDecodedApplicationEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxSigDecodedApplicationEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxSigDecodedApplicationEnabled = value;
+                RaiseIsDetailOriginalRxSigDecodedApplicationEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxSigDecodedApplicationEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxSigDecodedApplicationEnabled");
+        }
+
+        public bool IsDetailOriginalRxStopDateEnabled
+        {
+            get { return _isdetailOriginalRxStopDateEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxStopDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxStopDateEnabled = value;
+                RaiseIsDetailOriginalRxStopDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxStopDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxStopDateEnabled");
+        }
+
+        public bool IsDetailOriginalRxTotalQtyPrescribedEnabled
+        {
+            get { return _isdetailOriginalRxTotalQtyPrescribedEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxTotalQtyPrescribedEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxTotalQtyPrescribedEnabled = value;
+                RaiseIsDetailOriginalRxTotalQtyPrescribedEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxTotalQtyPrescribedEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxTotalQtyPrescribedEnabled");
+        }
+
+        public bool IsDetailOriginalRxTransferEnabled
+        {
+            get { return _isdetailOriginalRxTransferEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxTransferEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxTransferEnabled = value;
+                RaiseIsDetailOriginalRxTransferEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxTransferEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxTransferEnabled");
+        }
+
+        public bool IsDetailOriginalRxTransferINEnabled
+        {
+            get { return _isdetailOriginalRxTransferINEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxTransferINEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxTransferINEnabled = value;
+                RaiseIsDetailOriginalRxTransferINEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxTransferINEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxTransferINEnabled");
+        }
+
+        public bool IsDetailOriginalRxTransferredInQtyEnabled
+        {
+            get { return _isdetailOriginalRxTransferredInQtyEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxTransferredInQtyEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxTransferredInQtyEnabled = value;
+                RaiseIsDetailOriginalRxTransferredInQtyEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxTransferredInQtyEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxTransferredInQtyEnabled");
+        }
+
+        public bool IsDetailOriginalRxTreatmentTypeUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxTreatmentTypeUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxTreatmentTypeUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxTreatmentTypeUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxTreatmentTypeUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxTreatmentTypeUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxTreatmentTypeUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxUniqueIdEnabled
+        {
+            get { return _isdetailOriginalRxUniqueIdEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxUniqueIdEnabled = value;
+                RaiseIsDetailOriginalRxUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxUniqueIdEnabled");
+        }
+
+        public bool IsDetailOriginalRxWrittenDateEnabled
+        {
+            get { return _isdetailOriginalRxWrittenDateEnabled && IsDetailOriginalRxEnabled; }
+            set
+            {
+                if (_isdetailOriginalRxWrittenDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailOriginalRxWrittenDateEnabled = value;
+                RaiseIsDetailOriginalRxWrittenDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailOriginalRxWrittenDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailOriginalRxWrittenDateEnabled");
+        }
+
+        public bool IsDetailPrescriberEstablishmentListInfoItemsEnabled
+        {
+            get { return _isdetailPrescriberEstablishmentListInfoItemsEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberEstablishmentListInfoItemsEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberEstablishmentListInfoItemsEnabled = value;
+                RaiseIsDetailPrescriberEstablishmentListInfoItemsEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberEstablishmentListInfoItemsEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberEstablishmentListInfoItemsEnabled");
+        }
+
+        public bool IsDetailPrescriberEstablishmentSelectedValueEnabled
+        {
+            get { return _isdetailPrescriberEstablishmentSelectedValueEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberEstablishmentSelectedValueEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberEstablishmentSelectedValueEnabled = value;
+                RaiseIsDetailPrescriberEstablishmentSelectedValueEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberEstablishmentSelectedValueEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberEstablishmentSelectedValueEnabled");
+        }
+
+        public bool IsDetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled
+        {
+            get { return _isdetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled = value;
+                RaiseIsDetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberHealthProfessionalDisLicenseExistsAtImportEnabled");
+        }
+
+        public bool IsDetailPrescriberIsPrescriberSearchEnabled
+        {
+            get { return _isdetailPrescriberIsPrescriberSearchEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberIsPrescriberSearchEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberIsPrescriberSearchEnabled = value;
+                RaiseIsDetailPrescriberIsPrescriberSearchEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberIsPrescriberSearchEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberIsPrescriberSearchEnabled");
+        }
+
+        public bool IsDetailPrescriberPrescriberEstablishmentUniqueIdEnabled
+        {
+            get { return _isdetailPrescriberPrescriberEstablishmentUniqueIdEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberPrescriberEstablishmentUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberPrescriberEstablishmentUniqueIdEnabled = value;
+                RaiseIsDetailPrescriberPrescriberEstablishmentUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberPrescriberEstablishmentUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberPrescriberEstablishmentUniqueIdEnabled");
+        }
+
+        public bool IsDetailPrescriberPrescriberProfessionalTypeEnabled
+        {
+            get { return _isdetailPrescriberPrescriberProfessionalTypeEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberPrescriberProfessionalTypeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberPrescriberProfessionalTypeEnabled = value;
+                RaiseIsDetailPrescriberPrescriberProfessionalTypeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberPrescriberProfessionalTypeEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberPrescriberProfessionalTypeEnabled");
+        }
+
+        public bool IsDetailPrescriberPrescriberUniqueIdEnabled
+        {
+            get { return _isdetailPrescriberPrescriberUniqueIdEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberPrescriberUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberPrescriberUniqueIdEnabled = value;
+                RaiseIsDetailPrescriberPrescriberUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberPrescriberUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberPrescriberUniqueIdEnabled");
+        }
+
+        public bool IsDetailPrescriberRxPrescriberTypeEnabled
+        {
+            get { return _isdetailPrescriberRxPrescriberTypeEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberRxPrescriberTypeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberRxPrescriberTypeEnabled = value;
+                RaiseIsDetailPrescriberRxPrescriberTypeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberRxPrescriberTypeEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberRxPrescriberTypeEnabled");
+        }
+
+        public bool IsDetailPrescriberRxStatusPrescriberEnabled
+        {
+            get { return _isdetailPrescriberRxStatusPrescriberEnabled && IsDetailPrescriberEnabled; }
+            set
+            {
+                if (_isdetailPrescriberRxStatusPrescriberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPrescriberRxStatusPrescriberEnabled = value;
+                RaiseIsDetailPrescriberRxStatusPrescriberEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPrescriberRxStatusPrescriberEnabled()
+        {
+            RaisePropertyChanged("IsDetailPrescriberRxStatusPrescriberEnabled");
+        }
+
+        public bool IsDetailPricingBaseCostEnabled
+        {
+            get { return _isdetailPricingBaseCostEnabled && IsDetailPricingEnabled; }
+            set
+            {
+                if (_isdetailPricingBaseCostEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPricingBaseCostEnabled = value;
+                RaiseIsDetailPricingBaseCostEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPricingBaseCostEnabled()
+        {
+            RaisePropertyChanged("IsDetailPricingBaseCostEnabled");
+        }
+
+        public bool IsDetailPricingBaseCostTaxAmountEnabled
+        {
+            get { return _isdetailPricingBaseCostTaxAmountEnabled && IsDetailPricingEnabled; }
+            set
+            {
+                if (_isdetailPricingBaseCostTaxAmountEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPricingBaseCostTaxAmountEnabled = value;
+                RaiseIsDetailPricingBaseCostTaxAmountEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPricingBaseCostTaxAmountEnabled()
+        {
+            RaisePropertyChanged("IsDetailPricingBaseCostTaxAmountEnabled");
+        }
+
+        public bool IsDetailPricingTotalCostNullableEnabled
+        {
+            get { return _isdetailPricingTotalCostNullableEnabled && IsDetailPricingEnabled; }
+            set
+            {
+                if (_isdetailPricingTotalCostNullableEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPricingTotalCostNullableEnabled = value;
+                RaiseIsDetailPricingTotalCostNullableEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPricingTotalCostNullableEnabled()
+        {
+            RaisePropertyChanged("IsDetailPricingTotalCostNullableEnabled");
+        }
+
+        public bool IsDetailPricingTotalFeeEnabled
+        {
+            get { return _isdetailPricingTotalFeeEnabled && IsDetailPricingEnabled; }
+            set
+            {
+                if (_isdetailPricingTotalFeeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailPricingTotalFeeEnabled = value;
+                RaiseIsDetailPricingTotalFeeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailPricingTotalFeeEnabled()
+        {
+            RaisePropertyChanged("IsDetailPricingTotalFeeEnabled");
+        }
+
+        public bool IsDetailProductCompoundExpirationDateEnabled
+        {
+            get { return _isdetailProductCompoundExpirationDateEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductCompoundExpirationDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductCompoundExpirationDateEnabled = value;
+                RaiseIsDetailProductCompoundExpirationDateEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductCompoundExpirationDateEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductCompoundExpirationDateEnabled");
+        }
+
+        public bool IsDetailProductCompoundExpirationDurationEnabled
+        {
+            get { return _isdetailProductCompoundExpirationDurationEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductCompoundExpirationDurationEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductCompoundExpirationDurationEnabled = value;
+                RaiseIsDetailProductCompoundExpirationDurationEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductCompoundExpirationDurationEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductCompoundExpirationDurationEnabled");
+        }
+
+        public bool IsDetailProductCurrentProductImageEnabled
+        {
+            get { return _isdetailProductCurrentProductImageEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductCurrentProductImageEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductCurrentProductImageEnabled = value;
+                RaiseIsDetailProductCurrentProductImageEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductCurrentProductImageEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductCurrentProductImageEnabled");
+        }
+
+        public bool IsDetailProductCurrentProductThumbnailEnabled
+        {
+            get { return _isdetailProductCurrentProductThumbnailEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductCurrentProductThumbnailEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductCurrentProductThumbnailEnabled = value;
+                RaiseIsDetailProductCurrentProductThumbnailEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductCurrentProductThumbnailEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductCurrentProductThumbnailEnabled");
+        }
+
+        public bool IsDetailProductIsCompoundEnabled
+        {
+            get { return _isdetailProductIsCompoundEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductIsCompoundEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductIsCompoundEnabled = value;
+                RaiseIsDetailProductIsCompoundEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductIsCompoundEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductIsCompoundEnabled");
+        }
+
+        public bool IsDetailProductIsPraModalVisibleEnabled
+        {
+            get { return _isdetailProductIsPraModalVisibleEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductIsPraModalVisibleEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductIsPraModalVisibleEnabled = value;
+                RaiseIsDetailProductIsPraModalVisibleEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductIsPraModalVisibleEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductIsPraModalVisibleEnabled");
+        }
+
+        public bool IsDetailProductMedicationGenericNameEnabled
+        {
+            get { return _isdetailProductMedicationGenericNameEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductMedicationGenericNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductMedicationGenericNameEnabled = value;
+                RaiseIsDetailProductMedicationGenericNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductMedicationGenericNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductMedicationGenericNameEnabled");
+        }
+
+        public bool IsDetailProductMedicationManufEnabled
+        {
+            get { return _isdetailProductMedicationManufEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductMedicationManufEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductMedicationManufEnabled = value;
+                RaiseIsDetailProductMedicationManufEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductMedicationManufEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductMedicationManufEnabled");
+        }
+
+        public bool IsDetailProductMedicationPackSizeEnabled
+        {
+            get { return _isdetailProductMedicationPackSizeEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductMedicationPackSizeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductMedicationPackSizeEnabled = value;
+                RaiseIsDetailProductMedicationPackSizeEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductMedicationPackSizeEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductMedicationPackSizeEnabled");
+        }
+
+        public bool IsDetailProductMedicationStrengthEnabled
+        {
+            get { return _isdetailProductMedicationStrengthEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductMedicationStrengthEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductMedicationStrengthEnabled = value;
+                RaiseIsDetailProductMedicationStrengthEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductMedicationStrengthEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductMedicationStrengthEnabled");
+        }
+
+        public bool IsDetailProductProductIdentifierEnabled
+        {
+            get { return _isdetailProductProductIdentifierEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductIdentifierEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductIdentifierEnabled = value;
+                RaiseIsDetailProductProductIdentifierEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductIdentifierEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductIdentifierEnabled");
+        }
+
+        public bool IsDetailProductProductLegalStatusEnabled
+        {
+            get { return _isdetailProductProductLegalStatusEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductLegalStatusEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductLegalStatusEnabled = value;
+                RaiseIsDetailProductProductLegalStatusEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductLegalStatusEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductLegalStatusEnabled");
+        }
+
+        public bool IsDetailProductProductLegalStatusTextEnabled
+        {
+            get { return _isdetailProductProductLegalStatusTextEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductLegalStatusTextEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductLegalStatusTextEnabled = value;
+                RaiseIsDetailProductProductLegalStatusTextEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductLegalStatusTextEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductLegalStatusTextEnabled");
+        }
+
+        public bool IsDetailProductProductNameEnabled
+        {
+            get { return _isdetailProductProductNameEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductNameEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductNameEnabled = value;
+                RaiseIsDetailProductProductNameEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductNameEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductNameEnabled");
+        }
+
+        public bool IsDetailProductProductPackUniqueIdEnabled
+        {
+            get { return _isdetailProductProductPackUniqueIdEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductPackUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductPackUniqueIdEnabled = value;
+                RaiseIsDetailProductProductPackUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductPackUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductPackUniqueIdEnabled");
+        }
+
+        public bool IsDetailProductProductPackUnitUniqueIdEnabled
+        {
+            get { return _isdetailProductProductPackUnitUniqueIdEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductProductPackUnitUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductProductPackUnitUniqueIdEnabled = value;
+                RaiseIsDetailProductProductPackUnitUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductProductPackUnitUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductProductPackUnitUniqueIdEnabled");
+        }
+
+        public bool IsDetailProductRxLegalStatusTextEnabled
+        {
+            get { return _isdetailProductRxLegalStatusTextEnabled && IsDetailProductEnabled; }
+            set
+            {
+                if (_isdetailProductRxLegalStatusTextEnabled == value)
+                {
+                    return;
+                }
+
+                _isdetailProductRxLegalStatusTextEnabled = value;
+                RaiseIsDetailProductRxLegalStatusTextEnabled();
+            }
+        }
+
+        private void RaiseIsDetailProductRxLegalStatusTextEnabled()
+        {
+            RaisePropertyChanged("IsDetailProductRxLegalStatusTextEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryDisDispenseAllowedEndedDateEnabled
+        {
+            get { return _isdisDetailDisSummaryDisDispenseAllowedEndedDateEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryDisDispenseAllowedEndedDateEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryDisDispenseAllowedEndedDateEnabled = value;
+                RaiseIsDisDetailDisSummaryDisDispenseAllowedEndedDateEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryDisDispenseAllowedEndedDateEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryDisDispenseAllowedEndedDateEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryIndicationCodeUniqueIdEnabled
+        {
+            get { return _isdisDetailDisSummaryIndicationCodeUniqueIdEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryIndicationCodeUniqueIdEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryIndicationCodeUniqueIdEnabled = value;
+                RaiseIsDisDetailDisSummaryIndicationCodeUniqueIdEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryIndicationCodeUniqueIdEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryIndicationCodeUniqueIdEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryIndicationDescriptionEnabled
+        {
+            get { return _isdisDetailDisSummaryIndicationDescriptionEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryIndicationDescriptionEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryIndicationDescriptionEnabled = value;
+                RaiseIsDisDetailDisSummaryIndicationDescriptionEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryIndicationDescriptionEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryIndicationDescriptionEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryIndicationTypeEnabled
+        {
+            get { return _isdisDetailDisSummaryIndicationTypeEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryIndicationTypeEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryIndicationTypeEnabled = value;
+                RaiseIsDisDetailDisSummaryIndicationTypeEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryIndicationTypeEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryIndicationTypeEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryIsPaperAuthoritativeSourceEnabled
+        {
+            get { return _isdisDetailDisSummaryIsPaperAuthoritativeSourceEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryIsPaperAuthoritativeSourceEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryIsPaperAuthoritativeSourceEnabled = value;
+                RaiseIsDisDetailDisSummaryIsPaperAuthoritativeSourceEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryIsPaperAuthoritativeSourceEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryIsPaperAuthoritativeSourceEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryIsPrescriptionTransferredEnabled
+        {
+            get { return _isdisDetailDisSummaryIsPrescriptionTransferredEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryIsPrescriptionTransferredEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryIsPrescriptionTransferredEnabled = value;
+                RaiseIsDisDetailDisSummaryIsPrescriptionTransferredEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryIsPrescriptionTransferredEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryIsPrescriptionTransferredEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryRxDisNumberEnabled
+        {
+            get { return _isdisDetailDisSummaryRxDisNumberEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryRxDisNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryRxDisNumberEnabled = value;
+                RaiseIsDisDetailDisSummaryRxDisNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryRxDisNumberEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryRxDisNumberEnabled");
+        }
+
+        public bool IsDisDetailDisSummaryTxDisNumberEnabled
+        {
+            get { return _isdisDetailDisSummaryTxDisNumberEnabled && IsDisDetailDisSummaryEnabled; }
+            set
+            {
+                if (_isdisDetailDisSummaryTxDisNumberEnabled == value)
+                {
+                    return;
+                }
+
+                _isdisDetailDisSummaryTxDisNumberEnabled = value;
+                RaiseIsDisDetailDisSummaryTxDisNumberEnabled();
+            }
+        }
+
+        private void RaiseIsDisDetailDisSummaryTxDisNumberEnabled()
+        {
+            RaisePropertyChanged("IsDisDetailDisSummaryTxDisNumberEnabled");
+        }
+
+        public bool IsOtherDispensingOptionsEnabled
+        {
+            get { return _isotherDispensingOptionsEnabled && IsOtherEnabled; }
+            set
+            {
+                if (_isotherDispensingOptionsEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherDispensingOptionsEnabled = value;
+                RaiseIsOtherDispensingOptionsEnabled();
+            }
+        }
+
+        private void RaiseIsOtherDispensingOptionsEnabled()
+        {
+            RaisePropertyChanged("IsOtherDispensingOptionsEnabled");
+        }
+
+        public bool IsOtherDispensingOptionsVisible
+        {
+            get { return _isotherDispensingOptionsVisible && IsOtherVisible; }
+            set
+            {
+                if (_isotherDispensingOptionsVisible == value)
+                {
+                    return;
+                }
+
+                _isotherDispensingOptionsVisible = value;
+                RaiseIsOtherDispensingOptionsVisible();
+            }
+        }
+
+        private void RaiseIsOtherDispensingOptionsVisible()
+        {
+            RaisePropertyChanged("IsOtherDispensingOptionsVisible");
+        }
+
+        public bool IsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled
+        {
+            get { return _isotherStakeholdersOtherStakeholdersGridViewItemsEnabled && IsOtherStakeholdersEnabled; }
+            set
+            {
+                if (_isotherStakeholdersOtherStakeholdersGridViewItemsEnabled == value)
+                {
+                    return;
+                }
+
+                _isotherStakeholdersOtherStakeholdersGridViewItemsEnabled = value;
+                RaiseIsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled();
+            }
+        }
+
+        private void RaiseIsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled()
+        {
+            RaisePropertyChanged("IsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled");
+        }
+        #endregion
+    }
+}
