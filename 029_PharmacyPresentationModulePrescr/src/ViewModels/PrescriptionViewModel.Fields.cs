@@ -92,6 +92,7 @@ using Binding = System.Windows.Data.Binding;
 using Infrastructure.Workflow.Client.Event;
 using Infrastructure.WPF;
 using Infrastructure.DataContract.Helper;
+using Infrastructure.Workflow.Client.Interface.Patient;
 using StakeholderType = Infrastructure.DataContract.CDM.Enum.StakeholderType;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
@@ -99,31 +100,352 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
     public partial class PrescriptionViewModel
     {
-        public void UpdateProperty(string property) { RaisePropertyChanged(property); }
-        public string DisDetailInformationDisDrugName => _disDetailInformationDisDrugName;
-        public string DisDetailInformationDisProductIdentifier => _disDetailInformationDisProductIdentifier;
-        public string DisDetailInformationDisDrugContainerQuantity => _disDetailInformationDisDrugContainerQuantity;
-        public string DisDetailInformationDisDrugContainerType => _disDetailInformationDisDrugContainerType;
-        public string DisDetailInformationDisDrugFormDescription => _disDetailInformationDisDrugForm;
-        public string DisDetailInformationDisDrugDescription => _disDetailInformationDisDrugDescription;
-        public bool DisDetailInformationIsDisProductCompositionVisible => _disDetailInformationIsDisProductCompositionVisible;
-        public bool DisDetailInformationIsDisProductCompound => _disDetailInformationIsDisProductCompound;
-        public IEnumerable<IDisIngredientItemViewModel> DisDetailInformationDisDrugIngredientInterfaces => null;
-        public void OtherDispensingOptionGridSelectedCompliancePackChanged(CompliancePackTypeModel compliancePackTypeModel) { }
-        public void EvaluateDispensingOptionSource() { }
-        public void UpdateDispensingOptions(ClinicalInformationItemDataContract[] clinicalInformationItems) { }
-        public bool Loading { get; set; }
-        public NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection) { return new NavigationResult(true, null); }
-        public void AsyncRequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection, Action<NavigationResult> navigationResultCallback) { }
+        #region Constructor
+
+        /// <summary>
+        /// Controllers, helpers and data handlers come as factories and are resolved on first use;
+        /// the workflow proxies come as instances. The province view models pass the same list.
+        /// </summary>
+        public PrescriptionViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, IWorkflowMessageManager workflowMessageManager, Func<IWorkflowClientManager> workflowClientManagerFactory, Func<IPrescriptionDetailCompositeViewModelController> prescriptionControllerFactory, Func<IPrescriptionServiceTreeViewController> prescriptionSummaryControllerFactory, Func<IPrescriptionDetailController> prescriptionDetailControllerFunc, Func<IPrescriptionSigController> prescriptionSigControllerFunc, Func<IPrescriptionCompoundController> prescriptionCompoundControllerFunc, Func<IPrescriptionPharmaNetComplInfoController> disInformationsControllerFunc,
+            Func<IPrescriptionThirdPartySettingsController> thirdPartySettingsControllerFunc, Func<ILastServiceTreeItemController> lastServiceControllerFunc, Func<IApplicationLoggerController> diagnosticControllerFactory, Func<IImageProcessor> imageProcessorFunc, Func<ITaxesHelper> detailPricingTaxesHelperFunc, Func<IHoaGridManager> detailDosageHoaGridManagerFunc,
+            Func<IClaimingHelper> claimingHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc,
+            Func<IPrescriptionPricingController> prescriptionPricingControllerFunc, Func<IPrescriptionButtonsController> prescriptionButtonsControllerFunc, Func<IDisController> disControllerFunc,
+            IConsultPrescriptionWorkflowProxy consultPrescriptionWorkflowProxy, ICreatePrescriptionWorkflowProxy createPrescriptionWorkflowProxy, IUpdatePrescriptionServiceWorkflowProxy updatePrescriptionServiceWorkflowProxy,
+            IDeletePrescriptionServiceWorkflowProxy deletePrescriptionServiceWorkflowProxy, IDeletePrescriptionWorkflowProxy deletePrescriptionWorkflowProxy, IMovePrescriptionWorkflowProxy movePrescriptionWorkflowProxy,
+            IAbortPrescriptionWorkflowProxy abortPrescriptionWorkflowProxy, IResendPrescriptionWorkflowProxy resendPrescriptionWorkflowProxy, IRefillPrescriptionWorkflowProxy refillPrescriptionWorkflowProxy,
+            IPatientPortalProcessRequestWorkflowProxy patientPortalProcessRequestWorkflowProxy, IDeleteTransferPrescriptionWorkflowProxy deleteTransferPrescriptionWorkflowProxy,
+            ITransferPrescriptionWorkflowProxy transferPrescriptionWorkflowProxy, IUpdatePatientWorkflowProxy updatePatientWorkflowProxy,
+            ICreateElectronicRefillAuthorizationWorkflowProxy createElectronicRefillAuthorizationWorkflowProxy, IPrescribeAcceptedERarPrescriptionWorkflowProxy prescribeAcceptedERarPrescriptionWorkflowProxy,
+            IBatchImportPrescriptionWorkflowProxy batchImportPrescriptionWorkflowProxy, IPrintingWorkflowProxy printWorkflowProxy, ISendToPacmedWorkflowProxy sendToPacmedWorkflowProxy,
+            IPrintSheetWorkflowProxy printSheetWorkflowProxy, IUpdateMultiplePrescriptionServiceWorkflowProxy updateMultiplePrescriptionServiceWorkflowProxy, Func<ICdmDataHandler> cdmDataHandlerFunc,
+            Func<IPrescriptionScannedImagesController> prescriptionScannedImagesControllerFunc, Func<IViewportManager> viewportManagerFunc, Func<IPrescriptionPrescriberController> prescriptionPrescriberControllerFunc,
+            Func<PackSearchHelper> packSearchHelperFunc, Func<IDisDataHandler> disDataHandlerFunc, Func<ITorsaTroController> torsaTroControllerFunc, Func<IPrescriptionStatusChangeController> changeStatusControllerFunc,
+            Func<IThirdPartyHelper> thirdPartyHelperFunc, Func<IPrescriptionProductCategoryController> prescriptionProductCategoryControllerFunc, IModulePrescriptionProxy modulePrescriptionProxy,
+            Func<IPrescriptionOriginalRxController> prescriptionOriginalRxControllerFunc, Func<IPrescriptionServiceSummaryHelper> prescriptionServiceSummaryHelperFunc,
+            Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, ISynchronizePrescriptionWorkflowProxy synchronizePrescriptionWorkflowProxy,
+            Func<IPrescriptionAdminServDetailController> prescriptionAdminServDetailControllerFunc, Func<IPrescriptionQuantitiesController> prescriptionQuantitiesControllerFunc,
+            Func<IMedicationAdministrationRecordController> prescriptionMedicationAdministrationRecordController, Func<IWorkflowDefinitionResolver> workflowDefinitionResolverFactory,
+            ICreateNoteWorkflowProxy createNoteWorkflowProxy)
+            : base(typeof(PrescriptionViewModel).Name)
+        {
+            _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            _workflowMessageManager = workflowMessageManager;
+            _workflowClientManagerFactory = new Lazy<IWorkflowClientManager>(workflowClientManagerFactory);
+            _workflowDefinitionResolver = new Lazy<IWorkflowDefinitionResolver>(workflowDefinitionResolverFactory);
+
+            _prescriptionControllerFactory = new Lazy<IPrescriptionDetailCompositeViewModelController>(prescriptionControllerFactory);
+            _prescriptionSummaryControllerFactory = new Lazy<IPrescriptionServiceTreeViewController>(prescriptionSummaryControllerFactory);
+            _lastServiceTreeItemControllerFactory = new Lazy<ILastServiceTreeItemController>(lastServiceControllerFunc);
+            _prescriptionDetailControllerLazy = new Lazy<IPrescriptionDetailController>(prescriptionDetailControllerFunc);
+            _prescriptionQuantitiesControllerLazy = new Lazy<IPrescriptionQuantitiesController>(prescriptionQuantitiesControllerFunc);
+            _prescriptionSigControllerLazy = new Lazy<IPrescriptionSigController>(prescriptionSigControllerFunc);
+            _prescriptionCompoundControllerLazy = new Lazy<IPrescriptionCompoundController>(prescriptionCompoundControllerFunc);
+            _disInformationsControllerLazy = new Lazy<IPrescriptionPharmaNetComplInfoController>(disInformationsControllerFunc);
+            _prescriptionPricingControllerLazy = new Lazy<IPrescriptionPricingController>(prescriptionPricingControllerFunc);
+            _thirdPartySettingsControllerLazy = new Lazy<IPrescriptionThirdPartySettingsController>(thirdPartySettingsControllerFunc);
+            _prescriptionScannedImagesControllerLazy = new Lazy<IPrescriptionScannedImagesController>(prescriptionScannedImagesControllerFunc);
+            _prescriptionPrescriberControllerLazy = new Lazy<IPrescriptionPrescriberController>(prescriptionPrescriberControllerFunc);
+            _prescriptionOriginalRxControllerLazy = new Lazy<IPrescriptionOriginalRxController>(prescriptionOriginalRxControllerFunc);
+            _prescriptionMedicationAdministrationRecordControllerLazy = new Lazy<IMedicationAdministrationRecordController>(prescriptionMedicationAdministrationRecordController);
+            _torsaTroControllerLazy = new Lazy<ITorsaTroController>(torsaTroControllerFunc);
+            _changeStatusControllerLazy = new Lazy<IPrescriptionStatusChangeController>(changeStatusControllerFunc);
+            _prescriptionButtonsControllerLazy = new Lazy<IPrescriptionButtonsController>(prescriptionButtonsControllerFunc);
+            _disControllerLazy = new Lazy<IDisController>(disControllerFunc);
+            _applicationLoggerControllerFactory = new Lazy<IApplicationLoggerController>(diagnosticControllerFactory);
+            _prescriptionProductCategoryControllerLazy = new Lazy<IPrescriptionProductCategoryController>(prescriptionProductCategoryControllerFunc);
+            _prescriptionAdminServDetailControllerLazy = new Lazy<IPrescriptionAdminServDetailController>(prescriptionAdminServDetailControllerFunc);
+            _prescriptionServiceSummaryHelper = new Lazy<IPrescriptionServiceSummaryHelper>(prescriptionServiceSummaryHelperFunc);
+            _waiveAndDiscountHelper = new Lazy<IWaiveAndDiscountHelper>(waiveAndDiscountHelperFunc);
+
+            _viewportManagerLazy = new Lazy<IViewportManager>(viewportManagerFunc);
+            _detailPricingTaxesHelperLazy = new Lazy<ITaxesHelper>(detailPricingTaxesHelperFunc);
+            _detailDosageHoaGridManagerLazy = new Lazy<IHoaGridManager>(detailDosageHoaGridManagerFunc);
+            _packSearchHelper = new Lazy<PackSearchHelper>(packSearchHelperFunc);
+            _claimingHelperLazy = new Lazy<IClaimingHelper>(claimingHelperFunc);
+            _cdmDataHandlerLazy = new Lazy<ICdmDataHandler>(cdmDataHandlerFunc);
+            _disDataHandler = new Lazy<IDisDataHandler>(disDataHandlerFunc);
+            _insuranceDataHandlerLazy = new Lazy<IInsuranceDataHandler>(insuranceDataHandlerFunc);
+            _imageProcessor = new Lazy<IImageProcessor>(imageProcessorFunc);
+            _thirdPartyHelperLazy = new Lazy<IThirdPartyHelper>(thirdPartyHelperFunc);
+
+            _consultPrescriptionWorkflowProxy = consultPrescriptionWorkflowProxy;
+            _createPrescriptionWorkflowProxy = createPrescriptionWorkflowProxy;
+            _updatePrescriptionServiceWorkflowProxy = updatePrescriptionServiceWorkflowProxy;
+            _deletePrescriptionServiceWorkflowProxy = deletePrescriptionServiceWorkflowProxy;
+            _deletePrescriptionWorkflowProxy = deletePrescriptionWorkflowProxy;
+            _movePrescriptionWorkflowProxy = movePrescriptionWorkflowProxy;
+            _abortPrescriptionWorkflowProxy = abortPrescriptionWorkflowProxy;
+            _resendPrescriptionWorkflowProxy = resendPrescriptionWorkflowProxy;
+            _updateMultiplePrescriptionServiceWorkflowProxy = updateMultiplePrescriptionServiceWorkflowProxy;
+            _createNoteWorkflowProxy = createNoteWorkflowProxy;
+            _deleteTransferPrescriptionWorkflowProxy = deleteTransferPrescriptionWorkflowProxy;
+            _refillPrescriptionWorkflowProxy = refillPrescriptionWorkflowProxy;
+            _patientPortalProcessRequestWorkflowProxy = patientPortalProcessRequestWorkflowProxy;
+            _transferPrescriptionWorkflowProxy = transferPrescriptionWorkflowProxy;
+            _createElectronicRefillAuthorizationWorkflowProxy = createElectronicRefillAuthorizationWorkflowProxy;
+            _prescribeAcceptedERarPrescriptionWorkflowProxy = prescribeAcceptedERarPrescriptionWorkflowProxy;
+            _batchImportPrescriptionWorkflowProxy = batchImportPrescriptionWorkflowProxy;
+            _printWorkflowProxy = printWorkflowProxy;
+            _sendToPacmedWorkflowProxy = sendToPacmedWorkflowProxy;
+            _printSheetWorkflowProxy = printSheetWorkflowProxy;
+            _synchronizePrescriptionWorkflowProxy = synchronizePrescriptionWorkflowProxy;
+            _updatePatientWorkflowProxy = updatePatientWorkflowProxy;
+            _modulePrescriptionProxy = modulePrescriptionProxy;
+
+            _converter = new Pharmacy.DataContract.Converter.PrescriptionDataContextConverter();
+            _placeholderSummaryConverter = new PlaceholderSummaryDataContractConverter();
+            _prescriptionListHistory = new ConcurrentDictionary<Guid, bool>();
+            _detailPricingClaimTransactionViewModels = new ObservableConcurrentCollection<IClaimTransactionsViewModel>();
+
+            // Sub view models are created on first use.
+            _specialConsiderationsEditorViewModel = GetViewModelFactory<ISpecialConsiderationsEditorViewModel>();
+            _dosageInstructionViewModel = GetViewModelFactory<IDisDosageInstructionViewModel>();
+            _originalRxDosageInstructionViewModel = GetViewModelFactory<IDisDosageInstructionViewModel>();
+            _detailProductProductSearchViewModelLazy = GetViewModelFactory<IProductSearchViewModel>();
+            _detailPrescriberPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailPricingPriceCodeSearchViewModelLazy = GetViewModelFactory<IPriceCodeSearchViewModel>();
+            _detailPrescribePriceCodeSearchViewModelLazy = GetViewModelFactory<IPriceCodeSearchViewModel>();
+            _detailProductPrescriptionPraModalViewModelLazy = GetViewModelFactory<IPrescriptionPRAModalViewModel>();
+            _detailIdentificationPrescriptionStatusChangeViewModelLazy = GetViewModelFactory<IPrescriptionStatusChangeViewModel>();
+            _detailPrescriberEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailDosageAdministrationRouteSearchViewModelLazy = GetViewModelFactory<IAdministrationRouteSearchViewModel>();
+            _disDetailDisSummaryIndicationCodeSearchViewModelLazy = GetViewModelFactory<IIndicationCodeSearchViewModel>();
+            _disDetailDisDetailsPrescriptionIndicationLazy = GetViewModelFactory<IPrescriptionIndicationViewModel>();
+            _otherDispensingOptionGridLazy = GetViewModelFactory<IDispensingOptionPrescriptionGridViewModel>();
+            _otherScannedImagesBrowserViewModelLazy = GetViewModelFactory<IPrescriptionScannedImagesBrowserViewModel>();
+            _externalModuleNmsViewModelLazy = GetViewModelFactory<INmsExternalModuleViewModel>();
+            _detailAdminServPharmacoProfilePrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServEmergencyTransportPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServDrugTeachingPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServPalliativeCareClientSupportPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServClientSupportAfterHospitalizationPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServEmergencyDrugAdministrationPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServOnCallServicePrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServClinicalServiceClaimOnlyPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServWaiverFeeForLateRegistrationPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServPharmacoProfileEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServEmergencyTransportEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServDrugTeachingEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServPalliativeCareClientSupportEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServClientSupportAfterHospitalizationEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServOnCallServiceEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServPharmaceuticalAssessmentOTCPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServPackagingFeePrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServPackagingFeeEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _detailAdminServVaccinePrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _transferTransferInformationEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _transferInEstablishmentSearchViewModelLazy = GetViewModelFactory<IEstablishmentSearchViewModel>();
+            _transferTransferInformationPharmacistSearchViewModelLazy = GetViewModelFactory<IPharmacistSearchViewModel>();
+            _transferInPharmacistSearchViewModelLazy = GetViewModelFactory<IPharmacistSearchViewModel>();
+            _detailOrignalRxPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailOriginalRxProductSearchViewModelLazy = GetViewModelFactory<IProductSearchViewModel>();
+            _otherSpecialConsiderationsGridViewModelLazy = GetViewModelFactory<IPrescriptionThirdPartySettingsGridViewModel>();
+            _detailProductCompoundViewModelLazy = GetViewModelFactory<IPrescriptionCompoundGridViewModel>();
+            _prescriberCreateViewModelLazy = GetViewModelFactory<IPrescriberCreateViewModel>();
+            _erarDetailViewModelLazy = GetViewModelFactory<IErarDetailViewModel>();
+            _torsaTroErrorViewModelLazy = GetViewModelFactory<ITorsaTroErrorViewModel>();
+            _prescriptionDispensesEditorViewModelLazy = GetViewModelFactory<IPrescriptionDispensesEditorViewModel>();
+            _disPrescriptionStatusChangeViewModelLazy = GetViewModelFactory<IPrescriptionStatusChangeViewModel>();
+            _disPrescriberLocationViewModelLazy = GetViewModelFactory<IDisServiceLocationViewModel>();
+            _disOwningPharmacyLocationViewModelLazy = GetViewModelFactory<IDisServiceLocationViewModel>();
+            _disPrescriberLocationDetailsViewModelLazy = GetViewModelFactory<ILocationDetailsViewModel>();
+            _disOwningPharmacyLocationDetailsViewModelLazy = GetViewModelFactory<ILocationDetailsViewModel>();
+            _prescriptionStakeHolderEditorViewModelLazy = GetViewModelFactory<IPrescriptionStakeHolderEditorViewModel>();
+            _rxEventsHistory = GetViewModelFactory<IEventsHistoryViewModel>();
+            _prescriptionCancelReasonViewModelLazy = GetViewModelFactory<ICancelReasonViewModel>();
+            _detailQuantitiesBalanceOwingViewModelLazy = GetViewModelFactory<IPrescriptionBalanceOwingViewModel>();
+            _centralDataManagerViewModelLazy = GetViewModelFactory<ICentralDataManagerViewModel>();
+            _careProviderEditorViewModelLazy = GetViewModelFactory<IPatientDetailCareProviderEditorViewModel>();
+            _preparationAdjustmentViewModelLazy = GetViewModelFactory<IPreparationAdjustmentViewModel>();
+            _prescriptionLinksViewModelLazy = GetViewModelFactory<IPrescriptionLinksViewModel>();
+            _prescriptionNoteViewModelLazy = GetViewModelFactory<IPrescriptionNoteViewModel>();
+            _detailAdminServTrainingPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _detailAdminServDeprescribingPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            _disDetailInformationDisAuthorizationReasonCodesLazy = GetViewModelFactory<IPrescriptionDisAuthorizationCodesViewModel>();
+            _disDetailInformationDisExceptionDrugCodeLazy = GetViewModelFactory<IPrescriptionDisAuthorizationCodesViewModel>();
+            _detailAdminServEmergencyDrugAdministrationProductSearchViewModelLazy = GetViewModelFactory<IProductSearchViewModel>();
+            _detailAdminServClinicalServiceClaimOnlyClinicalServiceTypeSearchViewModelLazy = GetViewModelFactory<IClinicalServiceTypeSearchViewModel>();
+            _detailAdminServClinicalServiceClaimOnlyProductSearchViewModelLazy = GetViewModelFactory<IProductSearchViewModel>();
+            _detailAdminServPatientSupportProgramPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
+            PrescriptionListLazy = GetViewModelFactory<IPrescriptionListViewModel>();
+            _batchSpecialConsiderationEditorLazy = GetViewModelFactory<ISpecialConsiderationsEditorViewModel>();
+        }
+
+        /// <summary>Updates the patient when the Rx changes what the patient file holds.</summary>
+        private readonly IUpdatePatientWorkflowProxy _updatePatientWorkflowProxy;
+
+        /// <summary>Proxy of the workflows that the prescription module starts itself.</summary>
+        private readonly IModulePrescriptionProxy _modulePrescriptionProxy;
+
+        #endregion
+
+        #region IContextViewModel
+
+        /// <summary>
+        /// Called for each property that a closing property context recorded; the setters have
+        /// already stored the value and run their own change handlers, so only the binding is told.
+        /// </summary>
+        public void UpdateProperty(string property)
+        {
+            RaisePropertyChanged(property);
+        }
+
+        #endregion
+
+        #region IPrescriptionViewModel
+
+        /// <summary>Ingredients of the DIS product; empty until a DIS product is shown.</summary>
+        private readonly ObservableConcurrentCollection<IDisIngredientItemViewModel> _disDetailInformationDisDrugIngredients = new ObservableConcurrentCollection<IDisIngredientItemViewModel>();
+
+        public string DisDetailInformationDisDrugName
+        {
+            get { return _disDetailInformationDisDrugName; }
+        }
+
+        public string DisDetailInformationDisProductIdentifier
+        {
+            get { return _disDetailInformationDisProductIdentifier; }
+        }
+
+        public string DisDetailInformationDisDrugContainerQuantity
+        {
+            get { return _disDetailInformationDisDrugContainerQuantity; }
+        }
+
+        public string DisDetailInformationDisDrugContainerType
+        {
+            get { return _disDetailInformationDisDrugContainerType; }
+        }
+
+        public string DisDetailInformationDisDrugFormDescription
+        {
+            get { return _disDetailInformationDisDrugForm; }
+        }
+
+        public string DisDetailInformationDisDrugDescription
+        {
+            get { return _disDetailInformationDisDrugDescription; }
+        }
+
+        public bool DisDetailInformationIsDisProductCompositionVisible
+        {
+            get { return _disDetailInformationIsDisProductCompositionVisible; }
+        }
+
+        public bool DisDetailInformationIsDisProductCompound
+        {
+            get { return _disDetailInformationIsDisProductCompound; }
+        }
+
+        public IEnumerable<IDisIngredientItemViewModel> DisDetailInformationDisDrugIngredientInterfaces
+        {
+            get { return _disDetailInformationDisDrugIngredients; }
+        }
+
+        /// <summary>
+        /// A compliance pack chosen in the dispensing option grid puts the Rx in the compliance
+        /// pack; choosing none takes it out.
+        /// </summary>
+        public void OtherDispensingOptionGridSelectedCompliancePackChanged(CompliancePackTypeModel compliancePackTypeModel)
+        {
+            OtherDetailIsIncludedInCompliancePack = compliancePackTypeModel != null && compliancePackTypeModel.Value != StandardDispensingOption.None;
+        }
+
+        /// <summary>
+        /// Once the grid has changed an option, the options of this Rx are its own and no longer
+        /// the patient profile's.
+        /// </summary>
+        public void EvaluateDispensingOptionSource()
+        {
+            IpOtherDetailIsDispensingOptionsFromPrescription = true;
+        }
+
+        /// <summary>The grid's options become the Rx's dispensing options.</summary>
+        public void UpdateDispensingOptions(ClinicalInformationItemDataContract[] clinicalInformationItems)
+        {
+            OtherDispensingOptionsPharmacyDispensingOptions = (clinicalInformationItems ?? new ClinicalInformationItemDataContract[0])
+                .OfType<PharmacyDispensingOptionDataContract>()
+                .ToArray();
+        }
+
+        #endregion
+
+        #region INavigationService
+
+        public bool Loading
+        {
+            get { return _isPrescriptionDataContextLoading; }
+            set
+            {
+                if (_isPrescriptionDataContextLoading == value)
+                {
+                    return;
+                }
+
+                _isPrescriptionDataContextLoading = value;
+                RaisePropertyChanged("Loading");
+            }
+        }
+
+        /// <summary>The prescription screen accepts every navigation request.</summary>
+        public NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
+        {
+            return new NavigationResult(true, null);
+        }
+
+        public void AsyncRequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection, Action<NavigationResult> navigationResultCallback)
+        {
+            navigationResultCallback?.Invoke(RequestNavigate(requestType, parameterCollection));
+        }
+
+        #endregion
+
+        #region IDashboardEventProvider
+
         public bool Subscribed { get; set; }
-        public SubscriptionType SubscriptionType => SubscriptionType.None;
-        public void OnWorkflowItemCollectionUpdated(object sender, List<IWorkflowDataContext> workflowDataContexts) { }
-        public void OnMilestoneUpdated(object sender, MilestoneUpdateArgument milestoneUpdateArgument) { }
-        public void OnWorkflowCreated(object sender, WorkflowCreateEventArgs e) { }
-        public void OnWorkflowDeleted(object sender, WorkflowDeleteEventArgs e) { }
-        public void OnWorkflowRefresh(object sender, WorkflowRefreshEventArgs e) { }
-        public void OnWorkflowRefreshNotifications(object sender, WorkflowRefreshEventArgs e) { }
-        public void OnPrescriptionServicePersisted(object sender, PrescriptionServiceDataContract prescriptionService) { }
+
+        /// <summary>The screen follows the refreshes of the workflow of the Rx it shows.</summary>
+        public SubscriptionType SubscriptionType
+        {
+            get { return SubscriptionType.WorkflowRefresh; }
+        }
+
+        public void OnWorkflowItemCollectionUpdated(object sender, List<IWorkflowDataContext> workflowDataContexts)
+        {
+        }
+
+        public void OnMilestoneUpdated(object sender, MilestoneUpdateArgument milestoneUpdateArgument)
+        {
+        }
+
+        public void OnWorkflowCreated(object sender, WorkflowCreateEventArgs e)
+        {
+        }
+
+        public void OnWorkflowDeleted(object sender, WorkflowDeleteEventArgs e)
+        {
+        }
+
+        /// <summary>A refresh of the workflow of the shown Rx refreshes the screen's state.</summary>
+        public void OnWorkflowRefresh(object sender, WorkflowRefreshEventArgs e)
+        {
+            if (e != null && e.DataContext != null && _currentContext != null && _currentContext.InstanceId == e.DataContext.InstanceId)
+            {
+                OnRefreshState(sender, e);
+            }
+        }
+
+        public void OnWorkflowRefreshNotifications(object sender, WorkflowRefreshEventArgs e)
+        {
+        }
+
+        public void OnPrescriptionServicePersisted(object sender, PrescriptionServiceDataContract prescriptionService)
+        {
+        }
+
+        #endregion
+
         private const ContextViewModelEvent AllContextViewModelEvents = ContextViewModelEvent.All;
         private const ContextViewModelEvent AllEvents = ContextViewModelEvent.AllEvents;
 
