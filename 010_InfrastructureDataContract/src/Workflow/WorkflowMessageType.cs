@@ -22,6 +22,10 @@ namespace Infrastructure.DataContract.Workflow
         No,
         Cancel,
         ApplyOption,
-        Complete = 6
+        Complete = 6,
+        /// <summary>
+        /// The answer carries the options chosen in a list and a typed text.
+        /// </summary>
+        ListAndInputResponse = 7
     }
 }

@@ -761,6 +761,10 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+        /// <summary>
+        /// Ontario NMS: a conversion that creates a prescription service under pharmacist monitoring
+        /// </summary>
+        Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring = 1038
     }
 }

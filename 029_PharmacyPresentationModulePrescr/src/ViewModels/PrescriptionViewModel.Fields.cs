@@ -93,6 +93,7 @@ using Infrastructure.Workflow.Client.Event;
 using Infrastructure.WPF;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.Workflow.Client.Interface.Patient;
+using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using StakeholderType = Infrastructure.DataContract.CDM.Enum.StakeholderType;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
@@ -197,6 +198,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _prescriptionListHistory = new ConcurrentDictionary<Guid, bool>();
             _detailPricingClaimTransactionViewModels = new ObservableConcurrentCollection<IClaimTransactionsViewModel>();
 
+            _createPrescriptionWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;
+            _updatePrescriptionServiceWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;
+            _refillPrescriptionWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;
+
             // Sub view models are created on first use.
             _specialConsiderationsEditorViewModel = GetViewModelFactory<ISpecialConsiderationsEditorViewModel>();
             _dosageInstructionViewModel = GetViewModelFactory<IDisDosageInstructionViewModel>();
@@ -277,6 +282,301 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>Proxy of the workflows that the prescription module starts itself.</summary>
         private readonly IModulePrescriptionProxy _modulePrescriptionProxy;
+
+        #endregion
+
+        #region Prescription data context
+
+        /// <summary>The prescription as it was loaded; the sections that the screen does not edit come from it.</summary>
+        protected PrescriptionDataContext CurrentPrescriptionDataContext
+        {
+            get { return _currentPrescriptionDataContext; }
+        }
+
+        /// <summary>
+        /// The prescription that the screen shows, built from its sections; setting it loads each
+        /// section, then lets the province view models follow.
+        /// </summary>
+        public PrescriptionDataContext PrescriptionDataContext
+        {
+            get
+            {
+                if (_currentPrescriptionDataContext == null)
+                {
+                    return null;
+                }
+
+                return new PrescriptionDataContext
+                {
+                    Detail = Detail,
+                    Other = Other,
+                    Transfer = _currentPrescriptionDataContext.Transfer,
+                    DisDetail = DisDetail,
+                    ExternalModule = ExternalModule,
+                    ExternalCommunicationModule = ExternalCommunicationModule,
+                    RefreshOptions = _currentPrescriptionDataContext.RefreshOptions
+                };
+            }
+            set
+            {
+                _currentPrescriptionDataContext = value;
+                if (value != null)
+                {
+                    _isPrescriptionDataContextChanging = true;
+                    using (new PropertyContext(this, ContextViewModelEvent.DataContext))
+                    {
+                        Detail = value.Detail;
+                        Other = value.Other;
+                        DisDetail = value.DisDetail;
+                        ExternalModule = value.ExternalModule;
+                        ExternalCommunicationModule = value.ExternalCommunicationModule;
+                        _isPrescriptionDataContextChanging = false;
+                    }
+                }
+
+                ProvincePrescriptionDataContextChanged();
+                ResetScrollPrescriptionView?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Converts the prescription to the prescription service that is saved.</summary>
+        protected Pharmacy.DataContract.Converter.PrescriptionDataContextConverter Converter
+        {
+            get { return _converter; }
+        }
+
+        /// <summary>The prescription service of the screen as it stands, or null when no prescription is shown.</summary>
+        protected PrescriptionServiceDataContract RebuildPrescriptionServiceBeforeSave()
+        {
+            var prescriptionDataContext = PrescriptionDataContext;
+            return prescriptionDataContext == null
+                ? null
+                : Converter.ConvertTo(prescriptionDataContext, typeof(PrescriptionServiceDataContract)) as PrescriptionServiceDataContract;
+        }
+
+        /// <summary>Runs once a prescription is loaded: the view mode follows it.</summary>
+        public virtual void ProvincePrescriptionDataContextChanged()
+        {
+            _viewMode = GetViewMode(_currentContext);
+            RaisePropertyChanged("ViewMode");
+        }
+
+        public PrescriptionViewMode ViewMode
+        {
+            get { return _viewMode; }
+        }
+
+        /// <summary>With the DIS active, a loaded prescription shows its DIS view.</summary>
+        protected virtual PrescriptionViewMode GetViewMode(IWorkflowDataContext context)
+        {
+            return _currentPrescriptionDataContext != null && IsDisBaseActivated ? PrescriptionViewMode.DisActive : PrescriptionViewMode.Normal;
+        }
+
+        /// <summary>Number of DIS dispense instructions, as shown on their tab.</summary>
+        public virtual string DispenseInstructionsCount
+        {
+            get { return _dispenseInstructions.Count.ToString(); }
+        }
+
+        protected virtual bool IsAdministrationRouteRequired
+        {
+            get { return true; }
+        }
+
+        /// <summary>A new product or pack brings its acquisition code, supplier, markup, fees and prices.</summary>
+        internal virtual void DetailProductNotifyPrescriptionDetailChanged(PrescriptionDetailChangedArgument prescriptionDetailChangedArgument)
+        {
+            IpDetailPricingAcquisitionCode = prescriptionDetailChangedArgument.AcquisitionCode;
+            IpDetailPricingSupplierUniqueId = prescriptionDetailChangedArgument.SupplierUniqueId;
+            IpDetailPricingSupplierName = prescriptionDetailChangedArgument.SupplierName;
+            IpDetailPricingFeeMarkup = prescriptionDetailChangedArgument.Markup;
+            IpDetailPricingProductFeeSession = prescriptionDetailChangedArgument.FeeSession;
+            IpDetailPricingProductFeeCode = prescriptionDetailChangedArgument.FeeCode;
+            IpDetailPricingPrices = prescriptionDetailChangedArgument.Prices;
+            _detailPricingPricesByQuantity = prescriptionDetailChangedArgument.PriceByQuantity;
+            UpdateDetailPricingBaseCostDescription();
+            UpdateAllPricingDetails(PricingCalculationComponents.None, true);
+        }
+
+        #endregion
+
+        #region Workflow
+
+        protected IWorkflowDataContext CurrentContext
+        {
+            get { return _currentContext; }
+        }
+
+        protected WorkflowSlaveEntityProxyBase CurrentPrescriptionProxy
+        {
+            get { return _currentPrescriptionProxy; }
+        }
+
+        protected bool IsInCreatePrescriptionWorkflow()
+        {
+            return _currentContext != null && _currentContext.WorkflowType == WorkflowType.CreatePrescription;
+        }
+
+        protected bool IsInUpdatePrescriptionServiceWorkflow()
+        {
+            return _currentContext != null && _currentContext.WorkflowType == WorkflowType.UpdatePrescriptionService;
+        }
+
+        protected bool IsInRefillPrescriptionWorkflow()
+        {
+            return _currentContext != null && _currentContext.WorkflowType == WorkflowType.RefillPrescription;
+        }
+
+        /// <summary>
+        /// A prescription workflow asks for its request data: the workflow becomes the current one
+        /// and receives the prescription service of the screen.
+        /// </summary>
+        protected virtual void InternalInitializePrescriptionRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            _currentContext = e.WorkflowDataContext;
+            _currentPrescriptionProxy = sender as WorkflowSlaveEntityProxyBase;
+            var prescriptionService = RebuildPrescriptionServiceBeforeSave();
+            if (prescriptionService != null)
+            {
+                e.WorkflowDataContext.TryAddRequestData(e.RequestName, prescriptionService);
+            }
+        }
+
+        /// <summary>The French and English text of a message of the prescription screen.</summary>
+        protected SoftwareLanguageDictionary GetLocalizedMessage(string key)
+        {
+            return SoftwareLanguageDictionary.GetLocalizedMessage(CompositeViewModels.Resources.PrescriptionDetailCompositeViewModel.ResourceManager, key);
+        }
+
+        #endregion
+
+        #region External module
+
+        protected bool IpExternalModuleIsNmsTabVisible
+        {
+            set
+            {
+                if (value == _externalModuleIsNmsTabVisible) return;
+                PropertyContext propertyContext;
+                var needToDispose = PropertyContext.GetSafeContext(this, out propertyContext, ContextViewModelEvent.RefreshState);
+                propertyContext.Add("ExternalModuleIsNmsTabVisible");
+                _externalModuleIsNmsTabVisible = value;
+                if (needToDispose) propertyContext.Dispose();
+            }
+        }
+
+        /// <summary>The NMS panel; its events are followed from its first use.</summary>
+        public INmsExternalModuleViewModel ExternalModuleNmsViewModel
+        {
+            get
+            {
+                if (!_externalModuleNmsViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<NmsExternalModuleViewModelEvent.GetNmsDuAlertsEvent>(_externalModuleNmsViewModelLazy.Value, OnGetNmsDuAlertsEvent);
+                    Subscribe<NmsExternalModuleViewModelEvent.IsNmsTransmittedChangedEvent>(_externalModuleNmsViewModelLazy.Value, OnIsNmsTransmittedChangedEvent);
+                }
+
+                return _externalModuleNmsViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>Only the Ontario screen sends the NMS drug-use review; the others ignore the request.</summary>
+        protected virtual void OnGetNmsDuAlertsEvent(NmsExternalModuleViewModelEvent.GetNmsDuAlertsEvent obj)
+        {
+        }
+
+        protected virtual void OnIsNmsTransmittedChangedEvent(NmsExternalModuleViewModelEvent.IsNmsTransmittedChangedEvent obj)
+        {
+        }
+
+        #endregion
+
+        #region Views
+
+        /// <summary>Raised when a prescription is loaded, so the detail view goes back to its top.</summary>
+        public event ResetScrollPrescriptionViewEventHandler ResetScrollPrescriptionView;
+
+        /// <summary>The field of a new Rx that takes the keys typed before the screen was ready.</summary>
+        public RxCreationFocusField RxCreationFocusField { get; set; }
+
+        /// <summary>The workflow of the Rx on screen; its key names the typed keys kept for it.</summary>
+        public IWorkflowDataContext ActiveWorkflow
+        {
+            get { return _currentContext; }
+        }
+
+        /// <summary>The keys typed before the prescription screen could take them.</summary>
+        public KeysBuffer GetKeysBuffer()
+        {
+            return ViewModelFactory.ApplicationContext.KeysBuffer;
+        }
+
+        public bool IsDetailDosageDropDownOpen
+        {
+            get { return _isDetailDosageDropDownOpen; }
+            set
+            {
+                if (_isDetailDosageDropDownOpen == value)
+                {
+                    return;
+                }
+
+                _isDetailDosageDropDownOpen = value;
+                RaisePropertyChanged("IsDetailDosageDropDownOpen");
+            }
+        }
+
+        private DelegateCommand _detailDosageSaveScheduleCommand;
+
+        /// <summary>Saves the schedule of the HOA grid as the calendar of the dosage; the grid must be valid.</summary>
+        public DelegateCommand DetailDosageSaveScheduleCommand
+        {
+            get
+            {
+                return _detailDosageSaveScheduleCommand ??
+                       (_detailDosageSaveScheduleCommand = new DelegateCommand(DetailDosageSaveSchedule, () => _detailDosageHoaGridManagerLazy.Value.IsValid()));
+            }
+        }
+
+        private void DetailDosageSaveSchedule()
+        {
+            var grid = _detailDosageHoaGridManagerLazy.Value;
+            grid.AcceptEdit();
+            grid.RemoveEmptyCycleLengths();
+
+            var calendar = new HoaCalendarDataContract
+            {
+                StartDate = grid.StartDate,
+                Type = DetailDosageHoaSelectedCalendarType,
+                CompliancePackInstructions = grid.CompliancePackInstructions,
+                EvenOddDay = grid.HoaCalendarEvenOddDay,
+                Columns = new HoaCalendarColumns(),
+                Rows = new HoaCalendarRows(),
+                Values = new HoaCalendarValues()
+            };
+
+            // Columns in the order shown; each header knows the index of its dose in the rows.
+            var headers = grid.HoaColumnHeaders.OrderBy(h => h.DisplayIndex).ToList();
+            var columns = headers.Select(h => new HoaCalendarColumn { Hour = h.Value }).ToList();
+            calendar.Columns.AddRange(columns);
+            for (var rowIndex = 0; rowIndex < grid.Hoas.Count; rowIndex++)
+            {
+                var hoa = grid.Hoas[rowIndex];
+                var row = new HoaCalendarRow { RowIndex = rowIndex, CycleLength = hoa.CycleLength };
+                calendar.Rows.Add(row);
+                for (var columnIndex = 0; columnIndex < headers.Count; columnIndex++)
+                {
+                    var dose = headers[columnIndex].Index < hoa.Columns.Count ? hoa.Columns[headers[columnIndex].Index] : null;
+                    if (dose.HasValue)
+                    {
+                        calendar.Values.Add(new HoaCalendarValue { Row = row, Column = columns[columnIndex], Value = dose });
+                    }
+                }
+            }
+
+            DetailDosageHoaCycleLength = grid.CycleLength;
+            DetailDosageHoaCalendar = calendar;
+        }
 
         #endregion
 
@@ -697,6 +997,52 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         #endregion
 
         #region Detail updates
+
+        /// <summary>The HOA calendar as the dosage grid shows it: its type, its start and its cycle.</summary>
+        public HoaCalendarType DetailDosageHoaSelectedCalendarType
+        {
+            get { return _detailDosageHoaSelectedCalendarType; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageHoaSelectedCalendarType)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageHoaSelectedCalendarType");
+                    _detailDosageHoaSelectedCalendarType = value;
+                }
+            }
+        }
+
+        public DateTime? DetailDosageHoaStartDate
+        {
+            get { return _detailDosageHoaStartDate; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageHoaStartDate)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageHoaStartDate");
+                    _detailDosageHoaStartDate = value;
+                }
+            }
+        }
+
+        public uint DetailDosageHoaCycleLength
+        {
+            get { return _detailDosageHoaCycleLength; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailDosageHoaCycleLength)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailDosageHoaCycleLength");
+                    _detailDosageHoaCycleLength = value;
+                }
+            }
+        }
 
         /// <summary>Refill detail shown beside the number of refills: refills remaining out of refills prescribed.</summary>
         public string DetailQuantitiesNumberRefillsDetail

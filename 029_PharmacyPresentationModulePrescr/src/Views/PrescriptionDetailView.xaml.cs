@@ -84,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
 
         private void ProductSearch_GotFocus(object sender, RoutedEventArgs e)
         {
-            SetBufferingText(RxCreationFocusField.Product, ProductSearch.InternalTextBox);
+            SetBufferingText(RxCreationFocusField.BrandName, ProductSearch.InternalTextBox);
         }
 
         private void RxNumberTextBox_GotFocus(object sender, RoutedEventArgs e)

@@ -35,7 +35,6 @@ using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
-using DisInformationContext = Pharmacy.Presentation.Context.DisInformationContext;
 using Pharmacy.Presentation.Container.Event.Prescription;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
@@ -62,7 +61,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
             // Only the pharmacist-monitoring conversion workflow loads the panel at
             // initialisation. Other workflows refresh it when the data context or product detail
             // changes.
-            if (e.WorkflowDataContext.WorkflowType == EnumWorkflowType.Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring)
+            if (e.WorkflowDataContext.WorkflowType == WorkflowType.Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring)
                 ExternalModuleOnPrescriptionServiceUpdateStarted();
         }
         public PrescriptionViewModelON(Func<IWorkflowClientController> workflowClientControllerFactory, IWorkflowMessageManager workflowMessageManager, Func<IWorkflowClientManager> workflowClientManagerFactory, Func<IPrescriptionDetailCompositeViewModelController> prescriptionControllerFactory, Func<IPrescriptionServiceTreeViewController> prescriptionSummaryControllerFactory, Func<IPrescriptionDetailController> prescriptionDetailControllerFunc, Func<IPrescriptionSigController> prescriptionSigControllerFunc, Func<IPrescriptionCompoundController> prescriptionCompoundControllerFunc, Func<IPrescriptionPharmaNetComplInfoController> disInformationsControllerFunc,
@@ -123,7 +122,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
             // Refreshes twice: first with the product id only, then with the whole prescription
             // converted to a service contract. If the conversion does not give that type, the
             // service passed is null.
-            ExternalModuleNmsViewModel.RefreshNmsExternalModule(Converter.ConvertTo(PrescriptionDataContext, typeof(PrescriptionServiceDataContract)) as PrescriptionServiceDataContract, null);
+            ExternalModuleNmsViewModel.RefreshNmsExternalModule(Converter.ConvertTo(PrescriptionDataContext, typeof(PrescriptionServiceDataContract)) as PrescriptionServiceDataContract, null, null);
         }
         public void ExternalModuleOnPrescriptionDetailChanged(PrescriptionDetailChangedArgument argument)
         {
@@ -152,7 +151,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
         private void RefreshProductReload(Guid? productUniqueId)
         {
             // Refreshes the panel by product only, with no prescription service.
-            ExternalModuleNmsViewModel.RefreshNmsExternalModule(null, productUniqueId);
+            ExternalModuleNmsViewModel.RefreshNmsExternalModule(null, productUniqueId, null);
         }
         public void AssignDataContext()
         {
