@@ -1156,10 +1156,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return new RxAdminServDetail
-                {
-
-                };
+                return new RxAdminServDetail();
             }
             [NotifyWhenDirty]
             set
@@ -1171,7 +1168,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 using (new PropertyContext(this, ContextViewModelEvent.All))
                 {
-
                 }
             }
         }
@@ -1466,10 +1462,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return new RxAdminServPharmacoProfile
-                {
-
-                };
+                return new RxAdminServPharmacoProfile();
             }
             [NotifyWhenDirty]
             set
@@ -1481,7 +1474,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 using (new PropertyContext(this, ContextViewModelEvent.All))
                 {
-
                 }
             }
         }
