@@ -782,6 +782,11 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a professional service workflow for the requests of a patient from the patient portal
         /// </summary>
-        RxPatientPortalPatientRequestsProfessionalService = 1042
+        RxPatientPortalPatientRequestsProfessionalService = 1042,
+
+        /// <summary>
+        /// Ontario NMS: a conversion that creates a prescription service under pharmacist monitoring
+        /// </summary>
+        Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring = 1043
     }
 }
