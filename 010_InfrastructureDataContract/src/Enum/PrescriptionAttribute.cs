@@ -37,6 +37,10 @@ namespace Infrastructure.DataContract.Enum
         PRN = 27,
         Monitored = 28,
         WalkInBillable = 29,
-        Queue = 30
+        Queue = 30,
+        Continuous = 31,
+        TransferIn = 32,
+        Renew = 33,
+        TxRxCapsule = 34
     }
 }

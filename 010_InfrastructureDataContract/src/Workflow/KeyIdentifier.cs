@@ -71,6 +71,11 @@ namespace Infrastructure.DataContract.Workflow
             return new KeyIdentifier(uniqueId);
         }
 
+        public static explicit operator KeyIdentifier(string value)
+        {
+            return value == null ? null : new KeyIdentifier(value);
+        }
+
         public static implicit operator string(KeyIdentifier keyIdentifier)
         {
             return keyIdentifier == null ? null : keyIdentifier._value;

@@ -761,6 +761,8 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+
+        CommonMedication = 1038
     }
 }

@@ -14,6 +14,7 @@ namespace Pharmacy.DataContract.Common
         Cancelled = 1,
         Moved = 20,
         Deleted = 50,
-        Unknown = 51
+        Unknown = 51,
+        Scheduled = 52
     }
 }

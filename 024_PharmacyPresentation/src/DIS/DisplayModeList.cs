@@ -15,6 +15,20 @@ namespace Pharmacy.Presentation.DIS
         FilledSummary = 4,
         FilledDetail = 5,
         UnfilledDeviceSummary = 6,
-        Hidden = 7
+        Hidden = 7,
+
+        /// <summary>
+        /// The modes of the DIS dosage and dispense instruction editors.
+        /// </summary>
+        List = 8,
+        Create = 9,
+        PrescriptionManager = 10,
+        DosageRangeEdit = 11,
+        ContainerEdit = 12,
+        DosageInstructionsImport = 13,
+        DisplayOnlyDischargeMedication = 14,
+        PrescriptionListView = 15,
+        RefillListView = 16,
+        HomeCarePrescriptionListView = 17
     }
 }

@@ -514,7 +514,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                             ObservationUnit nullable2 = DisDosageInstruction.Medication.ContainerQtyUnit;
                             // ToStringNoScientificNotation keeps small or large float quantities
                             // out of exponent form in the UI.
-                            return $"{containerQty.Value.ToStringNoScientificNotation()} {ObservationUnitConverter.GetLocalizeText(nullable2)}";
+                            return $"{FloatingPointHelper.ToStringNoScientificNotation(containerQty.Value)} {ObservationUnitConverter.GetLocalizeText(nullable2)}";
                         }
                     }
                 }
@@ -604,8 +604,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Properties are refreshed before dirty flags are applied, so the flags are evaluated
             // against current values.
             RefreshDataModel();
-            HandleDirtyFlag(() => DosageSig);
-            HandleDirtyFlag(() => RouteCode);
+            HandleDirtyFlag(Microsoft.Practices.Prism.ViewModel.PropertySupport.ExtractPropertyName(() => DosageSig));
+            HandleDirtyFlag(Microsoft.Practices.Prism.ViewModel.PropertySupport.ExtractPropertyName(() => RouteCode));
         }
 
         public override void SetCurrentModel(DosageInstructionDataContract model)

@@ -230,7 +230,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
           // example, 12.349 becomes 12.34 and -1.231 becomes -1.24. The "0.##" format then drops
           // trailing zeros, so 12.50 shows as "12.5" and 3.00 shows as "3".
           decimal num = Math.Floor(val * 100)/100;
-          return String.Format("{0:0.##} {1}", num, Converter.ObservationUnitConverter.GetLocalizeText(obsUnit));
+          return String.Format("{0:0.##} {1}", num, Pharmacy.Presentation.Converter.ObservationUnitConverter.GetLocalizeText(obsUnit));
           });
         }
     }
@@ -453,7 +453,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       get
       {
-        string routeCodeDescription = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue() ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty;
+        string routeCodeDescription = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty;
         return GetValue(() => { return routeCodeDescription; });
       }
   }
@@ -493,7 +493,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                       // The localized substitution description takes precedence over the coded
                       // substitution text. A reason with text is appended on a new line.
                       substitution = dispense.SubstitutionDescription != null ? dispense.SubstitutionDescription.Current : dispense.Subtitution != null ? dispense.Subtitution.Text.Current : null;
-                      if (dispense.SubstitutionReason != null && dispense.SubstitutionReason.Text.HasValue())
+                      if (dispense.SubstitutionReason != null && dispense.SubstitutionReason.Text.HasValue)
                       {
                         substitution = substitution + "\n" + dispense.SubstitutionReason.Text.Current;
                       }
@@ -579,7 +579,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         Infrastructure.DataContract.Enum.ObservationUnit unit = d.ContainerQtyUnit;
         // No quantity gives null so the caller shows "-" instead of a bare unit.
         if ((qty.HasValue == false)) return null;
-        return String.Format("{0} {1}", qty, Converter.ObservationUnitConverter.GetLocalizeText(unit));
+        return String.Format("{0} {1}", qty, Pharmacy.Presentation.Converter.ObservationUnitConverter.GetLocalizeText(unit));
       }); }
     }
 

@@ -63,6 +63,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Interface.RxList
             SelectedPrescriptionService = source.SelectedPrescriptionService;
             SelectedTransferService = source.SelectedTransferService;
             SelectedTransferIn = source.SelectedTransferIn;
+            UniqueId = source.UniqueId;
             DefaultFilterList = source.DefaultFilterList;
             ShowHistory = source.ShowHistory;
             DisplayDeleteRx = source.DisplayDeleteRx;
@@ -103,6 +104,11 @@ namespace Pharmacy.Presentation.Module.Prescription.Interface.RxList
         public Guid? SelectedTransferService { get; set; }
 
         public Guid? SelectedTransferIn { get; set; }
+
+        /// <summary>
+        /// A prescription to drop from the list outright on a remove.
+        /// </summary>
+        public Guid? UniqueId { get; set; }
 
         /// <summary>
         /// Filter sent with the load; null loads without a filter.

@@ -302,9 +302,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.QC
             // importing all that is possible, and anything else means importing the selected
             // option.
             if(DosageInstructionsIsVisible)
-                Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.ImportOptionImportAllPossible));
+                Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.CreateOneRxForEachPosology));
             else
-                Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.ImportOptionSelected));
+                Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.CreateOneRx));
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.QC
         {
             // Cancelling is sent as a selection of None, so whoever listens always gets an event,
             // even when nothing was chosen.
-            Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.None));
+            Raise(new PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent(this, PrescriptionDisImportOptionsEvent.ImportOptionselection.Cancel));
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Infrastructure.WPF.ViewModelService;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.WPF.ViewModelService.Event;
 using Infrastructure.Workflow.Client.Interface;
 using Unity;

@@ -145,7 +145,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
         private void AddPlaceHolders()
         {
-            AddPlaceholderToTotalCount(PrescriptionMainList, PrescriptionSecondLevelGroup.Active);
+            AddPlaceholderToTotalCount(PrescriptionMainList, PrescriptionSecondLevelGroup.Prescriptions);
             AddPlaceholderToTotalCount(PrescriptionAdministrativeServiceList, PrescriptionSecondLevelGroup.AdministrativeService);
             AddPlaceholderToTotalCount(PrescriptionReferenceList, PrescriptionSecondLevelGroup.Reference);
             AddPlaceholderToTotalCount(PrescriptionOTCList, PrescriptionSecondLevelGroup.OTC);
@@ -308,7 +308,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             // Unlike GetCollectionBasedOnGroup, a missing service date is checked last here and
             // wins over the attribute, so an undated Reference item counts as Deferred.
-            PrescriptionSecondLevelGroup group = PrescriptionSecondLevelGroup.Active;
+            PrescriptionSecondLevelGroup group = PrescriptionSecondLevelGroup.Prescriptions;
 
             if (serviceTreeItemViewModel.Group.Equals(PrescriptionGroup.Local))
             {
@@ -378,15 +378,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 }
             }
 
-            if (serviceTreeItemViewModel.Group.Equals(PrescriptionGroup.External))
+            if (serviceTreeItemViewModel.Group.Equals(PrescriptionGroup.DIS))
             {
                 switch (serviceTreeItemViewModel.PrescriptionSecondLevelGroup)
                 {
-                    case PrescriptionSecondLevelGroup.External:
-                    case PrescriptionSecondLevelGroup.Test:
-                    case PrescriptionSecondLevelGroup.Nurse:
+                    case PrescriptionSecondLevelGroup.DIS:
+                    case PrescriptionSecondLevelGroup.MedicationDomain:
                         return PrescriptionDisList;
-                    case PrescriptionSecondLevelGroup.eSearch:
+                    case PrescriptionSecondLevelGroup.ElectronicRxDomain:
                         return PrescriptionElectronicRxDomainList;
                 }
             }

@@ -28,8 +28,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Single throws if the shortcut list holds no entry, or more than one, for the Rx or
             // None value, so the list must contain exactly one of each.
             SelectedQuickRxSelectionShortcut = CheckedPrescriptions > 0 ?
-                QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Rx) :
-                QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.None);
+                QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Custom) :
+                QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.UnselectAll);
         }
 
         #region Delegates
@@ -39,17 +39,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Works on a snapshot of the last-service items, so the portal-request checks below
             // never enumerate the live collection while it can change.
             var prescriptionList = GetCopyPrescriptionServiceRxList().OfType<LastServiceTreeItemViewModel>().ToList();
-            if (ViewModelFactory.ApplicationContext.GetConfiguration<QuickSelectionOptionsActivation>(ConfigurationProperty.QuickSelectionOptionsActivation).HasFlag(QuickSelectionOptionsActivation.CancelRequestActivation))
+            if (ViewModelFactory.ApplicationContext.GetConfiguration<QuickSelectionOptionsActivation>(ConfigurationProperty.QuickSelectionOptionsActivation).HasFlag(QuickSelectionOptionsActivation.PatientPortalOrOrderRefill))
             {
                 // With the cancellation service active, only the cancel shortcut is refreshed and
                 // may be auto-selected; the refill shortcut is left as it was. Without it, only
                 // the refill shortcut's visibility is updated and nothing is selected.
-                if (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.CancellationRequest))
+                if (ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro))
                 {
                     // Request flags are refreshed before the visibility test so the cancel
                     // shortcut reflects current portal state rather than cached flags.
                     prescriptionList.ForEach(i => i.RefreshHasPatientPortalRequest());
-                    var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.PpCancelRx);
+                    var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.PatientPortal);
                     patientPortalQuickRxSelection.IsHiddenItem = !prescriptionList.Any(p => p.HasPatientPortalRequest);
                     // An explicit true is remembered for the next call made with null, so a later
                     // refresh can still auto-select the cancel shortcut once it becomes visible.
@@ -78,7 +78,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 }
                 else
                 {
-                    var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.PpOrderRefillRx);
+                    var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.OrderRefill);
                     patientPortalQuickRxSelection.IsHiddenItem = !prescriptionList.Any(p => p.HasOrderRefillRequest);
                 }
             }
@@ -86,9 +86,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Renewal visibility is checked independently of the cancel/refill branch, so both
             // flags can show shortcuts at once.
             if (ViewModelFactory.ApplicationContext.GetConfiguration<QuickSelectionOptionsActivation>(ConfigurationProperty.QuickSelectionOptionsActivation)
-                .HasFlag(QuickSelectionOptionsActivation.OrderRenewalRequestActivation))
+                .HasFlag(QuickSelectionOptionsActivation.OrderRenewal))
             {
-                var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.PpOrderRenewalRx);
+                var patientPortalQuickRxSelection = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.OrderRenewal);
                 patientPortalQuickRxSelection.IsHiddenItem = !prescriptionList.Any(p => p.HasOrderRenewalRequest);
             }
         }
@@ -298,7 +298,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 {
                     // The code reads item.IsVisible right after this call, so it assumes
                     // SetSelectedItem returns an item for any non-empty id.
-                    item = SetSelectedItem(choice.UniqueId, choice.TransferredUniqueId);
+                    item = SetSelectedItem(choice.UniqueId, choice.TransferredUniqueId, true);
 
                     // A result hidden by the active filter is marked as excluded from it and made
                     // visible, then the views are refreshed so the item can be shown and selected.
@@ -315,7 +315,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                     // stays as the previously selected item and is checked again below.
                     if (choice.Number != String.Empty)
                     {
-                        item = SetSelectedItem(choice.Number);
+                        item = SetSelectedItem(choice.Number, true);
                     }
                 }
             }

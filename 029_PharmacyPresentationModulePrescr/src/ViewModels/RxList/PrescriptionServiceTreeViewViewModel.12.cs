@@ -117,7 +117,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                     loadingParameters.PrescriptionListCount = AllPrescriptions.OfType<LastServiceTreeItemViewModel>().Count();
                     // The equality test sees UnChecked_Clear only when it is the sole flag. That
                     // return also skips the checked count refresh and the tab check.
-                    if (loadingParameters.SelectionMode == Workflow.SelectionMode.UnChecked_Clear)
+                    if (loadingParameters.SelectionMode == Workflow.SelectionMode.NoSelection)
                     {
                         Active = true;
                         Loading = false;
@@ -140,7 +140,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             // Custom selection returns here, so for Custom the select, deselect and uncheck steps
             // below never run, and neither does the checked count refresh or the tab check.
-            if ((loadingParameters.SelectionMode & Workflow.SelectionMode.Custom) == Workflow.SelectionMode.Custom)
+            if ((loadingParameters.SelectionMode & Workflow.SelectionMode.CheckServiceCustom) == Workflow.SelectionMode.CheckServiceCustom)
             {
                 // Restores the tree selection only after an AppendCollection page, and only when
                 // the selected item still has the requested service id and a view has set
@@ -160,19 +160,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             // UnChecked_Clear is tested first, so when both clear flags are set the items are
             // deselected and the checked items stay checked.
-            if ((loadingParameters.SelectionMode & Workflow.SelectionMode.UnChecked_Clear) != Workflow.SelectionMode.UnChecked_Clear
+            if ((loadingParameters.SelectionMode & Workflow.SelectionMode.NoSelection) != Workflow.SelectionMode.NoSelection
                 &&
-                (loadingParameters.SelectionMode & Workflow.SelectionMode.Checked_Clear) != Workflow.SelectionMode.Checked_Clear)
+                (loadingParameters.SelectionMode & Workflow.SelectionMode.ClearChecked) != Workflow.SelectionMode.ClearChecked)
             {
                 // Select first prescription...
                 SelectPrescription(loadingParameters);
             }
-            else if ((loadingParameters.SelectionMode & Workflow.SelectionMode.UnChecked_Clear) == Workflow.SelectionMode.UnChecked_Clear)
+            else if ((loadingParameters.SelectionMode & Workflow.SelectionMode.NoSelection) == Workflow.SelectionMode.NoSelection)
             {
                 // deselect items
                 UnSelectPescription();
             }
-            else if ((loadingParameters.SelectionMode & Workflow.SelectionMode.Checked_Clear) == Workflow.SelectionMode.Checked_Clear)
+            else if ((loadingParameters.SelectionMode & Workflow.SelectionMode.ClearChecked) == Workflow.SelectionMode.ClearChecked)
             {
                 // remove checked items
                 ClearCheckedItems(false);
@@ -308,18 +308,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         private void RefreshHasNotes(HasNotesChangedEvent changedEvent)
         {
             var sourceUniqueId = changedEvent.SourceUniqueId;
-            // The filter compares each item against IdentifierSourceUniqueId and
-            // IdentifierSourceDataId, not against the event's source id. The event source id only
-            // limits which items get the dispense flag.
-            foreach (var prescription in AllPrescriptions.OfType<LastServiceTreeItemViewModel>().Where(p => p.PrescriptionId == IdentifierSourceUniqueId && p.PrescriptionNumber == IdentifierSourceDataId))
+            // The items of the event's source are refreshed: the prescription itself, its last service
+            // or one of its history services.
+            foreach (var prescription in AllPrescriptions.OfType<LastServiceTreeItemViewModel>().Where(p => p.PrescriptionIdentifier == sourceUniqueId || p.PrescriptionServiceUniqueId == sourceUniqueId || p.Children.Any(h => h.PrescriptionServiceUniqueId == sourceUniqueId)))
             {
-                var hasNote = changedEvent.Notes.Any(n => n.Identifiers.Any(i => i.IdentifierTypeUniqueId == IdentifierSourceUniqueId && i.IdentifierId == prescription.ServiceUniqueId));
-                var hasDispenseNote = changedEvent.Notes.Any(n => n.Identifiers.Any(i => i.IdentifierTypeUniqueId == IdentifierDrugUniqueId && Drugs.Any(d => d.DrugUniqueId == i.IdentifierId && d.ServiceUniqueId == prescription.ServiceUniqueId)));
-                // Any information-section identifier in the event sets the alert flag on every
-                // matched item, whatever its service.
-                var hasAlertNote = changedEvent.Notes.Any(n => n.Identifiers.Any(i => i.IdentifierTypeUniqueId == IdentifierInformationSectionUniqueId));
-                prescription.HasPrescriptionNote = hasNote;
-                prescription.HasAlertNote = hasAlertNote;
+                var hasNote = changedEvent.Notes.Any(n => n.Source != null && n.Source.UniqueId == prescription.PrescriptionIdentifier);
+                var hasDispenseNote = changedEvent.Notes.Any(n => n.Source != null && n.Source.UniqueId == prescription.PrescriptionServiceUniqueId);
+                // An alert note is an active prescription note with an alert detail.
+                var hasAlertNote = changedEvent.Notes.Any(n => n.Source != null && n.Source.UniqueId == prescription.PrescriptionIdentifier && n.SourceType == Pharmacy.DataContract.ModuleType.Prescription && n.NoteDetails != null && n.NoteDetails.Any(d => d.Importance == Pharmacy.DataContract.Common.Importance.Alerte || d.Importance == Pharmacy.DataContract.Common.Importance.AlerteAndPrivate));
+                // The prescription and alert flags change only with the notes of the prescription itself.
+                if (prescription.PrescriptionIdentifier == sourceUniqueId)
+                {
+                    prescription.HasPrescriptionNote = hasNote;
+                    prescription.HasAlertNote = hasAlertNote;
+                }
                 // Only the item whose id equals the event source gets its dispense-note flag
                 // updated. The other items keep their current value.
                 if (prescription.PrescriptionServiceUniqueId == sourceUniqueId)
@@ -329,9 +331,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // flag is worked out again for each child's own service id.
                 foreach (var historyItem in prescription.Children)
                 {
-                    hasDispenseNote = changedEvent.Notes.Any(n => n.Identifiers.Any(i => i.IdentifierTypeUniqueId == IdentifierDrugUniqueId && Drugs.Any(d => d.DrugUniqueId == i.IdentifierId && d.ServiceUniqueId == historyItem.PrescriptionServiceUniqueId)));
-                    historyItem.HasPrescriptionNote = hasNote;
-                    historyItem.HasAlertNote = hasAlertNote;
+                    hasDispenseNote = changedEvent.Notes.Any(n => n.Source != null && n.Source.UniqueId == historyItem.PrescriptionServiceUniqueId);
+                    historyItem.HasPrescriptionNote = prescription.HasPrescriptionNote;
+                    historyItem.HasAlertNote = prescription.HasAlertNote;
                     if (historyItem.PrescriptionServiceUniqueId == sourceUniqueId)
                         historyItem.HasDispenseNote = hasDispenseNote;
                 }

@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             sortingOptionActivated |= (int)defaultSortingOrder;
 
             SortOptionViewModels = new ObservableConcurrentCollection<RxSortingOptionShortcutModel>(
-                sortingOptions.Where(i=> EnumExtensions.HasFlag(sortingOptionActivated, i.Value))
+                sortingOptions.Where(i=> ((SortingOptions)sortingOptionActivated).HasFlag(i.Value))
                 .Select(so => new RxSortingOptionShortcutModel(so)));
             SetDefaultSortOption(defaultSortingOrder);            
         }
@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // changes also run ApplyClientFilters.
             SelectedPrescriberFilterItem = string.Empty;
             SelectedBrandNameIngredientFilter.Clear();
-            TimePeriodFilter = TimePeriodFilter.CurrentMonth;
+            TimePeriodFilter = TimePeriodFilter.OneMonth;
             DateFrom = null;
             DateTo = null;
             TherapeuticComplianceCalculationDuration = ViewModelFactory.ApplicationContext.GetConfiguration<DurationPeriod>(ConfigurationProperty.TherapeuticComplianceCalculationDuration);

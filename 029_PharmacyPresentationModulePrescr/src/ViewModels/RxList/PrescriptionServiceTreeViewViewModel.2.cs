@@ -223,7 +223,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // empty one hides it.
                 return IsFilterPanelVisible && ViewModelFactory.ApplicationContext.ActivePatient != null &&
                        (ViewModelFactory.ApplicationContext.ActivePatient.Type == PersonType.Patient ||
-                        ViewModelFactory.ApplicationContext.ActivePatient.Type == PersonType.Bralalin) && PrescriptionMainList != null &&
+                        ViewModelFactory.ApplicationContext.ActivePatient.Type == PersonType.Animal) && PrescriptionMainList != null &&
                        PrescriptionMainList.Any();
             }
         }
@@ -282,25 +282,25 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 _timePeriodFilter = value;
                 switch (value)
                 {
-                    case TimePeriodFilter.Last30Days:
+                    case TimePeriodFilter.OneMonth:
                         // The periods are counted from midnight today in calendar months or years.
                         // For example, Last3Months on 15 May starts on 15 February.
                         DateFrom = DateTime.Now.Date.AddMonths(-1);
                         break;
-                    case TimePeriodFilter.Last3Months:
+                    case TimePeriodFilter.ThreeMonths:
                         DateFrom = DateTime.Now.Date.AddMonths(-3);
                         break;
-                    case TimePeriodFilter.Last6Months:
+                    case TimePeriodFilter.SixMonths:
                         DateFrom = DateTime.Now.Date.AddMonths(-6);
                         break;
-                    case TimePeriodFilter.Last1Year:
+                    case TimePeriodFilter.OneYear:
                         DateFrom = DateTime.Now.Date.AddYears(-1);
                         break;
                 }
 
                 // AllTime leaves both dates as they are, so dates typed by hand survive the switch
                 // to AllTime.
-                if (value != TimePeriodFilter.AllTime)
+                if (value != TimePeriodFilter.Custom)
                 {
                     DateTo = DateTime.Now.Date;
                 }
@@ -314,7 +314,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             get { return DateFrom; }
             // The date is set first and the period after it, because the period setter overwrites
             // the dates for any value other than AllTime.
-            set { DateFrom = value; TimePeriodFilter = TimePeriodFilter.AllTime; }
+            set { DateFrom = value; TimePeriodFilter = TimePeriodFilter.Custom; }
         }
 
         public DateTime? DateFrom
@@ -334,7 +334,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         public DateTime? DateToInput
         {
             get { return DateTo; }
-            set { DateTo = value; TimePeriodFilter = TimePeriodFilter.AllTime; }
+            set { DateTo = value; TimePeriodFilter = TimePeriodFilter.Custom; }
         }
 
         public DateTime? DateTo
@@ -385,7 +385,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             Province = ViewModelFactory.ApplicationContext.ActiveProvince;
 
             var quickSelectionOptionsActivation = ViewModelFactory.ApplicationContext.GetConfiguration<QuickSelectionOptionsActivation>(ConfigurationProperty.QuickSelectionOptionsActivation);
-            QuickRxSelectionShortcutEnums = QuickRxSelectionShortcutHelper.GetQuickRxSelectionShortcuts(quickSelectionOptionsActivation, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.Rubber));
+            QuickRxSelectionShortcutEnums = QuickRxSelectionShortcutHelper.GetQuickRxSelectionShortcuts(quickSelectionOptionsActivation, ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro));
 
             RefreshFiltersCommand = new DelegateCommand(() => RefreshFilters(true));
             ApplyDisFilterCommand = new DelegateCommand(ExecuteDisFilterApply, CanExecuteDisFilterApply);
@@ -474,7 +474,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                     var rxListLoadParameters = new RxListLoadParameters(20)
                     {
                         LoadingMode = RxListLoadParameters.LoadType.Clear | RxListLoadParameters.LoadType.Append,
-                        SelectionMode = SelectionMode.NoPatientChanged
+                        SelectionMode = SelectionMode.None
                     };
                     rxListLoadParameters.SelectedPrescription = e.ActivePrescriptionService?.PrescriptionSpecific.PrescriptionIdentifier;
                     rxListLoadParameters.SelectedPrescriptionService = e.ActivePrescriptionService?.PrescriptionServiceSpecific.UniqueId;

@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Only the I33DGDR message entry is filled in.
             queryPaginationInformation.QueryId = DisQueryContinuation.QueryId;
             queryPaginationInformation.StartResultNumber = DisQueryContinuation.StartResultNumber;
-            queryPaginationRequest.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.I33DGDR, queryPaginationInformation);
+            queryPaginationRequest.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.QueryContinuationProfileSummary, queryPaginationInformation);
 
             // The request is handed over by storing it in the active workflow context under this
             // key, not by calling a service directly.
@@ -178,10 +178,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             QuickRxSelectionShortcut selectedQuickRxSelectionShortcut = SelectedQuickRxSelectionShortcut.Value;
             Dictionary<Guid, DispensingOptionSubType> optionSubTypes = null;
-            if (selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptionsWithoutBatch ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackAllPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackAllPrescriptionsWithoutBatch)
+            if (selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePack ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackIncludingDeferred ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.SpecializedPackaging ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.SpecializedPackagingIncludingDeferred)
             {
                 // get dispensing option subtype in currently opened workflow (this information is not stored anywhere else)
                 optionSubTypes = Controller.GetPrescriptionDispensingOptionSubTypes(
@@ -191,14 +191,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             }
 
             List<LastServiceTreeItemViewModel> allowedPrescriptions = null;
-            if (selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptionsWithoutBatch ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackAllPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackAllPrescriptionsWithoutBatch ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.BatchPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.BatchPrescriptionsWithoutPharmacyCheck ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.IncludeInMarPrescriptions ||
-                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.IncludeInMarPrescriptionsWithoutPharmacyCheck)
+            if (selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePack ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackIncludingDeferred ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.SpecializedPackaging ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.SpecializedPackagingIncludingDeferred ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.InBatch ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.InBatchIncludingDeferred ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.RxOnMarChart ||
+                selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.RxOnMarChartIncludingDeferred)
             {
                 // The first argument includes deferred prescriptions for the "without pharmacy
                 // check" and "without batch" variants. The second includes reference prescriptions
@@ -206,20 +206,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // GetAllowedPrescriptions returns null when nothing qualifies, so every branch
                 // using it checks for null and then ticks nothing.
                 allowedPrescriptions = GetAllowedPrescriptions(
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.BatchPrescriptionsWithoutPharmacyCheck ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackAllPrescriptionsWithoutBatch ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptionsWithoutBatch ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.IncludeInMarPrescriptionsWithoutPharmacyCheck,
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptionsWithoutBatch ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackFrozenPrescriptions ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.IncludeInMarPrescriptions ||
-                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.IncludeInMarPrescriptionsWithoutPharmacyCheck);
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.InBatchIncludingDeferred ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.SpecializedPackagingIncludingDeferred ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackIncludingDeferred ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.RxOnMarChartIncludingDeferred,
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePackIncludingDeferred ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CompliancePack ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.RxOnMarChart ||
+                                    selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.RxOnMarChartIncludingDeferred);
             }
 
             var isOptionSubtypeDefined = false;
             switch (selectedQuickRxSelectionShortcut)
             {
-                case QuickRxSelectionShortcut.AllPrescriptions:
+                case QuickRxSelectionShortcut.SelectAll:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(
                             p =>
@@ -227,7 +227,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                                                                 p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.TodayPrescriptions:
+                case QuickRxSelectionShortcut.CurrentDay:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(
                             p =>
@@ -236,7 +236,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                                 (p.Deferred && p.PrescriptionServiceSummary.WrittenDate.ToLocalTime().Date == DateTime.Now.Date && p.IsVisible)));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.TodayDeferredPrescriptions:
+                case QuickRxSelectionShortcut.CurrentDayDeferredRx:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(
                             p =>
@@ -245,8 +245,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                                                                 p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.CompliancePackFrozenPrescriptions:
-                case QuickRxSelectionShortcut.CompliancePackFrozenPrescriptionsWithoutBatch:
+                case QuickRxSelectionShortcut.CompliancePack:
+                case QuickRxSelectionShortcut.CompliancePackIncludingDeferred:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p =>
                         {
@@ -256,7 +256,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                             var frozen = p.PrescriptionServiceSummary.IncludeInCompliancePack;
                             if (optionSubTypes != null && optionSubTypes.ContainsKey(p.PrescriptionServiceUniqueId))
                             {
-                                frozen = optionSubTypes[p.PrescriptionServiceUniqueId] == DispensingOptionSubType.CompliancePack;
+                                frozen = optionSubTypes[p.PrescriptionServiceUniqueId] == DispensingOptionSubType.SpecializedPackaging;
                             }
                             p.SetIsCheckedViaAutomaticSelection(
                                 frozen && !IsDis(p.PrescriptionServiceSummary) && allowedPrescriptions != null &&
@@ -264,8 +264,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         });
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.CompliancePackAllPrescriptions:
-                case QuickRxSelectionShortcut.CompliancePackAllPrescriptionsWithoutBatch:
+                case QuickRxSelectionShortcut.SpecializedPackaging:
+                case QuickRxSelectionShortcut.SpecializedPackagingIncludingDeferred:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p =>
                         {
@@ -274,7 +274,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                             var frozen = false;
                             if (optionSubTypes != null && optionSubTypes.ContainsKey(p.PrescriptionServiceUniqueId))
                             {
-                                frozen = optionSubTypes[p.PrescriptionServiceUniqueId] == DispensingOptionSubType.NonFrozenCompliancePack;
+                                frozen = optionSubTypes[p.PrescriptionServiceUniqueId] == DispensingOptionSubType.SpecializedPackaging;
                             }
                             p.SetIsCheckedViaAutomaticSelection(
                                 frozen && !IsDis(p.PrescriptionServiceSummary) &&
@@ -283,45 +283,45 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         });
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.BatchPrescriptions:
-                case QuickRxSelectionShortcut.BatchPrescriptionsWithoutPharmacyCheck:
+                case QuickRxSelectionShortcut.InBatch:
+                case QuickRxSelectionShortcut.InBatchIncludingDeferred:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p => p.SetIsCheckedViaAutomaticSelection(
-                            p.PrescriptionServiceSummary.IsInBatch() && !IsDis(p.PrescriptionServiceSummary) && allowedPrescriptions != null &&
+                            p.IsInBatch && !IsDis(p.PrescriptionServiceSummary) && allowedPrescriptions != null &&
                             allowedPrescriptions.Contains(p) && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.ConsultPrescriptions:
+                case QuickRxSelectionShortcut.PatientPortal:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p => p.SetIsCheckedViaAutomaticSelection(p.HasPatientPortalRequest && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.RefillPrescriptions:
+                case QuickRxSelectionShortcut.OrderRefill:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p => p.SetIsCheckedViaAutomaticSelection(p.HasOrderRefillRequest && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.RenewalPrescriptions:
+                case QuickRxSelectionShortcut.OrderRenewal:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p => p.SetIsCheckedViaAutomaticSelection(p.HasOrderRenewalRequest && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                case QuickRxSelectionShortcut.None:
+                case QuickRxSelectionShortcut.UnselectAll:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                         .ForEach(p => { if (p.IsChecked.GetValueOrDefault()) p.SetIsCheckedViaAutomaticSelection(false); });
                     break;
-                case QuickRxSelectionShortcut.IncludeInMarPrescriptions:
-                case QuickRxSelectionShortcut.IncludeInMarPrescriptionsWithoutPharmacyCheck:
+                case QuickRxSelectionShortcut.RxOnMarChart:
+                case QuickRxSelectionShortcut.RxOnMarChartIncludingDeferred:
                     AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
                        .ForEach(p => p.SetIsCheckedViaAutomaticSelection(
-                                         p.PrescriptionServiceSummary.IncludeInMar() && !IsDis(p.PrescriptionServiceSummary) &&
+                                         p.PrescriptionServiceSummary.IncludeInMar && !IsDis(p.PrescriptionServiceSummary) &&
                                          allowedPrescriptions != null &&
                                          allowedPrescriptions.Contains(p) && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
                 // Undefined and Custom leave the current ticks untouched. They also do not move
                 // the selection, because isOptionSubtypeDefined stays false.
-                case QuickRxSelectionShortcut.Undefined:
+                case QuickRxSelectionShortcut.Default:
                 case QuickRxSelectionShortcut.Custom:
                     break;
                 default:

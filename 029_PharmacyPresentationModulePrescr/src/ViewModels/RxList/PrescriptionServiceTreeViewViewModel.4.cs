@@ -155,28 +155,28 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // A group that matches none of the known lists is counted as UnscheduledNotFilled. The
             // checks below are independent ifs, so if one collection matched several of them, the
             // last match would win.
-            var level = PrescriptionSecondLevelGroup.UnscheduledNotFilled;
+            var level = PrescriptionSecondLevelGroup.None;
 
             if (ReferenceEquals(group, PrescriptionMainList))
-                level = PrescriptionSecondLevelGroup.ReadyForPharmacy;
+                level = PrescriptionSecondLevelGroup.Prescriptions;
 
             if (ReferenceEquals(group, PrescriptionDeferredList))
-                level = PrescriptionSecondLevelGroup.NotYetAssignedFilled;
+                level = PrescriptionSecondLevelGroup.Deferred;
 
             if (ReferenceEquals(group, PrescriptionReferenceList))
-                level = PrescriptionSecondLevelGroup.IncompleteReference;
+                level = PrescriptionSecondLevelGroup.Reference;
 
             if (ReferenceEquals(group, PrescriptionOTCList))
-                level = PrescriptionSecondLevelGroup.OtcFilled;
+                level = PrescriptionSecondLevelGroup.OTC;
 
             if (ReferenceEquals(group, PrescriptionDisList))
-                level = PrescriptionSecondLevelGroup.Dispensed;
+                level = PrescriptionSecondLevelGroup.DIS;
 
             if (ReferenceEquals(group, PrescriptionAdministrativeServiceList))
-                level = PrescriptionSecondLevelGroup.Administrative;
+                level = PrescriptionSecondLevelGroup.AdministrativeService;
 
             if (ReferenceEquals(group, PrescriptionElectronicRxDomainList))
-                level = PrescriptionSecondLevelGroup.ElectronicRXDomain;
+                level = PrescriptionSecondLevelGroup.ElectronicRxDomain;
 
             // A missing total entry is created with zero and added, so the caller's delta is
             // applied on top of zero.
@@ -394,7 +394,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 UpdateGroupTotalCount(collection, -1);
                 if (item.IsSelected)
                 {
-                    parameters.SelectionMode = SelectionMode.FirstPrescription;
+                    parameters.SelectionMode = SelectionMode.SelectFirstService;
                 }
 
                 lastService = null;

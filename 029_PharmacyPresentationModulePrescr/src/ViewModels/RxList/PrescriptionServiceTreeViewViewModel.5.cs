@@ -155,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 			}
 			else 
 			{
-				parameters.SelectionMode = SelectionMode.UnSelect | SelectionMode.Clear;
+				parameters.SelectionMode = SelectionMode.NoSelection;
 				parameters.SelectedPrescription = Guid.Empty;
 				parameters.SelectedPrescriptionService = Guid.Empty;
 			}
@@ -209,7 +209,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
 			// ToggleDisplayPriors only changes which priors are shown, so the selection is kept
 			// and just redrawn.
-			if (selectionMode.HasFlag(SelectionMode.ToggleDisplayPriors)) // only apply to priors
+			if (selectionMode.HasFlag(SelectionMode.SkipSelection)) // only apply to priors
 			{
 				var selectedItem = GetSelectedItem();
 
@@ -228,7 +228,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 			if (selectedPrescriptionIdentifier == Guid.Empty
 				&& selectedPrescriptionServiceIdentifier == Guid.Empty 
 				&& (selectionMode & SelectionMode.SelectFirstService) != SelectionMode.SelectFirstService
-				&& (selectionMode & SelectionMode.StayUnselected) != SelectionMode.StayUnselected) 
+				&& (selectionMode & SelectionMode.NoSelectionIfNotFound) != SelectionMode.NoSelectionIfNotFound) 
 			{
 				return;
 			}
@@ -252,7 +252,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 				}
 
 				// Clear check here for the highlight functionality that we want to reset when moving from one service to another
-				if ((parameters.SelectionMode & SelectionMode.StayCheckedAfterSelection) != SelectionMode.StayCheckedAfterSelection)
+				if ((parameters.SelectionMode & SelectionMode.KeepChecked) != SelectionMode.KeepChecked)
 				{
 					currentSelectedItem.IsChecked = false;
 				}
@@ -277,7 +277,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
 			// As a fallback, the first visible service is selected unless the caller asked to stay
 			// unselected.
-			if (itemToSelect == null && AllPrescriptions.Any() && (selectionMode & SelectionMode.StayUnselected) != SelectionMode.StayUnselected)
+			if (itemToSelect == null && AllPrescriptions.Any() && (selectionMode & SelectionMode.NoSelectionIfNotFound) != SelectionMode.NoSelectionIfNotFound)
 			{
 				itemToSelect = GetFirstVisibleService();
 			}
@@ -319,11 +319,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 				}
 				else 
 				{
-					itemToSelect.IsChecked = (parameters.SelectionMode & SelectionMode.StayCheckedAfterSelection
-						) == SelectionMode.StayCheckedAfterSelection ? itemToSelect.IsChecked : (parameters.SelectionMode & SelectionMode.Check) == SelectionMode.Check;
+					itemToSelect.IsChecked = (parameters.SelectionMode & SelectionMode.KeepChecked
+						) == SelectionMode.KeepChecked ? itemToSelect.IsChecked : (parameters.SelectionMode & SelectionMode.CheckService) == SelectionMode.CheckService;
 					// Remote entries are identified by RxDisNumber, and local entries by
 					// PrescriptionIdentifier.
-					parameters.SelectedPrescription = itemToSelect.IsNotDisRx ? (KeyIdentifier)itemToSelect.PrescriptionIdentifier : (KeyIdentifier)itemToSelect.RxDisNumber;
+					parameters.SelectedPrescription = (Guid?)(itemToSelect.IsNotDisRx ? (KeyIdentifier)itemToSelect.PrescriptionIdentifier : (KeyIdentifier)itemToSelect.RxDisNumber);
 					parameters.SelectedPrescriptionService = itemToSelect.PrescriptionServiceUniqueId;
 					parameters.SelectedTransferService = itemToSelect.PrescriptionServiceSummary.TryGetTransferUniqueId();
 					parameters.SelectedTransferIn = itemToSelect.PrescriptionServiceSummary.TransferInUniqueId; // Keep so we select the "last service" of the transfer-in chain (so we load the right data)
@@ -380,37 +380,37 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 		private ServiceTreeItemViewModel FindServiceTreeItemViewModelInCollections(Func<ServiceTreeItemViewModel, bool, bool> identificationPredicate, out ObservableConcurrentCollection<ServiceTreeItemViewModel> containingList)
 		{
 			var item = PrescriptionMainList.FirstOrDefault(i => identificationPredicate(i, false));			
-			containingList = base.PrescriptionMainList;
+			containingList = PrescriptionMainList;
 			
 			if (item == null)
 			{
 				item = PrescriptionDeferredList.FirstOrDefault(i => identificationPredicate(i, false));
-				containingList = base.PrescriptionDeferredList;
+				containingList = PrescriptionDeferredList;
 			}
 
 			if (item == null)
 			{
 				item = PrescriptionReferenceList.FirstOrDefault(i => identificationPredicate(i, false));
-				containingList = base.PrescriptionReferenceList;
+				containingList = PrescriptionReferenceList;
 			}
 			
 			if (item == null)
 			{
 				item = PrescriptionOTCList.FirstOrDefault(i => identificationPredicate(i, false));
-				containingList = base.PrescriptionOTCList;
+				containingList = PrescriptionOTCList;
 			}
 
 			var itemDis = PrescriptionDisList.FirstOrDefault(i => identificationPredicate(i, true));
 			if (itemDis != null)
 			{
 				item = itemDis;
-				containingList = base.PrescriptionDisList;
+				containingList = PrescriptionDisList;
 			}
 			
 			if (item == null)
 			{
 				item = PrescriptionAdministrativeServiceList.FirstOrDefault(i => identificationPredicate(i, false));
-				containingList = base.PrescriptionAdministrativeServiceList;
+				containingList = PrescriptionAdministrativeServiceList;
 			}
 
 			itemDis = PrescriptionElectronicRxDomainList.FirstOrDefault(i => identificationPredicate(i, true));
@@ -512,7 +512,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 				return false;
 			}
 			var calendar = service.PrescriptionSpecific.HoaCalendar;
-			if (calendar.Type == HoaCalendarType.AutoQuantity) 
+			if (calendar.Type == HoaCalendarType.Daily) 
 			{
 				return calendar.Rows != null && calendar.Rows.Count > 0;
 			}

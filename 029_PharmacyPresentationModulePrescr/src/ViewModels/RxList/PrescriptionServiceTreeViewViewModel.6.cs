@@ -12,6 +12,7 @@ using Infrastructure.WPF;
 using Pharmacy.Common.Helper;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
+using static Pharmacy.Presentation.Container.Event.Prescription.PrescriptionServiceTreeViewViewModelEvent;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
@@ -289,9 +290,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // Add or replace in the current collection.
                 if (insertIndex == -1)
                 {
-                    // The summary is assumed to be a basic summary here; as yields null otherwise
+                    // The summary is assumed to be a full summary here; as yields null otherwise
                     // and the next line would throw.
-                    var model = serviceTreeItem.PrescriptionServiceSummary as DataContract.Prescription.PrescriptionServiceBasicSummaryDataContract;
+                    var model = serviceTreeItem.PrescriptionServiceSummary as DataContract.Prescription.PrescriptionServiceSummaryDataContract;
                     model.IsExcludedFromFilter = IsValidClientFilters(serviceTreeItemVm) ? false : true;
                     // Only newly inserted rows change the group total; a replacement leaves the
                     // count as it is.

@@ -292,7 +292,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
             if (param.ResetCheckedList)
             {
-                ClearCheckedItems();
+                ClearCheckedItems(false);
             }
         }
 
@@ -352,7 +352,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         new GetTransferPrescriptionServiceParamDataContract()
                         {
                             PrescriptionServiceUniqueId = viewModel.PrescriptionServiceUniqueId,
-                            TransferDataContract = viewModel.TransferredUniqueId
+                            TransferDataContract = new Infrastructure.DataContract.DataContractBase { UniqueId = viewModel.TransferredUniqueId }
                         }
                     );
 
@@ -385,7 +385,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // IsChecked.
             if (param.ResetCheckedList)
             {
-                ClearCheckedItems();
+                ClearCheckedItems(false);
             }
         }
 

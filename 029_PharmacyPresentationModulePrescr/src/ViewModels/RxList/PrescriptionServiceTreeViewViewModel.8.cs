@@ -69,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         new GetTransferPrescriptionServiceParamDataContract
                         {
                             PrescriptionServiceUniqueId = item.PrescriptionServiceUniqueId,
-                            TransferDataContract = item.TransferredUniqueId
+                            TransferDataContract = new Infrastructure.DataContract.DataContractBase { UniqueId = item.TransferredUniqueId }
                         });
 
                     if (prescriptionService == null)
@@ -109,13 +109,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
 
             // This runs after both sources are merged, so rows from either source whose status is
-            // not RecordStatus.Current are dropped. The list is replaced by a new one rather than
+            // not RecordStatus.Active are dropped. The list is replaced by a new one rather than
             // filtered in place.
             if (!param.IncludedDeleted)
             {
                 param.PrescriptionServices =
                     param.PrescriptionServices.Where(i =>
-                        i.PrescriptionServiceSpecific.Status == RecordStatus.Current).ToList();
+                        i.PrescriptionServiceSpecific.Status == RecordStatus.Active).ToList();
             }
 
             // Checks are cleared only after the result list is built, because the queries above
@@ -163,9 +163,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         /// </summary>
         public void RefreshFilters(bool resetServerCallFilter = true)
         {
-            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.None);
+            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.UnselectAll);
 
-            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Active);
+            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Default);
 
             ResetRxExcludedFromFilter();
 
@@ -195,7 +195,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get
             {
-                return GetFormattedListHeader(PrescriptionMainList, PrescriptionSecondLevelGroup.Active);
+                return GetFormattedListHeader(PrescriptionMainList, PrescriptionSecondLevelGroup.Prescriptions);
             }
         }
 
@@ -472,7 +472,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get
             {
-                return PrescriptionTotalCounts.Any(t => t.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.Administrative && t.Count > 0)
+                return PrescriptionTotalCounts.Any(t => t.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.AdministrativeService && t.Count > 0)
                     || PrescriptionAdministrativeServiceList.Any();
             }
         }
@@ -481,7 +481,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get
             {
-                return GetFormattedListHeader(PrescriptionAdministrativeServiceList, PrescriptionSecondLevelGroup.Administrative);
+                return GetFormattedListHeader(PrescriptionAdministrativeServiceList, PrescriptionSecondLevelGroup.AdministrativeService);
             }
         }
 

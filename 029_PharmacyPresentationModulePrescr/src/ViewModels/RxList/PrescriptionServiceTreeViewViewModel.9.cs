@@ -112,12 +112,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         private void OnDisplayDisProfileEvent(DisplayDisProfileEvent disProfileEvent)
         {
             // Diagnosis profile events leave both loading flags untouched.
-            if (disProfileEvent is { DisProfileDataType: not null and DisProfileDataType.Diagnosis })
+            if (disProfileEvent is { DisProfileDataType: not null and DisProfileDataType.ProfileData })
             {
                 return;
             }
 
-            if (disProfileEvent is { DisProfileDataType: not null and (DisProfileDataType.MedicationData or DisProfileDataType.All) })
+            if (disProfileEvent is { DisProfileDataType: not null and (DisProfileDataType.RxSummaryData or DisProfileDataType.All) })
             {
                 LoadingDataDis = false;
             }
@@ -143,15 +143,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             _isLoading = true;
 
             // DIS
-            var disList = rawData.Where(p => (p.Group.Equals(PrescriptionGroup.Filling) && p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.Decline))
-                                                                      || p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.DigitizedDIS)
-                                                                      || p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.DigitizedDISPending)).ToList();
+            var disList = rawData.Where(p => (p.Group.Equals(PrescriptionGroup.DIS) && p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.DIS))
+                                                                      || p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.MedicationDomain)).ToList();
             lock (AllPrescriptionsLock)
             {
                 ClearPrescriptionList(PrescriptionDisList);
                 if (disList.Any())
                 {
-                    PrescriptionDisList.AddRange(SortPrescriptions(RxListTab.DIS, disList));
+                    PrescriptionDisList.AddRange(SortPrescriptions(RxListTab.Dis, disList));
                     // If the old selection is missing from the new DIS list, the first DIS item is
                     // selected instead; with an empty list nothing is selected.
                     if (string.IsNullOrWhiteSpace(selectedRxDisNumber) ||
@@ -167,7 +166,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             }
 
             // dorvaFen Domain
-            var electronicRxDomainList = rawData.Where(p => p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.dorvaFenDomain)).ToList();
+            var electronicRxDomainList = rawData.Where(p => p.PrescriptionSecondLevelGroup.Equals(PrescriptionSecondLevelGroup.ElectronicRxDomain)).ToList();
             ClearPrescriptionList(PrescriptionElectronicRxDomainList);
             if (electronicRxDomainList.Any())
             {
@@ -206,13 +205,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             }
 
             // Reselect Rx if deleted
-            if (SelectedTabIndex == (int)RxListTab.DIS)
+            if (SelectedTabIndex == (int)RxListTab.Dis)
             {
-                SetSelectedItem(selectedRxDisNumber, suppressEvent: true);
+                SetSelectedItem(selectedRxDisNumber, updatePrescriptionService: false);
             }
-            else if (SelectedTabIndex == (int)RxListTab.Ris)
+            else if (SelectedTabIndex == (int)RxListTab.ElectronicRxDomain)
             {
-                SetSelectedItem(selectedPrescriptionNumber, suppressEvent: true);
+                SetSelectedItem(selectedPrescriptionNumber, updatePrescriptionService: false);
             }
         }
 
@@ -237,7 +236,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Action for handling prescriptions based on options
             Action<LastServiceTreeItemViewModel> handlePrescription = newItem =>
             {
-                if (DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.Both || DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.PrescriptionOnly)
+                if (DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.AllPrescriptions || DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.PrescriptionsOnEHROnly)
                 {
                     disPrescriptions.Add(newItem);
                 }
@@ -246,7 +245,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // Action for handling prescriptions based on options
             Action<LastServiceTreeItemViewModel> hanldeDisPrescription = newItem =>
             {
-                if (DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.Both || DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.DisPrescriptionOnly)
+                if (DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.AllPrescriptions || DisDisplayOptionEvent.NewDisDisplayOption == DisDisplayOption.LocalPrescriptionsLinkedToEHR)
                 {
                     disPrescriptions.Add(newItem);
                 }
@@ -269,10 +268,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // been deleted, is shown as a DIS-only item. dorvaFen domain items are kept whatever
                 // the display option; the others only for Both or PrescriptionOnly.
                 if (matchLocalRx is null ||
-                    (matchLocalRx.PrescriptionAttribute == PrescriptionAttribute.Renew && matchLocalRx.PrescriptionServiceSummary.IsDeleted()))
+                    (matchLocalRx.PrescriptionAttribute == PrescriptionAttribute.Renew && matchLocalRx.IsDeleted))
                 {
                     var newItem = CreateDisPrescriptionServiceTreeItemViewModel(disRx);
-                    if (newItem.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.dorvaFenDomain)
+                    if (newItem.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.ElectronicRxDomain)
                     {
                         hanldeDeletedPrescription(newItem);
                         continue;
@@ -411,13 +410,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // Only Discontinued is accepted from configuration; a missing, unparseable or
                 // other value falls back to Curr.
                 if (Enum.TryParse(GetConfiguration<string>(ConfigurationProperty.RxSummaryFilterPreferences),
-                        out PrescriptionFilterType result) && result == PrescriptionFilterType.Discontinued)
+                        out PrescriptionFilterType result) && result == PrescriptionFilterType.All)
                 {
-                    return PrescriptionFilterType.Discontinued;
+                    return PrescriptionFilterType.All;
                 }
 
                 // Default
-                return PrescriptionFilterType.Curr;
+                return PrescriptionFilterType.ClinicalRelevant;
             }
         }
 

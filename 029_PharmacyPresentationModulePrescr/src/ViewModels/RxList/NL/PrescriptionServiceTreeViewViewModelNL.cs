@@ -53,11 +53,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.NL
         {
             // Only the prescription summary tab is re-sorted here; every other tab keeps the order
             // in which the items arrived.
-            if (rxListTab == RxListTab.PrescriptionSummary)
+            if (rxListTab == RxListTab.Dis)
             {
                 // The summary tab is always sorted by date ascending, and the user's sort choice
                 // is not read here.
-                PrescriptionServiceSummaryBaseComparer comparer = new SortOptionsConverter().ConvertToComparer(SortingOptions.Date_Ascending);
+                PrescriptionServiceSummaryBaseComparer comparer = new SortOptionsConverter().ConvertToComparer(SortingOptions.DispenseDateAscending);
 
                 // This sorts the caller's list in place and returns that same list, so the caller
                 // sees its own list reordered.

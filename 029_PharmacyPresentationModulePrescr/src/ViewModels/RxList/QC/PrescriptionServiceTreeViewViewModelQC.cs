@@ -89,7 +89,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.QC
 
             // The continuation is keyed by the QBZ_IN900001CA message, so the workflow can tell
             // which query the next page belongs to.
-            disQueryContinuationQueryDataContract.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.QBZ_IN900001CA, disQueryContinuation);
+            disQueryContinuationQueryDataContract.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.QueryContinuationPrescriptionSummary, disQueryContinuation);
             
             // We start a new workflow (or find the one already started that we need)
             var consultationWorkflowDataContext = ViewModelFactory.ApplicationContext.ActiveWorkflowContext;
@@ -97,7 +97,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.QC
             // The request has to reach a consultation workflow. When another workflow is active,
             // its master context is used and a consultation of the active patient's file is
             // started.
-            if (consultationWorkflowDataContext.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.Consultation)
+            if (consultationWorkflowDataContext.WorkflowType != Infrastructure.DataContract.Workflow.WorkflowType.ConsultPatient)
             {
                 // The master context is read before the consultation starts, so the SetData below
                 // writes to that context and not to the one the new consultation creates.

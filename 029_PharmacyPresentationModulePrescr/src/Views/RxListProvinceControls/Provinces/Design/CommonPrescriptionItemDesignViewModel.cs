@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
 			RemainingDays = 2;
 			RemainingQty = 60;
 			RemainingRefills = "14";
-			RenewableState = RenewableState.ActiveCurrent;
+			RenewableState = RenewableState.NotDue;
 			RxNumberPadded = "00000022";
 			ServiceCodes = " O";
 			ServiceDateText = "Service: 2013-03-06";

@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
 			RxNumber = "19";
 			MedicationName = "ATASOL 325MG COMPRIME";
 			ServiceDate = DateTime.Now;
-			RxLegalStatus = RxLegalStatus.DirectionsForSale;
+			RxLegalStatus = RxLegalStatus.None;
 			ServiceDateText = "Service 2013-07-05";
 			TxNumberPadded = "00000434";
 			QtyIssued = 63;

@@ -44,7 +44,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
 
 		public string DisDispenseState
 		{
-			get { return EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(DisPrescriptionActionStatus.DispensingActive, null); }
+			get { return EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(DisPrescriptionActionStatus.Active, null); }
 		}
 
 		public string DisAuthority

@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
         public string DisDispenseState
         {
             // Always the localized text of the dispensing-active status, whatever else is set.
-            get { return EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(DisPrescriptionActionStatus.DispensingActive, null); }
+            get { return EnumHelper<DisPrescriptionActionStatus>.GetLocalizedText(DisPrescriptionActionStatus.Active, null); }
         }
 
         public string DisAuthority
