@@ -25,8 +25,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
     {
         private void UpdateQuickRxSelectionShortcut()
         {
-            // Single throws if the shortcut list holds no entry, or more than one, for the Rx or
-            // None value, so the list must contain exactly one of each.
+            // Single throws if the shortcut list holds no entry, or more than one, for the Custom or
+            // UnselectAll value, so the list must contain exactly one of each.
             SelectedQuickRxSelectionShortcut = CheckedPrescriptions > 0 ?
                 QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Custom) :
                 QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.UnselectAll);

@@ -111,11 +111,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
                 // The count set here is the number of top-level LastServiceTreeItemViewModel
                 // items. It is overwritten by the total count after the switch unless the
-                // UnChecked_Clear early return is taken.
+                // NoSelection early return is taken.
                 case RxListLoadParameters.LoadType.ReturnPrevious | RxListLoadParameters.LoadType.Remove:
                     RemovePrescriptionCollection(loadingParameters);
                     loadingParameters.PrescriptionListCount = AllPrescriptions.OfType<LastServiceTreeItemViewModel>().Count();
-                    // The equality test sees UnChecked_Clear only when it is the sole flag. That
+                    // The equality test sees NoSelection only when it is the sole flag. That
                     // return also skips the checked count refresh and the tab check.
                     if (loadingParameters.SelectionMode == Workflow.SelectionMode.NoSelection)
                     {
@@ -138,7 +138,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // inside the switch.
             loadingParameters.PrescriptionListCount = AllPrescriptions.Count();
 
-            // Custom selection returns here, so for Custom the select, deselect and uncheck steps
+            // CheckServiceCustom selection returns here, so for it the select, deselect and uncheck steps
             // below never run, and neither does the checked count refresh or the tab check.
             if ((loadingParameters.SelectionMode & Workflow.SelectionMode.CheckServiceCustom) == Workflow.SelectionMode.CheckServiceCustom)
             {
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 return true;
             }
 
-            // UnChecked_Clear is tested first, so when both clear flags are set the items are
+            // NoSelection is tested first, so when both clear flags are set the items are
             // deselected and the checked items stay checked.
             if ((loadingParameters.SelectionMode & Workflow.SelectionMode.NoSelection) != Workflow.SelectionMode.NoSelection
                 &&

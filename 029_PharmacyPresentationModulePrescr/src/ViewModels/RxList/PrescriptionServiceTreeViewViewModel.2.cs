@@ -219,7 +219,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             get
             {
                 // The compliance option needs the panel shown, an active patient of type Patient
-                // or Bralalin, and at least one prescription in the main list; a null list or an
+                // or Animal, and at least one prescription in the main list; a null list or an
                 // empty one hides it.
                 return IsFilterPanelVisible && ViewModelFactory.ApplicationContext.ActivePatient != null &&
                        (ViewModelFactory.ApplicationContext.ActivePatient.Type == PersonType.Patient ||
@@ -284,7 +284,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 {
                     case TimePeriodFilter.OneMonth:
                         // The periods are counted from midnight today in calendar months or years.
-                        // For example, Last3Months on 15 May starts on 15 February.
+                        // For example, ThreeMonths on 15 May starts on 15 February.
                         DateFrom = DateTime.Now.Date.AddMonths(-1);
                         break;
                     case TimePeriodFilter.ThreeMonths:
@@ -298,8 +298,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         break;
                 }
 
-                // AllTime leaves both dates as they are, so dates typed by hand survive the switch
-                // to AllTime.
+                // Custom leaves both dates as they are, so dates typed by hand survive the switch
+                // to Custom.
                 if (value != TimePeriodFilter.Custom)
                 {
                     DateTo = DateTime.Now.Date;
@@ -313,7 +313,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get { return DateFrom; }
             // The date is set first and the period after it, because the period setter overwrites
-            // the dates for any value other than AllTime.
+            // the dates for any value other than Custom.
             set { DateFrom = value; TimePeriodFilter = TimePeriodFilter.Custom; }
         }
 

@@ -105,7 +105,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 new Dictionary<Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages, DisQueryPaginationInformation>();
             DisQueryPaginationInformation queryPaginationInformation = new DisQueryPaginationInformation();
             // The continuation keeps the server's QueryId and start position for the next page.
-            // Only the I33DGDR message entry is filled in.
+            // Only the QueryContinuationProfileSummary message entry is filled in.
             queryPaginationInformation.QueryId = DisQueryContinuation.QueryId;
             queryPaginationInformation.StartResultNumber = DisQueryContinuation.StartResultNumber;
             queryPaginationRequest.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.QueryContinuationProfileSummary, queryPaginationInformation);
@@ -319,7 +319,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                                          allowedPrescriptions.Contains(p) && !p.IsDeleted && p.IsVisible));
                     isOptionSubtypeDefined = true;
                     break;
-                // Undefined and Custom leave the current ticks untouched. They also do not move
+                // Default and Custom leave the current ticks untouched. They also do not move
                 // the selection, because isOptionSubtypeDefined stays false.
                 case QuickRxSelectionShortcut.Default:
                 case QuickRxSelectionShortcut.Custom:

@@ -152,7 +152,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 
         private PrescriptionCountDataContract GetGroupCount(ObservableConcurrentCollection<ServiceTreeItemViewModel> group)
         {
-            // A group that matches none of the known lists is counted as UnscheduledNotFilled. The
+            // A group that matches none of the known lists is counted as None. The
             // checks below are independent ifs, so if one collection matched several of them, the
             // last match would win.
             var level = PrescriptionSecondLevelGroup.None;

@@ -207,7 +207,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 		{
 			var selectionMode = parameters.SelectionMode;
 
-			// ToggleDisplayPriors only changes which priors are shown, so the selection is kept
+			// SkipSelection only changes which priors are shown, so the selection is kept
 			// and just redrawn.
 			if (selectionMode.HasFlag(SelectionMode.SkipSelection)) // only apply to priors
 			{
@@ -223,7 +223,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 			
 			var selectedPrescriptionIdentifier = parameters.SelectedPrescription;
 			var selectedPrescriptionServiceIdentifier = parameters.SelectedPrescriptionService.GetValueOrDefault();
-			// With no prescription, no service, and neither SelectFirstService nor StayUnselected,
+			// With no prescription, no service, and neither SelectFirstService nor NoSelectionIfNotFound,
 			// the current selection is left unchanged.
 			if (selectedPrescriptionIdentifier == Guid.Empty
 				&& selectedPrescriptionServiceIdentifier == Guid.Empty 

@@ -158,8 +158,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         }
 
         /// <summary>
-        /// The shortcut is set to None before Active so that the setter sees a real change even
-        /// when Active is already selected.
+        /// The shortcut is set to UnselectAll before Default so that the setter sees a real change even
+        /// when Default is already selected.
         /// </summary>
         public void RefreshFilters(bool resetServerCallFilter = true)
         {

@@ -407,8 +407,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
         {
             get
             {
-                // Only Discontinued is accepted from configuration; a missing, unparseable or
-                // other value falls back to Curr.
+                // Only All is accepted from configuration; a missing, unparseable or
+                // other value falls back to ClinicalRelevant.
                 if (Enum.TryParse(GetConfiguration<string>(ConfigurationProperty.RxSummaryFilterPreferences),
                         out PrescriptionFilterType result) && result == PrescriptionFilterType.All)
                 {

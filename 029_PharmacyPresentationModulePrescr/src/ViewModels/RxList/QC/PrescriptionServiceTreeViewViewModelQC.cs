@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.QC
                 StartResultNumber = this.DisQueryContinuation.StartResultNumber,
             };
 
-            // The continuation is keyed by the QBZ_IN900001CA message, so the workflow can tell
+            // The continuation is keyed by the QueryContinuationPrescriptionSummary message, so the workflow can tell
             // which query the next page belongs to.
             disQueryContinuationQueryDataContract.QueryContinuation.Add(Infrastructure.DataContract.ExternalSystem.Enum.ExternalSystemMessages.QueryContinuationPrescriptionSummary, disQueryContinuation);
             
