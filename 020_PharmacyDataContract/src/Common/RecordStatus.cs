@@ -15,6 +15,7 @@ namespace Pharmacy.DataContract.Common
         Moved = 20,
         Deleted = 50,
         Unknown = 51,
-        Pending = 52
+        Pending = 52,
+        Scheduled = 53
     }
 }
