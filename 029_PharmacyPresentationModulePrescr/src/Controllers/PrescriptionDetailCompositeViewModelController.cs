@@ -19,6 +19,19 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
     public class PrescriptionDetailCompositeViewModelController : IPrescriptionDetailCompositeViewModelController
     {
         /// <summary>
+        /// The queues of this controller, in the order of their names in QueueableControllers.
+        /// </summary>
+        private enum QueueableControllerQueueNames
+        {
+            GetPrescriptionService,
+            GetTransferPrescriptionService,
+            GetPrescriptionDataContext,
+            PopulateSummaryFields,
+            GetTherapeuticComplianceForPatient,
+            GetPrescriptionServiceRxSummaryWorkOrderStatuses
+        }
+
+        /// <summary>
         /// Clients are held as factories, so each call asks for a client when it runs instead of
         /// keeping one open.
         /// </summary>

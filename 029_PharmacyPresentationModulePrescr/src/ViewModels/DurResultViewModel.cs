@@ -60,9 +60,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _partialDurRequest = _durRequestParameters as PartialDurRequestParameters;
             _customDurRequest = _durRequestParameters as CustomDurRequestParameters;
 
-            // The stricter the blocking level, the more roles may override it: NoBlocking needs
-            // IgnoreDUR, DispensingSignOff also accepts IgnoreDURDS, TotalBlocking also
-            // IgnoreDURTB. Any other level is always accepted.
+            // The stricter the blocking level, the more roles may override it: Level1 needs the
+            // DUR level 1 role, Level2 also accepts level 2, Level3 also level 3. Any other level
+            // is always accepted.
             AcceptAlertCommand = new DelegateCommand(OnAccept, () =>
             {
                 if ((_partialDurRequest == null) || (!_partialDurRequest.Severity.HasValue))
@@ -72,17 +72,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 switch (_partialDurRequest.Severity.Value)
                 {
-                    case VigilanceBlockingAlertLevel.NoBlocking:
-                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.IgnoreDUR);
-                    case VigilanceBlockingAlertLevel.DispensingSignOff:
-                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.IgnoreDUR)
+                    case VigilanceBlockingAlertLevel.Level1:
+                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.DrugUtilizationReviewLevel1);
+                    case VigilanceBlockingAlertLevel.Level2:
+                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.DrugUtilizationReviewLevel1)
                                || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(
-                                   RoleAccessSignoff.IgnoreDURDS);
-                    case VigilanceBlockingAlertLevel.TotalBlocking:
-                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.IgnoreDUR)
+                                   RoleAccessSignoff.DrugUtilizationReviewLevel2);
+                    case VigilanceBlockingAlertLevel.Level3:
+                        return ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.DrugUtilizationReviewLevel1)
                                || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(
-                                   RoleAccessSignoff.IgnoreDURDS)
-                               || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.IgnoreDURTB);
+                                   RoleAccessSignoff.DrugUtilizationReviewLevel2)
+                               || ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessSignoff.DrugUtilizationReviewLevel3);
                     default:
                         return true;
                 }
@@ -280,7 +280,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         // But we need to handle it and display an error for DUR FULL EHR
                         if (isHtmlResultEmpty)
                         {
-                            ManagedError(DURReturnCode.Error);
+                            ManagedError(DURReturnCode.ExceptionOccurred);
                         }
                         else
                         {
@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 }
                 catch (Exception)
                 {
-                    ManagedError(DURReturnCode.Error);
+                    ManagedError(DURReturnCode.ExceptionOccurred);
                 }
             }
         }
@@ -333,7 +333,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             ProcessingDur = false;
             // Reached with null args throws here; only the aborted-load check tolerates null.
             loadFailedEventArgs.UseDefaultMessage();
-            ManagedError(DURReturnCode.Error);
+            ManagedError(DURReturnCode.ExceptionOccurred);
         }
 
         /// <summary>

@@ -661,7 +661,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return ViewModelFactory.ApplicationContext.ActivePatient != null && ViewModelFactory.ApplicationContext.ActivePatient.Type == Infrastructure.DataContract.Enum.PersonType.Company;
+                return ViewModelFactory.ApplicationContext.ActivePatient != null && ViewModelFactory.ApplicationContext.ActivePatient.Type == Infrastructure.DataContract.Enum.PersonType.Establishement;
             }
         }
 
@@ -1561,7 +1561,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private Dictionary<Guid, ProductThirdPartySpecialConsiderationDataContract[]> ProductThirdPartySpecialConsiderations { get; set; }
         private void PreloadSpecialConsiderationList(PrescriptionCompoundCompositionsDataContract compositions)
         {
-            StandardThirdParty? stp = ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() ? StandardThirdParty.RAMQ : ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() ? StandardThirdParty.ODB : (StandardThirdParty?)null;
+            StandardThirdParty? stp = ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() ? StandardThirdParty.Ramq : ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() ? StandardThirdParty.Odb : (StandardThirdParty?)null;
             ReadProductsThirdPartyCoverageDataContract criteria;
             // When the province's main third party (RAMQ in Quebec, ODB in Ontario) is in the
             // current set, considerations are read from the service. Otherwise they come only from
@@ -1628,7 +1628,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private Dictionary<Guid, ProductThirdPartyProgramDataContract[]> ProductThirdPartySpecialPrograms { get; set; }
         private void PreloadSpecialProgramList(PrescriptionCompoundCompositionsDataContract compositions)
         {
-            StandardThirdParty? stp = ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() ? StandardThirdParty.RAMQ : ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() ? StandardThirdParty.ODB : (StandardThirdParty?)null;
+            StandardThirdParty? stp = ViewModelFactory.ApplicationContext.ActiveProvince.IsQuebec() ? StandardThirdParty.Ramq : ViewModelFactory.ApplicationContext.ActiveProvince.IsOntario() ? StandardThirdParty.Odb : (StandardThirdParty?)null;
             ReadProductsThirdPartyCoverageDataContract criteria;
             if (compositions != null && stp.HasValue && _thirdParties != null && _thirdParties.ContainsKey(stp.Value))
             {
@@ -2011,7 +2011,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             if (classifications != null)
             {
-                ProductClassificationDataContract AHFSClassification = classifications.FirstOrDefault(i => i.Classification.ClassificationType == ClassificationType.AHFS);
+                ProductClassificationDataContract AHFSClassification = classifications.FirstOrDefault(i => i.Classification.ClassificationType == ClassificationType.Ahfs);
 
                 if (AHFSClassification != null)
                 {
@@ -2066,7 +2066,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             DeleteItem(CurrentItem);
             if (SupportDirtyProperty && !Loading)
             {
-                AddDirtyFlag();
+                AddDirtyFlag(nameof(Binding));
             }
             CalculateCompoundPricing(false);
             RaiseCompoundUpDownDeleteCanExecuteChanged();

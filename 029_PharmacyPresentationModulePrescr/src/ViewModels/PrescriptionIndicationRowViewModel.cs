@@ -27,5 +27,5 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         RunPreSelectionAgain
     }
 
-    public delegate void PrescriptionIndicationRowViewModelEvent(PrescriptionIndicationRowViewModel source);
+    public delegate void PrescriptionIndicationRowViewModelEvent(PrescriptionIndicationViewModel source);
 }

@@ -302,22 +302,22 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     case Pharmacy.DataContract.Prescription.Enum.IndicationType.Coded:
                         if (indication.IndicationTypeCode == "SYMPT")
                         {
-                            return IndicationTypeOption.DrugForSymptomManagement;
+                            return IndicationTypeOption.Symptom;
                         }
                         else if (indication.IndicationTypeCode == "ASSERTION")
                         {
                             return IndicationTypeOption.Assertion;
                         }
 
-                        return IndicationTypeOption.MedicalDiagnosis;
-                    case Pharmacy.DataContract.Prescription.Enum.IndicationType.DrugForSymptomManagement:
-                        return IndicationTypeOption.DrugForSymptomManagement;
+                        return IndicationTypeOption.Diagnosis;
+                    case Pharmacy.DataContract.Prescription.Enum.IndicationType.Symptom:
+                        return IndicationTypeOption.Symptom;
                     default:
-                        return IndicationTypeOption.Free;
+                        return IndicationTypeOption.Other;
                 }
             }
 
-            return IndicationTypeOption.Free;
+            return IndicationTypeOption.Other;
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             switch (value)
             {
-                case IndicationTypeOption.MedicalDiagnosis:
+                case IndicationTypeOption.Diagnosis:
                     indication.IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Coded;
                     indication.IndicationTypeCode = "DX";
                     break;
@@ -337,12 +337,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     indication.IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Coded;
                     indication.IndicationTypeCode = "ASSERTION";
                     break;
-                case IndicationTypeOption.DrugForSymptomManagement:
+                case IndicationTypeOption.Symptom:
                     indication.IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Coded;
                     indication.IndicationTypeCode = "SYMPT";
                     break;
-                case IndicationTypeOption.Free:
-                    indication.IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Free;
+                case IndicationTypeOption.Other:
+                    indication.IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Other;
                     indication.IndicationTypeCode = null;
                     break;
             }
@@ -1324,7 +1324,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     for(int i = PrescriptionIndications.Count; i < 5; ++i)
                     {
                         // Initialize empty Indication.
-                        PrescriptionIndications.Add(new PrescriptionIndicationDataContract{IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Free});
+                        PrescriptionIndications.Add(new PrescriptionIndicationDataContract{IndicationType = Pharmacy.DataContract.Prescription.Enum.IndicationType.Other});
                     }
 
                 }

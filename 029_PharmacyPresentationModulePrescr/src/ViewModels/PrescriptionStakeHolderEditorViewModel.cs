@@ -215,7 +215,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return PatientAdvice.ConsultationReason == null ? ConsultationReason.NotSpecified : PatientAdvice.ConsultationReason.Value;
+                return PatientAdvice.ConsultationReason == null ? ConsultationReason.Undefined : PatientAdvice.ConsultationReason.Value;
             }
 
             set
@@ -243,7 +243,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return PatientAdvice.AdviceRecipient == null ? AdviceRecipient.NotSpecified : PatientAdvice.AdviceRecipient.Value;
+                return PatientAdvice.AdviceRecipient == null ? AdviceRecipient.Undefined : PatientAdvice.AdviceRecipient.Value;
             }
 
             set
@@ -272,7 +272,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             get
             {
-                return PatientAdvice.TransmissionMode == null ? AdviceTransmissionMode.NotSpecified : PatientAdvice.TransmissionMode.Value;
+                return PatientAdvice.TransmissionMode == null ? AdviceTransmissionMode.Undefined : PatientAdvice.TransmissionMode.Value;
             }
 
             set
@@ -401,7 +401,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         public bool IsVisible
         {
-            get { return Binding != null && (Binding).Type == Infrastructure.DataContract.CDM.Enum.StakeholderType.Patient; }
+            get { return Binding != null && (Binding).Type == Infrastructure.DataContract.CDM.Enum.StakeholderType.PatientAdvice; }
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private void UpdatePatienAdviceData()
         {
-            if (Binding == null || Binding.Type != Infrastructure.DataContract.CDM.Enum.StakeholderType.Patient)
+            if (Binding == null || Binding.Type != Infrastructure.DataContract.CDM.Enum.StakeholderType.PatientAdvice)
             {
                 return;
             }
@@ -461,22 +461,22 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            SelectedConsultationReason = PatientAdvice.ConsultationReason == null ? ConsultationReason.NotSpecified : PatientAdvice.ConsultationReason.Value;
-            SelectedAdviceRecipient = PatientAdvice.AdviceRecipient == null ? AdviceRecipient.NotSpecified : PatientAdvice.AdviceRecipient.Value;
-            SelectedAdviceTransmissionMode = PatientAdvice.TransmissionMode == null ? AdviceTransmissionMode.NotSpecified : PatientAdvice.TransmissionMode.Value;
-            SelectedAdviceAlreadyTakenInThePastVm.Selection = PatientAdvice.AlreadyTakenInThePast == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.AlreadyTakenInThePast.Value;
-            SelectedAdvicePatientKnowsWhatDrugIsForVm.Selection = PatientAdvice.PatientKnowsWhatDrugIsFor == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsWhatDrugIsFor.Value;
-            SelectedPatientKnowHowToTakeMedicationVm.Selection = PatientAdvice.PatientKnowsHowToTakeMedication == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsHowToTakeMedication.Value;
-            SelectedPatientKnowWhenToObserveChangeInStateVm.Selection = PatientAdvice.PatientKnowsWhenToObserveChangeInState == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsWhenToObserveChangeInState.Value;
-            SelectedPatientKnowWhatToDoInCaseOfChangeVm.Selection = PatientAdvice.PatientKnowsWhatToDoInCaseOfChange == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsWhatToDoInCaseOfChange.Value;
-            SelectedPatientKnowWhatToObserveVm.Selection = PatientAdvice.PatientKnowsWhatToObserve == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsWhatToObserve.Value;
-            SelectedPatientKnowsUndesirableEffectVm.Selection = PatientAdvice.PatientKnowsUndesirableEffect == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsUndesirableEffect.Value;
-            SelectedPatientKnowsPrecautionToTakeVm.Selection = PatientAdvice.PatientKnowsPrecautionToTake == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsPrecautionToTake.Value;
-            SelectedPatientKnowsPossibleInteractionVm.Selection = PatientAdvice.PatientKnowsPossibleInteraction == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsPossibleInteraction.Value;
-            SelectedPatientKnowWhatToDoIfMissedDoseVm.Selection = PatientAdvice.PatientKnowsWhatToDoIfMissedDose == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsWhatToDoIfMissedDose.Value;
-            SelectedPatientKnowsHowToStoreMedicationVm.Selection = PatientAdvice.PatientKnowsHowToStoreMedication == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.PatientKnowsHowToStoreMedication.Value;
-            SelectedAdviceSheetWasGivenVm.Selection = PatientAdvice.AdviceSheetWasGiven == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.AdviceSheetWasGiven.Value;
-            SelectedIsFollowUpRequiredVm.Selection = PatientAdvice.IsFollowUpRequired == null ? YesNoNotApplicable.NotSpecified : PatientAdvice.IsFollowUpRequired.Value;
+            SelectedConsultationReason = PatientAdvice.ConsultationReason == null ? ConsultationReason.Undefined : PatientAdvice.ConsultationReason.Value;
+            SelectedAdviceRecipient = PatientAdvice.AdviceRecipient == null ? AdviceRecipient.Undefined : PatientAdvice.AdviceRecipient.Value;
+            SelectedAdviceTransmissionMode = PatientAdvice.TransmissionMode == null ? AdviceTransmissionMode.Undefined : PatientAdvice.TransmissionMode.Value;
+            SelectedAdviceAlreadyTakenInThePastVm.Selection = PatientAdvice.AlreadyTakenInThePast == null ? YesNoNotApplicable.Undefined : PatientAdvice.AlreadyTakenInThePast.Value;
+            SelectedAdvicePatientKnowsWhatDrugIsForVm.Selection = PatientAdvice.PatientKnowsWhatDrugIsFor == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsWhatDrugIsFor.Value;
+            SelectedPatientKnowHowToTakeMedicationVm.Selection = PatientAdvice.PatientKnowsHowToTakeMedication == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsHowToTakeMedication.Value;
+            SelectedPatientKnowWhenToObserveChangeInStateVm.Selection = PatientAdvice.PatientKnowsWhenToObserveChangeInState == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsWhenToObserveChangeInState.Value;
+            SelectedPatientKnowWhatToDoInCaseOfChangeVm.Selection = PatientAdvice.PatientKnowsWhatToDoInCaseOfChange == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsWhatToDoInCaseOfChange.Value;
+            SelectedPatientKnowWhatToObserveVm.Selection = PatientAdvice.PatientKnowsWhatToObserve == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsWhatToObserve.Value;
+            SelectedPatientKnowsUndesirableEffectVm.Selection = PatientAdvice.PatientKnowsUndesirableEffect == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsUndesirableEffect.Value;
+            SelectedPatientKnowsPrecautionToTakeVm.Selection = PatientAdvice.PatientKnowsPrecautionToTake == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsPrecautionToTake.Value;
+            SelectedPatientKnowsPossibleInteractionVm.Selection = PatientAdvice.PatientKnowsPossibleInteraction == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsPossibleInteraction.Value;
+            SelectedPatientKnowWhatToDoIfMissedDoseVm.Selection = PatientAdvice.PatientKnowsWhatToDoIfMissedDose == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsWhatToDoIfMissedDose.Value;
+            SelectedPatientKnowsHowToStoreMedicationVm.Selection = PatientAdvice.PatientKnowsHowToStoreMedication == null ? YesNoNotApplicable.Undefined : PatientAdvice.PatientKnowsHowToStoreMedication.Value;
+            SelectedAdviceSheetWasGivenVm.Selection = PatientAdvice.AdviceSheetWasGiven == null ? YesNoNotApplicable.Undefined : PatientAdvice.AdviceSheetWasGiven.Value;
+            SelectedIsFollowUpRequiredVm.Selection = PatientAdvice.IsFollowUpRequired == null ? YesNoNotApplicable.Undefined : PatientAdvice.IsFollowUpRequired.Value;
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         [ValidationErrorHandling]
         public virtual void DoSave()
         {
-            if (Binding.Type == Infrastructure.DataContract.CDM.Enum.StakeholderType.Patient)
+            if (Binding.Type == Infrastructure.DataContract.CDM.Enum.StakeholderType.PatientAdvice)
             {
                 UpdatePatienAdviceData();
                 Binding.PatientAdvice = PatientAdvice;
