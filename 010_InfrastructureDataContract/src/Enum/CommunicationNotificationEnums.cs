@@ -371,6 +371,12 @@ namespace Infrastructure.DataContract.Enum
         SimPinNotSettedMessage,
 
         /// <summary>
+        /// The order is ready at the linked pharmacy after the pickup delay (group notifications).
+        /// </summary>
+        [CommunicationNotificationVisibleToGroup]
+        PreDispensedAtLinkedPharmacyWithDelayForDelayNotice,
+
+        /// <summary>
         /// search all
         /// </summary>
         All = 999

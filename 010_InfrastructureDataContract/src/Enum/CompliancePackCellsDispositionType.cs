@@ -40,6 +40,12 @@ namespace Infrastructure.DataContract.Enum
         FilledAZ15 = 6,
         Undefined = 7,
         Spanned = 8,
-        SaddleStitching = 9
+        SaddleStitching = 9,
+        /// <summary>
+        /// Preparation sheet layouts: Rx numbers down the side, or across the top as numbers or as text.
+        /// </summary>
+        RxVerticalNumberReadable = 10,
+        RxHorizontalNumberReadable = 11,
+        RxHorizontalString = 12
     }
 }

@@ -42,7 +42,19 @@ namespace Infrastructure.DataContract.Enum
         JonesFlexRx = 11,
 
         JonesFlexRxLight = 12,
-        Dispace = 13
+        Dispace = 13,
+
+        /// <summary>
+        /// Pack kinds that the prescription and group print parameters name: the customer's own
+        /// pack, a pack with no sheet, and the roll, dose card, packager, block and column packs.
+        /// </summary>
+        CompliancePackForCustomer = 14,
+        PackOnly = 15,
+        Roll = 16,
+        DoseCard = 17,
+        Packager = 18,
+        Block = 19,
+        Column = 20
 
     }
 }

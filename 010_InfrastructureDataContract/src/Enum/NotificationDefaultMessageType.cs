@@ -11,6 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         PickUpInPharmacy,
         Delivered,
-        PickedUpOutsidalnoTrocy
+        PickedUpOutsidalnoTrocy,
+        Delay
     }
 }

@@ -7,6 +7,7 @@ namespace Infrastructure.DataContract.Enum
     public enum PatientResponse : byte
     {
         Accepted = 0,
-        Refused = 1
+        Refused = 1,
+        NotSpecified = 2
     }
 }

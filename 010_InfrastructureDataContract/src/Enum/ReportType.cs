@@ -17,6 +17,9 @@ namespace Infrastructure.DataContract.Enum
         PatientLabel = 4,
         GroupPatientList = 5,
         CompliancePackPreparation = 6,
-        DetailedRxList = 7
+        DetailedRxList = 7,
+        ActivityStatement = 8,
+        MultiUseDocumentation = 9,
+        TherapeuticDrugMonitoring = 10
     }
 }

@@ -71,6 +71,7 @@ namespace Infrastructure.DataContract.Enum
         FollowUpsReport = 50,
         AutoRefillProgramReport = 51,
         PatientExtract = 52,
-        ProfitErrorsReport = 53
+        ProfitErrorsReport = 53,
+        ZeroestimateWithOptionalEligibility = 54
     }
 }

@@ -38,6 +38,7 @@ namespace Infrastructure.DataContract.Enum
         CodeDUrgence = 26,
         RFU = 27,
         ExceptionCode = 28,
-        OdbException = 29
+        OdbException = 29,
+        ExemptedFromClaiming = 30
     }
 }

@@ -107,6 +107,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Compound of hormones
         /// </summary>
-        CompoundHormones = 78
+        CompoundHormones = 78,
+
+        /// <summary>
+        /// Complementary details (listed last)
+        /// </summary>
+        Complementary = 79
     }
 }

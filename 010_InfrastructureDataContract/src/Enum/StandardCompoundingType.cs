@@ -35,6 +35,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Non-sterile preparation
         /// </summary>
-        NonSterilePreparation = 13
+        NonSterilePreparation = 13,
+
+        /// <summary>
+        /// No compounding type (listed last)
+        /// </summary>
+        None = 14
     }
 }

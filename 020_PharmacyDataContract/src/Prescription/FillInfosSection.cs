@@ -35,6 +35,9 @@ namespace Pharmacy.DataContract.Prescription
         TaskItemFollowUp = 0x800000,
         Clinical = 0x1000000,
         BillableProducts = 0x2000000,
+        TransfertInformations = 0x4000000,
+        Context = 0x8000000,
+        ContextDetail = 0x10000000,
         /// <summary>
         /// 13107199 is 0xC7FFFF. It sets every bit above except PrescriptionExtension,
         /// FirstServiceDate and Invoice.

@@ -748,7 +748,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 modifyRxDataContract.Validate = true;
             }
 
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.BatchRxModification });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.RxManageInBatch });
             EventManager.Publish(new ModifyRxEvent { ModifyRxDataContract = modifyRxDataContract });
 
             // The reset runs after publishing so the next opening starts empty. Subscribers must

@@ -124,7 +124,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                        ??
                        (this._cellsDispositionTypeList =
                            EnumViewModel<CompliancePackCellsDispositionType>.GetItems(
-                               filter: cdt => cdt != CompliancePackCellsDispositionType.RxVerticalNumberReadable));
+                               filteredFunc: cdt => cdt != CompliancePackCellsDispositionType.RxVerticalNumberReadable));
             }
         }
         public virtual CompliancePackCellsDispositionType SelectedCellsDispositionType

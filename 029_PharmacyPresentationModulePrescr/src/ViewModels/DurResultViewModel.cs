@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private readonly IDurRequestParameters _durRequestParameters;
         private readonly IDurAsyncWorker _durAsyncWorker;
         private EO.Wpf.WebControl _eoDurWebBrowser;
-        private readonly VigilanceErrorViewModel _vigilanceError = new VigilanceErrorViewModel();
+        private readonly DurVigilanceErrorViewModel _vigilanceError = new DurVigilanceErrorViewModel();
 
         private PartialDurRequestParameters _partialDurRequest;
         private CustomDurRequestParameters _customDurRequest;
@@ -174,8 +174,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 ModalWindow.ShowBrowser();
             }
-            MetricsLogger.CompleteMetricsLog(MetricsType.DurDataReceivingFromVigilance, true);
-            MetricsLogger.CompleteMetricsLog(MetricsType.DurDisplayResult, true);
+            MetricsLogger.CompleteMetricsLog(MetricsType.DisplayAnalysisRx, true);
+            MetricsLogger.CompleteMetricsLog(MetricsType.DisplayAnalysisPatient, true);
 
             // Derived from EHR DUR result data
             // DUR result for EHR DUR request is used to update the Severity value that replace LASTMOSTHIGHLIGHT value from SSO 
@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 }
                 try
                 {
-                    var token = ViewModelFactory.ApplicationContext.GetVigilanceKey(SessionKeyType.DurQueryData, false);
+                    var token = ViewModelFactory.ApplicationContext.GetVigilanceKey(SessionKeyType.RxvEngineQueryViewer, false);
                     var webRequest = new Request(url);
                     // Escapes '&' as %26 so the value cannot split into extra form fields; other
                     // characters are sent unencoded.
@@ -303,7 +303,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             if (isPartialDurRequested)
             {
-                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisTimeOut");
+                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisTimeOut").Current;
                 VigilanceError.CustomButtonTitle = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("AcceptTitle");
                 VigilanceError.CustomButtonAction = OnAccept;
                 VigilanceError.ShowContinue = false;
@@ -313,7 +313,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 VigilanceError.ShowCustomButton = false;
                 VigilanceError.ShowContinue = true;
-                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("VigilanceAnalysisIsOffline");
+                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("VigilanceAnalysisIsOffline").Current;
             }
 
             VigilanceError.ShowRetry = true;
@@ -332,7 +332,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             ProcessingDur = false;
             // Reached with null args throws here; only the aborted-load check tolerates null.
-            loadFailedEventArgs.UseDefaultMessage();
+            loadFailedEventArgs.UseDefaultMessage = true;
             ManagedError(DURReturnCode.ExceptionOccurred);
         }
 
@@ -349,14 +349,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (durReturnCode == DURReturnCode.RxExcluded)
                 {
-                    VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisRxExcluded");
+                    VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisRxExcluded").Current;
                     VigilanceError.ShowContinue = true;
                     VigilanceError.ShowCustomButton = false;
                     VigilanceError.ShowRetry = false;
                 }
                 else
                 {
-                    VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisTimeOut");
+                    VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("RxAnalysisTimeOut").Current;
                     VigilanceError.CustomButtonTitle = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("AcceptTitle");
                     VigilanceError.CustomButtonAction = OnAccept;
                     VigilanceError.ShowContinue = false;
@@ -365,7 +365,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             else
             {
-                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("VigilanceAnalysisIsOffline");
+                VigilanceError.Message = Resources.DurResultViewModel.ResourceManager.GetLocalizedMessage("VigilanceAnalysisIsOffline").Current;
             }
         }
 
@@ -382,7 +382,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region Public properties & methods
 
-        public VigilanceErrorViewModel VigilanceError { get { return _vigilanceError; } }
+        public DurVigilanceErrorViewModel VigilanceError { get { return _vigilanceError; } }
 
         public EO.Wpf.WebControl EoDurWebBrowser
         {

@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // active group, no distribution method, or the view is embedded.
             SetDefaultValues();
 
-            const CompliancePackPrintingFormat kDefaultFormat = CompliancePackPrintingFormat.NotSet;
+            const CompliancePackPrintingFormat kDefaultFormat = CompliancePackPrintingFormat.None;
            
             if (templateList != null && this.ViewModelFactory.ApplicationContext.ActivePatientGroup != null)
             {
@@ -222,7 +222,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // format; every other type needs one of the two. DaysCount must be above zero and
                 // StartDate must be set. For example, a customer pack with 7 days and a start date
                 // is complete with no template, while the same pack with 0 days is not.
-                if (this.SelectedCompliancePackType.HasValue && this.SelectedCompliancePackType != CompliancePackType.NotSet 
+                if (this.SelectedCompliancePackType.HasValue && this.SelectedCompliancePackType != CompliancePackType.Undefined 
                     && (this.SelectedCompliancePackType == CompliancePackType.CompliancePackForCustomer 
                     || this.SelectedTemplate != null 
                     || this.SelectedCompliancePackFormat.HasValue)

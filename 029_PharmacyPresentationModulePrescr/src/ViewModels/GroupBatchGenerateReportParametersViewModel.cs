@@ -207,7 +207,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         public bool IsSelectedReportCompliancePackPreparation
         {
-            get { return SelectedReportType == ReportType.CompliancePackPreparationRecord; }
+            get { return SelectedReportType == ReportType.CompliancePackPreparation; }
         }
 
         public bool IsSelectedReportDetailedRxList
@@ -277,7 +277,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                             var val = new DeliveryFormParametersDataContract
                             {
                                 IsModification = true,
-                                PrintingReceiptDeliveryParam = new Pharmacy.DataContract.Printing.PrintingDeliveryFormParamDataContract(parametersDeliveryForm.IsThermalReceiptFormat ? Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ThermalDeliveryReceipt : Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.RepackReceipt) 
+                                PrintingReceiptDeliveryParam = new Pharmacy.DataContract.Printing.PrintingDeliveryFormParamDataContract(parametersDeliveryForm.IsThermalReceiptFormat ? Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.NONRXRECEIPTTHERMAL : Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.BATCHDELIVERYFORM) 
                                 { 
                                     StartDate = parametersDeliveryForm.StartDate,
                                     EndDate = parametersDeliveryForm.EndDate,
@@ -301,7 +301,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                             GroupBatchMedicationAdministrationRecordParametersViewModel.SetGroupBatchMedicationAdministrationRecordParametersData(val);
                         }
                         break;
-                    case ReportType.CompliancePackPreparationRecord:
+                    case ReportType.CompliancePackPreparation:
                         if (parameters is DisplayBatchCompliancePackPreparationParamDataContract parametersCompliancePackPreparation)
                         {
                             var val = new CompliancePackPreparationParametersDataContract
@@ -419,7 +419,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                             ReportType = ReportType.DeliveryForm,
                             StartDate = deliveryReceiptParameters.PrintingReceiptDeliveryParam.StartDate,
                             EndDate = deliveryReceiptParameters.PrintingReceiptDeliveryParam.EndDate,
-                            IsThermalReceiptFormat = deliveryReceiptParameters.PrintingReceiptDeliveryParam.TemplateType == Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.ThermalDeliveryReceipt,
+                            IsThermalReceiptFormat = deliveryReceiptParameters.PrintingReceiptDeliveryParam.TemplateType == Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.NONRXRECEIPTTHERMAL,
                             AddressType = deliveryReceiptParameters.PrintingReceiptDeliveryParam.AddressType, 
                             ExcludeTotal = deliveryReceiptParameters.PrintingReceiptDeliveryParam.ExcludeReceiptTotal,
                             NumberOfCopies = deliveryReceiptParameters.PrintingReceiptDeliveryParam.NumberOfCopies
@@ -441,13 +441,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     }
                     break;
 
-                case ReportType.CompliancePackPreparationRecord:
+                case ReportType.CompliancePackPreparation:
                     var compliancePackPreparationRecordParameters = GroupBatchCompliancePackPreparationParametersViewModel.RefreshGroupGetCompliancePackPreparationParameters();
                     if (compliancePackPreparationRecordParameters != null)
                     {
                         return new NavigationResult(true, new DisplayBatchCompliancePackPreparationParamDataContract
                         {
-                            ReportType = ReportType.CompliancePackPreparationRecord,
+                            ReportType = ReportType.CompliancePackPreparation,
                             StartDate = compliancePackPreparationRecordParameters.PrintCompliancePackParam.StartDate,
                             PrintCompliancePackParam = compliancePackPreparationRecordParameters.PrintCompliancePackParam,
                             IncludeDeferredRx = compliancePackPreparationRecordParameters.IncludeDeferredRx
@@ -496,7 +496,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     return GroupBatchDeliveryReceiptParametersViewModel.GetIsAllMandatoryInfoFilledOut();
                 case ReportType.MedicationAdministrationRecord:
                     return GroupBatchMedicationAdministrationRecordParametersViewModel.GetIsAllMandatoryInfoFilledOut();
-                case ReportType.CompliancePackPreparationRecord:
+                case ReportType.CompliancePackPreparation:
                     return GroupBatchCompliancePackPreparationParametersViewModel.GetIsAllMandatoryInfoFilledOut();
                 case ReportType.DetailedRxList:
                     return GroupBatchDetailedRxListParametersViewModel.GetIsAllMandatoryInfoFilledOut();

@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// listed, sorted by their localized text.
         /// </summary>
         public ObservableConcurrentCollection<EnumViewModel<CommunicationNotificationMessageType>> MessageToSendList =>
-            new ObservableConcurrentCollection<EnumViewModel<CommunicationNotificationMessageType>>(EnumViewModel<CommunicationNotificationMessageType>.GetItems(null, i => i.AttributeIsDefined<CommunicationNotificationVisibleToGroupAttribute>()).OrderBy(m => m.Text));
+            new ObservableConcurrentCollection<EnumViewModel<CommunicationNotificationMessageType>>(EnumViewModel<CommunicationNotificationMessageType>.GetItems(null, i => EnumHelper.AttributeIsDefined<CommunicationNotificationVisibleToGroupAttribute>(i)).OrderBy(m => m.Text));
 
         #region Overrides
 
@@ -73,7 +73,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 RaisePropertyChanged(() => SelectedMessageToSend);
                 // The delay field applies only to the two message types that carry a pickup delay;
                 // every other type hides it.
-                IsDelayVisible = _selectedMessageToSend == CommunicationNotificationMessageType.ContactPharmacySms ||
+                IsDelayVisible = _selectedMessageToSend == CommunicationNotificationMessageType.CallPharmacy ||
                              _selectedMessageToSend == CommunicationNotificationMessageType.PreDispensedAtLinkedPharmacyWithDelayForDelayNotice;
             }
         }
@@ -139,14 +139,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // ContactPharmacySms.
             switch (notificationDefaultMessageType)
             {
-                case NotificationDefaultMessageType.Ready:
-                    SelectedMessageToSend = CommunicationNotificationMessageType.ReadyForDispensingSms;
+                case NotificationDefaultMessageType.PickUpInPharmacy:
+                    SelectedMessageToSend = CommunicationNotificationMessageType.ReadyToPickup;
                     break;
                 case NotificationDefaultMessageType.Delay:
                     SelectedMessageToSend = CommunicationNotificationMessageType.PreDispensedAtLinkedPharmacyWithDelayForDelayNotice;
                     break;
                 default:
-                    SelectedMessageToSend = CommunicationNotificationMessageType.ContactPharmacySms;
+                    SelectedMessageToSend = CommunicationNotificationMessageType.CallPharmacy;
                     break;
             }
 

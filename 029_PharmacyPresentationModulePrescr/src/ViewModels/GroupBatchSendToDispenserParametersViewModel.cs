@@ -114,14 +114,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     deviceTypeFilter.Add(DeviceType.CondensedMedicationLabel);
                 }
 
-                if (ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Any(cp => cp.Type == CompliancePackPrintingType.SynMedIIIPackaging))
+                if (ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Any(cp => cp.Type == CompliancePackPrintingType.SynMed))
                 {
-                    deviceTypeFilter.Add(DeviceType.CompliancePackIIIDispenser);
+                    deviceTypeFilter.Add(DeviceType.SynMed);
                 }
 
                 // Pouch dispensers are always requested. The other two device types are only
                 // requested when their feature is activated in the configuration.
-                deviceTypeFilter.Add(DeviceType.PouchDispenser);
+                deviceTypeFilter.Add(DeviceType.Pacmed);
 
                 var dispensers = Controller.ReadDevices(new DeviceReadParamDataContract
                                                         {
@@ -422,7 +422,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 var dispenser = DispenserList.Any() ? DispenserList.FirstOrDefault(dl => dl.UniqueId == SelectedDispenser) : null;
 
-                return dispenser != null && dispenser.GetDispenserType() == DeviceType.CompliancePackIIIDispenser;
+                return dispenser != null && dispenser.GetDispenserType() == DeviceType.SynMed;
             }
         }
 
@@ -452,7 +452,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // This uses a bitwise subset test: the format is supported only when every bit of
             // format is set in SupportedPackagingFormat. For example, a mask of 0b0110 supports
             // 0b0100 but not 0b0101.
-            return ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Exists(cp => cp.Type == CompliancePackPrintingType.SynMedIIIPackaging
+            return ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Exists(cp => cp.Type == CompliancePackPrintingType.SynMed
                                                      && ((cp.SupportedPackagingFormat & format) == format));
         }
 

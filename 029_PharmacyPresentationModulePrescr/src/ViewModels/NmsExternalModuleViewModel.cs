@@ -352,11 +352,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private bool IsPrescriptionWorkflowActive()
         {
             return ViewModelFactory.ApplicationContext.ActiveWorkflow != null
-            && (ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_ShowActiveCnsPrescriptionServicesWorkflow
-            || ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_ShowPrescriptionAlertsWorkflow
-            || ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_CreatePrescriptionsWorkflow
-            || ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_DisplayPrescriptionWorkflow
-            || ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_ShowActivePrescriptionServicesWorkflow);
+            && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType.IsPrescriptionWorkflow();
         }
 
         private bool IsCreation
@@ -364,7 +360,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 return ViewModelFactory.ApplicationContext.ActiveWorkflow != null
-                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.Orchestra_CreatePrescriptionsWorkflow;
+                    && ViewModelFactory.ApplicationContext.ActiveWorkflow.WorkflowType == WorkflowType.CreatePrescription;
             }
         }
 
@@ -394,7 +390,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 return null;
             }
-            var retValue = serviceSpecific.SpecialConsiderations.Where(sc => sc.SpecialConsiderationThirdParty == SpecialConsiderationThirdParty.Odb).ToArray();
+            var retValue = serviceSpecific.SpecialConsiderations.Where(sc => sc.SpecialConsiderationThirdParty == SpecialConsiderationThirdParty.Adjudicator).ToArray();
             // An empty filter result becomes null, the same as a service with no considerations at
             // all.
             return retValue.Any() ? retValue : null;
@@ -672,7 +668,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     // the public drug plan. This makes them pass the same filter used when the
                     // grid is reloaded.
                     newItem.PrescriptionService = ActivePrescriptionService != null ? ActivePrescriptionService.ToDataContractBase() : null;
-                    newItem.SpecialConsiderationThirdParty = SpecialConsiderationThirdParty.Odb;
+                    newItem.SpecialConsiderationThirdParty = SpecialConsiderationThirdParty.Adjudicator;
                     AddItem(newItem, true, false);
                 }
             }

@@ -132,7 +132,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 // Because the list is sorted newest first, this preselects the most recent
                 // justification with status New; a later New entry never overrides it.
-                if (pillbox.Status == PatientConsentStatus.New && SelectedPillbox == Guid.Empty)
+                if (pillbox.Status == PatientConsentStatus.Active && SelectedPillbox == Guid.Empty)
                 {
                     SelectedPillbox = pillbox.UniqueId;
                 }

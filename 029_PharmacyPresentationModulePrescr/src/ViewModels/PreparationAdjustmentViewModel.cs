@@ -114,7 +114,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // Pairs each new ingredient with its previous version by database id; id 0 never
                 // matches, so unsaved ingredients show no previous quantities.
                 fVm.OldComposition = _preparationAdjustmentRequest.OldPrescription.Common.Compound.Composition
-                    .FirstOrDefault(i => i.DatabaseId != 0 && i.DatabaseId == compound.DatabaseId);
+                    .FirstOrDefault(i => i.Id != 0 && i.Id == compound.Id);
                 newItems.Add(fVm);
             }
             // The collection is built fully and then assigned in one step, raising a single

@@ -59,7 +59,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // hard-coded StopRx button, so the toolbar button reaches this instance.
             PrescriptionCommands.StopRxCommand.RegisterCommand(StopRxCommand);
 
-            hardCodedButtons.GetButton(ButtonCommandEnum.StopRx).Command = PrescriptionCommands.StopRxCommand;
+            hardCodedButtons.GetButton(ButtonCommandEnum.RxStop).Command = PrescriptionCommands.StopRxCommand;
 
             _prescriptionStatusChangeViewModel = GetViewModelFactory<IPrescriptionStatusChangeViewModel>();
         }
@@ -108,7 +108,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         public void StopRxCommandExecute()
         {
-            PrescriptionStatusChangeViewModel.InitializePrescriptionStatusChangeData(DisplayModeEnum.Add);
+            PrescriptionStatusChangeViewModel.InitializePrescriptionStatusChangeData(DisplayModeEnum.ExcludeSuspend);
             ShowStopRxRaison = true;
         }
 

@@ -53,7 +53,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.MedicationCompliancePackParametersSmartPopup
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePack
             });
         }
 

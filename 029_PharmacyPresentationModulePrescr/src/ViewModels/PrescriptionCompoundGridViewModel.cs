@@ -2502,7 +2502,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 {
                     // New Brunswick reads forms from the form-type list; every other province uses
                     // the form-code list.
-                    _formsList = Controller.ReadAllForms(ViewModelFactory.ApplicationContext.ActiveProvince, (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NewBrunswick) ? StandardList.FormType : StandardList.FormCode);
+                    _formsList = Controller.ReadAllForms(ViewModelFactory.ApplicationContext.ActiveProvince, (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.NewBrunswick) ? StandardList.CommonDosageFormCodes : StandardList.DosageFormCodes);
                 }
 
                 if (_observableFormsList == null)

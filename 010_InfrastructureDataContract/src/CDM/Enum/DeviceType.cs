@@ -58,6 +58,10 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// Kirby Lester device
         /// </summary>
         KirbyLesterKLSR = 10,
+        /// <summary>
+        /// Condensed medication label printer (OnDemandService.CondensedMedicationLabel)
+        /// </summary>
+        CondensedMedicationLabel = 11,
         None = 0
     }
 }

@@ -251,7 +251,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Dialog.Groups
             RaisePropertyChanged(() => CellsDispositionTypeList);
 
             // If SelectedAdministrationType is AdministrationType.Delivery it is impossible to valorize CellsDispositionType so refresh the value
-            SelectedCellsDispositionType = (SelectedAdministrationType == AdministrationType.Delivery && currentSelectedCellsDispositionType == CompliancePackCellsDispositionType.ByPackageOrder) ? CompliancePackCellsDispositionType.None : currentSelectedCellsDispositionType;
+            SelectedCellsDispositionType = (SelectedAdministrationType == AdministrationType.Delivery && currentSelectedCellsDispositionType == CompliancePackCellsDispositionType.NormalOrder) ? CompliancePackCellsDispositionType.Undefined : currentSelectedCellsDispositionType;
 
             // Refresh flag that determines if combobox of cells disposition is enabled or not
             RaisePropertyChanged(() => IsCellsDispositionTypeListEnabled);
@@ -300,7 +300,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Dialog.Groups
                 // Delivery is set before None, so the refresh triggered by the type change cannot
                 // alter the layout assigned after it.
                 SelectedAdministrationType = AdministrationType.Delivery;
-                SelectedCellsDispositionType = CompliancePackCellsDispositionType.None;
+                SelectedCellsDispositionType = CompliancePackCellsDispositionType.Undefined;
                 // Defaults for sorting, name format and column options come from application
                 // configuration, not from a previous print.
                 SelectedRxSorting = ViewModelFactory.ApplicationContext.GetConfiguration<RxSortingOrder>(ConfigurationProperty.DefaultSortingForPreparationReport);
@@ -349,7 +349,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Dialog.Groups
             {
                 PrintCompliancePackParam = new PrintCompliancePackParamDataContract
                 {
-                    TemplateType = PrintingTemplateType.Prescription_CompliancePack_Preparation_Report,
+                    TemplateType = PrintingTemplateType.Preparation,
                     StartDate = StartDate.GetValueOrDefault(DateTime.Today),
                     AdministrationType = SelectedAdministrationType,
                     CellsDispositionType = SelectedCellsDispositionType,
