@@ -12,6 +12,7 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Converter;
+using Pharmacy.Presentation.Module.Prescription.Converter;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
@@ -71,24 +72,24 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// Re-queries the controller on every read, so each binding and each SelectedDevice lookup
         /// makes a fresh call. The device types offered depend on the current configuration, and
-        /// HomeentShBritenoPrintSender is always requested.
+        /// the packaging (Pacmed) dispenser is always requested.
         /// </summary>
         public ReadOnlyCollection<DeviceDataContract> DeviceList
         {
             get
             {
                 var deviceTypes = new List<DeviceType>();
-                if (ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.SmartAtiCip))
+                if (ViewModelFactory.ApplicationContext.GetConfiguration<OnDemandService>(ConfigurationProperty.OnDemandFunctionsActivation).HasFlag(OnDemandService.CondensedMedicationLabel))
                 {
-                    deviceTypes.Add(DeviceType.MediStationAti);
+                    deviceTypes.Add(DeviceType.CondensedMedicationLabel);
                 }
 
-                if (ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Any(cp => cp.Type == CompliancePackPrintingType.QuadeBexDispenserFormat))
+                if (ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Any(cp => cp.Type == CompliancePackPrintingType.SynMed))
                 {
-                    deviceTypes.Add(DeviceType.CliniFile);
+                    deviceTypes.Add(DeviceType.SynMed);
                 }
 
-                deviceTypes.Add(DeviceType.HomeentShBritenoPrintSender);
+                deviceTypes.Add(DeviceType.Pacmed);
 
                 return Controller.ReadDevices(new DeviceReadParamDataContract { DeviceTypes = deviceTypes.ToArray() }).ToList().AsReadOnly();
             }
@@ -227,14 +228,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 return false;
             }
-            // MediStation devices need no packaging option. CliniFile devices need one other than
-            // None. Any other device type, including the always-listed print sender, keeps OK
+            // Condensed-label devices need no packaging option. SynMed devices need one other than
+            // None. Any other device type, including the always-listed packaging dispenser, keeps OK
             // disabled.
-            if (SelectedDeviceType == DeviceType.MediStationAti)
+            if (SelectedDeviceType == DeviceType.CondensedMedicationLabel)
             {
                 return true;
             }
-            if (SelectedDeviceType == DeviceType.CliniFile && SelectedDispenserOption != SupportedSynMedPackagingType.None)
+            if (SelectedDeviceType == DeviceType.SynMed && SelectedDispenserOption != SupportedSynMedPackagingType.None)
             {
                 return true;
             }
@@ -277,9 +278,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 var currentDevice = DeviceList.FirstOrDefault(dl => dl.UniqueId == SelectedDispenser);
 
-                // True only for a selected CliniFile device whose option list is empty. It is
+                // True only for a selected SynMed device whose option list is empty. It is
                 // false when no device is selected.
-                return currentDevice != null && currentDevice.GetDispenserType() == DeviceType.CliniFile && !DeviceOptionsList.Any();
+                return currentDevice != null && currentDevice.GetDispenserType() == DeviceType.SynMed && !DeviceOptionsList.Any();
             }
         }
 
@@ -289,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 var currentDevice = DeviceList.FirstOrDefault(dl => dl.UniqueId == SelectedDispenser);
 
-                return currentDevice != null && currentDevice.GetDispenserType() == DeviceType.CliniFile && DeviceOptionsList.Any();
+                return currentDevice != null && currentDevice.GetDispenserType() == DeviceType.SynMed && DeviceOptionsList.Any();
             }
         }
 
@@ -305,7 +306,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Bit-flag test: the format counts as supported only if every bit of it is set in a
             // matching format entry. For example, a format of 0b0110 needs both of those bits
             // present.
-            return ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Exists(cp => cp.Type == CompliancePackPrintingType.QuadeBexDispenserFormat && (cp.SupportedPackagingFormat & format) == format);
+            return ViewModelFactory.ApplicationContext.GetConfiguration<CompliancePackSupportedPrintingFormatsDataContract>(ConfigurationProperty.CompliancePackActivations).CompliancePackSupportedPrintingFormats.Exists(cp => cp.Type == CompliancePackPrintingType.SynMed && (cp.SupportedPackagingFormat & format) == format);
         }
 
         private void UpdateOptionList()
@@ -313,10 +314,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             DeviceOptionsList.Clear();
 
             var cultureInfo = new CultureInfo(ViewModelFactory.ApplicationContext.ActiveCultureName);
-            // BritenoRx1 is always listed first, whatever the configuration. Supported types from
+            // None is always listed first, whatever the configuration. Supported types from
             // the configuration follow in ascending value order, even though the cached list is
             // sorted descending.
-            var supportedTypes = new ObservableConcurrentCollection<EnumViewModel<SupportedSynMedPackagingType>> { new EnumViewModel<SupportedSynMedPackagingType> { Value = SupportedSynMedPackagingType.BritenoRx1, Text = EnumHelper.GetLocalizedText(SupportedSynMedPackagingType.BritenoRx1, cultureInfo) } };
+            var supportedTypes = new ObservableConcurrentCollection<EnumViewModel<SupportedSynMedPackagingType>> { new EnumViewModel<SupportedSynMedPackagingType> { Value = SupportedSynMedPackagingType.None, Text = EnumHelper.GetLocalizedText(SupportedSynMedPackagingType.None, cultureInfo) } };
             supportedTypes.AddRange(AllCompliancePackPackagingTypeList.Where(d => IsOptionSupported(d.Value)).OrderBy(format => format.Value));
 
             DeviceOptionsList.AddRange(supportedTypes);
