@@ -311,7 +311,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             var searchTasksRequest = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.TaskItemPatient)
             {
-                Types = TaskItemTypeExtensions.GetPatientPortalHistoryTaskItemTypes(),
+                Types = Infrastructure.DataContract.Enum.TaskItemTypeExtensions.GetPatientPortalHistoryTaskItemTypes(),
                 Statuses = new List<TaskItemStatus> { TaskItemStatus.Completed, TaskItemStatus.Cancelled },
                 PatientUniqueIds = new List<Guid> { uniqueId.Value },
                 LoadWorkOrderInfos = true,
