@@ -24,6 +24,11 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// A filtered profile result.
         /// </summary>
-        Filtered = 4
+        Filtered = 4,
+
+        /// <summary>
+        /// The profile of the patient's secondary health number.
+        /// </summary>
+        Secondary = 5
     }
 }

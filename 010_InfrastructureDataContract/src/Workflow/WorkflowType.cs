@@ -761,6 +761,11 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+
+        /// <summary>
+        /// A patient file transferred from another province.
+        /// </summary>
+        TransferFromOtherProvince = 1038
     }
 }

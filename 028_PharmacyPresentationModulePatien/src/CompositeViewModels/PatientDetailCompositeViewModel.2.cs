@@ -35,6 +35,7 @@ using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Container.Interface.Scan;
 using Pharmacy.Presentation.Model;
+using Pharmacy.Presentation.Module.Patient.Enum;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
@@ -131,12 +132,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     /// </summary>
     private void OnShowShellRibbonMenuSmartPopupEvent(ShowShellRibbonMenuSmartPopupEvent e)
     {
-      if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PaySave)
+      if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.TaskItemEditor)
       {
         SaveTaskItem(e);
       }
 
-      if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.IncidentReport)
+      if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PatientIncident)
       {
         // The payload type tells a consultation-file request apart from an incident report; a
         // payload for another patient is ignored because this event is not keyed.
@@ -154,7 +155,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
           {
             // A report whose UniqueId is Guid.Empty has never been stored, so it is saved as a new
             // incident.
-            PatientIncidents.DoSave(new ModalResult<PatientIncidentDataContract>((int) ModalResult.Ok, incidentReport.UniqueId == Guid.Empty, incidentReport));
+            PatientIncidents.DoSave(new ModalResult<PatientIncidentDataContract>(ModalResult<PatientIncidentDataContract>.Button.Save, incidentReport.UniqueId == Guid.Empty, incidentReport));
           }
         }
       }
@@ -264,7 +265,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         case Key.G:
         {
           // Ctrl+G attaches notes only when the shortcut came from a grid and the command can run.
-          if (e.CommandContext != ButtonCommandContext.Grid || !AttachNotesCommandCanExecute())
+          if (e.CommandContext != ButtonCommandContext.Patient || !AttachNotesCommandCanExecute())
           {
             break;
           }
@@ -310,7 +311,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                                }
                              }
                            },
-        SmartPopupType = ShellRibbonMenuSmartPopupType.ScannedImageSelection
+        SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages
       };
       EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(smartPopup);
     }
@@ -346,7 +347,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         (CurrentPatient != null &&
          this.Visible &&
          this.IsEnabled &&
-         this.CurrentState == ViewportIdType.TaskDetail);
+         this.CurrentState == ViewportIdType.Patient);
     }
 
     /// <summary>
@@ -360,7 +361,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
       switch (this._workFlowDataContext.WorkflowType)
       {
-        case WorkflowType.Consult:
+        case WorkflowType.ConsultPatient:
         {
           var dataContractPatient = new WorkingWorkflowDataContract<PatientDataContract>(GetCurrentPatient());
           _workFlowDataContext.SetData("ConsultPatientUpdateStash", dataContractPatient);
@@ -397,7 +398,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
          {
           // Only a completed sub-workflow started from this screen's Consult workflow refreshes
           // data; the stash is retrieved before reading the patient.
-          if ((_workFlowDataContext != null) && (_workFlowDataContext.WorkflowType == WorkflowType.Consult)
+          if ((_workFlowDataContext != null) && (_workFlowDataContext.WorkflowType == WorkflowType.ConsultPatient)
               && (_workFlowDataContext.InstanceId == e.WorkflowItem.MasterUniqueId) && (e.WorkflowItem.State == WorkflowState.Completed))
           {
             _workFlowDataContext.RetrieveStash("ConsultPatientRetrieveStash");
@@ -410,7 +411,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         }
         case WorkflowType.UpdatePatient:
         {
-          if ((_workFlowDataContext != null) && (_workFlowDataContext.WorkflowType == WorkflowType.Consult) &&
+          if ((_workFlowDataContext != null) && (_workFlowDataContext.WorkflowType == WorkflowType.ConsultPatient) &&
               (_workFlowDataContext.InstanceId == e.WorkflowItem.MasterUniqueId) && (e.WorkflowItem.State == WorkflowState.Completed))
           {
             _workFlowDataContext.RetrieveStash("ConsultPatientRetrieveStash");

@@ -35,6 +35,7 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewModelService.Persistence;
 using Pharmacy.Presentation.Workflow;
 using PropertyPath = System.Windows.PropertyPath;
+using OperationLogger = Pharmacy.Presentation.Log.OperationLogger;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
@@ -78,7 +79,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 // The same DIS profile is passed to both clinical information and vaccinations so
                 // that the two panels show one snapshot.
                 var disProfile =
-                    DisDataHandler.GetPatientProfile(_currentPatient.UniqueId, 0);
+                    DisDataHandler.GetPatientProfile(_currentPatient.ToDataContractBase(), 0);
                 var currentClinicalInformation = _currentPatient.GetClinicalInformationItems();
 
                 DemographicDetail.SetCurrentPatient(_currentPatient, true);
@@ -182,7 +183,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 // skipped; the metrics logs after the lock still complete.
                 if (workFlowDataContext != null && WorkflowClientController.ActiveWorkflow != null && WorkflowClientController.ActiveWorkflow.MasterIdentifier != null && workFlowDataContext.Key != Guid.Empty && workFlowDataContext.Key != WorkflowClientController.ActiveWorkflow.MasterIdentifier.MasterInstanceId)
                 {
-                    WorkflowClientController.SetActiveWorkflowContext(new ActiveWorkflowParameters(WorkflowClientController.ActiveWorkflow));
+                    WorkflowClientController.SetActiveWorkflowContext(new ActiveWorkflowParameters(WorkflowClientController.ActiveWorkflow), false, null);
                     return;
                 }
                 else
@@ -192,7 +193,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         // For an update workflow the shell is refreshed from a clone of the
                         // updated patient when one exists, so the shell never holds the workflow's
                         // own instance; otherwise the loaded patient is used.
-                        if (workFlowDataContext.WorkflowType == WorkflowType.Update &&
+                        if (workFlowDataContext.WorkflowType == WorkflowType.UpdatePatient &&
                             WorkflowClientController.IsUpdatePatientFileExist(workFlowDataContext.InstanceId) != null)
                         {
                             var updateWorkflowDataContext = WorkflowClientController.IsUpdatePatientFileExist(workFlowDataContext.InstanceId);
@@ -221,7 +222,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 var displayRefreshPatientHeader =
                     ViewModelFactory.ApplicationContext.ActivePatient != null  
                     || (WorkflowClientController.CurrentMasterWorkflowDataContext != null
-                        && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.Create);
+                        && WorkflowClientController.CurrentMasterWorkflowDataContext.WorkflowType == WorkflowType.CreatePatient);
 
                 if (displayRefreshPatientHeader)
                 {
@@ -232,8 +233,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             // Both metrics are closed outside the lock, after the record has been loaded.
-            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.PatientFileOpeningTime);
-            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.PatientFileReadTime);
+            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.DisplayPatientView);
+            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.DisplaySelectedPatient);
         }
 
         public void RefreshPatientHeader(bool preAuthorizedRefillStatusOnly = false)
@@ -253,7 +254,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                             //New patient workflow not saved yet
                             patientUniqueId == Guid.Empty && workflow.MasterIdentifier != null &&
                             workflow.MasterIdentifier.MasterInstanceId != Guid.Empty &&
-                            workflow.WorkflowType == WorkflowType.Create;
+                            workflow.WorkflowType == WorkflowType.CreatePatient;
             if (isPatientPattern || isNewPatientPattern)
             {
                 // The shell receives a converted copy from GetCurrentPatient, not the loaded
@@ -333,7 +334,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             {
                 switch (_workFlowDataContext.WorkflowType)
                 {
-                    case WorkflowType.Create:
+                    case WorkflowType.CreatePatient:
                         var createPatientSource =
                             _workFlowDataContext.GetDataContract(true, new Infrastructure.Workflow.Client.WorkflowDataContextExtensions.RequestName("CreatePatientSource"), false) as CreatePatientSourceDataContract;
                         // Copying from an existing patient fills in the last name, so focus starts
@@ -356,8 +357,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                             focusName = "LastName";
                         }
                         break;
-                    case WorkflowType.Update:
-                    case WorkflowType.Merge:
+                    case WorkflowType.UpdatePatient:
+                    case WorkflowType.MergePatient:
                         // Update and merge workflows set no initial field focus.
                         focusName = "[NoFocus]";
                         break;
@@ -418,7 +419,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _isSaving = true;
                 // A patient with an empty UniqueId is a new file, so the addition time is
                 // measured; otherwise the update time.
-                OperationLogger.MetricsLogger.StartMetricsLog(_currentPatient.UniqueId == Guid.Empty ? MetricsType.PatientFileAdditionTime : MetricsType.PatientFileUpdateTime);
+                OperationLogger.MetricsLogger.StartMetricsLog(_currentPatient.UniqueId == Guid.Empty ? MetricsType.SaveNewPatient : MetricsType.SaveExistingPatient);
                 _savePatientCommand.RaiseCanExecuteChanged();
                 lock (_savePatientLock)
                 {
@@ -541,7 +542,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
                 // In a merge workflow the composite is stored wrapped and marked as submitted;
                 // other workflow types store it directly.
-                if (_workFlowDataContext.WorkflowType == WorkflowType.Merge)
+                if (_workFlowDataContext.WorkflowType == WorkflowType.MergePatient)
                 {
                     _workFlowDataContext.TryAddRequestData(
                         _activePatientWorkflowProxy.GetPatientDataContractRequest(),

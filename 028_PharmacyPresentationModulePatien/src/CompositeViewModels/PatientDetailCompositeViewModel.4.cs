@@ -40,6 +40,7 @@ using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Workflow.Event;
 using SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType;
+using OperationLogger = Pharmacy.Presentation.Log.OperationLogger;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
@@ -253,7 +254,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
                 // When there is no current patient, default yields Guid.Empty as the navigation
                 // key.
-                ViewportManager.RequestNavigate(ViewportViews.UDISAdd, null, CurrentPatient?.UniqueId ?? default);
+                ViewportManager.RequestNavigate(ViewportViews.PatientDisSearch, null, CurrentPatient?.UniqueId ?? default);
 
                 WaitModalOverlayActivate();
 
@@ -271,14 +272,14 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         // can differ when the request comes from a child workflow.
                         switch (currentMasterWfContext.WorkflowType)
                         {
-                            case WorkflowType.NewPrescription:
+                            case WorkflowType.CreatePrescription:
                                 // For a new prescription, control returns to the workflow first
                                 // and then to the patient file, so the patient file ends up in
                                 // front.
                                 WorkflowClientController.SwitchBackToWorkflow(currentMasterWfContext);
                                 WorkflowClientController.SwitchBackToPatientFile();
                                 break;
-                            case WorkflowType.TransferFromOtherPharmacy:
+                            case WorkflowType.TransferPharmacyIn:
                             case WorkflowType.TransferFromOtherProvince:
                                 // Transfer workflows are only reactivated, passing false, and no
                                 // switch is made back to the patient file.
@@ -300,11 +301,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     {
                         switch (e.WorkflowDataContext.WorkflowType)
                         {
-                            case WorkflowType.NewPrescription:
+                            case WorkflowType.CreatePrescription:
                                 WorkflowClientController.SwitchBackToWorkflow(currentMasterWfContext);
                                 WorkflowClientController.SwitchBackToPatientFile();
                                 break;
-                            case WorkflowType.TransferFromOtherPharmacy:
+                            case WorkflowType.TransferPharmacyIn:
                             case WorkflowType.TransferFromOtherProvince:
                                 WorkflowClientController.SetActiveWorkflow(currentMasterWfContext, false);
                                 break;
@@ -410,7 +411,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             // Consent is refreshed from the workflow's patient only for a new-prescription
             // workflow with a registry patient key, and only when DisIncluded is false.
             if (disProfile != null && !DisIncluded && disProfile.Demographic != null && !string.IsNullOrEmpty(disProfile.Demographic.PatientKey)
-                                  && WorkflowClientController.ActiveWorkflow != null && WorkflowClientController.ActiveWorkflow.WorkflowType == WorkflowType.NewPrescription)
+                                  && WorkflowClientController.ActiveWorkflow != null && WorkflowClientController.ActiveWorkflow.WorkflowType == WorkflowType.CreatePrescription)
             {
                 // The stash is retrieved first so that GetPatientDataContract reads the
                 // consultation patient. The id check below then ignores a patient other than this
@@ -540,7 +541,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         protected void OnDataContextCreated(object sender, WorkflowDataContextEventArgs workflowDataContextEventArgs)
         {
-            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.DataPull, true);
+            OperationLogger.MetricsLogger.CompleteMetricsLog(MetricsType.DisplaySelectedPatient, true);
         }
 
         #endregion

@@ -61,8 +61,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             {
                 if (CurrentPatient.PillboxJustificationCollection != null)
                     return CurrentPatient.PillboxJustificationCollection
-                        .Where(s => s.SyncStatus != ConsentSyncStatus.New)
-                        .All(s => s.Status != PatientConsentStatus.Pending);
+                        .Where(s => s.SyncStatus != ConsentSyncStatus.Added)
+                        .All(s => s.Status != PatientConsentStatus.InReevaluation);
                 return true;
             }
             else
@@ -85,8 +85,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 // still Pending blocks adding another one.
                 if (CurrentPatient.ChronicServiceJustificationCollection != null)
                     return CurrentPatient.ChronicServiceJustificationCollection
-                        .Where(s => s.SyncStatus != ConsentSyncStatus.New)
-                        .All(s => s.Status != PatientConsentStatus.Pending);
+                        .Where(s => s.SyncStatus != ConsentSyncStatus.Added)
+                        .All(s => s.Status != PatientConsentStatus.InReevaluation);
                 return true;
             }
             else
@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             // without it, the patient view of the refills workflow starts.
             if (ViewModelFactory.ApplicationContext
                 .GetConfiguration<ExperimentalModule>(ConfigurationProperty.ExperimentalModule)
-                .HasFlag(ExperimentalModule.NewPreAuthorizedRefillModal))
+                .HasFlag(ExperimentalModule.PreAuthRefillPlatform))
             {
                 Pharmacy.Presentation.Helpers.PreAuthorizedRefillsHelper.ShowNewPreAuthorizedRefillPopupWithConsent(EventManager,WorkflowClientController, CurrentPatient);
             }
@@ -202,7 +202,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.MergePreview
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMerge
             });
         }
 
@@ -218,7 +218,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewDemographics
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeDemographic
                         });
                         break;
 
@@ -226,7 +226,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewInsuranceCoverage
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeInsuranceCoverage
                         });
                         break;
 
@@ -234,7 +234,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewClinicalInfo
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeClinicalInformation
                         });
                         break;
 
@@ -242,7 +242,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewClinicalNotes
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeClinicalNotes
                         });
                         break;
 
@@ -250,7 +250,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewPrescriptions
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergePrescriptionsInformation
                         });
                         break;
 
@@ -258,7 +258,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                         {
                             Show = true,
-                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewClinicServicesInfo
+                            SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeClinicalServicesInformation
                         });
                         break;
                 }
@@ -267,7 +267,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                 {
                     Show = false,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPreviewDemographics
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientMergeDemographic
                 });
         }
 
@@ -281,7 +281,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ManualUnmerge
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientUnmerge
             });
         }
 
@@ -304,7 +304,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             addNotesEvent.NoteData.Module = ModuleType.Patient;
             addNotesEvent.NoteData.PatientUniqueId = CurrentPatient.UniqueId;
             // Notes are attached as pharmacy-only patient notes keyed by the patient id.
-            addNotesEvent.NoteData.AddParameter(NoteType.PharmacyOnly, CurrentPatient.UniqueId, ModuleSpecificType.PatientNote, string.Empty, string.Empty, string.Empty);
+            addNotesEvent.NoteData.AddParameter(NoteType.Normal, CurrentPatient.UniqueId, ModuleSpecificType.None, string.Empty, string.Empty, string.Empty);
             EventManager.Publish(addNotesEvent);
         }
 
@@ -345,7 +345,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         new ShowAppointmentWindowParamDataContract
                         {
                             Patient = CurrentPatient,
-                            AppointmentType = AppointmentType.Appointment,
+                            AppointmentType = AppointmentType.GeneralConsultation,
                             AppointmentCommunicationMethod = AppointmentCommunicationMethod.InPerson
                         }
                 };
@@ -364,7 +364,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         new ShowAppointmentWindowParamDataContract
                         {
                             Patient = CurrentPatient,
-                            AppointmentType = AppointmentType.Appointment,
+                            AppointmentType = AppointmentType.GeneralConsultation,
                             AppointmentCommunicationMethod = AppointmentCommunicationMethod.VirtualVisit
                         }
                 };
@@ -417,17 +417,17 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             var taskItem = new TaskItemDataContract
             {
                 PatientUniqueId = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
-                Type = TaskItemType.FollowUp
+                Type = Pharmacy.DataContract.TaskItem.TaskItemType.FollowUp
             };
 
             var showPopup = new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItem,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
                 AdditionalData = taskItem
             };
 
-            EventManager.Publish(showPopup);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(showPopup);
         }
 
         public bool IsImportingFromLinkedPharmacy
@@ -559,7 +559,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 // patient view is not active and this view holds unsaved changes.
                 if (!isUpdatePatientViewActive && IsDirty)
                 {
-                    var workingPatient = e.DataContext.GetPatientDataContract(syncPatientVisit: true);
+                    var workingPatient = e.DataContext.GetPatientDataContract().DataContract;
                     SetCurrentPatient(workingPatient, e.DataContext);
                 }
             }
@@ -578,7 +578,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             // A newly constructed Guid equals Guid.Empty, so no particular view instance is
             // targeted.
-            WorkflowClientController.ShowView(ViewportViews.PatientView, null, new Guid());
+            WorkflowClientController.ShowView(ViewportViews.PatientRead, null, new Guid());
         }
 
         #endregion

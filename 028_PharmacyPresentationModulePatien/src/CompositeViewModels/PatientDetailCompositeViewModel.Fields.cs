@@ -11,12 +11,24 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     using Infrastructure.DataContract.ExternalSystem.Enum;
     using Pharmacy.DataContract.Common;
     using Pharmacy.DataContract.Workflow;
+    using Infrastructure.DataContract.Workflow;
+    using Infrastructure.DataContract.Workflow.Notification;
+    using Infrastructure.Workflow.Client.Enum;
     using Infrastructure.Workflow.Client.Interface;
     using Infrastructure.Workflow.Client.Interface.Patient;
     using Infrastructure.Workflow.Client.Interface.Torsatro;
     using Infrastructure.Workflow.Client.Interface.Transaction;
     using Microsoft.Practices.Prism.Commands;
+    using Pharmacy.DataContract.LabTest;
+    using Pharmacy.DataContract.Message.Workflow;
     using Pharmacy.DataContract.Patient;
+    using Pharmacy.DataContract.Prescription;
+    using Pharmacy.DataContract.TorsaTro;
+    using Pharmacy.Presentation.Helpers;
+    using Pharmacy.Presentation.Log.OperationLogger;
+    using Pharmacy.Presentation.Module.Patient.PrismEvents;
+    using Pharmacy.Presentation.ViewModel;
+    using OperationLogger = Pharmacy.Presentation.Log.OperationLogger;
     using Pharmacy.Presentation.Command;
     using Pharmacy.Presentation.Composite;
     using Pharmacy.Presentation.Container.Interface;
@@ -249,6 +261,756 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         #endregion Navigation
 
+        #region Screen state
+
+        private int _detailsSelectedTabIndex;
+        private bool _isEnabled = true;
+        private bool _isDeleteOnLocalPrescriptionsDisabled;
+        private bool _isDisDifferenceVisible;
+        private bool _isLaSuiteActive;
+
+        /// <summary>
+        /// The selected tab of the patient details (see PatientInfobarType). The task items are
+        /// loaded when their tab is shown, and the portal takes the focus on its tab.
+        /// </summary>
+        public int DetailsSelectedTabIndex
+        {
+            get => _detailsSelectedTabIndex;
+            set
+            {
+                if (_detailsSelectedTabIndex == value)
+                {
+                    return;
+                }
+
+                _detailsSelectedTabIndex = value;
+                RaisePropertyChanged(() => DetailsSelectedTabIndex);
+
+                if (_detailsSelectedTabIndex == 6 && _currentPatient != null && _currentPatient.UniqueId != Guid.Empty)
+                {
+                    PatientTaskItems.LoadPatientTaskItems(_currentPatient.UniqueId);
+                }
+                else if (_detailsSelectedTabIndex == 4 && _currentPatient != null)
+                {
+                    PatientPortal.FocusPatientDetailPatientPortal();
+                }
+            }
+        }
+
+        public bool IsEnabled
+        {
+            get => _isEnabled;
+            set
+            {
+                if (_isEnabled == value)
+                {
+                    return;
+                }
+
+                _isEnabled = value;
+                RaisePropertyChanged(() => IsEnabled);
+            }
+        }
+
+        /// <summary>
+        /// True while the patient has prescriptions (deleted ones included), which forbids deleting
+        /// the patient file.
+        /// </summary>
+        public bool IsDeleteOnLocalPrescriptionsDisabled
+        {
+            get => _isDeleteOnLocalPrescriptionsDisabled;
+            set
+            {
+                if (_isDeleteOnLocalPrescriptionsDisabled == value)
+                {
+                    return;
+                }
+
+                _isDeleteOnLocalPrescriptionsDisabled = value;
+                RaisePropertyChanged(() => IsDeleteOnLocalPrescriptionsDisabled);
+                _deletePatientCommand.RaiseCanExecuteChanged();
+            }
+        }
+
+        /// <summary>
+        /// When set, a patient with prescriptions may still be deleted and the prescription count
+        /// is not read.
+        /// </summary>
+        public bool EnableDeleteOnLocalPrescriptions { get; set; }
+
+        /// <summary>
+        /// Shows the local against DIS differences (the synchronization popup).
+        /// </summary>
+        public bool IsDisDifferenceVisible
+        {
+            get => _isDisDifferenceVisible;
+            set
+            {
+                if (_isDisDifferenceVisible == value)
+                {
+                    return;
+                }
+
+                _isDisDifferenceVisible = value;
+                RaisePropertyChanged(() => IsDisDifferenceVisible);
+            }
+        }
+
+        /// <summary>
+        /// Saskatchewan hides the province-dependent parts of the screen.
+        /// </summary>
+        public bool DisplayBasedOnProvince
+        {
+            get => _displayBasedOnProvince;
+            set
+            {
+                if (_displayBasedOnProvince == value)
+                {
+                    return;
+                }
+
+                _displayBasedOnProvince = value;
+                RaisePropertyChanged(() => DisplayBasedOnProvince);
+            }
+        }
+
+        /// <summary>
+        /// The patient discounts are given at the LaSuite point of sale: the panel shows only when
+        /// LaSuite runs with this client.
+        /// </summary>
+        public Visibility DiscountVisibility => _isLaSuiteActive ? Visibility.Visible : Visibility.Collapsed;
+
+        /// <summary>
+        /// The patient is in the DIS (it has a DIS patient key).
+        /// </summary>
+        public bool DisIncluded => CurrentPatient?.DisPatient != null && !string.IsNullOrEmpty(CurrentPatient.DisPatient.PatientKey);
+
+        /// <summary>
+        /// Saving a patient marked not found on the DIS asks the DIS again when the user confirmed
+        /// the patient exists there.
+        /// </summary>
+        public bool ReactivatePatientToDis { get; set; }
+
+        /// <summary>
+        /// True from the moment a patient is asked for until the screen has it.
+        /// </summary>
+        public bool LoadingCurrentPatient { get; private set; }
+
+        private TorsaTroSynchronizationDataContract TorsaTroSyncData
+        {
+            get
+            {
+                TorsaTroSynchronizationDataContract torsaTroSyncData = null;
+                AssignDataContext<TorsaTroSynchronizationDataContract>(ConsentDetail, ref torsaTroSyncData);
+                return torsaTroSyncData;
+            }
+        }
+
+        /// <summary>
+        /// LaSuite, like the other client add-ons, is loaded from its assemblies in the application
+        /// folder (see CommonRegistry).
+        /// </summary>
+        private void LoadLaSuiteVisibility()
+        {
+            _isLaSuiteActive = System.IO.Directory.Exists(AppDomain.CurrentDomain.BaseDirectory) &&
+                               System.IO.Directory.EnumerateFiles(AppDomain.CurrentDomain.BaseDirectory, "LaSuite*.dll").Any();
+        }
+
+        /// <summary>
+        /// The screen is disabled while a linked pharmacy import runs or while the workflow does not
+        /// let the patient be edited; with notify set, IsEnabled is raised even when unchanged.
+        /// </summary>
+        private void RefreshEnable(bool notify = false)
+        {
+            IsEnabled = !IsImportingFromLinkedPharmacy && (_workFlowDataContext == null || WorkflowClientController.IsPatientEnable(_workFlowDataContext));
+            if (notify)
+            {
+                RaisePropertyChanged(() => IsEnabled);
+            }
+        }
+
+        private void RaisePropertyChangedIsRequiredFieldVisible()
+        {
+            RaisePropertyChanged(() => IsRequiredFieldVisible);
+            foreach (var child in ChildViewModelCollection.OfType<IContainerViewModel>())
+            {
+                child.IsRequiredFieldVisible = IsRequiredFieldVisible;
+            }
+        }
+
+        /// <summary>
+        /// Required fields show while a create, update or merge workflow of this screen is active.
+        /// </summary>
+        public override bool IsRequiredFieldVisible =>
+            _workFlowDataContext != null && _workFlowDataContext.State == WorkflowState.Active &&
+            (_workFlowDataContext.WorkflowType == WorkflowType.CreatePatient ||
+             _workFlowDataContext.WorkflowType == WorkflowType.UpdatePatient ||
+             _workFlowDataContext.WorkflowType == WorkflowType.MergePatient);
+
+        private static PatientDataContract GetNewPatientDataContract()
+        {
+            return new PatientDataContract { ClinicalInformation = new ClinicalInformationDataContract() };
+        }
+
+        public void SetCurrentPatient(PatientDataContract patient)
+        {
+            SetCurrentPatient(patient, null);
+        }
+
+        #endregion Screen state
+
+        #region Workflow proxies
+
+        /// <summary>
+        /// A workflow of this screen gives its data context: the screen takes it, with the proxy
+        /// that saves and cancels it, and shows the patient it holds.
+        /// </summary>
+        protected void InitializeDataContext(object sender, WorkflowDataContextEventArgs e)
+        {
+            if (e?.DataContext == null)
+            {
+                return;
+            }
+
+            _workFlowDataContext = e.DataContext;
+            _activePatientWorkflowProxy = sender as IPatientWorkflowProxy ?? _activePatientWorkflowProxy;
+            ViewState = e.State;
+
+            LoadingCurrentPatient = true;
+            try
+            {
+                if (e.DataContext.WorkflowType == WorkflowType.ConsultPatient)
+                {
+                    e.DataContext.RetrieveStash("ConsultPatientRetrieveStash");
+                }
+
+                SetCurrentPatient(e.DataContext.GetPatientDataContract().DataContract, e.DataContext);
+            }
+            finally
+            {
+                LoadingCurrentPatient = false;
+            }
+
+            RefreshEnable();
+            RaisePropertyChangedIsRequiredFieldVisible();
+            SetFocus(false);
+            RefreshCommandBar();
+        }
+
+        private void OnWorkflowCreated(object sender, WorkflowDataContextEventArgs e)
+        {
+            if (e?.DataContext == null || sender is IConsultPatientWorkflowProxy)
+            {
+                return;
+            }
+
+            if (sender is IPatientWorkflowProxy patientWorkflowProxy)
+            {
+                _workFlowDataContext = e.DataContext;
+                _activePatientWorkflowProxy = patientWorkflowProxy;
+                ViewState = e.State;
+                RaisePropertyChangedIsRequiredFieldVisible();
+            }
+
+            RefreshCommandBar();
+        }
+
+        private void OnRefreshState(object sender, RefreshStateArgs e)
+        {
+            if (_workFlowDataContext == null || e?.WorkflowDataContext == null || _workFlowDataContext.InstanceId != e.WorkflowDataContext.InstanceId)
+            {
+                RefreshCommandBar();
+                return;
+            }
+
+            ViewState = e.State;
+            RefreshEnable();
+            RefreshCommandBar();
+        }
+
+        /// <summary>
+        /// The workflow messages of the patient workflows are shown through the message manager,
+        /// with the factories registered in the constructor.
+        /// </summary>
+        private void OnMessageRequest(object sender, MessageRequestEventArgs e)
+        {
+            if (e?.WorkflowMessage == null)
+            {
+                return;
+            }
+
+            _workflowMessageManager.DisplayMessage(e.WorkflowMessage.RequestName, e.WorkflowDataContext, e.WorkflowNotification);
+        }
+
+        private void OnInitializePatientRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            if (e == null)
+            {
+                return;
+            }
+
+            switch (e.RequestName)
+            {
+                case "Patient.CreatePatient.PatientCompositeDataContract":
+                case "Patient.UpdatePatient.PatientCompositeDataContract":
+                    _workFlowDataContext = e.WorkflowDataContext;
+                    _activePatientWorkflowProxy = sender as IPatientWorkflowProxy ?? _activePatientWorkflowProxy;
+                    if (e.RequestDataContract?.DefaultValue is WorkflowPatientCompositeDataContract patientComposite && patientComposite.Patient != null)
+                    {
+                        SetCurrentPatient(patientComposite.Patient, e.WorkflowDataContext);
+                        ConsentDetail.RefreshTorsaTroSynchronization(patientComposite.TorsaTroSyncData);
+                    }
+
+                    RaisePropertyChangedIsRequiredFieldVisible();
+                    SetFocus(false);
+                    RefreshCommandBar();
+                    break;
+                case "PublishPatientSearchDisResultRequest":
+                case "PublishPatientSearchDisParametersRequest":
+                    OnDisPatientSearch(e);
+                    break;
+                case "PublishPatientSearchDisAddResultRequest":
+                    OnDisPatientSearchDisAdd(e);
+                    break;
+                case "StartPatientConsultationRequest":
+                    OnStartPatientConsultation(e);
+                    break;
+                case "ConsultPatient.DisConsentRequest":
+                    OnDisConsentRequest(e);
+                    break;
+                case "Patient.CreatePatient.SamePatientSelection":
+                    OnSimilarPatientFound(e);
+                    break;
+                case "Patient.WorkflowMessage.AskConsentRequest":
+                    OnAskConsentRequest(e);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Before the workflow stashes its data, the screen's edits and dirty flags are written to
+        /// it, so they come back when the patient is shown again.
+        /// </summary>
+        private void OnStash(object sender, WorkflowDataContextEventArgs e)
+        {
+            if (e?.DataContext == null || _workFlowDataContext == null || e.DataContext.InstanceId != _workFlowDataContext.InstanceId)
+            {
+                return;
+            }
+
+            UpdateWorkflowDataContext();
+            _workFlowDataContext.TryAddRequestData("DirtyFlagCollection", GetDirtyFlagComposite());
+        }
+
+        private void OnWorkflowEvent(object sender, WorkflowEventArgs e)
+        {
+            RefreshEnable();
+            RefreshCommandBar();
+        }
+
+        private void OnWorkflowCancelled(object sender, WorkflowDataContextEventArgs e)
+        {
+            if (e?.DataContext == null || _workFlowDataContext == null || e.DataContext.InstanceId != _workFlowDataContext.InstanceId)
+            {
+                return;
+            }
+
+            EndPatientWorkflow();
+        }
+
+        /// <summary>
+        /// A saved create, update or merge ends the editing: the screen goes back to the
+        /// consultation, whose patient is reloaded by the slave workflow handler.
+        /// </summary>
+        private void OnWorkflowCompleted(object sender, CompleteWorkflowEventArgs e)
+        {
+            if (e?.WorkflowDataContext == null || _workFlowDataContext == null || e.WorkflowDataContext.InstanceId != _workFlowDataContext.InstanceId)
+            {
+                return;
+            }
+
+            OperationLogger.MetricsLogger.CompleteMetricsLog(e.WorkflowDataContext.WorkflowType == WorkflowType.CreatePatient ? MetricsType.SaveNewPatient : MetricsType.SaveExistingPatient);
+            EndPatientWorkflow();
+        }
+
+        private void EndPatientWorkflow()
+        {
+            IsInError = false;
+            ClearDirtyFlags();
+            _workFlowDataContext = null;
+            _activePatientWorkflowProxy = null;
+            ViewState = ViewState.Normal;
+
+            var masterWorkflow = WorkflowClientController.CurrentMasterWorkflowDataContext;
+            if (masterWorkflow != null && masterWorkflow.WorkflowType == WorkflowType.ConsultPatient)
+            {
+                _workFlowDataContext = masterWorkflow;
+            }
+
+            RefreshEnable();
+            RaisePropertyChangedIsRequiredFieldVisible();
+            RefreshCommandBar();
+        }
+
+        #endregion Workflow proxies
+
+        #region Messages
+
+        /// <summary>
+        /// The resource of each workflow message that its request name does not give as is.
+        /// </summary>
+        private static readonly Dictionary<string, string> MessageResourceNames = new Dictionary<string, string>
+        {
+            { "CopyCoverage", "CopyCoverageMessage" },
+            { "ConfirmDeletePatient", "ConfirmDeletePatientMessage" },
+            { "NmsAskLinkTypeRequest", "NmsAskLinkType" },
+            { "SynchronizeAccountRemoveRxFromAccountRequest", "SynchronizeAccountRemoveRxFromAccount" },
+            { "SynchronizeAccountAddRxToAccountRequest", "SynchronizeAccountAddRxToAccount" },
+            { "TorsaTroPatientVerbalConsent", "TorsatroPatientVerbalConsent" },
+            { "DisPatientHasMaskedDataRequest", "InformPatientHasMaskedData" },
+            { "CompleteExternalProviderInformation", "CompleteExternalProviderInformationRequest" },
+            { "UpdatePatientQuebecPhn", "UpdatePatientQuebecPhnRequest" },
+            { "TorsaTroErrorRequest", "TorsaTroTitle" },
+            { "TorsaTroEmarErrorRequest", "TorsaTroEmarTitle" }
+        };
+
+        private static string GetMessageResourceName(string requestName)
+        {
+            var shortName = requestName.Substring(requestName.LastIndexOf('.') + 1);
+            return MessageResourceNames.TryGetValue(shortName, out var resourceName) ? resourceName : shortName;
+        }
+
+        private static SoftwareLanguageDictionary GetLocalizedMessage(string resourceName)
+        {
+            return SoftwareLanguageDictionary.GetLocalizedMessage(Resources.PatientDetailCompositeViewModel.ResourceManager, resourceName);
+        }
+
+        private static void UiMessageBoxResourcesFactory(string requestName, out SoftwareLanguageDictionary detailMessage, out SoftwareLanguageDictionary message)
+        {
+            var resourceName = GetMessageResourceName(requestName);
+            message = GetLocalizedMessage(resourceName);
+            detailMessage = resourceName == "CompleteExternalProviderInformationRequest"
+                ? GetLocalizedMessage("CompleteExternalProviderInformationRequestDetail")
+                : new SoftwareLanguageDictionary(string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// The TorsaTro errors carry their own text under the TorsaTro title; the similar patient
+        /// and vaccine prescription questions carry their text.
+        /// </summary>
+        private UIMessageBoxViewModel UiMessageBoxViewModelFactory(IWorkflowDataContext workflowDataContext, string requestName, WorkflowNotification workflowNotification)
+        {
+            var requestData = workflowDataContext.GetNotificationObjectOrRequestData(requestName, workflowNotification);
+            var customMessage = requestData as CustomWorkflowMessage;
+            SoftwareLanguageDictionary message = customMessage?.Message;
+            SoftwareLanguageDictionary detailMessage = customMessage?.DetailMessage ?? new SoftwareLanguageDictionary(string.Empty, string.Empty);
+            SoftwareLanguageDictionary subTagMessage = null;
+
+            switch (requestName)
+            {
+                case "Patient.WorkflowMessage.TorsaTroErrorRequest":
+                case "Patient.WorkflowMessage.TorsaTroEmarErrorRequest":
+                    subTagMessage = GetLocalizedMessage(GetMessageResourceName(requestName));
+                    break;
+            }
+
+            return MessageHelper.Convert(workflowDataContext, requestName, detailMessage, message, workflowNotification, subTagMessage);
+        }
+
+        #endregion Messages
+
+        #region Events
+
+        private void OnPatientSyncDisEvent(PatientSyncDisEvent e)
+        {
+            if (e == null)
+            {
+                return;
+            }
+
+            DemographicDetail.RefreshSynchronizeDisPatient(e.PatientDifferences);
+            ClinicalInformation.RefreshSynchronizeDisPatient(e.ClinicalProblemDifferences, e.MedicalConditionDifferences, e.ObservationDifferences);
+            PatientVaccinations.RefreshSynchronizeDisPatient(e.VaccinationDifferences);
+            ProfessionalServiceGrid.ProfessionalServiceGridRefresh(e.ProfessionalServiceDifferences, e.DISProfile);
+            IsDisDifferenceVisible = false;
+            RefreshCommandBar();
+        }
+
+        private void OnPatientCloseSyncDisEvent(PatientCloseSyncDisEvent e)
+        {
+            IsDisDifferenceVisible = false;
+        }
+
+        /// <summary>
+        /// The prescriber search asks for the patient (its care providers) of this screen.
+        /// </summary>
+        private void OnShowPrescriberSearchEvent(ShowPrescriberSearchEvent e)
+        {
+            if (e != null)
+            {
+                e.Patient = GetCurrentPatient();
+            }
+        }
+
+        private void OnPatientNotFoundOnDisEvent(PatientNotFoundOnDisEvent e)
+        {
+            if (e?.Patient == null || CurrentPatient == null || e.Patient.UniqueId != CurrentPatient.UniqueId)
+            {
+                return;
+            }
+
+            if (!e.CloseOnly)
+            {
+                DisDataHandler.AddPatientNotFoundOnDis(CurrentPatient.UniqueId);
+                CurrentPatient.IsPatientNotFoundOnDis = true;
+                ReactivatePatientToDis = false;
+            }
+
+            IsDisSearchEnabled = false;
+            RefreshCommandBar();
+        }
+
+        /// <summary>
+        /// The patient chosen in the DIS search becomes the DIS patient of this patient file.
+        /// </summary>
+        private void OnPatientFoundOnDisEvent(PatientFoundOnDisEvent e)
+        {
+            if (e?.PatientDisDataModel == null || CurrentPatient == null ||
+                (e.CallingWorkflowContext != null && _workFlowDataContext != null && e.CallingWorkflowContext.InstanceId != _workFlowDataContext.InstanceId))
+            {
+                return;
+            }
+
+            var disPatient = e.PatientDisDataModel.ToPatientDataContract()?.DisPatient;
+            if (disPatient != null)
+            {
+                lock (_currentPatientLock)
+                {
+                    CurrentPatient.DisPatient = disPatient;
+                    CurrentPatient.IsPatientNotFoundOnDis = false;
+                }
+
+                ReactivatePatientToDis = true;
+                DemographicDetail.SetCurrentPatient(CurrentPatient, true);
+                ConsentDetail.SetPatientConsentData(CurrentPatient);
+            }
+
+            IsDisSearchEnabled = false;
+            RefreshCommandBar();
+        }
+
+        private void OnWorkflowIsClosableChangedEvent(WorkflowIsClosableChangedEvent e)
+        {
+            RefreshCommandBar();
+        }
+
+        /// <summary>
+        /// Focus comes back to the patient fields when the patient alerts close.
+        /// </summary>
+        private void OnPatientAlertsClosed(AlertsDisplayedEvent e)
+        {
+            if (e != null && !e.IsOpen && Visible)
+            {
+                SetFocus(false);
+            }
+        }
+
+        private void RefreshPatientDetailHeader(RefreshPatientDetailHeaderEvent e)
+        {
+            if (e?.PatientDataContract == null || CurrentPatient == null || e.PatientDataContract.UniqueId != CurrentPatient.UniqueId)
+            {
+                return;
+            }
+
+            RaisePropertyChanged(() => CurrentPatient);
+            RefreshCommandBar();
+        }
+
+        /// <summary>
+        /// A TorsaTro or DIS patient read again is set on the patient, and the consent and portal
+        /// sections that show it are refreshed.
+        /// </summary>
+        private void RefreshPatientConsentSection(ExternalPatientDataContract externalPatient)
+        {
+            if (externalPatient == null || _currentPatient == null)
+            {
+                return;
+            }
+
+            lock (_currentPatientLock)
+            {
+                if (externalPatient.ExternalSystem == ExternalSystems.TorsaTro)
+                {
+                    _currentPatient.TorsaTroPatient = externalPatient;
+                }
+                else
+                {
+                    _currentPatient.DisPatient = externalPatient;
+                }
+            }
+
+            ConsentDetail.SetPatientConsentData(_currentPatient);
+            PatientPortal.SetPatientDetailPatientPortalData(_currentPatient.TorsaTroPatient, _currentPatient.PharmacyLinkProfiles);
+            RefreshCommandBar();
+        }
+
+        private void RefreshPatientPreAuthorizedRefills(PatientPreAuthorizedRefillsDataContract patientPreAuthorizedRefills)
+        {
+            if (patientPreAuthorizedRefills == null || _currentPatient == null ||
+                (patientPreAuthorizedRefills.PatientUniqueId.HasValue && patientPreAuthorizedRefills.PatientUniqueId.Value != _currentPatient.UniqueId))
+            {
+                return;
+            }
+
+            _currentPatient.PatientPreAuthorizedRefills = patientPreAuthorizedRefills;
+            RefreshPatientHeader(true);
+            _addPreAuthorizedRefillsCommand.RaiseCanExecuteChanged();
+            _addPreAuthorizedRefillsPSCommand.RaiseCanExecuteChanged();
+        }
+
+        #endregion Events
+
+        #region Commands of other screens
+
+        private bool IsSavedPatient => CurrentPatient != null && CurrentPatient.UniqueId != Guid.Empty && Visible;
+
+        private void ShowPopup(ShellRibbonMenuSmartPopupType smartPopupType)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = smartPopupType });
+        }
+
+        private void LabTestCreateExecute()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest,
+                AdditionalData = new LabResultDataContract()
+            });
+        }
+
+        private bool ManageLabTestCanExecute() => IsSavedPatient && CurrentPatient.CanHaveLabResult();
+
+        private void ManageLabTestExcecute()
+        {
+            WorkflowClientController.StartLabTests(null);
+        }
+
+        private bool ManagePatientLabReferenceRangesCommandCanExecute() => IsSavedPatient && CurrentPatient.CanHaveLabResult();
+
+        private void ManagePatientLabReferenceRangesCommandExecute()
+        {
+            ShowPopup(ShellRibbonMenuSmartPopupType.PatientLabReferenceRanges);
+        }
+
+        /// <summary>
+        /// The DSQ (Quebec health record) lab results.
+        /// </summary>
+        private bool DsqLabResultsCanExecute() => IsSavedPatient && CurrentPatient.CanHaveLabResult() &&
+                                                  ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec;
+
+        private void DsqLabResultsExecute()
+        {
+            ShowPopup(ShellRibbonMenuSmartPopupType.PatientLabTestDSQDetail);
+        }
+
+        private bool AddVaccineCanExecute() => IsSavedPatient && CanAdd();
+
+        private void AddVaccineExecute()
+        {
+            ShowPopup(ShellRibbonMenuSmartPopupType.AddVaccine);
+        }
+
+        private bool CarePlanCreateCanExecute() => IsSavedPatient && !CurrentPatient.IsDeceased();
+
+        private void CarePlanCreateExecute()
+        {
+            ShowPopup(ShellRibbonMenuSmartPopupType.PatientCarePlans);
+        }
+
+        private bool CarePlanManageCanExecute() => IsSavedPatient;
+
+        private void CarePlanManageExecute()
+        {
+            WorkflowClientController.StartCarePlanNote();
+        }
+
+        private bool SendNotificationCanExecute() => IsSavedPatient && !CurrentPatient.IsDeceased();
+
+        private void SendNotificationExecute()
+        {
+            ShowPopup(ShellRibbonMenuSmartPopupType.NotificationSend);
+        }
+
+        #endregion Commands of other screens
+
+        #region Patient
+
+        /// <summary>
+        /// Fills the target patient from the loaded one and every panel's edits.
+        /// </summary>
+        private void Convert(PatientDataContract source, ref PatientDataContract target)
+        {
+            source.CopyTo(target);
+
+            AssignDataContext<PatientDataContract>(DemographicDetail, ref target);
+            AssignDataContext<PatientDataContract>(ConsentDetail, ref target);
+            AssignDataContext<PatientDataContract>(AutoRefillPreferences, ref target);
+            AssignDataContext<PatientDataContract>(PatientPersonalization, ref target);
+            AssignDataContext<PatientDataContract>(PatientDiscount, ref target);
+            AssignDataContext<PatientDataContract>(PatientPricingPolicy, ref target);
+
+            var clinicalInformation = target.ClinicalInformation;
+            AssignDataContext(ClinicalInformation, ref clinicalInformation);
+            target.ClinicalInformation = clinicalInformation;
+
+            var professionalServices = target.PatientProfessionalServiceCollection;
+            AssignDataContext(ProfessionalServiceGrid, ref professionalServices);
+            target.PatientProfessionalServiceCollection = professionalServices;
+
+            var cards = target.PatientCardCollection;
+            AssignDataContext(Coverage, ref cards);
+            target.PatientCardCollection = cards;
+
+            var authorizations = target.AuthorizationCollection;
+            AssignDataContext(AuthorizationGrid, ref authorizations);
+            target.AuthorizationCollection = authorizations;
+
+            var pillboxJustifications = target.PillboxJustificationCollection;
+            AssignDataContext(PillboxJustificationGrid, ref pillboxJustifications);
+            target.PillboxJustificationCollection = pillboxJustifications;
+
+            var chronicServiceJustifications = target.ChronicServiceJustificationCollection;
+            AssignDataContext(ChronicServiceJustificationGrid, ref chronicServiceJustifications);
+            target.ChronicServiceJustificationCollection = chronicServiceJustifications;
+
+            var accounts = target.AccountCollection;
+            AssignDataContext(Accounts, ref accounts);
+            target.AccountCollection = accounts;
+
+            var paymentCards = target.PatientPaymentCardCollection;
+            AssignDataContext(PaymentCards, ref paymentCards);
+            target.PatientPaymentCardCollection = paymentCards;
+
+            var groups = target.PatientGroups;
+            AssignDataContext(PatientGroup, ref groups);
+            target.PatientGroups = groups;
+
+            var careProviders = target.PatientCareProviders;
+            AssignDataContext(PatientCareProvider, ref careProviders);
+            target.PatientCareProviders = careProviders;
+
+            var incidents = target.Incidents;
+            AssignDataContext(PatientIncidents, ref incidents);
+            target.Incidents = incidents;
+
+            var vaccinations = target.Vaccinations;
+            AssignDataContext(PatientVaccinations, ref vaccinations);
+            target.Vaccinations = vaccinations;
+        }
+
+        #endregion Patient
+
         #region IPatientDetailCompositeViewModel
 
         public IConsultPatientWorkflowProxy ConsultPatientWorkflowProxy => _consultPatientWorkflowProxy;
@@ -280,7 +1042,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         /// </summary>
         public void SearchFieldChanged(PatientSearchParametersDataContract patientSearchParameters)
         {
-            if (patientSearchParameters == null || _workFlowDataContext == null || _workFlowDataContext.WorkflowType != WorkflowType.Create)
+            if (patientSearchParameters == null || _workFlowDataContext == null || _workFlowDataContext.WorkflowType != WorkflowType.CreatePatient)
             {
                 return;
             }
@@ -301,7 +1063,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             var disPatient = CurrentPatient.DisPatient != null
                 ? (ExternalPatientDataContract)CurrentPatient.DisPatient.Clone()
-                : new ExternalPatientDataContract { ExternalSystem = ExternalSystems.DIS };
+                : new ExternalPatientDataContract();
             disPatient.AddToDisRequested = true;
 
             _modifySourcePatient = CurrentPatient.UniqueId;

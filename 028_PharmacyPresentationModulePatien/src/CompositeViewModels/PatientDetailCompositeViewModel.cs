@@ -291,8 +291,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
             { 
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.ScanPatientPicture,
-                AdditionalData = new AttachScannedImagesAdditionalData { FileAssociationTableReference = FileAssociationTableReference.PatientPictures, IsOnlyOneImageAllowed = true},
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
+                AdditionalData = new AttachScannedImagesAdditionalData { FileAssociationTableReference = FileAssociationTableReference.PatientScanImage, IsOnlyOneImageAllowed = true},
                 ResponseCallback = (response) =>
                 {
                     // A cancelled scan leaves the current patient image unchanged.

@@ -312,7 +312,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var searchTasksRequest = new SearchPharmacyLinkTasksRequestDataContract(SearchPharmacyLinkTasksQueryType.TaskItemPatient)
             {
                 Types = Infrastructure.DataContract.Enum.TaskItemTypeExtensions.GetPatientPortalHistoryTaskItemTypes(),
-                Statuses = new List<TaskItemStatus> { TaskItemStatus.Completed, TaskItemStatus.Cancelled },
+                Statuses = new List<TaskItemStatus> { TaskItemStatus.Completed, TaskItemStatus.NotExecuted },
                 PatientUniqueIds = new List<Guid> { uniqueId.Value },
                 LoadWorkOrderInfos = true,
                 LoadAttachedImages = true,
@@ -330,7 +330,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 ClearDirtyFlags();
                 AssignCollection(taskItems
-                    .Where(ti => !ti.WorkOrderSource.HasValue || ti.WorkOrderSource == WorkOrderSource.Pharmacy || ti.WorkOrderSource == WorkOrderSource.External)
+                    .Where(ti => !ti.WorkOrderSource.HasValue || ti.WorkOrderSource == WorkOrderSource.PharmacistAddition || ti.WorkOrderSource == WorkOrderSource.PharmacyLinkPatientPortal)
                     .OrderByDescending(cl => cl.CompletionDate)
                     .ToArray(), false);
 
@@ -382,8 +382,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var culture = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("fr", StringComparison.OrdinalIgnoreCase) ? "fr" : "en";
             WebAddress = new WebAddress
             {
-                Address = PatientPortalUrl.Combine("Cyvivex", culture, "Patient", "Details", CurrentPatientTorsaTro.PatientKey),
-                AuthorizationHeader = new AuthorizationHeader(AuthorizationHeader.AuthorizationType.Oauth2, torsaTroAuthorization.Authorization)
+                Address = EoWebBrowserExtension.Combine(PatientPortalUrl, "Cyvivex", culture, "Patient", "Details", CurrentPatientTorsaTro.PatientKey),
+                AuthorizationHeader = new AuthorizationHeader(AuthorizationHeader.AuthorizationType.Bearer, torsaTroAuthorization.Authorization)
             };
         }
 

@@ -1,0 +1,498 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using Infrastructure.DataContract.Address;
+using Infrastructure.DataContract.DIS;
+using Infrastructure.DataContract.Enum;
+using Pharmacy.DataContract.DIS;
+using Pharmacy.DataContract.File;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.TorsaTro.Enum;
+using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.ViewModel;
+
+namespace Pharmacy.Presentation.Module.Patient.ViewModels
+{
+    /// <summary>
+    /// The demographic panel of the patient detail: identity, health number, contact info and the
+    /// addresses of the patient. It also shows a DIS or linked pharmacy patient read-only (through
+    /// the search converters).
+    /// </summary>
+    public class PatientDetailDemographicViewModel : ContainerViewModel<PatientDataContract>, IPatientDetailDemographicViewModel, IPatientPhnNumberSelector
+    {
+        #region Fields
+
+        private readonly PatientContactInfoViewModel _contactInfo;
+        private readonly Lazy<IPatientAddressViewModel> _addressHome;
+        private readonly Lazy<IPatientAddressViewModel> _addressDelivery;
+        private readonly Lazy<IPatientAddressViewModel> _addressBilling;
+        private readonly Lazy<IPatientAddressViewModel> _addressOther;
+        private readonly Lazy<IPatientAddressViewModel> _addressEhr;
+        private bool _isHeaderVisible = true;
+        private bool _isBirthDateRequired;
+        private bool _isEmailRequired;
+        private string _focusedFieldName;
+        private DisProfileDataContract _disProfile;
+
+        #endregion
+
+        #region Constructor
+
+        public PatientDetailDemographicViewModel() : base(nameof(PatientDetailDemographicViewModel))
+        {
+            _contactInfo = new PatientContactInfoViewModel { PatientDetailDemographicViewModel = this };
+            _contactInfo.ContactInfoChanged = () => HandleDirtyFlag(nameof(ContactInfo));
+            _addressHome = GetViewModelFactory<IPatientAddressViewModel>(true);
+            _addressDelivery = GetViewModelFactory<IPatientAddressViewModel>(true);
+            _addressBilling = GetViewModelFactory<IPatientAddressViewModel>(true);
+            _addressOther = GetViewModelFactory<IPatientAddressViewModel>(true);
+            _addressEhr = GetViewModelFactory<IPatientAddressViewModel>(false);
+        }
+
+        #endregion
+
+        #region Properties
+
+        public IPatientDetailCompositeViewModel PatientComposite { get; set; }
+
+        public IPatientContactInfoViewModel ContactInfo => _contactInfo;
+
+        public IPatientAddressViewModel AddressHome => _addressHome.Value;
+
+        public IPatientAddressViewModel AddressDelivery => _addressDelivery.Value;
+
+        public IPatientAddressViewModel AddressBilling => _addressBilling.Value;
+
+        public IPatientAddressViewModel AddressOther => _addressOther.Value;
+
+        /// <summary>
+        /// The home address that the DIS holds for the patient.
+        /// </summary>
+        public IPatientAddressViewModel AddressEhr => _addressEhr.Value;
+
+        /// <summary>
+        /// A patient not saved yet: every field is a tab stop.
+        /// </summary>
+        public bool IsNewOne => CurrentBinding == null || CurrentBinding.UniqueId == Guid.Empty;
+
+        public bool IsHeaderVisible => _isHeaderVisible;
+
+        /// <summary>
+        /// The field that takes the focus ("[NoFocus]" for none); set by SetFocusOn.
+        /// </summary>
+        public string FocusedFieldName => _focusedFieldName;
+
+        public bool IsBirthDateRequired => _isBirthDateRequired;
+
+        public bool IsEmailRequired => _isEmailRequired;
+
+        public FileInfoDataContract Picture => CurrentBinding?.Picture;
+
+        public bool HasPicture => Picture != null;
+
+        public string LastName
+        {
+            get => CurrentBinding.LastName;
+            set
+            {
+                CurrentBinding.LastName = value;
+                OnIdentityChanged(nameof(LastName));
+            }
+        }
+
+        public string FirstName
+        {
+            get => CurrentBinding.FirstName;
+            set
+            {
+                CurrentBinding.FirstName = value;
+                OnIdentityChanged(nameof(FirstName));
+            }
+        }
+
+        public string MiddleName
+        {
+            get => CurrentBinding.MiddleName;
+            set
+            {
+                CurrentBinding.MiddleName = value;
+                OnFieldChanged(nameof(MiddleName));
+            }
+        }
+
+        public DateTime? BirthDate
+        {
+            get => CurrentBinding.BirthDate;
+            set
+            {
+                CurrentBinding.BirthDate = value;
+                OnIdentityChanged(nameof(BirthDate));
+                PatientComposite?.BirthDateChanged(value);
+            }
+        }
+
+        public PersonGender Gender
+        {
+            get => CurrentBinding.Gender;
+            set
+            {
+                CurrentBinding.Gender = value;
+                OnFieldChanged(nameof(Gender));
+                PatientComposite?.GenderChanged(value);
+            }
+        }
+
+        public PersonType PersonType
+        {
+            get => CurrentBinding.Type;
+            set
+            {
+                CurrentBinding.Type = value;
+                OnFieldChanged(nameof(PersonType));
+                PatientComposite?.PersonTypeChanged(value);
+            }
+        }
+
+        /// <summary>
+        /// The first health number of the patient.
+        /// </summary>
+        public string Phn
+        {
+            get => CurrentBinding.PhnCollection?.FirstOrDefault()?.Phn;
+            set
+            {
+                var phn = CurrentBinding.PhnCollection?.FirstOrDefault();
+                if (phn == null)
+                {
+                    phn = new PhnDataContract { Province = ViewModelFactory.ApplicationContext.ActiveProvince };
+                    CurrentBinding.PhnCollection = new[] { phn }.Concat(CurrentBinding.PhnCollection ?? new PhnDataContract[0]).ToArray();
+                }
+
+                phn.Phn = value;
+                OnIdentityChanged(nameof(Phn));
+            }
+        }
+
+        /// <summary>
+        /// The health number is selected from its first digit, after the letters made from the
+        /// patient's names, so that the digits are typed over.
+        /// </summary>
+        public int SelectionStart => (Phn ?? string.Empty).TakeWhile(char.IsLetter).Count();
+
+        public int SelectionLength => (Phn ?? string.Empty).Length - SelectionStart;
+
+        public override PatientDataContract Binding
+        {
+            get => CurrentBinding;
+            set
+            {
+                OriginalBinding = value;
+                CurrentBinding = value != null ? (PatientDataContract)value.Clone() : new PatientDataContract();
+            }
+        }
+
+        #endregion
+
+        #region IPatientDetailDemographicViewModel
+
+        /// <summary>
+        /// Shows a patient without the header (the DIS and linked pharmacy search details).
+        /// </summary>
+        public void SetCurrentPatient(PatientDataContract patient)
+        {
+            SetCurrentPatient(patient, false);
+        }
+
+        public void SetCurrentPatient(PatientDataContract patient, bool headerVisibility)
+        {
+            Active = false;
+            Loading = true;
+            ClearDirtyFlags();
+
+            Binding = patient;
+            _isHeaderVisible = headerVisibility;
+            _contactInfo.SetPatientContactInfoData(CurrentBinding.ContactInfoCollection?.ToArray());
+            AddressHome.PatientDetailDemographicViewModel = this;
+            AddressHome.SetPatientAddressData(CurrentBinding.AddressHome, AddressType.Home);
+            AddressDelivery.SetPatientAddressData(CurrentBinding.AddressDelivery, AddressType.Delivery);
+            AddressBilling.SetPatientAddressData(CurrentBinding.AddressBilling, AddressType.Billing);
+            AddressOther.SetPatientAddressData(CurrentBinding.AddressOther, AddressType.Other);
+            AddressEhr.SetPatientEhrAddressData(_disProfile, CurrentBinding);
+
+            RaisePropertyChanged(string.Empty);
+            Active = true;
+            Loading = false;
+        }
+
+        public void SetFocusOn(string fieldName)
+        {
+            _focusedFieldName = fieldName;
+            RaisePropertyChanged(() => FocusedFieldName);
+        }
+
+        /// <summary>
+        /// The picture is taken by the scan popup, which gives it back through SetNewPatientImage.
+        /// </summary>
+        public void DoAssignPatientPicture()
+        {
+            PatientComposite?.ShowScannedImagesWindow();
+        }
+
+        public void SetPersonType(PersonType type)
+        {
+            if (CurrentBinding.Type == type)
+            {
+                return;
+            }
+
+            CurrentBinding.Type = type;
+            RaisePropertyChanged(() => PersonType);
+        }
+
+        /// <summary>
+        /// A mail enrollment needs the e-mail; every enrollment needs the birth date. The values
+        /// given in the enrollment are taken when the patient has none.
+        /// </summary>
+        public void RefreshTorsaTroRequiredFields(TorsaTroEnrollmentType enrollmentType, DateTime? birthDate, string email)
+        {
+            _isBirthDateRequired = true;
+            _isEmailRequired = !string.IsNullOrWhiteSpace(email);
+
+            if (!BirthDate.HasValue && birthDate.HasValue)
+            {
+                BirthDate = birthDate;
+            }
+
+            if (string.IsNullOrWhiteSpace(ContactInfo.Email) && !string.IsNullOrWhiteSpace(email))
+            {
+                ContactInfo.Email = email;
+            }
+
+            ContactInfo.RefreshRequiredField(_isEmailRequired);
+            RaisePropertyChanged(() => IsBirthDateRequired);
+            RaisePropertyChanged(() => IsEmailRequired);
+        }
+
+        /// <summary>
+        /// Takes the DIS values the user chose in the synchronization.
+        /// </summary>
+        public void RefreshSynchronizeDisPatient(List<PatientCompare> patientDifferences)
+        {
+            if (patientDifferences == null)
+            {
+                return;
+            }
+
+            foreach (var field in patientDifferences.Where(f => f.Selection != CompareSelectionChoice.Local))
+            {
+                switch (field.CompareOptions)
+                {
+                    case CompareOptions.FirstName:
+                        FirstName = field.SelectionString();
+                        break;
+                    case CompareOptions.LastName:
+                        LastName = field.SelectionString();
+                        break;
+                    case CompareOptions.MiddleName:
+                        MiddleName = field.SelectionString();
+                        break;
+                    case CompareOptions.AlterFirstName:
+                        CurrentBinding.AlterFirstName = field.SelectionString();
+                        OnFieldChanged(nameof(CurrentBinding.AlterFirstName));
+                        break;
+                    case CompareOptions.AlterLastName:
+                        CurrentBinding.AlterLastName = field.SelectionString();
+                        OnFieldChanged(nameof(CurrentBinding.AlterLastName));
+                        break;
+                    case CompareOptions.Gender:
+                        Gender = field.SelectionEnum<PersonGender>();
+                        break;
+                    case CompareOptions.BirthDate:
+                        BirthDate = field.SelectionNullable<DateTime>();
+                        break;
+                    case CompareOptions.Phn:
+                        Phn = field.SelectionString();
+                        break;
+                    case CompareOptions.ContactHomePhone:
+                        ContactInfo.SynchronizePhone(Pharmacy.DataContract.Common.TypePhoneContactInfo.Home, field.SelectionString());
+                        break;
+                    case CompareOptions.ContactWorkPhone:
+                        ContactInfo.SynchronizePhone(Pharmacy.DataContract.Common.TypePhoneContactInfo.Work, field.SelectionString());
+                        break;
+                    case CompareOptions.ContactCellPhone:
+                        ContactInfo.SynchronizePhone(Pharmacy.DataContract.Common.TypePhoneContactInfo.Cell, field.SelectionString());
+                        break;
+                    case CompareOptions.ContactPagerPhone:
+                        ContactInfo.SynchronizePhone(Pharmacy.DataContract.Common.TypePhoneContactInfo.Pager, field.SelectionString());
+                        break;
+                    case CompareOptions.PhoneFax:
+                        ContactInfo.SynchronizePhone(Pharmacy.DataContract.Common.TypePhoneContactInfo.Fax, field.SelectionString());
+                        break;
+                    case CompareOptions.ContactEmailAddress:
+                        ContactInfo.Email = field.SelectionString();
+                        break;
+                }
+            }
+
+            AddressHome.RefreshPatientAddress(patientDifferences, null);
+        }
+
+        public void RefreshPatientHeader()
+        {
+            if (PatientComposite != null && !Loading)
+            {
+                PatientComposite.RefreshPatientHeader();
+            }
+        }
+
+        /// <summary>
+        /// The uploaded picture takes its stored id and thumbnail.
+        /// </summary>
+        public void OnPatientImageUpdated(Guid fileGuid, Stream thumbnailData)
+        {
+            if (CurrentBinding.Picture == null)
+            {
+                CurrentBinding.Picture = new FileInfoDataContract();
+            }
+
+            CurrentBinding.Picture.UniqueId = fileGuid;
+            if (thumbnailData != null)
+            {
+                using (var memoryStream = new MemoryStream())
+                {
+                    if (thumbnailData.CanSeek)
+                    {
+                        thumbnailData.Position = 0;
+                    }
+
+                    thumbnailData.CopyTo(memoryStream);
+                    CurrentBinding.Picture.Thumbnail = new FileDataContract { Data = memoryStream.ToArray() };
+                }
+            }
+
+            RaisePropertyChanged(() => Picture);
+            RaisePropertyChanged(() => HasPicture);
+        }
+
+        public void SetNewPatientImage(FileInfoDataContract file)
+        {
+            CurrentBinding.Picture = file;
+            OnFieldChanged(nameof(Picture));
+            RaisePropertyChanged(() => HasPicture);
+            RefreshPatientHeader();
+        }
+
+        public void RemovePatientImage()
+        {
+            CurrentBinding.Picture = null;
+            OnFieldChanged(nameof(Picture));
+            RaisePropertyChanged(() => HasPicture);
+        }
+
+        public void UpdateContactBinding()
+        {
+            ContactInfo.UpdateContactBinding();
+        }
+
+        public void RefreshCommand()
+        {
+            ContactInfo.SetViewState(ViewState);
+            RaisePropertyChanged(() => IsNewOne);
+        }
+
+        public void RefreshDisProfile(DisProfileDataContract disProfileDataContract)
+        {
+            if (disProfileDataContract != null && disProfileDataContract.UniqueId != CurrentBinding.UniqueId)
+            {
+                return;
+            }
+
+            _disProfile = disProfileDataContract;
+            AddressEhr.SetPatientEhrAddressData(_disProfile, CurrentBinding);
+            AddressHome.CompareHomeEhrAddresses(CurrentBinding);
+        }
+
+        /// <summary>
+        /// Writes the demographic edits (identity, contact info, addresses) on the patient.
+        /// </summary>
+        public void AssignDataContext(ref PatientDataContract dataContract)
+        {
+            if (dataContract == null)
+            {
+                return;
+            }
+
+            dataContract.Title = CurrentBinding.Title;
+            dataContract.LastName = CurrentBinding.LastName;
+            dataContract.FirstName = CurrentBinding.FirstName;
+            dataContract.MiddleName = CurrentBinding.MiddleName;
+            dataContract.MaidenName = CurrentBinding.MaidenName;
+            dataContract.Suffix = CurrentBinding.Suffix;
+            dataContract.AlterFirstName = CurrentBinding.AlterFirstName;
+            dataContract.AlterLastName = CurrentBinding.AlterLastName;
+            dataContract.BirthDate = CurrentBinding.BirthDate;
+            dataContract.Gender = CurrentBinding.Gender;
+            dataContract.Type = CurrentBinding.Type;
+            dataContract.Language = CurrentBinding.Language;
+            dataContract.SecondaryLanguage = CurrentBinding.SecondaryLanguage;
+            dataContract.AnimalSpecies = CurrentBinding.AnimalSpecies;
+            dataContract.AnimalBreed = CurrentBinding.AnimalBreed;
+            dataContract.PatientSupportProgramNumber = CurrentBinding.PatientSupportProgramNumber;
+            dataContract.PhnCollection = CurrentBinding.PhnCollection;
+            dataContract.Picture = CurrentBinding.Picture;
+            dataContract.ContactInfoCollection = new BindingList<ContactInfoDataContract>(_contactInfo.GetPatientContactInfoData().ToList());
+
+            AddressDataContract address = null;
+            AssignDataContext(AddressHome, ref address);
+            dataContract.AddressHome = address;
+            address = null;
+            AssignDataContext(AddressDelivery, ref address);
+            dataContract.AddressDelivery = address;
+            address = null;
+            AssignDataContext(AddressBilling, ref address);
+            dataContract.AddressBilling = address;
+            address = null;
+            AssignDataContext(AddressOther, ref address);
+            dataContract.AddressOther = address;
+        }
+
+        #endregion
+
+        #region Private methods
+
+        private void OnFieldChanged(string propertyName)
+        {
+            HandleDirtyFlag(propertyName);
+            RaisePropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// The names, birth date and health number are also the search fields of a new patient
+        /// (similar patients) and are shown in the header.
+        /// </summary>
+        private void OnIdentityChanged(string propertyName)
+        {
+            OnFieldChanged(propertyName);
+            if (Loading)
+            {
+                return;
+            }
+
+            if (IsNewOne)
+            {
+                PatientComposite?.SearchFieldChanged(new PatientSearchParametersDataContract
+                {
+                    Keywords = string.Join(" ", new[] { CurrentBinding.LastName, CurrentBinding.FirstName, Phn }.Where(k => !string.IsNullOrWhiteSpace(k)))
+                });
+            }
+
+            RefreshPatientHeader();
+        }
+
+        #endregion
+    }
+}
