@@ -225,6 +225,71 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         #region Commands
 
+        // The ribbon buttons of the patient context reach these commands by name
+        // (ButtonCommandEnum + "Command", see RegisterCommands).
+
+        public ICommand PatientAddAllergyCommand => _addAllergyCommand;
+
+        public ICommand PatientAddConsentCommand => _addConsentCommand;
+
+        public ICommand PatientAddCoverageCommand => _addCoverageCommand;
+
+        public ICommand PatientAddCustomizedOptionsCommand => _addCustomizedOptionsCommand;
+
+        public ICommand PatientAddGroupCommand => _addGroupCommand;
+
+        public ICommand PatientAddCareProviderCommand => _addCareProviderCommand;
+
+        public ICommand PatientAddMedicalConditionCommand => _addMedicalConditionCommand;
+
+        public ICommand PatientAddPictureCommand => _addPatientPictureCommand;
+
+        public ICommand PatientAddPillboxJustificationCommand => _addPillboxJustificationCommand;
+
+        public ICommand PatientAddChronicServiceJustificationCommand => _addChronicServiceJustificationCommand;
+
+        public ICommand PatientAddPreAuthorizedRefillsCommand => _addPreAuthorizedRefillsCommand;
+
+        public ICommand PatientAddPreAuthorizedRefillsPSCommand => _addPreAuthorizedRefillsPSCommand;
+
+        public ICommand PatientCopyCommand => _copyPatientCommand;
+
+        public ICommand PatientDeleteCommand => _deletePatientCommand;
+
+        public ICommand PatientMergeCommand => _mergePatientCommand;
+
+        public ICommand PatientUnmergeCommand => _unmergePatientCommand;
+
+        public ICommand UpdatePatientCommand => _updatePatientCommand;
+
+        public ICommand AttachImagesPatientCommand => _attachScannedImageCommand;
+
+        public ICommand AttachNotesCommand => _attachNotesCommand;
+
+        public ICommand CreateAppointmentCommand => _createAppointmentCommand;
+
+        public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
+
+        public ICommand CreateTaskItemCommand => _createTaskItemCommand;
+
+        public ICommand IncidentCreateCommand => _createIncidentCommand;
+
+        public ICommand LabTestCreateCommand => _labTestCreateCommand;
+
+        public ICommand ManagePatientLabReferenceRangesCommand => _managePatientLabReferenceRangesCommand;
+
+        public ICommand ManageLabTestCommand => _manageLabTestCommand;
+
+        public ICommand DsqLabResultsCommand => _dsqLabResultsCommand;
+
+        public ICommand VaccineAddCommand => _addVaccineCommand;
+
+        public ICommand CarePlanCreateCommand => _carePlanCreateCommand;
+
+        public ICommand CarePlanManageCommand => _carePlanManageCommand;
+
+        public ICommand NotificationSendCommand => _sendNotificationCommand;
+
         public ICommand SavePatient => _savePatientCommand;
 
         public ICommand CancelSavePatient => _cancelSavePatientCommand;
@@ -1047,7 +1112,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            _workFlowDataContext.TryAddRequestData("PatientSearchParameters", patientSearchParameters);
+            _workFlowDataContext.TryAddRequestData(Pharmacy.DataContract.Workflow.Definition.Patient.CreatePatientWorkflowDefinition.SearchPatientRequest, patientSearchParameters);
         }
 
         /// <summary>
