@@ -18,6 +18,7 @@ using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.Provider;
 using Pharmacy.Presentation.Module.Patient.Proxy;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
+using Pharmacy.Presentation.Module.Patient.ViewModels.FormViewModels;
 using Pharmacy.Presentation.Module.Patient.ViewModels.NL;
 using Pharmacy.Presentation.Module.Patient.Views;
 using Pharmacy.Presentation.ViewModel;
@@ -111,6 +112,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientDetailCoverageEditorViewModel, PatientDetailCoverageEditorViewModel>();
 			container.RegisterType<IPatientDetailCoverageGridViewItemModel, PatientDetailCoverageGridViewItemModel>();
 			container.RegisterType<IPatientDetailCoverageViewModel, PatientDetailCoverageViewModel>();
+			container.RegisterType<IPatientDetailDemographicViewModel, PatientDetailDemographicViewModel>();
 			container.RegisterType<IPatientDetailDifferenceItemViewModel, PatientDetailDifferenceItemViewModel>();
 			container.RegisterType<IPatientDetailGroupEditorViewModel, PatientDetailGroupEditorViewModel>();
 			container.RegisterType<IPatientDetailGroupGridViewItemModel, PatientDetailGroupGridViewItemModel>();
@@ -461,7 +463,7 @@ namespace Pharmacy.Presentation.Module.Patient
 
 		/// <summary>
 		/// Decides whether the patient detail composite view handles the active workflow. A null
-		/// workflow gives false; only the six listed workflow types give true.
+		/// workflow gives false; only the six patient workflow types (those the screen's proxies run) give true.
 		/// </summary>
 		public bool IsPatientWorkflow(IWorkflowDataContext activeWorkflow)
 		{
@@ -472,12 +474,12 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			switch (activeWorkflow.WorkflowType)
 			{
-				case WorkflowType.PATIENT:
-				case WorkflowType.PATIENT_DEMOGRAPHIC_ONLY:
-				case WorkflowType.REFILL:
-				case WorkflowType.PATIENT_BLOCK:
-				case WorkflowType.COMPLIANCE_PACK:
-				case WorkflowType.COMPLIANCE_PACK_ENTRY:
+				case WorkflowType.ConsultPatient:
+				case WorkflowType.CreatePatient:
+				case WorkflowType.UpdatePatient:
+				case WorkflowType.MergePatient:
+				case WorkflowType.UnMergePatient:
+				case WorkflowType.DeletePatient:
 					return true;
 
 				default:
@@ -487,7 +489,7 @@ namespace Pharmacy.Presentation.Module.Patient
 
 		/// <summary>
 		/// Decides whether the care plan note composite view handles the active workflow. A null
-		/// workflow gives false; only DATA_ENTRY and DATA_ENTRY_COMPLETE give true.
+		/// workflow gives false; only the care plan note creation and update give true.
 		/// </summary>
 		public bool IsCarePlanNoteWorkflow(IWorkflowDataContext activeWorkflow)
 		{
@@ -498,8 +500,8 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			switch (activeWorkflow.WorkflowType)
 			{
-				case WorkflowType.DATA_ENTRY:
-				case WorkflowType.DATA_ENTRY_COMPLETE:
+				case WorkflowType.CreateCarePlanNote:
+				case WorkflowType.UpdateCarePlanNote:
 					return true;
 
 				default:
@@ -518,7 +520,7 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			#region viewFactory.RegisterView
 
-			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.PatientRead, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientDetail = ViewProperties.CreateInstance<PatientDetailCompositeView>(ViewportViews.PatientRead, EnumCanadaProvince.None, "ShellViewportRegion");
 			// Only the patient detail and care plan note composites set IsProcessThisWorkflow, so
 			// only these two are matched to an active workflow by its type.
 			viewPropertyShellPatientDetail.IsProcessThisWorkflow = IsPatientWorkflow;
@@ -527,54 +529,54 @@ namespace Pharmacy.Presentation.Module.Patient
 			viewPropertyShellPatientDetail.ViewContext = ButtonCommandContext.Patient;
 			viewFactory.RegisterView(true, viewPropertyShellPatientDetail);
 
-			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.PatientSearch, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyShellPatientSearch = ViewProperties.CreateInstance<PatientSearchView>(ViewportViews.PatientSearch, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyShellPatientSearch.HasFooter = true;
 			viewPropertyShellPatientSearch.ViewContext = ButtonCommandContext.PatientSearch;
 			viewFactory.RegisterView(true, viewPropertyShellPatientSearch);
 
-			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PreAuthorizedRefillsPatient, ViewProperties.ViewAccessProvinces.All);
+			var viewPropertyPatientPreAuthorizedRefills = ModalViewProperties.CreateInstance<PatientPreAuthorizedRefillsView>(ViewportViews.PreAuthorizedRefillsPatient, EnumCanadaProvince.None);
 			viewFactory.RegisterModalView(viewPropertyPatientPreAuthorizedRefills);
 			// The pre-authorized refills modal view is registered with a
 			// ContainerControlledLifetimeManager, so the container hands back one shared instance
 			// each time it is resolved.
 			container.RegisterType<PatientPreAuthorizedRefillsView>(new ContainerControlledLifetimeManager());
 
-			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.TaskItems, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientTaskItems = ViewProperties.CreateInstance<GlobalTaskItemsView>(ViewportViews.TaskItems, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyPatientTaskItems.HasFooter = false;
 			viewFactory.RegisterView(true, viewPropertyPatientTaskItems);
 
 			// Despite the variable name, this registers the lab test composite view.
-			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.LabTests, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyInviteMyPatient = ViewProperties.CreateInstance<PatientLabTestCompositeView>(ViewportViews.LabTests, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyInviteMyPatient.HasFooter = true;
 			viewPropertyInviteMyPatient.ViewContext = ButtonCommandContext.LabTests;
 			viewFactory.RegisterView(true, viewPropertyInviteMyPatient);
 
-			var viewPropertyLabTestsManager = ViewProperties.CreateInstance<LabTestsManagerView>(ViewportViews.LabTestsManager, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyLabTestsManager = ViewProperties.CreateInstance<LabTestsManagerView>(ViewportViews.LabTestsManager, EnumCanadaProvince.None, "ShellViewportRegion");
 			// The lab tests manager has no footer or ViewContext set. It gets an initializer that
 			// passes its viewport parameters to the browser view model, and its window is made
 			// topmost.
 			viewPropertyLabTestsManager.InitializeView = InitializeLabTestsManagerBrowserView;
-			viewPropertyLabTestsManager.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.TopMost;
+			viewPropertyLabTestsManager.WindowExtraStyles = ViewProperties.EnumWindowExtraStyle.Popup;
 			viewFactory.RegisterView(true, viewPropertyLabTestsManager);
 
-			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.CarePlanNote, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyCarePlanNoteComposite = ViewProperties.CreateInstance<PatientCarePlanNoteCompositeView>(ViewportViews.CarePlanNote, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyCarePlanNoteComposite.IsProcessThisWorkflow = IsCarePlanNoteWorkflow;
 			viewPropertyCarePlanNoteComposite.HasFooter = true;
 			viewPropertyCarePlanNoteComposite.ViewContext = ButtonCommandContext.CarePlanNote;
 			viewFactory.RegisterView(true, viewPropertyCarePlanNoteComposite);
 
 			//Global Vaccination Composite
-			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.VaccinationView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyGlobalVaccinationComposite = ViewProperties.CreateInstance<GlobalVaccinationCompositeView>(ViewportViews.VaccinationView, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyGlobalVaccinationComposite.HasFooter = true;
 			viewPropertyGlobalVaccinationComposite.ViewContext = ButtonCommandContext.Vaccination;
 			viewFactory.RegisterView(true, viewPropertyGlobalVaccinationComposite);
 
-			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.WorkOrdersView, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientWorkOrderComposite = ViewProperties.CreateInstance<PatientWorkOrderCompositeView>(ViewportViews.WorkOrdersView, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyPatientWorkOrderComposite.HasFooter = true;
 			viewPropertyPatientWorkOrderComposite.ViewContext = ButtonCommandContext.WorkOrders;
 			viewFactory.RegisterView(true, viewPropertyPatientWorkOrderComposite);
 
-			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.CompliancePack, ViewProperties.ViewAccessProvinces.All, "ShellViewportRegion");
+			var viewPropertyPatientCompliancePackComposite = ViewProperties.CreateInstance<PatientCompliancePackCompositeView>(ViewportViews.CompliancePack, EnumCanadaProvince.None, "ShellViewportRegion");
 			viewPropertyPatientCompliancePackComposite.HasFooter = true;
 			viewPropertyPatientCompliancePackComposite.ViewContext = ButtonCommandContext.CompliancePack;
 			viewFactory.RegisterView(true, viewPropertyPatientCompliancePackComposite);
