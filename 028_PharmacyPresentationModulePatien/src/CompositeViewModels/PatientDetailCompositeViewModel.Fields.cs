@@ -526,14 +526,26 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         #region Workflow proxies
 
         /// <summary>
-        /// A workflow of this screen gives its data context: the screen takes it, with the proxy
-        /// that saves and cancels it, and shows the patient it holds.
+        /// A patient workflow of this screen gives its data context: the screen takes it, with the
+        /// proxy that saves and cancels it, and shows the patient it holds.
         /// </summary>
         protected void InitializeDataContext(object sender, WorkflowDataContextEventArgs e)
         {
             if (e?.DataContext == null)
             {
                 return;
+            }
+
+            // Only the patient file workflows carry the patient this screen shows.
+            switch (e.DataContext.WorkflowType)
+            {
+                case WorkflowType.ConsultPatient:
+                case WorkflowType.CreatePatient:
+                case WorkflowType.UpdatePatient:
+                case WorkflowType.MergePatient:
+                    break;
+                default:
+                    return;
             }
 
             _workFlowDataContext = e.DataContext;
@@ -568,7 +580,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            if (sender is IPatientWorkflowProxy patientWorkflowProxy)
+            // Only the editing workflows (create, update, merge) are saved and cancelled from here.
+            if (sender is IPatientWorkflowProxy patientWorkflowProxy &&
+                (sender is ICreatePatientWorkflowProxy || sender is IUpdatePatientWorkflowProxy || sender is IMergePatientWorkflowProxy))
             {
                 _workFlowDataContext = e.DataContext;
                 _activePatientWorkflowProxy = patientWorkflowProxy;
