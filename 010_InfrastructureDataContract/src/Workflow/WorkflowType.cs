@@ -789,6 +789,11 @@ namespace Infrastructure.DataContract.Workflow
         /// </summary>
         Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring = 1043,
 
-        CommonMedication = 1044
+        CommonMedication = 1044,
+
+        /// <summary>
+        /// A patient file transferred from another province.
+        /// </summary>
+        TransferFromOtherProvince = 1045
     }
 }
