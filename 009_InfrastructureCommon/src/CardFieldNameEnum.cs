@@ -9,6 +9,9 @@ namespace Infrastructure.Common
         ClientId      = 0,
         GroupNumber   = 1,
         CarrierId     = 2,
+        Field1        = 3,
+        CardNumber    = 4,
+        NAS           = 5,
         Emission      = 6,
         PersonCode    = 7,
         PlanType      = 8,
@@ -18,5 +21,6 @@ namespace Infrastructure.Common
         EnlistmentDate = 12,
         AssociationNumber = 13,
         AlbertaHealthCareCardExpirationDate = 14,
+        PersonNumber  = 15,
     }
 }

@@ -370,6 +370,13 @@ namespace Infrastructure.DataContract.Enum
         GeneralModemFailureMessage,
         SimPinNotSettedMessage,
 
+        // Message types that the pharmacist sends by hand from the notification popup
+        Notification,
+        NotificationWeb,
+        NotificationEmail,
+        NotificationSms,
+        CommunicationTemplate,
+
         /// <summary>
         /// search all
         /// </summary>

@@ -21,6 +21,9 @@ namespace Infrastructure.DataContract.Enum
         Hm = 10,
         Generic = 11,
         DrugIngredient = 12,
-        Food = 13
+        Food = 13,
+        OTC = 14,
+        OffFormulary = 15,
+        ManufactureSpecific = 16
     }
 }

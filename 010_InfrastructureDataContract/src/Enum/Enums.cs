@@ -466,7 +466,17 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// Indicates that the vaccine booster has been planned with a date that is newer then the actual date.
         /// </summary>
-        Planned = 3
+        Planned = 3,
+
+        /// <summary>
+        /// No booster status is set.
+        /// </summary>
+        NotDefined = 4,
+
+        /// <summary>
+        /// The booster is passed over.
+        /// </summary>
+        Skipped = 5
     }
 
     [EnumResource(typeof(Resources.Enum.VaccineStatus))]

@@ -11,6 +11,8 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         PickUpInPharmacy,
         Delivered,
-        PickedUpOutsidalnoTrocy
+        PickedUpOutsidalnoTrocy,
+        Email,
+        Web
     }
 }

@@ -70,5 +70,7 @@ namespace Infrastructure.DataContract.Enum
         Yards,
         Centimetres,
         Metres,
+        kg_m2,
+        mg_dL,
     }
 }

@@ -9,9 +9,7 @@ namespace Infrastructure.DataContract.Enum
         Patient = 0,
         Animal = 1,
         Establishement = 2,
-        /// <summary>
-        /// The value 3 is not used, and Other is 4.
-        /// </summary>
+        OnDemand = 3,
         Other = 4,
         Member = 5,
     }

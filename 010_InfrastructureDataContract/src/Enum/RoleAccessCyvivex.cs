@@ -42,6 +42,7 @@ namespace Infrastructure.DataContract.Enum
         ManageUsersPage = 22,
         AccessToUserRolesView = 23,
         AccessToCommunicationTemplateManager = 24,
-        Pharmacist = 25
+        Pharmacist = 25,
+        SubscribeToPatientNotifications = 26
     }
 }

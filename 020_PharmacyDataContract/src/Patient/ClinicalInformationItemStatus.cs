@@ -11,6 +11,7 @@ namespace Pharmacy.DataContract.Patient
     {
         Undefined = 0,
         Active = 1,
-        Inactive = 2
+        Inactive = 2,
+        Hold = 3
     }
 }

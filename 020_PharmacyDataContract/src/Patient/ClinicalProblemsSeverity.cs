@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.Patient
         Mild = 1,
         Moderate = 2,
         Severe = 3,
-        Unknown = 4
+        Unknown = 4,
+        Fatal = 5
     }
 }

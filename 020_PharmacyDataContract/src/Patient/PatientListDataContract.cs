@@ -48,7 +48,7 @@ namespace Pharmacy.DataContract.Patient
         [DataMember]
         [ObjectValidator]
         [UssIncluded(Name = "Condition")]
-        public MedicalConditionDataContract Condition
+        public Infrastructure.DataContract.CDM.MedicalConditionDataContract Condition
         {
             get;
             set;

@@ -13,6 +13,7 @@ namespace Pharmacy.DataContract.Patient
         Undefined = 0,
         Patient = 1,
         HealthcareProvider = 2,
-        Guardian = 3
+        Guardian = 3,
+        Inferred = 4
     }
 }

@@ -14,6 +14,7 @@ namespace Pharmacy.Presentation.Module.Patient.Interface
     public interface IPatientLabTestResultGridItemViewModel : IGridViewItemModel<LabResultDataContract>
     {
         Guid LabTestUniqueId { get; }
+        DateTime TakenDate { get; }
         LabTestUnit PrimaryValueUnit { get; }
         LabTestUnit SecondaryValueUnit { get; }
         /// <summary>

@@ -13,7 +13,7 @@ namespace Pharmacy.Presentation.Module.Patient.Interface
         /// <summary>
         /// Recent vaccinations are passed in so the refresh flags can copy values from them.
         /// </summary>
-        void SetPatientVaccinationEditorData(bool? isNewOne, VaccinationDataContract editedVaccine, VaccinationDataContract[] recentVaccinationsList, bool fromVaccinationDashboard);
+        void SetPatientVaccinationEditorData(bool? isNewOne, VaccinationDataContract editedVaccine, VaccinationDataContract[] recentVaccinationsList, bool fromVaccinationDashboard = false);
         void PatientVaccinationEditorRefresh(bool useRecentVaccine = false, bool useRecentAdministration = false);
         PatientVaccinationEditorFocus Focus { get; set; }
     }

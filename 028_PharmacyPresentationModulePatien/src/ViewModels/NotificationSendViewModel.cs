@@ -189,7 +189,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 // Only template items are replaced; the fixed message-type items are kept. This
                 // keeps repeated loads from duplicating templates.
-                _messageToSendList.RemoveAll(i => i is NotificationSendItemCommunicationTemplateViewModel);
+                foreach (var templateItem in _messageToSendList.OfType<NotificationSendItemCommunicationTemplateViewModel>().ToList())
+                {
+                    _messageToSendList.Remove(templateItem);
+                }
 
                 _messageToSendList.AddRange(communicationTemplates.Select(i => new NotificationSendItemCommunicationTemplateViewModel(i)));
 
@@ -206,7 +209,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     communicationNotificationSendingPreferences));
 
             //on utilise Both plutot que SMS par défaut
-            var sendingSelectionCommunicationNotificationType = SendingPreferenceList.FirstOrDefault(s => s.Value == CommunicationNotificationSendingPreference.Both);
+            var sendingSelectionCommunicationNotificationType = SendingPreferenceList.FirstOrDefault(s => s.Value == CommunicationNotificationSendingPreference.SMSAndEmail);
             // Both is preferred whenever it is allowed. Otherwise the first allowed channel is
             // used. With an empty list the previous selection is kept unchanged.
             if (sendingSelectionCommunicationNotificationType != null)
@@ -262,16 +265,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Any other consent value yields an empty list, which leaves no channel to pick.
             switch (notificationConsentType)
             {
-                case NotificationConsentType.Sms:
-                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Sms);
+                case NotificationConsentType.SMS:
+                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.SMS);
                     break;
                 case NotificationConsentType.Email:
                     communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Email);
                     break;
-                case NotificationConsentType.Both:
-                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Sms);
+                case NotificationConsentType.SMSAndEmail:
+                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.SMS);
                     communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Email);
-                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Both);
+                    communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.SMSAndEmail);
                     break;
             }
 
@@ -283,11 +286,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             var communicationNotificationSendingPreferences = new List<CommunicationNotificationSendingPreference>();
 
-            // A Web recipient type is offered as the Sms channel. Both is offered only when Web
+            // An Sms recipient type is offered as the SMS channel. Both is offered only when Sms
             // and Email are both present.
-            if (communicationNotificationTypes.Contains(CommunicationNotificationType.Web))
+            if (communicationNotificationTypes.Contains(CommunicationNotificationType.Sms))
             {
-                communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Sms);
+                communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.SMS);
             }
 
             if (communicationNotificationTypes.Contains(CommunicationNotificationType.Email))
@@ -295,10 +298,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Email);
             }
 
-            if (communicationNotificationTypes.Contains(CommunicationNotificationType.Web)
+            if (communicationNotificationTypes.Contains(CommunicationNotificationType.Sms)
                 && communicationNotificationTypes.Contains(CommunicationNotificationType.Email))
             {
-                communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.Both);
+                communicationNotificationSendingPreferences.Add(CommunicationNotificationSendingPreference.SMSAndEmail);
             }
 
             return communicationNotificationSendingPreferences;
@@ -358,7 +361,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                 SelectedMessageToSend != null &&
                                 // If SelectedMessageToSend is a CommunicationTemplate then SelectedSendingPreference need to be Sms
                                 ((SelectedMessageToSend.CommunicationNotificationMessageType == CommunicationNotificationMessageType.CommunicationTemplate &&
-                                  SelectedSendingPreference == CommunicationNotificationSendingPreference.Sms)
+                                  SelectedSendingPreference == CommunicationNotificationSendingPreference.SMS)
                                  || SelectedMessageToSend.CommunicationNotificationMessageType != CommunicationNotificationMessageType.CommunicationTemplate));
             return canExecute;
         }
@@ -385,7 +388,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private bool IsVirtualPharmacy()
         {
-            return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OnDemandConfigurationAddPickupDeliveryTypes)
+            return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink)
                 && !ViewModelFactory.ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.AllowNewServicesWithoutOrder);
         }
 
@@ -567,7 +570,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 return SelectedMessageToSend != null &&
                        SelectedMessageToSend.CommunicationNotificationMessageType ==
                        CommunicationNotificationMessageType.CommunicationTemplate &&
-                       SelectedSendingPreference != CommunicationNotificationSendingPreference.Sms;
+                       SelectedSendingPreference != CommunicationNotificationSendingPreference.SMS;
             }
         }
 
@@ -577,7 +580,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 return SelectedMessageToSend != null &&
                        SelectedMessageToSend.CommunicationNotificationMessageType == CommunicationNotificationMessageType.CommunicationTemplate &&
-                       SelectedSendingPreference == CommunicationNotificationSendingPreference.Sms;
+                       SelectedSendingPreference == CommunicationNotificationSendingPreference.SMS;
             }
         }
 
@@ -607,7 +610,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // The preview appends the establishment name, its phone number and the unsubscribe
                 // text. The character and SMS counts are taken from this full text, not from
                 // CustomMessage alone.
-                return $"{CustomMessage}{Environment.NewLine}{ViewModelFactory.ApplicationContext.ActiveEstablishment.Name} {ViewModelFactory.ApplicationContext.ActiveEstablishment.PhoneNumber.GetFormattedPhoneNumber(true)}{Environment.NewLine}{unsubscribeText}";
+                return $"{CustomMessage}{Environment.NewLine}{ViewModelFactory.ApplicationContext.ActiveEstablishment.Name} {Infrastructure.DataContract.Formatter.PhoneNumberFormatter.GetFormattedPhoneNumber(ViewModelFactory.ApplicationContext.ActiveEstablishment.PhoneNumber, true)}{Environment.NewLine}{unsubscribeText}";
             }
         }
 

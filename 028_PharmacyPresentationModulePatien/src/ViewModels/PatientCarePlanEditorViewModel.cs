@@ -333,13 +333,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CarePlanName));
 
-                    RemoveError(() => CarePlanName);
+                    RemoveError(PropertySupport.ExtractPropertyName(() => CarePlanName));
 
                     // A blank or whitespace-only name adds a validation error, which disables Save
                     // in the editor.
                     if (String.IsNullOrWhiteSpace(CarePlanName))
                     {
-                        AddError(() => CarePlanName, Resources.PatientCarePlanEditorViewModel.CarePlanNameCannotBeEmpty);
+                        AddError(PropertySupport.ExtractPropertyName(() => CarePlanName), Resources.PatientCarePlanEditorViewModel.CarePlanNameCannotBeEmpty);
                     }
                 }
             }

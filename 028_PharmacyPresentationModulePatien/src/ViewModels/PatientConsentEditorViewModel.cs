@@ -246,7 +246,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     HtmlDocument = htmlConsentDocument
                 };
 
-                _printingWorkflowProxy.ExecutePrinting(WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier, param, suppressFilePreAcquisition: true);
+                _printingWorkflowProxy.ExecutePrinting(WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier, param, true, false);
             }
         }
 
@@ -255,7 +255,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var smartPopup = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.Images,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
                 AdditionalData = new AttachScannedImagesAdditionalData
                 {
                     FileAssociationTableReference = FileAssociationTableReference.Consent
@@ -272,7 +272,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 }
             };
 
-            EventManager.Publish(smartPopup);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(smartPopup);
         }
 
         /// <summary>
@@ -327,13 +327,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 Link = OnBehalfLink
             };
 
-            // SyncStatus is only set when still Null, so an existing New status is not downgraded
-            // to Modified by a later edit.
-            if (Binding.SyncStatus == ConsentSyncStatus.Null)
+            // SyncStatus is only set when still Unchanged, so an existing Added status is not downgraded
+            // to Updated by a later edit.
+            if (Binding.SyncStatus == ConsentSyncStatus.Unchanged)
             {
                 Binding.SyncStatus = EditorMode == PatientConsentEditorMode.Add
-                    ? ConsentSyncStatus.New
-                    : ConsentSyncStatus.Modified;
+                    ? ConsentSyncStatus.Added
+                    : ConsentSyncStatus.Updated;
             }
 
             // The grid receives both the original snapshot and the edited binding; nothing is sent
@@ -371,8 +371,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // status list exists, a health professional, a method other than Null, and valid
             // on-behalf details.
             return !HasValidationError && !ExpirationDateError && !ReminderDateError &&
-                (!StatusEnabled || (Status != PatientConsentStatus.Null)) && HealthProfessional != null &&
-                (Method != ConsentFormMethod.Null) && CanDoSaveOnBehalfInformation();
+                (!StatusEnabled || (Status != PatientConsentStatus.Undefined)) && HealthProfessional != null &&
+                (Method != ConsentFormMethod.Undefined) && CanDoSaveOnBehalfInformation();
         }
 
         protected override void NotifyOnBehalf()
@@ -498,7 +498,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Status != PatientConsentStatus.Inapplicable && Status != PatientConsentStatus.Revoked;
+                return Status != PatientConsentStatus.Refused && Status != PatientConsentStatus.Revoke;
             }
         }
 
@@ -531,9 +531,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (Status)
                 {
-                    case PatientConsentStatus.Revoked:
+                    case PatientConsentStatus.Revoke:
                         return Resources.PatientConsentEditorViewModel.RevocationDate;
-                    case PatientConsentStatus.Inapplicable:
+                    case PatientConsentStatus.Refused:
                         return Resources.PatientConsentEditorViewModel.RefusalDate;
                     default:
                         return Resources.PatientConsentEditorViewModel.StartDate;
@@ -716,10 +716,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void UpdateStatusList()
         {
-            Status = PatientConsentStatus.Null;
+            Status = PatientConsentStatus.Undefined;
             StatusList.Clear();
 
-            if (SelectedConsentForm != null && SelectedConsentForm.AllowedStates != ConsentFormState.None)
+            if (SelectedConsentForm != null && SelectedConsentForm.AllowedStates != ConsentFormState.Undefined)
             {
                 StatusList.AddRange(
                     SelectedConsentForm.AllowedStates.ToAllowedPatientConsentStatus()
@@ -960,7 +960,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // The QR code encodes the visualization action and the consent id in 32-digit hex
                 // form without dashes, drawn at 80 by 80.
-                qrCode = VisualHelper.CreateQrCodeBase64Image($"{QrCodeAction.Visualization}:{Binding.UniqueId.ToString("N")}", 80, 80);
+                qrCode = VisualHelper.CreateQrCodeBase64Image($"{QrCodeAction.LinkScannedImageToPatientConsent}:{Binding.UniqueId.ToString("N")}", 80, 80);
             }
 
             ConsentText = ConsentHtmlHelper.GetConsentText(
@@ -1023,7 +1023,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 SelectedConsentForm = Binding.Form;
             }
 
-            Status = Binding == null ? PatientConsentStatus.Null : Binding.Status;
+            Status = Binding == null ? PatientConsentStatus.Undefined : Binding.Status;
             // A new consent always starts now, in local time. Stored dates are kept in UTC and
             // converted to local time for editing; DoSave converts them back.
             StartDate = Binding == null || EditorMode == PatientConsentEditorMode.Add ? DateTime.Now : Binding.StartDate.ToLocalTime();
@@ -1032,7 +1032,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // the value UpdateExpirationDate derived from the form duration when StartDate
             // changed.
             ExpirationDate = Binding != null ? Binding.EndDate?.ToLocalTime() : null;
-            Method = Binding == null ? ConsentFormMethod.Null : Binding.Method;
+            Method = Binding == null ? ConsentFormMethod.Undefined : Binding.Method;
 
             LoadOnBehalfInformation();
 

@@ -123,7 +123,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // editor always has a note to edit.
                 InitializeDetailView(new PatientConsentDataContract
                 {
-                    Type = ConsentType.Financial,
+                    Type = ConsentType.Standard,
                     Note = new NoteDataContract()
                 },
                 PatientConsentEditorMode.Add);
@@ -140,9 +140,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (patientConsent != null)
             {
                 // A consent never synchronised is removed outright; one already synchronised stays
-                // in the list, is flagged ToBeSynced and gets a UTC deletion time so the removal
+                // in the list, is flagged Deleted and gets a UTC deletion time so the removal
                 // can be synchronised.
-                if (patientConsent.SynchroStatus == ConsentSyncStatus.NotSynced)
+                if (patientConsent.SynchroStatus == ConsentSyncStatus.Added)
                 {
                     base.DeleteItem(patientConsent);
                 }
@@ -151,7 +151,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // This calls the override below, which only marks the row dirty and does not
                     // remove it from the collection.
                     DeleteItem(patientConsent);
-                    patientConsent.SynchroStatus = ConsentSyncStatus.ToBeSynced;
+                    patientConsent.SynchroStatus = ConsentSyncStatus.Deleted;
                     patientConsent.Binding.Deleted = DateTime.UtcNow;
                 }
                 RaisePropertyChanged(() => this.ItemCollection);
@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public PatientConsentDataContract[] PatientConsentBinding
         {
             // Builds a fresh array of the current contracts each time it is read.
-            get { return this.Select(GetDataContract).ToArray(); }
+            get { return Binding.Select(GetDataContract).ToArray(); }
         }
 
         public void AssignDataContext(ref PatientConsentDataContract[] dataContract)
@@ -255,19 +255,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     var pc = item as PatientConsentGridViewItemModel;
                     if (pc != null)
                     {
-                        // Rows flagged ToBeSynced are deleted consents waiting for synchronisation
+                        // Rows flagged Deleted are deleted consents waiting for synchronisation
                         // and are always hidden.
                         if (IncludeInactive == true)
                         {
                             //If inactive we pass everything that is not marked as deleted
-                            return pc.SynchroStatus != ConsentSyncStatus.ToBeSynced;
+                            return pc.SynchroStatus != ConsentSyncStatus.Deleted;
                         }
                         else
                         {
                             // Without inactive consents, only Active and WithGuaranteesOfPayment
                             // statuses are shown.
                             return (pc.Status == PatientConsentStatus.Active || pc.Status == PatientConsentStatus.WithGuaranteesOfPayment)
-                                && (pc.SynchroStatus != ConsentSyncStatus.ToBeSynced);
+                                && (pc.SynchroStatus != ConsentSyncStatus.Deleted);
                         }
                     }
 

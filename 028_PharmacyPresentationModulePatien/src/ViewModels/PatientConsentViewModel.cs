@@ -93,7 +93,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             LoadConfiguration();
             DisAddPatientCommand = new DelegateCommand(OnDisAddPatient, () => IsDisAddEnable);
             DisStartSynchronizeCommand = new DelegateCommand(OnDisStartSynchronize, OnDisCanStartSynchronize);
-            _torsaTroSyncType = TorsaTroSyncType.None;
+            _torsaTroSyncType = TorsaTroSyncType.Basic;
             TorsaTroAddPatient = new DelegateCommand(OnAddTorsaTroPatient, CanAddTorsaTroPatient);
             TorsaTroRemovePatient = new DelegateCommand(OnRemovalnoTroSpacePatient, IsPatientActivatedOnTorsaTro);
             TorsaTroResetPassword = new DelegateCommand(OnResetTorsaTroPassword, IsPatientActivatedOnTorsaTro);
@@ -110,10 +110,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             DeleteLinkToExternalProvider = new DelegateCommand<ExternalProviderItemViewModel>(onDeleteLinkToExternalProvider, CanDeleteLinkToExternalProvider);
 
             _patientConsentGridViewModel = GetViewModelFactory<IPatientConsentGridViewModel>();
-            _torsaTroEnrollmentEditorViewModel = GetViewModelFactory<IPatientTorsaTroEnrollmentEditorViewModel>(initializeGlobalProperties: false);
+            _torsaTroEnrollmentEditorViewModel = GetViewModelFactory<IPatientTorsaTroEnrollmentEditorViewModel>(raiseDirtyEvent: false);
             _torsaTroEnrollmentMethod = ViewModelFactory.ApplicationContext.GetConfiguration<Infrastructure.DataContract.Enum.TorsaTroEnrollmentMethodType>(ConfigurationProperty.TorsaTroEnrollmentMethod);
 
-            _patientPharmacyLinkEnrollmentEditorViewModel = GetViewModelFactory<IPatientPharmacyLinkEnrollmentEditorViewModel>(initializeGlobalProperties: false);
+            _patientPharmacyLinkEnrollmentEditorViewModel = GetViewModelFactory<IPatientPharmacyLinkEnrollmentEditorViewModel>(raiseDirtyEvent: false);
 
             // The panel subscribes before requesting the provider lists, so the replies published
             // by GetExternalProviderList are not missed.
@@ -231,7 +231,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 						}
 					}
 
-					if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.TC)
+					if (ViewModelFactory.ApplicationContext.ActiveProvince == EnumCanadaProvince.Quebec)
 					{
 						return PatientConsentViewModelResources.DisIncluded + " (" + CurrentBinding.DisPatient.PatientKey + ")";
 					}
@@ -295,7 +295,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			if (_listItemValue == null)
 			{
 				_listItemValue = new ConcurrentDictionnary<Infrastructure.DataContract.Common.StringDataContract>();
-				ListDataContract sourceStatus = PatientModuleController.ReadAllListItem(StandardList.NmsSourceStatus, EnumCanadaProvince.BritishColumbia);
+				ListDataContract sourceStatus = PatientModuleController.ReadAllListItem(StandardList.PatientIdentificationNms, EnumCanadaProvince.BritishColumbia);
 				sourceStatus.Items.ForEach(li => _listItemValue.Add(li.UniqueId, li.Text));
 			}
 			return _listItemValue[listItemUniqueId].Current;
@@ -567,7 +567,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {   
                 if (CurrentBinding.DisPatient == null)
                 {
-                    CurrentBinding.DisPatient = new ExternalPatientDataContract { ExternalSystem = ExternalSystems.DIS };
+                    CurrentBinding.DisPatient = new ExternalPatientDataContract { ExternalSystem = Infrastructure.DataContract.DIS.DisUtilities.GetDisExternalSystemByProvince(ViewModelFactory.ApplicationContext.ActiveProvince) };
                 }
 
                 CurrentBinding.DisPatient.ListItemUniqueId = null;
@@ -725,7 +725,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool CanAddTorsaTroPatient()
         {
-            return IsTorsaTroActivated && _torsaTroSyncType == TorsaTroSyncType.None;
+            return IsTorsaTroActivated && _torsaTroSyncType == TorsaTroSyncType.Basic;
         }
 
         private void OnAddTorsaTroPatient()
@@ -746,7 +746,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                   return;
               }
           }
-            DoTorsaTroEnrollmentSave(TorsaTroEnrollmentType.Activation, null, null);
+            DoTorsaTroEnrollmentSave(TorsaTroEnrollmentType.Email, null, null);
         }
 
         private bool _torsaTroShowEnrollmentEditor;
@@ -796,9 +796,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 CurrentBinding.TorsaTroPatient = new ExternalPatientDataContract { ExternalSystem = ExternalSystems.TorsaTro };
             }
-            // Marking the section as Add disables all TorsaTro buttons until the sync state
-            // returns to None.
-            TorsaTroSyncType = TorsaTroSyncType.Add;
+            // Marking the section as Complete disables all TorsaTro buttons until the sync state
+            // returns to Basic.
+            TorsaTroSyncType = TorsaTroSyncType.Complete;
             TorsaTroEnrollmentType = enrollmentType;
 
             RefreshTorsaTroButtons();
@@ -815,17 +815,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool IsPatientActivatedOnTorsaTro()
         {
-            return IsTorsaTroActivated && CurrentBinding.TorsaTroPatient != null && _torsaTroSyncType == TorsaTroSyncType.None;
+            return IsTorsaTroActivated && CurrentBinding.TorsaTroPatient != null && _torsaTroSyncType == TorsaTroSyncType.Basic;
         }
 
         private void OnRemovalnoTroSpacePatient()
         {
             // A patient with no key was never created in TorsaTro, so removing it only drops
-            // the local record and needs no Delete sync.
+            // the local record and needs no Removal sync.
             bool isPatientFromTorsaTro = !string.IsNullOrEmpty(CurrentBinding.TorsaTroPatient.PatientKey);
 
             CurrentBinding.TorsaTroPatient = null;
-            TorsaTroSyncType = isPatientFromTorsaTro ? TorsaTroSyncType.Delete : TorsaTroSyncType.None;
+            TorsaTroSyncType = isPatientFromTorsaTro ? TorsaTroSyncType.Removal : TorsaTroSyncType.Basic;
 
             RefreshTorsaTroButtons();
         }
@@ -833,7 +833,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void OnResetTorsaTroPassword()
         {
             TorsaTroSyncType = TorsaTroSyncType.ResetPassword;
-            TorsaTroEnrollmentType = TorsaTroEnrollmentType.Activation;
+            TorsaTroEnrollmentType = TorsaTroEnrollmentType.Email;
 
             RefreshTorsaTroButtons();
         }
@@ -841,7 +841,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void OnReactivatalnoTroSpaceAccount()
         {
             TorsaTroSyncType = TorsaTroSyncType.ReactivateAccount;
-            TorsaTroEnrollmentType = TorsaTroEnrollmentType.Activation;
+            TorsaTroEnrollmentType = TorsaTroEnrollmentType.Email;
 
             RefreshTorsaTroButtons();
         }
@@ -872,9 +872,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 switch (TorsaTroSyncType)
                 {
-                    case TorsaTroSyncType.Add:
+                    case TorsaTroSyncType.Complete:
                         return PatientConsentViewModelResources.TorsaTroWaiting;
-                    case TorsaTroSyncType.Delete:
+                    case TorsaTroSyncType.Removal:
                         return PatientConsentViewModelResources.TorsaTroDeleteWaiting;
                     case TorsaTroSyncType.ResetPassword:
                         return PatientConsentViewModelResources.TorsaTroResetPassword;
@@ -882,7 +882,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         return PatientConsentViewModelResources.TorsaTroReactivateAccount;
                     // In the idle state the message shows the TorsaTro patient key, or nothing
                     // if the patient is not enrolled.
-                    case TorsaTroSyncType.None:
+                    case TorsaTroSyncType.Basic:
                         if (CurrentBinding.TorsaTroPatient != null && !string.IsNullOrEmpty(CurrentBinding.TorsaTroPatient.PatientKey))
                         {
                             return CurrentBinding.TorsaTroPatient.PatientKey;
@@ -914,12 +914,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void RefreshTorsaTroSection()
         {
             // The sync state is reset for existing patients (non-empty UniqueId) or when there is
-            // no TorsaTro record. A new patient with a pending record keeps its pending Add.
+            // no TorsaTro record. A new patient with a pending record keeps its pending Complete.
             // The default enrollment type follows the configured method.
             if (CurrentBinding.TorsaTroPatient == null || CurrentBinding.UniqueId != Guid.Empty)
             {
-                TorsaTroSyncType = TorsaTroSyncType.None;
-                TorsaTroEnrollmentType = _torsaTroEnrollmentMethod == TorsaTroEnrollmentMethodType.Email ? TorsaTroEnrollmentType.Activation : TorsaTroEnrollmentType.Postal;
+                TorsaTroSyncType = TorsaTroSyncType.Basic;
+                TorsaTroEnrollmentType = _torsaTroEnrollmentMethod == TorsaTroEnrollmentMethodType.Email ? TorsaTroEnrollmentType.Email : TorsaTroEnrollmentType.Card;
             }
 
             RaisePropertyChanged(()=> TorsaTroSyncMessage);
@@ -1277,7 +1277,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Removal goes by reference equality with the item's contract, which the row wraps
                 // directly from the binding arrays. A missing item leaves the array unchanged.
                 // PharmacyLinkProfiles is assumed non-null whenever a row exists.
-                if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedLink)
+                if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedBy)
                 {
                     if (CurrentBinding.PharmacyLinkProfiles.SharedProfiles != null)
                     {
@@ -1287,7 +1287,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
                     }
                 }
-                else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.ShareToLink)
+                else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedTo)
                 {
                     if (CurrentBinding.PharmacyLinkProfiles.SharingToProfiles != null)
                     {
@@ -1318,15 +1318,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Main, dependent and shared rows open the linked patient's file. Share-to and
                 // caregiver rows open the caregiver's file instead.
                 if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.MainAccount
-                    || obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.Dependents
-                    || obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedLink)
+                    || obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.Dependent
+                    || obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedBy)
                 {
                     if (obj.PatientUniqueId.HasValue)
                     {
                         WorkflowClientController.StartConsultationPatientFile(new ConsultationPatientFileParameter(obj.PatientUniqueId.Value, true));
                     }
                 }
-                else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.ShareToLink ||
+                else if (obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.SharedTo ||
                          obj.PatientPharmacyLink.LinkType == PatientPharmacyLinkType.Caregiver)
                 {
                     if (obj.CaregiverUniqueId.HasValue)
@@ -1356,8 +1356,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             // A new code is offered only for link sources listed in NewCodeSupportedLinkSources
-            // and only while the status is NotSpecified.
-            return currentLink != null && PatientPharmacyLinkSourceExtensions.NewCodeSupportedLinkSources.Contains(currentLink.LinkSource) && currentLink.LinkStatus == LinkStatus.NotSpecified;
+            // and only while the status is RegistrationPending.
+            return currentLink != null && PatientPharmacyLinkSourceExtensions.NewCodeSupportedLinkSources.Contains(currentLink.LinkSource) && currentLink.LinkStatus == LinkStatus.RegistrationPending;
         }
 
         private void OnPharmacyLinkGetNewCode(PatientPharmacyLinkItemViewModel obj)
@@ -1379,29 +1379,29 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             PatientPharmacyLinkNewCodeAdditionalData additionalData = new PatientPharmacyLinkNewCodeAdditionalData
             {
-                PairingCodeMethod = patientPharmacyLink.LinkSource == PatientPharmacyLinkSource.Email ? PharmacyLinkPairingCodeMethod.Email : PharmacyLinkPairingCodeMethod.Printing,
+                PairingCodeMethod = patientPharmacyLink.LinkSource == PatientPharmacyLinkSource.EmailPairingCode ? PharmacyLinkPairingCodeMethod.Email : PharmacyLinkPairingCodeMethod.Leaflet,
                 PairingCodeEmail = patientPharmacyLink.PairingCodeEmail,
             };
 
             var popupEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<PatientPharmacyLinkNewCodeAdditionalData, PatientPharmacyLinkNewCodeResponse>
                       {
                           Show = true,
-                          SmartPopupType = ShellRibbonMenuSmartPopupType.GetPharmacyLinkPairingCode,
+                          SmartPopupType = ShellRibbonMenuSmartPopupType.PatientPharmacyLinkNewCode,
                           AdditionalData = additionalData,
                           ResponseCallback = response =>
                           {
                               if (!response.IsCancelled)
                               {
                                   // A new pairing code is requested by resetting the link to an
-                                  // unsaved state: an empty UniqueId, a NotSpecified status and no
+                                  // unsaved state: an empty UniqueId, a RegistrationPending status and no
                                   // code or expiry date. The save then treats it as a fresh link.
                                   // The method the user picked in the popup overrides the link
                                   // source.
                                   patientPharmacyLink.UniqueId = Guid.Empty;
-                                  patientPharmacyLink.LinkStatus = LinkStatus.NotSpecified;
+                                  patientPharmacyLink.LinkStatus = LinkStatus.RegistrationPending;
                                   patientPharmacyLink.PairingCode = null;
                                   patientPharmacyLink.PairingCodeExpiryDate = null;
-                                  patientPharmacyLink.LinkSource = response.Value.PairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PatientPharmacyLinkSource.Email : PatientPharmacyLinkSource.Printing;
+                                  patientPharmacyLink.LinkSource = response.Value.PairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PatientPharmacyLinkSource.EmailPairingCode : PatientPharmacyLinkSource.LeafletPairingCode;
                                   patientPharmacyLink.PairingCodeEmail = response.Value.PairingCodeEmail;
 
                                   if (isMainAccount)
@@ -1413,7 +1413,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                       // Item rows keep their own copy of LinkStatus, so the row is
                                       // updated by hand. The main account has no row and instead
                                       // refreshes PharmacyLinkSyncMessage above.
-                                      obj.LinkStatus = LinkStatus.NotSpecified;
+                                      obj.LinkStatus = LinkStatus.RegistrationPending;
                                   }
 
                                   HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => CurrentBinding.PharmacyLinkProfiles));
@@ -1492,15 +1492,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #region Configurations
 
         public bool IsPatientPortalLinkCreationAllowed =>
-            ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.CreateNewLink)
-            || ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.CreateNewSimplifiedLink);
+            ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.AuthorizeLinkingPatientUsingPairingCode)
+            || ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.AuthorizeLinkingPatientUsingPatientActivationCode);
           
 
         public bool IsPatientPortalLinkNewCodeAllowed =>
-                ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptionsSystem>(ConfigurationProperty.PharmacyLinkEnablingOptionsSystem).HasFlag(PharmacyLinkEnablingOptionsSystem.RequestNewCode);
+                ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptionsSystem>(ConfigurationProperty.PharmacyLinkEnablingOptionsSystem).HasFlag(PharmacyLinkEnablingOptionsSystem.AuthorizePatientPortalLinkNewCode);
 
         public bool IsPatientPortalLinkDeletionAllowed =>
-                ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.DeleteExistingLink);
+                ViewModelFactory.ApplicationContext.GetConfiguration<PharmacyLinkEnablingOptions>(ConfigurationProperty.PharmacyLinkEnablingOptions).HasFlag(PharmacyLinkEnablingOptions.AuthorizePatientPortalLinkDeletion);
         #endregion
 
         #region Refreshing
@@ -1587,7 +1587,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     ExternalProviderList.Clear();
                     loadExternalProviderListEvent?.ExternalProviders?
                                 .OrderBy(r => r.Name)
-                                .ForEach(pharmacy => ExternalProviderList.Add(new ExternalProviderItemViewModel(pharmacy)));
+                                .ForEach(pharmacy => ExternalProviderList.Add(new ExternalProviderItemViewModel(pharmacy, null)));
                 }
             }
         }
@@ -1673,7 +1673,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 item.IsLinked = true;
                 PatientPersonalizationExternalProviderDataContract newExternalProvider = new PatientPersonalizationExternalProviderDataContract
                 {
-                    Category = PatientPersonalizationCategory.ExternalProvider,
+                    Category = PatientPersonalizationCategory.Provider,
                     Value = item.ServiceUniqueId.ToString()
                 };
 
@@ -1702,8 +1702,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #region Configuration
         private void LoadConfiguration()
         {
-            IsTorsaTroActivated = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.OAG);
-            IsPharmacyLinkActivated = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PharmacyLink);
+            IsTorsaTroActivated = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.TorsaTro);
+            IsPharmacyLinkActivated = ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.PatientPortalPharmacyLink);
         }
         #endregion
 
@@ -1729,7 +1729,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 provider.PatientPersonalizationType = links?.Type;
                 // Any ApplyToPatient setting other than No marks the provider as always applied,
                 // which locks its add and delete buttons.
-                provider.IsAlwaysApply = ExternalProviderConfigurations != null && ExternalProviderConfigurations.Any(epc => epc.ExternalProviderServiceUniqueId == provider.ServiceUniqueId && epc.ApplyToPatient != PersonalizationApplyToPatient.No);
+                provider.IsAlwaysApply = ExternalProviderConfigurations != null && ExternalProviderConfigurations.Any(epc => epc.ExternalProviderServiceUniqueId == provider.ServiceUniqueId && epc.ApplyToPatient != ExternalProviderConfigurationApplyType.None);
             }
 
         }
@@ -1936,7 +1936,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Reloads only when the open workflow is the consultation of the patient whose portal
             // registration changed. The patient is read from the workflow stash and rebound, which
             // rebuilds every section.
-            if (workFlow != null && workFlow.WorkflowType == WorkflowType.ConsultPatientProfile && workFlow.InstanceId == registrationEvent.PharmacylinkRegistrationUpdateData.PatientUniqueId)
+            if (workFlow != null && workFlow.WorkflowType == WorkflowType.ConsultPatient && workFlow.InstanceId == registrationEvent.PharmacylinkRegistrationUpdateData.PatientUniqueId)
             {
                 workFlow.RetrieveStash("ConsultPatientRetrieveStash");
                 object obj;
@@ -1968,7 +1968,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         bool CheckIfPatientTypeIsValid()
         {
-            if (!CurrentBinding.Type.IsPharmacyLinkSupported())
+            if (!PersonTypeExtensions.IsPharmacyLinkSupported(CurrentBinding.Type))
             {
                 var response = new ShowShellRibbonMenuSmartPopupEventShowMessage
                 {

@@ -457,10 +457,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         // Health professional and relative/caregiver informants require both first and last name;
         // no reporter or a self-reporter needs no name.
         rst = rst &&
-              (this.ReportedBy == ReporterType.None || this.ReportedBy == ReporterType.SelfReporter ||
+              (this.ReportedBy == ReporterType.Undefined || this.ReportedBy == ReporterType.Patient ||
                this.ReportedBy == ReporterType.HealthcareProvider &&
                !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName) ||
-               this.ReportedBy == ReporterType.RelativeOrCaregiver &&
+               this.ReportedBy == ReporterType.Guardian &&
                !string.IsNullOrEmpty(InformantFirstName) && !string.IsNullOrEmpty(InformantLastName));
         rst = this.IsClinicalProblemsPropertiesSet(rst) && !this.ReactionSearchViewModel.HasErrors &&
               !this.AdministrationRouteSearchViewModel.HasErrors && !this.HealthcareSearchProvider.HasErrors;
@@ -1352,7 +1352,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       var ctx = this.ViewModelFactory.ApplicationContext.ActiveWorkflowContext;
       // The request is placed only in a consult workflow; the result arrives later through
       // DisClinicalProblemHistoryResultEvent.
-      if (ctx != null && ctx.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.CONSULT)
+      if (ctx != null && ctx.WorkflowType == Infrastructure.DataContract.Workflow.WorkflowType.ConsultPatient)
       {
          ctx.SetData("ConsultPatient.DisAllergyIntoleranceHistoryRequest", disClinicalProblemHistories);
       }
@@ -1416,7 +1416,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     protected virtual void InitReportedBy()
     {
-      this.ReportedBy = ReporterType.None;
+      this.ReportedBy = ReporterType.Undefined;
 
       this.ReportedDate = null;
     }
@@ -1428,9 +1428,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
       var ingredient = this.GetCurrentSelectedIngredient();
       if (ingredient != null
-          && ingredient.IngredientType != EnumIngredientType.Medication
-          && ingredient.IngredientType != EnumIngredientType.Homeopathy
-          && ingredient.IngredientType != EnumIngredientType.NaturalHealth)
+          && ingredient.IngredientType != EnumIngredientType.Standard
+          && ingredient.IngredientType != EnumIngredientType.Hm
+          && ingredient.IngredientType != EnumIngredientType.Nhp)
       {
         this.IsIngredientSelectedNotStandard = true;
         this.NoteGridViewModel.IsBtnNoteVisible = false;

@@ -162,7 +162,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // With no beneficiary selected, the enum's default value is saved.
             Binding.Beneficiary = CurrentBeneficiary.GetValueOrDefault();
             // Only the card's UniqueId is stored on the coverage, not the full card.
-            Binding.Card = new DataContractBase { UniqueId = CurrentInsuranceCard.UniqueId };
+            Binding.Card = new Infrastructure.DataContract.DataContractBase { UniqueId = CurrentInsuranceCard.UniqueId };
 
             Binding.FieldValues =
                 FieldCollection.ToDictionary(field => field.Key,
@@ -175,7 +175,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Binding.ThirdPartyUniqueId = CurrentInsuranceCard.ThirdParty.UniqueId;
             Binding.ThirdPartyDeactivationDate = CurrentInsuranceCard.ThirdParty.DeactivationDate;
             Binding.ThirdPartyName = CurrentInsuranceCard.ThirdParty.Name.Current;
-            PatientDetailCoverageViewModel?.DoSave(new ModalResult<PatientCardDataContract>(1, IsNewOne, Binding));
+            PatientDetailCoverageViewModel?.DoSave(new ModalResult<PatientCardDataContract>(ModalResult<PatientCardDataContract>.Button.Save, IsNewOne, Binding));
             SearchViewModel.SetSearchStringValue(string.Empty, false, false, null);
         }
 
@@ -227,17 +227,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     // Values stored on the coverage override the card defaults for plan type, plan
                     // value, next-insurer flag and price code.
-                    if (FieldCollection.ContainsKey(CardFieldNameEnum.CardPlanType.ToString()))
+                    if (FieldCollection.ContainsKey(CardFieldNameEnum.PlanType.ToString()))
                     {
-                        planType = (CardPlanType)FieldCollection[CardFieldNameEnum.CardPlanType.ToString()].AsInt32();
+                        planType = (CardPlanType)FieldCollection[CardFieldNameEnum.PlanType.ToString()].AsInt32();
                     }
 
-                    if (FieldCollection.ContainsKey(CardFieldNameEnum.CardPlanTypeValue.ToString()))
+                    if (FieldCollection.ContainsKey(CardFieldNameEnum.PlanTypeValue.ToString()))
                     {
                         decimal planTypeValueParsedValue;
                         // Invariant culture with AllowDecimalPoint only: "12.5" parses, while
                         // "1,000" or "-3" fail and leave the card's own value in place.
-                        if (decimal.TryParse(FieldCollection[CardFieldNameEnum.CardPlanTypeValue.ToString()],
+                        if (decimal.TryParse(FieldCollection[CardFieldNameEnum.PlanTypeValue.ToString()],
                                              NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture,
                                              out planTypeValueParsedValue))
                         {

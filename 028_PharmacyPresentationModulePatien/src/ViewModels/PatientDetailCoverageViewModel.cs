@@ -58,7 +58,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     private string GetCardNumber(Pharmacy.DataContract.Patient.PatientCardDataContract patientCardDataContract)
     {
-      return !(this.IsProvincialCard(patientCardDataContract) as bool? ?? true) ? CardNumberGenerator.Generate((CoreDataContract) patientCardDataContract) : (patientCardDataContract.FieldValues == null || !patientCardDataContract.FieldValues.ContainsKey(CardFieldNameEnum.NAS.ToString()) ? string.Empty : patientCardDataContract.FieldValues[CardFieldNameEnum.NAS.ToString()]);
+      return !(this.IsProvincialCard(patientCardDataContract) as bool? ?? true) ? CardNumberGenerator.Generate(patientCardDataContract) : (patientCardDataContract.FieldValues == null || !patientCardDataContract.FieldValues.ContainsKey(CardFieldNameEnum.NAS.ToString()) ? string.Empty : patientCardDataContract.FieldValues[CardFieldNameEnum.NAS.ToString()]);
     }
 
     public Pharmacy.DataContract.Patient.PatientDataContract GetCurrentPatient()
@@ -203,7 +203,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
     private static bool GetIsBeneficiaryNotInsured(Infrastructure.DataContract.Enum.Beneficiary beneficiary)
     {
-      return beneficiary == Infrastructure.DataContract.Enum.Beneficiary.Assure;
+      return beneficiary == Infrastructure.DataContract.Enum.Beneficiary.NotInsured;
     }
 
     public override IPatientDetailCoverageGridViewItemModel CurrentItem

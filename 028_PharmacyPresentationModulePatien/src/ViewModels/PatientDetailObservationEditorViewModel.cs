@@ -240,12 +240,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // editor.
                     _observationTypeList = new ObservableConcurrentCollection<EnumViewModel<ObservationType>>(
                         EnumViewModel<ObservationType>.GetItems(new ObservationTypeConverter()).OrderBy(o => o.Text)
-                            .Where(o => o.Value != ObservationType.HeartFrequency && o.Value != ObservationType.Temperature && o.Value != ObservationType.RespiratoryRate && o.Value != ObservationType.Pressure));
+                            .Where(o => o.Value != ObservationType.HeartBeat && o.Value != ObservationType.BodyTemperature && o.Value != ObservationType.RespiratoryRate && o.Value != ObservationType.Pressure));
                 }
 
                 // A new entry also hides Weight and HeartFrequencyConstrant. This filtered list is
                 // rebuilt on every read, while an existing entry gets the cached list.
-                return IsNewOne ? new ObservableConcurrentCollection<EnumViewModel<ObservationType>>(_observationTypeList.Where(o => o.Value != ObservationType.Weight && o.Value != ObservationType.HeartFrequencyConstrant)) : _observationTypeList;
+                return IsNewOne ? new ObservableConcurrentCollection<EnumViewModel<ObservationType>>(_observationTypeList.Where(o => o.Value != ObservationType.BodyWeightMeasured && o.Value != ObservationType.HeartFrequencyConstrant)) : _observationTypeList;
             }
         }
 
@@ -469,7 +469,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Save
             if (PatientDetailObservationViewModel != null)
-                PatientDetailObservationViewModel.DoSave(new ModalResult<ObservationDataContract>(1, IsNewOne, Binding));
+                PatientDetailObservationViewModel.DoSave(new ModalResult<ObservationDataContract>(ModalResult<ObservationDataContract>.Button.Save, IsNewOne, Binding));
         }
 
         private void DoCancel()
@@ -501,17 +501,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // picks a unit.
             switch (ObservationType)
             {
-                case ObservationType.HeartRate:
-                    return ObservationUnit.min;
+                case ObservationType.HeartBeat:
+                    return ObservationUnit.PerMinute;
 
                 case ObservationType.BloodPressure:
-                    return ObservationUnit.mmHg;
+                    return ObservationUnit.MillimetersOfMercury;
 
-                case ObservationType.Weight:
-                    return ObservationUnit.mmHg;
+                case ObservationType.BodyWeightMeasured:
+                    return ObservationUnit.MillimetersOfMercury;
 
-                case ObservationType.Size:
-                    return ObservationUnit.mmHg;
+                case ObservationType.BodyHeightMeasured:
+                    return ObservationUnit.MillimetersOfMercury;
 
                 case ObservationType.BMI:
                     return ObservationUnit.kg_m2;
@@ -523,7 +523,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return ObservationUnit.mg_dL;
 
                 case ObservationType.BloodOxygenSaturation:
-                    return ObservationUnit.min;
+                    return ObservationUnit.PerMinute;
 
                 default:
                     return ObservationUnit.Undefined;

@@ -22,6 +22,7 @@ using Microsoft.Practices.Prism.Commands;
 using Unity;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.Rendering;
+using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;

@@ -34,6 +34,7 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using Syrafen.Shared.DSQ;
 using Syrafen.Shared.DSQ.BusinessObjects;
+using ConfigurationProperty = Infrastructure.DataContract.Enum.ConfigurationProperty;
 using PatientLabTestDSQViewModelRes = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientLabTestDSQViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -230,7 +231,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IsLoading = true;
             DisCredentialContextDataContract disCredentialContext = new DisCredentialContextDataContract
             {
-                Stage = DisAuthenticationStage.LoadCredentials,
+                Stage = DisAuthenticationStage.Login,
                 UserUid = ViewModelFactory.ApplicationContext.ActiveUser.UserUid
             };
 
@@ -407,7 +408,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 // Filter the enum value
-                return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>.GetItems(null, null).
+                return new ObservableConcurrentCollection<EnumViewModel<QuickDateFilter>>(EnumViewModel<QuickDateFilter>.GetItems(null, filteredFunc: null).
                                                                                            Where(f => f.Value != QuickDateFilter.Default && f.Value != 0)); //The Enum Value 8 is being remove in view model
             }
         }
@@ -650,7 +651,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<DsqLaboratoryTestReportResponse>()
                 {
                     Show = true,
-                    SmartPopupType = ShellRibbonMenuSmartPopupType.DSQLabHtmlReport,
+                    SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTestDSQDetail,
                     AdditionalData = response
                 };
 

@@ -291,7 +291,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 ViewportViews.LabTestsManager,
                 new ViewParameterCollection
                 {
-                    { "ParameterShowLabTestsManager", new WebAddress() { TypeLink = BrowserTypeLink.AdministrativePortal, Address = url, AuthorizationHeader = this.ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.LabTestDefinition) } },
+                    { "ParameterShowLabTestsManager", new WebAddress() { TypeLink = BrowserTypeLink.AdministrativePortal, Address = url, AuthorizationHeader = this.ViewModelFactory.ApplicationContext.GetAuthorizationHeader(BrowserTypeLink.AdministrativePortal) } },
                     { "OnCloseAction", new CloseActionDataContract() { OnCloseAction = RefreshLabTestValue } }
                 });
         }
@@ -476,7 +476,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 _itemCollection.SortDescriptions.Clear();
                 // The sort is reapplied on every read of the property, so the newest result is
                 // always the first item.
-                _itemCollection.SortDescriptions.Add(new SortDescription(TypeExtensions.GetFieldName<IPatientLabTestResultGridItemViewModel, DateTime>(i => i.TakenDate), ListSortDirection.Descending));
+                _itemCollection.SortDescriptions.Add(new SortDescription(EstablishmentDataContract.GetPropertyName<IPatientLabTestResultGridItemViewModel, DateTime>(i => i.TakenDate), ListSortDirection.Descending));
                 if (FromDateFilter.HasValue || ToDateFilter.HasValue)
                 {
                     // apply filter
@@ -663,7 +663,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 LabTestUniqueId = selectedLabTest.LabTestUniqueId;
                 IsLimbVisible = selectedLabTest.IsLimbVisible;
                 IsTimeOfTestVisible = selectedLabTest.IsTimeOfTestVisible;
-                IsFormulaVisible = selectedLabTest.Formulas != Formulas.None;
+                IsFormulaVisible = selectedLabTest.Formulas != LabTestFormula.None;
 
                 PatientLabTestController.GetLabResultsByLabTest(new GetLabResultsByLabTestDataContract
                 {

@@ -76,7 +76,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Responsible = null;
 
             ReportedDate = null;
-            ReportedBy = ReportedByType.NotSpecified;
+            ReportedBy = ReportedByType.Undefined;
             InformantFirstName = null;
             InformantLastName = null;
             InformantIdentifier = null;

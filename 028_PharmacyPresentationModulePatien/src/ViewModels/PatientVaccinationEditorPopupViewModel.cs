@@ -54,11 +54,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             {
                                 if (appointment.PatientUniqueId.HasValue)
                                 {
-                                    // An appointment that starts now or later gets the ToBeApplied
-                                    // status; a past one is marked Active. The appointment id is
+                                    // An appointment that starts now or later gets the Pending
+                                    // status; a past one is marked Administered. The appointment id is
                                     // kept so that saving links the vaccination to it and sends a
                                     // notification.
-                                    VaccinationDataContract newVaccination = new VaccinationDataContract { Patient = new Infrastructure.DataContract.DataContractBase(appointment.PatientUniqueId.Value), AdministrationDate = appointment.StartDate.ToLocalTime(), Status = appointment.StartDate.ToLocalTime() >= DateTime.Now ? VaccineStatus.ToBeApplied : VaccineStatus.Active, AssignToAppointmentAfterSave = appointment.UniqueId, SendAssignNotificationAfterSave = true };
+                                    VaccinationDataContract newVaccination = new VaccinationDataContract { Patient = new Infrastructure.DataContract.DataContractBase(appointment.PatientUniqueId.Value), AdministrationDate = appointment.StartDate.ToLocalTime(), Status = appointment.StartDate.ToLocalTime() >= DateTime.Now ? VaccineStatus.Pending : VaccineStatus.Administered, AssignToAppointmentAfterSave = appointment.UniqueId, SendAssignNotificationAfterSave = true };
                                     // Entries with an empty id are skipped, so only saved
                                     // vaccinations can supply the values that are copied.
                                     if (vaccinations != null && vaccinations.Any(v => v.UniqueId != Guid.Empty)) //vaccins précédents
@@ -84,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                     // this appointment path.
                                     SetPatientVaccinationEditorData(true, newVaccination, vaccinations);
                                     PatientVaccinationEditorRefresh(true, false);
-                                    SelectedVaccinationFormPrintOption = VaccinationFormPrintOption.Post;
+                                    SelectedVaccinationFormPrintOption = VaccinationFormPrintOption.Print;
                                 }
                             }
                             // An event carrying a vaccination opens an existing saved entry. It
@@ -92,9 +92,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             var patientVaccination = (e as ShowShellRibbonMenuSmartPopupEventWithData<VaccinationDataContract>)?.AdditionalData;
                             if (patientVaccination != null && patientVaccination.Patient.UniqueId != Guid.Empty && patientVaccination.UniqueId != Guid.Empty)
                             {
-                                // The status is forced to Active, so opening an entry that was
-                                // ToBeApplied marks it as applied once it is saved.
-                                patientVaccination.Status = VaccineStatus.Active;
+                                // The status is forced to Administered, so opening an entry that was
+                                // Pending marks it as applied once it is saved.
+                                patientVaccination.Status = VaccineStatus.Administered;
                                 patientVaccination.SendAssignNotificationAfterSave = true;
                                 // Focus goes to the first field the user is likely to fill: the
                                 // lot number if it is missing, otherwise the administration site.

@@ -570,7 +570,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	    {
 		    return (CurrentItem != null && !GetDataContract(CurrentItem).Deleted.HasValue 
 		                                && GetDataContract(CurrentItem).System != InformationSystem.DIS
-		                                && GetDataContract(CurrentItem).Status == VaccineStatus.Completed);
+		                                && GetDataContract(CurrentItem).Status == VaccineStatus.Administered);
 	    }
 
 	    private void DoPrintProofOfVaccination()

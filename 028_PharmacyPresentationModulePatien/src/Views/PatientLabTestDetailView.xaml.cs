@@ -3,8 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Infrastructure.Client.Cache;
-using Pharmacy.DataContract.CacheClasses;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
 

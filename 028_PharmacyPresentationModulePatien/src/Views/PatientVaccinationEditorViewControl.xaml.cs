@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using System.Windows;
 using System;
-using Infrastructure.WPF.RadComboBoxControl;
 using Infrastructure.WPF.PrismEvent;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Microsoft.Practices.Prism.Events;

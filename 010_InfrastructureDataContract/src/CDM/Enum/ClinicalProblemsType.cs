@@ -77,6 +77,11 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// A generic clinical note.
         /// </summary>
-        GenericNote = 22
+        GenericNote = 22,
+        Immunization = 23,
+        VitalSign = 24,
+        RiskAssessment = 25,
+        HazardAlert = 26,
+        ClinicalManagementAssessment = 27
     }
 }

@@ -18,6 +18,12 @@ namespace Pharmacy.DataContract.Patient.Enum
         BodyTemperature = 9,
         GlucoseTestAuto = 10,
         RespiratoryRate = 11,
-        GlucoseTestManual = 12
+        GlucoseTestManual = 12,
+        Pressure = 13,
+        HeartFrequencyConstrant = 14,
+        BMI = 15,
+        BloodGlucose = 16,
+        MorningGlycemiaFasting = 17,
+        BloodOxygenSaturation = 18
     }
 }

@@ -23,6 +23,7 @@ namespace Pharmacy.DataContract.Patient.Enum
         Revoke,
         InReevaluation,
         Refused,
-        Filled = 10
+        Filled = 10,
+        WithGuaranteesOfPayment = 11
     }
 }

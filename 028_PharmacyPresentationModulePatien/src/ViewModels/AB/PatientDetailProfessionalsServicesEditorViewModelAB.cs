@@ -67,7 +67,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.AB
         {
             return professional != null
                        ? string.Format("{0} {1}",
-                           professional.FullName(FullNameFormat.LastNameGivenNames, true, false, default(EnumMiddleSecondNameFormat), null),
+                           professional.FullName(FullNameFormat.LastNameFirstName, true, false, default(EnumMiddleSecondNameFormat), null),
                            professional.ProfessionalLicense)
                        : string.Empty;
         }

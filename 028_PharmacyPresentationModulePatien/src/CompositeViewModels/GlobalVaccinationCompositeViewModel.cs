@@ -1,0 +1,84 @@
+using System;
+using System.Windows.Input;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.ViewportManager;
+
+namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
+{
+    /// <summary>
+    /// The pharmacy's vaccinations of the day: the vaccination appointments, the pending
+    /// vaccinations and the boosters due; the ribbon's add vaccine button opens the vaccine popup.
+    /// </summary>
+    public class GlobalVaccinationCompositeViewModel : CompositeViewModel
+    {
+        private readonly Lazy<IPatientVaccinationController> _patientVaccinationController;
+        private readonly Lazy<IPatientVaccinationAppointmentsViewModel> _patientVaccinationAppointments;
+        private readonly Lazy<IPendingVaccinationsViewModel> _pendingVaccinations;
+        private readonly Lazy<IVaccinationBoostersViewModel> _vaccinationBoosters;
+        private readonly DelegateCommand _vaccineAddCommand;
+
+        public GlobalVaccinationCompositeViewModel(Func<IPatientVaccinationController> patientVaccinationControllerFactory)
+            : base(typeof(GlobalVaccinationCompositeViewModel).Name)
+        {
+            _patientVaccinationController = new Lazy<IPatientVaccinationController>(patientVaccinationControllerFactory);
+            _patientVaccinationAppointments = GetViewModelFactory<IPatientVaccinationAppointmentsViewModel>();
+            _pendingVaccinations = GetViewModelFactory<IPendingVaccinationsViewModel>();
+            _vaccinationBoosters = GetViewModelFactory<IVaccinationBoostersViewModel>();
+
+            _vaccineAddCommand = new DelegateCommand(DoVaccineAdd);
+
+            EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
+
+            RegisterCommands(this, ButtonCommandContext.Vaccination);
+        }
+
+        #region Properties
+
+        public IPatientVaccinationAppointmentsViewModel PatientVaccinationAppointments => _patientVaccinationAppointments.Value;
+
+        public IPendingVaccinationsViewModel PendingVaccinations => _pendingVaccinations.Value;
+
+        public IVaccinationBoostersViewModel VaccinationBoosters => _vaccinationBoosters.Value;
+
+        public ICommand VaccineAddCommand => _vaccineAddCommand;
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Loads the three lists for today; each list is filled when its own answer arrives.
+        /// </summary>
+        public void RefreshView()
+        {
+            var today = DateTime.Today;
+
+            _patientVaccinationController.Value.GetPatientVaccinationsSummary(today, PatientVaccinationAppointments.SetBinding);
+            _patientVaccinationController.Value.GetPendingVaccinations(new GetPendingVaccinationsRequestDataContract { From = today, To = today.AddDays(1) }, PendingVaccinations.SetBinding);
+            _patientVaccinationController.Value.ListVaccinationBoosters(new ListVaccinationBoostersRequestDataContract { Date = today }, VaccinationBoosters.SetBinding);
+        }
+
+        private void DoVaccineAdd()
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine });
+        }
+
+        private void OnViewActivate(ViewActivateEvent e)
+        {
+            // The lists are reloaded each time the vaccination view opens.
+            if (e.ViewKey == ViewportViews.VaccinationView.ToString())
+            {
+                RefreshView();
+            }
+        }
+
+        #endregion
+    }
+}

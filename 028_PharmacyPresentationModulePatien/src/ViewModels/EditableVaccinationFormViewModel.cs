@@ -1,0 +1,127 @@
+namespace Pharmacy.Presentation.Module.Patient.ViewModels
+{
+    using System;
+
+    using Infrastructure.DataContract.CDM.Enum;
+    using Infrastructure.DataContract.Enum;
+    using Infrastructure.Workflow.Client.Interface.Printing;
+
+    using Microsoft.Practices.Prism.Commands;
+
+    using Pharmacy.DataContract.Patient;
+    using Pharmacy.DataContract.Printing;
+    using Pharmacy.DataContract.Printing.Enum;
+    using Pharmacy.Presentation.Container;
+    using Pharmacy.Presentation.PrismEvent;
+    using Pharmacy.Presentation.Workflow;
+
+    /// <summary>
+    /// Fill-in popup of the vaccination consent form: it receives the options chosen in the print
+    /// parameters popup and prints the filled form in preview.
+    /// </summary>
+    public class EditableVaccinationFormViewModel : ContainerViewModel
+    {
+        #region Attributes
+
+        private readonly Lazy<IWorkflowClientController> _workflowClientControllerFactory;
+        private readonly Lazy<IPrintingWorkflowProxy> _printingWorkflowProxyFactory;
+        private readonly Lazy<IPrintingWithoutConsultationWorkflowProxy> _printingWithoutConsultationWorkflowProxy;
+
+        private EditableVaccinationFormOptions _options;
+        private VaccinationFormDataContract _vaccinationForm;
+
+        #endregion
+
+        #region Ctor
+
+        public EditableVaccinationFormViewModel(
+            Func<IWorkflowClientController> workflowClientControllerFactory,
+            Func<IPrintingWorkflowProxy> printingWorkflowProxyFactory,
+            Func<IPrintingWithoutConsultationWorkflowProxy> printingWithoutConsultationWorkflowProxyFactory)
+            : base(typeof(EditableVaccinationFormViewModel).Name)
+        {
+            _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            _printingWorkflowProxyFactory = new Lazy<IPrintingWorkflowProxy>(printingWorkflowProxyFactory);
+            _printingWithoutConsultationWorkflowProxy = new Lazy<IPrintingWithoutConsultationWorkflowProxy>(printingWithoutConsultationWorkflowProxyFactory);
+
+            OkCommand = new DelegateCommand(OkCommandExecute, () => _options != null);
+            CancelCommand = new DelegateCommand(ClosePopup);
+
+            this.EventManager.Subscribe<ApplicationInactiveEvent>(e => ClosePopup());
+
+            this.EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
+            {
+                // The options travel as the event's data; a new form is started for each opening.
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.EditableVaccinationForm)
+                {
+                    _options = (e as ShowShellRibbonMenuSmartPopupEventWithData<EditableVaccinationFormOptions>)?.AdditionalData;
+                    VaccinationForm = _options?.VaccinationForm ?? new VaccinationFormDataContract();
+                    RaisePropertyChanged(() => Patient);
+                    OkCommand.RaiseCanExecuteChanged();
+                }
+            });
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Null for a blank form.
+        /// </summary>
+        public PatientDataContract Patient
+        {
+            get { return _options?.Patient; }
+        }
+
+        public VaccinationFormDataContract VaccinationForm
+        {
+            get { return _vaccinationForm; }
+            set
+            {
+                _vaccinationForm = value;
+                RaisePropertyChanged(() => VaccinationForm);
+            }
+        }
+
+        public DelegateCommand OkCommand { get; private set; }
+
+        public DelegateCommand CancelCommand { get; private set; }
+
+        #endregion
+
+        #region Command Execute
+
+        private void OkCommandExecute()
+        {
+            ClosePopup();
+
+            var printingInformation = new PrintVaccinationFormParamDataContract
+                                      {
+                                          TemplateType = PrintingTemplateType.VaccinationForm,
+                                          FullPatient = _options.Patient,
+                                          NumberOfCopies = _options.NumberOfCopies,
+                                          VaccinationFormType = _options.VaccinationFormType,
+                                          VaccinationForm = VaccinationForm
+                                      };
+
+            // The filled form is shown in preview, as the parameters popup asks for the fill-in
+            // choice; it is tied to the master workflow when a patient is open.
+            if (_options.Patient != null && _workflowClientControllerFactory.Value.CurrentMasterWorkflowDataContext != null)
+            {
+                _printingWorkflowProxyFactory.Value.ExecutePrinting(_workflowClientControllerFactory.Value.CurrentMasterWorkflowDataContext.MasterIdentifier, printingInformation, false, true);
+            }
+            else
+            {
+                _printingWithoutConsultationWorkflowProxy.Value.ExecutePrintingWithoutConsultation(printingInformation, false, true);
+            }
+        }
+
+        private void ClosePopup()
+        {
+            this.EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.EditableVaccinationForm });
+        }
+
+        #endregion
+    }
+}
