@@ -38,6 +38,17 @@ namespace Infrastructure.DataContract.Enum
         /// <summary>
         /// The administrations of each prescription, as the group batch chart takes by default.
         /// </summary>
-        RxAdministration = 16
+        RxAdministration = 16,
+
+        /// <summary>
+        /// No administration type set (a printing template that leaves it empty).
+        /// </summary>
+        None = 17,
+
+        /// <summary>
+        /// Compliance pack printing formats: box and pouch.
+        /// </summary>
+        Box = 18,
+        Pouch = 19
     }
 }

@@ -40,6 +40,16 @@ namespace Infrastructure.DataContract.Enum
         FilledAZ15 = 6,
         Undefined = 7,
         Spanned = 8,
-        SaddleStitching = 9
+        SaddleStitching = 9,
+
+        /// <summary>
+        /// The cells are printed from the start imprint.
+        /// </summary>
+        StartImprint = 10,
+
+        /// <summary>
+        /// The cells are laid out vertically (a printing template that leaves it empty).
+        /// </summary>
+        Vertical = 11
     }
 }

@@ -51,6 +51,10 @@ namespace Infrastructure.DataContract.Enum
         /// A bitmap image, as the template preview asks.
         /// </summary>
         Bmp = 0x0000000000000400,
+        /// <summary>
+        /// A4 blister pack sheet.
+        /// </summary>
+        A4_Blister = 0x0000000000000800,
 
         /// <summary>
         /// Pictogrammes

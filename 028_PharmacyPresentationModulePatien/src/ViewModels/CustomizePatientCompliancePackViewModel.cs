@@ -147,13 +147,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     if (SelectedAdministrationType == AdministrationType.BlisterPack)
                     {
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DisplayAll);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.RegularAllTime);
                         cellsDispositionTypes.Add(CompliancePackCellsDispositionType.StartImprint);
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DoseTimeFilledOnly);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.Filled);
                     }
                     else
                     {
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DoseTimeFilledOnly);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.Filled);
                         cellsDispositionTypes.Add(CompliancePackCellsDispositionType.StartImprint);
                     }
                 }
@@ -185,12 +185,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     if (SelectedPreparationSheetAdministrationType == AdministrationType.BlisterPack)
                     {
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DisplayAll);
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DoseTimeFilledOnly);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.RegularAllTime);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.Filled);
                     }
                     else
                     {
-                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.DisplayAll);
+                        cellsDispositionTypes.Add(CompliancePackCellsDispositionType.RegularAllTime);
                     }
                 }
 
@@ -345,8 +345,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             PrismEvent.ShowShellRibbonMenuSmartPopupEventShowMessage showMessageData = new PrismEvent.ShowShellRibbonMenuSmartPopupEventShowMessage()
             {
                 Show = true,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.PopupWindowContentPresenter,
-                AdditionalData = new Model.ShowMessageAdditionalData
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
+                AdditionalData = new Presentation.Model.ShowMessageAdditionalData
                 {
                     Title = Resources.CustomizePatientCompliancePackViewModel.ResetConfirmationTitle,
                     Content = Resources.CustomizePatientCompliancePackViewModel.ResetConfirmationContent,
@@ -465,7 +465,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SelectedCellsDispositionType = default(CompliancePackCellsDispositionType?);
             SelectedPreparationSheetCellsDispositionType = default(CompliancePackCellsDispositionType?);
             SelectedRxSortingOrder = ViewModelFactory.ApplicationContext.GetConfiguration<RxSortingOrder>(ConfigurationProperty.DefaultSortingForPreparationReport);
-            SelectedPatientMiddleSecondNameFormat = EnumMiddleSecondNameFormat.Full;
+            SelectedPatientMiddleSecondNameFormat = EnumMiddleSecondNameFormat.MiddleName;
             // A new session starts at 7 days unless the stored record or a linked printing
             // preference gives another count.
             DaysCount = 7;

@@ -63,8 +63,20 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers.Interfaces
         void ReadCompliancePackPrintingPreference(Guid printingPreferenceUniqueId, Action<PrintCompliancePackParamDataContract> callback);
 
         /// <summary>
+        /// Returns synchronously; the compliance pack print dialogs call it on the UI thread while
+        /// loading, before they ask for the prescription services.
+        /// </summary>
+        PrintCompliancePackParamDataContract ReadCompliancePackPrintingPreference(Guid printingPreferenceUniqueId);
+
+        /// <summary>
         /// Can be stopped with CancelGetLastPrescriptionServices.
         /// </summary>
         void GetLastPrescriptionServices(List<Guid> prescriptionIdentifiers, Action<List<PrescriptionServiceDataContract>> callback);
+
+        /// <summary>
+        /// Both print dialogs call this every time they close, so a late result from an earlier
+        /// load cannot land in a dialog that has been reset.
+        /// </summary>
+        void CancelGetLastPrescriptionServices();
     }
 }
