@@ -761,6 +761,11 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Represents a workflow that shows a professional service's documents (display only)
         /// </summary>
-        DocumentManagement = 1037
+        DocumentManagement = 1037,
+
+        /// <summary>
+        /// Represents a workflow that imports a patient file (OBAT), which takes the DIS patient search requests
+        /// </summary>
+        ImportObat = 1038
     }
 }

@@ -277,6 +277,16 @@ namespace Pharmacy.DataContract.Patient
         [DataMember]
         [ObjectValidator]
         public PatientPaymentCardDataContract[] PatientPaymentCardCollection { get; set; }
+
+        /// <summary>
+        /// Most that the patient's payment cards may be charged, as the payment options screen sets it.
+        /// </summary>
+        [DataMember]
+        public decimal? MaximumPaymentsAmount { get; set; }
+
+        [DataMember]
+        [ValidEnumValidator]
+        public PaymentCardUsage PaymentCardUsage { get; set; }
         #endregion Card
 
         #region DIS
@@ -596,6 +606,8 @@ namespace Pharmacy.DataContract.Patient
             // Payment card entries are shared with the source, unlike PatientCardCollection, whose
             // elements are cloned one by one.
             copyToPatient.PatientPaymentCardCollection = PatientPaymentCardCollection == null ? null : PatientPaymentCardCollection.Clone() as PatientPaymentCardDataContract[];
+            copyToPatient.MaximumPaymentsAmount = MaximumPaymentsAmount;
+            copyToPatient.PaymentCardUsage = PaymentCardUsage;
             copyToPatient.PatientCardCollection = PatientCardCollection == null ? null : PatientCardCollection.Select(card => card.Clone() as PatientCardDataContract).ToArray();
             copyToPatient.PatientProfessionalServiceCollection = PatientProfessionalServiceCollection == null ? null : PatientProfessionalServiceCollection.Select(profService => profService.Clone() as PatientProfessionalServiceDataContract).ToArray();
             copyToPatient.DisPatient = DisPatient == null ? null : DisPatient.Clone() as ExternalPatientDataContract;

@@ -23,5 +23,9 @@ namespace Pharmacy.DataContract.TaskItem
         Mail = 4,
         Courier = 5,
         DriveThru = 6,
+        /// <summary>
+        /// A work order entered on demand (never an auto-refill delivery preference).
+        /// </summary>
+        OnDemandWorkOrderEntry = 7,
     }
 }

@@ -235,7 +235,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            PatientSyncDisViewModel.RefreshPatientSyncData(displayAllInformation: !PatientSyncDisViewModel.DisplayAllInformation);
+            PatientSyncDisViewModel.RefreshPatientSyncData(null, null, null, null, !PatientSyncDisViewModel.DisplayAllInformation);
 
             RaisePropertyChanged(() => ShowAllInformationText);
         }
@@ -481,8 +481,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         /// <summary>
         /// The base mode comes from the profile: Local when synchronised, Secondary when not, and
         /// Difference when the sync state is unknown. The view type can then override it. For
-        /// example, with secondary PHN information the clinical pages use Local and the patient
-        /// sync page uses Difference.
+        /// example, with secondary PHN information the clinical pages use Local; the other pages
+        /// use Difference.
         /// </summary>
         protected virtual DifferenceDisplayMode GetDisplayMode(DisProfileDataContract disProfile, ViewportViews viewportViewType)
         {
@@ -498,24 +498,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             switch (viewportViewType)
             {
-                case ViewportViews.DisAlertsAndMedicationsClinicalInformationView:
-                case ViewportViews.DisAlertsAndMedicationsObservationView:
-                case ViewportViews.DisAlertsAndMedicationsProfessionalServicesView:
-                case ViewportViews.DisAlertsAndMedicationsNotesView:
-                case ViewportViews.DisAlertsAndMedicationsVaccinationView:
-                    if (_secondaryPhnInformation)
-                    {
-                        returnValue = DifferenceDisplayMode.DisplayOnly;
-                    }
-                    break;
-                case ViewportViews.DisPatientSyncView:
-                    if (_secondaryPhnInformation)
-                    {
-                        returnValue = DifferenceDisplayMode.Synchronize;
-                    }
-                    break;
-                case ViewportViews.DisAlertsAndMedicationsView:
-                    returnValue = DifferenceDisplayMode.Synchronize;
+                case ViewportViews.PatientSyncDisClinicalInformation:
+                case ViewportViews.PatientSyncDisObservation:
+                case ViewportViews.PatientSyncDisProfessionalServices:
+                case ViewportViews.PatientSyncDisNotes:
+                case ViewportViews.PatientSyncDisVaccination:
                     if (_secondaryPhnInformation)
                     {
                         returnValue = DifferenceDisplayMode.DisplayOnly;
@@ -531,8 +518,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         }
 
         /// <summary>
-        /// Secondary PHN information swaps the sets. It hides the professional services page and
-        /// the patient sync view, and shows the alerts-and-medications view. View types not listed
+        /// Secondary PHN information hides the professional services page. View types not listed
         /// are always visible.
         /// </summary>
         protected virtual bool GetIsViewVisible(ViewportViews viewportViewType)
@@ -540,18 +526,14 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             bool returnValue;
             switch (viewportViewType)
             {
-                case ViewportViews.DisAlertsAndMedicationsClinicalInformationView:
-                case ViewportViews.DisAlertsAndMedicationsObservationView:
-                case ViewportViews.DisAlertsAndMedicationsNotesView:
-                case ViewportViews.DisAlertsAndMedicationsVaccinationView:
+                case ViewportViews.PatientSyncDisClinicalInformation:
+                case ViewportViews.PatientSyncDisObservation:
+                case ViewportViews.PatientSyncDisNotes:
+                case ViewportViews.PatientSyncDisVaccination:
                     returnValue = true;
                     break;
-                case ViewportViews.DisAlertsAndMedicationsProfessionalServicesView:
-                case ViewportViews.DisPatientSyncView:
+                case ViewportViews.PatientSyncDisProfessionalServices:
                     returnValue = !_secondaryPhnInformation;
-                    break;
-                case ViewportViews.DisAlertsAndMedicationsView:
-                    returnValue = _secondaryPhnInformation;
                     break;
                 default:
                     returnValue = true;
@@ -597,31 +579,31 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             if (PatientSyncDisDemographic != null)
             {
-                PatientSyncDisDemographic.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisDemographic.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisDemographic.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisDemographic.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisDemographic.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisDemographic.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisClinicalInformation != null)
             {
-                PatientSyncDisClinicalInformation.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisClinicalInformation.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisClinicalInformation.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisClinicalInformation.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisClinicalInformation.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisClinicalInformation.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisObservation != null)
             {
-                PatientSyncDisObservation.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisObservation.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisObservation.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisObservation.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisObservation.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisObservation.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisVaccination != null)
             {
-                PatientSyncDisVaccination.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisVaccination.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisVaccination.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisVaccination.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisVaccination.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisVaccination.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisNotes != null)
             {
-                PatientSyncDisNotes.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisNotes.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisNotes.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisNotes.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisNotes.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisNotes.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisProfessionalService != null)
             {
-                PatientSyncDisProfessionalService.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisProfessionalService.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisProfessionalService.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisProfessionalService.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisProfessionalService.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisProfessionalService.ViewportViewType), showAll: isProfileSynchronized);
             }
             if (PatientSyncDisPrescriptions != null)
             {
-                PatientSyncDisPrescriptions.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisPrescriptions.ViewportViewType), isViewVisible: GetIsViewVisible(PatientSyncDisPrescriptions.ViewportViewType), displayAllInformation: isProfileSynchronized);
+                PatientSyncDisPrescriptions.RefreshPatientSyncData(_currentPatient, _currentDisProfile, displayMode: GetDisplayMode(_currentDisProfile, PatientSyncDisPrescriptions.ViewportViewType), isVisible: GetIsViewVisible(PatientSyncDisPrescriptions.ViewportViewType), showAll: isProfileSynchronized);
             }
 
             RaisePropertyChanged(() => HeaderText);
@@ -638,7 +620,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             if (PatientSyncDisViewModel != null)
             {
-                PatientSyncDisViewModel.RefreshPatientSyncData();
+                PatientSyncDisViewModel.RefreshPatientSyncData(null, null, null, null, null);
             }
 
             RaisePropertyChanged(() => HeaderText);

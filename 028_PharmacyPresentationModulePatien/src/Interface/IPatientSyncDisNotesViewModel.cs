@@ -3,7 +3,7 @@ namespace Pharmacy.Presentation.Container.Interface.Patient
     /// <summary>
     /// DIS synchronization pane of the patient's notes.
     /// </summary>
-    public interface IPatientSyncDisNotesViewModel : IContainerViewModel
+    public interface IPatientSyncDisNotesViewModel : IPatientSyncDisViewModel
     {
     }
 }

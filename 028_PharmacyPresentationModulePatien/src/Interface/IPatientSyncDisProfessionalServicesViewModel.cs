@@ -3,7 +3,7 @@ namespace Pharmacy.Presentation.Container.Interface.Patient
     /// <summary>
     /// DIS synchronization pane of the patient's professional services.
     /// </summary>
-    public interface IPatientSyncDisProfessionalServicesViewModel : IContainerViewModel
+    public interface IPatientSyncDisProfessionalServicesViewModel : IPatientSyncDisViewModel
     {
     }
 }

@@ -255,9 +255,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     bool routeExists = false;
                     if (clinicalProblem.AdverseReaction.Condition != null)
                     {
-                        // Condition.Name is read without a null check, so a condition whose Name
-                        // is null throws here.
-                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name.Current;
+                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name;
                         reactionOrNameExists = !string.IsNullOrEmpty(reactionName);
                         if (reactionOrNameExists)
                         {
@@ -303,7 +301,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             //Medical conditions specific
-            var medicalCondition = clinicalInformationItem as MedicalConditionDataContract;
+            var medicalCondition = clinicalInformationItem as Pharmacy.DataContract.Patient.MedicalConditionDataContract;
             if (medicalCondition != null)
             {
                 if (medicalCondition.Type != MedicalConditionType.Undefined)
@@ -338,7 +336,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // by the caller is still there.
             if (clinicalInformationItem.Informant != null)
             {
-                if (clinicalInformationItem.Informant.Type != ReporterType.NotSpecified)
+                if (clinicalInformationItem.Informant.Type != ReporterType.Undefined)
                 {
                     var reporterText = string.Empty;
                     switch (clinicalInformationItem.Informant.Type)
@@ -346,7 +344,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         case ReporterType.Patient:
                             reporterText = ClinicalInformationDifferenceItemResources.ReportedByPatient;
                             break;
-                        case ReporterType.HealthcareProfessional:
+                        case ReporterType.HealthcareProvider:
                             reporterText = string.Format(ClinicalInformationDifferenceItemResources.ReportedByPerson, clinicalInformationItem.Informant.FirstName, clinicalInformationItem.Informant.LastName);
                             if (!string.IsNullOrEmpty(clinicalInformationItem.Informant.Identifier))
                             {
@@ -361,7 +359,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                 reporterText += " - " + professionalType.Description.Current;
                             }
                             break;
-                        case ReporterType.CarerRelative:
+                        case ReporterType.Guardian:
                             reporterText = string.Format(ClinicalInformationDifferenceItemResources.ReportedByPerson, clinicalInformationItem.Informant.FirstName, clinicalInformationItem.Informant.LastName);
                             if (!string.IsNullOrEmpty(clinicalInformationItem.Informant.Identifier))
                             {

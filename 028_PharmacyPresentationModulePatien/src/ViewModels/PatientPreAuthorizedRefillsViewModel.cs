@@ -458,7 +458,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             /// </summary>
             public void Refuse()
             {
-                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Refused);
+                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Decline);
             }
 
             /// <summary>
@@ -466,7 +466,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             /// </summary>
             public void Stop()
             {
-                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Stopped);
+                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Stop);
             }
 
             /// <summary>
@@ -474,7 +474,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             /// </summary>
             public void Pause()
             {
-                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Paused);
+                _viewModel.ChangePreAuthorizedRefillStatus(PreAuthorizedRefillAction.Pause);
             }
         }
 
@@ -514,7 +514,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The portal's result string is turned into the workflow data for the patient that is
             // active when saving.
-            var preAuthorizedRefills= PreAuthorizedRefillsHelper.GetPreAuthorizedRefillsSyncResult(ViewModelFactory.ApplicationContext.ActivePatient, result);
+            var preAuthorizedRefills= PreAuthorizedRefillsHelper.GetPreAuthorizedRefillsListResult(result);
+            preAuthorizedRefills.PatientUniqueId = ViewModelFactory.ApplicationContext.ActivePatient.UniqueId;
             StartPreAuthorizedRefillsWorkflow(preAuthorizedRefills);
         }
 

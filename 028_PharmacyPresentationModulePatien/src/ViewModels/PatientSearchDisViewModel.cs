@@ -28,6 +28,7 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Workflow;
+using Pharmacy.Presentation.Module.Patient.Properties;
 
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels

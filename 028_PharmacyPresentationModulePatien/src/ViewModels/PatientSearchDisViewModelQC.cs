@@ -612,7 +612,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var patientDataContract = patient.ToPatientDataContract();
             // Any culture whose name starts with "en-" gets English. Every other culture gets
             // French.
-            patientDataContract.Language = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? EnumLanguage.E : EnumLanguage.F;
+            patientDataContract.Language = ViewModelFactory.ApplicationContext.ActiveCultureName.StartsWith("en-") ? EnumLanguage.English : EnumLanguage.French;
 
             WorkflowClientController.StartCreationPatientFile(
                 new Presentation.Workflow.CreationPatientFileParameter(null,

@@ -389,11 +389,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // category yields an empty string.
             if (standardList.HasValue)
             {
-                if (standardList == StandardList.DispositionStatusAborted)
+                if (standardList == StandardList.AbortReason)
                     return DifferenceItemResources.DisAbortedLabel;
-                if (standardList == StandardList.DispositionStatusSuspended)
+                if (standardList == StandardList.SuspendReason)
                     return DifferenceItemResources.DisSuspendedLabel;
-                if (standardList == StandardList.DispositionStatusRevoked)
+                if (standardList == StandardList.RevokeReason)
                     return DifferenceItemResources.DisRevokedLabel;
             }
 

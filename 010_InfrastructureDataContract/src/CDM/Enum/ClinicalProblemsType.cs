@@ -77,6 +77,16 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// A generic clinical note.
         /// </summary>
-        GenericNote = 22
+        GenericNote = 22,
+
+        /// <summary>
+        /// A medical device.
+        /// </summary>
+        MedDevice = 23,
+
+        /// <summary>
+        /// An observation out of its normal range.
+        /// </summary>
+        ObservationOutOfRange = 24
     }
 }

@@ -66,6 +66,11 @@ namespace Pharmacy.DataContract.Prescription.Enum
         Prepared = 13,
         Dispensed = 14,
         Expired = 15,
-        NoLongerRequired = 16
+        NoLongerRequired = 16,
+
+        /// <summary>
+        /// A historical medication record of the DIS profile.
+        /// </summary>
+        HistoricalMedication = 17
     }
 }

@@ -26,11 +26,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
         #region Protected Methods
         /// <summary>
         /// Unique DIS differences are included when all information is displayed or when that
-        /// display mode is selected. History is always compared.
+        /// display mode is selected.
         /// </summary>
         protected override List<CompareDifference<ClinicalProblemsDataContract>> CompareClinicalProblems(List<ClinicalProblemsDataContract> localClinicalProblems, List<ClinicalProblemsDataContract> disClinicalProblems)
         {
-            return DisCompareUtil.CompareClinicalProblems(localClinicalProblems, disClinicalProblems, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly, showHistory: true);
+            return DisCompareUtil.CompareClinicalProblems(localClinicalProblems, disClinicalProblems, DisplayAllInformation || DisplayMode == DifferenceDisplayMode.DisplayOnly);
         }
 
         #endregion
