@@ -19,6 +19,11 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         ByWeek = 1,
 
-        Day = 2
+        Day = 2,
+
+        /// <summary>
+        /// The fee is charged by month.
+        /// </summary>
+        PerMonth = 3
     }
 }

@@ -21,6 +21,16 @@ namespace Infrastructure.DataContract.Enum
         Hm = 10,
         Generic = 11,
         DrugIngredient = 12,
-        Food = 13
+        Food = 13,
+
+        /// <summary>
+        /// Allergen categories of the Alberta allergy search: vaccine, other medication,
+        /// environmental, chemical and contrast agent ingredients.
+        /// </summary>
+        Vaccin = 14,
+        OtherMedication = 15,
+        Environemental = 16,
+        Chemical = 17,
+        Contrast = 18
     }
 }

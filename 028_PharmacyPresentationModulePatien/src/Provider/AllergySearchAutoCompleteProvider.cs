@@ -214,7 +214,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 			{
 				new AllergenSearchResultDataContract
 				{
-					Type = EnumAllergenSearchResultType.FreeText,
+					Type = EnumAllergenSearchResultType.PersonalAllergen,
 					Name = searchString
 				}
 			};
@@ -229,7 +229,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 				{
 					Id = p.Detail.Id,
 					UniqueId = p.Detail.UniqueId,
-					Type = (p.Detail.Source == AllergenSource.FromIngredient ? EnumAllergenSearchResultType.MedicationIngredient : EnumAllergenSearchResultType.MedicationProduct),
+					Type = (p.Detail.Source == AllergenSource.Ingredient ? EnumAllergenSearchResultType.Allergen : EnumAllergenSearchResultType.Medication),
 					Form = p.Detail.Form,
 					ProductIdentifier = p.Detail.ProductIdentifier,
 					Name = p.Detail.Name,
@@ -251,7 +251,7 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 				//Add the DB results (type = free text freeText)
 				allergens.AddRange(personnalAllergensResult.Select(a => new AllergenSearchResultDataContract
 				{
-					Type = EnumAllergenSearchResultType.FreeText,
+					Type = EnumAllergenSearchResultType.PersonalAllergen,
 					Name = a.Detail.Allergens,
 					LinkToAdvisorTherapeutic = false
 				}));
@@ -404,15 +404,15 @@ namespace Pharmacy.Presentation.Module.Patient.Provider
 
 			switch (selectedAllergen.Type)
 			{
-				case EnumAllergenSearchResultType.MedicationProduct:
+				case EnumAllergenSearchResultType.Medication:
 					// A product is expanded into its allergens by the controller, which sends them
 					// to the callback through ExtractAllergenCollectionFromMedication.
 					PatientModuleController.ExtractAllergenCollectionFromMedication(new Controller.Params.ExtractAllergenCollectionFromMedicationParam { AllergenUniqueId = selectedAllergen.UniqueId, Callback = callback }, ExtractAllergenCollectionFromMedication);
 					break;
-				case EnumAllergenSearchResultType.MedicationIngredient:
+				case EnumAllergenSearchResultType.Allergen:
 					callback.Invoke(new ObservableConcurrentCollection<object> { ExtractAllergenFromSearch(selectedAllergen) });
 					break;
-				case EnumAllergenSearchResultType.FreeText:
+				case EnumAllergenSearchResultType.PersonalAllergen:
 					// Free text is passed on as the name string, not as the search result object.
 					callback.Invoke(new ObservableConcurrentCollection<string> { ((AllergenSearchResultDataContract)selectedItem).Name});
 					break;

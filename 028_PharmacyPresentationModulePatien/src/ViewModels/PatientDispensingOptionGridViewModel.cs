@@ -111,22 +111,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                     // When both option types are bound, the fee option wins because it is checked
                     // second.
-                    if (Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.CompliancePackForLocal))
+                    if (Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.CompliancePackageDispensingRule24))
                     {
-                        _selectedFeeOption = DispensingOptionFees.PreparationFeeAtPrescriptionComposition;
+                        _selectedFeeOption = DispensingOptionFees.Rule24;
                     }
 
-                    if (Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.CompliancePackFee))
+                    if (Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.CompliancePackageDispensingWithAdditionalFee))
                     {
                         // Both patient-file and prescription-filling charging use the same
                         // CompliancePackFee option; only
                         // IsCompliancePackPreparationFeeAtPatientFile tells them apart.
-                        _selectedFeeOption = IsCompliancePackPreparationFeeAtPatientFile ? DispensingOptionFees.PreparationFeeAtPatientFile : DispensingOptionFees.PreparationFeeAtPrescriptionFilling;
+                        _selectedFeeOption = IsCompliancePackPreparationFeeAtPatientFile ? DispensingOptionFees.Rule25FeeAtPatientFile : DispensingOptionFees.Rule25;
                     }
                 }
                 else
                 {
-                    _selectedFeeOption = DispensingOptionFees.NotApplicable;
+                    _selectedFeeOption = DispensingOptionFees.NoFee;
                 }
 
                 return _selectedFeeOption.Value;
@@ -139,26 +139,26 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 switch (value)
                 {
                     case DispensingOptionFees.None:
-                        DeleteDispensingOption(StandardDispensingOption.CompliancePackForLocal);
-                        DeleteDispensingOption(StandardDispensingOption.CompliancePackFee);
+                        DeleteDispensingOption(StandardDispensingOption.CompliancePackageDispensingRule24);
+                        DeleteDispensingOption(StandardDispensingOption.CompliancePackageDispensingWithAdditionalFee);
                         SetSelectedFeeOption(value);
                         break;
 
-                    case DispensingOptionFees.PreparationFeeAtPrescriptionComposition:
-                        DeleteDispensingOption(StandardDispensingOption.CompliancePackFee);
-                        Controller().ReadAllPossibleDispensingOptions(StandardDispensingOption.CompliancePackForLocal, readAllDispensingOptionResult => DispensingOptionFeeCallback(readAllDispensingOptionResult, value));
+                    case DispensingOptionFees.Rule24:
+                        DeleteDispensingOption(StandardDispensingOption.CompliancePackageDispensingWithAdditionalFee);
+                        Controller().ReadAllPossibleDispensingOptions(StandardDispensingOption.CompliancePackageDispensingRule24, readAllDispensingOptionResult => DispensingOptionFeeCallback(readAllDispensingOptionResult, value));
                         break;
 
-                    case DispensingOptionFees.PreparationFeeAtPatientFile:
-                    case DispensingOptionFees.PreparationFeeAtPrescriptionFilling:
-                        DeleteDispensingOption(StandardDispensingOption.CompliancePackForLocal);
-                        Controller().ReadAllPossibleDispensingOptions(StandardDispensingOption.CompliancePackFee, readAllDispensingOptionResult => DispensingOptionFeeCallback(readAllDispensingOptionResult, value));
+                    case DispensingOptionFees.Rule25FeeAtPatientFile:
+                    case DispensingOptionFees.Rule25:
+                        DeleteDispensingOption(StandardDispensingOption.CompliancePackageDispensingRule24);
+                        Controller().ReadAllPossibleDispensingOptions(StandardDispensingOption.CompliancePackageDispensingWithAdditionalFee, readAllDispensingOptionResult => DispensingOptionFeeCallback(readAllDispensingOptionResult, value));
                         break;
                 }
 
                 // Set right away, before the asynchronous callback runs, so the getter can already
                 // tell patient file from prescription filling.
-                IsCompliancePackPreparationFeeAtPatientFile = value == DispensingOptionFees.PreparationFeeAtPatientFile;
+                IsCompliancePackPreparationFeeAtPatientFile = value == DispensingOptionFees.Rule25FeeAtPatientFile;
             }
         }
 
@@ -179,11 +179,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // tell patient file from prescription filling.
             switch (input.Param.DispensingOption)
             {
-                case StandardDispensingOption.CompliancePackForLocal:
-                    optionFees = DispensingOptionFees.PreparationFeeAtPrescriptionComposition;
+                case StandardDispensingOption.CompliancePackageDispensingRule24:
+                    optionFees = DispensingOptionFees.Rule24;
                     break;
 
-                case StandardDispensingOption.CompliancePackFee:
+                case StandardDispensingOption.CompliancePackageDispensingWithAdditionalFee:
                     optionFees = dispensingOptionFees;
                     break;
             }
@@ -238,7 +238,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// The fee field is required only when the fee is charged at the patient file and required
         /// fields are shown.
         /// </summary>
-        public bool IsCompliancePackPreparationFeeRequiredFieldVisible => IsRequiredFieldVisible && (SelectedFeeOption == DispensingOptionFees.PreparationFeeAtPatientFile);
+        public bool IsCompliancePackPreparationFeeRequiredFieldVisible => IsRequiredFieldVisible && (SelectedFeeOption == DispensingOptionFees.Rule25FeeAtPatientFile);
 
         /// <summary>
         /// Hides the base property so that setting it also refreshes the fee required-field flag.
@@ -378,7 +378,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             InitializeSelectedBrand();
 
             // For PresentOptions which are both need to add to clinicalInformation and to patient file,need to add it into DispensingOptionBinding
-            InitializeDetailView(new ClinicalInformationItemDataContract() { ItemCode = new Infrastructure.DataContract.DataContractBase() });
+            InitializeDetailView(new ClinicalInformationItemDataContract() { ItemCode = new Infrastructure.DataContract.DataContractBase() }, true, false);
 
             Active = true;
             Loading = false;
@@ -393,7 +393,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             base.SelectedCompliancePackTypeOrBrandChanging(oldDispensingOption, newDispensingOption);
 
             // Choosing no pack type cancels patient-file charging and hides the fee field.
-            if (newDispensingOption.Value == StandardDispensingOption.Unknown)
+            if (newDispensingOption.Value == StandardDispensingOption.None)
             {
                 IsCompliancePackPreparationFeeAtPatientFile = false;
                 RaisePropertyChanged(() => IsCompliancePackPreparationFeeRequiredFieldVisible);
