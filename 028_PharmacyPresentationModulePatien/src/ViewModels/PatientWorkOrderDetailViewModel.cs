@@ -277,7 +277,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get
             {
                 // Without the refund role, the tooltip explains why the button is disabled.
-                if (!ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.RefundWorkOrderButtonRole))
+                if (!ViewModelFactory.UserContextManager.HasCurrentUserRoleAccess(RoleAccessCyvivex.RefundCreditCardPayment))
                     return PatientWorkOrderDetailViewModelResources.RefundButtonNoPermissionToolTip;
 
                 return PatientWorkOrderDetailViewModelResources.RefundButtonToolTip;
@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// Only store route deliveries qualify. A missing work order or contract gives false, not
         /// null.
         /// </summary>
-        public bool IsStoreDelivery => _selectedWorkOrder?.WorkOrderDataContract?.DeliveryRouteType == DeliveryRouteType.MyStore;
+        public bool IsStoreDelivery => _selectedWorkOrder?.WorkOrderDataContract?.DeliveryRouteType == DeliveryRouteType.StoreDelivery;
 
         public string PaymentType => _selectedWorkOrder?.PaymentType;
 
@@ -560,8 +560,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // The delivery form can be printed only for store route orders whose status allows
                 // it, and never while loading.
-                if (!Loading && _selectedWorkOrder?.WorkOrderDataContract?.DeliveryRouteType == DeliveryRouteType.MyStore)
-                    return _selectedWorkOrder.WorkOrderDataContract.Status.IsDeliveryFormPrintable();
+                if (!Loading && _selectedWorkOrder?.WorkOrderDataContract?.DeliveryRouteType == DeliveryRouteType.StoreDelivery)
+                    return WorkOrderStatusExtensions.IsDeliveryFormPrintable(_selectedWorkOrder.WorkOrderDataContract.Status);
 
                 return false;
             }
@@ -574,9 +574,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // Copying needs a copyable status and the work order copy on-demand service to be
                 // active.
                 if (!Loading && _selectedWorkOrder?.WorkOrderDataContract != null &&
-                    _selectedWorkOrder.WorkOrderDataContract.Status.IsCopyable())
+                    WorkOrderStatusExtensions.IsCopyable(_selectedWorkOrder.WorkOrderDataContract.Status))
                 {
-                    return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.WorkOrderCopy);
+                    return ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(OnDemandService.WorkOrderPharmacistAddition);
                 }
 
                 return false;
@@ -584,13 +584,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         public bool IsOpenWorkOrderValidationCommandVisible =>
-            IsOpenPopupCommandVisible(Pharmacy.DataContract.TaskItem.WorkOrderStatus.Reception);
-
-        public bool IsOpenWorkOrderPaymentCommandVisible =>
             IsOpenPopupCommandVisible(Pharmacy.DataContract.TaskItem.WorkOrderStatus.Validation);
 
-        public bool IsOpenWorkOrderPackagingDeliveryCommandVisible =>
+        public bool IsOpenWorkOrderPaymentCommandVisible =>
             IsOpenPopupCommandVisible(Pharmacy.DataContract.TaskItem.WorkOrderStatus.Payment);
+
+        public bool IsOpenWorkOrderPackagingDeliveryCommandVisible =>
+            IsOpenPopupCommandVisible(Pharmacy.DataContract.TaskItem.WorkOrderStatus.PackagingDelivery);
 
         public DelegateCommand RefundWorkOrderCommand { get; }
 
@@ -641,7 +641,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // refund, but it is disabled when the user lacks the refund role.
             return IsRefundWorkOrderCommandVisible
                 && ViewModelFactory.UserContextManager
-                    .HasCurrentUserRoleAccess(RoleAccessCyvivex.RefundWorkOrderButtonRole);
+                    .HasCurrentUserRoleAccess(RoleAccessCyvivex.RefundCreditCardPayment);
         }
 
         private void PrintWorkOrderDeliveryFormCommandExecute()
@@ -651,16 +651,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 return;
             }
 
-            // Landscape is the default. Only the explicit Portrait configuration switches the
+            // The receipt is the default. Only the explicit Label configuration switches the
             // template.
-            var printTemplateType = PrintingTemplateType.WorkOrderDeliveryFormLandscape;
+            var printTemplateType = PrintingTemplateType.WorkOrderDeliveryReceiptAlt;
             var workOrderDeliveryFormPrintingFormat =
                 ViewModelFactory.ApplicationContext.GetConfiguration<WorkOrderDeliveryFormPrintingFormat>(
                     ConfigurationProperty.WorkOrderDeliveryFormPrintingFormat);
 
-            if (workOrderDeliveryFormPrintingFormat == WorkOrderDeliveryFormPrintingFormat.Portrait)
+            if (workOrderDeliveryFormPrintingFormat == WorkOrderDeliveryFormPrintingFormat.Label)
             {
-                printTemplateType = PrintingTemplateType.WorkOrderDeliveryFormPortrait;
+                printTemplateType = PrintingTemplateType.WorkOrderDeliveryLabel;
             }
 
             // With no preview, the last two arguments become true and false, so the form is
@@ -710,22 +710,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 return;
 
             ShellRibbonMenuSmartPopupType shellRibbonMenuSmartPopupType;
-            // The computed status decides the next step. Reception opens validation, validation
-            // opens payment, and payment opens preparation and delivery. Any other status throws,
+            // The computed status decides the popup: validation, payment, or packaging and
+            // delivery. Any other status throws,
             // so the three open-popup commands must stay enabled only for these statuses, which
             // IsOpenPopupCommandVisible enforces.
             switch (workOrder.ComputedStatus())
             {
-                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Reception:
+                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Validation:
                     shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderValidation;
                     break;
 
-                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Validation:
+                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Payment:
                     shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderPayment;
                     break;
 
-                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.Payment:
-                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderPreparationAndDelivery;
+                case Pharmacy.DataContract.TaskItem.WorkOrderStatus.PackagingDelivery:
+                    shellRibbonMenuSmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderPackagingDelivery;
                     break;
 
                 default:
@@ -777,13 +777,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             var consultationPatientFileParameterEvent =
                 new ConsultationPatientFileParameter(
-                    item.ARDetailDataContract.Patient.UniqueId,
-                    showPatientIdentificationDialog: false,
-                    suppressShowRXPipEvent: false,
-                    hasPatientEnteredProfile: false,
-                    transferFromOtherPharmacyDataContract: null,
-                    callback: null,
-                    callbackError: null)
+                    item.ARDetailDataContract.Patient.UniqueId)
                 {
                     ShowPatientFile = false,
                     SelectedPatient = new PatientSearchResultDataContract
@@ -822,13 +816,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 return;
 
             var consultationPatientFileParameter = new ConsultationPatientFileParameter(
-                item.TaskItemDataContract.PatientUniqueId.Value,
-                showPatientIdentificationDialog: false,
-                suppressShowRXPipEvent: false,
-                hasPatientEnteredProfile: false,
-                transferFromOtherPharmacyDataContract: null,
-                callback: null,
-                callbackError: null)
+                item.TaskItemDataContract.PatientUniqueId.Value)
             {
                 ShowPatientFile = false,
                 SelectedPatient = new PatientSearchResultDataContract { UniqueId = item.TaskItemDataContract.PatientUniqueId.Value }
@@ -892,7 +880,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 UserAccountGuid = workOrder.UserAccountGuid,
                 Patient = workOrder.Patient,
-                Source = Pharmacy.DataContract.TaskItem.WorkOrderSource.Pharmacy,
+                Source = Pharmacy.DataContract.TaskItem.WorkOrderSource.PharmacistAddition,
                 Comment = workOrder.Comment,
                 AccountType = workOrder.AccountType,
                 PrePayMode = workOrder.PrePayMode,
@@ -902,7 +890,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 DeliveryPhoneNumber = workOrder.DeliveryPhoneNumber,
                 DeliveryPhoneExtension = workOrder.DeliveryPhoneExtension,
                 DeliveryComment = workOrder.DeliveryComment,
-                Status = Pharmacy.DataContract.TaskItem.WorkOrderStatus.Draft,
+                Status = Pharmacy.DataContract.TaskItem.WorkOrderStatus.New,
                 NotificationRecipients = _readAllForWorkOrderResult.NotificationRecipients
             };
 
@@ -1204,8 +1192,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Open and pending approval both count as not yet approved. Any one such payment hides
             // the refund command. A null payment list counts as none pending.
             return _payments.Any(p =>
-                p.Status == ARPaymentStatus.Open
-                || p.Status == ARPaymentStatus.PendingApproval);
+                p.Status == ARPaymentStatus.Pending);
         }
 
         /// <summary>
