@@ -113,7 +113,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			// Items without a file contract cannot be opened and are ignored.
 			if( imageInfo == null || imageInfo.FileInfoDataContract == null )
 				return;
-			var viewportViews = ViewportViews.ViewerEditWindow;
+			var viewportViews = ViewportViews.ScannedImageView;
 			var viewParameters = new ViewParameterCollection
 								 {
 									 {
@@ -284,12 +284,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		/// </summary>
 		private void ThumbnailToolTipOpeningExecute( ImageInfo imageInfo )
 		{
-			if( ( imageInfo.BitmapImage == null && imageInfo.FileInfoDataContract.Type == FileType.Digital )
+			if( ( imageInfo.BitmapImage == null && imageInfo.FileInfoDataContract.Type == FileType.Image )
 				|| ( imageInfo.BitmapImagePDF == null && imageInfo.FileInfoDataContract.Type == FileType.Document ) )
 			{
 				// A digital file with no file data keeps a null image and is tried again on the
 				// next tooltip.
-				if( imageInfo.FileInfoDataContract.Type == FileType.Digital &&
+				if( imageInfo.FileInfoDataContract.Type == FileType.Image &&
 				     imageInfo.FileInfoDataContract.FileData != null &&
 				     imageInfo.FileInfoDataContract.FileData.Data != null )
 				{
@@ -348,7 +348,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			HasCommunicationError = obj != null && obj.Detail != null && !string.IsNullOrEmpty( obj.Detail.ErrorMessage );
             if (HasCommunicationError)
             {
-                DisplayCommunicationError(Resources.PatientSearchLinkedPharmaciesViewModel.CommunicationErrorMessage, MessageType.Error);
+                DisplayCommunicationError(Resources.PatientSearchLinkedPharmaciesViewModel.CommunicationErrorMessage, MessageType.Alert);
             }
         }
 
@@ -356,7 +356,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 		{
 			// An error always replaces the current message, but a lesser message never overwrites
 			// an error already shown.
-			if ((communicationErrorType == MessageType.Error) || (CommunicationErrorType != MessageType.Error))
+			if ((communicationErrorType == MessageType.Alert) || (CommunicationErrorType != MessageType.Alert))
 			{
 				CommunicationErrorMessage = communicationErrorMessage;
 				CommunicationErrorType = communicationErrorType;

@@ -32,6 +32,7 @@ using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
+using Status = Pharmacy.DataContract.Common.Status;
 using PatientSearchLinkedPharmaciesViewModelResources = Pharmacy.Presentation.Module.Patient.ViewModels.Resources.PatientSearchLinkedPharmaciesViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -179,7 +180,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SearchLastName = string.Empty;
             SearchFirstName = string.Empty;
             SearchBirthDate = null;
-            SearchGender = PersonGender.Unspecified;
+            SearchGender = PersonGender.None;
             SearchPhn = string.Empty;
         }
 
@@ -215,8 +216,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Clear is selected first so that its preselection logic unchecks every checked
             // prescription. None is then selected so the shortcut box shows no choice. Selecting
             // None alone would skip the unchecking.
-            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Clear);
-            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.None);
+            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.UnselectAll);
+            SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Default);
             // Passing None makes SetDefaultSortOption fall back to the configured default sort
             // order.
             SetDefaultSortOption(SortingOptions.None);
@@ -539,7 +540,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void InsertPrescriptionTotalCounts(ServiceTreeItemViewModel serviceTreeItemViewModel)
         {
-            PrescriptionSecondLevelGroup prescriptionGroupType = PrescriptionSecondLevelGroup.Main;
+            PrescriptionSecondLevelGroup prescriptionGroupType = PrescriptionSecondLevelGroup.Prescriptions;
             if (serviceTreeItemViewModel.PrescriptionAttribute == PrescriptionAttribute.OverTheCounter)
                 prescriptionGroupType = PrescriptionSecondLevelGroup.OTC;
 
@@ -793,7 +794,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // Consent is pre-marked only for results matching the open patient, and only
                     // when that patient already has active external file consultation consent.
                     PatientsList.ForEach(
-                        pl => pl.IsConsentReceived = IsSelectedPatientMatchingCurrentPatient(pl) && CurrentPatient.IsConsentActive(HardcodedCollections.ExternalFileConsultationConsentType));
+                        pl => pl.IsConsentReceived = IsSelectedPatientMatchingCurrentPatient(pl) && CurrentPatient.IsConsentActive(HardcodedCollections.ExternalFileConsultationConsentType, true, true));
                 }
             }
             
@@ -1034,7 +1035,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             HasCommunicationError = obj != null && obj.Detail != null && !string.IsNullOrEmpty(obj.Detail.ErrorMessage);
             if (HasCommunicationError)
             {
-                DisplayCommunicationError(PatientSearchLinkedPharmaciesViewModelResources.CommunicationErrorMessage, MessageType.Error);
+                DisplayCommunicationError(PatientSearchLinkedPharmaciesViewModelResources.CommunicationErrorMessage, MessageType.Alert);
             }
         }
 
@@ -1076,7 +1077,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // A warning never replaces an error being shown. Only another error or
             // RemoveCommunicationError clears it.
-            if (communicationErrorType == MessageType.Error || CommunicationErrorType != MessageType.Error)
+            if (communicationErrorType == MessageType.Alert || CommunicationErrorType != MessageType.Alert)
             {
                 CommunicationErrorMessage = communicationErrorMessage;
                 CommunicationErrorType = communicationErrorType;
@@ -1590,7 +1591,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             if (CheckedPrescriptions <= 0)
             {
-                SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.None);
+                SelectedQuickRxSelectionShortcut = QuickRxSelectionShortcutEnums.Single(q => q.Value == QuickRxSelectionShortcut.Default);
             }
             else
             {
@@ -1604,22 +1605,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             switch (selectedQuickRxSelectionShortcut)
             {
-                case QuickRxSelectionShortcut.All:
+                case QuickRxSelectionShortcut.SelectAll:
 
                     // All and Active/Current check only visible rows and uncheck the others, so
                     // rows hidden by the date filter are never selected.
                     AllPrescriptions.ForEach(p => p.SetIsCheckedViaAutomaticSelection(p.IsVisible));
                     break;
 
-                case QuickRxSelectionShortcut.Active:
-                case QuickRxSelectionShortcut.Current:
+                case QuickRxSelectionShortcut.ActivePrescriptions:
+                case QuickRxSelectionShortcut.CurrentDay:
 
                     // Active and Current share one rule. The only difference is the flag passed to
                     // IsRelevant.
-                    AllPrescriptions.ForEach(p => p.SetIsCheckedViaAutomaticSelection((p.PrescriptionServiceSummary.IsInBatch() && p.PrescriptionServiceSummary.IsRelevant(selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.Current) && !p.IsDeleted && p.IsVisible)));
+                    AllPrescriptions.ForEach(p => p.SetIsCheckedViaAutomaticSelection((p.IsInBatch && p.PrescriptionServiceSummary.IsRelevant(selectedQuickRxSelectionShortcut == QuickRxSelectionShortcut.CurrentDay) && !p.IsDeleted && p.IsVisible)));
                     break;
 
-                case QuickRxSelectionShortcut.Clear:
+                case QuickRxSelectionShortcut.UnselectAll:
 
                     AllPrescriptions.ForEach(p =>
                                                  {
@@ -1630,7 +1631,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                                  });
                     break;
 
-                case QuickRxSelectionShortcut.None:
+                case QuickRxSelectionShortcut.Default:
                 case QuickRxSelectionShortcut.Custom:
                     // None and Custom only describe the current checks and change none of them.
                     return;
@@ -1783,7 +1784,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // even when the configuration does not activate it.
             sortingOptionActivated |= (int)defaultSortingOptions;
 
-            SortOptionViewModels = new ObservableConcurrentCollection<EnumViewModel<SortingOptions>>(values.Where(i => sortingOptionActivated.HasFlag(i.Value)));
+            SortOptionViewModels = new ObservableConcurrentCollection<EnumViewModel<SortingOptions>>(values.Where(i => ((SortingOptions)sortingOptionActivated).HasFlag(i.Value)));
 
             SetDefaultSortOption(defaultSortingOptions);
         }
@@ -1995,7 +1996,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
         public string PrescriptionMainListHeaderCount
         {
-            get { return GetFormattedListHeader(PrescriptionMainList, PrescriptionSecondLevelGroup.Main); }
+            get { return GetFormattedListHeader(PrescriptionMainList, PrescriptionSecondLevelGroup.Prescriptions); }
         }
         public bool PrescriptionMainListVisible
         {
@@ -2006,7 +2007,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // The Main tab stays visible unless prescriptions exist, Main has no positive
                     // total and Main has no rows. The other tabs are visible only with a positive
                     // total or at least one row.
-                    if (!PrescriptionTotalCounts.Any(t => t.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.Main && t.Count > 0))
+                    if (!PrescriptionTotalCounts.Any(t => t.PrescriptionSecondLevelGroup == PrescriptionSecondLevelGroup.Prescriptions && t.Count > 0))
                     {
                         return PrescriptionMainList.Any();
                     }

@@ -1189,8 +1189,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (_payments == null)
                 return false;
 
-            // Open and pending approval both count as not yet approved. Any one such payment hides
-            // the refund command. A null payment list counts as none pending.
+            // A pending payment is not yet approved. Any one such payment hides the refund
+            // command. A null payment list counts as none pending.
             return _payments.Any(p =>
                 p.Status == ARPaymentStatus.Pending);
         }
