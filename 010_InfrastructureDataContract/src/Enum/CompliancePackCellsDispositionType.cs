@@ -46,6 +46,16 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         RxVerticalNumberReadable = 10,
         RxHorizontalNumberReadable = 11,
-        RxHorizontalString = 12
+        RxHorizontalString = 12,
+
+        /// <summary>
+        /// The cells are printed from the start imprint.
+        /// </summary>
+        StartImprint = 13,
+
+        /// <summary>
+        /// The cells are laid out vertically (a printing template that leaves it empty).
+        /// </summary>
+        Vertical = 14
     }
 }

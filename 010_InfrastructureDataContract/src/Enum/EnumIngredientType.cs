@@ -24,6 +24,16 @@ namespace Infrastructure.DataContract.Enum
         Food = 13,
         OTC = 14,
         OffFormulary = 15,
-        ManufactureSpecific = 16
+        ManufactureSpecific = 16,
+
+        /// <summary>
+        /// Allergen categories of the Alberta allergy search: vaccine, other medication,
+        /// environmental, chemical and contrast agent ingredients.
+        /// </summary>
+        Vaccin = 17,
+        OtherMedication = 18,
+        Environemental = 19,
+        Chemical = 20,
+        Contrast = 21
     }
 }

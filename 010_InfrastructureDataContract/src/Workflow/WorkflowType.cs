@@ -794,6 +794,11 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// A patient file transferred from another province.
         /// </summary>
-        TransferFromOtherProvince = 1045
+        TransferFromOtherProvince = 1045,
+
+        /// <summary>
+        /// Represents a workflow that imports a patient file (OBAT), which takes the DIS patient search requests
+        /// </summary>
+        ImportObat = 1046
     }
 }

@@ -82,6 +82,16 @@ namespace Infrastructure.DataContract.CDM.Enum
         VitalSign = 24,
         RiskAssessment = 25,
         HazardAlert = 26,
-        ClinicalManagementAssessment = 27
+        ClinicalManagementAssessment = 27,
+
+        /// <summary>
+        /// A medical device.
+        /// </summary>
+        MedDevice = 28,
+
+        /// <summary>
+        /// An observation out of its normal range.
+        /// </summary>
+        ObservationOutOfRange = 29
     }
 }
