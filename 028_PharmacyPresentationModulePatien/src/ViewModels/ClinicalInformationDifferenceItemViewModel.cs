@@ -255,7 +255,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     bool routeExists = false;
                     if (clinicalProblem.AdverseReaction.Condition != null)
                     {
-                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name;
+                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name?.Current;
                         reactionOrNameExists = !string.IsNullOrEmpty(reactionName);
                         if (reactionOrNameExists)
                         {
