@@ -430,16 +430,11 @@ namespace Telerik.Windows.Controls
     [ContentProperty("Series")]
     public class RadCartesianChart : Control
     {
-        public RadCartesianChart()
-        {
-            Series = new ObservableCollection<ChartView.CartesianSeries>();
-        }
-
         public ChartView.CartesianAxis HorizontalAxis { get; set; }
 
         public ChartView.CartesianAxis VerticalAxis { get; set; }
 
-        public ObservableCollection<ChartView.CartesianSeries> Series { get; private set; }
+        public ObservableCollection<ChartView.CartesianSeries> Series { get; } = new ObservableCollection<ChartView.CartesianSeries>();
     }
 
     /// <summary>
