@@ -1150,7 +1150,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #endregion
 
-        #region Generated
+        #region Sections, flags and fields that the pieces name
 
         public RxAdminServDetail DetailAdminServDetail
         {

@@ -2295,7 +2295,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         #region Chrach Prescription List
 
         /// <summary>true if user wants to display prescription query results without prescription list</summary>
-        protected DisplayModeList DisplayMode = DisplayModeList.UnfilledSummary;
+        protected DisplayModeList DisplayMode = DisplayModeList.List;
 
         /// <summary>Prescription list total count</summary>
         private long _prescriptionListCount = 0;
