@@ -94,6 +94,7 @@ using Infrastructure.WPF;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.Workflow.Client.Interface.Patient;
 using Pharmacy.Presentation.Container.Event.Prescription.Argument;
+using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
 using StakeholderType = Infrastructure.DataContract.CDM.Enum.StakeholderType;
 using NavigationResult = Pharmacy.Presentation.ViewModelService.Navigation.NavigationResult;
 
@@ -203,6 +204,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _refillPrescriptionWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;
 
             // Sub view models are created on first use.
+
             _specialConsiderationsEditorViewModel = GetViewModelFactory<ISpecialConsiderationsEditorViewModel>();
             _dosageInstructionViewModel = GetViewModelFactory<IDisDosageInstructionViewModel>();
             _originalRxDosageInstructionViewModel = GetViewModelFactory<IDisDosageInstructionViewModel>();
@@ -275,6 +277,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _detailAdminServPatientSupportProgramPrescriberSearchViewModelLazy = GetViewModelFactory<IPrescriberSearchViewModel>();
             PrescriptionListLazy = GetViewModelFactory<IPrescriptionListViewModel>();
             _batchSpecialConsiderationEditorLazy = GetViewModelFactory<ISpecialConsiderationsEditorViewModel>();
+
+            // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
+            Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
         }
 
         /// <summary>Updates the patient when the Rx changes what the patient file holds.</summary>
@@ -282,6 +287,42 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>Proxy of the workflows that the prescription module starts itself.</summary>
         private readonly IModulePrescriptionProxy _modulePrescriptionProxy;
+
+        #endregion
+
+        #region Prescription selection
+
+        /// <summary>The Rx list of the screen.</summary>
+        public IPrescriptionListViewModel PrescriptionList
+        {
+            get { return PrescriptionListLazy.Value; }
+        }
+
+        /// <summary>
+        /// The Rx chosen in the list is read through the detail controller and shown; an empty
+        /// choice keeps the screen as it is.
+        /// </summary>
+        private void OnPrescriptionListSelectedPrescription(PrescriptionListViewModelEvent.SelectedPrescription selectedPrescription)
+        {
+            var argument = selectedPrescription.Argument;
+            Guid? prescriptionServiceUniqueId = argument == null ? null
+                : argument.PrescriptionSummarySelected != null ? argument.PrescriptionSummarySelected.PrescriptionServiceUniqueId
+                : argument.PrescriptionServiceSelected != null ? argument.PrescriptionServiceSelected.UniqueId
+                : (Guid?)null;
+            if (prescriptionServiceUniqueId == null)
+            {
+                return;
+            }
+
+            Loading = true;
+            _prescriptionControllerFactory.Value.GetPrescriptionDataContext(
+                new PrescriptionDataContextParameter(prescriptionServiceUniqueId.Value, null, null, false),
+                prescriptionDataContext => Dispatcher.RunInUiThread(() =>
+                {
+                    PrescriptionDataContext = prescriptionDataContext;
+                    Loading = false;
+                }, DispatcherPriority.Normal));
+        }
 
         #endregion
 
