@@ -636,6 +636,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region IPrescriptionViewModel
 
+        /// <summary>The dispensing option grid of the Rx; it reports its changes back to this screen.</summary>
+        public IDispensingOptionPrescriptionGridViewModel OtherDispensingOptionGrid
+        {
+            get
+            {
+                if (!_otherDispensingOptionGridLazy.IsValueCreated)
+                {
+                    _otherDispensingOptionGridLazy.Value.PrescriptionViewModel = this;
+                }
+
+                return _otherDispensingOptionGridLazy.Value;
+            }
+        }
+
         /// <summary>Ingredients of the DIS product; empty until a DIS product is shown.</summary>
         private readonly ObservableConcurrentCollection<IDisIngredientItemViewModel> _disDetailInformationDisDrugIngredients = new ObservableConcurrentCollection<IDisIngredientItemViewModel>();
 
@@ -1169,11 +1183,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>The grid, once shown, shows the Rx's dispensing options and compliance pack choice again.</summary>
         private void RefreshOtherDispensingOptionGrid()
         {
             if (_otherDispensingOptionGridLazy.IsValueCreated)
             {
-                EvaluateDispensingOptionSource();
+                OtherDispensingOptionGrid.SetCurrentClinicalInformation(
+                    OtherDispensingOptionsPharmacyDispensingOptions,
+                    OtherDetailIsIncludedInCompliancePack,
+                    OtherDetailIsExcludedInCompliancePack,
+                    OtherDetailIsDispensingOptionsFromPrescription,
+                    null,
+                    false,
+                    DetailPricingCompliancePackFee,
+                    null);
             }
         }
 
