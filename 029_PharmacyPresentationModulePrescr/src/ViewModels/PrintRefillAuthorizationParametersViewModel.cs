@@ -1040,7 +1040,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         var settingHealthProfessional = healthProfessional ?? new Infrastructure.DataContract.CDM.HealthProfessionalDataContract
                         {
                             UniqueId = ps.Key,
-                            FirstName = PrintRefillAuthorizationPrescriptionsViewModel.NoPrescriptor
+                            FirstName = Resources.PrintRefillAuthorizationPrescriptionsViewModel.NoPrescriptor
                         };
 
                         return settingHealthProfessional;
