@@ -409,6 +409,12 @@ namespace Pharmacy.Presentation.Module.Prescription
             container.RegisterType<DeleteRxSignOffViewModel>();
             
             #endregion
+
+            // Resolving the view manager runs its constructor, which subscribes to the DUR window
+            // and communication preview events; the instance is kept as their only subscriber.
+            container.RegisterInstance(container.Resolve<PrescriptionViewManager>(), new ContainerControlledLifetimeManager());
+
+            ConfigureView(container);
         }
 
         #region Prepare Views And Viewports
