@@ -135,8 +135,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void SetDefaultValues()
         {
             var notificationDefaultMessageType = ViewModelFactory.ApplicationContext.GetConfiguration<NotificationDefaultMessageType>(ConfigurationProperty.NotificationDefaultMessageType);
-            // Any configured value other than Ready or Delay, including an unset one, selects
-            // ContactPharmacySms.
+            // Any configured value other than PickUpInPharmacy or Delay, including an unset one, selects
+            // CallPharmacy.
             switch (notificationDefaultMessageType)
             {
                 case NotificationDefaultMessageType.PickUpInPharmacy:

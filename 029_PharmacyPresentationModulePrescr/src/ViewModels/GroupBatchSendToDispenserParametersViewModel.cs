@@ -402,7 +402,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 // The packaging option is only mandatory when the selected device is a
-                // CompliancePackIIIDispenser; for other devices a value of 0 passes. The date
+                // SynMed; for other devices a value of 0 passes. The date
                 // check repeats the rule in CheckIsAllMandatoryInfoFilledOut, so a date that was
                 // valid when set becomes invalid once midnight passes, even without a new edit.
                 return SelectedDispenser != null && SelectedDispenser != Guid.Empty

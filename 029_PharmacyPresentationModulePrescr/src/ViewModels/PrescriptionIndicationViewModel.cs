@@ -104,7 +104,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 lock (_lockCreateIndications)
                 {
                     // False while every row is untouched: no UniqueId and no value code. A freshly
-                    // padded list of five Free rows therefore reports that it cannot set the dirty
+                    // padded list of five Other rows therefore reports that it cannot set the dirty
                     // flag, so loading or clearing does not mark the screen as changed.
                     return
                     PrescriptionIndications != null &&
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             else
             {
-                // No indications in the context: start from five empty Free rows.
+                // No indications in the context: start from five empty Other rows.
                 CreateOrUpdateIndications(-1, null, true);
             }
             // Load runs after the list is in place; it reads rows 0 to 4, so the list must already
@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// A Coded row is read through its type code: "SYMPT" and "ASSERTION" map to their options,
         /// and any other code, including "DX" or null, maps to medical diagnosis. A missing row and
-        /// any type other than Coded or DrugForSymptomManagement show as Free.
+        /// any type other than Coded or Symptom show as Other.
         /// </summary>
         private IndicationTypeOption GetIndicationTypeOption(int index)
         {
@@ -321,8 +321,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// Every option other than Free is stored as Coded with a type code that
-        /// GetIndicationTypeOption maps back to the same option. Free clears the type code. A value
+        /// Every option other than Other is stored as Coded with a type code that
+        /// GetIndicationTypeOption maps back to the same option. Other clears the type code. A value
         /// outside these four leaves the row as it was but still publishes.
         /// </summary>
         private void SetIndicationTypeOption(PrescriptionIndicationDataContract indication, IndicationTypeOption value)
@@ -1298,7 +1298,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// Sole place the indication list is created or replaced; runs under the lock. A non-null
         /// newIndications replaces the list as given, with no padding to five. Otherwise the list
-        /// is padded with Free entries up to five, so for a list of 2, entries 2 to 4 are added.
+        /// is padded with Other entries up to five, so for a list of 2, entries 2 to 4 are added.
         /// Returns the entry at returnIndex, or null when returnIndex is -1 or past the end, so
         /// callers that index into the result need a padded list.
         /// </summary>
@@ -1308,7 +1308,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             lock (_lockCreateIndications)
             {
                 // clearIndications starts a new empty list even when one exists; with no
-                // newIndications it is then padded to five Free entries.
+                // newIndications it is then padded to five Other entries.
                 if(PrescriptionIndications == null || clearIndications)
                 {
                     PrescriptionIndications = new PrescriptionIndicationsDataContract();

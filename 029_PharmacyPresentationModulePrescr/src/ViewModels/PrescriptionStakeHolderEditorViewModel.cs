@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// A missing reason reads as NotSpecified. The setter writes straight into PatientAdvice,
+        /// A missing reason reads as Undefined. The setter writes straight into PatientAdvice,
         /// so the contract always holds what is on screen.
         /// </summary>
         public ConsultationReason SelectedConsultationReason
@@ -237,7 +237,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// A missing recipient reads as NotSpecified. Setting it writes into PatientAdvice at once.
+        /// A missing recipient reads as Undefined. Setting it writes into PatientAdvice at once.
         /// </summary>
         public AdviceRecipient SelectedAdviceRecipient
         {
@@ -266,7 +266,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         
         /// <summary>
-        /// A missing mode reads as NotSpecified. Setting it writes into PatientAdvice at once.
+        /// A missing mode reads as Undefined. Setting it writes into PatientAdvice at once.
         /// </summary>
         public AdviceTransmissionMode SelectedAdviceTransmissionMode
         {
@@ -450,7 +450,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// Reverses UpdatePatienAdviceData. Each nullable stored value becomes NotSpecified when
+        /// Reverses UpdatePatienAdviceData. Each nullable stored value becomes Undefined when
         /// missing. Through the setters, this also writes the normalised values back into
         /// PatientAdvice.
         /// </summary>

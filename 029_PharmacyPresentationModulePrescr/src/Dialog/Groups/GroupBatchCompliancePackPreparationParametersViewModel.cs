@@ -244,8 +244,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Dialog.Groups
         /// </summary>
         private void RefreshCellDispositionType()
         {
-            // Under Delivery, ByPackageOrder becomes None, and any other layout is kept. For
-            // example, switching Keepers to Delivery with ByPackageOrder selected gives None.
+            // Under Delivery, NormalOrder becomes Undefined, and any other layout is kept. For
+            // example, switching Keepers to Delivery with NormalOrder selected gives Undefined.
             var currentSelectedCellsDispositionType = SelectedCellsDispositionType;
             // Repopulate CellsDispositionTypeList
             RaisePropertyChanged(() => CellsDispositionTypeList);
