@@ -12,6 +12,8 @@ namespace Infrastructure.DataContract.Enum
         PickUpInPharmacy,
         Delivered,
         PickedUpOutsidalnoTrocy,
-        Delay
+        Delay,
+        Email,
+        Web
     }
 }
