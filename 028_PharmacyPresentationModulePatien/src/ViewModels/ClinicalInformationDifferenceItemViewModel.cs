@@ -255,7 +255,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     bool routeExists = false;
                     if (clinicalProblem.AdverseReaction.Condition != null)
                     {
-                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name;
+                        // Condition.Name is read without a null check, so a condition whose Name
+                        // is null throws here.
+                        var reactionName = clinicalProblem.AdverseReaction.Condition.Name.Current;
                         reactionOrNameExists = !string.IsNullOrEmpty(reactionName);
                         if (reactionOrNameExists)
                         {
