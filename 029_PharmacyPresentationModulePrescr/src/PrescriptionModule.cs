@@ -45,6 +45,7 @@ using Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.NL;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.NL;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.ON;
 using Pharmacy.Presentation.Module.Prescription.CompositeViewModels;
+using Pharmacy.Presentation.Module.Prescription.Dialog.Groups;
 
 namespace Pharmacy.Presentation.Module.Prescription
 {
@@ -68,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // The returned sequence is used at the list view model registration, so only AB and
             // None get no PrescriptionListViewModel from this call.
             return
-                EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.None, EnumCanadaProvince.Alberta);
+                EnumHelper<EnumCanadaProvince>.GetValuesExcept(new[] { EnumCanadaProvince.None, EnumCanadaProvince.Alberta });
         }
 
         /// <summary>
@@ -297,7 +298,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             container.RegisterWithVirtualMethodInterceptor<PlaceholderTreeItemViewModel>();
             // Default tree view model for every province except NL and QC. Those two get their own
             // subclasses on the next lines, so each province maps to exactly one implementation.
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.NewfoundlandAndLabrador, EnumCanadaProvince.Quebec));
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(new[] { EnumCanadaProvince.NewfoundlandAndLabrador, EnumCanadaProvince.Quebec }));
             // QC variant, registered against the base class type so consumers that resolve
             // PrescriptionServiceTreeViewViewModel receive it for QC.
             container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelQC>(EnumCanadaProvince.Quebec);
