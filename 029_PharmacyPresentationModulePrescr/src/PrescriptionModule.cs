@@ -449,7 +449,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // cannot supply it.
             var viewFactory = container.Resolve<IViewFactory>();
 
-            var properties = ViewProperties.CreateInstance<PrescriptionDetailCompositeView>(ViewportViews.PrescriptionDetailCompositeViewport, EnumCanadaProvince.None,
+            var properties = ViewProperties.CreateInstance<PrescriptionDetailCompositeView>(ViewportViews.PrescriptionRead, EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // The factory uses this predicate to decide whether the detail view handles the active
             // workflow. A null active workflow never matches.
@@ -457,12 +457,12 @@ namespace Pharmacy.Presentation.Module.Prescription
             // Only the prescription detail view is given a footer and the Prescription button
             // command context here.
             properties.HasFooter = true;
-            properties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Prescription;
+            properties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Rx;
             viewFactory.RegisterView(true,
                 properties);
 
             var groupsListViewProperties = ViewProperties.CreateInstance<GroupsListCompositeView>(
-                ViewportViews.GroupsListCompositeViewport,
+                ViewportViews.PatientGroups,
                 EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // No IsProcessThisWorkflow predicate is set for the groups list view, unlike the other
@@ -470,7 +470,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             viewFactory.RegisterView(true, groupsListViewProperties);
 
             var workflowViewProperties = ViewProperties.CreateInstance<GroupCompositeView>(
-                ViewportViews.GroupCompositeViewport,
+                ViewportViews.PatientGroupConsultation,
                 EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // The group view handles only workflows whose type reports IsGroupWorkflow.
