@@ -45,6 +45,7 @@ using Pharmacy.Presentation.Module.Prescription.ViewModels.RxList.NL;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.NL;
 using Pharmacy.Presentation.Module.Prescription.ViewModels.ON;
 using Pharmacy.Presentation.Module.Prescription.CompositeViewModels;
+using Pharmacy.Presentation.Module.Prescription.Dialog.Groups;
 
 namespace Pharmacy.Presentation.Module.Prescription
 {
@@ -68,7 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // The returned sequence is used at the list view model registration, so only AB and
             // None get no PrescriptionListViewModel from this call.
             return
-                EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.None, EnumCanadaProvince.Alberta);
+                EnumHelper<EnumCanadaProvince>.GetValuesExcept(new[] { EnumCanadaProvince.None, EnumCanadaProvince.Alberta });
         }
 
         /// <summary>
@@ -297,7 +298,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             container.RegisterWithVirtualMethodInterceptor<PlaceholderTreeItemViewModel>();
             // Default tree view model for every province except NL and QC. Those two get their own
             // subclasses on the next lines, so each province maps to exactly one implementation.
-            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(EnumCanadaProvince.NewfoundlandAndLabrador, EnumCanadaProvince.Quebec));
+            container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModel>(EnumHelper<EnumCanadaProvince>.GetValuesExcept(new[] { EnumCanadaProvince.NewfoundlandAndLabrador, EnumCanadaProvince.Quebec }));
             // QC variant, registered against the base class type so consumers that resolve
             // PrescriptionServiceTreeViewViewModel receive it for QC.
             container.RegisterWithVirtualMethodInterceptor<PrescriptionServiceTreeViewViewModel, PrescriptionServiceTreeViewViewModelQC>(EnumCanadaProvince.Quebec);
@@ -448,7 +449,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // cannot supply it.
             var viewFactory = container.Resolve<IViewFactory>();
 
-            var properties = ViewProperties.CreateInstance<PrescriptionDetailCompositeView>(ViewportViews.PrescriptionDetailCompositeViewport, EnumCanadaProvince.None,
+            var properties = ViewProperties.CreateInstance<PrescriptionDetailCompositeView>(ViewportViews.PrescriptionRead, EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // The factory uses this predicate to decide whether the detail view handles the active
             // workflow. A null active workflow never matches.
@@ -456,12 +457,12 @@ namespace Pharmacy.Presentation.Module.Prescription
             // Only the prescription detail view is given a footer and the Prescription button
             // command context here.
             properties.HasFooter = true;
-            properties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Prescription;
+            properties.ViewContext = Infrastructure.DataContract.Common.ButtonCommandContext.Rx;
             viewFactory.RegisterView(true,
                 properties);
 
             var groupsListViewProperties = ViewProperties.CreateInstance<GroupsListCompositeView>(
-                ViewportViews.GroupsListCompositeViewport,
+                ViewportViews.PatientGroups,
                 EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // No IsProcessThisWorkflow predicate is set for the groups list view, unlike the other
@@ -469,7 +470,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             viewFactory.RegisterView(true, groupsListViewProperties);
 
             var workflowViewProperties = ViewProperties.CreateInstance<GroupCompositeView>(
-                ViewportViews.GroupCompositeViewport,
+                ViewportViews.PatientGroupConsultation,
                 EnumCanadaProvince.None,
                 "ShellViewportRegion");
             // The group view handles only workflows whose type reports IsGroupWorkflow.
