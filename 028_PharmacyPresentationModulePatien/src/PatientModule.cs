@@ -105,6 +105,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientConsentGridViewModel, PatientConsentGridViewModel>();
 			container.RegisterType<IPatientConsentScannedImagesBrowserViewModel, PatientConsentScannedImagesBrowserViewModel>();
 			container.RegisterType<IPatientConsentViewModel, PatientConsentViewModel>();
+			container.RegisterType<IPatientPharmacyLinkEnrollmentEditorViewModel, PatientPharmacyLinkEnrollmentEditorViewModel>();
 			container.RegisterType<IPatientDetailCareProviderGridViewItemModel, PatientDetailCareProviderGridViewItemModel>();
 			container.RegisterType<IPatientDetailCareProviderViewModel, PatientDetailCareProviderViewModel>();
 			container.RegisterType<IPatientDetailClinicalProblemEditorViewModel, PatientDetailClinicalProblemEditorViewModel>();
@@ -170,6 +171,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientVaccinationEditorPopupViewModel, PatientVaccinationEditorPopupViewModel>();
 			container.RegisterType<IPatientVaccinationGridViewItemModel, PatientVaccinationGridViewItemModel>();
 			container.RegisterType<IPatientVaccinationViewModel, PatientVaccinationViewModel>();
+			container.RegisterType<IPatientVaccinationEditorViewModel, PatientVaccinationEditorViewModel>();
 			container.RegisterType<IPatientWorkOrderDetailViewModel, PatientWorkOrderDetailViewModel>();
 			container.RegisterType<IPatientWorkOrderListViewModel, PatientWorkOrderListViewModel>();
 			container.RegisterType<IPendingVaccinationsViewModel, PendingVaccinationsViewModel>();
