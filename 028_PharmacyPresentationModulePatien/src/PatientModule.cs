@@ -89,7 +89,9 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
 			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
 			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
+			container.RegisterType<IPatientCarePlanMetadataListViewModel, PatientCarePlanMetadataListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
+			container.RegisterType<IPatientCarePlanNoteDetailViewModel, PatientCarePlanNoteDetailViewModel>();
 			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
 			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();

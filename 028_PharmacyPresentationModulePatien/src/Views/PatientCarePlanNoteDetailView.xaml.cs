@@ -1,4 +1,6 @@
 using System.Windows.Controls;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.Module.Patient.ViewModels;
 
 namespace Pharmacy.Presentation.Module.Patient.Views
 {
@@ -10,6 +12,12 @@ namespace Pharmacy.Presentation.Module.Patient.Views
         public PatientCarePlanNoteDetailView()
         {
             InitializeComponent();
+            var viewModel = ViewModelCreator.TryCreate<PatientCarePlanNoteDetailViewModel>();
+            DataContext = viewModel;
+            if (viewModel != null)
+            {
+                viewModel.NoteFocusRequested += (sender, e) => NoteText.Focus();
+            }
         }
     }
 }
