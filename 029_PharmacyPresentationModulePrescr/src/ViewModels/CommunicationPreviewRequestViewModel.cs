@@ -293,7 +293,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     return Visibility.Hidden;
                 }
 
-                if (this._claimMessageDataContract.LicenseType != LicenseType.CPhA)
+                if (this._claimMessageDataContract.LicenseType != LicenseType.CPHA)
                 {
                     return Visibility.Hidden;
                 }
@@ -315,7 +315,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     return Visibility.Hidden;
                 }
 
-                if (this._claimMessageDataContract.LicenseType != LicenseType.Mcip)
+                if (this._claimMessageDataContract.LicenseType != LicenseType.MCIP)
                 {
                     return Visibility.Hidden;
                 }
@@ -1095,7 +1095,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public void GenerateRamqTextBox()
         {
             // Only MCIP claims have a RAMQ text box to fill.
-            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.Mcip)
+            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.MCIP)
             {
                 return;
             }
@@ -1119,7 +1119,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             // Only CPhA claims get the field grid. For any other license type, the grid is left
             // untouched.
-            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.CPhA)
+            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.CPHA)
             {
                 return;
             }
@@ -1197,7 +1197,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private void PopulateCphaProperties()
         {
-            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.CPhA)
+            if (this._claimMessageDataContract == null || this._claimMessageDataContract.LicenseType != LicenseType.CPHA)
             {
                 return;
             }

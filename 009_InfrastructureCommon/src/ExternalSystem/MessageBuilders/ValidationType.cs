@@ -9,5 +9,7 @@ namespace Infrastructure.Common.ExternalSystem.MessageBuilders
         CphaError,
         DispensingFee,
         COBNotAllowed,
+        Fatal,
+        Warning,
     }
 }
