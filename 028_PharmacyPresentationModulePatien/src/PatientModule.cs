@@ -89,7 +89,9 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
 			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
 			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
+			container.RegisterType<IPatientCarePlanMetadataListViewModel, PatientCarePlanMetadataListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
+			container.RegisterType<IPatientCarePlanNoteDetailViewModel, PatientCarePlanNoteDetailViewModel>();
 			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
 			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
@@ -105,6 +107,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientConsentGridViewModel, PatientConsentGridViewModel>();
 			container.RegisterType<IPatientConsentScannedImagesBrowserViewModel, PatientConsentScannedImagesBrowserViewModel>();
 			container.RegisterType<IPatientConsentViewModel, PatientConsentViewModel>();
+			container.RegisterType<IPatientPharmacyLinkEnrollmentEditorViewModel, PatientPharmacyLinkEnrollmentEditorViewModel>();
 			container.RegisterType<IPatientDetailCareProviderGridViewItemModel, PatientDetailCareProviderGridViewItemModel>();
 			container.RegisterType<IPatientDetailCareProviderViewModel, PatientDetailCareProviderViewModel>();
 			container.RegisterType<IPatientDetailClinicalProblemEditorViewModel, PatientDetailClinicalProblemEditorViewModel>();
@@ -170,6 +173,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientVaccinationEditorPopupViewModel, PatientVaccinationEditorPopupViewModel>();
 			container.RegisterType<IPatientVaccinationGridViewItemModel, PatientVaccinationGridViewItemModel>();
 			container.RegisterType<IPatientVaccinationViewModel, PatientVaccinationViewModel>();
+			container.RegisterType<IPatientVaccinationEditorViewModel, PatientVaccinationEditorViewModel>();
 			container.RegisterType<IPatientWorkOrderDetailViewModel, PatientWorkOrderDetailViewModel>();
 			container.RegisterType<IPatientWorkOrderListViewModel, PatientWorkOrderListViewModel>();
 			container.RegisterType<IPendingVaccinationsViewModel, PendingVaccinationsViewModel>();
