@@ -421,6 +421,36 @@ namespace Pharmacy.Presentation.Module.Prescription
         #region Prepare Views And Viewports
 
         /// <summary>
+        /// Puts the prescription popups in the ribbon's smart popup regions.
+        /// </summary>
+        public override void Configure(IRegionManager regionManager, IUnityContainer container)
+        {
+            RegisterView<BatchRxModificationView>(container, regionManager, "BatchRxModificationRegion");
+            RegisterView<RxSelectExternalProviderView>(container, regionManager, "RxSelectExternalProviderRegion");
+            RegisterView<SendRxToDispenserView>(container, regionManager, "SendRxToDispenserRegion");
+            RegisterView<StakeHolderParametersView>(container, regionManager, "SignedOffRegionRegion");
+            RegisterView<PrescriptionRefillWithModificationView>(container, regionManager, "RefillWithModificationRegion");
+            RegisterView<PrescriptionCompliancePackParametersView>(container, regionManager, "RxCompliancePackParametersRegion");
+            RegisterView<CompliancePackPreparationParameterView>(container, regionManager, "CompliancePackPreparationParametersRegion");
+            RegisterView<PrintRefillAuthorizationParametersView>(container, regionManager, "RxRefillAuthorizationParametersRegion");
+            RegisterView<PrintAuthorizationCodeRequestParametersView>(container, regionManager, "RxAuthorizationCodeRequestParametersRegion");
+            RegisterView<PrintAuthorizationCodeRequestForSpecificProductParametersView>(container, regionManager, "RxAuthorizationCodeRequestForSpecificProductParametersRegion");
+            RegisterView<PrescriptionScheduleListParametersView>(container, regionManager, "RxScheduleListParametersRegion");
+            RegisterView<PrescriptionCompoundBreakdownParametersView>(container, regionManager, "RxCompoundBreakdownParametersRegion");
+            RegisterView<PrescriptionMedicationAdministrationRecordParametersView>(container, regionManager, "RxMedicationAdministrationRecordParametersRegion");
+            RegisterView<PillboxJustificationParametersView>(container, regionManager, "PillboxJustificationParametersRegion");
+            RegisterView<ChronicServiceJustificationParametersView>(container, regionManager, "ChronicServiceJustificationParametersRegion");
+            RegisterView<PreparationAdjustmentView>(container, regionManager, "PreparationAdjustmentRegion");
+            RegisterView<PrintDetailedRxListParametersView>(container, regionManager, "PrintDetailedRxListParametersRegion");
+            RegisterView<PatientPortalDeclineRxView>(container, regionManager, "PatientPortalDeclineRxRegion");
+            RegisterView<PrintProfessionalCommunicationParametersView>(container, regionManager, "PrintProfessionalCommunicationRegion");
+            RegisterView<PrintPatientFileNotesParametersView>(container, regionManager, "PrintPatientFileNotesRegion");
+            RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
+            RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
+        }
+
+
+        /// <summary>
         /// Registers the view.
         /// </summary>
         /// <typeparam name="TView">The type of the view.</typeparam>
