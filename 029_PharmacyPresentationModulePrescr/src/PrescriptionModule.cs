@@ -408,6 +408,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             container.RegisterType<PrintProfessionalCommunicationPrescriptionViewModel>();
             container.RegisterType<PrintPatientFileNotesParametersViewModel>();
             container.RegisterType<DeleteRxSignOffViewModel>();
+            container.RegisterType<RxManageProviderViewModel>();
+            container.RegisterType<RxSendToAccountViewModel>();
             
             #endregion
 
@@ -426,7 +428,9 @@ namespace Pharmacy.Presentation.Module.Prescription
         public override void Configure(IRegionManager regionManager, IUnityContainer container)
         {
             RegisterView<BatchRxModificationView>(container, regionManager, "BatchRxModificationRegion");
+            RegisterView<RxManageProviderView>(container, regionManager, "RxManageExternalProviderRegion");
             RegisterView<RxSelectExternalProviderView>(container, regionManager, "RxSelectExternalProviderRegion");
+            RegisterView<RxSendToAccountView>(container, regionManager, "RxSendToAccountRegion");
             RegisterView<SendRxToDispenserView>(container, regionManager, "SendRxToDispenserRegion");
             RegisterView<StakeHolderParametersView>(container, regionManager, "SignedOffRegionRegion");
             RegisterView<PrescriptionRefillWithModificationView>(container, regionManager, "RefillWithModificationRegion");
