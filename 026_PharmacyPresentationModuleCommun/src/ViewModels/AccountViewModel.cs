@@ -320,9 +320,9 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         break;
                     }
                     GetFolderMessagesResponse getFolderMessagesResponse;
-                    // The inbox keeps its system name (INBOX); every other folder name is passed
-                    // through unchanged.
-                    var folderName = newMessageDataContract.Folder == SystemFolder.InboxFolderName ? SystemFolder.InboxFolderName : newMessageDataContract.Folder;
+                    // The inbox notification name is mapped to the controller's own inbox name;
+                    // every other folder name is passed through unchanged.
+                    var folderName = newMessageDataContract.Folder == SystemFolder.InboxFolderName ? CommunicationFolder.Inbox.ToString() : newMessageDataContract.Folder;
                     // Next UID to request is one past the highest UID already loaded; for UIDs 5,
                     // 9 and 12 that is 13. An empty folder gives 0, which triggers a full folder
                     // reload instead.

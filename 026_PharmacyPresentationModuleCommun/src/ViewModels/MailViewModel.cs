@@ -1,6 +1,10 @@
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
 using Infrastructure.Workflow.Client.Interface.Faxing;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.Presentation.Module.Communications.Interface;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
 using Pharmacy.Presentation.Workflow;
 using System;
@@ -18,11 +22,17 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         public ICommand MessagesRemovePatientLinkCommand { get { return RemovePatientLinkCommand; } }
         public ICommand MessagesAttachPatientCommand { get { return AttachPatientCommand; } }
         public ICommand MessagesApplyActionOnFaxCommand { get { return ApplyActionOnFaxCommand; } }
+        public ICommand MessagesContactsCommand { get; private set; }
+        public ICommand MessagesNewFaxCommand { get; private set; }
+        public ICommand MessagesEditCommand { get; private set; }
 
         public MailViewModel(IInputContextSensitive inputContextSensitive, IUserContextSensitive userContextSensitive, Func<IMessagingController> messagingControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory, Func<IMessagingNotificationClient> notificationClientFactory, Func<IFaxingWorkflowProxy> faxingWorkflowProxyFactory)
             : base(inputContextSensitive, userContextSensitive, messagingControllerFactory, workflowClientControllerFactory, notificationClientFactory, faxingWorkflowProxyFactory)
         {
             InitCommands();
+            MessagesContactsCommand = new DelegateCommand(ShowContacts);
+            MessagesNewFaxCommand = new DelegateCommand(() => ComposeMessageViewModel.NewComposition(Account.Folders, null, null, null, null, null, null), () => Account != null);
+            MessagesEditCommand = new DelegateCommand(() => OpenMessage(false), () => SelectedFolder?.SelectedMessage != null);
             LoadConfiguration();
             this.RegisterCommands(this, ButtonCommandContext.Messages);
         }
@@ -38,6 +48,19 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 return;
             }
             ComposeMessageViewModel.Activate(SelectedFolder, Account.Folders, null, isResend);
+        }
+
+        /// <summary>
+        /// Opens the contacts (address book) popup to manage the contacts; nothing is picked from it.
+        /// </summary>
+        private void ShowContacts()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<IPersonalContactDataModel>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.Contacts,
+                ResponseCallback = response => { }
+            });
         }
     }
 }

@@ -319,7 +319,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
                 SelectedPrescriptionServices = createProfessionalServiceEvent.SelectedPrescriptionServices,
                 SelectedElectronicPrescriptionServices = createProfessionalServiceEvent.SelectedElectronicPrescriptionServices,
                 ProfessionalServiceSource = createProfessionalServiceEvent.ProfessionalServiceSource,
-                Subtype = createProfessionalServiceEvent.ServiceSubtype
+                Subtype = createProfessionalServiceEvent.ServiceSubtype,
+                Payload = createProfessionalServiceEvent.Payload
             };
             // The new contract is set as the current service before the workflow starts, so the
             // view shows it while the creation runs.

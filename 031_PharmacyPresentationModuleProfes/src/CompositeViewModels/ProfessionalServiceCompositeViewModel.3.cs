@@ -310,12 +310,15 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             _attachNotesCommand.RaiseCanExecuteChanged();
             _printingReceiptCommand.RaiseCanExecuteChanged();
             _printingReceiptAdvancedOptionCommand.RaiseCanExecuteChanged();
+            _printReceiptPrintPreviewCommand.RaiseCanExecuteChanged();
+            _printIncomeTaxReceiptCommand.RaiseCanExecuteChanged();
 
             _applyPriceCommand.RaiseCanExecuteChanged();
             _createClinicalServiceCommand.RaiseCanExecuteChanged();
             _createClinicalServiceRxConsultActionTempCommand.RaiseCanExecuteChanged();
             _createOldAdministrativeServiceCommand.RaiseCanExecuteChanged();
             _clinicalServiceClaimOnlyCommand.RaiseCanExecuteChanged();
+            _createAdministrativeServiceCommands.Values.ToList().ForEach(c => c.RaiseCanExecuteChanged());
             _rxPatientPortalAddClinicalServiceCommand.RaiseCanExecuteChanged();
             _editProfessionalServiceCommand.RaiseCanExecuteChanged();
             _deleteProfessionalServiceCommand.RaiseCanExecuteChanged();

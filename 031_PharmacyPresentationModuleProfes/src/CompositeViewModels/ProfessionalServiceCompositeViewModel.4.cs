@@ -74,6 +74,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         private readonly DelegateCommand _attachNotesCommand;
         private readonly DelegateCommand<bool?> _printingReceiptCommand;
         private readonly DelegateCommand<bool?> _printingReceiptAdvancedOptionCommand;
+        private readonly DelegateCommand _printReceiptPrintPreviewCommand;
+        private readonly DelegateCommand _printIncomeTaxReceiptCommand;
         private readonly DelegateCommand _printCustomLabelCommand;
         private readonly DelegateCommand _applyPriceCommand;
         private readonly DelegateCommand _createClinicalServiceCommand;
@@ -81,6 +83,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         private readonly DelegateCommand _rxPatientPortalAddClinicalServiceCommand;
         private readonly DelegateCommand _createClinicalServiceRxConsultActionTempCommand;
         private readonly DelegateCommand _clinicalServiceClaimOnlyCommand;
+        private readonly Dictionary<ProfessionalServiceAdministrativeServiceType, DelegateCommand> _createAdministrativeServiceCommands = new Dictionary<ProfessionalServiceAdministrativeServiceType, DelegateCommand>();
         private readonly DelegateCommand _editProfessionalServiceCommand;
         private readonly DelegateCommand _deleteProfessionalServiceCommand;
         private readonly DelegateCommand _createAppointmentCommand;
@@ -148,6 +151,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         public ICommand AttachNotesCommand => _attachNotesCommand;
         public ICommand PrintReceiptCommand => _printingReceiptCommand;
         public ICommand PrintReceiptAdvancedOptionCommand => _printingReceiptAdvancedOptionCommand;
+        public ICommand PrintReceiptPrintPreviewCommand => _printReceiptPrintPreviewCommand;
+        public ICommand PrintIncomeTaxReceiptCommand => _printIncomeTaxReceiptCommand;
         public ICommand PrintCustomLabelCommand => _printCustomLabelCommand;
         public ICommand ProfessionalServicesApplyPriceCommand => _applyPriceCommand;
         public ICommand ProfessionalServicesAddClinicalServiceCommand => _createClinicalServiceCommand;
@@ -155,6 +160,20 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         public ICommand RxPatientPortalAddClinicalServiceCommand => _rxPatientPortalAddClinicalServiceCommand;
         public ICommand ProfessionalServicesAddClinicalServiceRxConsultActionTempCommand => _createClinicalServiceRxConsultActionTempCommand;
         public ICommand ProfessionalServicesClinicalServiceClaimOnlyCommand => _clinicalServiceClaimOnlyCommand;
+        public ICommand ProfessionalServicesPharmacologicalProfileTransmissionCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.PharmacologicalProfileTransmission);
+        public ICommand ProfessionalServicesVaccineAdministrationCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.Vaccine);
+        public ICommand ProfessionalServicesEmergencyTransportationCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.EmergencyTransport);
+        public ICommand ProfessionalServicesPackagingFeeCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.PackagingFee);
+        public ICommand ProfessionalServicesAdministrationTrainingCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.AdministrationTraining);
+        public ICommand ProfessionalServicesAdministrationDrugTeachingCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.DrugTeaching);
+        public ICommand ProfessionalServicesDeprescribingCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.Deprescribing);
+        public ICommand ProfessionalServicesPalliativeCareClientSupportCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.PalliativeCareClientSupport);
+        public ICommand ProfessionalServicesClientSupportAfterHospitalizationCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.ClientSupportAfterHospitalization);
+        public ICommand ProfessionalServicesEmergencyDrugAdministrationCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.EmergencyDrugAdministration);
+        public ICommand ProfessionalServicesPharmaceuticalAssessmentOTCCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.PharmaceuticalAssessmentOTC);
+        public ICommand ProfessionalServicesOnCallServiceCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.OnCallService);
+        public ICommand ProfessionalServicesWaiverFeeForLateRegistrationCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.WaiverFeeForLateRegistration);
+        public ICommand ProfessionalServicesPatientSupportProgramCommand => CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType.PatientSupportProgram);
         public ICommand ProfessionalServicesModifyCommand => _editProfessionalServiceCommand;
         public ICommand ProfessionalServicesDeleteCommand => _deleteProfessionalServiceCommand;
         public ICommand CreateAppointmentCommand => _createAppointmentCommand;
@@ -586,6 +605,22 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             _printWorkflowProxy.ExecutePrinting(masterDataContext.MasterIdentifier, printingReceiptParam, !e.PrintPreview, e.PrintPreview);
         }
 
+        /// <summary>
+        /// Opens the receipt options for an income tax receipt; the ribbon hands the chosen options
+        /// back in a PrintReceiptClinicalServiceEvent.
+        /// </summary>
+        private void PrintIncomeTaxReceiptExecute()
+        {
+            EventManager.Publish(new ShowPrintReceiptAdvancedOptionParametersEvent
+            {
+                PrintReceiptAdvancedOptionParametersDataContract = new PrintReceiptAdvancedOptionParametersDataContract
+                {
+                    IsIncomeTaxReceipt = true,
+                    IsFromPrescription = false
+                }
+            });
+        }
+
         private void PrintCustomLabelCommandExecute()
         {
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCustomLabel });
@@ -708,6 +743,35 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         private bool ClinicalServiceClaimOnlyCommandCanExecute()
         {
             return CanStartProfessionalService();
+        }
+
+        /// <summary>
+        /// The command of the ribbon button that creates an administrative service of the given type,
+        /// made on first use.
+        /// </summary>
+        private DelegateCommand CreateAdministrativeServiceCommand(ProfessionalServiceAdministrativeServiceType administrativeServiceType)
+        {
+            DelegateCommand command;
+            if (!_createAdministrativeServiceCommands.TryGetValue(administrativeServiceType, out command))
+            {
+                command = new DelegateCommand(() => CreateAdministrativeService(administrativeServiceType), CreateOldAdministrativeServiceCommandCanExecute);
+                _createAdministrativeServiceCommands.Add(administrativeServiceType, command);
+            }
+            return command;
+        }
+
+        /// <summary>
+        /// An administrative service whose payload carries its type.
+        /// </summary>
+        private void CreateAdministrativeService(ProfessionalServiceAdministrativeServiceType administrativeServiceType)
+        {
+            OnCreateProfessionalService(new CreateProfessionalServiceEvent
+            {
+                ProfessionalServiceSource = ProfessionalServiceSource.AdministrativeService,
+                ServiceType = ProfessionalServiceType.Undefined,
+                Payload = new AdministrativeServicePayloadData { AdministrativeServiceType = administrativeServiceType }.Serialize()
+            });
+            RefreshCommandBinding();
         }
 
         #endregion

@@ -113,6 +113,10 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
             _printingReceiptAdvancedOptionCommand = new DelegateCommand<bool?>(PrintReceiptAdvancedOptionExecute, PrintReceiptAdvancedOptionCanExecute);
 
+            _printReceiptPrintPreviewCommand = new DelegateCommand(() => PrintReceiptExecute(true), () => PrintReceiptCanExecute(true));
+
+            _printIncomeTaxReceiptCommand = new DelegateCommand(PrintIncomeTaxReceiptExecute, () => PrintReceiptAdvancedOptionCanExecute(null));
+
             _printCustomLabelCommand = new DelegateCommand(PrintCustomLabelCommandExecute);
 
             _applyPriceCommand = new DelegateCommand(ApplyPriceCommandExecute, ApplyPriceCommandCanExecute);

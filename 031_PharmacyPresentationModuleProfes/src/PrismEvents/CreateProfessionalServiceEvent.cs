@@ -33,6 +33,10 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.PrismEvents
         public Guid[] SelectedPrescriptionServices { get; set; }
         public ProfessionalServiceSource ProfessionalServiceSource { get; set; }
         public ProfessionalServiceSubtype ServiceSubtype{ get; set;}
+        /// <summary>
+        /// The service's payload, e.g. an administrative service's type.
+        /// </summary>
+        public string Payload { get; set; }
         public VigilancePortalPrescriptionService[] SelectedElectronicPrescriptionServices { get; set; }
     }
 }

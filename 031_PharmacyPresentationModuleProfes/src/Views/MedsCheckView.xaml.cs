@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Controls;
 using EO.Wpf;
-using Pharmacy.Presentation.Common;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.ProfessionalService.ViewModels;
 
@@ -18,8 +16,6 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Views
             DataContext = ViewModelCreator.TryCreate<MedsCheckViewModel>();
         }
 
-        private MedsCheckViewModel ViewModel => DataContext as MedsCheckViewModel;
-
         public WebControl WebControl { get; private set; }
 
         public object InvokeScript(string scriptName)
@@ -29,20 +25,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Views
 
         public void ValidateCreateWebControl()
         {
-            bool newCreated;
-            WebControl = ProfessionalServiceOldPageViewHelper.ValidateCreateWebControl(WebControlContainer, AfterWebViewCreate, ViewModel?.WebAddress, out newCreated);
-        }
-
-        /// <summary>
-        /// Each web view of the control tells the view model when its page is loaded.
-        /// </summary>
-        private void AfterWebViewCreate(object sender, EventArgs e)
-        {
-            var webView = (e as EoWebBrowserAfterCreatedViewRoutedEventArgs)?.NewWebView;
-            if (webView != null)
-            {
-                webView.LoadCompleted += (s, a) => ViewModel?.LoadCompletedCommand.Execute(this);
-            }
+            WebControl = ProfessionalServiceOldPageViewHelper.ValidateCreateWebControl(WebControlContainer, this);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Views
     using System.Windows;
     using System.Windows.Controls;
     using Pharmacy.Presentation.Common;
+    using Pharmacy.Presentation.Module.ProfessionalService.ViewModels;
     using EO.Wpf;
 
     /// <summary>
@@ -48,6 +49,27 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Views
                 // false.
                 return parentGrid.Children[0] as WebControl;
             }
+        }
+
+        /// <summary>
+        /// Create the web control of a web-page service view on its view model's web address; each web view
+        /// of the control tells the view model when its page is loaded.
+        /// </summary>
+        /// <param name="parentGrid">The parent grid</param>
+        /// <param name="view">The service view, whose data context is its view model</param>
+        /// <returns>The created WebControl element</returns>
+        public static WebControl ValidateCreateWebControl(Grid parentGrid, ProfessionalServiceBaseViewModel.IEoWebBrowser view)
+        {
+            var viewModel = ((FrameworkElement)view).DataContext as ProfessionalServiceManualWebSiteBaseViewModel;
+            bool newCreated;
+            return ValidateCreateWebControl(parentGrid, (sender, e) =>
+            {
+                var webView = (e as EoWebBrowserAfterCreatedViewRoutedEventArgs)?.NewWebView;
+                if (webView != null)
+                {
+                    webView.LoadCompleted += (s, a) => viewModel?.LoadCompletedCommand.Execute(view);
+                }
+            }, viewModel?.WebAddress, out newCreated);
         }
     }
 }
