@@ -26,6 +26,11 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         public ICommand MessagesNewFaxCommand { get; private set; }
         public ICommand MessagesEditCommand { get; private set; }
 
+        /// <summary>
+        /// The module's compose view model, shown in the compose view's region of the mail view.
+        /// </summary>
+        public IComposeMessageViewModel ComposeViewModel => GetViewModelFactory<IComposeMessageViewModel>().Value;
+
         public MailViewModel(IInputContextSensitive inputContextSensitive, IUserContextSensitive userContextSensitive, Func<IMessagingController> messagingControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory, Func<IMessagingNotificationClient> notificationClientFactory, Func<IFaxingWorkflowProxy> faxingWorkflowProxyFactory)
             : base(inputContextSensitive, userContextSensitive, messagingControllerFactory, workflowClientControllerFactory, notificationClientFactory, faxingWorkflowProxyFactory)
         {

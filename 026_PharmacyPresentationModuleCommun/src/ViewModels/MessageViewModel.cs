@@ -96,6 +96,16 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
         public ICommand ApplyActionOnFaxCommand { get; private set; }
 
+        public ICommand RefreshCommand { get; private set; }
+
+        public ICommand MarkAsReadCommand { get; private set; }
+
+        public ICommand MarkAsUnreadCommand { get; private set; }
+
+        public ICommand SelectAllCommand { get; private set; }
+
+        public ICommand SelectNoneCommand { get; private set; }
+
         #endregion
 
         #region Initialization
@@ -106,6 +116,11 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             RemovePatientLinkCommand = new DelegateCommand(() => ShowPopup(ShellRibbonMenuSmartPopupType.MessagesConfirmRemovePatientLink), HasSelection);
             AttachPatientCommand = new DelegateCommand(() => ShowPopup(ShellRibbonMenuSmartPopupType.MessagesAttachPatient), HasSelection);
             ApplyActionOnFaxCommand = new DelegateCommand(ExecuteApplyActionOnFax, () => SelectedFolder?.SelectedMessage != null && SelectedFolder.SelectedMessage.IsInboundFax);
+            RefreshCommand = new DelegateCommand(() => LoadFolderMessages(SelectedFolder), () => SelectedFolder != null);
+            MarkAsReadCommand = new DelegateCommand(() => SelectedFolder.MarkSelectedAsRead(true), HasSelection);
+            MarkAsUnreadCommand = new DelegateCommand(() => SelectedFolder.MarkSelectedAsRead(false), HasSelection);
+            SelectAllCommand = new DelegateCommand(() => SelectedFolder.SelectAllMessages(), () => SelectedFolder != null);
+            SelectNoneCommand = new DelegateCommand(() => SelectedFolder.DeselectAllMessages(), () => SelectedFolder != null);
         }
 
         /// <summary>
