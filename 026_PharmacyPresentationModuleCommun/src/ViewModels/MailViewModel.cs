@@ -31,6 +31,21 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// </summary>
         public IComposeMessageViewModel ComposeViewModel => GetViewModelFactory<IComposeMessageViewModel>().Value;
 
+        private bool _isComposeMessageOpen;
+
+        /// <summary>
+        /// Whether the compose view is shown: from its activation until it closes.
+        /// </summary>
+        public bool IsComposeMessageOpen
+        {
+            get { return _isComposeMessageOpen; }
+            private set
+            {
+                _isComposeMessageOpen = value;
+                RaisePropertyChanged(() => IsComposeMessageOpen);
+            }
+        }
+
         public MailViewModel(IInputContextSensitive inputContextSensitive, IUserContextSensitive userContextSensitive, Func<IMessagingController> messagingControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory, Func<IMessagingNotificationClient> notificationClientFactory, Func<IFaxingWorkflowProxy> faxingWorkflowProxyFactory)
             : base(inputContextSensitive, userContextSensitive, messagingControllerFactory, workflowClientControllerFactory, notificationClientFactory, faxingWorkflowProxyFactory)
         {
@@ -39,6 +54,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             MessagesNewFaxCommand = new DelegateCommand(() => ComposeMessageViewModel.NewComposition(Account.Folders, null, null, null, null, null, null), () => Account != null);
             MessagesEditCommand = new DelegateCommand(() => OpenMessage(false), () => SelectedFolder?.SelectedMessage != null);
             LoadConfiguration();
+            EventManager.Subscribe<ComposeMessageViewModelActivatedEvent>(e => IsComposeMessageOpen = true);
+            EventManager.Subscribe<ComposeMessageViewModelClosedEvent>(e => IsComposeMessageOpen = false);
             this.RegisterCommands(this, ButtonCommandContext.Messages);
         }
 
