@@ -104,6 +104,101 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         private IEnumerable<ExternalProviderStatusDataContract> lastProvidersStatusInformation;
 
+        #region Constructor
+
+        /// <summary>
+        /// Sets the controllers and clients, builds the shell's commands and subscribes its handlers.
+        /// </summary>
+        public ShellViewModel(
+            IShellController controller,
+            Func<IPharmacyCdmServiceSimpleClient> cdmClient,
+            Func<IViewportManager> viewportManagerFactory,
+            IUserContextManager userContextManager,
+            Func<IWorkflowClientController> workflowClientControllerFactory,
+            Func<IPrescriptionPRAModalViewModel> prescriptionPraModalViewModelFactory,
+            Func<IServerStatisticController> serverStatisticControllerFactory)
+            : base(typeof(ShellViewModel).Name)
+        {
+            _controller = controller;
+            _cdmClient = cdmClient;
+            _viewportManager = new Lazy<IViewportManager>(viewportManagerFactory);
+            _userContextManager = userContextManager;
+            _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            _detailProductPrescriptionPraModalViewModelLazy = new Lazy<IPrescriptionPRAModalViewModel>(prescriptionPraModalViewModelFactory);
+            ServerStatistic = new ServerStatisticViewModel(serverStatisticControllerFactory);
+            IsShellEnabled = true;
+
+            _createPatientCommand = new DelegateCommand(DoCreate);
+            ShowHelpCommand = new DelegateCommand(LoadHelpWindow);
+            ContactUsCommand = new DelegateCommand(LoadContactUsWindow);
+            ShowLiveChatCommand = new DelegateCommand(LoadLiveChatWindow);
+            ActivateEHRSessionCommand = new DelegateCommand(ExecuteActivateEHRSession);
+            ResetEHRCertificateCommand = new DelegateCommand(ExecuteResetEHRCertificate, CanExecuteResetEHRCertificate);
+            ShowDsqViewerCommand = new DelegateCommand(ShowDsqViewer);
+            ExitCommand = new DelegateCommand<object>(AppExit);
+            WindowClosingCommand = new DelegateCommand<CancelEventArgs>(OnClosing);
+            WindowLoadedCommand = new DelegateCommand<RoutedEventArgs>(OnLoaded);
+            ShowDevelopmentToolsCommand = new DelegateCommand(OnShowDevelopmentTools);
+            ChangePasswordCommand = new DelegateCommand(ChangePassword, CanExecuteChangePassword);
+            ManageMyProfileCommand = new DelegateCommand(ManageMyProfileCommandExecute);
+            ShowProviderStatusCommand = new DelegateCommand(ShowProviderStatus, CanShowProviderStatus);
+            LockCommand = new DelegateCommand(Lock, CanLock);
+            LogoutCommand = new DelegateCommand(ExecuteLogout);
+            ProfileSimulatorCommand = new DelegateCommand(LoadProfileSimulatorWindow);
+            PriceQuoteCommand = new DelegateCommand(LoadPriceQuoteWindow);
+            MarChartEditorCommand = new DelegateCommand(LoadMarChartEditorWindow);
+            CompliancePackEditorCommand = new DelegateCommand(CompliancePackEditorWindow);
+            CarePlanTemplateCommand = new DelegateCommand(CarePlanTemplateWindow);
+            CommunicationTemplateManagerCommand = new DelegateCommand(CommunicationTemplateManagerWindow, CommunicationTemplateManagerWindowCanExecute);
+            PaperClaimCardTemplateCommand = new DelegateCommand(PaperClaimCardTemplateCommandWindow);
+            PrescriptionLogCommand = new DelegateCommand(LoadPrescriptionLogWindow);
+            OrderingCommand = new DelegateCommand(LoadOrderingWebSite);
+            UserAccountsManagementCommand = new DelegateCommand(LoadUserAccountsManagement);
+            DisChangePasswordCommand = new DelegateCommand(ExecuteDisChangePassword, CanExecuteDisChangePassword);
+            DisUserPreferenceCommand = new DelegateCommand(ExecuteDisUserPreference, CanExecuteDisUserPreference);
+            DisLogoutCommand = new DelegateCommand(ExecuteDisLogoutLogin, CanExecuteDisLogoutLogin);
+            DisSearchHealthProfessionnalCommand = new DelegateCommand(LoadSearchHealthProfessionnalWindow);
+            DisSearchLocationCommand = new DelegateCommand(LoadSearchLocationWindow);
+            CommerceLaunchCommand = new DelegateCommand(CommerceExternalBrowserLaunch);
+            SetEnglishLanguageCommand = new DelegateCommand(SetEnglishLanguage, CanSetEnglishLanguage);
+            SetFrenchLanguageCommand = new DelegateCommand(SetFrenchLanguage, CanSetFrenchLanguage);
+            LaunchSrFaxOnlineFaxServiceCommand = new DelegateCommand(LaunchSrFaxOnlineFaxServiceCommandExecute);
+            ShowAccessKeysListCommand = new DelegateCommand(ShowAccessKeysListCommandExecute);
+            ShowAboutCommand = new DelegateCommand(ShowAboutCommandExecute);
+            SearchReceiptCommand = new DelegateCommand(SearchReceiptCommandExecute);
+            ServicesStatusCommand = new DelegateCommand(ServicesStatusCommandExecute);
+            ClientPerformanceCommand = new DelegateCommand(ClientPerformanceCommandExecute);
+            ManagementOpeningHoursCommand = new DelegateCommand(ManagementOpeningHoursCommandExecute);
+            UserPermissionManagementLoginCommand = new DelegateCommand(UserPermissionManagementLoginCommandExecute);
+            CreateUserCommand = new DelegateCommand(CreateUserCommandExecute);
+            ResetPasswordCommand = new DelegateCommand(ResetPasswordCommandExecute);
+            ManageProductsCommand = new DelegateCommand(ManageProductsCommandExecute);
+            QuickProductCreationCommand = new DelegateCommand(QuickProductCreationCommandExecute);
+            AddPackCommand = new DelegateCommand(AddPackCommandExecute);
+
+            // F1 (the Help command) opens the help page from any window.
+            CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(ApplicationCommands.Help, HelpCommandExecuted));
+
+            EventManager.Subscribe<UserContextChangedEvent>(OnUserContextChangedEvent);
+            EventManager.Subscribe<UserConnectedEvent>(OnUserConnectedEvent);
+            EventManager.Subscribe<UserLoginEvent>(OnUserLogin);
+            EventManager.Subscribe<UserPreferenceDisEvent>(OnUserPreference);
+            EventManager.Subscribe<ApplicationUnlockEvent>(OnApplicationUnlock);
+            EventManager.Subscribe<InstantiateDefaultViewEvent>(InstantiateDefaultViewEventRaised);
+            EventManager.Subscribe<ViewActivateEvent>(ViewActivateEventRaised);
+            EventManager.Subscribe<RefreshPatientDetailHeaderEvent>(RefreshPatientDetailHeader);
+            EventManager.Subscribe<FastUserAccessLogoutEvent>(OnFastUserAccessLogoutEvent);
+            EventManager.Subscribe<ShortcutKeyEvent>(OnShortcutKeyEvent);
+            EventManager.Subscribe<UserCertificateEvent>(OnUserCertificateEvent);
+            EventManager.Subscribe<ProviderStatusRefreshEvent>(OnProviderStatusRefreshEvent);
+            EventManager.Subscribe<DisOnlineEvent>(OnDisOnlineEvent);
+            EventManager.Subscribe<ShowRequestAACPriceEvent>(OnShowAACPrice);
+            EventManager.Subscribe<ShowShellSmartPopupEvent>(OnShowShellSmartPopupEvent);
+            EventManager.Subscribe<SMSConfigChangedEvent>(OnSMSConfigChangedEvent);
+        }
+
+        #endregion
+
         private IViewportManager ViewportManager
         {
             get { return _viewportManager.Value; }
