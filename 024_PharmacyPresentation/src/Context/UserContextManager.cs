@@ -874,6 +874,8 @@ namespace Pharmacy.Presentation.Context
             var mustChangePwd = false;
             var userMustChangePwdAtFirstLogin = false;
             var passwordExpired = false;
+            var userMustProvideTwoFactorAuthCode = false;
+            var userMustAcceptTermsAndConditionsDisclaimer = false;
             UserCredential userCredential = null;
 
             var promptError = _logonManager.IsInError();
@@ -912,11 +914,13 @@ namespace Pharmacy.Presentation.Context
                     // credential's password as default.
                     userCredential = mustChangePwd && userCredential != null
                         ? _logonManager.ShowChangePwdWindow(userCredential.Username, userCredential.Password)
-                        : _logonManager.ShowLogonWindow(isLockMode, _isFirstLogon, userMustChangePwdAtFirstLogin, passwordExpired, userCredential != null ? userCredential.Password : null);
+                        : _logonManager.ShowLogonWindow(isLockMode, _isFirstLogon, userMustProvideTwoFactorAuthCode, userMustAcceptTermsAndConditionsDisclaimer, userCredential != null ? userCredential.Password : null);
                     // These flags apply to a single prompt only and are cleared once it is shown.
                     _isFirstLogon = false;
                     userMustChangePwdAtFirstLogin = false;
                     passwordExpired = false;
+                    userMustProvideTwoFactorAuthCode = false;
+                    userMustAcceptTermsAndConditionsDisclaimer = false;
 
                     if (userCredential == null)
                     {
@@ -1078,10 +1082,12 @@ namespace Pharmacy.Presentation.Context
 
                     userMustChangePwdAtFirstLogin = error == eErrorCodes.USER_MUST_CHANGE_PASSWORD_AT_FIRST_LOGON;
                     passwordExpired = error == eErrorCodes.PasswordIsExpired;
+                    // The next logon window asks for the verification code or the disclaimer.
+                    userMustProvideTwoFactorAuthCode = error == eErrorCodes.UserMustProvideTwoFactorAuthCode;
+                    userMustAcceptTermsAndConditionsDisclaimer = error == eErrorCodes.TermsAndConditionsDisclaimerRequired;
 
-                    // Here the logon window itself handles the change, through the flags passed to
-                    // ShowLogonWindow. If the rejected credential carried a confirmed new
-                    // password, it becomes the default password for that prompt.
+                    // The logon window is shown again. If the rejected credential carried a
+                    // confirmed new password, it becomes the default password for that prompt.
                     if (userMustChangePwdAtFirstLogin || passwordExpired)
                     {
                         if (mustChangePwd && !string.IsNullOrEmpty(userCredential.NewPassword) && userCredential.NewPassword == userCredential.NewPasswordConfirmation)
