@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -30,6 +31,10 @@ namespace Pharmacy.Presentation.Views
 
             DataContext = logonViewModel;
             _viewModel = logonViewModel;
+            if (logonViewModel != null)
+            {
+                logonViewModel.PropertyChanged += OnViewModelPropertyChanged;
+            }
 
             // The timer starts at once, but the first tick comes after one second, so
             // HoursTextBlock stays empty until then.
@@ -39,6 +44,16 @@ namespace Pharmacy.Presentation.Views
                                 IsEnabled = true
                             };
             timer.Tick += (s, e) => UpdateTime();
+        }
+
+        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // The logon, cancel and create-user or reset-password answers set IsOpen to false:
+            // the window closes and LogonManager reads the answer after ShowDialog.
+            if (e.PropertyName == "IsOpen" && !_viewModel.IsOpen)
+            {
+                Close();
+            }
         }
 
         private void UpdateTime()
