@@ -731,6 +731,18 @@ namespace Pharmacy.Presentation
             // As with the health professional view, the override function is set after
             // registration.
             manageUsersOverrideAccessView.OverrideParameters = new Func<ViewportManager.ViewParameterCollection, ResolverOverride[]>(OnInitializeManageUsersOverrideAccessView);
+
+            // Opened by DisInteractionService: the preferences and the issue list it passes reach
+            // the view models' constructors.
+            var disUserPreferencesView = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.NL.DisUserPreferenceViewNL>(ViewportManager.ViewportViews.DisUserPreferencesView, EnumCanadaProvince.NewfoundlandAndLabrador);
+            disUserPreferencesView.HasFooter = false;
+            disUserPreferencesView.OverrideParameters = parameters => new ResolverOverride[] { new DependencyOverride<DisUserPreferenceDataContract>(parameters.Item<DisUserPreferenceDataContract>()) };
+            viewFactory.RegisterModalView(disUserPreferencesView);
+
+            var disIssuesManagementView = ViewportManager.ModalViewProperties.CreateInstance<DisIssuesManagementView>(ViewportManager.ViewportViews.DisIssuesManagementView);
+            disIssuesManagementView.HasFooter = false;
+            disIssuesManagementView.OverrideParameters = parameters => new ResolverOverride[] { new DependencyOverride<DisIssueManagementListDataContract>(parameters.Item<DisIssueManagementListDataContract>()) };
+            viewFactory.RegisterModalView(disIssuesManagementView);
         }
 
         /// <summary>
