@@ -176,8 +176,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             QuickProductCreationCommand = new DelegateCommand(QuickProductCreationCommandExecute);
             AddPackCommand = new DelegateCommand(AddPackCommandExecute);
 
-            // F1 (the Help command) opens the help page from any window.
-            CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(ApplicationCommands.Help, HelpCommandExecuted));
+            // F1 (the Help command) in the shell window opens the help page.
+            CommandManager.RegisterClassCommandBinding(typeof(Pharmacy.Presentation.Shell.Views.ShellView), new CommandBinding(ApplicationCommands.Help, HelpCommandExecuted));
 
             EventManager.Subscribe<UserContextChangedEvent>(OnUserContextChangedEvent);
             EventManager.Subscribe<UserConnectedEvent>(OnUserConnectedEvent);
