@@ -25,7 +25,10 @@ namespace Pharmacy.DataContract.TaskItem
         FaxInboxNew,
         FaxInboxTransfer,
         PatientDataDifferences,
-        PharmacyLinkPatientProfileConsent,
+        /// <summary>
+        /// 20: 18 and 19 are the outside-refill data-entry values (as in the infrastructure TaskItemType).
+        /// </summary>
+        PharmacyLinkPatientProfileConsent = 20,
         RxDataEntryFromOutsideRefill = 18,
         ServiceRxDataEntryFromOutsideRefill = 19,
 
