@@ -86,7 +86,12 @@ namespace Infrastructure.DataContract.CDM.Enum
         Nurse = 15,
         Administrator = 16,
         Intern = 17,
-        Deliveryman = 18
+        Deliveryman = 18,
+
+        /// <summary>
+        /// A content container item Validation Stakeholder when the active user is the responsible one
+        /// </summary>
+        ResponsiblalnoTrocist = 19
 
     }
 }
