@@ -176,6 +176,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             this.NextCommand = new DelegateCommand(this.NextCommandExecute, this.NextCommandCanExecute);
             this.SaveCommand = new DelegateCommand(this.SaveCommandExecute, this.SaveCommandCanExecute);
             this.CancelCommand = new DelegateCommand(this.CancelCommandExecute);
+            this.CloseCommand = new DelegateCommand(this.CloseCommandExecute);
 
             // When the application goes inactive, the popup closes and all pending data is
             // discarded.
@@ -1080,6 +1081,19 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private void CancelCommandExecute()
         {
             this.ClosePopup(closeOnly: false);
+        }
+
+        /// <summary>
+        /// Gets or sets the close command: hides the popup and keeps the loaded steps.
+        /// </summary>
+        public DelegateCommand CloseCommand
+        {
+            get; set;
+        }
+
+        private void CloseCommandExecute()
+        {
+            this.ClosePopup(closeOnly: true);
         }
 
         /// <summary>

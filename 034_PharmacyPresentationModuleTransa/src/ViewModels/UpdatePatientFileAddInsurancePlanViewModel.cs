@@ -262,6 +262,24 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         public bool InsuranceDataEntryEnabled => CurrentUpdatePatientFileAddInsurancePlanAction == UpdatePatientFileAddInsurancePlanAction.Yes;
 
+        /// <summary>
+        /// The Yes choice of CurrentUpdatePatientFileAddInsurancePlanAction (RadioButtonYes).
+        /// </summary>
+        public bool IsAddInsurancePlanYes
+        {
+            get => CurrentUpdatePatientFileAddInsurancePlanAction == UpdatePatientFileAddInsurancePlanAction.Yes;
+            set { if (value) CurrentUpdatePatientFileAddInsurancePlanAction = UpdatePatientFileAddInsurancePlanAction.Yes; }
+        }
+
+        /// <summary>
+        /// The No choice of CurrentUpdatePatientFileAddInsurancePlanAction (RadioButtonNo).
+        /// </summary>
+        public bool IsAddInsurancePlanNo
+        {
+            get => CurrentUpdatePatientFileAddInsurancePlanAction == UpdatePatientFileAddInsurancePlanAction.No;
+            set { if (value) CurrentUpdatePatientFileAddInsurancePlanAction = UpdatePatientFileAddInsurancePlanAction.No; }
+        }
+
         private UpdatePatientFileAddInsurancePlanAction _currentUpdatePatientFileAddInsurancePlanAction;
         public UpdatePatientFileAddInsurancePlanAction CurrentUpdatePatientFileAddInsurancePlanAction
         {
@@ -271,6 +289,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 _currentUpdatePatientFileAddInsurancePlanAction = value;
                 RaisePropertyChanged(() => CurrentUpdatePatientFileAddInsurancePlanAction);
                 RaisePropertyChanged(() => InsuranceDataEntryEnabled);
+                RaisePropertyChanged(() => IsAddInsurancePlanYes);
+                RaisePropertyChanged(() => IsAddInsurancePlanNo);
                 // Any choice other than Yes clears the editor, so switching back to Yes starts
                 // from an empty card.
                 if (_currentUpdatePatientFileAddInsurancePlanAction != UpdatePatientFileAddInsurancePlanAction.Yes)
