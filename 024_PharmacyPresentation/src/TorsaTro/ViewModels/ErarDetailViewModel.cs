@@ -96,9 +96,9 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
 
         private bool CanDoCancelCloseCommand()
         {
-            // Cancel/close is offered only for New, Deferred, Responded and Received eRars; every
+            // Cancel/close is offered only for Created, Deferred, Replied and Declined eRars; every
             // other state, or no loaded Binding, disables the command.
-            return Binding != null && (Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Replied || Binding.Erar.State == TorsaTroERarState.Replied);
+            return Binding != null && (Binding.Erar.State == TorsaTroERarState.Created || Binding.Erar.State == TorsaTroERarState.Deferred || Binding.Erar.State == TorsaTroERarState.Replied || Binding.Erar.State == TorsaTroERarState.Declined);
         }
 
         private void DoCancelCloseCommand()
@@ -608,10 +608,10 @@ namespace Pharmacy.Presentation.TorsaTro.ViewModels
         {
             get
             {
-                // The reply time is shown only for Responded, Received or Failure; other states
+                // The reply time is shown only for Replied, Declined or Failure; other states
                 // show none, although LastStateChange is still set.
                 return GetValue(() => (Binding.Erar.State == TorsaTroERarState.Replied ||
-                    Binding.Erar.State == TorsaTroERarState.Replied ||
+                    Binding.Erar.State == TorsaTroERarState.Declined ||
                     Binding.Erar.State == TorsaTroERarState.Failure) ? (DateTime?)Binding.Erar.LastStateChange : (DateTime?)null);
             }
         }
