@@ -476,11 +476,27 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             _currentContext = e.WorkflowDataContext;
             _currentPrescriptionProxy = sender as WorkflowSlaveEntityProxyBase;
+            // The claim asks for its waives and discount: the waive popup shows one item per live claim.
+            var waiveClaimRequest = e.WorkflowNotification != null ? e.WorkflowNotification.NotificationObject as WaiveClaimRequestDataContract : null;
+            if (e.RequestName == "Claim.Claim.AskWaiveAndDiscountRequest" && waiveClaimRequest != null)
+            {
+                _claimingWaiveWorkflowNotification = e.WorkflowNotification;
+                _waiveAndDiscountHelper.Value.ShowClaimingWaive(waiveClaimRequest, _insuranceDataHandlerLazy.Value, e.WorkflowDataContext.WorkflowType, e.WorkflowDataContext.Tags, out _claimingWaives);
+                RaisePropertyChanged("ClaimingWaives");
+                return;
+            }
+
             var prescriptionService = RebuildPrescriptionServiceBeforeSave();
             if (prescriptionService != null)
             {
                 e.WorkflowDataContext.TryAddRequestData(e.RequestName, prescriptionService);
             }
+        }
+
+        /// <summary>The waive items of the claims, shown by the claiming waive popup.</summary>
+        public ObservableCollection<PrescriptionClaimingWaiveItemViewModel> ClaimingWaives
+        {
+            get { return _claimingWaives; }
         }
 
         /// <summary>The French and English text of a message of the prescription screen.</summary>
