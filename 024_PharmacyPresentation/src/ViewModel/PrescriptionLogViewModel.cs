@@ -29,6 +29,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         private readonly Lazy<IPrescriptionLogController> _controller;
         private readonly DelegateCommand _viewCommand;
+        private readonly DelegateCommand _cancelCommand;
         private DateTime _prescriptionLogDate;
         #endregion
 
@@ -47,6 +48,7 @@ namespace Pharmacy.Presentation.ViewModel
             // log is requested.
             _controller = new Lazy<IPrescriptionLogController>(controller);
             _viewCommand = new DelegateCommand(DoViewCommand);
+            _cancelCommand = new DelegateCommand(() => CloseAction());
 
             Binding = new PrescriptionLogDataContract();
 
@@ -75,6 +77,12 @@ namespace Pharmacy.Presentation.ViewModel
         public DelegateCommand ViewCommand
         {
             get { return _viewCommand; }
+        }
+
+        /// <summary>Closes the owning view.</summary>
+        public DelegateCommand CancelCommand
+        {
+            get { return _cancelCommand; }
         }
         #endregion
 

@@ -38,6 +38,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected IProfileSimulatorController ProfileSimulatorController => _profileSimulatorController.Value;
         protected IPatientClinicalInformationController PatientClinicalInformationController => _patientClinicalInformationHelper.Value;
         public DelegateCommand ClearCommand { get; private set; }
+        public DelegateCommand CloseCommand { get; private set; }
         public DelegateCommand AnalyzeCommand { get; private set; }
         public DelegateCommand AnalyzeRxCommand { get; private set; }
 
@@ -90,6 +91,7 @@ namespace Pharmacy.Presentation.ViewModel
             _patientClinicalInformationHelper = new Lazy<IPatientClinicalInformationController>(patientClinicalInformationControllerFactory);
 
             ClearCommand = new DelegateCommand(ClearCommandExecute);
+            CloseCommand = new DelegateCommand(() => CloseAction());
             AnalyzeCommand = new DelegateCommand(AnalyzeCommandExecute, AnalyzeCommandCanExecute);
             AnalyzeRxCommand = new DelegateCommand(AnalyzeRxCommandExecute, AnalyzeRxCommandCanExecute);
             ShowCounsellingSheetCommand = new DelegateCommand(ShowCounsellingSheetExecute, ShowCounsellingSheetCanExecute);
