@@ -50,6 +50,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<ICommunicationTemplateController, CommunicationTemplateController>();
 			container.RegisterType<IPaperClaimCardController, PaperClaimCardController>();
 			container.RegisterType<IPatientCarePlanNoteController, PatientCarePlanNoteController>();
+			container.RegisterType<IPatientClinicalInformationController, PatientClinicalInformationController>();
 			container.RegisterType<IPatientCompliancePackController, PatientCompliancePackController>();
 			container.RegisterType<IPatientConsentController, PatientConsentController>();
 			container.RegisterType<IPatientDetailCompositeController, PatientDetailCompositeController>();
