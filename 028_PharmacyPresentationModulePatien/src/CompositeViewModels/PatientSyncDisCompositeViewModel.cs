@@ -481,8 +481,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         /// <summary>
         /// The base mode comes from the profile: Local when synchronised, Secondary when not, and
         /// Difference when the sync state is unknown. The view type can then override it. For
-        /// example, with secondary PHN information the clinical pages use Local; the other pages
-        /// use Difference.
+        /// example, with secondary PHN information the clinical pages use Local and the patient
+        /// sync page uses Difference.
         /// </summary>
         protected virtual DifferenceDisplayMode GetDisplayMode(DisProfileDataContract disProfile, ViewportViews viewportViewType)
         {
@@ -508,6 +508,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         returnValue = DifferenceDisplayMode.DisplayOnly;
                     }
                     break;
+                case ViewportViews.PatientSyncDisDemographic:
+                    if (_secondaryPhnInformation)
+                    {
+                        returnValue = DifferenceDisplayMode.Synchronize;
+                    }
+                    break;
                 // View types not listed above always use Difference, whatever the profile says.
                 default:
                     returnValue = DifferenceDisplayMode.Synchronize;
@@ -518,8 +524,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         }
 
         /// <summary>
-        /// Secondary PHN information hides the professional services page. View types not listed
-        /// are always visible.
+        /// Secondary PHN information hides the professional services page and the patient sync
+        /// view. View types not listed are always visible.
         /// </summary>
         protected virtual bool GetIsViewVisible(ViewportViews viewportViewType)
         {
@@ -533,6 +539,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     returnValue = true;
                     break;
                 case ViewportViews.PatientSyncDisProfessionalServices:
+                case ViewportViews.PatientSyncDisDemographic:
                     returnValue = !_secondaryPhnInformation;
                     break;
                 default:
