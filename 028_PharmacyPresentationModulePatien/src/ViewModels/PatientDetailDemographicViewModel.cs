@@ -260,7 +260,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public void RefreshTorsaTroRequiredFields(TorsaTroEnrollmentType enrollmentType, DateTime? birthDate, string email)
         {
             _isBirthDateRequired = true;
-            _isEmailRequired = !string.IsNullOrWhiteSpace(email);
+            _isEmailRequired = enrollmentType == TorsaTroEnrollmentType.Email;
 
             if (!BirthDate.HasValue && birthDate.HasValue)
             {
