@@ -23,6 +23,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPendingVaccinationsViewModel> _pendingVaccinations;
         private readonly Lazy<IVaccinationBoostersViewModel> _vaccinationBoosters;
         private readonly DelegateCommand _vaccineAddCommand;
+        private readonly DelegateCommand _printVaccinationFormCommand;
 
         public GlobalVaccinationCompositeViewModel(Func<IPatientVaccinationController> patientVaccinationControllerFactory)
             : base(typeof(GlobalVaccinationCompositeViewModel).Name)
@@ -33,6 +34,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _vaccinationBoosters = GetViewModelFactory<IVaccinationBoostersViewModel>();
 
             _vaccineAddCommand = new DelegateCommand(DoVaccineAdd);
+            _printVaccinationFormCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintVaccinationForm }));
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
 
@@ -48,6 +50,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public IVaccinationBoostersViewModel VaccinationBoosters => _vaccinationBoosters.Value;
 
         public ICommand VaccineAddCommand => _vaccineAddCommand;
+
+        /// <summary>
+        /// The ribbon's print button: the vaccination form print popup (blank without an active
+        /// patient).
+        /// </summary>
+        public ICommand PrintVaccinationFormCommand => _printVaccinationFormCommand;
 
         #endregion
 

@@ -1,10 +1,14 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Windows.Input;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
 using Pharmacy.DataContract.Patient;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
@@ -26,6 +30,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPatientCarePlanNoteListViewModel> _patientCarePlanNoteList;
         private readonly Lazy<IPatientCarePlanNoteDetailViewModel> _patientCarePlanNoteDetail;
         private readonly Lazy<IPatientCarePlanNoteGroupDetailViewModel> _patientCarePlanNoteGroupDetail;
+        private readonly DelegateCommand _carePlanNoteCreateCommand;
+        private readonly DelegateCommand _attachImagesCarePlanNoteCommand;
+        private readonly DelegateCommand _printCarePlanCommand;
 
         /// <summary>
         /// The note handed to the create workflow, shown while that workflow is selected.
@@ -52,6 +59,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
             EventManager.Subscribe<CreateCarePlanNoteEvent>(e => CreateCarePlanNote(e.CarePlan));
+
+            _carePlanNoteCreateCommand = new DelegateCommand(() => CreateCarePlanNote(PatientCarePlanNoteList.SelectedCarePlanNote?.CarePlan));
+            _attachImagesCarePlanNoteCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.AddScannedImage(), () => IsCarePlanNoteSelected);
+            _printCarePlanCommand = new DelegateCommand(PrintCarePlan);
+
+            RegisterCommands(this, ButtonCommandContext.CarePlanNote);
         }
 
         #region Properties
@@ -100,6 +113,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 {
                     _isCarePlanNoteSelected = value;
                     RaisePropertyChanged(() => IsCarePlanNoteSelected);
+                    _attachImagesCarePlanNoteCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -119,6 +133,19 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 }
             }
         }
+
+        /// <summary>
+        /// The ribbon's create note button: a note in the care plan of the selected item, or in a
+        /// new care plan when nothing is selected.
+        /// </summary>
+        public ICommand CarePlanNoteCreateCommand => _carePlanNoteCreateCommand;
+
+        /// <summary>
+        /// The ribbon's attach images button: scanned images attached to the note shown.
+        /// </summary>
+        public ICommand AttachImagesCarePlanNoteCommand => _attachImagesCarePlanNoteCommand;
+
+        public ICommand PrintCarePlanCommand => _printCarePlanCommand;
 
         #endregion
 
@@ -228,6 +255,20 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             {
                 Show = true,
                 SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.CarePlanTemplateManager
+            });
+        }
+
+        /// <summary>
+        /// Opens the print popup on the care plan and the note selected in the list.
+        /// </summary>
+        private void PrintCarePlan()
+        {
+            var selected = PatientCarePlanNoteList.SelectedCarePlanNote;
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<Tuple<CarePlanDataContract, CarePlanNoteDataContract>>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCarePlan,
+                AdditionalData = Tuple.Create(selected?.CarePlan, (selected as PatientCarePlanNoteItemViewModel)?.CarePlanNote)
             });
         }
 

@@ -96,6 +96,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly DelegateCommand _carePlanCreateCommand;
         private readonly DelegateCommand _carePlanManageCommand;
         private readonly DelegateCommand _sendNotificationCommand;
+        private readonly DelegateCommand _therapeuticAdvisorAnalyzePatientCommand;
+        private readonly DelegateCommand _therapeuticAdvisorAnalyzePatientWithEhrCommand;
+        private readonly DelegateCommand _therapeuticAdvisorProfileSimulatorCommand;
         private readonly AsyncCommand _updatePatientCommand;
 
         private readonly Lazy<IPatientDetailProfessionalsServicesViewModel> _professionalServiceGrid;
@@ -288,6 +291,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public ICommand CarePlanManageCommand => _carePlanManageCommand;
 
         public ICommand NotificationSendCommand => _sendNotificationCommand;
+
+        public ICommand TherapeuticAdvisorAnalyzePatientCommand => _therapeuticAdvisorAnalyzePatientCommand;
+
+        public ICommand TherapeuticAdvisorAnalyzePatientWithEhrCommand => _therapeuticAdvisorAnalyzePatientWithEhrCommand;
+
+        public ICommand TherapeuticAdvisorProfileSimulatorCommand => _therapeuticAdvisorProfileSimulatorCommand;
 
         public ICommand SavePatient => _savePatientCommand;
 
@@ -1018,6 +1027,25 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private void SendNotificationExecute()
         {
             ShowPopup(ShellRibbonMenuSmartPopupType.NotificationSend);
+        }
+
+        private bool TherapeuticAdvisorAnalyzePatientCanExecute() => IsSavedPatient;
+
+        /// <summary>
+        /// The DUR analysis of the whole profile of the patient, shown by the prescription module's
+        /// DUR result window.
+        /// </summary>
+        private void TherapeuticAdvisorAnalyzePatientExecute(bool withEhr)
+        {
+            EventManager.Publish(new ShowDurWindowEvent
+            {
+                DurOperationStarted = new CompleteDurOperation { PatientUniqueId = CurrentPatient.UniqueId, WithEhr = withEhr }
+            });
+        }
+
+        private void TherapeuticAdvisorProfileSimulatorExecute()
+        {
+            ViewportManager.RequestNavigate(ViewportViews.ProfileSimulatorView);
         }
 
         #endregion Commands of other screens

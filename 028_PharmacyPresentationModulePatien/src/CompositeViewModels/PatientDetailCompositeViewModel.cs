@@ -106,6 +106,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _carePlanCreateCommand = new DelegateCommand(CarePlanCreateExecute, CarePlanCreateCanExecute);
             _carePlanManageCommand = new DelegateCommand(CarePlanManageExecute, CarePlanManageCanExecute);
             _sendNotificationCommand = new DelegateCommand(SendNotificationExecute, SendNotificationCanExecute);
+            _therapeuticAdvisorAnalyzePatientCommand = new DelegateCommand(() => TherapeuticAdvisorAnalyzePatientExecute(false), TherapeuticAdvisorAnalyzePatientCanExecute);
+            _therapeuticAdvisorAnalyzePatientWithEhrCommand = new DelegateCommand(() => TherapeuticAdvisorAnalyzePatientExecute(true), TherapeuticAdvisorAnalyzePatientCanExecute);
+            _therapeuticAdvisorProfileSimulatorCommand = new DelegateCommand(TherapeuticAdvisorProfileSimulatorExecute);
             // Unlike the other commands this one is an AsyncCommand. Its first argument resolves
             // the application logger from the container only when that delegate is called.
             _updatePatientCommand = new AsyncCommand(
@@ -259,6 +262,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _carePlanCreateCommand.RaiseCanExecuteChanged();
             _carePlanManageCommand.RaiseCanExecuteChanged();
             _sendNotificationCommand.RaiseCanExecuteChanged();
+            _therapeuticAdvisorAnalyzePatientCommand.RaiseCanExecuteChanged();
+            _therapeuticAdvisorAnalyzePatientWithEhrCommand.RaiseCanExecuteChanged();
             // The scanned images panel has its own add command, and this line refreshes it
             // together with the commands above.
             ScannedImages.RaiseAddCommandCanExecuteChanged();

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Input;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.Enum;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
@@ -24,6 +28,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPatientLabTestDetailViewModel> _patientLabTestDetail;
         private readonly Lazy<IPatientLabTestDSQViewModel> _patientLabTestDSQ;
         private bool? _includeDeletedResultsAtNextSelection;
+        private readonly DelegateCommand _printLabResultsCommand;
 
         public PatientLabTestCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<IPatientLabTestController> patientLabTestControllerFactory)
             : base(typeof(PatientLabTestCompositeViewModel).Name)
@@ -35,6 +40,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _patientLabTestDSQ = GetViewModelFactory<IPatientLabTestDSQViewModel>();
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
+
+            _printLabResultsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintLabResults }));
+
+            RegisterCommands(this, ButtonCommandContext.LabTests);
         }
 
         #region Properties
@@ -68,6 +77,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return dsq;
             }
         }
+
+        /// <summary>
+        /// The ribbon's print button: the lab results print popup, on the active patient.
+        /// </summary>
+        public ICommand PrintLabResultsCommand => _printLabResultsCommand;
 
         #endregion
 

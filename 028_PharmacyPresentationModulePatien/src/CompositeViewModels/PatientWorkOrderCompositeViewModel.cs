@@ -3,6 +3,8 @@ using System.Windows.Input;
 using Infrastructure.DataContract.Common;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
@@ -21,6 +23,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPatientWorkOrderDetailViewModel> _patientWorkOrderDetail;
         private readonly DelegateCommand _workOrderUpdateCommand;
         private readonly DelegateCommand _workOrderCopyCommand;
+        private readonly DelegateCommand _workOrderCreateCommand;
 
         public PatientWorkOrderCompositeViewModel()
             : base(typeof(PatientWorkOrderCompositeViewModel).Name)
@@ -30,6 +33,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             _workOrderUpdateCommand = new DelegateCommand(() => PatientWorkOrderDetail.ShowWorkOrderUpdate(), () => PatientWorkOrderDetail.CanShowWorkOrderUpdate());
             _workOrderCopyCommand = new DelegateCommand(() => PatientWorkOrderDetail.ShowWorkOrderCopy(), () => PatientWorkOrderDetail.CanShowWorkOrderCopy());
+            _workOrderCreateCommand = new DelegateCommand(DoWorkOrderCreate);
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
 
@@ -65,6 +69,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         public ICommand WorkOrderCopyCommand => _workOrderCopyCommand;
 
+        public ICommand WorkOrderCreateCommand => _workOrderCreateCommand;
+
         #endregion
 
         #region Methods
@@ -85,6 +91,27 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             _workOrderUpdateCommand.RaiseCanExecuteChanged();
             _workOrderCopyCommand.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>
+        /// Opens the create work order popup for the active patient; the list is reloaded on the
+        /// work order created.
+        /// </summary>
+        private void DoWorkOrderCreate()
+        {
+            var additionalData = new WorkOrderCreateAdditionalData
+            {
+                Patient = ViewModelFactory.ApplicationContext.ActivePatient,
+                IsRxDataEntrySectionVisible = true
+            };
+
+            WorkOrderHelper.ShowCreateWorkOrder(ViewModelFactory, EventManager, additionalData, false, response =>
+            {
+                if (!response.IsCancelled && response.Value != null)
+                {
+                    PatientWorkOrderList.RefreshView(response.Value.UniqueId);
+                }
+            });
         }
 
         private void OnViewActivate(ViewActivateEvent e)
