@@ -3,10 +3,12 @@ using System.Windows.Input;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
 
@@ -24,6 +26,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IVaccinationBoostersViewModel> _vaccinationBoosters;
         private readonly DelegateCommand _vaccineAddCommand;
         private readonly DelegateCommand _printVaccinationFormCommand;
+        private PatientVaccinationAppointmentItemViewModel _selectedVaccinationAppointment;
+        private VaccinationDataContract _selectedPendingVaccination;
 
         public GlobalVaccinationCompositeViewModel(Func<IPatientVaccinationController> patientVaccinationControllerFactory)
             : base(typeof(GlobalVaccinationCompositeViewModel).Name)
@@ -52,6 +56,40 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public ICommand VaccineAddCommand => _vaccineAddCommand;
 
         /// <summary>
+        /// The vaccination appointment selected in the list; the vaccine popup opens on its patient.
+        /// </summary>
+        public PatientVaccinationAppointmentItemViewModel SelectedVaccinationAppointment
+        {
+            get { return _selectedVaccinationAppointment; }
+            set
+            {
+                _selectedVaccinationAppointment = value;
+                if (value != null)
+                {
+                    SelectedPendingVaccination = null;
+                }
+                RaisePropertyChanged(() => SelectedVaccinationAppointment);
+            }
+        }
+
+        /// <summary>
+        /// The pending vaccination selected in the list; the vaccine popup opens on it.
+        /// </summary>
+        public VaccinationDataContract SelectedPendingVaccination
+        {
+            get { return _selectedPendingVaccination; }
+            set
+            {
+                _selectedPendingVaccination = value;
+                if (value != null)
+                {
+                    SelectedVaccinationAppointment = null;
+                }
+                RaisePropertyChanged(() => SelectedPendingVaccination);
+            }
+        }
+
+        /// <summary>
         /// The ribbon's print button: the vaccination form print popup (blank without an active
         /// patient).
         /// </summary>
@@ -73,8 +111,24 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _patientVaccinationController.Value.ListVaccinationBoosters(new ListVaccinationBoostersRequestDataContract { Date = today }, VaccinationBoosters.SetBinding);
         }
 
+        /// <summary>
+        /// Opens the vaccine popup on the selected appointment's patient or on the selected pending
+        /// vaccination (the two data the popup takes); with no selection it opens empty.
+        /// </summary>
         private void DoVaccineAdd()
         {
+            if (SelectedPendingVaccination != null)
+            {
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<VaccinationDataContract> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine, AdditionalData = SelectedPendingVaccination });
+                return;
+            }
+
+            if (SelectedVaccinationAppointment != null)
+            {
+                EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<PatientAppointmentSummaryDataContract> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine, AdditionalData = SelectedVaccinationAppointment.Binding });
+                return;
+            }
+
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine });
         }
 
