@@ -33,6 +33,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly DelegateCommand _carePlanNoteCreateCommand;
         private readonly DelegateCommand _attachImagesCarePlanNoteCommand;
         private readonly DelegateCommand _printCarePlanCommand;
+        private readonly DelegateCommand _createAppointmentCommand;
+        private readonly DelegateCommand _createVirtualVisitCommand;
+        private readonly DelegateCommand _createTaskItemCommand;
+        private readonly DelegateCommand _carePlanCreateCommand;
+        private readonly DelegateCommand _carePlanManageCommand;
 
         /// <summary>
         /// The note handed to the create workflow, shown while that workflow is selected.
@@ -63,6 +68,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _carePlanNoteCreateCommand = new DelegateCommand(() => CreateCarePlanNote(PatientCarePlanNoteList.SelectedCarePlanNote?.CarePlan));
             _attachImagesCarePlanNoteCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.AddScannedImage(), () => IsCarePlanNoteSelected);
             _printCarePlanCommand = new DelegateCommand(PrintCarePlan);
+            _createAppointmentCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.CreateAppointment(), () => IsCarePlanNoteSelected);
+            _createVirtualVisitCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.CreateVirtualVisit(), () => IsCarePlanNoteSelected);
+            _createTaskItemCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.CreateCarePlanNoteFollowUp(), () => IsCarePlanNoteSelected);
+            _carePlanCreateCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.PatientCarePlans }));
+            _carePlanManageCommand = new DelegateCommand(ManageCarePlans);
 
             RegisterCommands(this, ButtonCommandContext.CarePlanNote);
         }
@@ -114,6 +124,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     _isCarePlanNoteSelected = value;
                     RaisePropertyChanged(() => IsCarePlanNoteSelected);
                     _attachImagesCarePlanNoteCommand.RaiseCanExecuteChanged();
+                    _createAppointmentCommand.RaiseCanExecuteChanged();
+                    _createVirtualVisitCommand.RaiseCanExecuteChanged();
+                    _createTaskItemCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -146,6 +159,22 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public ICommand AttachImagesCarePlanNoteCommand => _attachImagesCarePlanNoteCommand;
 
         public ICommand PrintCarePlanCommand => _printCarePlanCommand;
+
+        /// <summary>
+        /// The ribbon's appointment, virtual visit and follow-up buttons: linked to the note shown.
+        /// </summary>
+        public ICommand CreateAppointmentCommand => _createAppointmentCommand;
+
+        public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
+
+        public ICommand CreateTaskItemCommand => _createTaskItemCommand;
+
+        /// <summary>
+        /// The ribbon's care plan buttons: the patient's care plans popup and the templates manager.
+        /// </summary>
+        public ICommand CarePlanCreateCommand => _carePlanCreateCommand;
+
+        public ICommand CarePlanManageCommand => _carePlanManageCommand;
 
         #endregion
 

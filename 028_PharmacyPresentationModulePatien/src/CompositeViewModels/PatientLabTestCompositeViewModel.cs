@@ -29,6 +29,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPatientLabTestDSQViewModel> _patientLabTestDSQ;
         private bool? _includeDeletedResultsAtNextSelection;
         private readonly DelegateCommand _printLabResultsCommand;
+        private readonly DelegateCommand _managePatientLabReferenceRangesCommand;
+        private readonly DelegateCommand _dsqLabResultsCommand;
 
         public PatientLabTestCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<IPatientLabTestController> patientLabTestControllerFactory)
             : base(typeof(PatientLabTestCompositeViewModel).Name)
@@ -42,6 +44,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
 
             _printLabResultsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintLabResults }));
+
+            _managePatientLabReferenceRangesCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabReferenceRanges }));
+            _dsqLabResultsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTestDSQDetail }));
 
             RegisterCommands(this, ButtonCommandContext.LabTests);
         }
@@ -82,6 +87,13 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         /// The ribbon's print button: the lab results print popup, on the active patient.
         /// </summary>
         public ICommand PrintLabResultsCommand => _printLabResultsCommand;
+
+        /// <summary>
+        /// The ribbon's reference ranges and DSQ results buttons: their popups, on the active patient.
+        /// </summary>
+        public ICommand ManagePatientLabReferenceRangesCommand => _managePatientLabReferenceRangesCommand;
+
+        public ICommand DsqLabResultsCommand => _dsqLabResultsCommand;
 
         #endregion
 
