@@ -135,6 +135,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientIncidentsGridViewItemModel, PatientIncidentsGridViewItemModel>();
 			container.RegisterType<IPatientLabTestDSQViewModel, PatientLabTestDSQViewModel>();
 			container.RegisterType<IPatientLabTestDetailViewModel, PatientLabTestDetailViewModel>();
+			container.RegisterType<IPatientLabTestEditorViewModel, PatientLabTestEditorViewModel>();
 			container.RegisterType<IPatientLabTestEditorRangeListViewItemModel, PatientLabTestEditorRangeListViewItemModel>();
 			container.RegisterType<IPatientLabTestListViewModel, PatientLabTestListViewModel>();
 			container.RegisterType<IPatientLabTestResultGridItemViewModel, PatientLabTestResultGridItemViewModel>();
