@@ -14,6 +14,8 @@ using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Pharmacy.Presentation.ViewModelService.Converter;
 using Pharmacy.Presentation.Workflow;
@@ -183,6 +185,34 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
         }
 
+        /// <summary>
+        /// The administration section's choice: pending, refused or administered (the
+        /// vaccination's status).
+        /// </summary>
+        public bool IsPending
+        {
+            get { return Binding?.Status == VaccineStatus.Pending; }
+            set { SetStatus(value, VaccineStatus.Pending); }
+        }
+
+        public bool IsRefused
+        {
+            get { return Binding?.Status == VaccineStatus.Refused; }
+            set { SetStatus(value, VaccineStatus.Refused); }
+        }
+
+        public bool IsAdministered
+        {
+            get { return Binding?.Status == VaccineStatus.Administered; }
+            set { SetStatus(value, VaccineStatus.Administered); }
+        }
+
+        public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterPeriodType>> BoosterPeriodTypeList => EnumViewModel<VaccineBoosterPeriodType>.GetItems();
+
+        public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterStatus>> BoosterStatusList => EnumViewModel<VaccineBoosterStatus>.GetItems();
+
+        public ObservableConcurrentCollection<EnumViewModel<VaccinationFormPrintOption>> VaccinationFormPrintOptionList => EnumViewModel<VaccinationFormPrintOption>.GetItems();
+
         public DelegateCommand SaveCommand { get; private set; }
 
         public DelegateCommand CancelCommand { get; private set; }
@@ -190,6 +220,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #endregion
 
         #region Methods
+
+        private void SetStatus(bool isChecked, VaccineStatus status)
+        {
+            if (!isChecked || Binding == null)
+            {
+                return;
+            }
+
+            Binding.Status = status;
+            RaisePropertyChanged(() => IsPending);
+            RaisePropertyChanged(() => IsRefused);
+            RaisePropertyChanged(() => IsAdministered);
+        }
 
         public void SetPatientVaccinationEditorData(bool? isNewOne, VaccinationDataContract editedVaccine, VaccinationDataContract[] recentVaccinationsList, bool fromVaccinationDashboard = false)
         {
