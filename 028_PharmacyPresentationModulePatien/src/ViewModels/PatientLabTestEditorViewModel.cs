@@ -256,16 +256,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         /// <summary>
-        /// A result needs its test, its date and its primary value; otherwise the view is told of
-        /// the error and nothing is saved.
+        /// The view checks its date and sub-value boxes when ValidateError is raised; a result also
+        /// needs its test and its primary value, else nothing is saved.
         /// </summary>
         private void SaveCommandExecute()
         {
+            ValidateError?.Invoke();
+
             var patient = ViewModelFactory.ApplicationContext.ActivePatient;
-            HaveValidationError = patient == null || SelectedLabTest == null || TakenDate == null || Binding.PrimaryValue == null;
-            if (HaveValidationError)
+            if (HaveValidationError || patient == null || SelectedLabTest == null || TakenDate == null || Binding.PrimaryValue == null)
             {
-                ValidateError?.Invoke();
                 return;
             }
 
