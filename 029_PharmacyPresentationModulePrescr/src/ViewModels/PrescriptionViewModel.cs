@@ -2763,6 +2763,128 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// 
         private readonly Lazy<IPrescriberSearchViewModel> _detailAdminServPatientSupportProgramPrescriberSearchViewModelLazy;
 
+
+        #region Search view models (bound by the detail views)
+
+        /// <summary>Gets the search view model of _detailProductProductSearchViewModelLazy, created on first use.</summary>
+        public IProductSearchViewModel DetailProductProductSearchViewModel { get { return _detailProductProductSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailPrescriberPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailPrescriberPrescriberSearchViewModel { get { return _detailPrescriberPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailPricingPriceCodeSearchViewModelLazy, created on first use.</summary>
+        public IPriceCodeSearchViewModel DetailPricingPriceCodeSearchViewModel { get { return _detailPricingPriceCodeSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailPrescribePriceCodeSearchViewModelLazy, created on first use.</summary>
+        public IPriceCodeSearchViewModel DetailPrescribePriceCodeSearchViewModel { get { return _detailPrescribePriceCodeSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailPrescriberEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailPrescriberEstablishmentSearchViewModel { get { return _detailPrescriberEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailDosageAdministrationRouteSearchViewModelLazy, created on first use.</summary>
+        public IAdministrationRouteSearchViewModel DetailDosageAdministrationRouteSearchViewModel { get { return _detailDosageAdministrationRouteSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _disDetailDisSummaryIndicationCodeSearchViewModelLazy, created on first use.</summary>
+        public IIndicationCodeSearchViewModel DisDetailDisSummaryIndicationCodeSearchViewModel { get { return _disDetailDisSummaryIndicationCodeSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPharmacoProfilePrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServPharmacoProfilePrescriberSearchViewModel { get { return _detailAdminServPharmacoProfilePrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServEmergencyTransportPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServEmergencyTransportPrescriberSearchViewModel { get { return _detailAdminServEmergencyTransportPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServDrugTeachingPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServDrugTeachingPrescriberSearchViewModel { get { return _detailAdminServDrugTeachingPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPalliativeCareClientSupportPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServPalliativeCareClientSupportPrescriberSearchViewModel { get { return _detailAdminServPalliativeCareClientSupportPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServClientSupportAfterHospitalizationPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServClientSupportAfterHospitalizationPrescriberSearchViewModel { get { return _detailAdminServClientSupportAfterHospitalizationPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServEmergencyDrugAdministrationPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServEmergencyDrugAdministrationPrescriberSearchViewModel { get { return _detailAdminServEmergencyDrugAdministrationPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServOnCallServicePrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServOnCallServicePrescriberSearchViewModel { get { return _detailAdminServOnCallServicePrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServClinicalServiceClaimOnlyPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServClinicalServiceClaimOnlyPrescriberSearchViewModel { get { return _detailAdminServClinicalServiceClaimOnlyPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServWaiverFeeForLateRegistrationPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServWaiverFeeForLateRegistrationPrescriberSearchViewModel { get { return _detailAdminServWaiverFeeForLateRegistrationPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPharmacoProfileEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServPharmacoProfileEstablishmentSearchViewModel { get { return _detailAdminServPharmacoProfileEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServEmergencyTransportEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServEmergencyTransportEstablishmentSearchViewModel { get { return _detailAdminServEmergencyTransportEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServDrugTeachingEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServDrugTeachingEstablishmentSearchViewModel { get { return _detailAdminServDrugTeachingEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPalliativeCareClientSupportEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServPalliativeCareClientSupportEstablishmentSearchViewModel { get { return _detailAdminServPalliativeCareClientSupportEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServClientSupportAfterHospitalizationEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServClientSupportAfterHospitalizationEstablishmentSearchViewModel { get { return _detailAdminServClientSupportAfterHospitalizationEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServOnCallServiceEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServOnCallServiceEstablishmentSearchViewModel { get { return _detailAdminServOnCallServiceEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPharmaceuticalAssessmentOTCPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServPharmaceuticalAssessmentOTCPrescriberSearchViewModel { get { return _detailAdminServPharmaceuticalAssessmentOTCPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModel { get { return _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPackagingFeePrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServPackagingFeePrescriberSearchViewModel { get { return _detailAdminServPackagingFeePrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPackagingFeeEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel DetailAdminServPackagingFeeEstablishmentSearchViewModel { get { return _detailAdminServPackagingFeeEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServVaccinePrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServVaccinePrescriberSearchViewModel { get { return _detailAdminServVaccinePrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _transferTransferInformationEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel TransferTransferInformationEstablishmentSearchViewModel { get { return _transferTransferInformationEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _transferInEstablishmentSearchViewModelLazy, created on first use.</summary>
+        public IEstablishmentSearchViewModel TransferInEstablishmentSearchViewModel { get { return _transferInEstablishmentSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _transferTransferInformationPharmacistSearchViewModelLazy, created on first use.</summary>
+        public IPharmacistSearchViewModel TransferTransferInformationPharmacistSearchViewModel { get { return _transferTransferInformationPharmacistSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _transferInPharmacistSearchViewModelLazy, created on first use.</summary>
+        public IPharmacistSearchViewModel TransferInPharmacistSearchViewModel { get { return _transferInPharmacistSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailOrignalRxPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailOrignalRxPrescriberSearchViewModel { get { return _detailOrignalRxPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailOriginalRxProductSearchViewModelLazy, created on first use.</summary>
+        public IProductSearchViewModel DetailOriginalRxProductSearchViewModel { get { return _detailOriginalRxProductSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServTrainingPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServTrainingPrescriberSearchViewModel { get { return _detailAdminServTrainingPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServDeprescribingPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServDeprescribingPrescriberSearchViewModel { get { return _detailAdminServDeprescribingPrescriberSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServEmergencyDrugAdministrationProductSearchViewModelLazy, created on first use.</summary>
+        public IProductSearchViewModel DetailAdminServEmergencyDrugAdministrationProductSearchViewModel { get { return _detailAdminServEmergencyDrugAdministrationProductSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServClinicalServiceClaimOnlyClinicalServiceTypeSearchViewModelLazy, created on first use.</summary>
+        public IClinicalServiceTypeSearchViewModel DetailAdminServClinicalServiceClaimOnlyClinicalServiceTypeSearchViewModel { get { return _detailAdminServClinicalServiceClaimOnlyClinicalServiceTypeSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServClinicalServiceClaimOnlyProductSearchViewModelLazy, created on first use.</summary>
+        public IProductSearchViewModel DetailAdminServClinicalServiceClaimOnlyProductSearchViewModel { get { return _detailAdminServClinicalServiceClaimOnlyProductSearchViewModelLazy.Value; } }
+
+        /// <summary>Gets the search view model of _detailAdminServPatientSupportProgramPrescriberSearchViewModelLazy, created on first use.</summary>
+        public IPrescriberSearchViewModel DetailAdminServPatientSupportProgramPrescriberSearchViewModel { get { return _detailAdminServPatientSupportProgramPrescriberSearchViewModelLazy.Value; } }
+
+        #endregion Search view models (bound by the detail views)
+
         #endregion Prescription  Services and Providers
 
         #region Prescription WorkFlow Services and Providers
