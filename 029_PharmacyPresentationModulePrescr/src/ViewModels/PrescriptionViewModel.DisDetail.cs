@@ -4,6 +4,8 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Context;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModel.Interface;
 
 #endregion
 
@@ -624,6 +626,23 @@ public partial class PrescriptionViewModel
     private void RaiseIsDisDetailObservationsObservationsEnabled()
     {
         RaisePropertyChanged(nameof(IsDisDetailObservationsObservationsEnabled));
+    }
+    #endregion
+
+    #region DisDetail-DisInformations-DisDispenses
+
+    /// <summary>Gets the DIS dispenses of the prescription, listed by the DIS dispense views.</summary>
+    public ObservableConcurrentCollection<IDisDispenseItemViewModel> DisDetailInformationDisDispenses => _disDetailInformationDisDispenses;
+
+    /// <summary>Gets or sets the dispense selected in the DIS dispense list.</summary>
+    public IDisDispenseItemViewModel DisDetailInformationCurrentDisDispense
+    {
+        get => _disDetailInformationCurrentDisDispense;
+        set
+        {
+            _disDetailInformationCurrentDisDispense = value;
+            RaisePropertyChanged(nameof(DisDetailInformationCurrentDisDispense));
+        }
     }
     #endregion
 };
