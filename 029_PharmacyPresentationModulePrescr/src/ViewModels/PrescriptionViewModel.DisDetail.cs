@@ -634,6 +634,9 @@ public partial class PrescriptionViewModel
     /// <summary>Gets the DIS dispenses of the prescription, listed by the DIS dispense views.</summary>
     public ObservableConcurrentCollection<IDisDispenseItemViewModel> DisDetailInformationDisDispenses => _disDetailInformationDisDispenses;
 
+    /// <summary>Gets the DIS history of the prescription, listed by the DIS history views.</summary>
+    public ObservableConcurrentCollection<IDisPrescriptionHistoryItemViewModel> DisDetailInformationPrescriptionHistory => _disDetailInformationPrescriptionHistory;
+
     /// <summary>Gets or sets the dispense selected in the DIS dispense list.</summary>
     public IDisDispenseItemViewModel DisDetailInformationCurrentDisDispense
     {
