@@ -637,6 +637,9 @@ public partial class PrescriptionViewModel
     /// <summary>Gets the DIS history of the prescription, listed by the DIS history views.</summary>
     public ObservableConcurrentCollection<IDisPrescriptionHistoryItemViewModel> DisDetailInformationPrescriptionHistory => _disDetailInformationPrescriptionHistory;
 
+    /// <summary>Gets the DIS refusals of the prescription, listed by the DIS refusal view.</summary>
+    public ObservableConcurrentCollection<IDisRefusalItemViewModel> DisDetailInformationRefusals => _disDetailInformationRefusals;
+
     /// <summary>Gets or sets the dispense selected in the DIS dispense list.</summary>
     public IDisDispenseItemViewModel DisDetailInformationCurrentDisDispense
     {
