@@ -2769,23 +2769,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Gets the search view model of _detailProductProductSearchViewModelLazy, created on first use.</summary>
         public IProductSearchViewModel DetailProductProductSearchViewModel { get { return _detailProductProductSearchViewModelLazy.Value; } }
 
-        /// <summary>Gets the search view model of _detailPrescriberPrescriberSearchViewModelLazy, created on first use.</summary>
-        public IPrescriberSearchViewModel DetailPrescriberPrescriberSearchViewModel { get { return _detailPrescriberPrescriberSearchViewModelLazy.Value; } }
-
         /// <summary>Gets the search view model of _detailPricingPriceCodeSearchViewModelLazy, created on first use.</summary>
         public IPriceCodeSearchViewModel DetailPricingPriceCodeSearchViewModel { get { return _detailPricingPriceCodeSearchViewModelLazy.Value; } }
 
-        /// <summary>Gets the search view model of _detailPrescribePriceCodeSearchViewModelLazy, created on first use.</summary>
-        public IPriceCodeSearchViewModel DetailPrescribePriceCodeSearchViewModel { get { return _detailPrescribePriceCodeSearchViewModelLazy.Value; } }
-
         /// <summary>Gets the search view model of _detailPrescriberEstablishmentSearchViewModelLazy, created on first use.</summary>
         public IEstablishmentSearchViewModel DetailPrescriberEstablishmentSearchViewModel { get { return _detailPrescriberEstablishmentSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _detailDosageAdministrationRouteSearchViewModelLazy, created on first use.</summary>
-        public IAdministrationRouteSearchViewModel DetailDosageAdministrationRouteSearchViewModel { get { return _detailDosageAdministrationRouteSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _disDetailDisSummaryIndicationCodeSearchViewModelLazy, created on first use.</summary>
-        public IIndicationCodeSearchViewModel DisDetailDisSummaryIndicationCodeSearchViewModel { get { return _disDetailDisSummaryIndicationCodeSearchViewModelLazy.Value; } }
 
         /// <summary>Gets the search view model of _detailAdminServPharmacoProfilePrescriberSearchViewModelLazy, created on first use.</summary>
         public IPrescriberSearchViewModel DetailAdminServPharmacoProfilePrescriberSearchViewModel { get { return _detailAdminServPharmacoProfilePrescriberSearchViewModelLazy.Value; } }
@@ -2838,12 +2826,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Gets the search view model of _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModelLazy, created on first use.</summary>
         public IEstablishmentSearchViewModel DetailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModel { get { return _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModelLazy.Value; } }
 
-        /// <summary>Gets the search view model of _detailAdminServPackagingFeePrescriberSearchViewModelLazy, created on first use.</summary>
-        public IPrescriberSearchViewModel DetailAdminServPackagingFeePrescriberSearchViewModel { get { return _detailAdminServPackagingFeePrescriberSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _detailAdminServPackagingFeeEstablishmentSearchViewModelLazy, created on first use.</summary>
-        public IEstablishmentSearchViewModel DetailAdminServPackagingFeeEstablishmentSearchViewModel { get { return _detailAdminServPackagingFeeEstablishmentSearchViewModelLazy.Value; } }
-
         /// <summary>Gets the search view model of _detailAdminServVaccinePrescriberSearchViewModelLazy, created on first use.</summary>
         public IPrescriberSearchViewModel DetailAdminServVaccinePrescriberSearchViewModel { get { return _detailAdminServVaccinePrescriberSearchViewModelLazy.Value; } }
 
@@ -2858,15 +2840,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>Gets the search view model of _transferInPharmacistSearchViewModelLazy, created on first use.</summary>
         public IPharmacistSearchViewModel TransferInPharmacistSearchViewModel { get { return _transferInPharmacistSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _detailOrignalRxPrescriberSearchViewModelLazy, created on first use.</summary>
-        public IPrescriberSearchViewModel DetailOrignalRxPrescriberSearchViewModel { get { return _detailOrignalRxPrescriberSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _detailOriginalRxProductSearchViewModelLazy, created on first use.</summary>
-        public IProductSearchViewModel DetailOriginalRxProductSearchViewModel { get { return _detailOriginalRxProductSearchViewModelLazy.Value; } }
-
-        /// <summary>Gets the search view model of _detailAdminServTrainingPrescriberSearchViewModelLazy, created on first use.</summary>
-        public IPrescriberSearchViewModel DetailAdminServTrainingPrescriberSearchViewModel { get { return _detailAdminServTrainingPrescriberSearchViewModelLazy.Value; } }
 
         /// <summary>Gets the search view model of _detailAdminServDeprescribingPrescriberSearchViewModelLazy, created on first use.</summary>
         public IPrescriberSearchViewModel DetailAdminServDeprescribingPrescriberSearchViewModel { get { return _detailAdminServDeprescribingPrescriberSearchViewModelLazy.Value; } }
