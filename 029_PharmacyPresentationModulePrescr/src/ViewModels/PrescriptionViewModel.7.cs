@@ -1216,6 +1216,28 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
+        ///     Gets/sets the TransferOriginalRxInformationFirstServiceDate context.
+        /// </summary>
+        [DataContractAssociation(typeof(RxTransferOriginalRxInformation), "FirstServiceDate")]
+        public DateTime? TransferOriginalRxInformationFirstServiceDate
+        {
+            get { return _transferOriginalRxInformationFirstServiceDate; }
+            [NotifyWhenDirty]
+            set { IpTransferOriginalRxInformationFirstServiceDate = value; }
+        }
+
+        /// <summary>
+        ///     Gets/sets the TransferOriginalRxInformationLastServiceDate context.
+        /// </summary>
+        [DataContractAssociation(typeof(RxTransferOriginalRxInformation), "LastServiceDate")]
+        public DateTime? TransferOriginalRxInformationLastServiceDate
+        {
+            get { return _transferOriginalRxInformationLastServiceDate; }
+            [NotifyWhenDirty]
+            set { IpTransferOriginalRxInformationLastServiceDate = value; }
+        }
+
+        /// <summary>
         ///     Gets/sets IsTransferOriginalRxInformationFirstServiceDateEnabled context.
         /// </summary>
         /// <value>The FirstServiceDateEnabled context.</value>
