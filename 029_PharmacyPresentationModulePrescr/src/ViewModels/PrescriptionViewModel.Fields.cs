@@ -1110,6 +1110,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>Quantity left to issue, as UpdateDetailQuantitiesRemainingQuantities last computed it.</summary>
+        public decimal? DetailQuantitiesRemainingQty
+        {
+            get { return _detailQuantitiesRemainingQty; }
+        }
+
         /// <summary>The remaining quantity and days follow the quantities prescribed and issued.</summary>
         private void UpdateDetailQuantitiesRemainingQuantities()
         {
@@ -1160,6 +1166,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             IsDetailAdminServPharmacoProfileVisible = DetailProductProductCategories != null &&
                 DetailProductProductCategories.Any(c => c.Category == ProductCategory.ProfileTransmission);
+        }
+
+        /// <summary>True when the product of the Rx is a compound.</summary>
+        public bool DetailProductIsCompound
+        {
+            get { return _detailProductIsCompound; }
         }
 
         /// <summary>The compound totals and expiration are read again from the compound of the product.</summary>
