@@ -436,6 +436,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             IpDetailPricingPrices = prescriptionDetailChangedArgument.Prices;
             _detailPricingPricesByQuantity = prescriptionDetailChangedArgument.PriceByQuantity;
             UpdateDetailPricingBaseCostDescription();
+            InternalUpdateDetailPricingUnitCost();
             UpdateAllPricingDetails(PricingCalculationComponents.None, true);
         }
 
@@ -876,14 +877,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// Recomputes the figures that follow from the cost, the markup and the fees. The total
-        /// cost is recomputed when it is the changed component or when none is named.
+        /// Recomputes the figures that follow from the unit cost and the fees. The total cost (the
+        /// unit cost, which carries the markup, times the quantity issued, plus the upcharge) is
+        /// recomputed when it is the changed component or when none is named.
         /// </summary>
         private void UpdateAllPricingDetails(PricingCalculationComponents changedComponent, bool updatePatientPays)
         {
             if (changedComponent == PricingCalculationComponents.None || changedComponent == PricingCalculationComponents.TotalCost)
             {
-                IpDetailPricingTotalCost = DetailPricingRxCost + DetailPricingFeeMarkup + DetailPricingFeeUpCharge;
+                IpDetailPricingTotalCost = Math.Round(DetailPricingUnitCost * DetailQuantitiesQtyIssued.GetValueOrDefault(), 2) + DetailPricingFeeUpCharge;
             }
 
             UpdateDetailPricingTotalFee();
@@ -954,7 +956,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private void UpdateDetailPricingPatientPaysAmount()
         {
-            var total = DetailPricingTotalCost + _detailPricingTotalFee - DetailPricingDiscount.GetValueOrDefault();
+            var total = DetailPricingTotalCost + _detailPricingTotalFee + _detailPricingBaseCostTaxAmount - DetailPricingDiscount.GetValueOrDefault();
             _detailPricingPatientPaysAmount = total - _detailPricingCoveragePaidAmount.GetValueOrDefault();
             RaisePropertyChanged("DetailPricingPatientPaysAmount");
         }
