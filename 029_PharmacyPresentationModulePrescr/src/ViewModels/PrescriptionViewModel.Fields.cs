@@ -81,6 +81,7 @@ using Pharmacy.Presentation.Module.Prescription.Enums;
 using Pharmacy.Presentation.Module.Prescription.HoaGridControl;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
+using Pharmacy.Presentation.Module.Prescription.PrismEvents;
 using Pharmacy.Presentation.TorsaTro.Interface;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
@@ -280,6 +281,37 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
             Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
+
+            // The Rx ribbon (PrescriptionViewModel.Ribbon.cs): workflow starts, the ribbon's popups
+            // and the answers of those popups.
+            _createPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, false));
+            _createDeferredPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, true));
+            _createOtcPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, false));
+            _duplicatePrescriptionCommand = new DelegateCommand<bool?>(DuplicatePrescriptions);
+            _refillPrescriptionCommand = new NoReentrancyDelegateCommand(RefillPrescriptions);
+            _refillWithModificationCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.RxRefillWithChanges));
+            _batchClaimCommand = new DelegateCommand(() => ResendClaims(false));
+            _claimWithOldRamqNumberCommand = new DelegateCommand(() => ResendClaims(true));
+            _batchManagementStatusCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.RxManageInBatch));
+            _deleteOriginalPrescriptionCommand = new DelegateCommand(DeletePrescriptions);
+            _deletePrescriptionServiceCommand = new DelegateCommand(DeletePrescriptionServices);
+            _movePrescriptionCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.MoveRxSearchPatient));
+            _transferOutCommand = new DelegateCommand(() => BeforeTransfer(TransferType.Out, TransferInType.None));
+            _transferInNewRxCommand = new DelegateCommand(() => BeforeTransfer(TransferType.In, TransferInType.CreateNewRx));
+            _transferInAddToRxCommand = new DelegateCommand(() => BeforeTransfer(TransferType.In, TransferInType.AddToExistingRx));
+            _deleteTransferInCommand = new DelegateCommand(() => DeleteTransfers(TransferType.In));
+            _deleteTransferOutCommand = new DelegateCommand(() => DeleteTransfers(TransferType.Out));
+            _printLabelCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Label));
+            _printPatientLabelCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PatientLabel));
+            _printTransferOutCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.TransferOut));
+            _printScheduleListCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintScheduleList));
+            _printProfessionalCommunicationCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintProfessionalCommunication));
+
+            EventManager.Subscribe<RefillWithModificationEvent>(OnRefillWithModification);
+            EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
+            EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
+            EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
+            EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
         }
 
         /// <summary>Updates the patient when the Rx changes what the patient file holds.</summary>
@@ -744,9 +776,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>The prescription screen accepts every navigation request.</summary>
+        /// <summary>
+        /// The prescription screen accepts every navigation request; shown or refreshed, it takes
+        /// the buttons of the Rx ribbon.
+        /// </summary>
         public NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
         {
+            if (requestType == NavigationRequestType.Navigate || requestType == NavigationRequestType.Refresh)
+            {
+                RegisterCommands(this, ButtonCommandContext.Rx);
+            }
+
             return new NavigationResult(true, null);
         }
 

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Input;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.Common;
+using Infrastructure.DataContract.CDM.Enum;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.Workflow.Client.Argument;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Enum;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Prescription.Enum;
+using Pharmacy.DataContract.Printing;
+using Pharmacy.DataContract.Workflow;
+using Pharmacy.Presentation.Model;
+using Pharmacy.Presentation.Module.Prescription.PrismEvents;
+using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.Workflow;
+
+namespace Pharmacy.Presentation.Module.Prescription.ViewModels
+{
+    /// <summary>
+    /// The Rx ribbon of the prescription screen: each command is named after its button
+    /// (ButtonCommandEnum + "Command"), so RegisterCommands binds the buttons of the Rx context to
+    /// this screen when it is shown. The commands act on the checked Rx of the list, else on the
+    /// selected one.
+    /// </summary>
+    public partial class PrescriptionViewModel
+    {
+        #region Ribbon commands
+
+        private DelegateCommand _rxCreateWrittenCommand;
+        private DelegateCommand _rxCreateDeferredWrittenCommand;
+        private DelegateCommand _rxCreateVerbalCommand;
+        private DelegateCommand _rxCreateDeferredVerbalCommand;
+        private DelegateCommand _rxCreateOtcCommand;
+        private DelegateCommand _rxCreateReferenceCommand;
+        private DelegateCommand _rxCopyCommand;
+        private DelegateCommand _rxCopyAsDeferredCommand;
+        private DelegateCommand _printLabelRibbonCommand;
+
+        public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
+        public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
+        public ICommand RxCreateVerbalCommand => _rxCreateVerbalCommand ?? (_rxCreateVerbalCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Verbal)));
+        public ICommand RxCreateDeferredVerbalCommand => _rxCreateDeferredVerbalCommand ?? (_rxCreateDeferredVerbalCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Verbal)));
+        public ICommand RxCreateOtcCommand => _rxCreateOtcCommand ?? (_rxCreateOtcCommand = new DelegateCommand(() => _createOtcPrescriptionCommand.Execute((short)PrescriptionAttribute.OverTheCounter)));
+        public ICommand RxCreateReferenceCommand => _rxCreateReferenceCommand ?? (_rxCreateReferenceCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.ReferenceRx)));
+        public ICommand RxCopyCommand => _rxCopyCommand ?? (_rxCopyCommand = new DelegateCommand(() => _duplicatePrescriptionCommand.Execute(false)));
+        public ICommand RxCopyAsDeferredCommand => _rxCopyAsDeferredCommand ?? (_rxCopyAsDeferredCommand = new DelegateCommand(() => _duplicatePrescriptionCommand.Execute(true)));
+        public ICommand RxRefillCommand => _refillPrescriptionCommand;
+        public ICommand RxRefillWithChangesCommand => _refillWithModificationCommand;
+        public ICommand RxResendClaimCommand => _batchClaimCommand;
+        public ICommand RxResendClaimWithOldRamqNumberCommand => _claimWithOldRamqNumberCommand;
+        public ICommand RxManageInBatchCommand => _batchManagementStatusCommand;
+        public ICommand RxDeleteCommand => _deleteOriginalPrescriptionCommand;
+        public ICommand RxDeleteDispenseCommand => _deletePrescriptionServiceCommand;
+        public ICommand RxMoveCommand => _movePrescriptionCommand;
+        public ICommand TransferOutCommand => _transferOutCommand;
+        public ICommand TransferInCreateNewRxCommand => _transferInNewRxCommand;
+        public ICommand TransferInAddToExistingRxCommand => _transferInAddToRxCommand;
+        public ICommand TransferDeleteTransferInCommand => _deleteTransferInCommand;
+        public ICommand TransferDeleteTransferOutCommand => _deleteTransferOutCommand;
+        public ICommand PrintLabelCommand => _printLabelRibbonCommand ?? (_printLabelRibbonCommand = new DelegateCommand(() => _printLabelCommand.Execute(null)));
+        public ICommand PrintPatientLabelCommand => _printPatientLabelCommand;
+        public ICommand PrintTransferOutCommand => _printTransferOutCommand;
+        public ICommand PrintScheduleListCommand => _printScheduleListCommand;
+        public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
+
+        #endregion
+
+        #region Ribbon context
+
+        private IWorkflowClientController WorkflowClientController => _workflowClientControllerFactory.Value;
+
+        private WorkflowMasterIdentifier CurrentMasterIdentifier => WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier;
+
+        private Guid ActivePatientUniqueId => ViewModelFactory.ApplicationContext.ActivePatient?.UniqueId ?? Guid.Empty;
+
+        /// <summary>The Rx the ribbon acts on: the checked Rx of the list, else the selected one.</summary>
+        private List<ServiceTreeItemViewModel> GetRibbonPrescriptionItems()
+        {
+            var checkedItems = PrescriptionList.GetCopyPrescriptionServiceRxList().Where(i => i.IsChecked == true).ToList();
+            if (checkedItems.Any())
+            {
+                return checkedItems;
+            }
+
+            var selected = PrescriptionList.SelectedPrescription();
+            return selected == null ? new List<ServiceTreeItemViewModel>() : new List<ServiceTreeItemViewModel> { selected };
+        }
+
+        /// <summary>The prescription services of the Rx the ribbon acts on, read through the detail controller.</summary>
+        private List<PrescriptionServiceDataContract> GetRibbonPrescriptionServices()
+        {
+            return GetRibbonPrescriptionItems()
+                .Where(i => i.PrescriptionServiceSummary != null)
+                .Select(i => _prescriptionControllerFactory.Value.GetPrescriptionService(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
+                .Where(s => s != null)
+                .ToList();
+        }
+
+        private static WorkflowTransferPrescriptionContextDataContract ToTransferContext(PrescriptionServiceDataContract prescriptionService)
+        {
+            return new WorkflowTransferPrescriptionContextDataContract
+            {
+                PrescriptionIdentifier = prescriptionService.PrescriptionSpecific.PrescriptionIdentifier,
+                PrescriptionSpecificUniqueId = prescriptionService.PrescriptionSpecific.UniqueId,
+                PrescriptionServiceSpecificId = prescriptionService.PrescriptionServiceSpecific.UniqueId,
+                PrescriptionRxNumber = (long)prescriptionService.PrescriptionSpecific.RxNumber,
+                PrescriptionTxNumber = (long)prescriptionService.PrescriptionServiceSpecific.TxNumber
+            };
+        }
+
+        private void ShowRibbonPopup(ShellRibbonMenuSmartPopupType smartPopupType)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = smartPopupType });
+        }
+
+        #endregion
+
+        #region Creation and copy
+
+        /// <summary>A new Rx of the attribute for the active patient, through the create prescription workflow.</summary>
+        private void CreatePrescription(short? prescriptionAttribute, bool isDeferred)
+        {
+            _createPrescriptionWorkflowProxy.Create(CurrentMasterIdentifier, new CreatePrescriptionWorkflowArguments
+            {
+                PrescriptionCreationIdentifier = Guid.NewGuid(),
+                Patient = ViewModelFactory.ApplicationContext.ActivePatient,
+                PrescriptionAttribute = (PrescriptionAttribute)prescriptionAttribute.GetValueOrDefault(),
+                IsDeferred = isDeferred
+            }, null);
+        }
+
+        /// <summary>A copy of each Rx, as a new Rx (deferred when asked) of the same patient.</summary>
+        private void DuplicatePrescriptions(bool? isDeferred)
+        {
+            var copies = GetRibbonPrescriptionItems()
+                .Where(i => i.PrescriptionServiceSummary != null)
+                .Select(i => new CopyPrescriptionDataContract { PrescriptionServiceUniqueId = i.PrescriptionServiceSummary.PrescriptionServiceUniqueId, PatientUniqueId = ActivePatientUniqueId })
+                .ToList();
+            if (copies.Any())
+            {
+                _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, false, true, false, copies, PrescriptionAttribute.Null, isDeferred == true, false, true);
+            }
+        }
+
+        #endregion
+
+        #region Refill
+
+        /// <summary>Refills the Rx through the refill of the patient file.</summary>
+        private void RefillPrescriptions()
+        {
+            StartRefill(GetRibbonPrescriptionServices().Select(s => new WorkflowPrescriptionContextDataContract(s) { IsSelected = true }).ToList());
+        }
+
+        private void StartRefill(List<WorkflowPrescriptionContextDataContract> workflowPrescriptionContexts)
+        {
+            if (workflowPrescriptionContexts.Any())
+            {
+                WorkflowClientController.StartRefillPrescription(ActivePatientUniqueId, workflowPrescriptionContexts);
+            }
+        }
+
+        /// <summary>The changes of the refill-with-changes popup apply to each Rx refilled.</summary>
+        private void OnRefillWithModification(RefillWithModificationEvent e)
+        {
+            StartRefill(GetRibbonPrescriptionServices().Select(s => new WorkflowPrescriptionContextDataContract(s)
+            {
+                IsSelected = true,
+                ServiceDate = e.ServiceDate,
+                QtyIssued = e.QtyIssued,
+                DaysSupply = e.DaysSupply,
+                ReleaseStatus = e.ReleaseStatus,
+                IsRefillWithMoreModifications = e.IsRefillWithMoreModifications
+            }).ToList());
+        }
+
+        #endregion
+
+        #region Claims
+
+        /// <summary>Resends the claim of each Rx through the update of its service (with the old RAMQ number when asked).</summary>
+        private void ResendClaims(bool useOldRamqNumber)
+        {
+            foreach (var prescriptionService in GetRibbonPrescriptionServices())
+            {
+                _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
+                    prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
+                    (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
+                    null, null, true, false, null, false, null, useOldRamqNumber, null);
+            }
+        }
+
+        #endregion
+
+        #region Batch modification, move and delete
+
+        /// <summary>The batch modification popup's changes apply to each Rx.</summary>
+        private void OnModifyRx(ModifyRxEvent e)
+        {
+            if (e.ModifyRxDataContract == null)
+            {
+                return;
+            }
+
+            var contexts = GetRibbonPrescriptionServices().Select(s => new WorkflowModifyRxContextDataContract
+            {
+                PrescriptionIdentifier = s.PrescriptionSpecific.PrescriptionIdentifier,
+                PrescriptionServiceSpecificUniqueId = s.PrescriptionServiceSpecific.UniqueId,
+                RxNumber = (long)s.PrescriptionSpecific.RxNumber,
+                TxNumber = (long)s.PrescriptionServiceSpecific.TxNumber
+            }).ToList();
+            if (contexts.Any())
+            {
+                _updatePrescriptionServiceWorkflowProxy.BatchModifyRx(CurrentMasterIdentifier, e.ModifyRxDataContract, contexts, false, null);
+            }
+        }
+
+        /// <summary>The Rx move to the patient chosen in the move popup.</summary>
+        private void OnMoveRx(MoveRxEvent e)
+        {
+            if (e.PatientToMove == null)
+            {
+                return;
+            }
+
+            var services = GetRibbonPrescriptionServices();
+            if (services.Any())
+            {
+                _movePrescriptionWorkflowProxy.BatchMove(CurrentMasterIdentifier, true, e.PatientToMove.UniqueId, services);
+            }
+        }
+
+        private void DeletePrescriptions()
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (services.Any())
+            {
+                _deletePrescriptionWorkflowProxy.BatchDelete(CurrentMasterIdentifier, true, services);
+            }
+        }
+
+        /// <summary>Deletes the dispense (the service) of each Rx.</summary>
+        private void DeletePrescriptionServices()
+        {
+            var services = GetRibbonPrescriptionItems()
+                .Where(i => i.PrescriptionServiceSummary != null)
+                .Select(i => new DeletePrescriptionServiceDataContract
+                {
+                    PrescriptionUniqueId = i.PrescriptionServiceSummary.PrescriptionUniqueId,
+                    PrescriptionRxUniqueId = i.PrescriptionServiceSummary.PrescriptionIdentifier,
+                    PrescriptionServiceUniqueId = i.PrescriptionServiceSummary.PrescriptionServiceUniqueId,
+                    RxNumber = i.RxNumberPadded,
+                    TxNumber = i.TxNumberPadded,
+                    DispensedQuantity = i.PrescriptionServiceSummary.QtyIssued.GetValueOrDefault(),
+                    ProductName = i.PrescriptionServiceSummary.MedicationName,
+                    MedicationStrength = i.PrescriptionServiceSummary.MedicationStrength,
+                    MedicationForm = i.PrescriptionServiceSummary.MedicationForm
+                })
+                .ToList();
+            if (services.Any())
+            {
+                _deletePrescriptionServiceWorkflowProxy.BatchDeleteService(CurrentMasterIdentifier, services);
+            }
+        }
+
+        #endregion
+
+        #region Transfers
+
+        /// <summary>The transfer popup opens for the transfer type; its answer comes back as TransferPrescriptionEvent.</summary>
+        private void BeforeTransfer(TransferType transferType, TransferInType transferInType)
+        {
+            EventManager.Publish(new BeforeTransferPrescriptionEvent
+            {
+                TransferType = transferType,
+                TransferInType = transferInType,
+                NumberOfRxToTransferIsEnabled = transferType == TransferType.In && transferInType == TransferInType.CreateNewRx
+            });
+        }
+
+        /// <summary>
+        /// A transfer out transfers each Rx; a transfer in creates the Rx (as many as asked) or
+        /// updates each Rx with the transfer. A cancelled popup publishes null.
+        /// </summary>
+        private void OnTransferPrescription(TransferPrescriptionEvent e)
+        {
+            if (e == null)
+            {
+                return;
+            }
+
+            Func<WorkflowTransferPrescriptionContextDataContract, WorkflowTransferPrescriptionContextDataContract> fill = context =>
+            {
+                context.TransferType = e.TransferType;
+                context.TransferInType = e.TransferInType;
+                context.ContactedEstablishment = e.ContactedEstablishment;
+                context.ContactedEstablishmentUniqueId = e.ContactedEstablishment?.UniqueId;
+                context.EstablishmentFaxNumber = e.EstablishmentFaxNumber;
+                context.EstablishmentDisLocationId = e.EstablishmentDisLocationId;
+                context.ContactedPharmacist = e.ContactedPharmacist;
+                context.NumberOfTransferredRefills = e.NumberOfTransferredRefills;
+                context.IsFullTransfer = e.IsFullTransfer;
+                context.IsAutomaticTransfer = e.IsAutomaticTransfer;
+                return context;
+            };
+
+            if (e.TransferType == TransferType.In && e.TransferInType == TransferInType.CreateNewRx)
+            {
+                _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, true, false, false, (WorkflowCreatePrescriptionOptionDataContract)null,
+                    PrescriptionAttribute.TransferIn, false, e.NumberOfRxToTransfer ?? 1, fill(new WorkflowTransferPrescriptionContextDataContract()), true);
+                return;
+            }
+
+            var contexts = GetRibbonPrescriptionServices().Select(s => fill(ToTransferContext(s))).ToList();
+            if (!contexts.Any())
+            {
+                return;
+            }
+
+            if (e.TransferType == TransferType.Out)
+            {
+                _transferPrescriptionWorkflowProxy.BatchTransfer(CurrentMasterIdentifier, contexts);
+            }
+            else
+            {
+                _updatePrescriptionServiceWorkflowProxy.BatchUpdateService(CurrentMasterIdentifier, contexts, null);
+            }
+        }
+
+        private void DeleteTransfers(TransferType transferType)
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (services.Any())
+            {
+                _deleteTransferPrescriptionWorkflowProxy.BatchDeleteTransfer(CurrentMasterIdentifier, services, transferType);
+            }
+        }
+
+        #endregion
+
+        #region Printing
+
+        /// <summary>Prints the template for the active patient and the Rx through the printing workflow.</summary>
+        private void PrintPrescriptions(PrintingTemplateType templateType)
+        {
+            var prescriptionServices = GetRibbonPrescriptionItems()
+                .Where(i => i.PrescriptionServiceSummary != null)
+                .Select(i => new DataContractBase(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
+                .ToList();
+            _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, new PrintingParamDataContract
+            {
+                TemplateType = templateType,
+                NumberOfCopies = 1,
+                Patient = new DataContractBase(ActivePatientUniqueId),
+                PrescriptionServices = prescriptionServices
+            }, true, false);
+        }
+
+        /// <summary>The popups of the schedule list and of the professional communication print the Rx given to them.</summary>
+        private void ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType smartPopupType)
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<PrintPatientFileNotesAdditionalData>
+            {
+                Show = true,
+                SmartPopupType = smartPopupType,
+                AdditionalData = new PrintPatientFileNotesAdditionalData { PrescriptionServices = GetRibbonPrescriptionServices() }
+            });
+        }
+
+        #endregion
+    }
+}
