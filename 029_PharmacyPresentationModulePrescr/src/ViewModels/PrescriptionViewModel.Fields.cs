@@ -307,11 +307,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _printScheduleListCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintScheduleList));
             _printProfessionalCommunicationCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintProfessionalCommunication));
 
-            EventManager.Subscribe<RefillWithModificationEvent>(OnRefillWithModification);
-            EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
-            EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
-            EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
-            EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
+            _printCompoundBreakdownCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintCompoundBreakdown));
+            _printCompoundPreparationSheetCommand = new DelegateCommand(PrintCompoundPreparationSheet);
+            _printPillboxJustificationCommand = new DelegateCommand(ShowPrintPillboxJustification);
+            _printChronicServiceJustificationCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification));
+            _printPatientAdvicesCommand = new DelegateCommand(PrintPatientAdvices);
+            _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
+            _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
+            _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);
+            AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
+            SubscribeRibbonAnswers();
         }
 
         /// <summary>Updates the patient when the Rx changes what the patient file holds.</summary>

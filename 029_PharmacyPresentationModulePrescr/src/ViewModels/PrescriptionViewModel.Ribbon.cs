@@ -6,10 +6,13 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Argument;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Enum;
+using Pharmacy.DataContract.File.Enum;
+using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Printing;
@@ -67,6 +70,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand PrintPatientLabelCommand => _printPatientLabelCommand;
         public ICommand PrintTransferOutCommand => _printTransferOutCommand;
         public ICommand PrintScheduleListCommand => _printScheduleListCommand;
+        public ICommand PrintCompoundBreakdownCommand => _printCompoundBreakdownCommand;
+        public ICommand PrintCompoundPreparationSheetCommand => _printCompoundPreparationSheetCommand;
+        public ICommand PrintPillboxJustificationCommand => _printPillboxJustificationCommand;
+        public ICommand PrintChronicServiceJustificationCommand => _printChronicServiceJustificationCommand;
+        public ICommand PrintPatientAdvicesCommand => _printPatientAdvicesCommand;
+        public ICommand RxResendClaimNihbCommand => _claimNihbCommand;
+        public ICommand RxSignedOffCommand => _rxSignedOffCommand;
+        public ICommand RxSendDispenseToAccountCommand => _sendDispenseToAccountCommand;
+        public ICommand AttachImagesRxCommand => AttachScannedImagesPrescriptionCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
 
         #endregion
@@ -117,6 +129,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void ShowRibbonPopup(ShellRibbonMenuSmartPopupType smartPopupType)
         {
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = smartPopupType });
+        }
+
+        /// <summary>The answers of the ribbon's popups and the print-label shortcut.</summary>
+        private void SubscribeRibbonAnswers()
+        {
+            EventManager.Subscribe<RefillWithModificationEvent>(OnRefillWithModification);
+            EventManager.Subscribe<SendRxToAccountEvent>(OnSendRxToAccount);
+            EventManager.Subscribe<CompoundBreakdownParametersEvent>(OnCompoundBreakdownParameters);
+            EventManager.Subscribe<PublishPrintPillboxJustificationNewParametersEvent>(OnPrintPillboxJustification);
+            EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintChronicServiceJustification);
+            EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
+            EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
+            EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
+            EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
         }
 
         #endregion
@@ -194,6 +220,143 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
                     null, null, true, false, null, false, null, useOldRamqNumber, null);
             }
+        }
+
+        /// <summary>The NIHB popup confirms the resend (its fee choice has no carrier on the update); the claims are resent.</summary>
+        private void ResendClaimsNihb()
+        {
+            var prescriptionService = GetRibbonPrescriptionServices().FirstOrDefault();
+            if (prescriptionService == null)
+            {
+                return;
+            }
+
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<PrescriptionServiceDataContract, bool>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.ResendClaimNihbInformation,
+                AdditionalData = prescriptionService,
+                ResponseCallback = response =>
+                {
+                    if (!response.IsCancelled)
+                    {
+                        ResendClaims(false);
+                    }
+                }
+            });
+        }
+
+        #endregion
+
+        #region Sign-off, account and images
+
+        /// <summary>The sign-offs chosen in the sign-off popup are saved on the Rx through the multiple service update.</summary>
+        private void SignOffPrescriptions()
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (!services.Any())
+            {
+                return;
+            }
+
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<StakeHolderParametersAdditionalData, PrescriptionServiceSignatureChangedDataContract[]>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxSignedOff,
+                AdditionalData = new StakeHolderParametersAdditionalData
+                {
+                    PrescriptionServiceUniqueIds = services.Select(s => s.PrescriptionServiceSpecific.UniqueId).ToList(),
+                    PatientName = ViewModelFactory.ApplicationContext.ActivePatient?.FullName()
+                },
+                ResponseCallback = response =>
+                {
+                    if (!response.IsCancelled && response.Value != null && response.Value.Any())
+                    {
+                        UpdateMultiplePrescriptionServices(services, response.Value);
+                    }
+                }
+            });
+        }
+
+        private void UpdateMultiplePrescriptionServices(List<PrescriptionServiceDataContract> services, PrescriptionServiceSignatureChangedDataContract[] signOffs)
+        {
+            _updateMultiplePrescriptionServiceWorkflowProxy.UpdateMultiplePrescriptionService(CurrentMasterIdentifier, new UpdateMultiplePrescriptionServiceDataContract
+            {
+                PatientUniqueId = ActivePatientUniqueId,
+                PrescriptionServices = services.ToArray(),
+                SignOffs = signOffs
+            });
+        }
+
+        /// <summary>The send-to-account popup offers the accounts of the active patient.</summary>
+        private void ShowSendToAccount()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<List<AccountDataContract>>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxSendToAccount,
+                AdditionalData = (ViewModelFactory.ApplicationContext.ActivePatient?.AccountCollection ?? new AccountDataContract[0]).ToList()
+            });
+        }
+
+        /// <summary>The dispense of each Rx goes to the account chosen in the popup, through the multiple service update.</summary>
+        private void OnSendRxToAccount(SendRxToAccountEvent e)
+        {
+            if (e.SendRxToAccountDataContract?.AccountUniqueId == null)
+            {
+                return;
+            }
+
+            var services = GetRibbonPrescriptionServices();
+            services.ForEach(s => s.PrescriptionServiceSpecific.Account = new DataContractBase(e.SendRxToAccountDataContract.AccountUniqueId.Value));
+            if (services.Any())
+            {
+                UpdateMultiplePrescriptionServices(services, null);
+            }
+        }
+
+        /// <summary>The images chosen in the scanned images popup are attached to each Rx.</summary>
+        private void AttachScannedImagesToPrescriptions()
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (!services.Any())
+            {
+                return;
+            }
+
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
+                AdditionalData = new AttachScannedImagesAdditionalData { FileAssociationTableReference = FileAssociationTableReference.PrescriptionService, PatientUniqueId = ActivePatientUniqueId },
+                ResponseCallback = response =>
+                {
+                    if (response.IsCancelled || response.Value?.Images == null || !response.Value.Images.Any())
+                    {
+                        return;
+                    }
+
+                    var images = response.Value.Images.Where(i => i != null).Select(i => i.UniqueId).ToArray();
+                    _prescriptionScannedImagesControllerLazy.Value.AttachImageToMultiplePrescriptions(new PrescriptionAttachedImagesDataContractList
+                    {
+                        AttachedImagesDataContracts = services.Select(s => new PrescriptionAttachedImagesDataContract
+                        {
+                            RxNumber = s.PrescriptionSpecific.RxNumber,
+                            TxNumber = s.PrescriptionServiceSpecific.TxNumber,
+                            TableReference = FileAssociationTableReference.PrescriptionService,
+                            AttachedImages = images,
+                            AttachedDate = DateTime.Now
+                        }).ToArray()
+                    }, attached =>
+                    {
+                        // The shown Rx's images are read again once attached.
+                        if (attached)
+                        {
+                            _otherScannedImagesBrowserViewModelLazy.Value.RefreshPrescriptionScannedImagesBrowserViewModelData();
+                        }
+                    });
+                }
+            });
         }
 
         #endregion
@@ -349,17 +512,65 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Prints the template for the active patient and the Rx through the printing workflow.</summary>
         private void PrintPrescriptions(PrintingTemplateType templateType)
         {
-            var prescriptionServices = GetRibbonPrescriptionItems()
+            PrintPrescriptions(new PrintingParamDataContract { TemplateType = templateType });
+        }
+
+        /// <summary>Prints the parameters, for the active patient and the Rx, through the printing workflow.</summary>
+        private void PrintPrescriptions(PrintingParamDataContract printingParam)
+        {
+            printingParam.NumberOfCopies = 1;
+            printingParam.Patient = new DataContractBase(ActivePatientUniqueId);
+            printingParam.PrescriptionServices = GetRibbonPrescriptionItems()
                 .Where(i => i.PrescriptionServiceSummary != null)
                 .Select(i => new DataContractBase(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
                 .ToList();
-            _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, new PrintingParamDataContract
+            _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, printingParam, true, false);
+        }
+
+        private void PrintCompoundPreparationSheet()
+        {
+            PrintPrescriptions(new PrintCompoundPreparationSheetParamDataContract { TemplateType = PrintingTemplateType.CompoundPreparationSheet });
+        }
+
+        private void PrintPatientAdvices()
+        {
+            PrintPrescriptions(new PrintingPatientAdvicesParamDataContract { TemplateType = PrintingTemplateType.PatientAdvices });
+        }
+
+        /// <summary>The pillbox justification popup fills its list from the active patient before it shows.</summary>
+        private void ShowPrintPillboxJustification()
+        {
+            EventManager.Publish(new ShowPrintPillboxJustificationParametersEvent());
+        }
+
+        /// <summary>The pillbox justification chosen in its popup is printed; a cancelled popup prints nothing.</summary>
+        private void OnPrintPillboxJustification(PublishPrintPillboxJustificationNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintPillboxJustification });
+            if (!e.Cancelled && e.PillboxJustification != null)
             {
-                TemplateType = templateType,
-                NumberOfCopies = 1,
-                Patient = new DataContractBase(ActivePatientUniqueId),
-                PrescriptionServices = prescriptionServices
-            }, true, false);
+                PrintPrescriptions(new PrintPillboxJustificationParamDataContract { TemplateType = PrintingTemplateType.PillboxJustification, PillboxJustification = e.PillboxJustification });
+            }
+        }
+
+        /// <summary>The chronic service justification popup closes with the chosen justification (null when cancelled), which is printed.</summary>
+        private void OnPrintChronicServiceJustification(ShowShellRibbonMenuSmartPopupEvent e)
+        {
+            if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification
+                && e is ShowShellRibbonMenuSmartPopupEventWithData<ChronicServiceJustificationDataContract> chosen && chosen.AdditionalData != null)
+            {
+                PrintPrescriptions(new PrintChronicServiceJustificationParamDataContract { TemplateType = PrintingTemplateType.ChronicServiceJustification, ChronicServiceJustification = chosen.AdditionalData });
+            }
+        }
+
+        /// <summary>The compound breakdown popup answers with the cost inclusion (null when cancelled); the breakdown is printed.</summary>
+        private void OnCompoundBreakdownParameters(CompoundBreakdownParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompoundBreakdown });
+            if (e.IncludeCost.HasValue)
+            {
+                PrintPrescriptions(new PrintCompoundBreakdownParamDataContract { TemplateType = PrintingTemplateType.CompoundBreakdownList, IncludeCost = e.IncludeCost.Value });
+            }
         }
 
         /// <summary>The popups of the schedule list and of the professional communication print the Rx given to them.</summary>
