@@ -312,6 +312,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _printPillboxJustificationCommand = new DelegateCommand(ShowPrintPillboxJustification);
             _printChronicServiceJustificationCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification));
             _printPatientAdvicesCommand = new DelegateCommand(PrintPatientAdvices);
+            _printAuthorizationCodeRequestCommand = new DelegateCommand(ShowPrintAuthorizationCodeRequest);
+            _printMedicationAdministrationRecordCommand = new DelegateCommand(ShowPrintMedicationAdministrationRecord);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -44,6 +44,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxCopyCommand;
         private DelegateCommand _rxCopyAsDeferredCommand;
         private DelegateCommand _printLabelRibbonCommand;
+        private DelegateCommand _rxBalanceOwingCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
         public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -79,6 +80,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxSignedOffCommand => _rxSignedOffCommand;
         public ICommand RxSendDispenseToAccountCommand => _sendDispenseToAccountCommand;
         public ICommand AttachImagesRxCommand => AttachScannedImagesPrescriptionCommand;
+        public ICommand RxBalanceOwingCommand => _rxBalanceOwingCommand ?? (_rxBalanceOwingCommand = new DelegateCommand(ManageBalanceOwing));
+        public ICommand PrintAuthorizationCodeRequestCommand => _printAuthorizationCodeRequestCommand;
+        public ICommand PrintMedicationAdministrationRecordCommand => _printMedicationAdministrationRecordCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
 
         #endregion
@@ -140,6 +144,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<PublishPrintPillboxJustificationNewParametersEvent>(OnPrintPillboxJustification);
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintChronicServiceJustification);
             EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
+            EventManager.Subscribe<PublishPrintAuthorizationCodeRequestNewParametersEvent>(OnPrintAuthorizationCodeRequest);
+            EventManager.Subscribe<PublishCloseMedicationAdministrationRecordEvent>(OnCloseMedicationAdministrationRecord);
             EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
             EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
@@ -361,6 +367,21 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #endregion
 
+        #region Balance owing
+
+        /// <summary>The balance owing of the selected Rx is managed in its own workflow.</summary>
+        private void ManageBalanceOwing()
+        {
+            var item = GetRibbonPrescriptionItems().FirstOrDefault(i => i.PrescriptionServiceSummary != null);
+            if (item != null)
+            {
+                WorkflowClientController.StartManageBalanceOwing(ActivePatientUniqueId, item.PrescriptionServiceSummary.PrescriptionIdentifier,
+                    item.PrescriptionServiceSummary.PrescriptionServiceUniqueId, item.RxNumber, false, null);
+            }
+        }
+
+        #endregion
+
         #region Batch modification, move and delete
 
         /// <summary>The batch modification popup's changes apply to each Rx.</summary>
@@ -541,6 +562,50 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void ShowPrintPillboxJustification()
         {
             EventManager.Publish(new ShowPrintPillboxJustificationParametersEvent());
+        }
+
+        /// <summary>The authorization code request popup groups the Rx by prescriber.</summary>
+        private void ShowPrintAuthorizationCodeRequest()
+        {
+            EventManager.Publish(new ShowPrintAuthorizationCodeRequestParametersEvent { PrescriptionServices = GetRibbonPrescriptionServices() });
+        }
+
+        /// <summary>The requests grouped in the popup are printed (or previewed); a cancelled popup prints nothing.</summary>
+        private void OnPrintAuthorizationCodeRequest(PublishPrintAuthorizationCodeRequestNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequest });
+            if (!e.Cancelled && e.Prescriptions != null && e.Prescriptions.Any())
+            {
+                _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, new PrintAuthorizationCodeRequestParamDataContract
+                {
+                    TemplateType = PrintingTemplateType.AuthorizationCodeRequest,
+                    NumberOfCopies = 1,
+                    Patient = new DataContractBase(ActivePatientUniqueId),
+                    Prescriptions = e.Prescriptions
+                }, e.Print, !e.Print);
+            }
+        }
+
+        /// <summary>The MAR popup opens with every section enabled.</summary>
+        private void ShowPrintMedicationAdministrationRecord()
+        {
+            EventManager.Publish(new ShowPrintMedicationAdministrationRecordParametersEvent { EnabledSection = EnabledOptionMedicationAdministrationRecord.All });
+        }
+
+        /// <summary>The MAR built by its popup is printed (or previewed); the popup closes on print or cancel.</summary>
+        private void OnCloseMedicationAdministrationRecord(PublishCloseMedicationAdministrationRecordEvent e)
+        {
+            if (e.Action != CloseMedicationAdministrationRecordAction.Print && e.Action != CloseMedicationAdministrationRecordAction.Cancel)
+            {
+                return;
+            }
+
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintMedicationAdministrationRecord });
+            if (e.Action == CloseMedicationAdministrationRecordAction.Print && e.PrintingMedicationAdministrationRecordParam != null)
+            {
+                var printPreview = e.PrintingMedicationAdministrationRecordParam.PrintPreview;
+                _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, e.PrintingMedicationAdministrationRecordParam, !printPreview, printPreview);
+            }
         }
 
         /// <summary>The pillbox justification chosen in its popup is printed; a cancelled popup prints nothing.</summary>
