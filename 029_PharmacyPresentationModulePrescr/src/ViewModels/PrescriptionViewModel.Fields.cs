@@ -314,6 +314,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _printPatientAdvicesCommand = new DelegateCommand(PrintPatientAdvices);
             _printAuthorizationCodeRequestCommand = new DelegateCommand(ShowPrintAuthorizationCodeRequest);
             _printMedicationAdministrationRecordCommand = new DelegateCommand(ShowPrintMedicationAdministrationRecord);
+            _therapeuticAdvisorPartialAnalysisCommand = new DelegateCommand<bool?>(AnalyzePrescription);
+            _showProductMonographCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Product));
+            _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));
+            _printCounsellingSheetCommand = new DelegateCommand(PrintCounsellingSheets);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

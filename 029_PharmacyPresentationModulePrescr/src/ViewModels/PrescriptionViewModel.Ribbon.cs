@@ -16,6 +16,8 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Printing;
+using Pharmacy.DataContract.Vigilance;
+using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
@@ -45,6 +47,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxCopyAsDeferredCommand;
         private DelegateCommand _printLabelRibbonCommand;
         private DelegateCommand _rxBalanceOwingCommand;
+        private DelegateCommand _therapeuticAdvisorAnalyzeRxCommand;
+        private DelegateCommand _therapeuticAdvisorAnalyzeRxWithEhrCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
         public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -83,6 +87,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxBalanceOwingCommand => _rxBalanceOwingCommand ?? (_rxBalanceOwingCommand = new DelegateCommand(ManageBalanceOwing));
         public ICommand PrintAuthorizationCodeRequestCommand => _printAuthorizationCodeRequestCommand;
         public ICommand PrintMedicationAdministrationRecordCommand => _printMedicationAdministrationRecordCommand;
+        public ICommand TherapeuticAdvisorAnalyzeRxCommand => _therapeuticAdvisorAnalyzeRxCommand ?? (_therapeuticAdvisorAnalyzeRxCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(false)));
+        public ICommand TherapeuticAdvisorAnalyzeRxWithEhrCommand => _therapeuticAdvisorAnalyzeRxWithEhrCommand ?? (_therapeuticAdvisorAnalyzeRxWithEhrCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(true)));
+        public ICommand TherapeuticAdvisorProductMonographCommand => _showProductMonographCommand;
+        public ICommand TherapeuticAdvisorCounsellingSheetCommand => _showCounsellingSheetCommand;
+        public ICommand TherapeuticAdvisorPrintCounsellingSheetCommand => _printCounsellingSheetCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
 
         #endregion
@@ -377,6 +386,55 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 WorkflowClientController.StartManageBalanceOwing(ActivePatientUniqueId, item.PrescriptionServiceSummary.PrescriptionIdentifier,
                     item.PrescriptionServiceSummary.PrescriptionServiceUniqueId, item.RxNumber, false, null);
+            }
+        }
+
+        #endregion
+
+        #region Therapeutic advisor
+
+        /// <summary>A partial DUR analysis of the selected Rx (with the EHR when asked), shown in the DUR window.</summary>
+        private void AnalyzePrescription(bool? withEhr)
+        {
+            var prescriptionService = GetRibbonPrescriptionServices().FirstOrDefault();
+            if (prescriptionService != null)
+            {
+                EventManager.Publish(new ShowDurWindowEvent
+                {
+                    DurOperationStarted = new PartialDurOperation
+                    {
+                        WorkflowDataContext = _currentContext,
+                        PrescriptionServiceDataContract = prescriptionService,
+                        ForceAnalysis = true,
+                        WithEhr = withEhr == true
+                    }
+                });
+            }
+        }
+
+        /// <summary>The monograph window of the selected Rx: the product monograph or the patient's counselling sheet.</summary>
+        private void ShowMonograph(MonographType monographType)
+        {
+            var prescriptionService = GetRibbonPrescriptionServices().FirstOrDefault();
+            var patient = ViewModelFactory.ApplicationContext.ActivePatient;
+            if (prescriptionService != null)
+            {
+                EventManager.Publish(new ShowMonographWindowEvent
+                {
+                    MonographType = monographType,
+                    PrescriptionService = prescriptionService,
+                    PatientMonographDataContract = new PatientMonographDataContract { FirstName = patient?.FirstName, LastName = patient?.LastName }
+                });
+            }
+        }
+
+        /// <summary>Prints the counselling sheet of each Rx through the print sheet workflow.</summary>
+        private void PrintCounsellingSheets()
+        {
+            var prescriptions = GetRibbonPrescriptionServices().Select(s => Tuple.Create((Guid?)null, s)).ToList();
+            if (prescriptions.Any())
+            {
+                _printSheetWorkflowProxy.BatchPrint(CurrentMasterIdentifier, prescriptions, false, new CounsellingSheetPrintInfo { MonographType = MonographType.Patient }, true);
             }
         }
 
