@@ -318,6 +318,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _showProductMonographCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Product));
             _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));
             _printCounsellingSheetCommand = new DelegateCommand(PrintCounsellingSheets);
+            _patientPortalRefillRequestCommand = new DelegateCommand<short?>(ProcessPatientPortalRequests);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -16,6 +16,7 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Printing;
+using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.DataContract.Vigilance;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.DataContract.Workflow;
@@ -48,6 +49,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _printLabelRibbonCommand;
         private DelegateCommand _rxBalanceOwingCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxCommand;
+        private DelegateCommand _rxPatientPortalAcceptRequestCommand;
+        private DelegateCommand _rxPatientPortalAcceptRequestWithoutRefillCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxWithEhrCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -90,6 +93,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand TherapeuticAdvisorAnalyzeRxCommand => _therapeuticAdvisorAnalyzeRxCommand ?? (_therapeuticAdvisorAnalyzeRxCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(false)));
         public ICommand TherapeuticAdvisorAnalyzeRxWithEhrCommand => _therapeuticAdvisorAnalyzeRxWithEhrCommand ?? (_therapeuticAdvisorAnalyzeRxWithEhrCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(true)));
         public ICommand TherapeuticAdvisorProductMonographCommand => _showProductMonographCommand;
+        public ICommand RxPatientPortalAcceptRequestCommand => _rxPatientPortalAcceptRequestCommand ?? (_rxPatientPortalAcceptRequestCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.Accept)));
+        public ICommand RxPatientPortalAcceptRequestWithoutRefillCommand => _rxPatientPortalAcceptRequestWithoutRefillCommand ?? (_rxPatientPortalAcceptRequestWithoutRefillCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.AcceptWithoutRefill)));
         public ICommand TherapeuticAdvisorCounsellingSheetCommand => _showCounsellingSheetCommand;
         public ICommand TherapeuticAdvisorPrintCounsellingSheetCommand => _printCounsellingSheetCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
@@ -386,6 +391,47 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 WorkflowClientController.StartManageBalanceOwing(ActivePatientUniqueId, item.PrescriptionServiceSummary.PrescriptionIdentifier,
                     item.PrescriptionServiceSummary.PrescriptionServiceUniqueId, item.RxNumber, false, null);
+            }
+        }
+
+        #endregion
+
+        #region Patient portal
+
+        /// <summary>
+        /// The patient portal requests of the Rx (those the list holds a request for) are processed
+        /// with the action in the patient file's workflow.
+        /// </summary>
+        private void ProcessPatientPortalRequests(short? action)
+        {
+            var requests = GetRibbonPrescriptionItems()
+                .Where(i => i.TorsaTroRequest != null && i.PrescriptionServiceSummary != null)
+                .Select(i =>
+                {
+                    var request = i.TorsaTroRequest;
+                    var requestPrescription = request.Prescriptions?.FirstOrDefault(p => p.PrescriptionIdentifier == i.PrescriptionServiceSummary.PrescriptionIdentifier);
+                    return new WorkflowPatientPortalProcessRequestDataContract
+                    {
+                        UniqueId = request.UniqueId,
+                        RequestId = request.RequestId,
+                        RequestType = request.RequestType,
+                        PatientUniqueId = request.PatientUniqueId,
+                        Comments = request.Comments,
+                        RequestPrescriptionUniqueId = requestPrescription?.UniqueId ?? Guid.Empty,
+                        IsNarcotic = requestPrescription?.IsNarcotic ?? false,
+                        PrescriptionService = _prescriptionControllerFactory.Value.GetPrescriptionService(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId),
+                        Delivery = request.Delivery,
+                        DeliveryInfo = request.DeliveryInfo,
+                        ReleaseDate = request.ReleaseDate,
+                        PhoneNumber = request.PhoneNumber,
+                        Action = (PatientPortalRequestAction)action.GetValueOrDefault(),
+                        IsSelected = true
+                    };
+                })
+                .ToList();
+            if (requests.Any())
+            {
+                _patientPortalProcessRequestWorkflowProxy.RenewRequest(WorkflowClientController.CurrentMasterWorkflowDataContext, requests);
             }
         }
 
