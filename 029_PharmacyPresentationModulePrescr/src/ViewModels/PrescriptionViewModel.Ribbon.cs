@@ -21,6 +21,7 @@ using Pharmacy.DataContract.Vigilance;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Model;
+using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
@@ -122,14 +123,28 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             return selected == null ? new List<ServiceTreeItemViewModel>() : new List<ServiceTreeItemViewModel> { selected };
         }
 
-        /// <summary>The prescription services of the Rx the ribbon acts on, read through the detail controller.</summary>
+        /// <summary>
+        /// The prescription services of the Rx the ribbon acts on: the checked ones as the Rx list
+        /// gathers them (with their detail), else the selected one read through the detail controller.
+        /// </summary>
         private List<PrescriptionServiceDataContract> GetRibbonPrescriptionServices()
         {
-            return GetRibbonPrescriptionItems()
-                .Where(i => i.PrescriptionServiceSummary != null)
-                .Select(i => _prescriptionControllerFactory.Value.GetPrescriptionService(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
-                .Where(s => s != null)
-                .ToList();
+            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            {
+                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
+                WithDetail = true,
+                IncludeOnlyChecked = true
+            };
+            PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand.Execute(gathered);
+            if (gathered.PrescriptionServices.Any())
+            {
+                return gathered.PrescriptionServices;
+            }
+
+            var selected = PrescriptionList.SelectedPrescription();
+            var prescriptionService = selected?.PrescriptionServiceSummary == null ? null
+                : _prescriptionControllerFactory.Value.GetPrescriptionService(selected.PrescriptionServiceSummary.PrescriptionServiceUniqueId);
+            return prescriptionService == null ? new List<PrescriptionServiceDataContract>() : new List<PrescriptionServiceDataContract> { prescriptionService };
         }
 
         private static WorkflowTransferPrescriptionContextDataContract ToTransferContext(PrescriptionServiceDataContract prescriptionService)
