@@ -314,6 +314,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _printPatientAdvicesCommand = new DelegateCommand(PrintPatientAdvices);
             _printAuthorizationCodeRequestCommand = new DelegateCommand(ShowPrintAuthorizationCodeRequest);
             _printMedicationAdministrationRecordCommand = new DelegateCommand(ShowPrintMedicationAdministrationRecord);
+            _printAuthorizationCodeRequestForSpecificProductCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequestForSpecificProduct));
             _therapeuticAdvisorPartialAnalysisCommand = new DelegateCommand<bool?>(AnalyzePrescription);
             _showProductMonographCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Product));
             _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));

@@ -91,6 +91,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxBalanceOwingCommand => _rxBalanceOwingCommand ?? (_rxBalanceOwingCommand = new DelegateCommand(ManageBalanceOwing));
         public ICommand PrintAuthorizationCodeRequestCommand => _printAuthorizationCodeRequestCommand;
         public ICommand PrintMedicationAdministrationRecordCommand => _printMedicationAdministrationRecordCommand;
+        public ICommand PrintAuthorizationCodeRequestForSpecificProductCommand => _printAuthorizationCodeRequestForSpecificProductCommand;
         public ICommand TherapeuticAdvisorAnalyzeRxCommand => _therapeuticAdvisorAnalyzeRxCommand ?? (_therapeuticAdvisorAnalyzeRxCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(false)));
         public ICommand TherapeuticAdvisorAnalyzeRxWithEhrCommand => _therapeuticAdvisorAnalyzeRxWithEhrCommand ?? (_therapeuticAdvisorAnalyzeRxWithEhrCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(true)));
         public ICommand TherapeuticAdvisorProductMonographCommand => _showProductMonographCommand;
@@ -174,6 +175,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintChronicServiceJustification);
             EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestNewParametersEvent>(OnPrintAuthorizationCodeRequest);
+            EventManager.Subscribe<PublishPrintAuthorizationCodeRequestForSpecificProductNewParametersEvent>(OnPrintAuthorizationCodeRequestForSpecificProduct);
             EventManager.Subscribe<PublishCloseMedicationAdministrationRecordEvent>(OnCloseMedicationAdministrationRecord);
             EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
@@ -702,6 +704,23 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     Patient = new DataContractBase(ActivePatientUniqueId),
                     Prescriptions = e.Prescriptions
                 }, e.Print, !e.Print);
+            }
+        }
+
+        /// <summary>The request for a specific product is printed for the prescriber and the product chosen in its popup.</summary>
+        private void OnPrintAuthorizationCodeRequestForSpecificProduct(PublishPrintAuthorizationCodeRequestForSpecificProductNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequestForSpecificProduct });
+            if (!e.Cancelled && e.Prescriber != null && e.ProductSearchResult != null)
+            {
+                _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, new PrintAuthorizationCodeRequestForSpecificProductParamDataContract
+                {
+                    TemplateType = PrintingTemplateType.AuthorizationCodeRequestForSpecificProduct,
+                    NumberOfCopies = 1,
+                    Patient = new DataContractBase(ActivePatientUniqueId),
+                    PrescriberUniqueId = e.Prescriber.UniqueId,
+                    ProductUniqueId = e.ProductSearchResult.ProductUniqueId
+                }, true, false);
             }
         }
 
