@@ -320,6 +320,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));
             _printCounsellingSheetCommand = new DelegateCommand(PrintCounsellingSheets);
             _patientPortalRefillRequestCommand = new DelegateCommand<short?>(ProcessPatientPortalRequests);
+            _reactivateStoppedRxCommand = new DelegateCommand(ReactivateStoppedPrescriptions);
+            _startStopRxCommand = new DelegateCommand<CloseDiscontinuationEvent>(StopPrescriptions);
+            PrescriptionCommands.StartUpdateRxCommand.RegisterCommand(_startStopRxCommand);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

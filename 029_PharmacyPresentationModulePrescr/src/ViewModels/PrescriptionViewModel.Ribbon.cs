@@ -23,6 +23,7 @@ using Pharmacy.DataContract.Workflow;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
+using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Workflow;
@@ -66,6 +67,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxRefillWithChangesCommand => _refillWithModificationCommand;
         public ICommand RxResendClaimCommand => _batchClaimCommand;
         public ICommand RxResendClaimWithOldRamqNumberCommand => _claimWithOldRamqNumberCommand;
+        public ICommand RxReactivateStoppedCommand => _reactivateStoppedRxCommand;
         public ICommand RxManageInBatchCommand => _batchManagementStatusCommand;
         public ICommand RxDeleteCommand => _deleteOriginalPrescriptionCommand;
         public ICommand RxDeleteDispenseCommand => _deletePrescriptionServiceCommand;
@@ -393,6 +395,48 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         }
                     });
                 }
+            });
+        }
+
+        #endregion
+
+        #region Status
+
+        /// <summary>Each Rx takes the status through the update of its service.</summary>
+        private void ChangePrescriptionStatus(PrescriptionStatusChangeDataContract prescriptionStatusChange)
+        {
+            foreach (var prescriptionService in GetRibbonPrescriptionServices())
+            {
+                _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
+                    prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
+                    (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
+                    null, null, false, false, null, false, prescriptionStatusChange, false, null);
+            }
+        }
+
+        /// <summary>A stopped Rx is active again: its status goes back to none.</summary>
+        private void ReactivateStoppedPrescriptions()
+        {
+            ChangePrescriptionStatus(new PrescriptionStatusChangeDataContract { RxStatus = RxStatus.None });
+        }
+
+        /// <summary>The stop reason saved in the toolbar's status change panel stops each Rx (StartUpdateRxCommand).</summary>
+        private void StopPrescriptions(PrescriptionStatusChangeViewModelEvent.CloseDiscontinuationEvent e)
+        {
+            var argument = e?.Argument;
+            if (argument == null || !argument.SaveNote)
+            {
+                return;
+            }
+
+            ChangePrescriptionStatus(new PrescriptionStatusChangeDataContract
+            {
+                RxStatus = RxStatus.Stopped,
+                RxStatusDetail = argument.DiscontinuationReason,
+                RxStatusDateTime = argument.DiscontinuationDateTime,
+                RxStatusReleaseDateTime = argument.DiscontinuationReleaseDateTime,
+                RxStatusPrescriber = argument.DiscontinuationPrescriber,
+                RxStatusNote = argument.Note
             });
         }
 
