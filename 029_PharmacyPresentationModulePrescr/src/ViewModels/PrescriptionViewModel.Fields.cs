@@ -323,6 +323,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _reactivateStoppedRxCommand = new DelegateCommand(ReactivateStoppedPrescriptions);
             _startStopRxCommand = new DelegateCommand<CloseDiscontinuationEvent>(StopPrescriptions);
             PrescriptionCommands.StartUpdateRxCommand.RegisterCommand(_startStopRxCommand);
+            _submitDispensesToDisCommand = new DelegateCommand(SubmitDispensesToDis);
+            _batchImportPrescriptionCommand = new DelegateCommand(ImportDisPrescriptionsLocally);
+            _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
+            _prescribePrescriptionCommand = new DelegateCommand(PrescribePrescription);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -68,6 +68,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxResendClaimCommand => _batchClaimCommand;
         public ICommand RxResendClaimWithOldRamqNumberCommand => _claimWithOldRamqNumberCommand;
         public ICommand RxReactivateStoppedCommand => _reactivateStoppedRxCommand;
+        public ICommand RxEhrSubmitDispenseCommand => _submitDispensesToDisCommand;
+        public ICommand RxEhrImportLocallyCommand => _batchImportPrescriptionCommand;
+        public ICommand RxEhrAdaptRenewCommand => _adaptRenewPrescriptionCommand;
+        public ICommand RxEhrPrescribeCommand => _prescribePrescriptionCommand;
         public ICommand RxManageInBatchCommand => _batchManagementStatusCommand;
         public ICommand RxDeleteCommand => _deleteOriginalPrescriptionCommand;
         public ICommand RxDeleteDispenseCommand => _deletePrescriptionServiceCommand;
@@ -210,6 +214,62 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (copies.Any())
             {
                 _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, false, true, false, copies, PrescriptionAttribute.Null, isDeferred == true, false, true);
+            }
+        }
+
+        #endregion
+
+        #region EHR
+
+        /// <summary>A new Rx that the pharmacist prescribes, for the active patient.</summary>
+        private void PrescribePrescription()
+        {
+            _createPrescriptionWorkflowProxy.Create(CurrentMasterIdentifier, new CreatePrescriptionWorkflowArguments
+            {
+                PrescriptionCreationIdentifier = Guid.NewGuid(),
+                Patient = ViewModelFactory.ApplicationContext.ActivePatient,
+                IsPrescribe = true
+            }, null);
+        }
+
+        /// <summary>Each Rx is copied in adapt/renew mode.</summary>
+        private void AdaptRenewPrescriptions()
+        {
+            var copies = GetRibbonPrescriptionServices()
+                .Select(s => new CopyPrescriptionDataContract { PrescriptionServiceUniqueId = s.PrescriptionServiceSpecific.UniqueId, PatientUniqueId = ActivePatientUniqueId, AdaptRenewMode = true })
+                .ToList();
+            if (copies.Any())
+            {
+                _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, false, true, false, copies, PrescriptionAttribute.Null, false, false, true);
+            }
+        }
+
+        /// <summary>The checked EHR (DIS) Rx are imported as local Rx.</summary>
+        private void ImportDisPrescriptionsLocally()
+        {
+            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            {
+                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
+                WithDetail = true,
+                IncludeOnlyChecked = true
+            };
+            PrescriptionCommands.GatherCheckedDisPrescriptionServicesCompositeCommand.Execute(gathered);
+            var copies = gathered.PrescriptionServices
+                .Select(s => new CopyPrescriptionDataContract { PatientUniqueId = ActivePatientUniqueId, ImportedService = s })
+                .ToList();
+            if (copies.Any())
+            {
+                _batchImportPrescriptionWorkflowProxy.Create(CurrentMasterIdentifier, copies);
+            }
+        }
+
+        /// <summary>The dispenses of the Rx are queued for the EHR (DIS).</summary>
+        private void SubmitDispensesToDis()
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (services.Any())
+            {
+                _prescriptionButtonsControllerLazy.Value.SubmitDispensesToDis(services);
             }
         }
 
