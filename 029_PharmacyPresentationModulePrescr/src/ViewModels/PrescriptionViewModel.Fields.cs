@@ -327,6 +327,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _batchImportPrescriptionCommand = new DelegateCommand(ImportDisPrescriptionsLocally);
             _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
             _prescribePrescriptionCommand = new DelegateCommand(PrescribePrescription);
+            _printPrescriptionListCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintDetailedRxList));
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -50,6 +50,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxCopyAsDeferredCommand;
         private DelegateCommand _printLabelRibbonCommand;
         private DelegateCommand _rxBalanceOwingCommand;
+        private DelegateCommand _printIncomeTaxReceiptCommand;
+        private DelegateCommand _printReceiptPrintPreviewCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxCommand;
         private DelegateCommand _rxPatientPortalAcceptRequestCommand;
         private DelegateCommand _rxPatientPortalAcceptRequestWithoutRefillCommand;
@@ -83,6 +85,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand TransferDeleteTransferOutCommand => _deleteTransferOutCommand;
         public ICommand PrintLabelCommand => _printLabelRibbonCommand ?? (_printLabelRibbonCommand = new DelegateCommand(() => _printLabelCommand.Execute(null)));
         public ICommand PrintPatientLabelCommand => _printPatientLabelCommand;
+        public ICommand PrintPrescriptionListCommand => _printPrescriptionListCommand;
+        public ICommand PrintIncomeTaxReceiptCommand => _printIncomeTaxReceiptCommand ?? (_printIncomeTaxReceiptCommand = new DelegateCommand(() => PrintReceipt(true, false)));
+        public ICommand PrintReceiptPrintPreviewCommand => _printReceiptPrintPreviewCommand ?? (_printReceiptPrintPreviewCommand = new DelegateCommand(() => PrintReceipt(false, true)));
         public ICommand PrintTransferOutCommand => _printTransferOutCommand;
         public ICommand PrintScheduleListCommand => _printScheduleListCommand;
         public ICommand PrintCompoundBreakdownCommand => _printCompoundBreakdownCommand;
@@ -179,6 +184,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<CompoundBreakdownParametersEvent>(OnCompoundBreakdownParameters);
             EventManager.Subscribe<PublishPrintPillboxJustificationNewParametersEvent>(OnPrintPillboxJustification);
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintChronicServiceJustification);
+            EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintDetailedRxList);
             EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestNewParametersEvent>(OnPrintAuthorizationCodeRequest);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestForSpecificProductNewParametersEvent>(OnPrintAuthorizationCodeRequestForSpecificProduct);
@@ -764,13 +770,42 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Prints the parameters, for the active patient and the Rx, through the printing workflow.</summary>
         private void PrintPrescriptions(PrintingParamDataContract printingParam)
         {
+            PrintPrescriptions(printingParam, false);
+        }
+
+        /// <summary>Prints (or previews) the parameters, for the active patient and the Rx, through the printing workflow.</summary>
+        private void PrintPrescriptions(PrintingParamDataContract printingParam, bool printPreview)
+        {
             printingParam.NumberOfCopies = 1;
             printingParam.Patient = new DataContractBase(ActivePatientUniqueId);
             printingParam.PrescriptionServices = GetRibbonPrescriptionItems()
                 .Where(i => i.PrescriptionServiceSummary != null)
                 .Select(i => new DataContractBase(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
                 .ToList();
-            _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, printingParam, true, false);
+            _printWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, printingParam, !printPreview, printPreview);
+        }
+
+        /// <summary>The receipt of the Rx (the income tax receipt when asked), printed or previewed.</summary>
+        private void PrintReceipt(bool isIncomeTaxReceipt, bool printPreview)
+        {
+            PrintPrescriptions(new PrintingReceiptParamDataContract
+            {
+                TemplateType = PrintingTemplateType.LaserReceipt,
+                FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
+                IsIncomeTaxReceipt = isIncomeTaxReceipt,
+                IsRxToPrintBasedOnRxSelection = true
+            }, printPreview);
+        }
+
+        /// <summary>The detailed Rx list popup closes with its parameters (null when cancelled), which are printed.</summary>
+        private void OnPrintDetailedRxList(ShowShellRibbonMenuSmartPopupEvent e)
+        {
+            if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintDetailedRxList
+                && e is ShowShellRibbonMenuSmartPopupEventWithData<PrintPrescriptionListParamDataContract> chosen && chosen.AdditionalData != null)
+            {
+                chosen.AdditionalData.TemplateType = PrintingTemplateType.PrescriptionList;
+                PrintPrescriptions(chosen.AdditionalData);
+            }
         }
 
         private void PrintCompoundPreparationSheet()
