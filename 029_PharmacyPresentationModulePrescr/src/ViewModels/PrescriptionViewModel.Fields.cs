@@ -328,6 +328,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
             _prescribePrescriptionCommand = new DelegateCommand(PrescribePrescription);
             _printPrescriptionListCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintDetailedRxList));
+            _sendRxToDispenserCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters));
+            _applyAuthorizationCommand = new DelegateCommand(ApplyAuthorizations);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -10,6 +10,7 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Argument;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.Patient;
@@ -70,6 +71,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxResendClaimCommand => _batchClaimCommand;
         public ICommand RxResendClaimWithOldRamqNumberCommand => _claimWithOldRamqNumberCommand;
         public ICommand RxReactivateStoppedCommand => _reactivateStoppedRxCommand;
+        public ICommand RxAddAuthorizationCodeCommand => _applyAuthorizationCommand;
+        public ICommand RxDispenseInSpecializedPackagingCommand => _sendRxToDispenserCommand;
         public ICommand RxEhrSubmitDispenseCommand => _submitDispensesToDisCommand;
         public ICommand RxEhrImportLocallyCommand => _batchImportPrescriptionCommand;
         public ICommand RxEhrAdaptRenewCommand => _adaptRenewPrescriptionCommand;
@@ -186,6 +189,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintChronicServiceJustification);
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(OnPrintDetailedRxList);
             EventManager.Subscribe<ModifyRxEvent>(OnModifyRx);
+            EventManager.Subscribe<SendRxToDispenserEvent>(OnSendRxToDispenser);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestNewParametersEvent>(OnPrintAuthorizationCodeRequest);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestForSpecificProductNewParametersEvent>(OnPrintAuthorizationCodeRequestForSpecificProduct);
             EventManager.Subscribe<PublishCloseMedicationAdministrationRecordEvent>(OnCloseMedicationAdministrationRecord);
@@ -327,6 +331,18 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>Each Rx is updated to apply an authorization code to its claim.</summary>
+        private void ApplyAuthorizations()
+        {
+            foreach (var prescriptionService in GetRibbonPrescriptionServices())
+            {
+                _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
+                    prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
+                    (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
+                    null, null, false, false, null, true, null, false, null);
+            }
+        }
+
         /// <summary>The NIHB popup confirms the resend (its fee choice has no carrier on the update); the claims are resent.</summary>
         private void ResendClaimsNihb()
         {
@@ -461,6 +477,33 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         }
                     });
                 }
+            });
+        }
+
+        #endregion
+
+        #region Dispenser
+
+        /// <summary>The Rx go to the packaging dispenser chosen in the send-to-dispenser popup (null when cancelled).</summary>
+        private void OnSendRxToDispenser(SendRxToDispenserEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters });
+            var parameters = e?.SendRxToDispenserDataContract;
+            var services = parameters == null ? new List<PrescriptionServiceDataContract>() : GetRibbonPrescriptionServices();
+            if (!services.Any())
+            {
+                return;
+            }
+
+            var filteredPrescriptionServices = new PrescriptionServicesDataContract();
+            filteredPrescriptionServices.AddRange(services);
+            _sendToPacmedWorkflowProxy.SendToPackagingDispenser(CurrentMasterIdentifier, new SendToDispenserDataContract
+            {
+                Dispenser = parameters.Device,
+                NumberOfDays = parameters.NumberOfDays,
+                PackagingStartDate = parameters.PackagingStartDate,
+                FormatType = parameters.SupportedSynMedPackagingType,
+                FilteredPrescriptionServices = filteredPrescriptionServices
             });
         }
 
