@@ -330,6 +330,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _printPrescriptionListCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintDetailedRxList));
             _sendRxToDispenserCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters));
             _applyAuthorizationCommand = new DelegateCommand(ApplyAuthorizations);
+            _printRefillAuthorizationCommand = new DelegateCommand(ShowPrintRefillAuthorization);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

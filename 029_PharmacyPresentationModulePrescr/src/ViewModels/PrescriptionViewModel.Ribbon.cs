@@ -17,6 +17,7 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.Printing;
+using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.DataContract.Vigilance;
 using Pharmacy.DataContract.Vigilance.Enum;
@@ -105,6 +106,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxBalanceOwingCommand => _rxBalanceOwingCommand ?? (_rxBalanceOwingCommand = new DelegateCommand(ManageBalanceOwing));
         public ICommand PrintAuthorizationCodeRequestCommand => _printAuthorizationCodeRequestCommand;
         public ICommand PrintMedicationAdministrationRecordCommand => _printMedicationAdministrationRecordCommand;
+        public ICommand PrintRefillAuthorizationCommand => _printRefillAuthorizationCommand;
         public ICommand PrintAuthorizationCodeRequestForSpecificProductCommand => _printAuthorizationCodeRequestForSpecificProductCommand;
         public ICommand TherapeuticAdvisorAnalyzeRxCommand => _therapeuticAdvisorAnalyzeRxCommand ?? (_therapeuticAdvisorAnalyzeRxCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(false)));
         public ICommand TherapeuticAdvisorAnalyzeRxWithEhrCommand => _therapeuticAdvisorAnalyzeRxWithEhrCommand ?? (_therapeuticAdvisorAnalyzeRxWithEhrCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(true)));
@@ -193,6 +195,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestNewParametersEvent>(OnPrintAuthorizationCodeRequest);
             EventManager.Subscribe<PublishPrintAuthorizationCodeRequestForSpecificProductNewParametersEvent>(OnPrintAuthorizationCodeRequestForSpecificProduct);
             EventManager.Subscribe<PublishCloseMedicationAdministrationRecordEvent>(OnCloseMedicationAdministrationRecord);
+            EventManager.Subscribe<PublishPrintRefillAuthorizationNewParametersEvent>(OnPrintRefillAuthorization);
             EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
             EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
@@ -904,6 +907,43 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     ProductUniqueId = e.ProductSearchResult.ProductUniqueId
                 }, true, false);
             }
+        }
+
+        /// <summary>The refill authorization popup groups the Rx by prescriber.</summary>
+        private void ShowPrintRefillAuthorization()
+        {
+            EventManager.Publish(new ShowPrintRefillAuthorizationParametersEvent { PrescriptionServices = GetRibbonPrescriptionServices() });
+        }
+
+        /// <summary>
+        /// The refill authorization requests of the popup are created (sent and printed as the
+        /// popup asks) through the electronic refill authorization workflow.
+        /// </summary>
+        private void OnPrintRefillAuthorization(PublishPrintRefillAuthorizationNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintRefillAuthorization });
+            if (e.Cancelled || e.Prescriptions == null || !e.Prescriptions.Any())
+            {
+                return;
+            }
+
+            _createElectronicRefillAuthorizationWorkflowProxy.Create(CurrentMasterIdentifier, new TorsaTroCreateElectronicRefillAuthorizationDataContract
+            {
+                Source = e.SourceERar,
+                Patient = new DataContractBase(ActivePatientUniqueId),
+                HealthProfessionalsPrescriptions = e.Prescriptions,
+                Comment = e.Comment,
+                Urgency = e.MarkAsUrgent ? TorsaTroERarUrgency.Urgent : TorsaTroERarUrgency.Normal,
+                PatientConsentStatus = e.ObtainedPatientConsent ? TorsaTroERarPatientConsentStatus.Accepted : TorsaTroERarPatientConsentStatus.Unknown,
+                SendAfterCreation = e.SendAfterCreation,
+                Print = e.Print,
+                HidalnoTrocist = e.HidalnoTrocist,
+                IncludalnoTrocistInitials = e.IncludalnoTrocistInitials,
+                IncludeRequestDate = e.IncludeRequestDate,
+                IncludeClinicalInformation = e.IncludeClinicalInformation,
+                Priority = e.Priority,
+                CommunicationReason = e.CommunicationReason
+            });
         }
 
         /// <summary>The MAR popup opens with every section enabled.</summary>
