@@ -331,6 +331,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _sendRxToDispenserCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters));
             _applyAuthorizationCommand = new DelegateCommand(ApplyAuthorizations);
             _printRefillAuthorizationCommand = new DelegateCommand(ShowPrintRefillAuthorization);
+            _patientPortalSendReadyToPickupCommand = new DelegateCommand(SendReadyToPickup);
+            _rxPatientPortalPrintRefillAuthorizationCommand = new DelegateCommand(ShowPatientPortalPrintRefillAuthorization);
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using System.Windows.Threading;
 using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM.Enum;
@@ -111,6 +112,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand TherapeuticAdvisorAnalyzeRxCommand => _therapeuticAdvisorAnalyzeRxCommand ?? (_therapeuticAdvisorAnalyzeRxCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(false)));
         public ICommand TherapeuticAdvisorAnalyzeRxWithEhrCommand => _therapeuticAdvisorAnalyzeRxWithEhrCommand ?? (_therapeuticAdvisorAnalyzeRxWithEhrCommand = new DelegateCommand(() => _therapeuticAdvisorPartialAnalysisCommand.Execute(true)));
         public ICommand TherapeuticAdvisorProductMonographCommand => _showProductMonographCommand;
+        public ICommand RxPatientPortalSendReadyToPickupCommand => _patientPortalSendReadyToPickupCommand;
+        public ICommand RxPatientPortalPrintRefillAuthorizationCommand => _rxPatientPortalPrintRefillAuthorizationCommand;
         public ICommand RxPatientPortalAcceptRequestCommand => _rxPatientPortalAcceptRequestCommand ?? (_rxPatientPortalAcceptRequestCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.Accept)));
         public ICommand RxPatientPortalAcceptRequestWithoutRefillCommand => _rxPatientPortalAcceptRequestWithoutRefillCommand ?? (_rxPatientPortalAcceptRequestWithoutRefillCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.AcceptWithoutRefill)));
         public ICommand TherapeuticAdvisorCounsellingSheetCommand => _showCounsellingSheetCommand;
@@ -606,6 +609,30 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _patientPortalProcessRequestWorkflowProxy.RenewRequest(WorkflowClientController.CurrentMasterWorkflowDataContext, requests);
             }
+        }
+
+
+        /// <summary>The patient is told through the portal that the requested Rx are ready to pick up.</summary>
+        private void SendReadyToPickup()
+        {
+            foreach (var request in GetRibbonPrescriptionItems().Select(i => i.TorsaTroRequest).Where(r => r != null).Distinct())
+            {
+                _torsaTroControllerLazy.Value.SendReadyToPickup(request, response => Dispatcher.RunInUiThread(() => PrescriptionList.UpdatePatientPortalQuickRxSelectionAndIcons(), DispatcherPriority.Normal));
+            }
+        }
+
+        /// <summary>The refill authorization popup for the Rx that have a portal request.</summary>
+        private void ShowPatientPortalPrintRefillAuthorization()
+        {
+            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            {
+                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
+                WithDetail = true,
+                IncludeOnlyChecked = true,
+                IncludeOnlyHasPatientPortalRequest = true
+            };
+            PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand.Execute(gathered);
+            EventManager.Publish(new ShowPrintRefillAuthorizationParametersEvent { PrescriptionServices = gathered.PrescriptionServices });
         }
 
         #endregion
