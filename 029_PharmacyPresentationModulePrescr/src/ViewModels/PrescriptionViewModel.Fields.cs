@@ -81,6 +81,7 @@ using Pharmacy.Presentation.Module.Prescription.Enums;
 using Pharmacy.Presentation.Module.Prescription.HoaGridControl;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
+using Pharmacy.Presentation.Module.Prescription.PrismEvents;
 using Pharmacy.Presentation.TorsaTro.Interface;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
@@ -280,6 +281,63 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
             Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
+
+            // The Rx ribbon (PrescriptionViewModel.Ribbon.cs): workflow starts, the ribbon's popups
+            // and the answers of those popups.
+            _createPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, false));
+            _createDeferredPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, true));
+            _createOtcPrescriptionCommand = new DelegateCommand<short?>(attribute => CreatePrescription(attribute, false));
+            _duplicatePrescriptionCommand = new DelegateCommand<bool?>(DuplicatePrescriptions);
+            _refillPrescriptionCommand = new NoReentrancyDelegateCommand(RefillPrescriptions);
+            _refillWithModificationCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.RxRefillWithChanges));
+            _batchClaimCommand = new DelegateCommand(() => ResendClaims(false));
+            _claimWithOldRamqNumberCommand = new DelegateCommand(() => ResendClaims(true));
+            _batchManagementStatusCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.RxManageInBatch));
+            _deleteOriginalPrescriptionCommand = new DelegateCommand(DeletePrescriptions);
+            _deletePrescriptionServiceCommand = new DelegateCommand(DeletePrescriptionServices);
+            _movePrescriptionCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.MoveRxSearchPatient));
+            _transferOutCommand = new DelegateCommand(() => BeforeTransfer(TransferType.Out, TransferInType.None));
+            _transferInNewRxCommand = new DelegateCommand(() => BeforeTransfer(TransferType.In, TransferInType.CreateNewRx));
+            _transferInAddToRxCommand = new DelegateCommand(() => BeforeTransfer(TransferType.In, TransferInType.AddToExistingRx));
+            _deleteTransferInCommand = new DelegateCommand(() => DeleteTransfers(TransferType.In));
+            _deleteTransferOutCommand = new DelegateCommand(() => DeleteTransfers(TransferType.Out));
+            _printLabelCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.Label));
+            _printPatientLabelCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PatientLabel));
+            _printTransferOutCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.TransferOut));
+            _printScheduleListCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintScheduleList));
+            _printProfessionalCommunicationCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintProfessionalCommunication));
+
+            _printCompoundBreakdownCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintCompoundBreakdown));
+            _printCompoundPreparationSheetCommand = new DelegateCommand(PrintCompoundPreparationSheet);
+            _printPillboxJustificationCommand = new DelegateCommand(ShowPrintPillboxJustification);
+            _printChronicServiceJustificationCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintChronicServiceJustification));
+            _printPatientAdvicesCommand = new DelegateCommand(PrintPatientAdvices);
+            _printAuthorizationCodeRequestCommand = new DelegateCommand(ShowPrintAuthorizationCodeRequest);
+            _printMedicationAdministrationRecordCommand = new DelegateCommand(ShowPrintMedicationAdministrationRecord);
+            _printAuthorizationCodeRequestForSpecificProductCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintAuthorizationCodeRequestForSpecificProduct));
+            _therapeuticAdvisorPartialAnalysisCommand = new DelegateCommand<bool?>(AnalyzePrescription);
+            _showProductMonographCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Product));
+            _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));
+            _printCounsellingSheetCommand = new DelegateCommand(PrintCounsellingSheets);
+            _patientPortalRefillRequestCommand = new DelegateCommand<short?>(ProcessPatientPortalRequests);
+            _reactivateStoppedRxCommand = new DelegateCommand(ReactivateStoppedPrescriptions);
+            _startStopRxCommand = new DelegateCommand<CloseDiscontinuationEvent>(StopPrescriptions);
+            PrescriptionCommands.StartUpdateRxCommand.RegisterCommand(_startStopRxCommand);
+            _submitDispensesToDisCommand = new DelegateCommand(SubmitDispensesToDis);
+            _batchImportPrescriptionCommand = new DelegateCommand(ImportDisPrescriptionsLocally);
+            _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
+            _prescribePrescriptionCommand = new DelegateCommand(PrescribePrescription);
+            _printPrescriptionListCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintDetailedRxList));
+            _sendRxToDispenserCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters));
+            _applyAuthorizationCommand = new DelegateCommand(ApplyAuthorizations);
+            _printRefillAuthorizationCommand = new DelegateCommand(ShowPrintRefillAuthorization);
+            _patientPortalSendReadyToPickupCommand = new DelegateCommand(SendReadyToPickup);
+            _rxPatientPortalPrintRefillAuthorizationCommand = new DelegateCommand(ShowPatientPortalPrintRefillAuthorization);
+            _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
+            _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
+            _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);
+            AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
+            SubscribeRibbonAnswers();
         }
 
         /// <summary>Updates the patient when the Rx changes what the patient file holds.</summary>
@@ -436,6 +494,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             IpDetailPricingPrices = prescriptionDetailChangedArgument.Prices;
             _detailPricingPricesByQuantity = prescriptionDetailChangedArgument.PriceByQuantity;
             UpdateDetailPricingBaseCostDescription();
+            InternalUpdateDetailPricingUnitCost();
             UpdateAllPricingDetails(PricingCalculationComponents.None, true);
         }
 
@@ -759,9 +818,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>The prescription screen accepts every navigation request.</summary>
+        /// <summary>
+        /// The prescription screen accepts every navigation request; shown or refreshed, it takes
+        /// the buttons of the Rx ribbon.
+        /// </summary>
         public NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
         {
+            if (requestType == NavigationRequestType.Navigate || requestType == NavigationRequestType.Refresh)
+            {
+                RegisterCommands(this, ButtonCommandContext.Rx);
+            }
+
             return new NavigationResult(true, null);
         }
 
@@ -892,14 +959,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// Recomputes the figures that follow from the cost, the markup and the fees. The total
-        /// cost is recomputed when it is the changed component or when none is named.
+        /// Recomputes the figures that follow from the unit cost and the fees. The total cost (the
+        /// unit cost, which carries the markup, times the quantity issued, plus the upcharge) is
+        /// recomputed when it is the changed component or when none is named.
         /// </summary>
         private void UpdateAllPricingDetails(PricingCalculationComponents changedComponent, bool updatePatientPays)
         {
             if (changedComponent == PricingCalculationComponents.None || changedComponent == PricingCalculationComponents.TotalCost)
             {
-                IpDetailPricingTotalCost = DetailPricingRxCost + DetailPricingFeeMarkup + DetailPricingFeeUpCharge;
+                IpDetailPricingTotalCost = Math.Round(DetailPricingUnitCost * DetailQuantitiesQtyIssued.GetValueOrDefault(), 2) + DetailPricingFeeUpCharge;
             }
 
             UpdateDetailPricingTotalFee();
@@ -970,7 +1038,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private void UpdateDetailPricingPatientPaysAmount()
         {
-            var total = DetailPricingTotalCost + _detailPricingTotalFee - DetailPricingDiscount.GetValueOrDefault();
+            var total = DetailPricingTotalCost + _detailPricingTotalFee + _detailPricingBaseCostTaxAmount - DetailPricingDiscount.GetValueOrDefault();
             _detailPricingPatientPaysAmount = total - _detailPricingCoveragePaidAmount.GetValueOrDefault();
             RaisePropertyChanged("DetailPricingPatientPaysAmount");
         }
