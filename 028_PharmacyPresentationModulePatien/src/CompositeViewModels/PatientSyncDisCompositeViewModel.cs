@@ -514,6 +514,13 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         returnValue = DifferenceDisplayMode.Synchronize;
                     }
                     break;
+                case ViewportViews.PatientSyncDisPrescriptions:
+                    returnValue = DifferenceDisplayMode.Synchronize;
+                    if (_secondaryPhnInformation)
+                    {
+                        returnValue = DifferenceDisplayMode.DisplayOnly;
+                    }
+                    break;
                 // View types not listed above always use Difference, whatever the profile says.
                 default:
                     returnValue = DifferenceDisplayMode.Synchronize;
@@ -524,8 +531,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         }
 
         /// <summary>
-        /// Secondary PHN information hides the professional services page and the patient sync
-        /// view. View types not listed are always visible.
+        /// Secondary PHN information swaps the sets. It hides the professional services page and
+        /// the patient sync view, and shows the alerts-and-medications view. View types not listed
+        /// are always visible.
         /// </summary>
         protected virtual bool GetIsViewVisible(ViewportViews viewportViewType)
         {
@@ -541,6 +549,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 case ViewportViews.PatientSyncDisProfessionalServices:
                 case ViewportViews.PatientSyncDisDemographic:
                     returnValue = !_secondaryPhnInformation;
+                    break;
+                case ViewportViews.PatientSyncDisPrescriptions:
+                    returnValue = _secondaryPhnInformation;
                     break;
                 default:
                     returnValue = true;
