@@ -451,6 +451,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<PrintPatientFileNotesParametersView>(container, regionManager, "PrintPatientFileNotesRegion");
             RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
             RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
+            RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
         }
 
 
