@@ -1,7 +1,9 @@
 #region
 
+using System.Linq;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.WPF;
+using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Helpers;
@@ -490,6 +492,7 @@ public partial class PrescriptionViewModel
             {
                 PropertyContext.Current.Add(nameof(DisDetailDisInformationsDisPrescriptionSpecific));
                 _disDetailDisInformationsDisPrescriptionSpecific = value;
+                RefreshDisDetailInformationLists();
             }
         }
     }
@@ -506,6 +509,7 @@ public partial class PrescriptionViewModel
             bool ownsContext = PropertyContext.GetSafeContext(this, out PropertyContext context, ContextViewModelEvent.All);
             context.Add(nameof(DisDetailDisInformationsDisPrescriptionSpecific));
             _disDetailDisInformationsDisPrescriptionSpecific = value;
+            RefreshDisDetailInformationLists();
             if (ownsContext)
             {
                 context.Dispose();
@@ -639,6 +643,21 @@ public partial class PrescriptionViewModel
 
     /// <summary>Gets the DIS refusals of the prescription, listed by the DIS refusal view.</summary>
     public ObservableConcurrentCollection<IDisRefusalItemViewModel> DisDetailInformationRefusals => _disDetailInformationRefusals;
+
+    /// <summary>
+    /// Lists the dispenses and the history that the DIS prescription carries; both lists are
+    /// empty without one.
+    /// </summary>
+    private void RefreshDisDetailInformationLists()
+    {
+        var disPrescriptionSpecific = _disDetailDisInformationsDisPrescriptionSpecific;
+        _disDetailInformationDisDispenses = new ObservableConcurrentCollection<IDisDispenseItemViewModel>(
+            (disPrescriptionSpecific?.Dispenses ?? Enumerable.Empty<DisDispenseDataContract>()).Select(d => (IDisDispenseItemViewModel)new DisDispenseItemViewModel(d)));
+        _disDetailInformationPrescriptionHistory = new ObservableConcurrentCollection<IDisPrescriptionHistoryItemViewModel>(
+            (disPrescriptionSpecific?.History ?? Enumerable.Empty<DisMedicationPrescriptionHistDataContract>()).Select(h => (IDisPrescriptionHistoryItemViewModel)new DisPrescriptionHistoryItemViewModel(h)));
+        RaisePropertyChanged(nameof(DisDetailInformationDisDispenses));
+        RaisePropertyChanged(nameof(DisDetailInformationPrescriptionHistory));
+    }
 
     /// <summary>Gets or sets the dispense selected in the DIS dispense list.</summary>
     public IDisDispenseItemViewModel DisDetailInformationCurrentDisDispense
