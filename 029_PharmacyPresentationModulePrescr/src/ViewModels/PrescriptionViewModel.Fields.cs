@@ -542,6 +542,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _claimingWaiveWorkflowNotification = e.WorkflowNotification;
                 _waiveAndDiscountHelper.Value.ShowClaimingWaive(waiveClaimRequest, _insuranceDataHandlerLazy.Value, e.WorkflowDataContext.WorkflowType, e.WorkflowDataContext.Tags, out _claimingWaives);
                 RaisePropertyChanged("ClaimingWaives");
+                IsDetailPricingClaimingWaiveVisible = true;
                 return;
             }
 
@@ -556,6 +557,56 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ObservableCollection<PrescriptionClaimingWaiveItemViewModel> ClaimingWaives
         {
             get { return _claimingWaives; }
+        }
+
+        /// <summary>
+        /// Whether the claiming waive popup is open; its closing sends the user's waives and
+        /// discount back to the claim that asked for them.
+        /// </summary>
+        public bool IsDetailPricingClaimingWaiveVisible
+        {
+            get { return _isDetailPricingClaimingWaiveVisible; }
+            set
+            {
+                if (_isDetailPricingClaimingWaiveVisible == value)
+                {
+                    return;
+                }
+                _isDetailPricingClaimingWaiveVisible = value;
+                RaisePropertyChanged("IsDetailPricingClaimingWaiveVisible");
+                if (!value)
+                {
+                    AnswerClaimingWaive();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Answers the claim's AskWaiveAndDiscountRequest notification with the waives of the first
+        /// accepted claim and the discount of the last claim.
+        /// </summary>
+        private void AnswerClaimingWaive()
+        {
+            var waivedClaim = _claimingWaives.FirstOrDefault(w => w.IsFirstAcceptedClaim);
+            var discountedClaim = _claimingWaives.LastOrDefault(w => w.IsTotalDiscountVisible);
+            var waiveClaimResponse = new WaiveClaimResponseDataContract
+            {
+                IsDrugCostWaived = waivedClaim != null && waivedClaim.IsDrugCostWaived,
+                IsCostUpchargeWaived = waivedClaim != null && waivedClaim.IsCostUpchargeWaived,
+                IsProfessionalFeeWaived = waivedClaim != null && waivedClaim.IsProfessionalFeeWaived,
+                IsCompoundChargeWaived = waivedClaim != null && waivedClaim.IsCompoundChargeWaived,
+                IsSpecialServicesFeeWaived = waivedClaim != null && waivedClaim.IsSpecialServicesFeeWaived,
+                Discount = discountedClaim != null ? discountedClaim.TotalDiscount : null,
+            };
+
+            _currentContext.ManageNotificationAsync(new WorkflowManageNotificationRequest
+            {
+                WorkflowInstanceId = _claimingWaiveWorkflowNotification.WorkflowInstanceId,
+                DataContract = new WorkflowNotificationResponse<WaiveClaimResponseDataContract>(waiveClaimResponse)
+                {
+                    NotificationId = _claimingWaiveWorkflowNotification.NotificationId,
+                }
+            });
         }
 
         /// <summary>The French and English text of a message of the prescription screen.</summary>
