@@ -261,13 +261,12 @@ namespace Pharmacy.Presentation.ViewModel
             IsOpen = false;
             Clear();
 
-            // Outside the shell the session is ended; from the shell the window is closed instead.
-            // CloseAction must be set in the shell case.
+            // Outside the shell the session is ended. The window is closed in both cases, through
+            // the CloseAction that the view sets.
             if (!IsFromShell && UserContextManager.Current != null)
                 UserContextManager.LogoffUser();
 
-            if (IsFromShell)
-                CloseAction.Invoke();
+            CloseAction.Invoke();
         }
         #endregion
 
@@ -295,8 +294,7 @@ namespace Pharmacy.Presentation.ViewModel
             if (!IsFromShell && UserContextManager.Current != null)
                 UserContextManager.LogoffUser();
 
-            if (IsFromShell)
-                CloseAction.Invoke();
+            CloseAction.Invoke();
         }
         #endregion
 
