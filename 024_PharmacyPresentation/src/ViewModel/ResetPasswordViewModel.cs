@@ -261,12 +261,13 @@ namespace Pharmacy.Presentation.ViewModel
             IsOpen = false;
             Clear();
 
-            // Outside the shell the session is ended. The window is closed in both cases, through
-            // the CloseAction that the view sets.
+            // Outside the shell the session is ended; from the shell the window is closed instead.
+            // CloseAction must be set in the shell case.
             if (!IsFromShell && UserContextManager.Current != null)
                 UserContextManager.LogoffUser();
 
-            CloseAction.Invoke();
+            if (IsFromShell)
+                CloseAction.Invoke();
         }
         #endregion
 
@@ -294,7 +295,8 @@ namespace Pharmacy.Presentation.ViewModel
             if (!IsFromShell && UserContextManager.Current != null)
                 UserContextManager.LogoffUser();
 
-            CloseAction.Invoke();
+            if (IsFromShell)
+                CloseAction.Invoke();
         }
         #endregion
 

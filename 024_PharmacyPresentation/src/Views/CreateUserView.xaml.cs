@@ -1,5 +1,6 @@
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
+using System.ComponentModel;
 using System.Windows;
 
 namespace Pharmacy.Presentation.Views
@@ -27,8 +28,20 @@ namespace Pharmacy.Presentation.Views
                 {
                     viewModel.CloseAction = () => this.Close();
                 }
+                viewModel.PropertyChanged += OnViewModelPropertyChanged;
             }
         }
         #endregion
+
+        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // Outside the shell (from the logon window) the answer sets IsOpen to false and the
+            // window closes; from the shell the view model's CloseAction closes it.
+            var viewModel = (CreateUserViewModel)sender;
+            if (e.PropertyName == "IsOpen" && !viewModel.IsOpen && !viewModel.IsFromShell)
+            {
+                this.Close();
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
@@ -23,6 +24,21 @@ namespace Pharmacy.Presentation.Views
                 // Keeps any CloseAction already assigned; only a missing one is set, letting the
                 // view model close this window.
                 vm.CloseAction = new Action(() => this.Close());
+            }
+            if (vm != null)
+            {
+                vm.PropertyChanged += OnViewModelPropertyChanged;
+            }
+        }
+
+        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // Outside the shell (from the logon window) the answer sets IsOpen to false and the
+            // window closes; from the shell the view model's CloseAction closes it.
+            var vm = (ResetPasswordViewModel)sender;
+            if (e.PropertyName == "IsOpen" && !vm.IsOpen && !vm.IsFromShell)
+            {
+                Close();
             }
         }
     }
