@@ -300,6 +300,7 @@ namespace Infrastructure.Client
             GlobalContainer.Unity.RegisterType<IConfigurationReader, ApplicationConfigurationReader>(new ContainerControlledLifetimeManager());
             GlobalContainer.Unity.RegisterType<ICredentialManager, CredentialManager>(new ContainerControlledLifetimeManager());
             GlobalContainer.Unity.RegisterType<ITokenHandler, TokenHandler>();
+            GlobalContainer.Unity.RegisterType<IUserContext, Infrastructure.Client.Security.UserContext>();
 
             GlobalContainer.Unity.RegisterType<IUserContextSensitive, UserContextSensitive>();
             GlobalContainer.Unity.RegisterType<IServiceCallManager, ClientServiceCallManager>();

@@ -163,7 +163,7 @@ namespace Pharmacy.Presentation.Shell {
 
             Container.RegisterType<ITokenHandler, ShellTokenHandler>();
             Container.RegisterType<ISessionTokenHandler, ShellSessionTokenHandler>();
-            Container.RegisterType<IUserContext, Infrastructure.DataContract.Data.UserContext>();
+            Container.RegisterType<IUserContext, UserContext>();
 
             Container.RegisterType<ILogonManager, LogonManager>();
             Container.RegisterType<IHealthProfessionalSearchViewModel, HealthProfessionalSearchViewModel>();

@@ -95,6 +95,14 @@ namespace Infrastructure.Client.Security
 			ParseToken(serverSide);
 		}
 
+		/// <summary>
+		/// A copy read from the same token (IUserContext is cloneable).
+		/// </summary>
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
+
 		protected void ParseToken(bool serverSide)
 		{
 			// If the token cannot be read or has no assertion statements, nothing is set and
