@@ -434,6 +434,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<SendRxToDispenserView>(container, regionManager, "SendRxToDispenserRegion");
             RegisterView<StakeHolderParametersView>(container, regionManager, "SignedOffRegionRegion");
             RegisterView<PrescriptionRefillWithModificationView>(container, regionManager, "RefillWithModificationRegion");
+            RegisterView<PrescriptionXferParametersView>(container, regionManager, "TransferRegion");
             RegisterView<PrescriptionCompliancePackParametersView>(container, regionManager, "RxCompliancePackParametersRegion");
             RegisterView<CompliancePackPreparationParameterView>(container, regionManager, "CompliancePackPreparationParametersRegion");
             RegisterView<PrintRefillAuthorizationParametersView>(container, regionManager, "RxRefillAuthorizationParametersRegion");

@@ -774,10 +774,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>
         /// A transfer out transfers each Rx; a transfer in creates the Rx (as many as asked) or
-        /// updates each Rx with the transfer. A cancelled popup publishes null.
+        /// updates each Rx with the transfer. A cancelled popup publishes null. The popup closes either way.
         /// </summary>
         private void OnTransferPrescription(TransferPrescriptionEvent e)
         {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.Transfer });
             if (e == null)
             {
                 return;
