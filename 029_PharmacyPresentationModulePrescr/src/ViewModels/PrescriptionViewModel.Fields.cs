@@ -337,6 +337,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);
             AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
+            _printReceiptCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintReceipt(false, false));
+            _printPatientFileNotesCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintPatientFileNotes));
+            _createAppointmentCommand = new DelegateCommand(() => ShowAppointmentWindow(AppointmentCommunicationMethod.InPerson));
+            _createVirtualVisitCommand = new DelegateCommand(() => ShowAppointmentWindow(AppointmentCommunicationMethod.VirtualVisit));
+            _createTaskItemCommand = new DelegateCommand(CreateTaskItem);
+            _labTestRxCreateCommand = new DelegateCommand(CreateLabTest);
             SubscribeRibbonAnswers();
         }
 

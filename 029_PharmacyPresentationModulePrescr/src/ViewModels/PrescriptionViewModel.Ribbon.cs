@@ -11,9 +11,11 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Argument;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.File.Enum;
+using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
@@ -59,6 +61,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxPatientPortalAcceptRequestCommand;
         private DelegateCommand _rxPatientPortalAcceptRequestWithoutRefillCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxWithEhrCommand;
+        private DelegateCommand _printCustomLabelCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
         public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -119,6 +122,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand TherapeuticAdvisorCounsellingSheetCommand => _showCounsellingSheetCommand;
         public ICommand TherapeuticAdvisorPrintCounsellingSheetCommand => _printCounsellingSheetCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
+        public ICommand PrintReceiptCommand => _printReceiptCommand;
+        public ICommand PrintPatientFileNotesCommand => _printPatientFileNotesCommand;
+        public ICommand PrintCustomLabelCommand => _printCustomLabelCommand ?? (_printCustomLabelCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintCustomLabel)));
+        public ICommand CreateAppointmentCommand => _createAppointmentCommand;
+        public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
+        public ICommand CreateTaskItemCommand => _createTaskItemCommand;
+        public ICommand LabTestCreateCommand => _labTestRxCreateCommand;
 
         #endregion
 
@@ -682,6 +692,46 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _printSheetWorkflowProxy.BatchPrint(CurrentMasterIdentifier, prescriptions, false, new CounsellingSheetPrintInfo { MonographType = MonographType.Patient }, true);
             }
+        }
+
+        #endregion
+
+        #region Patient file
+
+        /// <summary>The agenda opens on a new general consultation of the active patient, in person or virtual.</summary>
+        private void ShowAppointmentWindow(AppointmentCommunicationMethod communicationMethod)
+        {
+            EventManager.Publish(new ShowAppointmentWindowEvent
+            {
+                ShowAppointmentWindowParam = new ShowAppointmentWindowParamDataContract
+                {
+                    Patient = ViewModelFactory.ApplicationContext.ActivePatient,
+                    AppointmentType = AppointmentType.GeneralConsultation,
+                    AppointmentCommunicationMethod = communicationMethod
+                }
+            });
+        }
+
+        /// <summary>The task item editor opens on a new follow-up of the active patient.</summary>
+        private void CreateTaskItem()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
+                AdditionalData = new TaskItemDataContract { PatientUniqueId = ActivePatientUniqueId, Type = Pharmacy.DataContract.TaskItem.TaskItemType.FollowUp }
+            });
+        }
+
+        /// <summary>The lab test editor opens on a new lab result of the active patient.</summary>
+        private void CreateLabTest()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest,
+                AdditionalData = new LabResultDataContract()
+            });
         }
 
         #endregion
