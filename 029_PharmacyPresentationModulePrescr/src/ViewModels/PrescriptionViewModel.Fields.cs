@@ -339,6 +339,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
             _printReceiptCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintReceipt(false, false));
             _printPatientFileNotesCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintPatientFileNotes));
+            _printReceiptAdvancedOptionCommand = new DelegateCommand<bool?>(ShowPrintReceiptAdvancedOption);
             _createAppointmentCommand = new DelegateCommand(() => ShowAppointmentWindow(AppointmentCommunicationMethod.InPerson));
             _createVirtualVisitCommand = new DelegateCommand(() => ShowAppointmentWindow(AppointmentCommunicationMethod.VirtualVisit));
             _createTaskItemCommand = new DelegateCommand(CreateTaskItem);

@@ -124,6 +124,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
         public ICommand PrintReceiptCommand => _printReceiptCommand;
         public ICommand PrintPatientFileNotesCommand => _printPatientFileNotesCommand;
+        public ICommand PrintReceiptAdvancedOptionCommand => _printReceiptAdvancedOptionCommand;
         public ICommand PrintCustomLabelCommand => _printCustomLabelCommand ?? (_printCustomLabelCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintCustomLabel)));
         public ICommand CreateAppointmentCommand => _createAppointmentCommand;
         public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
@@ -212,6 +213,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
             EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
+            EventManager.Subscribe<PrintReceiptAdvancedOptionEvent>(OnPrintReceiptAdvancedOption);
         }
 
         #endregion
@@ -919,6 +921,37 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 IsIncomeTaxReceipt = isIncomeTaxReceipt,
                 IsRxToPrintBasedOnRxSelection = true
             }, printPreview);
+        }
+
+        /// <summary>The ribbon's receipt options open for the Rx; the options chosen come back as PrintReceiptAdvancedOptionEvent.</summary>
+        private void ShowPrintReceiptAdvancedOption(bool? printPreview)
+        {
+            EventManager.Publish(new ShowPrintReceiptAdvancedOptionParametersEvent
+            {
+                PrintReceiptAdvancedOptionParametersDataContract = new PrintReceiptAdvancedOptionParametersDataContract { PrintPreview = printPreview == true, IsFromPrescription = true }
+            });
+        }
+
+        /// <summary>The receipt of the Rx is printed (or previewed) with the options chosen.</summary>
+        private void OnPrintReceiptAdvancedOption(PrintReceiptAdvancedOptionEvent e)
+        {
+            PrintPrescriptions(new PrintingReceiptParamDataContract
+            {
+                TemplateType = e.TemplateType,
+                FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
+                OverridenNumberOfCopies = e.NumberOfCopies,
+                StartDate = e.StartDate,
+                EndDate = e.EndDate,
+                WithOtc = e.WithOtc,
+                IncludeRxFullyCoveredByInsurance = e.IncludeRxFullyCoveredByInsurance,
+                IncludeRxCoveredByPaperClaim = e.IncludeRxCoveredByPaperClaim,
+                IncludeClinicalServices = e.IncludeClinicalServices,
+                IncludeAdministrativeServices = e.IncludeAdministrativeServices,
+                IsRxToPrintBasedOnRxSelection = e.IsRxToPrintBasedOnRxSelection,
+                CustomMessage = e.CustomMessage,
+                IsIncomeTaxReceipt = e.IsIncomeTaxReceipt,
+                DisplayDisclaimer = e.DisplayDisclaimer
+            }, e.PrintPreview);
         }
 
         /// <summary>The detailed Rx list popup closes with its parameters (null when cancelled), which are printed.</summary>
