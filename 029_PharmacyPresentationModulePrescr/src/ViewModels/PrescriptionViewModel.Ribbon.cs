@@ -11,9 +11,11 @@ using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Argument;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.File.Enum;
+using Pharmacy.DataContract.LabTest;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
@@ -59,6 +61,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxPatientPortalAcceptRequestCommand;
         private DelegateCommand _rxPatientPortalAcceptRequestWithoutRefillCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxWithEhrCommand;
+        private DelegateCommand _printCustomLabelCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
         public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -119,6 +122,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand TherapeuticAdvisorCounsellingSheetCommand => _showCounsellingSheetCommand;
         public ICommand TherapeuticAdvisorPrintCounsellingSheetCommand => _printCounsellingSheetCommand;
         public ICommand PrintProfessionalCommunicationCommand => _printProfessionalCommunicationCommand;
+        public ICommand PrintReceiptCommand => _printReceiptCommand;
+        public ICommand PrintPatientFileNotesCommand => _printPatientFileNotesCommand;
+        public ICommand PrintReceiptAdvancedOptionCommand => _printReceiptAdvancedOptionCommand;
+        public ICommand PrintCustomLabelCommand => _printCustomLabelCommand ?? (_printCustomLabelCommand = new DelegateCommand(() => ShowRibbonPopup(ShellRibbonMenuSmartPopupType.PrintCustomLabel)));
+        public ICommand CreateAppointmentCommand => _createAppointmentCommand;
+        public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
+        public ICommand CreateTaskItemCommand => _createTaskItemCommand;
+        public ICommand LabTestCreateCommand => _labTestRxCreateCommand;
 
         #endregion
 
@@ -202,6 +213,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<MoveRxEvent>(OnMoveRx);
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
             EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
+            EventManager.Subscribe<PrintReceiptAdvancedOptionEvent>(OnPrintReceiptAdvancedOption);
         }
 
         #endregion
@@ -686,6 +698,46 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #endregion
 
+        #region Patient file
+
+        /// <summary>The agenda opens on a new general consultation of the active patient, in person or virtual.</summary>
+        private void ShowAppointmentWindow(AppointmentCommunicationMethod communicationMethod)
+        {
+            EventManager.Publish(new ShowAppointmentWindowEvent
+            {
+                ShowAppointmentWindowParam = new ShowAppointmentWindowParamDataContract
+                {
+                    Patient = ViewModelFactory.ApplicationContext.ActivePatient,
+                    AppointmentType = AppointmentType.GeneralConsultation,
+                    AppointmentCommunicationMethod = communicationMethod
+                }
+            });
+        }
+
+        /// <summary>The task item editor opens on a new follow-up of the active patient.</summary>
+        private void CreateTaskItem()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
+                AdditionalData = new TaskItemDataContract { PatientUniqueId = ActivePatientUniqueId, Type = Pharmacy.DataContract.TaskItem.TaskItemType.FollowUp }
+            });
+        }
+
+        /// <summary>The lab test editor opens on a new lab result of the active patient.</summary>
+        private void CreateLabTest()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest,
+                AdditionalData = new LabResultDataContract()
+            });
+        }
+
+        #endregion
+
         #region Batch modification, move and delete
 
         /// <summary>The batch modification popup's changes apply to each Rx.</summary>
@@ -774,10 +826,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>
         /// A transfer out transfers each Rx; a transfer in creates the Rx (as many as asked) or
-        /// updates each Rx with the transfer. A cancelled popup publishes null.
+        /// updates each Rx with the transfer. A cancelled popup publishes null. The popup closes either way.
         /// </summary>
         private void OnTransferPrescription(TransferPrescriptionEvent e)
         {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.Transfer });
             if (e == null)
             {
                 return;
@@ -868,6 +921,37 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 IsIncomeTaxReceipt = isIncomeTaxReceipt,
                 IsRxToPrintBasedOnRxSelection = true
             }, printPreview);
+        }
+
+        /// <summary>The ribbon's receipt options open for the Rx; the options chosen come back as PrintReceiptAdvancedOptionEvent.</summary>
+        private void ShowPrintReceiptAdvancedOption(bool? printPreview)
+        {
+            EventManager.Publish(new ShowPrintReceiptAdvancedOptionParametersEvent
+            {
+                PrintReceiptAdvancedOptionParametersDataContract = new PrintReceiptAdvancedOptionParametersDataContract { PrintPreview = printPreview == true, IsFromPrescription = true }
+            });
+        }
+
+        /// <summary>The receipt of the Rx is printed (or previewed) with the options chosen.</summary>
+        private void OnPrintReceiptAdvancedOption(PrintReceiptAdvancedOptionEvent e)
+        {
+            PrintPrescriptions(new PrintingReceiptParamDataContract
+            {
+                TemplateType = e.TemplateType,
+                FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
+                OverridenNumberOfCopies = e.NumberOfCopies,
+                StartDate = e.StartDate,
+                EndDate = e.EndDate,
+                WithOtc = e.WithOtc,
+                IncludeRxFullyCoveredByInsurance = e.IncludeRxFullyCoveredByInsurance,
+                IncludeRxCoveredByPaperClaim = e.IncludeRxCoveredByPaperClaim,
+                IncludeClinicalServices = e.IncludeClinicalServices,
+                IncludeAdministrativeServices = e.IncludeAdministrativeServices,
+                IsRxToPrintBasedOnRxSelection = e.IsRxToPrintBasedOnRxSelection,
+                CustomMessage = e.CustomMessage,
+                IsIncomeTaxReceipt = e.IsIncomeTaxReceipt,
+                DisplayDisclaimer = e.DisplayDisclaimer
+            }, e.PrintPreview);
         }
 
         /// <summary>The detailed Rx list popup closes with its parameters (null when cancelled), which are printed.</summary>
