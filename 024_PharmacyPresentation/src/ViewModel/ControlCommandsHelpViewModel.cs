@@ -32,7 +32,7 @@ namespace Pharmacy.Presentation.ViewModel
       EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent()
       {
         Show = false,
-        SmartPopupType = ShellRibbonMenuSmartPopupType.ControlCommandsHelp
+        SmartPopupType = ShellRibbonMenuSmartPopupType.AccessKeysList
       });
     }
   }
