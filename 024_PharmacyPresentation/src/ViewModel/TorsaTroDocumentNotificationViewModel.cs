@@ -71,7 +71,7 @@ namespace Pharmacy.Presentation.ViewModel
                     ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<TorsaTroPreviewDocumentDataContract>
                     {
                         Show = true,
-                        SmartPopupType = ShellRibbonMenuSmartPopupType.TorsaTro,
+                        SmartPopupType = ShellRibbonMenuSmartPopupType.PreviewDocument,
                         AdditionalData = new TorsaTroPreviewDocumentDataContract { Document = _document }
                     };
 
