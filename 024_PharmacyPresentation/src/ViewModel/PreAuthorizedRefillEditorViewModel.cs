@@ -730,7 +730,7 @@ namespace Pharmacy.Presentation.ViewModel
 				ShowShellRibbonMenuSmartPopupEvent eShowMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
 				{
 					Show = true,
-					SmartPopupType = ShellRibbonMenuSmartPopupType.MessageModificationPopup,
+					SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
 					AdditionalData = new ShowMessageAdditionalData
 					{
 						Title = PreAuthorizedRefillEditorViewModelResources.SaveFractionnedQtyTitle,
@@ -981,7 +981,7 @@ namespace Pharmacy.Presentation.ViewModel
 			ShowShellRibbonMenuSmartPopupEvent eMessage = new ShowShellRibbonMenuSmartPopupEventShowMessage
 			{
 				Show = true,
-				SmartPopupType = ShellRibbonMenuSmartPopupType.MessageModificationPopup,
+				SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
 				AdditionalData = new ShowMessageAdditionalData
 				{
 					Title = PreAuthorizedRefillEditorViewModelResources.SynchronizeDialogMessageTitle,

@@ -2092,7 +2092,7 @@ namespace Pharmacy.Presentation.ViewModel
                     ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventShowMessage()
                     {
                         Show = true,
-                        SmartPopupType = ShellRibbonMenuSmartPopupType.IncompatibleRxDataEntryTaskItems,
+                        SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                         AdditionalData = new ShowMessageAdditionalData()
                         {
                             Title = WorkOrderEditorControlViewModel_Resources.IncompatibleRxDataEntryTaskItemsTitle,

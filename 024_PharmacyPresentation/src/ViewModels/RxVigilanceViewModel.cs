@@ -826,7 +826,7 @@ namespace Pharmacy.Presentation.ViewModels
                                 ShowShellRibbonMenuSmartPopupEvent evt = new ShowShellRibbonMenuSmartPopupEventShowMessage
                                 {
                                     Show = true,
-                                    SmartPopupType = ShellRibbonMenuSmartPopupType.ConfirmPrintCounsellingSheetWithoutCustomHours,
+                                    SmartPopupType = ShellRibbonMenuSmartPopupType.ShowMessage,
                                     AdditionalData = new ShowMessageAdditionalData
                                     {
                                         Title = LocalizationResource.ConfirmPrintCounsellingSheetWithoutCustomHoursTitle,
