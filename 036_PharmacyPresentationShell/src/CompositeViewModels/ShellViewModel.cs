@@ -1242,6 +1242,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         private void CompliancePackEditorWindow()
         {
             EventManager.Publish(new ShowCompliancePackTemplateManagerEvent());
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.CompliancePackTemplateManager });
         }
 
         public DelegateCommand CarePlanTemplateCommand { get; private set; }
@@ -2098,7 +2099,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
 
         private void SearchReceiptCommandExecute()
         {
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.SignetReceiptList });
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.SearchReceipt });
         }
 
         public DelegateCommand ServicesStatusCommand { get; private set; }
