@@ -37,6 +37,14 @@ namespace Pharmacy.Presentation.ViewModel
     {
         protected MedicationAdministrationRecordParametersBaseViewModel() : base(nameof(MedicationAdministrationRecordParametersBaseViewModel))
         {
+            _addNewPrintingObjectCommand = new DelegateCommand(ExecuteAddNewPrintingObject, AddNewPrintingObjectCanExecute);
+            _moveUpCommand = new DelegateCommand(ExecuteMoveUp, MoveUpCanExecute);
+            _moveDownCommand = new DelegateCommand(ExecuteMoveDown, MoveDownCanExecute);
+            DeleteItemCommand = new DelegateCommand<object>(DeleteItem);
+
+            EventManager.Subscribe<ShowPrintMedicationAdministrationRecordParametersEvent>(OnShowPrintMedicationAdministrationRecordParameters);
+            EventManager.Subscribe<LoadPrintingPreferenceListEvent>(OnLoadPrintingPreferenceListEvent);
+            EventManager.Subscribe<ApplicationInactiveEvent>(OnApplicationInactiveEvent);
         }
 
         #region Commands
