@@ -24,6 +24,19 @@ namespace Pharmacy.Presentation.Views.QC
             PreviewKeyDown += OnPreviewKeyDown;
         }
 
+        /// <summary>
+        /// A PasswordBox cannot bind its password, so each change is handed to the view model.
+        /// </summary>
+        private void TbPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            var vm = DataContext as DisAuthenticationViewModelQC;
+
+            if (vm != null)
+            {
+                vm.Password = TbPassword.Password;
+            }
+        }
+
         private void OnPreviewKeyDown(object sender, KeyEventArgs e)
         {
             var vm = DataContext as DisAuthenticationViewModelQC;
