@@ -87,7 +87,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             // state.
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
             {
-                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.OnlineAppointmentTransactionTile)
+                if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.AppointmentValidationRequest)
                 {
                     _onlineAppointmentDashboardTile = (e as ShowShellRibbonMenuSmartPopupEventWithData<OnlineAppointmentDashboardTileDataContract>)?.AdditionalData;
                     LoadData();
@@ -424,7 +424,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             var showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEvent
             {
                 Show = false,
-                SmartPopupType = ShellRibbonMenuSmartPopupType.OnlineAppointmentTransactionTile
+                SmartPopupType = ShellRibbonMenuSmartPopupType.AppointmentValidationRequest
             };
             EventManager.Publish(showShellRibbonMenuSmartPopupEvent);
 

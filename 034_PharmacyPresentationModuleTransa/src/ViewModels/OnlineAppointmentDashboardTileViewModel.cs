@@ -47,7 +47,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             ShowShellRibbonMenuSmartPopupEvent smartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<OnlineAppointmentDashboardTileDataContract>
                                   {
                                       Show = true,
-                                      SmartPopupType = ShellRibbonMenuSmartPopupType.OnlineAppointmentTransactionTile,
+                                      SmartPopupType = ShellRibbonMenuSmartPopupType.AppointmentValidationRequest,
                                       AdditionalData = _onlineAppointmentDashboardTile
                                   };
             // The popup is only requested through the event; this tile does not open or show it
