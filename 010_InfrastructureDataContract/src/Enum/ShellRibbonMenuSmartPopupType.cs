@@ -146,17 +146,9 @@ namespace Infrastructure.DataContract.Enum
         StationSelector,
         StorageAreaSelector,
         ShelfSelector,
-        TorsaTro,
-        ControlCommandsHelp,
-        IncompatibleRxDataEntryTaskItems,
-        MessageModificationPopup,
-        ConfirmPrintCounsellingSheetWithoutCustomHours,
         SendRxToDispenserParameters,
         ConfigOption,
         DisplayRecurringTaskItem,
-        UpdatePatientDashboardTile,
-        OnlineAppointmentTransactionTile,
-        SignetReceiptList,
         Refraction,
         SpecialTest
     }
