@@ -185,6 +185,8 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IReactionSearchViewModel, ReactionSearchViewModel>();
 			container.RegisterType<IRecentPatientHistoryViewModel, RecentPatientHistoryViewModel>();
 			container.RegisterType<IShellLabTestViewModel, ShellLabTestViewModel>();
+			container.RegisterType<ShellPatientDetailViewModel>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IShellPatientDetailViewModel, ShellPatientDetailViewModel>();
 			container.RegisterType<ISimilarPatientViewModel, SimilarPatientViewModel>();
 			container.RegisterType<IUpdateFamilyCoverageItemRowViewModel, UpdateFamilyCoverageItemRowViewModel>();
 			container.RegisterType<IUpdateFamilyCoverageItemViewModel, UpdateFamilyCoverageItemViewModel>();
