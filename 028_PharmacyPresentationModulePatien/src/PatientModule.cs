@@ -74,6 +74,7 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			// View models
 			container.RegisterType<IAllergySearchAutoCompleteProvider, AllergySearchAutoCompleteProvider>();
+			container.RegisterType<Pharmacy.Presentation.Container.Interface.IAuthorizationGridViewModel, AuthorizationGridViewModel>();
 			container.RegisterType<ICarePlanNoteScannedImagesBrowserViewModel, CarePlanNoteScannedImagesBrowserViewModel>();
 			container.RegisterType<ICarePlanSearchAutoCompleteBoxViewModel, CarePlanSearchAutoCompleteBoxViewModel>();
 			container.RegisterType<ICarePlanTemplateEditorViewModel, CarePlanTemplateEditorViewModel>();
@@ -84,9 +85,11 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<ICommunicationTemplateManagerGridItemViewModel, CommunicationTemplateManagerGridItemViewModel>();
 			container.RegisterType<ICommunicationTemplateManagerViewModel, CommunicationTemplateManagerViewModel>();
 			container.RegisterType<IGroupPatientListViewItemModel, GroupPatientListViewItemModel>();
+			container.RegisterType<IHealthcareProviderSearchViewModel, HealthcareProviderSearchViewModel>();
 			container.RegisterType<ILabTestsManagerViewModel, LabTestsManagerViewModel>();
 			container.RegisterType<IPaperClaimCardTemplateManagerViewModel, PaperClaimCardTemplateManagerViewModel>();
 			container.RegisterType<IPatientAccountsViewModel, PatientAccountsViewModel>();
+			container.RegisterType<IPatientAppointmentsViewModel, PatientAppointmentsViewModel>();
 			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
 			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
 			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
