@@ -12,6 +12,8 @@ using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.PrismEvent;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
@@ -22,7 +24,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     public class ShellPatientDetailViewModel : CompositeViewModel, IShellPatientDetailViewModel
     {
         private readonly Lazy<IShellPatientHeaderController> _shellPatientHeaderController;
+        private readonly Lazy<ISimilarPatientViewModel> _similarPatient;
         private PatientDataContract _patient;
+        private bool _isSimilarPatientOpen;
 
         private IEnumerable<StringDataContract> _insurances = Enumerable.Empty<StringDataContract>();
         private IEnumerable<StringDataContract> _medicalConditions = Enumerable.Empty<StringDataContract>();
@@ -34,6 +38,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             : base(typeof(ShellPatientDetailViewModel).Name)
         {
             _shellPatientHeaderController = new Lazy<IShellPatientHeaderController>(shellPatientHeaderControllerFactory);
+            _similarPatient = GetViewModelFactory<ISimilarPatientViewModel>(false);
+
+            // The create patient workflow's similar patient request: the tab's popup shows the
+            // candidates, and the choice closes it (CloseSimilarPatientSelectionEvent).
+            EventManager.Subscribe<ShowSimilarPatientSelectionEvent>(OnShowSimilarPatientSelection);
+            EventManager.Subscribe<CloseSimilarPatientSelectionEvent>(e => IsSimilarPatientOpen = false);
         }
 
         #region Properties
@@ -61,6 +71,18 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public string AllergiesSummary => Join(_allergies);
 
         public string IntolerancesSummary => Join(_intolerances);
+
+        public ISimilarPatientViewModel SimilarPatient => _similarPatient.Value;
+
+        public bool IsSimilarPatientOpen
+        {
+            get { return _isSimilarPatientOpen; }
+            set
+            {
+                _isSimilarPatientOpen = value;
+                RaisePropertyChanged(() => IsSimilarPatientOpen);
+            }
+        }
 
         #endregion
 
@@ -126,6 +148,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         #endregion
 
         #region Methods
+
+        private void OnShowSimilarPatientSelection(ShowSimilarPatientSelectionEvent e)
+        {
+            SimilarPatient.SetSimilarPatientData(e.SimilarPatients?.Results?.ToArray() ?? new PatientDataContract[0], e.ResponseCallback);
+            IsSimilarPatientOpen = true;
+        }
 
         private bool IsShown(PatientDataContract patient)
         {
