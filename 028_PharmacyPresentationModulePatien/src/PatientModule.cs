@@ -96,8 +96,10 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientCarePlanMetadataListViewModel, PatientCarePlanMetadataListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
 			container.RegisterType<IPatientCarePlanNoteDetailViewModel, PatientCarePlanNoteDetailViewModel>();
+			// The care plan note list and group detail views create their own view model, which the composite must share.
+			container.RegisterType<PatientCarePlanNoteGroupDetailViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
-			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
+			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewItemModel, PatientClinicalInformationGridViewItemModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewModel, PatientClinicalInformationGridViewModel>();
