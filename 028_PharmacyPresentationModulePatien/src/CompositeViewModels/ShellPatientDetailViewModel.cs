@@ -10,6 +10,7 @@ using Infrastructure.DataContract.Interface;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Interface;
@@ -25,6 +26,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     {
         private readonly Lazy<IShellPatientHeaderController> _shellPatientHeaderController;
         private readonly Lazy<ISimilarPatientViewModel> _similarPatient;
+        private readonly BirthDateConverter _birthDateConverter = new BirthDateConverter();
         private PatientDataContract _patient;
         private bool _isSimilarPatientOpen;
 
@@ -55,6 +57,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public string PatientName => _patient == null ? string.Empty : ((IPersonDataContract)_patient).FullName(FullNameFormat.LastCommaFirst);
 
         public string PatientBirthDate => _patient?.BirthDate.GetLocalizedDate(CultureInfo.CurrentUICulture) ?? string.Empty;
+
+        public string PatientAge => _patient?.BirthDate == null ? string.Empty : (string)_birthDateConverter.Convert(_patient.BirthDate, typeof(string), null, null);
 
         public string PatientGender => _patient == null ? string.Empty : EnumHelper<PersonGender>.GetLocalizedText(_patient.Gender, null);
 
