@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Windows.Input;
+using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
@@ -9,6 +11,7 @@ using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Container.Interface.Patient;
@@ -46,6 +49,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             // candidates, and the choice closes it (CloseSimilarPatientSelectionEvent).
             EventManager.Subscribe<ShowSimilarPatientSelectionEvent>(OnShowSimilarPatientSelection);
             EventManager.Subscribe<CloseSimilarPatientSelectionEvent>(e => IsSimilarPatientOpen = false);
+
+            // The header's group patient list and pre-authorized refills popups open as the ribbon's
+            // smart popups do: their view models answer ShowShellRibbonMenuSmartPopupEvent.
+            GroupPatientListCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.GroupPatientList }));
+            PatientPreAuthorizedRefillsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillList }));
+            ModalOverlayHelper.SmartPopupsIsOpenChanged += (s, e) => RaisePropertyChanged(() => SmartPopupsIsOpen);
         }
 
         #region Properties
@@ -77,6 +86,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public string IntolerancesSummary => Join(_intolerances);
 
         public ISimilarPatientViewModel SimilarPatient => _similarPatient.Value;
+
+        public ICommand GroupPatientListCommand { get; private set; }
+
+        public ICommand PatientPreAuthorizedRefillsCommand { get; private set; }
+
+        public Dictionary<ShellRibbonMenuSmartPopupType, bool> SmartPopupsIsOpen => ModalOverlayHelper.SmartPopupsIsOpen;
 
         public bool IsSimilarPatientOpen
         {
