@@ -31,6 +31,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly DelegateCommand _printLabResultsCommand;
         private readonly DelegateCommand _managePatientLabReferenceRangesCommand;
         private readonly DelegateCommand _dsqLabResultsCommand;
+        private readonly DelegateCommand _labTestCreateCommand;
 
         public PatientLabTestCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<IPatientLabTestController> patientLabTestControllerFactory)
             : base(typeof(PatientLabTestCompositeViewModel).Name)
@@ -47,6 +48,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             _managePatientLabReferenceRangesCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabReferenceRanges }));
             _dsqLabResultsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTestDSQDetail }));
+            _labTestCreateCommand = new DelegateCommand(() => EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<LabResultDataContract> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientLabTest, AdditionalData = new LabResultDataContract() }));
 
             RegisterCommands(this, ButtonCommandContext.LabTests);
         }
@@ -94,6 +96,14 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public ICommand ManagePatientLabReferenceRangesCommand => _managePatientLabReferenceRangesCommand;
 
         public ICommand DsqLabResultsCommand => _dsqLabResultsCommand;
+
+        /// <summary>
+        /// The ribbon's new lab result and lab test manager buttons: the lab result popup, and the
+        /// manager on the test selected in the detail.
+        /// </summary>
+        public ICommand LabTestCreateCommand => _labTestCreateCommand;
+
+        public ICommand ManageLabTestCommand => PatientLabTestDetail.ManageLabTestCommand;
 
         #endregion
 

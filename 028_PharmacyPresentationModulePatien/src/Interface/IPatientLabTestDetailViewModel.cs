@@ -1,3 +1,4 @@
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
@@ -14,5 +15,6 @@ namespace Pharmacy.Presentation.Module.Patient.Interface
         /// </summary>
         void RefreshView(PatientLabTestItemViewModel selectedLabTest, bool includeDeletedResults);
         void ValidatePatientUpdateWorkflow();
+        DelegateCommand ManageLabTestCommand { get; }
     }
 }
