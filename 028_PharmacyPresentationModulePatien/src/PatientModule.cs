@@ -290,8 +290,12 @@ namespace Pharmacy.Presentation.Module.Patient
 				// Patient Search in Direct View
 				.RegisterViewWithViewFactory(container, new[]
 				{
-					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
-				})
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion"),
+					ViewProperties.CreateInstance<PatientSearchDisViewAB>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Alberta, "PatientSearchDisRegion")
+				}
+				.Union(ViewProperties.CreateInstance<PatientSearchDisView>(ViewportViews.PatientDisSearch,
+					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSearchDisRegion"))
+				.ToArray())
 
 				// Observations
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientObservation,
