@@ -39,7 +39,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             ShowShellRibbonMenuSmartPopupEvent showEvent = new ShowShellRibbonMenuSmartPopupEventWithData<UpdatePatientDashboardTileDetailsDataContract>()
             {
                 Show = true,
-                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.UpdatePatientDashboardTile,
+                SmartPopupType = Infrastructure.DataContract.Enum.ShellRibbonMenuSmartPopupType.UpdatePatientFile,
                 AdditionalData = new UpdatePatientDashboardTileDetailsDataContract()
                 {
                     FullPatient = ViewModelFactory.ApplicationContext.ActivePatient.Clone() as PatientDataContract,

@@ -111,7 +111,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 	        var args = new ShowShellRibbonMenuSmartPopupEventWithData<TaskItemDataContract>()
 	        {
 	            Show = true,
-	            SmartPopupType = ShellRibbonMenuSmartPopupType.DisplayRecurringTaskItem,
+	            SmartPopupType = ShellRibbonMenuSmartPopupType.TaskItemEditor,
 	            AdditionalData = taskItem
 	        };
 	        EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(args);
