@@ -147,8 +147,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void RaiseClosingEvent()
         {
             // Closing is done by publishing an event that hides the ribbon smart popup of type
-            // ConfigOption.
-            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.ConfigOption });
+            // PatientUnmerge.
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientUnmerge });
         }
 
         private void ResetViewModel()
