@@ -1,6 +1,3 @@
-using Pharmacy.Presentation.Helpers;
-using Pharmacy.Presentation.Module.Patient.ViewModels;
-
 namespace Pharmacy.Presentation.Module.Patient.Views
 {
     /// <summary>
@@ -11,7 +8,7 @@ namespace Pharmacy.Presentation.Module.Patient.Views
         public PatientDetailProfessionalsServicesView()
         {
             InitializeComponent();
-            DataContext = ViewModelCreator.TryCreate<PatientDetailProfessionalsServicesViewModel>();
+            // The DataContext is the patient composite's ProfessionalServiceGrid, handed by the region host.
         }
     }
 }
