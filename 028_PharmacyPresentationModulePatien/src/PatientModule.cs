@@ -74,6 +74,7 @@ namespace Pharmacy.Presentation.Module.Patient
 
 			// View models
 			container.RegisterType<IAllergySearchAutoCompleteProvider, AllergySearchAutoCompleteProvider>();
+			container.RegisterType<Pharmacy.Presentation.Container.Interface.IAuthorizationGridViewModel, AuthorizationGridViewModel>();
 			container.RegisterType<ICarePlanNoteScannedImagesBrowserViewModel, CarePlanNoteScannedImagesBrowserViewModel>();
 			container.RegisterType<ICarePlanSearchAutoCompleteBoxViewModel, CarePlanSearchAutoCompleteBoxViewModel>();
 			container.RegisterType<ICarePlanTemplateEditorViewModel, CarePlanTemplateEditorViewModel>();
@@ -84,17 +85,21 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<ICommunicationTemplateManagerGridItemViewModel, CommunicationTemplateManagerGridItemViewModel>();
 			container.RegisterType<ICommunicationTemplateManagerViewModel, CommunicationTemplateManagerViewModel>();
 			container.RegisterType<IGroupPatientListViewItemModel, GroupPatientListViewItemModel>();
+			container.RegisterType<IHealthcareProviderSearchViewModel, HealthcareProviderSearchViewModel>();
 			container.RegisterType<ILabTestsManagerViewModel, LabTestsManagerViewModel>();
 			container.RegisterType<IPaperClaimCardTemplateManagerViewModel, PaperClaimCardTemplateManagerViewModel>();
 			container.RegisterType<IPatientAccountsViewModel, PatientAccountsViewModel>();
+			container.RegisterType<IPatientAppointmentsViewModel, PatientAppointmentsViewModel>();
 			container.RegisterType<IPatientAppointmentsCarePlanNoteGridViewItemModel, PatientAppointmentsCarePlanNoteGridViewItemModel>();
 			container.RegisterType<IPatientAppointmentsGridViewItemModel, PatientAppointmentsGridViewItemModel>();
 			container.RegisterType<IPatientAutoRefillPreferencesViewModel, PatientAutoRefillPreferencesViewModel>();
 			container.RegisterType<IPatientCarePlanMetadataListViewModel, PatientCarePlanMetadataListViewModel>();
 			container.RegisterType<IPatientCarePlanNoteAppointmentsViewModel, PatientCarePlanNoteAppointmentsViewModel>();
 			container.RegisterType<IPatientCarePlanNoteDetailViewModel, PatientCarePlanNoteDetailViewModel>();
+			// The care plan note list and group detail views create their own view model, which the composite must share.
+			container.RegisterType<PatientCarePlanNoteGroupDetailViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
-			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>();
+			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewItemModel, PatientClinicalInformationGridViewItemModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewModel, PatientClinicalInformationGridViewModel>();
@@ -185,6 +190,8 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IReactionSearchViewModel, ReactionSearchViewModel>();
 			container.RegisterType<IRecentPatientHistoryViewModel, RecentPatientHistoryViewModel>();
 			container.RegisterType<IShellLabTestViewModel, ShellLabTestViewModel>();
+			container.RegisterType<ShellPatientDetailViewModel>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IShellPatientDetailViewModel, ShellPatientDetailViewModel>();
 			container.RegisterType<ISimilarPatientViewModel, SimilarPatientViewModel>();
 			container.RegisterType<IUpdateFamilyCoverageItemRowViewModel, UpdateFamilyCoverageItemRowViewModel>();
 			container.RegisterType<IUpdateFamilyCoverageItemViewModel, UpdateFamilyCoverageItemViewModel>();
@@ -283,8 +290,12 @@ namespace Pharmacy.Presentation.Module.Patient
 				// Patient Search in Direct View
 				.RegisterViewWithViewFactory(container, new[]
 				{
-					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion")
-				})
+					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion"),
+					ViewProperties.CreateInstance<PatientSearchDisViewAB>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Alberta, "PatientSearchDisRegion")
+				}
+				.Union(ViewProperties.CreateInstance<PatientSearchDisView>(ViewportViews.PatientDisSearch,
+					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSearchDisRegion"))
+				.ToArray())
 
 				// Observations
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientObservation,

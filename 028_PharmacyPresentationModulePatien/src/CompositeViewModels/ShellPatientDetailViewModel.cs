@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Windows.Input;
+using Infrastructure.Common.Helpers;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Formatter;
@@ -9,9 +11,13 @@ using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Interface;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Converter;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.Interface;
+using Pharmacy.Presentation.PrismEvent;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
@@ -22,7 +28,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     public class ShellPatientDetailViewModel : CompositeViewModel, IShellPatientDetailViewModel
     {
         private readonly Lazy<IShellPatientHeaderController> _shellPatientHeaderController;
+        private readonly Lazy<ISimilarPatientViewModel> _similarPatient;
+        private readonly BirthDateConverter _birthDateConverter = new BirthDateConverter();
         private PatientDataContract _patient;
+        private bool _isSimilarPatientOpen;
 
         private IEnumerable<StringDataContract> _insurances = Enumerable.Empty<StringDataContract>();
         private IEnumerable<StringDataContract> _medicalConditions = Enumerable.Empty<StringDataContract>();
@@ -34,6 +43,18 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             : base(typeof(ShellPatientDetailViewModel).Name)
         {
             _shellPatientHeaderController = new Lazy<IShellPatientHeaderController>(shellPatientHeaderControllerFactory);
+            _similarPatient = GetViewModelFactory<ISimilarPatientViewModel>(false);
+
+            // The create patient workflow's similar patient request: the tab's popup shows the
+            // candidates, and the choice closes it (CloseSimilarPatientSelectionEvent).
+            EventManager.Subscribe<ShowSimilarPatientSelectionEvent>(OnShowSimilarPatientSelection);
+            EventManager.Subscribe<CloseSimilarPatientSelectionEvent>(e => IsSimilarPatientOpen = false);
+
+            // The header's group patient list and pre-authorized refills popups open as the ribbon's
+            // smart popups do: their view models answer ShowShellRibbonMenuSmartPopupEvent.
+            GroupPatientListCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.GroupPatientList }));
+            PatientPreAuthorizedRefillsCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PreAuthorizedRefillList }));
+            ModalOverlayHelper.SmartPopupsIsOpenChanged += (s, e) => RaisePropertyChanged(() => SmartPopupsIsOpen);
         }
 
         #region Properties
@@ -45,6 +66,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public string PatientName => _patient == null ? string.Empty : ((IPersonDataContract)_patient).FullName(FullNameFormat.LastCommaFirst);
 
         public string PatientBirthDate => _patient?.BirthDate.GetLocalizedDate(CultureInfo.CurrentUICulture) ?? string.Empty;
+
+        public string PatientAge => _patient?.BirthDate == null ? string.Empty : (string)_birthDateConverter.Convert(_patient.BirthDate, typeof(string), null, null);
 
         public string PatientGender => _patient == null ? string.Empty : EnumHelper<PersonGender>.GetLocalizedText(_patient.Gender, null);
 
@@ -61,6 +84,24 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public string AllergiesSummary => Join(_allergies);
 
         public string IntolerancesSummary => Join(_intolerances);
+
+        public ISimilarPatientViewModel SimilarPatient => _similarPatient.Value;
+
+        public ICommand GroupPatientListCommand { get; private set; }
+
+        public ICommand PatientPreAuthorizedRefillsCommand { get; private set; }
+
+        public Dictionary<ShellRibbonMenuSmartPopupType, bool> SmartPopupsIsOpen => ModalOverlayHelper.SmartPopupsIsOpen;
+
+        public bool IsSimilarPatientOpen
+        {
+            get { return _isSimilarPatientOpen; }
+            set
+            {
+                _isSimilarPatientOpen = value;
+                RaisePropertyChanged(() => IsSimilarPatientOpen);
+            }
+        }
 
         #endregion
 
@@ -126,6 +167,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         #endregion
 
         #region Methods
+
+        private void OnShowSimilarPatientSelection(ShowSimilarPatientSelectionEvent e)
+        {
+            SimilarPatient.SetSimilarPatientData(e.SimilarPatients?.Results?.ToArray() ?? new PatientDataContract[0], e.ResponseCallback);
+            IsSimilarPatientOpen = true;
+        }
 
         private bool IsShown(PatientDataContract patient)
         {
