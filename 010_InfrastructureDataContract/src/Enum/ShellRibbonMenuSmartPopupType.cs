@@ -147,8 +147,6 @@ namespace Infrastructure.DataContract.Enum
         StorageAreaSelector,
         ShelfSelector,
         SendRxToDispenserParameters,
-        ConfigOption,
-        DisplayRecurringTaskItem,
         Refraction,
         SpecialTest
     }
