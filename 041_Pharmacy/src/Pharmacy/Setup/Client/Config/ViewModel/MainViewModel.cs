@@ -511,7 +511,8 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
 
         /// <summary>
         /// Runs the save on the task factory's scheduler and clears the busy state in a
-        /// continuation, which runs whether the save succeeded or threw.
+        /// continuation on the caller's (window's) thread, which runs whether the save succeeded
+        /// or threw; Application.Shutdown must be called on that thread.
         /// </summary>
         private void Save(bool exitAfterSave)
         {
@@ -531,7 +532,7 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
                                                 }
 
                                                 return;
-                                            });
+                                            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void Save()
