@@ -22,7 +22,6 @@ namespace Pharmacy.Presentation.Shell.Restarter
             if (e.Args.Skip(3).Contains(ApplicationExtension.NewVersionArgument))
             {
                 var messageView = new MessageView();
-                messageView.NewVersion.Text = "A new version is available: the application restarts.";
                 messageView.Show();
             }
 
