@@ -323,6 +323,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _reactivateStoppedRxCommand = new DelegateCommand(ReactivateStoppedPrescriptions);
             _startStopRxCommand = new DelegateCommand<CloseDiscontinuationEvent>(StopPrescriptions);
             PrescriptionCommands.StartUpdateRxCommand.RegisterCommand(_startStopRxCommand);
+            // The screen's save and cancel buttons (PrescriptionSaveCancelButtons) save or cancel the Rx workflow on screen.
+            _savePrescriptionCommand = new DelegateCommand(SavePrescription, CanSavePrescription);
+            _cancelSavePrescriptionCommand = new DelegateCommand(CancelSavePrescription, CanCancelSavePrescription);
+            PrescriptionCommands.SavePrescriptionCompositeCommand.RegisterCommand(_savePrescriptionCommand);
+            PrescriptionCommands.CancelSavePrescriptionCompositeCommand.RegisterCommand(_cancelSavePrescriptionCommand);
             _submitDispensesToDisCommand = new DelegateCommand(SubmitDispensesToDis);
             _batchImportPrescriptionCommand = new DelegateCommand(ImportDisPrescriptionsLocally);
             _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
@@ -558,6 +563,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 e.WorkflowDataContext.TryAddRequestData(e.RequestName, prescriptionService);
             }
+            RefreshSaveCancel();
         }
 
         /// <summary>The waive items of the claims, shown by the claiming waive popup.</summary>
@@ -614,6 +620,59 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     NotificationId = _claimingWaiveWorkflowNotification.NotificationId,
                 }
             });
+        }
+
+        /// <summary>The workflow proxy (create, update or refill) of the Rx on screen.</summary>
+        private IPrescriptionWorkflowProxy CurrentPrescriptionWorkflowProxy
+        {
+            get { return _currentPrescriptionProxy as IPrescriptionWorkflowProxy; }
+        }
+
+        private bool CanSavePrescription()
+        {
+            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanSavePrescription(_currentContext);
+        }
+
+        /// <summary>The prescription service of the screen as it stands answers the workflow's request, which is then saved.</summary>
+        private void SavePrescription()
+        {
+            if (!CanSavePrescription())
+            {
+                return;
+            }
+            var prescriptionService = RebuildPrescriptionServiceBeforeSave();
+            if (prescriptionService != null)
+            {
+                _currentContext.TryAddRequestData(CurrentPrescriptionWorkflowProxy.GetPrescriptionServiceDataContractRequest(_currentContext), prescriptionService);
+            }
+            CurrentPrescriptionWorkflowProxy.SavePrescription(_currentContext);
+        }
+
+        private bool CanCancelSavePrescription()
+        {
+            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext);
+        }
+
+        private void CancelSavePrescription()
+        {
+            if (CanCancelSavePrescription())
+            {
+                CurrentPrescriptionWorkflowProxy.CancelSavePrescription(_currentContext);
+            }
+        }
+
+        /// <summary>A refresh of the Rx workflow on screen refreshes its save and cancel buttons.</summary>
+        public override void OnRefreshState(object sender, WorkflowRefreshEventArgs e)
+        {
+            RefreshSaveCancel();
+        }
+
+        /// <summary>The save and cancel commands and the toolbar that shows them (PrescriptionSaveCancelButtonsViewModel) read their state again.</summary>
+        private void RefreshSaveCancel()
+        {
+            _savePrescriptionCommand.RaiseCanExecuteChanged();
+            _cancelSavePrescriptionCommand.RaiseCanExecuteChanged();
+            EventManager.Publish(new PrescriptionSaveCancelCanExecuteChangedEvent());
         }
 
         /// <summary>The French and English text of a message of the prescription screen.</summary>
