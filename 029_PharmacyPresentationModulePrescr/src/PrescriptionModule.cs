@@ -423,7 +423,7 @@ namespace Pharmacy.Presentation.Module.Prescription
         #region Prepare Views And Viewports
 
         /// <summary>
-        /// Puts the prescription popups in the ribbon's smart popup regions.
+        /// Puts the prescription popups in the ribbon's smart popup regions, and its save and cancel buttons on the ribbon's right.
         /// </summary>
         public override void Configure(IRegionManager regionManager, IUnityContainer container)
         {
@@ -453,6 +453,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
             RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
+            // save and cancel buttons right
+            regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
         }
 
 
