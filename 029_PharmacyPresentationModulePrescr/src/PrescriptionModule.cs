@@ -455,6 +455,29 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
             // save and cancel buttons right
             regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
+            // the panes of the prescription screen (PrescriptionDetailCompositeView), which take its PrescriptionViewModel
+            regionManager.RegisterViewWithRegion<PrescriptionDetailView>("RxDetailLeftRegionDetail");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDetailView>("RxDetailLeftRegionAdminServDetail");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPharmacoProfileView>("RxDetailLeftRegionAdminServPharmacoProfile");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServEmergencyTransportView>("RxDetailLeftRegionAdminServEmergencyTransport");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDrugTeachingView>("RxDetailLeftRegionAdminServDrugTeaching");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDeprescribingView>("RxDetailLeftRegionAdminServDeprescribing");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPalliativeCareClientSupportView>("RxDetailLeftRegionAdminServPalliativeCareClientSupport");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServClientSupportAfterHospitalizationView>("RxDetailLeftRegionAdminServClientSupportAfterHospitalization");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServEmergencyDrugAdministrationView>("RxDetailLeftRegionAdminServEmergencyDrugAdministration");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPharmaceuticalAssessmentOTCView>("RxDetailLeftRegionAdminServPharmaceuticalAssessmentOTC");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServVaccineView>("RxDetailLeftRegionAdminServVaccine");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServOnCallServiceView>("RxDetailLeftRegionAdminServOnCallService");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServClinicalServiceClaimOnlyView>("RxDetailLeftRegionAdminServClinicalServiceClaimOnly");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServWaiverFeeForLateRegistrationView>("RxDetailLeftRegionAdminServWaiverFeeForLateRegistration");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPatientSupportProgramView>("RxDetailLeftRegionAdminServPatientSupportProgram");
+            regionManager.RegisterViewWithRegion<PrescriptionQuantityView>("RxDetailLeftRegionQuantity");
+            regionManager.RegisterViewWithRegion<PrescriptionSIGView>("RxDetailLeftRegionSig");
+            regionManager.RegisterViewWithRegion<PrescriptionPrescriberView>("RxDetailLeftRegionPrescriber");
+            regionManager.RegisterViewWithRegion<PrescriptionPricingView>("RxDetailLeftRegionPricing");
+            regionManager.RegisterViewWithRegion<PrescriptionStakeholderView>("RxDetailLeftRegionStakeholder");
+            regionManager.RegisterViewWithRegion<PrescriptionXferInView>("RxDetailLeftRegionXferIn");
+            regionManager.RegisterViewWithRegion<PrescriptionXferView>("RxDetailLeftRegionXfer");
         }
 
 
