@@ -453,6 +453,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
             RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
+            // the Rx tab of the viewport header (ShellPrescriptionView) opens the patient's Rx profile
+            regionManager.RegisterViewWithRegion<ShellPrescriptionView>("ShellPrescriptionRegion");
             // save and cancel buttons right
             regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
             // the panes of the prescription screen (PrescriptionDetailCompositeView), which take its PrescriptionViewModel
