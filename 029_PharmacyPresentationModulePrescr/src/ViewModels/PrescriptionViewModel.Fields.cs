@@ -328,6 +328,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _cancelSavePrescriptionCommand = new DelegateCommand(CancelSavePrescription, CanCancelSavePrescription);
             PrescriptionCommands.SavePrescriptionCompositeCommand.RegisterCommand(_savePrescriptionCommand);
             PrescriptionCommands.CancelSavePrescriptionCompositeCommand.RegisterCommand(_cancelSavePrescriptionCommand);
+            // Ctrl+S and Ctrl+Q (ShellPrescriptionViewModel) save or cancel the same way.
+            EventManager.Subscribe<SaveCancelPrescriptionEvent>(e => { if (e.IsCancel) CancelSavePrescription(); else SavePrescription(); });
             _submitDispensesToDisCommand = new DelegateCommand(SubmitDispensesToDis);
             _batchImportPrescriptionCommand = new DelegateCommand(ImportDisPrescriptionsLocally);
             _adaptRenewPrescriptionCommand = new DelegateCommand(AdaptRenewPrescriptions);
