@@ -455,6 +455,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
             // the Rx tab of the viewport header (ShellPrescriptionView) opens the patient's Rx profile
             regionManager.RegisterViewWithRegion<ShellPrescriptionView>("ShellPrescriptionRegion");
+            // the Rx toolbar (PrescriptionButtons, whose view model gives the ribbon's RxStop button its command) in the shell's left toolbar tray
+            regionManager.RegisterViewWithRegion<PrescriptionButtons>("ToolBarTrayLeftSideHost");
             // save and cancel buttons right
             regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
             // the panes of the prescription screen (PrescriptionDetailCompositeView), which take its PrescriptionViewModel
