@@ -423,7 +423,7 @@ namespace Pharmacy.Presentation.Module.Prescription
         #region Prepare Views And Viewports
 
         /// <summary>
-        /// Puts the prescription popups in the ribbon's smart popup regions.
+        /// Puts the prescription popups in the ribbon's smart popup regions, and its save and cancel buttons on the ribbon's right.
         /// </summary>
         public override void Configure(IRegionManager regionManager, IUnityContainer container)
         {
@@ -453,6 +453,35 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
             RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
+            // the Rx tab of the viewport header (ShellPrescriptionView) opens the patient's Rx profile
+            regionManager.RegisterViewWithRegion<ShellPrescriptionView>("ShellPrescriptionRegion");
+            // the Rx toolbar (PrescriptionButtons, whose view model gives the ribbon's RxStop button its command) in the shell's left toolbar tray
+            regionManager.RegisterViewWithRegion<PrescriptionButtons>("ToolBarTrayLeftSideHost");
+            // save and cancel buttons right
+            regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
+            // the panes of the prescription screen (PrescriptionDetailCompositeView), which take its PrescriptionViewModel
+            regionManager.RegisterViewWithRegion<PrescriptionDetailView>("RxDetailLeftRegionDetail");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDetailView>("RxDetailLeftRegionAdminServDetail");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPharmacoProfileView>("RxDetailLeftRegionAdminServPharmacoProfile");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServEmergencyTransportView>("RxDetailLeftRegionAdminServEmergencyTransport");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDrugTeachingView>("RxDetailLeftRegionAdminServDrugTeaching");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServDeprescribingView>("RxDetailLeftRegionAdminServDeprescribing");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPalliativeCareClientSupportView>("RxDetailLeftRegionAdminServPalliativeCareClientSupport");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServClientSupportAfterHospitalizationView>("RxDetailLeftRegionAdminServClientSupportAfterHospitalization");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServEmergencyDrugAdministrationView>("RxDetailLeftRegionAdminServEmergencyDrugAdministration");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPharmaceuticalAssessmentOTCView>("RxDetailLeftRegionAdminServPharmaceuticalAssessmentOTC");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServVaccineView>("RxDetailLeftRegionAdminServVaccine");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServOnCallServiceView>("RxDetailLeftRegionAdminServOnCallService");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServClinicalServiceClaimOnlyView>("RxDetailLeftRegionAdminServClinicalServiceClaimOnly");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServWaiverFeeForLateRegistrationView>("RxDetailLeftRegionAdminServWaiverFeeForLateRegistration");
+            regionManager.RegisterViewWithRegion<PrescriptionAdminServPatientSupportProgramView>("RxDetailLeftRegionAdminServPatientSupportProgram");
+            regionManager.RegisterViewWithRegion<PrescriptionQuantityView>("RxDetailLeftRegionQuantity");
+            regionManager.RegisterViewWithRegion<PrescriptionSIGView>("RxDetailLeftRegionSig");
+            regionManager.RegisterViewWithRegion<PrescriptionPrescriberView>("RxDetailLeftRegionPrescriber");
+            regionManager.RegisterViewWithRegion<PrescriptionPricingView>("RxDetailLeftRegionPricing");
+            regionManager.RegisterViewWithRegion<PrescriptionStakeholderView>("RxDetailLeftRegionStakeholder");
+            regionManager.RegisterViewWithRegion<PrescriptionXferInView>("RxDetailLeftRegionXferIn");
+            regionManager.RegisterViewWithRegion<PrescriptionXferView>("RxDetailLeftRegionXfer");
         }
 
 
