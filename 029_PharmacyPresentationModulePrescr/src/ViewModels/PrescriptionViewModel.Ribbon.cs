@@ -160,22 +160,30 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private List<PrescriptionServiceDataContract> GetRibbonPrescriptionServices()
         {
-            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            var gathered = GatherCheckedPrescriptionServices(PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand, false);
+            if (gathered.Any())
             {
-                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
-                WithDetail = true,
-                IncludeOnlyChecked = true
-            };
-            PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand.Execute(gathered);
-            if (gathered.PrescriptionServices.Any())
-            {
-                return gathered.PrescriptionServices;
+                return gathered;
             }
 
             var selected = PrescriptionList.SelectedPrescription();
             var prescriptionService = selected?.PrescriptionServiceSummary == null ? null
                 : _prescriptionControllerFactory.Value.GetPrescriptionService(selected.PrescriptionServiceSummary.PrescriptionServiceUniqueId);
             return prescriptionService == null ? new List<PrescriptionServiceDataContract>() : new List<PrescriptionServiceDataContract> { prescriptionService };
+        }
+
+        /// <summary>The checked prescription services (with their detail) that the Rx lists gather through the command.</summary>
+        private static List<PrescriptionServiceDataContract> GatherCheckedPrescriptionServices(CompositeCommand gatherCommand, bool onlyWithPatientPortalRequest)
+        {
+            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            {
+                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
+                WithDetail = true,
+                IncludeOnlyChecked = true,
+                IncludeOnlyHasPatientPortalRequest = onlyWithPatientPortalRequest
+            };
+            gatherCommand.Execute(gathered);
+            return gathered.PrescriptionServices;
         }
 
         private static WorkflowTransferPrescriptionContextDataContract ToTransferContext(PrescriptionServiceDataContract prescriptionService)
@@ -275,14 +283,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The checked EHR (DIS) Rx are imported as local Rx.</summary>
         private void ImportDisPrescriptionsLocally()
         {
-            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
-            {
-                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
-                WithDetail = true,
-                IncludeOnlyChecked = true
-            };
-            PrescriptionCommands.GatherCheckedDisPrescriptionServicesCompositeCommand.Execute(gathered);
-            var copies = gathered.PrescriptionServices
+            var copies = GatherCheckedPrescriptionServices(PrescriptionCommands.GatherCheckedDisPrescriptionServicesCompositeCommand, false)
                 .Select(s => new CopyPrescriptionDataContract { PatientUniqueId = ActivePatientUniqueId, ImportedService = s })
                 .ToList();
             if (copies.Any())
@@ -340,25 +341,25 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Resends the claim of each Rx through the update of its service (with the old RAMQ number when asked).</summary>
         private void ResendClaims(bool useOldRamqNumber)
         {
-            foreach (var prescriptionService in GetRibbonPrescriptionServices())
-            {
-                _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
-                    prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
-                    (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
-                    null, null, true, false, null, false, null, useOldRamqNumber, null);
-            }
+            UpdateRibbonPrescriptionServices(true, false, null, useOldRamqNumber);
         }
 
-        /// <summary>Each Rx is updated to apply an authorization code to its claim.</summary>
-        private void ApplyAuthorizations()
+        /// <summary>Each Rx the ribbon acts on is updated through the update of its service, with the claim options and status change given.</summary>
+        private void UpdateRibbonPrescriptionServices(bool isResendClaim, bool applyAuthorization, PrescriptionStatusChangeDataContract prescriptionStatusChange, bool useOldRamqNumber)
         {
             foreach (var prescriptionService in GetRibbonPrescriptionServices())
             {
                 _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
                     prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
                     (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
-                    null, null, false, false, null, true, null, false, null);
+                    null, null, isResendClaim, false, null, applyAuthorization, prescriptionStatusChange, useOldRamqNumber, null);
             }
+        }
+
+        /// <summary>Each Rx is updated to apply an authorization code to its claim.</summary>
+        private void ApplyAuthorizations()
+        {
+            UpdateRibbonPrescriptionServices(false, true, null, false);
         }
 
         /// <summary>The NIHB popup confirms the resend (its fee choice has no carrier on the update); the claims are resent.</summary>
@@ -532,13 +533,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>Each Rx takes the status through the update of its service.</summary>
         private void ChangePrescriptionStatus(PrescriptionStatusChangeDataContract prescriptionStatusChange)
         {
-            foreach (var prescriptionService in GetRibbonPrescriptionServices())
-            {
-                _updatePrescriptionServiceWorkflowProxy.UpdateService(CurrentMasterIdentifier,
-                    prescriptionService.PrescriptionSpecific.PrescriptionIdentifier, prescriptionService.PrescriptionServiceSpecific.UniqueId, prescriptionService.PrescriptionSpecific.UniqueId,
-                    (long)prescriptionService.PrescriptionSpecific.RxNumber, (long)prescriptionService.PrescriptionServiceSpecific.TxNumber, false,
-                    null, null, false, false, null, false, prescriptionStatusChange, false, null);
-            }
+            UpdateRibbonPrescriptionServices(false, false, prescriptionStatusChange, false);
         }
 
         /// <summary>A stopped Rx is active again: its status goes back to none.</summary>
@@ -636,15 +631,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The refill authorization popup for the Rx that have a portal request.</summary>
         private void ShowPatientPortalPrintRefillAuthorization()
         {
-            var gathered = new PrescriptionCommands.GatherCheckedprescriptionServicesParam
+            EventManager.Publish(new ShowPrintRefillAuthorizationParametersEvent
             {
-                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
-                WithDetail = true,
-                IncludeOnlyChecked = true,
-                IncludeOnlyHasPatientPortalRequest = true
-            };
-            PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand.Execute(gathered);
-            EventManager.Publish(new ShowPrintRefillAuthorizationParametersEvent { PrescriptionServices = gathered.PrescriptionServices });
+                PrescriptionServices = GatherCheckedPrescriptionServices(PrescriptionCommands.GatherCheckedPrescriptionServicesCompositeCommand, true)
+            });
         }
 
         #endregion
