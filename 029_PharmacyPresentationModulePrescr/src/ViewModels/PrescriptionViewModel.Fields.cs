@@ -761,6 +761,130 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        #region Popups of the Rx detail
+
+        /// <summary>Opens the detail's stop reason popup.</summary>
+        public bool DetailIdentificationShowDiscontinuationReason
+        {
+            get { return _detailIdentificationShowDiscontinuationReason; }
+            set
+            {
+                if (_detailIdentificationShowDiscontinuationReason == value) return;
+                _detailIdentificationShowDiscontinuationReason = value;
+                RaisePropertyChanged("DetailIdentificationShowDiscontinuationReason");
+            }
+        }
+
+        /// <summary>Opens the compound popup over the product's compound.</summary>
+        public bool ShowCompoundDetails
+        {
+            get { return _showCompoundDetails; }
+            set
+            {
+                if (_showCompoundDetails == value) return;
+                _showCompoundDetails = value;
+                RaisePropertyChanged("ShowCompoundDetails");
+            }
+        }
+
+        /// <summary>Opens the PRA popup of the product.</summary>
+        public bool DetailProductIsPraModalVisible
+        {
+            get { return _detailProductIsPraModalVisible; }
+            set
+            {
+                if (_detailProductIsPraModalVisible == value) return;
+                _detailProductIsPraModalVisible = value;
+                RaisePropertyChanged("DetailProductIsPraModalVisible");
+            }
+        }
+
+        /// <summary>Opens the prescriber's establishment search popup.</summary>
+        public bool DetailPrescriberShowSearchEstablishment
+        {
+            get { return _detailPrescriberShowSearchEstablishment; }
+            set
+            {
+                if (_detailPrescriberShowSearchEstablishment == value) return;
+                _detailPrescriberShowSearchEstablishment = value;
+                RaisePropertyChanged("DetailPrescriberShowSearchEstablishment");
+            }
+        }
+
+        /// <summary>Opens the care provider editor popup.</summary>
+        public bool IsShowAddCareProvider
+        {
+            get { return _isShowAddCareProvider; }
+            set
+            {
+                if (_isShowAddCareProvider == value) return;
+                _isShowAddCareProvider = value;
+                RaisePropertyChanged("IsShowAddCareProvider");
+            }
+        }
+
+        /// <summary>Opens the pricing details popup.</summary>
+        public bool IsDetailPricingPricingDetailsVisible
+        {
+            get { return _isDetailPricingPricingDetailsVisible; }
+            set
+            {
+                if (_isDetailPricingPricingDetailsVisible == value) return;
+                _isDetailPricingPricingDetailsVisible = value;
+                RaisePropertyChanged("IsDetailPricingPricingDetailsVisible");
+            }
+        }
+
+        /// <summary>Opens the balance owing popup.</summary>
+        public bool IsDetailQuantitiesBalanceOwingOpen
+        {
+            get { return _isDetailQuantitiesBalanceOwingOpen; }
+            set
+            {
+                if (_isDetailQuantitiesBalanceOwingOpen == value) return;
+                _isDetailQuantitiesBalanceOwingOpen = value;
+                RaisePropertyChanged("IsDetailQuantitiesBalanceOwingOpen");
+            }
+        }
+
+        /// <summary>Opens the DIS import options popup.</summary>
+        public bool DisDetailInformationIsShowImportOption
+        {
+            get { return _disDetailInformationIsShowImportOption; }
+            set
+            {
+                if (_disDetailInformationIsShowImportOption == value) return;
+                _disDetailInformationIsShowImportOption = value;
+                RaisePropertyChanged("DisDetailInformationIsShowImportOption");
+            }
+        }
+
+        /// <summary>Opens the DIS dispenses editor popup.</summary>
+        public bool DisDetailInformationIsDispenseEditorVisible
+        {
+            get { return _disDetailInformationIsDispenseEditorVisible; }
+            set
+            {
+                if (_disDetailInformationIsDispenseEditorVisible == value) return;
+                _disDetailInformationIsDispenseEditorVisible = value;
+                RaisePropertyChanged("DisDetailInformationIsDispenseEditorVisible");
+            }
+        }
+
+        /// <summary>The compound that the compound popup shows.</summary>
+        public IPrescriptionCompoundGridViewModel DetailProductCompoundViewModel => _detailProductCompoundViewModelLazy.Value;
+
+        /// <summary>The PRA that the PRA popup shows.</summary>
+        public IPrescriptionPRAModalViewModel DetailProductPrescriptionPraModalViewModel => _detailProductPrescriptionPraModalViewModelLazy.Value;
+
+        /// <summary>The health professional that the care provider editor popup creates.</summary>
+        public IPrescriberCreateViewModel DetailPrescriberPrescriberCreateViewModel => _prescriberCreateViewModelLazy.Value;
+
+        /// <summary>The DIS dispense that the dispenses editor popup shows.</summary>
+        public IPrescriptionDispensesEditorViewModel PrescriptionDispensesEditorViewModel => _prescriptionDispensesEditorViewModelLazy.Value;
+
+        #endregion
+
         private DelegateCommand _detailDosageSaveScheduleCommand;
 
         /// <summary>Saves the schedule of the HOA grid as the calendar of the dosage; the grid must be valid.</summary>
