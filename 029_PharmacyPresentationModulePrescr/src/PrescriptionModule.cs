@@ -447,6 +447,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<ChronicServiceJustificationParametersView>(container, regionManager, "ChronicServiceJustificationParametersRegion");
             RegisterView<PreparationAdjustmentView>(container, regionManager, "PreparationAdjustmentRegion");
             RegisterView<PrintDetailedRxListParametersView>(container, regionManager, "PrintDetailedRxListParametersRegion");
+            RegisterView<PrintDeliveryFormParametersView>(container, regionManager, "RxReceiptDeliveryParametersRegion");
             RegisterView<PatientPortalDeclineRxView>(container, regionManager, "PatientPortalDeclineRxRegion");
             RegisterView<PrintProfessionalCommunicationParametersView>(container, regionManager, "PrintProfessionalCommunicationRegion");
             RegisterView<PrintPatientFileNotesParametersView>(container, regionManager, "PrintPatientFileNotesRegion");

@@ -8,6 +8,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Interface;
+using Infrastructure.DataContract.USS;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Argument;
 using Microsoft.Practices.Prism.Commands;
@@ -16,6 +17,7 @@ using Pharmacy.DataContract.Dispenser;
 using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.LabTest;
+using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
@@ -25,6 +27,7 @@ using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.DataContract.Vigilance;
 using Pharmacy.DataContract.Vigilance.Enum;
 using Pharmacy.DataContract.Workflow;
+using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
@@ -62,6 +65,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private DelegateCommand _rxPatientPortalAcceptRequestWithoutRefillCommand;
         private DelegateCommand _therapeuticAdvisorAnalyzeRxWithEhrCommand;
         private DelegateCommand _printCustomLabelCommand;
+        private DelegateCommand _rxPatientPortalDeclineRequestCommand;
 
         public ICommand RxCreateWrittenCommand => _rxCreateWrittenCommand ?? (_rxCreateWrittenCommand = new DelegateCommand(() => _createPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
         public ICommand RxCreateDeferredWrittenCommand => _rxCreateDeferredWrittenCommand ?? (_rxCreateDeferredWrittenCommand = new DelegateCommand(() => _createDeferredPrescriptionCommand.Execute((short)PrescriptionAttribute.Signed)));
@@ -130,6 +134,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
         public ICommand CreateTaskItemCommand => _createTaskItemCommand;
         public ICommand LabTestCreateCommand => _labTestRxCreateCommand;
+        public ICommand PrintMedicationCardCommand => _printMedicationCardCommand ?? (_printMedicationCardCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.MedicationCardAlt)));
+        public ICommand PrintFilingCardNarcoticCommand => _printFilingCardNarcoticCommand ?? (_printFilingCardNarcoticCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.NarcoticsRxFilingCardAlt)));
+        public ICommand PrintFilingCardTransferCommand => _printFilingCardTransferCommand ?? (_printFilingCardTransferCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.TransferInFilingCardAlt)));
+        /// <summary>The filing card of a verbal Rx (its button passes the Rx attribute; 010 has no template for a signed Rx's card).</summary>
+        public ICommand PrintFilingCardVerbalCommand => _printFilingCardCommand ?? (_printFilingCardCommand = new DelegateCommand<short?>(attribute => PrintPrescriptions(PrintingTemplateType.VerbalRxFilingCardAlt)));
+        public ICommand PrintFilingCardPharmaceuticalAssessmentOTCCommand => _printFilingCardPharmaceuticalAssessmentOTCCommand ?? (_printFilingCardPharmaceuticalAssessmentOTCCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.PharmaceuticalAssessmentOtcFilingCard)));
+        public ICommand PrintDeliveryFormCommand => _printDeliveryFormCommand ?? (_printDeliveryFormCommand = new DelegateCommand(ShowPrintDeliveryForm));
+        public ICommand PrintCompliancePackCommand => _printCompliancePackCommand ?? (_printCompliancePackCommand = new DelegateCommand(() => EventManager.Publish(new ShowPrescriptionCompliancePackParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() })));
+        public ICommand PrintCompliancePackPreparationCommand => _printCompliancePackPreparationCommand ?? (_printCompliancePackPreparationCommand = new DelegateCommand(() => EventManager.Publish(new ShowPrescriptionCompliancePackPreparationParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() })));
+        public ICommand IncidentCreateCommand => _incidentCreateCommand ?? (_incidentCreateCommand = new DelegateCommand(CreateIncident));
+        public ICommand AttachNotesCommand => _attachNotesCommand ?? (_attachNotesCommand = new DelegateCommand(AttachNotes));
+        public ICommand RxImportFromLinkedPharmaciesCommand => _importFromLinkedPharmaciesCommand ?? (_importFromLinkedPharmaciesCommand = new DelegateCommand(() => EventManager.Publish(new SearchInLinkedPharmaciesEvent { Patient = ViewModelFactory.ApplicationContext.ActivePatient })));
+        public ICommand RxManageProviderCommand => _rxManageProviderCommand ?? (_rxManageProviderCommand = new DelegateCommand(ShowManageProviders));
+        public ICommand RxPatientPortalDeclineRequestCommand => _rxPatientPortalDeclineRequestCommand ?? (_rxPatientPortalDeclineRequestCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.Decline)));
 
         #endregion
 
@@ -222,6 +240,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             EventManager.Subscribe<TransferPrescriptionEvent>(OnTransferPrescription);
             EventManager.Subscribe<PrintLabelEvent>(e => _printLabelCommand.Execute(null));
             EventManager.Subscribe<PrintReceiptAdvancedOptionEvent>(OnPrintReceiptAdvancedOption);
+            EventManager.Subscribe<PublishCompliancePackNewParametersEvent>(OnPrintCompliancePack);
+            EventManager.Subscribe<PublishCompliancePackPreparationNewParametersEvent>(OnPrintCompliancePackPreparation);
+            EventManager.Subscribe<LoadExternalProviderListEvent>(OnLoadExternalProviderList);
+            EventManager.Publish(new GetExternalProviderListEvent());
         }
 
         #endregion
@@ -715,6 +737,41 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             });
         }
 
+        /// <summary>The incident editor opens on a new incident of the active patient about the Rx; the patient file saves it when it closes.</summary>
+        private void CreateIncident()
+        {
+            var item = GetRibbonPrescriptionItems().FirstOrDefault(i => i.PrescriptionServiceSummary != null);
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<PatientIncidentDataContract>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PatientIncident,
+                AdditionalData = new PatientIncidentDataContract
+                {
+                    PatientUniqueId = ActivePatientUniqueId,
+                    PrescriptionRxUniqueId = item?.PrescriptionIdentifier,
+                    PrescriptionRxNumber = item?.RxNumber,
+                    PrescriptionProductName = item?.PrescriptionServiceSummary.MedicationName,
+                    PrescriptionMedicationStrength = item?.PrescriptionServiceSummary.MedicationStrength,
+                    PrescriptionMedicationForm = item?.PrescriptionServiceSummary.MedicationForm
+                }
+            });
+        }
+
+        /// <summary>The note editor opens on the Rx: a prescription note on each Rx and a service note on each dispense.</summary>
+        private void AttachNotes()
+        {
+            var attachNotesEvent = new AttachNotesEvent();
+            attachNotesEvent.NoteData.Module = Pharmacy.DataContract.ModuleType.Prescription;
+            attachNotesEvent.NoteData.PatientUniqueId = ActivePatientUniqueId;
+            foreach (var item in GetRibbonPrescriptionItems().Where(i => i.PrescriptionServiceSummary != null))
+            {
+                attachNotesEvent.NoteData.AddParameter(NoteType.Prescription, item.PrescriptionIdentifier, ModuleSpecificType.None, item.RxDisNumber, item.RxNumber.ToString(), string.Empty);
+                attachNotesEvent.NoteData.AddParameter(NoteType.Service, item.PrescriptionServiceUniqueId, ModuleSpecificType.None, string.Empty, item.TxNumber.ToString(), string.Empty);
+            }
+
+            EventManager.Publish(attachNotesEvent);
+        }
+
         /// <summary>The lab test editor opens on a new lab result of the active patient.</summary>
         private void CreateLabTest()
         {
@@ -749,6 +806,43 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _updatePrescriptionServiceWorkflowProxy.BatchModifyRx(CurrentMasterIdentifier, e.ModifyRxDataContract, contexts, false, null);
             }
+        }
+
+        /// <summary>The external providers that the linked-pharmacy service lists, kept (once per list sent) for the provider popup.</summary>
+        private void OnLoadExternalProviderList(LoadExternalProviderListEvent e)
+        {
+            if (_lastLoadExternalProviderListUniqueId.HasValue && _lastLoadExternalProviderListUniqueId == e?.UniqueId)
+            {
+                return;
+            }
+
+            _lastLoadExternalProviderListUniqueId = e?.UniqueId;
+            _patientExternalProviders = new ObservableConcurrentCollection<ExternalProviderItemViewModel>(
+                (e?.ExternalProviders ?? new ExternalProviderDataContract[0]).OrderBy(p => p.Name).Select(p => new ExternalProviderItemViewModel(p, null)).ToList());
+        }
+
+        /// <summary>The provider popup offers the external providers; those set to include or exclude go to each Rx through the batch modification.</summary>
+        private void ShowManageProviders()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<List<ExternalProviderSelectItemViewModel>, List<ExternalProviderSelectItemViewModel>>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.RxManageExternalProvider,
+                AdditionalData = (_patientExternalProviders ?? new ObservableConcurrentCollection<ExternalProviderItemViewModel>()).Select(p => new ExternalProviderSelectItemViewModel(p.Provider, null)).ToList(),
+                ResponseCallback = response =>
+                {
+                    if (!response.IsCancelled && response.Value != null && response.Value.Any())
+                    {
+                        OnModifyRx(new ModifyRxEvent
+                        {
+                            ModifyRxDataContract = new ModifyRxDataContract
+                            {
+                                ExternalPoviderModifications = response.Value.ToDictionary(p => p.ServiceUniqueId, p => p.RxManageProviderSelection == ExternalProviderSelectItemViewModel.IncludeExcludeEnum.Include)
+                            }
+                        });
+                    }
+                }
+            });
         }
 
         /// <summary>The Rx move to the patient chosen in the move popup.</summary>
@@ -889,12 +983,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             PrintPrescriptions(printingParam, false);
         }
 
-        /// <summary>Prints (or previews) the parameters, for the active patient and the Rx, through the printing workflow.</summary>
+        /// <summary>Prints (or previews) the parameters, for the active patient and the Rx (unless they name theirs), through the printing workflow.</summary>
         private void PrintPrescriptions(PrintingParamDataContract printingParam, bool printPreview)
         {
             printingParam.NumberOfCopies = 1;
             printingParam.Patient = new DataContractBase(ActivePatientUniqueId);
-            printingParam.PrescriptionServices = GetRibbonPrescriptionItems()
+            printingParam.PrescriptionServices = printingParam.PrescriptionServices ?? GetRibbonPrescriptionItems()
                 .Where(i => i.PrescriptionServiceSummary != null)
                 .Select(i => new DataContractBase(i.PrescriptionServiceSummary.PrescriptionServiceUniqueId))
                 .ToList();
@@ -1097,6 +1191,92 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 PrintPrescriptions(new PrintCompoundBreakdownParamDataContract { TemplateType = PrintingTemplateType.CompoundBreakdownList, IncludeCost = e.IncludeCost.Value });
             }
+        }
+
+        /// <summary>The delivery form's parameters popup answers through its callback; the form of the Rx is printed (or previewed) as a receipt or a label.</summary>
+        private void ShowPrintDeliveryForm()
+        {
+            EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<PrintDeliveryFormParametersResponse>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrintDeliveryForm,
+                ResponseCallback = response =>
+                {
+                    if (response.IsCancelled || response.Value == null)
+                    {
+                        return;
+                    }
+
+                    var chosen = response.Value;
+                    PrintPrescriptions(new PrintingDeliveryFormParamDataContract(chosen.IsThermalReceiptFormat ? PrintingTemplateType.DeliveryReceiptAlt : PrintingTemplateType.DeliveryLabel)
+                    {
+                        FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
+                        AddressType = chosen.AddressType,
+                        ExcludeReceiptTotal = chosen.ExcludeReceiptTotal,
+                        OverridenNumberOfCopies = chosen.NumberOfCopies,
+                        StartDate = chosen.StartDate,
+                        EndDate = chosen.EndDate,
+                        IsRxToPrintBasedOnRxSelection = true
+                    }, chosen.PrintPreview);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The compliance pack chosen in its popup (a template, else the type, format and layout
+        /// chosen) is printed or previewed, as the template editor's preview prints it: for the Rx
+        /// of the ribbon, or for the services that the patient's compliance-pack popup sends.
+        /// </summary>
+        private void OnPrintCompliancePack(PublishCompliancePackNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePack });
+            if (e.Cancelled || !e.StartDate.HasValue || !e.DaysCount.HasValue)
+            {
+                return;
+            }
+
+            var parameters = e.SelectedCompliancePackTemplate ?? new PrintCompliancePackParamDataContract
+            {
+                Format = e.Format,
+                AdministrationType = e.AdministrationType,
+                CellsDispositionType = e.CellsDispositionType
+            };
+            parameters.TemplateType = PrintingTemplateType.CompliancePack;
+            parameters.StartDate = e.StartDate.Value;
+            parameters.DaysCount = e.DaysCount.Value;
+            parameters.ValidatePaperType = e.ValidatePaperType;
+            parameters.JonesStartingPoint = e.JonesStartingPoint;
+            parameters.FullPatient = ViewModelFactory.ApplicationContext.ActivePatient;
+            parameters.FullPrescriptionServices = e.FullPrescriptionServices ?? GetRibbonPrescriptionServices();
+            parameters.PrescriptionServices = e.FullPrescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList();
+            PrintPrescriptions(parameters, e.PreviewCompliancePack);
+        }
+
+        /// <summary>The preparation (and follow-up) sheets chosen in their popup are printed or previewed for the Rx (or the services the popup sends).</summary>
+        private void OnPrintCompliancePackPreparation(PublishCompliancePackPreparationNewParametersEvent e)
+        {
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePackPreparation });
+            if (e.Cancelled)
+            {
+                return;
+            }
+
+            PrintPrescriptions(new PrintCompliancePackParamDataContract
+            {
+                TemplateType = PrintingTemplateType.Preparation,
+                StartDate = e.StartDate,
+                AdministrationType = e.AdministrationType,
+                CellsDispositionType = e.CellsDispositionType,
+                RxSorting = e.RxSorting,
+                PatientMiddleSecondNameFormat = e.PatientMiddleSecondNameFormat,
+                DisplayRxNumberingColumn = e.DisplayRxNumberingColumn,
+                AlternateRowBackground = e.AlternateRowBackground,
+                PrintPreparationSheet = e.PrintPreparationSheet,
+                PrintFollowUpSheet = e.PrintFollowUpSheet,
+                FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
+                FullPrescriptionServices = e.FullPrescriptionServices ?? GetRibbonPrescriptionServices(),
+                PrescriptionServices = e.FullPrescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList()
+            }, e.PrintPreview);
         }
 
         /// <summary>The popups of the schedule list and of the professional communication print the Rx given to them.</summary>
