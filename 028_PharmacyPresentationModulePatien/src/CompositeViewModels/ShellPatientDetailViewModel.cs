@@ -32,6 +32,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly BirthDateConverter _birthDateConverter = new BirthDateConverter();
         private PatientDataContract _patient;
         private bool _isSimilarPatientOpen;
+        private bool _isSearchInLinkedPharmaciesOpen;
 
         private IEnumerable<StringDataContract> _insurances = Enumerable.Empty<StringDataContract>();
         private IEnumerable<StringDataContract> _medicalConditions = Enumerable.Empty<StringDataContract>();
@@ -49,6 +50,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             // candidates, and the choice closes it (CloseSimilarPatientSelectionEvent).
             EventManager.Subscribe<ShowSimilarPatientSelectionEvent>(OnShowSimilarPatientSelection);
             EventManager.Subscribe<CloseSimilarPatientSelectionEvent>(e => IsSimilarPatientOpen = false);
+
+            // The linked pharmacies search shows in the tab's popup until its import or cancel
+            // answers (ImportFromLinkedPharmacyEvent).
+            EventManager.Subscribe<SearchInLinkedPharmaciesEvent>(e => IsSearchInLinkedPharmaciesOpen = true);
+            EventManager.Subscribe<ImportFromLinkedPharmacyEvent>(e => IsSearchInLinkedPharmaciesOpen = false);
 
             // The header's group patient list and pre-authorized refills popups open as the ribbon's
             // smart popups do: their view models answer ShowShellRibbonMenuSmartPopupEvent.
@@ -100,6 +106,16 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             {
                 _isSimilarPatientOpen = value;
                 RaisePropertyChanged(() => IsSimilarPatientOpen);
+            }
+        }
+
+        public bool IsSearchInLinkedPharmaciesOpen
+        {
+            get { return _isSearchInLinkedPharmaciesOpen; }
+            set
+            {
+                _isSearchInLinkedPharmaciesOpen = value;
+                RaisePropertyChanged(() => IsSearchInLinkedPharmaciesOpen);
             }
         }
 
