@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows;
+using Infrastructure.Common;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
@@ -18,6 +19,8 @@ using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.Provider;
 using Pharmacy.Presentation.Module.Patient.Proxy;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
+using Pharmacy.Presentation.Module.Patient.ViewModels.AB;
+using Pharmacy.Presentation.Module.Patient.ViewModels.QC;
 using Pharmacy.Presentation.Module.Patient.ViewModels.FormViewModels;
 using Pharmacy.Presentation.Module.Patient.ViewModels.NL;
 using Pharmacy.Presentation.Module.Patient.Views;
@@ -173,6 +176,14 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IPatientSyncDisPrescriptionsViewModel, PatientSyncDisPrescriptionsViewModel>();
 			container.RegisterType<IPatientSyncDisProfessionalServicesViewModel, PatientSyncDisProfessionalServicesViewModel>();
 			container.RegisterType<IPatientSyncDisVaccinationViewModel, PatientSyncDisVaccinationViewModel>();
+			// The DIS sync pages of Alberta, Quebec and Newfoundland take their province's view models.
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisClinicalInformationViewModel, PatientSyncDisClinicalInformationViewModelAB>(EnumCanadaProvince.Alberta);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisDemographicViewModel, PatientSyncDisDemographicViewModelAB>(EnumCanadaProvince.Alberta);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisNotesViewModel, PatientSyncDisNotesViewModelAB>(EnumCanadaProvince.Alberta);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisPrescriptionsViewModel, PatientSyncDisPrescriptionsViewModelAB>(EnumCanadaProvince.Alberta);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisProfessionalServicesViewModel, PatientSyncDisProfessionalServicesViewModelAB>(EnumCanadaProvince.Alberta);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisDemographicViewModel, PatientSyncDisDemographicViewModelQC>(EnumCanadaProvince.Quebec);
+			container.RegisterWithVirtualMethodInterceptor<IPatientSyncDisClinicalInformationViewModel, PatientSyncDisClinicalInformationViewModelNL>(EnumCanadaProvince.NewfoundlandAndLabrador);
 			container.RegisterType<IPatientTaskItemEditorViewModel, PatientTaskItemEditorViewModel>();
 			container.RegisterType<IPatientTaskItemsViewModel, PatientTaskItemsViewModel>();
 			container.RegisterType<IPatientTorsaTroEnrollmentEditorViewModel, PatientTorsaTroEnrollmentEditorViewModel>();
