@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.EventsHistory.Enum;
 using Pharmacy.DataContract.Agenda;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.File.Enum;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Interface.EventsHistory;
 using Pharmacy.Presentation.Container.Interface.Patient;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
@@ -32,6 +34,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private readonly Lazy<IPatientCarePlanNoteTaskItemsViewModel> _followUps;
         private readonly Lazy<ICarePlanNoteScannedImagesBrowserViewModel> _scannedImagesBrowser;
         private readonly Lazy<IPatientCarePlanMetadataListViewModel> _metadataList;
+        private readonly Lazy<IEventsHistoryViewModel> _eventsHistory;
 
         private bool _isWorkflowLocked;
 
@@ -47,6 +50,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _followUps = GetViewModelFactory<IPatientCarePlanNoteTaskItemsViewModel>();
             _scannedImagesBrowser = GetViewModelFactory<ICarePlanNoteScannedImagesBrowserViewModel>();
             _metadataList = GetViewModelFactory<IPatientCarePlanMetadataListViewModel>();
+            _eventsHistory = GetViewModelFactory<IEventsHistoryViewModel>(false);
         }
 
         #endregion
@@ -97,6 +101,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public IPatientCarePlanMetadataListViewModel MetadataList => _metadataList.Value;
 
         /// <summary>
+        /// The note's events history; a note not saved yet has none.
+        /// </summary>
+        public IEventsHistoryViewModel EventsHistory => _eventsHistory.Value;
+
+        /// <summary>
         /// True while the note's workflow is locked: the note is shown read-only.
         /// </summary>
         public bool IsWorkflowLocked
@@ -126,6 +135,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // An unsaved note shows only its stashed images.
             ScannedImagesBrowser.SetCarePlanNoteScannedImagesBrowserData(carePlanNote, carePlanNote?.AttachedImages);
             MetadataList.RefreshView();
+            EventsHistory.SetEventsHistoryData(ReferenceType.CarePlanNote, carePlanNote?.UniqueId ?? Guid.Empty);
 
             if (resetDirtyFlag)
             {
