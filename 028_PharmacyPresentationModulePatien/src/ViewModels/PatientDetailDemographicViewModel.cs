@@ -6,9 +6,11 @@ using System.Linq;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
@@ -22,7 +24,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     /// addresses of the patient. It also shows a DIS or linked pharmacy patient read-only (through
     /// the search converters).
     /// </summary>
-    public class PatientDetailDemographicViewModel : ContainerViewModel<PatientDataContract>, IPatientDetailDemographicViewModel, IPatientPhnNumberSelector
+    public class PatientDetailDemographicViewModel : ContainerViewModel<PatientDataContract>, IPatientDetailDemographicViewModel, IPatientPhnNumberSelector, IPatientIdentityVerificationViewModel
     {
         #region Fields
 
@@ -37,6 +39,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private bool _isEmailRequired;
         private string _focusedFieldName;
         private DisProfileDataContract _disProfile;
+        private readonly Lazy<PatientIdentityVerificationEditorViewModel> _patientIdentityVerificationEditor;
+        private bool _patientIdentityVerificationEditorIsOpened;
 
         #endregion
 
@@ -51,6 +55,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _addressBilling = GetViewModelFactory<IPatientAddressViewModel>(true);
             _addressOther = GetViewModelFactory<IPatientAddressViewModel>(true);
             _addressEhr = GetViewModelFactory<IPatientAddressViewModel>(false);
+            _patientIdentityVerificationEditor = new Lazy<PatientIdentityVerificationEditorViewModel>(() => new PatientIdentityVerificationEditorViewModel(this));
+            PatientIdentityConfirmationCommand = new DelegateCommand(() => PatientIdentityVerificationEditorIsOpened = true);
         }
 
         #endregion
@@ -192,6 +198,87 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 OriginalBinding = value;
                 CurrentBinding = value != null ? (PatientDataContract)value.Clone() : new PatientDataContract();
+            }
+        }
+
+        #endregion
+
+        #region IPatientIdentityVerificationViewModel
+
+        /// <summary>
+        /// The identity verification editor: its save writes the verification on the patient.
+        /// </summary>
+        public PatientIdentityVerificationEditorViewModel PatientIdentityVerificationEditor => _patientIdentityVerificationEditor.Value;
+
+        public DelegateCommand PatientIdentityConfirmationCommand { get; private set; }
+
+        public PatientIdentityVerificationStatus IdentityVerificationStatus
+        {
+            get => CurrentBinding.IdentityVerificationStatus;
+            set
+            {
+                CurrentBinding.IdentityVerificationStatus = value;
+                OnFieldChanged(nameof(IdentityVerificationStatus));
+            }
+        }
+
+        public DateTime? IdentityVerificationDate
+        {
+            get => CurrentBinding.IdentityVerificationDate;
+            set
+            {
+                CurrentBinding.IdentityVerificationDate = value;
+                OnFieldChanged(nameof(IdentityVerificationDate));
+            }
+        }
+
+        public Guid? IdentityVerificationUserUniqueId
+        {
+            get => CurrentBinding.IdentityVerificationUserUniqueId;
+            set
+            {
+                CurrentBinding.IdentityVerificationUserUniqueId = value;
+                OnFieldChanged(nameof(IdentityVerificationUserUniqueId));
+            }
+        }
+
+        public string IdentityVerificationUserFullName
+        {
+            get => CurrentBinding.IdentityVerificationUserFullName;
+            set
+            {
+                CurrentBinding.IdentityVerificationUserFullName = value;
+                OnFieldChanged(nameof(IdentityVerificationUserFullName));
+            }
+        }
+
+        public PatientIdentityVerificationMethod IdentityVerificationMethod
+        {
+            get => CurrentBinding.IdentityVerificationMethod;
+            set
+            {
+                CurrentBinding.IdentityVerificationMethod = value;
+                OnFieldChanged(nameof(IdentityVerificationMethod));
+            }
+        }
+
+        public string IdentityVerificationComment
+        {
+            get => CurrentBinding.IdentityVerificationComment;
+            set
+            {
+                CurrentBinding.IdentityVerificationComment = value;
+                OnFieldChanged(nameof(IdentityVerificationComment));
+            }
+        }
+
+        public bool PatientIdentityVerificationEditorIsOpened
+        {
+            get => _patientIdentityVerificationEditorIsOpened;
+            set
+            {
+                _patientIdentityVerificationEditorIsOpened = value;
+                RaisePropertyChanged(nameof(PatientIdentityVerificationEditorIsOpened));
             }
         }
 
@@ -444,6 +531,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             dataContract.PatientSupportProgramNumber = CurrentBinding.PatientSupportProgramNumber;
             dataContract.PhnCollection = CurrentBinding.PhnCollection;
             dataContract.Picture = CurrentBinding.Picture;
+            dataContract.IdentityVerificationStatus = CurrentBinding.IdentityVerificationStatus;
+            dataContract.IdentityVerificationDate = CurrentBinding.IdentityVerificationDate;
+            dataContract.IdentityVerificationUserUniqueId = CurrentBinding.IdentityVerificationUserUniqueId;
+            dataContract.IdentityVerificationUserFullName = CurrentBinding.IdentityVerificationUserFullName;
+            dataContract.IdentityVerificationMethod = CurrentBinding.IdentityVerificationMethod;
+            dataContract.IdentityVerificationComment = CurrentBinding.IdentityVerificationComment;
             dataContract.ContactInfoCollection = new BindingList<ContactInfoDataContract>(_contactInfo.GetPatientContactInfoData().ToList());
 
             AddressDataContract address = null;
