@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.LabTest;
@@ -32,6 +33,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private LabTestDataContract _selectedLabTest;
         private bool _haveValidationError;
         private bool _addAnotherResult;
+        private bool _isLabTestCreationOpen;
+        private LabTestDataContract _newLabTest;
 
         #endregion
 
@@ -44,6 +47,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             SaveCommand = new DelegateCommand(SaveCommandExecute);
             CancelCommand = new DelegateCommand(ClosePopup);
+            LabTestCreationCommand = new DelegateCommand(LabTestCreationCommandExecute);
+            SaveOtherLabTestCommand = new DelegateCommand(SaveOtherLabTestCommandExecute);
+            CreationCancelCommand = new DelegateCommand(() => IsLabTestCreationOpen = false);
 
             Binding = new LabResultDataContract();
 
@@ -231,9 +237,65 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
         }
 
+        /// <summary>
+        /// The popup that creates a test missing from the list (another lab test).
+        /// </summary>
+        public bool IsLabTestCreationOpen
+        {
+            get { return _isLabTestCreationOpen; }
+            set
+            {
+                _isLabTestCreationOpen = value;
+                RaisePropertyChanged(() => IsLabTestCreationOpen);
+            }
+        }
+
+        public DelegateCommand LabTestCreationCommand { get; private set; }
+
+        public DelegateCommand SaveOtherLabTestCommand { get; private set; }
+
+        public DelegateCommand CreationCancelCommand { get; private set; }
+
+        /// <summary>
+        /// The test being created; its one primary value definition holds its unit.
+        /// </summary>
+        public LabTestDataContract NewLabTest
+        {
+            get { return _newLabTest; }
+            private set
+            {
+                _newLabTest = value;
+                RaisePropertyChanged(() => NewLabTest);
+            }
+        }
+
+        public IEnumerable<EnumViewModel<LabTestUnit>> UnitList => EnumViewModel<LabTestUnit>.GetItems();
+
         #endregion
 
         #region Methods
+
+        private void LabTestCreationCommandExecute()
+        {
+            NewLabTest = new LabTestDataContract
+            {
+                Name = new StringDataContract(),
+                PrimaryValueDefinitions = new List<LabTestDefinitionDataContract> { new LabTestDefinitionDataContract { IsPrimaryValue = true, Active = true } },
+                Active = true
+            };
+            IsLabTestCreationOpen = true;
+        }
+
+        /// <summary>
+        /// Creates the test through the controller and selects it for the result.
+        /// </summary>
+        private void SaveOtherLabTestCommandExecute()
+        {
+            NewLabTest.UniqueId = PatientLabTestController.CreateLabTest(NewLabTest);
+            LabTests.Add(NewLabTest);
+            SelectedLabTest = NewLabTest;
+            IsLabTestCreationOpen = false;
+        }
 
         /// <summary>
         /// Shows the given result (a new one when none is given), with the active lab tests.
