@@ -205,6 +205,8 @@ namespace Pharmacy.Presentation.Common
         public readonly Guid CreateVirtualVisitRxUniqueId = new Guid("BB99FC3F-6F89-45E4-9097-7B91989AF7BE");
         public readonly Guid CreateVirtualVisitClinicalServiceUniqueId = new Guid("6DE0061E-89F0-4611-A5E8-5B06BE9573AA");
         public readonly Guid CreateVirtualVisitCarePlanNoteUniqueId = new Guid("520DCCD7-6296-4530-86F8-75C9307786BE");
+        public readonly Guid AgendaPrintUniqueId = new Guid("8F47B4AE-4F95-4EE8-BA16-34B9675C47E2");
+        public readonly Guid VirtualVisitPatientInvitationUniqueId = new Guid("36E46BC7-45D3-448C-B457-81C5C6C90411");
         public readonly Guid IncidentCreateUniqueId = new Guid("B24B8A1C-9591-4922-8F9A-E9B5D91C4195");
         public readonly Guid IncidentRxCreateUniqueId = new Guid("FB5CA6A2-FF1C-4C66-9EB0-0CB2DBB31F55");
         public readonly Guid CreateTaskItemUniqueId = new Guid("E2AF34E8-8671-4935-83D5-EF68572788C2");
@@ -412,6 +414,7 @@ namespace Pharmacy.Presentation.Common
                 RibbonButton(AttachNotesProfessionalServiceUniqueId, ButtonCommandEnum.AttachNotes, ButtonCommandType.Attach, ButtonCommandGroup.Attach, ButtonCommandContext.ClinicalServices),
                 RibbonButton(CreateAppointmentUniqueId, ButtonCommandEnum.CreateAppointment, ButtonCommandType.Agenda, ButtonCommandGroup.Agenda, ButtonCommandContext.Agenda),
                 RibbonButton(DeleteAppointmentUniqueId, ButtonCommandEnum.AgendaDeleteAppointment, ButtonCommandType.Agenda, ButtonCommandGroup.Agenda, ButtonCommandContext.Agenda),
+                RibbonButton(AgendaPrintUniqueId, ButtonCommandEnum.AgendaPrint, ButtonCommandType.Agenda, ButtonCommandGroup.Agenda, ButtonCommandContext.Agenda),
                 RibbonButton(CreateAppointmentPatientUniqueId, ButtonCommandEnum.CreateAppointment, ButtonCommandType.Others, ButtonCommandGroup.Agenda, ButtonCommandContext.Patient),
                 RibbonButton(CreateAppointmentRxUniqueId, ButtonCommandEnum.CreateAppointment, ButtonCommandType.Others, ButtonCommandGroup.Agenda, ButtonCommandContext.Rx),
                 RibbonButton(CreateAppointmentClinicalServiceUniqueId, ButtonCommandEnum.CreateAppointment, ButtonCommandType.Others, ButtonCommandGroup.Agenda, ButtonCommandContext.ClinicalServices),
@@ -419,6 +422,7 @@ namespace Pharmacy.Presentation.Common
                 RibbonButton(CreateTimeSlotsUniqueId, ButtonCommandEnum.CreateTimeSlots, ButtonCommandType.TimeSlots, ButtonCommandGroup.TimeSlots, ButtonCommandContext.Agenda),
                 RibbonButton(DeleteTimeSlotsUniqueId, ButtonCommandEnum.DeleteTimeSlots, ButtonCommandType.TimeSlots, ButtonCommandGroup.TimeSlots, ButtonCommandContext.Agenda),
                 RibbonButton(CreateVirtualVisitUniqueId, ButtonCommandEnum.CreateVirtualVisit, ButtonCommandType.VirtualVisit, ButtonCommandGroup.VirtualVisit, ButtonCommandContext.Agenda),
+                RibbonButton(VirtualVisitPatientInvitationUniqueId, ButtonCommandEnum.VirtualVisitPatientInvitation, ButtonCommandType.VirtualVisit, ButtonCommandGroup.VirtualVisit, ButtonCommandContext.Agenda),
                 RibbonButton(CreateVirtualVisitPatientUniqueId, ButtonCommandEnum.CreateVirtualVisit, ButtonCommandType.Others, ButtonCommandGroup.VirtualVisit, ButtonCommandContext.Patient),
                 RibbonButton(CreateVirtualVisitRxUniqueId, ButtonCommandEnum.CreateVirtualVisit, ButtonCommandType.Others, ButtonCommandGroup.VirtualVisit, ButtonCommandContext.Rx),
                 RibbonButton(CreateVirtualVisitClinicalServiceUniqueId, ButtonCommandEnum.CreateVirtualVisit, ButtonCommandType.Others, ButtonCommandGroup.VirtualVisit, ButtonCommandContext.ClinicalServices),
