@@ -482,6 +482,28 @@ namespace Pharmacy.Presentation.Module.Prescription
             regionManager.RegisterViewWithRegion<PrescriptionStakeholderView>("RxDetailLeftRegionStakeholder");
             regionManager.RegisterViewWithRegion<PrescriptionXferInView>("RxDetailLeftRegionXferIn");
             regionManager.RegisterViewWithRegion<PrescriptionXferView>("RxDetailLeftRegionXfer");
+            // the DIS tabs, per province (None: the view of the other provinces)
+            regionManager
+                .RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PrescriptionDISDetailView>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.None, "RxDisTabRegion"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionDisOtherDetailsViewQC>(ViewportViews.PrescriptionRxDisOtherDetail, EnumCanadaProvince.Quebec, "PrescriptionDISOtherDetails"),
+                    ViewProperties.CreateInstance<PrescriptionDisOtherDetailsView>(ViewportViews.PrescriptionRxDisOtherDetail, EnumCanadaProvince.None, "PrescriptionDISOtherDetails"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseViewQC>(ViewportViews.PrescriptionDisDispense, EnumCanadaProvince.Quebec, "PrescriptionDISDispense"),
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseViewAB>(ViewportViews.PrescriptionDisDispense, EnumCanadaProvince.Alberta, "PrescriptionDISDispense"),
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseViewNL>(ViewportViews.PrescriptionDisDispense, EnumCanadaProvince.NewfoundlandAndLabrador, "PrescriptionDISDispense"),
+                    ViewProperties.CreateInstance<EmptyView>(ViewportViews.PrescriptionDisDispense, EnumCanadaProvince.None, "PrescriptionDISDispense"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseInstructionsViewQC>(ViewportViews.PrescriptionDispenseInstruction, EnumCanadaProvince.Quebec, "DisDispenseInstruction"),
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseInstructionsViewAB>(ViewportViews.PrescriptionDispenseInstruction, EnumCanadaProvince.Alberta, "DisDispenseInstruction"),
+                    ViewProperties.CreateInstance<PrescriptionDisDispenseInstructionsViewNL>(ViewportViews.PrescriptionDispenseInstruction, EnumCanadaProvince.NewfoundlandAndLabrador, "DisDispenseInstruction"),
+                    ViewProperties.CreateInstance<EmptyView>(ViewportViews.PrescriptionDispenseInstruction, EnumCanadaProvince.None, "DisDispenseInstruction"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionDisRefusalViewQC>(ViewportViews.PrescriptionRefusal, EnumCanadaProvince.Quebec, "DisRefusalRegion"),
+                    ViewProperties.CreateInstance<PrescriptionDisRefusalView>(ViewportViews.PrescriptionRefusal, EnumCanadaProvince.None, "DisRefusalRegion"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionDisHistoryDetailsInfoViewQC>(ViewportViews.PrescriptionRxDisHistoryDetailsInfo, EnumCanadaProvince.Quebec, "DisHistoryDetailsInfoRegion"),
+                    ViewProperties.CreateInstance<PrescriptionDisHistoryDetailsInfoView>(ViewportViews.PrescriptionRxDisHistoryDetailsInfo, EnumCanadaProvince.None, "DisHistoryDetailsInfoRegion"));
         }
 
 
