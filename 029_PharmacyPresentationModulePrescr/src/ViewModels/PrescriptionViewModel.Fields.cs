@@ -472,6 +472,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             _viewMode = GetViewMode(_currentContext);
             RaisePropertyChanged("ViewMode");
+            LoadPrescriptionLinksImagesAndEventsHistory();
         }
 
         public PrescriptionViewMode ViewMode
@@ -722,6 +723,84 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         protected virtual void OnIsNmsTransmittedChangedEvent(NmsExternalModuleViewModelEvent.IsNmsTransmittedChangedEvent obj)
         {
+        }
+
+        #endregion
+
+        #region Links, scanned images and events history
+
+        /// <summary>The Rx's links (its source Rx, professional services, care plan notes, follow-ups and work orders).</summary>
+        public IPrescriptionLinksViewModel PrescriptionLinksViewModel
+        {
+            get { return _prescriptionLinksViewModelLazy.Value; }
+        }
+
+        /// <summary>The Rx's scanned images; the images saved or deleted there are attached to or detached from the Rx.</summary>
+        public IPrescriptionScannedImagesBrowserViewModel OtherScannedImagesBrowserViewModel
+        {
+            get
+            {
+                if (!_otherScannedImagesBrowserViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionScannedImagesBrowserViewModelEvent.SaveImageEvent>(_otherScannedImagesBrowserViewModelLazy.Value, e => _prescriptionScannedImagesControllerLazy.Value.AttachImages(GetPrescriptionAttachedImages(e.Argument), OnScannedImagesChanged));
+                    Subscribe<PrescriptionScannedImagesBrowserViewModelEvent.DeleteImageEvent>(_otherScannedImagesBrowserViewModelLazy.Value, e => _prescriptionScannedImagesControllerLazy.Value.DetachImages(GetPrescriptionAttachedImages(new List<Pharmacy.Presentation.Model.ImageInfo> { e.Argument }), OnScannedImagesChanged));
+                }
+
+                return _otherScannedImagesBrowserViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>The events history of the Rx.</summary>
+        public IEventsHistoryViewModel RxEventsHistory
+        {
+            get { return _rxEventsHistory.Value; }
+        }
+
+        /// <summary>The loaded Rx's links, scanned images and events history.</summary>
+        private void LoadPrescriptionLinksImagesAndEventsHistory()
+        {
+            var links = new List<PrescriptionLinkedBaseDataContract>();
+            if (DetailIdentificationPrescriptionLinkedSourceRx != null)
+            {
+                links.Add(DetailIdentificationPrescriptionLinkedSourceRx);
+            }
+            foreach (var linked in new IEnumerable<PrescriptionLinkedBaseDataContract>[] { DetailIdentificationPrescriptionLinkedProfessionalServices, DetailIdentificationPrescriptionLinkedCarePlanNotes, DetailIdentificationPrescriptionLinkedTaskItemFollowUps, DetailIdentificationPrescriptionLinkedWorkOrders }.Where(l => l != null))
+            {
+                links.AddRange(linked);
+            }
+            PrescriptionLinksViewModel.Load(_currentPrescriptionDataContext == null ? null : links);
+
+            var prescriptionServiceUniqueId = _currentPrescriptionDataContext == null ? Guid.Empty : _currentPrescriptionDataContext.UniqueId;
+            OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(null, null);
+            if (prescriptionServiceUniqueId != Guid.Empty)
+            {
+                _prescriptionScannedImagesControllerLazy.Value.GetAttachedImages(DetailOriginalRxUniqueId, prescriptionServiceUniqueId,
+                    images => Dispatcher.RunInUiThread(() => OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(images == null ? null : images.ToArray(), null), DispatcherPriority.Normal));
+            }
+
+            RxEventsHistory.SetEventsHistoryData(Infrastructure.DataContract.EventsHistory.Enum.ReferenceType.PrescriptionService, _currentPrescriptionDataContext == null ? Guid.Empty : DetailOriginalRxUniqueId);
+        }
+
+        /// <summary>The Rx's images to attach or detach.</summary>
+        private PrescriptionAttachedImagesDataContract GetPrescriptionAttachedImages(List<Pharmacy.Presentation.Model.ImageInfo> images)
+        {
+            return new PrescriptionAttachedImagesDataContract
+            {
+                RxNumber = DetailIdentificationRxNumber,
+                TxNumber = DetailIdentificationTxNumber,
+                TableReference = Pharmacy.DataContract.File.Enum.FileAssociationTableReference.PrescriptionService,
+                AttachedImages = images.Select(i => i.FileInfoDataContract.UniqueId).ToArray(),
+                AttachedDate = DateTime.Now
+            };
+        }
+
+        /// <summary>Once attached or detached, the images shown are refreshed.</summary>
+        private void OnScannedImagesChanged(bool done)
+        {
+            if (done)
+            {
+                OtherScannedImagesBrowserViewModel.RefreshPrescriptionScannedImagesBrowserViewModelData();
+            }
         }
 
         #endregion
