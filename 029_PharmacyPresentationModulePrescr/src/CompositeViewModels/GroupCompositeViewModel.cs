@@ -1,7 +1,17 @@
 using System;
+using System.Collections.ObjectModel;
+using Infrastructure.DataContract.Workflow.Notification;
+using Infrastructure.Workflow.Client;
+using Infrastructure.Workflow.Client.Interface;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Claim;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Groups;
 using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.DataHandler;
+using Pharmacy.Presentation.Helpers.Interface;
+using Pharmacy.Presentation.Module.Prescription.ViewModels;
+using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.WPF.ViewModelService;
 
@@ -16,13 +26,26 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private readonly Lazy<IGroupsListViewModel> _groupsListViewModel;
         private readonly Lazy<IGroupDetailsViewModel> _groupDetailsViewModel;
         private readonly Lazy<IGroupBatchProgressionViewModel> _groupBatchProgressionViewModel;
+        private readonly Lazy<IWaiveAndDiscountHelper> _waiveAndDiscountHelper;
+        private readonly Lazy<IInsuranceDataHandler> _insuranceDataHandler;
+        private ObservableCollection<PrescriptionClaimingWaiveItemViewModel> _claimingWaives;
+        private IWorkflowDataContext _claimingWaiveContext;
+        private WorkflowNotification _claimingWaiveWorkflowNotification;
+        private bool _isClaimingWaiveVisible;
 
-        public GroupCompositeViewModel()
+        /// <summary>
+        /// The group batch refill's claims ask for their waives and discount through this screen.
+        /// </summary>
+        public GroupCompositeViewModel(IGroupBatchRefillWorkflowProxy groupBatchRefillWorkflowProxy, Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc)
             : base(typeof(GroupCompositeViewModel).Name)
         {
             _groupsListViewModel = GetViewModelFactory<IGroupsListViewModel>();
             _groupDetailsViewModel = GetViewModelFactory<IGroupDetailsViewModel>();
             _groupBatchProgressionViewModel = GetViewModelFactory<IGroupBatchProgressionViewModel>();
+            _waiveAndDiscountHelper = new Lazy<IWaiveAndDiscountHelper>(waiveAndDiscountHelperFunc);
+            _insuranceDataHandler = new Lazy<IInsuranceDataHandler>(insuranceDataHandlerFunc);
+            groupBatchRefillWorkflowProxy.OnInitializeRequestData.Event += OnGroupBatchRefillInitializeRequestData;
+            ConfirmClaimingWaiveCommand = new DelegateCommand(() => IsClaimingWaiveVisible = false);
         }
 
         /// <summary>
@@ -53,6 +76,53 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private void OnGroupSelected(GroupListViewModelEvent.GroupSelected e)
         {
             GroupDetailsViewModel.RefreshGroupDetailsData(e.Argument);
+        }
+
+        /// <summary>The waive items of the claims, shown by the claiming waive popup.</summary>
+        public ObservableCollection<PrescriptionClaimingWaiveItemViewModel> ClaimingWaives
+        {
+            get { return _claimingWaives; }
+        }
+
+        /// <summary>
+        /// Whether the claiming waive popup is open; its closing sends the user's waives and
+        /// discount back to the claim that asked for them.
+        /// </summary>
+        public bool IsClaimingWaiveVisible
+        {
+            get { return _isClaimingWaiveVisible; }
+            set
+            {
+                if (_isClaimingWaiveVisible == value)
+                {
+                    return;
+                }
+                _isClaimingWaiveVisible = value;
+                RaisePropertyChanged(() => IsClaimingWaiveVisible);
+                if (!value)
+                {
+                    _claimingWaiveContext.ManageNotificationAsync(PrescriptionViewModel.GetClaimingWaiveAnswer(_claimingWaives, _claimingWaiveWorkflowNotification));
+                }
+            }
+        }
+
+        /// <summary>Closes the claiming waive popup, which answers the claim.</summary>
+        public DelegateCommand ConfirmClaimingWaiveCommand { get; private set; }
+
+        /// <summary>A claim of the group batch refill asks for its waives and discount: the waive popup shows one item per live claim.</summary>
+        private void OnGroupBatchRefillInitializeRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            var waiveClaimRequest = e.WorkflowNotification != null ? e.WorkflowNotification.NotificationObject as WaiveClaimRequestDataContract : null;
+            if (e.RequestName != "Claim.Claim.AskWaiveAndDiscountRequest" || waiveClaimRequest == null)
+            {
+                return;
+            }
+
+            _claimingWaiveContext = e.WorkflowDataContext;
+            _claimingWaiveWorkflowNotification = e.WorkflowNotification;
+            _waiveAndDiscountHelper.Value.ShowClaimingWaive(waiveClaimRequest, _insuranceDataHandler.Value, e.WorkflowDataContext.WorkflowType, e.WorkflowDataContext.Tags, out _claimingWaives);
+            RaisePropertyChanged(() => ClaimingWaives);
+            IsClaimingWaiveVisible = true;
         }
     }
 }

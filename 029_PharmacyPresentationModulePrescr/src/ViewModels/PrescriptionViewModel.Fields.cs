@@ -597,14 +597,27 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>
-        /// Answers the claim's AskWaiveAndDiscountRequest notification with the waives of the first
-        /// accepted claim and the discount of the last claim.
-        /// </summary>
+        /// <summary>Closes the claiming waive popup, which answers the claim.</summary>
+        public DelegateCommand ConfirmClaimingWaiveCommand
+        {
+            get { return _confirmClaimingWaiveCommand ?? (_confirmClaimingWaiveCommand = new DelegateCommand(() => IsDetailPricingClaimingWaiveVisible = false)); }
+        }
+
+        private DelegateCommand _confirmClaimingWaiveCommand;
+
         private void AnswerClaimingWaive()
         {
-            var waivedClaim = _claimingWaives.FirstOrDefault(w => w.IsFirstAcceptedClaim);
-            var discountedClaim = _claimingWaives.LastOrDefault(w => w.IsTotalDiscountVisible);
+            _currentContext.ManageNotificationAsync(GetClaimingWaiveAnswer(_claimingWaives, _claimingWaiveWorkflowNotification));
+        }
+
+        /// <summary>
+        /// The answer to the claim's AskWaiveAndDiscountRequest notification: the waives of the first
+        /// accepted claim and the discount of the last claim.
+        /// </summary>
+        internal static WorkflowManageNotificationRequest GetClaimingWaiveAnswer(IEnumerable<PrescriptionClaimingWaiveItemViewModel> claimingWaives, WorkflowNotification claimingWaiveWorkflowNotification)
+        {
+            var waivedClaim = claimingWaives.FirstOrDefault(w => w.IsFirstAcceptedClaim);
+            var discountedClaim = claimingWaives.LastOrDefault(w => w.IsTotalDiscountVisible);
             var waiveClaimResponse = new WaiveClaimResponseDataContract
             {
                 IsDrugCostWaived = waivedClaim != null && waivedClaim.IsDrugCostWaived,
@@ -615,14 +628,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 Discount = discountedClaim != null ? discountedClaim.TotalDiscount : null,
             };
 
-            _currentContext.ManageNotificationAsync(new WorkflowManageNotificationRequest
+            return new WorkflowManageNotificationRequest
             {
-                WorkflowInstanceId = _claimingWaiveWorkflowNotification.WorkflowInstanceId,
+                WorkflowInstanceId = claimingWaiveWorkflowNotification.WorkflowInstanceId,
                 DataContract = new WorkflowNotificationResponse<WaiveClaimResponseDataContract>(waiveClaimResponse)
                 {
-                    NotificationId = _claimingWaiveWorkflowNotification.NotificationId,
+                    NotificationId = claimingWaiveWorkflowNotification.NotificationId,
                 }
-            });
+            };
         }
 
         /// <summary>The workflow proxy (create, update or refill) of the Rx on screen.</summary>
