@@ -484,7 +484,11 @@ namespace Pharmacy.Presentation.Module.Prescription
             regionManager.RegisterViewWithRegion<PrescriptionXferView>("RxDetailLeftRegionXfer");
             // the DIS tabs, per province (None: the view of the other provinces)
             regionManager
-                .RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PrescriptionDISDetailView>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.None, "RxDisTabRegion"))
+                .RegisterViewWithViewFactory(container,
+                    ViewProperties.CreateInstance<PrescriptionPharmaNetComplInfoViewQC>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.Quebec, "RxDisTabRegion"),
+                    ViewProperties.CreateInstance<PrescriptionPharmaNetComplInfoViewAB>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.Alberta, "RxDisTabRegion"),
+                    ViewProperties.CreateInstance<PrescriptionPharmaNetComplInfoViewNL>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.NewfoundlandAndLabrador, "RxDisTabRegion"),
+                    ViewProperties.CreateInstance<PrescriptionPharmaNetComplInfoView>(ViewportViews.PrescriptionDisplayRxDisDetail, EnumCanadaProvince.None, "RxDisTabRegion"))
                 .RegisterViewWithViewFactory(container,
                     ViewProperties.CreateInstance<PrescriptionDisOtherDetailsViewQC>(ViewportViews.PrescriptionRxDisOtherDetail, EnumCanadaProvince.Quebec, "PrescriptionDISOtherDetails"),
                     ViewProperties.CreateInstance<PrescriptionDisOtherDetailsView>(ViewportViews.PrescriptionRxDisOtherDetail, EnumCanadaProvince.None, "PrescriptionDISOtherDetails"))
