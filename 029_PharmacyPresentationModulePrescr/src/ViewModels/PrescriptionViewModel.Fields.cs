@@ -472,6 +472,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             _viewMode = GetViewMode(_currentContext);
             RaisePropertyChanged("ViewMode");
+            LoadPrescriptionLinksImagesAndEventsHistory();
         }
 
         public PrescriptionViewMode ViewMode
@@ -596,14 +597,27 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>
-        /// Answers the claim's AskWaiveAndDiscountRequest notification with the waives of the first
-        /// accepted claim and the discount of the last claim.
-        /// </summary>
+        /// <summary>Closes the claiming waive popup, which answers the claim.</summary>
+        public DelegateCommand ConfirmClaimingWaiveCommand
+        {
+            get { return _confirmClaimingWaiveCommand ?? (_confirmClaimingWaiveCommand = new DelegateCommand(() => IsDetailPricingClaimingWaiveVisible = false)); }
+        }
+
+        private DelegateCommand _confirmClaimingWaiveCommand;
+
         private void AnswerClaimingWaive()
         {
-            var waivedClaim = _claimingWaives.FirstOrDefault(w => w.IsFirstAcceptedClaim);
-            var discountedClaim = _claimingWaives.LastOrDefault(w => w.IsTotalDiscountVisible);
+            _currentContext.ManageNotificationAsync(GetClaimingWaiveAnswer(_claimingWaives, _claimingWaiveWorkflowNotification));
+        }
+
+        /// <summary>
+        /// The answer to the claim's AskWaiveAndDiscountRequest notification: the waives of the first
+        /// accepted claim and the discount of the last claim.
+        /// </summary>
+        internal static WorkflowManageNotificationRequest GetClaimingWaiveAnswer(IEnumerable<PrescriptionClaimingWaiveItemViewModel> claimingWaives, WorkflowNotification claimingWaiveWorkflowNotification)
+        {
+            var waivedClaim = claimingWaives.FirstOrDefault(w => w.IsFirstAcceptedClaim);
+            var discountedClaim = claimingWaives.LastOrDefault(w => w.IsTotalDiscountVisible);
             var waiveClaimResponse = new WaiveClaimResponseDataContract
             {
                 IsDrugCostWaived = waivedClaim != null && waivedClaim.IsDrugCostWaived,
@@ -614,14 +628,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 Discount = discountedClaim != null ? discountedClaim.TotalDiscount : null,
             };
 
-            _currentContext.ManageNotificationAsync(new WorkflowManageNotificationRequest
+            return new WorkflowManageNotificationRequest
             {
-                WorkflowInstanceId = _claimingWaiveWorkflowNotification.WorkflowInstanceId,
+                WorkflowInstanceId = claimingWaiveWorkflowNotification.WorkflowInstanceId,
                 DataContract = new WorkflowNotificationResponse<WaiveClaimResponseDataContract>(waiveClaimResponse)
                 {
-                    NotificationId = _claimingWaiveWorkflowNotification.NotificationId,
+                    NotificationId = claimingWaiveWorkflowNotification.NotificationId,
                 }
-            });
+            };
         }
 
         /// <summary>The workflow proxy (create, update or refill) of the Rx on screen.</summary>
@@ -722,6 +736,84 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         protected virtual void OnIsNmsTransmittedChangedEvent(NmsExternalModuleViewModelEvent.IsNmsTransmittedChangedEvent obj)
         {
+        }
+
+        #endregion
+
+        #region Links, scanned images and events history
+
+        /// <summary>The Rx's links (its source Rx, professional services, care plan notes, follow-ups and work orders).</summary>
+        public IPrescriptionLinksViewModel PrescriptionLinksViewModel
+        {
+            get { return _prescriptionLinksViewModelLazy.Value; }
+        }
+
+        /// <summary>The Rx's scanned images; the images saved or deleted there are attached to or detached from the Rx.</summary>
+        public IPrescriptionScannedImagesBrowserViewModel OtherScannedImagesBrowserViewModel
+        {
+            get
+            {
+                if (!_otherScannedImagesBrowserViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionScannedImagesBrowserViewModelEvent.SaveImageEvent>(_otherScannedImagesBrowserViewModelLazy.Value, e => _prescriptionScannedImagesControllerLazy.Value.AttachImages(GetPrescriptionAttachedImages(e.Argument), OnScannedImagesChanged));
+                    Subscribe<PrescriptionScannedImagesBrowserViewModelEvent.DeleteImageEvent>(_otherScannedImagesBrowserViewModelLazy.Value, e => _prescriptionScannedImagesControllerLazy.Value.DetachImages(GetPrescriptionAttachedImages(new List<Pharmacy.Presentation.Model.ImageInfo> { e.Argument }), OnScannedImagesChanged));
+                }
+
+                return _otherScannedImagesBrowserViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>The events history of the Rx.</summary>
+        public IEventsHistoryViewModel RxEventsHistory
+        {
+            get { return _rxEventsHistory.Value; }
+        }
+
+        /// <summary>The loaded Rx's links, scanned images and events history.</summary>
+        private void LoadPrescriptionLinksImagesAndEventsHistory()
+        {
+            var links = new List<PrescriptionLinkedBaseDataContract>();
+            if (DetailIdentificationPrescriptionLinkedSourceRx != null)
+            {
+                links.Add(DetailIdentificationPrescriptionLinkedSourceRx);
+            }
+            foreach (var linked in new IEnumerable<PrescriptionLinkedBaseDataContract>[] { DetailIdentificationPrescriptionLinkedProfessionalServices, DetailIdentificationPrescriptionLinkedCarePlanNotes, DetailIdentificationPrescriptionLinkedTaskItemFollowUps, DetailIdentificationPrescriptionLinkedWorkOrders }.Where(l => l != null))
+            {
+                links.AddRange(linked);
+            }
+            PrescriptionLinksViewModel.Load(_currentPrescriptionDataContext == null ? null : links);
+
+            var prescriptionServiceUniqueId = _currentPrescriptionDataContext == null ? Guid.Empty : _currentPrescriptionDataContext.UniqueId;
+            OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(null, null);
+            if (prescriptionServiceUniqueId != Guid.Empty)
+            {
+                _prescriptionScannedImagesControllerLazy.Value.GetAttachedImages(DetailOriginalRxUniqueId, prescriptionServiceUniqueId,
+                    images => Dispatcher.RunInUiThread(() => OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(images == null ? null : images.ToArray(), null), DispatcherPriority.Normal));
+            }
+
+            RxEventsHistory.SetEventsHistoryData(Infrastructure.DataContract.EventsHistory.Enum.ReferenceType.PrescriptionService, _currentPrescriptionDataContext == null ? Guid.Empty : DetailOriginalRxUniqueId);
+        }
+
+        /// <summary>The Rx's images to attach or detach.</summary>
+        private PrescriptionAttachedImagesDataContract GetPrescriptionAttachedImages(List<Pharmacy.Presentation.Model.ImageInfo> images)
+        {
+            return new PrescriptionAttachedImagesDataContract
+            {
+                RxNumber = DetailIdentificationRxNumber,
+                TxNumber = DetailIdentificationTxNumber,
+                TableReference = Pharmacy.DataContract.File.Enum.FileAssociationTableReference.PrescriptionService,
+                AttachedImages = images.Select(i => i.FileInfoDataContract.UniqueId).ToArray(),
+                AttachedDate = DateTime.Now
+            };
+        }
+
+        /// <summary>Once attached or detached, the images shown are refreshed.</summary>
+        private void OnScannedImagesChanged(bool done)
+        {
+            if (done)
+            {
+                OtherScannedImagesBrowserViewModel.RefreshPrescriptionScannedImagesBrowserViewModelData();
+            }
         }
 
         #endregion
