@@ -31,5 +31,13 @@ namespace Pharmacy.Presentation.Module.Workflow.Views
             // does not update ViewModel.
             ViewModel = viewModel;
         }
+
+        /// <summary>
+        /// A click on the task manager tab (a grid, which has no command) shows or hides the workflow list.
+        /// </summary>
+        private void TaskManagerTabMouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            ViewModel.ShowHideWorkflowListViewCommand.Execute();
+        }
     }
 }

@@ -23,5 +23,18 @@ namespace Pharmacy.Presentation.Module.Workflow.Views
             this.InitializeComponent();
             this.DataContext = viewModel;
         }
+
+        /// <summary>
+        /// Picking a workflow in any of the lists runs SetSelectedWorkflowCommand (its lock check and activation).
+        /// </summary>
+        private void WorkflowsListSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var viewModel = DataContext as WorkflowListViewModel;
+            var workflow = ((ListBox)sender).SelectedItem as WorkflowDataViewModel;
+            if (viewModel != null && viewModel.SetSelectedWorkflowCommand.CanExecute(workflow))
+            {
+                viewModel.SetSelectedWorkflowCommand.Execute(workflow);
+            }
+        }
     }
 }
