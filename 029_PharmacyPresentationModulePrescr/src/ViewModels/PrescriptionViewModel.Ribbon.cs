@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Infrastructure.DataContract;
@@ -32,8 +35,10 @@ using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
 using Pharmacy.Presentation.Container.Event.Prescription;
+using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
@@ -890,6 +895,84 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (services.Any())
             {
                 _deletePrescriptionServiceWorkflowProxy.BatchDeleteService(CurrentMasterIdentifier, services);
+            }
+        }
+
+        #endregion
+
+        #region Intervention and authorization codes
+
+        private DelegateCommand _rxAddInterventionAuthorizationCodeCommand;
+
+        public ICommand RxAddInterventionAuthorizationCodeCommand => _rxAddInterventionAuthorizationCodeCommand ?? (_rxAddInterventionAuthorizationCodeCommand = new DelegateCommand(ShowBatchSpecialConsiderationEditor));
+
+        /// <summary>Whether the intervention/authorization code popup (the batch special-consideration editor) is open.</summary>
+        public bool IsShowSpecialConsiderationEditor
+        {
+            get { return _isShowSpecialConsiderationEditor; }
+            set
+            {
+                _isShowSpecialConsiderationEditor = value;
+                RaisePropertyChanged(() => IsShowSpecialConsiderationEditor);
+            }
+        }
+
+        /// <summary>The batch special-consideration editor; its save goes to each Rx, its cancel closes the popup.</summary>
+        public ISpecialConsiderationsEditorViewModel BatchSpecialConsiderationEditor
+        {
+            get
+            {
+                if (!_batchSpecialConsiderationEditorLazy.IsValueCreated)
+                {
+                    _batchSpecialConsiderationEditorLazy.Value.UpdateBindingAction += OnBatchSpecialConsiderationsSaved;
+                    _batchSpecialConsiderationEditorLazy.Value.CancelAction += () => IsShowSpecialConsiderationEditor = false;
+                }
+
+                return _batchSpecialConsiderationEditorLazy.Value;
+            }
+        }
+
+        /// <summary>
+        /// The editor opens empty, with one tab per applicable coverage card of the patient (its
+        /// third-party group), as the special-consideration grids group their rows.
+        /// </summary>
+        private void ShowBatchSpecialConsiderationEditor()
+        {
+            var patient = ViewModelFactory.ApplicationContext.ActivePatient;
+            var insurances = _insuranceDataHandlerLazy.Value.ReadAllWithCards();
+            var patientThirdParties = _thirdPartyHelperLazy.Value.GetThirdParties(new LoadThirdPartiesParam
+            {
+                ApplicableCoverageCards = patient?.PatientCardCollection,
+                Cards = insurances,
+                ThirdParties = insurances.Where(i => i.Cards != null).SelectMany(i => i.Cards).Select(c => c.ThirdParty)
+            }).PatientThirdParties;
+
+            var groupDescription = new PropertyGroupDescription("CurrentGroup");
+            foreach (var card in patientThirdParties.Keys)
+            {
+                var group = GetViewModelFactory<IThirdPartyGroupViewModel>(true).Value;
+                RequestNavigate(group, NavigationRequestType.Navigate, new object[] { card, insurances.First(i => i.Cards != null && i.Cards.Any(c => c.UniqueId == card.Card.UniqueId)), card.Beneficiary });
+                groupDescription.GroupNames.Add(group);
+            }
+
+            BatchSpecialConsiderationEditor.LoadSpecialConsiderations(new ObservableConcurrentCollection<IThirdPartySettingsGridViewItemModel>(),
+                new ObservableCollection<GroupDescription> { groupDescription }, null, null, Guid.Empty, null);
+            IsShowSpecialConsiderationEditor = true;
+        }
+
+        /// <summary>The codes added in the editor go to each Rx through the batch modification.</summary>
+        private void OnBatchSpecialConsiderationsSaved(ObservableConcurrentCollection<IThirdPartySettingsGridViewItemModel> items)
+        {
+            IsShowSpecialConsiderationEditor = false;
+            var specialConsiderations = items.Where(i => !i.IsDeleted).Select(i =>
+            {
+                ThirdPartySpecialConsiderationDataContract specialConsideration = null;
+                i.AssignDataContext(ref specialConsideration);
+                return specialConsideration;
+            }).Where(sc => sc != null).ToArray();
+            if (specialConsiderations.Any())
+            {
+                OnModifyRx(new ModifyRxEvent { ModifyRxDataContract = new ModifyRxDataContract { SpecialConsiderations = specialConsiderations } });
             }
         }
 
