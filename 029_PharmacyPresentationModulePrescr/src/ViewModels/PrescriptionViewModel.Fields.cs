@@ -963,17 +963,121 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>The compound that the compound popup shows.</summary>
-        public IPrescriptionCompoundGridViewModel DetailProductCompoundViewModel => _detailProductCompoundViewModelLazy.Value;
+        /// <summary>The compound that the compound popup shows; its close and cancel close the popup.</summary>
+        public IPrescriptionCompoundGridViewModel DetailProductCompoundViewModel
+        {
+            get
+            {
+                if (!_detailProductCompoundViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionCompoundGridViewModelEvent.CloseViewEvent>(_detailProductCompoundViewModelLazy.Value, e => ShowCompoundDetails = false);
+                    Subscribe<PrescriptionCompoundGridViewModelEvent.CancelEvent>(_detailProductCompoundViewModelLazy.Value, e => ShowCompoundDetails = false);
+                }
 
-        /// <summary>The PRA that the PRA popup shows.</summary>
-        public IPrescriptionPRAModalViewModel DetailProductPrescriptionPraModalViewModel => _detailProductPrescriptionPraModalViewModelLazy.Value;
+                return _detailProductCompoundViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>The PRA that the PRA popup shows; its save and cancel close the popup.</summary>
+        public IPrescriptionPRAModalViewModel DetailProductPrescriptionPraModalViewModel
+        {
+            get
+            {
+                if (!_detailProductPrescriptionPraModalViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionPRAModalViewModelEvent.SaveEvent>(_detailProductPrescriptionPraModalViewModelLazy.Value, e => DetailProductIsPraModalVisible = false);
+                    Subscribe<PrescriptionPRAModalViewModelEvent.CancelEvent>(_detailProductPrescriptionPraModalViewModelLazy.Value, e => DetailProductIsPraModalVisible = false);
+                }
+
+                return _detailProductPrescriptionPraModalViewModelLazy.Value;
+            }
+        }
 
         /// <summary>The health professional that the care provider editor popup creates.</summary>
         public IPrescriberCreateViewModel DetailPrescriberPrescriberCreateViewModel => _prescriberCreateViewModelLazy.Value;
 
-        /// <summary>The DIS dispense that the dispenses editor popup shows.</summary>
-        public IPrescriptionDispensesEditorViewModel PrescriptionDispensesEditorViewModel => _prescriptionDispensesEditorViewModelLazy.Value;
+        /// <summary>The DIS dispense that the dispenses editor popup shows; its close closes the popup.</summary>
+        public IPrescriptionDispensesEditorViewModel PrescriptionDispensesEditorViewModel
+        {
+            get
+            {
+                if (!_prescriptionDispensesEditorViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionDispensesEditorViewModelEvent.CloseViewEvent>(_prescriptionDispensesEditorViewModelLazy.Value, e => DisDetailInformationIsDispenseEditorVisible = false);
+                }
+
+                return _prescriptionDispensesEditorViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>Opens the schedule popup over the HOA grid.</summary>
+        public bool IsDetailDosageScheduleOpen
+        {
+            get { return _isDetailDosageScheduleOpen; }
+            set
+            {
+                if (_isDetailDosageScheduleOpen == value) return;
+                _isDetailDosageScheduleOpen = value;
+                RaisePropertyChanged("IsDetailDosageScheduleOpen");
+            }
+        }
+
+        /// <summary>The HOA grid that the schedule popup edits.</summary>
+        public IHoaGridManager DetailDosageHoaGridManager => _detailDosageHoaGridManagerLazy.Value;
+
+        private DelegateCommand _editCompositeCommand;
+
+        /// <summary>Opens the compound popup over the compound of the Rx.</summary>
+        public DelegateCommand EditCompositeCommand
+        {
+            get
+            {
+                return _editCompositeCommand ?? (_editCompositeCommand = new DelegateCommand(() =>
+                {
+                    DetailProductCompoundViewModel.AssignBinding(_currentPrescriptionDataContext);
+                    ShowCompoundDetails = true;
+                }));
+            }
+        }
+
+        private DelegateCommand _addCareProviderCommand;
+
+        /// <summary>Opens the care provider editor on a new health professional; its save and cancel close it.</summary>
+        public DelegateCommand AddCareProviderCommand
+        {
+            get
+            {
+                return _addCareProviderCommand ?? (_addCareProviderCommand = new DelegateCommand(() =>
+                {
+                    DetailPrescriberPrescriberCreateViewModel.PromptForCreation(null, () => IsShowAddCareProvider = false, () => IsShowAddCareProvider = false);
+                    IsShowAddCareProvider = true;
+                }));
+            }
+        }
+
+        private DelegateCommand _viewPricingDetailsCommand;
+
+        /// <summary>Opens the pricing details popup.</summary>
+        public DelegateCommand ViewPricingDetailsCommand
+        {
+            get { return _viewPricingDetailsCommand ?? (_viewPricingDetailsCommand = new DelegateCommand(() => IsDetailPricingPricingDetailsVisible = true)); }
+        }
+
+        private DelegateCommand _calendarEditCommand;
+
+        /// <summary>Opens the schedule popup.</summary>
+        public DelegateCommand CalendarEditCommand
+        {
+            get { return _calendarEditCommand ?? (_calendarEditCommand = new DelegateCommand(() => IsDetailDosageScheduleOpen = true)); }
+        }
+
+        private DelegateCommand _cancelScheduleCommand;
+
+        /// <summary>Closes the schedule popup without saving the schedule.</summary>
+        public DelegateCommand CancelScheduleCommand
+        {
+            get { return _cancelScheduleCommand ?? (_cancelScheduleCommand = new DelegateCommand(() => IsDetailDosageScheduleOpen = false)); }
+        }
 
         #endregion
 
@@ -1027,6 +1131,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             DetailDosageHoaCycleLength = grid.CycleLength;
             DetailDosageHoaCalendar = calendar;
+            IsDetailDosageScheduleOpen = false;
         }
 
         #endregion
