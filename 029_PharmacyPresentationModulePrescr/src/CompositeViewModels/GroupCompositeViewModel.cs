@@ -11,6 +11,7 @@ using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
 using Infrastructure.WPF.ViewModelService;
@@ -46,6 +47,8 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
             _insuranceDataHandler = new Lazy<IInsuranceDataHandler>(insuranceDataHandlerFunc);
             groupBatchRefillWorkflowProxy.OnInitializeRequestData.Event += OnGroupBatchRefillInitializeRequestData;
             ConfirmClaimingWaiveCommand = new DelegateCommand(() => IsClaimingWaiveVisible = false);
+            EventManager.Subscribe<PatientGroupSelectedEvent>(OnPatientGroupSelected);
+            GroupsListViewModel.RefreshGroupSelectionChanged(ViewModelFactory.ApplicationContext.ActivePatientGroup, null);
         }
 
         /// <summary>
@@ -71,6 +74,12 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         public IGroupBatchProgressionViewModel GroupBatchProgressionViewModel
         {
             get { return _groupBatchProgressionViewModel.Value; }
+        }
+
+        /// <summary>The group of the consultation is the one the list loads; once loaded, the list selects it.</summary>
+        private void OnPatientGroupSelected(PatientGroupSelectedEvent e)
+        {
+            GroupsListViewModel.RefreshGroupSelectionChanged(e.SelectedGroup, null);
         }
 
         private void OnGroupSelected(GroupListViewModelEvent.GroupSelected e)
