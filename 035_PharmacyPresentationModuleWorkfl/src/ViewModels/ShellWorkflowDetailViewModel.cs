@@ -108,6 +108,8 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             _showMessageBox = 
                 viewActivateEvent.ViewKey != ViewportViews.ChoiceDataView.ToString() 
                 && viewActivateEvent.ViewKey != ViewportViews.ManageInventoryDataView.ToString();
+            RaisePropertyChanged(() => ShowMessageBox);
+            RaisePropertyChanged(() => ShowModalMessageBox);
         }
 
         private void NonNotificationUiMessageBoxRaised(UIMessageBoxIsRaisedEvent obj)
