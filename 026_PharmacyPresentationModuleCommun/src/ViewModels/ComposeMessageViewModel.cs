@@ -1417,7 +1417,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 		/// </summary>
 		private static void Activate(Action<ComposeMessageViewModel> act, Action<ComposeMessageViewModel> setBehaviour, IWorkflowDataContext workflowDataContext, bool isResend, CommunicationMessage? message = null)
         {
-            var viewModel = ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<ComposeMessageViewModel>();
+            var viewModel = (ComposeMessageViewModel)ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<IComposeMessageViewModel>();
             viewModel.IsResend = isResend;
             viewModel.CommunicationMessage = message;
             viewModel.CurrentWorkflowDataContext = workflowDataContext;
