@@ -1065,10 +1065,22 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private DelegateCommand _calendarEditCommand;
 
-        /// <summary>Opens the schedule popup.</summary>
+        /// <summary>Opens the schedule popup over the HOA grid, filled with the dosage's calendar.</summary>
         public DelegateCommand CalendarEditCommand
         {
-            get { return _calendarEditCommand ?? (_calendarEditCommand = new DelegateCommand(() => IsDetailDosageScheduleOpen = true)); }
+            get
+            {
+                return _calendarEditCommand ?? (_calendarEditCommand = new DelegateCommand(() =>
+                {
+                    if (DetailDosageHoaCalendar != null)
+                    {
+                        DetailDosageHoaGridManager.ClearColumns();
+                        DetailDosageHoaGridManager.InitHoas(this);
+                        DetailDosageHoaGridManager.SetData(this);
+                    }
+                    IsDetailDosageScheduleOpen = true;
+                }));
+            }
         }
 
         private DelegateCommand _cancelScheduleCommand;
