@@ -109,10 +109,9 @@ namespace Pharmacy.Presentation.Module.Prescription
 
             container.RegisterInstance<IWorkflowProxyBase>(typeof(IPatientPortalProcessRequestWorkflowProxy).Name, container.Resolve<IPatientPortalProcessRequestWorkflowProxy>());
  
-            // The instance is resolved by the concrete PrintSheetWorkflowProxy type but keyed by
-            // the IPrintSheetWorkflowProxy name. Callers looking up IWorkflowProxyBase by that
-            // name get this object.
-            container.RegisterInstance<IWorkflowProxyBase>(typeof(IPrintSheetWorkflowProxy).Name, container.Resolve<PrintSheetWorkflowProxy>());
+            // The instance is the IPrintSheetWorkflowProxy singleton, keyed by the IPrintSheetWorkflowProxy
+            // name. Callers looking up IWorkflowProxyBase by that name get this object.
+            container.RegisterInstance<IWorkflowProxyBase>(typeof(IPrintSheetWorkflowProxy).Name, container.Resolve<IPrintSheetWorkflowProxy>());
 
             container.RegisterType<IUpdatePrescriptionWorkflowProxy, UpdatePrescriptionWorkflowProxy>(new ContainerControlledLifetimeManager());
             container.RegisterInstance<IWorkflowProxyBase>(typeof(IUpdatePrescriptionWorkflowProxy).Name, container.Resolve<IUpdatePrescriptionWorkflowProxy>());
