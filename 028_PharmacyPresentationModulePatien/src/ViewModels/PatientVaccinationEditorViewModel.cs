@@ -207,6 +207,27 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             set { SetStatus(value, VaccineStatus.Administered); }
         }
 
+        /// <summary>
+        /// The reporter section's choice (patient, health professional or guardian); choosing one
+        /// gives the vaccination its reporter.
+        /// </summary>
+        public ReporterType ReporterType
+        {
+            get { return Binding?.Reporter?.Type ?? ReporterType.Undefined; }
+            set
+            {
+                if (Binding == null)
+                {
+                    return;
+                }
+
+                Binding.Reporter = Binding.Reporter ?? new InformantDataContract();
+                Binding.Reporter.Type = value;
+                RaisePropertyChanged(() => Binding);
+                RaisePropertyChanged(() => ReporterType);
+            }
+        }
+
         public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterPeriodType>> BoosterPeriodTypeList => EnumViewModel<VaccineBoosterPeriodType>.GetItems();
 
         public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterStatus>> BoosterStatusList => EnumViewModel<VaccineBoosterStatus>.GetItems();
