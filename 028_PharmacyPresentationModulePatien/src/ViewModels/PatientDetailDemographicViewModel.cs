@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using Infrastructure.Common.Converter;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.File;
 using Pharmacy.DataContract.Patient;
@@ -14,6 +16,8 @@ using Pharmacy.DataContract.Patient.Enum;
 using Pharmacy.DataContract.TorsaTro.Enum;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Converter;
+using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.ViewModel;
 
@@ -41,6 +45,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private DisProfileDataContract _disProfile;
         private readonly Lazy<PatientIdentityVerificationEditorViewModel> _patientIdentityVerificationEditor;
         private bool _patientIdentityVerificationEditorIsOpened;
+        private ObservableConcurrentCollection<EnumViewModel<PersonGender>> _genders;
+        private ObservableConcurrentCollection<EnumViewModel<EnumPersonTitle>> _titles;
+        private ObservableConcurrentCollection<EnumViewModel<PersonType>> _personTypes;
+        private ObservableConcurrentCollection<EnumViewModel<AnimalSpecies>> _animalSpeciesList;
+        private ObservableConcurrentCollection<EnumViewModel<EnumLanguage>> _languages;
+        private ObservableConcurrentCollection<EnumViewModel<SoftwareLanguage>> _secondaryLanguages;
+        private ObservableConcurrentCollection<EnumViewModel<EnumCanadaProvince>> _provinces;
 
         #endregion
 
@@ -57,6 +68,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _addressEhr = GetViewModelFactory<IPatientAddressViewModel>(false);
             _patientIdentityVerificationEditor = new Lazy<PatientIdentityVerificationEditorViewModel>(() => new PatientIdentityVerificationEditorViewModel(this));
             PatientIdentityConfirmationCommand = new DelegateCommand(() => PatientIdentityVerificationEditorIsOpened = true);
+            AddPictureCommand = new DelegateCommand(DoAssignPatientPicture);
         }
 
         #endregion
@@ -163,6 +175,106 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
         }
 
+        public EnumPersonTitle Title
+        {
+            get => CurrentBinding.Title;
+            set
+            {
+                CurrentBinding.Title = value;
+                OnFieldChanged(nameof(Title));
+            }
+        }
+
+        public string MaidenName
+        {
+            get => CurrentBinding.MaidenName;
+            set
+            {
+                CurrentBinding.MaidenName = value;
+                OnFieldChanged(nameof(MaidenName));
+            }
+        }
+
+        public string Suffix
+        {
+            get => CurrentBinding.Suffix;
+            set
+            {
+                CurrentBinding.Suffix = value;
+                OnFieldChanged(nameof(Suffix));
+            }
+        }
+
+        public string AlterFirstName
+        {
+            get => CurrentBinding.AlterFirstName;
+            set
+            {
+                CurrentBinding.AlterFirstName = value;
+                OnFieldChanged(nameof(AlterFirstName));
+            }
+        }
+
+        public string AlterLastName
+        {
+            get => CurrentBinding.AlterLastName;
+            set
+            {
+                CurrentBinding.AlterLastName = value;
+                OnFieldChanged(nameof(AlterLastName));
+            }
+        }
+
+        public AnimalSpecies AnimalSpecies
+        {
+            get => CurrentBinding.AnimalSpecies;
+            set
+            {
+                CurrentBinding.AnimalSpecies = value;
+                OnFieldChanged(nameof(AnimalSpecies));
+            }
+        }
+
+        public string AnimalBreed
+        {
+            get => CurrentBinding.AnimalBreed;
+            set
+            {
+                CurrentBinding.AnimalBreed = value;
+                OnFieldChanged(nameof(AnimalBreed));
+            }
+        }
+
+        public EnumLanguage Language
+        {
+            get => CurrentBinding.Language;
+            set
+            {
+                CurrentBinding.Language = value;
+                OnFieldChanged(nameof(Language));
+            }
+        }
+
+        public SoftwareLanguage SecondaryLanguage
+        {
+            get => CurrentBinding.SecondaryLanguage;
+            set
+            {
+                CurrentBinding.SecondaryLanguage = value;
+                OnFieldChanged(nameof(SecondaryLanguage));
+            }
+        }
+
+        public string PatientSupportProgramNumber
+        {
+            get => CurrentBinding.PatientSupportProgramNumber;
+            set
+            {
+                CurrentBinding.PatientSupportProgramNumber = value;
+                OnFieldChanged(nameof(PatientSupportProgramNumber));
+            }
+        }
+
         /// <summary>
         /// The first health number of the patient.
         /// </summary>
@@ -171,15 +283,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             get => CurrentBinding.PhnCollection?.FirstOrDefault()?.Phn;
             set
             {
-                var phn = CurrentBinding.PhnCollection?.FirstOrDefault();
-                if (phn == null)
-                {
-                    phn = new PhnDataContract { Province = ViewModelFactory.ApplicationContext.ActiveProvince };
-                    CurrentBinding.PhnCollection = new[] { phn }.Concat(CurrentBinding.PhnCollection ?? new PhnDataContract[0]).ToArray();
-                }
-
-                phn.Phn = value;
+                FirstPhn().Phn = value;
                 OnIdentityChanged(nameof(Phn));
+            }
+        }
+
+        /// <summary>
+        /// The province of the first health number (the active province for a new one).
+        /// </summary>
+        public EnumCanadaProvince PhnProvince
+        {
+            get => CurrentBinding.PhnCollection?.FirstOrDefault()?.Province ?? ViewModelFactory.ApplicationContext.ActiveProvince;
+            set
+            {
+                FirstPhn().Province = value;
+                OnFieldChanged(nameof(PhnProvince));
             }
         }
 
@@ -190,6 +308,25 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public int SelectionStart => (Phn ?? string.Empty).TakeWhile(char.IsLetter).Count();
 
         public int SelectionLength => (Phn ?? string.Empty).Length - SelectionStart;
+
+        public ObservableConcurrentCollection<EnumViewModel<PersonGender>> Genders => _genders ?? (_genders = EnumViewModel<PersonGender>.GetItems(new PersonGenderConverter()));
+
+        public ObservableConcurrentCollection<EnumViewModel<EnumPersonTitle>> Titles => _titles ?? (_titles = EnumViewModel<EnumPersonTitle>.GetItems(new PersonTitleConverter()));
+
+        public ObservableConcurrentCollection<EnumViewModel<PersonType>> PersonTypes => _personTypes ?? (_personTypes = EnumViewModel<PersonType>.GetItems());
+
+        public ObservableConcurrentCollection<EnumViewModel<AnimalSpecies>> AnimalSpeciesList => _animalSpeciesList ?? (_animalSpeciesList = EnumViewModel<AnimalSpecies>.GetItems());
+
+        public ObservableConcurrentCollection<EnumViewModel<EnumLanguage>> Languages => _languages ?? (_languages = EnumViewModel<EnumLanguage>.GetItems());
+
+        public ObservableConcurrentCollection<EnumViewModel<SoftwareLanguage>> SecondaryLanguages => _secondaryLanguages ?? (_secondaryLanguages = EnumViewModel<SoftwareLanguage>.GetItems());
+
+        public ObservableConcurrentCollection<EnumViewModel<EnumCanadaProvince>> Provinces => _provinces ?? (_provinces = EnumViewModel<EnumCanadaProvince>.GetItems(new ProvinceConverter()));
+
+        /// <summary>
+        /// Takes the patient picture (DoAssignPatientPicture).
+        /// </summary>
+        public DelegateCommand AddPictureCommand { get; private set; }
 
         public override PatientDataContract Binding
         {
@@ -556,6 +693,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #endregion
 
         #region Private methods
+
+        /// <summary>
+        /// The first health number of the patient, added (in the active province) when it has none.
+        /// </summary>
+        private PhnDataContract FirstPhn()
+        {
+            var phn = CurrentBinding.PhnCollection?.FirstOrDefault();
+            if (phn == null)
+            {
+                phn = new PhnDataContract { Province = ViewModelFactory.ApplicationContext.ActiveProvince };
+                CurrentBinding.PhnCollection = new[] { phn }.Concat(CurrentBinding.PhnCollection ?? new PhnDataContract[0]).ToArray();
+            }
+
+            return phn;
+        }
 
         private void OnFieldChanged(string propertyName)
         {
