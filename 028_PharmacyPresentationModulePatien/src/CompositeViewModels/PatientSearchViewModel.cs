@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Infrastructure.DataContract.Search;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Search;
 using Pharmacy.Presentation.Composite;
@@ -31,6 +32,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private string _criteria;
         private bool _isDisSearchEnabled;
         private bool _isCriteriaFocused;
+        private bool _includeInactive;
         private ObservableConcurrentCollection<PatientDataModel> _patientSearchResults = new ObservableConcurrentCollection<PatientDataModel>();
 
         #endregion
@@ -61,6 +63,31 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 }
             }
         }
+
+        /// <summary>
+        /// Inactive patients are searched too (no status filter); a change searches again.
+        /// </summary>
+        public bool IncludeInactive
+        {
+            get
+            {
+                return _includeInactive;
+            }
+            set
+            {
+                if (_includeInactive != value)
+                {
+                    _includeInactive = value;
+                    RaisePropertyChanged(() => IncludeInactive);
+                    Search();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the search in linked pharmacies, with no patient open.
+        /// </summary>
+        public DelegateCommand LaunchSearchInLinkedPharmaciesCommand { get; private set; }
 
         public ObservableConcurrentCollection<PatientDataModel> PatientSearchResults
         {
@@ -117,6 +144,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         {
             _patientModuleController = new Lazy<IPatientModuleController>(patientModuleControllerFactory);
             _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            LaunchSearchInLinkedPharmaciesCommand = new DelegateCommand(() => EventManager.Publish(new SearchInLinkedPharmaciesEvent()));
         }
 
         #endregion
@@ -144,7 +172,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             var searchOrder = new PatientSearchParametersDataContract
             {
-                Status = (byte)Pharmacy.DataContract.Common.RecordStatus.Active,
+                Status = IncludeInactive ? (byte?)null : (byte)Pharmacy.DataContract.Common.RecordStatus.Active,
                 Keywords = Criteria,
                 PageSize = SearchPageSize,
                 PageNumber = 1

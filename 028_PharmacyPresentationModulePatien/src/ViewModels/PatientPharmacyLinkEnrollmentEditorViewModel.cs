@@ -4,6 +4,9 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.Module.Patient.Enum;
+using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
@@ -24,6 +27,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public PatientPharmacyLinkEnrollmentEditorViewModel()
             : base(nameof(PatientPharmacyLinkEnrollmentEditorViewModel))
         {
+            PairingCodeMethodList = EnumViewModel<PharmacyLinkPairingCodeMethod>.GetItems();
             OKCommand = new DelegateCommand(OKCommandExecute, OKCommandCanExecute);
             CancelCommand = new DelegateCommand(CancelCommandExecute);
         }
@@ -33,6 +37,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #region Properties
 
         public IPatientConsentViewModel PatientConsentViewModel { get; set; }
+
+        /// <summary>
+        /// The registration choice: a pairing code by default.
+        /// </summary>
+        public bool IsPairingCodeRegistration { get; set; } = true;
+
+        public ObservableConcurrentCollection<EnumViewModel<PharmacyLinkPairingCodeMethod>> PairingCodeMethodList { get; }
+
+        public PharmacyLinkPairingCodeMethod SelectedPairingCodeMethod { get; set; }
+
+        public string PairingCodeEmail { get; set; }
 
         public DelegateCommand OKCommand { get; }
 
@@ -61,7 +76,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             PatientConsentViewModel.DoPharmacyLinkEnrollmentSave(new PatientPharmacyLinkDataContract
             {
                 LinkType = _isCaregiverMode ? PatientPharmacyLinkType.Caregiver : PatientPharmacyLinkType.MainAccount,
-                LinkSource = PatientPharmacyLinkSource.LeafletPairingCode,
+                LinkSource = SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PatientPharmacyLinkSource.EmailPairingCode : PatientPharmacyLinkSource.LeafletPairingCode,
+                PairingCodeEmail = SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PairingCodeEmail : null,
                 LinkStatus = LinkStatus.RegistrationPending
             });
         }
