@@ -7409,5 +7409,158 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             RaisePropertyChanged("IsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled");
         }
         #endregion
+
+        #region PrescriptionDetailView, PrescriptionXferView and the admin-service detail and deprescribing views
+
+        /// <summary>The Rx is deferred.</summary>
+        public bool DetailIdentificationIsDeferred
+        {
+            get { return _detailIdentificationIsDeferred; }
+            set
+            {
+                if (Equals(_detailIdentificationIsDeferred, value)) return;
+                _detailIdentificationIsDeferred = value;
+                RaisePropertyChanged("DetailIdentificationIsDeferred");
+            }
+        }
+
+        /// <summary>The Rx is stopped.</summary>
+        public bool IsRxStopped
+        {
+            get { return _isRxStopped; }
+            set
+            {
+                if (Equals(_isRxStopped, value)) return;
+                _isRxStopped = value;
+                RaisePropertyChanged("IsRxStopped");
+            }
+        }
+
+        /// <summary>The Rx legal statuses to choose from.</summary>
+        public ObservableConcurrentCollection<EnumViewModel<RxLegalStatus>> DetailIdentificationRxLegalStatusValues
+        {
+            get { return _detailIdentificationRxLegalStatusValues ?? (_detailIdentificationRxLegalStatusValues = EnumViewModel<RxLegalStatus>.GetItems(EnumHelper<RxLegalStatus>.GetValues())); }
+        }
+
+        /// <summary>The DUR analysis options to choose from.</summary>
+        public ObservableConcurrentCollection<EnumViewModel<DUROptions>> DetailIdentificationDUROptionsValues
+        {
+            get { return _detailIdentificationDUROptionsValues ?? (_detailIdentificationDUROptionsValues = EnumViewModel<DUROptions>.GetItems(EnumHelper<DUROptions>.GetValues())); }
+        }
+
+        /// <summary>The treatment types to choose from (null until a list is loaded).</summary>
+        public ListItemDataContract[] DetailIdentificationTreatmentTypeList
+        {
+            get { return _detailIdentificationTreatmentTypeList; }
+        }
+
+        /// <summary>The compound's expiration date.</summary>
+        public DateTime? DetailProductCompoundExpirationDate
+        {
+            get { return _detailProductCompoundExpirationDate; }
+            set
+            {
+                if (Equals(_detailProductCompoundExpirationDate, value)) return;
+                _detailProductCompoundExpirationDate = value;
+                RaisePropertyChanged("DetailProductCompoundExpirationDate");
+            }
+        }
+
+        /// <summary>The product pack's description.</summary>
+        public string DetailProductProductPackDescriptionText
+        {
+            get { return _detailProductProductPackDescriptionText; }
+            set
+            {
+                if (Equals(_detailProductProductPackDescriptionText, value)) return;
+                _detailProductProductPackDescriptionText = value;
+                RaisePropertyChanged("DetailProductProductPackDescriptionText");
+            }
+        }
+
+        /// <summary>The Rx attributes of an administrative service.</summary>
+        public ObservableConcurrentCollection<EnumViewModel<PrescriptionAttribute>> DetailAdminServDetailPrescriptionAttributes
+        {
+            get { return _detailAdminServDetailPrescriptionAttributes ?? (_detailAdminServDetailPrescriptionAttributes = EnumViewModel<PrescriptionAttribute>.GetItems(EnumHelper<PrescriptionAttribute>.GetValues())); }
+        }
+
+        /// <summary>The deprescribing services to choose from.</summary>
+        public ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> DetailAdminServDeprescribingAdminDeprescribingServiceList
+        {
+            get { return _detailAdminServDeprescribingAdminDeprescribingServiceList; }
+        }
+
+        /// <summary>The chosen deprescribing service.</summary>
+        public Nullable<Guid> DetailAdminServDeprescribingAdminDeprescribingService
+        {
+            get { return _detailAdminServDeprescribingAdminDeprescribingService; }
+            set
+            {
+                if (Equals(_detailAdminServDeprescribingAdminDeprescribingService, value)) return;
+                _detailAdminServDeprescribingAdminDeprescribingService = value;
+                RaisePropertyChanged("DetailAdminServDeprescribingAdminDeprescribingService");
+            }
+        }
+
+        /// <summary>The transfer out is complete.</summary>
+        public bool TransferTransferOutComplete
+        {
+            get { return _transferTransferOutComplete; }
+            set
+            {
+                if (Equals(_transferTransferOutComplete, value)) return;
+                _transferTransferOutComplete = value;
+                RaisePropertyChanged("TransferTransferOutComplete");
+            }
+        }
+
+        /// <summary>The receiving pharmacy's fax number.</summary>
+        public string TransferTransferOutEstablishmentFaxNumber
+        {
+            get { return _transferTransferOutEstablishmentFaxNumber; }
+            set
+            {
+                if (Equals(_transferTransferOutEstablishmentFaxNumber, value)) return;
+                _transferTransferOutEstablishmentFaxNumber = value;
+                RaisePropertyChanged("TransferTransferOutEstablishmentFaxNumber");
+            }
+        }
+
+        /// <summary>The transfer out's date.</summary>
+        public DateTime TransferTransferOutTransferDate
+        {
+            get { return _transferTransferOutTransferDate; }
+            set
+            {
+                if (Equals(_transferTransferOutTransferDate, value)) return;
+                _transferTransferOutTransferDate = value;
+                RaisePropertyChanged("TransferTransferOutTransferDate");
+            }
+        }
+
+        /// <summary>The refills transferred out.</summary>
+        public string TransferTransferOutTransferredRefills
+        {
+            get { return _transferTransferOutTransferredRefills; }
+            set
+            {
+                if (Equals(_transferTransferOutTransferredRefills, value)) return;
+                _transferTransferOutTransferredRefills = value;
+                RaisePropertyChanged("TransferTransferOutTransferredRefills");
+            }
+        }
+
+        /// <summary>The receiving pharmacy's DIS location id.</summary>
+        public string TransferTransferOutEstablishmentDisLocationId
+        {
+            get { return _transferTransferOutEstablishmentDisLocationId; }
+            set
+            {
+                if (Equals(_transferTransferOutEstablishmentDisLocationId, value)) return;
+                _transferTransferOutEstablishmentDisLocationId = value;
+                RaisePropertyChanged("TransferTransferOutEstablishmentDisLocationId");
+            }
+        }
+        #endregion
     }
 }
