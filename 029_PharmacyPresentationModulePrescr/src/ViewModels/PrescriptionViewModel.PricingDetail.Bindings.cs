@@ -6,6 +6,8 @@ using Infrastructure.WPF;
 using System.ServiceModel;
 using Pharmacy.DataContract.Claim;
 using Pharmacy.Presentation.Context;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Module.Prescription.Enums;
 using System.Diagnostics.CodeAnalysis;
 
@@ -827,6 +829,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     }
                 }
             }
+        }
+
+        /// <summary>The taxable attributes that the Rx's tax list offers.</summary>
+        public ObservableConcurrentCollection<EnumViewModel<EnumTaxable>> DetailPricingApplicableTaxesValues
+        {
+            get { return _detailPricingApplicableTaxesValues ?? (_detailPricingApplicableTaxesValues = EnumViewModel<EnumTaxable>.GetItems()); }
         }
 
 
