@@ -644,9 +644,12 @@ public partial class PrescriptionViewModel
     /// <summary>Gets the DIS refusals of the prescription, listed by the DIS refusal view.</summary>
     public ObservableConcurrentCollection<IDisRefusalItemViewModel> DisDetailInformationRefusals => _disDetailInformationRefusals;
 
+    /// <summary>Gets the DIS dispense instructions of the prescription, listed by the DIS dispense instruction views.</summary>
+    public ObservableConcurrentCollection<DisDispenseInstructionItemViewModel> DispenseInstructions => _dispenseInstructions;
+
     /// <summary>
-    /// Lists the dispenses and the history that the DIS prescription carries; both lists are
-    /// empty without one.
+    /// Lists the dispenses, the history and the dispense instructions that the DIS prescription
+    /// carries; the lists are empty without one.
     /// </summary>
     private void RefreshDisDetailInformationLists()
     {
@@ -655,8 +658,14 @@ public partial class PrescriptionViewModel
             (disPrescriptionSpecific?.Dispenses ?? Enumerable.Empty<DisDispenseDataContract>()).Select(d => (IDisDispenseItemViewModel)new DisDispenseItemViewModel(d)));
         _disDetailInformationPrescriptionHistory = new ObservableConcurrentCollection<IDisPrescriptionHistoryItemViewModel>(
             (disPrescriptionSpecific?.History ?? Enumerable.Empty<DisMedicationPrescriptionHistDataContract>()).Select(h => (IDisPrescriptionHistoryItemViewModel)new DisPrescriptionHistoryItemViewModel(h)));
+        _dispenseInstructions.Clear();
+        foreach (var dispenseInstruction in disPrescriptionSpecific?.DispenseInstructions ?? Enumerable.Empty<DetailDispenseInstruction>())
+        {
+            _dispenseInstructions.Add(new DisDispenseInstructionItemViewModel { DisDispensseInstruction = dispenseInstruction });
+        }
         RaisePropertyChanged(nameof(DisDetailInformationDisDispenses));
         RaisePropertyChanged(nameof(DisDetailInformationPrescriptionHistory));
+        RaisePropertyChanged(nameof(DispenseInstructionsCount));
     }
 
     /// <summary>Gets or sets the dispense selected in the DIS dispense list.</summary>
