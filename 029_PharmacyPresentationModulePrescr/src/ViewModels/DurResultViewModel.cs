@@ -88,6 +88,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 }
             });
 
+            CancelCommand = new DelegateCommand(() => OnCloseClick());
+
             // Subscribe before starting the worker so a fast completion is not missed.
             _durAsyncWorker.DurProcessCompleted += OnDurProcessCompleted;
 
@@ -573,5 +575,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         #endregion
 
         public DelegateCommand AcceptAlertCommand { get; private set; }
+
+        /// <summary>
+        /// Closes the review window (the cancel button).
+        /// </summary>
+        public DelegateCommand CancelCommand { get; private set; }
     }
 }
