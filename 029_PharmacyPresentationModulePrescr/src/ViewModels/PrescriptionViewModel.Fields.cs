@@ -7409,5 +7409,52 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             RaisePropertyChanged("IsOtherStakeholdersOtherStakeholdersGridViewItemsEnabled");
         }
         #endregion
+
+        #region Vaccine, DIS dispense instruction and prescriber views
+
+        /// <summary>The vaccines that the vaccine administrative service offers.</summary>
+        public ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> DetailAdminServVaccineAdministeredVaccineList
+        {
+            get { return _detailAdminServVaccineAdministeredVaccineList; }
+        }
+
+        /// <summary>The vaccine administered by the vaccine administrative service.</summary>
+        public Nullable<Guid> DetailAdminServVaccineAdministeredVaccine
+        {
+            get { return _detailAdminServVaccineAdministeredVaccine; }
+            [NotifyWhenDirty]
+            set
+            {
+                if (Equals(value, _detailAdminServVaccineAdministeredVaccine)) return;
+                using (new PropertyContext(this, ContextViewModelEvent.OnDemandDirtyState))
+                {
+                    PropertyContext.Current.Add("DetailAdminServVaccineAdministeredVaccine");
+                    _detailAdminServVaccineAdministeredVaccine = value;
+                }
+            }
+        }
+
+        /// <summary>The DIS dispense instructions, whose count their tab shows.</summary>
+        public ObservableConcurrentCollection<DisDispenseInstructionItemViewModel> DispenseInstructions
+        {
+            get { return _dispenseInstructions; }
+        }
+
+        private DelegateCommand _detailPrescriberSearchEstablishmentCommand;
+
+        /// <summary>Opens the prescriber's establishment search popup.</summary>
+        public DelegateCommand DetailPrescriberSearchEstablishmentCommand
+        {
+            get { return _detailPrescriberSearchEstablishmentCommand ?? (_detailPrescriberSearchEstablishmentCommand = new DelegateCommand(() => DetailPrescriberShowSearchEstablishment = true)); }
+        }
+
+        private DelegateCommand _detailPricingPriceCodeLockCommand;
+
+        /// <summary>Locks or unlocks the Rx's price code.</summary>
+        public DelegateCommand DetailPricingPriceCodeLockCommand
+        {
+            get { return _detailPricingPriceCodeLockCommand ?? (_detailPricingPriceCodeLockCommand = new DelegateCommand(() => DetailPricingIsPriceCodeLocked = !DetailPricingIsPriceCodeLocked)); }
+        }
+        #endregion
     }
 }
