@@ -1157,6 +1157,30 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
+        /// <summary>
+        /// Whether the externally prepared option is bound; setting it adds or removes that option.
+        /// </summary>
+        public bool IsExternallyPrepared
+        {
+            get { return Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.ExternallyPrepared); }
+            set { SetExternallyPrepared(value); }
+        }
+
+        /// <summary>
+        /// Whether the do-not-send-to-dispenser option is bound; setting it adds or removes that option.
+        /// </summary>
+        public bool IsDoNotSendToDispenser
+        {
+            get { return Binding.Cast<DispensingOptionGridViewItemModel>().Any(item => item.OptionType == StandardDispensingOption.DoNotSendToDispenser); }
+            set
+            {
+                if (value)
+                    SelectDispensingOption(StandardDispensingOption.DoNotSendToDispenser);
+                else
+                    RemoveDispensingOption(StandardDispensingOption.DoNotSendToDispenser);
+            }
+        }
+
         public void SetExternallyPrepared(bool isExternallyPrepared)
         {
             if (isExternallyPrepared)
@@ -1263,6 +1287,8 @@ namespace Pharmacy.Presentation.ViewModel
         {
             RaisePropertyChanged(() => IsPackaging);
             RaisePropertyChanged(() => ItemCollection);
+            RaisePropertyChanged(() => IsExternallyPrepared);
+            RaisePropertyChanged(() => IsDoNotSendToDispenser);
         }
 
         #region DispensingOptionDisplayFilter
