@@ -320,6 +320,18 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _showCounsellingSheetCommand = new DelegateCommand(() => ShowMonograph(Pharmacy.DataContract.Vigilance.Enum.MonographType.Patient));
             _printCounsellingSheetCommand = new DelegateCommand(PrintCounsellingSheets);
             _patientPortalRefillRequestCommand = new DelegateCommand<short?>(ProcessPatientPortalRequests);
+            _printMedicationCardCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.MedicationCardAlt));
+            _printFilingCardNarcoticCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.NarcoticsRxFilingCardAlt));
+            _printFilingCardTransferCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.TransferInFilingCardAlt));
+            _printFilingCardCommand = new DelegateCommand<short?>(attribute => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.VerbalRxFilingCardAlt));
+            _printFilingCardPharmaceuticalAssessmentOTCCommand = new DelegateCommand(() => PrintPrescriptions(Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.PharmaceuticalAssessmentOtcFilingCard));
+            _printDeliveryFormCommand = new DelegateCommand(ShowPrintDeliveryForm);
+            _printCompliancePackCommand = new DelegateCommand(() => EventManager.Publish(new Pharmacy.Presentation.PrismEvent.ShowPrescriptionCompliancePackParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() }));
+            _printCompliancePackPreparationCommand = new DelegateCommand(() => EventManager.Publish(new Pharmacy.Presentation.PrismEvent.ShowPrescriptionCompliancePackPreparationParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() }));
+            _incidentCreateCommand = new DelegateCommand(CreateIncident);
+            _attachNotesCommand = new DelegateCommand(AttachNotes);
+            _importFromLinkedPharmaciesCommand = new DelegateCommand(() => EventManager.Publish(new Pharmacy.Presentation.PrismEvent.SearchInLinkedPharmaciesEvent { Patient = ViewModelFactory.ApplicationContext.ActivePatient }));
+            _rxManageProviderCommand = new DelegateCommand(ShowManageProviders);
             _reactivateStoppedRxCommand = new DelegateCommand(ReactivateStoppedPrescriptions);
             _startStopRxCommand = new DelegateCommand<CloseDiscontinuationEvent>(StopPrescriptions);
             PrescriptionCommands.StartUpdateRxCommand.RegisterCommand(_startStopRxCommand);

@@ -139,19 +139,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand CreateVirtualVisitCommand => _createVirtualVisitCommand;
         public ICommand CreateTaskItemCommand => _createTaskItemCommand;
         public ICommand LabTestCreateCommand => _labTestRxCreateCommand;
-        public ICommand PrintMedicationCardCommand => _printMedicationCardCommand ?? (_printMedicationCardCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.MedicationCardAlt)));
-        public ICommand PrintFilingCardNarcoticCommand => _printFilingCardNarcoticCommand ?? (_printFilingCardNarcoticCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.NarcoticsRxFilingCardAlt)));
-        public ICommand PrintFilingCardTransferCommand => _printFilingCardTransferCommand ?? (_printFilingCardTransferCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.TransferInFilingCardAlt)));
+        public ICommand PrintMedicationCardCommand => _printMedicationCardCommand;
+        public ICommand PrintFilingCardNarcoticCommand => _printFilingCardNarcoticCommand;
+        public ICommand PrintFilingCardTransferCommand => _printFilingCardTransferCommand;
         /// <summary>The filing card of a verbal Rx (its button passes the Rx attribute; 010 has no template for a signed Rx's card).</summary>
-        public ICommand PrintFilingCardVerbalCommand => _printFilingCardCommand ?? (_printFilingCardCommand = new DelegateCommand<short?>(attribute => PrintPrescriptions(PrintingTemplateType.VerbalRxFilingCardAlt)));
-        public ICommand PrintFilingCardPharmaceuticalAssessmentOTCCommand => _printFilingCardPharmaceuticalAssessmentOTCCommand ?? (_printFilingCardPharmaceuticalAssessmentOTCCommand = new DelegateCommand(() => PrintPrescriptions(PrintingTemplateType.PharmaceuticalAssessmentOtcFilingCard)));
-        public ICommand PrintDeliveryFormCommand => _printDeliveryFormCommand ?? (_printDeliveryFormCommand = new DelegateCommand(ShowPrintDeliveryForm));
-        public ICommand PrintCompliancePackCommand => _printCompliancePackCommand ?? (_printCompliancePackCommand = new DelegateCommand(() => EventManager.Publish(new ShowPrescriptionCompliancePackParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() })));
-        public ICommand PrintCompliancePackPreparationCommand => _printCompliancePackPreparationCommand ?? (_printCompliancePackPreparationCommand = new DelegateCommand(() => EventManager.Publish(new ShowPrescriptionCompliancePackPreparationParametersEvent { PrescriptionCompliancePackParametersDataContract = new PrescriptionCompliancePackParametersDataContract() })));
-        public ICommand IncidentCreateCommand => _incidentCreateCommand ?? (_incidentCreateCommand = new DelegateCommand(CreateIncident));
-        public ICommand AttachNotesCommand => _attachNotesCommand ?? (_attachNotesCommand = new DelegateCommand(AttachNotes));
-        public ICommand RxImportFromLinkedPharmaciesCommand => _importFromLinkedPharmaciesCommand ?? (_importFromLinkedPharmaciesCommand = new DelegateCommand(() => EventManager.Publish(new SearchInLinkedPharmaciesEvent { Patient = ViewModelFactory.ApplicationContext.ActivePatient })));
-        public ICommand RxManageProviderCommand => _rxManageProviderCommand ?? (_rxManageProviderCommand = new DelegateCommand(ShowManageProviders));
+        public ICommand PrintFilingCardVerbalCommand => _printFilingCardCommand;
+        public ICommand PrintFilingCardPharmaceuticalAssessmentOTCCommand => _printFilingCardPharmaceuticalAssessmentOTCCommand;
+        public ICommand PrintDeliveryFormCommand => _printDeliveryFormCommand;
+        public ICommand PrintCompliancePackCommand => _printCompliancePackCommand;
+        public ICommand PrintCompliancePackPreparationCommand => _printCompliancePackPreparationCommand;
+        public ICommand IncidentCreateCommand => _incidentCreateCommand;
+        public ICommand AttachNotesCommand => _attachNotesCommand;
+        public ICommand RxImportFromLinkedPharmaciesCommand => _importFromLinkedPharmaciesCommand;
+        public ICommand RxManageProviderCommand => _rxManageProviderCommand;
         public ICommand RxPatientPortalDeclineRequestCommand => _rxPatientPortalDeclineRequestCommand ?? (_rxPatientPortalDeclineRequestCommand = new DelegateCommand(() => _patientPortalRefillRequestCommand.Execute((short)PatientPortalRequestAction.Decline)));
 
         #endregion

@@ -2322,7 +2322,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private readonly NoReentrancyDelegateCommand _refillPrescriptionCommand;
         private readonly DelegateCommand<Nullable<bool>> _duplicatePrescriptionCommand;
-        private DelegateCommand _importFromLinkedPharmaciesCommand;
+        private readonly DelegateCommand _importFromLinkedPharmaciesCommand;
         private readonly DelegateCommand _adaptRenewPrescriptionCommand;
         private readonly DelegateCommand _deleteTransferInCommand;
         private readonly DelegateCommand _deleteTransferOutCommand;
@@ -2334,7 +2334,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// Internal rather than private, so other types in the assembly can reach it directly.
         /// </summary>
         internal readonly DelegateCommand AttachScannedImagesPrescriptionCommand;
-        private DelegateCommand _attachNotesCommand;
+        private readonly DelegateCommand _attachNotesCommand;
         private readonly DelegateCommand _createAppointmentCommand;
         private readonly DelegateCommand _createVirtualVisitCommand;
         private readonly DelegateCommand _prescribePrescriptionCommand;
@@ -2351,14 +2351,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private readonly DelegateCommand _printAuthorizationCodeRequestCommand;
         private readonly DelegateCommand _printAuthorizationCodeRequestForSpecificProductCommand;
         private readonly DelegateCommand _printPrescriptionListCommand;
-        private DelegateCommand _printCompliancePackCommand;
-        private DelegateCommand _printCompliancePackPreparationCommand;
-        private DelegateCommand _printMedicationCardCommand;
+        private readonly DelegateCommand _printCompliancePackCommand;
+        private readonly DelegateCommand _printCompliancePackPreparationCommand;
+        private readonly DelegateCommand _printMedicationCardCommand;
         private readonly DelegateCommand _printPatientLabelCommand;
-        private DelegateCommand _printFilingCardNarcoticCommand;
-        private DelegateCommand _printFilingCardTransferCommand;
-        private DelegateCommand<Nullable<short>> _printFilingCardCommand;
-        private DelegateCommand _printFilingCardPharmaceuticalAssessmentOTCCommand;
+        private readonly DelegateCommand _printFilingCardNarcoticCommand;
+        private readonly DelegateCommand _printFilingCardTransferCommand;
+        private readonly DelegateCommand<Nullable<short>> _printFilingCardCommand;
+        private readonly DelegateCommand _printFilingCardPharmaceuticalAssessmentOTCCommand;
         private readonly DelegateCommand _printTransferOutCommand;
         private readonly DelegateCommand _printScheduleListCommand;
         private readonly DelegateCommand _printCompoundBreakdownCommand;
@@ -2373,7 +2373,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private readonly DelegateCommand _refillWithModificationCommand;
         private readonly DelegateCommand _submitDispensesToDisCommand;
         private readonly DelegateCommand _batchManagementStatusCommand;
-        private DelegateCommand _rxManageProviderCommand;
+        private readonly DelegateCommand _rxManageProviderCommand;
         private readonly DelegateCommand _unselectAllCommand;
         private readonly DelegateCommand _selectInBatchRxsCommand;
         private readonly DelegateCommand _sendRxToDispenserCommand;
@@ -2397,7 +2397,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private readonly DelegateCommand<CloseDiscontinuationEvent> _startStopRxCommand;
         private readonly DelegateCommand _rxSignedOffCommand;
-        private DelegateCommand _printDeliveryFormCommand;
+        private readonly DelegateCommand _printDeliveryFormCommand;
         private readonly DelegateCommand<Nullable<bool>> _printReceiptAdvancedOptionCommand;
         private readonly DelegateCommand _administrationTrainingCommand;
         private readonly DelegateCommand _administrationDrugTeachingCommand;
@@ -2409,7 +2409,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private readonly DelegateCommand _printPatientAdvicesCommand;
         private readonly DelegateCommand _labTestRxCreateCommand;
         private readonly DelegateCommand _createTaskItemCommand;
-        private DelegateCommand _incidentCreateCommand;
+        private readonly DelegateCommand _incidentCreateCommand;
         private readonly DelegateCommand _printVaccinationFormCommand;
         private readonly DelegateCommand _waiverFeeForLateRegistrationCommand;
         private readonly DelegateCommand _printProfessionalCommunicationCommand;
