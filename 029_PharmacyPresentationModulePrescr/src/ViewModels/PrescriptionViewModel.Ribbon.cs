@@ -1306,19 +1306,25 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// The compliance pack chosen in its popup (a template, else the type, format and layout
-        /// chosen) is printed or previewed, as the template editor's preview prints it: for the Rx
-        /// of the ribbon, or for the services that the patient's compliance-pack popup sends.
+        /// The compliance pack chosen in the popup that this screen's ribbon opened (a copy of the
+        /// template, else the type, format and layout chosen) is printed or previewed, as the
+        /// template editor's preview prints it, for the Rx of the ribbon.
         /// </summary>
         private void OnPrintCompliancePack(PublishCompliancePackNewParametersEvent e)
         {
+            if (!_isCompliancePackAsked)
+            {
+                return;
+            }
+
+            _isCompliancePackAsked = false;
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePack });
             if (e.Cancelled || !e.StartDate.HasValue || !e.DaysCount.HasValue)
             {
                 return;
             }
 
-            var parameters = e.SelectedCompliancePackTemplate ?? new PrintCompliancePackParamDataContract
+            var parameters = e.SelectedCompliancePackTemplate?.Clone() as PrintCompliancePackParamDataContract ?? new PrintCompliancePackParamDataContract
             {
                 Format = e.Format,
                 AdministrationType = e.AdministrationType,
@@ -1335,9 +1341,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             PrintPrescriptions(parameters, e.PreviewCompliancePack);
         }
 
-        /// <summary>The preparation (and follow-up) sheets chosen in their popup are printed or previewed for the Rx (or the services the popup sends).</summary>
+        /// <summary>The preparation (and follow-up) sheets chosen in the popup that this screen's ribbon opened are printed or previewed for the Rx.</summary>
         private void OnPrintCompliancePackPreparation(PublishCompliancePackPreparationNewParametersEvent e)
         {
+            if (!_isCompliancePackPreparationAsked)
+            {
+                return;
+            }
+
+            _isCompliancePackPreparationAsked = false;
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintCompliancePackPreparation });
             if (e.Cancelled)
             {

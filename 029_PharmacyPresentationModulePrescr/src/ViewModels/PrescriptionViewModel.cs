@@ -2353,6 +2353,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private readonly DelegateCommand _printPrescriptionListCommand;
         private readonly DelegateCommand _printCompliancePackCommand;
         private readonly DelegateCommand _printCompliancePackPreparationCommand;
+        /// <summary>Set when this screen's ribbon opened the compliance-pack (or preparation) popup, whose answer it alone prints.</summary>
+        private bool _isCompliancePackAsked;
+        private bool _isCompliancePackPreparationAsked;
         private readonly DelegateCommand _printMedicationCardCommand;
         private readonly DelegateCommand _printPatientLabelCommand;
         private readonly DelegateCommand _printFilingCardNarcoticCommand;
