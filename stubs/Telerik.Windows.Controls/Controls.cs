@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
@@ -102,10 +103,22 @@ namespace Telerik.Windows.Controls
     #region Buttons
 
     /// <summary>
-    /// A button with a drop-down content.
+    /// A button with a drop-down content: a click toggles IsOpen, which shows DropDownContent in a popup under the
+    /// button; the popup closes (and IsOpen turns false) when a click or the focus leaves it.
     /// </summary>
     public class RadDropDownButton : ContentControl
     {
+        private readonly Popup _popup;
+        private bool _isPressed;
+
+        public RadDropDownButton()
+        {
+            _popup = new Popup { PlacementTarget = this, Placement = PlacementMode.Bottom, StaysOpen = false };
+            _popup.SetBinding(Popup.IsOpenProperty, new Binding("IsOpen") { Source = this, Mode = BindingMode.TwoWay });
+            _popup.SetBinding(Popup.ChildProperty, new Binding("DropDownContent") { Source = this });
+            _popup.SetBinding(DataContextProperty, new Binding("DataContext") { Source = this });
+        }
+
         public static readonly DependencyProperty DropDownContentProperty = DependencyProperty.Register(
             "DropDownContent", typeof(object), typeof(RadDropDownButton), null);
 
@@ -123,6 +136,31 @@ namespace Telerik.Windows.Controls
             get { return (bool)GetValue(IsOpenProperty); }
             set { SetValue(IsOpenProperty, value); }
         }
+
+        /// <summary>
+        /// A click on the button (pressed and released on it) opens or closes the drop-down.
+        /// </summary>
+        protected virtual void OnClick()
+        {
+            IsOpen = !IsOpen;
+        }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            _isPressed = true;
+        }
+
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            // The press that closed the open popup went to the popup, so this release does not reopen it.
+            if (_isPressed)
+            {
+                _isPressed = false;
+                OnClick();
+            }
+        }
     }
 
     /// <summary>
@@ -132,7 +170,7 @@ namespace Telerik.Windows.Controls
     {
         public event RoutedEventHandler Click;
 
-        protected virtual void OnClick()
+        protected override void OnClick()
         {
             Click?.Invoke(this, new RoutedEventArgs());
         }
