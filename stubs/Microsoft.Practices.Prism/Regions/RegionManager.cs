@@ -63,24 +63,37 @@ namespace Microsoft.Practices.Prism.Regions
         }
 
         /// <summary>
-        /// Creates the regions still waiting for a region manager (called once the shell has its manager).
+        /// Creates the regions still waiting for a region manager (called once the shell has its manager, and on
+        /// each lookup of a manager's regions, so that a host not yet loaded, e.g. in a closed popup, gets its region).
         /// </summary>
         public static void UpdateRegions()
         {
-            List<DelayedRegionCreation> pending;
-            lock (PendingCreations)
+            // Creating a region looks the regions up again: that lookup does not start another pass.
+            if (_updatingRegions)
+                return;
+            _updatingRegions = true;
+            try
             {
-                pending = PendingCreations.ToList();
+                List<DelayedRegionCreation> pending;
+                lock (PendingCreations)
+                {
+                    pending = PendingCreations.ToList();
+                }
+                foreach (var creation in pending)
+                {
+                    creation.TryCreateRegion();
+                }
             }
-            foreach (var creation in pending)
+            finally
             {
-                creation.TryCreateRegion();
+                _updatingRegions = false;
             }
         }
 
         #endregion
 
         private static readonly List<DelayedRegionCreation> PendingCreations = new List<DelayedRegionCreation>();
+        private static bool _updatingRegions;
 
         private readonly RegionCollection _regionCollection;
 
@@ -199,6 +212,7 @@ namespace Microsoft.Practices.Prism.Regions
             {
                 get
                 {
+                    UpdateRegions();
                     var region = GetRegionByName(regionName);
                     if (region == null)
                         throw new KeyNotFoundException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.RegionNotFound, regionName));
@@ -235,6 +249,7 @@ namespace Microsoft.Practices.Prism.Regions
 
             public bool ContainsRegionWithName(string regionName)
             {
+                UpdateRegions();
                 return GetRegionByName(regionName) != null;
             }
 
