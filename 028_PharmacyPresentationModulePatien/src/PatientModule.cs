@@ -6,6 +6,7 @@ using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Helper;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.Workflow.Client.Interface;
+using Infrastructure.WPF.PrismEvent;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -24,6 +25,7 @@ using Pharmacy.Presentation.Module.Patient.ViewModels.QC;
 using Pharmacy.Presentation.Module.Patient.ViewModels.FormViewModels;
 using Pharmacy.Presentation.Module.Patient.ViewModels.NL;
 using Pharmacy.Presentation.Module.Patient.Views;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Views;
@@ -465,6 +467,7 @@ namespace Pharmacy.Presentation.Module.Patient
 			// warmed last, once every view has been registered.
 			ConfigureView(container);
 			InitializeCache(container);
+			SubscribeExternalProviders(container);
 
 		}
 
@@ -479,6 +482,27 @@ namespace Pharmacy.Presentation.Module.Patient
 			shellPatientHeaderController.InitializeInsurance();
 			var patientClinicalInformationController = container.Resolve<IPatientClinicalInformationController>();
 			patientClinicalInformationController.InitializeCreatinineClearanceFormula();
+		}
+
+		/// <summary>
+		/// The external providers of the linked-pharmacy service answer those who ask for them (the Rx ribbon, the
+		/// patient consent, the services status), once per request and with no screen open: subscribed once, here,
+		/// and held strongly (the module itself is not kept), over one controller resolved at start.
+		/// </summary>
+		private static void SubscribeExternalProviders(IUnityContainer container)
+		{
+			var eventManager = container.Resolve<IEventManager>();
+			var linkedPharmaciesController = container.Resolve<IPatientSearchLinkedPharmaciesController>();
+			eventManager.Subscribe<GetExternalProviderListEvent>(e => PublishExternalProviders(eventManager, linkedPharmaciesController), true);
+			eventManager.Subscribe<ReadAllExternalProviderEvent>(e => PublishExternalProviders(eventManager, linkedPharmaciesController), true);
+		}
+
+		/// <summary>The external providers read from the linked-pharmacy service are sent as LoadExternalProviderListEvent (a failure as ExceptionOccured).</summary>
+		private static void PublishExternalProviders(IEventManager eventManager, IPatientSearchLinkedPharmaciesController controller)
+		{
+			controller.GetExternalProviders(
+				r => eventManager.Publish(new LoadExternalProviderListEvent { UniqueId = System.Guid.NewGuid(), ExternalProviders = r?.ExternalProviders, USSThirdPartyConfigurationNotFound = r?.USSThirdPartyConfigurationNotFound == true }),
+				ex => eventManager.Publish(new LoadExternalProviderListEvent { UniqueId = System.Guid.NewGuid(), ExceptionOccured = true }));
 		}
 
 		private static System.Collections.Generic.IEnumerable<EnumCanadaProvince> IncludeAllProvincesExcept(params EnumCanadaProvince[] excludedProvinces)

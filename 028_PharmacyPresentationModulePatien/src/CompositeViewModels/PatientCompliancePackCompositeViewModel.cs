@@ -3,17 +3,24 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.Workflow.Client.Interface.Printing;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.CompliancePack;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Printing;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Patient.Model;
 using Pharmacy.Presentation.Module.Patient.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 {
@@ -21,13 +28,17 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     /// Compliance pack screen of the active patient: the versions of each pack (unsigned changes
     /// first, then the signed versions), the layout of the selected version and the pack's notes.
     /// Its commands open the customize, sign, note and print popups; the two print buttons of the
-    /// ribbon's compliance pack context reach it through its ICommand properties.
+    /// ribbon's compliance pack context reach it through its ICommand properties. The answers of
+    /// the print popups that it opened are printed here, through the printing workflow.
     /// </summary>
     public class PatientCompliancePackCompositeViewModel : CompositeViewModel
     {
         #region Fields
 
         private readonly Lazy<IPatientCompliancePackController> _patientCompliancePackController;
+        private readonly Lazy<IPrintingWorkflowProxy> _printingWorkflowProxy;
+        private readonly Lazy<IWorkflowClientController> _workflowClientController;
+        private ShellRibbonMenuSmartPopupType? _openedPrintPopupType;
         private PatientCompliancePackVersionBaseViewModel _selectedVersion;
         private bool _includeEmpty;
         private bool _hasUnsignedChanges;
@@ -36,10 +47,14 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         #region Constructor
 
-        public PatientCompliancePackCompositeViewModel(Func<IPatientCompliancePackController> patientCompliancePackControllerFactory)
+        public PatientCompliancePackCompositeViewModel(Func<IPatientCompliancePackController> patientCompliancePackControllerFactory,
+                                                       Func<IPrintingWorkflowProxy> printingWorkflowProxyFactory,
+                                                       Func<IWorkflowClientController> workflowClientControllerFactory)
             : base(nameof(PatientCompliancePackCompositeViewModel))
         {
             _patientCompliancePackController = new Lazy<IPatientCompliancePackController>(patientCompliancePackControllerFactory);
+            _printingWorkflowProxy = new Lazy<IPrintingWorkflowProxy>(printingWorkflowProxyFactory);
+            _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
 
             Versions = new ObservableCollection<PatientCompliancePackVersionBaseViewModel>();
             Notes = new ObservableCollection<PatientCompliancePackNoteViewModel>();
@@ -62,6 +77,16 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 if (e.ViewKey == ViewportViews.CompliancePack.ToString())
                 {
                     Load();
+                }
+            });
+            EventManager.Subscribe<PublishCompliancePackNewParametersEvent>(OnPrintCompliancePack);
+            EventManager.Subscribe<PublishCompliancePackPreparationNewParametersEvent>(OnPrintCompliancePackPreparation);
+            // A cancelled print popup closes without an answer: its closing clears the flag too.
+            EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
+            {
+                if (!e.Show)
+                {
+                    TakePrintPopupAnswer(e.SmartPopupType);
                 }
             });
         }
@@ -164,6 +189,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
+            _openedPrintPopupType = smartPopupType;
             EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<PrintPatientCompliancePackAdditionalData>
             {
                 Show = true,
@@ -174,6 +200,80 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     PrescriptionIdentifiers = CompliancePackLayout.GetPrescriptionIdentifiers()
                 }
             });
+        }
+
+        /// <summary>
+        /// True once for the answer of the print popup of this type that this screen opened (the
+        /// flag is cleared), so the answers to the Rx screen's own popups are not printed here.
+        /// </summary>
+        private bool TakePrintPopupAnswer(ShellRibbonMenuSmartPopupType smartPopupType)
+        {
+            if (_openedPrintPopupType != smartPopupType)
+            {
+                return false;
+            }
+
+            _openedPrintPopupType = null;
+            return true;
+        }
+
+        /// <summary>
+        /// The compliance pack chosen in the popup (a copy of its template, else the type, format
+        /// and layout chosen) is printed or previewed with the parameters that the Rx ribbon builds.
+        /// </summary>
+        private void OnPrintCompliancePack(PublishCompliancePackNewParametersEvent e)
+        {
+            if (!TakePrintPopupAnswer(ShellRibbonMenuSmartPopupType.PrintPatientCompliancePack) || e.Cancelled || !e.StartDate.HasValue || !e.DaysCount.HasValue)
+            {
+                return;
+            }
+
+            var parameters = (PrintCompliancePackParamDataContract)e.SelectedCompliancePackTemplate?.Clone() ?? new PrintCompliancePackParamDataContract
+            {
+                Format = e.Format,
+                AdministrationType = e.AdministrationType,
+                CellsDispositionType = e.CellsDispositionType
+            };
+            parameters.TemplateType = PrintingTemplateType.CompliancePack;
+            parameters.StartDate = e.StartDate.Value;
+            parameters.DaysCount = e.DaysCount.Value;
+            parameters.ValidatePaperType = e.ValidatePaperType;
+            parameters.JonesStartingPoint = e.JonesStartingPoint;
+            PrintCompliancePack(parameters, e.FullPrescriptionServices, e.PreviewCompliancePack);
+        }
+
+        /// <summary>The preparation (and follow-up) sheets chosen in the popup are printed or previewed.</summary>
+        private void OnPrintCompliancePackPreparation(PublishCompliancePackPreparationNewParametersEvent e)
+        {
+            if (!TakePrintPopupAnswer(ShellRibbonMenuSmartPopupType.PrintPatientCompliancePackPreparation) || e.Cancelled)
+            {
+                return;
+            }
+
+            PrintCompliancePack(new PrintCompliancePackParamDataContract
+            {
+                TemplateType = PrintingTemplateType.Preparation,
+                StartDate = e.StartDate,
+                AdministrationType = e.AdministrationType,
+                CellsDispositionType = e.CellsDispositionType,
+                RxSorting = e.RxSorting,
+                PatientMiddleSecondNameFormat = e.PatientMiddleSecondNameFormat,
+                DisplayRxNumberingColumn = e.DisplayRxNumberingColumn,
+                AlternateRowBackground = e.AlternateRowBackground,
+                PrintPreparationSheet = e.PrintPreparationSheet,
+                PrintFollowUpSheet = e.PrintFollowUpSheet
+            }, e.FullPrescriptionServices, e.PrintPreview);
+        }
+
+        /// <summary>Prints (or previews) the parameters, for the active patient and the services the popup sends, through the printing workflow.</summary>
+        private void PrintCompliancePack(PrintCompliancePackParamDataContract parameters, List<PrescriptionServiceDataContract> prescriptionServices, bool printPreview)
+        {
+            parameters.NumberOfCopies = 1;
+            parameters.FullPatient = ViewModelFactory.ApplicationContext.ActivePatient;
+            parameters.Patient = new DataContractBase(parameters.FullPatient?.UniqueId ?? Guid.Empty);
+            parameters.FullPrescriptionServices = prescriptionServices;
+            parameters.PrescriptionServices = prescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList();
+            _printingWorkflowProxy.Value.ExecutePrinting(_workflowClientController.Value.CurrentMasterWorkflowDataContext.MasterIdentifier, parameters, !printPreview, printPreview);
         }
 
         private void CustomizeExecute()

@@ -117,9 +117,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             EventManager.Subscribe<LinkedPharmacyCheckedEvent>(OnLinkedPharmacyChecked); 
             EventManager.Subscribe<ApplicationInactiveEvent>(e => CancelExecute());
             EventManager.Subscribe<ShowPrescriptionFilesPreviewEvent>(OnShowPrescriptionFilesPreviewEvent);
-            // The external providers of the linked-pharmacy service answer those who ask for them (the Rx ribbon, the services status).
-            EventManager.Subscribe<GetExternalProviderListEvent>(e => PublishExternalProviders());
-            EventManager.Subscribe<ReadAllExternalProviderEvent>(e => PublishExternalProviders());
 
             _launchSearchCommand = new DelegateCommand(LaunchSearchExecute, LaunchSearchCanExecute);
             _resetCommand = new DelegateCommand(ResetExecute, ResetCanExecute);
@@ -265,14 +262,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 PrefillSearchFields(e.Patient);
             }
             GetLinkedPharmaciesList();
-        }
-
-        /// <summary>The external providers read from the linked-pharmacy service are sent as LoadExternalProviderListEvent (a failure as ExceptionOccured).</summary>
-        private void PublishExternalProviders()
-        {
-            Controller.GetExternalProviders(
-                r => EventManager.Publish(new LoadExternalProviderListEvent { UniqueId = Guid.NewGuid(), ExternalProviders = r?.ExternalProviders, USSThirdPartyConfigurationNotFound = r?.USSThirdPartyConfigurationNotFound == true }),
-                ex => EventManager.Publish(new LoadExternalProviderListEvent { UniqueId = Guid.NewGuid(), ExceptionOccured = true }));
         }
 
         private void GetLinkedPharmaciesList(bool forceReload = false)
