@@ -497,12 +497,14 @@ namespace Pharmacy.Presentation.Module.Patient
 			eventManager.Subscribe<ReadAllExternalProviderEvent>(e => PublishExternalProviders(eventManager, linkedPharmaciesController), true);
 		}
 
-		/// <summary>The external providers read from the linked-pharmacy service are sent as LoadExternalProviderListEvent (a failure as ExceptionOccured).</summary>
+		/// <summary>
+		/// The external providers read from the linked-pharmacy service are sent as one LoadExternalProviderListEvent; a
+		/// failure, which the controller turns into a null result, as ExceptionOccured.
+		/// </summary>
 		private static void PublishExternalProviders(IEventManager eventManager, IPatientSearchLinkedPharmaciesController controller)
 		{
 			controller.GetExternalProviders(
-				r => eventManager.Publish(new LoadExternalProviderListEvent { UniqueId = System.Guid.NewGuid(), ExternalProviders = r?.ExternalProviders, USSThirdPartyConfigurationNotFound = r?.USSThirdPartyConfigurationNotFound == true }),
-				ex => eventManager.Publish(new LoadExternalProviderListEvent { UniqueId = System.Guid.NewGuid(), ExceptionOccured = true }));
+				r => eventManager.Publish(new LoadExternalProviderListEvent { UniqueId = System.Guid.NewGuid(), ExceptionOccured = r == null, ExternalProviders = r?.ExternalProviders, USSThirdPartyConfigurationNotFound = r?.USSThirdPartyConfigurationNotFound == true }));
 		}
 
 		private static System.Collections.Generic.IEnumerable<EnumCanadaProvince> IncludeAllProvincesExcept(params EnumCanadaProvince[] excludedProvinces)
