@@ -1,3 +1,4 @@
+using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
 using Pharmacy.DataContract.Printing;
 using Pharmacy.DataContract.Prescription;
@@ -44,5 +45,25 @@ namespace Pharmacy.Presentation.PrismEvent
         /// Holds the full prescription services so subscribers need not read them again.
         /// </summary>
         public List<PrescriptionServiceDataContract> FullPrescriptionServices { get; set; }
+
+        /// <summary>
+        /// The printing parameters of an answer with a start date and a days count: a copy of the template picked (the
+        /// template itself stays as it is), else the format and layout chosen; the printing screen adds the patient and the Rx.
+        /// </summary>
+        public PrintCompliancePackParamDataContract ToPrintingParameters()
+        {
+            var parameters = SelectedCompliancePackTemplate?.Clone() as PrintCompliancePackParamDataContract ?? new PrintCompliancePackParamDataContract
+            {
+                Format = Format,
+                AdministrationType = AdministrationType,
+                CellsDispositionType = CellsDispositionType
+            };
+            parameters.TemplateType = PrintingTemplateType.CompliancePack;
+            parameters.StartDate = StartDate.Value;
+            parameters.DaysCount = DaysCount.Value;
+            parameters.ValidatePaperType = ValidatePaperType;
+            parameters.JonesStartingPoint = JonesStartingPoint;
+            return parameters;
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using Infrastructure.DataContract;
-using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Workflow.Client.Interface.Printing;
@@ -219,7 +218,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         /// <summary>
         /// The compliance pack chosen in the popup (a copy of its template, else the type, format
-        /// and layout chosen) is printed or previewed with the parameters that the Rx ribbon builds.
+        /// and layout chosen) is printed or previewed with the parameters that the Rx ribbon prints.
         /// </summary>
         private void OnPrintCompliancePack(PublishCompliancePackNewParametersEvent e)
         {
@@ -228,18 +227,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            var parameters = (PrintCompliancePackParamDataContract)e.SelectedCompliancePackTemplate?.Clone() ?? new PrintCompliancePackParamDataContract
-            {
-                Format = e.Format,
-                AdministrationType = e.AdministrationType,
-                CellsDispositionType = e.CellsDispositionType
-            };
-            parameters.TemplateType = PrintingTemplateType.CompliancePack;
-            parameters.StartDate = e.StartDate.Value;
-            parameters.DaysCount = e.DaysCount.Value;
-            parameters.ValidatePaperType = e.ValidatePaperType;
-            parameters.JonesStartingPoint = e.JonesStartingPoint;
-            PrintCompliancePack(parameters, e.FullPrescriptionServices, e.PreviewCompliancePack);
+            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PreviewCompliancePack);
         }
 
         /// <summary>The preparation (and follow-up) sheets chosen in the popup are printed or previewed.</summary>
@@ -250,19 +238,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 return;
             }
 
-            PrintCompliancePack(new PrintCompliancePackParamDataContract
-            {
-                TemplateType = PrintingTemplateType.Preparation,
-                StartDate = e.StartDate,
-                AdministrationType = e.AdministrationType,
-                CellsDispositionType = e.CellsDispositionType,
-                RxSorting = e.RxSorting,
-                PatientMiddleSecondNameFormat = e.PatientMiddleSecondNameFormat,
-                DisplayRxNumberingColumn = e.DisplayRxNumberingColumn,
-                AlternateRowBackground = e.AlternateRowBackground,
-                PrintPreparationSheet = e.PrintPreparationSheet,
-                PrintFollowUpSheet = e.PrintFollowUpSheet
-            }, e.FullPrescriptionServices, e.PrintPreview);
+            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PrintPreview);
         }
 
         /// <summary>Prints (or previews) the parameters, for the active patient and the services the popup sends, through the printing workflow.</summary>

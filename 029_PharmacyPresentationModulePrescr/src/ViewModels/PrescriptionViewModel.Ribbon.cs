@@ -1324,21 +1324,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            var parameters = e.SelectedCompliancePackTemplate?.Clone() as PrintCompliancePackParamDataContract ?? new PrintCompliancePackParamDataContract
-            {
-                Format = e.Format,
-                AdministrationType = e.AdministrationType,
-                CellsDispositionType = e.CellsDispositionType
-            };
-            parameters.TemplateType = PrintingTemplateType.CompliancePack;
-            parameters.StartDate = e.StartDate.Value;
-            parameters.DaysCount = e.DaysCount.Value;
-            parameters.ValidatePaperType = e.ValidatePaperType;
-            parameters.JonesStartingPoint = e.JonesStartingPoint;
-            parameters.FullPatient = ViewModelFactory.ApplicationContext.ActivePatient;
-            parameters.FullPrescriptionServices = e.FullPrescriptionServices ?? GetRibbonPrescriptionServices();
-            parameters.PrescriptionServices = e.FullPrescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList();
-            PrintPrescriptions(parameters, e.PreviewCompliancePack);
+            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PreviewCompliancePack);
         }
 
         /// <summary>The preparation (and follow-up) sheets chosen in the popup that this screen's ribbon opened are printed or previewed for the Rx.</summary>
@@ -1356,22 +1342,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            PrintPrescriptions(new PrintCompliancePackParamDataContract
-            {
-                TemplateType = PrintingTemplateType.Preparation,
-                StartDate = e.StartDate,
-                AdministrationType = e.AdministrationType,
-                CellsDispositionType = e.CellsDispositionType,
-                RxSorting = e.RxSorting,
-                PatientMiddleSecondNameFormat = e.PatientMiddleSecondNameFormat,
-                DisplayRxNumberingColumn = e.DisplayRxNumberingColumn,
-                AlternateRowBackground = e.AlternateRowBackground,
-                PrintPreparationSheet = e.PrintPreparationSheet,
-                PrintFollowUpSheet = e.PrintFollowUpSheet,
-                FullPatient = ViewModelFactory.ApplicationContext.ActivePatient,
-                FullPrescriptionServices = e.FullPrescriptionServices ?? GetRibbonPrescriptionServices(),
-                PrescriptionServices = e.FullPrescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList()
-            }, e.PrintPreview);
+            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PrintPreview);
+        }
+
+        /// <summary>The compliance-pack parameters printed or previewed for the active patient and the Rx (or the services given).</summary>
+        private void PrintCompliancePack(PrintCompliancePackParamDataContract parameters, List<PrescriptionServiceDataContract> prescriptionServices, bool printPreview)
+        {
+            parameters.FullPatient = ViewModelFactory.ApplicationContext.ActivePatient;
+            parameters.FullPrescriptionServices = prescriptionServices ?? GetRibbonPrescriptionServices();
+            parameters.PrescriptionServices = prescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList();
+            PrintPrescriptions(parameters, printPreview);
         }
 
         /// <summary>The popups of the schedule list and of the professional communication print the Rx given to them.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Printing;
+using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Events;
 
@@ -31,5 +32,23 @@ namespace Pharmacy.Presentation.Container.Event.Prescription
         public bool DisplayRxNumberingColumn { get; set; }
         public bool AlternateRowBackground { get; set; }
         public List<PrescriptionServiceDataContract> FullPrescriptionServices { get; set; }
+
+        /// <summary>The printing parameters of the sheets chosen; the printing screen adds the patient and the Rx.</summary>
+        public PrintCompliancePackParamDataContract ToPrintingParameters()
+        {
+            return new PrintCompliancePackParamDataContract
+            {
+                TemplateType = PrintingTemplateType.Preparation,
+                StartDate = StartDate,
+                AdministrationType = AdministrationType,
+                CellsDispositionType = CellsDispositionType,
+                RxSorting = RxSorting,
+                PatientMiddleSecondNameFormat = PatientMiddleSecondNameFormat,
+                DisplayRxNumberingColumn = DisplayRxNumberingColumn,
+                AlternateRowBackground = AlternateRowBackground,
+                PrintPreparationSheet = PrintPreparationSheet,
+                PrintFollowUpSheet = PrintFollowUpSheet
+            };
+        }
     }
 }
