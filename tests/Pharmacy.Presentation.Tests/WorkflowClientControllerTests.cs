@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
 using Castle.DynamicProxy;
+using Infrastructure.Common.Thread;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.WPF.PrismEvent;
@@ -51,11 +54,22 @@ namespace Pharmacy.Presentation.Tests
                 new WorkflowManageNotificationRequest { WorkflowInstanceId = Guid.NewGuid() }
             };
 
-            controller.ManageBatchNotifications(requests);
+            try
+            {
+                controller.ManageBatchNotifications(requests);
 
-            var sent = Assert.Single(workflowClient.Sent);
-            Assert.Equal(SendWorkflowCommandType.ManageBatchNotifications, sent.Item1);
-            Assert.Same(requests, ((WorkflowInstanceDataContract<List<WorkflowManageNotificationRequest>>)sent.Item2).Data);
+                var sent = Assert.Single(workflowClient.Sent);
+                Assert.Equal(SendWorkflowCommandType.ManageBatchNotifications, sent.Item1);
+                Assert.Same(requests, ((WorkflowInstanceDataContract<List<WorkflowManageNotificationRequest>>)sent.Item2).Data);
+            }
+            finally
+            {
+                // The controller's master-workflow thread runs until cancelled; left running, Mono's unload of the test
+                // domain aborts it into its one-minute pause after a failure, and the runner waits (or hangs).
+                var worker = (BackgroundThread)typeof(WorkflowClientController).GetField("MasterWorkflowBackgroundWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                worker.Cancel();
+                ((Thread)typeof(BackgroundThread).GetField("_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(worker)).Join(5000);
+            }
         }
     }
 }
