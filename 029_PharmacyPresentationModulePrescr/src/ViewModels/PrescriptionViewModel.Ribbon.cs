@@ -1324,7 +1324,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PreviewCompliancePack);
+            PrintCompliancePack(e.ToPrintingParameters(), e.PreviewCompliancePack);
         }
 
         /// <summary>The preparation (and follow-up) sheets chosen in the popup that this screen's ribbon opened are printed or previewed for the Rx.</summary>
@@ -1342,15 +1342,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            PrintCompliancePack(e.ToPrintingParameters(), e.FullPrescriptionServices, e.PrintPreview);
+            PrintCompliancePack(e.ToPrintingParameters(), e.PrintPreview);
         }
 
-        /// <summary>The compliance-pack parameters printed or previewed for the active patient and the Rx (or the services given).</summary>
-        private void PrintCompliancePack(PrintCompliancePackParamDataContract parameters, List<PrescriptionServiceDataContract> prescriptionServices, bool printPreview)
+        /// <summary>The compliance-pack parameters printed or previewed for the active patient and the Rx of the ribbon.</summary>
+        private void PrintCompliancePack(PrintCompliancePackParamDataContract parameters, bool printPreview)
         {
             parameters.FullPatient = ViewModelFactory.ApplicationContext.ActivePatient;
-            parameters.FullPrescriptionServices = prescriptionServices ?? GetRibbonPrescriptionServices();
-            parameters.PrescriptionServices = prescriptionServices?.Select(ps => new DataContractBase(ps.PrescriptionServiceSpecific.UniqueId)).ToList();
+            parameters.FullPrescriptionServices = GetRibbonPrescriptionServices();
             PrintPrescriptions(parameters, printPreview);
         }
 
