@@ -4,11 +4,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
@@ -258,14 +260,23 @@ namespace Telerik.Windows.Controls
         /// <summary>Raised when the dialog is confirmed.</summary>
         public event EventHandler Confirmed;
 
+        /// <summary>
+        /// Set by the schedule view that shows the dialog: closes it with the result, false when it stays open.
+        /// </summary>
+        internal Func<bool, bool> Closing { get; set; }
+
         public virtual void Confirm()
         {
+            if (Closing != null && !Closing(true))
+                return;
             DialogResult = true;
             Confirmed?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Cancel()
         {
+            if (Closing != null && !Closing(false))
+                return;
             DialogResult = false;
         }
     }
@@ -540,8 +551,11 @@ namespace Telerik.Windows.Controls
     /// </summary>
     public abstract class ScheduleViewBase : Control
     {
+        public static readonly DependencyProperty AppointmentsSourceProperty = DependencyProperty.Register(
+            "AppointmentsSource", typeof(IEnumerable), typeof(ScheduleViewBase), new PropertyMetadata(null, OnAppointmentsSourceChanged));
+
         public static readonly DependencyProperty SelectedAppointmentProperty = DependencyProperty.Register(
-            "SelectedAppointment", typeof(IAppointment), typeof(ScheduleViewBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            "SelectedAppointment", typeof(IAppointment), typeof(ScheduleViewBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedAppointmentChanged));
 
         public static readonly DependencyProperty SelectedSlotProperty = DependencyProperty.Register(
             "SelectedSlot", typeof(Slot), typeof(ScheduleViewBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
@@ -558,9 +572,21 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty FirstVisibleTimeProperty = DependencyProperty.Register(
             "FirstVisibleTime", typeof(TimeSpan), typeof(ScheduleViewBase), new PropertyMetadata(TimeSpan.Zero));
 
+        private readonly ListBox _occurrencesList;
+        private bool _isSyncingSelection;
+
+        /// <summary>
+        /// Shows the occurrences as a list (start, end, subject) and answers the create and edit commands.
+        /// </summary>
         protected ScheduleViewBase()
         {
             ViewDefinitions = new ObservableCollection<ViewDefinitionBase>();
+            _occurrencesList = new ListBox { SelectionMode = SelectionMode.Extended, ItemTemplate = CreateOccurrenceTemplate() };
+            _occurrencesList.SelectionChanged += OnOccurrencesListSelectionChanged;
+            _occurrencesList.MouseDoubleClick += (s, e) => RadScheduleViewCommands.EditAppointment.Execute(_occurrencesList.SelectedItem, this);
+            AddVisualChild(_occurrencesList);
+            CommandBindings.Add(new CommandBinding(RadScheduleViewCommands.CreateAppointmentWithDialog, (s, e) => CreateAppointmentWithDialog(e.Parameter as Slot)));
+            CommandBindings.Add(new CommandBinding(RadScheduleViewCommands.EditAppointment, (s, e) => EditAppointmentWithDialog(e.Parameter)));
         }
 
         public event EventHandler<AppointmentCreatingEventArgs> AppointmentCreating;
@@ -580,6 +606,16 @@ namespace Telerik.Windows.Controls
         public event EventHandler<CancelRoutedEventArgs> DialogClosing;
 
         public event EventHandler VisibleRangeChanged;
+
+        /// <summary>Raised when the selected occurrences change (the list's added and removed occurrences).</summary>
+        public event SelectionChangedEventHandler AppointmentSelectionChanged;
+
+        /// <summary>The appointments: their occurrences in the visible range that the active view's filter keeps are shown.</summary>
+        public IEnumerable AppointmentsSource
+        {
+            get { return (IEnumerable)GetValue(AppointmentsSourceProperty); }
+            set { SetValue(AppointmentsSourceProperty, value); }
+        }
 
         public IAppointment SelectedAppointment
         {
@@ -680,10 +716,181 @@ namespace Telerik.Windows.Controls
 
         protected virtual void OnDialogClosing(CancelRoutedEventArgs e) => DialogClosing?.Invoke(this, e);
 
+        protected override int VisualChildrenCount => 1;
+
+        protected override Visual GetVisualChild(int index) => _occurrencesList;
+
         private static void OnVisibleRangeInputChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var scheduleView = (ScheduleViewBase)d;
+            scheduleView.RefreshOccurrences();
             scheduleView.VisibleRangeChanged?.Invoke(scheduleView, EventArgs.Empty);
+        }
+
+        private static void OnAppointmentsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var scheduleView = (ScheduleViewBase)d;
+            if (e.OldValue is INotifyCollectionChanged oldSource)
+                oldSource.CollectionChanged -= scheduleView.OnAppointmentsSourceCollectionChanged;
+            if (e.NewValue is INotifyCollectionChanged newSource)
+                newSource.CollectionChanged += scheduleView.OnAppointmentsSourceCollectionChanged;
+            scheduleView.RefreshOccurrences();
+        }
+
+        private void OnAppointmentsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => RefreshOccurrences();
+
+        /// <summary>
+        /// Lists the occurrences of the source's appointments in the visible range that the active view's filter keeps.
+        /// </summary>
+        private void RefreshOccurrences()
+        {
+            var range = VisibleRange;
+            var filter = ActiveViewDefinition?.OccurrenceFilter;
+            _occurrencesList.ItemsSource = (AppointmentsSource ?? Enumerable.Empty<object>()).OfType<IAppointment>()
+                .SelectMany(a => Occurrence.GetOccurrences(a, range))
+                .Where(o => filter == null || filter(o))
+                .OrderBy(o => o.Start)
+                .ToList();
+        }
+
+        private static DataTemplate CreateOccurrenceTemplate()
+        {
+            var row = new FrameworkElementFactory(typeof(StackPanel));
+            row.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            foreach (var path in new[] { "Start", "End", "Appointment.Subject" })
+            {
+                var text = new FrameworkElementFactory(typeof(TextBlock));
+                text.SetBinding(TextBlock.TextProperty, new Binding(path) { Mode = BindingMode.OneTime });
+                text.SetValue(FrameworkElement.MarginProperty, new Thickness(0, 0, 8, 0));
+                row.AppendChild(text);
+            }
+            return new DataTemplate { VisualTree = row };
+        }
+
+        private void OnOccurrencesListSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            e.Handled = true;
+            _isSyncingSelection = true;
+            SelectedAppointment = (_occurrencesList.SelectedItem as IOccurrence)?.Appointment;
+            _isSyncingSelection = false;
+            AppointmentSelectionChanged?.Invoke(this, e);
+        }
+
+        private static void OnSelectedAppointmentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var scheduleView = (ScheduleViewBase)d;
+            if (scheduleView._isSyncingSelection)
+                return;
+            scheduleView._occurrencesList.SelectedItem = scheduleView._occurrencesList.Items.OfType<IOccurrence>()
+                .FirstOrDefault(o => e.NewValue != null && (o.Appointment == e.NewValue || o.Master == e.NewValue));
+        }
+
+        /// <summary>
+        /// Creates an appointment of the source's item type over the slot (the selected slot, else the hour from
+        /// the first visible time of the current date) and edits it in the appointment dialog.
+        /// </summary>
+        private void CreateAppointmentWithDialog(Slot slot)
+        {
+            var start = CurrentDate.Date + FirstVisibleTime;
+            slot = slot ?? SelectedSlot ?? new Slot(start, start.AddHours(1));
+            var itemType = AppointmentsSource?.GetType().GetInterfaces()
+                .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
+                .Select(i => i.GetGenericArguments()[0])
+                .FirstOrDefault(t => typeof(IAppointment).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface);
+            var appointment = (IAppointment)Activator.CreateInstance(itemType ?? typeof(Appointment));
+            appointment.Start = slot.Start;
+            appointment.End = slot.End;
+            appointment.IsAllDayEvent = slot.IsAllDay;
+
+            var creating = new AppointmentCreatingEventArgs(appointment);
+            OnAppointmentCreating(creating);
+            if (creating.Cancel)
+                return;
+            ShowAppointmentDialog(new AppointmentDialogViewModel(new Occurrence(appointment, appointment.Start, appointment.End), AppointmentViewMode.New));
+        }
+
+        /// <summary>
+        /// Edits the appointment (or the occurrence's, else the selected one) in the appointment dialog.
+        /// </summary>
+        private void EditAppointmentWithDialog(object parameter)
+        {
+            var occurrence = parameter as IOccurrence;
+            var appointment = parameter as IAppointment ?? occurrence?.Appointment ?? SelectedAppointment;
+            if (appointment == null)
+                return;
+            occurrence = occurrence ?? new Occurrence(appointment, appointment.Start, appointment.End);
+
+            var editing = new AppointmentEditingEventArgs(appointment, occurrence);
+            OnAppointmentEditing(editing);
+            if (editing.Cancel)
+                return;
+            ShowAppointmentDialog(new AppointmentDialogViewModel(occurrence, AppointmentViewMode.Edit));
+        }
+
+        /// <summary>
+        /// Shows the dialog (unless a ShowDialog handler cancels it) in a modal window, its content styled by
+        /// EditAppointmentDialogStyle; Confirm and Cancel close it through CloseAppointmentDialog.
+        /// </summary>
+        private void ShowAppointmentDialog(AppointmentDialogViewModel dialogViewModel)
+        {
+            var showDialog = new ShowDialogEventArgs(dialogViewModel);
+            OnShowDialog(showDialog);
+            if (showDialog.Cancel)
+                return;
+
+            var dialog = new SchedulerDialog { Style = EditAppointmentDialogStyle };
+            dialog.CommandBindings.Add(new CommandBinding(WindowCommands.Confirm, (s, e) => dialogViewModel.Confirm()));
+            dialog.CommandBindings.Add(new CommandBinding(WindowCommands.Cancel, (s, e) => dialogViewModel.Cancel()));
+            var window = new SchedulerWindow { ScheduleView = this, DataContext = dialogViewModel, Content = dialog, SizeToContent = SizeToContent.WidthAndHeight, Owner = Window.GetWindow(this) };
+            var isWindowClosing = false;
+            dialogViewModel.Closing = result =>
+            {
+                if (!CloseAppointmentDialog(dialogViewModel, result))
+                    return false;
+                dialogViewModel.Closing = null;
+                if (!isWindowClosing)
+                    window.Close();
+                return true;
+            };
+            // Closing the window otherwise is a cancel.
+            window.Closing += (s, e) =>
+            {
+                if (dialogViewModel.Closing == null)
+                    return;
+                isWindowClosing = true;
+                dialogViewModel.Cancel();
+                isWindowClosing = false;
+                e.Cancel = dialogViewModel.Closing != null;
+            };
+            window.ShowDialog();
+        }
+
+        /// <summary>
+        /// Raises DialogClosing (a cancel keeps the dialog open); when confirmed, moves the appointment as the dialog
+        /// moved its occurrence, adds a new one to the source and raises AppointmentCreated, or raises AppointmentEdited.
+        /// </summary>
+        private bool CloseAppointmentDialog(AppointmentDialogViewModel dialogViewModel, bool dialogResult)
+        {
+            var closing = new CloseDialogEventArgs(dialogViewModel, dialogResult);
+            OnDialogClosing(closing);
+            if (closing.Cancel)
+                return false;
+            if (!dialogResult)
+                return true;
+
+            var occurrence = dialogViewModel.Occurrence;
+            var appointment = occurrence.Appointment;
+            appointment.Start += dialogViewModel.ActualStart - occurrence.Start;
+            appointment.End += dialogViewModel.ActualEnd - occurrence.End;
+            if (dialogViewModel.ViewMode == AppointmentViewMode.New)
+            {
+                (AppointmentsSource as IList)?.Add(appointment);
+                OnAppointmentCreated(new AppointmentCreatedEventArgs(appointment));
+            }
+            else
+                OnAppointmentEdited(new AppointmentEditedEventArgs(appointment));
+            RefreshOccurrences();
+            return true;
         }
     }
 
