@@ -487,7 +487,8 @@ namespace Pharmacy.Presentation.Module.Patient
 		/// <summary>
 		/// The external providers of the linked-pharmacy service answer those who ask for them (the Rx ribbon, the
 		/// patient consent, the services status), once per request and with no screen open: subscribed once, here,
-		/// and held strongly (the module itself is not kept), over one controller resolved at start.
+		/// and held strongly (the module itself is not kept), over one controller resolved at start. The external
+		/// provider configurations (the patient consent's always-apply) are answered the same way.
 		/// </summary>
 		private static void SubscribeExternalProviders(IUnityContainer container)
 		{
@@ -495,6 +496,9 @@ namespace Pharmacy.Presentation.Module.Patient
 			var linkedPharmaciesController = container.Resolve<IPatientSearchLinkedPharmaciesController>();
 			eventManager.Subscribe<GetExternalProviderListEvent>(e => PublishExternalProviders(eventManager, linkedPharmaciesController), true);
 			eventManager.Subscribe<ReadAllExternalProviderEvent>(e => PublishExternalProviders(eventManager, linkedPharmaciesController), true);
+			var patientController = container.Resolve<IPatientController>();
+			eventManager.Subscribe<GetExternalProviderConfigurationListEvent>(e => patientController.ReadAllExternalProviderConfiguration(
+				r => eventManager.Publish(new LoadExternalProviderConfigurationListEvent { UniqueId = System.Guid.NewGuid(), ExternalProviderConfigurations = r })), true);
 		}
 
 		/// <summary>
