@@ -32,6 +32,7 @@ namespace Pharmacy.Presentation
                 if(_openedWindows.Contains(scannedImageWindowInteractionEvent.UniqueId))
                 { 
                     _openedWindows.Remove(scannedImageWindowInteractionEvent.UniqueId);
+                    _eventManager.Publish(new AttachedImagesClosingViewEvent());
                 }
             }
         }

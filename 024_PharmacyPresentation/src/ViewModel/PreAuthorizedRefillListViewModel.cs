@@ -186,6 +186,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             RaisePropertyChanged(() => PreAuthorizedRefillCollection);
             IsLoading = false;
+            EventManager.Publish(new PatientPreAuthorizedRefillsChangedEvent { PatientPreAuthorizedRefills = patientPreAuthorizedRefills });
         }
         #endregion
 

@@ -671,6 +671,9 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 case "Patient.WorkflowMessage.AskConsentRequest":
                     OnAskConsentRequest(e);
                     break;
+                case "DisplayUpdateFamilySelection":
+                    EventManager.Publish(new UpdateFamilyCoverageEvent { UpdateFamilyCoverageRequest = e.RequestDataContract?.DefaultValue as UpdateFamilyCoverageRequestDataContract, ResponseCallback = r => e.WorkflowDataContext.SetData(e.RequestName, r) });
+                    break;
             }
         }
 

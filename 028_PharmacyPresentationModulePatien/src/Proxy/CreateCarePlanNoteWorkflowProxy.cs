@@ -157,7 +157,8 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 
 		/// <summary>
 		/// Refreshes state first, then reports completion; the created note is read from the
-		/// "CreatedCarePlanNote" key and is null if the server returned no data.
+		/// "CreatedCarePlanNote" key and is null if the server returned no data. The care plan note
+		/// list is then told to reload on its next showing.
 		/// </summary>
 		protected override void OnWorkflowComplete(WorkflowInstanceDataContract<IDictionary<string, object>> workflowInstanceDataContract, IWorkflowDataContext workflowDataContext)
 		{
@@ -167,6 +168,7 @@ namespace Pharmacy.Presentation.Module.Patient.Proxy
 				workflowInstanceDataContract.Data.TryGetValue("CreatedCarePlanNote", out updatedCarePlanNote);
 
 			RaiseOnComplete(new CompleteWorkflowEventArgs(new WorkflowRequestDataContract { DefaultValue = updatedCarePlanNote }, workflowDataContext));
+			CommonServiceLocator.ServiceLocator.Current.GetInstance<Infrastructure.WPF.PrismEvent.IEventManager>().Publish(new PrismEvents.CarePlanNoteListRefreshEvent());
 		}
 		
 		public string GetCarePlanNoteDataContractRequest()
