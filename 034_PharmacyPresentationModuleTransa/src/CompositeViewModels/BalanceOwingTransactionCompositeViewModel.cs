@@ -7,6 +7,7 @@ using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Workflow;
 using static Pharmacy.Presentation.Container.Event.Transaction.BalanceOwingTransactionViewModelEvent;
 
@@ -150,6 +151,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             ApplyGroupMode();
             IsLoading = false;
+            EventManager.Publish(new BalanceOwingTransactionTotalCountEvent { TotalCount = PendingTransactions.Count });
             PendingTransactionsRefreshed?.Invoke();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Infrastructure.DataContract.Workflow;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Transaction.Enum;
@@ -7,6 +8,7 @@ using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Transaction;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Transaction;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
@@ -177,6 +179,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             // same TransactionSection.
             _pendingCounts[e.EventSourceIdentifier] = e.Argument.PendingCount;
             RaisePropertyChanged(() => HasNoData);
+            EventManager.Publish(new PendingTransactionTotalCountEvent { TotalCount = _pendingCounts.Values.Sum() });
         }
 
         private void OnManageTransaction(ManageTransactionEvent e)
