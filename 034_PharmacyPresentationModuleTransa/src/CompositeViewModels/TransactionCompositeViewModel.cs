@@ -8,12 +8,12 @@ using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Transaction;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Transaction;
-using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using static Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent;
+using PendingTransactionTotalCountEvent = Pharmacy.Presentation.PrismEvent.PendingTransactionTotalCountEvent;
 
 namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 {
