@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Infrastructure.DataContract.Workflow;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Transaction.Enum;
@@ -12,6 +13,7 @@ using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using static Pharmacy.Presentation.Container.Event.Transaction.BaseTransactionViewModelEvent;
+using PendingTransactionTotalCountEvent = Pharmacy.Presentation.PrismEvent.PendingTransactionTotalCountEvent;
 
 namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 {
@@ -177,6 +179,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             // same TransactionSection.
             _pendingCounts[e.EventSourceIdentifier] = e.Argument.PendingCount;
             RaisePropertyChanged(() => HasNoData);
+            EventManager.Publish(new PendingTransactionTotalCountEvent { TotalCount = _pendingCounts.Values.Sum() });
         }
 
         private void OnManageTransaction(ManageTransactionEvent e)
