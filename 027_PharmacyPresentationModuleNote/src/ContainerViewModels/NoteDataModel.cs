@@ -51,6 +51,22 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         /// </summary>
         public AddNoteDataContract NoteDraft { get; set; }
 
+        /// <summary>
+        /// The subject's name, by which the browser groups the notes by subject (null without a subject).
+        /// </summary>
+        public string NoteHeader
+        {
+            get { return Subject == null ? null : Subject.Name; }
+        }
+
+        /// <summary>
+        /// The creator's user name, by which the browser groups the notes by author.
+        /// </summary>
+        public string Author
+        {
+            get { return Detail == null || Detail.CreatorUserIdentifier == null ? null : Detail.CreatorUserIdentifier.UserName; }
+        }
+
         public Guid UniqueId
         {
             get { return Detail == null ? Guid.Empty : Detail.UniqueId; }
