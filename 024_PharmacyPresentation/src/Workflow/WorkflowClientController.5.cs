@@ -229,6 +229,11 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     SetActiveWorkflowWithoutManageView(GetMasterWorkflowDataContext(workflowEnd.MasterWorkflowInstanceId));
                 }
+
+                if (createdPrescription != null)
+                {
+                    _eventManager.Publish(new PrescriptionServiceCreationCompleteEvent());
+                }
             }
             return true;
         }
@@ -327,6 +332,7 @@ namespace Pharmacy.Presentation.Workflow
                     _eventManager.Publish(new WorkflowItemRefreshEvent() { WorkflowItem = masterWf.Value.Master });
                 }
             }
+            _eventManager.Publish(new RefreshPatientNotesEvent());
             return true;
         }
 
