@@ -416,7 +416,35 @@ namespace Pharmacy.Presentation.Module.Prescription
             // and communication preview events; the instance is kept as their only subscriber.
             container.RegisterInstance(container.Resolve<PrescriptionViewManager>(), new ContainerControlledLifetimeManager());
 
+            SubscribeCloseAllConsultPrescriptionWorkflows(container);
+
             ConfigureView(container);
+        }
+
+        /// <summary>
+        /// A new DIS search of the Rx list closes the consult prescription workflows still open under the current
+        /// master workflow, so none keeps showing the old query's results: subscribed once, here, and held strongly
+        /// (the module itself is not kept), over the consult prescription proxy.
+        /// </summary>
+        private static void SubscribeCloseAllConsultPrescriptionWorkflows(IUnityContainer container)
+        {
+            var consultPrescriptionWorkflowProxy = container.Resolve<IConsultPrescriptionWorkflowProxy>();
+            container.Resolve<Infrastructure.WPF.PrismEvent.IEventManager>().Subscribe<Pharmacy.Presentation.PrismEvent.CloseAllConsultPrescriptionWorkflowsEvent>(e =>
+            {
+                var workflowClientController = container.Resolve<Pharmacy.Presentation.Workflow.IWorkflowClientController>();
+                var masterWorkflow = workflowClientController.CurrentMasterWorkflowDataContext;
+                if (masterWorkflow == null)
+                {
+                    return;
+                }
+                foreach (var slaveWorkflow in new List<IWorkflowDataContext>(workflowClientController.RetrieveAllSlaveWorkflows(masterWorkflow.InstanceId)))
+                {
+                    if (slaveWorkflow.WorkflowType == WorkflowType.ConsultPrescription)
+                    {
+                        consultPrescriptionWorkflowProxy.CloseConsultPrescription(slaveWorkflow);
+                    }
+                }
+            }, true);
         }
 
         #region Prepare Views And Viewports

@@ -20,6 +20,16 @@ namespace Pharmacy.Presentation.Views
                 viewModel.CloseWindow += Close;
                 viewModel.ActivateTopmostModeEvent += () =>
                 {
+                    // The topmost window takes the place that the Rx list gives it (over its list).
+                    var openTopmostWindowEvent = new Pharmacy.Presentation.PrismEvent.ScannedImageOpenTopmostWindowEvent();
+                    CommonServiceLocator.ServiceLocator.Current.GetInstance<Infrastructure.WPF.PrismEvent.IEventManager>().Publish(openTopmostWindowEvent);
+                    if (openTopmostWindowEvent.Position.Width > 0 && openTopmostWindowEvent.Position.Height > 0)
+                    {
+                        Left = openTopmostWindowEvent.Position.Left;
+                        Top = openTopmostWindowEvent.Position.Top;
+                        Width = openTopmostWindowEvent.Position.Width;
+                        Height = openTopmostWindowEvent.Position.Height;
+                    }
                     Topmost = true;
                     Activate();
                 };

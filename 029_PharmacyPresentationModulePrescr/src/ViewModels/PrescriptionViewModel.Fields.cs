@@ -55,6 +55,7 @@ using Pharmacy.DataContract.Prescription;
 using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.ProfessionalService;
+using Pharmacy.DataContract.Workflow.Definition.Claim;
 using Pharmacy.Presentation.Command;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container;
@@ -570,6 +571,26 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _waiveAndDiscountHelper.Value.ShowClaimingWaive(waiveClaimRequest, _insuranceDataHandlerLazy.Value, e.WorkflowDataContext.WorkflowType, e.WorkflowDataContext.Tags, out _claimingWaives);
                 RaisePropertyChanged("ClaimingWaives");
                 IsDetailPricingClaimingWaiveVisible = true;
+                return;
+            }
+
+            // The claim asks to preview its request or its response: the preview window shows it, and its closing hands it back to the claim.
+            var isPreviewClaimRequest = e.RequestName == ProviderClaimWorkflowDefinition.PreviewClaimRequestRequest || e.RequestName == ReversalClaimWorkflowDefinition.PreviewClaimRequestRequest;
+            if (isPreviewClaimRequest || e.RequestName == ProviderClaimWorkflowDefinition.PreviewClaimResponseRequest || e.RequestName == ReversalClaimWorkflowDefinition.PreviewClaimResponseRequest)
+            {
+                var previewData = e.RequestDataContract != null ? e.RequestDataContract.DefaultValue : null;
+                var workflowDataContext = e.WorkflowDataContext;
+                var requestName = e.RequestName;
+                EventManager.Publish(new Pharmacy.Presentation.PrismEvent.CommunicationPreviewEvent
+                {
+                    CommunicationPreviewEventDataContract = new Pharmacy.DataContract.Communication.CommunicationPreviewEventDataContract
+                    {
+                        CommunicationPreviewType = isPreviewClaimRequest ? CommunicationPreviewType.ClaimRequest : CommunicationPreviewType.ClaimResponse,
+                        ClaimMessageDataContract = previewData as ClaimMessageDataContract,
+                        ClaimResponseDataContract = previewData as ClaimResponseDataContract
+                    },
+                    CallBackCompleted = () => workflowDataContext.TryAddRequestData(requestName, previewData)
+                });
                 return;
             }
 
