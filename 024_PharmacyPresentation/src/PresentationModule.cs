@@ -939,6 +939,30 @@ namespace Pharmacy.Presentation
             regionManager.RegisterViewWithRegion<ControlCommandsHelpView>(RegionName.AccessKeysListRegion);
             regionManager.RegisterViewWithRegion<AboutView>(RegionName.AboutRegion);
             regionManager.RegisterViewWithRegion<PrintWithOptionsView>(RegionName.PrintWithOptionsRegion);
+
+            SubscribeRequests(container);
+        }
+
+        /// <summary>
+        /// The requests that the dashboards and the printing parameters publish, answered once each with no screen
+        /// open: subscribed once, here, and held strongly (the controllers are transient, the module is not kept).
+        /// The receipts of one patient print through the printing workflow without consultation (030 registers it).
+        /// </summary>
+        private static void SubscribeRequests(IUnityContainer container)
+        {
+            var eventManager = container.Resolve<IEventManager>();
+            eventManager.Subscribe<PrismEvent.PrintReceiptEvent>(e => container.Resolve<Infrastructure.Workflow.Client.Interface.Printing.IPrintingWithoutConsultationWorkflowProxy>().ExecutePrintingWithoutConsultation(new Pharmacy.DataContract.Printing.PrintingReceiptParamDataContract
+            {
+                TemplateType = Infrastructure.DataContract.CDM.Enum.PrintingTemplateType.LaserReceipt,
+                Patient = new Infrastructure.DataContract.DataContractBase(e.PatientUniqueId),
+                PrescriptionServices = e.PrescriptionServices.ConvertAll(p => new Infrastructure.DataContract.DataContractBase(p.PrescriptionServiceSpecific.UniqueId)),
+                NumberOfCopies = 1,
+                IsRxToPrintBasedOnRxSelection = true,
+                IsPrintingSameDateRx = e.IsPrintingSameDateRx
+            }, true, false), true);
+            eventManager.Subscribe<PrismEvent.GetPrintingPreferenceListEvent>(e => container.Resolve<IMedicationAdministrationRecordController>().ReloadMarChartPrintingPreferences(), true);
+            eventManager.Subscribe<PrismEvent.GetCompliancePackPrintingPreferenceListEvent>(e => container.Resolve<ICompliancePackTemplateController>().LoadAllTemplate(
+                r => eventManager.Publish(new PrismEvent.LoadCompliancePackPrintingPreferencesListEvent { EventUniqueId = e.EventUniqueId, UniqueId = Guid.NewGuid(), PrintingPreferences = r })), true);
         }
 
         #endregion Methods

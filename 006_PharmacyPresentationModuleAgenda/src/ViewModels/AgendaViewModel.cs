@@ -1478,6 +1478,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         {
             // The event can arrive off the UI thread, so the reload is sent to it.
             EventManager.Subscribe<AppointmentsChangedEvent>(e => Dispatcher.LaunchInUiThread(Refresh, DispatcherPriority.Normal));
+            EventManager.Subscribe<AssignVaccinationToAppointmentEvent>(e => Dispatcher.LaunchInUiThread(Refresh, DispatcherPriority.Normal));
             EventManager.Subscribe<EditAppointmentEvent>(e => OnEditAppointment(e));
             EventManager.Subscribe<PublishConfirmationEvent>(OnPublishConfirmDeleteMessages);
         }

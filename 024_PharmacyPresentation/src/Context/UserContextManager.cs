@@ -618,8 +618,13 @@ namespace Pharmacy.Presentation.Context
         {
             CleanExpiredLogoutDateTimes();
             // The list returned here is not fed back into UpdateLogoutTimer, so this refresh adds
-            // no new logout times.
-            _logonManager.RefreshActiveSessionList();
+            // no new logout times. Another user's locked session whose delay has run out logs out
+            // (fast user access): its own session only.
+            var sessions = _logonManager.RefreshActiveSessionList();
+            var current = Current;
+            if (sessions != null)
+                foreach (var session in sessions.Where(s => s.IsLocked && s.UserUid.HasValue && s.LogoutDelay <= TimeSpan.Zero && (current == null || s.UserUid != current.UserUid)))
+                    _uiDispatcher.LaunchInUiThread(() => _eventManager.Publish(new FastUserAccessLogoutEvent { UserUid = session.UserUid.Value }), DispatcherPriority.Normal);
 
             if (_logoutDateTimes.Contains(nextLogoutDateTime))
             {

@@ -91,7 +91,7 @@ namespace Pharmacy.Presentation.Services
                 // a different contract class, the notification is dropped.
                 var balanceOwingNotification = dc as BalanceOwingNotificationDataContract;
                 if (balanceOwingNotification != null)
-                    _eventManager.Publish(new BalanceOwingNotificationEvent
+                    _eventManager.Publish(new BalanceOwingTransactionTotalCountEvent
                     {
                         TotalCount = balanceOwingNotification.Count
                     });

@@ -380,6 +380,14 @@ namespace Pharmacy.Presentation.Workflow
 
             EventManager.Publish(eventMessage2);
 
+            // The group screens read the group batch state from the active workflow, which changes
+            // when a group workflow becomes or stops being the active one.
+            if ((activeWorkflowParams.NewWorkflow != null && activeWorkflowParams.NewWorkflow.WorkflowType.IsGroupWorkflow())
+                || (activeWorkflowParams.OldWorkflow != null && activeWorkflowParams.OldWorkflow.WorkflowType.IsGroupWorkflow()))
+            {
+                EventManager.Publish(new GroupBatchWorkflowStateChangedEvent());
+            }
+
             var param = activeWorkflowParams.MustActivateNew;
 
             // The prescription selection is republished only when a real workflow is active and

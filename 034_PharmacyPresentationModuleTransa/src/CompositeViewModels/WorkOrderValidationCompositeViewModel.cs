@@ -968,6 +968,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                     PrescriptionServices = prescriptionServices.ToList(),
                     StakeholderType = stakeholderType
                 });
+                prescriptionServices.ToList().ForEach(p => EventManager.Publish(new ServiceTreeItemChangesEvent { RemovePrescriptionServiceContentContainerIndicator = p.UniqueId }));
             }
 
             return stakeHolders;

@@ -39,8 +39,11 @@ using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Message.Workflow;
 using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Commands;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Container.Event;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Prescription;
@@ -56,6 +59,7 @@ using Pharmacy.Presentation.Shell.Resources;
 using Pharmacy.Presentation.Shell.ViewModels;
 using Pharmacy.Presentation.Shell.ViewModels.Resources;
 using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Views;
 using Pharmacy.Presentation.Workflow;
@@ -99,6 +103,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         private bool _isRequestAACPriceModalVisible;
         private readonly Lazy<IPrescriptionPRAModalViewModel> _detailProductPrescriptionPraModalViewModelLazy;
         private IContainerViewModel _shellSmartPopupDataContext;
+        private readonly Lazy<ICancelReasonViewModel> _cancelReasonViewModelLazy;
 
         #endregion
 
@@ -125,6 +130,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             _userContextManager = userContextManager;
             _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
             _detailProductPrescriptionPraModalViewModelLazy = new Lazy<IPrescriptionPRAModalViewModel>(prescriptionPraModalViewModelFactory);
+            _cancelReasonViewModelLazy = GetViewModelFactory<ICancelReasonViewModel>();
             ServerStatistic = new ServerStatisticViewModel(serverStatisticControllerFactory);
             IsShellEnabled = true;
 
@@ -194,6 +200,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             EventManager.Subscribe<DisOnlineEvent>(OnDisOnlineEvent);
             EventManager.Subscribe<ShowRequestAACPriceEvent>(OnShowAACPrice);
             EventManager.Subscribe<ShowShellSmartPopupEvent>(OnShowShellSmartPopupEvent);
+            EventManager.Subscribe<ShowCancelReasonEvent>(OnShowCancelReasonEvent, true);
             EventManager.Subscribe<SMSConfigChangedEvent>(OnSMSConfigChangedEvent);
         }
 
@@ -1993,6 +2000,35 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             }
 
             ShellSmartPopupVisible = obj.Visible;
+        }
+
+        /// <summary>
+        /// A notification's cancel reason is asked in the shell popup, for the reason type of its workflow; the answer
+        /// goes back as CloseCancelReasonEvent (Cancel when the user cancels).
+        /// </summary>
+        private void OnShowCancelReasonEvent(ShowCancelReasonEvent e)
+        {
+            if (!_cancelReasonViewModelLazy.IsValueCreated)
+            {
+                Subscribe<CancelReasonViewModelEvent.CloseCancelReasonEvent>(_cancelReasonViewModelLazy.Value, OnCloseCancelReason);
+            }
+
+            RequestNavigate(_cancelReasonViewModelLazy.Value, NavigationRequestType.Navigate, new ViewParameterCollection { { typeof(CancelReasonType).Name, e.CancelReasonType } });
+            EventManager.Publish(new ShowShellSmartPopupEvent { Visible = true, DataContext = _cancelReasonViewModelLazy.Value });
+        }
+
+        private void OnCloseCancelReason(CancelReasonViewModelEvent.CloseCancelReasonEvent e)
+        {
+            var argument = e.Argument;
+            EventManager.Publish(new ShowShellSmartPopupEvent { Visible = false });
+            EventManager.Publish(new CloseCancelReasonEvent
+            {
+                CancelReasonResponse = new CancelReasonResponseDataContract
+                {
+                    Cancel = !argument.SaveReason,
+                    CancelReason = argument.SaveReason ? new CancelReasonDataContract(argument.CancelReason, argument.Note, argument.CancelDate, argument.UserUniqueId, argument.UserName) : null
+                }
+            });
         }
 
         private void DoCreate()
