@@ -164,15 +164,57 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>
-    /// A button with a main part and a drop-down part.
+    /// A button with a main part and a drop-down part: the main part (a button showing Content) runs Command and
+    /// raises Click; the drop-down part beside it (an arrow) opens DropDownContent as RadDropDownButton's click does.
     /// </summary>
     public class RadSplitButton : RadDropDownButton
     {
+        private static readonly ControlTemplate SplitTemplate = CreateSplitTemplate();
+
+        public static readonly DependencyProperty CommandProperty = DependencyProperty.Register(
+            "Command", typeof(ICommand), typeof(RadSplitButton), null);
+
+        public RadSplitButton()
+        {
+            Template = SplitTemplate;
+        }
+
         public event RoutedEventHandler Click;
 
-        protected override void OnClick()
+        public ICommand Command
         {
-            Click?.Invoke(this, new RoutedEventArgs());
+            get { return (ICommand)GetValue(CommandProperty); }
+            set { SetValue(CommandProperty, value); }
+        }
+
+        /// <summary>
+        /// The main part handles its own clicks, so a click that reaches the split button is on the drop-down part.
+        /// </summary>
+        private static ControlTemplate CreateSplitTemplate()
+        {
+            var mainPart = new FrameworkElementFactory(typeof(Button));
+            mainPart.SetBinding(ContentControl.ContentProperty, new Binding("Content") { RelativeSource = RelativeSource.TemplatedParent });
+            mainPart.SetBinding(ButtonBase.CommandProperty, new Binding("Command") { RelativeSource = RelativeSource.TemplatedParent });
+            mainPart.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((sender, e) =>
+            {
+                var splitButton = ((FrameworkElement)sender).TemplatedParent as RadSplitButton;
+                splitButton?.Click?.Invoke(splitButton, new RoutedEventArgs());
+            }));
+
+            var arrow = new FrameworkElementFactory(typeof(System.Windows.Shapes.Path));
+            arrow.SetValue(System.Windows.Shapes.Path.DataProperty, Geometry.Parse("M 0 0 L 4 4 L 8 0 Z"));
+            arrow.SetBinding(System.Windows.Shapes.Shape.FillProperty, new Binding("Foreground") { RelativeSource = RelativeSource.TemplatedParent });
+            arrow.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
+            var dropDownPart = new FrameworkElementFactory(typeof(Border));
+            dropDownPart.SetValue(DockPanel.DockProperty, Dock.Right);
+            dropDownPart.SetValue(Border.BackgroundProperty, Brushes.Transparent);
+            dropDownPart.SetValue(Border.PaddingProperty, new Thickness(4, 0, 4, 0));
+            dropDownPart.AppendChild(arrow);
+
+            var panel = new FrameworkElementFactory(typeof(DockPanel));
+            panel.AppendChild(dropDownPart);
+            panel.AppendChild(mainPart);
+            return new ControlTemplate(typeof(RadSplitButton)) { VisualTree = panel };
         }
     }
 
