@@ -1,13 +1,22 @@
 using Infrastructure.Common.Context;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Messaging.MailDataContract;
 using Infrastructure.Workflow.Client.Interface.Faxing;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Events;
+using Pharmacy.DataContract.Communication;
+using Pharmacy.DataContract.Enum;
+using Pharmacy.Presentation.Container.Parameter;
 using Pharmacy.Presentation.Module.Communications.Interface;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Module.Communications.Controllers.Interfaces;
+using Pharmacy.Presentation.ViewModelService.Navigation;
+using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
 
 namespace Pharmacy.Presentation.Module.Communications.ViewModels
@@ -56,6 +65,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             LoadConfiguration();
             EventManager.Subscribe<ComposeMessageViewModelActivatedEvent>(e => IsComposeMessageOpen = true);
             EventManager.Subscribe<ComposeMessageViewModelClosedEvent>(e => IsComposeMessageOpen = false);
+            EventManager.Subscribe<SendCommunicationMessageItemsEvent>(e => ComposeMessageItems(e.MessageItems, null), ThreadOption.UIThread, true, null);
             this.RegisterCommands(this, ButtonCommandContext.Messages);
         }
 
@@ -70,6 +80,37 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 return;
             }
             ComposeMessageViewModel.Activate(SelectedFolder, Account.Folders, null, isResend);
+        }
+
+        /// <summary>
+        /// A communication started from another screen (StartCommunication) hands on its message items and message.
+        /// </summary>
+        public override NavigationResult RequestNavigate(NavigationRequestType requestType, ViewParameterCollection parameterCollection)
+        {
+            var result = base.RequestNavigate(requestType, parameterCollection);
+            object messageItems, message;
+            if (parameterCollection != null && parameterCollection.TryGetValue(CommunicationParameter.ParameterMessageItem, out messageItems))
+            {
+                parameterCollection.TryGetValue(CommunicationParameter.ParameterMessage, out message);
+                ComposeMessageItems(messageItems as List<MessageItem>, message as CommunicationMessage?);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Opens the first message item in the compose view (the compose view holds one message): its recipient, cover
+        /// page and document (the PDF, else the page images) as attachments.
+        /// </summary>
+        private void ComposeMessageItems(List<MessageItem> messageItems, CommunicationMessage? message)
+        {
+            var item = messageItems?.FirstOrDefault();
+            if (item == null || Account == null)
+            {
+                return;
+            }
+            var files = item.File != null ? new List<byte[]> { item.File } : (item.StreamFiles ?? new List<System.IO.MemoryStream>()).Select(s => s.ToArray()).ToList();
+            var attachments = files.Select(f => new AttachmentDataContract(f) { Name = item.DocumentName }).ToList();
+            ComposeMessageViewModel.NewComposition(Account.Folders, null, null, attachments, item.RecipientNumber, item.RecipientName, item.FaxCoverPagePriority, message, item.CustomFaxCoverPage);
         }
 
         /// <summary>

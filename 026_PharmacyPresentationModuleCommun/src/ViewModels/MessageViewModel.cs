@@ -30,7 +30,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
     /// its folders, the selected folder's messages, and the ribbon's message commands (delete,
     /// patient link, action on a fax), which go through the confirmation popups to the controller.
     /// </summary>
-    public abstract class MessageViewModel : CompositeViewModel, INavigationService
+    public abstract class MessageViewModel : CompositeViewModel, IViewModelNavigationService
     {
         #region Fields
 
