@@ -121,6 +121,9 @@ namespace Pharmacy.Presentation
 
             // The same controller class backs four interfaces below. Each interface has its own
             // registration and lifetime manager.
+            // Under Unity 5 a lifetime belongs to its registration: the class's own singleton makes the four (and the later
+            // registration without a lifetime) build one controller, as Unity 2 did.
+            container.RegisterType<Workflow.WorkflowClientController>(new ContainerControlledLifetimeManager());
             container.RegisterType<Infrastructure.Workflow.Client.Interface.Workflow.IModuleWorkflowProxy, Workflow.WorkflowClientController>(new ContainerControlledLifetimeManager());
             container.RegisterType<IWorkflowClientController, Workflow.WorkflowClientController>(new ContainerControlledLifetimeManager());
             container.RegisterType<IWorkflowSlaveEventProvider, Workflow.WorkflowClientController>(new ContainerControlledLifetimeManager());
