@@ -94,9 +94,9 @@ namespace Telerik.Windows.Controls.ScheduleView
     }
 
     /// <summary>
-    /// An appointment of the schedule.
+    /// An appointment of the schedule; a single appointment is its own occurrence (what the selection holds).
     /// </summary>
-    public interface IAppointment : IDateSpan, ICopyable<IAppointment>, IEditableObject
+    public interface IAppointment : IOccurrence, ICopyable<IAppointment>, IEditableObject
     {
         new DateTime Start { get; set; }
 
@@ -129,6 +129,12 @@ namespace Telerik.Windows.Controls.ScheduleView
         private TimeZoneInfo _timeZone = TimeZoneInfo.Local;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        IAppointment IOccurrence.Appointment => this;
+
+        IAppointment IOccurrence.Master => this;
+
+        DateTime? IOccurrence.ExceptionDate => null;
 
         public DateTime Start
         {
