@@ -340,6 +340,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private bool _isEnabled = true;
         private bool _isDeleteOnLocalPrescriptionsDisabled;
         private bool _isDisDifferenceVisible;
+        private bool _isUpdateFamilyCoverageOpen;
         private bool _isLaSuiteActive;
 
         /// <summary>
@@ -426,6 +427,25 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
                 _isDisDifferenceVisible = value;
                 RaisePropertyChanged(() => IsDisDifferenceVisible);
+            }
+        }
+
+        /// <summary>
+        /// Shows the family coverage selection popup (UpdateFamilyCoverageRegion) while the
+        /// workflow's DisplayUpdateFamilySelection request waits for its answer.
+        /// </summary>
+        public bool IsUpdateFamilyCoverageOpen
+        {
+            get => _isUpdateFamilyCoverageOpen;
+            set
+            {
+                if (_isUpdateFamilyCoverageOpen == value)
+                {
+                    return;
+                }
+
+                _isUpdateFamilyCoverageOpen = value;
+                RaisePropertyChanged(() => IsUpdateFamilyCoverageOpen);
             }
         }
 
@@ -672,7 +692,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     OnAskConsentRequest(e);
                     break;
                 case "DisplayUpdateFamilySelection":
-                    EventManager.Publish(new UpdateFamilyCoverageEvent { UpdateFamilyCoverageRequest = e.RequestDataContract?.DefaultValue as UpdateFamilyCoverageRequestDataContract, ResponseCallback = r => e.WorkflowDataContext.SetData(e.RequestName, r) });
+                    // The popup opens before the request goes out, so the view model of the view
+                    // in its region hears it; its save or cancel closes the popup and answers.
+                    IsUpdateFamilyCoverageOpen = true;
+                    EventManager.Publish(new UpdateFamilyCoverageEvent { UpdateFamilyCoverageRequest = e.RequestDataContract?.DefaultValue as UpdateFamilyCoverageRequestDataContract, ResponseCallback = r => { IsUpdateFamilyCoverageOpen = false; e.WorkflowDataContext.SetData(e.RequestName, r); } });
                     break;
             }
         }
