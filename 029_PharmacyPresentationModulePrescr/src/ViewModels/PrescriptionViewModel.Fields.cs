@@ -778,7 +778,65 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The Rx's links (its source Rx, professional services, care plan notes, follow-ups and work orders).</summary>
         public IPrescriptionLinksViewModel PrescriptionLinksViewModel
         {
-            get { return _prescriptionLinksViewModelLazy.Value; }
+            get
+            {
+                if (!_prescriptionLinksViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionLinksViewModelEvent.PrescriptionLinksEvent>(_prescriptionLinksViewModelLazy.Value, OnPrescriptionLinksEvent);
+                }
+
+                return _prescriptionLinksViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>
+        /// A clicked link opens, in the active patient's file, what it links to: the source Rx, the professional service,
+        /// the care plan note, the task items tab, or the work order (on its invoice when the order's description is clicked).
+        /// </summary>
+        private void OnPrescriptionLinksEvent(PrescriptionLinksViewModelEvent.PrescriptionLinksEvent e)
+        {
+            var patient = ViewModelFactory.ApplicationContext.ActivePatient;
+            if (e.Argument == null || e.Argument.PrescriptionLinked == null || patient == null)
+            {
+                return;
+            }
+
+            var parameter = new ConsultationPatientFileParameter(patient.UniqueId) { ShowPatientFile = false };
+            var linked = e.Argument.PrescriptionLinked;
+            if (linked is PrescriptionLinkedRxDataContract && linked.LinkUniqueId.HasValue)
+            {
+                parameter.ShowPrescription = true;
+                parameter.PrescriptionIdentifier = linked.LinkUniqueId.Value;
+                parameter.PrescriptionServiceUniqueId = Guid.Empty;
+                parameter.ForceSelectionPrescription = true;
+            }
+            else if (linked is PrescriptionLinkedProfessionalServiceDataContract professionalService)
+            {
+                parameter.ShowProfessionalService = true;
+                parameter.ProfessionalServiceUniqueId = professionalService.ProfessionalServiceUniqueId;
+            }
+            else if (linked is PrescriptionLinkedCarePlanNoteDataContract carePlanNote)
+            {
+                parameter.ShowCarePlanNote = true;
+                parameter.CarePlanNoteUniqueId = carePlanNote.CarePlanNoteUniqueId;
+            }
+            else if (linked is PrescriptionLinkedTaskItemFollowUpDataContract)
+            {
+                parameter.ShowPatientFile = true;
+                parameter.PatientTabIndex = Pharmacy.Presentation.ViewModel.PatientTabIndex.TaskItemsTabIndex;
+            }
+            else if (linked is PrescriptionLinkedWorkOrderDataContract workOrder && workOrder.WorkOrderUniqueId.HasValue)
+            {
+                parameter.ShowPayments = true;
+                parameter.WorkOrderUniqueId = workOrder.WorkOrderUniqueId;
+                parameter.InvoiceUniqueId = e.Argument.DescriptionSelected ? workOrder.InvoiceUniqueId : null;
+            }
+            else
+            {
+                return;
+            }
+
+            WorkflowClientController.StartConsultationPatientFile(parameter);
         }
 
         /// <summary>The Rx's scanned images; the images saved or deleted there are attached to or detached from the Rx.</summary>
