@@ -231,7 +231,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Opens the patient file on this note and needs an active patient in the application
             // context.
-            var param = new ConsultationPatientFileParameter(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId)
+            var param = new ConsultationPatientFileParameter(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId, false)
             {
                 ShowCarePlanNote = true,
                 CarePlanNoteUniqueId = CarePlanNote.UniqueId
