@@ -594,6 +594,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
+            // The new Rx asks which notes of the previous one to copy: the selection of notes shows them, and its apply or cancel answers the workflow.
+            var askToCopyNotesRequest = e.RequestDataContract != null ? e.RequestDataContract.DefaultValue as AskToCopyNotesRequestDataContract : null;
+            if (e.RequestName == Pharmacy.DataContract.Workflow.Definition.Prescription.CreatePrescriptionWorkflowDefinition.AskToCopyNotesRequest && askToCopyNotesRequest != null)
+            {
+                var workflowDataContext = e.WorkflowDataContext;
+                var requestName = e.RequestName;
+                EventManager.Publish(new Pharmacy.Presentation.PrismEvent.ShowSelectionNoteEvent
+                {
+                    AskToCopyNotesRequest = askToCopyNotesRequest,
+                    ResponseCallback = response => workflowDataContext.TryAddRequestData(requestName, response)
+                });
+                return;
+            }
+
             var prescriptionService = RebuildPrescriptionServiceBeforeSave();
             if (prescriptionService != null)
             {
