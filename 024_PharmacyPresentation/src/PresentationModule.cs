@@ -746,6 +746,12 @@ namespace Pharmacy.Presentation
             disIssuesManagementView.HasFooter = false;
             disIssuesManagementView.OverrideParameters = parameters => new ResolverOverride[] { new DependencyOverride<DisIssueManagementListDataContract>(parameters.Item<DisIssueManagementListDataContract>()) };
             viewFactory.RegisterModalView(disIssuesManagementView);
+
+            // Newfoundland's issues window, as its user preferences above.
+            var disIssuesManagementViewNL = ViewportManager.ModalViewProperties.CreateInstance<Pharmacy.Presentation.Views.NL.DisIssuesManagementViewNL>(ViewportManager.ViewportViews.DisIssuesManagementView, EnumCanadaProvince.NewfoundlandAndLabrador);
+            disIssuesManagementViewNL.HasFooter = false;
+            disIssuesManagementViewNL.OverrideParameters = disIssuesManagementView.OverrideParameters;
+            viewFactory.RegisterModalView(disIssuesManagementViewNL);
         }
 
         /// <summary>
@@ -935,9 +941,10 @@ namespace Pharmacy.Presentation
             regionManager.RegisterViewWithRegion<PreAuthorizedRefillConsentEditorView>(RegionName.PreAuthorizedRefillConsentEditorRegion);
             regionManager.RegisterViewWithRegion<EventsHistoryViewerView>(RegionName.EventsHistoryViewerRegion);
             regionManager.RegisterViewWithRegion<DisAuthenticationView>(RegionName.DisAuthenticationViewRegion);
-            // The QC authentication view goes through the view factory with a province, not
+            // The QC and NL authentication views go through the view factory with their province, not
             // through a direct region registration.
-            regionManager.RegisterViewWithViewFactory(container, ViewportManager.ViewProperties.CreateInstance<DisAuthenticationViewQC>(ViewportManager.ViewportViews.DisAuthenticationProvinceView, EnumCanadaProvince.Quebec, RegionName.DisAuthenticationProvinceViewRegion));
+            regionManager.RegisterViewWithViewFactory(container, ViewportManager.ViewProperties.CreateInstance<DisAuthenticationViewQC>(ViewportManager.ViewportViews.DisAuthenticationProvinceView, EnumCanadaProvince.Quebec, RegionName.DisAuthenticationProvinceViewRegion),
+                ViewportManager.ViewProperties.CreateInstance<Pharmacy.Presentation.Views.NL.DisAuthenticationViewNL>(ViewportManager.ViewportViews.DisAuthenticationProvinceView, EnumCanadaProvince.NewfoundlandAndLabrador, RegionName.DisAuthenticationProvinceViewRegion));
 
             regionManager.RegisterViewWithRegion<ControlCommandsHelpView>(RegionName.AccessKeysListRegion);
             regionManager.RegisterViewWithRegion<AboutView>(RegionName.AboutRegion);
