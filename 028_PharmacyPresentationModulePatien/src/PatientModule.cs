@@ -105,6 +105,8 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<PatientCarePlanNoteGroupDetailViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteGroupDetailViewModel, PatientCarePlanNoteGroupDetailViewModel>();
 			container.RegisterType<IPatientCarePlanNoteListViewModel, PatientCarePlanNoteListViewModel>(new ContainerControlledLifetimeManager());
+			// One composite registers the care plan note's save and cancel on the shared composite commands.
+			container.RegisterType<PatientCarePlanNoteCompositeViewModel>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IPatientCarePlanNoteTaskItemsViewModel, PatientCarePlanNoteTaskItemsViewModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewItemModel, PatientClinicalInformationGridViewItemModel>();
 			container.RegisterType<IPatientClinicalInformationGridViewModel, PatientClinicalInformationGridViewModel>();

@@ -9,6 +9,7 @@ using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
 using Pharmacy.DataContract.Patient;
 using Microsoft.Practices.Prism.Commands;
+using Pharmacy.Presentation.Commands;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Module.Patient.Interface;
 using Pharmacy.Presentation.Module.Patient.PrismEvents;
@@ -38,6 +39,8 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly DelegateCommand _createTaskItemCommand;
         private readonly DelegateCommand _carePlanCreateCommand;
         private readonly DelegateCommand _carePlanManageCommand;
+        private readonly DelegateCommand _saveCarePlanNoteCommand;
+        private readonly DelegateCommand _cancelSaveCarePlanNoteCommand;
 
         /// <summary>
         /// The note handed to the create workflow, shown while that workflow is selected.
@@ -75,6 +78,14 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _carePlanManageCommand = new DelegateCommand(ManageCarePlans);
 
             RegisterCommands(this, ButtonCommandContext.CarePlanNote);
+
+            // The tool bar's save and cancel run on the workflow of the note shown; the view model
+            // is a singleton, so they are registered once.
+            _saveCarePlanNoteCommand = new DelegateCommand(() => _createCarePlanNoteWorkflowProxy.Value.SaveCarePlanNote(_selectedWorkflow), () => _createCarePlanNoteWorkflowProxy.Value.CanSaveCarePlanNote(_selectedWorkflow));
+            _cancelSaveCarePlanNoteCommand = new DelegateCommand(() => _createCarePlanNoteWorkflowProxy.Value.CancelCarePlanNote(_selectedWorkflow), () => _createCarePlanNoteWorkflowProxy.Value.CanCancelCarePlanNote(_selectedWorkflow));
+            PatientCarePlanNoteCommands.SaveCarePlanNoteCompositeCommand.RegisterCommand(_saveCarePlanNoteCommand);
+            PatientCarePlanNoteCommands.CancelSaveCarePlanNoteCompositeCommand.RegisterCommand(_cancelSaveCarePlanNoteCommand);
+            _createCarePlanNoteWorkflowProxy.Value.OnRefreshState.Event += (sender, e) => RefreshSaveCancel();
         }
 
         #region Properties
@@ -187,6 +198,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public void OnCarePlanNoteSelected(PatientCarePlanNoteBaseItemViewModel selectedCarePlanNote)
         {
             _selectedWorkflow = null;
+            RefreshSaveCancel();
 
             var carePlanNoteItem = selectedCarePlanNote as PatientCarePlanNoteItemViewModel;
             if (carePlanNoteItem != null)
@@ -239,6 +251,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             _selectedWorkflow = createWorkflow;
+            RefreshSaveCancel();
             IsCarePlanNoteGroupSelected = false;
             PatientCarePlanNoteDetail.RefreshView(_carePlanNoteInCreation, true, false);
             IsCarePlanNoteSelected = true;
@@ -314,6 +327,17 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
             Process.Start(uri.AbsoluteUri);
             return true;
+        }
+
+        /// <summary>
+        /// Re-evaluates the note's save and cancel and tells the tool bar, when the workflow shown
+        /// or its state changes.
+        /// </summary>
+        private void RefreshSaveCancel()
+        {
+            _saveCarePlanNoteCommand.RaiseCanExecuteChanged();
+            _cancelSaveCarePlanNoteCommand.RaiseCanExecuteChanged();
+            EventManager.Publish(new PatientCarePlanNoteSaveCancelCanExecuteChangedEvent());
         }
 
         private void OnViewActivate(ViewActivateEvent e)
