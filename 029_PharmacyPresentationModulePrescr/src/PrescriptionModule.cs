@@ -88,9 +88,7 @@ namespace Pharmacy.Presentation.Module.Prescription
             // "ICreatePrescriptionWorkflowProxy"), so renaming the interface changes the key that
             // callers look up.
             container.RegisterInstance<IWorkflowProxyBase>(typeof(ICreatePrescriptionWorkflowProxy).Name, container.Resolve<ICreatePrescriptionWorkflowProxy>());
-            // The administrative Rx of a vaccination (028's patient file) is created here, for the active patient and
-            // with its vaccine linked, through this one proxy: subscribed once at start and held strongly.
-            container.Resolve<Infrastructure.WPF.PrismEvent.IEventManager>().Subscribe<Pharmacy.Presentation.PrismEvent.CreateAdministrativeServiceEvent>(e => container.Resolve<ICreatePrescriptionWorkflowProxy>().Create(container.Resolve<Pharmacy.Presentation.Workflow.IWorkflowClientController>().CurrentMasterWorkflowDataContext.MasterIdentifier, new Infrastructure.Workflow.Client.Argument.CreatePrescriptionWorkflowArguments { PrescriptionCreationIdentifier = System.Guid.NewGuid(), Patient = container.Resolve<Pharmacy.Presentation.Context.IApplicationContext>().ActivePatient, PrescriptionAttribute = PrescriptionAttribute.AdministrativeService, AdministrativeServiceType = AdministrativeServiceType.VaccineAdministration, LinkedVaccineIdentifier = e.VaccineUniqueId }, null), true);
+            SubscribeCreateAdministrativeService(container);
             
             // Same pattern as above: register the singleton, then expose that one instance under
             // IWorkflowProxyBase keyed by the interface name.
@@ -422,6 +420,25 @@ namespace Pharmacy.Presentation.Module.Prescription
             SubscribeCloseAllConsultPrescriptionWorkflows(container);
 
             ConfigureView(container);
+        }
+
+        /// <summary>
+        /// The administrative Rx of a vaccination (028's patient file) is created here, for the active patient and with
+        /// its vaccine linked, through the create prescription proxy: subscribed once at start and held strongly.
+        /// </summary>
+        private static void SubscribeCreateAdministrativeService(IUnityContainer container)
+        {
+            container.Resolve<Infrastructure.WPF.PrismEvent.IEventManager>().Subscribe<Pharmacy.Presentation.PrismEvent.CreateAdministrativeServiceEvent>(e =>
+                container.Resolve<ICreatePrescriptionWorkflowProxy>().Create(
+                    container.Resolve<Pharmacy.Presentation.Workflow.IWorkflowClientController>().CurrentMasterWorkflowDataContext.MasterIdentifier,
+                    new Infrastructure.Workflow.Client.Argument.CreatePrescriptionWorkflowArguments
+                    {
+                        PrescriptionCreationIdentifier = System.Guid.NewGuid(),
+                        Patient = container.Resolve<Pharmacy.Presentation.Context.IApplicationContext>().ActivePatient,
+                        PrescriptionAttribute = PrescriptionAttribute.AdministrativeService,
+                        AdministrativeServiceType = AdministrativeServiceType.VaccineAdministration,
+                        LinkedVaccineIdentifier = e.VaccineUniqueId
+                    }, null), true);
         }
 
         /// <summary>
