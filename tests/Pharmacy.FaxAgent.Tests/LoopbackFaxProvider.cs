@@ -62,6 +62,9 @@ namespace Pharmacy.FaxAgent.Tests
                 Requests.Add(form);
                 var answer = Encoding.UTF8.GetBytes(_answers.TryGetValue(form["action"] ?? string.Empty, out var text) ? text : "{}");
                 context.Response.ContentType = soapAction == null ? "application/json" : "text/xml; charset=utf-8";
+                // Mono's listener drops a connection left idle for 15 seconds, the wrapper's status
+                // poll interval, so a kept-alive connection could be reused just as it is dropped.
+                context.Response.KeepAlive = false;
                 context.Response.OutputStream.Write(answer, 0, answer.Length);
                 context.Response.Close();
             }
