@@ -623,8 +623,12 @@ namespace Pharmacy.Presentation.Context
             var sessions = _logonManager.RefreshActiveSessionList();
             var current = Current;
             if (sessions != null)
+            {
                 foreach (var session in sessions.Where(s => s.IsLocked && s.UserUid.HasValue && s.LogoutDelay <= TimeSpan.Zero && (current == null || s.UserUid != current.UserUid)))
+                {
                     _uiDispatcher.LaunchInUiThread(() => _eventManager.Publish(new FastUserAccessLogoutEvent { UserUid = session.UserUid.Value }), DispatcherPriority.Normal);
+                }
+            }
 
             if (_logoutDateTimes.Contains(nextLogoutDateTime))
             {

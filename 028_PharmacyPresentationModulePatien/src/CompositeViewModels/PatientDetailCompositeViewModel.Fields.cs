@@ -695,7 +695,15 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                     // The popup opens before the request goes out, so the view model of the view
                     // in its region hears it; its save or cancel closes the popup and answers.
                     IsUpdateFamilyCoverageOpen = true;
-                    EventManager.Publish(new UpdateFamilyCoverageEvent { UpdateFamilyCoverageRequest = e.RequestDataContract?.DefaultValue as UpdateFamilyCoverageRequestDataContract, ResponseCallback = r => { IsUpdateFamilyCoverageOpen = false; e.WorkflowDataContext.SetData(e.RequestName, r); } });
+                    EventManager.Publish(new UpdateFamilyCoverageEvent
+                    {
+                        UpdateFamilyCoverageRequest = e.RequestDataContract?.DefaultValue as UpdateFamilyCoverageRequestDataContract,
+                        ResponseCallback = r =>
+                        {
+                            IsUpdateFamilyCoverageOpen = false;
+                            e.WorkflowDataContext.SetData(e.RequestName, r);
+                        }
+                    });
                     break;
             }
         }

@@ -644,10 +644,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private async void DsqLaboratoryTestListDoubleClickExecute(PatientLabTestDSQItemViewModel dsqLaboratoryTestList)
         {
+            // A double-click with no row selected does nothing.
+            if (dsqLaboratoryTestList == null)
+            {
+                return;
+            }
+
             // The report service object exists only after a successful list load, which is needed
             // before any row can be double-clicked; a non-report result does nothing.
-            if (dsqLaboratoryTestList == null)
-                return;
             if (await bilbyObject.LoadLaboReportAsync(dsqLaboratoryTestList.DSQLaboratoryTestList) is DsqLaboratoryTestReportResponse response)
             {
                 ShowShellRibbonMenuSmartPopupEvent showShellRibbonMenuSmartPopupEvent = new ShowShellRibbonMenuSmartPopupEventWithData<DsqLaboratoryTestReportResponse>()
