@@ -505,6 +505,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             regionManager.RegisterViewWithRegion<ShellPrescriptionView>("ShellPrescriptionRegion");
             // the Rx toolbar (PrescriptionButtons, whose view model gives the ribbon's RxStop button its command) in the shell's left toolbar tray
             regionManager.RegisterViewWithRegion<PrescriptionButtons>("ToolBarTrayLeftSideHost");
+            // the group screen's toolbar (GroupButtons: execute and cancel of the group batch, GroupCommands) beside it
+            regionManager.RegisterViewWithRegion<GroupButtons>("ToolBarTrayLeftSideHost");
             // save and cancel buttons right
             regionManager.RegisterViewWithRegion<PrescriptionSaveCancelButtons>("CommonRibbonRight");
             // the panes of the prescription screen (PrescriptionDetailCompositeView), which take its PrescriptionViewModel

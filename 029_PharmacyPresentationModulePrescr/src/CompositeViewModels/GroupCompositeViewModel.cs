@@ -1,12 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
+using Infrastructure.Workflow.Client.Interface.Prescription;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Claim;
+using Pharmacy.DataContract.Dispenser;
+using Pharmacy.DataContract.Group;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Groups;
+using Pharmacy.Presentation.Container.Event.Groups.Argument;
+using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers.Interface;
@@ -14,6 +21,7 @@ using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
+using Pharmacy.Presentation.Workflow;
 using Infrastructure.WPF.ViewModelService;
 
 namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
@@ -33,11 +41,20 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private IWorkflowDataContext _claimingWaiveContext;
         private WorkflowNotification _claimingWaiveWorkflowNotification;
         private bool _isClaimingWaiveVisible;
+        private readonly IGroupBatchRefillWorkflowProxy _groupBatchRefillWorkflowProxy;
+        private readonly IGroupBatchSendToDispenserWorkflowProxy _groupBatchSendToDispenserWorkflowProxy;
+        private readonly IGroupBatchPrintingWorkflowProxy _groupBatchPrintingWorkflowProxy;
+        private readonly IGroupBatchSendNotificationWorkflowProxy _groupBatchSendNotificationWorkflowProxy;
+        private readonly Dictionary<WorkflowType, IGroupBatchWorkflowProxyBase> _groupBatchWorkflowProxies;
+        private readonly Lazy<IWorkflowClientController> _workflowClientController;
+        private readonly DelegateCommand _cancelGroupActionCommand;
 
         /// <summary>
-        /// The group batch refill's claims ask for their waives and discount through this screen.
+        /// The group batch refill's claims ask for their waives and discount through this screen; the
+        /// list's applied parameters start their batch through these proxies, and the group tool bar's
+        /// execute and cancel (GroupCommands) apply the parameters and cancel the running batch.
         /// </summary>
-        public GroupCompositeViewModel(IGroupBatchRefillWorkflowProxy groupBatchRefillWorkflowProxy, Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc)
+        public GroupCompositeViewModel(IGroupBatchRefillWorkflowProxy groupBatchRefillWorkflowProxy, IGroupBatchSendToDispenserWorkflowProxy groupBatchSendToDispenserWorkflowProxy, IGroupBatchPrintingWorkflowProxy groupBatchPrintingWorkflowProxy, IGroupBatchSendNotificationWorkflowProxy groupBatchSendNotificationWorkflowProxy, Func<IWorkflowClientController> workflowClientControllerFunc, Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc)
             : base(typeof(GroupCompositeViewModel).Name)
         {
             _groupsListViewModel = GetViewModelFactory<IGroupsListViewModel>();
@@ -45,10 +62,28 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
             _groupBatchProgressionViewModel = GetViewModelFactory<IGroupBatchProgressionViewModel>();
             _waiveAndDiscountHelper = new Lazy<IWaiveAndDiscountHelper>(waiveAndDiscountHelperFunc);
             _insuranceDataHandler = new Lazy<IInsuranceDataHandler>(insuranceDataHandlerFunc);
+            _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFunc);
+            _groupBatchRefillWorkflowProxy = groupBatchRefillWorkflowProxy;
+            _groupBatchSendToDispenserWorkflowProxy = groupBatchSendToDispenserWorkflowProxy;
+            _groupBatchPrintingWorkflowProxy = groupBatchPrintingWorkflowProxy;
+            _groupBatchSendNotificationWorkflowProxy = groupBatchSendNotificationWorkflowProxy;
+            // Each batch proxy cancels the slave workflow of its own type (its InitializeManageWorkflow).
+            _groupBatchWorkflowProxies = new Dictionary<WorkflowType, IGroupBatchWorkflowProxyBase>
+            {
+                { WorkflowType.GroupBatchRefill, groupBatchRefillWorkflowProxy },
+                { WorkflowType.BatchSendToDispenser, groupBatchSendToDispenserWorkflowProxy },
+                { WorkflowType.BatchPrinting, groupBatchPrintingWorkflowProxy },
+                { WorkflowType.BatchSendNotification, groupBatchSendNotificationWorkflowProxy }
+            };
             groupBatchRefillWorkflowProxy.OnInitializeRequestData.Event += OnGroupBatchRefillInitializeRequestData;
             ConfirmClaimingWaiveCommand = new DelegateCommand(() => IsClaimingWaiveVisible = false);
             EventManager.Subscribe<PatientGroupSelectedEvent>(OnPatientGroupSelected);
             GroupsListViewModel.RefreshGroupSelectionChanged(ViewModelFactory.ApplicationContext.ActivePatientGroup, null);
+            // The group tool bar (GroupButtons): execute applies the list's parameters, cancel cancels the running batch.
+            _cancelGroupActionCommand = new DelegateCommand(CancelGroupAction, CanCancelGroupAction);
+            GroupCommands.ExecuteGroupActionCompositeCommand.RegisterCommand(GroupsListViewModel.ApplyParametersCommand);
+            GroupCommands.CancelGroupActionCompositeCommand.RegisterCommand(_cancelGroupActionCommand);
+            EventManager.Subscribe<GroupBatchWorkflowStateChangedEvent>(e => _cancelGroupActionCommand.RaiseCanExecuteChanged());
         }
 
         /// <summary>
@@ -61,6 +96,11 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
                 if (!_groupsListViewModel.IsValueCreated)
                 {
                     Subscribe<GroupListViewModelEvent.GroupSelected>((IViewModel)_groupsListViewModel.Value, OnGroupSelected);
+                    Subscribe<GroupListViewModelEvent.PublishGroupBatchRefillNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchRefillNewParameters);
+                    Subscribe<GroupListViewModelEvent.PublishGroupBatchSendToDispenserNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchSendToDispenserNewParameters);
+                    Subscribe<GroupListViewModelEvent.PublishCompliancePackNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishCompliancePackNewParameters);
+                    Subscribe<GroupListViewModelEvent.PublishGroupBatchGenerateReportNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchGenerateReportNewParameters);
+                    Subscribe<GroupListViewModelEvent.PublishGroupBatchSendNotificationNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchSendNotificationNewParameters);
                 }
                 return _groupsListViewModel.Value;
             }
@@ -86,6 +126,183 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         {
             GroupDetailsViewModel.RefreshGroupDetailsData(e.Argument);
         }
+
+        #region Group batch
+
+        private IWorkflowClientController WorkflowClientController
+        {
+            get { return _workflowClientController.Value; }
+        }
+
+        /// <summary>The group consultation (master workflow) under which each batch of the group starts.</summary>
+        private WorkflowMasterIdentifier CurrentMasterIdentifier
+        {
+            get { return WorkflowClientController.CurrentMasterWorkflowDataContext.MasterIdentifier; }
+        }
+
+        /// <summary>The group whose patients the list shows.</summary>
+        private GroupDataContract CurrentGroup
+        {
+            get { return GroupsListViewModel.CurrentGroup; }
+        }
+
+        /// <summary>The applied refill parameters start the group batch refill of the current group.</summary>
+        private void OnPublishGroupBatchRefillNewParameters(GroupListViewModelEvent.PublishGroupBatchRefillNewParameters e)
+        {
+            _groupBatchRefillWorkflowProxy.ExecuteGroupBatchRefill(CurrentMasterIdentifier, new GroupBatchRefillParametersDataContract
+            {
+                DispenseDate = e.Argument.DispenseDate.GetValueOrDefault(),
+                DispensedQty = e.Argument.DispensedQty,
+                DaysSupply = e.Argument.DaysSupply,
+                IncludeDeferredRx = e.Argument.IncludeDeferredRx,
+                PrintReceipt = e.Argument.PrintReceipt,
+                PrintFormat = e.Argument.PrintFormat,
+                ReceiptPaginationByDepartment = e.Argument.ReceiptPaginationByDepartment,
+                PatientSortOrder = CurrentGroup.PatientSortOrder,
+                PrintPatientLabel = e.Argument.PrintPatientLabel,
+                SendNotification = e.Argument.SendNotification
+            }, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>The applied dispenser parameters send the current group's Rx to the dispenser.</summary>
+        private void OnPublishGroupBatchSendToDispenserNewParameters(GroupListViewModelEvent.PublishGroupBatchSendToDispenserNewParameters e)
+        {
+            _groupBatchSendToDispenserWorkflowProxy.ExecuteSendToDispenser(CurrentMasterIdentifier, new SendToDispenserDataContract
+            {
+                IsBatch = true,
+                Dispenser = e.Argument.Dispenser,
+                FormatType = e.Argument.DispenserOption,
+                NumberOfDays = e.Argument.NumberOfDays.GetValueOrDefault(),
+                PackagingStartDate = e.Argument.PackagingStartDate.GetValueOrDefault(),
+                GroupNumber = CurrentGroup.Number,
+                IncludeDeferredRx = e.Argument.IncludeDeferredRx
+            }, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>The applied compliance pack parameters start the batch printing of the current group's compliance packs.</summary>
+        private void OnPublishCompliancePackNewParameters(GroupListViewModelEvent.PublishCompliancePackNewParameters e)
+        {
+            _groupBatchPrintingWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, new BatchPrintingCompliancePackParamDataContract
+            {
+                StartDate = e.Argument.StartDate.GetValueOrDefault(),
+                PatientSortOrder = CurrentGroup.PatientSortOrder,
+                TemplateType = e.Argument.Type.GetValueOrDefault(),
+                Format = e.Argument.Format,
+                DaysCount = e.Argument.DaysCount.GetValueOrDefault(),
+                AdministrationType = e.Argument.AdministrationType,
+                CellsDispositionType = e.Argument.CellsDispositionType,
+                JonesStartingPoint = e.Argument.JonesStartingPoint,
+                IncludeDeferredRx = e.Argument.IncludeDeferredRx,
+                SelectedTemplate = e.Argument.SelectedTemplate
+            }, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>The applied report parameters start the batch printing of that report for the current group.</summary>
+        private void OnPublishGroupBatchGenerateReportNewParameters(GroupListViewModelEvent.PublishGroupBatchGenerateReportNewParameters e)
+        {
+            var printingParam = GetBatchPrintingGenerateReportParameters(e.Argument);
+            printingParam.ReportType = e.Argument.ReportType.GetValueOrDefault();
+            printingParam.StartDate = e.Argument.StartDate.GetValueOrDefault();
+            printingParam.PatientSortOrder = CurrentGroup.PatientSortOrder;
+            _groupBatchPrintingWorkflowProxy.ExecutePrinting(CurrentMasterIdentifier, printingParam, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>
+        /// The printing parameters of the report that the argument's type tells (as the list's
+        /// DisplayGroupBatchGenerateReportParameters reads them back); the other reports carry only their type.
+        /// </summary>
+        private static BatchPrintingGenerateReportParamDataContract GetBatchPrintingGenerateReportParameters(PublishGroupBatchGenerateReportNewParametersArgument argument)
+        {
+            var receiptAdvancedOptions = argument as PublishGroupBatchReceiptAdvancedOptionsNewParametersArgument;
+            if (receiptAdvancedOptions != null)
+            {
+                return new BatchPrintingReceiptAdvancedOptionsParamDataContract
+                {
+                    EndDate = receiptAdvancedOptions.EndDate.GetValueOrDefault(),
+                    PrintFormat = receiptAdvancedOptions.PrintFormat.GetValueOrDefault(),
+                    WithOtc = receiptAdvancedOptions.WithOtc,
+                    Summary = receiptAdvancedOptions.Summary,
+                    IncludeRxFullyCoveredByInsurance = receiptAdvancedOptions.IncludeRxFullyCoveredByInsurance,
+                    IncludeRxCoveredByPaperClaim = receiptAdvancedOptions.IncludeRxCoveredByPaperClaim,
+                    IncludeClinicalServices = receiptAdvancedOptions.IncludeClinicalServices,
+                    IncludeAdministrativeServices = receiptAdvancedOptions.IncludeAdministrativeServices,
+                    PrintProductDetails = receiptAdvancedOptions.PrintProductDetails,
+                    CustomMessage = receiptAdvancedOptions.CustomMessage,
+                    NumberOfCopies = receiptAdvancedOptions.NumberOfCopies
+                };
+            }
+            var deliveryForm = argument as PublishGroupBatchDeliveryFormNewParametersArgument;
+            if (deliveryForm != null)
+            {
+                return new BatchPrintingDeliveryFormParamDataContract
+                {
+                    EndDate = deliveryForm.EndDate.GetValueOrDefault(),
+                    IsThermalReceiptFormat = deliveryForm.IsThermalReceiptFormat,
+                    AddressType = deliveryForm.AddressType,
+                    ExcludeTotal = deliveryForm.ExcludeTotal,
+                    NumberOfCopies = deliveryForm.NumberOfCopies
+                };
+            }
+            var medicationAdministrationRecord = argument as PublishGroupBatchMedicationAdministrationRecordNewParametersArgument;
+            if (medicationAdministrationRecord != null)
+            {
+                return new BatchPrintingMedicationAdministrationRecordParamDataContract
+                {
+                    PrintingMedicationAdministrationRecordParam = medicationAdministrationRecord.PrintingMedicationAdministrationRecordParam,
+                    IncludeDeferredRx = medicationAdministrationRecord.IncludeDeferredRx
+                };
+            }
+            var compliancePackPreparation = argument as PublishGroupBatchCompliancePackPreparationNewParametersArgument;
+            if (compliancePackPreparation != null)
+            {
+                return new BatchPrintingCompliancePackPreparationParamDataContract
+                {
+                    PrintCompliancePackParam = compliancePackPreparation.PrintCompliancePackParam,
+                    IncludeDeferredRx = compliancePackPreparation.IncludeDeferredRx
+                };
+            }
+            var detailedRxList = argument as PublishGroupBatchDetailedRxListNewParametersArgument;
+            if (detailedRxList != null)
+            {
+                return new BatchPrintingDetailedRxListParamDataContract
+                {
+                    PrintPrescriptionListParam = detailedRxList.PrintPrescriptionListParam
+                };
+            }
+            return new BatchPrintingGenerateReportParamDataContract();
+        }
+
+        /// <summary>The applied notification parameters send the notification to the current group's patients.</summary>
+        private void OnPublishGroupBatchSendNotificationNewParameters(GroupListViewModelEvent.PublishGroupBatchSendNotificationNewParameters e)
+        {
+            _groupBatchSendNotificationWorkflowProxy.ExecuteSendNotification(CurrentMasterIdentifier, new BatchSendNotificationParamDataContract
+            {
+                MessageType = e.Argument.MessageType,
+                Delay = e.Argument.Delay
+            }, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>A batch of the group consultation is running.</summary>
+        private bool CanCancelGroupAction()
+        {
+            var master = WorkflowClientController.CurrentMasterWorkflowDataContext;
+            return master != null && WorkflowClientController.IsGroupBatchWorkflowStarted(master.InstanceId);
+        }
+
+        /// <summary>Each running batch of the group consultation is cancelled through its own proxy.</summary>
+        private void CancelGroupAction()
+        {
+            foreach (var slave in WorkflowClientController.RetrieveAllSlaveWorkflows(WorkflowClientController.CurrentMasterWorkflowDataContext.InstanceId))
+            {
+                IGroupBatchWorkflowProxyBase proxy;
+                if (_groupBatchWorkflowProxies.TryGetValue(slave.WorkflowType, out proxy))
+                {
+                    proxy.CancelGroupBatchWorkflow(slave);
+                }
+            }
+        }
+
+        #endregion
 
         /// <summary>The waive items of the claims, shown by the claiming waive popup.</summary>
         public ObservableCollection<PrescriptionClaimingWaiveItemViewModel> ClaimingWaives

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.DataContract.Workflow;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Group;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container.Interface;
@@ -50,5 +51,13 @@ namespace Pharmacy.Presentation.Module.Prescription.Interface
         void GroupModifyStateChanged(bool isActive);
         void UpdatePatientRxsValidation(List<KeyValuePair<Guid, PrescriptionRenewableDataContract>> patientPrescriptionRenewables);
         IGroupBatchGenerateReportParametersViewModel GroupBatchGenerateReportParametersViewModel { get; }
+        /// <summary>
+        /// The group whose patients the list shows.
+        /// </summary>
+        GroupDataContract CurrentGroup { get; }
+        /// <summary>
+        /// Publishes the chosen operation's parameters (the group tool bar's execute).
+        /// </summary>
+        DelegateCommand ApplyParametersCommand { get; }
     }
 }
