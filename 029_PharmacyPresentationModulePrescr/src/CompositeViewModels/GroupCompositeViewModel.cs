@@ -13,6 +13,7 @@ using Pharmacy.DataContract.Group;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Groups;
 using Pharmacy.Presentation.Container.Event.Groups.Argument;
+using Pharmacy.Presentation.Container.Parameter;
 using Pharmacy.Presentation.Module.Prescription.Commands;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.DataHandler;
@@ -21,6 +22,8 @@ using Pharmacy.Presentation.Module.Prescription.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.ViewModel.Interface;
+using Pharmacy.Presentation.ViewModelService.Navigation;
+using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using Infrastructure.WPF.ViewModelService;
 
@@ -96,6 +99,7 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
                 if (!_groupsListViewModel.IsValueCreated)
                 {
                     Subscribe<GroupListViewModelEvent.GroupSelected>((IViewModel)_groupsListViewModel.Value, OnGroupSelected);
+                    Subscribe<GroupListViewModelEvent.GroupPatientsLoadedEvent>((IViewModel)_groupsListViewModel.Value, OnGroupPatientsLoaded);
                     Subscribe<GroupListViewModelEvent.PublishGroupBatchRefillNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchRefillNewParameters);
                     Subscribe<GroupListViewModelEvent.PublishGroupBatchSendToDispenserNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchSendToDispenserNewParameters);
                     Subscribe<GroupListViewModelEvent.PublishCompliancePackNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishCompliancePackNewParameters);
@@ -125,6 +129,12 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private void OnGroupSelected(GroupListViewModelEvent.GroupSelected e)
         {
             GroupDetailsViewModel.RefreshGroupDetailsData(e.Argument);
+        }
+
+        /// <summary>The batch progression's dashboard names the patients of its notifications from the group's loaded patients.</summary>
+        private void OnGroupPatientsLoaded(GroupListViewModelEvent.GroupPatientsLoadedEvent e)
+        {
+            RequestNavigate(GroupBatchProgressionViewModel, NavigationRequestType.Refresh, new ViewParameterCollection { { GroupParameter.GroupPatientsLoaded, e.Argument.GroupPatientDetails } });
         }
 
         #region Group batch
