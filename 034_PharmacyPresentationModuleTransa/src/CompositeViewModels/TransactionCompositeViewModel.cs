@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Input;
+using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Workflow;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Transaction.Enum;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Container.Event.Transaction;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Transaction;
+using Pharmacy.Presentation.Container.Parameter;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
@@ -34,6 +38,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private readonly Lazy<IManageTransactionViewModel> _manageTransactionViewModel;
         private readonly Lazy<IErarDetailViewModel> _erarDetailViewModel;
         private readonly Dictionary<object, int> _pendingCounts = new Dictionary<object, int>();
+        private readonly Dictionary<IContainerViewModel, bool> _canExecuteSections = new Dictionary<IContainerViewModel, bool>();
+        private readonly DelegateCommand _pendingTransactionsExecuteCommand;
         private bool _isManageTransactionsOpen;
         private bool _isErarDetailOpen;
 
@@ -51,6 +57,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             _eRarTransactionViewModel = GetViewModelFactory<IERarTransactionViewModel>();
             _manageTransactionViewModel = GetViewModelFactory<IManageTransactionViewModel>();
             _erarDetailViewModel = GetViewModelFactory<IErarDetailViewModel>();
+            _pendingTransactionsExecuteCommand = new DelegateCommand(ExecutePendingTransactions, () => _canExecuteSections.Values.Any(canExecute => canExecute));
 
             SubscribeSection(PrescriptionClaimTransactionViewModel, WorkflowType.Transaction, TransactionCategory.Claim);
             SubscribeSection(PrescriptionFailedClaimTransactionViewModel, WorkflowType.Transaction, TransactionCategory.FailedClaim);
@@ -60,6 +67,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             Subscribe<TorsaTroViewModelEvent.ShowERarDetailEvent>(ErarDetailViewModel, OnShowERarDetail);
             Subscribe<TorsaTroViewModelEvent.RefreshERarEvent>(ErarDetailViewModel, e => Load(ERarTransactionViewModel));
             Subscribe<ManageTransactionEvent>(ManageTransactionViewModel, OnManageTransaction);
+
+            RegisterCommands(this, ButtonCommandContext.PendingTransaction);
         }
 
         #endregion
@@ -100,6 +109,12 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         {
             get { return _erarDetailViewModel.Value; }
         }
+
+        /// <summary>
+        /// The ribbon's pending-transactions execute: runs the checked transactions of each section
+        /// that reported it can execute them.
+        /// </summary>
+        public ICommand PendingTransactionsExecuteCommand => _pendingTransactionsExecuteCommand;
 
         public bool IsManageTransactionsOpen
         {
@@ -153,6 +168,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         {
             Subscribe<TransactionLoadedEvent>(section, OnTransactionLoaded);
             Subscribe<ManageTransactionEvent>(section, OnManageTransaction);
+            Subscribe<RefreshCanExecuteEvent>(section, e => OnRefreshCanExecute(section, e.Argument));
             Subscribe<StartBatchTransactionWorkflowEvent>(section, e =>
                 WorkflowClientController.StartTransactionGroupConsultation(new ConsultationTransactionGroupParameter(e.Argument, subWorkflowType, transactionCategory, false)));
         }
@@ -193,6 +209,27 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             if (e.Argument.RefreshList)
             {
                 LoadAll();
+            }
+        }
+
+        /// <summary>
+        /// A section's execute command was re-evaluated: the ribbon's execute follows it.
+        /// </summary>
+        private void OnRefreshCanExecute(IContainerViewModel section, bool canExecute)
+        {
+            _canExecuteSections[section] = canExecute;
+            _pendingTransactionsExecuteCommand.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>
+        /// Each section that can execute runs its own execute command through its TransactionExecute
+        /// navigation.
+        /// </summary>
+        private void ExecutePendingTransactions()
+        {
+            foreach (var section in _canExecuteSections.Where(s => s.Value).Select(s => s.Key).ToList())
+            {
+                RequestNavigate(section, NavigationRequestType.SelectionRequestType, new ViewParameterCollection { { TransactionParameter.TransactionExecute, null } });
             }
         }
 
