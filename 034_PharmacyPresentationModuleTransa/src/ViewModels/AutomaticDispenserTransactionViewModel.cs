@@ -1216,6 +1216,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                     return;
                 _refreshSelectAllProperty = value;
                 RaisePropertyChanged(() => RefreshSelectAllProperty);
+                RaisePropertyChanged(() => IsAllTransactionsChecked);
             }
         }
 
