@@ -75,11 +75,13 @@ namespace Pharmacy.Presentation.Module.Patient
 			container.RegisterType<IDeletePatientWorkflowProxy, DeletePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IMergePatientWorkflowProxy, MergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IUnMergePatientWorkflowProxy, UnMergePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
+			container.RegisterType<IUpdateCarePlanNoteWorkflowProxy, UpdateCarePlanNoteWorkflowProxy>(new ContainerControlledLifetimeManager());
 			container.RegisterType<IUpdatePatientWorkflowProxy, UpdatePatientWorkflowProxy>(new ContainerControlledLifetimeManager());
 
 			// View models
 			container.RegisterType<IAllergySearchAutoCompleteProvider, AllergySearchAutoCompleteProvider>();
 			container.RegisterType<Pharmacy.Presentation.Container.Interface.IAuthorizationGridViewModel, AuthorizationGridViewModel>();
+			container.RegisterType<Pharmacy.Presentation.ViewModel.Interface.ICarePlanNoteConfirmDeleteViewModel, CarePlanNoteConfirmDeleteViewModel>();
 			container.RegisterType<ICarePlanNoteScannedImagesBrowserViewModel, CarePlanNoteScannedImagesBrowserViewModel>();
 			container.RegisterType<ICarePlanSearchAutoCompleteBoxViewModel, CarePlanSearchAutoCompleteBoxViewModel>();
 			container.RegisterType<ICarePlanTemplateEditorViewModel, CarePlanTemplateEditorViewModel>();

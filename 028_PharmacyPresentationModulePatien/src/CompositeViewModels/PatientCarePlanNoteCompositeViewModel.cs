@@ -5,8 +5,10 @@ using System.Windows.Input;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Workflow;
+using Infrastructure.Workflow.Client;
 using Infrastructure.Workflow.Client.Interface;
 using Infrastructure.Workflow.Client.Interface.Patient;
+using Pharmacy.DataContract.Enum;
 using Pharmacy.DataContract.Patient;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Commands;
@@ -28,10 +30,12 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     {
         private readonly Lazy<IWorkflowClientController> _workflowClientController;
         private readonly Lazy<ICreateCarePlanNoteWorkflowProxy> _createCarePlanNoteWorkflowProxy;
+        private readonly Lazy<IUpdateCarePlanNoteWorkflowProxy> _updateCarePlanNoteWorkflowProxy;
         private readonly Lazy<IPatientCarePlanNoteListViewModel> _patientCarePlanNoteList;
         private readonly Lazy<IPatientCarePlanNoteDetailViewModel> _patientCarePlanNoteDetail;
         private readonly Lazy<IPatientCarePlanNoteGroupDetailViewModel> _patientCarePlanNoteGroupDetail;
         private readonly DelegateCommand _carePlanNoteCreateCommand;
+        private readonly DelegateCommand _carePlanNoteDeleteCommand;
         private readonly DelegateCommand _attachImagesCarePlanNoteCommand;
         private readonly DelegateCommand _printCarePlanCommand;
         private readonly DelegateCommand _createAppointmentCommand;
@@ -56,19 +60,23 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private bool _isCarePlanNoteSelected;
         private bool _isCarePlanNoteGroupSelected;
 
-        public PatientCarePlanNoteCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<ICreateCarePlanNoteWorkflowProxy> createCarePlanNoteWorkflowProxyFactory)
+        public PatientCarePlanNoteCompositeViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<ICreateCarePlanNoteWorkflowProxy> createCarePlanNoteWorkflowProxyFactory, Func<IUpdateCarePlanNoteWorkflowProxy> updateCarePlanNoteWorkflowProxyFactory)
             : base(typeof(PatientCarePlanNoteCompositeViewModel).Name)
         {
             _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
             _createCarePlanNoteWorkflowProxy = new Lazy<ICreateCarePlanNoteWorkflowProxy>(createCarePlanNoteWorkflowProxyFactory);
+            _updateCarePlanNoteWorkflowProxy = new Lazy<IUpdateCarePlanNoteWorkflowProxy>(updateCarePlanNoteWorkflowProxyFactory);
             _patientCarePlanNoteList = GetViewModelFactory<IPatientCarePlanNoteListViewModel>();
             _patientCarePlanNoteDetail = GetViewModelFactory<IPatientCarePlanNoteDetailViewModel>();
             _patientCarePlanNoteGroupDetail = GetViewModelFactory<IPatientCarePlanNoteGroupDetailViewModel>();
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
             EventManager.Subscribe<CreateCarePlanNoteEvent>(e => CreateCarePlanNote(e.CarePlan));
+            EventManager.Subscribe<DeleteCarePlanNoteEvent>(OnDeleteCarePlanNote);
+            EventManager.Subscribe<PublishConfirmationEvent>(OnPublishConfirmation);
 
             _carePlanNoteCreateCommand = new DelegateCommand(() => CreateCarePlanNote(PatientCarePlanNoteList.SelectedCarePlanNote?.CarePlan));
+            _carePlanNoteDeleteCommand = new DelegateCommand(() => (PatientCarePlanNoteList.SelectedCarePlanNote as PatientCarePlanNoteItemViewModel)?.DeleteCarePlanNoteCommand.Execute());
             _attachImagesCarePlanNoteCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.AddScannedImage(), () => IsCarePlanNoteSelected);
             _printCarePlanCommand = new DelegateCommand(PrintCarePlan);
             _createAppointmentCommand = new DelegateCommand(() => PatientCarePlanNoteDetail.CreateAppointment(), () => IsCarePlanNoteSelected);
@@ -86,6 +94,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             PatientCarePlanNoteCommands.SaveCarePlanNoteCompositeCommand.RegisterCommand(_saveCarePlanNoteCommand);
             PatientCarePlanNoteCommands.CancelSaveCarePlanNoteCompositeCommand.RegisterCommand(_cancelSaveCarePlanNoteCommand);
             _createCarePlanNoteWorkflowProxy.Value.OnRefreshState.Event += (sender, e) => RefreshSaveCancel();
+            _updateCarePlanNoteWorkflowProxy.Value.OnInitializeRequestData.Event += OnUpdateCarePlanNoteRequestData;
         }
 
         #region Properties
@@ -165,6 +174,11 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         public ICommand CarePlanNoteCreateCommand => _carePlanNoteCreateCommand;
 
         /// <summary>
+        /// The ribbon's delete note button: the note selected in the list.
+        /// </summary>
+        public ICommand CarePlanNoteDeleteCommand => _carePlanNoteDeleteCommand;
+
+        /// <summary>
         /// The ribbon's attach images button: scanned images attached to the note shown.
         /// </summary>
         public ICommand AttachImagesCarePlanNoteCommand => _attachImagesCarePlanNoteCommand;
@@ -236,6 +250,58 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _carePlanNoteInCreation = new CarePlanNoteDataContract { CarePlan = carePlan ?? new CarePlanDataContract() };
             _createCarePlanNoteWorkflowProxy.Value.Create(masterWorkflow, _carePlanNoteInCreation);
             PatientCarePlanNoteList.RefreshView(null, true, true);
+        }
+
+        /// <summary>
+        /// A note's delete asks for confirmation first; its restore updates it at once. Both apply to
+        /// the note selected in the list.
+        /// </summary>
+        private void OnDeleteCarePlanNote(DeleteCarePlanNoteEvent e)
+        {
+            if (e.Restore)
+            {
+                UpdateSelectedCarePlanNote(null);
+                return;
+            }
+
+            EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PatientCarePlanNoteConfirmDelete });
+        }
+
+        private void OnPublishConfirmation(PublishConfirmationEvent e)
+        {
+            if (e.Type == ConfirmationType.DeleteCarePlanNote)
+            {
+                UpdateSelectedCarePlanNote(DateTime.UtcNow);
+            }
+        }
+
+        /// <summary>
+        /// Starts the automatic update workflow of the selected note with its deletion date set
+        /// (delete) or cleared (restore).
+        /// </summary>
+        private void UpdateSelectedCarePlanNote(DateTime? deleted)
+        {
+            var masterWorkflow = WorkflowClientController.CurrentMasterWorkflowDataContext;
+            var carePlanNoteItem = PatientCarePlanNoteList.SelectedCarePlanNote as PatientCarePlanNoteItemViewModel;
+            if (masterWorkflow == null || carePlanNoteItem == null)
+            {
+                return;
+            }
+
+            var carePlanNote = (CarePlanNoteDataContract)carePlanNoteItem.CarePlanNote.Clone();
+            carePlanNote.Deleted = deleted;
+            _updateCarePlanNoteWorkflowProxy.Value.Update(carePlanNote, masterWorkflow.MasterIdentifier, true);
+        }
+
+        /// <summary>
+        /// The update workflow asks for its note: it is answered with the note it was started with.
+        /// </summary>
+        private void OnUpdateCarePlanNoteRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            if (e.RequestName == _updateCarePlanNoteWorkflowProxy.Value.GetCarePlanNoteDataContractRequest())
+            {
+                _updateCarePlanNoteWorkflowProxy.Value.SaveCarePlanNote(e.WorkflowDataContext);
+            }
         }
 
         /// <summary>
