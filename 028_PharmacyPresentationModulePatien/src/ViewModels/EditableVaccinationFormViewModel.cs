@@ -1,6 +1,7 @@
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
     using System;
+    using System.Linq;
 
     using Infrastructure.DataContract.CDM.Enum;
     using Infrastructure.DataContract.Enum;
@@ -29,6 +30,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private EditableVaccinationFormOptions _options;
         private VaccinationFormDataContract _vaccinationForm;
+        private bool _isUnansweredQuestionConfirmationOpen;
 
         #endregion
 
@@ -46,6 +48,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             OkCommand = new DelegateCommand(OkCommandExecute, () => _options != null);
             CancelCommand = new DelegateCommand(ClosePopup);
+            CloseUnansweredQuestionConfirmationCommand = new DelegateCommand(() => IsUnansweredQuestionConfirmationOpen = false);
 
             this.EventManager.Subscribe<ApplicationInactiveEvent>(e => ClosePopup());
 
@@ -88,12 +91,53 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public DelegateCommand CancelCommand { get; private set; }
 
+        /// <summary>
+        /// The unanswered question confirmation's No: back to the form.
+        /// </summary>
+        public DelegateCommand CloseUnansweredQuestionConfirmationCommand { get; private set; }
+
+        /// <summary>
+        /// Open while OK waits for the confirmation that the form prints with a question left
+        /// unanswered.
+        /// </summary>
+        public bool IsUnansweredQuestionConfirmationOpen
+        {
+            get { return _isUnansweredQuestionConfirmationOpen; }
+            set
+            {
+                _isUnansweredQuestionConfirmationOpen = value;
+                RaisePropertyChanged(() => IsUnansweredQuestionConfirmationOpen);
+            }
+        }
+
+        /// <summary>
+        /// True when a question of the form has none of its Yes, No and Unsure answers checked (its
+        /// undefined answer).
+        /// </summary>
+        public bool HasUnansweredQuestion
+        {
+            get
+            {
+                return typeof(VaccinationFormDataContract).GetProperties()
+                    .Where(p => p.Name.StartsWith("IsQuestion") && (p.Name.EndsWith("Yes") || p.Name.EndsWith("No") || p.Name.EndsWith("Unsure")))
+                    .GroupBy(p => p.Name.Substring(0, "IsQuestion00".Length))
+                    .Any(question => question.All(answer => !(bool)answer.GetValue(VaccinationForm)));
+            }
+        }
+
         #endregion
 
         #region Command Execute
 
         private void OkCommandExecute()
         {
+            // A question left unanswered asks first; the confirmation's Yes runs OK again.
+            if (HasUnansweredQuestion && !IsUnansweredQuestionConfirmationOpen)
+            {
+                IsUnansweredQuestionConfirmationOpen = true;
+                return;
+            }
+
             ClosePopup();
 
             var printingInformation = new PrintVaccinationFormParamDataContract
@@ -119,6 +163,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private void ClosePopup()
         {
+            IsUnansweredQuestionConfirmationOpen = false;
             this.EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.EditableVaccinationForm });
         }
 
