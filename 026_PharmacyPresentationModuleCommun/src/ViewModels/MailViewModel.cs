@@ -34,6 +34,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         public ICommand MessagesContactsCommand { get; private set; }
         public ICommand MessagesNewFaxCommand { get; private set; }
         public ICommand MessagesEditCommand { get; private set; }
+        public ICommand ToggleFolderVisibilityCommand { get; private set; }
 
         /// <summary>
         /// The module's compose view model, shown in the compose view's region of the mail view.
@@ -41,6 +42,20 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         public IComposeMessageViewModel ComposeViewModel => GetViewModelFactory<IComposeMessageViewModel>().Value;
 
         private bool _isComposeMessageOpen;
+        private bool _isFoldersVisible = true;
+
+        /// <summary>
+        /// Whether the folders pane is shown; its toggle button hides and shows it.
+        /// </summary>
+        public bool IsFoldersVisible
+        {
+            get { return _isFoldersVisible; }
+            private set
+            {
+                _isFoldersVisible = value;
+                RaisePropertyChanged(() => IsFoldersVisible);
+            }
+        }
 
         /// <summary>
         /// Whether the compose view is shown: from its activation until it closes.
@@ -62,6 +77,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             MessagesContactsCommand = new DelegateCommand(ShowContacts);
             MessagesNewFaxCommand = new DelegateCommand(() => ComposeMessageViewModel.NewComposition(Account.Folders, null, null, null, null, null, null), () => Account != null);
             MessagesEditCommand = new DelegateCommand(() => OpenMessage(false), () => SelectedFolder?.SelectedMessage != null);
+            ToggleFolderVisibilityCommand = new DelegateCommand(() => IsFoldersVisible = !IsFoldersVisible);
             LoadConfiguration();
             EventManager.Subscribe<ComposeMessageViewModelActivatedEvent>(e => IsComposeMessageOpen = true);
             EventManager.Subscribe<ComposeMessageViewModelClosedEvent>(e => IsComposeMessageOpen = false);
@@ -80,6 +96,15 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 return;
             }
             ComposeMessageViewModel.Activate(SelectedFolder, Account.Folders, null, isResend);
+        }
+
+        /// <summary>
+        /// The picked message can also be edited or sent again.
+        /// </summary>
+        protected override void OnSelectedMessage(Events.AccountViewModelEvent.SelectedMessageEvent e)
+        {
+            base.OnSelectedMessage(e);
+            ((DelegateCommand)MessagesEditCommand).RaiseCanExecuteChanged();
         }
 
         /// <summary>

@@ -106,6 +106,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
         public ICommand SelectNoneCommand { get; private set; }
 
+        public ICommand EmptyTrashCommand { get; private set; }
+
         #endregion
 
         #region Initialization
@@ -121,6 +123,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             MarkAsUnreadCommand = new DelegateCommand(() => SelectedFolder.MarkSelectedAsRead(false), HasSelection);
             SelectAllCommand = new DelegateCommand(() => SelectedFolder.SelectAllMessages(), () => SelectedFolder != null);
             SelectNoneCommand = new DelegateCommand(() => SelectedFolder.DeselectAllMessages(), () => SelectedFolder != null);
+            EmptyTrashCommand = new DelegateCommand(EmptyTrash, () => SelectedFolder != null && SelectedFolder.CanEmptyTrash());
         }
 
         /// <summary>
@@ -137,6 +140,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             account.SelectedFolderNameCallback = () => SelectedFolder?.FolderName;
             account.MessageTypeSelectedFolderCallback = () => SelectedFolder?.SelectedMessageType ?? MessageAbstract.MessageType.All;
             account.UpdateFolderAction = OnUpdateFolder;
+            Subscribe<AccountViewModelEvent.SelectedMessageEvent>(account, OnSelectedMessage);
             Account = account;
         }
 
@@ -203,6 +207,31 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             });
         }
 
+        /// <summary>
+        /// A message picked in one of the account's folders: the commands that act on the selection
+        /// or on the folder are enabled again for it.
+        /// </summary>
+        protected virtual void OnSelectedMessage(AccountViewModelEvent.SelectedMessageEvent e)
+        {
+            foreach (var command in new[] { DeleteMessageCommand, RemovePatientLinkCommand, AttachPatientCommand, ApplyActionOnFaxCommand, RefreshCommand, MarkAsReadCommand, MarkAsUnreadCommand, SelectAllCommand, SelectNoneCommand, EmptyTrashCommand })
+            {
+                ((DelegateCommand)command).RaiseCanExecuteChanged();
+            }
+        }
+
+        /// <summary>
+        /// Empties the selected folder (the trash) on the server, then reads it again.
+        /// </summary>
+        private void EmptyTrash()
+        {
+            var folder = SelectedFolder;
+            MessagingController.ClearFolder(folder.FolderName, response =>
+            {
+                folder.MessagingErrorViewModel?.RefreshResponse(response.Exception);
+                LoadFolderMessages(folder);
+            });
+        }
+
         private void OnPublishConfirmation(PublishConfirmationEvent e)
         {
             if (!_isPopupRequested || e.Type != ConfirmationType.DeleteMessages)
@@ -254,6 +283,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 folder.Messages = new ObservableCollection<MessageAbstract>(response.MailHeaders
                     .Select(h => new MessageAbstract(h, folder.SelectedMessageType, IsShowingPatientMessages))
                     .OrderByDescending(m => m.Date));
+                ((DelegateCommand)EmptyTrashCommand).RaiseCanExecuteChanged();
             };
 
             var activePatient = ViewModelFactory.ApplicationContext.ActivePatient;

@@ -82,6 +82,26 @@ namespace Pharmacy.Presentation.Module.Communications.Views
             }
 
             /// <summary>
+            ///     Triggered when the <see cref="EmptyTrashButton" /> is clicked.
+            /// </summary>
+            /// <param name="sender">Object sending the event.</param>
+            /// <param name="e">Event argument.</param>
+            private void EmptyTrashButton_OnClick(object sender, RoutedEventArgs e)
+            {
+                ConfirmEmptyDialog.IsOpen = true;
+            }
+
+            /// <summary>
+            ///     Closes out the empty trash dialog (both its buttons: emptying runs through the command).
+            /// </summary>
+            /// <param name="sender">Object sending the event.</param>
+            /// <param name="e">Event argument.</param>
+            private void CancelEmptyTrash_OnClick(object sender, RoutedEventArgs e)
+            {
+                ConfirmEmptyDialog.IsOpen = false;
+            }
+
+            /// <summary>
             ///     Triggered when the filter settings should be shown.
             /// </summary>
             /// <param name="sender">Object sending the event.</param>
