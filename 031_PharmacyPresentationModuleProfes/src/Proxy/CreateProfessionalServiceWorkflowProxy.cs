@@ -145,7 +145,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
 
         public void SaveProfessionalService(IWorkflowDataContext workflowDataContext)
         {
-            workflowDataContext.SetData("ProfessionalService.CreateProfessionalService.ProfessionalServiceDataContract");
+            workflowDataContext.SetData(GetProfessionalServiceServiceDataContractRequest(workflowDataContext));
             RaiseOnRefreshState(workflowDataContext);
         }
 

@@ -130,7 +130,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Proxy
 
         public void SaveProfessionalService(IWorkflowDataContext workflowDataContext)
         {
-            workflowDataContext.SetData("ProfessionalService.UpdateProfessionalService.ProfessionalServiceDataContract");
+            workflowDataContext.SetData(GetProfessionalServiceServiceDataContractRequest(workflowDataContext));
             RaiseOnRefreshState(workflowDataContext);
         }
 
