@@ -21,6 +21,7 @@ using Pharmacy.Presentation.DIS;
 using Pharmacy.Presentation.Module.Workflow.ViewModels.Resources;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.ViewModel.ON;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
 using Pharmacy.Presentation.Workflow.Event;
@@ -507,6 +508,13 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             get;
             private set;
         }
+
+        private NmsAskOtherTypeAddPhnViewModel _nmsAskOtherTypeAddPhnViewModel;
+
+        /// <summary>
+        /// The health number prompt of that message box, shown while ShowNmsAskOtherTypeAddPhn holds.
+        /// </summary>
+        public NmsAskOtherTypeAddPhnViewModel NmsAskOtherTypeAddPhnViewModel => _nmsAskOtherTypeAddPhnViewModel ?? (_nmsAskOtherTypeAddPhnViewModel = Helpers.ViewModelCreator.TryCreate<NmsAskOtherTypeAddPhnViewModel>());
 
 
         public WorkflowDataViewModel CurrentWorkflowViewModel
