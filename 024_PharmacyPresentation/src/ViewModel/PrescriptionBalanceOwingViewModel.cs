@@ -5,9 +5,13 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Media.Imaging;
 using Infrastructure.DataContract.CDM;
+using Microsoft.Practices.Prism.Commands;
+using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Event.Prescription;
+using Pharmacy.Presentation.Container.Event.Prescription.Argument;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
@@ -32,6 +36,8 @@ namespace Pharmacy.Presentation.ViewModel
         public PrescriptionBalanceOwingViewModel() : base(typeof(PrescriptionBalanceOwingViewModel).Name)
         {
             Items = new ObservableCollection<IPrescriptionBalanceOwingViewItemModel>();
+            SaveCommand = new DelegateCommand(Save, CanSave);
+            CancelCommand = new DelegateCommand(() => Raise(new PrescriptionBalanceOwingViewModelEvent.CancelEvent(this)));
         }
 
         #endregion
@@ -66,6 +72,30 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
+        /// <summary>Summary: the quantity that the deliveries issue together.</summary>
+        public decimal TotalQtyIssued
+        {
+            get { return Items.Sum(item => item.QtyIssued.GetValueOrDefault()); }
+        }
+
+        /// <summary>Summary: completed once the deliveries issue the Rx's whole quantity.</summary>
+        public BalanceOwingStatus Status
+        {
+            get { return !Items.Any() ? BalanceOwingStatus.NoBalanceOwing : TotalQtyIssued == RxQtyIssued ? BalanceOwingStatus.Completed : BalanceOwingStatus.InProgress; }
+        }
+
+        /// <summary>The quantity that the Rx issues, which its deliveries make up.</summary>
+        private decimal? RxQtyIssued
+        {
+            get { return Prescription != null && Prescription.Detail != null && Prescription.Detail.Quantities != null ? Prescription.Detail.Quantities.QtyIssued : null; }
+        }
+
+        /// <summary>Saves the balance owing: its holder hears CloseViewEvent.</summary>
+        public DelegateCommand SaveCommand { get; private set; }
+
+        /// <summary>Cancels the balance owing: its holder hears CancelEvent.</summary>
+        public DelegateCommand CancelCommand { get; private set; }
+
         #endregion
 
         #region Methods
@@ -99,12 +129,40 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 var item = GetViewModelFactory<IPrescriptionBalanceOwingViewItemModel>().Value;
                 item.SetCurrentBalanceOwing(itemDataContract, false);
+                Subscribe<PrescriptionBalanceOwingViewItemModelEvent.UpdateSummaryEvent>(item, e => UpdateSummary());
+                Subscribe<PrescriptionBalanceOwingViewItemModelEvent.DataValidatedEvent>(item, e => SaveCommand.RaiseCanExecuteChanged());
                 ChildViewModelCollection.Add(item);
                 Items.Add(item);
             }
+            UpdateSummary();
 
             RaisePropertyChanged(() => Prescription);
             RaisePropertyChanged(() => Binding);
+        }
+
+        /// <summary>
+        /// A delivery's quantity changed: the summary follows, and each delivery shows the
+        /// quantity-too-high error while together they issue more than the Rx.
+        /// </summary>
+        private void UpdateSummary()
+        {
+            foreach (var item in Items)
+            {
+                item.PutErrorQtyTooHigh(TotalQtyIssued > RxQtyIssued);
+            }
+            RaisePropertyChanged(() => TotalQtyIssued);
+            RaisePropertyChanged(() => Status);
+            SaveCommand.RaiseCanExecuteChanged();
+        }
+
+        private bool CanSave()
+        {
+            return !Items.Any(item => item.HasErrors);
+        }
+
+        private void Save()
+        {
+            Raise(new PrescriptionBalanceOwingViewModelEvent.CloseViewEvent(this, new BalanceOwingCloseViewArgument { IsDirty = Items.Any(item => item.IsDirty), Status = Status }));
         }
 
         public void CompleteBinding(PrescriptionDataContext prescription, string rxAlreadyInUseMessage)

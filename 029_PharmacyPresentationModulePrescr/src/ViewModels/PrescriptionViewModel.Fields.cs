@@ -264,6 +264,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _rxEventsHistory = GetViewModelFactory<IEventsHistoryViewModel>();
             _prescriptionCancelReasonViewModelLazy = GetViewModelFactory<ICancelReasonViewModel>();
             _detailQuantitiesBalanceOwingViewModelLazy = GetViewModelFactory<IPrescriptionBalanceOwingViewModel>();
+            SubscribeManageBalanceOwing();
             _centralDataManagerViewModelLazy = GetViewModelFactory<ICentralDataManagerViewModel>();
             _careProviderEditorViewModelLazy = GetViewModelFactory<IPatientDetailCareProviderEditorViewModel>();
             _preparationAdjustmentViewModelLazy = GetViewModelFactory<IPreparationAdjustmentViewModel>();
