@@ -200,6 +200,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _placeholderSummaryConverter = new PlaceholderSummaryDataContractConverter();
             _prescriptionListHistory = new ConcurrentDictionary<Guid, bool>();
             _detailPricingClaimTransactionViewModels = new ObservableConcurrentCollection<IClaimTransactionsViewModel>();
+            EventManager.Subscribe<LoadThirdPartiesEvent>(OnLoadThirdParties);
 
             _createPrescriptionWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;
             _updatePrescriptionServiceWorkflowProxy.OnInitializeRequestData.Event += InternalInitializePrescriptionRequestData;

@@ -1,0 +1,80 @@
+using System.Linq;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.DataContract.Claim;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.Presentation.Module.Prescription.PrismEvents;
+using Pharmacy.Presentation.ViewModel.Interface;
+
+namespace Pharmacy.Presentation.Module.Prescription.ViewModels
+{
+    public partial class PrescriptionViewModel
+    {
+        #region Claim transactions
+
+        /// <summary>One tab of the pricing details per claim of the Rx.</summary>
+        public ObservableConcurrentCollection<IClaimTransactionsViewModel> DetailPricingClaimTransactionViewModels
+        {
+            get { return _detailPricingClaimTransactionViewModels; }
+        }
+
+        public IClaimTransactionsViewModel DetailPricingSelectedClaimTransactionViewModel
+        {
+            get { return _detailPricingSelectedClaimTransactionViewModel; }
+            set
+            {
+                if (_detailPricingSelectedClaimTransactionViewModel == value) return;
+                _detailPricingSelectedClaimTransactionViewModel = value;
+                RaisePropertyChanged("DetailPricingSelectedClaimTransactionViewModel");
+            }
+        }
+
+        /// <summary>The pricing details tell that the Rx has no claim.</summary>
+        public bool IsDetailPricingNoClaimTransactionVisible
+        {
+            get { return !_detailPricingClaimTransactionViewModels.Any(); }
+        }
+
+        /// <summary>
+        /// Each claim of the loaded Rx gets its view model: the claim, the card it was made to,
+        /// and the Rx's claim status for that card.
+        /// </summary>
+        private void LoadDetailPricingClaimTransactionViewModels()
+        {
+            foreach (var viewModel in _detailPricingClaimTransactionViewModels)
+            {
+                ChildViewModelCollection.Remove(viewModel);
+            }
+            _detailPricingClaimTransactionViewModels.Clear();
+
+            foreach (var claimTransaction in DetailPricingClaimTransactions ?? new BaseClaimTransactionDataContract[0])
+            {
+                var viewModel = GetViewModelFactory<IClaimTransactionsViewModel>().Value;
+                viewModel.DisplayedTransaction = claimTransaction;
+                viewModel.PatientCard = claimTransaction.CoverageStatus;
+                viewModel.PrescriptionServiceClaimStatusDataContract = (OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus ?? new PrescriptionServiceClaimStatusDataContract[0])
+                    .FirstOrDefault(claimStatus => claimStatus.CardUniqueId == viewModel.CardUniqueId);
+                viewModel.PrescriptionDataContext = _currentPrescriptionDataContext;
+                viewModel.TotalCost = DetailPricingTotalCost;
+                _detailPricingClaimTransactionViewModels.Add(viewModel);
+            }
+
+            DetailPricingSelectedClaimTransactionViewModel = _detailPricingClaimTransactionViewModels.FirstOrDefault();
+            RaisePropertyChanged("IsDetailPricingNoClaimTransactionVisible");
+        }
+
+        /// <summary>
+        /// A claim tab's to-claim choice or its lock changed: the Rx's claim status for each card
+        /// that has a claim tab (the third parties it is claimed to) is that tab's.
+        /// </summary>
+        private void OnLoadThirdParties(LoadThirdPartiesEvent loadThirdPartiesEvent)
+        {
+            var claimStatuses = _detailPricingClaimTransactionViewModels.Select(viewModel => viewModel.PrescriptionServiceClaimStatusDataContract).Where(claimStatus => claimStatus != null);
+            OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus = (OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus ?? new PrescriptionServiceClaimStatusDataContract[0])
+                .Where(claimStatus => _detailPricingClaimTransactionViewModels.All(viewModel => viewModel.CardUniqueId != claimStatus.CardUniqueId))
+                .Concat(claimStatuses)
+                .ToArray();
+        }
+
+        #endregion
+    }
+}
