@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
 using Infrastructure.Workflow.Client;
@@ -15,7 +16,9 @@ using Pharmacy.Presentation.Container.Event.Groups;
 using Pharmacy.Presentation.Container.Event.Groups.Argument;
 using Pharmacy.Presentation.Container.Parameter;
 using Pharmacy.Presentation.Module.Prescription.Commands;
+using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.Module.Prescription.Interface.RxList;
 using Pharmacy.Presentation.DataHandler;
 using Pharmacy.Presentation.Helpers.Interface;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
@@ -51,18 +54,24 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private readonly Dictionary<WorkflowType, IGroupBatchWorkflowProxyBase> _groupBatchWorkflowProxies;
         private readonly Lazy<IWorkflowClientController> _workflowClientController;
         private readonly DelegateCommand _cancelGroupActionCommand;
+        private readonly Lazy<IPrescriptionListViewModel> _prescriptionList;
+        private readonly Lazy<IPrescriptionServiceTreeViewController> _prescriptionServiceTreeViewController;
+        private PatientsRxsSelectionDataContract _patientsRxsSelection;
 
         /// <summary>
         /// The group batch refill's claims ask for their waives and discount through this screen; the
         /// list's applied parameters start their batch through these proxies, and the group tool bar's
-        /// execute and cancel (GroupCommands) apply the parameters and cancel the running batch.
+        /// execute and cancel (GroupCommands) apply the parameters and cancel the running batch; each
+        /// batch asks this screen for its patients and Rx, and the selected patient's Rx list loads here.
         /// </summary>
-        public GroupCompositeViewModel(IGroupBatchRefillWorkflowProxy groupBatchRefillWorkflowProxy, IGroupBatchSendToDispenserWorkflowProxy groupBatchSendToDispenserWorkflowProxy, IGroupBatchPrintingWorkflowProxy groupBatchPrintingWorkflowProxy, IGroupBatchSendNotificationWorkflowProxy groupBatchSendNotificationWorkflowProxy, Func<IWorkflowClientController> workflowClientControllerFunc, Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc)
+        public GroupCompositeViewModel(IGroupBatchRefillWorkflowProxy groupBatchRefillWorkflowProxy, IGroupBatchSendToDispenserWorkflowProxy groupBatchSendToDispenserWorkflowProxy, IGroupBatchPrintingWorkflowProxy groupBatchPrintingWorkflowProxy, IGroupBatchSendNotificationWorkflowProxy groupBatchSendNotificationWorkflowProxy, Func<IWorkflowClientController> workflowClientControllerFunc, Func<IWaiveAndDiscountHelper> waiveAndDiscountHelperFunc, Func<IInsuranceDataHandler> insuranceDataHandlerFunc, Func<IPrescriptionServiceTreeViewController> prescriptionServiceTreeViewControllerFunc)
             : base(typeof(GroupCompositeViewModel).Name)
         {
             _groupsListViewModel = GetViewModelFactory<IGroupsListViewModel>();
             _groupDetailsViewModel = GetViewModelFactory<IGroupDetailsViewModel>();
             _groupBatchProgressionViewModel = GetViewModelFactory<IGroupBatchProgressionViewModel>();
+            _prescriptionList = GetViewModelFactory<IPrescriptionListViewModel>();
+            _prescriptionServiceTreeViewController = new Lazy<IPrescriptionServiceTreeViewController>(prescriptionServiceTreeViewControllerFunc);
             _waiveAndDiscountHelper = new Lazy<IWaiveAndDiscountHelper>(waiveAndDiscountHelperFunc);
             _insuranceDataHandler = new Lazy<IInsuranceDataHandler>(insuranceDataHandlerFunc);
             _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFunc);
@@ -79,6 +88,10 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
                 { WorkflowType.BatchSendNotification, groupBatchSendNotificationWorkflowProxy }
             };
             groupBatchRefillWorkflowProxy.OnInitializeRequestData.Event += OnGroupBatchRefillInitializeRequestData;
+            foreach (var proxy in _groupBatchWorkflowProxies.Values)
+            {
+                proxy.OnInitializeRequestData.Event += OnGroupBatchInitializeRequestData;
+            }
             ConfirmClaimingWaiveCommand = new DelegateCommand(() => IsClaimingWaiveVisible = false);
             EventManager.Subscribe<PatientGroupSelectedEvent>(OnPatientGroupSelected);
             GroupsListViewModel.RefreshGroupSelectionChanged(ViewModelFactory.ApplicationContext.ActivePatientGroup, null);
@@ -100,6 +113,7 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
                 {
                     Subscribe<GroupListViewModelEvent.GroupSelected>((IViewModel)_groupsListViewModel.Value, OnGroupSelected);
                     Subscribe<GroupListViewModelEvent.GroupPatientsLoadedEvent>((IViewModel)_groupsListViewModel.Value, OnGroupPatientsLoaded);
+                    Subscribe<GroupListViewModelEvent.GroupSinglePatientSelectedEvent>((IViewModel)_groupsListViewModel.Value, OnGroupSinglePatientSelected);
                     Subscribe<GroupListViewModelEvent.PublishGroupBatchRefillNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchRefillNewParameters);
                     Subscribe<GroupListViewModelEvent.PublishGroupBatchSendToDispenserNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishGroupBatchSendToDispenserNewParameters);
                     Subscribe<GroupListViewModelEvent.PublishCompliancePackNewParameters>((IViewModel)_groupsListViewModel.Value, OnPublishCompliancePackNewParameters);
@@ -120,6 +134,12 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
             get { return _groupBatchProgressionViewModel.Value; }
         }
 
+        /// <summary>The Rx list of the patient selected in the group's list (RxPrescriptionList).</summary>
+        public IPrescriptionListViewModel PrescriptionList
+        {
+            get { return _prescriptionList.Value; }
+        }
+
         /// <summary>The group of the consultation is the one the list loads; once loaded, the list selects it.</summary>
         private void OnPatientGroupSelected(PatientGroupSelectedEvent e)
         {
@@ -135,6 +155,31 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
         private void OnGroupPatientsLoaded(GroupListViewModelEvent.GroupPatientsLoadedEvent e)
         {
             RequestNavigate(GroupBatchProgressionViewModel, NavigationRequestType.Refresh, new ViewParameterCollection { { GroupParameter.GroupPatientsLoaded, e.Argument.GroupPatientDetails } });
+        }
+
+        /// <summary>
+        /// The patient selected in the list shows its Rx, those of the batch's selection checked; no
+        /// patient empties the Rx list.
+        /// </summary>
+        private void OnGroupSinglePatientSelected(GroupListViewModelEvent.GroupSinglePatientSelectedEvent e)
+        {
+            if (e.Argument.SelectedPatient == Guid.Empty)
+            {
+                PrescriptionList.ClearLastPrescriptionServiceList();
+                return;
+            }
+
+            var loadParameters = new RxListLoadParameters(20)
+            {
+                LoadingMode = RxListLoadParameters.LoadType.Clear | RxListLoadParameters.LoadType.Append,
+                SelectionMode = SelectionMode.NoSelection,
+                SelectedPatient = e.Argument.SelectedPatient
+            };
+            if (_patientsRxsSelection != null)
+            {
+                loadParameters.PrescriptionServiceSummaryCheckedCollection.AddRange(_patientsRxsSelection.Selections.Where(s => s.Key == e.Argument.SelectedPatient).Select(s => s.Value.PrescriptionServiceUniqueId));
+            }
+            _prescriptionServiceTreeViewController.Value.LoadList(loadParameters, p => PrescriptionList.NavigateToPrescriptionList(p));
         }
 
         #region Group batch
@@ -290,6 +335,56 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
                 MessageType = e.Argument.MessageType,
                 Delay = e.Argument.Delay
             }, CurrentGroup.UniqueId);
+        }
+
+        /// <summary>
+        /// A batch asks for its patients and Rx (Group.PatientsRxsSelectionDataContractRequest) with the
+        /// workflow's pre-selection: the answer keeps the Rx of the patients checked in the list (all of
+        /// the pre-selection when none is checked). The list shows the batch's parameters, its patients
+        /// checked with their Rx counts and the invalid Rx; the batch then goes on with the answer.
+        /// </summary>
+        private void OnGroupBatchInitializeRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            if (e.RequestName != "Group.PatientsRxsSelectionDataContractRequest")
+            {
+                return;
+            }
+
+            var selection = (WorkingWorkflowDataContract<PatientsRxsSelectionDataContract>)e.RequestDataContract.DefaultValue;
+            var answer = (PatientsRxsSelectionDataContract)selection.DataContract.Clone();
+            var checkedPatients = GroupsListViewModel.GroupGetPatientsList(null).Where(p => p.IsChecked).Select(p => p.PatientUniqueId).ToList();
+            if (checkedPatients.Any())
+            {
+                answer.Selections = answer.Selections.Where(s => checkedPatients.Contains(s.Key)).ToList();
+            }
+            _patientsRxsSelection = answer;
+
+            switch (e.WorkflowDataContext.WorkflowType)
+            {
+                case WorkflowType.GroupBatchRefill:
+                    GroupsListViewModel.SetGroupBatchRefillParametersChanged(GetWorkingParameters(answer.GroupBatchRefillParamDataContract));
+                    break;
+                case WorkflowType.BatchSendToDispenser:
+                    GroupsListViewModel.SetGroupBatchSendToDispenserParametersChanged(GetWorkingParameters(answer.BatchSendToDispenserParamDataContract));
+                    break;
+                case WorkflowType.BatchPrinting:
+                    GroupsListViewModel.SetGroupBatchPrintingParametersChanged(GetWorkingParameters(answer.BatchPrintingParamDataContract));
+                    break;
+                case WorkflowType.BatchSendNotification:
+                    GroupsListViewModel.SetGroupBatchSendNotificationParametersChanged(GetWorkingParameters(answer.BatchSendNotificationParamDataContract));
+                    break;
+            }
+            GroupsListViewModel.GroupSetCheckedPatients(answer.Selections.Select(s => s.Key).Distinct().Select(k => new KeyValuePair<Guid, bool>(k, true)).ToList(), answer.Selections);
+            GroupsListViewModel.UpdatePatientRxsValidation(answer.InvalidSelections);
+
+            e.WorkflowDataContext.TryAddRequestData(e.RequestName, new WorkingWorkflowDataContract<PatientsRxsSelectionDataContract>(answer));
+            e.WorkflowDataContext.SetData(e.RequestName);
+        }
+
+        /// <summary>The batch's parameters as the list shows them; none leaves the list's parameters as they are.</summary>
+        private static WorkingWorkflowDataContract<T> GetWorkingParameters<T>(T parameters) where T : Infrastructure.DataContract.DataContractBase
+        {
+            return parameters != null ? new WorkingWorkflowDataContract<T>(parameters) : null;
         }
 
         /// <summary>A batch of the group consultation is running.</summary>
