@@ -1,10 +1,13 @@
 using System;
-using System.Collections.ObjectModel;
 using Infrastructure.DataContract.CDM;
+using Infrastructure.Workflow.Client.Interface.Workflow;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.Presentation.Composite;
 using Pharmacy.Presentation.Helpers.Interface;
+using Pharmacy.Presentation.ViewModel.Interface.QC;
+using Pharmacy.Presentation.ViewModelService.Navigation;
+using Pharmacy.Presentation.ViewportManager;
 
 namespace Pharmacy.Presentation.ViewModel.QC
 {
@@ -16,6 +19,11 @@ namespace Pharmacy.Presentation.ViewModel.QC
     {
         #region Private Members
         private readonly Lazy<IDisSearchMatchHealthProfessionalHelper> _disSearchMatchHealthProfessionalHelper;
+        private readonly Lazy<IDisPrescriberGridViewModel> _prescriberGrid;
+        private bool _prescriberGridSubscribed;
+        private readonly Lazy<IModuleWorkflowProxy> _moduleWorkflowProxy;
+        private readonly Guid? _workflowInstanceId;
+        private readonly Guid? _notificationId;
         private string _lastName;
         private string _firstName;
         private string _professionalLicense;
@@ -26,9 +34,15 @@ namespace Pharmacy.Presentation.ViewModel.QC
         #region Constructor
         public DisSearchMatchHealthProfessionalViewModelQc(
             Func<IDisSearchMatchHealthProfessionalHelper> disSearchMatchHealthProfessionalHelper,
-            DisSearchMatchHealthProfessionalParameterDataContract disSearchMatchHealthProfessionalParameter)
+            DisSearchMatchHealthProfessionalParameterDataContract disSearchMatchHealthProfessionalParameter,
+            Func<IModuleWorkflowProxy> moduleWorkflowProxy)
         {
             _disSearchMatchHealthProfessionalHelper = new Lazy<IDisSearchMatchHealthProfessionalHelper>(disSearchMatchHealthProfessionalHelper);
+            _prescriberGrid = GetViewModelFactory<IDisPrescriberGridViewModel>();
+            _moduleWorkflowProxy = new Lazy<IModuleWorkflowProxy>(moduleWorkflowProxy);
+            // The DIS notification that asked for the licence, when a workflow's check opened the view.
+            _workflowInstanceId = disSearchMatchHealthProfessionalParameter?.WorkflowInstanceId;
+            _notificationId = disSearchMatchHealthProfessionalParameter?.NotificationId;
 
             // The view opens on the prescriber the automatic search ran for, with its results.
             HealthProfessional = disSearchMatchHealthProfessionalParameter?.HealthProfessional;
@@ -37,8 +51,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
             _firstName = HealthProfessional?.FirstName;
             _professionalLicense = HealthProfessional?.ProfessionalLicense;
             _disErrorMessage = disSearchMatchHealthProfessionalParameter?.DisErrorMessage;
-            DisHealthProviders = new ObservableCollection<DisHealthProviderDetailDataContract>(
-                disSearchMatchHealthProfessionalParameter?.DisHealthProviderDetails ?? new DisHealthProviderDetailDataContract[0]);
+            RequestNavigate(PrescriberGrid, NavigationRequestType.Navigate, new ViewParameterCollection() { { "AssingBinding", disSearchMatchHealthProfessionalParameter?.DisHealthProviderDetails ?? new DisHealthProviderDetailDataContract[0] } });
 
             SearchCommand = new DelegateCommand(ExecuteSearch);
             SaveCommand = new DelegateCommand(ExecuteSave, CanExecuteSave);
@@ -98,7 +111,21 @@ namespace Pharmacy.Presentation.ViewModel.QC
             }
         }
 
-        public ObservableCollection<DisHealthProviderDetailDataContract> DisHealthProviders { get; }
+        /// <summary>
+        /// The grid of the DIS providers found; its pick is the selected provider.
+        /// </summary>
+        public virtual IDisPrescriberGridViewModel PrescriberGrid
+        {
+            get
+            {
+                if (!_prescriberGridSubscribed)
+                {
+                    _prescriberGridSubscribed = true;
+                    Subscribe<DisPrescriberGridViewModelSelectionEvent>(_prescriberGrid.Value, PrescriberSelectionEvent);
+                }
+                return _prescriberGrid.Value;
+            }
+        }
 
         public DisHealthProviderDetailDataContract SelectedDisHealthProvider
         {
@@ -133,11 +160,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
                 ProfessionalTypeUniqueId = HealthProfessional?.ProfessionalType != null ? HealthProfessional.ProfessionalType.UniqueId : Guid.Empty
             }, ref disErrorMessage);
 
-            DisHealthProviders.Clear();
-            foreach (var disHealthProvider in disHealthProviders ?? new DisHealthProviderDetailDataContract[0])
-            {
-                DisHealthProviders.Add(disHealthProvider);
-            }
+            RequestNavigate(PrescriberGrid, NavigationRequestType.Navigate, new ViewParameterCollection() { { "AssingBinding", disHealthProviders ?? new DisHealthProviderDetailDataContract[0] } });
             SelectedDisHealthProvider = null;
             DisErrorMessage = disErrorMessage;
         }
@@ -148,11 +171,26 @@ namespace Pharmacy.Presentation.ViewModel.QC
         }
 
         /// <summary>
-        /// Links the chosen DIS provider to the prescriber.
+        /// Links the chosen DIS provider to the prescriber, and answers the licence-missing
+        /// notification that opened the view.
         /// </summary>
         private void ExecuteSave()
         {
             DisSearchMatchHealthProfessionalHelper.Save(HealthProfessional.UniqueId, SelectedDisHealthProvider);
+            if (_workflowInstanceId.HasValue && _notificationId.HasValue)
+            {
+                _moduleWorkflowProxy.Value.ManageDisLicenseMissingNotification(_workflowInstanceId.Value, _notificationId.Value);
+            }
+        }
+        #endregion
+
+        #region Events
+        /// <summary>
+        /// The provider picked in the grid is the one the save links.
+        /// </summary>
+        private void PrescriberSelectionEvent(DisPrescriberGridViewModelSelectionEvent data)
+        {
+            SelectedDisHealthProvider = data.Argument;
         }
         #endregion
     }
