@@ -537,6 +537,15 @@ namespace Pharmacy.Presentation.ViewModel
             WorkflowClientController.CancelManageDashboardTile(_workflowDataContext, null);
         }
 
+        /// <summary>
+        /// The screen's save (process) saves the tile workflow that this screen started, which
+        /// unlocks the responsible as the cancel does.
+        /// </summary>
+        protected void SaveResponsible()
+        {
+            WorkflowClientController.SaveManageDashboardTile(_workflowDataContext);
+        }
+
         #endregion Responsible Lock
 
         /// <summary>

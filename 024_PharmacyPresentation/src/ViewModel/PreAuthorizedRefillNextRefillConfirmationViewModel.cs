@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.ViewModel
         protected override void ProcessCommandExecute()
         {
             // Unlock responsible
-            UnlockResponsible();
+            SaveResponsible();
 
             // Set result
             if (_responseCallback != null)

@@ -290,7 +290,7 @@ namespace Pharmacy.Presentation.ViewModel
             // En el guardado o inicio del refill, desbloquear el nivel en que se trabaja siempre
             if (_workflowDataContext != null)
             {
-                UnlockResponsible();
+                SaveResponsible();
             }
 
             IsSaving = true;

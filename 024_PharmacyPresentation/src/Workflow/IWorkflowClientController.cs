@@ -118,6 +118,8 @@ namespace Pharmacy.Presentation.Workflow
 
         void CancelManageDashboardTile(IWorkflowDataContext workflowDataContext, StartConsultationPatientFileDataContract startConsultationPatientFile = null);
 
+        void SaveManageDashboardTile(IWorkflowDataContext workflowDataContext);
+
         void StartPreAuthorizedRefillsPatientView();
 
         void StartPreAuthorizedRefillsEPListView();

@@ -521,6 +521,16 @@ namespace Pharmacy.Presentation.Workflow
                     startConsultationPatientFile.CreatePrescriptionOptions);
         }
 
+        /// <summary>
+        /// Saves the tile workflow (when one was started): it ends, and its end refreshes the task
+        /// items.
+        /// </summary>
+        public void SaveManageDashboardTile(IWorkflowDataContext workflowDataContext)
+        {
+            if (workflowDataContext != null)
+                ManageDashboardTileWorkflowProxy.SaveManageDashboardTile(workflowDataContext);
+        }
+
         public IEnumerable<IWorkflowDataContext> GetWorkOrderResponsibleRelatedWorkflows()
         {
             return RetrieveAllActiveMasterWorkflows(WorkflowType.ManageDashboardTile);
