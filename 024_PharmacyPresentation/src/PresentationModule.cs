@@ -900,6 +900,8 @@ namespace Pharmacy.Presentation
             base.Configure(regionManager, container);
 
             regionManager.RegisterViewWithRegion<EoBrowserView>(RegionName.ShellViewportRegion);
+            // The shell's tool bar tray takes each view of its region as one tool bar.
+            regionManager.RegisterViewWithRegion<ToolbarSeparatorView>("ToolBarTrayLeftSideHost");
 
             // Resolving the concrete type and registering the result makes later resolves of
             // ViewportManager return this same object.
