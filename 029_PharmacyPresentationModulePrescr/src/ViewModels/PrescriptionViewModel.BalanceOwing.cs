@@ -21,6 +21,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private IWorkflowDataContext _balanceOwingContext;
         private PrescriptionServiceDataContract _balanceOwingPrescriptionService;
 
+        /// <summary>Set by the ribbon's start: this screen answers the workflow it started, 034's screen its own.</summary>
+        private bool _isBalanceOwingStarted;
+
         /// <summary>The Rx screen answers the balance owing workflow's request for its Rx.</summary>
         private void SubscribeManageBalanceOwing()
         {
@@ -50,10 +53,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void OnManageBalanceOwingRequestData(object sender, InitializeRequestDataEventArgs e)
         {
             var prescriptionService = e.RequestDataContract != null ? e.RequestDataContract.DefaultValue as PrescriptionServiceDataContract : null;
-            if (e.RequestName != ManageBalanceOwingWorkflowDefinition.PrescriptionServiceDataContractRequest || prescriptionService == null)
+            if (e.RequestName != ManageBalanceOwingWorkflowDefinition.PrescriptionServiceDataContractRequest || prescriptionService == null || !_isBalanceOwingStarted)
             {
                 return;
             }
+
+            _isBalanceOwingStarted = false;
 
             Dispatcher.RunInUiThread(() =>
             {

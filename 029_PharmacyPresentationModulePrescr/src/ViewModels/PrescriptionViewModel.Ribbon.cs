@@ -599,6 +599,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             var item = GetRibbonPrescriptionItems().FirstOrDefault(i => i.PrescriptionServiceSummary != null);
             if (item != null)
             {
+                _isBalanceOwingStarted = true;
                 WorkflowClientController.StartManageBalanceOwing(ActivePatientUniqueId, item.PrescriptionServiceSummary.PrescriptionIdentifier,
                     item.PrescriptionServiceSummary.PrescriptionServiceUniqueId, item.RxNumber, false, null);
             }

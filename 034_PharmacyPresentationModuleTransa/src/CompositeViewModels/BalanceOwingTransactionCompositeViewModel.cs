@@ -2,9 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Threading;
+using Infrastructure.Workflow.Client;
+using Infrastructure.Workflow.Client.Interface;
+using Infrastructure.Workflow.Client.Interface.Prescription;
+using Pharmacy.DataContract.Converter;
+using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Transaction.Enum;
+using Pharmacy.DataContract.Workflow.Definition.Prescription;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Container.Event.Prescription;
+using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;
 using Pharmacy.Presentation.PrismEvent;
@@ -28,16 +37,34 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private bool _isPatientMode = true;
         private bool _isServiceDateMode;
 
+        /// <summary>The workflow that a row's manage and auto-complete start.</summary>
+        private readonly IManageBalanceOwingWorkflowProxy _manageBalanceOwingWorkflowProxy;
+
+        /// <summary>Set by a row's start: this screen answers the workflow it started, the Rx screen its own.</summary>
+        private bool _isBalanceOwingStarted;
+        private bool _isBalanceOwingOpen;
+
+        /// <summary>The balance owing workflow that asked for its Rx, and the Rx it was given.</summary>
+        private IWorkflowDataContext _balanceOwingContext;
+        private PrescriptionServiceDataContract _balanceOwingPrescriptionService;
+
         #endregion
 
         #region Constructor
 
-        public BalanceOwingTransactionCompositeViewModel(Func<ITransactionController> transactionControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory)
+        public BalanceOwingTransactionCompositeViewModel(Func<ITransactionController> transactionControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory,
+            Func<IManageBalanceOwingWorkflowProxy> manageBalanceOwingWorkflowProxyFactory)
             : base(typeof(BalanceOwingTransactionCompositeViewModel).Name)
         {
             _transactionController = new Lazy<ITransactionController>(transactionControllerFactory);
             _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
             PendingTransactions = new ObservableCollection<BalanceOwingTreeItemViewModel>();
+
+            _manageBalanceOwingWorkflowProxy = manageBalanceOwingWorkflowProxyFactory();
+            _manageBalanceOwingWorkflowProxy.OnInitializeRequestData.Event += OnManageBalanceOwingRequestData;
+            BalanceOwingViewModel = GetViewModelFactory<IPrescriptionBalanceOwingViewModel>().Value;
+            Subscribe<PrescriptionBalanceOwingViewModelEvent.CloseViewEvent>(BalanceOwingViewModel, e => SaveManageBalanceOwing(e.Argument.Status));
+            Subscribe<PrescriptionBalanceOwingViewModelEvent.CancelEvent>(BalanceOwingViewModel, e => CancelManageBalanceOwing());
         }
 
         #endregion
@@ -114,6 +141,19 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             }
         }
 
+        /// <summary>The balance owing of the popup (BalanceOwingPopup); its save and cancel end the workflow.</summary>
+        public IPrescriptionBalanceOwingViewModel BalanceOwingViewModel { get; private set; }
+
+        public bool IsBalanceOwingOpen
+        {
+            get { return _isBalanceOwingOpen; }
+            private set
+            {
+                _isBalanceOwingOpen = value;
+                RaisePropertyChanged(() => IsBalanceOwingOpen);
+            }
+        }
+
         #endregion
 
         #region Methods
@@ -157,7 +197,50 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
         private void StartManageBalanceOwing(BalanceOwingTransactionDataContract balanceOwing, bool autoCompleteMode)
         {
+            _isBalanceOwingStarted = true;
             WorkflowClientController.StartManageBalanceOwing(balanceOwing.PatientUniqueId, balanceOwing.PrescriptionIdentifier, balanceOwing.TargetUniqueId, balanceOwing.RxNumber, autoCompleteMode, null);
+        }
+
+        /// <summary>
+        /// The workflow that a row started asks for the Rx whose balance owing is managed: the
+        /// popup shows its deliveries.
+        /// </summary>
+        private void OnManageBalanceOwingRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            var prescriptionService = e.RequestDataContract != null ? e.RequestDataContract.DefaultValue as PrescriptionServiceDataContract : null;
+            if (e.RequestName != ManageBalanceOwingWorkflowDefinition.PrescriptionServiceDataContractRequest || prescriptionService == null || !_isBalanceOwingStarted)
+            {
+                return;
+            }
+
+            _isBalanceOwingStarted = false;
+
+            Dispatcher.RunInUiThread(() =>
+            {
+                _balanceOwingContext = e.WorkflowDataContext;
+                _balanceOwingPrescriptionService = prescriptionService;
+                BalanceOwingViewModel.CompleteBinding(new PrescriptionDataContextConverter().ConvertFrom(prescriptionService) as PrescriptionDataContext, null);
+                IsBalanceOwingOpen = true;
+            }, DispatcherPriority.Normal);
+        }
+
+        /// <summary>The Rx with its deliveries answers the workflow's request, which is then saved.</summary>
+        private void SaveManageBalanceOwing(Pharmacy.DataContract.Common.BalanceOwingStatus status)
+        {
+            var balanceOwing = new PrescriptionServiceBalanceOwingDataContract();
+            BalanceOwingViewModel.AssignDataContext(ref balanceOwing);
+            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwing = balanceOwing;
+            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwingStatus = status;
+            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwingTotalQtyIssued = balanceOwing.Items.TotalQtyIssued();
+            _balanceOwingContext.TryAddRequestData(ManageBalanceOwingWorkflowDefinition.PrescriptionServiceDataContractRequest, _balanceOwingPrescriptionService);
+            _manageBalanceOwingWorkflowProxy.SaveManageBalanceOwing(_balanceOwingContext);
+            IsBalanceOwingOpen = false;
+        }
+
+        private void CancelManageBalanceOwing()
+        {
+            _manageBalanceOwingWorkflowProxy.CancelManageBalanceOwing(_balanceOwingContext);
+            IsBalanceOwingOpen = false;
         }
 
         private void SetGroupMode(bool patientMode, bool serviceDateMode)
