@@ -182,6 +182,10 @@ namespace Pharmacy.Presentation.Common
         public readonly Guid ProfessionalServicesPatientSupportProgramUniqueId = new Guid("F3F64517-B35A-450B-91BC-79D6FB3524D1");
         #endregion
 
+        #region Pending transactions ribbon buttons
+        public readonly Guid PendingTransactionsExecuteUniqueId = new Guid("972CD570-8C3E-4AD8-89BB-951A50C9FAF2");
+        #endregion
+
         #region Others menu ribbon buttons
 
         public readonly Guid OthersMenuUniqueId = new Guid("81941454-7767-4D53-8F7F-AD347012AE27");
@@ -403,6 +407,8 @@ namespace Pharmacy.Presentation.Common
                 RibbonButton(ProfessionalServicesOnCallServiceUniqueId, ButtonCommandEnum.ProfessionalServicesOnCallService, ButtonCommandType.ProfessionalService, ButtonCommandGroup.ClinicalService, ButtonCommandContext.ClinicalServices),
                 RibbonButton(ProfessionalServicesWaiverFeeForLateRegistrationUniqueId, ButtonCommandEnum.ProfessionalServicesWaiverFeeForLateRegistration, ButtonCommandType.ProfessionalService, ButtonCommandGroup.ClinicalService, ButtonCommandContext.ClinicalServices),
                 RibbonButton(ProfessionalServicesPatientSupportProgramUniqueId, ButtonCommandEnum.ProfessionalServicesPatientSupportProgram, ButtonCommandType.ProfessionalService, ButtonCommandGroup.ClinicalService, ButtonCommandContext.ClinicalServices),
+                // Pending transactions
+                RibbonButton(PendingTransactionsExecuteUniqueId, ButtonCommandEnum.PendingTransactionsExecute, ButtonCommandType.PendingTransactions, ButtonCommandGroup.PendingTransactions, ButtonCommandContext.PendingTransaction),
                 // Others menu
                 RibbonButton(OthersMenuUniqueId, ButtonCommandEnum.None, ButtonCommandType.Others, ButtonCommandGroup.None, ButtonCommandContext.None),
                 RibbonButton(AttachImagesPatientUniqueId, ButtonCommandEnum.AttachImagesPatient, ButtonCommandType.Attach, ButtonCommandGroup.Attach, ButtonCommandContext.Patient),
