@@ -336,6 +336,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 this.TransactionController.CloseWorkOrder(this.WorkOrderDashboardTilePopupAdditionalData.WorkOrderUniqueId);
             }
 
+            this.SaveResponsible();
             this.ClosePopup();
         }
 
@@ -428,6 +429,16 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             // Called with a null context when this popup did not start the workflow, for example
             // when one was already active on opening.
             this.WorkflowClientController.CancelManageDashboardTile(this._workflowDataContext, startConsultationPatientFile);
+        }
+
+        /// <summary>
+        /// The popup's action (close, ship, pay, proceed) saves the tile workflow that this popup
+        /// started, so the close that follows has none left to cancel.
+        /// </summary>
+        protected void SaveResponsible()
+        {
+            this.WorkflowClientController.SaveManageDashboardTile(this._workflowDataContext);
+            this._workflowDataContext = null;
         }
 
         /// <summary>

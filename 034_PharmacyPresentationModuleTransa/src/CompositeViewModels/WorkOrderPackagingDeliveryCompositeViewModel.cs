@@ -72,6 +72,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 TransactionController.MarkWorkOrderAsShipped(markWorkOrderAsShippedRequestData);
             }
 
+            SaveResponsible();
+
             // Close popup
             ClosePopup(null);
 

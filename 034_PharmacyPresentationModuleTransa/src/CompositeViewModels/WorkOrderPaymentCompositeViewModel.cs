@@ -170,6 +170,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 TransactionController.CreateAndSendARPayment(arPayment);
             }
 
+            SaveResponsible();
+
             // Close popup
             ClosePopup(null);
 

@@ -1125,6 +1125,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             TransactionController.ProcessWorkOrderValidation(processWorkOrderValidationRequest);
 
+            SaveResponsible();
             ClosePopup(null);
         }
 
