@@ -7,8 +7,10 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Transaction.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Transaction.ViewModels;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
+using Pharmacy.Presentation.TorsaTro.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
+using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 {
@@ -22,7 +24,9 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         #region Fields
 
         private readonly Lazy<ITransactionController> _transactionController;
+        private readonly Lazy<IWorkflowClientController> _workflowClientController;
         private readonly Lazy<IErarDetailViewModel> _erarDetailViewModel;
+        private readonly Lazy<ITorsaTroErrorViewModel> _torsaTroErrorViewModel;
         private readonly Guid _patientUniqueId;
         private ERarTreeItemViewModel _selectedERar;
         private bool _isErarDetailOpen;
@@ -31,11 +35,13 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
         #region Constructor
 
-        public ERarPopupWindowViewModel(Func<ITransactionController> transactionControllerFactory, Guid patientUniqueId)
+        public ERarPopupWindowViewModel(Func<ITransactionController> transactionControllerFactory, Func<IWorkflowClientController> workflowClientControllerFactory, Guid patientUniqueId)
             : base(typeof(ERarPopupWindowViewModel).Name)
         {
             _transactionController = new Lazy<ITransactionController>(transactionControllerFactory);
+            _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
             _erarDetailViewModel = GetViewModelFactory<IErarDetailViewModel>();
+            _torsaTroErrorViewModel = GetViewModelFactory<ITorsaTroErrorViewModel>(true);
             _patientUniqueId = patientUniqueId;
 
             ERars = new ObservableCollection<ERarTreeItemViewModel>();
@@ -43,6 +49,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             Subscribe<TorsaTroViewModelEvent.ShowERarDetailEvent>(ErarDetailViewModel, OnShowERarDetail);
             Subscribe<TorsaTroViewModelEvent.RefreshERarEvent>(ErarDetailViewModel, e => LoadERars());
+            Subscribe<TorsaTroViewModelEvent.RefreshResponseEvent>(ErarDetailViewModel, e => TorsaTroErrorViewModel.RefreshResponse(e.Argument));
+            Subscribe<TorsaTroViewModelEvent.PrintERarDetailEvent>(ErarDetailViewModel, e => WorkflowClientController.StartPrintErarDetail(e.Argument));
 
             LoadERars();
         }
@@ -75,6 +83,14 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             get { return _erarDetailViewModel.Value; }
         }
 
+        /// <summary>
+        /// The error of the eRAR detail's last close or send (none when it succeeded).
+        /// </summary>
+        public ITorsaTroErrorViewModel TorsaTroErrorViewModel
+        {
+            get { return _torsaTroErrorViewModel.Value; }
+        }
+
         public bool IsErarDetailOpen
         {
             get { return _isErarDetailOpen; }
@@ -88,6 +104,11 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private ITransactionController TransactionController
         {
             get { return _transactionController.Value; }
+        }
+
+        private IWorkflowClientController WorkflowClientController
+        {
+            get { return _workflowClientController.Value; }
         }
 
         #endregion

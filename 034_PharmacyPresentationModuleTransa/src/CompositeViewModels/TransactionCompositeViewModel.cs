@@ -13,6 +13,7 @@ using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Transaction;
 using Pharmacy.Presentation.Container.Parameter;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
+using Pharmacy.Presentation.TorsaTro.Interface;
 using Pharmacy.Presentation.ViewModelService.Navigation;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
@@ -37,6 +38,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private readonly Lazy<IERarTransactionViewModel> _eRarTransactionViewModel;
         private readonly Lazy<IManageTransactionViewModel> _manageTransactionViewModel;
         private readonly Lazy<IErarDetailViewModel> _erarDetailViewModel;
+        private readonly Lazy<ITorsaTroErrorViewModel> _torsaTroErrorViewModel;
         private readonly Dictionary<object, int> _pendingCounts = new Dictionary<object, int>();
         private readonly Dictionary<IContainerViewModel, bool> _canExecuteSections = new Dictionary<IContainerViewModel, bool>();
         private readonly DelegateCommand _pendingTransactionsExecuteCommand;
@@ -57,6 +59,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             _eRarTransactionViewModel = GetViewModelFactory<IERarTransactionViewModel>();
             _manageTransactionViewModel = GetViewModelFactory<IManageTransactionViewModel>();
             _erarDetailViewModel = GetViewModelFactory<IErarDetailViewModel>();
+            _torsaTroErrorViewModel = GetViewModelFactory<ITorsaTroErrorViewModel>(true);
             _pendingTransactionsExecuteCommand = new DelegateCommand(ExecutePendingTransactions, () => _canExecuteSections.Values.Any(canExecute => canExecute));
 
             SubscribeSection(PrescriptionClaimTransactionViewModel, WorkflowType.Transaction, TransactionCategory.Claim);
@@ -66,6 +69,8 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
             Subscribe<TorsaTroViewModelEvent.ShowERarDetailEvent>(ERarTransactionViewModel, OnShowERarDetail);
             Subscribe<TorsaTroViewModelEvent.ShowERarDetailEvent>(ErarDetailViewModel, OnShowERarDetail);
             Subscribe<TorsaTroViewModelEvent.RefreshERarEvent>(ErarDetailViewModel, e => Load(ERarTransactionViewModel));
+            Subscribe<TorsaTroViewModelEvent.RefreshResponseEvent>(ErarDetailViewModel, e => TorsaTroErrorViewModel.RefreshResponse(e.Argument));
+            Subscribe<TorsaTroViewModelEvent.PrintERarDetailEvent>(ErarDetailViewModel, e => WorkflowClientController.StartPrintErarDetail(e.Argument));
             Subscribe<ManageTransactionEvent>(ManageTransactionViewModel, OnManageTransaction);
 
             RegisterCommands(this, ButtonCommandContext.PendingTransaction);
@@ -108,6 +113,14 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         public IErarDetailViewModel ErarDetailViewModel
         {
             get { return _erarDetailViewModel.Value; }
+        }
+
+        /// <summary>
+        /// The error of the eRAR detail's last close or send (none when it succeeded).
+        /// </summary>
+        public ITorsaTroErrorViewModel TorsaTroErrorViewModel
+        {
+            get { return _torsaTroErrorViewModel.Value; }
         }
 
         /// <summary>
