@@ -323,6 +323,7 @@ namespace Pharmacy.Presentation.Module.Prescription
 
             // Registered for every province except None and AB, as returned by ProvincesToExclude.
             container.RegisterWithVirtualMethodInterceptor<IPrescriptionListViewModel, PrescriptionListViewModel>(ProvincesToExclude());
+            container.RegisterWithVirtualMethodInterceptor<IPrescriptionListViewModel, ViewModels.AB.PrescriptionListViewModelAB>(EnumCanadaProvince.Alberta);
 
             container.RegisterWithVirtualMethodInterceptor<IPrescriptionIndicationViewModel, PrescriptionIndicationViewModel>();
             // Base prescription view model for the None province value. NL, QC and ON each get a

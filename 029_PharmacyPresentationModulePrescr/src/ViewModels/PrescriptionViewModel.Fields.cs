@@ -282,6 +282,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
             Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
+            SubscribePrescriptionListEvents();
 
             // The Rx ribbon (PrescriptionViewModel.Ribbon.cs): workflow starts, the ribbon's popups
             // and the answers of those popups.
