@@ -42,6 +42,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
             AddRequest("ConsultPrescription.DisDisplayPrescriptionDetailInformation", DisplayPrescriptionDetail);
             AddRequest("DisPrescriptionQueryResponse", OnConsultPrescriptionData);
             AddRequest("DisMedicationPrescriptionHistResponse", OnDisMedicationPrescriptionHistResponse);
+            AddRequest("ConsultPrescription.DisShowLocationDetailRequest", DisShowLocationDetail);
 
             // Message requests are answered through SetDataAsync, as CloseConsultPrescription does
             // for the close message.
@@ -92,6 +93,14 @@ namespace Pharmacy.Presentation.Module.Prescription.Proxy
         private void PrescriptionHistory(WorkflowRequestDataContract requestDataContract, IWorkflowDataContext workflowDataContext)
         {
             workflowDataContext.TryAddRequestData("Prescription.ConsultPrescription.WorkflowMessage.PrescriptionHistory", false);
+        }
+
+        /// <summary>
+        /// The location details that the dispenses editor asked for come back to the screen.
+        /// </summary>
+        private void DisShowLocationDetail(WorkflowRequestDataContract requestDataContract, IWorkflowDataContext workflowDataContext)
+        {
+            RaiseOnInitializeRequestData(new InitializeRequestDataEventArgs("ConsultPrescription.DisShowLocationDetailRequest", requestDataContract, workflowDataContext));
         }
 
         /// <summary>

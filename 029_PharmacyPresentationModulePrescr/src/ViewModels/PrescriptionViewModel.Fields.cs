@@ -283,6 +283,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
             Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
             SubscribePrescriptionListEvents();
+            SubscribeRxScreenRequests(workflowMessageManager);
 
             // The Rx ribbon (PrescriptionViewModel.Ribbon.cs): workflow starts, the ribbon's popups
             // and the answers of those popups.
@@ -475,6 +476,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The prescription service of the screen as it stands, or null when no prescription is shown.</summary>
         protected PrescriptionServiceDataContract RebuildPrescriptionServiceBeforeSave()
         {
+            if (_disDetailDisDetailsPrescriptionIndicationLazy.IsValueCreated)
+            {
+                (DisDetailDisDetailsPrescriptionIndication as PrescriptionIndicationViewModel)?.AssignPrescriptionDataContext();
+            }
             var prescriptionDataContext = PrescriptionDataContext;
             return prescriptionDataContext == null
                 ? null
@@ -609,6 +614,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
+            if (AnswerPrescriptionCheckRequest(e))
+            {
+                return;
+            }
+
             var prescriptionService = RebuildPrescriptionServiceBeforeSave();
             if (prescriptionService != null)
             {
@@ -714,14 +724,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private bool CanCancelSavePrescription()
         {
-            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext);
+            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext)
+                || _consultPrescriptionContext != null;
         }
 
         private void CancelSavePrescription()
         {
-            if (CanCancelSavePrescription())
+            if (CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext))
             {
                 CurrentPrescriptionWorkflowProxy.CancelSavePrescription(_currentContext);
+            }
+            else
+            {
+                CancelConsultPrescription();
             }
         }
 
@@ -897,6 +912,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     images => Dispatcher.RunInUiThread(() => OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(images == null ? null : images.ToArray(), null), DispatcherPriority.Normal));
             }
 
+            DisDetailDisDetailsPrescriptionIndication.SetPrescriptionIndicationData(_currentPrescriptionDataContext);
             RxEventsHistory.SetEventsHistoryData(Infrastructure.DataContract.EventsHistory.Enum.ReferenceType.PrescriptionService, _currentPrescriptionDataContext == null ? Guid.Empty : DetailOriginalRxUniqueId);
         }
 
@@ -7539,6 +7555,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 if (Equals(_isRxStopped, value)) return;
                 _isRxStopped = value;
                 RaisePropertyChanged("IsRxStopped");
+                if (value)
+                {
+                    OpenDetailIdentificationDiscontinuationReason();
+                }
             }
         }
 

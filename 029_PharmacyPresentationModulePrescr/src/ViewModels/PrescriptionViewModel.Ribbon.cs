@@ -317,6 +317,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _batchImportPrescriptionWorkflowProxy.Create(CurrentMasterIdentifier, copies);
             }
+            else
+            {
+                ShowDisImportOptions();
+            }
         }
 
         /// <summary>The dispenses of the Rx are queued for the EHR (DIS).</summary>
@@ -1025,7 +1029,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            var contexts = GetRibbonPrescriptionServices().Select(s => fill(ToTransferContext(s))).ToList();
+            var services = GetRibbonPrescriptionServices().ToList();
+            if (e.TransferType == TransferType.Out)
+            {
+                // An Rx already transferred out has its transfer updated.
+                services.RemoveAll(UpdateTransfer);
+            }
+            var contexts = services.Select(s => fill(ToTransferContext(s))).ToList();
             if (!contexts.Any())
             {
                 return;
@@ -1044,7 +1054,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void DeleteTransfers(TransferType transferType)
         {
             var services = GetRibbonPrescriptionServices();
-            if (services.Any())
+            if (services.Count == 1)
+            {
+                _deleteTransferPrescriptionWorkflowProxy.DeleteTransfer(CurrentMasterIdentifier, services[0], transferType);
+            }
+            else if (services.Any())
             {
                 _deleteTransferPrescriptionWorkflowProxy.BatchDeleteTransfer(CurrentMasterIdentifier, services, transferType);
             }

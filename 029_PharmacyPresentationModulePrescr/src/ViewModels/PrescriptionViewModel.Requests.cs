@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Threading;
+using Infrastructure.Common.Enums;
+using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.Workflow;
+using Infrastructure.DataContract.Workflow.Notification;
+using Infrastructure.Workflow.Client;
+using Microsoft.Practices.Prism.Commands;
+using Infrastructure.Workflow.Client.Interface;
+using Pharmacy.DataContract.DIS;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.Prescription.Enum;
+using Pharmacy.DataContract.Workflow;
+using Pharmacy.DataContract.Workflow.Definition.Prescription;
+using Pharmacy.Presentation.Container.Event.Prescription;
+using Pharmacy.Presentation.Container.Interface.Prescription;
+using Pharmacy.Presentation.Container.Interface.Prescription.QC;
+using Pharmacy.Presentation.Model;
+using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.ViewModel;
+using Pharmacy.Presentation.Workflow;
+using Unity;
+
+namespace Pharmacy.Presentation.Module.Prescription.ViewModels
+{
+    /// <summary>
+    /// What the Rx workflows ask of the screen (a DUR check, a price code, a total price, a DIS
+    /// location), the DIS panes the screen holds (status changes, indications, import options)
+    /// and the transfer's update and delete.
+    /// </summary>
+    public partial class PrescriptionViewModel
+    {
+        #region Workflow requests
+
+        /// <summary>The consult Rx workflow the screen shows, once it has asked for something.</summary>
+        private IWorkflowDataContext _consultPrescriptionContext;
+
+        /// <summary>The workflow questions and requests that the Rx screen answers.</summary>
+        private void SubscribeRxScreenRequests(IWorkflowMessageManager workflowMessageManager)
+        {
+            workflowMessageManager.RegisterUiMessageBoxViewModelFactory(new[] { "Prescription.AskTotalPriceRequest" }, AskTotalPrice);
+            _consultPrescriptionWorkflowProxy.OnInitializeRequestData.Event += OnConsultPrescriptionRequestData;
+        }
+
+        /// <summary>
+        /// The Rx workflow asks for a DUR check of the Rx or for its price code: the Rx on screen is
+        /// handed to the proxy, which answers the request.
+        /// </summary>
+        private bool AnswerPrescriptionCheckRequest(InitializeRequestDataEventArgs e)
+        {
+            var proxy = CurrentPrescriptionWorkflowProxy;
+            if (proxy == null)
+            {
+                return false;
+            }
+
+            if (e.RequestName == proxy.CheckDurRequest())
+            {
+                var prescriptionService = RebuildPrescriptionServiceBeforeSave();
+                if (prescriptionService != null)
+                {
+                    proxy.CheckDur(e.WorkflowDataContext, prescriptionService);
+                }
+                return true;
+            }
+
+            if (e.RequestName == proxy.EvaluatePriceCodeRequest())
+            {
+                var prescriptionService = RebuildPrescriptionServiceBeforeSave();
+                if (prescriptionService != null)
+                {
+                    e.WorkflowDataContext.TryAddRequestData(e.RequestName, prescriptionService);
+                    proxy.EvaluatePriceCode(e.WorkflowDataContext);
+                }
+                return true;
+            }
+
+            if (e.RequestName == proxy.PutPriceCodeRequest())
+            {
+                e.WorkflowDataContext.TryAddRequestData(e.RequestName, DetailPricingPriceCode);
+                proxy.PutPriceCode(e.WorkflowDataContext);
+                return true;
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// The Rx workflow asks for the total price: the price entry popup opens, and its OK answers
+        /// the workflow's notification with the price. No message box shows.
+        /// </summary>
+        private UIMessageBoxViewModel AskTotalPrice(IWorkflowDataContext workflowDataContext, string requestName, WorkflowNotification workflowNotification)
+        {
+            ShowShellRibbonMenuSmartPopupEvent showEnterPriceEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<decimal?>
+            {
+                Show = true,
+                SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionEnterPrice,
+                ResponseCallback = response =>
+                {
+                    if (!response.IsCancelled && workflowNotification != null)
+                    {
+                        workflowDataContext.ManageNotificationAsync(new WorkflowManageNotificationRequest
+                        {
+                            WorkflowInstanceId = workflowNotification.WorkflowInstanceId,
+                            DataContract = new WorkflowNotificationResponse<decimal?>(response.Value) { NotificationId = workflowNotification.NotificationId }
+                        });
+                    }
+                }
+            };
+            EventManager.Publish(showEnterPriceEvent);
+            return null;
+        }
+
+        /// <summary>
+        /// The consult Rx workflow hands back the details of the DIS location that the dispenses
+        /// editor asked for (DisShowLocationDetailRequest): the editor shows them.
+        /// </summary>
+        private void OnConsultPrescriptionRequestData(object sender, InitializeRequestDataEventArgs e)
+        {
+            _consultPrescriptionContext = e.WorkflowDataContext;
+            var locationDetails = e.RequestDataContract?.DefaultValue as DisServiceLocationDetailResponseDataContract;
+            if (e.RequestName == ConsultPrescriptionWorkflowDefinition.DisShowLocationDetailRequest && locationDetails != null)
+            {
+                Dispatcher.RunInUiThread(() => PrescriptionDispensesEditorViewModel.LoadLocationDetails(locationDetails), DispatcherPriority.Normal);
+            }
+        }
+
+        /// <summary>The consult Rx workflow on screen is cancelled with the screen's cancel.</summary>
+        private bool CancelConsultPrescription()
+        {
+            if (_consultPrescriptionContext == null)
+            {
+                return false;
+            }
+
+            _consultPrescriptionWorkflowProxy.CancelConsultPrescription(_consultPrescriptionContext);
+            _consultPrescriptionContext = null;
+            return true;
+        }
+
+        #endregion
+
+        #region Transfers
+
+        /// <summary>The transfer out of an Rx already transferred out updates its transfer.</summary>
+        private bool UpdateTransfer(PrescriptionServiceDataContract prescriptionService)
+        {
+            if (!prescriptionService.IsTransferOut() || prescriptionService.PrescriptionSpecific.Transfer == null)
+            {
+                return false;
+            }
+
+            ViewModelFactory.ViewModelContainer.Resolve<IUpdateTransferPrescriptionWorkflowProxy>().UpdateTransfer(CurrentMasterIdentifier, new WorkflowUpdateTransferPrescriptionContextDataContract
+            {
+                PrescriptionIdentifier = prescriptionService.PrescriptionSpecific.PrescriptionIdentifier,
+                PrescriptionUniqueId = prescriptionService.PrescriptionSpecific.UniqueId,
+                PrescriptionServiceUniqueId = prescriptionService.PrescriptionServiceSpecific.UniqueId,
+                PrescriptionRxNumber = (long)prescriptionService.PrescriptionSpecific.RxNumber,
+                PrescriptionTxNumber = (long)prescriptionService.PrescriptionServiceSpecific.TxNumber,
+                TransferUniqueId = prescriptionService.PrescriptionSpecific.Transfer.UniqueId
+            });
+            return true;
+        }
+
+        #endregion
+
+        #region DIS panes
+
+        /// <summary>The Rx whose import options are open.</summary>
+        private PrescriptionServiceDataContract _disImportOptionsPrescriptionService;
+
+        /// <summary>The status change (stop) of the Rx detail's identification, in its discontinuation popup.</summary>
+        public IPrescriptionStatusChangeViewModel DetailIdentificationPrescriptionStatusChangeViewModel
+        {
+            get
+            {
+                if (!_detailIdentificationPrescriptionStatusChangeViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionStatusChangeViewModelEvent.CloseDiscontinuationEvent>(_detailIdentificationPrescriptionStatusChangeViewModelLazy.Value, e =>
+                    {
+                        DetailIdentificationShowDiscontinuationReason = false;
+                        StopPrescriptions(e);
+                    });
+                }
+                return _detailIdentificationPrescriptionStatusChangeViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>The status change of the DIS detail's Rx, in its change-status popup.</summary>
+        public IPrescriptionStatusChangeViewModel DisPrescriptionStatusChangeViewModel
+        {
+            get
+            {
+                if (!_disPrescriptionStatusChangeViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionStatusChangeViewModelEvent.CloseDiscontinuationEvent>(_disPrescriptionStatusChangeViewModelLazy.Value, e =>
+                    {
+                        IsDisDetailInformationChangeRxStatusOpen = false;
+                        StopPrescriptions(e);
+                    });
+                }
+                return _disPrescriptionStatusChangeViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>Whether the DIS detail's change-status popup is open.</summary>
+        public bool IsDisDetailInformationChangeRxStatusOpen
+        {
+            get { return _isDisDetailInformationChangeRxStatusOpen; }
+            set
+            {
+                if (_isDisDetailInformationChangeRxStatusOpen == value)
+                {
+                    return;
+                }
+                _isDisDetailInformationChangeRxStatusOpen = value;
+                RaisePropertyChanged("IsDisDetailInformationChangeRxStatusOpen");
+            }
+        }
+
+        private bool _isDisDetailInformationChangeRxStatusOpen;
+
+        /// <summary>The DIS detail's change-status button opens the status change of its Rx.</summary>
+        public DelegateCommand DisDetailInformationChangeRxStatusCommand
+        {
+            get
+            {
+                return _disDetailInformationChangeRxStatusCommand ?? (_disDetailInformationChangeRxStatusCommand = new DelegateCommand(() =>
+                {
+                    DisPrescriptionStatusChangeViewModel.InitializePrescriptionStatusChangeData(DisplayModeEnum.Normal);
+                    IsDisDetailInformationChangeRxStatusOpen = true;
+                }));
+            }
+        }
+
+        private DelegateCommand _disDetailInformationChangeRxStatusCommand;
+
+        /// <summary>A stopped Rx asks for its discontinuation reason.</summary>
+        private void OpenDetailIdentificationDiscontinuationReason()
+        {
+            DetailIdentificationPrescriptionStatusChangeViewModel.InitializePrescriptionStatusChangeData(DisplayModeEnum.ExcludeSuspend);
+            DetailIdentificationShowDiscontinuationReason = true;
+        }
+
+        /// <summary>The indications of the Rx's DIS summary; the editor hands its indications back before a save.</summary>
+        public IPrescriptionIndicationViewModel DisDetailDisDetailsPrescriptionIndication
+        {
+            get
+            {
+                if (!_disDetailDisDetailsPrescriptionIndicationLazy.IsValueCreated)
+                {
+                    Subscribe<PrescriptionIndicationEvent.UpdatePrescriptionDataContextEvent>(_disDetailDisDetailsPrescriptionIndicationLazy.Value, e => DisDetailDisSummaryPrescriptionIndications = e.Argument);
+                }
+                return _disDetailDisDetailsPrescriptionIndicationLazy.Value;
+            }
+        }
+
+        /// <summary>
+        /// The DIS Rx on screen opens its import options, when no Rx is checked for the import; the
+        /// option chosen imports it.
+        /// </summary>
+        private void ShowDisImportOptions()
+        {
+            var prescriptionService = _currentPrescriptionDataContext == null ? null : RebuildPrescriptionServiceBeforeSave();
+            if (prescriptionService == null)
+            {
+                return;
+            }
+
+            if (DisDetailInformationPrescriptionDisImportOption == null)
+            {
+                var importOptions = GetViewModelFactory<IPrescriptionDisImportOptionsViewModel>().Value;
+                Subscribe<PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent>(importOptions, OnDisImportOptionSelection);
+                IpDisDetailInformationPrescriptionDisImportOption = importOptions;
+            }
+
+            _disImportOptionsPrescriptionService = prescriptionService;
+            DisDetailInformationPrescriptionDisImportOption.SetPrescriptionDisImportOptionsData(prescriptionService, this);
+            DisDetailInformationIsShowImportOption = true;
+        }
+
+        /// <summary>The import options close; unless cancelled, the Rx is imported.</summary>
+        private void OnDisImportOptionSelection(PrescriptionDisImportOptionsEvent.ImportOptionSelectionEvent e)
+        {
+            DisDetailInformationIsShowImportOption = false;
+            if (e.Argument != PrescriptionDisImportOptionsEvent.ImportOptionselection.Cancel && _disImportOptionsPrescriptionService != null)
+            {
+                _batchImportPrescriptionWorkflowProxy.Create(CurrentMasterIdentifier, new List<CopyPrescriptionDataContract>
+                {
+                    new CopyPrescriptionDataContract { PatientUniqueId = ActivePatientUniqueId, ImportedService = _disImportOptionsPrescriptionService }
+                });
+            }
+            _disImportOptionsPrescriptionService = null;
+        }
+
+        #endregion
+    }
+}
