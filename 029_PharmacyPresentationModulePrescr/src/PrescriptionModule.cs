@@ -13,6 +13,7 @@ using Infrastructure.Workflow.Client.Proxy.Prescription;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
+using Unity.Resolution;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.EventsHistory;
@@ -502,6 +503,8 @@ namespace Pharmacy.Presentation.Module.Prescription
             RegisterView<DeleteRxSignOffView>(container, regionManager, "DeleteRxSignOffRegion");
             RegisterView<ResendClaimNihbInformationView>(container, regionManager, "ResendClaimNihbInformationRegion");
             RegisterView<MoveRxParametersView>(container, regionManager, "MoveRxSearchPatientRegion");
+            RegisterView<PrescriptionEnterPriceView>(container, regionManager, "PrescriptionEnterPriceRegion");
+            RegisterView<WorkOrderSelectView>(container, regionManager, "WorkOrderSelectRegion");
             // the Rx tab of the viewport header (ShellPrescriptionView) opens the patient's Rx profile
             regionManager.RegisterViewWithRegion<ShellPrescriptionView>("ShellPrescriptionRegion");
             // the Rx toolbar (PrescriptionButtons, whose view model gives the ribbon's RxStop button its command) in the shell's left toolbar tray
@@ -556,7 +559,27 @@ namespace Pharmacy.Presentation.Module.Prescription
                     ViewProperties.CreateInstance<PrescriptionDisRefusalView>(ViewportViews.PrescriptionRefusal, EnumCanadaProvince.None, "DisRefusalRegion"))
                 .RegisterViewWithViewFactory(container,
                     ViewProperties.CreateInstance<PrescriptionDisHistoryDetailsInfoViewQC>(ViewportViews.PrescriptionRxDisHistoryDetailsInfo, EnumCanadaProvince.Quebec, "DisHistoryDetailsInfoRegion"),
-                    ViewProperties.CreateInstance<PrescriptionDisHistoryDetailsInfoView>(ViewportViews.PrescriptionRxDisHistoryDetailsInfo, EnumCanadaProvince.None, "DisHistoryDetailsInfoRegion"));
+                    ViewProperties.CreateInstance<PrescriptionDisHistoryDetailsInfoView>(ViewportViews.PrescriptionRxDisHistoryDetailsInfo, EnumCanadaProvince.None, "DisHistoryDetailsInfoRegion"))
+                .RegisterViewWithViewFactory(container,
+                    SearchCriteriaView<PrescriptionListSearchCriteriaQC>(container, EnumCanadaProvince.Quebec),
+                    SearchCriteriaView<PrescriptionListSearchCriteriaAB>(container, EnumCanadaProvince.Alberta),
+                    SearchCriteriaView<PrescriptionListSearchCriteriaNL>(container, EnumCanadaProvince.NewfoundlandAndLabrador),
+                    ViewProperties.CreateInstance<PrescriptionListSearchCriteriaON>(ViewportViews.PrescriptionDisplayRxSearchCriteria, EnumCanadaProvince.Ontario, "PrescriptionListSearchCriteriaRegion"),
+                    ViewProperties.CreateInstance<EmptyView>(ViewportViews.PrescriptionDisplayRxSearchCriteria, EnumCanadaProvince.None, "PrescriptionListSearchCriteriaRegion"));
+        }
+
+        /// <summary>
+        /// The DIS search criteria of the Rx list, for a province: the view takes that province's
+        /// search criteria view model.
+        /// </summary>
+        private static ViewProperties SearchCriteriaView<TView>(IUnityContainer container, EnumCanadaProvince province) where TView : System.Windows.UIElement
+        {
+            var viewProperties = ViewProperties.CreateInstance<TView>(ViewportViews.PrescriptionDisplayRxSearchCriteria, province, "PrescriptionListSearchCriteriaRegion");
+            viewProperties.OverrideParameters = parameters => new ResolverOverride[]
+            {
+                new DependencyOverride<IPrescriptionListSearchCriteriaViewModel>(container.Resolve<IPrescriptionListSearchCriteriaViewModel>(TypeIdentifier.GetIdentifier<IPrescriptionListSearchCriteriaViewModel>(province)))
+            };
+            return viewProperties;
         }
 
 
