@@ -44,7 +44,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
     public ILocationDetailsViewModel ServiceLocationDetails
     {
-      get { return _serviceLocationDetails.Value; }
+      get
+      {
+        // The location details close on their own Close: they are unloaded, so the editor can
+        // ask for them again.
+        if (!_serviceLocationDetails.IsValueCreated)
+        {
+          Subscribe<LocationDetailsViewModelEvent.CloseViewEvent>(_serviceLocationDetails.Value, e =>
+          {
+            ServiceLocationDetails.Unload();
+            ViewServiceLocationDetailsCommand.RaiseCanExecuteChanged();
+          });
+        }
+        return _serviceLocationDetails.Value;
+      }
     }
 
     public DelegateCommand ViewServiceLocationDetailsCommand { get; private set; }
