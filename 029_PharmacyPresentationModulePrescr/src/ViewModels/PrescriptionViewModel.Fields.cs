@@ -913,6 +913,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
 
             DisDetailDisDetailsPrescriptionIndication.SetPrescriptionIndicationData(_currentPrescriptionDataContext);
+            LoadERarPrescriptions();
             RxEventsHistory.SetEventsHistoryData(Infrastructure.DataContract.EventsHistory.Enum.ReferenceType.PrescriptionService, _currentPrescriptionDataContext == null ? Guid.Empty : DetailOriginalRxUniqueId);
         }
 

@@ -12,14 +12,17 @@ using Infrastructure.Workflow.Client.Interface;
 using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
+using Pharmacy.DataContract.TorsaTro;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription;
 using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Container.Interface.Prescription.QC;
+using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Interface;
 using Pharmacy.Presentation.PrismEvent;
+using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.ViewModel;
 using Pharmacy.Presentation.Workflow;
 using Unity;
@@ -163,6 +166,41 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 TransferUniqueId = prescriptionService.PrescriptionSpecific.Transfer.UniqueId
             });
             return true;
+        }
+
+        #endregion
+
+        #region External communication
+
+        /// <summary>The eRARs of the Rx, shown in its external communication tab.</summary>
+        public ObservableConcurrentCollection<ITorsaTroErarPrescriptionViewModel> ExternalCommunicationModuleERarErarPrescriptions
+        {
+            get { return _externalCommunicationModuleERarErarPrescriptions; }
+        }
+
+        /// <summary>
+        /// The eRARs of the loaded Rx are listed; a refreshed response of one of them lists them
+        /// again.
+        /// </summary>
+        private void LoadERarPrescriptions()
+        {
+            _externalCommunicationModuleERarErarPrescriptions.Clear();
+            if (_currentPrescriptionDataContext == null)
+            {
+                return;
+            }
+
+            _torsaTroControllerLazy.Value.ListERarByPrescription(new[] { DetailOriginalRxUniqueId }, false, response => Dispatcher.RunInUiThread(() =>
+            {
+                _externalCommunicationModuleERarErarPrescriptions.Clear();
+                foreach (var header in response?.ListErarPrescription ?? new List<TorsaTroERarPrescriptionHeaderResponseDataContract>())
+                {
+                    var erarPrescription = GetViewModelFactory<ITorsaTroErarPrescriptionViewModel>().Value;
+                    Subscribe<TorsaTroViewModelEvent.RefreshResponseEvent>(erarPrescription, e => LoadERarPrescriptions());
+                    erarPrescription.SetTorsaTroErarPrescriptionData(header);
+                    _externalCommunicationModuleERarErarPrescriptions.Add(erarPrescription);
+                }
+            }, DispatcherPriority.Normal));
         }
 
         #endregion
