@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Threading;
 using Infrastructure.Common.Enums;
 using Infrastructure.DataContract.Enum;
@@ -13,6 +14,7 @@ using Pharmacy.DataContract.DIS;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.DataContract.TorsaTro;
+using Pharmacy.DataContract.Transaction;
 using Pharmacy.DataContract.Workflow;
 using Pharmacy.DataContract.Workflow.Definition.Prescription;
 using Pharmacy.Presentation.Container.Event.Prescription;
@@ -21,6 +23,7 @@ using Pharmacy.Presentation.Container.Interface.Prescription.QC;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Interface;
+using Pharmacy.Presentation.Module.Prescription.Model;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.TorsaTro.Container.Event;
 using Pharmacy.Presentation.ViewModel;
@@ -45,6 +48,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void SubscribeRxScreenRequests(IWorkflowMessageManager workflowMessageManager)
         {
             workflowMessageManager.RegisterUiMessageBoxViewModelFactory(new[] { "Prescription.AskTotalPriceRequest" }, AskTotalPrice);
+            workflowMessageManager.RegisterUiMessageBoxViewModelFactory(new[] { "Prescription.WorkflowMessage.AddToWorkOrderRequest" }, AskWorkOrder);
             _consultPrescriptionWorkflowProxy.OnInitializeRequestData.Event += OnConsultPrescriptionRequestData;
         }
 
@@ -114,6 +118,39 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 }
             };
             EventManager.Publish(showEnterPriceEvent);
+            return null;
+        }
+
+        /// <summary>
+        /// The Rx workflow asks to which work order the Rx goes: the patient's open work orders are
+        /// read and the work order selection popup opens; its answer (the order chosen, a new one,
+        /// or cancel) answers the question. No message box shows.
+        /// </summary>
+        private UIMessageBoxViewModel AskWorkOrder(IWorkflowDataContext workflowDataContext, string requestName, WorkflowNotification workflowNotification)
+        {
+            var workOrderMessage = workflowDataContext.GetNotificationObjectOrRequestData(requestName, workflowNotification) as WorkOrderWorkflowMessage;
+            var patientUniqueId = workOrderMessage?.Patient?.UniqueId ?? ActivePatientUniqueId;
+            Task.Factory.StartNew(() => _prescriptionControllerFactory.Value.GetOpenWorkOrders(new GetOpenWorkOrdersRequestDataContract { PatientUniqueId = patientUniqueId }))
+                .ContinueWith(t => Dispatcher.RunInUiThread(() =>
+                {
+                    ShowShellRibbonMenuSmartPopupEvent showWorkOrderSelectEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<WorkOrderSelectAdditionalData, WorkOrderDataContract>
+                    {
+                        Show = true,
+                        SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelect,
+                        AdditionalData = new WorkOrderSelectAdditionalData { WorkOrders = t.Result },
+                        ResponseCallback = response =>
+                        {
+                            workflowDataContext.TryAddRequestData(requestName, new WorkflowMessage
+                            {
+                                MessageTypeResponse = response.IsCancelled ? WorkflowMessageTypeResponse.Cancel : response.Value != null ? WorkflowMessageTypeResponse.Yes : WorkflowMessageTypeResponse.No,
+                                MessageTypeListResponse = response.IsCancelled || response.Value == null ? null : new List<Guid> { response.Value.UniqueId },
+                                InputMessageText = response.IsCancelled || response.Value == null ? null : response.Value.UniqueId.ToString()
+                            });
+                            workflowDataContext.SetData(requestName);
+                        }
+                    };
+                    EventManager.Publish(showWorkOrderSelectEvent);
+                }, DispatcherPriority.Normal), TaskContinuationOptions.OnlyOnRanToCompletion);
             return null;
         }
 
