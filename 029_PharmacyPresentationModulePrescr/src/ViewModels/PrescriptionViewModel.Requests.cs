@@ -242,6 +242,66 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #endregion
 
+        #region Stakeholders
+
+        private PrescriptionServiceSignatureDataContract _otherStakeholdersSelectedStakeholder;
+        private bool _isOtherStakeholdersEditorOpen;
+
+        /// <summary>
+        /// The editor of the stakeholder chosen in the Rx's stakeholders; its save puts the
+        /// signature back among them, its save or cancel closes it.
+        /// </summary>
+        public IPrescriptionStakeHolderEditorViewModel PrescriptionStakeHolderEditorViewModel
+        {
+            get
+            {
+                if (!_prescriptionStakeHolderEditorViewModelLazy.IsValueCreated)
+                {
+                    Subscribe<StakeHoldersEditorViewModelEvent.CancelEvent>(_prescriptionStakeHolderEditorViewModelLazy.Value, e => IsOtherStakeholdersEditorOpen = false);
+                    Subscribe<StakeHoldersEditorViewModelEvent.UpdateBindingEvent>(_prescriptionStakeHolderEditorViewModelLazy.Value, e =>
+                    {
+                        OtherStakeholdersStakeholders = (OtherStakeholdersStakeholders ?? new PrescriptionServiceSignatureDataContract[0])
+                            .Select(s => ReferenceEquals(s, _otherStakeholdersSelectedStakeholder) ? e.Argument : s).ToArray();
+                        IsOtherStakeholdersEditorOpen = false;
+                    });
+                }
+                return _prescriptionStakeHolderEditorViewModelLazy.Value;
+            }
+        }
+
+        /// <summary>The stakeholder chosen in the Rx's stakeholders opens in the editor.</summary>
+        public PrescriptionServiceSignatureDataContract OtherStakeholdersSelectedStakeholder
+        {
+            get { return _otherStakeholdersSelectedStakeholder; }
+            set
+            {
+                _otherStakeholdersSelectedStakeholder = value;
+                RaisePropertyChanged("OtherStakeholdersSelectedStakeholder");
+                if (value != null)
+                {
+                    PrescriptionStakeHolderEditorViewModel.SetCurrentPrescriptionServiceSignature(value);
+                    IsOtherStakeholdersEditorOpen = true;
+                }
+            }
+        }
+
+        /// <summary>Whether the stakeholder editor is open.</summary>
+        public bool IsOtherStakeholdersEditorOpen
+        {
+            get { return _isOtherStakeholdersEditorOpen; }
+            set
+            {
+                if (_isOtherStakeholdersEditorOpen == value)
+                {
+                    return;
+                }
+                _isOtherStakeholdersEditorOpen = value;
+                RaisePropertyChanged("IsOtherStakeholdersEditorOpen");
+            }
+        }
+
+        #endregion
+
         #region DIS panes
 
         /// <summary>The Rx whose import options are open.</summary>
