@@ -7,6 +7,8 @@ using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.DataContract.Prescription.Enum;
 using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Event.Prescription;
+using Pharmacy.Presentation.Container.Interface.Prescription;
 using Pharmacy.Presentation.Model;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.Interface;
@@ -29,6 +31,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private string _patientName;
         private bool _isShowEditor;
         private bool _isExistSignOff;
+        private readonly Lazy<IPrescriptionStakeHolderEditorViewModel> _stakeHolderEditor;
+        private PrescriptionStakeholderGridViewItemModel _selectedStep;
 
         #endregion
 
@@ -40,6 +44,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _controller = new Lazy<IPrescriptionStakeholderController>(controller);
             Steps = new ObservableCollection<PrescriptionStakeholderGridViewItemModel>();
 
+            _stakeHolderEditor = GetViewModelFactory<IPrescriptionStakeHolderEditorViewModel>();
             OkCommand = new DelegateCommand(OkCommandExecute);
             CancelCommand = new DelegateCommand(CancelCommandExecute);
 
@@ -95,6 +100,57 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// True when the selected prescriptions already hold sign-offs.
         /// </summary>
+        /// <summary>
+        /// The sign-off of the chosen step, in the editor popup; its save keeps the sign-off, its
+        /// save or cancel closes it.
+        /// </summary>
+        public IPrescriptionStakeHolderEditorViewModel StakeHolderEditor
+        {
+            get
+            {
+                if (!_stakeHolderEditor.IsValueCreated)
+                {
+                    Subscribe<StakeHoldersEditorViewModelEvent.CancelEvent>(_stakeHolderEditor.Value, e => IsShowEditor = false);
+                    Subscribe<StakeHoldersEditorViewModelEvent.UpdateBindingEvent>(_stakeHolderEditor.Value, e =>
+                    {
+                        if (e.Argument is PrescriptionServiceSignatureChangedDataContract signOff && _selectedStep != null)
+                        {
+                            _signOffs.RemoveAll(s => s.Type == signOff.Type);
+                            _signOffs.Add(signOff);
+                            _selectedStep.SetCurrentPrescriptionServiceSignature(signOff);
+                        }
+                        IsShowEditor = false;
+                    });
+                }
+                return _stakeHolderEditor.Value;
+            }
+        }
+
+        /// <summary>A step the user may sign opens its sign-off (the one already made here, else a new one) in the editor.</summary>
+        public PrescriptionStakeholderGridViewItemModel SelectedStep
+        {
+            get => _selectedStep;
+            set
+            {
+                _selectedStep = value;
+                RaisePropertyChanged(() => SelectedStep);
+                if (value == null || !value.HavePermissionTo)
+                    return;
+
+                var activeUser = ViewModelFactory.ApplicationContext.ActiveUser;
+                var signOff = _signOffs.FirstOrDefault(s => s.Type == value.Type) ?? new PrescriptionServiceSignatureChangedDataContract
+                {
+                    Type = value.Type,
+                    State = SignatureState.Active,
+                    UserUniqueId = activeUser.UserUid,
+                    UserFullName = activeUser.FullName,
+                    Date = DateTime.UtcNow
+                };
+                StakeHolderEditor.SetCurrentPrescriptionServiceSignature(signOff);
+                IsShowEditor = true;
+            }
+        }
+
         public bool IsExistSignOff
         {
             get => _isExistSignOff;
