@@ -50,6 +50,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             workflowMessageManager.RegisterUiMessageBoxViewModelFactory(new[] { "Prescription.AskTotalPriceRequest" }, AskTotalPrice);
             workflowMessageManager.RegisterUiMessageBoxViewModelFactory(new[] { "Prescription.WorkflowMessage.AddToWorkOrderRequest" }, AskWorkOrder);
             _consultPrescriptionWorkflowProxy.OnInitializeRequestData.Event += OnConsultPrescriptionRequestData;
+            _consultPrescriptionWorkflowProxy.OnComplete.Event += (sender, e) =>
+            {
+                _consultPrescriptionContext = null;
+                RefreshSaveCancel();
+            };
         }
 
         /// <summary>
@@ -161,6 +166,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private void OnConsultPrescriptionRequestData(object sender, InitializeRequestDataEventArgs e)
         {
             _consultPrescriptionContext = e.WorkflowDataContext;
+            RefreshSaveCancel();
             var locationDetails = e.RequestDataContract?.DefaultValue as DisServiceLocationDetailResponseDataContract;
             if (e.RequestName == ConsultPrescriptionWorkflowDefinition.DisShowLocationDetailRequest && locationDetails != null)
             {
