@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
@@ -101,38 +102,34 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// The Rx workflow asks for the total price: the price entry popup opens, and its OK answers
-        /// the workflow's notification with the price. No message box shows.
+        /// The Rx workflow asks for the total price: its question shows as its message box and the
+        /// price entry popup opens; the price entered (or the cancel) answers the question.
         /// </summary>
         private UIMessageBoxViewModel AskTotalPrice(IWorkflowDataContext workflowDataContext, string requestName, WorkflowNotification workflowNotification)
         {
+            var messageBox = MessageHelper.Convert(workflowDataContext, requestName, null, null, workflowNotification);
             ShowShellRibbonMenuSmartPopupEvent showEnterPriceEvent = new ShowShellRibbonMenuSmartPopupEventWithResponseCallback<decimal?>
             {
                 Show = true,
                 SmartPopupType = ShellRibbonMenuSmartPopupType.PrescriptionEnterPrice,
-                ResponseCallback = response =>
+                ResponseCallback = response => AnswerQuestion(messageBox, workflowDataContext, requestName, new WorkflowMessage
                 {
-                    if (!response.IsCancelled && workflowNotification != null)
-                    {
-                        workflowDataContext.ManageNotificationAsync(new WorkflowManageNotificationRequest
-                        {
-                            WorkflowInstanceId = workflowNotification.WorkflowInstanceId,
-                            DataContract = new WorkflowNotificationResponse<decimal?>(response.Value) { NotificationId = workflowNotification.NotificationId }
-                        });
-                    }
-                }
+                    MessageTypeResponse = response.IsCancelled ? WorkflowMessageTypeResponse.Cancel : WorkflowMessageTypeResponse.Ok,
+                    InputMessageText = response.IsCancelled ? null : response.Value?.ToString(CultureInfo.InvariantCulture)
+                })
             };
             EventManager.Publish(showEnterPriceEvent);
-            return null;
+            return messageBox;
         }
 
         /// <summary>
-        /// The Rx workflow asks to which work order the Rx goes: the patient's open work orders are
-        /// read and the work order selection popup opens; its answer (the order chosen, a new one,
-        /// or cancel) answers the question. No message box shows.
+        /// The Rx workflow asks to which work order the Rx goes: its question shows as its message
+        /// box, the patient's open work orders are read and the work order selection popup opens;
+        /// its answer (the order chosen, a new one, or cancel) answers the question.
         /// </summary>
         private UIMessageBoxViewModel AskWorkOrder(IWorkflowDataContext workflowDataContext, string requestName, WorkflowNotification workflowNotification)
         {
+            var messageBox = MessageHelper.Convert(workflowDataContext, requestName, null, null, workflowNotification);
             var workOrderMessage = workflowDataContext.GetNotificationObjectOrRequestData(requestName, workflowNotification) as WorkOrderWorkflowMessage;
             var patientUniqueId = workOrderMessage?.Patient?.UniqueId ?? ActivePatientUniqueId;
             Task.Factory.StartNew(() => _prescriptionControllerFactory.Value.GetOpenWorkOrders(new GetOpenWorkOrdersRequestDataContract { PatientUniqueId = patientUniqueId }))
@@ -143,20 +140,34 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         Show = true,
                         SmartPopupType = ShellRibbonMenuSmartPopupType.WorkOrderSelect,
                         AdditionalData = new WorkOrderSelectAdditionalData { WorkOrders = t.Result },
-                        ResponseCallback = response =>
+                        ResponseCallback = response => AnswerQuestion(messageBox, workflowDataContext, requestName, new WorkflowMessage
                         {
-                            workflowDataContext.TryAddRequestData(requestName, new WorkflowMessage
-                            {
-                                MessageTypeResponse = response.IsCancelled ? WorkflowMessageTypeResponse.Cancel : response.Value != null ? WorkflowMessageTypeResponse.Yes : WorkflowMessageTypeResponse.No,
-                                MessageTypeListResponse = response.IsCancelled || response.Value == null ? null : new List<Guid> { response.Value.UniqueId },
-                                InputMessageText = response.IsCancelled || response.Value == null ? null : response.Value.UniqueId.ToString()
-                            });
-                            workflowDataContext.SetData(requestName);
-                        }
+                            MessageTypeResponse = response.IsCancelled ? WorkflowMessageTypeResponse.Cancel : response.Value != null ? WorkflowMessageTypeResponse.Yes : WorkflowMessageTypeResponse.No,
+                            MessageTypeListResponse = response.IsCancelled || response.Value == null ? null : new List<Guid> { response.Value.UniqueId },
+                            InputMessageText = response.IsCancelled || response.Value == null ? null : response.Value.UniqueId.ToString()
+                        })
                     };
                     EventManager.Publish(showWorkOrderSelectEvent);
                 }, DispatcherPriority.Normal), TaskContinuationOptions.OnlyOnRanToCompletion);
-            return null;
+            return messageBox;
+        }
+
+        /// <summary>
+        /// A popup's answer goes back as its question's message box would send it: through the
+        /// notification when there is one, else as the request's data; then the box is done.
+        /// </summary>
+        private static void AnswerQuestion(UIMessageBoxViewModel messageBox, IWorkflowDataContext workflowDataContext, string requestName, WorkflowMessage answer)
+        {
+            if (messageBox?.ManageNotification != null)
+            {
+                messageBox.ManageNotification(answer);
+            }
+            else
+            {
+                workflowDataContext.TryAddRequestData(requestName, answer);
+                workflowDataContext.SetData(requestName);
+            }
+            messageBox?.PostExecutionCallBack?.Invoke(messageBox);
         }
 
         /// <summary>
