@@ -284,6 +284,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             // The Rx list is a dependent instance of this screen: the Rx chosen in it is loaded here.
             Subscribe<PrescriptionListViewModelEvent.SelectedPrescription>(PrescriptionListLazy.Value, OnPrescriptionListSelectedPrescription);
+            SubscribePrescriptionListEvents();
+            SubscribeRxScreenRequests(workflowMessageManager);
 
             // The Rx ribbon (PrescriptionViewModel.Ribbon.cs): workflow starts, the ribbon's popups
             // and the answers of those popups.
@@ -476,6 +478,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The prescription service of the screen as it stands, or null when no prescription is shown.</summary>
         protected PrescriptionServiceDataContract RebuildPrescriptionServiceBeforeSave()
         {
+            if (_disDetailDisDetailsPrescriptionIndicationLazy.IsValueCreated)
+            {
+                (DisDetailDisDetailsPrescriptionIndication as PrescriptionIndicationViewModel)?.AssignPrescriptionDataContext();
+            }
             var prescriptionDataContext = PrescriptionDataContext;
             return prescriptionDataContext == null
                 ? null
@@ -610,6 +616,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
+            if (AnswerPrescriptionCheckRequest(e))
+            {
+                return;
+            }
+
             var prescriptionService = RebuildPrescriptionServiceBeforeSave();
             if (prescriptionService != null)
             {
@@ -715,14 +726,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private bool CanCancelSavePrescription()
         {
-            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext);
+            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext)
+                || _consultPrescriptionContext != null;
         }
 
         private void CancelSavePrescription()
         {
-            if (CanCancelSavePrescription())
+            if (CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext))
             {
                 CurrentPrescriptionWorkflowProxy.CancelSavePrescription(_currentContext);
+            }
+            else
+            {
+                CancelConsultPrescription();
             }
         }
 
@@ -898,6 +914,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     images => Dispatcher.RunInUiThread(() => OtherScannedImagesBrowserViewModel.SetPrescriptionScannedImagesBrowserViewModelData(images == null ? null : images.ToArray(), null), DispatcherPriority.Normal));
             }
 
+            DisDetailDisDetailsPrescriptionIndication.SetPrescriptionIndicationData(_currentPrescriptionDataContext);
+            LoadERarPrescriptions();
             RxEventsHistory.SetEventsHistoryData(Infrastructure.DataContract.EventsHistory.Enum.ReferenceType.PrescriptionService, _currentPrescriptionDataContext == null ? Guid.Empty : DetailOriginalRxUniqueId);
         }
 
@@ -7540,6 +7558,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 if (Equals(_isRxStopped, value)) return;
                 _isRxStopped = value;
                 RaisePropertyChanged("IsRxStopped");
+                if (value)
+                {
+                    OpenDetailIdentificationDiscontinuationReason();
+                }
             }
         }
 
