@@ -233,6 +233,18 @@ namespace Pharmacy.Presentation.ViewModel
             dataContract = Binding;
         }
 
+        /// <summary>
+        /// Writes the deliveries, their total and the status into the Rx whose balance owing is managed.
+        /// </summary>
+        public void AssignPrescriptionService(PrescriptionServiceDataContract prescriptionService, BalanceOwingStatus status)
+        {
+            var balanceOwing = new PrescriptionServiceBalanceOwingDataContract();
+            AssignDataContext(ref balanceOwing);
+            prescriptionService.PrescriptionServiceSpecific.BalanceOwing = balanceOwing;
+            prescriptionService.PrescriptionServiceSpecific.BalanceOwingStatus = status;
+            prescriptionService.PrescriptionServiceSpecific.BalanceOwingTotalQtyIssued = balanceOwing.Items.TotalQtyIssued();
+        }
+
         #endregion
     }
 }

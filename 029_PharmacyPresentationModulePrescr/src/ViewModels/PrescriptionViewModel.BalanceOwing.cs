@@ -72,11 +72,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>The Rx with its deliveries answers the workflow's request, which is then saved.</summary>
         private void SaveManageBalanceOwing(Pharmacy.DataContract.Common.BalanceOwingStatus status)
         {
-            var balanceOwing = new PrescriptionServiceBalanceOwingDataContract();
-            DetailQuantitiesBalanceOwingViewModel.AssignDataContext(ref balanceOwing);
-            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwing = balanceOwing;
-            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwingStatus = status;
-            _balanceOwingPrescriptionService.PrescriptionServiceSpecific.BalanceOwingTotalQtyIssued = balanceOwing.Items.TotalQtyIssued();
+            DetailQuantitiesBalanceOwingViewModel.AssignPrescriptionService(_balanceOwingPrescriptionService, status);
             _balanceOwingContext.TryAddRequestData(ManageBalanceOwingWorkflowDefinition.PrescriptionServiceDataContractRequest, _balanceOwingPrescriptionService);
             _manageBalanceOwingWorkflowProxy.SaveManageBalanceOwing(_balanceOwingContext);
             IsDetailQuantitiesBalanceOwingOpen = false;

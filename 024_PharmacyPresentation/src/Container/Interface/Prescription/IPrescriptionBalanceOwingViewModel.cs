@@ -23,6 +23,10 @@ namespace Pharmacy.Presentation.Container.Interface.Prescription
     /// </summary>
     void CompleteBinding(PrescriptionDataContext prescription, string rxAlreadyInUseMessage);
     /// <summary>
+    /// Writes the deliveries, their total and the status into the Rx whose balance owing is managed.
+    /// </summary>
+    void AssignPrescriptionService(PrescriptionServiceDataContract prescriptionService, DataContract.Common.BalanceOwingStatus status);
+    /// <summary>
     /// A null index means no image is selected. Thumbnails are keyed by Guid, and resetCurrentImage
     /// forces the current image to reset.
     /// </summary>
