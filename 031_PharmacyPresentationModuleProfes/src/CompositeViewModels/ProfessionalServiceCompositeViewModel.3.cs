@@ -314,6 +314,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
             _printIncomeTaxReceiptCommand.RaiseCanExecuteChanged();
 
             _applyPriceCommand.RaiseCanExecuteChanged();
+            _addInterventionAuthorizationCodeCommand.RaiseCanExecuteChanged();
             _createClinicalServiceCommand.RaiseCanExecuteChanged();
             _createClinicalServiceRxConsultActionTempCommand.RaiseCanExecuteChanged();
             _createOldAdministrativeServiceCommand.RaiseCanExecuteChanged();

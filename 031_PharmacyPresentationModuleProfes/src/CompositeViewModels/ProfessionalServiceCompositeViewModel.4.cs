@@ -78,6 +78,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         private readonly DelegateCommand _printIncomeTaxReceiptCommand;
         private readonly DelegateCommand _printCustomLabelCommand;
         private readonly DelegateCommand _applyPriceCommand;
+        private readonly DelegateCommand _addInterventionAuthorizationCodeCommand;
         private readonly DelegateCommand _createClinicalServiceCommand;
         private readonly DelegateCommand _createOldAdministrativeServiceCommand;
         private readonly DelegateCommand _rxPatientPortalAddClinicalServiceCommand;
@@ -155,6 +156,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         public ICommand PrintIncomeTaxReceiptCommand => _printIncomeTaxReceiptCommand;
         public ICommand PrintCustomLabelCommand => _printCustomLabelCommand;
         public ICommand ProfessionalServicesApplyPriceCommand => _applyPriceCommand;
+        public ICommand ProfessionalServicesAddInterventionAuthorizationCodeCommand => _addInterventionAuthorizationCodeCommand;
         public ICommand ProfessionalServicesAddClinicalServiceCommand => _createClinicalServiceCommand;
         public ICommand ProfessionalServicesCreateOldAdministrativeServiceCommand => _createOldAdministrativeServiceCommand;
         public ICommand RxPatientPortalAddClinicalServiceCommand => _rxPatientPortalAddClinicalServiceCommand;
@@ -669,6 +671,22 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
         {
             return IsSavedServiceShown() && !IsDeleted(CurrentProfessionalService)
                 && CurrentProfessionalService.ProfessionalServiceSource == ProfessionalServiceSource.AdministrativeService;
+        }
+
+        /// <summary>
+        /// Opens the special-consideration editor of the shown service, whose codes are saved with it.
+        /// </summary>
+        private void AddInterventionAuthorizationCodeCommandExecute()
+        {
+            EventManager.Publish(new ShowSpecialConsiderationsEditorEvent());
+        }
+
+        /// <summary>
+        /// A service is shown in a create or update workflow of the screen.
+        /// </summary>
+        private bool AddInterventionAuthorizationCodeCommandCanExecute()
+        {
+            return Visible && CurrentProfessionalService != null && !IsDeleted(CurrentProfessionalService) && _currentContext != null;
         }
 
         #endregion

@@ -121,6 +121,8 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.CompositeViewModels
 
             _applyPriceCommand = new DelegateCommand(ApplyPriceCommandExecute, ApplyPriceCommandCanExecute);
 
+            _addInterventionAuthorizationCodeCommand = new DelegateCommand(AddInterventionAuthorizationCodeCommandExecute, AddInterventionAuthorizationCodeCommandCanExecute);
+
             _createClinicalServiceCommand = new DelegateCommand(CreateClinicalServiceCommandExecute, CreateProfessionalServiceCommandCanExecute);
 
             _createOldAdministrativeServiceCommand = new DelegateCommand(CreateOldAdministrativeServiceCommandExecute, CreateOldAdministrativeServiceCommandCanExecute);

@@ -82,6 +82,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 			EventManager.Subscribe<ProfessionalServiceSelectedEvent>(OnProfessionalServiceSelected);
 			EventManager.Subscribe<DeleteAttachedImageEvent>(OnDeleteAttachedImage);
 			EventManager.Subscribe<ShowAttachedImagesEvent>(OnShowAttachedImages);
+			EventManager.Subscribe<ShowSpecialConsiderationsEditorEvent>(OnShowSpecialConsiderationsEditor);
 			EventManager.Subscribe<ScannedImageDetachedEvent>(OnScannedImageDetached);
 			EventManager.Subscribe<DisplayProfessionalServiceEvent>(OnDisplayProfessionalServiceEvent);
 
@@ -846,6 +847,19 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 					}
 				};
 				EventManager.Publish(event2);
+			}
+		}
+
+		/// <summary>
+		/// The ribbon's intervention/authorization code opens the special-consideration editor of the
+		/// shown service on its special-consideration tab, while its special considerations can be edited.
+		/// </summary>
+		private void OnShowSpecialConsiderationsEditor(ShowSpecialConsiderationsEditorEvent e)
+		{
+			if (IsProfessionalServiceViewActive && IsSpecialConsiderationEnabled)
+			{
+				SelectedTabIndex = OtherDetailTabIndex;
+				SpecialConsiderationsGridViewModel.ShowSpecialConsiderationsEditor(SpecialConsiderationsGridViewModel.PatientThirdParties, null);
 			}
 		}
 
