@@ -761,6 +761,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 								: value.ProductExpirationDate.Value.ToLocalTime();
 							DetailProductRxLegalStatus = value.RxLegalStatus;
 							DetailProductCompound = value.Compound;
+							DetailProductCompoundExpirationDate = value.Compound == null || value.Compound.ExpirationDuration == null
+								? default(DateTime?)
+								: DetailProductCompoundExpirationBaseDate.AddDays(value.Compound.ExpirationDuration.Value);
 							DetailProductIsProductGenericImageVisible = value.IsProductGenericImageVisible;
 							DetailProductGenericCode = value.GenericCode;
 							DetailProductOralSolid = value.OralSolid;

@@ -440,7 +440,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 {
                     Detail = Detail,
                     Other = Other,
-                    Transfer = _currentPrescriptionDataContext.Transfer,
+                    Transfer = AssignTransferTransferOut(_currentPrescriptionDataContext.Transfer),
                     DisDetail = DisDetail,
                     ExternalModule = ExternalModule,
                     ExternalCommunicationModule = ExternalCommunicationModule,
@@ -460,11 +460,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         DisDetail = value.DisDetail;
                         ExternalModule = value.ExternalModule;
                         ExternalCommunicationModule = value.ExternalCommunicationModule;
+                        LoadTransferTransferOut(value.Transfer);
                         _isPrescriptionDataContextChanging = false;
                     }
                 }
 
                 ProvincePrescriptionDataContextChanged();
+                LoadDetailLists();
+                LoadDetailProductProductPackDescriptionText();
                 ResetScrollPrescriptionView?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -3069,7 +3072,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     TxNumber = DetailIdentificationTxNumber,
                     OriginalRxNumber = DetailIdentificationOriginalRxNumber,
                     WrittenDate = DetailIdentificationWrittenDate,
-                    ServiceDate = DetailIdentificationServiceDate,
+                    ServiceDate = DetailIdentificationIsDeferred ? null : DetailIdentificationServiceDate,
                     RxExpiryDate = DetailIdentificationRxExpiryDate,
                     Attribute = DetailIdentificationAttribute,
                     DUROptions = DetailIdentificationDUROptions,
@@ -3135,6 +3138,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     DetailIdentificationProductSubstitutionReason = value.ProductSubstitutionReason;
                     DetailIdentificationProductSubstitution = value.ProductSubstitution;
                     DetailIdentificationRxStatus = value.RxStatus;
+                    DetailIdentificationIsDeferred = !value.ServiceDate.HasValue;
+                    _isRxStopped = value.RxStatus == RxStatus.Stopped;
+                    RaisePropertyChanged("IsRxStopped");
                     DetailIdentificationRxStatusDetail = value.RxStatusDetail;
                     DetailIdentificationRxStatusDateTime = value.RxStatusDateTime;
                     DetailIdentificationRxStatusPrescriber = value.RxStatusPrescriber;
@@ -7537,7 +7543,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region PrescriptionDetailView, PrescriptionXferView and the admin-service detail and deprescribing views
 
-        /// <summary>The Rx is deferred.</summary>
+        /// <summary>The Rx is deferred: it has no service date, and is saved without one.</summary>
         public bool DetailIdentificationIsDeferred
         {
             get { return _detailIdentificationIsDeferred; }
@@ -7549,7 +7555,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        /// <summary>The Rx is stopped.</summary>
+        /// <summary>The Rx is stopped: its Rx status is Stopped.</summary>
         public bool IsRxStopped
         {
             get { return _isRxStopped; }
@@ -7558,6 +7564,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 if (Equals(_isRxStopped, value)) return;
                 _isRxStopped = value;
                 RaisePropertyChanged("IsRxStopped");
+                DetailIdentificationRxStatus = value ? RxStatus.Stopped : RxStatus.None;
                 if (value)
                 {
                     OpenDetailIdentificationDiscontinuationReason();
@@ -7583,7 +7590,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get { return _detailIdentificationTreatmentTypeList; }
         }
 
-        /// <summary>The compound's expiration date.</summary>
+        /// <summary>The compound's expiration date: its expiration duration counted from the service (else written) date.</summary>
         public DateTime? DetailProductCompoundExpirationDate
         {
             get { return _detailProductCompoundExpirationDate; }
@@ -7592,6 +7599,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 if (Equals(_detailProductCompoundExpirationDate, value)) return;
                 _detailProductCompoundExpirationDate = value;
                 RaisePropertyChanged("DetailProductCompoundExpirationDate");
+                if (DetailProductCompound != null)
+                {
+                    DetailProductCompound.ExpirationDuration = value == null ? (short?)null : (short)value.Value.Date.Subtract(DetailProductCompoundExpirationBaseDate).Days;
+                }
             }
         }
 

@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using System.Windows.Threading;
+using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Enum;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
+
+namespace Pharmacy.Presentation.Module.Prescription.ViewModels
+{
+    public partial class PrescriptionViewModel
+    {
+        #region Detail inputs and lists
+
+        private bool _areDetailListsLoaded;
+
+        /// <summary>The date that the compound's expiration duration counts from: the service date, else the written date.</summary>
+        private DateTime DetailProductCompoundExpirationBaseDate
+        {
+            get { return (DetailIdentificationServiceDate ?? DetailIdentificationWrittenDate ?? DateTime.MinValue).Date; }
+        }
+
+        /// <summary>The patient-support programs to choose from.</summary>
+        public ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> DetailAdminServPatientSupportProgramSupportProgramList
+        {
+            get { return _detailAdminServPatientSupportProgramSupportProgramList; }
+        }
+
+        /// <summary>The chosen patient-support program.</summary>
+        public Nullable<Guid> DetailAdminServPatientSupportProgramSupportProgram
+        {
+            get { return _detailAdminServPatientSupportProgramSupportProgram; }
+            set
+            {
+                if (Equals(_detailAdminServPatientSupportProgramSupportProgram, value)) return;
+                _detailAdminServPatientSupportProgramSupportProgram = value;
+                RaisePropertyChanged("DetailAdminServPatientSupportProgramSupportProgram");
+            }
+        }
+
+        /// <summary>
+        /// The treatment types (the province's list) and the administrative services' deprescribing
+        /// services, vaccines and patient-support programs (the products of their categories), read once.
+        /// </summary>
+        private void LoadDetailLists()
+        {
+            if (_areDetailListsLoaded)
+            {
+                return;
+            }
+            _areDetailListsLoaded = true;
+
+            _prescriptionDetailControllerLazy.Value.ReadList(
+                new ReadListArgumentDataContract { Province = ViewModelFactory.ApplicationContext.ActiveProvince, StandardLists = new[] { StandardList.TreatmentType } },
+                list => Dispatcher.RunInUiThread(() =>
+                {
+                    _detailIdentificationTreatmentTypeList = list == null ? null : list.Items;
+                    RaisePropertyChanged("DetailIdentificationTreatmentTypeList");
+                }, DispatcherPriority.Normal));
+
+            LoadDetailAdminServProducts(ProductCategory.Deprescribing, _detailAdminServDeprescribingAdminDeprescribingServiceList);
+            LoadDetailAdminServProducts(ProductCategory.VaccineAdministration, _detailAdminServVaccineAdministeredVaccineList);
+            LoadDetailAdminServProducts(ProductCategory.PatientSupportProgram, _detailAdminServPatientSupportProgramSupportProgramList);
+        }
+
+        /// <summary>Fills an administrative service's list with the products of its category.</summary>
+        private void LoadDetailAdminServProducts(ProductCategory productCategory, ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> list)
+        {
+            _prescriptionProductCategoryControllerLazy.Value.ReadAllByProductCategories(new[] { productCategory },
+                products => Dispatcher.RunInUiThread(() =>
+                {
+                    list.Clear();
+                    list.AddRange(products ?? Enumerable.Empty<ReadAllByProductCategoriesResultDataContract>());
+                }, DispatcherPriority.Normal));
+        }
+
+        /// <summary>The loaded Rx's pack description, read with its product pack.</summary>
+        private void LoadDetailProductProductPackDescriptionText()
+        {
+            DetailProductProductPackDescriptionText = null;
+            if (_currentPrescriptionDataContext == null || DetailProductProductPackUniqueId == Guid.Empty)
+            {
+                return;
+            }
+
+            _prescriptionDetailControllerLazy.Value.GetPrescriptionDetail(
+                new ReloadPrescriptionDetailParam { ProductPackUniqueId = DetailProductProductPackUniqueId, RxStatusDetail = DetailIdentificationRxStatusDetail, Language = ViewModelFactory.ApplicationContext.ActivePatientLanguage },
+                result => Dispatcher.RunInUiThread(() => DetailProductProductPackDescriptionText = result == null || result.ProductPack == null ? null : result.ProductPack.PackFullDescription, DispatcherPriority.Normal));
+        }
+
+        /// <summary>The loaded Rx's transfer out: its completion, the receiving pharmacy's fax and DIS location, and its date.</summary>
+        private void LoadTransferTransferOut(RxTransferDataContext transfer)
+        {
+            var transferOut = transfer == null ? null : transfer.TransferOut;
+            TransferTransferOutComplete = transferOut != null && transferOut.Complete;
+            TransferTransferOutEstablishmentFaxNumber = transferOut == null ? null : transferOut.EstablishmentFaxNumber;
+            TransferTransferOutTransferDate = transferOut == null ? default(DateTime) : transferOut.TransferDate;
+            TransferTransferOutEstablishmentDisLocationId = transferOut == null ? null : transferOut.EstablishmentDisLocationId;
+        }
+
+        /// <summary>The transfer out's inputs go back to the loaded Rx's transfer before a save.</summary>
+        private RxTransferDataContext AssignTransferTransferOut(RxTransferDataContext transfer)
+        {
+            if (transfer != null && transfer.TransferOut != null)
+            {
+                transfer.TransferOut.Complete = TransferTransferOutComplete;
+                transfer.TransferOut.EstablishmentFaxNumber = TransferTransferOutEstablishmentFaxNumber;
+                transfer.TransferOut.TransferDate = TransferTransferOutTransferDate;
+                transfer.TransferOut.EstablishmentDisLocationId = TransferTransferOutEstablishmentDisLocationId;
+            }
+            return transfer;
+        }
+
+        #endregion
+    }
+}
