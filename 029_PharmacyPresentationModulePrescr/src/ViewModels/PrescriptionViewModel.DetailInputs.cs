@@ -3,9 +3,11 @@ using System.Linq;
 using System.Windows.Threading;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.Enum;
+using Pharmacy.DataContract.Patient;
 using Pharmacy.DataContract.Prescription;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
+using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
@@ -37,6 +39,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _detailAdminServPatientSupportProgramSupportProgram = value;
                 RaisePropertyChanged("DetailAdminServPatientSupportProgramSupportProgram");
             }
+        }
+
+        /// <summary>The accounts that the Rx can be charged to.</summary>
+        public ObservableConcurrentCollection<AccountViewModel> OtherDetailAccounts
+        {
+            get { return _otherDetailAccounts ?? (_otherDetailAccounts = new ObservableConcurrentCollection<AccountViewModel>()); }
+        }
+
+        /// <summary>The active patient's accounts, and no account, for the loaded Rx.</summary>
+        private void LoadOtherDetailAccounts()
+        {
+            OtherDetailAccounts.Clear();
+            OtherDetailAccounts.AddRange((ViewModelFactory.ApplicationContext.ActivePatient?.AccountCollection ?? new AccountDataContract[0]).Select(account => new AccountViewModel(account.UniqueId, account.Type)));
+            OtherDetailAccounts.Add(new AccountViewModel());
         }
 
         /// <summary>

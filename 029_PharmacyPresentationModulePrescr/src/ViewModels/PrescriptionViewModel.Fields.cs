@@ -468,6 +468,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 ProvincePrescriptionDataContextChanged();
                 LoadDetailLists();
                 LoadDetailProductProductPackDescriptionText();
+                LoadOtherDetailAccounts();
                 ResetScrollPrescriptionView?.Invoke(this, EventArgs.Empty);
             }
         }
