@@ -172,7 +172,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>
         /// The consult Rx workflow hands back the details of the DIS location that the dispenses
-        /// editor asked for (DisShowLocationDetailRequest): the editor shows them.
+        /// editor asked for (DisShowLocationDetailRequest): the editor shows them. Its DIS Rx detail
+        /// (DisDisplayPrescriptionDetailInformation) loads the dispenses editor and opens it.
         /// </summary>
         private void OnConsultPrescriptionRequestData(object sender, InitializeRequestDataEventArgs e)
         {
@@ -182,6 +183,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (e.RequestName == ConsultPrescriptionWorkflowDefinition.DisShowLocationDetailRequest && locationDetails != null)
             {
                 Dispatcher.RunInUiThread(() => PrescriptionDispensesEditorViewModel.LoadLocationDetails(locationDetails), DispatcherPriority.Normal);
+            }
+
+            var prescriptionDetail = e.RequestDataContract?.DefaultValue as WorkingWorkflowDataContract<PrescriptionServiceDataContract>;
+            if (e.RequestName == ConsultPrescriptionWorkflowDefinition.DisDisplayPrescriptionDetailInformation && prescriptionDetail?.DataContract != null)
+            {
+                Dispatcher.RunInUiThread(() =>
+                {
+                    PrescriptionDispensesEditorViewModel.Load(new DisPrescriptionDetailResponseDataContract { Prescription = prescriptionDetail.DataContract });
+                    DisDetailInformationIsDispenseEditorVisible = true;
+                }, DispatcherPriority.Normal);
             }
         }
 
