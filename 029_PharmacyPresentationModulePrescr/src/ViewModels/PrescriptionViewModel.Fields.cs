@@ -532,6 +532,32 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             UpdateDetailPricingBaseCostDescription();
             InternalUpdateDetailPricingUnitCost();
             UpdateAllPricingDetails(PricingCalculationComponents.None, true);
+            if (prescriptionDetailChangedArgument.Prices != null && prescriptionDetailChangedArgument.Prices.All(p => p.PriceType != PriceType.Unitary || !p.PriceValue.HasValue))
+            {
+                _prescriptionDetailControllerLazy.Value.ReadPack(prescriptionDetailChangedArgument.ProductPackUniqueId, pack => Dispatcher.RunInUiThread(() => OpenPraModal(prescriptionDetailChangedArgument, pack), DispatcherPriority.Normal));
+            }
+        }
+
+        /// <summary>
+        /// A pack without a valued unitary price asks for its PRA, as the compound's ingredients do:
+        /// the PRA popup opens over the pack, its formats and the Rx unit's format chosen.
+        /// </summary>
+        private void OpenPraModal(PrescriptionDetailChangedArgument prescriptionDetailChangedArgument, PackDataContract pack)
+        {
+            var praModal = DetailProductPrescriptionPraModalViewModel;
+            praModal.CreatePRAValue = null;
+            praModal.ProductPackUniqueId = prescriptionDetailChangedArgument.ProductPackUniqueId;
+            praModal.ProductName = DetailProductProductName;
+            praModal.ProductIdentifier = DetailProductProductIdentifier;
+            praModal.MedicationPackSize = DetailProductMedicationPackSize;
+            praModal.MedicationForm = prescriptionDetailChangedArgument.MedicationForm;
+            praModal.MedicationStrength = DetailProductMedicationStrength;
+            praModal.MedicationSupplier = prescriptionDetailChangedArgument.SupplierName;
+            praModal.Formats = new ObservableCollection<EnumViewModel<PackSizeDataContract>>((pack.PackSizes ?? new PackSizeDataContract[0]).Select(p => new EnumViewModel<PackSizeDataContract> { Text = p.PackUnit.Name.Current, Value = p }));
+            praModal.SelectedPackSize = praModal.Formats.First(p => p.Value.Level == pack.PrescriptionUnitLevel.Value).Value;
+            praModal.BiggestPackSizeLevel = praModal.Formats.OrderBy(f => f.Value.Level).Last().Value;
+            praModal.MedicationPackagingFormat = praModal.BiggestPackSizeLevel.PackUnit.Name.Current;
+            DetailProductIsPraModalVisible = true;
         }
 
         #endregion
