@@ -313,6 +313,8 @@ namespace Pharmacy.Presentation.Module.Patient
 				.Union(ViewProperties.CreateInstance<PatientSearchDisView>(ViewportViews.PatientDisSearch,
 					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSearchDisRegion"))
 				.ToArray())
+				// The search screen's own DIS popup shows the same province view
+				.RegisterViewWithRegion("PatientSearchDisSearchRegion", () => container.Resolve(container.Resolve<IViewFactory>().GetViewProperties(ViewportViews.PatientDisSearch).ViewType))
 
 				// Observations
 				.RegisterViewWithViewFactory(container, ViewProperties.CreateInstance<PatientDetailObservationsView>(ViewportViews.PatientObservation,
