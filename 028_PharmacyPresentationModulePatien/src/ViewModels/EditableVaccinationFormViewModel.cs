@@ -49,6 +49,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             OkCommand = new DelegateCommand(OkCommandExecute, () => _options != null);
             CancelCommand = new DelegateCommand(ClosePopup);
             CloseUnansweredQuestionConfirmationCommand = new DelegateCommand(() => IsUnansweredQuestionConfirmationOpen = false);
+            SetAllAnswersCommand = new DelegateCommand<string>(SetAllAnswers);
 
             this.EventManager.Subscribe<ApplicationInactiveEvent>(e => ClosePopup());
 
@@ -95,6 +96,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// The unanswered question confirmation's No: back to the form.
         /// </summary>
         public DelegateCommand CloseUnansweredQuestionConfirmationCommand { get; private set; }
+
+        /// <summary>
+        /// The evaluation's "select for all questions" buttons: the answer ("Yes", "No" or
+        /// "Unsure"), or none for the undefined answer.
+        /// </summary>
+        public DelegateCommand<string> SetAllAnswersCommand { get; private set; }
 
         /// <summary>
         /// Open while OK waits for the confirmation that the form prints with a question left
@@ -159,6 +166,21 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _printingWithoutConsultationWorkflowProxy.Value.ExecutePrintingWithoutConsultation(printingInformation, false, true);
             }
+        }
+
+        /// <summary>
+        /// Gives every question the one answer (its other answers cleared); no answer leaves them
+        /// all undefined.
+        /// </summary>
+        private void SetAllAnswers(string answer)
+        {
+            foreach (var property in typeof(VaccinationFormDataContract).GetProperties()
+                .Where(p => p.Name.StartsWith("IsQuestion") && (p.Name.EndsWith("Yes") || p.Name.EndsWith("No") || p.Name.EndsWith("Unsure"))))
+            {
+                property.SetValue(VaccinationForm, answer != null && property.Name.EndsWith(answer));
+            }
+
+            RaisePropertyChanged(() => VaccinationForm);
         }
 
         private void ClosePopup()

@@ -2,6 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.CDM;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.Workflow.Client.Interface.Printing;
@@ -44,6 +46,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private VaccinationDataContract _selectedRecentVaccine;
         private VaccinationDataContract _selectedRecentAdministration;
         private VaccinationFormPrintOption _selectedVaccinationFormPrintOption;
+        private bool _isHealthProfessionalInformed;
+        private ObservableConcurrentCollection<PersonalRelationshipDataContract> _guardianRelationList;
 
         #endregion
 
@@ -66,6 +70,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             RecentVaccinesList = new ObservableCollection<VaccinationDataContract>();
             SaveCommand = new DelegateCommand(DoSave, CanDoSave);
             CancelCommand = new DelegateCommand(CallCancel);
+            ResetVaccineSectionCommand = new DelegateCommand(() =>
+            {
+                CopyVaccineSection(new VaccinationDataContract());
+                SelectedRecentVaccine = RecentVaccinesList.FirstOrDefault();
+            });
+            ResetAdministrationSectionCommand = new DelegateCommand(() =>
+            {
+                CopyAdministrationSection(new VaccinationDataContract());
+                SelectedRecentAdministration = RecentVaccinesList.FirstOrDefault();
+            });
         }
 
         #endregion
@@ -137,15 +151,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 _selectedRecentVaccine = value;
                 if (Binding != null && value != null && value.UniqueId != Guid.Empty)
                 {
-                    Binding.VaccineTypes = value.VaccineTypes;
-                    Binding.ProductDescription = value.ProductDescription;
-                    Binding.ProductPackUniqueId = value.ProductPackUniqueId;
-                    Binding.AdministeredQty = value.AdministeredQty;
-                    Binding.AdministrationRoute = value.AdministrationRoute;
-                    Binding.AdministrationRouteUniqueId = value.AdministrationRouteUniqueId;
-                    Binding.Sig = value.Sig;
-                    Binding.SigDecoded = value.SigDecoded;
-                    RaisePropertyChanged(() => Binding);
+                    CopyVaccineSection(value);
                 }
                 RaisePropertyChanged(() => SelectedRecentVaccine);
             }
@@ -163,13 +169,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 _selectedRecentAdministration = value;
                 if (Binding != null && value != null && value.UniqueId != Guid.Empty)
                 {
-                    Binding.LotNumber = value.LotNumber;
-                    Binding.ProductExpirationDate = value.ProductExpirationDate;
-                    Binding.VaccinatorUniqueId = value.VaccinatorUniqueId;
-                    Binding.Vaccinator = value.Vaccinator;
-                    Binding.EstablishmentUniqueId = value.EstablishmentUniqueId;
-                    Binding.Establishment = value.Establishment;
-                    RaisePropertyChanged(() => Binding);
+                    CopyAdministrationSection(value);
                 }
                 RaisePropertyChanged(() => SelectedRecentAdministration);
             }
@@ -228,6 +228,75 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
         }
 
+        /// <summary>
+        /// Checked while the vaccination names the health professional who was informed;
+        /// unchecking clears that professional.
+        /// </summary>
+        public bool IsHealthProfessionalInformed
+        {
+            get { return _isHealthProfessionalInformed || Binding?.InformedHealthProfessionalUniqueId != null; }
+            set
+            {
+                _isHealthProfessionalInformed = value;
+                if (!value && Binding != null)
+                {
+                    Binding.InformedHealthProfessionalUniqueId = null;
+                    Binding.InformedHealthProfessional = null;
+                }
+                RaisePropertyChanged(() => IsHealthProfessionalInformed);
+            }
+        }
+
+        /// <summary>
+        /// The relations a guardian reporter can have with the patient (the code table, read once),
+        /// an empty entry first.
+        /// </summary>
+        public ObservableConcurrentCollection<PersonalRelationshipDataContract> GuardianRelationList
+        {
+            get
+            {
+                if (_guardianRelationList == null)
+                {
+                    var relationships = PatientVaccinationController.ReadAllPersonalRelationships(list =>
+                    {
+                        CreateGuardianRelationList(list);
+                        RaisePropertyChanged(() => GuardianRelationList);
+                    });
+                    if (relationships != null)
+                    {
+                        CreateGuardianRelationList(relationships);
+                    }
+                }
+                return _guardianRelationList;
+            }
+        }
+
+        /// <summary>
+        /// The guardian reporter's relation to the patient; the empty entry clears it.
+        /// </summary>
+        public Guid? GuardianRelation
+        {
+            get { return Binding?.Reporter?.Relation?.UniqueId; }
+            set
+            {
+                if (Binding == null)
+                {
+                    return;
+                }
+
+                Binding.Reporter = Binding.Reporter ?? new InformantDataContract();
+                Binding.Reporter.Relation = value.HasValue && value.Value != Guid.Empty ? new DataContractBase(value.Value) : null;
+                RaisePropertyChanged(() => GuardianRelation);
+            }
+        }
+
+        /// <summary>
+        /// The vaccine and administration sections' reset buttons.
+        /// </summary>
+        public DelegateCommand ResetVaccineSectionCommand { get; private set; }
+
+        public DelegateCommand ResetAdministrationSectionCommand { get; private set; }
+
         public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterPeriodType>> BoosterPeriodTypeList => EnumViewModel<VaccineBoosterPeriodType>.GetItems();
 
         public ObservableConcurrentCollection<EnumViewModel<VaccineBoosterStatus>> BoosterStatusList => EnumViewModel<VaccineBoosterStatus>.GetItems();
@@ -241,6 +310,52 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// The vaccine section takes the source's types, product, quantity, route and sig.
+        /// </summary>
+        private void CopyVaccineSection(VaccinationDataContract source)
+        {
+            if (Binding == null)
+            {
+                return;
+            }
+
+            Binding.VaccineTypes = source.VaccineTypes;
+            Binding.ProductDescription = source.ProductDescription;
+            Binding.ProductPackUniqueId = source.ProductPackUniqueId;
+            Binding.AdministeredQty = source.AdministeredQty;
+            Binding.AdministrationRoute = source.AdministrationRoute;
+            Binding.AdministrationRouteUniqueId = source.AdministrationRouteUniqueId;
+            Binding.Sig = source.Sig;
+            Binding.SigDecoded = source.SigDecoded;
+            RaisePropertyChanged(() => Binding);
+        }
+
+        /// <summary>
+        /// The administration section takes the source's lot, expiry, vaccinator and establishment.
+        /// </summary>
+        private void CopyAdministrationSection(VaccinationDataContract source)
+        {
+            if (Binding == null)
+            {
+                return;
+            }
+
+            Binding.LotNumber = source.LotNumber;
+            Binding.ProductExpirationDate = source.ProductExpirationDate;
+            Binding.VaccinatorUniqueId = source.VaccinatorUniqueId;
+            Binding.Vaccinator = source.Vaccinator;
+            Binding.EstablishmentUniqueId = source.EstablishmentUniqueId;
+            Binding.Establishment = source.Establishment;
+            RaisePropertyChanged(() => Binding);
+        }
+
+        private void CreateGuardianRelationList(PersonalRelationshipDataContract[] relationships)
+        {
+            _guardianRelationList = new ObservableConcurrentCollection<PersonalRelationshipDataContract>(relationships.OrderBy(r => r.Name.Current));
+            _guardianRelationList.Insert(0, new PersonalRelationshipDataContract());
+        }
 
         private void SetStatus(bool isChecked, VaccineStatus status)
         {
@@ -260,6 +375,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             IsNewOne = isNewOne ?? editedVaccine == null || editedVaccine.UniqueId == Guid.Empty;
             FromVaccinationDashboard = fromVaccinationDashboard;
             HasValidationError = false;
+            _isHealthProfessionalInformed = false;
             SelectedVaccinationFormPrintOption = VaccinationFormPrintOption.DoNotManage;
 
             RecentVaccinesList.Clear();
