@@ -52,6 +52,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private ObservableConcurrentCollection<EnumViewModel<EnumLanguage>> _languages;
         private ObservableConcurrentCollection<EnumViewModel<SoftwareLanguage>> _secondaryLanguages;
         private ObservableConcurrentCollection<EnumViewModel<EnumCanadaProvince>> _provinces;
+        private ObservableConcurrentCollection<EnumViewModel<TypeState>> _patientStatusList;
 
         #endregion
 
@@ -308,6 +309,50 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public int SelectionStart => (Phn ?? string.Empty).TakeWhile(char.IsLetter).Count();
 
         public int SelectionLength => (Phn ?? string.Empty).Length - SelectionStart;
+
+        /// <summary>
+        /// The patient's status (Status.State): checked while active; unchecking makes the patient
+        /// inactive.
+        /// </summary>
+        public bool IsActive
+        {
+            get => CurrentBinding.Status == null || CurrentBinding.Status.State == TypeState.Active;
+            set => PatientStatus = value ? TypeState.Active : TypeState.Inactive;
+        }
+
+        public TypeState PatientStatus
+        {
+            get => CurrentBinding.Status?.State ?? TypeState.Active;
+            set
+            {
+                CurrentBinding.Status = CurrentBinding.Status ?? new Pharmacy.DataContract.Common.Status { Date = DateTime.Today };
+                CurrentBinding.Status.State = value;
+                OnFieldChanged(nameof(PatientStatus));
+                RaisePropertyChanged(() => IsActive);
+            }
+        }
+
+        /// <summary>
+        /// The date from which the patient's status holds (Status.Date).
+        /// </summary>
+        public DateTime? PatientStatusDate
+        {
+            get => CurrentBinding.Status?.Date;
+            set
+            {
+                if (!value.HasValue)
+                    return;
+                CurrentBinding.Status = CurrentBinding.Status ?? new Pharmacy.DataContract.Common.Status();
+                CurrentBinding.Status.Date = value.Value;
+                OnFieldChanged(nameof(PatientStatusDate));
+            }
+        }
+
+        /// <summary>
+        /// The statuses of a patient who is not active.
+        /// </summary>
+        public ObservableConcurrentCollection<EnumViewModel<TypeState>> PatientStatusList => _patientStatusList ?? (_patientStatusList = EnumViewModel<TypeState>.GetItems(
+            new[] { TypeState.Inactive, TypeState.Holiday, TypeState.Deceased, TypeState.Others }, new TypeStateConverter()));
 
         public ObservableConcurrentCollection<EnumViewModel<PersonGender>> Genders => _genders ?? (_genders = EnumViewModel<PersonGender>.GetItems(new PersonGenderConverter()));
 
