@@ -8,6 +8,7 @@ using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.LabTest;
+using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Module.Patient.CompositeViewModels;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
@@ -31,6 +32,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private readonly Lazy<IPatientLabTestController> _patientLabTestController;
         private ObservableCollection<LabTestDataContract> _labTests = new ObservableCollection<LabTestDataContract>();
         private LabTestDataContract _selectedLabTest;
+        private IEnumerable<LabReferenceRangeDataContract> _labReferenceRanges;
         private bool _haveValidationError;
         private bool _addAnotherResult;
         private bool _isLabTestCreationOpen;
@@ -271,6 +273,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public IEnumerable<EnumViewModel<LabTestUnit>> UnitList => EnumViewModel<LabTestUnit>.GetItems();
 
+        /// <summary>
+        /// The normal values: the patient's reference ranges of the selected test.
+        /// </summary>
+        public IEnumerable<LabReferenceRangeDataContract> ReferenceRanges =>
+            SelectedLabTest == null || _labReferenceRanges == null ? null : _labReferenceRanges.Where(r => r.LabTestUniqueId == SelectedLabTest.UniqueId).ToList();
+
         #endregion
 
         #region Methods
@@ -306,6 +314,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             HaveValidationError = false;
             LabTests = new ObservableCollection<LabTestDataContract>(PatientLabTestController.ReadAllLabTests(false));
             _selectedLabTest = LabTests.FirstOrDefault(t => t.UniqueId == Binding.LabTestUniqueId);
+            var patient = ViewModelFactory.ApplicationContext.ActivePatient;
+            if (patient != null)
+            {
+                PatientLabTestController.GetPatientLabReferenceRanges(new GetPatientLabReferenceRangesDataContract { PatientUniqueId = patient.UniqueId }, ranges =>
+                {
+                    _labReferenceRanges = ranges;
+                    RaisePropertyChanged(() => ReferenceRanges);
+                });
+            }
             SelectedPrimaryUnit = Binding.PrimaryValue?.Unit ?? PrimaryUnitList.Select(u => (LabTestUnit?)u.Value).FirstOrDefault();
             SelectedSecondaryUnit = Binding.SecondaryValue?.Unit ?? SecondaryUnitList.Select(u => (LabTestUnit?)u.Value).FirstOrDefault();
             ClearDirtyFlags();
