@@ -646,6 +646,30 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public RecurrenceDialogViewModel RecurrenceDialogViewModel { get; set; }
 
+        /// <summary>
+        /// The yearly lists' months: the culture's twelve month names.
+        /// </summary>
+        public IEnumerable<string> RecurrenceMonthNames => RecurrenceDialogViewModel.Culture.DateTimeFormat.MonthNames.Take(12).ToList();
+
+        /// <summary>
+        /// The yearly pattern's month as its index in the month names (MonthOfYear counts from 1).
+        /// </summary>
+        public int RecurrenceMonthIndex
+        {
+            get { return (RecurrenceDialogViewModel.Pattern.MonthOfYear ?? 0) - 1; }
+            set { RecurrenceDialogViewModel.Pattern.MonthOfYear = value < 0 ? (int?)null : value + 1; }
+        }
+
+        /// <summary>
+        /// The yearly pattern's weekday as its index in the culture's day names (Sunday first, as
+        /// RecurrenceDays).
+        /// </summary>
+        public int RecurrenceDayIndex
+        {
+            get { return Enumerable.Range(0, 7).Where(d => RecurrenceDialogViewModel.Pattern.DaysOfWeekMask == (RecurrenceDays)(1 << d)).DefaultIfEmpty(-1).First(); }
+            set { RecurrenceDialogViewModel.Pattern.DaysOfWeekMask = value < 0 ? RecurrenceDays.None : (RecurrenceDays)(1 << value); }
+        }
+
         #endregion
 
         #region Navigation
@@ -1025,6 +1049,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 null);
 
             RaisePropertyChanged(() => RecurrenceDialogViewModel);
+            RaisePropertyChanged(() => RecurrenceMonthIndex);
+            RaisePropertyChanged(() => RecurrenceDayIndex);
 
             // Opening the popup disables Save through the IsPeriodicityPopupOpen setter until the
             // popup is closed.
