@@ -661,6 +661,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         /// <summary>
+        /// The yearly list's weekdays: the culture's day names, Sunday first.
+        /// </summary>
+        public IEnumerable<string> RecurrenceDayNames => RecurrenceDialogViewModel.Culture.DateTimeFormat.DayNames;
+
+        /// <summary>
         /// The yearly pattern's weekday as its index in the culture's day names (Sunday first, as
         /// RecurrenceDays).
         /// </summary>
