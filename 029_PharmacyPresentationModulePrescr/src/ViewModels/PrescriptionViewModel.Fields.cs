@@ -522,6 +522,72 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get { return true; }
         }
 
+        /// <summary>
+        /// A product chosen in the detail's product search: its pack is read and becomes the Rx's product,
+        /// and its supplier, markup, fees and prices go to the pricing.
+        /// </summary>
+        private void OnDetailProductProductSearchSelectionEvent(object sender, SearchResultChosenEventArgs e)
+        {
+            if (e.Choice == null || e.Choice.Value == null)
+            {
+                return;
+            }
+
+            var selectedProduct = (SearchProductResultDataContract)e.Choice.Value;
+            DetailProductProductSearchViewModel.SetSearchStringValue(selectedProduct.ProductName);
+            _prescriptionDetailControllerLazy.Value.ReadProductPack(new ReadProductPackDataContract
+            {
+                PackUniqueId = selectedProduct.PackUniqueId,
+                Language = ViewModelFactory.ApplicationContext.ActivePatientLanguage,
+                ServiceDate = DetailIdentificationServiceDate,
+                DefaultCostBase = ViewModelFactory.ApplicationContext.GetConfiguration<PriceType>(ConfigurationProperty.DefaultCostBase)
+            }, productPack => Dispatcher.RunInUiThread(() => SetDetailProductProductPack(productPack), DispatcherPriority.Normal));
+        }
+
+        /// <summary>The chosen pack becomes the Rx's product, then notifies its new prices.</summary>
+        private void SetDetailProductProductPack(ProductPackDataContract productPack)
+        {
+            var product = DetailProduct;
+            product.ProductIdentifier = productPack.ProductIdentifier;
+            product.ProductName = productPack.Name;
+            product.MedicationGenericName = productPack.GenericName;
+            product.ProductPackUniqueId = productPack.PackUniqueId;
+            product.ProductLegalStatus = productPack.LegalStatus == null ? (StandardLegalStatus?)null : productPack.LegalStatus.StandardValue;
+            product.MedicationStrength = productPack.Strength;
+            product.MedicationManuf = productPack.ManufacturerName == null ? null : productPack.ManufacturerName.Current;
+            product.MedicationPackSize = productPack.PackFullDescription;
+            product.MedicationFormUniqueId = productPack.FormUniqueId;
+            product.MedicationForm = productPack.Form;
+            product.ProductUniqueId = productPack.ProductUniqueId;
+            product.GenericCode = productPack.GenericCode;
+            product.OralSolid = productPack.OralSolid;
+            product.PackCoverages = productPack.PackCoverages == null ? null : productPack.PackCoverages.ToArray();
+            product.ProductCategories = productPack.ProductCategories;
+            product.IsProductActive = productPack.ProductActive;
+            product.IsPackActive = productPack.PackActive;
+            product.IsRedirectPack = productPack.IsRedirectPack;
+            product.RedirectionPackUniqueId = productPack.RedirectionPackUniqueId;
+            product.PackDeactivationReason = productPack.PackDeactivationReason;
+            product.HasInventoryDevice = productPack.HasInventoryDevice;
+            product.ProductWarningCodes = productPack.ProductWarningCodes;
+            product.InventoryManaged = productPack.InventoryManaged;
+            DetailProduct = product;
+
+            DetailProductNotifyPrescriptionDetailChanged(new PrescriptionDetailChangedArgument
+            {
+                SupplierUniqueId = productPack.SupplierUniqueId,
+                SupplierName = productPack.SupplierName == null ? null : productPack.SupplierName.Current,
+                MedicationForm = productPack.Form,
+                Markup = productPack.Markup,
+                FeeSession = productPack.FeeSession,
+                FeeCode = productPack.FeeCode,
+                Prices = productPack.Price,
+                PriceByQuantity = productPack.PriceByQuantity,
+                ProductPackUniqueId = productPack.PackUniqueId,
+                ProductUniqueId = productPack.ProductUniqueId
+            });
+        }
+
         /// <summary>A new product or pack brings its acquisition code, supplier, markup, fees and prices.</summary>
         internal virtual void DetailProductNotifyPrescriptionDetailChanged(PrescriptionDetailChangedArgument prescriptionDetailChangedArgument)
         {

@@ -2769,8 +2769,19 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         #region Search view models (bound by the detail views)
 
-        /// <summary>Gets the search view model of _detailProductProductSearchViewModelLazy, created on first use.</summary>
-        public IProductSearchViewModel DetailProductProductSearchViewModel { get { return _detailProductProductSearchViewModelLazy.Value; } }
+        /// <summary>Gets the search view model of _detailProductProductSearchViewModelLazy, created on first use; a chosen product becomes the Rx's product.</summary>
+        public IProductSearchViewModel DetailProductProductSearchViewModel
+        {
+            get
+            {
+                if (!_detailProductProductSearchViewModelLazy.IsValueCreated)
+                {
+                    _detailProductProductSearchViewModelLazy.Value.SearchResultChosenEvent += OnDetailProductProductSearchSelectionEvent;
+                }
+
+                return _detailProductProductSearchViewModelLazy.Value;
+            }
+        }
 
         /// <summary>Gets the search view model of _detailPricingPriceCodeSearchViewModelLazy, created on first use.</summary>
         public IPriceCodeSearchViewModel DetailPricingPriceCodeSearchViewModel { get { return _detailPricingPriceCodeSearchViewModelLazy.Value; } }
