@@ -1,6 +1,8 @@
 using System;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.Presentation.Composite;
+using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.Module.Patient.PrismEvents;
 using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewportManager;
 using Pharmacy.Presentation.Workflow;
@@ -16,6 +18,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IWorkflowClientController> _workflowClientController;
 
         private IWorkflowClientController WorkflowClientController => _workflowClientController.Value;
+
+        private readonly Lazy<IPatientCarePlanNoteController> _patientCarePlanNoteController;
+
+        private IPatientCarePlanNoteController PatientCarePlanNoteController => _patientCarePlanNoteController.Value;
 
         #region Properties
 
@@ -61,19 +67,39 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         public bool IsVisible => _isVisible;
 
+        bool _hasIndicator;
+
+        public bool HasIndicator
+        {
+            get
+            {
+                return _hasIndicator;
+            }
+            set
+            {
+                if (_hasIndicator != value)
+                {
+                    _hasIndicator = value;
+                    RaisePropertyChanged(() => HasIndicator);
+                }
+            }
+        }
+
         #endregion //Properties
 
         #region Constructors
 
-        public ShellCarePlanNoteViewModel(Func<IWorkflowClientController> workflowClientControllerFactory)
+        public ShellCarePlanNoteViewModel(Func<IWorkflowClientController> workflowClientControllerFactory, Func<IPatientCarePlanNoteController> patientCarePlanNoteControllerFactory)
             : base(typeof(ShellCarePlanNoteViewModel).Name)
         {
             _workflowClientController = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
+            _patientCarePlanNoteController = new Lazy<IPatientCarePlanNoteController>(patientCarePlanNoteControllerFactory);
 
             ShowCarePlanNoteCommand = new DelegateCommand(OnShowCarePlanNote, CanShowCarePlanNote);
 
             EventManager.Subscribe<ViewActivateEvent>(ViewActivateEventRaised);
             EventManager.Subscribe<RefreshPatientDetailHeaderEvent>(RefreshPatientDetailHeader);
+            EventManager.Subscribe<CarePlanNoteRefreshIndicatorEvent>(e => RefreshIndicator());
         }
 
         #endregion //Constructors
@@ -98,10 +124,26 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         && obj.PatientDataContract.UniqueId != Guid.Empty
                         && obj.IsLoaded;
 
+            RefreshIndicator();
+
             RaisePropertyChanged(() => IsVisible);
             RaisePropertyChanged(() => IsChecked);
 
             ShowCarePlanNoteCommand.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>
+        /// Asks whether the active patient has care plans; the answer sets the tab's indicator.
+        /// </summary>
+        private void RefreshIndicator()
+        {
+            if (IsVisible && ViewModelFactory.ApplicationContext.ActivePatient != null)
+            {
+                PatientCarePlanNoteController.PatientHasCarePlansAsync(ViewModelFactory.ApplicationContext.ActivePatient.UniqueId, (bool hasCarePlans) =>
+                {
+                    HasIndicator = hasCarePlans;
+                });
+            }
         }
 
         #endregion
