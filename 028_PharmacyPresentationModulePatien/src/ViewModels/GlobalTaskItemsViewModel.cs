@@ -2,6 +2,7 @@ using System;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Module.Patient.Controllers.Interfaces;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.Workflow;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -22,6 +23,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             _taskItemController = new Lazy<ITaskItemController>(taskItemControllerFactory);
             RefreshCommandExecute();
+
+            // A patient's saved or deleted task changes the active task items of the pharmacy.
+            EventManager.Subscribe<PatientTaskItemsChangedEvent>(e => RefreshCommandExecute());
         }
 
         public override bool ShowPatient
