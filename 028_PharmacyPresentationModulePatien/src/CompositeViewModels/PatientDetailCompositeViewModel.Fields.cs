@@ -5,6 +5,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
     using System.Windows.Input;
     using System.Windows;
     using System;
+    using Infrastructure.DataContract.DIS;
     using Infrastructure.DataContract.Enum;
     using Infrastructure.DataContract.ExternalSystem.Enum;
     using Infrastructure.DataContract.Workflow.Notification;
@@ -725,6 +726,22 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         private void OnWorkflowEvent(object sender, WorkflowEventArgs e)
         {
+            // The DIS answers of the consultation come back as workflow events: the history asked
+            // for by the clinical problem and medical condition editors, and the secondary PHN's
+            // information.
+            switch (e?.WorkflowEvent?.Type)
+            {
+                case WorkflowEventType.DisClinicalProblemHistoryChanged when e.WorkflowEvent.Data is DisQueryResponse<DisClinicalProblemHistoryDataContract> clinicalProblemHistory:
+                    EventManager.Publish(new DisClinicalProblemHistoryResultEvent { DisClinicalProblemHistoryResult = clinicalProblemHistory });
+                    break;
+                case WorkflowEventType.DisMedicalConditionHistoryChanged when e.WorkflowEvent.Data is DisQueryResponse<DisMedicalConditionHistoryDataContract> medicalConditionHistory:
+                    EventManager.Publish(new DisMedicalConditionHistoryResultEvent { DisMedicalConditionHistoryResult = medicalConditionHistory });
+                    break;
+                case WorkflowEventType.DisDisplaySecondaryInformation when e.WorkflowEvent.Data is DisPatientSecondaryInfoDataContract secondaryInformation:
+                    OnDisDisplaySecondaryInformation(secondaryInformation);
+                    break;
+            }
+
             RefreshEnable();
             RefreshCommandBar();
         }
