@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Unity;
 using Unity.Resolution;
 using Pharmacy.Presentation.Helpers;
@@ -21,6 +22,21 @@ namespace Pharmacy.Presentation.Views
 			this.InitializeComponent();
 			this.DataContext = ViewModelCreator.TryCreate<DsqKeyNotFoundViewModel>(
 				new DependencyOverride<DsqKeyNotFoundParamDataContract>(dsqKeyNotFoundParamParam));
+			if (DataContext != null)
+			{
+				((DsqKeyNotFoundViewModel)DataContext).PropertyChanged += OnViewModelPropertyChanged;
+			}
+		}
+
+		/// <summary>
+		/// Yes or No sets IsOpen to false: the window closes and the caller reads IsCancel.
+		/// </summary>
+		private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "IsOpen" && !((DsqKeyNotFoundViewModel)sender).IsOpen)
+			{
+				Close();
+			}
 		}
 	}
 }
