@@ -139,7 +139,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         }
 
         /// <summary>
-        /// Opens the contacts (address book) popup to manage the contacts; nothing is picked from it.
+        /// Opens the contacts (address book) popup; a picked contact starts a new fax in the compose view with its
+        /// fax number and name as the recipient, as the compose view's own contacts button fills them.
         /// </summary>
         private void ShowContacts()
         {
@@ -147,7 +148,13 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             {
                 Show = true,
                 SmartPopupType = ShellRibbonMenuSmartPopupType.Contacts,
-                ResponseCallback = response => { }
+                ResponseCallback = response =>
+                {
+                    if (!response.IsCancelled && response.Value != null && Account != null)
+                    {
+                        ComposeMessageViewModel.NewComposition(Account.Folders, null, null, null, response.Value.FaxNumber, response.Value.DisplayName, null);
+                    }
+                }
             });
         }
     }
