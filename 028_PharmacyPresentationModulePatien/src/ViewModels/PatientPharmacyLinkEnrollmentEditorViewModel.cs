@@ -1,11 +1,14 @@
 using System;
+using Infrastructure.DataContract.ExternalSystem;
 using Infrastructure.DataContract.ExternalSystem.Enum;
 using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Patient;
 using Pharmacy.Presentation.Container;
 using Pharmacy.Presentation.Container.Interface.Patient;
+using Pharmacy.Presentation.Controller;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Patient.Enum;
+using Pharmacy.Presentation.PrismEvent;
 using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
@@ -20,16 +23,31 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool _isCaregiverMode;
 
+        private readonly Lazy<IPatientModuleController> _patientController;
+
+        private string _requestedUserAccountToken;
+
+        private PharmacyLinkGetUserAccountResponseDataContract _userAccount;
+
+        private bool _isValidatingUserAccountToken;
+
+        private EnumCodeLookupResult _userAccountLookupResult;
+
         #endregion
 
         #region Constructor
 
-        public PatientPharmacyLinkEnrollmentEditorViewModel()
+        public PatientPharmacyLinkEnrollmentEditorViewModel(Func<IPatientModuleController> patientController)
             : base(nameof(PatientPharmacyLinkEnrollmentEditorViewModel))
         {
+            _patientController = new Lazy<IPatientModuleController>(patientController);
             PairingCodeMethodList = EnumViewModel<PharmacyLinkPairingCodeMethod>.GetItems();
             OKCommand = new DelegateCommand(OKCommandExecute, OKCommandCanExecute);
             CancelCommand = new DelegateCommand(CancelCommandExecute);
+            ValidateUserAccountTokenCommand = new DelegateCommand(ValidateUserAccountTokenCommandExecute);
+
+            // The portal's answer to the token lookup comes back as a server notification.
+            EventManager.Subscribe<PharmacyLinkGetUserAccountEvent>(OnPharmacyLinkGetUserAccountEvent, true);
         }
 
         #endregion
@@ -48,6 +66,42 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public PharmacyLinkPairingCodeMethod SelectedPairingCodeMethod { get; set; }
 
         public string PairingCodeEmail { get; set; }
+
+        /// <summary>
+        /// The other registration choice: a user account token.
+        /// </summary>
+        public bool IsUserTokenRegistration
+        {
+            get { return !IsPairingCodeRegistration; }
+            set { IsPairingCodeRegistration = !value; }
+        }
+
+        public string UserAccountToken { get; set; }
+
+        /// <summary>
+        /// True from the token's validate until the portal answers it.
+        /// </summary>
+        public bool IsValidatingUserAccountToken
+        {
+            get { return _isValidatingUserAccountToken; }
+            set
+            {
+                _isValidatingUserAccountToken = value;
+                RaisePropertyChanged(() => IsValidatingUserAccountToken);
+            }
+        }
+
+        public EnumCodeLookupResult UserAccountLookupResult
+        {
+            get { return _userAccountLookupResult; }
+            set
+            {
+                _userAccountLookupResult = value;
+                RaisePropertyChanged(() => UserAccountLookupResult);
+            }
+        }
+
+        public DelegateCommand ValidateUserAccountTokenCommand { get; }
 
         public DelegateCommand OKCommand { get; }
 
@@ -76,15 +130,53 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             PatientConsentViewModel.DoPharmacyLinkEnrollmentSave(new PatientPharmacyLinkDataContract
             {
                 LinkType = _isCaregiverMode ? PatientPharmacyLinkType.Caregiver : PatientPharmacyLinkType.MainAccount,
-                LinkSource = SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PatientPharmacyLinkSource.EmailPairingCode : PatientPharmacyLinkSource.LeafletPairingCode,
-                PairingCodeEmail = SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PairingCodeEmail : null,
+                LinkSource = IsUserTokenRegistration ? PatientPharmacyLinkSource.UserAccountToken : SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PatientPharmacyLinkSource.EmailPairingCode : PatientPharmacyLinkSource.LeafletPairingCode,
+                PairingCodeEmail = IsPairingCodeRegistration && SelectedPairingCodeMethod == PharmacyLinkPairingCodeMethod.Email ? PairingCodeEmail : null,
+                UserAccountGuid = IsUserTokenRegistration ? _userAccount?.UserAccountGuid : null,
+                UserAccountDependentGuid = IsUserTokenRegistration ? _userAccount?.DependentUserAccountGuid : null,
                 LinkStatus = LinkStatus.RegistrationPending
             });
         }
 
         private void CancelCommandExecute()
         {
+            _patientController.Value.CancelPharmacyLinkGetUserAccount();
             PatientConsentViewModel?.DoPharmacyLinkEnrollmentCancel();
+        }
+
+        /// <summary>
+        /// Asks the portal for the user account of the token; the answer comes back as a notification.
+        /// </summary>
+        private void ValidateUserAccountTokenCommandExecute()
+        {
+            _requestedUserAccountToken = UserAccountToken;
+            _userAccount = null;
+            UserAccountLookupResult = EnumCodeLookupResult.Undefined;
+            IsValidatingUserAccountToken = true;
+            _patientController.Value.PharmacyLinkGetUserAccount(new GetUserAccountRequestDataContract { UserAccountToken = UserAccountToken });
+        }
+
+        /// <summary>
+        /// Takes the portal's answer to the token being validated and tells what the account can be linked as.
+        /// </summary>
+        private void OnPharmacyLinkGetUserAccountEvent(PharmacyLinkGetUserAccountEvent e)
+        {
+            var notification = e.PharmacyLinkGetUserAccountNotification;
+            if (!IsValidatingUserAccountToken || notification.UserAccountToken != _requestedUserAccountToken)
+            {
+                return;
+            }
+
+            _userAccount = notification.UserAccount;
+            var patient = _userAccount?.MainAccountPatientPharmacyLink?.Patient;
+            IsValidatingUserAccountToken = false;
+            UserAccountLookupResult =
+                notification.UserNotFound || _userAccount == null ? EnumCodeLookupResult.UserNotFound
+                : _isCaregiverMode && _userAccount.DependentUserAccountGuid == null ? EnumCodeLookupResult.UserAccountTokenForMainAccountOnly
+                : !_isCaregiverMode && _userAccount.DependentUserAccountGuid != null ? EnumCodeLookupResult.UserAccountTokenForDependentOnly
+                : patient != null && patient.UniqueId == PatientConsentViewModel?.GetCurrentBinding()?.UniqueId ? EnumCodeLookupResult.UserAccountTokenCorrespondsToCurrentPatient
+                : _isCaregiverMode && patient != null && PatientConsentViewModel.IsPatientAlreadyCaregiverToCurrentPatient(patient.UniqueId) ? EnumCodeLookupResult.UserAccountTokenAlreadyCaregiverToCurrentPatient
+                : EnumCodeLookupResult.CodeIsValid;
         }
 
         #endregion
