@@ -1398,6 +1398,25 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>The special considerations grid of the Rx; it reports its rows back to this screen.</summary>
+        public IPrescriptionThirdPartySettingsGridViewModel OtherSpecialConsiderationsGrid
+        {
+            get
+            {
+                if (!_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
+                {
+                    _otherSpecialConsiderationsGridViewModelLazy.Value.DataModelItemsUpdatedFunc += items =>
+                    {
+                        OtherSpecialConsiderationsSpecialConsiderations = items;
+                        return true;
+                    };
+                    RefreshOtherSpecialConsiderationsGrid();
+                }
+
+                return _otherSpecialConsiderationsGridViewModelLazy.Value;
+            }
+        }
+
         /// <summary>Ingredients of the DIS product; empty until a DIS product is shown.</summary>
         private readonly ObservableConcurrentCollection<IDisIngredientItemViewModel> _disDetailInformationDisDrugIngredients = new ObservableConcurrentCollection<IDisIngredientItemViewModel>();
 
@@ -1949,7 +1968,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
             {
                 RaisePropertyChanged("OtherSpecialConsiderations");
+                RefreshOtherSpecialConsiderationsGrid();
             }
+        }
+
+        /// <summary>The grid shows the Rx's special considerations, for the Rx's product.</summary>
+        private void RefreshOtherSpecialConsiderationsGrid()
+        {
+            _otherSpecialConsiderationsGridViewModelLazy.Value.CurrentProductUniqueId = DetailProductProductUniqueId ?? Guid.Empty;
+            _otherSpecialConsiderationsGridViewModelLazy.Value.AssignDataContractCollection(OtherSpecialConsiderationsSpecialConsiderations);
         }
 
         /// <summary>The grid, once shown, shows the Rx's dispensing options and compliance pack choice again.</summary>
@@ -4160,6 +4187,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     OtherSpecialConsiderationsSpecialConsiderations = value.SpecialConsiderations;
                     OtherSpecialConsiderationsApplicableCoverageCards = value.ApplicableCoverageCards;
                     _isOtherSpecialConsiderationsChanging = false;
+                }
+
+                if (_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
+                {
+                    RefreshOtherSpecialConsiderationsGrid();
                 }
             }
         }
