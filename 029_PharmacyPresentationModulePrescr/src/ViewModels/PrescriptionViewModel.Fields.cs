@@ -360,6 +360,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);
+            _resendToPillCounterCommand = new DelegateCommand(ResendToPillCounter);
+            _refusalCommand = new DelegateCommand(RefuseToDispense);
             AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
             _printReceiptCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintReceipt(false, false));
             _printPatientFileNotesCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintPatientFileNotes));

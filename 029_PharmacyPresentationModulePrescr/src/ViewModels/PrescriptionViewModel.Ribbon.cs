@@ -10,6 +10,7 @@ using Infrastructure.DataContract;
 using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
+using Infrastructure.DataContract.ProfessionalService.Enum;
 using Infrastructure.DataContract.Interface;
 using Infrastructure.DataContract.USS;
 using Infrastructure.DataContract.Workflow;
@@ -91,6 +92,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxEhrImportLocallyCommand => _batchImportPrescriptionCommand;
         public ICommand RxEhrAdaptRenewCommand => _adaptRenewPrescriptionCommand;
         public ICommand RxEhrPrescribeCommand => _prescribePrescriptionCommand;
+        public ICommand RxEhrRefuseToDispenseCommand => _refusalCommand;
         public ICommand RxManageInBatchCommand => _batchManagementStatusCommand;
         public ICommand RxDeleteCommand => _deleteOriginalPrescriptionCommand;
         public ICommand RxDeleteDispenseCommand => _deletePrescriptionServiceCommand;
@@ -115,6 +117,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public ICommand RxResendClaimNihbCommand => _claimNihbCommand;
         public ICommand RxSignedOffCommand => _rxSignedOffCommand;
         public ICommand RxSendDispenseToAccountCommand => _sendDispenseToAccountCommand;
+        public ICommand RxResendToPillCounterCommand => _resendToPillCounterCommand;
         public ICommand AttachImagesRxCommand => AttachScannedImagesPrescriptionCommand;
         public ICommand RxBalanceOwingCommand => _rxBalanceOwingCommand ?? (_rxBalanceOwingCommand = new DelegateCommand(ManageBalanceOwing));
         public ICommand PrintAuthorizationCodeRequestCommand => _printAuthorizationCodeRequestCommand;
@@ -320,6 +323,29 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             else
             {
                 ShowDisImportOptions();
+            }
+        }
+
+        /// <summary>
+        /// The refusal to dispense the Rx: the professional services module opens its refusal to
+        /// fill for the Rx (CreateRefusalEvent).
+        /// </summary>
+        private void RefuseToDispense()
+        {
+            var prescriptionService = GetRibbonPrescriptionServices().FirstOrDefault();
+            if (prescriptionService != null)
+            {
+                EventManager.Publish(new CreateRefusalEvent
+                {
+                    ServiceType = ProfessionalServiceType.RefusalToFill,
+                    ServiceSubtype = ProfessionalServiceSubtype.Ab011RefusalToFill,
+                    ProductUniqueId = prescriptionService.Common.ProductUniqueId,
+                    HealthProfessionalUniqueId = prescriptionService.Common.PrescriberUniqueId,
+                    PrescriptionUniqueId = prescriptionService.PrescriptionSpecific.UniqueId,
+                    RxNumber = (long)prescriptionService.PrescriptionSpecific.RxNumber,
+                    DisRxNumber = prescriptionService.PrescriptionServiceSpecific.TxDisNumber,
+                    IsDisRx = prescriptionService.PrescriptionSpecific.IsDis
+                });
             }
         }
 
@@ -553,6 +579,24 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 NumberOfDays = parameters.NumberOfDays,
                 PackagingStartDate = parameters.PackagingStartDate,
                 FormatType = parameters.SupportedSynMedPackagingType,
+                FilteredPrescriptionServices = filteredPrescriptionServices
+            });
+        }
+
+        /// <summary>The Rx go again to the pill counter, through the packaging dispenser workflow.</summary>
+        private void ResendToPillCounter()
+        {
+            var services = GetRibbonPrescriptionServices();
+            if (!services.Any())
+            {
+                return;
+            }
+
+            var filteredPrescriptionServices = new PrescriptionServicesDataContract();
+            filteredPrescriptionServices.AddRange(services);
+            _sendToPacmedWorkflowProxy.SendToPackagingDispenser(CurrentMasterIdentifier, new SendToDispenserDataContract
+            {
+                IsSendToPillCounter = true,
                 FilteredPrescriptionServices = filteredPrescriptionServices
             });
         }
