@@ -360,6 +360,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _claimNihbCommand = new DelegateCommand(ResendClaimsNihb);
             _rxSignedOffCommand = new DelegateCommand(SignOffPrescriptions);
             _sendDispenseToAccountCommand = new DelegateCommand(ShowSendToAccount);
+            _resendToPillCounterCommand = new DelegateCommand(ResendToPillCounter);
+            _refusalCommand = new DelegateCommand(RefuseToDispense);
             AttachScannedImagesPrescriptionCommand = new DelegateCommand(AttachScannedImagesToPrescriptions);
             _printReceiptCommand = new DelegateCommand<CommandSourceParameter>(parameter => PrintReceipt(false, false));
             _printPatientFileNotesCommand = new DelegateCommand(() => ShowPrintParametersPopup(ShellRibbonMenuSmartPopupType.PrintPatientFileNotes));
@@ -1398,6 +1400,25 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>The special considerations grid of the Rx; it reports its rows back to this screen.</summary>
+        public IPrescriptionThirdPartySettingsGridViewModel OtherSpecialConsiderationsGrid
+        {
+            get
+            {
+                if (!_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
+                {
+                    _otherSpecialConsiderationsGridViewModelLazy.Value.DataModelItemsUpdatedFunc += items =>
+                    {
+                        OtherSpecialConsiderationsSpecialConsiderations = items;
+                        return true;
+                    };
+                    RefreshOtherSpecialConsiderationsGrid();
+                }
+
+                return _otherSpecialConsiderationsGridViewModelLazy.Value;
+            }
+        }
+
         /// <summary>Ingredients of the DIS product; empty until a DIS product is shown.</summary>
         private readonly ObservableConcurrentCollection<IDisIngredientItemViewModel> _disDetailInformationDisDrugIngredients = new ObservableConcurrentCollection<IDisIngredientItemViewModel>();
 
@@ -1949,7 +1970,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
             {
                 RaisePropertyChanged("OtherSpecialConsiderations");
+                RefreshOtherSpecialConsiderationsGrid();
             }
+        }
+
+        /// <summary>The grid shows the Rx's special considerations, for the Rx's product.</summary>
+        private void RefreshOtherSpecialConsiderationsGrid()
+        {
+            _otherSpecialConsiderationsGridViewModelLazy.Value.CurrentProductUniqueId = DetailProductProductUniqueId ?? Guid.Empty;
+            _otherSpecialConsiderationsGridViewModelLazy.Value.AssignDataContractCollection(OtherSpecialConsiderationsSpecialConsiderations);
         }
 
         /// <summary>The grid, once shown, shows the Rx's dispensing options and compliance pack choice again.</summary>
@@ -4160,6 +4189,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     OtherSpecialConsiderationsSpecialConsiderations = value.SpecialConsiderations;
                     OtherSpecialConsiderationsApplicableCoverageCards = value.ApplicableCoverageCards;
                     _isOtherSpecialConsiderationsChanging = false;
+                }
+
+                if (_otherSpecialConsiderationsGridViewModelLazy.IsValueCreated)
+                {
+                    RefreshOtherSpecialConsiderationsGrid();
                 }
             }
         }
