@@ -672,7 +672,29 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public int RecurrenceDayIndex
         {
             get { return Enumerable.Range(0, 7).Where(d => RecurrenceDialogViewModel.Pattern.DaysOfWeekMask == (RecurrenceDays)(1 << d)).DefaultIfEmpty(-1).First(); }
-            set { RecurrenceDialogViewModel.Pattern.DaysOfWeekMask = value < 0 ? RecurrenceDays.None : (RecurrenceDays)(1 << value); }
+            set
+            {
+                RecurrenceDialogViewModel.Pattern.DaysOfWeekMask = value < 0 ? RecurrenceDays.None : (RecurrenceDays)(1 << value);
+                RaisePropertyChanged(() => IsRecurrenceNthWeekday);
+            }
+        }
+
+        /// <summary>
+        /// Whether the monthly or yearly pattern falls on the Nth weekday (a weekday in DaysOfWeekMask) rather than
+        /// on its day of the month; checking it takes the appointment start's weekday and its ordinal in the month.
+        /// </summary>
+        public bool IsRecurrenceNthWeekday
+        {
+            get { return RecurrenceDialogViewModel.Pattern.DaysOfWeekMask != RecurrenceDays.None; }
+            set
+            {
+                if (value == IsRecurrenceNthWeekday) return;
+                var start = RecurrenceDialogViewModel.Appointment.Start;
+                RecurrenceDialogViewModel.Pattern.DaysOfWeekMask = value ? (RecurrenceDays)(1 << (int)start.DayOfWeek) : RecurrenceDays.None;
+                RecurrenceDialogViewModel.Pattern.DayOrdinal = value ? (start.Day + 6) / 7 : (int?)null;
+                RaisePropertyChanged(() => IsRecurrenceNthWeekday);
+                RaisePropertyChanged(() => RecurrenceDayIndex);
+            }
         }
 
         #endregion
@@ -1056,6 +1078,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             RaisePropertyChanged(() => RecurrenceDialogViewModel);
             RaisePropertyChanged(() => RecurrenceMonthIndex);
             RaisePropertyChanged(() => RecurrenceDayIndex);
+            RaisePropertyChanged(() => IsRecurrenceNthWeekday);
 
             // Opening the popup disables Save through the IsPeriodicityPopupOpen setter until the
             // popup is closed.
