@@ -146,9 +146,10 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         private void UpdateSummary()
         {
+            var isQtyTooHigh = TotalQtyIssued > RxQtyIssued;
             foreach (var item in Items)
             {
-                item.PutErrorQtyTooHigh(TotalQtyIssued > RxQtyIssued);
+                item.PutErrorQtyTooHigh(isQtyTooHigh);
             }
             RaisePropertyChanged(() => TotalQtyIssued);
             RaisePropertyChanged(() => Status);
