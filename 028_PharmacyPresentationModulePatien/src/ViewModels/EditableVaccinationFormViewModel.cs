@@ -24,6 +24,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
     {
         #region Attributes
 
+        /// <summary>
+        /// The form's Yes, No and Unsure answers of each question, read once.
+        /// </summary>
+        private static readonly System.Reflection.PropertyInfo[] QuestionAnswerProperties = typeof(VaccinationFormDataContract).GetProperties()
+            .Where(p => p.Name.StartsWith("IsQuestion") && (p.Name.EndsWith("Yes") || p.Name.EndsWith("No") || p.Name.EndsWith("Unsure")))
+            .ToArray();
+
         private readonly Lazy<IWorkflowClientController> _workflowClientControllerFactory;
         private readonly Lazy<IPrintingWorkflowProxy> _printingWorkflowProxyFactory;
         private readonly Lazy<IPrintingWithoutConsultationWorkflowProxy> _printingWithoutConsultationWorkflowProxy;
@@ -125,8 +132,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return typeof(VaccinationFormDataContract).GetProperties()
-                    .Where(p => p.Name.StartsWith("IsQuestion") && (p.Name.EndsWith("Yes") || p.Name.EndsWith("No") || p.Name.EndsWith("Unsure")))
+                return QuestionAnswerProperties
                     .GroupBy(p => p.Name.Substring(0, "IsQuestion00".Length))
                     .Any(question => question.All(answer => !(bool)answer.GetValue(VaccinationForm)));
             }
@@ -174,8 +180,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void SetAllAnswers(string answer)
         {
-            foreach (var property in typeof(VaccinationFormDataContract).GetProperties()
-                .Where(p => p.Name.StartsWith("IsQuestion") && (p.Name.EndsWith("Yes") || p.Name.EndsWith("No") || p.Name.EndsWith("Unsure"))))
+            foreach (var property in QuestionAnswerProperties)
             {
                 property.SetValue(VaccinationForm, answer != null && property.Name.EndsWith(answer));
             }
