@@ -329,6 +329,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 CurrentBinding.Status.State = value;
                 OnFieldChanged(nameof(PatientStatus));
                 RaisePropertyChanged(() => IsActive);
+                // A status made here starts today: the date picker shows it.
+                RaisePropertyChanged(() => PatientStatusDate);
             }
         }
 
