@@ -140,7 +140,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private void CancelCommandExecute()
         {
+            // The token lookup is dropped with the editor: its spinner stops and a late answer is ignored.
             _patientController.Value.CancelPharmacyLinkGetUserAccount();
+            IsValidatingUserAccountToken = false;
             PatientConsentViewModel?.DoPharmacyLinkEnrollmentCancel();
         }
 
