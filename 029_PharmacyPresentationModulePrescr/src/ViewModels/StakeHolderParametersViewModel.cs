@@ -98,9 +98,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>
-        /// True when the selected prescriptions already hold sign-offs.
-        /// </summary>
-        /// <summary>
         /// The sign-off of the chosen step, in the editor popup; its save keeps the sign-off, its
         /// save or cancel closes it.
         /// </summary>
@@ -151,6 +148,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
+        /// <summary>
+        /// True when the selected prescriptions already hold sign-offs.
+        /// </summary>
         public bool IsExistSignOff
         {
             get => _isExistSignOff;
