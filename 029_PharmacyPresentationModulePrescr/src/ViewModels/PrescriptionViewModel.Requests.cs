@@ -249,7 +249,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private void LoadERarPrescriptions()
         {
-            _externalCommunicationModuleERarErarPrescriptions.Clear();
+            ClearERarPrescriptions();
             if (_currentPrescriptionDataContext == null)
             {
                 return;
@@ -257,7 +257,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             _torsaTroControllerLazy.Value.ListERarByPrescription(new[] { DetailOriginalRxUniqueId }, false, response => Dispatcher.RunInUiThread(() =>
             {
-                _externalCommunicationModuleERarErarPrescriptions.Clear();
+                ClearERarPrescriptions();
                 foreach (var header in response?.ListErarPrescription ?? new List<TorsaTroERarPrescriptionHeaderResponseDataContract>())
                 {
                     var erarPrescription = GetViewModelFactory<ITorsaTroErarPrescriptionViewModel>().Value;
@@ -266,6 +266,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     _externalCommunicationModuleERarErarPrescriptions.Add(erarPrescription);
                 }
             }, DispatcherPriority.Normal));
+        }
+
+        /// <summary>The listed eRARs are let go, as children of the screen too, as the claim tabs are.</summary>
+        private void ClearERarPrescriptions()
+        {
+            foreach (var erarPrescription in _externalCommunicationModuleERarErarPrescriptions)
+            {
+                ChildViewModelCollection.Remove(erarPrescription);
+            }
+            _externalCommunicationModuleERarErarPrescriptions.Clear();
         }
 
         #endregion
