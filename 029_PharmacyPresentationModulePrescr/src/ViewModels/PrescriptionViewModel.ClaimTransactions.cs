@@ -64,10 +64,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         /// <summary>
         /// A claim tab's to-claim choice or its lock changed: the Rx's claim status for each card
-        /// that has a claim tab (the third parties it is claimed to) is that tab's.
+        /// that has a claim tab (the third parties it is claimed to) is that tab's. The event is
+        /// global: a screen with no claim tab has nothing to take and stays as it is.
         /// </summary>
         private void OnLoadThirdParties(LoadThirdPartiesEvent loadThirdPartiesEvent)
         {
+            if (!_detailPricingClaimTransactionViewModels.Any())
+            {
+                return;
+            }
+
             var claimStatuses = _detailPricingClaimTransactionViewModels.Select(viewModel => viewModel.PrescriptionServiceClaimStatusDataContract).Where(claimStatus => claimStatus != null);
             OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus = (OtherPrescriptionServiceClaimStatusPrescriptionServiceClaimStatus ?? new PrescriptionServiceClaimStatusDataContract[0])
                 .Where(claimStatus => _detailPricingClaimTransactionViewModels.All(viewModel => viewModel.CardUniqueId != claimStatus.CardUniqueId))
