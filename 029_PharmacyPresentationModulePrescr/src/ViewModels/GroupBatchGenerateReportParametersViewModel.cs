@@ -222,7 +222,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _isModification = value;
                 RaisePropertyChanged(() => IsModification);
+                RaisePropertyChanged(() => IsReportTypeSelectionVisible);
             }
+        }
+
+        /// <summary>
+        /// A saved job keeps its report type: the list is offered only for a new one, the type's text otherwise.
+        /// </summary>
+        public bool IsReportTypeSelectionVisible
+        {
+            get { return !IsModification; }
         }
 
         private void Load(DisplayBatchGenerateReportParamDataContract parameters)
