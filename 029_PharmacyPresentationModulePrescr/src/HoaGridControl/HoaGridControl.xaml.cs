@@ -391,6 +391,18 @@ namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
             UpdateHeaders(header);
         }
 
+        /// <summary>
+        /// DataGrid.SelectedCells is no dependency property, so the selection is handed to the
+        /// view model here; its SelectedColumns are what the delete-columns action removes.
+        /// </summary>
+        private void HoaGridSelectedCellsChanged(Object sender, SelectedCellsChangedEventArgs e)
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.GridSelectedCells = HoaGrid.SelectedCells.ToList();
+            }
+        }
+
         private void OnMouseDoubleClick(Object sender, MouseButtonEventArgs e)
         {
             ViewModel.MouseDoubleClickCommand.Execute(e);
