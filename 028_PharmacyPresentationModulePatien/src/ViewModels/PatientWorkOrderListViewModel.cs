@@ -96,8 +96,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             using (WorkOrderList.DeferRefresh())
             {
-                // Newest first, by creation date.
-                foreach (var workOrder in workOrders.OrderByDescending(ar => ar.CreationDate))
+                // Newest first, by creation date; deleted work orders only with IncludeDeleted.
+                foreach (var workOrder in workOrders.Where(wo => IncludeDeleted || !wo.Deleted.HasValue).OrderByDescending(ar => ar.CreationDate))
                 {
                     WorkOrderList.Add(new PatientWorkOrderItemViewModel(workOrder));
                 }
