@@ -24,7 +24,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
         private readonly Lazy<IPatientVaccinationAppointmentsViewModel> _patientVaccinationAppointments;
         private readonly Lazy<IPendingVaccinationsViewModel> _pendingVaccinations;
         private readonly Lazy<IVaccinationBoostersViewModel> _vaccinationBoosters;
-        private readonly DelegateCommand _vaccineAddCommand;
+        private readonly DelegateCommand<object> _vaccineAddCommand;
         private readonly DelegateCommand _printVaccinationFormCommand;
         private PatientVaccinationAppointmentItemViewModel _selectedVaccinationAppointment;
         private VaccinationDataContract _selectedPendingVaccination;
@@ -37,7 +37,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             _pendingVaccinations = GetViewModelFactory<IPendingVaccinationsViewModel>();
             _vaccinationBoosters = GetViewModelFactory<IVaccinationBoostersViewModel>();
 
-            _vaccineAddCommand = new DelegateCommand(DoVaccineAdd);
+            _vaccineAddCommand = new DelegateCommand<object>(DoVaccineAdd);
             _printVaccinationFormCommand = new DelegateCommand(() => EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.PrintVaccinationForm }));
 
             EventManager.Subscribe<ViewActivateEvent>(OnViewActivate);
@@ -113,10 +113,20 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
 
         /// <summary>
         /// Opens the vaccine popup on the selected appointment's patient or on the selected pending
-        /// vaccination (the two data the popup takes); with no selection it opens empty.
+        /// vaccination (the two data the popup takes); with no selection it opens empty. A row's
+        /// button passes its row, which becomes the selection; the ribbon's button passes nothing.
         /// </summary>
-        private void DoVaccineAdd()
+        private void DoVaccineAdd(object item)
         {
+            if (item is VaccinationDataContract pendingVaccination)
+            {
+                SelectedPendingVaccination = pendingVaccination;
+            }
+            else if (item is PatientVaccinationAppointmentItemViewModel vaccinationAppointment)
+            {
+                SelectedVaccinationAppointment = vaccinationAppointment;
+            }
+
             if (SelectedPendingVaccination != null)
             {
                 EventManager.Publish<ShowShellRibbonMenuSmartPopupEvent>(new ShowShellRibbonMenuSmartPopupEventWithData<VaccinationDataContract> { Show = true, SmartPopupType = ShellRibbonMenuSmartPopupType.AddVaccine, AdditionalData = SelectedPendingVaccination });
