@@ -112,6 +112,12 @@ namespace Pharmacy.Presentation.ViewModel
                 // descriptions.
                 _itemCollection.SortDescriptions.Clear();
                 _itemCollection.SortDescriptions.Add(new SortDescription("EndDate", ListSortDirection.Descending));
+                // Authorizations that ended before today are inactive: hidden unless IncludeInactive
+                // is set, as the patient's other grids filter theirs.
+                _itemCollection.Filter = item => IncludeInactive
+                    || !(item is AuthorizationGridViewItemModel authorization)
+                    || authorization.EndDate == null
+                    || authorization.EndDate >= DateTime.Today;
                 return _itemCollection;
             }
         }
