@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.ViewModel;
 using Infrastructure.DataContract.DIS;
@@ -25,9 +26,25 @@ namespace Pharmacy.Presentation.Views
             InitializeComponent();
             // The override hands this issue list to the view model instead of letting the
             // container resolve one.
-            DataContext = ViewModelCreator.TryCreate<DisIssueManagementViewModel>(
+            var viewModel = ViewModelCreator.TryCreate<DisIssueManagementViewModel>(
                 new DependencyOverride<DisIssueManagementListDataContract>(issueManagement)
             );
+            DataContext = viewModel;
+            if (viewModel != null)
+            {
+                viewModel.PropertyChanged += OnViewModelPropertyChanged;
+            }
+        }
+
+        /// <summary>
+        /// Send and cancel set IsOpen to false: the window closes, as ChangePwdView closes on its own.
+        /// </summary>
+        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "IsOpen" && !((DisIssueManagementViewModel)sender).IsOpen)
+            {
+                Close();
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Pharmacy.Presentation.ViewModel.NL;
@@ -13,6 +14,18 @@ namespace Pharmacy.Presentation.Views.NL
         {
             InitializeComponent();
             DataContext = viewModel;
+            viewModel.PropertyChanged += OnViewModelPropertyChanged;
+        }
+
+        /// <summary>
+        /// Send and cancel set IsOpen to false: the window closes.
+        /// </summary>
+        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "IsOpen" && !((DisIssueManagementViewModelNL)sender).IsOpen)
+            {
+                Close();
+            }
         }
     }
 }
