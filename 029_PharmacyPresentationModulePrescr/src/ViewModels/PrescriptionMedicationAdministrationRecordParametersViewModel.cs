@@ -86,6 +86,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _previewGenerationTimer.Interval = 50000;
 
             UseDirtyFlags = true;
+
+            // The include-deactivated box shows ExcludeDeactivatedRx inverted, so it follows each change of it.
+            PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(ExcludeDeactivatedRx))
+                {
+                    RaisePropertyChanged(() => IncludeDeactivatedRx);
+                }
+            };
         }
 
         private bool _isPreviewGenerationTimeOut;
@@ -674,6 +683,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             SetDefaultValues();
             Preview = parameters.PrintingMedicationAdministrationRecordParam.PrintPreview;
             ExcludeDeactivatedRx = parameters.PrintingMedicationAdministrationRecordParam.ExcludeDeactivatedRx;
+        }
+
+        /// <summary>
+        /// The include-deactivated box: the inverse of ExcludeDeactivatedRx, which the print and the
+        /// printing preference read.
+        /// </summary>
+        public bool IncludeDeactivatedRx
+        {
+            get { return !ExcludeDeactivatedRx; }
+            set { ExcludeDeactivatedRx = !value; }
         }
 
         /// <summary>
