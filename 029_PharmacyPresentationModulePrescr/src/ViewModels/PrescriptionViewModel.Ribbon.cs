@@ -1180,14 +1180,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }, e.PrintPreview);
         }
 
-        /// <summary>The detailed Rx list popup closes with its parameters (null when cancelled), which are printed.</summary>
+        /// <summary>The detailed Rx list popup closes with its parameters (null when cancelled), which are printed (or previewed, as the popup asks).</summary>
         private void OnPrintDetailedRxList(ShowShellRibbonMenuSmartPopupEvent e)
         {
             if (!e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.PrintDetailedRxList
                 && e is ShowShellRibbonMenuSmartPopupEventWithData<PrintPrescriptionListParamDataContract> chosen && chosen.AdditionalData != null)
             {
                 chosen.AdditionalData.TemplateType = PrintingTemplateType.PrescriptionList;
-                PrintPrescriptions(chosen.AdditionalData);
+                PrintPrescriptions(chosen.AdditionalData, chosen.AdditionalData.PrintPreview);
             }
         }
 
