@@ -151,10 +151,10 @@ namespace Pharmacy.Presentation.Module.Prescription.CompositeViewModels
             GroupDetailsViewModel.RefreshGroupDetailsData(e.Argument);
         }
 
-        /// <summary>The batch progression's dashboard names the patients of its notifications from the group's loaded patients.</summary>
+        /// <summary>The batch progression's dashboard names the patients of its notifications from the group's loaded patients, and shows.</summary>
         private void OnGroupPatientsLoaded(GroupListViewModelEvent.GroupPatientsLoadedEvent e)
         {
-            RequestNavigate(GroupBatchProgressionViewModel, NavigationRequestType.Refresh, new ViewParameterCollection { { GroupParameter.GroupPatientsLoaded, e.Argument.GroupPatientDetails } });
+            RequestNavigate(GroupBatchProgressionViewModel, NavigationRequestType.Refresh, new ViewParameterCollection { { GroupParameter.GroupPatientsLoaded, e.Argument.GroupPatientDetails }, { GroupParameter.GroupBatchProgressionSetIsVisible, true } });
         }
 
         /// <summary>

@@ -714,6 +714,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
+            // The Rx workflow asks to adjust the compound's preparation: the adjustment popup shows the old and new quantities, and its save or cancel answers the workflow.
+            var preparationAdjustmentRequest = e.RequestDataContract != null ? e.RequestDataContract.DefaultValue as PreparationAdjustmentRequestDataContract : null;
+            if (e.RequestName == Pharmacy.DataContract.Workflow.Definition.Prescription.PrescriptionServiceWorkflowDefinitionBase.PreparationAdjustmentRequest && preparationAdjustmentRequest != null)
+            {
+                var workflowDataContext = e.WorkflowDataContext;
+                var requestName = e.RequestName;
+                _preparationAdjustmentViewModelLazy.Value.ShowPreparationAdjustment(preparationAdjustmentRequest, response => workflowDataContext.TryAddRequestData(requestName, response));
+                return;
+            }
+
             if (AnswerPrescriptionCheckRequest(e))
             {
                 return;
