@@ -308,10 +308,11 @@ namespace Pharmacy.Presentation.Module.Patient
 				.RegisterViewWithViewFactory(container, new[]
 				{
 					ViewProperties.CreateInstance<PatientSearchDisViewQC>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Quebec, "PatientSearchDisRegion"),
-					ViewProperties.CreateInstance<PatientSearchDisViewAB>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Alberta, "PatientSearchDisRegion")
+					ViewProperties.CreateInstance<PatientSearchDisViewAB>(ViewportViews.PatientDisSearch, EnumCanadaProvince.Alberta, "PatientSearchDisRegion"),
+					ViewProperties.CreateInstance<Views.NL.PatientSearchDisViewNL>(ViewportViews.PatientDisSearch, EnumCanadaProvince.NewfoundlandAndLabrador, "PatientSearchDisRegion")
 				}
 				.Union(ViewProperties.CreateInstance<PatientSearchDisView>(ViewportViews.PatientDisSearch,
-					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec), "PatientSearchDisRegion"))
+					IncludeAllProvincesExcept(EnumCanadaProvince.Alberta, EnumCanadaProvince.Quebec, EnumCanadaProvince.NewfoundlandAndLabrador), "PatientSearchDisRegion"))
 				.ToArray())
 				// The search screen's own DIS popup shows the same province view
 				.RegisterViewWithRegion("PatientSearchDisSearchRegion", () => container.Resolve(container.Resolve<IViewFactory>().GetViewProperties(ViewportViews.PatientDisSearch).ViewType))
