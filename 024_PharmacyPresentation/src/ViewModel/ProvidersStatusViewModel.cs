@@ -78,6 +78,9 @@ namespace Pharmacy.Presentation.ViewModel
                     _providersStatusData.Add(GetProviderStatusItem(externalPublisherStatus, false));
                 }
             }
+
+            // The view is bound before the load, so it is told of the new list.
+            RaisePropertyChanged(() => ProvidersStatusData);
         }
 
         /// <summary>
