@@ -223,8 +223,8 @@ namespace Pharmacy.Presentation.ViewModel
 
         protected override void ChangeFavoriteStatusCommandExecute(SearchProductResultItemDataContract param)
         {
-            // The action cannot be executed on the group header.
-            if (!param.ItemIsSearchResult)
+            // The action cannot be executed on the group header, nor with no result selected.
+            if (param == null || !param.ItemIsSearchResult)
             {
                 return;
             }
