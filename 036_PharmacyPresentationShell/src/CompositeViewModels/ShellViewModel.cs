@@ -135,6 +135,8 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             IsShellEnabled = true;
 
             _createPatientCommand = new DelegateCommand(DoCreate);
+            // The ribbon's create-patient button finds PatientCreateCommand by its name.
+            RegisterCommands(this, ButtonCommandContext.Patient);
             ShowHelpCommand = new DelegateCommand(LoadHelpWindow);
             ContactUsCommand = new DelegateCommand(LoadContactUsWindow);
             ShowLiveChatCommand = new DelegateCommand(LoadLiveChatWindow);
