@@ -141,6 +141,11 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             }
         }
 
+        /// <summary>
+        /// The active user's name, the link that AssignToMeCommand selects in the user list.
+        /// </summary>
+        public string ApplicationUserName => this.ViewModelFactory.ApplicationContext.ActiveUser?.FullName;
+
         public DelegateCommand AssignToMeCommand { get; set; }
         #endregion
 

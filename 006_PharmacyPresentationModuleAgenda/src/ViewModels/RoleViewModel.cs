@@ -20,6 +20,11 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
         public Guid RoleUniqueId => _role.UniqueId;
 
+        /// <summary>
+        /// The role's name in the active language, shown beside its check box.
+        /// </summary>
+        public string Name => _role.Name?.Current;
+
         public bool IsChecked
         {
             get { return _isChecked; }
