@@ -2,6 +2,8 @@ using Infrastructure.DataContract.Helper;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.Common;
 using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation.Helpers;
+using Pharmacy.Presentation.ViewModel;
 
 namespace Pharmacy.Presentation.Module.Patient.ViewModels
 {
@@ -69,6 +71,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         public string PhoneTypeText => EnumHelper.GetLocalizedText(PhoneType);
+
+        /// <summary>
+        /// The phone types the row's type list offers.
+        /// </summary>
+        public ObservableConcurrentCollection<EnumViewModel<TypePhoneContactInfo>> PhoneTypeList { get; } = EnumViewModel<TypePhoneContactInfo>.GetItems();
 
         public string PhoneNumber
         {
