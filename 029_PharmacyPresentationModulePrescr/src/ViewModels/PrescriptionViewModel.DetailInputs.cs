@@ -101,7 +101,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
 
             _prescriptionDetailControllerLazy.Value.GetPrescriptionDetail(
-                new ReloadPrescriptionDetailParam { ProductPackUniqueId = DetailProductProductPackUniqueId, RxStatusDetail = DetailIdentificationRxStatusDetail, Language = ViewModelFactory.ApplicationContext.ActivePatientLanguage },
+                new ReloadPrescriptionDetailParam { ProductPackUniqueId = DetailProductProductPackUniqueId, Language = ViewModelFactory.ApplicationContext.ActivePatientLanguage },
                 result => Dispatcher.RunInUiThread(() => DetailProductProductPackDescriptionText = result == null || result.ProductPack == null ? null : result.ProductPack.PackFullDescription, DispatcherPriority.Normal));
         }
 
