@@ -832,15 +832,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             CurrentPrescriptionWorkflowProxy.SavePrescription(_currentContext);
         }
 
+        /// <summary>The Rx workflow on screen (create, update or refill) can be cancelled.</summary>
+        private bool CanCancelPrescriptionWorkflow()
+        {
+            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext);
+        }
+
         private bool CanCancelSavePrescription()
         {
-            return CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext)
-                || _consultPrescriptionContext != null;
+            return CanCancelPrescriptionWorkflow() || _consultPrescriptionContext != null;
         }
 
         private void CancelSavePrescription()
         {
-            if (CurrentPrescriptionWorkflowProxy != null && CurrentPrescriptionWorkflowProxy.CanCancelPrescription(_currentContext))
+            if (CanCancelPrescriptionWorkflow())
             {
                 CurrentPrescriptionWorkflowProxy.CancelSavePrescription(_currentContext);
             }

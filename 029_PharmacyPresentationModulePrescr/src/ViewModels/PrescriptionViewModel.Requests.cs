@@ -197,16 +197,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
         /// <summary>The consult Rx workflow on screen is cancelled with the screen's cancel.</summary>
-        private bool CancelConsultPrescription()
+        private void CancelConsultPrescription()
         {
             if (_consultPrescriptionContext == null)
             {
-                return false;
+                return;
             }
 
             _consultPrescriptionWorkflowProxy.CancelConsultPrescription(_consultPrescriptionContext);
             _consultPrescriptionContext = null;
-            return true;
         }
 
         #endregion
