@@ -2,6 +2,7 @@ using System.Linq;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.DataContract.Claim;
 using Pharmacy.DataContract.Prescription;
+using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Module.Prescription.PrismEvents;
 using Pharmacy.Presentation.ViewModel.Interface;
 
@@ -40,11 +41,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private void LoadDetailPricingClaimTransactionViewModels()
         {
-            foreach (var viewModel in _detailPricingClaimTransactionViewModels)
-            {
-                ChildViewModelCollection.Remove(viewModel);
-            }
-            _detailPricingClaimTransactionViewModels.Clear();
+            ClearChildViewModels(_detailPricingClaimTransactionViewModels);
 
             foreach (var claimTransaction in DetailPricingClaimTransactions ?? new BaseClaimTransactionDataContract[0])
             {
@@ -60,6 +57,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             DetailPricingSelectedClaimTransactionViewModel = _detailPricingClaimTransactionViewModels.FirstOrDefault();
             RaisePropertyChanged("IsDetailPricingNoClaimTransactionVisible");
+        }
+
+        /// <summary>The listed view models are let go, as children of the screen too (the claim tabs, the eRARs).</summary>
+        private void ClearChildViewModels<T>(ObservableConcurrentCollection<T> viewModels) where T : class, IContainerViewModel
+        {
+            foreach (var viewModel in viewModels)
+            {
+                ChildViewModelCollection.Remove(viewModel);
+            }
+            viewModels.Clear();
         }
 
         /// <summary>

@@ -248,7 +248,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         private void LoadERarPrescriptions()
         {
-            ClearERarPrescriptions();
+            ClearChildViewModels(_externalCommunicationModuleERarErarPrescriptions);
             if (_currentPrescriptionDataContext == null)
             {
                 return;
@@ -256,7 +256,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             _torsaTroControllerLazy.Value.ListERarByPrescription(new[] { DetailOriginalRxUniqueId }, false, response => Dispatcher.RunInUiThread(() =>
             {
-                ClearERarPrescriptions();
+                ClearChildViewModels(_externalCommunicationModuleERarErarPrescriptions);
                 foreach (var header in response?.ListErarPrescription ?? new List<TorsaTroERarPrescriptionHeaderResponseDataContract>())
                 {
                     var erarPrescription = GetViewModelFactory<ITorsaTroErarPrescriptionViewModel>().Value;
@@ -265,16 +265,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     _externalCommunicationModuleERarErarPrescriptions.Add(erarPrescription);
                 }
             }, DispatcherPriority.Normal));
-        }
-
-        /// <summary>The listed eRARs are let go, as children of the screen too, as the claim tabs are.</summary>
-        private void ClearERarPrescriptions()
-        {
-            foreach (var erarPrescription in _externalCommunicationModuleERarErarPrescriptions)
-            {
-                ChildViewModelCollection.Remove(erarPrescription);
-            }
-            _externalCommunicationModuleERarErarPrescriptions.Clear();
         }
 
         #endregion
