@@ -565,26 +565,28 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent { Show = false, SmartPopupType = ShellRibbonMenuSmartPopupType.SendRxToDispenserParameters });
             var parameters = e?.SendRxToDispenserDataContract;
-            var services = parameters == null ? new List<PrescriptionServiceDataContract>() : GetRibbonPrescriptionServices();
-            if (!services.Any())
+            if (parameters == null)
             {
                 return;
             }
 
-            var filteredPrescriptionServices = new PrescriptionServicesDataContract();
-            filteredPrescriptionServices.AddRange(services);
-            _sendToPacmedWorkflowProxy.SendToPackagingDispenser(CurrentMasterIdentifier, new SendToDispenserDataContract
+            SendToPackagingDispenser(new SendToDispenserDataContract
             {
                 Dispenser = parameters.Device,
                 NumberOfDays = parameters.NumberOfDays,
                 PackagingStartDate = parameters.PackagingStartDate,
-                FormatType = parameters.SupportedSynMedPackagingType,
-                FilteredPrescriptionServices = filteredPrescriptionServices
+                FormatType = parameters.SupportedSynMedPackagingType
             });
         }
 
         /// <summary>The Rx go again to the pill counter, through the packaging dispenser workflow.</summary>
         private void ResendToPillCounter()
+        {
+            SendToPackagingDispenser(new SendToDispenserDataContract { IsSendToPillCounter = true });
+        }
+
+        /// <summary>The ribbon's Rx, if any, go through the packaging dispenser workflow with these parameters.</summary>
+        private void SendToPackagingDispenser(SendToDispenserDataContract sendToDispenser)
         {
             var services = GetRibbonPrescriptionServices();
             if (!services.Any())
@@ -592,13 +594,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 return;
             }
 
-            var filteredPrescriptionServices = new PrescriptionServicesDataContract();
-            filteredPrescriptionServices.AddRange(services);
-            _sendToPacmedWorkflowProxy.SendToPackagingDispenser(CurrentMasterIdentifier, new SendToDispenserDataContract
-            {
-                IsSendToPillCounter = true,
-                FilteredPrescriptionServices = filteredPrescriptionServices
-            });
+            sendToDispenser.FilteredPrescriptionServices = new PrescriptionServicesDataContract();
+            sendToDispenser.FilteredPrescriptionServices.AddRange(services);
+            _sendToPacmedWorkflowProxy.SendToPackagingDispenser(CurrentMasterIdentifier, sendToDispenser);
         }
 
         #endregion
