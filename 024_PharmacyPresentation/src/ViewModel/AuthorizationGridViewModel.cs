@@ -106,18 +106,18 @@ namespace Pharmacy.Presentation.ViewModel
                     // Created once over Binding; later reassignments change the contents of
                     // Binding, not this view.
                     _itemCollection = new ListCollectionView(Binding);
+                    // Authorizations that ended before today are inactive: hidden unless IncludeInactive
+                    // is set, as the patient's other grids filter theirs (the filter reads it live).
+                    _itemCollection.Filter = item => IncludeInactive
+                        || !(item is AuthorizationGridViewItemModel authorization)
+                        || authorization.EndDate == null
+                        || authorization.EndDate >= DateTime.Today;
                 }
 
                 // Cleared before adding so repeated reads do not stack duplicate sort
                 // descriptions.
                 _itemCollection.SortDescriptions.Clear();
                 _itemCollection.SortDescriptions.Add(new SortDescription("EndDate", ListSortDirection.Descending));
-                // Authorizations that ended before today are inactive: hidden unless IncludeInactive
-                // is set, as the patient's other grids filter theirs.
-                _itemCollection.Filter = item => IncludeInactive
-                    || !(item is AuthorizationGridViewItemModel authorization)
-                    || authorization.EndDate == null
-                    || authorization.EndDate >= DateTime.Today;
                 return _itemCollection;
             }
         }
