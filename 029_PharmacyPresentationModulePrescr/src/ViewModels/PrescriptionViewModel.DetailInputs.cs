@@ -58,6 +58,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// <summary>
         /// The treatment types (the province's list) and the administrative services' deprescribing
         /// services, vaccines and patient-support programs (the products of their categories), read once.
+        /// The three reads share one last-action queue, so each starts from the previous one's callback.
         /// </summary>
         private void LoadDetailLists()
         {
@@ -75,19 +76,20 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     RaisePropertyChanged("DetailIdentificationTreatmentTypeList");
                 }, DispatcherPriority.Normal));
 
-            LoadDetailAdminServProducts(ProductCategory.Deprescribing, _detailAdminServDeprescribingAdminDeprescribingServiceList);
-            LoadDetailAdminServProducts(ProductCategory.VaccineAdministration, _detailAdminServVaccineAdministeredVaccineList);
-            LoadDetailAdminServProducts(ProductCategory.PatientSupportProgram, _detailAdminServPatientSupportProgramSupportProgramList);
+            LoadDetailAdminServProducts(ProductCategory.Deprescribing, _detailAdminServDeprescribingAdminDeprescribingServiceList,
+                () => LoadDetailAdminServProducts(ProductCategory.VaccineAdministration, _detailAdminServVaccineAdministeredVaccineList,
+                    () => LoadDetailAdminServProducts(ProductCategory.PatientSupportProgram, _detailAdminServPatientSupportProgramSupportProgramList, null)));
         }
 
-        /// <summary>Fills an administrative service's list with the products of its category.</summary>
-        private void LoadDetailAdminServProducts(ProductCategory productCategory, ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> list)
+        /// <summary>Fills an administrative service's list with the products of its category, then starts the next read.</summary>
+        private void LoadDetailAdminServProducts(ProductCategory productCategory, ObservableConcurrentCollection<ReadAllByProductCategoriesResultDataContract> list, Action next)
         {
             _prescriptionProductCategoryControllerLazy.Value.ReadAllByProductCategories(new[] { productCategory },
                 products => Dispatcher.RunInUiThread(() =>
                 {
                     list.Clear();
                     list.AddRange(products ?? Enumerable.Empty<ReadAllByProductCategoriesResultDataContract>());
+                    next?.Invoke();
                 }, DispatcherPriority.Normal));
         }
 
