@@ -693,13 +693,27 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         }
 
 
-        /// <summary>The patient is told through the portal that the requested Rx are ready to pick up.</summary>
+        /// <summary>
+        /// The patient is told through the portal that the requested Rx are ready to pick up. The
+        /// requests share one last-action queue, so each is sent from the previous one's callback.
+        /// </summary>
         private void SendReadyToPickup()
         {
-            foreach (var request in GetRibbonPrescriptionItems().Select(i => i.TorsaTroRequest).Where(r => r != null).Distinct())
+            var requests = new Queue<TorsaTroNewRequestRefillDataContract>(GetRibbonPrescriptionItems().Select(i => i.TorsaTroRequest).Where(r => r != null).Distinct());
+            Action sendNext = null;
+            sendNext = () =>
             {
-                _torsaTroControllerLazy.Value.SendReadyToPickup(request, response => Dispatcher.RunInUiThread(() => PrescriptionList.UpdatePatientPortalQuickRxSelectionAndIcons(), DispatcherPriority.Normal));
-            }
+                if (requests.Count == 0)
+                {
+                    return;
+                }
+                _torsaTroControllerLazy.Value.SendReadyToPickup(requests.Dequeue(), response => Dispatcher.RunInUiThread(() =>
+                {
+                    PrescriptionList.UpdatePatientPortalQuickRxSelectionAndIcons();
+                    sendNext();
+                }, DispatcherPriority.Normal));
+            };
+            sendNext();
         }
 
         /// <summary>The refill authorization popup for the Rx that have a portal request.</summary>
