@@ -1078,7 +1078,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // A null claim transaction list is replaced by an empty array, so claim information is
             // rebuilt as empty rather than receiving null.
             UpdateClaimInformations(DetailPricingClaimTransactions ?? new BaseClaimTransactionDataContract[0], OtherPrescriptionServiceClaimResultPrescriptionServiceClaimResult);
-            LoadDetailPricingClaimTransactionViewModels();
+            // A loaded Rx builds its claim tabs once its Other (the claim statuses) is set.
+            if (!_isPrescriptionDataContextChanging)
+            {
+                LoadDetailPricingClaimTransactionViewModels();
+            }
             UpdateDetailPricingBaseCostDescription();
             UpdateDetailPricingMarkupDescription();
             // Editor enablement is updated last, after the descriptions and claim information it

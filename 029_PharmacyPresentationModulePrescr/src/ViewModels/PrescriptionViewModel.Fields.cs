@@ -459,6 +459,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     {
                         Detail = value.Detail;
                         Other = value.Other;
+                        LoadDetailPricingClaimTransactionViewModels();
                         DisDetail = value.DisDetail;
                         ExternalModule = value.ExternalModule;
                         ExternalCommunicationModule = value.ExternalCommunicationModule;
