@@ -45,7 +45,7 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
 
         private static readonly List<SearchController> SearchControllers = SearchController.InitList(3);
         private static readonly List<QueueableController> QueueableControllers = QueueableController.InitList(
-            "MessagingController.Messages", "MessagingController.Configuration");
+            "MessagingController.Messages", "MessagingController.Configuration", "MessagingController.MessageValues");
 
         #endregion
 
@@ -161,7 +161,7 @@ namespace Pharmacy.Presentation.Module.Communications.Controllers
         /// </summary>
         public void UpdateValuesFromMailMessageAsync(MessageAbstract selectedMessage, MailMessageDataContract message, Action callback)
         {
-            QueueableControllers[0].Enqueue(() => selectedMessage.UpdateValuesFromMailMessage(message), callback);
+            QueueableControllers[2].Enqueue(() => selectedMessage.UpdateValuesFromMailMessage(message), callback);
         }
 
         private RecoverMessagesResponse RecoverMessages(List<long> messageUids)
