@@ -575,6 +575,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             product.ProductWarningCodes = productPack.ProductWarningCodes;
             product.InventoryManaged = productPack.InventoryManaged;
             DetailProduct = product;
+            DetailProductProductPackDescriptionText = productPack.PackFullDescription;
 
             DetailProductNotifyPrescriptionDetailChanged(new PrescriptionDetailChangedArgument
             {
