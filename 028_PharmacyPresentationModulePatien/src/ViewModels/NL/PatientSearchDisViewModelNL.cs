@@ -56,9 +56,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
 
             _isFromConsultPatient = false;
             _isFromCreatePatient = false;
-
-            // The results grid shows while the search lists patients.
-            Patients.CollectionChanged += (sender, e) => RaisePropertyChanged(() => HasPatients);
         }
 
         /// <summary>
@@ -261,11 +258,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
                 EnableSearch();
             }
         }
-
-        /// <summary>
-        /// True while the search lists patients: the results grid is shown only then.
-        /// </summary>
-        public bool HasPatients => Patients.Count > 0;
 
         /// <summary>
         /// Gets or sets the selected patient's demographic
