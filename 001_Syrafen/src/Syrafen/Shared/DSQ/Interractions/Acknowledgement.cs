@@ -43,7 +43,7 @@ namespace Syrafen.Shared.DSQ.Interractions
         public List<DetectedIssueEvent> ParseDetectedIssues()
         {
             // Only acknowledgementDetail children are read, and an empty list means no issues.
-            var detectedIssueEvents = XmlDocument.SelectNodes(XmlElement, "hl7:acknowledgementDetail");
+            var detectedIssueEvents = XmlDocument.SelectNodes(XmlElement, "hl7:acknowledgementDetail | hl7-2:acknowledgementDetail");
             return DetectedIssueEvent.Parse(XmlDocument, detectedIssueEvents);
         }
     }
