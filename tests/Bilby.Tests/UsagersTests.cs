@@ -83,5 +83,14 @@ namespace Bilby.Tests
             Assert.Null(old.DateDebut);
             Assert.Null(old.DateFin);
         }
+
+        [Fact]
+        public void ConsentDirective_WithAnEffectiveTimeWithoutBounds_LeavesBothDatesUnset()
+        {
+            var refusal = new Consent.COCT_MT470002CAQC_V01ConsentEvent { effectiveTime = new Consent.IVL_TS() }.ToDsqPatientRefus();
+
+            Assert.Null(refusal.DateDebut);
+            Assert.Null(refusal.DateFin);
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace Syrafen.Shared.DSQ.Usagers
             if (consentEvent != null)
             {
                 result.Xml = Syrafen.Shared.Common.XmlHelper.XmlSerializeToString(consentEvent);
-                if (consentEvent.effectiveTime != null)
+                if (consentEvent.effectiveTime != null && consentEvent.effectiveTime.ItemsElementName != null)
                 {
                     var effectiveTime = consentEvent.effectiveTime;
                     // ItemsElementName and Items are parallel arrays: the position of low in the
