@@ -212,7 +212,7 @@ namespace Syrafen.Shared.Common
         {
             if ( s == null )
                 return "''";
-            return "'" + s.Replace("'", @"\'").Replace("\r", @"\r").Replace("\n", @"\n") + "'";
+            return "'" + s.Replace("\\", @"\\").Replace("'", @"\'").Replace("\r", @"\r").Replace("\n", @"\n") + "'";
         }
         public static string CsvQuote(this string s)
         {
