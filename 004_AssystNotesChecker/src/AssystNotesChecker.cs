@@ -186,7 +186,8 @@ namespace AssystNotesChecker
             if (!IsRunAsAdministrator())
             {
                 // Si ce n'est pas le cas, le relancer en tant qu'administrateur
-                RestartAsAdmin();
+                if (RestartAsAdmin())
+                    return;
             }
 
             SubDoWork(Environment.CommandLine);
@@ -260,7 +261,7 @@ namespace AssystNotesChecker
                     Fnc_InfraAssystNotes.SendInvItem("FileVersionCyvivexClient", lsVersion, "", false);  //uniquement pour que cela soit transmis au back office
 
                     //admin pas dans un PHnnnn-Usrxx du reseau SYRAFEN
-                    if ((~Strings.InStr(LSUSERNAME, "ADMINISTRAT", Microsoft.VisualBasic.CompareMethod.Text) & ~Strings.InStr(LSComputerName, "-US", Microsoft.VisualBasic.CompareMethod.Text)) != 0)
+                    if (Strings.InStr(LSUSERNAME, "ADMINISTRAT", Microsoft.VisualBasic.CompareMethod.Text) != 0 & Strings.InStr(LSComputerName, "-US", Microsoft.VisualBasic.CompareMethod.Text) == 0)
                         Fnc_InfraAssystNotes.SetAssystNotesRole("SECAPPUPD", Conversions.ToString(1));
 
                     //traitement pour les serveurs terminaux applicatif
@@ -572,7 +573,7 @@ namespace AssystNotesChecker
             return wp.IsInRole(WindowsBuiltInRole.Administrator);
         }
 
-        private void RestartAsAdmin()
+        private bool RestartAsAdmin()
         {
             try
             {
@@ -582,17 +583,20 @@ namespace AssystNotesChecker
                     UseShellExecute = true,
                     WorkingDirectory = Environment.CurrentDirectory,
                     FileName = Application.ExecutablePath,
+                    Arguments = string.Join(" ", Environment.GetCommandLineArgs(), 1, Environment.GetCommandLineArgs().Length - 1),
                     Verb = "runas" // Pour exécuter en tant qu'administrateur
                 };
 
                 Process.Start(startInfo);
                 Application.Exit();  // Fermer l'instance actuelle
+                return true;
             }
             catch (Exception Ex)
             {
                 ProjectData.SetProjectError(Ex);
                 ProjectData.ClearProjectError();
             }
+            return false;
         }
 
     }
