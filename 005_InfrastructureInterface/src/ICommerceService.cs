@@ -459,7 +459,7 @@ namespace Infrastructure.Interface
 		/// <param name="id"></param>
 		/// <param name="includeInventory"></param>
 		/// <returns></returns>
-		[OperationContract]
+		[OperationContract(Name = "ReadItemById")]
 		[FaultContract(typeof(ValidationJalsavanError))]
 		Response<ItemDataContract> ReadItem(Guid id, bool includeInventory = false);
 
@@ -844,7 +844,7 @@ namespace Infrastructure.Interface
 		/// <param name="includeIsElligibleToPreAuthorizedBill"></param>
 		/// <param name="includeSummary"></param>
 		/// <returns></returns>
-		[OperationContract]
+		[OperationContract(Name = "ReadIndividualById")]
 		[FaultContract(typeof(ValidationJalsavanError))]
 		Response<IndividualDataContract> ReadIndividual(Guid id, bool includeIsElligibleToPreAuthorizedBill = false, bool includeSummary = false);
 
@@ -929,7 +929,7 @@ namespace Infrastructure.Interface
 		/// <param name="includeIsElligibleToPreAuthorizedBill"></param>
 		/// <param name="includeSummary"></param>
 		/// <returns></returns>
-		[OperationContract]
+		[OperationContract(Name = "ReadBusinessById")]
 		[FaultContract(typeof(ValidationJalsavanError))]
 		Response<BusinessDataContract> ReadBusiness(Guid id, bool includeIsElligibleToPreAuthorizedBill = false, bool includeSummary = false);
 
