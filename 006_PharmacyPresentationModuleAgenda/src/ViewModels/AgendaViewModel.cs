@@ -1599,7 +1599,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
                 if (exceptionOccurrence.Appointment is AppointmentSummaryViewModel appointmentException)
                 {
-                    AppointmentDataContract appointment = null;
+                    AppointmentDataContract appointment = CreateAppointmentFromDialog(appointmentException);
                     occurrenceException.AppointmentExceptionDataContracts = new List<AppointmentDataContract>() { appointment };
                 }
 
