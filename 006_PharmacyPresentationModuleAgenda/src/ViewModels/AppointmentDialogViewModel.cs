@@ -1054,7 +1054,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 // AppointmentType setter drops the cached subtypes, and AppointmentSubtypes is
                 // rebuilt from the new type. If the stored type id matches no subtype, the
                 // Guid.Empty placeholder is selected.
-                AppointmentSubtype = AppointmentSubtypes.FirstOrDefault(at => at.UniqueId == appointment?.AppointmentType?.UniqueId)
+                AppointmentSubtype = AppointmentSubtypes.FirstOrDefault(at => at.UniqueId == uniqueAllowedAppointmentType.AppointmentTypeUniqueId)
                     ?? AppointmentSubtypes.FirstOrDefault(at => at.UniqueId == Guid.Empty);
 
                 // The communication method is assigned after the subtype on purpose. The
@@ -1082,7 +1082,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             if (IsOnlineAppointment)
             {
                 if (!string.IsNullOrWhiteSpace(appointment.PublicReferenceNumber))
-                    OnlineAppointmentInfo = string.Format(Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.AppointmentDialogViewModel.OnlineAppointmentInfo, appointment.PublicReferenceNumber.FormatPublicReferenceNumber(), appointment.AppointmentValue.ReservationDate.Value.ToLocalTime().GetLocalizedDateTime());
+                    OnlineAppointmentInfo = string.Format(Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.AppointmentDialogViewModel.OnlineAppointmentInfo, appointment.PublicReferenceNumber.FormatPublicReferenceNumber(), appointment.AppointmentValue?.ReservationDate?.ToLocalTime().GetLocalizedDateTime());
                 else
                     OnlineAppointmentInfo = string.Format(Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.AppointmentDialogViewModel.OnlineAppointmentInfoDate, appointment.AppointmentValue.ReservationDate.Value.ToLocalTime().GetLocalizedDateTime());
             }
@@ -1091,9 +1091,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
 
             IsOnlineGuestAppointment = !string.IsNullOrWhiteSpace(appointment.PublicReferenceNumber);
 
-            OnlinePatientNote = IsOnlineAppointment ? appointment.AppointmentValue.OnlinePatientNote : null;
+            OnlinePatientNote = IsOnlineAppointment ? appointment.AppointmentValue?.OnlinePatientNote : null;
 
-            if (IsOnlineAppointment && !string.IsNullOrWhiteSpace(appointment.AppointmentValue.ContactPhoneNumber))
+            if (IsOnlineAppointment && !string.IsNullOrWhiteSpace(appointment.AppointmentValue?.ContactPhoneNumber))
                 ContactPhoneNumber = string.Format(Pharmacy.Presentation.Module.Agenda.ViewModels.Resources.AppointmentDialogViewModel.ContactPhoneNumberInfo, appointment.AppointmentValue.ContactPhoneNumber);
             else
                 ContactPhoneNumber = null;
