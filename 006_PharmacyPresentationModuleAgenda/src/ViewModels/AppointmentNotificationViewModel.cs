@@ -204,6 +204,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     {
                         _appointmentNotification = parameterCollection["AppointmentNotified"] as AppointmentNotificationDataContract;
 
+                        _healthProfessional = null;
                         // The professional is read only when the notification names one.
                         // HealthProfessional stays empty while this field is null.
                         if (!_appointmentNotification.HealthProfessionalUniqueId.IsNullOrEmpty())
