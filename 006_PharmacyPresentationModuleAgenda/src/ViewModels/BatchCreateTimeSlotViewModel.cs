@@ -528,9 +528,9 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     level = 3;
                     saveAsCaptionOne = true;
                 }
-                // A vaccination caption is added only when the Home method is offered, and only
+                // A vaccination caption is added only when at least one method is offered, and only
                 // once per AppointmentType value.
-                if (saveAsCaptionOne && saveHome
+                if (saveAsCaptionOne && (saveHome || saveInPerson || saveVirtual)
                     && !appointmentTypeCommunicationMethodBatchTimeSlots.Any(i => i.AppointmentType.AppointmentType == appointmentType.AppointmentType && i.IsCaption))
                 {
                     appointmentTypeCommunicationMethodBatchTimeSlots.Add(new AppointmentTypeCommunicationMethodBatchTimeSlotDataContract()
