@@ -86,12 +86,12 @@ namespace Pharmacy.Presentation.Module.Agenda.Views
                 RecurrenceDialogViewModel viewModel = args.DialogViewModel as RecurrenceDialogViewModel;
                 _recurrenceDialog = viewModel;
 
-                // A recurrence with no end date is switched to the occurrence-count range with
+                // A recurrence with no end date is switched to the repeat-until range with
                 // RecursUntil one year from now, so the dialog never opens on an open-ended
                 // series.
                 if (_recurrenceDialog.RecurrenceRangeType == RecurrenceRangeType.NoEndDate)
                 {
-                    _recurrenceDialog.RecurrenceRangeType = RecurrenceRangeType.OccurrenceCount;
+                    _recurrenceDialog.RecurrenceRangeType = RecurrenceRangeType.RecursUntil;
                     _recurrenceDialog.RecursUntil = DateTime.Now.AddYears(1);
                 }
             }
@@ -129,7 +129,7 @@ namespace Pharmacy.Presentation.Module.Agenda.Views
                             // view model, so the confirmed choice window closes without its
                             // animation.
                             SchedulerWindow window = RadWindowManager.Current.GetWindows().
-                            Cast<SchedulerWindow>().FirstOrDefault(w => w.DataContext == viewModel);
+                            OfType<SchedulerWindow>().FirstOrDefault(w => w.DataContext == viewModel);
 
                             if (window != null)
                             {
