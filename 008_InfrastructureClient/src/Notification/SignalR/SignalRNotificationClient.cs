@@ -43,13 +43,19 @@ namespace Infrastructure.Client.Notification.SignalR
 		}
 
 		/// <summary>
-		/// The parameterless base Connect is used after the callbacks are cleared, so after a
-		/// forced reconnect the exception, register and token-expired callbacks no longer fire.
+		/// The exception, register and token-expired callbacks are kept across the forced
+		/// reconnect, so they still fire when the parameterless base Connect is used.
 		/// </summary>
 		protected void ForceReconnect()
 		{
+			var exceptionCallback = _notificationExceptionCallback;
+			var registerCallback = _connectionSuccessfullCallBack;
+			var tokenExpiredCallback = _tokenExiredCallback;
 			InternalDisconnect();
 			UnsubscribeEvents();
+			_notificationExceptionCallback = exceptionCallback;
+			_connectionSuccessfullCallBack = registerCallback;
+			_tokenExiredCallback = tokenExpiredCallback;
 			Connect();
 		}
 		
