@@ -86,9 +86,9 @@ namespace Infrastructure.Client.NotificationWcf
                     catch (Exception ex)
                     {
                         ManageException(ex);
-                        // If the constructor itself threw, the client is still null at this point
-                        // and this call would throw, ending the thread.
-                        _workflowServiceFastCallClient.Dispose();
+                        // If the constructor itself threw, the client is still null at this point,
+                        // so it is only disposed when it exists.
+                        _workflowServiceFastCallClient?.Dispose();
                         _workflowServiceFastCallClient = null;
                         // Waits 5 seconds before trying again; queued items stay waiting until a
                         // token is obtained.
