@@ -77,6 +77,24 @@ namespace Infrastructure.Client.Tests
             Assert.Single(recorder.Requests);
         }
 
+        [Fact]
+        public void Execute_RetriedReadCalls_SendTheI18nAndOfflineHeadersEachTime()
+        {
+            var recorder = new RequestRecorder();
+            var channel = CreateChannel(recorder);
+
+            Assert.Throws<TargetInvocationException>(() => new ClientServiceCallManager().Execute(
+                channel, typeof(IPatientTestService).GetMethod("ReadPatient"), new object[] { 1 }, null));
+
+            // Each attempt runs in its own scope, so each request carries both headers.
+            Assert.Equal(3, recorder.Requests.Count);
+            foreach (var headers in recorder.Requests)
+            {
+                Assert.True(headers.FindHeader(I18nHeader, I18nNamespace) >= 0);
+                Assert.True(headers.FindHeader("OfflineStatus", "http://tempuri.org/") >= 0);
+            }
+        }
+
         private static IContextChannel CreateChannel(RequestRecorder recorder)
         {
             // A port that was free a moment ago: nothing listens there.

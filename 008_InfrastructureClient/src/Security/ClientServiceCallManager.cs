@@ -57,9 +57,9 @@ namespace Infrastructure.Client.Security
                     // A new scope is created only when the caller passes none; it is disposed in
                     // finally.
                     scope = context == null ? new OperationContextScope(channel) : null;
-                    // Headers are added on the first attempt only, so retries do not send them
-                    // again.
-                    if (i == 0)
+                    // Headers are added on the first attempt, and again on a retry that runs in a
+                    // fresh scope.
+                    if (i == 0 || scope != null)
                     {
                         // Removes any header with the same name first so the message carries
                         // exactly one copy.
