@@ -217,12 +217,13 @@ namespace Infrastructure.Client.Security
         {
             var userContext = Current;
 
-            // Returns null when nobody is logged on. Otherwise the wrapper stays cached until
-            // Current is set again.
+            // Returns null when nobody is logged on. Otherwise the wrapper stays cached while it
+            // holds the token of the current identity.
             return userContext == null
                        ? null
-                       : _credentialToken ??
-                         (_credentialToken = new CredentialToken {Token = userContext.Token});
+                       : _credentialToken != null && object.Equals(_credentialToken.Token, userContext.Token)
+                             ? _credentialToken
+                             : (_credentialToken = new CredentialToken {Token = userContext.Token});
         }
 
         public string GetCompressedToken()
