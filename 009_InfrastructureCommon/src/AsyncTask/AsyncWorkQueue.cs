@@ -33,10 +33,14 @@ namespace Infrastructure.Common.AsyncTask
         /// </summary>
         private void Run()
         {
-            if (HaveWork() && !Running)
+            if (HaveWork() && _runningLock.TryEnterWriteLock(LockTimeout))
             {
-                SpawnTask();
-                Running = true;
+                var start = !_running;
+                _running = true;
+                _runningLock.ExitWriteLock();
+
+                if (start)
+                    SpawnTask();
             }
         }
 
@@ -60,6 +64,7 @@ namespace Infrastructure.Common.AsyncTask
             }
 
             Running = false;
+            Run();
         }
 
         /// <summary>
@@ -142,17 +147,16 @@ namespace Infrastructure.Common.AsyncTask
 
                 return r;
             }
-            // Setting false raises Idle while the write lock is still held.
+            // Setting false raises Idle after the write lock is released.
             set
             {
                 if (_runningLock.TryEnterWriteLock(LockTimeout))
                 {
                     _running = value;
-
-                    if (!_running && Idle != null)
-                        Idle();
-
                     _runningLock.ExitWriteLock();
+
+                    if (!value && Idle != null)
+                        Idle();
                 }
             }
         }
