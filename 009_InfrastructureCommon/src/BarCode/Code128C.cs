@@ -24,10 +24,12 @@ namespace Infrastructure.Common.BarCode
             {
                 returnValue = "0" + returnValue;
             }
-            UInt32 result;
-            if (!UInt32.TryParse(returnValue, out result))
+            foreach (char c in returnValue)
             {
-                return null;
+                if (c < '0' || c > '9')
+                {
+                    return null;
+                }
             }
 
             return returnValue;
