@@ -42,7 +42,7 @@ namespace Infrastructure.Common.CacheManager {
         public IList<TObject> List
         {
             // Returns a copy so callers can enumerate while the list is refilled.
-            get { return new List<TObject>(_list); }
+            get { lock (this) { return new List<TObject>(_list); } }
         }
 
         protected override void CleanUp(object sender, EventArgs eventArgs)
