@@ -19,6 +19,7 @@ namespace Infrastructure.Common.Configuration
         /// subclass in the process.
         /// </summary>
         private static Dictionary<SecurityChannelType, IEndpointConfiguration> _issuers;
+        private static bool _issuersSslOffload;
         private System.Configuration.Configuration _reader;
 
         protected abstract System.Configuration.Configuration OpenConfiguration();
@@ -33,7 +34,10 @@ namespace Infrastructure.Common.Configuration
                 {
                     // ReadIssuer fills _issuers, so the configuration is parsed only once. The
                     // lock stops two threads from parsing it at the same time.
-                    return _issuers ?? ReadIssuer();
+                    if (_issuers == null)
+                        return ReadIssuer();
+                    IsSslOffloadBinding = _issuersSslOffload;
+                    return _issuers;
                 }
             }
         }
@@ -70,6 +74,7 @@ namespace Infrastructure.Common.Configuration
             // Only the username endpoint's binding name is checked, and the comparison is
             // case-sensitive. The result decides the binding for both endpoints.
             IsSslOffloadBinding = endpointUsernameForSecurityToken.Binding == "sslOffloadBinding";
+            _issuersSslOffload = IsSslOffloadBinding;
             if (IsSslOffloadBinding)
             {
                 // Uri.Scheme is lowercase, so an "HTTPS" address still gives Transport. Plain http
