@@ -19,14 +19,19 @@ namespace Infrastructure.Common.Context
         [System.ThreadStatic]
         private static SecurityContextHolder _securityContextHolder;
 
+        private readonly SecurityContextHolder _previousHolder;
+        private readonly SecurityContextHolder _holder;
+
         #endregion
 
 
         public SecurityContext(ISecurityContextInstance securityContextInstance)
         {
-            // Replaces any holder already on this thread; disposing the instance clears it for the
-            // whole thread, not just this scope.
+            // Replaces any holder already on this thread; disposing the instance restores the holder
+            // that was there before this scope.
+            _previousHolder = _securityContextHolder;
             AssignSecurityInstance(securityContextInstance);
+            _holder = _securityContextHolder;
         }
 
         public static void AssignSecurityInstance(ISecurityContextInstance securityContextInstance)
@@ -56,13 +61,16 @@ namespace Infrastructure.Common.Context
 
         public void Dispose()
         {
-            if (_securityContextHolder == null)
+            if (_holder == null)
             {
                 return;
             }
 
-            _securityContextHolder.Dispose();
-            _securityContextHolder = null;
+            _holder.Dispose();
+            if (_securityContextHolder == _holder)
+            {
+                _securityContextHolder = _previousHolder;
+            }
         }
     }
 
