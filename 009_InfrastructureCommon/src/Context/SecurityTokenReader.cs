@@ -126,9 +126,13 @@ namespace Infrastructure.Common.Context
             StringBuilder sb = new StringBuilder();
             using (XmlDictionaryReader r = XmlDictionaryReader.CreateTextReader(cookieToken, XmlDictionaryReaderQuotas.Max))
             {
-                while (r.Read())
+                r.Read();
+                while (!r.EOF)
                 {
-                    sb.AppendLine(r.ReadOuterXml());
+                    if (r.NodeType == XmlNodeType.Element)
+                        sb.AppendLine(r.ReadOuterXml());
+                    else
+                        r.Read();
                 }
             }
 
