@@ -29,10 +29,9 @@ namespace Infrastructure.Common.Converter
                     returnValue.Add(ToXml((ExpandoObject)item.Value, item.Key));
                 else if (item.Value != null && item.Value.GetType() == typeof(List<object>))
                 {
-                    // Items are dispatched dynamically, so only ExpandoObject items bind to ToXml;
-                    // a primitive or null item in the list fails at run time.
-                    foreach (dynamic subItem in ((List<object>)item.Value))
-                        returnValue.Add(ToXml(subItem, item.Key));
+                    // ExpandoObject items recurse into ToXml; other items are written as plain elements.
+                    foreach (object subItem in ((List<object>)item.Value))
+                        returnValue.Add(subItem is ExpandoObject ? ToXml((ExpandoObject)subItem, item.Key) : new XElement(item.Key, subItem));
                 }
                 else
                     returnValue.Add(new XElement(item.Key, item.Value));
