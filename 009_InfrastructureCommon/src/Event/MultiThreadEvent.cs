@@ -23,7 +23,7 @@ namespace Infrastructure.Common.Event
             {
                 lock (_lock)
                 {
-                    if (_event.GetInvocationList().Any(handler => (Object)handler == (Object)value))
+                    if (_event.GetInvocationList().Any(handler => handler.Equals(value)))
                     {
                         return;
                     }
@@ -42,7 +42,7 @@ namespace Infrastructure.Common.Event
                         return;
                     }
 
-                    if (_event.GetInvocationList().Any(handler => (Object)handler == (Object)value))
+                    if (_event.GetInvocationList().Any(handler => handler.Equals(value)))
                         // We're safe to remove the value from our event list.
                     {
                         _event -= value;
