@@ -58,10 +58,12 @@ namespace Infrastructure.Common.ExternalSystem.Security
       try
       {
         // Recherche du cryptoservice provider du certificat
-        using (var rsapriv = certificate.PrivateKey as RSACryptoServiceProvider)
+        var rsapriv = certificate.PrivateKey as RSACryptoServiceProvider;
         {
-          // If the private key is not an RSACryptoServiceProvider, nothing is signed and no
-          // exception occurs. The fallback is skipped, and the check below throws.
+          // If the private key is not an RSACryptoServiceProvider, an exception is raised so that
+          // the signature without the PIN below is attempted.
+          if (rsapriv == null)
+            throw new CryptographicException(ValidationMessages.CertificatePriveKeyNotFound);
           if (rsapriv != null)
           {
             // Pour les certificat qui sont stockés sur des cartes

@@ -67,8 +67,10 @@ namespace Bilby.ExternalSystem.Security
             try
             {
                 // Only a CSP-backed RSA key can be reopened with a password. For any other key
-                // type no exception is raised and the method ends with an empty string.
+                // type an exception is raised so that the signature without the PIN below is tried.
                 var rsa = certificate.PrivateKey as RSACryptoServiceProvider;
+                if (rsa == null)
+                    throw new CryptographicException();
                 if (rsa != null)
                 {
                     // Reopens the same key container, identified by provider type, provider name
