@@ -27,7 +27,7 @@ namespace Infrastructure.Common.Helpers
 			// Round-trip format "r" may give exponent text, for example "1E-05", which is expanded
 			// below.
 			string rawResult = value.ToString("r", NumberFormatInfo.InvariantInfo);
-			return ToStringNoScientificNotation(rawResult, NumberFormatInfo.CurrentInfo);
+			return ToStringNoScientificNotation(rawResult, NumberFormatInfo.InvariantInfo);
 		}
 
 		public static string ToStringNoScientificNotationWithPrecision(decimal value, int precision)
