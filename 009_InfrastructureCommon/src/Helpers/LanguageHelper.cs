@@ -324,7 +324,7 @@ namespace Infrastructure.Common.Helpers
                 // The second test compares the first two characters, so any "fr" culture such as
                 // "fr-FR" counts as French; that test is case-sensitive, unlike the first.
                 if (cultureName.Equals("fr-CA", StringComparison.InvariantCultureIgnoreCase) ||
-                    cultureName.Take(2).Equals("fr-CA".Take(2)))
+                    cultureName.Take(2).SequenceEqual("fr-CA".Take(2)))
                 {
                     return true;
                 }
