@@ -7,37 +7,34 @@ namespace Infrastructure.Common.Helpers
 	public class PersonGenderHelper
 	{
 		/// <summary>
-		/// Global.Culture is switched temporarily and restored afterwards, so other callers of
-		/// Global see the change while this runs.
+		/// Resources are read for the given culture without changing Global.Culture, so other
+		/// callers of Global are not affected while this runs.
 		/// </summary>
 		public static string GetLocalizeText(PersonGender personGender, CultureInfo cultureInfo = null)
 		{
-			var currentThreadCulture = Global.Culture;
-
-			if (cultureInfo != null) Global.Culture = cultureInfo;
+			var culture = cultureInfo ?? Global.Culture;
 
 			string text;
 
 			switch (personGender)
 			{
 				case PersonGender.None:
-					text = Global.PersonGenderNone;
+					text = Global.ResourceManager.GetString(nameof(Global.PersonGenderNone), culture);
 					break;
 				case PersonGender.Unknown:
-					text = Global.PersonGenderUnknown;
+					text = Global.ResourceManager.GetString(nameof(Global.PersonGenderUnknown), culture);
 					break;
 				case PersonGender.Male:
-					text = Global.PersonGenderMale;
+					text = Global.ResourceManager.GetString(nameof(Global.PersonGenderMale), culture);
 					break;
 				case PersonGender.Female:
-					text = Global.PersonGenderFemale;
+					text = Global.ResourceManager.GetString(nameof(Global.PersonGenderFemale), culture);
 					break;
 				default:
 					text = string.Empty;
 					break;
 			}
 
-			Global.Culture = currentThreadCulture;
 			return text;
 		}
 

@@ -578,17 +578,12 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers
         }
 
         /// <summary>
-        /// The static Global.Culture is swapped and restored so the strongly typed property reads
-        /// in the requested culture. This is not atomic, and another thread reading Global
-        /// meanwhile would see the temporary culture.
+        /// The resource is read for the requested culture without changing Global.Culture, so
+        /// other threads reading Global are not affected.
         /// </summary>
         private static string GetNoKnownInsuranceFromCulture(CultureInfo ci)
         {
-            CultureInfo currentCulture = Pharmacy.Presentation.Module.Patient.Resources.Global.Culture;
-            Pharmacy.Presentation.Module.Patient.Resources.Global.Culture = ci;
-
-            string value = Pharmacy.Presentation.Module.Patient.Resources.Global.NoKnownInsurance;
-            Pharmacy.Presentation.Module.Patient.Resources.Global.Culture = currentCulture;
+            string value = Pharmacy.Presentation.Module.Patient.Resources.Global.ResourceManager.GetString(nameof(Pharmacy.Presentation.Module.Patient.Resources.Global.NoKnownInsurance), ci);
 
             return value;
         }
