@@ -33,9 +33,8 @@ namespace Infrastructure.Common.Helpers
                     var securityResult = new SemaphoreSecurity();
                     securityResult.AddAccessRule(new SemaphoreAccessRule(securityIdentifier, SemaphoreRights.FullControl, AccessControlType.Allow));
 
-                    // Starts with one free slot even when the maximum is higher, so further slots
-                    // appear only as holders release.
-                    semaphore = new Semaphore(1, numberOfConccurentAccess, semaphoreName, out bool createdNew, securityResult);
+                    // Starts with every slot free, up to the requested maximum.
+                    semaphore = new Semaphore(numberOfConccurentAccess, numberOfConccurentAccess, semaphoreName, out bool createdNew, securityResult);
                 }
             }
 
