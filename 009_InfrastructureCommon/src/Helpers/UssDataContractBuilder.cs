@@ -275,21 +275,21 @@ namespace Infrastructure.Common.Helpers
                 else
                 {
                     // When the element name does not start with the declared item type's name, a
-                    // subtype called element name plus "DataContract" is looked up. Once found, it
-                    // stays in use for the remaining items.
+                    // subtype called element name plus "DataContract" is looked up for that item.
+                    var itemType = genericArgType;
                     if (!genericArgType.Name.StartsWith(node.ChildNodes[i].Name))
                     {
                         // Locating a class of the correct type as designated by the XML string
 
-                        var correctType = type.Assembly.GetTypes().FirstOrDefault(t => t != type && genericArgType.IsAssignableFrom(t) && t.Name == node.ChildNodes[i].Name + nameof(DataContract));
+                        var correctType = genericArgType.Assembly.GetTypes().FirstOrDefault(t => t != type && genericArgType.IsAssignableFrom(t) && t.Name == node.ChildNodes[i].Name + nameof(DataContract));
 
                         if (correctType != null)
                         {
-                            genericArgType = correctType;
+                            itemType = correctType;
                         }
                     }
 
-                    item = Activator.CreateInstance(genericArgType);
+                    item = Activator.CreateInstance(itemType);
                 }
 
                 // The item is added before it is filled, so arrays get an empty instance at index
