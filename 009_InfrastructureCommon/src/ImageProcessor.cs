@@ -278,7 +278,8 @@ namespace Infrastructure.Common
         /// <returns>Image converti</returns>
         private MemoryStream ConvertToMemoryStream(Image imageSrc, ImageCodecInfo imageCodecInfo, EncoderParameters encoderParameters, Size? dstSize, bool keepRatio)
         {
-            using (Image imageResize = this.Resize(imageSrc, dstSize, keepRatio))
+            Image imageResize = this.Resize(imageSrc, dstSize, keepRatio);
+            using (ReferenceEquals(imageResize, imageSrc) ? null : imageResize)
             {
                 MemoryStream memoryStreamModifiedImage = new MemoryStream();
                 imageResize.Save(memoryStreamModifiedImage, imageCodecInfo, encoderParameters);
