@@ -92,7 +92,7 @@ namespace Infrastructure.Common.Security
                 hostname = hostname.Substring(0, hostname.IndexOf(":"));
             }
 
-            var regex = new System.Text.RegularExpressions.Regex("(((?:[a-zA-Z0-9-]{0,61}[a-zA-Z0-9])?\\.)+[a-zA-Z]{2,})",System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var regex = new System.Text.RegularExpressions.Regex("^(((?:[a-zA-Z0-9_-]{0,61}[a-zA-Z0-9])?\\.)+[a-zA-Z]{2,})$",System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (!regex.IsMatch(hostname) && !hostname.Equals("localhost", StringComparison.InvariantCultureIgnoreCase))
             {
                 throw new Exception("Invalid url (Host contains invalid characters) : " + value);
