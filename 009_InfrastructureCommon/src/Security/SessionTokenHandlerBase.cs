@@ -237,21 +237,30 @@ namespace Infrastructure.Common.Security
 
             RequestSecurityTokenResponse rstr = null;
 
-            // Both the issue call and the token extraction go through the retry helper; rstr is
-            // filled by the issue call before extraction reads it.
-            ServiceCallManager.ExecuteWithRetry(() => channel.Issue(rst, out rstr));
+            try
+            {
+                // Both the issue call and the token extraction go through the retry helper; rstr is
+                // filled by the issue call before extraction reads it.
+                ServiceCallManager.ExecuteWithRetry(() => channel.Issue(rst, out rstr));
 
-            var samlToken = ServiceCallManager.ExecuteWithRetry(() => channel.GetTokenFromResponse(rst, rstr)) as GenericXmlSecurityToken;
-            if (samlToken != null)
-                result = true;
+                var samlToken = ServiceCallManager.ExecuteWithRetry(() => channel.GetTokenFromResponse(rst, rstr)) as GenericXmlSecurityToken;
+                if (samlToken != null)
+                    result = true;
 
-            // Close proxy and channel factory
-            channel.Close();
-            // The channel and factory are closed only on the success path; an exception thrown
-            // above leaves them open.
-            channelFactory.Close();
+                // Close proxy and channel factory
+                channel.Close();
+                // The channel and factory are closed on the success path; an exception thrown
+                // above aborts them.
+                channelFactory.Close();
 
-            return samlToken;
+                return samlToken;
+            }
+            catch
+            {
+                channel.Abort();
+                channelFactory.Abort();
+                throw;
+            }
         }
     }
 }
