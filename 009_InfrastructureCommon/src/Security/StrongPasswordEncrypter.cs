@@ -66,7 +66,12 @@ namespace Infrastructure.Common.Security
                 using (var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
                 {
                     var decryptedBytes = new byte[bytes.Length];
-                    var decryptedByteCount = cryptoStream.Read(decryptedBytes, 0, decryptedBytes.Length);
+                    var decryptedByteCount = 0;
+                    int readCount;
+                    while ((readCount = cryptoStream.Read(decryptedBytes, decryptedByteCount, decryptedBytes.Length - decryptedByteCount)) > 0)
+                    {
+                        decryptedByteCount += readCount;
+                    }
 
                     return Encoding.Unicode.GetString(decryptedBytes, 0, decryptedByteCount);
                 }
