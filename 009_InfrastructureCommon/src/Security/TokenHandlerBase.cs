@@ -285,7 +285,7 @@ namespace Infrastructure.Common.Security
             };
             // This replaces the additional context wholesale, so validation sends only the private
             // identifier and ignores AdditionnalContextItems.
-            if (!string.IsNullOrEmpty(tokenParameter.UserCredential.PrivateIdentifier))
+            if (tokenParameter.UserCredential != null && !string.IsNullOrEmpty(tokenParameter.UserCredential.PrivateIdentifier))
             {
                 rst.AdditionalContext = new AdditionalContext(
                     new[] { new ContextItem(new Uri(ClaimType.FastUserPid), tokenParameter.UserCredential.PrivateIdentifier) }
