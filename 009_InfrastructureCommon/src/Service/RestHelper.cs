@@ -15,8 +15,7 @@ namespace Infrastructure.Common.Service
             where TRequest : class
             where TResponse : class
         {
-            // The serializer allows any length, but the deserializers below use the default limit,
-            // so large responses can fail.
+            // The serializer allows any length and is reused below to read the responses.
             var serializer = new JavaScriptSerializer {MaxJsonLength = int.MaxValue};
             var requestBody = serializer.Serialize(request);
             var webRequest = WebRequest.Create(uri);
@@ -53,7 +52,7 @@ namespace Infrastructure.Common.Service
                     // With compression on, the body must be gzip; a plain response would fail
                     // here.
                     var body = GZipUtility.Decompress(response.GetResponseStream());
-                    objectResponse = new JavaScriptSerializer().Deserialize<TResponse>(body);
+                    objectResponse = serializer.Deserialize<TResponse>(body);
                 }
                 else
                 {
@@ -68,7 +67,7 @@ namespace Infrastructure.Common.Service
                             reader.Close();
                         }
                     }
-                    objectResponse = new JavaScriptSerializer().Deserialize<TResponse>(body);
+                    objectResponse = serializer.Deserialize<TResponse>(body);
                         }
                 return objectResponse;
                     }
