@@ -68,7 +68,9 @@ namespace Infrastructure.Common
                 stream.Close();
 
                 // Sends the request; the response content is not read.
-                var response = wr.GetResponse();
+                using (var response = wr.GetResponse())
+                {
+                }
             }
             catch (System.Exception ex)
             {
