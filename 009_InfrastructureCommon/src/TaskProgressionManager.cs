@@ -107,8 +107,8 @@ public abstract class TaskProgressionManager : ITaskProgressionPersistence
         }
 
         UpdateTaskProgression(TaskProgressionDataContract.StepDescription,
-            TaskProgressionDataContract.StepPercentageCompleted,
-            TaskProgressionDataContract.TotalPercentageCompleted,
+            null,
+            null,
             status,
             endedAt);
     }
