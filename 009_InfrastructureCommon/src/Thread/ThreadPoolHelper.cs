@@ -193,13 +193,13 @@ namespace Infrastructure.Common.Thread
         public static int GetAffinity(bool fromStart, int nbProcessor, int processorCount)
         {
             if (nbProcessor >= processorCount)
-                return UInt16.MaxValue;
+                return unchecked((int)((1L << Math.Min(processorCount, 31)) - 1));
             
             if (fromStart)
                 return (int) Math.Pow(2, nbProcessor) - 1;
 
-            var max = (int)Math.Pow(2, processorCount) - 1;
-            return max - (max >> nbProcessor);
+            var max = (1L << Math.Min(processorCount, 31)) - 1;
+            return unchecked((int)(max - (max >> nbProcessor)));
         }
     }
 
