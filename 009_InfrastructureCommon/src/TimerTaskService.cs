@@ -19,6 +19,7 @@ public abstract class TimerTaskService : IStartStop, IExceptionHandlerDelegate
     private readonly int _dueTime;
     private readonly int _timerPeriod;
     private readonly int _communicationErrorInterval;
+    private volatile bool _stopRequested;
     public event ExceptionEventHandler ExceptionHandler;
 
     protected TimerTaskService(int timerPeriod, int communicationErrorInterval, int dueTime = 0,
@@ -39,15 +40,18 @@ public abstract class TimerTaskService : IStartStop, IExceptionHandlerDelegate
 
     public virtual void Start()
     {
+        _stopRequested = false;
         StateObj.TimerCanceled = false;
-        // The timer is kept in StateObj so the callback can dispose it. Calling Start twice
-        // creates a second timer.
+        // The timer is kept in StateObj so the callback can dispose it. Calling Start again
+        // replaces the previous timer.
+        StateObj.TimerReference?.Dispose();
         var timer = new Timer(TimerCallback, StateObj, _dueTime, _timerPeriod);
         StateObj.TimerReference = timer;
     }
 
     public virtual void Stop()
     {
+        _stopRequested = true;
         StateObj.TimerCanceled = true;
     }
 
@@ -87,7 +91,13 @@ public abstract class TimerTaskService : IStartStop, IExceptionHandlerDelegate
             ManageException(ex, CommunicationErrorCode);
             // The wait runs on the timer thread that failed, before a fresh timer replaces it.
             Wait();
-            Start();
+            lock (this)
+            {
+                if (!_stopRequested)
+                {
+                    Start();
+                }
+            }
         }
     }
 
