@@ -290,6 +290,8 @@ namespace Infrastructure.DataContract.CDM
             MobilePhoneReminderCount = applicationUserTenant.MobilePhoneReminderCount;
             AdministratorRights = applicationUserTenant.AdministratorRights;
             LastPasswords = applicationUserTenant.LastPasswords;
+            LastPasswordChangedDate = applicationUserTenant.LastPasswordChangedDate;
+            TwoFactorAuthSecretKey = applicationUserTenant.TwoFactorAuthSecretKey;
             ApplicationUserAcceptedDisclaimers = applicationUserTenant.ApplicationUserAcceptedDisclaimers;
             EffectiveStartDate = applicationUserTenant.EffectiveStartDate;
             EffectiveEndDate = applicationUserTenant.EffectiveEndDate;
