@@ -83,11 +83,11 @@ namespace Infrastructure.DataContract.CDM
         /// <summary>
         /// Copies into an existing instance. The background byte arrays and the third party are
         /// duplicated. The beneficiary array is copied shallowly, so both cards share the same
-        /// beneficiary objects. Name is dereferenced without a null check.
+        /// beneficiary objects. A null Name is copied as null.
         /// </summary>
         public void Clone(CardDataContract copy)
         {
-            copy.Name = Name.Clone() as StringDataContract;
+            copy.Name = Name != null ? Name.Clone() as StringDataContract : null;
             copy.Canvas = Canvas;
             copy.Background_FR = Background_FR != null ? (byte[])Background_FR.Clone() : null;
             copy.Background_EN = Background_EN != null ? (byte[])Background_EN.Clone() : null;
