@@ -120,6 +120,7 @@ namespace Infrastructure.DataContract.CDM
                 PackUniqueId = this.PackUniqueId,
                 PackFullDescription = this.PackFullDescription,
                 SupplierName = this.SupplierName,
+                SupplierUniqueId = this.SupplierUniqueId,
                 ManufacturerName = this.ManufacturerName,
                 PrescriptionPackUnit = this.PrescriptionPackUnit,
                 Quantity = this.Quantity,
@@ -134,6 +135,7 @@ namespace Infrastructure.DataContract.CDM
                 ProductAppearance = this.ProductAppearance,
                 ProductCategories = this.ProductCategories != null ? this.ProductCategories.Select(i => (ProductCategoryDataContract)i.Clone()).ToArray() : null,
                 IsProductActive = this.IsProductActive,
+                IsRedirectPack = this.IsRedirectPack,
                 IsPackActive = this.IsPackActive,
                 RedirectionPackUniqueId = this.RedirectionPackUniqueId,  //ValueType
                 PackDeactivationReason = this.PackDeactivationReason, 
