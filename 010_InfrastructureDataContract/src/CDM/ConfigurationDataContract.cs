@@ -35,14 +35,14 @@ namespace Infrastructure.DataContract.CDM
         public string Value { get; set; }
 
         /// <summary>
-        /// Fills a caller-supplied copy so subclasses can reuse it. Parameter is dereferenced
-        /// without a null check, then the base fields are copied.
+        /// Fills a caller-supplied copy so subclasses can reuse it. Parameter is cloned
+        /// only when present, then the base fields are copied.
         /// </summary>
         public void Clone(ConfigurationDataContract copy)
         {
             copy.OwnerCategory = OwnerCategory;
             copy.OwnerUniqueId = OwnerUniqueId;
-            copy.Parameter = this.Parameter.Clone() as ParameterDataContract;
+            copy.Parameter = this.Parameter != null ? this.Parameter.Clone() as ParameterDataContract : null;
             copy.Value = Value;
 
             base.Clone(copy);
