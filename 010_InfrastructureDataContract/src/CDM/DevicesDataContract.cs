@@ -7,7 +7,7 @@ namespace Infrastructure.DataContract.CDM
     /// <summary>
     /// Collection contract; the list items are what get serialized, and no extra members are added.
     /// </summary>
-    [DataContract]
+    [CollectionDataContract]
     public class DevicesDataContract : List<DeviceDataContract>
     { }
 }
