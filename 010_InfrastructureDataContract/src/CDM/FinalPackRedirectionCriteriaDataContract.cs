@@ -10,6 +10,7 @@ namespace Infrastructure.DataContract.CDM
     [DataContract]
     public class FinalPackRedirectionCriteriaDataContract
     {
+        [DataMember]
         public List<Guid> PackUniqueIds { get; set; }
     }
 }
