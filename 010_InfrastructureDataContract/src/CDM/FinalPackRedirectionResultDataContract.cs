@@ -10,8 +10,10 @@ namespace Infrastructure.DataContract.CDM
     [DataContract]
     public class FinalPackRedirectionResultDataContract
     {   
+        [DataMember]
         public Guid RequestedPackUniqueId { get; set; }
 
+        [DataMember]
         public Guid? FinalPackRedirectionUniqueId { get; set; }
     }
 }
