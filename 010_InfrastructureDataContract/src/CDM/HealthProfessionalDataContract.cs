@@ -347,8 +347,9 @@ namespace Infrastructure.DataContract.CDM
         public void Clone(HealthProfessionalDataContract copy)
         {
             // Specialties is assigned by reference, so the copy and the source share one list and
-            // adding to either changes both. HealthProfessionalConfiguration is not copied at all.
+            // adding to either changes both. HealthProfessionalConfiguration is shared the same way.
             copy.Specialties = this.Specialties;
+            copy.HealthProfessionalConfiguration = this.HealthProfessionalConfiguration;
             copy.Initials = this.Initials;
             copy.FirstName = this.FirstName;
             copy.LastName = this.LastName;
