@@ -13,32 +13,41 @@ namespace Infrastructure.DataContract.CDM.Meta
         /// <summary>
         /// The product that supplies the values being merged in.
         /// </summary>
+        [DataMember]
         public Guid ReferenceProductUniqueId { get; set; }
 
         /// <summary>
         /// The product that receives the merged values.
         /// </summary>
+        [DataMember]
         public Guid PharmacyProductUniqueId { get; set; }
 
+        [DataMember]
         public bool MergeProductName { get; set; }
 
+        [DataMember]
         public bool MergeProductStrength { get; set; }
 
+        [DataMember]
         public bool MergeProductForm { get; set; }
 
+        [DataMember]
         public bool MergePackDescription { get; set; }
 
+        [DataMember]
         public bool MergeProductIdentifier { get; set; }
 
         /// <summary>
         /// Lists the packs that may need to be created during the merge. Each pack says whether to
         /// create it through MustCreatePack.
         /// </summary>
+        [DataMember]
         public PackToCreate[] PacksToCreate { get; set; }
 
         /// <summary>
         /// Holds the per-pack merge choices, which cover new prices and pack-size fields.
         /// </summary>
+        [DataMember]
         public PackDataToMerge[] PacksDataToMerge { get; set; }
     }
 
