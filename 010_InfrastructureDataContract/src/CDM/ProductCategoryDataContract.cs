@@ -46,14 +46,14 @@ namespace Infrastructure.DataContract.CDM
         /// </returns>
         public object Clone()
         {
-            // Unlike the other Clone methods in these contracts, this one never calls the base
-            // Clone, so the copy keeps only ProductUniqueId and Category, and every base-class
-            // field stays at its default.
+            // Like the other Clone methods in these contracts, the base Clone copies the
+            // base-class fields along with ProductUniqueId and Category.
             var copiedDataContract = new ProductCategoryDataContract
             {
                 ProductUniqueId = this.ProductUniqueId,
                 Category = this.Category
             };
+            base.Clone(copiedDataContract);
 
             return copiedDataContract;
         }
