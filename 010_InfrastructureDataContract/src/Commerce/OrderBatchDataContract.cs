@@ -25,11 +25,11 @@ namespace Infrastructure.DataContract.Commerce
         public List<Guid> OrderUniqueIds { get; set; }
 
         /// <summary>
-        /// Declared here without override, unlike OrderDataContract and OrderStatusDataContract,
-        /// which override the base Timestamp.
+        /// Overrides the base Timestamp, like OrderDataContract and OrderStatusDataContract,
+        /// which also override the base Timestamp.
         /// </summary>
         [WebApi]
         [DataMember]
-        public DateTime Timestamp { get; set; }
+        public override DateTime Timestamp { get; set; }
     }
 }
