@@ -44,7 +44,7 @@ namespace Infrastructure.DataContract.Commerce
         [WebApi]
         [DataMember]
         [Display(ResourceType = typeof(PaymentBatchBalanceDataContractRes), Name = "TransactionDate")]
-        public DateTime TransactionDate { get => CreationDate; private set => throw new NotImplementedException("TransactionDate property is readonly and only used to have the same behavior as the payment DataContract. Set the CreationDate instead."); }
+        public DateTime TransactionDate { get => CreationDate; private set { } }
 
         /// <summary>
         /// Balance and Total are set by the sender and are not computed from Summary here.
