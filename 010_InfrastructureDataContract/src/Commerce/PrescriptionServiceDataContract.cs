@@ -216,7 +216,7 @@ namespace Infrastructure.DataContract.Commerce
         [DataMember]
         [WebApi]
         [Display(ResourceType = typeof(PrescriptionServiceDataContractRes), Name = "IsInCompliancePack")]
-        public bool IsInCompliancePack { get { return CompliancePack.HasValue && CompliancePack.Value !=0; } set { throw new NotImplementedException("IsInCompliancePack property is readonly set the 'CompliancePack' property instead."); } }
+        public bool IsInCompliancePack { get { return CompliancePack.HasValue && CompliancePack.Value !=0; } set { } }
 
 
         [DataMember]
