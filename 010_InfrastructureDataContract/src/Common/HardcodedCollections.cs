@@ -770,7 +770,7 @@ namespace Infrastructure.DataContract.Common
         public static bool IsTaxRatesConfigurationLoaded =>
             TaxRatesConfigurationArray != null && TaxRatesConfigurationArray.Length > 0;
 
-        private static TaxConfigurationDataContract[] TaxRatesConfigurationArray { get; set; }
+        private static TaxConfigurationDataContract[] TaxRatesConfigurationArray { get; set; } = Array.Empty<TaxConfigurationDataContract>();
 
         /// <summary>
         /// Only Quebec adds rates; for any other province the loop parses values and adds nothing.
