@@ -50,12 +50,12 @@ namespace Infrastructure.DataContract.CompositeSearch
         }
         private static String Where<TValue>(CompositeSearchType operation, Expression<Func<TEntity, TValue>> field, TValue value)
         {
-            // The value is written with String.Format, so it uses the value's ToString. GetValue
-            // must be able to read that text back for the member's type.
+            // String and Guid values are written as plain text and every other value as JSON.
+            // GetValue must be able to read that text back for the member's type.
             return String.Format("{0}:{1}:{2}",
                 EnumHelper<CompositeSearchType>.GetEnumDescription(operation),
                 GetMemberName(field),
-                value);
+                typeof(TValue) == typeof(String) || typeof(TValue) == typeof(Guid) ? (Object)value : JsonConvert.SerializeObject(value));
         }
         private static String Where<TValue>(CompositeSearchType operation, Expression<Func<TEntity, TValue>> field)
         {
@@ -244,7 +244,7 @@ namespace Infrastructure.DataContract.CompositeSearch
                         }
                     case CompositeSearchType.StartsWith:
                         {
-                            MethodInfo method = typeof (String).GetMethod("StartsWith");
+                            MethodInfo method = typeof (String).GetMethod("StartsWith", new[] { typeof(String) });
                             MemberExpression member = BuildProperty(param, property);
                             MethodCallExpression call = Expression.Call(member, method, GetValue(value, member.Type));
                             stack.Push(Expression.Lambda<Func<TEntity, Boolean>>(call, param));
@@ -252,7 +252,7 @@ namespace Infrastructure.DataContract.CompositeSearch
                         }
                     case CompositeSearchType.EndsWith:
                         {
-                            MethodInfo method = typeof (String).GetMethod("EndsWith");
+                            MethodInfo method = typeof (String).GetMethod("EndsWith", new[] { typeof(String) });
                             MemberExpression member = BuildProperty(param, property);
                             MethodCallExpression call = Expression.Call(member, method, GetValue(value, member.Type));
                             stack.Push(Expression.Lambda<Func<TEntity, Boolean>>(call, param));
