@@ -47,12 +47,12 @@ namespace Infrastructure.DataContract.Interface
             }
 
             // Only one parenthesis is added here; with OtherFirstName and withAlternateNames both
-            // on, the alternate first name appears twice.
+            // on, the alternate first name is added once, below.
             if (middleSecondNameFormat == EnumMiddleSecondNameFormat.MiddleName && !string.IsNullOrWhiteSpace(middleName))
             {
                 leftNames = leftNames + " (" + middleName + ")";
             }
-            else if (middleSecondNameFormat == EnumMiddleSecondNameFormat.OtherFirstName && !string.IsNullOrWhiteSpace(person.AlternateFirstName))
+            else if (middleSecondNameFormat == EnumMiddleSecondNameFormat.OtherFirstName && !withAlternateNames && !string.IsNullOrWhiteSpace(person.AlternateFirstName))
             {
                 leftNames = leftNames + " (" + person.AlternateFirstName + ")";
             }
