@@ -82,9 +82,15 @@ namespace Infrastructure.DataContract.Messaging.MailDataContract
             if (attachment.ContentStream != null)
             {
                 // The buffer is sized from the stream Length, so the stream must support seeking;
-                // one Read call fills it as far as that call returns.
+                // it is read from the start until full or the stream ends.
                 var buffer = new byte[attachment.ContentStream.Length];
-                attachment.ContentStream.Read(buffer, 0, buffer.Length);
+                attachment.ContentStream.Position = 0;
+                int offset = 0, read;
+                while (offset < buffer.Length && (read = attachment.ContentStream.Read(buffer, offset, buffer.Length - offset)) > 0)
+                {
+                    offset += read;
+                }
+                if (offset < buffer.Length) Array.Resize(ref buffer, offset);
                 ContentStream = buffer;
             }
         }
