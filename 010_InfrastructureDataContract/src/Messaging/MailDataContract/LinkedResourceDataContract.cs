@@ -43,8 +43,11 @@ namespace Infrastructure.DataContract.Messaging.MailDataContract
             if (linkedResource.ContentStream == null) return; 
 
             // The buffer is sized from Length, so the source stream must support seeking.
+            linkedResource.ContentStream.Position = 0;
             var buffer = new byte[linkedResource.ContentStream.Length];
-            linkedResource.ContentStream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = linkedResource.ContentStream.Read(buffer, offset, buffer.Length - offset)) > 0)
+                offset += read;
             ContentStream = new MemoryStream(buffer);
         }
 
