@@ -65,7 +65,7 @@ namespace Infrastructure.DataContract.Messaging.SecureMail
         }
 
         /// <summary>
-        /// Any non-blank system type shorter than three characters makes Substring throw. A
+        /// System types shorter than six characters are skipped. A
         /// matching one needs at least six, since the province code is read from characters four
         /// and five, after the underscore.
         /// </summary>
@@ -73,6 +73,7 @@ namespace Infrastructure.DataContract.Messaging.SecureMail
         {
             return this.Where(i =>
                         !string.IsNullOrWhiteSpace(i.SystemType) &&
+                        i.SystemType.Length >= 6 &&
                         i.SystemType.Substring(0, 3).ToLower() == SystemTypeConst.SystemTypePhn.ToLower())
                     .Select(i =>
                         new Tuple<string, EnumCanadaProvince>(
