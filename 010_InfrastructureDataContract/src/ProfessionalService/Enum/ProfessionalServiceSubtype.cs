@@ -149,6 +149,7 @@ namespace Infrastructure.DataContract.ProfessionalService.Enum {
         Qc002_019MigraineProphylaxisInitial = 1152,
         [AdjustPrescription(ManagementStep.FollowUpMeeting)]
         Qc002_020MigraineProphylaxisManagement = 1153,
+        [AdjustPrescription(ManagementStep.StopSupport)]
         Qc002_021MigraineProphylaxisManagementStopped = 1154,
         Qc034ManagementOfPalliativeCarePatients = 1155,
         Qc035ManagementFollowingHospitalization = 1156,
