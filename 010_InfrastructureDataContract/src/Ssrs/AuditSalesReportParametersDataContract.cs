@@ -92,12 +92,12 @@ namespace Infrastructure.DataContract.Ssrs
         /// </summary>
         public void CopyTo(AuditSalesReportParametersDataContract destination)
         {
-            this.Products = destination.Products;
-            this.Dins = destination.Dins;
-            this.ThirdParties = destination.ThirdParties;
-            this.DisplayByThirdPartyCard = destination.DisplayByThirdPartyCard;
-            this.ProductNames = destination.ProductNames;
-            this.ProductSearchBehavior = destination.ProductSearchBehavior;
+            destination.Products = this.Products;
+            destination.Dins = this.Dins;
+            destination.ThirdParties = this.ThirdParties;
+            destination.DisplayByThirdPartyCard = this.DisplayByThirdPartyCard;
+            destination.ProductNames = this.ProductNames;
+            destination.ProductSearchBehavior = this.ProductSearchBehavior;
 
             base.CopyTo(destination);
         }
