@@ -203,12 +203,12 @@ namespace Infrastructure.DataContract.Ssrs
                     this.CausedByUserUniqueIds.Any())
                 {
                     // The entry is keyed on the id array but built from CausedByUserNames. If ids
-                    // are present while the name list is empty, Aggregate throws. Names are joined
+                    // are present while the name list is empty, the name text is empty. Names are joined
                     // with ", " in list order.
                     criteria.Add(string.Format(
                         "{0}: {1}",
                         IncidentsReportParametersDataContractRes.CausedBy,
-                        this.CausedByUserNames.Select(p => p).ToList().Aggregate((current, next) => current + ", " + next)));
+                        string.Join(", ", this.CausedByUserNames)));
                 }
 
                 // Reported by users
@@ -216,11 +216,11 @@ namespace Infrastructure.DataContract.Ssrs
                     this.ReportedByUserUniqueIds.Any())
                 {
                     // The same rule applies as for caused-by: ids trigger the entry, names supply
-                    // the text, and an empty or null name list with ids present fails here.
+                    // the text, and a null name list with ids present fails here.
                     criteria.Add(string.Format(
                         "{0}: {1}",
                         IncidentsReportParametersDataContractRes.ReportedBy,
-                        this.ReportedByUserNames.Select(p => p).ToList().Aggregate((current, next) => current + ", " + next)));
+                        string.Join(", ", this.ReportedByUserNames)));
                 }
 
                 // An empty criteria list yields an empty string, which is sent as the second line
