@@ -1,6 +1,7 @@
 using Microsoft.Reporting.WebForms.Internal.Soap.ReportingServices2005.Execution;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Infrastructure.DataContract.Resources.Ssrs;
@@ -54,10 +55,10 @@ namespace Infrastructure.DataContract.Ssrs
             // Dates are sent only when present, so with no date the report's own parameter
             // defaults apply.
             if (StartDate.HasValue)
-                parameters.Add(new ParameterValue { Name = StartDateParameterName, Value = StartDate.ToString() });
+                parameters.Add(new ParameterValue { Name = StartDateParameterName, Value = StartDate.Value.ToString(SsrsDateFormat, CultureInfo.InvariantCulture) });
 
             if (EndDate.HasValue)
-                parameters.Add(new ParameterValue { Name = EndDateParameterName, Value = EndDate.ToString() });
+                parameters.Add(new ParameterValue { Name = EndDateParameterName, Value = EndDate.Value.ToString(SsrsDateFormat, CultureInfo.InvariantCulture) });
 
             return parameters.ToArray();
         }
