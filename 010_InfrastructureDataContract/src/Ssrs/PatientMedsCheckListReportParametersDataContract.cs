@@ -48,19 +48,19 @@ namespace Infrastructure.DataContract.Ssrs
         public DateTime Date { get; set; }
 
         /// <summary>
-        /// Display names below are literal strings, and all three flags share the same
-        /// "IncludeNoMedsCheckLastYear" key.
+        /// Display names below are literal strings; each flag has its own key (the LTC and
+        /// diabetes flags use their short labels).
         /// </summary>
         [DataMember]
         [Display(ResourceType = typeof(PatientMedsCheckListReportParametersDataContractRes), Name = "IncludeNoMedsCheckLastYear")]
         public bool IncludeNoMedsCheckLastYear { get; set; }
 
         [DataMember]
-        [Display(ResourceType = typeof(PatientMedsCheckListReportParametersDataContractRes), Name = "IncludeNoMedsCheckLastYear")]
+        [Display(ResourceType = typeof(PatientMedsCheckListReportParametersDataContractRes), Name = "IncludePatientLtcShort")]
         public bool IncludePatientLtc { get; set; }
 
         [DataMember]
-        [Display(ResourceType = typeof(PatientMedsCheckListReportParametersDataContractRes), Name = "IncludeNoMedsCheckLastYear")]
+        [Display(ResourceType = typeof(PatientMedsCheckListReportParametersDataContractRes), Name = "IncludePatientWithDiabetesShort")]
         public bool IncludePatientWithDiabetes { get; set; }
 
         #endregion
