@@ -55,6 +55,7 @@ namespace Infrastructure.DataContract.Ssrs
 
                 return String.Format("{0} : {1}", Priority.ToString(), CommunicationReason);
             }
+            private set { }
         }
 
         private const String CommentsParameterName = "Comments";
