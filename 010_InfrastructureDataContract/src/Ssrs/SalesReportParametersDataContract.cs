@@ -116,6 +116,7 @@ namespace Infrastructure.DataContract.Ssrs
             destination.ExpensiveRxLimit = ExpensiveRxLimit;
             destination.IsPricingPolicyVerificationListSummary = this.IsPricingPolicyVerificationListSummary;
             destination.ExcludeExpensiveRx = this.ExcludeExpensiveRx;
+            destination.IncludePricingPolicies = this.IncludePricingPolicies;
             base.CopyTo(destination);
         }
     }
