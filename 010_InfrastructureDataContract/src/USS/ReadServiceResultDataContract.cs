@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Infrastructure.DataContract.USS
 {
-    [DataContract]
+    [CollectionDataContract]
     public class ReadServiceResultDataContract : List<ServiceDataContract>
     {
         public ReadServiceResultDataContract()
