@@ -23,12 +23,14 @@ namespace Infrastructure.DataContract.Workflow
 		{ }
 
 		/// <summary>
-		/// The cast routes to the identifier copy constructor, so UserUniqueIdToRelease is not
-		/// copied.
+		/// The cast routes to the identifier copy constructor; UserUniqueIdToRelease is copied
+		/// in the body.
 		/// </summary>
 		public WorkflowInstanceDataContract(WorkflowInstanceDataContract workflowInstanceDataContract)
 			: this((WorkflowIdentifier)workflowInstanceDataContract)
-		{ }
+		{
+			UserUniqueIdToRelease = workflowInstanceDataContract?.UserUniqueIdToRelease;
+		}
 
 		[DataMember]
 		public Guid? UserUniqueIdToRelease { get; set; }
