@@ -200,7 +200,7 @@ namespace Infrastructure.DataContract.Workflow
 					tags[1] = tags[1].Replace(".", replaceChar).Replace(",", replaceChar);
 					decimal theQty;
 					//the decimal is in the term US culture format (from FillQuantity.ToString())
-					if (decimal.TryParse(tags[1], out theQty))
+					if (decimal.TryParse(tags[1], System.Globalization.NumberStyles.Float, new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = replaceChar }, out theQty))
 					{
 						//send it in the current culture number format
 						tags[1] = theQty.ToString("F");
