@@ -120,13 +120,19 @@ namespace Infrastructure.Image
                 bitmapEncoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(renderTarget));
                 bitmapEncoder.Save(stream);
                 
-                // The stream is not rewound before FromStream; the encoder leaves the position at
+                // The stream is rewound before FromStream; the encoder leaves the position at
                 // the end of the data.
                 stream.Flush();
+                stream.Position = 0;
              
-                // GDI+ requires the source stream to stay open for the image's lifetime, yet this
-                // stream is disposed on return.
-                return System.Drawing.Image.FromStream(stream);
+                // GDI+ requires the source stream to stay open for the image's lifetime, so the
+                // image is copied into a bitmap that does not depend on this stream.
+                using (var streamImage = System.Drawing.Image.FromStream(stream))
+                {
+                    var bitmap = new System.Drawing.Bitmap(streamImage);
+                    bitmap.SetResolution(streamImage.HorizontalResolution, streamImage.VerticalResolution);
+                    return bitmap;
+                }
             }
         }
 
