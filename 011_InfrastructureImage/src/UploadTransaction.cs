@@ -229,6 +229,9 @@ namespace Infrastructure.Image
         public void Close()
         {
             Closed = true;
+
+            if (_postProcess.Remaining == 0 && Completed != null)
+                Completed();
         }
 
         public bool Closed
