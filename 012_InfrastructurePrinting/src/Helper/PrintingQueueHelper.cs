@@ -63,23 +63,33 @@ namespace Infrastructure.Printing.Helper
                 if (isFax && match.Success)
                 {
                     var result = match.ToString().Split(new char[] { '[', ']' });
-                    if (!faxCanvasDataContracts.ContainsKey(result[1]))
+                    var pdfKey = result[1] + result[3] + result[5];
+                    if (faxCanvasDataContracts.ContainsKey(pdfKey) && faxCanvasDataContracts[pdfKey].PdfBinaryContent != null)
                     {
-                        faxCanvasDataContracts.Add(result[1], new FaxCanvasDataContract()
+                        pdfKey += "|" + faxCanvasDataContracts.Count;
+                    }
+                    if (!faxCanvasDataContracts.ContainsKey(pdfKey))
+                    {
+                        faxCanvasDataContracts.Add(pdfKey, new FaxCanvasDataContract()
                         {
                             RecipientName = result[3].Replace("&#x2d;", "-"),
-                            RecipientNumber = result[5],
-                            PdfBinaryContent = pdfContent.BinaryPdfContents
+                            RecipientNumber = result[5]
                         });
                     }
+                    faxCanvasDataContracts[pdfKey].PdfBinaryContent = pdfContent.BinaryPdfContents;
                 }
                 else
                 {
-                    if (!faxCanvasDataContracts.ContainsKey(string.Empty))
+                    var pdfKey = string.Empty;
+                    if (faxCanvasDataContracts.ContainsKey(pdfKey) && faxCanvasDataContracts[pdfKey].PdfBinaryContent != null)
                     {
-                        faxCanvasDataContracts.Add(string.Empty, new FaxCanvasDataContract());
+                        pdfKey += "|" + faxCanvasDataContracts.Count;
                     }
-                    faxCanvasDataContracts[string.Empty].PdfBinaryContent = pdfContent.BinaryPdfContents;
+                    if (!faxCanvasDataContracts.ContainsKey(pdfKey))
+                    {
+                        faxCanvasDataContracts.Add(pdfKey, new FaxCanvasDataContract());
+                    }
+                    faxCanvasDataContracts[pdfKey].PdfBinaryContent = pdfContent.BinaryPdfContents;
                 }
             }
 
