@@ -199,8 +199,8 @@ namespace Infrastructure.Printing
             {
                 encodedCanvas = Regex.Replace(encodedCanvas,
                                               "<FlatBarCode>\\s*(.+)\\s*</FlatBarCode>",
-                                              "<ext:Base64InlineImage Width=\"105\" Height=\"35\">" +
-                                                           CreateBarcodeBase64Image(match.Groups[1].Value, System.Drawing.RotateFlipType.RotateNoneFlipNone, 12, 35, 128, ConvertBarCodeType(barCodeType)) +
+                                              m => "<ext:Base64InlineImage Width=\"105\" Height=\"35\">" +
+                                                           CreateBarcodeBase64Image(m.Groups[1].Value, System.Drawing.RotateFlipType.RotateNoneFlipNone, 12, 35, 128, ConvertBarCodeType(barCodeType)) +
                                                         "</ext:Base64InlineImage>");
             }
 
@@ -268,7 +268,7 @@ namespace Infrastructure.Printing
             {
                 encodedCanvas = Regex.Replace(encodedCanvas,
                                               "<QrCode>\\s*(.+)\\s*</QrCode>",
-                                              "<ext:Base64InlineImage Width=\"80\" Height=\"80\">" + CreateQrCodeBase64Image(match.Groups[1].Value, 80, 80) + "</ext:Base64InlineImage>");
+                                              m => "<ext:Base64InlineImage Width=\"80\" Height=\"80\">" + CreateQrCodeBase64Image(m.Groups[1].Value, 80, 80) + "</ext:Base64InlineImage>");
             }
 
             encodedCanvas = Regex.Replace(encodedCanvas, "<QrCode>\\s*</QrCode>", "");
