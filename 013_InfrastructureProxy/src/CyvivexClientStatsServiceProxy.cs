@@ -14,15 +14,35 @@ namespace Infrastructure.Proxy
     {
         public void RegisterCyvivexInstance(string tenantName, Guid workstationId)
         {
-            // A new channel is created on every call and is not closed here.
+            // A new channel is created on every call and is closed, or aborted, once the call ends.
             var versionControlService = CreateChannel();
-            this.Execute(tenantName, workstationId, versionControlService.RegisterCyvivexInstance);
+            var channel = (System.ServiceModel.ICommunicationObject)versionControlService;
+            try
+            {
+                this.Execute(tenantName, workstationId, versionControlService.RegisterCyvivexInstance);
+                channel.Close();
+            }
+            catch
+            {
+                channel.Abort();
+                throw;
+            }
         }
 
         public void UnRegisterCyvivexInstance(string tenantName, Guid workstationId)
         {
             var versionControlService = CreateChannel();
-            this.Execute(tenantName, workstationId, versionControlService.UnRegisterCyvivexInstance);
+            var channel = (System.ServiceModel.ICommunicationObject)versionControlService;
+            try
+            {
+                this.Execute(tenantName, workstationId, versionControlService.UnRegisterCyvivexInstance);
+                channel.Close();
+            }
+            catch
+            {
+                channel.Abort();
+                throw;
+            }
         }
 
         private void Execute(string tenantName, Guid workstationId, ExecuteServiceCallDelegate<Request<Infrastructure.DataContract.VersionControl.ClientWorkstationInfoDataContract>, Response<Infrastructure.DataContract.Common.EmptyDataContract>> callServiceDelegate)
