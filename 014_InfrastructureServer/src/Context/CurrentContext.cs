@@ -30,6 +30,11 @@ namespace Infrastructure.Server.Context
         /// keeps track of whether GlobalContext.CurrentUserContext decrement/setter was called at some time in the current scope
         /// </summary>
         protected bool IsSetCurrentUserContext;
+        private bool isSetCulture;
+        private CultureInfo previousCulture;
+        private CultureInfo previousUICulture;
+        private bool isSetPrincipal;
+        private IPrincipal previousPrincipal;
         #endregion
 
         #region Constructors
@@ -40,9 +45,17 @@ namespace Infrastructure.Server.Context
         /// </summary>
         public CurrentContext(ITenant tenant, IUserContext context = null, IInputContextParameter inputContextParameter = null)
         {
-            SetCurrentTenant(tenant);
-            SetCurrentUserContext(context);
-            SetCurrentInputContextParameter(inputContextParameter);
+            try
+            {
+                SetCurrentTenant(tenant);
+                SetCurrentUserContext(context);
+                SetCurrentInputContextParameter(inputContextParameter);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>
@@ -99,6 +112,13 @@ namespace Infrastructure.Server.Context
                 return;
             }
 
+            if (!isSetCulture)
+            {
+                previousUICulture = Thread.CurrentThread.CurrentUICulture;
+                previousCulture = Thread.CurrentThread.CurrentCulture;
+                isSetCulture = true;
+            }
+
             Thread.CurrentThread.CurrentUICulture = culture;
             Thread.CurrentThread.CurrentCulture = culture;
         }
@@ -112,6 +132,12 @@ namespace Infrastructure.Server.Context
 
             // No roles are passed, so IsInRole on this principal depends only on the identity's
             // claims handling in GenericPrincipal.
+            if (!isSetPrincipal)
+            {
+                previousPrincipal = Thread.CurrentPrincipal;
+                isSetPrincipal = true;
+            }
+
             Thread.CurrentPrincipal = new GenericPrincipal(claimsIdentity, null);
         }
 
@@ -132,6 +158,19 @@ namespace Infrastructure.Server.Context
                 // This clears the input context unconditionally, even if an outer scope set it
                 // first. The counter is reset, not decremented.
                 GlobalContext.ClearCurrentInputContextParameter();
+            }
+
+            if (isSetPrincipal)
+            {
+                Thread.CurrentPrincipal = previousPrincipal;
+                isSetPrincipal = false;
+            }
+
+            if (isSetCulture)
+            {
+                Thread.CurrentThread.CurrentUICulture = previousUICulture;
+                Thread.CurrentThread.CurrentCulture = previousCulture;
+                isSetCulture = false;
             }
             
         }
