@@ -549,9 +549,8 @@ namespace Infrastructure.Server.Context
             lock (LockData)
             {
                 list = GlobalContext.CurrentInputContextParameter != null ? GlobalContext.CurrentInputContextParameter.ThirdPartyConfigurations : null;
-                // ThirdParty is dereferenced without a null check, so a cached configuration with
-                // no ThirdParty throws here. The check in the batch lookup below avoids this.
-                requestedData = list != null ? GlobalContext.CurrentInputContextParameter.ThirdPartyConfigurations.FirstOrDefault(i => i.ThirdParty.UniqueId == thirdPartyUniqueId) : null;
+                // Cached configurations with no ThirdParty are skipped, as in the batch lookup below.
+                requestedData = list != null ? GlobalContext.CurrentInputContextParameter.ThirdPartyConfigurations.FirstOrDefault(i => i.ThirdParty != null && i.ThirdParty.UniqueId == thirdPartyUniqueId) : null;
             }
 
             var result = ReturnData(requestedData, list, readTenantThirdPartyConfiguration, thirdPartyUniqueId, cdmService);
@@ -590,11 +589,14 @@ namespace Infrastructure.Server.Context
             lock (LockData)
             {
                 list = GlobalContext.CurrentInputContextParameter != null ? GlobalContext.CurrentInputContextParameter.ThirdPartyConfigurations : null;
-                // Any single cached match is enough to skip the read, even if other requested
-                // third parties are missing from the cache.
+                // The read is skipped only when every requested third party is found in the cache.
                 requestedData = list != null
                     ? GlobalContext.CurrentInputContextParameter.ThirdPartyConfigurations.Where(i => i.ThirdParty != null && dataContract.ThirdParties.Contains(i.ThirdParty.UniqueId)).ToArray()
                     : null;
+                if (requestedData != null && dataContract.ThirdParties.Any(t => !requestedData.Any(i => i.ThirdParty.UniqueId == t)))
+                {
+                    requestedData = null;
+                }
             }
 
             var result = ReturnDatas(requestedData, list, readTenantThirdPartyConfigurations, dataContract, cdmService);
