@@ -71,6 +71,34 @@ namespace Infrastructure.Server.Tests
             }
         }
 
+        public interface IStockFacade
+        {
+            [FacadeOperation(FacadeTransactionType.RequireNew)]
+            void Fail();
+        }
+
+        /// <summary>A facade that skips the interception processing but keeps its transaction.</summary>
+        public class StockFacade : CommonFacade, IStockFacade
+        {
+            private readonly CallRecord _record;
+
+            public StockFacade(IUserContext userContext, CallRecord record) : base(null, userContext)
+            {
+                _record = record;
+                SkipInterceptionProcessing = true;
+            }
+
+            public override void OverrideTenant(ITenant tenant)
+            {
+            }
+
+            public void Fail()
+            {
+                _record.Transaction = Transaction.Current;
+                throw new InvalidOperationException("Stock is negative");
+            }
+        }
+
         private sealed class RecordingLogger : IApplicationLogger
         {
             public List<Tuple<Exception, ErrorCode>> Errors { get; } = new List<Tuple<Exception, ErrorCode>>();
@@ -109,6 +137,31 @@ namespace Infrastructure.Server.Tests
             container.RegisterInstance(_record);
             container.RegisterType<IPatientFacade, PatientFacade>();
             return container.Resolve<IPatientFacade>();
+        }
+
+        private IStockFacade CreateStockFacade()
+        {
+            var container = new UnityContainer();
+            container.AddNewExtension<Interception>();
+            container.Configure<Interception>().SetDefaultInterceptorFor(typeof(IStockFacade), new InterfaceInterceptor());
+            container.RegisterType<ICallHandler, FacadeCallHandler>();
+            container.RegisterType<ITransactionHandler, TransactionRules>();
+            container.RegisterInstance<IApplicationLogger>(_logger);
+            container.RegisterInstance<IUserContext>(_user);
+            container.RegisterInstance(_record);
+            container.RegisterType<IStockFacade, StockFacade>();
+            return container.Resolve<IStockFacade>();
+        }
+
+        [Fact]
+        public void AFailedCallThatSkipsTheInterceptionProcessingIsNotCommitted()
+        {
+            var facade = CreateStockFacade();
+
+            Record.Exception(() => facade.Fail());
+
+            Assert.NotNull(_record.Transaction);
+            Assert.Equal(TransactionStatus.Aborted, _record.Transaction.TransactionInformation.Status);
         }
 
         [Fact]

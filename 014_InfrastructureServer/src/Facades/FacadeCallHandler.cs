@@ -65,7 +65,10 @@ namespace Infrastructure.Server.Facades
 						{
 							// execute all intercepted logic and subsequent interceptors
 							result = getNext().Invoke(input, getNext);
-							_transactionHandler.Complete(transaction);
+							if (result.Exception == null)
+							{
+								_transactionHandler.Complete(transaction);
+							}
 						}
 					}
 					// Runs after the scope is disposed, even when the result carries an exception,
