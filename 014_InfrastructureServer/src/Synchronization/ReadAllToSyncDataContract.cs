@@ -12,10 +12,10 @@ namespace Infrastructure.Server.Synchronization
         public DateTime TimeStamp { get; set; }
 
         /// <summary>
-        /// ObjectContext is an Entity Framework type, and the data contract serializer has to
-        /// handle it when this contract is serialized.
+        /// ObjectContext is an Entity Framework type, and the data contract serializer skips
+        /// it when this contract is serialized.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public ObjectContext ObjectContext {get; set;}
     }
 }
