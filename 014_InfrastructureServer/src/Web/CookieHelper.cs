@@ -56,9 +56,10 @@ namespace Infrastructure.Server.Web
         /// <param name="id">Id of the cookie.</param>
         public void DeleteCookie(string id)
         {
-            // This writes the same cookie with empty content; no expiry is set, so the browser
-            // keeps the cookie with an empty value.
+            // This writes the same cookie with empty content and a past expiry, so the browser
+            // removes the cookie.
             CreateCookie(id, string.Empty);
+            HttpContext.Current.Response.Cookies[id].Expires = DateTime.UtcNow.AddDays(-1);
         }
     }
 }
