@@ -734,7 +734,7 @@ namespace Infrastructure.Server.WindowsService
                 Thread.Sleep(FiveMinutesOffset);
 
                 // If the stop was triggered only by isMaintenanceStarted, startDate has no value,
-                // and GetOfflineContent reads startDate.Value.
+                // and GetOfflineContent shows the current time as the start.
                 var xml = GetOfflineContent(startDate, stopDate);
 
                 var folders = GetIISFolders();
@@ -787,7 +787,7 @@ namespace Infrastructure.Server.WindowsService
             // Schedule times are UTC and are shown in Eastern time. The lookup uses a Windows time
             // zone id.
             var timeZone = TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
-            var newStartDate = TimeZoneInfo.ConvertTimeFromUtc(startDate.Value, timeZone);
+            var newStartDate = TimeZoneInfo.ConvertTimeFromUtc(startDate ?? DateTime.UtcNow, timeZone);
             
             string endDateFR;
             string endDateEN;
@@ -816,8 +816,8 @@ namespace Infrastructure.Server.WindowsService
             return new XElement("html",
 new XElement("head",
 new XElement("meta", new XAttribute("charset", "UTF-8")),
-new XElement("meta", new XAttribute("name", "start"), new XAttribute("content", startDate)),
-new XElement("meta", new XAttribute("name", "stop"), new XAttribute("content", stopDate)),
+new XElement("meta", new XAttribute("name", "start"), startDate.HasValue ? new XAttribute("content", startDate.Value) : null),
+new XElement("meta", new XAttribute("name", "stop"), stopDate.HasValue ? new XAttribute("content", stopDate.Value) : null),
 new XElement("style",
 "table, th, td { padding: 5px; font-size: 14px; color: black; font-weight: normal; } p, th, td { font-family: Segoe UI; } p { font-size: 24px; color: #47494c; } table.warning { border: 2px solid red; width:100%; } td.warning { color: #47494c; } td.data { border: 5px solid white; background: #eeeeee; padding-left: 15px; padding-right: 15px; } td.label {text-align: right;}")),
 new XElement("body",
