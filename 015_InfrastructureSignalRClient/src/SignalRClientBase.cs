@@ -325,17 +325,19 @@ namespace Infrastructure.SignalRClient
                 {
                     try
                     {
-                        _hubConnection.Start();
+                        _hubConnection.Start().GetAwaiter().GetResult();
                     }
                     catch (Exception e)
                     {
                         ManageException("StartSignalRHubProxy Start Exception: " + e.Message, e);
+                        throw;
                     }
 
                 });
             }
             catch (JsonReaderException jsonError)
             {
+                _connectiontEvent.Set();
                 if (_tokenExiredCallback != null)
                     _tokenExiredCallback();
                 ManageException(string.Format("StartSignalRHubProxy failure, JsonReaderException: {0}", jsonError.Message), jsonError);
@@ -576,9 +578,14 @@ namespace Infrastructure.SignalRClient
             try
             {
                 Makelog("Publish : " + channel);
-                _hubProxy.Invoke(SignalRCommands.Publish.ToString(), channel, publishData);
-                // Called right after sending, not after the server confirms.
-                publishSuccessCallback?.Invoke(publishData);
+                _hubProxy.Invoke(SignalRCommands.Publish.ToString(), channel, publishData).ContinueWith(t =>
+                {
+                    // Called once the server has completed the invocation.
+                    if (t.IsFaulted || t.IsCanceled)
+                        publishFailureCallback?.Invoke((Exception)t.Exception?.GetBaseException() ?? new TaskCanceledException(t));
+                    else
+                        publishSuccessCallback?.Invoke(publishData);
+                });
             }
             catch (Exception e)
             {

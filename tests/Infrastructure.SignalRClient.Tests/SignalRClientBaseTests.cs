@@ -2,6 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace Infrastructure.SignalRClient.Tests
@@ -36,6 +38,71 @@ namespace Infrastructure.SignalRClient.Tests
             protected override string GetHubName() => "TestHub";
             protected override int GetConnectionTimeOut() => 1000;
             protected override void ManageException(string message, Exception e) => Errors.Enqueue(message);
+        }
+
+        /// <summary>
+        /// A hub URL whose server answers every request with a logon page instead of JSON, as it
+        /// does once the token has expired.
+        /// </summary>
+        private class LogonPageHubClient : SignalRClientBase
+        {
+            private readonly string _url;
+
+            public LogonPageHubClient(string url)
+            {
+                _url = url;
+                _tokenExiredCallback = () => TokenExpiredCalls++;
+            }
+
+            public int TokenExpiredCalls;
+
+            protected override string GetNotificationUrl() => _url;
+            protected override string GetHubName() => "TestHub";
+            protected override int GetConnectionTimeOut() => 5000;
+            protected override void ManageException(string message, Exception e) { }
+        }
+
+        [Fact]
+        public void Connect_WhenTheServerAnswersWithALogonPage_RunsTheTokenExpiredCallback()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                listener.BeginGetContext(AnswerWithLogonPage, listener);
+
+                using (var client = new LogonPageHubClient("http://127.0.0.1:" + port))
+                {
+                    client.Connect();
+
+                    Assert.False(client.IsConnected);
+                    // The callback runs right after the connect is released.
+                    SpinWait.SpinUntil(() => client.TokenExpiredCalls > 0, 2000);
+                    Assert.Equal(1, client.TokenExpiredCalls);
+                }
+            }
+        }
+
+        private static void AnswerWithLogonPage(IAsyncResult result)
+        {
+            var listener = (HttpListener)result.AsyncState;
+            try
+            {
+                var context = listener.EndGetContext(result);
+                listener.BeginGetContext(AnswerWithLogonPage, listener);
+                var page = Encoding.UTF8.GetBytes("<html><body>Logon</body></html>");
+                context.Response.ContentType = "text/html";
+                context.Response.OutputStream.Write(page, 0, page.Length);
+                context.Response.Close();
+            }
+            catch (Exception)
+            {
+                // The listener was stopped.
+            }
         }
 
         [Fact]
