@@ -123,12 +123,14 @@ namespace Infrastructure.Workflow
 		#region Workflow OnComplete
 		protected override void OnComplete(WorkflowApplicationCompletedEventArgs arg)
 		{
+			var completedWithoutBatch = false;
 			try
 			{
 				// Without an "Items" list this behaves like an ordinary slave workflow and runs no
 				// batch.
 				if (arg.Outputs == null || arg.Outputs.Count == 0 || !arg.Outputs.ContainsKey("Items"))
 				{
+					completedWithoutBatch = true;
 					base.OnComplete(arg);
 					return;
 				}
@@ -136,6 +138,7 @@ namespace Infrastructure.Workflow
 				var collection = (List<TBatchInput>)arg.Outputs["Items"];
 				if (collection == null)
 				{
+					completedWithoutBatch = true;
 					base.OnComplete(arg);
 					return;
 				}
@@ -285,11 +288,14 @@ namespace Infrastructure.Workflow
 			{
                 // The input context parameter is removed from the outputs before the base
                 // completion and the master see them.
+                if (!completedWithoutBatch)
+                {
                 RemoveInputContextParameter(arg.Outputs);
                 base.OnComplete(arg);
 				// This runs even after a failure, so the master always learns that this batch has
 				// ended.
 				MasterWorkflow.ProcessSlaveWorkflowComplete(new WorkflowSlaveEventArgs(MasterWorkflow, this, arg.Outputs));
+                }
 			}
 		}
 
@@ -375,18 +381,18 @@ namespace Infrastructure.Workflow
             var wf = sender as IWorkflow;
             Unsubscribe(wf);
             
-            lock (_countsLock)
-            {
-                // The completion is counted before its output is stored, so the wait loop can end
-                // before the last output is in the list.
-                _workflowCompleted++;
-            }
-            UpdateCount();
-            
             lock (_completedOutputsLock)
             {
                 _completedOutputs.Add(e);
             }
+
+            lock (_countsLock)
+            {
+                // The output is stored before the completion is counted, so the wait loop cannot
+                // end before the last output is in the list.
+                _workflowCompleted++;
+            }
+            UpdateCount();
         }
 
         private void Unsubscribe(IWorkflow wf)
