@@ -62,10 +62,13 @@ namespace Infrastructure.Workflow.Helper
             IWorkflowContextParameter contextParameter, 
             WorkflowStep newStep)
         {
-            // Throws a null reference here if the context holds no progress contract, because
-            // LastStep is set before any null check.
+            // LastStep is set only when the context holds a progress contract; otherwise the
+            // overload below returns false.
             var progressDataContract = contextParameter.Get<WorkflowProgressDataContract>(null);
-            progressDataContract.LastStep = newStep;
+            if (progressDataContract != null)
+            {
+                progressDataContract.LastStep = newStep;
+            }
 
             return UpdateWorkflowProgress(workflowProgressService, progressDataContract);
         }
