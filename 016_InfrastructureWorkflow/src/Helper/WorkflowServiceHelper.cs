@@ -207,7 +207,7 @@ namespace Infrastructure.Workflow.Helper
             {
                 return
                     GlobalContainer.Unity.Resolve<IWorkflowListCache>(new DependencyOverride<Tenant>(SecurityContext.Current.Tenant))
-                        .GetActiveWorkflowForUser(SecurityContext.Current.UserContext.UserUid);
+                        .GetActiveWorkflowForUser(userUniqueId);
             }
             IWorkflowServerCache workflowServerCache = GlobalContainer.Unity.Resolve<IWorkflowServerCache>();
             return
