@@ -173,7 +173,7 @@ namespace Infrastructure.Workflow.Request
                 {
                     foreach(var key in Requests.Keys.ToArray())
                     {
-                        if (Requests[key].LastAccessed < dt)
+                        if (Requests[key].LastAccessed < dt && Requests[key].State == RequestQueueState.Idle)
                         {
                             Requests.Remove(key);
                         }
