@@ -189,6 +189,12 @@ namespace Infrastructure.Workflow
                     }
                 }
 
+                // CancelAll may have drained before this entry was added; release it here then.
+                if (_cancelled != 0)
+                {
+                    SetRequestData(requestName, null);
+                }
+
                 // With a bookmark the caller does not block; the answer arrives later through
                 // ResumeBookmarkCallback, so null is returned now.
                 if (!useBookmark)
@@ -452,6 +458,8 @@ namespace Infrastructure.Workflow
             // The event is recorded so CancelAll can set it; without this a blocking notification
             // would wait forever after cancellation.
             _blockingNotifications.TryAdd(notificationId, waitForResponse);
+            if (IsCancelled)
+                waitForResponse.Set();
             waitForResponse.WaitOne();
             //remove notification from list of notifications
             ManualResetEvent resetEvent;
