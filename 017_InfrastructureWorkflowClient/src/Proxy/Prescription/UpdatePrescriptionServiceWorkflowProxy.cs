@@ -241,7 +241,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
             // change. The resend flag is passed through, and a resend takes precedence over
             // ModifyRx when the starting context is chosen.
             return UpdateService(workflowMasterIdentifier, prescriptionIdentifier, prescriptionServiceSpecificUniqueId
-                , prescriptionIdentifier, prescriptionRxNumber, prescriptionTxNumber, false
+                , prescriptionSpecificUniqueId, prescriptionRxNumber, prescriptionTxNumber, false
                 , transferContext, null, isResendClaim, true
                 , modifyRxDataContract, false, null, false, updatePrescriptionOption);
         }
