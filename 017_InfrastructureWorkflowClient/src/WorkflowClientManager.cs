@@ -156,7 +156,7 @@ namespace Infrastructure.Workflow.Client
       if (result == null)
       {
         //Try to get proxies with key identifier
-        var resultByKeyIdentifier = _proxiesByIdentifier.FirstOrDefault(c => c.Item3.KeyIdentifier == workflowDataContext.MasterIdentifier.MasterInstanceId && c.Item2 == workflowType);
+        var resultByKeyIdentifier = _proxiesByIdentifier.FirstOrDefault(c => c.Item1 == workflowDataContext.MasterIdentifier.MasterInstanceId && c.Item2 == workflowType);
         result = resultByKeyIdentifier == null ? null : resultByKeyIdentifier.Item3;
       }
 
