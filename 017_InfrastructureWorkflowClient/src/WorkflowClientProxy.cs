@@ -519,7 +519,7 @@ namespace Infrastructure.Workflow.Client
 
                 // When the returned item has a Null state, it takes the key of the local context
                 // so the refresh below does not clear the key.
-                if (createdWorkflowItemWithStash.ItemData.State == WorkflowState.Null)
+                if (createdWorkflowItemWithStash.ItemData != null && createdWorkflowItemWithStash.ItemData.State == WorkflowState.Null)
                 {
                     createdWorkflowItemWithStash.ItemData.Key = workflowToCreate.Key;
                 }
