@@ -90,14 +90,15 @@ namespace Infrastructure.Workflow.Client
 
         /// <summary>
         /// Gets the working prescription, loading the stash from the server only when nothing is
-        /// held locally. It throws on a null context, because GetRequestName then returns null and
-        /// its name is read.
+        /// held locally. It returns null on a null context, because GetRequestName then returns null
+        /// and no name is read.
         /// </summary>
         public static PrescriptionServiceDataContract ExtractPrescriptionFromStash(this IWorkflowDataContext workflowDataContext)
         {
             // A workflow type that has no mapping in GetRequestName also gives a null RequestName,
-            // so this line throws for those types as well.
-            string rqName = workflowDataContext.GetRequestName().WorkingDataContractName;
+            // so those types return null as well.
+            RequestName requestName = workflowDataContext.GetRequestName();
+            string rqName = requestName == null ? null : requestName.WorkingDataContractName;
 
             if (string.IsNullOrEmpty(rqName))
             {
@@ -438,9 +439,13 @@ namespace Infrastructure.Workflow.Client
                 return null;
             }
 
-            // If the stored value is not a patient composite wrapper, 'as' gives null and the next
-            // line throws.
+            // If the stored value is not a patient composite wrapper, 'as' gives null and null is
+            // returned.
             var wrapper = dataContext as WorkingWorkflowDataContract<WorkflowPatientCompositeDataContract>;
+            if (wrapper == null)
+            {
+                return null;
+            }
             var dataContract = wrapper.DataContract;
 
             if (dataContract == null)
