@@ -123,7 +123,7 @@ namespace Infrastructure.Workflow.Client
             // The two empty writes separate each dump from the previous one in the log.
             _log.Write("");
             _log.Write("");
-            _log.Write(string.Format("WFDataCtx InstanceId :{0,100}, WFDataCtx Type :{1,50}", workflowDataContext.InstanceId, workflowDataContext.GetType().Name));
+            _log.Write(string.Format("WFDataCtx InstanceId :{0,100}, WFDataCtx Type :{1,50}", workflowDataContext?.InstanceId, workflowDataContext?.GetType().Name));
             foreach (var channel in subscriptions)
             {
                 _log.Write(string.Format("Channel sub          :{0,100}", channel));
@@ -343,17 +343,20 @@ namespace Infrastructure.Workflow.Client
                 return;
             }
 
-            // ManageRequest reads _subscription without taking the lock.
-            if (!_subscription.Any())
-            {
-                return;
-            }
-
             WorkflowRequest workflowRequest;
-            // Channels not in the main subscription dictionary are ignored.
-            if (!_subscription.TryGetValue(channel, out workflowRequest))
+            lock (_contextSubscriptionLock)
             {
-                return;
+                // ManageRequest reads _subscription under the lock.
+                if (!_subscription.Any())
+                {
+                    return;
+                }
+
+                // Channels not in the main subscription dictionary are ignored.
+                if (!_subscription.TryGetValue(channel, out workflowRequest))
+                {
+                    return;
+                }
             }
 
             workflowRequest.ManageRequest(jsonString, workflowDataContext);
