@@ -162,7 +162,7 @@ namespace Infrastructure.WPF.AdornerPopupControl
         }
 
         /// <summary>
-        /// Created lazily by CreateAdornerPopup and null until the first successful open.
+        /// Created by CreateAdornerPopup on each opening and null again once a close completes.
         /// </summary>
         protected SmartAdornerPanelControl.AdornerElement AdornerPopupRoot { get; set; }
 
@@ -331,9 +331,9 @@ namespace Infrastructure.WPF.AdornerPopupControl
         }
         private void CreateAdornerPopup()
         {
-            // The adorner layer comes from the first AdornerDecorator under the application's main
-            // window, not from the window that hosts this control.
-            _adornerLayer = UI.GetVisualDescendent<AdornerDecorator>(Application.Current.MainWindow).AdornerLayer;
+            // The adorner layer comes from the first AdornerDecorator under the window that hosts
+            // this control.
+            _adornerLayer = UI.GetVisualDescendent<AdornerDecorator>(_parentWindow).AdornerLayer;
 
             _parentWindow.SizeChanged += ParentWindowSizeChanged;
             AdornerPlacementTarget.LayoutUpdated += AdornerPlacementTargetLayoutUpdated;
@@ -349,7 +349,7 @@ namespace Infrastructure.WPF.AdornerPopupControl
             }
 
 
-            // The root is created once and kept, and later openings reuse it.
+            // A new root is created on each opening and released again when the close completes.
             AdornerPopupRoot = new AdornerElement(AdornerPlacementTarget, _adornerLayer)
             {
                 Child = Child,
@@ -399,6 +399,7 @@ namespace Infrastructure.WPF.AdornerPopupControl
                         {
                             // the target can no longer be translated to the window (e.g. it was removed while animating): close without animation
                             Close(true);
+                            this.SetCurrentValue(IsOpenProperty, false);
                             return;
                         }
 
@@ -476,7 +477,7 @@ namespace Infrastructure.WPF.AdornerPopupControl
         {
             // Only the animated path raises Closing and sets IsClosing. Cleanup is deferred until
             // the storyboard completes and calls back with skipAnimation true.
-            if (CloseAnimation != null && !skipAnimation && Child != null)
+            if (CloseAnimation != null && !skipAnimation && Child != null && AdornerPopupRoot != null)
             {
                 IsClosing = true;
                 RaiseClosing(EventArgs.Empty);
@@ -493,7 +494,9 @@ namespace Infrastructure.WPF.AdornerPopupControl
                 if (_adornerLayer != null && AdornerPopupRoot != null)
                 {
                     _adornerLayer.Remove(AdornerPopupRoot);
+                    AdornerPopupRoot.Child = null;
                 }
+                AdornerPopupRoot = null;
                 if (_parentWindow != null)
                 {
                     _parentWindow.SizeChanged -= ParentWindowSizeChanged;
