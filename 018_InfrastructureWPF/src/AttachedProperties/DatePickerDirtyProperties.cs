@@ -38,11 +38,15 @@ namespace Infrastructure.WPF.AttachedProperties
         private static void Setup(DatePicker datePicker)
         {
             // Text changes are observed through a property descriptor on DatePicker.TextProperty,
-            // added once the picker has loaded.
+            // added when the picker loads and removed when it unloads.
+            var descriptor = DependencyPropertyDescriptor.FromProperty(DatePicker.TextProperty, typeof(DatePicker));
+            EventHandler handler = (___, ____) => OnTextChanged(datePicker);
             datePicker.Loaded += (_, __) =>
             {
-                DependencyPropertyDescriptor.FromProperty(DatePicker.TextProperty, typeof(DatePicker)).AddValueChanged(datePicker, (___, ____) => OnTextChanged(datePicker));
+                descriptor.RemoveValueChanged(datePicker, handler);
+                descriptor.AddValueChanged(datePicker, handler);
             };
+            datePicker.Unloaded += (_, __) => descriptor.RemoveValueChanged(datePicker, handler);
         }
 
         private static void OnTextChanged(DatePicker datePicker)
