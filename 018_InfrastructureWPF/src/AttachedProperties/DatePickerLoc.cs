@@ -75,7 +75,14 @@ namespace Infrastructure.WPF.AttachedProperties
 					// the text is regenerated in the new culture even though the final value
 					// equals the original.
 					datePicker.SetCurrentValue(DatePicker.SelectedDateProperty, null);
-					datePicker.SetCurrentValue(DatePicker.SelectedDateProperty, DateTime.Now);
+					try
+					{
+						datePicker.SetCurrentValue(DatePicker.SelectedDateProperty, DateTime.Now);
+					}
+					catch (ArgumentOutOfRangeException)
+					{
+						// Today is not selectable in this picker; the change from null still applies.
+					}
 					datePicker.SetCurrentValue(DatePicker.SelectedDateProperty, selectedDate);
 					if (dateBinding != null)
 					{
