@@ -39,11 +39,16 @@ namespace Infrastructure.WPF.Behaviors
 
 		/// <summary>
 		/// Undoes the handlers added on open, so reopening does not attach a second one. A popup
-		/// without a Menu throws here.
+		/// without a Menu has nothing to undo.
 		/// </summary>
 		private void RemoveMenuItemClickEvents(object sender, EventArgs e)
 		{
-			foreach (object item in GetChildOfType<Menu>(base.AssociatedObject.Child).Items)
+			Menu menu = GetChildOfType<Menu>(base.AssociatedObject.Child);
+			if (menu == null)
+			{
+				return;
+			}
+			foreach (object item in menu.Items)
 			{
 				if (item is MenuItem menuItem)
 				{
