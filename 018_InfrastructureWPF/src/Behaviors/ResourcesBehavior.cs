@@ -18,12 +18,12 @@ namespace Infrastructure.WPF.Behaviors
                                                                               | FrameworkPropertyMetadataOptions.AffectsRender,
                                                                               OnResourcesPropertyChanged));
 
-        public static string GetResources(DependencyObject target)
+        public static ResourceDictionary GetResources(DependencyObject target)
         {
-            return (string)target.GetValue(ResourcesProperty);
+            return (ResourceDictionary)target.GetValue(ResourcesProperty);
         }
 
-        public static void SetResources(DependencyObject target, string value)
+        public static void SetResources(DependencyObject target, ResourceDictionary value)
         {
             target.SetValue(ResourcesProperty, value);
         }
