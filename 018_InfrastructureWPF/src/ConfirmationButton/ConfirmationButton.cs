@@ -25,7 +25,7 @@ namespace Infrastructure.WPF.ConfirmationButton
 
         public static readonly DependencyProperty IgnoreSmartPopupModalityProperty =
            DependencyProperty.Register("IgnoreSmartPopupModality",
-               typeof(bool), typeof(SmartPopup), new PropertyMetadata(false));
+               typeof(bool), typeof(ConfirmationButton), new PropertyMetadata(false));
 
         /// <summary>
         /// Application-wide default, used only by buttons whose ShowConfirmation is null.
