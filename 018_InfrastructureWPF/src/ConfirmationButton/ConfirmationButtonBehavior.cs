@@ -98,7 +98,7 @@ namespace Infrastructure.WPF.ConfirmationButton
 		}
 
 		public static readonly DependencyProperty IgnoreModalityProperty =
-			DependencyProperty.Register("IgnoreModality", typeof(bool), typeof(SmartPopup), new PropertyMetadata(false));
+			DependencyProperty.Register("IgnoreModality", typeof(bool), typeof(ConfirmationButtonBehavior), new PropertyMetadata(false));
 
 		public bool IgnoreModality
 		{
@@ -272,7 +272,7 @@ namespace Infrastructure.WPF.ConfirmationButton
 				object parameter = null;
 				if (UpdateShowConfirmationCommandParameter != null)
 				{
-					parameter = CommandParameter;
+					parameter = UpdateShowConfirmationCommandParameter;
 				}
 				// The command's CanExecute decides whether to ask: true shows the popup.
 				ShowConfirmation = UpdateShowConfirmationCommand.CanExecute(parameter);
