@@ -34,13 +34,14 @@ namespace Infrastructure.WPF.DialogPopupControl
         public static readonly DependencyProperty ContentBorderThicknessProperty =
           DependencyProperty.Register("ContentBorderThickness", typeof(Thickness), typeof(DialogPopup), new PropertyMetadata(new Thickness()));
 
+        private static readonly DependencyProperty SharedFooterContentProperty =
+          DependencyProperty.Register("FooterContent", typeof(ObservableCollection<UIElement>), typeof(DialogPopup), new PropertyMetadata(null));
+
         /// <summary>
-        /// Each instance registers its own property under a Guid-suffixed name, because Register
-        /// rejects a second registration with the same name on the same owner type. It also means
-        /// each instance gets its own default collection rather than one shared by all instances.
+        /// The property is registered once for the type. Each instance is given its own collection
+        /// in the constructor rather than one shared by all instances.
         /// </summary>
-        public readonly DependencyProperty FooterContentProperty =
-          DependencyProperty.Register("FooterContent" + Guid.NewGuid(), typeof(ObservableCollection<UIElement>), typeof(DialogPopup), new PropertyMetadata(new ObservableCollection<UIElement>()));
+        public readonly DependencyProperty FooterContentProperty = SharedFooterContentProperty;
 
         public static readonly DependencyProperty DialogContentProperty =
           DependencyProperty.Register("DialogContent", typeof(object), typeof(DialogPopup), new PropertyMetadata(null));
@@ -99,7 +100,9 @@ namespace Infrastructure.WPF.DialogPopupControl
 
         public DialogPopup()
         {
+            SetValue(FooterContentProperty, new ObservableCollection<UIElement>());
             Loaded += DialogPopupLoaded;
+            Unloaded += DialogPopupUnloaded;
             // In the designer the control is hidden, and Loaded skips looking up the window.
             if (UI.IsInDesignMode)
                 Visibility = Visibility.Collapsed;
@@ -120,14 +123,34 @@ namespace Infrastructure.WPF.DialogPopupControl
             {
                 // subscribe events repositioning pop-up dialog
                 _mainWindow = UI.TryFindParent<Window>(this);
-                _mainWindow.StateChanged += MainWindowStateChanged;
-                _mainWindow.LocationChanged += (o, args) => Reposition();
+                if (_mainWindow != null)
+                {
+                    _mainWindow.StateChanged += MainWindowStateChanged;
+                    _mainWindow.LocationChanged += MainWindowLocationChanged;
+                }
             }
             // Replays an open request made before loading. Because _flagIsLoaded is now set, this
             // already reaches Show through OnIsOpenChanged, so the Show below runs a second time.
-            IsOpen = _isOpenCache;
+            if (_isOpenCache)
+            {
+                _isOpenCache = false;
+                IsOpen = true;
+            }
             if (IsOpen)
                 Show();
+        }
+
+        private void DialogPopupUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (_mainWindow == null) return;
+            _mainWindow.StateChanged -= MainWindowStateChanged;
+            _mainWindow.LocationChanged -= MainWindowLocationChanged;
+            _mainWindow = null;
+        }
+
+        private void MainWindowLocationChanged(object sender, EventArgs e)
+        {
+            Reposition();
         }
 
         #endregion
