@@ -185,8 +185,11 @@ namespace Infrastructure.WPF.FilteredComboBoxControl
 				}
 
 				// Return cursor into end of text
-				EditableTextBox.Text = text;
-				EditableTextBox.SelectionStart = int.MaxValue;
+				if (EditableTextBox != null)
+				{
+					EditableTextBox.Text = text;
+					EditableTextBox.SelectionStart = int.MaxValue;
+				}
 
 				if (string.IsNullOrEmpty(Text))
 				{
