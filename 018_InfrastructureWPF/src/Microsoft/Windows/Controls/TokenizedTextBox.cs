@@ -415,7 +415,7 @@ namespace Microsoft.Windows.Controls
                 // byte of VkKeyScan is the virtual key for the current keyboard layout; the shift
                 // state in the high byte is ignored, so a delimiter typed with Shift maps to the
                 // same Key as its unshifted character.
-                _tokenDelimiterKey = KeyInterop.KeyFromVirtualKey(VkKeyScan(TokenDelimiter));
+                _tokenDelimiterKey = KeyInterop.KeyFromVirtualKey(VkKeyScan(TokenDelimiter) & 0xFF);
             }
         }
 
@@ -606,6 +606,8 @@ namespace Microsoft.Windows.Controls
             Tokens.TokenSelected += TokenSelected;
 
             IsUpdateTextProperty = true;
+
+            SetCurrentValue(ItemsProperty, new ObservableCollection<object>());
 
             IsEnabledChanged += TokenizedTextBoxIsEnabledChanged;
             // Tokens is synced with the current IsEnabled once here; later changes arrive through
@@ -806,11 +808,9 @@ namespace Microsoft.Windows.Controls
                 return false;
             }
 
-            // A token is rejected as a duplicate when its trimmed, accent-free text occurs
-            // anywhere inside an existing key, ignoring case, not only when the keys are equal.
-            // With an existing key "Paris", a new "par" is rejected, while "Parisian" is accepted
-            // because the containment check runs in one direction only.
-            if (Tokens.Any(x => x.Key.Trim().RemoveAccents().IndexOf(token.Trim().RemoveAccents(), StringComparison.InvariantCultureIgnoreCase) >= 0))
+            // A token is rejected as a duplicate when its trimmed, accent-free text equals an
+            // existing key, ignoring case.
+            if (Tokens.Any(x => string.Equals(x.Key.Trim().RemoveAccents(), token.Trim().RemoveAccents(), StringComparison.InvariantCultureIgnoreCase)))
             {
                 Notifier = string.Format(TokenizedTextBoxControl.ErrorDuplicatedTagFound, token);
                 IsNotificationInError = true;
@@ -1153,20 +1153,20 @@ namespace Microsoft.Windows.Controls
                 (dependencyPropertyChangedEventArgs.NewValue as ObservableCollection<object>).CollectionChanged += TokenizedTextBoxCollectionChanged;
 
             // ResetTokenFromList must be allowed to write Text, so the flag is forced on for this
-            // step. It is then left off, which means token changes do not update Text until the
-            // rich text box raises Load again.
+            // step. It is then restored to its previous value.
+            var previousIsUpdateTextProperty = IsUpdateTextProperty;
             IsUpdateTextProperty = true;
 
             ResetTokenFromList();
 
-            IsUpdateTextProperty = false;
+            IsUpdateTextProperty = previousIsUpdateTextProperty;
         }
 
         private void ResetTokenFromList()
         {
             ClearTokens();
 
-            foreach (var o in Items)
+            foreach (var o in Items ?? Enumerable.Empty<object>())
             {
                 if (IsTokenValid(GetTokenKey(o)))
                 {
@@ -1515,8 +1515,8 @@ namespace Microsoft.Windows.Controls
         /// </summary>
         private void UpdateTextProperty()
         {
-            // While the rich text box is out of the visual tree, or when the Items property is
-            // being replaced, Text is not rebuilt from the tokens.
+            // While the rich text box is out of the visual tree, Text is not rebuilt from the
+            // tokens.
             if (!IsUpdateTextProperty)
                 return;
 
@@ -1620,7 +1620,7 @@ namespace Microsoft.Windows.Controls
         {
             // This counts only when UniqueTokenSelected is set and at least one token exists;
             // otherwise the result is false whatever the text. The comparison is a whole-key match
-            // using the current culture, not the containment rule IsTokenValid uses.
+            // using the current culture, not the accent-insensitive rule IsTokenValid uses.
             return UniqueTokenSelected && Tokens.Count > 0 ? Tokens.Count(item => string.Format("{0}", item.Key).Equals(text, StringComparison.CurrentCultureIgnoreCase)) != 0 : false;
         }
     }
