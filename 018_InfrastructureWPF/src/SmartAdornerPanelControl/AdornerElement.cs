@@ -30,6 +30,10 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
 
         private FrameworkElement _child;
 
+        private EventHandler _alignmentChanged;
+
+        private bool _alignmentHooked;
+
         public bool StartFromPlacementCenter
         {
             get { return (bool)GetValue(StartFromPlacementCenterProperty); }
@@ -86,8 +90,30 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
             PlacementTarget = adornedElement;
             // Alignment has no change callback of its own here, so these listeners reposition the
             // content when either alignment changes.
-            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.HorizontalAlignmentProperty, typeof(System.Windows.Controls.Control)).AddValueChanged(this, (sender, args) => UpdatePosition()); 
-            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.VerticalAlignmentProperty, typeof(System.Windows.Controls.Control)).AddValueChanged(this, (sender, args) => UpdatePosition());
+            _alignmentChanged = (sender, args) => UpdatePosition();
+            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.HorizontalAlignmentProperty, typeof(System.Windows.Controls.Control)).AddValueChanged(this, _alignmentChanged); 
+            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.VerticalAlignmentProperty, typeof(System.Windows.Controls.Control)).AddValueChanged(this, _alignmentChanged);
+            _alignmentHooked = true;
+        }
+
+        protected override void OnVisualParentChanged(DependencyObject oldParent)
+        {
+            base.OnVisualParentChanged(oldParent);
+            bool hook = VisualParent != null;
+            if (hook == _alignmentHooked) return;
+            _alignmentHooked = hook;
+            var horizontal = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.HorizontalAlignmentProperty, typeof(System.Windows.Controls.Control));
+            var vertical = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.VerticalAlignmentProperty, typeof(System.Windows.Controls.Control));
+            if (hook)
+            {
+                horizontal.AddValueChanged(this, _alignmentChanged);
+                vertical.AddValueChanged(this, _alignmentChanged);
+            }
+            else
+            {
+                horizontal.RemoveValueChanged(this, _alignmentChanged);
+                vertical.RemoveValueChanged(this, _alignmentChanged);
+            }
         }
 
         protected override int VisualChildrenCount
@@ -278,7 +304,7 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
                         if (CenterSyncronize)
                         { resultOffset = -((Child.ActualHeight / 2) - (PlacementTarget.RenderSize.Height / 2)); }
                         else
-                        { resultOffset = -(PlacementTarget.RenderSize.Height / 2); }
+                        { resultOffset = PlacementTarget.RenderSize.Height / 2; }
                     }
                     break;
                 case VerticalAlignment.Bottom:
