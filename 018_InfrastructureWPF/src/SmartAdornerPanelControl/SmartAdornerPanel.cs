@@ -323,7 +323,7 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
 
             // The adorner was built against the old target, so an open panel is closed and
             // reopened to anchor to the new one.
-            Close();
+            Close(true);
             Open();
         }
 
@@ -511,6 +511,7 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
                 SmartAdornerPanelRoot.Placement = PlacementMode.Center;
                 // Centres the child in the decorator's content. Example: content 800×600 and child
                 // 300×200 give Top 200 and Left 250.
+                _firstAdornerDecoratorChild = _parentWindow.GetVisualDescendent<AdornerDecorator>().Child;
                 this.SmartAdornerPanelRoot.Top = (_firstAdornerDecoratorChild.RenderSize.Height - Child.ActualHeight) / 2;
                 this.SmartAdornerPanelRoot.Left = (_firstAdornerDecoratorChild.RenderSize.Width - Child.ActualWidth) / 2;
                 // Re-centres whenever the child's size changes.
@@ -758,7 +759,7 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
             {
                 // The target is focused only when it lies in a focus scope. Otherwise the element
                 // that had keyboard focus when Open ran is restored.
-                if (FocusManager.GetFocusScope(PlacementTarget) != null)
+                if (PlacementTarget != null && FocusManager.GetFocusScope(PlacementTarget) != null)
                     PlacementTarget.Focus();
                 else if (_focusBeforeOpen != null)
                     _focusBeforeOpen.Focus();
