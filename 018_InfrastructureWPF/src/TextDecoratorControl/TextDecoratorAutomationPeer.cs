@@ -53,12 +53,12 @@ namespace Infrastructure.WPF.TextDecoratorControl
             List<AutomationPeer> children = base.GetChildrenCore() ?? new List<AutomationPeer>();
 
             // The icon peer comes before the content presenter peer, after the base children;
-            // either is skipped when its element or peer is null.
+            // either is skipped when its element or peer is null or the peer is already listed.
             AutomationPeer peer = (Owner.IconControl != null) ? UIElementAutomationPeer.CreatePeerForElement(Owner.IconControl) : null;
-            if (peer != null)
+            if (peer != null && !children.Contains(peer))
                 children.Add(peer);
             peer = (Owner.ContentPresenter != null) ? UIElementAutomationPeer.CreatePeerForElement(Owner.ContentPresenter) : null;
-            if (peer != null)
+            if (peer != null && !children.Contains(peer))
                 children.Add(peer);
             return children;
         }
