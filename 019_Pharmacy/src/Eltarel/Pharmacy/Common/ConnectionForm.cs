@@ -283,7 +283,7 @@ namespace Eltarel.Pharmacy.Common
         private void IterateRolesItems(Control.ControlCollection controls, HashSet<string> forbidedItems)
         {
 
-            foreach (Control item in controls)
+            foreach (Control item in controls.Cast<Control>().ToArray())
             {
 
                 if (item is MenuStrip)
