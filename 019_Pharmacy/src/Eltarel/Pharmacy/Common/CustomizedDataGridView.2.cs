@@ -139,7 +139,10 @@ namespace Eltarel.Common
                         DataGridViewRow r = MyDataGridView.Rows[e.RowIndex];
                         if (MyDataGridView.CurrentRow != r && !r.Selected)
                         {
-                            MyDataGridView.CurrentCell = MyDataGridView[MyDataGridView.CurrentCell.ColumnIndex, e.RowIndex];
+                            if (MyDataGridView.CurrentCell != null)
+                            {
+                                MyDataGridView.CurrentCell = MyDataGridView[MyDataGridView.CurrentCell.ColumnIndex, e.RowIndex];
+                            }
                             MyDataGridView.Rows[e.RowIndex].Selected = true;
                         }
                     }
