@@ -2004,7 +2004,10 @@ namespace Eltarel.Pharmacy.Common
                 // Delete on a single editable cell clears it by entering edit mode with an empty
                 // text instead of deleting the row.
                 MyDataGridView.BeginEdit(true);
-                MyTextBoxEditingControl.Text = string.Empty;
+                if (MyDataGridView.EditingControl is DataGridViewTextBoxEditingControl)
+                {
+                    MyTextBoxEditingControl.Text = string.Empty;
+                }
                 e.Handled = true;
                 return;
             }
@@ -2061,7 +2064,7 @@ namespace Eltarel.Pharmacy.Common
 
             // Space on a read-only cell is consumed; a SpaceBarPress handler can clear Handled to
             // let it through.
-            if (!e.Handled && e.KeyCode == Keys.Space && MyDataGridView.CurrentCell.ReadOnly == true)
+            if (!e.Handled && e.KeyCode == Keys.Space && MyDataGridView.CurrentCell != null && MyDataGridView.CurrentCell.ReadOnly == true)
             {
                 e.Handled = true;
                 if (SpaceBarPressEvent != null)
@@ -2471,7 +2474,7 @@ namespace Eltarel.Pharmacy.Common
             CopyWithHeadersToolStripMenuItem.Enabled = MyDataGridView.CurrentCell != null;
             if (ValueToolStripMenuItem != null)
             {
-                ValueToolStripMenuItem.Enabled = !DataGridView.ReadOnly && DataGridView.SelectedCells.Count > 1 && MyHitTestInfo.Type == DataGridViewHitTestType.Cell;
+                ValueToolStripMenuItem.Enabled = !DataGridView.ReadOnly && DataGridView.SelectedCells.Count > 1 && MyHitTestInfo != null && MyHitTestInfo.Type == DataGridViewHitTestType.Cell;
             }
             FilterToolStripMenuItem.Checked = MyDataGridView.CurrencyManager().DataView().RowFilter != string.Empty;
             if (SortToolStripMenuItem != null)
@@ -2863,24 +2866,24 @@ namespace Eltarel.Pharmacy.Common
                 {
                     OriginalCulture = Thread.CurrentThread.CurrentCulture;
                 }
-                // Excel is driven in en-US culture and the original culture is restored in the
-                // finally block.
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                // The Excel instance is static and reused across copies until DisposeApp.
-                if(App == null)
-                {
-                    App = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                    App.Visible = false;
-                    App.DisplayAlerts = false;
-                    //Create Blank Excel
-                    App.Workbooks.Add();
-                }
-
                 try
                 {
                     Microsoft.Office.Interop.Excel.Worksheet ws = null;
                     try
                     {
+                        // Excel is driven in en-US culture and the original culture is restored in the
+                        // finally block.
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                        // The Excel instance is static and reused across copies until DisposeApp.
+                        if(App == null)
+                        {
+                            App = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                            App.Visible = false;
+                            App.DisplayAlerts = false;
+                            //Create Blank Excel
+                            App.Workbooks.Add();
+                        }
+
                         ws = (Microsoft.Office.Interop.Excel.Worksheet)App.Workbooks[1].Worksheets[1];
                         // The used range is cleared so earlier copies do not remain in the sheet.
                         ws.UsedRange.Delete();
@@ -3574,6 +3577,7 @@ namespace Eltarel.Pharmacy.Common
         private bool RowValidating()
         {
             DataGridViewCell c;
+            DataGridViewCell emptyCell = null;
             DataColumn dc;
 
             // Only a dirty row is checked; untouched rows always pass.
@@ -3593,9 +3597,9 @@ namespace Eltarel.Pharmacy.Common
                     if (dc != null && !dc.AllowDBNull && Information.IsDBNull(dc.DefaultValue) && Information.IsDBNull(c.Value))
                     {
                         c.ErrorText = "Empty".Localizable();
-                        if (MyDataGridView.CurrentCell.ErrorText == string.Empty)
+                        if (emptyCell == null)
                         {
-                            MyDataGridView.CurrentCell = c;
+                            emptyCell = c;
                         }
                     }
                     else if (c.ErrorText != string.Empty)
@@ -3603,8 +3607,14 @@ namespace Eltarel.Pharmacy.Common
                         c.ErrorText = string.Empty;
                     }
                 }
-                if (MyDataGridView.CurrentCell.ErrorText != string.Empty)
+                if (emptyCell != null)
                 {
+                    // The current cell is moved after validation ends, since it cannot be changed
+                    // while the grid is validating the row.
+                    if (MyDataGridView.CurrentCell.ErrorText == string.Empty)
+                    {
+                        MyDataGridView.BeginInvoke((MethodInvoker)delegate { MyDataGridView.CurrentCell = emptyCell; });
+                    }
                     return false;
                 }
 
@@ -3856,8 +3866,8 @@ namespace Eltarel.Pharmacy.Common
         /// <param name="rows"></param>
         public bool Update(DataRow[] rows)
         {
-            // ErrorMessages is cleared here but nothing shown adds to it, so success depends only
-            // on whether MyUpdate throws, and a throw leaves this method after the rollback.
+            // ErrorMessages is cleared here and filled when the update fails, so success depends
+            // only on whether MyUpdate throws.
             ErrorMessages.Clear();
             if(MySqlDataAdapter != null)
             {
@@ -3874,7 +3884,7 @@ namespace Eltarel.Pharmacy.Common
                         ti.Connection.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     //roll back transaction
                     foreach (TransactionItem ti in Transactions.Values)
@@ -3882,7 +3892,8 @@ namespace Eltarel.Pharmacy.Common
                         ti.Transaction.Rollback();
                         ti.Connection.Dispose();
                     }
-                    throw;
+                    ErrorMessages.Add(ex.Message.Localizable());
+                    Eltarel.Common.MessageBoxLocalizable.MessageBox.Show(Form, ErrorMessage, "Error".Localizable(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -4083,9 +4094,12 @@ namespace Eltarel.Pharmacy.Common
             {
                 foreach (DataRowView drvTemp in dv)
                 {
+                    // A DBNull value has no inverse and is left as it is.
+                    if (Information.IsDBNull(drvTemp[dataPropertyName]))
+                    {
+                        continue;
+                    }
                     drvTemp.BeginEdit();
-                    // Inverting a DBNull value throws, since a null cannot be converted to a
-                    // boolean.
                     drvTemp[dataPropertyName] = !Conversions.ToBoolean(drvTemp[dataPropertyName]);
                     drvTemp.EndEdit();
                 }
