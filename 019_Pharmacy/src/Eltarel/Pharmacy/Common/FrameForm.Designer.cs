@@ -1567,7 +1567,7 @@ namespace Eltarel.Pharmacy.Common
                 Show(null);
             }
 
-            if (IdleTimer != null)
+            if (IdleTimer != null && !IsInfinity)
                 IdleTimer.Start();
         }
 
@@ -1592,6 +1592,9 @@ namespace Eltarel.Pharmacy.Common
             }
             else
             {
+                if (IdleTimer == null)
+                    IdleTimer = new Eltarel.Common.SystemIdleTimer();
+                IsInfinity = false;
                 if (time != IdleTimer.MaxIdleTime)
                 {
                     if (IdleTimer.IsRunning)
@@ -1665,6 +1668,7 @@ namespace Eltarel.Pharmacy.Common
             if (Conversions.ToUShort(GetDatesSqlCommand.Parameters["@autolockSeconds"].Value) > 0)
             {
                 IdleTimer = new Eltarel.Common.SystemIdleTimer();
+                IsInfinity = false;
                 IdleTimer.MaxIdleTime = Conversions.ToUShort(GetDatesSqlCommand.Parameters["@autolockSeconds"].Value);
                 IdleTimer.Start();
             }
