@@ -37,7 +37,7 @@ namespace Pharmacy.Common.Tests
             var values = new IniFileHandler().LoadAllValues(_path);
 
             Assert.False(values.ContainsKey("Orphan"));
-            Assert.Equal("b", values["a"]);
+            Assert.Equal("b=c", values["a"]);
             Assert.Equal(" v", values["k "]);
             Assert.Equal(2, values.Count);
         }

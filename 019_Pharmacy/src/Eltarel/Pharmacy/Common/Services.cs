@@ -61,10 +61,10 @@ namespace Eltarel.Pharmacy.Common
                     // Lines before the first section header are ignored.
                     if (String.IsNullOrEmpty(section) == false)
                     {
-                        // Only the text around the first '=' is kept, e.g. "a=b=c" gives key "a",
-                        // value "b". Nothing is trimmed, so "k = v" gives key "k ". A key repeated
+                        // The line is split at the first '=' only, e.g. "a=b=c" gives key "a",
+                        // value "b=c". Nothing is trimmed, so "k = v" gives key "k ". A key repeated
                         // in any section makes Add throw.
-                        string[] values = line.Split(Convert.ToChar("="));
+                        string[] values = line.Split(new char[] { Convert.ToChar("=") }, 2);
                         if (values.Length > 1)
                             filedata.Add(values[0], values[1]);
                     }
