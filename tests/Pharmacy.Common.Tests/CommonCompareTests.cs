@@ -28,6 +28,12 @@ namespace Pharmacy.Common.Tests
         }
 
         [Fact]
+        public void IsSpecialConsiderationFieldsEquals_EmptyOldEqualsNullNew()
+        {
+            Assert.True(CommonCompare.IsSpecialConsiderationFieldsEquals(new ThirdPartySpecialConsiderationDataContract[0], null));
+        }
+
+        [Fact]
         public void IsDecimalEquals_TreatsNullAsZeroAndRoundsFirst()
         {
             Assert.True(CommonCompare.IsDecimalEquals(null, 0m, 2));

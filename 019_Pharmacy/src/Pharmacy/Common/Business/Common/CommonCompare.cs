@@ -19,7 +19,7 @@ namespace Pharmacy.Common.Business.Common
 
             // Matching is by content, not position: every new entry must match some old entry.
             // Duplicates are not counted, so [A,A] matches [A,B].
-            return ((oldSpecialConsiderations == null && newSpecialConsiderations == null) || (newSpecialConsiderations != null && newSpecialConsiderations.All(newsc => oldSpecialConsiderations.Any(oldsc =>
+            return ((newSpecialConsiderations == null && (oldSpecialConsiderations == null || !oldSpecialConsiderations.Any())) || (newSpecialConsiderations != null && newSpecialConsiderations.All(newsc => oldSpecialConsiderations.Any(oldsc =>
                         oldsc.SpecialConsideration?.UniqueId == newsc.SpecialConsideration?.UniqueId &&
                         IsStringEquals(oldsc.SpecialConsiderationCode, newsc.SpecialConsiderationCode) &&
                         IsStringEquals(oldsc.ExceptionDrugCode, newsc.ExceptionDrugCode) &&
