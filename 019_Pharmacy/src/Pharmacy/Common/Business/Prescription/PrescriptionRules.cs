@@ -110,7 +110,7 @@ namespace Pharmacy.Common.Business.Prescription
 
             // RemainingRefills is read without a null check; the caller must set it first, as
             // AddCalculateFieldValues does.
-            if ((prescriptionServiceSummary.StopDate != null && prescriptionServiceSummary.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
+            if ((prescriptionServiceSummary.StopDate != null && prescriptionServiceSummary.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo).Date)
                 || (prescriptionServiceSummary.RemainingRefills.ValueType == RefillValueType.Present && prescriptionServiceSummary.RemainingRefills.Value <= 0))
             {
                 // A prescription written with zero refills that is past its stop date or used up
@@ -146,7 +146,7 @@ namespace Pharmacy.Common.Business.Prescription
             // With no days supply and no plan date, remainingDays stays null and the prescription
             // is Renewable.
             if (remainingDays != null && dateLimitToRenewPrescription != null &&
-                TimeZoneHelper.ConvertTimeFromUtc(dateLimitToRenewPrescription.Value, timeZoneInfo).Date.AddDays(remainingDays.Value) <= TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
+                TimeZoneHelper.ConvertTimeFromUtc(dateLimitToRenewPrescription.Value, timeZoneInfo).Date.AddDays(remainingDays.Value) <= TimeZoneHelper.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo).Date)
             {
                 return RenewableState.DayLimitReached;
             }
@@ -198,7 +198,7 @@ namespace Pharmacy.Common.Business.Prescription
             ));
 
             if ((prescriptionService.PrescriptionSpecific.StopDate != null
-                && prescriptionService.PrescriptionSpecific.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
+                && prescriptionService.PrescriptionSpecific.StopDate.Value.Date < TimeZoneHelper.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo).Date)
                 || (refillsRemaining.ValueType == RefillValueType.Present && refillsRemaining.Value <= 0))
             {
                 if (prescriptionService.PrescriptionSpecific.NumberOfRefills != null && prescriptionService.PrescriptionSpecific.NumberOfRefills.Value == 0)
@@ -242,7 +242,7 @@ namespace Pharmacy.Common.Business.Prescription
                 var dateAdded = TimeZoneHelper.ConvertTimeFromUtc(prescriptionService.PrescriptionServiceSpecific.ServiceDate.Value, timeZoneInfo)
                     .Date.AddDays(daysForNextFill.Value);
 
-                if (dateAdded <= TimeZoneHelper.ConvertTimeFromUtc(DateTime.Today, timeZoneInfo).Date)
+                if (dateAdded <= TimeZoneHelper.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo).Date)
                 {
                     return RenewableState.DayLimitReached;
                 }
