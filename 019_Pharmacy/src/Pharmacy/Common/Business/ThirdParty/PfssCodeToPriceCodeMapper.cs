@@ -93,8 +93,8 @@ namespace Pharmacy.Common.Business.ThirdParty
                 professionalService.ClinicalServiceSubType = iClient.ReadClinicalServiceSubType(filter);
             }
             // This is checked again because the reread subtype may still carry no claims. If the
-            // read returns null, the property access here throws.
-            if (professionalService.ClinicalServiceSubType.Claims == null)
+            // read returns null, an empty code is returned.
+            if (professionalService.ClinicalServiceSubType?.Claims == null)
             {
                 return GetResult(string.Empty);
             }
