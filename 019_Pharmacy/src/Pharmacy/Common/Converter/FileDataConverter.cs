@@ -48,13 +48,13 @@ namespace Pharmacy.Common.Converter
             var document = GetDocument(data, inputDataType);
             var provider = new PdfFormatProvider();
             byte[] exportPdf = null;
-            // Applied before FullPage handling, so with FullPage the 70%/90% scaling stays in
-            // place and the height is then multiplied by the page count.
-            ApplyPageSettings(document);
-
             param = param == null ? new FileConverterParameter() : param;
+            // With FullPage the height is multiplied by the page count; otherwise the percentages
+            // scale the default page size.
             if (param.FullPage)
                 FormatPdfPageSettings(provider, document, param);
+            else
+                ApplyPageSettings(document, param);
             // Export runs on a dedicated STA thread that is joined at once, because the WPF-based
             // layout needs an STA apartment; exportPdf is only read after Join.
             var thread = new Thread(() =>
