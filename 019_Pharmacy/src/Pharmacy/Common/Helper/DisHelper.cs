@@ -229,24 +229,23 @@ namespace Pharmacy.Common.Helper
                     // During activation the original common is updated first and then copied to
                     // the current common.
                     var prescriptionCommon = isActivatePrescription ? prescription.OriginalCommon : prescription.Common;
-                    // Issues are matched on their text, not on their code, so an ingredient is
-                    // flagged when its product identifier appears in the message text.
-                    var issues = disResponse.Issues.Where(i => i.Text.Contains("MSENT038_E0002"));
+                    // Issues are selected by their code, and an ingredient is flagged when its
+                    // product identifier appears in the message text.
+                    var issues = disResponse.Issues.Where(i => i.Code == "MSENT038_E0002");
                     // Ingredients with no product identifier or an empty unique id are skipped,
                     // since they cannot be matched or categorized.
-                    var productsNotAuthorized = prescriptionCommon.Compound.Composition.Where(ing => string.IsNullOrEmpty(ing.ProductIdentifier) == false && ing.ProductUniqueId != Guid.Empty && issues.Any(issue => issue.Text.Contains(ing.ProductIdentifier))).Select(ing => ing.ProductUniqueId).ToList();
+                    var productsNotAuthorized = prescriptionCommon.Compound.Composition.Where(ing => string.IsNullOrEmpty(ing.ProductIdentifier) == false && ing.ProductUniqueId != Guid.Empty && issues.Any(issue => issue.Text.Contains(ing.ProductIdentifier))).Select(ing => ing.ProductUniqueId).Distinct().ToList();
                     var productCategoriesModifyDictionary = new System.Collections.Generic.Dictionary<Guid, Infrastructure.DataContract.CDM.ProductCategoryDataContract[]>();
                     foreach (Guid productUniqueId in productsNotAuthorized)
                     {
-                        // Only the first ingredient with this unique id is updated. Duplicates in
-                        // the list return the same first ingredient again.
+                        // Only the first ingredient with this unique id is updated. The list holds
+                        // each unique id once.
                         var inggredient = prescriptionCommon.Compound.Composition.FirstOrDefault(i => i.ProductUniqueId == productUniqueId);
                         if (inggredient != null)
                         {
                             var newProductCategories = AddNotSendToDisCategoryToProduct(productUniqueId, inggredient.ProductCategories, cdmFacade);
-                            // Dictionary.Add throws if the same unique id appears twice in
-                            // productsNotAuthorized, for example when two ingredients share that
-                            // id.
+                            // Each unique id appears once in productsNotAuthorized, even when two
+                            // ingredients share that id.
                             productCategoriesModifyDictionary.Add(productUniqueId, newProductCategories);
                             inggredient.ProductCategories = newProductCategories;
                         }
