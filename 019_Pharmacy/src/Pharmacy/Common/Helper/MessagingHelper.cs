@@ -166,10 +166,9 @@ namespace Pharmacy.Common.Helper
 
             // ContentStream.LongCount() counts the elements of the content, so the limit applies
             // to the sum over existing attachments plus the new one. Existing attachments with no
-            // content count as zero. The new attachment's content is not null-checked here, unlike
-            // the existing ones.
+            // content count as zero, and so does a new attachment with no content.
             if (actualAttachments.OfType<AttachmentDataContract>().Where(i => i.ContentStream != null).Sum(i => i.ContentStream.LongCount()) +
-                ((AttachmentDataContract)newAttachment).ContentStream.LongCount() > MaxSize)
+                (((AttachmentDataContract)newAttachment).ContentStream != null ? ((AttachmentDataContract)newAttachment).ContentStream.LongCount() : 0) > MaxSize)
             {
                 return NewAttachmentValidationResult.MaxSizeReached;
             }
