@@ -53,7 +53,7 @@ namespace Pharmacy.Common.Helper
             // In hour-of-administration mode the columns are the distinct hours found in the
             // calendars, including hours whose value is empty or zero; otherwise they are the four
             // fixed meal-period hours.
-            var timeSpans = isHourOfAdministration ? GetUniqueTimespans(services ?? details.Select(detail => detail.FullPrescriptionService), true)
+            var timeSpans = isHourOfAdministration ? GetUniqueTimespans(services != null && services.Any() ? services : details?.Select(detail => detail.FullPrescriptionService), true)
                                                           : GetDefaultTimespans();
             if (cellsDispositionType == CompliancePackCellsDispositionType.OnlyHourOfAdministration && hoaCalendarDefinition != null)
             {
@@ -226,10 +226,11 @@ namespace Pharmacy.Common.Helper
                 // Columns are grouped by hour so that two calendar columns with the same hour
                 // produce one header.
                 return prescriptionServices
-                        .Where(pr => pr.PrescriptionSpecific.HoaCalendar != null && pr.PrescriptionSpecific.HoaCalendar.Values != null)
+                        .Where(pr => pr != null && pr.PrescriptionSpecific.HoaCalendar != null && pr.PrescriptionSpecific.HoaCalendar.Values != null)
                         .SelectMany(p => p.PrescriptionSpecific.HoaCalendar.Values)
                         .Where(hoav => dontCheckForHoaValue || (hoav.Value.HasValue && hoav.Value > 0))
                         .Select(hoa => hoa.Column)
+                        .Where(c => c != null)
                         .GroupBy(c => c.Hour)
                         .Select(grp => grp.First())
                         .OrderBy(g => g.Hour)
