@@ -98,8 +98,8 @@ namespace Pharmacy.Common.Helper
                 return Infrastructure.Common.Resources.Global.NonRenewable;
             }
 
-            // Every path below reports true, including ones that return an empty string.
-            isCompleteTransferOut = true;
+            // Every path below reports false, including ones that return an empty string.
+            isCompleteTransferOut = false;
 
             // With a stop date but no refill count and no transferred-in quantity, the stop date
             // replaces a refill count.
