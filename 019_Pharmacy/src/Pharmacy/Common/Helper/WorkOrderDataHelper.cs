@@ -106,7 +106,7 @@ namespace Pharmacy.Common.Helper
             var nextWindow = FindNextOpenWindowForDate(pharmacyHoursOfOperation, relativeDateTime);
             // The offset is measured from the next opening, not from now. For example, an opening
             // at 09:00 with 60 relative minutes gives 10:00.
-            return nextWindow.OpeningDateTime.AddMinutes(relativeMinutes);
+            return nextWindow?.OpeningDateTime.AddMinutes(relativeMinutes);
         }
 
         private static DateTime? CalculateAbsoluteDueDate(int absoluteDaysOffset, string absoluteTime)
@@ -349,7 +349,14 @@ namespace Pharmacy.Common.Helper
                         // A window that runs past midnight can overlap the next day's window. The
                         // next day's window then starts when this one closes. For example, Monday
                         // 20:00–02:00 against an Open Tuesday moves Tuesday's opening to 02:00.
-                        overlappingWindow.OpeningDateTime = window.ClosingDateTime > overlappingWindow.OpeningDateTime ? window.ClosingDateTime : overlappingWindow.OpeningDateTime;
+                        if (overlappingWindow.OperatingDate > window.OperatingDate)
+                        {
+                            overlappingWindow.OpeningDateTime = window.ClosingDateTime > overlappingWindow.OpeningDateTime ? window.ClosingDateTime : overlappingWindow.OpeningDateTime;
+                        }
+                        else
+                        {
+                            window.OpeningDateTime = overlappingWindow.ClosingDateTime > window.OpeningDateTime ? overlappingWindow.ClosingDateTime : window.OpeningDateTime;
+                        }
                     }
                 }
             }
@@ -437,7 +444,7 @@ namespace Pharmacy.Common.Helper
             List<DateTime> passedDates = new List<DateTime>();
             foreach (var operatingWindow in sortedOperatingWindowsAfterCurrentDateTime)
             {
-                if (passedDates.Count == numberOfWorkingDaysFromNow)
+                if (passedDates.Count == numberOfWorkingDaysFromNow && !passedDates.Contains(operatingWindow.OperatingDate))
                 {
                     return operatingWindow;
                 }
