@@ -72,8 +72,9 @@ namespace Pharmacy.DataContract.Agenda
             var result = new PatientAppointmentSummaryDataContract();
             result.CopyFrom(this);
 
-            // PatientUniqueId and PatientPhoneNumber are not copied here, so the clone leaves them
-            // null.
+            // PatientUniqueId and PatientPhoneNumber are copied here along with the names.
+            result.PatientUniqueId = PatientUniqueId;
+            result.PatientPhoneNumber = PatientPhoneNumber;
             result.PatientFirstName = PatientFirstName;
             result.PatientLastName = PatientLastName;
             result.ApplicationUserFullName = ApplicationUserFullName;
