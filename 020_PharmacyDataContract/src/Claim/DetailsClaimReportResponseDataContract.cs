@@ -11,11 +11,11 @@ namespace Pharmacy.DataContract.Claim
         public IEnumerable<ClaimDetail> ClaimDetails;
 
         /// <summary>
-        /// Fixed at 14 and has no setter, so the DataContract serializer cannot set it back on
-        /// deserialization; the receiving side always reads 14.
+        /// Fixed at 14; the private setter ignores the incoming value on deserialization,
+        /// so the receiving side always reads 14.
         /// </summary>
         [DataMember]
-        public short PageSize { get { return 14; } }
+        public short PageSize { get { return 14; } private set { } }
         [DataMember]
         public long TotalTransaction { get; set; }
 
