@@ -21,12 +21,14 @@ namespace Pharmacy.DataContract.Common
         public string DatabaseSuffix
         {
             get { return "Extraction"; }
+            private set { }
         }
 
         [DataMember]
         public string Offset
         {
             get { return "0"; }
+            private set { }
         }
 
         [DataMember]
