@@ -15,6 +15,7 @@ namespace Pharmacy.DataContract.Common
             DirtyFlags = new Dictionary<long, List<string>>();
         }
 
+        [DataMember]
         public Dictionary<long, List<string>> DirtyFlags { get; set; }
     }
 }
