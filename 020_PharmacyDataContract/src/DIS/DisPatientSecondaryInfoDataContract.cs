@@ -27,18 +27,18 @@ namespace Pharmacy.DataContract.DIS
         /// Allergies are carried as clinical problem records.
         /// </summary>
         [DataMember]
-        [ObjectValidator(MessageTemplate = "ObjectValidator")]
+        [ObjectCollectionValidator(MessageTemplate = "ObjectValidator")]
         public List<DisClinicalProblemsDataContract> Allergies { get; set; }
 
         [DataMember]
-        [ObjectValidator(MessageTemplate = "ObjectValidator")]
+        [ObjectCollectionValidator(MessageTemplate = "ObjectValidator")]
         public List<DisPatientProfessionalServiceDataContract> ProfessionalServices { get; set; }
 
         /// <summary>
         /// Prescriptions are held as summary contracts, not full services.
         /// </summary>
         [DataMember]
-        [ObjectValidator(MessageTemplate = "ObjectValidator")]
+        [ObjectCollectionValidator(MessageTemplate = "ObjectValidator")]
         public List<DisPrescriptionServiceSummaryDataContract> DisPrescriptionService { get; set; }
     }
 }
