@@ -108,6 +108,8 @@ namespace Pharmacy.DataContract.DIS.Compare
             // code, so only the condition-specific fields are compared here.
             if (!base.Compare(before, after))
                 return false;
+            if (before == null && after == null)
+                return true;
 
             // Only Chronic is kept as a distinct type; every other type collapses to Undefined, so
             // switching between two non-chronic types is not reported as a change.
