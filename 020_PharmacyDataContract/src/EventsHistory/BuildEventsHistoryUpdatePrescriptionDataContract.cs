@@ -42,7 +42,7 @@ namespace Pharmacy.DataContract.EventsHistory
         /// The properties to compare. A PropertyInfo is not a data contract type, so this member is
         /// not expected to serialize over the wire.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public PropertyInfo[] FilteredProperties { get; set; }
     }
 }
