@@ -6,7 +6,7 @@ namespace Pharmacy.DataContract.File
     /// <summary>
     /// Maps a key of type T to the images attached to it.
     /// </summary>
-    [DataContract]
+    [CollectionDataContract]
     public class AttachedImageDictionaryDataContract<T> : Dictionary<T, AttachedImageDataContract[]>
     {
     }
