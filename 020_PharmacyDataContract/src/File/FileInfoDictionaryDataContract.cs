@@ -6,7 +6,7 @@ namespace Pharmacy.DataContract.File
     /// <summary>
     /// Maps a numeric key to the files that belong to it.
     /// </summary>
-    [DataContract]
+    [CollectionDataContract]
     public class FileInfoDictionaryDataContract : Dictionary<long, FileInfoDataContract[]>
     {
     }
