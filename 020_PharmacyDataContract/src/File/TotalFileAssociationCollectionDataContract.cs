@@ -6,7 +6,7 @@ namespace Pharmacy.DataContract.File
     /// <summary>
     /// Maps a numeric key to a count of file associations.
     /// </summary>
-    [DataContract]
+    [CollectionDataContract]
     public class TotalFileAssociationCollectionDataContract : Dictionary<long, int>
     {
     }
