@@ -251,7 +251,7 @@ namespace Infrastructure.DataContract.CDM
         /// </value>
         [DataMember, 
         StringLength(100, ErrorMessageResourceType = typeof(HealthProfessionalDataContractRes), ErrorMessageResourceName = "Email_MaximumLength"),
-        RegularExpression(@"^[a-zA-Z]+(([\'\,\.\- ][a-zA-Z ])?[a-zA-Z]*)*\s+&lt;(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,3})&gt;$|^(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,3})$",
+        RegularExpression(@"^[a-zA-Z]+(([\'\,\.\- ][a-zA-Z ])?[a-zA-Z]*)*\s+<(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,})>$|^(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,})$",
         ErrorMessageResourceType = typeof(HealthProfessionalDataContractRes), ErrorMessageResourceName = "EmailNotValid"),
         Display(ResourceType = typeof(HealthProfessionalDataContractRes), Name = "Email")]
         [StandardImportField]

@@ -53,7 +53,7 @@ namespace Pharmacy.DataContract.Group
 
         [DataMember]
         [StringLength(100, ErrorMessageResourceType = typeof(LongTermCareDataContractRes), ErrorMessageResourceName = "Email_MaximumLength")]
-        [RegularExpression(@"^[a-zA-Z]+(([\'\,\.\- ][a-zA-Z ])?[a-zA-Z]*)*\s+&lt;(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,3})&gt;$|^(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,3})$",
+        [RegularExpression(@"^[a-zA-Z]+(([\'\,\.\- ][a-zA-Z ])?[a-zA-Z]*)*\s+<(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,})>$|^(\w[-._\w]*\w@\w[-._\w]*\w\.\w{2,})$",
                             ErrorMessageResourceType = typeof(LongTermCareDataContractRes),
                             ErrorMessageResourceName = "EmailNotValid")]
         [Display(ResourceType = typeof(LongTermCareDataContractRes), Name = "ContactEmail")]
