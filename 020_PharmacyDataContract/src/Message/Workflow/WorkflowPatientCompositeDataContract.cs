@@ -57,7 +57,9 @@ namespace Pharmacy.DataContract.Message.Workflow
                                     ? TorsaTroSyncData.Clone() as TorsaTroSynchronizationDataContract 
                                     : null,
                                   ReturnedEditMode = ReturnedEditMode,
+                                  SaveDisabled = SaveDisabled,
                                   IsImportationFromOtherPharmacy = IsImportationFromOtherPharmacy,
+                                  TransferFromOtherPharmacy = TransferFromOtherPharmacy,
                                   PatientSearchParam = PatientSearchParam,
                                   PatientAdditionalParameters = PatientAdditionalParameters
                               };
