@@ -8,10 +8,12 @@ namespace Pharmacy.DataContract.Note
     public class HaveNoteResultDataContract : DataContractBase
     {
         /// <summary>
-        /// These members have no DataMember attribute, so with the DataContract attribute they are
-        /// not serialized.
+        /// These members have the DataMember attribute, so with the DataContract attribute they are
+        /// serialized.
         /// </summary>
+        [DataMember]
         public Guid SourceId { get; set; }
+        [DataMember]
         public bool HasAlert { get; set; }
     }
 }
