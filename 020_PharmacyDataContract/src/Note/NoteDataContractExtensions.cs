@@ -48,7 +48,7 @@ namespace Pharmacy.DataContract.Note
             {
                 return null;
             }
-            resultClone.NoteDetails.ForEach(nd => nd.Type = NoteType.External);
+            resultClone.NoteDetails?.ForEach(nd => nd.Type = NoteType.External);
             return resultClone;
         }
 
@@ -100,8 +100,8 @@ namespace Pharmacy.DataContract.Note
                 return value;
             }
             // Working on a list lets details be appended; the array is swapped in at the end.
-            var result = value.NoteDetails.ToList();
-            foreach (var extNoteDetail in external.NoteDetails)
+            var result = (value.NoteDetails ?? new NoteDetailDataContract[] { }).ToList();
+            foreach (var extNoteDetail in external.NoteDetails ?? new NoteDetailDataContract[] { })
             {
                 // An external detail with a non-empty UniqueId not already in the result is added.
                 // Details already taken in by earlier iterations count as present.
@@ -110,7 +110,8 @@ namespace Pharmacy.DataContract.Note
                 {
                     result.Add(Import(extNoteDetail));
                 }
-                else if (result.FirstOrDefault(item => item.Text == extNoteDetail.Text) == null)
+                else if (extNoteDetail.UniqueId == System.Guid.Empty
+                    && result.FirstOrDefault(item => item.Text == extNoteDetail.Text) == null)
                 {
                     result.Add(Import(extNoteDetail));
                 }
