@@ -103,7 +103,7 @@ namespace Pharmacy.DataContract.Patient
         public short PatientSortOrder { get; set; }
 
         /// <summary>
-        /// Makes a new instance field by field. All copied values are strings, Guids, dates or
+        /// Makes a new instance field by field. All copied values are strings, Guids, dates, numbers or
         /// identifiers, so no nested objects are shared.
         /// </summary>
         public object Clone() => new GroupPatientListDataContract
@@ -111,6 +111,7 @@ namespace Pharmacy.DataContract.Patient
             Id = Id,
             UniqueId = UniqueId,
             GroupUniqueId = GroupUniqueId,
+            GroupName = GroupName,
             PatientUniqueId = PatientUniqueId,
             PatientLastName = PatientLastName,
             PatientAlterLastName = PatientAlterLastName,
@@ -122,7 +123,8 @@ namespace Pharmacy.DataContract.Patient
             Bed = Bed,
             Table = Table,
             DepartureDate = DepartureDate,
-            ReturnDate = ReturnDate
+            ReturnDate = ReturnDate,
+            PatientSortOrder = PatientSortOrder
         };
 
         /// <summary>
