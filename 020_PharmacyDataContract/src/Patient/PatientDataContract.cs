@@ -487,7 +487,7 @@ namespace Pharmacy.DataContract.Patient
 
         /// <summary>
         /// Copies this record's fields into an existing instance, deep-copying most nested data.
-        /// Not every property is handled. MergeTo, MergeDate, Initial,
+        /// Not every property is handled. MergeTo, MergeDate,
         /// PatientSupportProgramNumber's siblings aside, any property missing below keeps whatever
         /// value the target already had. Most nullable references are copied as null when the
         /// source is null. The four BindingList/collection blocks are the exception to that.
@@ -497,6 +497,7 @@ namespace Pharmacy.DataContract.Patient
             copyToPatient.Id = Id;
             copyToPatient.UniqueId = UniqueId;
             copyToPatient.ShortUniqueId = ShortUniqueId;
+            copyToPatient.Initial = Initial;
             copyToPatient.FirstName = FirstName;
             copyToPatient.LastName = LastName;
             copyToPatient.Gender = Gender;
