@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using Infrastructure.DataContract.Resources.Ssrs;
 using Infrastructure.DataContract.Ssrs;
@@ -34,6 +35,34 @@ namespace Infrastructure.DataContract.Tests
 
             report.StartDate = null;
             Assert.Equal(string.Format("{0} {1}", GlobalSsrsReportParametersDataContractRes.To, end.ToShortDateString()), report.Criteria);
+        }
+
+        [Fact]
+        public void LabResultsDates_GoToTheReportInItsDateFormat_WhateverTheCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            var report = new LabResultsReportParametersDataContract { StartDate = new DateTime(2020, 3, 5), EndDate = new DateTime(2020, 3, 31) };
+
+            var parameters = report.GetParametersReports();
+
+            Assert.Equal("2020-03-05", parameters.Single(p => p.Name == "StartDate").Value);
+            Assert.Equal("2020-03-31", parameters.Single(p => p.Name == "EndDate").Value);
+        }
+
+        [Fact]
+        public void IncidentsCriteria_UsersChosenWithoutTheirNames_StillGiveTheLine()
+        {
+            var report = new IncidentsReportParametersDataContract
+            {
+                CausedByUserUniqueIds = new[] { Guid.NewGuid(), Guid.NewGuid() },
+                CausedByUserNames = new List<string> { "Ann", "Bob" },
+                ReportedByUserUniqueIds = new[] { Guid.NewGuid() }
+            };
+
+            string criteria = report.CriteriaLine2;
+
+            Assert.Contains(": Ann, Bob; ", criteria);
+            Assert.EndsWith(": ", criteria);
         }
 
         [Fact]
