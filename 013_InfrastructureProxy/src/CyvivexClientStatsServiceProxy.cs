@@ -14,28 +14,24 @@ namespace Infrastructure.Proxy
     {
         public void RegisterCyvivexInstance(string tenantName, Guid workstationId)
         {
-            // A new channel is created on every call and is closed, or aborted, once the call ends.
-            var versionControlService = CreateChannel();
-            var channel = (System.ServiceModel.ICommunicationObject)versionControlService;
-            try
-            {
-                this.Execute(tenantName, workstationId, versionControlService.RegisterCyvivexInstance);
-                channel.Close();
-            }
-            catch
-            {
-                channel.Abort();
-                throw;
-            }
+            this.ExecuteOnNewChannel(tenantName, workstationId, versionControlService => versionControlService.RegisterCyvivexInstance);
         }
 
         public void UnRegisterCyvivexInstance(string tenantName, Guid workstationId)
+        {
+            this.ExecuteOnNewChannel(tenantName, workstationId, versionControlService => versionControlService.UnRegisterCyvivexInstance);
+        }
+
+        /// <summary>
+        /// A new channel is created on every call and is closed, or aborted, once the call ends.
+        /// </summary>
+        private void ExecuteOnNewChannel(string tenantName, Guid workstationId, Func<IVersionControlService, ExecuteServiceCallDelegate<Request<Infrastructure.DataContract.VersionControl.ClientWorkstationInfoDataContract>, Response<Infrastructure.DataContract.Common.EmptyDataContract>>> selectCall)
         {
             var versionControlService = CreateChannel();
             var channel = (System.ServiceModel.ICommunicationObject)versionControlService;
             try
             {
-                this.Execute(tenantName, workstationId, versionControlService.UnRegisterCyvivexInstance);
+                this.Execute(tenantName, workstationId, selectCall(versionControlService));
                 channel.Close();
             }
             catch
