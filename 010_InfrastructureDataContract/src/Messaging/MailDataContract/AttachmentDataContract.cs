@@ -81,17 +81,11 @@ namespace Infrastructure.DataContract.Messaging.MailDataContract
             NameEncoding = attachment.NameEncoding;
             if (attachment.ContentStream != null)
             {
-                // The buffer is sized from the stream Length, so the stream must support seeking;
-                // it is read from the start until full or the stream ends.
-                var buffer = new byte[attachment.ContentStream.Length];
+                // The stream must support seeking; it is read from the start to its end.
+                var buffer = new MemoryStream();
                 attachment.ContentStream.Position = 0;
-                int offset = 0, read;
-                while (offset < buffer.Length && (read = attachment.ContentStream.Read(buffer, offset, buffer.Length - offset)) > 0)
-                {
-                    offset += read;
-                }
-                if (offset < buffer.Length) Array.Resize(ref buffer, offset);
-                ContentStream = buffer;
+                attachment.ContentStream.CopyTo(buffer);
+                ContentStream = buffer.ToArray();
             }
         }
 

@@ -42,13 +42,11 @@ namespace Infrastructure.DataContract.Messaging.MailDataContract
             // no content to wrap.
             if (linkedResource.ContentStream == null) return; 
 
-            // The buffer is sized from Length, so the source stream must support seeking.
+            // The source stream must support seeking; it is read from the start to its end.
             linkedResource.ContentStream.Position = 0;
-            var buffer = new byte[linkedResource.ContentStream.Length];
-            int offset = 0, read;
-            while (offset < buffer.Length && (read = linkedResource.ContentStream.Read(buffer, offset, buffer.Length - offset)) > 0)
-                offset += read;
-            ContentStream = new MemoryStream(buffer);
+            var buffer = new MemoryStream();
+            linkedResource.ContentStream.CopyTo(buffer);
+            ContentStream = new MemoryStream(buffer.ToArray());
         }
 
         public LinkedResource GetLinkedResource()
