@@ -60,37 +60,21 @@ namespace Infrastructure.Printing.Helper
                 var healthProfessionalTagForFaxPreview = pdfContent.HealthProfessionalTagForFaxPreview ?? string.Empty;
                 var faxNumberRegex = new Regex(@"(CFAX)\[([0-9])*\]\[(.)*\]\[([0-9])*\]", RegexOptions.IgnoreCase);
                 var match = faxNumberRegex.Match(healthProfessionalTagForFaxPreview);
-                if (isFax && match.Success)
+                var result = isFax && match.Success ? match.ToString().Split(new char[] { '[', ']' }) : null;
+                // The PDF joins the rich content of its recipient; a second PDF for the same key
+                // gets an entry of its own.
+                var pdfKey = result != null ? result[1] + result[3] + result[5] : string.Empty;
+                if (faxCanvasDataContracts.ContainsKey(pdfKey) && faxCanvasDataContracts[pdfKey].PdfBinaryContent != null)
                 {
-                    var result = match.ToString().Split(new char[] { '[', ']' });
-                    var pdfKey = result[1] + result[3] + result[5];
-                    if (faxCanvasDataContracts.ContainsKey(pdfKey) && faxCanvasDataContracts[pdfKey].PdfBinaryContent != null)
-                    {
-                        pdfKey += "|" + faxCanvasDataContracts.Count;
-                    }
-                    if (!faxCanvasDataContracts.ContainsKey(pdfKey))
-                    {
-                        faxCanvasDataContracts.Add(pdfKey, new FaxCanvasDataContract()
-                        {
-                            RecipientName = result[3].Replace("&#x2d;", "-"),
-                            RecipientNumber = result[5]
-                        });
-                    }
-                    faxCanvasDataContracts[pdfKey].PdfBinaryContent = pdfContent.BinaryPdfContents;
+                    pdfKey += "|" + faxCanvasDataContracts.Count;
                 }
-                else
+                if (!faxCanvasDataContracts.ContainsKey(pdfKey))
                 {
-                    var pdfKey = string.Empty;
-                    if (faxCanvasDataContracts.ContainsKey(pdfKey) && faxCanvasDataContracts[pdfKey].PdfBinaryContent != null)
-                    {
-                        pdfKey += "|" + faxCanvasDataContracts.Count;
-                    }
-                    if (!faxCanvasDataContracts.ContainsKey(pdfKey))
-                    {
-                        faxCanvasDataContracts.Add(pdfKey, new FaxCanvasDataContract());
-                    }
-                    faxCanvasDataContracts[pdfKey].PdfBinaryContent = pdfContent.BinaryPdfContents;
+                    faxCanvasDataContracts.Add(pdfKey, result != null
+                        ? new FaxCanvasDataContract() { RecipientName = result[3].Replace("&#x2d;", "-"), RecipientNumber = result[5] }
+                        : new FaxCanvasDataContract());
                 }
+                faxCanvasDataContracts[pdfKey].PdfBinaryContent = pdfContent.BinaryPdfContents;
             }
 
             foreach (var faxDataContract in faxCanvasDataContracts)
