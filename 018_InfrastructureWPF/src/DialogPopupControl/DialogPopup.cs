@@ -34,14 +34,12 @@ namespace Infrastructure.WPF.DialogPopupControl
         public static readonly DependencyProperty ContentBorderThicknessProperty =
           DependencyProperty.Register("ContentBorderThickness", typeof(Thickness), typeof(DialogPopup), new PropertyMetadata(new Thickness()));
 
-        private static readonly DependencyProperty SharedFooterContentProperty =
-          DependencyProperty.Register("FooterContent", typeof(ObservableCollection<UIElement>), typeof(DialogPopup), new PropertyMetadata(null));
-
         /// <summary>
         /// The property is registered once for the type. Each instance is given its own collection
         /// in the constructor rather than one shared by all instances.
         /// </summary>
-        public readonly DependencyProperty FooterContentProperty = SharedFooterContentProperty;
+        public static readonly DependencyProperty FooterContentProperty =
+          DependencyProperty.Register("FooterContent", typeof(ObservableCollection<UIElement>), typeof(DialogPopup), new PropertyMetadata(null));
 
         public static readonly DependencyProperty DialogContentProperty =
           DependencyProperty.Register("DialogContent", typeof(object), typeof(DialogPopup), new PropertyMetadata(null));
