@@ -168,7 +168,7 @@ namespace Pharmacy.Common.Helper
             // to the sum over existing attachments plus the new one. Existing attachments with no
             // content count as zero, and so does a new attachment with no content.
             if (actualAttachments.OfType<AttachmentDataContract>().Where(i => i.ContentStream != null).Sum(i => i.ContentStream.LongCount()) +
-                (((AttachmentDataContract)newAttachment).ContentStream != null ? ((AttachmentDataContract)newAttachment).ContentStream.LongCount() : 0) > MaxSize)
+                (((AttachmentDataContract)newAttachment).ContentStream?.LongCount() ?? 0) > MaxSize)
             {
                 return NewAttachmentValidationResult.MaxSizeReached;
             }
