@@ -27,6 +27,7 @@ namespace Pharmacy.DataContract.Patient
         /// <value>
         /// The prescription identifier.
         /// </value>
+		[DataMember]
 		public long? PrescriptionId { get; set; }
         
 		/// <summary>
