@@ -92,12 +92,12 @@ namespace Pharmacy.DataContract.Patient
         }
 
         /// <summary>
-        /// Copies the collection into a list first. A null collection reaches ToList before the
-        /// null check in the list overload.
+        /// Copies the collection into a list first. A null collection is passed on as null and
+        /// handled by the null check in the list overload.
         /// </summary>
         public static PatientDataContract GetPatientFromTasks(this TaskItemCollectionDataContract taskItemCollection, Infrastructure.DataContract.Enum.EnumCanadaProvince enumCanadaProvince)
         {
-            return GetPatientFromTasks(taskItemCollection.ToList(), enumCanadaProvince);
+            return GetPatientFromTasks(taskItemCollection?.ToList(), enumCanadaProvince);
         }
         /// <summary>
         /// Returns the patient from the first task, in collection order, whose payload converts to
