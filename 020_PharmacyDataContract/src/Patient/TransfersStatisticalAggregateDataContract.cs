@@ -110,11 +110,10 @@ namespace Pharmacy.DataContract.Patient
                 return transfersStatistical.TransferDataContract.TransferredQty.Value;
             }
 
-            // Without a refill count the total prescribed is taken as zero, so the remainder comes
-            // out negative or zero.
+            // Without a refill count the total prescribed is taken as the prescribed quantity alone.
             if (!transfersStatistical.NumberOfRefills.HasValue)
             {
-                return decimal.Zero;
+                return transfersStatistical.QtyPrescribed;
             }
 
             // The +1 counts the original fill along with the refills.
