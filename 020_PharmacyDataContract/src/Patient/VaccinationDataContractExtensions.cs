@@ -139,7 +139,7 @@ namespace Pharmacy.DataContract.Patient
             prescriptionService.Common.ProductPackUniqueId = vaccine.ProductPackUniqueId ?? Guid.Empty;
             prescriptionService.OriginalCommon.ProductPackUniqueId = vaccine.ProductPackUniqueId ?? Guid.Empty;
             // Only the text before the first space in the description is kept as the identifier.
-            prescriptionService.Common.ProductIdentifier = vaccine.ProductDescription.Split(' ').FirstOrDefault();
+            prescriptionService.Common.ProductIdentifier = vaccine.ProductDescription?.Split(' ').FirstOrDefault();
             prescriptionService.PrescriptionServiceSpecific.AdministrationRouteUniqueId = vaccine.AdministrationRouteUniqueId ?? Guid.Empty;
             prescriptionService.PrescriptionServiceSpecific.AdministrationRouteName = vaccine.AdministrationRoute != null && vaccine.AdministrationRoute.Text != null ? vaccine.AdministrationRoute.Text.Current : String.Empty;
             // Converted to UTC; a missing date stays null.
