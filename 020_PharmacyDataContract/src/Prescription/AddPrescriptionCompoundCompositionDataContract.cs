@@ -10,7 +10,9 @@ namespace Pharmacy.DataContract.Prescription
     [DataContract]
     public class AddPrescriptionCompoundCompositionDataContract
     {
+        [DataMember]
         public long PrescriptionCompoundId { get; set; }
+        [DataMember]
         public List<PrescriptionCompoundCompositionDataContract> PrescriptionCompoundCompositions { get; set; }
     }
 }
