@@ -11,7 +11,9 @@ namespace Pharmacy.DataContract.Prescription
     [DataContract]
     public class CanDeleteOriginalPrescriptionServiceDataContract : DataContractBase, ICloneable
     {
+        [DataMember]
         public long PrescriptionId { get; set; }
+        [DataMember]
         public bool CanDelete { get; set; }
 
         /// <summary>
