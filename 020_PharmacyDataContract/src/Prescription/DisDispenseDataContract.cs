@@ -153,8 +153,8 @@ namespace Pharmacy.DataContract.Prescription
         /// <summary>
         /// ServiceLocation, DataEnterer, Supervisor and DisNote get their own copies, and each
         /// stays null when the source is null. Strings, dates, enums and AdministrationSites are
-        /// shared or copied by value. IssuedQtyUnit, DrugFormDescription, Subtitution,
-        /// SubstitutionReason and MaximumDoses' neighbours aside, any property missing from the
+        /// shared or copied by value, IssuedQtyUnit among the enums; DrugFormDescription,
+        /// Subtitution and SubstitutionReason are shared too. Any property missing from the
         /// initializer comes back at its default in the copy, so a new DataMember must be added
         /// here too.
         /// </summary>
@@ -169,8 +169,10 @@ namespace Pharmacy.DataContract.Prescription
                            ServiceDate = ServiceDate,
                            PickupDate = PickupDate,
                            IssuedQty = IssuedQty,
+                           IssuedQtyUnit = IssuedQtyUnit,
                            DrugName = DrugName,
                            DrugForm = DrugForm,
+                           DrugFormDescription = DrugFormDescription,
                            DrugStrength = DrugStrength,
                            Din = Din,
                            Qty = Qty,
@@ -184,6 +186,8 @@ namespace Pharmacy.DataContract.Prescription
                            SubtitutionCode = SubtitutionCode,
                            SubstitutionDescription = SubstitutionDescription,
                            SubstitutionReasonCode = SubstitutionReasonCode,
+                           Subtitution = Subtitution,
+                           SubstitutionReason = SubstitutionReason,
                            Description = Description,
                            Type = Type,
                            ContainerType = ContainerType,
