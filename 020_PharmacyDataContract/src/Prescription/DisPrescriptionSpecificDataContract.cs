@@ -286,9 +286,7 @@ namespace Pharmacy.DataContract.Prescription
         /// copy holds a new array of the same element objects, so editing an element changes both
         /// records, while replacing an element in one array does not. IssueManagementList,
         /// DispenseInstructions, AdministrationSites and the description and codeset members are
-        /// shared outright. Members not assigned here, such as WrittenDate,
-        /// AdministrationSitesDescription and FirstDispensePickupDate's neighbours left off the
-        /// list, keep whatever the destination already held.
+        /// shared outright. Members not assigned here keep whatever the destination already held.
         /// </summary>
         public virtual void CloneInformationTo(DisPrescriptionSpecificDataContract destinationPrescription)
         {
@@ -329,6 +327,7 @@ namespace Pharmacy.DataContract.Prescription
             destinationPrescription.AdministrationPeriodStart = AdministrationPeriodStart;
             destinationPrescription.AdministrationPeriodEnd = AdministrationPeriodEnd;
             destinationPrescription.AdministrationSites = AdministrationSites;
+            destinationPrescription.AdministrationSitesDescription = AdministrationSitesDescription;
             destinationPrescription.FirstFillDuration = FirstFillDuration;
             destinationPrescription.FirstFillQty = FirstFillQty;
             destinationPrescription.FirstFillQtyUnit = FirstFillQtyUnit;
@@ -377,6 +376,7 @@ namespace Pharmacy.DataContract.Prescription
             destinationPrescription.ActivePeriodStart = ActivePeriodStart;
             destinationPrescription.ActivePeriodEnd = ActivePeriodEnd;
             destinationPrescription.NoteIndicator = NoteIndicator;
+            destinationPrescription.WrittenDate = WrittenDate;
         }
 
         /// <summary>
