@@ -11,11 +11,13 @@ namespace Pharmacy.DataContract.Prescription
         /// <summary>
         /// CompoundId 
         /// </summary>
+        [DataMember]
         public long CompoundId { get; set; }
 
         /// <summary>
         /// Prescription Id
         /// </summary>
+        [DataMember]
         public long PrescriptionId { get; set; }
     }
 }
