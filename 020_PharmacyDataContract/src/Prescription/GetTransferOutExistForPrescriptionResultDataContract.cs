@@ -13,11 +13,13 @@ namespace Pharmacy.DataContract.Prescription
         /// <summary>
         /// Prescription Id
         /// </summary>
+        [DataMember]
         public long PrescriptionId { get; set; }
 
         /// <summary>
         /// Existing transfer out
         /// </summary>
+        [DataMember]
         public bool Exist { get; set; }
 
         /// <summary>
