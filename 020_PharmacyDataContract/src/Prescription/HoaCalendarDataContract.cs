@@ -47,7 +47,7 @@ namespace Pharmacy.DataContract.Prescription
         public HoaCalendarEvenOddDay? EvenOddDay { get; set; }
 
         /// <summary>
-        /// Deep copy that tries to keep values and the Columns and Rows lists pointing at the same
+        /// Deep copy that keeps values and the Columns and Rows lists pointing at the same
         /// copied objects, as they point at the same originals in the source.
         /// </summary>
         public object Clone()
@@ -65,16 +65,23 @@ namespace Pharmacy.DataContract.Prescription
                 {
                     var newValue = (HoaCalendarValue) value.Clone();
                     // Only the first value that refers to a column records its copy; later values
-                    // that refer to the same column still hold their own separate copies from
-                    // HoaCalendarValue.Clone.
+                    // that refer to the same column are pointed at that recorded copy.
                     if (!newColumnsOldColumnAssociation.ContainsKey(value.Column))
                     {
                         newColumnsOldColumnAssociation.Add(value.Column, newValue.Column);
+                    }
+                    else
+                    {
+                        newValue.Column = newColumnsOldColumnAssociation[value.Column];
                     }
 
                     if (!newRowsOldRowsAssociation.ContainsKey(value.Row))
                     {
                         newRowsOldRowsAssociation.Add(value.Row, newValue.Row);
+                    }
+                    else
+                    {
+                        newValue.Row = newRowsOldRowsAssociation[value.Row];
                     }
 
                     values.Add(newValue);
