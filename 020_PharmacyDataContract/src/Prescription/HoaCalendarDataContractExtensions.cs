@@ -204,11 +204,15 @@ namespace Pharmacy.DataContract.Prescription
         {
             var entryValues = new List<HoaCalendarEntry>();
             int x = isCondensed ? condensedX % 4 : 0;
-            // diffDay is an absolute value, so a schedule start before or after
-            // hoaCalendar.StartDate shifts the cycle forward by the same amount. Example: a
-            // calendar starting on the 10th with a window starting on the 7th or the 13th gives
-            // diffDay 3 in both cases.
-            int diffDay = Math.Abs((startDate.Date - hoaCalendar.StartDate.Date).Days);
+            // diffDay is the signed gap from hoaCalendar.StartDate to startDate, wrapped into the
+            // cycle, so a schedule start before or after hoaCalendar.StartDate shifts the cycle
+            // backward or forward. Example: a calendar with 4 rows starting on the 10th with a
+            // window starting on the 7th or the 13th gives diffDay 1 or 3.
+            int diffDay = (startDate.Date - hoaCalendar.StartDate.Date).Days;
+            if (hoaCalendar.Rows.Count > 0)
+            {
+                diffDay = (diffDay % hoaCalendar.Rows.Count + hoaCalendar.Rows.Count) % hoaCalendar.Rows.Count;
+            }
             if (administrationType == AdministrationType.Continuous)
             {
                 int condensedCol = 0;
@@ -695,10 +699,14 @@ namespace Pharmacy.DataContract.Prescription
                 }
             }
 
-            // The cycle position is the days since startDate plus the absolute gap between
-            // startDate and the calendar's own start, taken modulo the row count. No rows means a
-            // divide by zero.
-            var diffDay = Math.Abs((startDate.Date - hoaCalendar.StartDate.Date).Days);
+            // The cycle position is the days since startDate plus the signed gap from the
+            // calendar's own start to startDate, wrapped into the cycle, taken modulo the row
+            // count. No rows means a divide by zero.
+            var diffDay = (startDate.Date - hoaCalendar.StartDate.Date).Days;
+            if (hoaCalendar.Rows.Count > 0)
+            {
+                diffDay = (diffDay % hoaCalendar.Rows.Count + hoaCalendar.Rows.Count) % hoaCalendar.Rows.Count;
+            }
             hoaCalendar.Columns.OrderBy(column => column.Hour).Take(MaximumScheduleColumn).Where(column => hoaCalendar.Values.Any(value => value.Column.Hour == column.Hour)).ToList().ForEach(column =>
             {
                 int cycleIndex = ((currentDate.Date - startDate.Date).Days + diffDay) % hoaCalendar.Rows.Count;
