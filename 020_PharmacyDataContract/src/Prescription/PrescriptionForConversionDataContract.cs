@@ -71,8 +71,8 @@ namespace Pharmacy.DataContract.Prescription
             // On copie non pas la référence de l'objet passé en paramêtre mais la valeur de l'objet
             var prescription = new PrescriptionDataContract
                                    {
-                                       Id = Id, 
-                                       UniqueId = UniqueId,
+                                       Id = this.Prescription.Id, 
+                                       UniqueId = this.Prescription.UniqueId,
                                        Common =
                                            (PrescriptionServiceCommonDataContract)this.Prescription.Common.Clone(),
                                         PrescriptionSpecific = 
