@@ -367,6 +367,7 @@ namespace Pharmacy.DataContract.Prescription
                            ProductUniqueId = ProductUniqueId,
                            ImageUniqueId = ImageUniqueId,
                            Sig = Sig,
+                           ProductSigs = (ProductSigs != null) ? (ProductSigs.Select(ps => (ProductSigDataContract)ps.Clone())).ToArray() : null,
                            SigDecoded = SigDecoded,
                            SigDecodedNonLatin = SigDecodedNonLatin,
                            Indication = Indication,
