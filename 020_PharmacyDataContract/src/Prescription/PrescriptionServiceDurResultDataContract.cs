@@ -44,11 +44,12 @@ namespace Pharmacy.DataContract.Prescription
         /// </returns>
         public object Clone()
         {
-            // PrescriptionServiceId is not copied, so the clone's value is 0.
+            // PrescriptionServiceId is copied, so the clone keeps its prescription service.
             return new PrescriptionServiceDurResultDataContract
             {
                 Id = Id,
                 UniqueId = UniqueId,
+                PrescriptionServiceId = this.PrescriptionServiceId,
                 Type = this.Type,
                 Level = this.Level,
                 Text = this.Text
