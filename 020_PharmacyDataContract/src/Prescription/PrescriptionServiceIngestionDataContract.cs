@@ -15,9 +15,9 @@ namespace Pharmacy.DataContract.Prescription
         public DateTime? IngestionDate { get; set; }
 
         /// <summary>
-        /// Not a data member, so the id is lost across serialization and arrives as zero, though
-        /// Clone still copies it.
+        /// A data member, so the id is kept across serialization, and Clone copies it.
         /// </summary>
+        [DataMember]
         public long PrescriptionServiceId { get; set; }
 
         /// <summary>
