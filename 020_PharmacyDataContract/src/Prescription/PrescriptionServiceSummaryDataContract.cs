@@ -451,6 +451,7 @@ namespace Pharmacy.DataContract.Prescription
             RxAuthoritativeSource = prescriptionServiceSummary.RxAuthoritativeSource;
             AssignedFacility = prescriptionServiceSummary.AssignedFacility;
             DisPrescriptionRequireSync = prescriptionServiceSummary.DisPrescriptionRequireSync;
+            HasAnyTransferOutAndItsFirstService = prescriptionServiceSummary.HasAnyTransferOutAndItsFirstService;
             RxExpiryDate = prescriptionServiceSummary.RxExpiryDate;
             HaveHistory = prescriptionServiceSummary.HaveHistory;
             HaveMoreRecentDeletedService = prescriptionServiceSummary.HaveMoreRecentDeletedService;
