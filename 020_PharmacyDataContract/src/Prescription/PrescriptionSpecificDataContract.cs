@@ -447,6 +447,7 @@ namespace Pharmacy.DataContract.Prescription
                 RxStatus = RxStatus,
                 RxStatusDetail = RxStatusDetail,
                 RxStatusPrescriber = RxStatusPrescriber,
+                RxReleaseDetail = RxReleaseDetail,
                 RxStatusPrescriberHealthProfessional = RxStatusPrescriberHealthProfessional != null ? (HealthProfessionalDataContract)(RxStatusPrescriberHealthProfessional.Clone()) : null,
                 RxStatusNote = (RxStatusNote == null ? null : (NoteDataContract)RxStatusNote.Clone()),
                 RxStatusDateTime = RxStatusDateTime,
