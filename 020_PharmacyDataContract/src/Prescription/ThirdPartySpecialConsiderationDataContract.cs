@@ -100,6 +100,7 @@ namespace Pharmacy.DataContract.Prescription
                        ExceptionDrugCode = ExceptionDrugCode,
                        Note = Note == null ? null : (NoteDataContract) Note.Clone(),
                        ThirdPartyUniqueId = ThirdPartyUniqueId,
+                       CardUniqueId = CardUniqueId,
                        AdjudicatorAgreementType = AdjudicatorAgreementType,
                        AutomaticSelection = AutomaticSelection,
                        AutoReevaluateOnUpdate = AutoReevaluateOnUpdate,
