@@ -43,10 +43,12 @@ namespace Pharmacy.DataContract.Printing.Data
             SelectedAppointmentType = selectedAppointmentType;
             IsPrintingAnnotationSection = isPrintingAnnotationSection;
 
-            // Full-day appointments are listed first, then the rest by start time. Each entry is
-            // told whether it is the first on its date, which is checked against the entries
-            // already added, so the order of this loop sets where the date headings fall.
-            foreach (var appointment in appointmentsCollection.OrderByDescending(i => i.IsFullDay)
+            // Within each date, full-day appointments are listed first, then the rest by start
+            // time. Each entry is told whether it is the first on its date, which is checked
+            // against the entries already added, so the order of this loop sets where the date
+            // headings fall.
+            foreach (var appointment in appointmentsCollection.OrderBy(i => i.StartDate.Date)
+                                                              .ThenByDescending(i => i.IsFullDay)
                                                               .ThenBy(i => i.StartDate))
             {
                 AgendaEntries.Add(new PrintableAgendaEntryDataContract(
