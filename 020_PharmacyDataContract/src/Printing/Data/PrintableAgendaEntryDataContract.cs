@@ -109,13 +109,12 @@ namespace Pharmacy.DataContract.Printing.Data
                     return null;
                 }
 
-                // The start and end are converted to the machine's local zone, not to the time
-                // zone passed to the constructor.
+                // The start and end are converted to the time zone passed to the constructor.
                 return Appointment.IsFullDay == false ?
                     string.Format(
                     GetLocalizedValue("AgendaRangeHour"),
-                    Appointment.StartDate.GetLocalizedTime(CultureInfo, TimeZoneInfo.Local),
-                    Appointment.EndDate.GetLocalizedTime(CultureInfo, TimeZoneInfo.Local)) :
+                    Appointment.StartDate.GetLocalizedTime(CultureInfo, TimeZoneInfo),
+                    Appointment.EndDate.GetLocalizedTime(CultureInfo, TimeZoneInfo)) :
                     GetLocalizedValue("AgendaFullDay");
             }
         }
