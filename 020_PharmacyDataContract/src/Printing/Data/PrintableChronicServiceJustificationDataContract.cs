@@ -38,9 +38,9 @@ namespace Pharmacy.DataContract.Printing.Data
         [PrintingMetaData(PrintingMetaDataItem.ChronicServiceJustification_BDateDeJustification)]
         public string JustificationDate
         {
-            // The start date is shifted with ToLocalTime, not with the time zone passed in, and
-            // printed in the culture's short date pattern.
-            get { return ChronicServiceJustificationDataContract.StartDate.ToLocalTime().ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo); }
+            // The start date is shifted to the time zone passed in, and printed in the culture's
+            // short date pattern.
+            get { return TimeZoneInfo.ConvertTime(ChronicServiceJustificationDataContract.StartDate.ToLocalTime(), TimeZoneInfo).ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo); }
         }
 
         [PrintingMetaData(PrintingMetaDataItem.ChronicServiceJustification_BDateDeReevaluation)]
@@ -51,7 +51,7 @@ namespace Pharmacy.DataContract.Printing.Data
                 // A missing reminder date prints as an empty string rather than a placeholder
                 // date.
                 return ChronicServiceJustificationDataContract.ReminderDate.HasValue ?
-                    ChronicServiceJustificationDataContract.ReminderDate.Value.ToLocalTime().ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo) : string.Empty; 
+                    TimeZoneInfo.ConvertTime(ChronicServiceJustificationDataContract.ReminderDate.Value.ToLocalTime(), TimeZoneInfo).ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo) : string.Empty; 
             }
         }
 
@@ -61,7 +61,7 @@ namespace Pharmacy.DataContract.Printing.Data
             get
             {
                 return ChronicServiceJustificationDataContract.EndDate.HasValue ?
-                    ChronicServiceJustificationDataContract.EndDate.Value.ToLocalTime().ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo) : string.Empty;
+                    TimeZoneInfo.ConvertTime(ChronicServiceJustificationDataContract.EndDate.Value.ToLocalTime(), TimeZoneInfo).ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo) : string.Empty;
             }
         }
 

@@ -39,10 +39,9 @@ namespace Pharmacy.DataContract.Printing.Data
         {
             get
             {
-                // StartDate is the value printed as the evaluation date, shown in the machine's
-                // local time zone, not in the TimeZoneInfo given to the constructor, and using the
-                // culture's short date pattern.
-                var endDateLocalTime = PillboxJustificationDataContract.StartDate.ToLocalTime();
+                // StartDate is the value printed as the evaluation date, shown in the TimeZoneInfo
+                // given to the constructor and using the culture's short date pattern.
+                var endDateLocalTime = TimeZoneInfo.ConvertTime(PillboxJustificationDataContract.StartDate.ToLocalTime(), TimeZoneInfo);
                 return endDateLocalTime.ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo);
             }
         }
@@ -58,7 +57,7 @@ namespace Pharmacy.DataContract.Printing.Data
                     return string.Empty;
                 }
 
-                var endDateLocalTime = PillboxJustificationDataContract.ReminderDate.Value.ToLocalTime();
+                var endDateLocalTime = TimeZoneInfo.ConvertTime(PillboxJustificationDataContract.ReminderDate.Value.ToLocalTime(), TimeZoneInfo);
                 return endDateLocalTime.ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo);
             }
         }
@@ -73,7 +72,7 @@ namespace Pharmacy.DataContract.Printing.Data
                     return string.Empty;
                 }
 
-                var endDateLocalTime = PillboxJustificationDataContract.EndDate.Value.ToLocalTime();
+                var endDateLocalTime = TimeZoneInfo.ConvertTime(PillboxJustificationDataContract.EndDate.Value.ToLocalTime(), TimeZoneInfo);
                 return endDateLocalTime.ToString(CultureInfo.DateTimeFormat.ShortDatePattern, CultureInfo);
             }
         }
