@@ -664,14 +664,14 @@ namespace Pharmacy.DataContract.Printing.Data
                 return result.Any(ct => ct.TransactionDate.Date >= prescriptionServiceDate.Value.ToLocalTime().Date);
             
             // For a patient establishment the transactions are not examined. The default working
-            // date is today converted into the given time zone, and workDate overrides it when
+            // date is today's date in the given time zone, and workDate overrides it when
             // supplied.
-            var selectedWorkingDate = TimeZoneInfo.ConvertTimeFromUtc(DateTime.Today.ToUniversalTime(), timeZoneInfo);
+            var selectedWorkingDate = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo).Date;
             if (workDate.HasValue)
                 selectedWorkingDate = workDate.Value;
 
             // The result is true when the service date falls on or before the working date.
-            return (prescriptionServiceDate.Value.ToLocalTime().Date <= selectedWorkingDate);
+            return (TimeZoneInfo.ConvertTime(prescriptionServiceDate.Value.ToLocalTime(), timeZoneInfo).Date <= selectedWorkingDate);
         }
     }
 }
