@@ -451,7 +451,7 @@ namespace Pharmacy.DataContract.Printing.Data
         {
             get
             {
-                if (this.HoaCalendarDataContract == null || HoaCalendarDataContract.Columns == null)
+                if (this.HoaCalendarDataContract == null || HoaCalendarDataContract.Columns == null || HoaCalendarDataContract.Values == null)
                 {
                     return "";
                 }
