@@ -71,8 +71,8 @@ namespace Pharmacy.DataContract.Printing.Data
             // width of 20: "500 mg" (6 characters) keeps 6 and the name gets 14. A 15-character
             // strength is cut to 20 - 12 = 8 and the name gets 12.
             if (!string.IsNullOrEmpty(PrescriptionServiceDataContract.Common.MedicationStrength))
-                charactersReservedForStrength = Math.Min(PrescriptionServiceDataContract.Common.MedicationStrength.Length,
-                    subtractedSpacesAndBarcodeNthLine - Math.Min(PrescriptionServiceDataContract.Common.MedicationStrength.Length, minimumStrengthSpaces));
+                charactersReservedForStrength = Math.Max(0, Math.Min(PrescriptionServiceDataContract.Common.MedicationStrength.Length,
+                    subtractedSpacesAndBarcodeNthLine - Math.Min(PrescriptionServiceDataContract.Common.MedicationStrength.Length, minimumStrengthSpaces)));
 
             // The name gets whatever width the strength did not reserve. With no strength it gets
             // the whole width.
@@ -208,16 +208,16 @@ namespace Pharmacy.DataContract.Printing.Data
                     // service date.
                     if (!compoundDuration.HasValue)
                     {
-                        // The date is ServiceDate in local time plus the duration in days. This
-                        // step relies on ServiceDate having a value. Example: a service on the 1st
-                        // with a 30-day duration prints the 31st.
+                        // The date is ServiceDate in the print time zone plus the duration in
+                        // days. This step relies on ServiceDate having a value. Example: a service
+                        // on the 1st with a 30-day duration prints the 31st.
                         return string.Empty;
                     }
 
                     // expiration date
                     return
                         ToShortDateString(
-                            PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.Value.ToLocalTime()
+                            TimeZoneInfo.ConvertTime(PrescriptionServiceDataContract.PrescriptionServiceSpecific.ServiceDate.Value.ToLocalTime(), TimeZoneInfo)
                                                            .AddDays(PrescriptionServiceDataContract.Common.Compound.ExpirationDuration.Value),
                             true);
                 }
@@ -567,11 +567,11 @@ namespace Pharmacy.DataContract.Printing.Data
                         .Select(r => r.SpecialConsiderationCode));
 
                 // The label is written when either part exists. The RAMQ code and the ODB list are
-                // joined directly, as the line below shows.
+                // joined with a comma, as the line below shows.
                 if (!string.IsNullOrEmpty(ramqException) || !string.IsNullOrEmpty(odbExceptionCodes))
                     exceptionCodesList = string.Format("{0} {1}",
                         GetLocalizedValue(PrintingTemplateTag.RamqOdbAllExceptionCodeText),
-                        (ramqException + odbExceptionCodes));
+                        string.Join(",", new[] { ramqException, odbExceptionCodes }.Where(c => !string.IsNullOrEmpty(c))));
 
                 return exceptionCodesList;
             }
