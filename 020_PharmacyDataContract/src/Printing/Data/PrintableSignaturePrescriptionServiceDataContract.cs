@@ -59,7 +59,7 @@ namespace Pharmacy.DataContract.Printing.Data
                 _displayDINOnPatientLabelParam,
                 _group, CultureInfo, TimeZone, PatientHasInsurance, IsHourOfAdministration, ExactTimeSpans,
                 PrintableHoaCalendarDataContract is PrintableHourOfAdministrationPreparationCalendarDataContract)
-            {Signature = Signature};
+            {Signature = Signature, SignatureType = SignatureType};
 
             return clone;
         }
