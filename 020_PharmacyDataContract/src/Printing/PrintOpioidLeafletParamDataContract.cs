@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.Printing
     /// <summary>
     /// Opioid leaflet request for a single prescription service.
     /// </summary>
+    [DataContract]
     public class PrintOpioidLeafletParamDataContract : PrintingParamDataContract
     {
         [DataMember]
