@@ -4,9 +4,10 @@ using System.Runtime.Serialization;
 namespace Pharmacy.DataContract.Printing
 {
     /// <summary>
-    /// There is no DataContract attribute, so the serializer's rules for unmarked types apply and
-    /// the DataMember attribute is not used.
+    /// The DataContract attribute marks this type for the data contract serializer, so
+    /// the DataMember attribute is used.
     /// </summary>
+    [DataContract]
     public class PrintingGroupPatientListParamDataContract : PrintingParamDataContract
     {
         /// <summary>
