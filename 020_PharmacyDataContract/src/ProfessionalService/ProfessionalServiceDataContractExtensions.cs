@@ -1341,7 +1341,7 @@ namespace Pharmacy.DataContract.ProfessionalService
                                 return null;
                             }
                             var medication = (vigilanceInfo["medicationsReference"] as IEnumerable<object>).FirstOrDefault() as IDictionary<string, object>;
-                            if (medication != null && medication.ContainsKey("medicationId"))
+                            if (medication != null && medication.ContainsKey("din"))
                             {
                                 return (string)medication["din"];
                             }
