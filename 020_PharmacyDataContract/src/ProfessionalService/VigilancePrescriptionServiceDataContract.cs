@@ -403,6 +403,7 @@ namespace Pharmacy.DataContract.ProfessionalService
             ProductIdentifier = prescriptionServiceSummary.ProductIdentifier;
             PrescriberUniqueId = prescriptionServiceSummary.PrescriberUniqueId;
             RxStatus = prescriptionServiceSummary.RxStatus;
+            RxStatusDateTime = prescriptionServiceSummary.RxStatusDateTime;
             StopDate = prescriptionServiceSummary.StopDate;
             ServiceIndex = prescriptionServiceSummary.ServiceIndex;
             DaysSupply = prescriptionServiceSummary.DaysSupply;
