@@ -155,9 +155,26 @@ namespace Pharmacy.DataContract.Support
             // affect this collection. A null argument throws.
             this.Collection = new List<ClaimTransactionDifferenceDetailDataContract>(dataContracts);
         }
+
+        /// <summary>
+        /// Initializes a new, empty instance of the <see cref="ClaimTransactionDifferenceDetailsDataContract"/> class.
+        /// </summary>
+        public ClaimTransactionDifferenceDetailsDataContract()
+        {
+            this.Collection = new List<ClaimTransactionDifferenceDetailDataContract>();
+        }
                 
         #endregion
         #region Public Methods
+
+        /// <summary>
+        /// Adds the specified item to the collection.
+        /// </summary>
+        /// <param name="item">The item.</param>
+        public void Add(ClaimTransactionDifferenceDetailDataContract item)
+        {
+            this.Collection.Add(item);
+        }
 
         /// <summary>
         /// Enumeration goes through Collection, so replacing the setter value with null makes
