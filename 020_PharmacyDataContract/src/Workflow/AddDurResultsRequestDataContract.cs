@@ -12,6 +12,7 @@ namespace Pharmacy.DataContract.Workflow
         /// <summary>
         /// The collection of the dur results
         /// </summary>
+        [DataMember]
         public PrescriptionServiceDurResultDataContract[] DurResults { get; set; }
     }
 }
