@@ -10,7 +10,9 @@ namespace Pharmacy.DataContract.Workflow.Claim
     [DataContract]
     public class SynchronizePaymentRequestDataContract
     {
+        [DataMember]
         public PrescriptionServiceDataContract PrescriptionService { get; set; }
+        [DataMember]
         public PrescriptionServiceClaimTransactionDataContract PrescriptionServiceClaimTransaction { get; set; }
     }
 }
