@@ -8,6 +8,7 @@ namespace Pharmacy.DataContract.Workflow.Claim
     [DataContract]
     public class SynchronizePaymentResponseDataContract
     {
+        [DataMember]
         public bool ReversalAccepted { get; set; }
     }
 }
