@@ -123,11 +123,12 @@ namespace Pharmacy.DataContract.Workflow.Definition
             get
             {
                 // Every workflow exposes the DIS credential and notification interaction requests.
-                // These two are appended to the collection each time the getter runs, after
+                // These two are appended to a copy of the collection each time the getter runs, after
                 // whatever a subclass has added.
-                this.RequestCollection.Add(new WorkflowDataRequest() { Name = "GetDisUserCredentials", Type = typeof(DisCredentialResponse) });
-                this.RequestCollection.Add(new WorkflowDataRequest() { Name = "DIS.RequestNotificationInteraction", Type = typeof(WorkflowManageNotificationRequest) });
-                return this.RequestCollection.AsReadOnly();
+                var requests = new List<WorkflowDataRequest>(this.RequestCollection);
+                requests.Add(new WorkflowDataRequest() { Name = "GetDisUserCredentials", Type = typeof(DisCredentialResponse) });
+                requests.Add(new WorkflowDataRequest() { Name = "DIS.RequestNotificationInteraction", Type = typeof(WorkflowManageNotificationRequest) });
+                return requests.AsReadOnly();
             }
         }
 
