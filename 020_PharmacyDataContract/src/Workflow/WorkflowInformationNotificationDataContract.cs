@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.Workflow
     /// <summary>
     /// The validation workflow notification
     /// </summary>
+    [DataContract]
     public class WorkflowInformationNotificationDataContract : WorkflowValidationNotificationDataContract
     {
 

@@ -9,6 +9,7 @@ namespace Pharmacy.DataContract.Workflow
     /// <summary>
     /// The Workflow Notification For the Sale option window.
     /// </summary>
+    [DataContract]
     public class WorkflowRequestAACPriceNotificationDataContract : WorkflowRaiseNotificationDataContractBase
     {
         /// <summary>

@@ -4,8 +4,9 @@ using Pharmacy.DataContract.Common;
 namespace Pharmacy.DataContract.Workflow
 {
     /// <summary>
-    /// This class has no DataContract attribute, unlike its siblings.
+    /// The validation workflow notification
     /// </summary>
+    [System.Runtime.Serialization.DataContract]
     public class WorkflowValidationNotificationDataContract : WorkflowRaiseNotificationDataContractBase
     {
         public WorkflowValidationNotificationDataContract()
