@@ -61,6 +61,7 @@ namespace Pharmacy.DispenserAgent
         private ConcurrentList<FillRequestParamDataContract> _dispenserQueue;
         private readonly object _dispenserProcessQueueLock = new object();
         private readonly object _dispenserAddQueueLock = new object();
+        private readonly object _dispensersLock = new object();
         private bool _terminateThread;
         private Thread _thread;
         private const int _defaultDispenserQueueDelay = 50;
@@ -312,6 +313,7 @@ namespace Pharmacy.DispenserAgent
         /// </summary>
         protected void ConnectToDevice(DeviceDataContract device)
         {
+            lock (_dispensersLock)
             try
             {
                 if (Dispensers.ContainsKey(device.UniqueId) &&
@@ -479,7 +481,8 @@ namespace Pharmacy.DispenserAgent
                     {
                         try
                         {
-                            var t = new Thread(() => this.DoDeviceFillRequest(param));
+                            var current = param;
+                            var t = new Thread(() => this.DoDeviceFillRequest(current));
                             t.Start();
                             // The sleep spaces out the start of successive fill requests by
                             // _dispenserQueueDelay milliseconds (50 by default). It does not wait
