@@ -125,9 +125,8 @@ namespace Pharmacy.Dispensing.Base
 
         private FtpClient CreateFtpClient(DispenserOutputFileParamDataContract dispenserOutputFileParam)
         {
-            // A null port means port 21, but an empty string is not treated as missing here and
-            // would fail in int.Parse.
-            var port = dispenserOutputFileParam.FtpPort == null ? 21 : int.Parse(dispenserOutputFileParam.FtpPort);
+            // A null, empty or whitespace port means port 21.
+            var port = string.IsNullOrWhiteSpace(dispenserOutputFileParam.FtpPort) ? 21 : int.Parse(dispenserOutputFileParam.FtpPort);
             var ftpClient = new FtpClient
             {
                 Host = dispenserOutputFileParam.FtpHost,
@@ -150,7 +149,7 @@ namespace Pharmacy.Dispensing.Base
             if (dispenserOutputFileParam.FtpProtocol == FtpProtocol.FTPS)
             {
                 // Explicit mode connects on the plain port and upgrades with AUTH TLS.
-                ftpClient.Config.SslProtocols = System.Security.Authentication.SslProtocols.Default;
+                ftpClient.Config.SslProtocols = System.Security.Authentication.SslProtocols.None;
                 ftpClient.Config.EncryptionMode = FtpEncryptionMode.Explicit;
                 ftpClient.ValidateCertificate += (_, e) =>
                 {
@@ -166,8 +165,8 @@ namespace Pharmacy.Dispensing.Base
 
         private SftpClient CreateSftpClient(DispenserOutputFileParamDataContract dispenserOutputFileParam)
         {
-            // As with FTP, only null falls back to the default port, here 22.
-            var port = dispenserOutputFileParam.FtpPort == null ? 22 : int.Parse(dispenserOutputFileParam.FtpPort);
+            // As with FTP, a missing or blank port falls back to the default port, here 22.
+            var port = string.IsNullOrWhiteSpace(dispenserOutputFileParam.FtpPort) ? 22 : int.Parse(dispenserOutputFileParam.FtpPort);
             // Returned connected, the caller owns disposal.
             var sshClient = new SftpClient(dispenserOutputFileParam.FtpHost, port, dispenserOutputFileParam.FtpUser, dispenserOutputFileParam.FtpPassword)
             {
