@@ -121,7 +121,7 @@ namespace Pharmacy.Dispensing.FastFill.Builders
             standardFile.AddDelimitedField(param.Prescriber.PhoneNumber ?? string.Empty); // Prescriber phone number
             // Take(1) keeps only the first character of each name.
             standardFile.AddDelimitedField(param.Pharmacist.FirstName.Take(1) + param.Pharmacist.LastName.Take(1)); // Pharmacist first and last initial
-            standardFile.AddDelimitedField(param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1) + param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1)); // Technician initials
+            standardFile.AddDelimitedField(param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1) + param.PrintablePrescriptionService.PharmacyTechnicianLastName.Take(1)); // Technician initials
             standardFile.AddDelimitedField(param.PrescriptionService.PrescriptionServiceSpecific.ServiceDate.Value.ToString("d", param.PrintablePrescriptionService.CultureInfo));// Dispensed date
             standardFile.AddDelimitedField(param.PrescriptionService.PrescriptionSpecific.WrittenDate.ToString("d", param.PrintablePrescriptionService.CultureInfo));// Prescription Writing Date
             standardFile.AddDelimitedField(param.PrescriptionService.PrescriptionSpecific.RxExpiryDate.HasValue ? param.PrescriptionService.PrescriptionSpecific.RxExpiryDate.Value.ToString("d", param.PrintablePrescriptionService.CultureInfo) : string.Empty);//Prescription Expiry Date
