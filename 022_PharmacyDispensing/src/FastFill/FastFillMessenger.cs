@@ -184,8 +184,9 @@ namespace Pharmacy.Dispensing.FastFill
                         if (IsDisconnected())
                         {
                             needReconnection = true;
-                            // Leaving here skips the timeout Nak, so the caller gets no Ack or Nak
-                            // for this message, only the reconnect.
+                            // Leaving here skips the timeout Nak, so the Nak for this message is
+                            // reported here, before the reconnect.
+                            SetNakReceived(messageUniqueId);
                             break;
                         }
                         content = ReadStream(stream);
@@ -221,7 +222,7 @@ namespace Pharmacy.Dispensing.FastFill
                 }
 
                 //15 seconds timeout
-                if (timeOut > 15)
+                if (listenMessage && timeOut > 15)
                 {
                     SetNakReceived(messageUniqueId);
                     listenMessage = false;
@@ -303,7 +304,13 @@ namespace Pharmacy.Dispensing.FastFill
                 {
                     Thread.Sleep(1000);
                     retryCount++;
-                    Reconnect();
+                    try
+                    {
+                        Reconnect();
+                    }
+                    catch (SocketException)
+                    {
+                    }
                      Send(messageType, message, ref retryCount);
                 }
                 else
