@@ -57,7 +57,7 @@ namespace Pharmacy.Dispensing.FastFill.Utilities
         public void AddDelimitedField(string field, short maxLength)
         {
             // Null or empty input passes through to the unbounded overload, where a null field
-            // would reach Replace.
+            // counts as empty.
             string trimmedField = string.IsNullOrEmpty(field) ? field : field.Take(maxLength);
             AddDelimitedField(trimmedField);
         }
@@ -83,7 +83,7 @@ namespace Pharmacy.Dispensing.FastFill.Utilities
 
         private string RemoveDelimiter(string field)
         {
-            return field.Replace(DelimiterChar, ' ');
+            return (field ?? string.Empty).Replace(DelimiterChar, ' ');
         }
     }
 }
