@@ -115,7 +115,7 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR.Builders
             klSrFlatFile.AddField(param.PrescriptionService.PrescriptionServiceSpecific.ServiceDate?.ToLocalTime().ToString(DateTimeFormat)); //Doctor approval date, 42
             // The transaction number is zero-padded to 8 digits, so 123 is sent as "00000123".
             klSrFlatFile.AddField(param.PrescriptionService.PrescriptionServiceSpecific.TxNumber.ToString().PadLeft(8, '0')); //PharmacyTech_1_SSID, 43
-            klSrFlatFile.AddField(param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1) + param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1));//PharmacyTech_1_ Intials, 44
+            klSrFlatFile.AddField(param.PrintablePrescriptionService.PharmacyTechnicianFirstName.Take(1) + param.PrintablePrescriptionService.PharmacyTechnicianLastName.Take(1));//PharmacyTech_1_ Intials, 44
 
             #region 45-48
 
