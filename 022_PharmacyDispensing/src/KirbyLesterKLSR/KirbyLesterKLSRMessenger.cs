@@ -148,6 +148,7 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
                         if (IsDisconnected())
                         {
                             callReconnect = true;
+                            SetNakReceived(messageUniqueId);
                             break;
                         }
                         incoming = ReadStream(stream);
@@ -287,7 +288,13 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
                     {
                         Thread.Sleep(1000);
                         retryCount++;
-                        Reconnect();
+                        try
+                        {
+                            Reconnect();
+                        }
+                        catch (SocketException)
+                        {
+                        }
                         Send(messageType, message, ref retryCount);
                         return;
                     }

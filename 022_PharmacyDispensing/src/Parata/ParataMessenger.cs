@@ -477,7 +477,13 @@ namespace Pharmacy.Dispensing.Parata
                     {
                         Thread.Sleep(1000);
                         retryCount++;
-                        Reconnect();
+                        try
+                        {
+                            Reconnect();
+                        }
+                        catch (SocketException)
+                        {
+                        }
                         // Recursion shares retryCount by ref, so nested attempts count toward the
                         // same limit of 3.
                         Send(messageType, message, ref retryCount);

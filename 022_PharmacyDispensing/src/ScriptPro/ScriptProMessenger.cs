@@ -333,7 +333,13 @@ namespace Pharmacy.Dispensing.ScriptPro
                         // 1 second interval between retries.
                         Thread.Sleep(1000);
                         retryCount += 1;
-                        Reconnect();
+                        try
+                        {
+                            Reconnect();
+                        }
+                        catch (SocketException)
+                        {
+                        }
                         // retryCount is passed by reference so the nested attempts share one
                         // count.
                         Send(messageType, message, ref retryCount);
