@@ -77,7 +77,7 @@ namespace Pharmacy.Dispensing.Parata.Builders
             CreateNode(xmlDoc, "RefillsAuthorized", fillData, param.PrescriptionService.PrescriptionSpecific.NumberOfRefills.HasValue ? param.PrescriptionService.PrescriptionSpecific.NumberOfRefills.ToString() : string.Empty);
             // Fixed "MM/dd/yy" formats are used for machine dates; the *Text variants below use
             // the patient's culture for printed labels.
-            CreateNode(xmlDoc, "RxStartDate", fillData, param.PrescriptionService.PrescriptionSpecific.WrittenDate.ToString("MM/dd/yy"));
+            CreateNode(xmlDoc, "RxStartDate", fillData, param.PrescriptionService.PrescriptionSpecific.WrittenDate.ToString("MM/dd/yy", CultureInfo.InvariantCulture));
 
             // The culture resolved from the patient's primary and secondary language drives both
             // the localized dates and the warning label language.
@@ -88,14 +88,14 @@ namespace Pharmacy.Dispensing.Parata.Builders
             // both elements are absent, not empty.
             if (fillDate.HasValue)
             {
-                CreateNode(xmlDoc, "FillDate", fillData, fillDate.Value.ToString("MM/dd/yy"));
+                CreateNode(xmlDoc, "FillDate", fillData, fillDate.Value.ToString("MM/dd/yy", CultureInfo.InvariantCulture));
                 CreateNode(xmlDoc, "FillDateText", fillData, fillDate.Value.ToString(cultureInfo.DateTimeFormat.ShortDatePattern, cultureInfo));
             }
 
             DateTime? rxExpiryDate = param.PrescriptionService.PrescriptionSpecific.RxExpiryDate;
             if (rxExpiryDate.HasValue)
             {
-                CreateNode(xmlDoc, "RxExpirationDate", fillData, rxExpiryDate.Value.ToString("MM/dd/yy"));
+                CreateNode(xmlDoc, "RxExpirationDate", fillData, rxExpiryDate.Value.ToString("MM/dd/yy", CultureInfo.InvariantCulture));
                 CreateNode(xmlDoc, "RxExpirationDateText", fillData, rxExpiryDate.Value.ToString(cultureInfo.DateTimeFormat.ShortDatePattern, cultureInfo));
             }
 
@@ -209,7 +209,7 @@ namespace Pharmacy.Dispensing.Parata.Builders
             CreateNode(xmlDoc, "DrugStrength", fillData, param.PrescriptionService.Common.MedicationStrength);
             // CreationDate is converted to local time before formatting, so the printed day
             // follows the server's time zone.
-            CreateNode(xmlDoc, "EntryDate", fillData, param.PrescriptionService.Common.CreationDate.ToLocalTime().ToString("MM/dd/yy"));
+            CreateNode(xmlDoc, "EntryDate", fillData, param.PrescriptionService.Common.CreationDate.ToLocalTime().ToString("MM/dd/yy", CultureInfo.InvariantCulture));
 
             var stakeholders = param.PrescriptionService.PrescriptionServiceSpecific.Stakeholders;
             string initials = string.Empty;
@@ -240,7 +240,7 @@ namespace Pharmacy.Dispensing.Parata.Builders
             CreateNode(xmlDoc, "TotalPillsPrescribed", fillData, param.PrescriptionService.PrescriptionSpecific.QtyPrescribed.ToString(CultureInfo.InvariantCulture));
             decimal? totalPillsRemaining = param.PrescriptionService.RemainingQty(false);
             // RemainingQty(false) may return null, which produces an empty element.
-            CreateNode(xmlDoc, "TotalPillsRemaining", fillData, totalPillsRemaining.HasValue ? totalPillsRemaining.ToString() : string.Empty);
+            CreateNode(xmlDoc, "TotalPillsRemaining", fillData, totalPillsRemaining.HasValue ? totalPillsRemaining.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
 
             return msg.OuterXml;
         }
@@ -280,8 +280,8 @@ namespace Pharmacy.Dispensing.Parata.Builders
         {
             // MaxValue marks an unset expiration date; its formatted form is compared as a string
             // so the marker never reaches the label.
-            string notSetDateString = DateTime.MaxValue.ToUniversalTime().ToString("MM/dd/yy");
-            string drugExpirationDateString = param.PrescriptionService.PrescriptionServiceSpecific.ProductExpirationDate.HasValue ? param.PrescriptionService.PrescriptionServiceSpecific.ProductExpirationDate.Value.ToLocalTime().ToString("MM/dd/yy") : string.Empty;
+            string notSetDateString = DateTime.MaxValue.ToUniversalTime().ToString("MM/dd/yy", CultureInfo.InvariantCulture);
+            string drugExpirationDateString = param.PrescriptionService.PrescriptionServiceSpecific.ProductExpirationDate.HasValue ? param.PrescriptionService.PrescriptionServiceSpecific.ProductExpirationDate.Value.ToLocalTime().ToString("MM/dd/yy", CultureInfo.InvariantCulture) : string.Empty;
             return (drugExpirationDateString != notSetDateString) ? drugExpirationDateString : string.Empty;
         }
 
