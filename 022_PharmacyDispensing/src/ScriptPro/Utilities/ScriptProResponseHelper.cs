@@ -49,7 +49,7 @@ namespace Pharmacy.Dispensing.ScriptPro.Utilities
                 var eventRoot = root.Element(XName.Get("EventContents"));
                 if (eventRoot != null)
                 {
-                    var element = eventRoot.Elements().SingleOrDefault();
+                    var element = eventRoot.Elements().Count() == 1 ? eventRoot.Elements().First() : null;
                     if (element != null && element.Name == "ScriptStatus")
                     {
                         return ScriptProMessageEventType.FillEvent;
