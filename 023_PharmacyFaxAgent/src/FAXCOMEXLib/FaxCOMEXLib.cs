@@ -32,6 +32,8 @@ namespace FAXCOMEXLib
     [TypeIdentifier]
     public interface IFaxOutgoingJob
     {
+        void _VtblGap1_5();
+
         [DispId(6)]
         string Id { [return: MarshalAs(UnmanagedType.BStr)] [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
