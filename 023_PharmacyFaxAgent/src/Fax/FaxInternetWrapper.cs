@@ -227,14 +227,14 @@ namespace Pharmacy.FaxAgent.Fax
         }
 
         /// <summary>
-        /// Same polling as for SrFax. Canceled is not treated as final, so a canceled job keeps
+        /// Same polling as for SrFax. Canceled is also treated as final, so a canceled job stops
         /// being polled.
         /// </summary>
         private void CheckConcordFaxJobStatus(string jobId)
         {
             FaxStatus currentJobStatus = FaxStatus.Unknown;
 
-            while (currentJobStatus != FaxStatus.Success && currentJobStatus != FaxStatus.Failed)
+            while (currentJobStatus != FaxStatus.Success && currentJobStatus != FaxStatus.Failed && currentJobStatus != FaxStatus.Canceled)
             {
                 Thread.Sleep(15 * 1000);
 
