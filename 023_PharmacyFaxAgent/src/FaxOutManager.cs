@@ -147,43 +147,50 @@ namespace Pharmacy.FaxAgent
                 {
                     //File's locked, maybe it would be better to try again later
                 }
-
-#pragma warning disable SonarQube
-                if (!jobSent)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is IndexOutOfRangeException)
                 {
-                    if (!string.IsNullOrWhiteSpace(jobId))
-                    {
-                        if (!_updatingStatusCount.ContainsKey(jobId))
-                        {
-                            _updatingStatusCount.Add(jobId, 0);
-                        }
-                        _updatingStatusCount[jobId]++;
+                    // Unreadable content counts as a failed attempt.
+                }
 
-                        // With "> 5", counts 1 to 5 keep the file for the next poll. The sixth
-                        // failure sets count 6 and the file is dropped.
-                        if (_updatingStatusCount[jobId] > 5)
-                        {
+                lock (_updatingStatusCount)
+                {
 #pragma warning disable SonarQube
+                    if (!jobSent)
+                    {
+                        if (!string.IsNullOrWhiteSpace(jobId))
+                        {
+                            if (!_updatingStatusCount.ContainsKey(jobId))
+                            {
+                                _updatingStatusCount.Add(jobId, 0);
+                            }
+                            _updatingStatusCount[jobId]++;
+
+                            // With "> 5", counts 1 to 5 keep the file for the next poll. The sixth
+                            // failure sets count 6 and the file is dropped.
+                            if (_updatingStatusCount[jobId] > 5)
+                            {
+#pragma warning disable SonarQube
+                                jobSent = true;
+                            }
+                        }
+                        else
+                        {
+                            // A name without an id can never be reported, so the file is dropped at
+                            // once.
                             jobSent = true;
                         }
                     }
-                    else
-                    {
-                        // A name without an id can never be reported, so the file is dropped at
-                        // once.
-                        jobSent = true;
-                    }
-                }
 
 #pragma warning restore SonarQube
 
-                //After 5 attempts, we can forget status update
-                if (jobSent)
-                {
-                    File.Delete(fileName);
-                    if (!string.IsNullOrWhiteSpace(jobId) && _updatingStatusCount.ContainsKey(jobId))
+                    //After 5 attempts, we can forget status update
+                    if (jobSent)
                     {
-                        _updatingStatusCount.Remove(jobId);
+                        File.Delete(fileName);
+                        if (!string.IsNullOrWhiteSpace(jobId) && _updatingStatusCount.ContainsKey(jobId))
+                        {
+                            _updatingStatusCount.Remove(jobId);
+                        }
                     }
                 }
             }
