@@ -41,7 +41,11 @@ public class TabToNextFieldOnStringInput
     {
         if (dependencyObject is FrameworkElement textBox)
         {
-            textBox.PreviewKeyDown += TextBoxPreviewKeyDown;
+            textBox.PreviewKeyDown -= TextBoxPreviewKeyDown;
+            if (dependencyPropertyChangedEventArgs.NewValue is true)
+            {
+                textBox.PreviewKeyDown += TextBoxPreviewKeyDown;
+            }
         }
     }
 
