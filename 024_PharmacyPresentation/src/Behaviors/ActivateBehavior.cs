@@ -28,7 +28,7 @@ namespace Pharmacy.Presentation.Behaviors
       if (!activateBehavior.Activated) return;
 
       if (activateBehavior.AssociatedObject.WindowState == WindowState.Minimized) activateBehavior.AssociatedObject.WindowState = WindowState.Normal;
-      activateBehavior.AssociatedObject.Focus();
+      activateBehavior.AssociatedObject.Activate();
     }
 
     protected override void OnAttached()
