@@ -148,8 +148,8 @@ namespace Pharmacy.Presentation.Behaviors
       var textblock = itx as TextBlock;
       if (textblock != null && !string.IsNullOrEmpty(keywordsSupported))
       {
-        // An empty criteria string splits into one empty clause, not into zero clauses.
-        var searchCriteriaClauses = searchCriteria == null ? new string[0] : searchCriteria.Split(' ');
+        // Empty clauses are dropped, so an empty criteria string gives zero clauses.
+        var searchCriteriaClauses = searchCriteria == null ? new string[0] : searchCriteria.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (!searchCriteriaClauses.Any())
         {
           // no search criteria to highlight, put back the textblock text without format
@@ -161,6 +161,9 @@ namespace Pharmacy.Presentation.Behaviors
        
         // ALWAYS only tag one text criteria, no multiple, avoid some instances error in list view appearance
         var isHighlightDone = false;
+        var plainText = textblock.Text;
+        textblock.Inlines.Clear();
+        textblock.Inlines.Add(plainText);
         foreach (var clause in searchCriteriaClauses)
         {
           if (!isHighlightDone && IsFieldSupported(clause, keywordsSupported))
