@@ -267,7 +267,7 @@ namespace Pharmacy.Presentation.Common
 
             // A timeout leaves the task incomplete, so it is reported as false rather than
             // blocking on Result.
-            if (navigationResult == null || !navigationResult.IsCompleted || navigationResult.Result == null)
+            if (navigationResult == null || navigationResult.Status != TaskStatus.RanToCompletion || navigationResult.Result == null)
             {
                 return false;
             }
