@@ -136,7 +136,7 @@ namespace Pharmacy.Presentation.Container
                 // so that event type can be raised again.
                 lock (_lockObject)
                 {
-                    _activeEventCollection.TryRemove(eventToSend.GetType(), out _);
+                    _activeEventCollection.TryRemove(eventType, out _);
                 }
             }
         }
@@ -288,12 +288,19 @@ namespace Pharmacy.Presentation.Container
                     ClearDirtyFlags();
                 }
 
-                var result = OnNavigatedTo(requestType, parameterCollection);
+                NavigationResult result;
 
-                // Runs for every request type that reaches OnNavigatedTo, so Active and Loading
-                // end as true and false even when they were not changed above.
-                Active = true;
-                Loading = false;
+                try
+                {
+                    result = OnNavigatedTo(requestType, parameterCollection);
+                }
+                finally
+                {
+                    // Runs for every request type that reaches OnNavigatedTo, so Active and Loading
+                    // end as true and false even when they were not changed above.
+                    Active = true;
+                    Loading = false;
+                }
 
                 return result;
             }
