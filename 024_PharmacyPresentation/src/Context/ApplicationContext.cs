@@ -238,9 +238,9 @@ namespace Pharmacy.Presentation.Context
         {
             // Only parameters already cached are updated. An unknown id is ignored and no entry is
             // created. The value is converted back to the parameter's stored format.
-            if (_configurations.ContainsKey(parameterUniqueId))
+            lock (_configurations)
             {
-                lock (_configurations)
+                if (_configurations.ContainsKey(parameterUniqueId))
                 {
                     var configuration = _configurations[parameterUniqueId];
                     configuration.Value = FormatTypeConverter.ConvertBack(configuration.Parameter.FormatType, value);
@@ -333,8 +333,11 @@ namespace Pharmacy.Presentation.Context
                 }
             }
 
-            if (_configurations.ContainsKey(parameterUniqueId))
-                return _configurations[parameterUniqueId];
+            lock (_configurations)
+            {
+                if (_configurations.ContainsKey(parameterUniqueId))
+                    return _configurations[parameterUniqueId];
+            }
 
             return null;
         }
