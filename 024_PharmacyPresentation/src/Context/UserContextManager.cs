@@ -262,9 +262,9 @@ namespace Pharmacy.Presentation.Context
         {
             Guid[] AllowedRoles = new Guid[]{RolesUniqueIds.StaffPharmacist,RolesUniqueIds.PharmacistAdministrator, RolesUniqueIds.SyrafenSuperUser,
                     RolesUniqueIds.SyrafenSystemAdministrator, RolesUniqueIds.TrainingLessonsAdministrator};
-            // All on an empty sequence is true, so a user with no role accesses passes. Entries
-            // with an empty role id are ignored.
-            return CurrentUserRoleAccesses.All(ura => AllowedRoles.Contains(ura.RoleUniqueId) || ura.RoleUniqueId == Guid.Empty);
+            // A user passes when any role access belongs to an allowed role. Entries with an
+            // empty role id never match.
+            return CurrentUserRoleAccesses.Any(ura => AllowedRoles.Contains(ura.RoleUniqueId));
         }
         #endregion
 
