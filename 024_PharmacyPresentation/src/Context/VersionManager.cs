@@ -31,8 +31,8 @@ namespace Pharmacy.Presentation.Context
         #region Version Control
 
         /// <summary>
-        /// Always returns true. The server version is fetched and compared, but the comparison
-        /// result is never used for the return value.
+        /// Returns true when the server supported version equals the file version of the
+        /// client; otherwise false.
         /// </summary>
         public bool CheckIfVersionIsCompatible()
         {
@@ -49,9 +49,7 @@ namespace Pharmacy.Presentation.Context
             // Reads the file version of the entry executable, not of this assembly.
             var version = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).FileVersion;
 
-            serverInfo.ServerVersion.Equals(version);
-
-            return true;
+            return serverInfo.ServerVersion.Equals(version);
         }
 
         #endregion Version Control
