@@ -23,10 +23,10 @@ namespace Pharmacy.Presentation.Controller
         /// </summary>
         private static readonly List<QueueableController> QueueableControllers = new List<QueueableController>();
         /// <summary>
-        /// Starts false. If the first call passes true, the entry is still created with true, but
-        /// this flag stays false. So the next call with true rebuilds the queue entry.
+        /// Static like the queue entry, and set whenever the entry is created or rebuilt, so it
+        /// always matches the mode of the shared entry.
         /// </summary>
-        private bool _lastUseLactActionValue;
+        private static bool _lastUseLactActionValue;
 
         public DispensingOptionSearchAutoCompleteProviderController(Func<IPharmacyCdmServiceSimpleClient> pharmacyCdmClientFactory, Func<IPatientServiceSimpleClient> patientClientFactory)
         {
@@ -59,6 +59,7 @@ namespace Pharmacy.Presentation.Controller
             if (QueueableControllers.Count == 0)
             {
                 QueueableControllers.Add(new QueueableController("DispensingOptionSearchAutoCompleteProviderController.ReadDispensingOption", useLastAction, 0));    
+                _lastUseLactActionValue = useLastAction;
             }
             else if (_lastUseLactActionValue != useLastAction)
             {
@@ -86,16 +87,14 @@ namespace Pharmacy.Presentation.Controller
         }
 
         /// <summary>
-        /// Returns null, not an empty set, when the patient service returns null. Callers of
-        /// AllNoneCdmDispensingOption must allow for that, although the ToList in the caller would
-        /// throw on null first.
+        /// Returns an empty set when the patient service returns null.
         /// </summary>
         private IEnumerable<PharmacyDispensingOptionDataContract> ReadAllNoneCdmDispensingOption()
         {
             var dispensingOptnioPatientCollection = _patientClientFactory().ReadAllDispensingOptions();
             // An option counts as non-data-store when it has no item code or its item code has an
             // empty Guid.
-            return dispensingOptnioPatientCollection == null ? null : dispensingOptnioPatientCollection.Where(d => d.ItemCode == null || d.ItemCode.UniqueId.Equals(Guid.Empty)).ToArray();
+            return dispensingOptnioPatientCollection == null ? Enumerable.Empty<PharmacyDispensingOptionDataContract>() : dispensingOptnioPatientCollection.Where(d => d.ItemCode == null || d.ItemCode.UniqueId.Equals(Guid.Empty)).ToArray();
         }
     }
 }
