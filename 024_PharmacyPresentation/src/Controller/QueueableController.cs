@@ -271,6 +271,7 @@ namespace Pharmacy.Presentation.Controller
         /// </summary>
         private void DoExecActions(List<QueueableAction> actions)
         {
+            var isFinalizeRegistered = false;
             try
             {
                 // Index i of taskList always matches index i of actions, because each continuation
@@ -330,6 +331,7 @@ namespace Pharmacy.Presentation.Controller
                 // runs and starts the next batch even when the chain was cancelled.
                 Task.Factory.ContinueWhenAll(tasks, FinalizeTask, CancellationToken.None, TaskContinuationOptions.None,
                     UiScheduler);
+                isFinalizeRegistered = true;
 
                 // Begin first action if not canceled
                 if (taskList[0].IsCanceled)
@@ -350,9 +352,19 @@ namespace Pharmacy.Presentation.Controller
             catch (Exception e)
             {
                 // Something wrong so throw a exception
-                ManageException(e);
-                // Runs only if ManageException did not throw, so that the queue still advances.
-                FinalizeTask(null);
+                try
+                {
+                    ManageException(e);
+                }
+                finally
+                {
+                    // Runs even though ManageException throws, so that the queue still advances;
+                    // once the continuation above is registered, it finalizes the batch instead.
+                    if (!isFinalizeRegistered)
+                    {
+                        FinalizeTask(null);
+                    }
+                }
             }
         }
 
@@ -417,14 +429,18 @@ namespace Pharmacy.Presentation.Controller
             // Clearing the token before the next batch starts lets an Enqueue made from a callback
             // run at once instead of waiting in the queue.
             _currentToken = null;
-            // Logs and rethrows the first faulted task's error. Because this happens before the
-            // next batch starts, a fault stops the queue from advancing.
-            ManageException(tasks);
-
-
-            if (action != null)
+            // Logs and rethrows the first faulted task's error. The next batch is still started,
+            // so a fault does not stop the queue from advancing.
+            try
             {
-                ExecActions(action);
+                ManageException(tasks);
+            }
+            finally
+            {
+                if (action != null)
+                {
+                    ExecActions(action);
+                }
             }
         }
 
