@@ -37,11 +37,11 @@ namespace Pharmacy.Presentation.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (targetType == typeof(bool))
+            if (value is bool)
             {
                 return GetEnumValue((bool)value);
             }
-            if (targetType == typeof(string))
+            if (value is string)
             {
                 return GetEnumValue((string)value);
             }
