@@ -11,10 +11,12 @@ namespace Pharmacy.Presentation.Converter
     public class ClinicalProblemsTypeConverter : IValueConverter
     {
         /// <summary>
-        /// Static, so every constructor call resets the plural setting for all instances and for
+        /// Static, so every constructor call resets the plural setting used by
         /// the static GetLocalizeText; the last constructed instance wins.
         /// </summary>
         private static bool _plural;
+
+        private readonly bool _instancePlural;
 
         #region Constructor
         /// <summary>
@@ -23,23 +25,25 @@ namespace Pharmacy.Presentation.Converter
         public ClinicalProblemsTypeConverter()
         {
             _plural = false;
+            _instancePlural = false;
         }
 
         public ClinicalProblemsTypeConverter(bool plural)
         {
             _plural = plural;
+            _instancePlural = plural;
         }
         #endregion
         #region Methods
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return GetLocalizeText((ClinicalProblemsType)value);
+            return GetLocalizeText((ClinicalProblemsType)value, _instancePlural);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (targetType == typeof(string))
+            if (targetType == typeof(ClinicalProblemsType) || targetType == typeof(string))
             {
                 return GetEnumValue((string)value);
             }
@@ -57,23 +61,28 @@ namespace Pharmacy.Presentation.Converter
 
         public static string GetLocalizeText(ClinicalProblemsType type)
         {
+            return GetLocalizeText(type, _plural);
+        }
+
+        private static string GetLocalizeText(ClinicalProblemsType type, bool plural)
+        {
             switch (type)
             {
                 case ClinicalProblemsType.Allergy:
-                    return _plural ? Resources.Global.Allergies : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.Allergy;
+                    return plural ? Resources.Global.Allergies : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.Allergy;
                 case ClinicalProblemsType.IntoleranceToProduct:
-                    return _plural ? Resources.Global.IntolerancesToProduct : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.IntoleranceToProduct;
+                    return plural ? Resources.Global.IntolerancesToProduct : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.IntoleranceToProduct;
                 case ClinicalProblemsType.IneffectiveDrug:
-                    return _plural ? Resources.Global.IneffectiveDrugs : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.IneffectiveDrug;
+                    return plural ? Resources.Global.IneffectiveDrugs : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.IneffectiveDrug;
                 case ClinicalProblemsType.ProductToAvoid:
-                    return _plural ? Resources.Global.ProductsToAvoid : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.ProductToAvoid;
+                    return plural ? Resources.Global.ProductsToAvoid : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.ProductToAvoid;
                 case ClinicalProblemsType.ProductClassToAvoid:
-                    return _plural ? Resources.Global.ProductClassesToAvoid : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.ProductClassToAvoid;
+                    return plural ? Resources.Global.ProductClassesToAvoid : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.ProductClassToAvoid;
                 // Has no plural label, so singular text is returned either way.
                 case ClinicalProblemsType.NoKnownAllergies:
                     return Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.NoKnownAllergies;
                 case ClinicalProblemsType.AdverseReaction:
-                    return _plural ? Resources.Global.AdverseReactions : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.AdverseReaction;
+                    return plural ? Resources.Global.AdverseReactions : Infrastructure.DataContract.Resources.Enum.ClinicalProblemsType.AdverseReaction;
                 case ClinicalProblemsType.Undefined:
                     return "";
                 default:
