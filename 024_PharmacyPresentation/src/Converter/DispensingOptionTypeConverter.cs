@@ -20,7 +20,7 @@ namespace Pharmacy.Presentation.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (targetType == typeof(string))
+            if (targetType == typeof(DispensingOptionType) || targetType == typeof(string))
             {
                 return GetEnumValue((string)value);
             }
