@@ -19,7 +19,7 @@ namespace Pharmacy.Presentation.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (targetType == typeof(string))
+            if (targetType == typeof(NoteType) || targetType == typeof(string))
             {
                 return GetEnumValue((string)value);
             }
