@@ -24,7 +24,7 @@ namespace Pharmacy.Presentation.Converter
         }
 
         /// <summary>
-        /// The reverse direction accepts only a targetType of string. Any other targetType,
+        /// The reverse direction accepts a targetType of ObservationUnit or string. Any other targetType,
         /// including null, raises InvalidCastException with the type name, or "null", in the
         /// message.
         /// </summary>
@@ -32,7 +32,7 @@ namespace Pharmacy.Presentation.Converter
         {
             // When this passes, the value is cast to string, so a value of any other type throws
             // here.
-            if (targetType == typeof(string))
+            if (targetType == typeof(ObservationUnit) || targetType == typeof(string))
             {
                 return GetEnumValue((string)value);
             }
