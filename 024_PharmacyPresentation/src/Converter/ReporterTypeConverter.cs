@@ -19,12 +19,12 @@ namespace Pharmacy.Presentation.Converter
         }
 
         /// <summary>
-        /// Proceeds only when targetType is string; any other target, including null, throws
+        /// Proceeds only when targetType is ReporterType or string; any other target, including null, throws
         /// InvalidCastException.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (targetType == typeof(string))
+            if (targetType == typeof(ReporterType) || targetType == typeof(string))
             {
                 return GetEnumValue((string)value);
             }
