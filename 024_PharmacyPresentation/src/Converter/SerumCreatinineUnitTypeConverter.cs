@@ -19,8 +19,8 @@ namespace Pharmacy.Presentation.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Only string targets are handled; any other target type, including null, throws.
-            if (targetType == typeof (string)) return GetEnumValue((string) value);
+            // Only enum and string targets are handled; any other target type, including null, throws.
+            if (targetType == typeof (SerumCreatinineUnitType) || targetType == typeof (string)) return GetEnumValue((string) value);
             throw new InvalidCastException(string.Format("Unable to cast value to \"{0}\".", null != targetType ? targetType.ToString() : "null"));
         }
 
