@@ -385,7 +385,7 @@ namespace Pharmacy.Presentation.DIS
                     _applicationContext.DisUserWorkingOffline = _applicationContext.DisUserWorkingOffline || !requestUserAuthentication;
                     _applicationContext.DisUserLogged = requestUserAuthentication && !_applicationContext.DisUserWorkingOffline;
 
-                    TriggerLoginCallBack(isAuthenticated, authenticationParameter, requestCredential);
+                    TriggerLoginCallBack(isAuthenticated && requestUserAuthentication, authenticationParameter, requestCredential);
                 }
             }
             finally
