@@ -1304,7 +1304,10 @@ namespace Pharmacy.Presentation.DataHandler
                 var orderDiscontinuationReason =
                     ReadListItems(StandardList.OrderDiscontinuationReason, province).ToArray();
 
-                existingListItems = existingListItems.Union(intoleranceDiscontinuationReason);
+                if (intoleranceDiscontinuationReason != null)
+                {
+                    existingListItems = existingListItems.Union(intoleranceDiscontinuationReason);
+                }
                 existingListItems = existingListItems.Union(orderDiscontinuationReason);
             }
 
