@@ -132,7 +132,7 @@ namespace Pharmacy.Presentation.HelpProvider
                 return;
 
             var selectedItem = list.SelectedItem as HelpBuilderListItem;
-            if (selectedItem != null && Uri.TryCreate(selectedItem.Url, UriKind.RelativeOrAbsolute, out var uri))
+            if (selectedItem != null && !string.IsNullOrEmpty(selectedItem.Url) && Uri.TryCreate(selectedItem.Url, UriKind.RelativeOrAbsolute, out var uri))
             {
                 Process.Start(uri.ToString());
             }
