@@ -77,8 +77,8 @@ namespace Pharmacy.Presentation.Helpers
                     _buffer = String.Empty;
                 }
 
-                _buffer += key;
-                // Appends at the end regardless of cursor, then moves the cursor by the key
+                _buffer = _buffer.Insert(_cursorPosition, key);
+                // Inserts at the cursor, then moves the cursor by the key
                 // length, e.g. cursor 2 plus "ab" gives 4.
                 _cursorPosition += key.Length;
             }
@@ -110,8 +110,9 @@ namespace Pharmacy.Presentation.Helpers
                         Stop();
                         break;
                     case 0x20: // VK_SPACE
-                        // Space is appended without moving the cursor.
-                        _buffer += " ";
+                        // Space is inserted at the cursor, which then moves past it.
+                        _buffer = _buffer.Insert(_cursorPosition, " ");
+                        _cursorPosition++;
                         break;
                     case 0x23: // VK_END
                         _cursorPosition = String.IsNullOrEmpty(_buffer) ? 0 : _buffer.Length;
