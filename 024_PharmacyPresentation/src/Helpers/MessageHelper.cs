@@ -159,6 +159,9 @@ namespace Pharmacy.Presentation.Helpers
 
             ApplyRespondAllVisibility(viewModel, requestName);
 
+            if (viewModel == null)
+                return null;
+
             // A null message is handled as an Ok request. Buttons are still mapped by key, and
             // ConvertList then returns null.
             viewModel.GetResponseWorkflowMessage = (workflowMsg, button, buttonActionId, inputText) => new WorkflowMessage
