@@ -33,7 +33,7 @@ namespace Pharmacy.Presentation.Helpers
                     var thirdParty = param.ThirdParties.ToList().FirstOrDefault(a => a != null && a.UniqueId == cardCoverageExist.ThirdParty.UniqueId);
                     if (thirdParty != null)
                     {
-                        var cardCoverage = applicableCoverageCards.ToList().FirstOrDefault(sc => cardCoverageExist.UniqueId == sc.Card.UniqueId);
+                        var cardCoverage = applicableCoverageCards.ToList().FirstOrDefault(sc => sc.Card != null && cardCoverageExist.UniqueId == sc.Card.UniqueId);
                         if (cardCoverage != null)
                         {
                             // The first insurer found for a card wins; later matches for the same
