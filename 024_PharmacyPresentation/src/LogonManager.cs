@@ -162,9 +162,9 @@ namespace Pharmacy.Presentation
                 if (Application.Current != null && Application.Current.MainWindow != null)
                 {
                     Application.Current.MainWindow.Hide();
+                    WindowResult = true;
                 }
-                // WindowResult stays false even after a successful hide, so HideMainWindow always
-                // returns false.
+                // WindowResult is true only when the main window was actually hidden.
                 WindowClose = true;
             }
             catch (Exception)
