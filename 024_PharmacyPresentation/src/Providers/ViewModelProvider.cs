@@ -69,7 +69,10 @@ namespace Pharmacy.Presentation.Providers
                 // not yet initialized.
                 viewModel.Initialize();
 
-                _viewModels.TryAdd(cacheKey, viewModel);
+                if (_viewModels.TryAdd(cacheKey, viewModel))
+                {
+                    viewModel.Ended += ViewModelEnded;
+                }
 
                 // Returns the stored instance, so concurrent first callers share the same view
                 // model.
