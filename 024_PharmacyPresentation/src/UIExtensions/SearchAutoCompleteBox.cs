@@ -78,12 +78,11 @@ namespace Pharmacy.Presentation.UIExtensions
         #region FirstColumnMaxWidth dependency property
 
         /// <summary>
-        /// The registered name "FirstMaxWidth" differs from the CLR property name, so bindings that
-        /// use the path "FirstColumnMaxWidth" resolve through the CLR wrapper, not the registered
-        /// name.
+        /// The registered name matches the CLR property name, so bindings that use the path
+        /// "FirstColumnMaxWidth" resolve to the dependency property.
         /// </summary>
         public static readonly DependencyProperty FirstColumnMaxWidthProperty =
-            DependencyProperty.Register("FirstMaxWidth", typeof(int), typeof(SearchAutoCompleteBox),
+            DependencyProperty.Register("FirstColumnMaxWidth", typeof(int), typeof(SearchAutoCompleteBox),
                                          new PropertyMetadata(150));
 
         public int FirstColumnMaxWidth
@@ -230,7 +229,10 @@ namespace Pharmacy.Presentation.UIExtensions
                 // Unhook the old container first, or a search launched from it would still reach
                 // this box after the DataContext has moved on.
                 ResultContainer.LaunchSearch -= LaunchSearch;
+                ResultContainer.Closed -= ResultContainerClosed;
+                ResultContainer.Opened -= ResultContainerOpened;
                 ResultContainer.ResetAllBinding();
+                Children.Remove(ResultContainer);
             }
 
             // ResultDataGridMaxHeight and ResultDataGridSimpleStyled are plain properties read
