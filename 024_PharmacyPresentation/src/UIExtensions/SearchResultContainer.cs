@@ -82,7 +82,7 @@ namespace Pharmacy.Presentation.UIExtensions
 
             if (Level == 2)
             {
-                DataGridColumn firstColumn = InternalSearchResultDataGrid.Columns[1];
+                DataGridColumn firstColumn = InternalSearchResultDataGrid.Columns.FirstOrDefault();
                 if (firstColumn != null)
                     firstColumn.MaxWidth = FirstColumnMaxWidth;
 
