@@ -187,6 +187,7 @@ namespace Pharmacy.Presentation.ViewModel
 				{
 					// The pop-up closes only after the user dismisses the offline message.
 					IsLoadingUrl = false;
+					_responseCallback?.Invoke(SmartPopupResponseExtensions.CancelledResponse<PatientPaymentCardDataContract>());
 					ClosePopup();
 				}
 			};
