@@ -262,7 +262,7 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     FileInfo = fileInfo,
                     Image = fileInfo.RetrieveImage(),
-                    CanDeleteImage = true
+                    CanDeleteImage = !_manualAddingDisabled
                 };
                 if (addingMode)
                 {
