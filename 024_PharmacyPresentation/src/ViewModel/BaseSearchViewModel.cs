@@ -179,7 +179,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // it is in the list, so with the default item added, Count counts one more than
                 // the results.
                 return SearchResults != null
-                       && SearchResults.Count < TotalResultCount;
+                       && SearchResults.Count - (DefaultItem != null ? 1 : 0) < TotalResultCount;
             }
         }
 
