@@ -362,7 +362,7 @@ namespace Pharmacy.Presentation.ViewModel
 						hasRemoveCommunicationResponseCode = codes.RemoveAll(i => listNotToPrint.Any(j => j == i.Code)) != 0;
 						if (codes.Any())
 						{
-							responseCodes.AddRange(communicationResponse.CommunicationResponseCodes);
+							responseCodes.AddRange(codes);
 						}
 					}
 				}
