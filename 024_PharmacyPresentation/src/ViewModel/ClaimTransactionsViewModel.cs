@@ -740,11 +740,11 @@ namespace Pharmacy.Presentation.ViewModel
 					// For these two insurers a compound is claimed only when the matching compound
 					// flag allows it; anything else is claimed when the pack is covered. An
 					// inactive card always blocks claiming.
-					if (PatientCard.ThirdPartyUniqueId == ConstantUniqueIds.OdbThirdPartyUniqueId)
+					if (PatientCard?.ThirdPartyUniqueId == ConstantUniqueIds.OdbThirdPartyUniqueId)
 					{
 						result = ((IsCompound && CanClaimCompoundForOdb) || (!IsCompound && IsPackCovered)) && !IsCardInactive;
 					}
-					else if (PatientCard.ThirdPartyUniqueId == ConstantUniqueIds.AbBlueCrossThirdPartyUniqueId)
+					else if (PatientCard?.ThirdPartyUniqueId == ConstantUniqueIds.AbBlueCrossThirdPartyUniqueId)
 					{
 						result = ((IsCompound && CanClaimCompoundForAbc) || (!IsCompound && IsPackCovered)) && !IsCardInactive;
 					}
