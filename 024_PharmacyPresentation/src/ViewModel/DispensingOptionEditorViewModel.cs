@@ -369,10 +369,11 @@ namespace Pharmacy.Presentation.ViewModel
 		[ValidationErrorHandling]
 		public virtual void DoSave()
 		{
-			// A save with editing disabled still runs the cancel path first, then carries on.
+			// A save with editing disabled runs the cancel path instead and stops there.
 			if (!IsEditionEnabled)
 			{
 				DoCancel();
+				return;
 			}
 
 			// Pending note edits are flushed into the note grid before its details are copied into
