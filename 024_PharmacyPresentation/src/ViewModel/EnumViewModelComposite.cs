@@ -5,7 +5,7 @@ using System.Windows.Data;
 namespace Pharmacy.Presentation.ViewModel
 {
     /// <summary>
-    /// The dictionary is static, so every new instance wipes the lists registered by all the
+    /// The dictionary is static, so every instance shares the lists registered by all the
     /// others.
     /// </summary>
     public class EnumViewModelComposite<T1>
@@ -14,7 +14,10 @@ namespace Pharmacy.Presentation.ViewModel
 
         public EnumViewModelComposite()
         {
-            _viewModelLists = new Dictionary<T1, List<EnumViewModel<System.Enum>>>();
+            if (_viewModelLists == null)
+            {
+                _viewModelLists = new Dictionary<T1, List<EnumViewModel<System.Enum>>>();
+            }
         }
 
         /// <summary>
