@@ -359,9 +359,10 @@ namespace Pharmacy.Presentation.ViewModel
             SelectedEstablishmentType = Guid.Empty;
             Address = string.Empty;
             City = string.Empty;
-            // Province is set on the contract directly, skipping the Province setter, so no change
-            // notification is raised for it here.
+            // Province is set on the contract directly, skipping the Province setter, so its change
+            // notification is raised here.
             CurrentBinding.Province = ViewModelFactory.ApplicationContext.ActiveProvince;
+            RaisePropertyChanged(() => Province);
             PostalCode = string.Empty;
             Phone = string.Empty;
             Fax = string.Empty;
