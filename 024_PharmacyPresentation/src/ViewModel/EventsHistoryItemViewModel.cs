@@ -98,6 +98,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // is present; a supervisor name on any other reference type stays hidden.
                 return ((ReferenceType == ReferenceType.Medication || ReferenceType == ReferenceType.CareSheet || ReferenceType == ReferenceType.CareSheetTask || ReferenceType == ReferenceType.ChartNote) && !string.IsNullOrEmpty(SupervisorName)); 
             }
+            private set { }
         }
 
 
@@ -162,8 +163,10 @@ namespace Pharmacy.Presentation.ViewModel
         {
             // A child container is created for each item, so _eventManager is resolved from it
             // rather than from the root container directly.
-            var unityContainer = ServiceLocator.Current.GetInstance<IUnityContainer>().CreateChildContainer();
-            _eventManager = unityContainer.Resolve<IEventManager>();
+            using (var unityContainer = ServiceLocator.Current.GetInstance<IUnityContainer>().CreateChildContainer())
+            {
+                _eventManager = unityContainer.Resolve<IEventManager>();
+            }
             EventUniqueId = eventsHistoryDataContract.UniqueId;
 
             // A null detail contract leaves LabelType null, which makes Label null and
