@@ -90,6 +90,8 @@ namespace Pharmacy.Presentation.ViewModel
             TotalWorkflowCount = 0;
             CompletedCount = 0;
             IncompleteCount = 0;
+            FailedCount = 0;
+            NeedsUserInputCount = 0;
             _processCompletedOnce = false;
         }
 
@@ -346,7 +348,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                return FailedCount + NeedsUserInputCount >= 0;
+                return FailedCount + NeedsUserInputCount > 0;
             }
         }
 
