@@ -129,11 +129,20 @@ namespace Pharmacy.Presentation.ViewModel
                 // dirty, so the flags are cleared only after the new text is in place. Otherwise
                 // every freshly loaded row would show as changed.
                 base.Binding = value;
-                Note = Binding.Text;
+                Note = value != null ? value.Text : null;
                 ClearDirtyFlags();
-                // Raises the change for Note only; Date, Username, IsExternal, IsPrivate and the
-                // tooltip values read the binding directly and get no notification here.
+                // RefreshDataModel raises the change for Note; Date, Username, IsExternal, IsPrivate
+                // and the tooltip values read the binding directly and are raised here as well.
                 RefreshDataModel();
+                if (value != null)
+                {
+                    RaisePropertyChanged(() => Date);
+                    RaisePropertyChanged(() => Username);
+                    RaisePropertyChanged(() => IsExternal);
+                    RaisePropertyChanged(() => IsPrivate);
+                    RaisePropertyChanged(() => CreatorValue);
+                    RaisePropertyChanged(() => LastUpdateValue);
+                }
             }
         }
         #endregion
