@@ -231,7 +231,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // Produces e.g. "Jane Doe 2024-03-05" using the current culture's short date. It
                 // is empty when there is no note, the date is unset (DateTime.MinValue) or there
                 // are no details.
-                return Note != null && !Note.ModificationDate.Equals(DateTime.MinValue) && Note.NoteDetails.Any() ? string.Format("{0} {1:d}", Username, Note.ModificationDate.ToLocalTime()) : string.Empty;
+                return Note != null && !Note.ModificationDate.Equals(DateTime.MinValue) && Note.NoteDetails != null && Note.NoteDetails.Any() ? string.Format("{0} {1:d}", Username, Note.ModificationDate.ToLocalTime()) : string.Empty;
             }
         }
 
