@@ -122,8 +122,12 @@ namespace Pharmacy.Presentation.ViewModel
                     return string.Empty;
                 }
 
-                // This dereferences ParentWorkFlow without a check, so it must be set before
-                // DisplayName is read.
+                // Without a parent workflow there is no name to look up.
+                if (ParentWorkFlow == null)
+                {
+                    return null;
+                }
+
                 var workflowName = ParentWorkFlow.GetWorkflowName(WorkflowTypeOverride ?? ParentWorkFlow.WorkflowType);
 
                 if (string.IsNullOrEmpty(workflowName))
