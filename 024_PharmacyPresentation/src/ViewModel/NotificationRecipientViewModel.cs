@@ -57,10 +57,10 @@ namespace Pharmacy.Presentation.ViewModel
 		                                                    !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.PatientPortalPharmacyLink);
 
         /// <summary>
-        /// Uses _patient without a null check, so it is only safe to read after LoadData has set a
-        /// patient.
+        /// False when no patient has been set by LoadData.
         /// </summary>
         public bool IsPatientPortalNotificationPreferencesInformationVisible => !IsInactivalnoTrocyLinkWarningVisible &&
+                                                                                _patient != null &&
                                                                                 !_patient.CanCustomizeNotifications();
         #endregion
 
@@ -276,8 +276,10 @@ namespace Pharmacy.Presentation.ViewModel
 		public bool CanSaveEmailToPatientFile()
 		{
 			// Offered only while the patient has no e-mail on file and no row is already marked to
-			// save an e-mail. This keeps the patient file to a single personal e-mail.
-			return 	!_patient.HasEmail(false) && 
+			// save an e-mail. This keeps the patient file to a single personal e-mail. Without a
+			// patient there is no file to save to.
+			return 	_patient != null &&
+                    !_patient.HasEmail(false) && 
                     !NotificationRecipientList.Any(nr => 
 					nr.NotificationRecipientTypeSaveToPatientFile != NotificationRecipientTypeSaveToPatientFile.DoNotSave && 
 					nr.NotificationRecipientType == NotificationRecipientType.Email);
