@@ -48,7 +48,7 @@ namespace Pharmacy.Presentation.ViewModel
                 CurrentWindow.Close();
         }
 
-        public void Dispose()
+        protected override void DisposeAdditionalComponents()
         {
             // The web control is disposed once and cleared so a second Dispose call skips it.
             if (EoWebBrowser != null)
@@ -56,8 +56,6 @@ namespace Pharmacy.Presentation.ViewModel
                 EoWebBrowser.Dispose();
                 EoWebBrowser = null;
             }
-
-            base.Dispose();
         }
 
         // ApplicationLock: Close Ordering Portal
