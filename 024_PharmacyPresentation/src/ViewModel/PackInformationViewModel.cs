@@ -88,6 +88,7 @@ namespace Pharmacy.Presentation.ViewModel
 
             //New pack, all values reader as empty
             SelectedUnitDescription = null;
+            AdditionalDescription = null;
             // All fields are cleared before the defaults are applied, so a value from an earlier
             // pack never carries over when a default is missing.
             PackQuantity = null;
@@ -145,8 +146,8 @@ namespace Pharmacy.Presentation.ViewModel
             Guid packUniqueId = Guid.Empty;
 
             // The shared Inventory and PackConfiguration objects are attached to the pack, so
-            // setting the supplier and markup below also changes the defaults kept by this view
-            // model.
+            // the supplier and markup set below are put back to the defaults once the pack is
+            // sent.
             packMeta.Pack = new PackDataContract
             {
                 UniqueId = packUniqueId,
@@ -158,6 +159,8 @@ namespace Pharmacy.Presentation.ViewModel
                 Description = new StringDataContract(SoftwareLanguageDictionary.ConvertToSoftwareLanguage(CultureInfo.CurrentUICulture), AdditionalDescription)
             };
 
+            var defaultInventorySupplier = Inventory.Supplier;
+            var defaultPackMarkup = PackConfiguration.Markup;
             //If no supplier is selected the contructor create a default one (in this case the unique id is empty).
             packMeta.Pack.Inventory.Supplier = SelectedSupplier == null ? new SupplierDataContract() : ProductControllerFactory.ReadSupplier(SelectedSupplier.Value);
             // Markup overwrites the configuration value, including with null when the user cleared
@@ -245,6 +248,11 @@ namespace Pharmacy.Presentation.ViewModel
                 // Any other failure sets a general error but still returns packUniqueId. That is
                 // empty if the pack was not created, or the new id if only a price failed.
                 ErrorMessage = PackInformationViewModelResources.PackCreationError;
+            }
+            finally
+            {
+                Inventory.Supplier = defaultInventorySupplier;
+                PackConfiguration.Markup = defaultPackMarkup;
             }
 
             return packUniqueId;
