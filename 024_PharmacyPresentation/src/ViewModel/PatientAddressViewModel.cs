@@ -411,7 +411,7 @@ namespace Pharmacy.Presentation.ViewModel
       {
         var bindingCopy = CurrentBinding;
         var currentProvince = bindingCopy?.Province;
-        if (currentProvince == null && bindingCopy.ProvinceName == null) //if current Province is null
+        if (currentProvince == null && bindingCopy != null && bindingCopy.ProvinceName == null) //if current Province is null
         {
           var countryCopy = GetDefaultCountry();
           var countrySelectedCopy = SelectedCountry;
