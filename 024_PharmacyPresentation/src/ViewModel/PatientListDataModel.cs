@@ -135,9 +135,12 @@ namespace Pharmacy.Presentation.ViewModel
             if (contactInfo == null)
                 return null;
 
-            // The first phone entry must hold digits only, or long.Parse throws. Example:
+            // A first phone entry that is not digits only is shown as entered. Example:
             // 5145551234 becomes "514 555-1234".
-            return string.Format("{0:### ###-####}", long.Parse(contactInfo.Entry.TypeValue));
+            long number;
+            if (!long.TryParse(contactInfo.Entry.TypeValue, out number))
+                return contactInfo.Entry.TypeValue;
+            return string.Format("{0:### ###-####}", number);
         }
         
         private static string FormatAge(DateTime? birthdate)

@@ -83,9 +83,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     ContactInfoDataContract phone = UpdateFamilyCoverage.ContactInfoCollection.FirstOrDefault(ci => ci != null && (ci.Entry != null && ci.Entry.Category == CategoryContactInfo.Phone));
                     if (phone == null || phone.Entry == null || phone.Entry.TypeValue == null)
                         return null;
-                    // The stored value must be all digits or long.Parse throws; a ten-digit value
-                    // 5145551234 displays as "514 555-1234".
-                    return string.Format("{0:### ###-####}", long.Parse(phone.Entry.TypeValue));
+                    // A stored value that is not digits only is shown as entered; a ten-digit
+                    // value 5145551234 displays as "514 555-1234".
+                    long number;
+                    if (!long.TryParse(phone.Entry.TypeValue, out number))
+                        return phone.Entry.TypeValue;
+                    return string.Format("{0:### ###-####}", number);
                 }
                 return null;
             }
