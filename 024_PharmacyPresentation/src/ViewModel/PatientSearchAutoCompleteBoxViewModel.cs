@@ -99,7 +99,10 @@ namespace Pharmacy.Presentation.ViewModel
                 Status = (byte)Pharmacy.DataContract.Common.RecordStatus.Active,
                 Keywords = SearchString,
                 PageSize = PageSize,
-                PageNumber = pageNumber
+                PageNumber = pageNumber,
+                ExcludedPatients = ViewModelFactory.ApplicationContext.ActivePatient == null
+                    ? null
+                    : new[] { ViewModelFactory.ApplicationContext.ActivePatient.UniqueId }
             };
 
             // In recent-patient mode, GetPreLoadedPatients is reused. It returns nothing after
