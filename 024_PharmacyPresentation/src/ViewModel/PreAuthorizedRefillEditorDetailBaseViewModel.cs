@@ -22,8 +22,8 @@ using CommonResources = Pharmacy.Presentation.Resources;
     {
         protected PreAuthorizedRefillInfoItemDataContract _preAuthorizedRefillInfoItem;
         /// <summary>
-        /// Snapshot of QtyFilled from construction. The QtyFilled setter writes the item, not this
-        /// field, so the getter keeps returning the snapshot unless a derived class changes it.
+        /// QtyFilled from construction. The QtyFilled setter writes both the item and this field,
+        /// so the getter returns the latest edited value.
         /// </summary>
         protected decimal _qtyFilled;
         private bool _otherRxFromProfile;
@@ -141,6 +141,7 @@ using CommonResources = Pharmacy.Presentation.Resources;
             set
             {
                 _preAuthorizedRefillInfoItem.QtyFilled = value;
+                _qtyFilled = value;
                 RaisePropertiesChanged();
             }
         }
@@ -197,9 +198,10 @@ using CommonResources = Pharmacy.Presentation.Resources;
                 if (_preAuthorizedRefillInfoItem.OnHand != value)
                 {
                     _preAuthorizedRefillInfoItem.OnHand = value;
-                    // A change to on-hand stock recalculates the refill quantity only. Days supply
-                    // is not recalculated here, unlike in the RefillQuantity setter.
+                    // A change to on-hand stock recalculates the refill quantity, and then the days
+                    // supply, as in the RefillQuantity setter.
                     _preAuthorizedRefillInfoItem.RefillQuantity = _preAuthorizedRefillInfoItem.CalculateRefillQuantity();
+                    _preAuthorizedRefillInfoItem.RefillDaysSupply = _preAuthorizedRefillInfoItem.CalculateRefillDaysSupply();
                     RaisePropertiesChanged();
                 }
             }
