@@ -826,7 +826,7 @@ namespace Pharmacy.Presentation.ViewModel
 			// Create Workflow object
 			WorkflowPreAuthorizedRefillsDataContract preAuthorizedRefills = new WorkflowPreAuthorizedRefillsDataContract()
 			{
-				Action = PreAuthorizedRefillAction.Delete,
+				Action = PreAuthorizedRefillAction.Create,
 				PatientUniqueId = _additionalData.Patient.UniqueId,
 				NewRefills = AddedPrescriptions.
 					Where(i => i.StartMode == PreAuthorizedRefillStartMode.Now).
