@@ -75,6 +75,8 @@ namespace Pharmacy.Presentation.ViewModel
 
             PreAuthorizedRefillCollection = new ObservableConcurrentCollection<PreAuthorizedRefillListItemViewModel>();
 
+            InitializeData();
+
             // Opening the refill smart popup reloads from the server; closing it clears the rows
             // and resets the filter to its defaults, so the next opening starts clean.
             EventManager.Subscribe<ShowShellRibbonMenuSmartPopupEvent>(e =>
