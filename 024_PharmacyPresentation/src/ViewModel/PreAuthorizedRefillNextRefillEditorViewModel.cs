@@ -363,12 +363,12 @@ namespace Pharmacy.Presentation.ViewModel
             // Si hay que establecer la configuración del AR, tienen que estarlo
             if (!UsePatientDefaultServicePreferences)
             {
-                if (SelectedDeliveryRouteType.Value == null)
+                if (SelectedDeliveryRouteType?.Value == null)
                 {
                     return false;
                 }
 
-                if (SelectedPrePayMode.Value == null)
+                if (SelectedPrePayMode?.Value == null)
                 {
                     return false;
                 }
