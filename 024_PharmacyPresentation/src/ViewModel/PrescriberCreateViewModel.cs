@@ -35,6 +35,7 @@ namespace Pharmacy.Presentation.ViewModel
         private readonly Lazy<IPrescriberSearchController> _controller;
         private System.Action _saveCallback;
         private System.Action _cancelCallback;
+        private bool _healthProfessionalCreated;
 
         private readonly DelegateCommand _cancelCommand;
         private readonly DelegateCommand _saveCommand;
@@ -63,6 +64,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Runs before CurrentBinding is replaced, so these writes go to the binding from the
             // previous prompt, not to the new one.
             ClearFields();
+            _healthProfessionalCreated = false;
             _saveCallback = saveCallback;
             _cancelCallback = cancelCallback;
 
@@ -163,9 +165,13 @@ namespace Pharmacy.Presentation.ViewModel
                 // active.
                 CurrentBinding.HealthProfessional.Active = true;
 
-                var newHealthProfessional = Controller.CreateHealthProfessional(CurrentBinding.HealthProfessional);
-                CurrentBinding.HealthProfessional.UniqueId = newHealthProfessional.UniqueId;
-                var healthProfessionalId = newHealthProfessional.UniqueId;
+                if (!_healthProfessionalCreated)
+                {
+                    var newHealthProfessional = Controller.CreateHealthProfessional(CurrentBinding.HealthProfessional);
+                    CurrentBinding.HealthProfessional.UniqueId = newHealthProfessional.UniqueId;
+                    _healthProfessionalCreated = true;
+                }
+                var healthProfessionalId = CurrentBinding.HealthProfessional.UniqueId;
                 // The licence record is written only when the text is non-empty. A null or empty
                 // value creates the prescriber alone.
                 if (CurrentBinding.HealthProfessionalDisLicense != null && !string.IsNullOrEmpty(CurrentBinding.HealthProfessionalDisLicense))
@@ -389,8 +395,8 @@ namespace Pharmacy.Presentation.ViewModel
             set
             {
                 // Guid.Empty leaves the stored type unchanged but still raises the change and
-                // save-state notifications. Only UniqueId is replaced on an existing type object;
-                // its other fields keep their values.
+                // save-state notifications. On an existing type object, UniqueId and the standard
+                // type from the loaded list are replaced; its other fields keep their values.
                 if (value != Guid.Empty)
                 {
                     if (HealthProfessionalBinding.ProfessionalType == null)
@@ -403,6 +409,12 @@ namespace Pharmacy.Presentation.ViewModel
                     else
                     {
                         CurrentBinding.HealthProfessional.ProfessionalType.UniqueId = value;
+                        var selectedType = ProfessionalTypeItems != null
+                            ? ProfessionalTypeItems.FirstOrDefault(item => item.UniqueId == value) : null;
+                        if (selectedType != null)
+                        {
+                            CurrentBinding.HealthProfessional.ProfessionalType.StandardProfessionalType = selectedType.StandardProfessionalType;
+                        }
                     }
                     // The claim mask depends on the selected type, so the view must re-read it.
                     RaisePropertyChanged(() => ClaimLicenseInputMask);
