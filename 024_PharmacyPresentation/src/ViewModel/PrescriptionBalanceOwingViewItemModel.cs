@@ -617,6 +617,7 @@ namespace Pharmacy.Presentation.ViewModel
                 Binding.MedicationStrength = _product?.SearchProductResult?.ProductStrength;
                 Binding.MedicationForm = _product?.SearchProductResult?.FormName;
                 Binding.ProductUniqueId = _product?.SearchProductResult?.ProductUniqueId;
+                Binding.PackSizeQuantity = _product?.SearchProductResult?.PackSizeQuantity;
                 RaisePropertyChanged(() => Product);
             }
         }
