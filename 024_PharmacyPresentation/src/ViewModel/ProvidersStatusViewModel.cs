@@ -100,7 +100,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // A recovery time that is already past is treated like no expected return, so the
                 // user never sees a return time in the past.
                 if (externalProviderStatus.ExpectedRecoveryDateTime != null &&
-                    externalProviderStatus.ExpectedRecoveryDateTime > DateTime.Now)
+                    externalProviderStatus.ExpectedRecoveryDateTime.Value.ToLocalTime() > DateTime.Now)
                 {
                     DateTime date = externalProviderStatus.ExpectedRecoveryDateTime.Value;
                     date = date.ToLocalTime();
