@@ -169,7 +169,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
             // The preselection happens only if the type list arrived first. Otherwise no type is
             // preselected. FirstOrDefault leaves it null when the tenant's type was filtered out
             // of the list.
-            if (EstablishmentTypes != null)
+            if (EstablishmentTypes != null && WorkStationTenant != null && WorkStationTenant.Establishment != null)
             {
                 SelectedEstablishmentType = EstablishmentTypes.FirstOrDefault(s => s.UniqueId == WorkStationTenant.Establishment.EstablishmentType.UniqueId);
             }
@@ -591,10 +591,10 @@ namespace Pharmacy.Presentation.ViewModel.QC
                     if (WorkStationTenant.Establishment.EstablishmentThirdParty == null)
                     {
                         WorkStationTenant.Establishment.EstablishmentThirdParty = DisSearchMatchLocationController.ReadEstablishmentThirdParty(WorkStationTenant.Establishment, ViewModelFactory.ApplicationContext.ActiveProvince);
-                        if (WorkStationTenant.Establishment.EstablishmentThirdParty != null)
-                        {
-                            DisSearchMatchLocationController.DeleteEstablishmentThirdParty(WorkStationTenant.Establishment);
-                        }
+                    }
+                    if (WorkStationTenant.Establishment.EstablishmentThirdParty != null)
+                    {
+                        DisSearchMatchLocationController.DeleteEstablishmentThirdParty(WorkStationTenant.Establishment);
                     }
                     // Update the pharmacy with info of the select pharmacy.
                     if (WorkStationTenant.Establishment.EstablishmentThirdParty == null)
@@ -668,9 +668,13 @@ namespace Pharmacy.Presentation.ViewModel.QC
 
                 if (detail != null)
                 {
-                    // When the detail lookup returns null, the fields keep the previously shown
-                    // location.
+                    // When the detail lookup returns null, the displayed fields keep the previously
+                    // shown location, but the kept detail is cleared.
                     LoadLocationDetail(detail);
+                }
+                else
+                {
+                    _locationDetail = null;
                 }
             }
 
