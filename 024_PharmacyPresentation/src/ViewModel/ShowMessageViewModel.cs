@@ -89,6 +89,10 @@ namespace Pharmacy.Presentation.ViewModel
 
                     }));
             }
+            else
+            {
+                ButtonList = null;
+            }
 
             // The fixed button flags, the texts and ButtonList all come from the new data, so all
             // of them are raised again.
