@@ -547,7 +547,7 @@ using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescri
                 {
                     // Subject example: insurance named "ABC" with consideration code "41" gives
                     // "ABC - 41". When the group is neither known type the subject stays empty.
-                    subjectName = string.Format("{0} - {1}", thirdPartyViewModelData.Insurance.Name, result.Code);
+                    subjectName = string.Format("{0} - {1}", thirdPartyViewModelData.Insurance == null ? String.Empty : thirdPartyViewModelData.Insurance.Name, result.Code);
                 }
                 else if (nmsExternalModuleGroupViewModelData != null)
                 {
