@@ -320,6 +320,8 @@ namespace Pharmacy.Presentation.ViewModelService.Event
             // Writes the transmitter type name for each registered transmitter, one per line.
             var types = _registrations.Select(r => r.Value.TransmitterType).ToArray();
 
+            Directory.CreateDirectory("c:\\Temp");
+
             using (var writer = new System.IO.StreamWriter("c:\\Temp\\Subscriptions.txt"))
             {
                 foreach (var subscriptionType in types)
