@@ -19,7 +19,7 @@ namespace Pharmacy.Presentation.ViewModelService
             Global = 3
         };
 
-        private readonly Dictionary<Type, RegistrationType> _registrations = new Dictionary<Type, RegistrationType>();
+        private readonly Dictionary<Tuple<Type, string, string>, RegistrationType> _registrations = new Dictionary<Tuple<Type, string, string>, RegistrationType>();
 
         public bool Disposed { get; protected set; }
 
@@ -45,17 +45,18 @@ namespace Pharmacy.Presentation.ViewModelService
         {
             T resultType = null;
             RegistrationType registrationType;
-            // The registration kind is looked up once per type and then cached; the lock with a
+            // The registration kind is looked up once per type and context names and then cached; the lock with a
             // second check keeps two threads from adding the same key.
-            if(!_registrations.TryGetValue(typeof(T), out registrationType))
+            Tuple<Type, string, string> registrationKey = Tuple.Create(typeof(T), TypeIdentifier.GetIdentifier<T>(ApplicationContext.FastUserAccessMode), TypeIdentifier.GetIdentifier<T>(ApplicationContext.ActiveProvince));
+            if(!_registrations.TryGetValue(registrationKey, out registrationType))
             {
                 lock(_registrations)
                 {
-                    if (!_registrations.TryGetValue(typeof(T), out registrationType))
+                    if (!_registrations.TryGetValue(registrationKey, out registrationType))
                     {
                         // Priority: a fast-user-access named registration, then a province named
-                        // registration, then the default one. Only the kind is cached; the name is
-                        // recomputed from the current context on each call.
+                        // registration, then the default one. Only the kind is cached, keyed by the
+                        // current context names; the name is recomputed on each call.
                         if (ViewModelContainer.IsRegistered<T>(TypeIdentifier.GetIdentifier<T>(ApplicationContext.FastUserAccessMode)))
                         {
                             registrationType = RegistrationType.FastUserAccess;
@@ -72,7 +73,7 @@ namespace Pharmacy.Presentation.ViewModelService
                         {
                             registrationType = RegistrationType.None;
                         }
-                        _registrations.Add(typeof(T), registrationType);
+                        _registrations.Add(registrationKey, registrationType);
                     }
                 } 
             }
