@@ -40,8 +40,7 @@ namespace Pharmacy.Presentation.Views
 
         private void WebView_CertificateError(object sender, CertificateErrorEventArgs e)
         {
-            if ((int)e.ErrorCode == ERR_CERTIFICATE_TRANSPARENCY_REQUIRED ||
-                (int)e.ErrorCode == -200) // Chrome: net::ERR_CERT_COMMON_NAME_INVALID
+            if ((int)e.ErrorCode == ERR_CERTIFICATE_TRANSPARENCY_REQUIRED)
             {
                 // The server return bad certificate, but we trust this server,
                 // so we use E.Continue() to tell WebView to ignore the certificate
