@@ -128,7 +128,7 @@ namespace Pharmacy.Presentation.Views
             else
             {
                 // With no history, Back reloads the initial document instead.
-                this.EoBrowserClient.WebView.LoadUrlAsync(this.ViewModel.InitialDocumentText);
+                this.EoBrowserClient.WebView.LoadHtmlAsync(this.ViewModel.InitialDocumentText);
             }
         }
 
