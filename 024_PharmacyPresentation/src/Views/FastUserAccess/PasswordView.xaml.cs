@@ -18,8 +18,17 @@ namespace Pharmacy.Presentation.Views.FastUserAccess
 
         private void PasswordView_OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            var viewModel = (PasswordViewModel)DataContext;
-            viewModel.PropertyChanged += OnPropertyChanged;
+            var oldViewModel = e.OldValue as PasswordViewModel;
+            if (oldViewModel != null)
+            {
+                oldViewModel.PropertyChanged -= OnPropertyChanged;
+            }
+
+            var viewModel = e.NewValue as PasswordViewModel;
+            if (viewModel != null)
+            {
+                viewModel.PropertyChanged += OnPropertyChanged;
+            }
         }
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
