@@ -28,8 +28,16 @@ namespace Pharmacy.Presentation.Views.FastUserAccess
 
         private void PinView_OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            var viewModel = (PinViewModel)DataContext;
-            viewModel.PropertyChanged += OnPropertyChanged;
+            var oldViewModel = e.OldValue as PinViewModel;
+            if(oldViewModel != null)
+            {
+                oldViewModel.PropertyChanged -= OnPropertyChanged;
+            }
+            var viewModel = e.NewValue as PinViewModel;
+            if(viewModel != null)
+            {
+                viewModel.PropertyChanged += OnPropertyChanged;
+            }
         }
 
         private void SetFocus()
