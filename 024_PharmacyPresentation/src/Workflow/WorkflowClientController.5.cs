@@ -48,6 +48,7 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     ProcessUpdatePatientWorkflowEnd(workflowEnd);
                 }
+                RemoveSlaveWorkflow(workflowEnd.MasterWorkflowInstanceId, workflowEnd.WorkflowInstanceId);
                 return;
             }
 
