@@ -62,10 +62,14 @@ namespace Pharmacy.Presentation.Launcher.Controller
         {
             var pathFile = string.Empty;
 
-            // A missing package cache folder makes GetDirectories throw. Uninstall reports that as
-            // an Uninstall error and the install is skipped.
+            // A missing package cache folder means no previous setup, so an empty path is
+            // returned and the install still goes ahead.
             var di = new DirectoryInfo(directory);
             _callback(UpdateSteps.Search, null);
+            if (!di.Exists)
+            {
+                return pathFile;
+            }
             foreach (var dir in di.GetDirectories())
             {
                 // Only subfolders are searched, each one recursively, and the first match wins.
