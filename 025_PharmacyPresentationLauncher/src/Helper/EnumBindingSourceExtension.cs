@@ -49,7 +49,7 @@ namespace Pharmacy.Presentation.Launcher.Helper
             if (actualEnumType == _enumType)
                 return enumValues;
 
-            Array valuesWithEmpty = Array.CreateInstance(actualEnumType, enumValues.Length + 1);
+            Array valuesWithEmpty = Array.CreateInstance(typeof(object), enumValues.Length + 1);
             enumValues.CopyTo(valuesWithEmpty, 1);
             return valuesWithEmpty;
         }
