@@ -29,6 +29,8 @@ namespace Pharmacy.Presentation.Launcher.Helper {
             string directory = Path.GetDirectoryName(filePath);
             if (directory != null)
                 Directory.CreateDirectory(directory);
+            if (string.IsNullOrEmpty(file.Name))
+                return;
             switch (overwriteMethod) {
                 default:
                     return;
