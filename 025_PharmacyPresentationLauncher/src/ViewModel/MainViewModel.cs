@@ -692,6 +692,7 @@ namespace Pharmacy.Presentation.Launcher.ViewModel
                     else
                     {
                         RequestAdminRights();
+                        return;
                     }
                 }
 
