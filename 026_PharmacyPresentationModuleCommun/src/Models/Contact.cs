@@ -34,6 +34,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 if (_firstName != value)
                 {
                     _firstName = value;
+                    _firstNameUpperCase = null;
                     // Name, FullEmail and the upper-case caches derive from FirstName, so they are
                     // re-notified as well.
                     RaisePropertyChanged(() => FirstName);
@@ -53,6 +54,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 if (_lastName != value)
                 {
                     _lastName = value;
+                    _lastNameUpperCase = null;
                     RaisePropertyChanged(() => LastName);
                     RaisePropertyChanged(() => LastNameUpperCaseCache);
                     RaisePropertyChanged(() => Name);
@@ -110,6 +112,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 if (_email != value)
                 {
                     _email = value;
+                    _emailUpperCaseCache = null;
                     RaisePropertyChanged(() => Email);
                     RaisePropertyChanged(() => EmailUpperCaseCache);
                     RaisePropertyChanged(() => Name);
@@ -264,6 +267,7 @@ namespace Pharmacy.Presentation.Module.Communications.Models
                 if(_displayName != value)
                 {
                     _displayName = value;
+                    _nameUpperCase = null;
                     this.RaisePropertyChanged(() => DisplayName);
                     // Name prefers DisplayName, so it must be re-notified.
                     this.RaisePropertyChanged(() => Name);
