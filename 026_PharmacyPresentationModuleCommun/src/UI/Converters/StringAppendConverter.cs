@@ -73,8 +73,8 @@ namespace Pharmacy.Presentation.Module.Communications.UI.Converters
 
             // Every occurrence of the prefix and postfix is removed, not only the leading and
             // trailing ones.
-            o = o.Replace(localized, string.Empty);
-            o = o.Replace(Postfix, string.Empty);
+            o = string.IsNullOrEmpty(localized) ? o : o.Replace(localized, string.Empty);
+            o = string.IsNullOrEmpty(Postfix) ? o : o.Replace(Postfix, string.Empty);
             return o;
         }
     }
