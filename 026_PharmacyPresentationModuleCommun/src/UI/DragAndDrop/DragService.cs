@@ -314,7 +314,8 @@ namespace Pharmacy.Presentation.Module.Communications.UI.DragAndDrop
                 // the custom adorner...instead of the default one
                 // provided by WPF.
                 _dropSucceeded = false;
-                _draggedDataLocalContext = dragSource.GetDragData(dataContext);
+                object dragData = dragSource.GetDragData(dataContext);
+                _draggedDataLocalContext = dragData;
 
                 if (_currentDragRootWindow == null)
                 {
@@ -367,7 +368,7 @@ namespace Pharmacy.Presentation.Module.Communications.UI.DragAndDrop
 
                 if (_dropSucceeded != null)
                 {
-                    dragSource.DragEnded(_draggedDataLocalContext, _dropSucceeded.Value);
+                    dragSource.DragEnded(dragData, _dropSucceeded.Value);
                 }
                 _dropSucceeded = null;
             }
