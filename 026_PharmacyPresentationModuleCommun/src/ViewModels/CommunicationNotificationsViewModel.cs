@@ -73,6 +73,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
         private int _totalNotificationsCount;
         private int _currentPageIndex;
+        private int _notificationsReadVersion;
 
         #endregion
 
@@ -224,7 +225,16 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 // The loading state is switched off again by ReadNotificationsCallback once the
                 // controller returns.
                 IsLoading(true);
-                CommunicationNotificationsController.ReadCommunicationNotifications(CurrentReadCommunicationNotificationsCriteria, ReadNotificationsCallback);
+                var readVersion = _notificationsReadVersion;
+                CommunicationNotificationsController.ReadCommunicationNotifications(CurrentReadCommunicationNotificationsCriteria, result =>
+                {
+                    // A read issued before the grid was last cleared is dropped, so the next
+                    // pages of the current filters still accumulate.
+                    if (readVersion == _notificationsReadVersion)
+                    {
+                        ReadNotificationsCallback(result);
+                    }
+                });
             }
         }
 
@@ -240,6 +250,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 {
                     TotalNotificationsCount = 0;
                     CurrentPageIndex = 0;
+                    _notificationsReadVersion++;
 
                     Notifications.Clear();
                 }
