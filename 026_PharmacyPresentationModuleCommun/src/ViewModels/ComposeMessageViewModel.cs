@@ -790,7 +790,17 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 }, workflowDataContext);
             });
 
-            var thrd = new Thread(runCommand);
+            var thrd = new Thread(() =>
+            {
+                try
+                {
+                    runCommand();
+                }
+                catch (Exception exception)
+                {
+                    MessagingErrorViewModel.RefreshResponse(exception);
+                }
+            });
             thrd.SetApartmentState(ApartmentState.STA);
             thrd.Start();
 
@@ -1006,7 +1016,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 originalUid = WorkingMessage.Uid;
             }
 
-            if (DraftsFolder.Messages.Any())
+            if (DraftsFolder != null && DraftsFolder.Messages.Any())
             {
                 // This only predicts the next uid from the local list. If the server assigns a
                 // different uid, the lookup below returns nothing and the handler never adopts a
@@ -1055,7 +1065,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
         private bool UpdatingExistingDraftMessage(long originalUid)
         {
-            return DraftsFolder.Messages.Any(msg => msg.Uid == originalUid);
+            return DraftsFolder != null && DraftsFolder.Messages.Any(msg => msg.Uid == originalUid);
         }
         #endregion SavedraftCommand
 
