@@ -92,7 +92,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             CloseAddressBookCommand = new DelegateCommand(CloseAddressBookCommandExecute);
             AddContactCommand = new DelegateCommand<bool?>(AddContactCommandExecute, AddContactCommandCanExecute);
             NewPersonalContactCommand = new DelegateCommand(NewPersonalContactCommandExecute);
-            LaunchSearch = new DelegateCommand(() => OnLaunchSearch(true, true));
+            LaunchSearch = new DelegateCommand(() => OnLaunchSearch(false, true));
             // The fax preference arrives by event, so it can change while results are shown; the
             // setter pushes it into every loaded item.
             EventManager.Subscribe<AddressBookSetFaxContactPreferenceEvent>(b => { IsLookingForFaxContact = b.IsLookingForFaxContact; });
