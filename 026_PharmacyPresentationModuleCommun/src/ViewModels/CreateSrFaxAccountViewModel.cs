@@ -75,6 +75,10 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             {
                 FaxConfigurationErrorMessage = Resources.CreateSrFaxAccountViewModel.FaxAccountActivationError;
             }
+            else if (_faxConfigurationErrorMessage == Resources.CreateSrFaxAccountViewModel.FaxAccountActivationError)
+            {
+                FaxConfigurationErrorMessage = null;
+            }
 
             // FaxType is switched to SrFax only when there is no error message and no bad-login
             // flag. An error message set earlier, such as the missing fax number one, also blocks
