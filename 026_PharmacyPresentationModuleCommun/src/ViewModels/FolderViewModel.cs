@@ -1103,7 +1103,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         if (originalMessageIds[i] == messageIds.First())
                             ind = i >= count ? count - 1 : i;
                     }
-                    Model.SelectedMessage = Model.FilteredMessages.ElementAt(ind != -1 ? ind : count);
+                    Model.SelectedMessage = Model.FilteredMessages.ElementAt(ind != -1 ? ind : count - 1);
                 }
                 else
                 {
