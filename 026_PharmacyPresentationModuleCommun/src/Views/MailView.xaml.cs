@@ -191,13 +191,24 @@ namespace Pharmacy.Presentation.Module.Communications.Views
 
             #endregion
 
+            private GridLength? _foldersColumnWidth;
+
             private void FoldersGridIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
             {
                 var isVisible = (bool) e.NewValue;
                 // Column 0 is declared 200 wide. Hiding the folders sets it to 0 so the list and
-                // viewer take the room. Showing them sets a fixed width equal to
-                // FoldersGrid.ActualWidth rather than the declared 200.
-                MessageRegionGrid.ColumnDefinitions[0].Width = new GridLength(isVisible ? FoldersGrid.ActualWidth : 0);
+                // viewer take the room. Showing them restores the width the column had before
+                // it was hidden.
+                var column = MessageRegionGrid.ColumnDefinitions[0];
+                if (!isVisible)
+                {
+                    _foldersColumnWidth = column.Width;
+                    column.Width = new GridLength(0);
+                }
+                else if (_foldersColumnWidth.HasValue)
+                {
+                    column.Width = _foldersColumnWidth.Value;
+                }
             }
 
             private void MessageList_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
