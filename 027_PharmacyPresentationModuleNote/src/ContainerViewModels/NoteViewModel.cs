@@ -3104,6 +3104,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     // workflow already holds that detail.
                     if (modifiedNote != null && modifiedNote.NoteDetails != null && modifiedNote.NoteDetails.Any() && modifiedNote.NoteDetails[0].UniqueId != Guid.Empty && FindCreateNoteWorkflowDataContext(modifiedNote.NoteDetails[0].UniqueId) != null)
                     {
+                        IsEditingOrDeleting = false;
                         return;
                     }
 
