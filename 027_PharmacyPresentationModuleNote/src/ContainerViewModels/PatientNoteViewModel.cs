@@ -488,6 +488,11 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                         {
                             PatientTaskItemController.GetPatientFollowUpsForAlert(uniqueId, taskItemCollection =>
                             {
+                                // Results for a patient who is no longer active are discarded.
+                                if (ViewModelFactory.ApplicationContext.ActivePatient?.UniqueId != uniqueId)
+                                {
+                                    return;
+                                }
                                 // Only alert care plans that are neither deleted nor closed are
                                 // kept. A null result becomes an empty list.
                                 var carePlanNoteCollection = carePlanNotes != null ? carePlanNotes
@@ -517,7 +522,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                                             {
                                                 if (medicalCondition.ItemCode != null && medicalCondition.ItemCode.UniqueId != Guid.Empty)
                                                 {
-                                                    var conditionCollection = medicalConditionCollection.FirstOrDefault(i => i.UniqueId == medicalCondition.ItemCode.UniqueId);
+                                                    var conditionCollection = medicalConditionCollection.FirstOrDefault(i => i != null && i.UniqueId == medicalCondition.ItemCode.UniqueId);
                                                     if (conditionCollection != null)
                                                     {
                                                         medicalCondition.Name = conditionCollection.Name.Current;
