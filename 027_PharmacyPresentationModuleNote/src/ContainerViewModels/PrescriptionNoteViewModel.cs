@@ -504,7 +504,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                     {
                         ReadExternalPrescriptionAndServiceNote(selection.ActivePatient.UniqueId, _disNumber);
                     }
-                    else if (CurrentPrescriptionService.IsOverTheCounter() && !string.IsNullOrEmpty(_txDisNumber))
+                    else if (CurrentPrescriptionService != null && CurrentPrescriptionService.IsOverTheCounter() && !string.IsNullOrEmpty(_txDisNumber))
                     {
                         ReadExternalPrescriptionAndServiceNote(selection.ActivePatient.UniqueId, _txDisNumber);
                     }
