@@ -258,9 +258,8 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			ClearBrowser(resetIsPatientSelected: false);
 			HasWarningLoaded = false;
 			SourceId = professionalServiceUniqueId;
-			// This depends on CurrentPrescriptionService, not on the service that was just
-			// selected.
-			IsPatientSelected = CurrentPrescriptionService != null;
+			// This depends on the professional service that was just selected.
+			IsPatientSelected = CurrentProfessionalService != null;
 			LastDateSync = null;
 			RaisePropertyChanged(() => Title);
 			RaisePropertyChanged(() => DisplayNotes);
