@@ -750,15 +750,15 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                 {
                     _isehr = value;
                     CheckMaxLenght();
-                    // An active warning keeps WarningEnabled as it is. Clearing EHR on a
-                    // non-private note locks the private checkbox.
+                    // An active warning keeps WarningEnabled as it is. On a non-private note the
+                    // private checkbox is enabled only while EHR is clear.
                     if (!_warning)
                     {
                         WarningEnabled = !_isehr;
                     }
-                    if (!this._isprivate && !_isehr)
+                    if (!this._isprivate)
                     {
-                        PrivateEnabled = false;
+                        PrivateEnabled = !_isehr;
                     }
                     RaisePropertyChanged(() => (IsEhr));
                     RaisePropertyChanged(() => SaveIsEnable);
@@ -975,14 +975,14 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
                 bool warningChange = Warning != CurrentNote.Warning;
                 bool ehrChange = IsEhr != CurrentNote.IsEHR;
                 bool privateChange = IsPrivate != CurrentNote.IsPrivate;
-                // An EHR note can never be saved from here: any IsEhr true disables save.
-                bool canSaveEHR = !IsEhr;
+                // An EHR note can be saved only when no EHR note already exists in the context.
+                bool canSaveEHR = !IsEhr || !EhrAlreadyExistInContext;
                 bool isDisOfNewfoundland = this.IsNewfoundlandAndLabradorDisActivated;
 
                 // Save needs a valid subject search and, when the Newfoundland and Labrador DIS is
                 // active, both a subject and non-blank plain text; elsewhere either one is enough.
-                // It also needs at least one change (or a new note or draft) and no EHR flag and
-                // no error.
+                // It also needs at least one change (or a new note or draft), no EHR conflict in
+                // the context and no error.
                 return (searchSubject && ((isDisOfNewfoundland && textNote && noteText) || (!isDisOfNewfoundland && (textNote || noteText))) && (noteSubject || IsNewNote || _isNoteDraft || noteChanges || noteTypeChanges || warningChange || ehrChange || privateChange) && canSaveEHR && !IsInError);
             }           
         }
