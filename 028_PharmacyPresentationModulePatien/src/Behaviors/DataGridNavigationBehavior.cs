@@ -21,9 +21,14 @@ namespace Pharmacy.Presentation.Module.Patient.Behaviors {
             base.OnAttached();
             AssociatedObject.PreviewKeyDown                                             += AssociatedObjectPreviewKeyDown;
             AssociatedObject.PreviewKeyUp                                               += AssociatedObjectPreviewKeyUp;
-            // This handler is never removed, so the subscription lasts as long as the grid does.
+            // This handler is removed in OnDetaching, so the subscription lasts only while the behavior is attached.
             TypeDescriptor.GetProperties(AssociatedObject)["ItemsSource"].AddValueChanged(AssociatedObject, ItemsSourceChanged);
             
+        }
+
+        protected override void OnDetaching() {
+            TypeDescriptor.GetProperties(AssociatedObject)["ItemsSource"].RemoveValueChanged(AssociatedObject, ItemsSourceChanged);
+            base.OnDetaching();
         }
 
         private void ItemsSourceChanged(object sender, EventArgs e) {
@@ -76,8 +81,9 @@ namespace Pharmacy.Presentation.Module.Patient.Behaviors {
             FilterTextBox.Focus();
             if (key != Key.Back) {
                 string character = e.Key==Key.Space?" ":key.ToString();
+                FilterTextBox.CaretIndex = FilterTextBox.Text.Length;
                 var textCompositionEventArgs = new TextCompositionEventArgs(Keyboard.PrimaryDevice,
-                                                                            new TextComposition(InputManager.Current, Keyboard.FocusedElement,FilterTextBox.Text +  character.ToLower()))
+                                                                            new TextComposition(InputManager.Current, Keyboard.FocusedElement, character.ToLower()))
                                                {
                                                    RoutedEvent = UIElement.TextInputEvent
                                                };
@@ -91,6 +97,7 @@ namespace Pharmacy.Presentation.Module.Patient.Behaviors {
                     return;
                 }
                 text = text.Substring(0, text.Length - 1);
+                FilterTextBox.Clear();
                 var textCompositionEventArgs = new TextCompositionEventArgs(Keyboard.PrimaryDevice, new TextComposition(InputManager.Current, Keyboard.FocusedElement, text)) {
                     RoutedEvent = UIElement.TextInputEvent
                 };
