@@ -296,6 +296,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         e.WorkflowDataContext.SetData(e.RequestName, e.RequestDataContract.DefaultValue);
                         IsDisSearchEnabled = false;
                         Visible = true;
+                        _disPatientSearchRequest = null;
                     },
                     CancelCallback = delegate (bool isCancelSelected)
                     {
@@ -319,6 +320,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         e.WorkflowDataContext.SetData(e.RequestName, e.RequestDataContract.DefaultValue);
                         IsDisSearchEnabled = false;
                         Visible = true;
+                        _disPatientSearchRequest = null;
                     },
                     CancelPatientWorkflowCallback = delegate
                     {
@@ -331,6 +333,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                         e.WorkflowDataContext.SetData(e.RequestName, e.RequestDataContract.DefaultValue);
                         IsDisSearchEnabled = false;
                         Visible = true;
+                        _disPatientSearchRequest = null;
                     }
                 });
             }
