@@ -647,11 +647,21 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             RaisePropertyChanged(() => ShowAllInformationText);
         }
 
+        private bool AnyDifferences()
+        {
+            return (_patientDifferences != null && _patientDifferences.Any())
+                || (_clinicalProblemDifferences != null && _clinicalProblemDifferences.Any())
+                || (_medicalConditionDifferences != null && _medicalConditionDifferences.Any())
+                || (_observationDifferences != null && _observationDifferences.Any())
+                || (_professionalServicesDifferences != null && _professionalServicesDifferences.Any())
+                || (_prescriptionsDifferences != null && _prescriptionsDifferences.Any())
+                || (_vaccinationDifferences != null && _vaccinationDifferences.Any());
+        }
+
         /// <summary>
         /// Pages call back with their differences. A null list keeps the earlier one, so a later
-        /// null does not clear them. The enabled state is recomputed from this category alone.
-        /// Whichever category reports last decides IsDisPerformSynchronizeEnabled, except that
-        /// clinical problems and medical conditions are combined.
+        /// null does not clear them. The enabled state is recomputed from every category reported
+        /// so far, so IsDisPerformSynchronizeEnabled stays on while any category has differences.
         /// </summary>
         public void OnPatientDifference(List<PatientCompare> data)
         {
@@ -660,10 +670,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _patientDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
             if (_patientDifferences != null)
             {
-                anyData = _patientDifferences.Any();
+                anyData = anyData || _patientDifferences.Any();
             }
             if (anyData && !IsProfileSynchronized)
             {
@@ -686,10 +696,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _clinicalProblemDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
             if (_medicalConditionDifferences != null)
             {
-                anyData = _medicalConditionDifferences.Any();
+                anyData = anyData || _medicalConditionDifferences.Any();
             }
             if (_clinicalProblemDifferences != null)
             {
@@ -713,10 +723,10 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _medicalConditionDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
             if (_clinicalProblemDifferences != null)
             {
-                anyData = _clinicalProblemDifferences.Any();
+                anyData = anyData || _clinicalProblemDifferences.Any();
             }
             if (_medicalConditionDifferences != null)
             {
@@ -738,7 +748,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             {
                 _observationDifferences = data;
             }
-            bool anyData = false;
+            bool anyData = AnyDifferences();
 
             if (_observationDifferences != null)
             {
@@ -762,7 +772,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _professionalServicesDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
 
             if (_professionalServicesDifferences != null)
             {
@@ -786,7 +796,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _prescriptionsDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
 
             if (_prescriptionsDifferences != null)
             {
@@ -810,7 +820,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _vaccinationDifferences = data;
             }
 
-            bool anyData = false;
+            bool anyData = AnyDifferences();
 
             if (_vaccinationDifferences != null)
             {
