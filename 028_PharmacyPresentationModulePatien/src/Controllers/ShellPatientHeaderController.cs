@@ -485,6 +485,7 @@ namespace Pharmacy.Presentation.Module.Patient.Controllers
                                     CdmMedicalConditionDataContract remoteCondition =
                                         remoteConditions.FirstOrDefault(
                                             i =>
+                                            i != null &&
                                             i.UniqueId ==
                                             activeMedicalCondition.ItemCode.UniqueId);
 
