@@ -1,13 +1,19 @@
 using System;
+using System.Collections.Generic;
+using Infrastructure.DataContract.CDM;
 using Pharmacy.DataContract.DIS.Compare;
 using Pharmacy.DataContract.Note;
 using Pharmacy.DataContract.Patient;
+using Pharmacy.DataContract.Prescription;
+using Pharmacy.DataContract.ProfessionalService;
 using Xunit;
+using ThirdPartySpecialConsiderationDataContract = Pharmacy.DataContract.Prescription.ThirdPartySpecialConsiderationDataContract;
 
 namespace Pharmacy.DataContract.Tests
 {
     /// <summary>
-    /// Copies, merges and comparisons of patient records, their notes and their DIS data.
+    /// Copies, merges and comparisons of patient records, their notes and their DIS data, and
+    /// copies of the task, prescription and calendar contracts.
     /// </summary>
     public class ContractCopyTests
     {
@@ -43,6 +49,130 @@ namespace Pharmacy.DataContract.Tests
         public void DisMedicalConditionComparer_TwoMissingConditionsAreEqual()
         {
             Assert.True(new DisMedicalConditionComparer().Compare(null, null));
+        }
+
+        /// <summary>
+        /// Copies of a dashboard task.
+        /// </summary>
+        [Fact]
+        public void TaskItemClone_KeepsTheCompoundFlagAndTheWorkOrderDueDate()
+        {
+            var dueDate = new DateTime(2024, 3, 15);
+            var task = new TaskItemDataContract { IsPrescriptionCompound = true, WorkOrderDueDate = dueDate };
+
+            var clone = (TaskItemDataContract)task.Clone();
+
+            Assert.True(clone.IsPrescriptionCompound);
+            Assert.Equal(dueDate, clone.WorkOrderDueDate);
+        }
+
+        /// <summary>
+        /// Copies of a prescription service's own data, as made for editing.
+        /// </summary>
+        [Fact]
+        public void PrescriptionServiceSpecificClone_KeepsThePackAndPricingOfTheService()
+        {
+            var prices = new[] { new PriceDataContract() };
+            var serviceType = new ListItemDataContract();
+            var service = new PrescriptionServiceSpecificDataContract { PackQuantity = 3m, PackUpc = "0123456789012", Prices = prices, ServiceType = serviceType };
+
+            var clone = (PrescriptionServiceSpecificDataContract)service.Clone();
+
+            Assert.Equal(3m, clone.PackQuantity);
+            Assert.Equal("0123456789012", clone.PackUpc);
+            Assert.Same(prices, clone.Prices);
+            Assert.Same(serviceType, clone.ServiceType);
+        }
+
+        /// <summary>
+        /// Copies of a prescription service summary.
+        /// </summary>
+        [Fact]
+        public void PrescriptionServiceSummaryClone_KeepsTheTransferOutOfTheFirstService()
+        {
+            var summary = new PrescriptionServiceSummaryDataContract { HasAnyTransferOutAndItsFirstService = true };
+
+            var clone = (PrescriptionServiceSummaryDataContract)summary.Clone();
+
+            Assert.True(clone.HasAnyTransferOutAndItsFirstService);
+        }
+
+        /// <summary>
+        /// Copies of a prescription handed over for conversion.
+        /// </summary>
+        [Fact]
+        public void PrescriptionForConversionClone_KeepsTheIdentityOfThePrescription()
+        {
+            var prescriptionUniqueId = Guid.NewGuid();
+            var conversion = new PrescriptionForConversionDataContract
+            {
+                Id = 1,
+                UniqueId = Guid.NewGuid(),
+                Prescription = new PrescriptionDataContract { Id = 42, UniqueId = prescriptionUniqueId },
+                PrescriptionServices = new List<PrescriptionServiceDataContract>(),
+                Transfers = new List<TransferDataContract>()
+            };
+
+            var clone = (PrescriptionForConversionDataContract)conversion.Clone();
+
+            Assert.Equal(42, clone.Prescription.Id);
+            Assert.Equal(prescriptionUniqueId, clone.Prescription.UniqueId);
+        }
+
+        /// <summary>
+        /// Copies of a dosing calendar, whose values point at the calendar's own columns and rows.
+        /// </summary>
+        [Fact]
+        public void HoaCalendarClone_PointsEveryValueAtTheCopiedColumnAndRow()
+        {
+            var morning = new HoaCalendarColumn { Hour = new TimeSpan(8, 0, 0) };
+            var evening = new HoaCalendarColumn { Hour = new TimeSpan(20, 0, 0) };
+            var day = new HoaCalendarRow { RowIndex = 0, CycleLength = 1 };
+            var calendar = new HoaCalendarDataContract
+            {
+                Columns = new HoaCalendarColumns { morning, evening },
+                Rows = new HoaCalendarRows { day },
+                Values = new HoaCalendarValues
+                {
+                    new HoaCalendarValue { Column = morning, Row = day, Value = 1 },
+                    new HoaCalendarValue { Column = evening, Row = day, Value = 2 },
+                    new HoaCalendarValue { Column = morning, Row = day, Value = 3 }
+                }
+            };
+
+            var clone = (HoaCalendarDataContract)calendar.Clone();
+
+            Assert.Same(clone.Columns[0], clone.Values[0].Column);
+            Assert.Same(clone.Columns[0], clone.Values[2].Column);
+            Assert.Same(clone.Rows[0], clone.Values[1].Row);
+            Assert.Same(clone.Rows[0], clone.Values[2].Row);
+            Assert.NotSame(morning, clone.Columns[0]);
+        }
+
+        /// <summary>
+        /// Copies of an insurer special consideration.
+        /// </summary>
+        [Fact]
+        public void ThirdPartySpecialConsiderationClone_KeepsTheInsuranceCard()
+        {
+            var cardUniqueId = Guid.NewGuid();
+
+            var clone = (ThirdPartySpecialConsiderationDataContract)new ThirdPartySpecialConsiderationDataContract { CardUniqueId = cardUniqueId }.Clone();
+
+            Assert.Equal(cardUniqueId, clone.CardUniqueId);
+        }
+
+        /// <summary>
+        /// Copies of a prescription service summary used by the vigilance services.
+        /// </summary>
+        [Fact]
+        public void VigilancePrescriptionServiceClone_KeepsTheStatusDateTime()
+        {
+            var statusDateTime = new DateTime(2024, 3, 5, 14, 30, 0, DateTimeKind.Utc);
+
+            var clone = (VigilancePrescriptionServiceDataContract)new VigilancePrescriptionServiceDataContract { RxStatusDateTime = statusDateTime }.Clone();
+
+            Assert.Equal(statusDateTime, clone.RxStatusDateTime);
         }
     }
 }

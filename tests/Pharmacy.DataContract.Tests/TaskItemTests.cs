@@ -27,5 +27,13 @@ namespace Pharmacy.DataContract.Tests
             Assert.False(dataEntry.HasPendingIdentityVerification());
             Assert.True(consent.HasPendingIdentityVerification());
         }
+
+        [Fact]
+        public void GetPatientFromTasks_OfNoCollection_IsNoPatient()
+        {
+            TaskItemCollectionDataContract tasks = null;
+
+            Assert.Null(tasks.GetPatientFromTasks(Infrastructure.DataContract.Enum.EnumCanadaProvince.None));
+        }
     }
 }
