@@ -173,5 +173,58 @@ namespace Pharmacy.Dispensing.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A send after the device went away (the link closed, nothing listening any more): each
+        /// reconnect is refused, the three retries are made and the failure is a
+        /// DispenserException.
+        /// </summary>
+        [Theory]
+        [InlineData("Parata")]
+        [InlineData("ScriptPro")]
+        [InlineData("FastFill")]
+        [InlineData("KirbyLester")]
+        public void SendToAGoneDevice_IsRetriedThenReportedAsDispenserException(string dispenser)
+        {
+            Action<int> connect;
+            Action disconnect;
+            Action send;
+            var messageId = Guid.NewGuid();
+            switch (dispenser)
+            {
+                case "Parata":
+                    var parata = new ParataMessenger();
+                    connect = port => parata.Connect("127.0.0.1", port);
+                    disconnect = parata.Disconnect;
+                    send = () => parata.Send(messageId, DispenserMessageType.FillRequest, "<ParataRds_Msg />");
+                    break;
+                case "ScriptPro":
+                    var scriptPro = new ScriptProMessenger();
+                    connect = port => scriptPro.Connect("127.0.0.1", port);
+                    disconnect = scriptPro.Disconnect;
+                    send = () => scriptPro.Send(messageId, DispenserMessageType.FillRequest, "<Message />");
+                    break;
+                case "FastFill":
+                    var fastFill = new FastFillMessenger();
+                    connect = port => fastFill.Connect("127.0.0.1", port);
+                    disconnect = fastFill.Disconnect;
+                    send = () => fastFill.Send(messageId, DispenserMessageType.FillRequest, "\u0002RX|\u0003");
+                    break;
+                default:
+                    var kirbyLester = new KirbyLesterKLSRMessenger();
+                    connect = port => kirbyLester.Connect("127.0.0.1", port);
+                    disconnect = kirbyLester.Disconnect;
+                    send = () => kirbyLester.Send(messageId, DispenserMessageType.FillRequest, "\u0002P|\u0003");
+                    break;
+            }
+
+            using (var device = new LoopbackDevice())
+            {
+                connect(device.Port);
+                disconnect();
+            }
+
+            Assert.Throws<DispenserException>(send);
+        }
     }
 }

@@ -40,24 +40,7 @@ namespace Pharmacy.FaxAgent.Tests
 
             using (var provider = new LoopbackFaxProvider(answers))
             {
-                var configurations = new Dictionary<Guid, string>
-                {
-                    { ConfigurationProperty.FaxType, "SrFax" },
-                    { ConfigurationProperty.SrFaxFaxUrl, provider.Url },
-                    { ConfigurationProperty.SrFaxFaxEmail, "fax@pharmacy.ca" },
-                    { ConfigurationProperty.SrFaxRetyNumber, "3" }
-                };
-                var cdm = new ServiceFake<IPharmacyCdmService>(new Dictionary<string, Func<object[], object>>
-                {
-                    { "ReadFaxDevice", a => new Response<DeviceDataContract>(FaxDevice(basePath)) },
-                    { "ReadEstablishment", a => new Response<EstablishmentDataContract>(new EstablishmentDataContract { Name = "Pharmacy", FaxNumber = "5145550000" }) },
-                    { "ReadConfiguration", a => new Response<ConfigurationDataContract>(new ConfigurationDataContract
-                        {
-                            Value = configurations.TryGetValue(((Request<ReadConfigurationDataContract>)a[0]).DataContract.UniqueId, out var value) ? value : null
-                        }) },
-                    { "ReadTenantThirdPartyConfigurationByThirdParty", a => new Response<TenantThirdPartyConfigurationDataContract>(
-                        new TenantThirdPartyConfigurationDataContract { AccountName = "account", Password = StrongPasswordEncrypter.Encrypt("secret") }) }
-                });
+                var cdm = CdmFake(basePath, provider.Url);
                 var pendingFaxes = new Queue<GetMessageResponse>(new[] { new GetMessageResponse { Message = PendingFax() } });
                 var messaging = new ServiceFake<IMessagingServiceSimpleClient>(new Dictionary<string, Func<object[], object>>
                 {
@@ -100,6 +83,67 @@ namespace Pharmacy.FaxAgent.Tests
                     manager.Terminate();
                 }
             }
+        }
+
+        /// <summary>
+        /// A status file left empty (a write cut short) counts as a failed try like a locked one:
+        /// it is dropped after its sixth poll instead of stopping the status loop at every poll.
+        /// </summary>
+        [Fact]
+        public void EmptyStatusFile_IsDroppedAfterItsLastTry()
+        {
+            var basePath = Path.Combine(Path.GetTempPath(), "faxagent-" + Guid.NewGuid().ToString("N"));
+            var statusFile = Path.Combine(basePath, "UpdatingStatus", "42.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(statusFile));
+            File.WriteAllText(statusFile, string.Empty);
+            var cdm = CdmFake(basePath, "http://127.0.0.1:1/");
+            var messaging = new ServiceFake<IMessagingServiceSimpleClient>(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetPendingMessages", a => new GetMessageResponse[0] }
+            });
+            GlobalContainer.Unity = new UnityContainer()
+                .RegisterInstance(cdm.Object)
+                .RegisterInstance(messaging.Object)
+                .RegisterInstance(new ServiceFake<IMessagingStreamService>(new Dictionary<string, Func<object[], object>>()).Object)
+                .RegisterInstance(new ServiceFake<IApplicationLogger>(new Dictionary<string, Func<object[], object>>()).Object);
+
+            var manager = new FaxOutManager { Credential = new Credentials { TenantId = 1, OwnerUid = Guid.NewGuid() } };
+            try
+            {
+                manager.Initialize();
+
+                Assert.True(SpinWait.SpinUntil(() => !File.Exists(statusFile), 30000));
+            }
+            finally
+            {
+                manager.Terminate();
+            }
+        }
+
+        /// <summary>
+        /// The configuration service: the fax device under basePath, the establishment, and the
+        /// SrFax settings with the provider at faxUrl.
+        /// </summary>
+        private static ServiceFake<IPharmacyCdmService> CdmFake(string basePath, string faxUrl)
+        {
+            var configurations = new Dictionary<Guid, string>
+            {
+                { ConfigurationProperty.FaxType, "SrFax" },
+                { ConfigurationProperty.SrFaxFaxUrl, faxUrl },
+                { ConfigurationProperty.SrFaxFaxEmail, "fax@pharmacy.ca" },
+                { ConfigurationProperty.SrFaxRetyNumber, "3" }
+            };
+            return new ServiceFake<IPharmacyCdmService>(new Dictionary<string, Func<object[], object>>
+            {
+                { "ReadFaxDevice", a => new Response<DeviceDataContract>(FaxDevice(basePath)) },
+                { "ReadEstablishment", a => new Response<EstablishmentDataContract>(new EstablishmentDataContract { Name = "Pharmacy", FaxNumber = "5145550000" }) },
+                { "ReadConfiguration", a => new Response<ConfigurationDataContract>(new ConfigurationDataContract
+                    {
+                        Value = configurations.TryGetValue(((Request<ReadConfigurationDataContract>)a[0]).DataContract.UniqueId, out var value) ? value : null
+                    }) },
+                { "ReadTenantThirdPartyConfigurationByThirdParty", a => new Response<TenantThirdPartyConfigurationDataContract>(
+                    new TenantThirdPartyConfigurationDataContract { AccountName = "account", Password = StrongPasswordEncrypter.Encrypt("secret") }) }
+            });
         }
 
         private static DeviceDataContract FaxDevice(string basePath)
