@@ -47,5 +47,30 @@ namespace Pharmacy.Presentation.Tests
                 Assert.Null(buffer.GetBuffer(session, out cursor));
             }
         }
+
+        [Fact]
+        public void KeysAndSpacesAreInsertedAtTheCursor()
+        {
+            using (var buffer = new KeysBuffer())
+            {
+                var session = Guid.NewGuid();
+                buffer.StartBuffering(session);
+                buffer.OnKeyDown("bc");
+                buffer.OnKeyPress(0x24); // home
+                buffer.OnKeyDown("a");
+                buffer.OnKeyPress(0x23); // end
+                buffer.OnKeyPress(0x20); // space
+                buffer.OnKeyDown("d");
+
+                int cursor;
+                Assert.Equal("abc d", buffer.GetBuffer(session, out cursor));
+                Assert.Equal(5, cursor);
+
+                buffer.OnKeyPress(0x08); // backspace removes "d"
+                buffer.OnKeyPress(0x08); // backspace removes the space
+                Assert.Equal("abc", buffer.GetBuffer(session, out cursor));
+                Assert.Equal(3, cursor);
+            }
+        }
     }
 }

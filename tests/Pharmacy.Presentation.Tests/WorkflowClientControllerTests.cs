@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
@@ -66,6 +68,42 @@ namespace Pharmacy.Presentation.Tests
             {
                 // The controller's master-workflow thread runs until cancelled; left running, Mono's unload of the test
                 // domain aborts it into its one-minute pause after a failure, and the runner waits (or hangs).
+                var worker = (BackgroundThread)typeof(WorkflowClientController).GetField("MasterWorkflowBackgroundWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                worker.Cancel();
+                ((Thread)typeof(BackgroundThread).GetField("_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(worker)).Join(5000);
+            }
+        }
+
+        [Fact]
+        public void ASlaveEndedUnderAMasterThatIsNotCurrentIsRemovedFromItsMaster()
+        {
+            var generator = new ProxyGenerator();
+            var controller = new WorkflowClientController(
+                generator.CreateInterfaceProxyWithoutTarget<IWorkflowClientManager>(new RecordingInterceptor()), null,
+                generator.CreateInterfaceProxyWithoutTarget<IEventManager>(new RecordingInterceptor()),
+                () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null, () => null,
+                () => null, () => null);
+            var masterId = Guid.NewGuid();
+            var slaveId = Guid.NewGuid();
+
+            try
+            {
+                // A master holding one slave; no master is current, as when the user works in another file.
+                var masterWorkflowType = typeof(WorkflowClientController).GetNestedType("MasterWorkflow", BindingFlags.NonPublic);
+                var master = Activator.CreateInstance(masterWorkflowType, controller, generator.CreateInterfaceProxyWithoutTarget<IMasterWorkflowDataContext>(new RecordingInterceptor()));
+                var slaves = (ConcurrentDictionary<Guid, IWorkflowDataContext>)masterWorkflowType.GetProperty("Slave").GetValue(master);
+                slaves.TryAdd(slaveId, generator.CreateInterfaceProxyWithoutTarget<IWorkflowDataContext>(new RecordingInterceptor()));
+                ((IDictionary)typeof(WorkflowClientController).GetField("WorkflowList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller)).Add(masterId, master);
+
+                typeof(WorkflowClientController).GetMethod("ManageSlaveWorkflowEnded", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(controller, new object[] { new WorkflowEnd { MasterWorkflowInstanceId = masterId, WorkflowInstanceId = slaveId, Type = WorkflowType.UpdatePatient } });
+
+                Assert.Empty(slaves);
+            }
+            finally
+            {
                 var worker = (BackgroundThread)typeof(WorkflowClientController).GetField("MasterWorkflowBackgroundWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
                 worker.Cancel();
                 ((Thread)typeof(BackgroundThread).GetField("_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(worker)).Join(5000);

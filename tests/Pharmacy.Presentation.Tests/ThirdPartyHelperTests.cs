@@ -1,0 +1,45 @@
+using System;
+using Infrastructure.DataContract;
+using Infrastructure.DataContract.CDM;
+using Pharmacy.DataContract.Common;
+using Pharmacy.DataContract.Patient;
+using Pharmacy.Presentation.Helpers;
+using Xunit;
+
+namespace Pharmacy.Presentation.Tests
+{
+    public class ThirdPartyHelperTests
+    {
+        [Fact]
+        public void AnActiveCardWithoutItsCardIsSkippedWhileAnotherCardFindsItsInsurer()
+        {
+            var cardId = Guid.NewGuid();
+            var insurer = new ThirdPartyDataContract { UniqueId = Guid.NewGuid() };
+            var cardWithoutCard = new PatientCardDataContract { UniqueId = Guid.NewGuid(), Status = TypeState.Active };
+            var coveredCard = new PatientCardDataContract
+            {
+                UniqueId = Guid.NewGuid(),
+                Status = TypeState.Active,
+                Card = new DataContractBase { UniqueId = cardId }
+            };
+
+            var result = new ThirdPartyHelper().GetThirdParties(new LoadThirdPartiesParam
+            {
+                ApplicableCoverageCards = new[] { cardWithoutCard, coveredCard },
+                Cards = new[]
+                {
+                    new InsuranceDataContract
+                    {
+                        ThirdPartyUniqueId = insurer.UniqueId,
+                        Cards = new[] { new CardDataContract { UniqueId = cardId, ThirdParty = insurer } }
+                    }
+                },
+                ThirdParties = new[] { insurer }
+            });
+
+            var entry = Assert.Single(result.PatientThirdParties);
+            Assert.Same(coveredCard, entry.Key);
+            Assert.Same(insurer, entry.Value);
+        }
+    }
+}
