@@ -671,10 +671,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-            if (_patientDifferences != null)
-            {
-                anyData = anyData || _patientDifferences.Any();
-            }
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -697,15 +693,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-            if (_medicalConditionDifferences != null)
-            {
-                anyData = anyData || _medicalConditionDifferences.Any();
-            }
-            if (_clinicalProblemDifferences != null)
-            {
-                anyData = anyData || _clinicalProblemDifferences.Any();
-            }
-
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -724,14 +711,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-            if (_clinicalProblemDifferences != null)
-            {
-                anyData = anyData || _clinicalProblemDifferences.Any();
-            }
-            if (_medicalConditionDifferences != null)
-            {
-                anyData = anyData || _medicalConditionDifferences.Any();
-            }
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -749,12 +728,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                 _observationDifferences = data;
             }
             bool anyData = AnyDifferences();
-
-            if (_observationDifferences != null)
-            {
-                anyData = anyData || _observationDifferences.Any();
-            }
-
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -773,12 +746,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-
-            if (_professionalServicesDifferences != null)
-            {
-                anyData = anyData || _professionalServicesDifferences.Any();
-            }
-
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -797,12 +764,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-
-            if (_prescriptionsDifferences != null)
-            {
-                anyData = anyData || _prescriptionsDifferences.Any();
-            }
-
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
@@ -821,12 +782,6 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
             }
 
             bool anyData = AnyDifferences();
-
-            if (_vaccinationDifferences != null)
-            {
-                anyData = anyData || _vaccinationDifferences.Any();
-            }
-
             if (anyData && !IsProfileSynchronized)
             {
                 IsDisPerformSynchronizeEnabled = true;
