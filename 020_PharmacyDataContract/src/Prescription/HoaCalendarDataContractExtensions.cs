@@ -17,6 +17,23 @@ namespace Pharmacy.DataContract.Prescription
         public const int MaximumScheduleColumn = 12;
 
         /// <summary>
+        /// The signed gap from hoaCalendar.StartDate to startDate, wrapped into the cycle, so a
+        /// schedule start before or after hoaCalendar.StartDate shifts the cycle backward or
+        /// forward. Example: a calendar with 4 rows starting on the 10th with a window starting on
+        /// the 7th or the 13th gives 1 or 3.
+        /// </summary>
+        private static int GetCycleDayOffset(HoaCalendarDataContract hoaCalendar, DateTime startDate)
+        {
+            int diffDay = (startDate.Date - hoaCalendar.StartDate.Date).Days;
+            if (hoaCalendar.Rows.Count > 0)
+            {
+                diffDay = (diffDay % hoaCalendar.Rows.Count + hoaCalendar.Rows.Count) % hoaCalendar.Rows.Count;
+            }
+
+            return diffDay;
+        }
+
+        /// <summary>
         /// Maps an hour to a display slot: 0 morning, 1 noon, 2 dinner, 3 night, checked in that
         /// order. The first match wins. An hour that fits no period also falls into slot 0.
         /// </summary>
@@ -204,15 +221,7 @@ namespace Pharmacy.DataContract.Prescription
         {
             var entryValues = new List<HoaCalendarEntry>();
             int x = isCondensed ? condensedX % 4 : 0;
-            // diffDay is the signed gap from hoaCalendar.StartDate to startDate, wrapped into the
-            // cycle, so a schedule start before or after hoaCalendar.StartDate shifts the cycle
-            // backward or forward. Example: a calendar with 4 rows starting on the 10th with a
-            // window starting on the 7th or the 13th gives diffDay 1 or 3.
-            int diffDay = (startDate.Date - hoaCalendar.StartDate.Date).Days;
-            if (hoaCalendar.Rows.Count > 0)
-            {
-                diffDay = (diffDay % hoaCalendar.Rows.Count + hoaCalendar.Rows.Count) % hoaCalendar.Rows.Count;
-            }
+            int diffDay = GetCycleDayOffset(hoaCalendar, startDate);
             if (administrationType == AdministrationType.Continuous)
             {
                 int condensedCol = 0;
@@ -699,14 +708,9 @@ namespace Pharmacy.DataContract.Prescription
                 }
             }
 
-            // The cycle position is the days since startDate plus the signed gap from the
-            // calendar's own start to startDate, wrapped into the cycle, taken modulo the row
-            // count. No rows means a divide by zero.
-            var diffDay = (startDate.Date - hoaCalendar.StartDate.Date).Days;
-            if (hoaCalendar.Rows.Count > 0)
-            {
-                diffDay = (diffDay % hoaCalendar.Rows.Count + hoaCalendar.Rows.Count) % hoaCalendar.Rows.Count;
-            }
+            // The cycle position is the days since startDate plus the cycle offset of startDate,
+            // taken modulo the row count. No rows means a divide by zero.
+            var diffDay = GetCycleDayOffset(hoaCalendar, startDate);
             hoaCalendar.Columns.OrderBy(column => column.Hour).Take(MaximumScheduleColumn).Where(column => hoaCalendar.Values.Any(value => value.Column.Hour == column.Hour)).ToList().ForEach(column =>
             {
                 int cycleIndex = ((currentDate.Date - startDate.Date).Days + diffDay) % hoaCalendar.Rows.Count;
