@@ -233,7 +233,14 @@ namespace Pharmacy.Dispensing.FastFill
             }
             if (needReconnection)
             {
-                Reconnect();
+                try
+                {
+                    Reconnect();
+                }
+                catch (SocketException)
+                {
+                    // Refused: this listener ends, and the next Send retries the reconnect.
+                }
             }
         }
 

@@ -208,7 +208,14 @@ namespace Pharmacy.Dispensing.KirbyLesterKLSR
             // that lock themselves.
             if (callReconnect)
             {
-                Reconnect();
+                try
+                {
+                    Reconnect();
+                }
+                catch (SocketException)
+                {
+                    // Refused: this listener ends, and the next Send retries the reconnect.
+                }
             }
         }
 

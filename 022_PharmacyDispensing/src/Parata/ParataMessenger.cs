@@ -317,7 +317,14 @@ namespace Pharmacy.Dispensing.Parata
                 Debug.WriteLine("Parata is attempting to reconnect.");
                 // Runs on this listener thread, which is about to exit; the new Connect starts its
                 // own listener.
-                Reconnect();
+                try
+                {
+                    Reconnect();
+                }
+                catch (SocketException)
+                {
+                    // Refused: this listener ends, and the next Send retries the reconnect.
+                }
             }
         }
 

@@ -205,7 +205,14 @@ namespace Pharmacy.Dispensing.ScriptPro
 
             if (forcedDisconnect)
             {
-                Reconnect();
+                try
+                {
+                    Reconnect();
+                }
+                catch (SocketException)
+                {
+                    // Refused: this listener ends, and the next Send retries the reconnect.
+                }
             }
         }
 
