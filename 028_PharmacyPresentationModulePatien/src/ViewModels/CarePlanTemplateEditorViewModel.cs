@@ -116,6 +116,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void SaveCommandExecute()
         {
+            if (Binding == null)
+            {
+                Binding = new CarePlanTemplateDataContract();
+            }
+
             Binding.Name = TemplateName;
             // Text arrives as formatted markup and is reduced with ToLeanHtml before storing.
             Binding.Text = Pharmacy.Presentation.Common.FileDataConverter.ToLeanHtml(Text);
