@@ -434,6 +434,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels.NL
                     RaisePropertyChanged(() => MessageVisible);
                     RaisePropertyChanged(() => IsDetailNotAvailable);
 
+                    RefreshCommand();
+
                     IsFetchingDetails = false;
                 });
         }
