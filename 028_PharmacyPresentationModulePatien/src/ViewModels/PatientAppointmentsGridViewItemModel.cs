@@ -269,9 +269,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private bool CanEdit()
         {
-            // Recurring appointments cannot be edited from this row. This does not check Binding
-            // for null, unlike the other members.
-            return string.IsNullOrWhiteSpace(Binding.RecurrencePattern);
+            // Recurring appointments cannot be edited from this row, nor can a row with no Binding.
+            return Binding != null && string.IsNullOrWhiteSpace(Binding.RecurrencePattern);
         }
 
         private void VirtualVisitPatientInvitation()
