@@ -63,6 +63,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private Guid? _selectedCarePlanNoteAfterRefresh;
 
         /// <summary>
+        /// Identifies the most recent load request; results of earlier requests are ignored
+        /// </summary>
+        private int _refreshRequestId;
+
+        /// <summary>
         /// Contains the UniqueId of the patient whose care plan notes were last loaded
         /// </summary>
         public Guid? LastRefreshedPatientUniqueId { get; set; }
@@ -204,6 +209,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 LastRefreshedPatientUniqueId = patientUniqueId;
                 CarePlanNoteList.Clear();
+                int requestId = ++_refreshRequestId;
 
                 if (patientUniqueId.HasValue)
                 {
@@ -213,13 +219,19 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                                     PatientUniqueId = patientUniqueId.Value,
                                                     IncludeDeletedCarePlanNote = IncludeDeleted
                                                 },
-                                                carePlanNotesResults => { RefreshViewCallback(patientUniqueId.Value, carePlanNotesResults, selectCreateWorkflow, selectedCarePlanNoteUniqueId, selectGroup); });
+                                                carePlanNotesResults =>
+                                                {
+                                                    if (requestId != _refreshRequestId)
+                                                        return;
+                                                    RefreshViewCallback(patientUniqueId.Value, carePlanNotesResults, selectCreateWorkflow, selectedCarePlanNoteUniqueId, selectGroup);
+                                                });
                 }
                 else
                 {
                     // No patient means an empty list and nothing marked as loaded, so the next
                     // call with a patient always reloads.
                     LastRefreshedPatientUniqueId = null;
+                    Loading = false;
                 }
             }
             else
@@ -240,6 +252,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // instead of one per item.
             using (CarePlanNoteList.DeferRefresh())
             {
+                CarePlanNoteList.Clear();
                 // Groups are listed with plans that still have a live note first, each block
                 // newest first. A plan whose notes are all deleted still loops here but adds no
                 // group unless IncludeDeleted is on, because the inner filter leaves nothing.
