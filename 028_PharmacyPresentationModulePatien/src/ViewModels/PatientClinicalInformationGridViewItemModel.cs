@@ -202,8 +202,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                // Only a found text is cached. After a category change the cached text is not
-                // reset, so ItemType keeps the first category's text.
+                // Only a found text is cached. A category change resets the cached text, so
+                // ItemType follows the current category.
                 if (_itemType != null)
                 {
                     return _itemType;
@@ -244,6 +244,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     HandleDirtyFlag(PropertySupport.ExtractPropertyName(() => Category));
                     Binding.Type = value;
+                    _itemType = null;
 
                     RaisePropertyChanged(() => Category);
                     RaisePropertyChanged(() => ItemType);
