@@ -910,7 +910,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private void ReadConsentFormCallback(ConsentFormDataContract consentForm)
         {
-            if (consentForm != null)
+            if (consentForm != null && SelectedConsentForm != null && consentForm.UniqueId == SelectedConsentForm.UniqueId)
             {
                 // The fetched data is copied into the existing selected instance rather than
                 // replacing it, so the reference held by SelectedConsentForm and ConsentFormList
