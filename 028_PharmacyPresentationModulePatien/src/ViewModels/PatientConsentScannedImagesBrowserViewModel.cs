@@ -138,6 +138,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // calls have a collection to work on.
             if (attachedImages != null)
             {
+                this.CurrentBinding = new FileInfoDataContract[] { };
                 this.PatientConsentController.ReadAttachedImagesAsync(
                     new ReadAttachedImageParameterDataContract
                         {
@@ -147,8 +148,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         {
                             // The binding is set in the completion callback, which can run after
                             // SetPatientConsentScannedImagesBrowserData has already reset Loading
-                            // and Active.
-                            this.CurrentBinding = result;
+                            // and Active, so they are set again here while the binding changes.
+                            if (result != null)
+                            {
+                                var wasActive = this.Active;
+                                var wasLoading = this.Loading;
+                                this.Active = false;
+                                this.Loading = true;
+                                this.CurrentBinding = result.Union(this.CurrentBinding).ToArray();
+                                this.Active = wasActive;
+                                this.Loading = wasLoading;
+                            }
                         });
             }
             else
