@@ -1242,9 +1242,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         this.Binding.First().Certainty = this.ProblemsCertainty;
         this.Binding.First().ActiveDate = this.ActiveDate ?? DateTime.MinValue;
         this.Binding.First().Refute = this.Refute;
-        // On edit, status is recomputed only from Refute; the Inactive checkbox is not read here,
-        // unlike the new-item path which converts Inactive back to a status.
-        this.Binding.First().Status = this.Refute ? ClinicalInformationItemStatus.Hold : ClinicalInformationItemStatus.Active;
+        // On edit, a refuted item is put on hold; otherwise the Inactive checkbox is converted back
+        // to a status, as in the new-item path.
+        this.Binding.First().Status = this.Refute ? ClinicalInformationItemStatus.Hold : (ClinicalInformationItemStatus)this._converter.ConvertBack(this.Inactive, typeof(bool), null, null);
         if (this.Binding.First().Informant == null)
         {
           this.Binding.First().Informant = new InformantDataContract();
