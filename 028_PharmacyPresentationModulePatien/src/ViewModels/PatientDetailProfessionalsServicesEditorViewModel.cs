@@ -386,7 +386,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // When a professional is referenced by id but no name could be built from it, the full
             // record is fetched through navigation, and the name is filled in by
             // SetHealthcareProviderName when the request completes.
-            if (String.IsNullOrEmpty(HealthcareProviderName) && requestedBy != null && requestedBy.UniqueId != Guid.Empty)
+            if (String.IsNullOrWhiteSpace(HealthcareProviderName) && requestedBy != null && requestedBy.UniqueId != Guid.Empty)
             {
                 AsyncRequestNavigate(HealthcareSearchProvider, NavigationRequestType.Closed, new ViewParameterCollection { { "HealthProfessionalUniqueId", requestedBy.UniqueId } }, SetHealthcareProviderName);
             }
