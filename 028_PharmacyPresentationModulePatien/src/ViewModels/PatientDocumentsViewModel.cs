@@ -69,8 +69,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Documents = null;
             IsLoading = true;
 
-            PatientController.ReadAllDocumentsForPatient(patientUniqueId, LoadPatientDocumentsCallback);
+            var requestId = ++_loadRequestId;
+            PatientController.ReadAllDocumentsForPatient(patientUniqueId, patientDocuments =>
+            {
+                if (requestId == _loadRequestId)
+                {
+                    LoadPatientDocumentsCallback(patientDocuments);
+                }
+            });
         }
+
+        private int _loadRequestId;
 
         /// <summary>
         /// A null result leaves Documents null rather than setting an empty list, so the view sees
