@@ -233,14 +233,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             var incident = Binding;
 
-            // The patient id falls back to Guid.Empty when there is no bound incident, but the
-            // prescription id is still read from the incident.
+            // The patient id falls back to Guid.Empty when there is no bound incident, and the
+            // prescription id is read from the prescription chosen in the editor.
             var parameter =
                 new ConsultationPatientFileParameter(incident?.PatientUniqueId ?? Guid.Empty)
                 {
                     ShowPatientFile = false,
                     ShowPrescription = true,
-                    PrescriptionIdentifier = (KeyIdentifier)incident.PrescriptionRxUniqueId
+                    PrescriptionIdentifier = (KeyIdentifier)(Guid?)Prescription.UniqueId
                 };
 
             var e =
