@@ -354,7 +354,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 Niu = patientKey,
             };
 
-            _dsqLaboratoryTestListResponse = await bilbyObject.LoadLaboAsync(_dsqProfessionnel, _dsqBureau, dsqPatient, _dsqProduit, FromDateFilter, ToDateFilter);
+            DsqLaboratoryTestListResponse dsqLaboratoryTestListResponse = await bilbyObject.LoadLaboAsync(_dsqProfessionnel, _dsqBureau, dsqPatient, _dsqProduit, FromDateFilter, ToDateFilter);
 
             // The user moved to another or no patient during the request: the results are dropped
             // and an empty list is shown instead.
@@ -366,6 +366,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 IsLoading = false;
                 return;
             }
+
+            _dsqLaboratoryTestListResponse = dsqLaboratoryTestListResponse;
 
             // With null Items the list keeps its previous value, which may be null from a reset;
             // IsEmpty treats both as empty.
