@@ -449,7 +449,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get;
             set;
-        }
+        } = Enumerable.Empty<LabReferenceRangeDataContract>();
 
         /// <summary/>
         public bool HasNoLabResults
@@ -679,7 +679,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private void GetLabResultsByLabTestCallback(IEnumerable<LabResultDataContract> labResults)
         {
-            AssignApplicationUserNames(labResults);
+            if (labResults != null) AssignApplicationUserNames(labResults);
             // A null result set becomes an empty array, so the grid is cleared rather than left
             // showing the previous test. The sort matches the view's default order.
             AssignCollection(labResults != null ? labResults.ToList().OrderByDescending(a => a.TakenDate).ToArray() : new LabResultDataContract[] { }, false);
