@@ -152,7 +152,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Loading = false;
 
             // Clearing the backing field first makes the setter below always run and notify the
-            // parent, even when the item it picks is the same instance as before.
+            // parent, even when the item it picks is the same instance as before; an empty list
+            // notifies the parent directly.
             _selectedLabTest = null;
             // Reselects the requested test if it is still listed, otherwise the first item; with
             // an empty list the selection becomes null.
@@ -160,6 +161,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 return test.LabTestUniqueId == selectedLabTestUniqueId;
             }) ?? LabTestList.FirstOrDefault();
+
+            if (_selectedLabTest == null)
+            {
+                RaisePropertyChanged(() => SelectedLabTest);
+                ParentCompositeViewModel.OnLabTestSelected(_selectedLabTest);
+            }
         }
 
         public override bool Loading 
