@@ -230,7 +230,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
             set
             {
-                var status = (ClinicalInformationItemStatus)_converter.ConvertBack(!value, typeof(bool), null, null);
+                var status = (ClinicalInformationItemStatus)_converter.ConvertBack(value, typeof(bool), null, null);
                 if (Binding.First().Status != status)
                 {
                     Binding.First().Status = status;
