@@ -117,9 +117,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             AssignCollection(medicalConditions.ToArray<MedicalConditionDataContract>(), false);            
             // The registry profile is read after the local rows are in Binding, so registry items
-            // can match local ones by DisNumber. clinicalInformationDataContract is dereferenced
-            // here even when it is null.
-            var profile = this.DisDataHandler.GetPatientProfile(clinicalInformationDataContract.ToDataContractBase());
+            // can match local ones by DisNumber. With no clinical information, no profile is
+            // read.
+            var profile = clinicalInformationDataContract != null ? this.DisDataHandler.GetPatientProfile(clinicalInformationDataContract.ToDataContractBase()) : null;
             this.LoadDisMedicalCondition(profile);
             RaisePropertyChanged(() => ItemCollection);
         }
