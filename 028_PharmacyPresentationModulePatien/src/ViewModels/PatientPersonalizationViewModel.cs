@@ -244,11 +244,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                         Guid printingPrefenceUniqueId;
                         if (Guid.TryParse(printingPreference.Value, out printingPrefenceUniqueId))
                         {
-                            // If the list is not loaded yet or has no entry with this id, this
-                            // sets null rather than the empty entry; the list event later resolves
-                            // the selection by id.
-                            SelectedPrintingPreference = PrintingPreferencesList?.FirstOrDefault(
-                                 i => i.PrintingPreferenceUniqueId == printingPrefenceUniqueId);
+                            // If the loaded list has no entry with this id, this sets null rather
+                            // than the empty entry; if the list is not loaded yet, an entry holding
+                            // only the id is kept so the list event later resolves the selection by id.
+                            SelectedPrintingPreference = PrintingPreferencesList != null
+                                ? PrintingPreferencesList.FirstOrDefault(
+                                    i => i.PrintingPreferenceUniqueId == printingPrefenceUniqueId)
+                                : new PrintingMedicationAdministrationRecordParamDataContract
+                                {
+                                    PrintingPreferenceUniqueId = printingPrefenceUniqueId
+                                };
                         }
                         else
                         {
