@@ -358,6 +358,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			RaisePropertyChanged(() => IsNewRxPayload);
 			RaisePropertyChanged(() => IsRefillPayload);
 			RaisePropertyChanged(() => IsTransferRxPayload);
+			RaisePropertyChanged(() => IsRenewPayload);
+			RaisePropertyChanged(() => IsIvrRxPayload);
+			RaisePropertyChanged(() => HasWorkOrder);
+			RaisePropertyChanged(() => WorkOrderHeader);
+			RaisePropertyChanged(() => WorkOrderGroup);
+			RaisePropertyChanged(() => WorkOrderDeliveryComment);
+			RaisePropertyChanged(() => HasDeletedCoveragePlans);
+			RaisePropertyChanged(() => DeletedCoveragePlans);
+			RaisePropertyChanged(() => CompletionDateString);
 			RaisePropertyChanged(() => WorkOrderDate);
 			RaisePropertyChanged(() => WorkOrderComment);
 			RaisePropertyChanged(() => WorkOrderDeliveryRoute);
@@ -398,8 +407,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 			Binding = taskItem;
 
 			// The payload is deserialized only when the text holds more than whitespace.
-			if (taskItem != null && !String.IsNullOrWhiteSpace(taskItem.Payload))
-				TaskItemPayload = taskItem.Payload.Deserialize();
+			TaskItemPayload = taskItem != null && !String.IsNullOrWhiteSpace(taskItem.Payload) ? taskItem.Payload.Deserialize() : null;
 
 			Active = true;
 			Loading = false;
