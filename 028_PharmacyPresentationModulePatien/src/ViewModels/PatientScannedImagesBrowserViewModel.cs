@@ -48,6 +48,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         #region Attributes
         private readonly object _currentBindingLock = new object();
+        private int _loadGeneration;
         #endregion
 
         #region Constructor
@@ -72,13 +73,15 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Clears the previous patient's images before the async load starts, under the same
             // lock the callbacks use, so results for the new patient are never merged into the old
-            // list.
+            // list; a new generation makes late results of earlier loads be dropped.
+            int generation;
             lock (_currentBindingLock)
             {
                 CurrentBinding = null;
+                generation = ++_loadGeneration;
             }
 
-            PatientController.GetAttachedImagesAsync(patient, ConcatAttachedImages);
+            PatientController.GetAttachedImagesAsync(patient, (FileInfoDataContract[] fileInfos) => ConcatAttachedImages(generation, fileInfos));
         }
 
         private void LoadConsentAttachedImages(IEnumerable<AttachedImageDataContract> attachedImages)
@@ -87,7 +90,22 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // Each image is cloned before being sent, so the request never carries the
                 // caller's own instances.
-                PatientController.ReadConsentAttachedImagesAsync(new ReadAttachedImageParameterDataContract() { AttachedImages = attachedImages.Select(ai => ai.Clone() as AttachedImageDataContract).ToArray() }, ConcatAttachedImages);
+                int generation = _loadGeneration;
+                PatientController.ReadConsentAttachedImagesAsync(new ReadAttachedImageParameterDataContract() { AttachedImages = attachedImages.Select(ai => ai.Clone() as AttachedImageDataContract).ToArray() }, (FileInfoDataContract[] fileInfos) => ConcatAttachedImages(generation, fileInfos));
+            }
+        }
+
+        /// <summary>
+        /// Results are merged only while they belong to the latest patient load.
+        /// </summary>
+        private void ConcatAttachedImages(int generation, FileInfoDataContract[] fileInfos)
+        {
+            lock (_currentBindingLock)
+            {
+                if (generation == _loadGeneration)
+                {
+                    ConcatAttachedImages(fileInfos);
+                }
             }
         }
 
