@@ -709,8 +709,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             Controller.SearchPatient(
                 new PatientSearchParamDataContract
                     {
-                        FirstName = SearchFirstName.Trim(),
-                        LastName = SearchLastName.Trim(),
+                        FirstName = (SearchFirstName ?? string.Empty).Trim(),
+                        LastName = (SearchLastName ?? string.Empty).Trim(),
                         BirthDate = SearchBirthDate,
                         Gender = SearchGender,
                         PHN = SearchPhn.Trim(),
@@ -888,6 +888,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private void ImportPatientCallback(GetPatientDetailResultDataContract result)
         {
             IsLoadingPatient = false;
+            if (SelectedPatient == null)
+            {
+                return;
+            }
             if (result == null)
             {
                 DisplayCommunicationError(PatientSearchLinkedPharmaciesViewModelResources.LinkedPharmaciesNotRespondingError, MessageType.Warning);
@@ -1032,6 +1036,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The error shows only when the fault carries a message. A fault without one just
             // clears HasCommunicationError.
+            IsSearching = false;
+            IsLoadingPatient = false;
             HasCommunicationError = obj != null && obj.Detail != null && !string.IsNullOrEmpty(obj.Detail.ErrorMessage);
             if (HasCommunicationError)
             {
