@@ -25,6 +25,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public const string ConstDisplayMode = "DisplayMode";
         public const string ConstIsViewVisible = "IsViewVisible";
         public const string ConstShowAllInformation = "ShowAllInformation";
+        private DifferenceDisplayMode _displayMode;
         private bool _isMaskedDataIncluded;
         private bool _isViewVisible;
         private bool _localAllChecked;
@@ -39,7 +40,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public IPatientSyncCompositeViewModel PatientSyncCompositeViewModel { get; set; }
         public virtual string HeaderText { get; set; }
         public PatientDataContract CurrentPatient { get; set; }
-        public DifferenceDisplayMode DisplayMode { get; set; }
+        public DifferenceDisplayMode DisplayMode
+        {
+            get { return _displayMode; }
+            set
+            {
+                _displayMode = value;
+                RaisePropertyChanged(() => DisplayMode);
+                RaisePropertyChanged(() => DisplayModeVisibilityLocal);
+                RaisePropertyChanged(() => DisplayModeVisibilityRemote);
+            }
+        }
 
         public virtual void RefreshDisplayedList(DisProfileDataContract disProfile)
         {
