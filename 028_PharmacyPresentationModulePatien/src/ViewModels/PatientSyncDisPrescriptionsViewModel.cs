@@ -112,11 +112,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             PrescriptionsDifferences.Clear();
             HeaderText = PatientSyncDisPrescriptionsViewModelResources.HeaderText;
 
-            // The stored profile must exist even when a remote profile is passed in; without it
-            // nothing is built.
+            // The stored profile is needed only when no remote profile is passed in; without
+            // either, nothing is built.
             DisProfileDataContract disProfile = DisDataHandler.GetPatientProfile(CurrentPatient, 0);
 
-            if (disProfile == null)
+            if (disProfile == null && disRemoteProfile == null)
             {
                 return;
             }
