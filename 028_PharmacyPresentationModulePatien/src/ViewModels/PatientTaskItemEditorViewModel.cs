@@ -452,7 +452,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             object sender,
             SearchResultChosenEventArgs e)
         {
-            // Unlike the Rx handler, this one does not check for a null Choice.
+            // Like the Rx handler, a choice with a null value is ignored.
+            if (e.Choice?.Value == null) return;
+
             var professionalService = (ProfessionalServiceSearchResultDataContract)e.Choice.Value;
             if (professionalService != null)
             {
