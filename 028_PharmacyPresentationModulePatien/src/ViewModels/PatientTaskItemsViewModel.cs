@@ -242,12 +242,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             this.SetDefaultFilters();
 
             this.AssignCollection(new TaskItemDataContract[] { });
+
+            // Any earlier read is cancelled so that a late callback for the previous patient
+            // cannot replace this patient's items.
+            PatientTaskItemController.CancelReadFollowUpsForPatient();
+            this.IsLoading = false;
+
             if (patientUniqueId != Guid.Empty)
             {
-                // Any earlier read is cancelled so that a late callback for the previous patient
-                // cannot replace this patient's items.
-                PatientTaskItemController.CancelReadFollowUpsForPatient();
-
                 // IsLoading is set only when a read is started; for Guid.Empty the grid simply
                 // stays empty and never enters the loading state.
                 this.IsLoading = true;
