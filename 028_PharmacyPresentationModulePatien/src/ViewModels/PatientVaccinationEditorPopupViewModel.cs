@@ -102,12 +102,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                                     Focus = PatientVaccinationEditorFocus.LotNumber;
                                 else
                                     Focus = PatientVaccinationEditorFocus.AdminSite;
-                                if (vaccinations != null && vaccinations.Any(v => v.UniqueId != Guid.Empty)) //vaccins précédents
+                                if (string.IsNullOrWhiteSpace(patientVaccination.LotNumber) && vaccinations != null && vaccinations.Any(v => v.UniqueId != Guid.Empty)) //vaccins précédents
                                 {
                                     // The newest earlier vaccination with a lot number and the
                                     // same product pack supplies the lot, expiry, vaccinator and
-                                    // establishment. A missing lot number here is replaced as
-                                    // well.
+                                    // establishment. Only an entry without its own lot number is
+                                    // prefilled.
                                     var vaccination = vaccinations.Where(v => !string.IsNullOrEmpty(v.LotNumber)).OrderByDescending(v => v.ModificationDate).ThenByDescending(v => v.CreationDate).FirstOrDefault(v => v.UniqueId != Guid.Empty && v.ProductPackUniqueId == patientVaccination.ProductPackUniqueId);
                                     if (vaccination != null)
                                     {
