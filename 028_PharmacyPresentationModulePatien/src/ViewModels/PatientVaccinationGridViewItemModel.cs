@@ -856,8 +856,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Every displayed property is re-raised because the getters compute their text on each
             // read from the binding, the active culture and the active establishment; a property
-            // left out here keeps stale text after a refresh. BoosterPlanned, Status, Administered
-            // and Pending are not raised.
+            // left out here keeps stale text after a refresh.
             this.RaisePropertyChanged(() => AdministrationDate);
             this.RaisePropertyChanged(() => LastAdministrationDate);
             this.RaisePropertyChanged(() => ProductDescription);
@@ -867,6 +866,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             this.RaisePropertyChanged(() => SecondBoosterDateAndStatus);
             this.RaisePropertyChanged(() => ThirdBoosterDateAndStatus);
             this.RaisePropertyChanged(() => Refused);
+            this.RaisePropertyChanged(() => Administered);
+            this.RaisePropertyChanged(() => Pending);
+            this.RaisePropertyChanged(() => BoosterPlanned);
+            this.RaisePropertyChanged(() => Status);
             this.RaisePropertyChanged(() => RefusedLast);
             this.RaisePropertyChanged(() => RefusalReason);
             this.RaisePropertyChanged(() => AdministeredInPharmacy);
