@@ -1021,6 +1021,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     LoadNotificationRecipients = true
                 }, result =>
                 {
+                    if (!ReferenceEquals(_selectedWorkOrder, selectedWorkOrder))
+                        return;
+
                     ReadAllForWorkOrderCallback(result, selectingParameters);
                 });
         }
