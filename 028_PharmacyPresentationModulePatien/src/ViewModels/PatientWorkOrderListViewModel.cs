@@ -67,7 +67,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // The list is emptied before the patient check, so with no patient and no id the view
             // stays empty.
+            var refreshGeneration = ++_refreshGeneration;
             WorkOrderList.Clear();
+            Loading = false;
             // Parameters from an earlier refresh are dropped so a reload that sends no request
             // cannot pass them on later.
             _selectingParametersAtNextRefresh = null;
@@ -87,6 +89,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
                 PatientWorkOrderController.GetPatientWorkOrders(request, (workOrders) =>
                 {
+                    // Only the most recent refresh fills the list.
+                    if (refreshGeneration != _refreshGeneration) return;
                     RefreshViewCallback(workOrders, selectedWorkOrderUniqueId);
                 });
             }
@@ -146,6 +150,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         }
 
         private WorkOrderSelectingParameters _selectingParametersAtNextRefresh;
+
+        private int _refreshGeneration;
 
         private PatientWorkOrderItemViewModel _selectedWorkOrder;
         public PatientWorkOrderItemViewModel SelectedWorkOrder
