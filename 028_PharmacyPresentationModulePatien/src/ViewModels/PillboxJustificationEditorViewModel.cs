@@ -550,9 +550,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 					}
 
 					SelectedStatus = Binding.Status;
-					// Set after ReEvaluationDate, so when this value differs from the current one
-					// the loaded reminder date is replaced by start plus one year.
+					// Setting the start date resets the re-evaluation date, so the stored reminder
+					// date is loaded again right after it.
 					JustificationDate = Binding.StartDate.ToLocalTime();
+					ReEvaluationDate = Binding.ReminderDate != null ? Binding.ReminderDate.Value.ToLocalTime() : (DateTime?)null;
 					// An existing justification counts as already confirmed. New and overriding
 					// ones must be confirmed again.
 					IsConfirmationChecked = true;
