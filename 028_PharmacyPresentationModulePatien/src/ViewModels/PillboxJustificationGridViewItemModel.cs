@@ -54,6 +54,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 Binding.Status = value;
                 RaisePropertyChanged(() => Status);
+                RaisePropertyChanged(() => CanUpdate);
+                RaisePropertyChanged(() => CanCopy);
             }
         }
 
