@@ -188,6 +188,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _printSelectedNote = value;
                 RaisePropertyChanged(() => PrintSelectedNote);
+                PrintCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -204,6 +205,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 _printCarePlan = value;
                 RaisePropertyChanged(() => PrintCarePlan);
+                PrintCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -409,8 +411,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             SelectedSortingOptions = CarePlanSortingOptions.Chronological;
             PrintPreview = false;
 
-            // The mode flags above do not re-query the command themselves, so it is refreshed here
-            // explicitly.
+            // The command is refreshed here once more after the rest of the state has been
+            // reset.
             PrintCommand.RaiseCanExecuteChanged();
 
             // The load finishes in a callback. Until then CarePlans stays null and only the note
