@@ -238,7 +238,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void SignCompliancePackCommandExecute()
         {
-            if (_additionalData == null)
+            if (_additionalData?.Patient == null)
                 return;
             // Unchanged entries are included here, so the request lists the full set of
             // prescriptions that make up the new version, not only the ones that changed.
