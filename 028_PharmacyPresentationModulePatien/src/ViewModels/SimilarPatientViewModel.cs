@@ -77,6 +77,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     PatientSelected = SelectedItem.PatientDataContract
                 });
+                _similarPatientResponseCallBack = null;
             }
         }
 
@@ -93,6 +94,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     IsCancel = true
                 });
+                _similarPatientResponseCallBack = null;
             }
         }
 
@@ -119,8 +121,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // Load patients
             PatientList = new ObservableCollection<SimilarPatientModel>(patients.Select(p => new SimilarPatientModel(p)).ToArray());
 
-            // A new list leaves any earlier SelectedItem unrelated to the rows shown, so the
-            // Select button's state is evaluated again here.
+            // A new list leaves any earlier SelectedItem unrelated to the rows shown, so it is
+            // cleared and the Select button's state is evaluated again here.
+            SelectedItem = null;
             _selectCommand.RaiseCanExecuteChanged();
 
             // Clear action
