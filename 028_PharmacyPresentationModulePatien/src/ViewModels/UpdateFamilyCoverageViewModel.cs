@@ -235,7 +235,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public void CancelCommandExecute()
         {
-            if (_responseCallback != null)
+            if (_responseCallback != null && _cancelCommandCanExecute)
             {
                 DisableCommands();
                 // A cancel response carries no selections, only the cancel flag.
