@@ -67,9 +67,9 @@ namespace Pharmacy.Presentation.Module.Patient.Views
 
         public static int GetRowIndex(DataGridCell dataGridCell)
         {
-            // A missing cell maps to row 0, not -1.
+            // A missing cell maps to -1.
             if (dataGridCell == null)
-                return 0;
+                return -1;
             // DataGridCell exposes no public row item, so the non-public RowDataItem property is
             // read through reflection.
             var property = dataGridCell.GetType().GetProperty("RowDataItem", BindingFlags.NonPublic | BindingFlags.Instance);
