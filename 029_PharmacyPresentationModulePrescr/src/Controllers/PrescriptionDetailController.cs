@@ -357,14 +357,14 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 		private ProductCategoryDataContract ReadProductCategory(Guid productUniqueId)
 		{
 			ProductCategoryDataContract[] readAllProductCategoriesResult = CdmClient().ReadAllProductCategories(productUniqueId);
-			// Null, or every category marked deleted, gives null. Otherwise the first entry is
-			// returned, which may itself be a deleted one when deleted and live entries are mixed.
+			// Null, or every category marked deleted, gives null. Otherwise the first entry not
+			// marked deleted is returned.
 			if(readAllProductCategoriesResult == null || readAllProductCategoriesResult.All(pc => pc.Deleted != null))
 			{
 				return null;
 			}
 
-			return readAllProductCategoriesResult.FirstOrDefault();
+			return readAllProductCategoriesResult.FirstOrDefault(pc => pc.Deleted == null);
 		}
 
         /// <summary>
