@@ -147,17 +147,15 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 
             IEnumerable<ListItemDataContract> standardDiscontinueDiscontinuationReasons;
 
-            // When NR meds was excluded, this branch reads it and the expiration list anyway, so
-            // outside Ontario the exclusions for NR meds drop nothing; excluding only expiration
-            // still works.
+            // When NR meds was excluded, start from an empty list so that only the lists not
+            // excluded are returned.
             if (nrMedsDiscontinuationReasons != null)
             {
                 standardDiscontinueDiscontinuationReasons = nrMedsDiscontinuationReasons;
             }
             else
             {
-                standardDiscontinueDiscontinuationReasons = ReadListItems(StandardList.PharmacyNRMedsDiscontinuationReasons).ToArray();
-                rxExpirationDiscontinuationReasons = ReadListItems(StandardList.RxExpirationDiscontinueReasons).ToArray();
+                standardDiscontinueDiscontinuationReasons = new ListItemDataContract[0];
             }
 
             // Despite its name, this holds the StandardDiscontinuationReasons list.
