@@ -191,20 +191,31 @@ namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
 
         private void HoaGridDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            if (e.OldValue is HoaGridManager oldViewModel)
+            {
+                oldViewModel.AddColumnEvent -= AddColumn;
+                oldViewModel.DeleteColumnsEvent -= DeleteColumns;
+                oldViewModel.HeaderChangedEvent -= HeaderChanged;
+            }
+
             if (ViewModel != null)
             {
                 ViewModel.AddColumnEvent += AddColumn;
                 ViewModel.DeleteColumnsEvent += DeleteColumns;
                 ViewModel.HeaderChangedEvent += HeaderChanged;
 
+                HoaGrid.CellEditEnding -= CellEditEnding;
+                HoaGrid.BeginningEdit -= BeginningEdit;
+                HoaGrid.PreviewKeyDown -= OnPreviewKeyDown;
+                HoaGrid.PreviewKeyUp -= OnPreviewKeyUp;
                 HoaGrid.CellEditEnding += CellEditEnding;
                 HoaGrid.BeginningEdit += BeginningEdit;
                 HoaGrid.PreviewKeyDown += OnPreviewKeyDown;
                 HoaGrid.PreviewKeyUp += OnPreviewKeyUp;
 
-                // DisplayIndex is used as the collection index here. Sorting descending keeps each
+                // Each column's collection index is used here. Sorting descending keeps each
                 // later removal from shifting the earlier ones.
-                var columnIndexesToDelete = HoaGrid.Columns.Where(column => !column.IsFrozen).Select(column => column.DisplayIndex).ToList();
+                var columnIndexesToDelete = HoaGrid.Columns.Where(column => !column.IsFrozen).Select(column => HoaGrid.Columns.IndexOf(column)).ToList();
                 columnIndexesToDelete.Sort();
                 columnIndexesToDelete.Reverse();
                 foreach (var index in columnIndexesToDelete)
