@@ -598,7 +598,7 @@ namespace Pharmacy.Presentation.Module.Prescription.HoaGridControl
                                                          CycleLength =
                                                              (int)
                                                              (EndDate.Value.Date - StartDate.Date).TotalDays + 1,
-                                                         Date = EndDate.Value.ToString("d")
+                                                         Date = StartDate.ToString("d")
                                                      };
                         }
                         continue;
