@@ -969,9 +969,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         public void UpdateRamqMessage()
         {
             string cphaMessage;
-            // The RAMQ text is parsed back into the message format, and the result replaces
+            // The RAMQ text is parsed back into the message format, and a successful result replaces
             // Message. While editing, the text box is therefore the source of the message.
-            this.McipHelper.TryParse(this.RamqMessage, out cphaMessage, true);
+            if (!this.McipHelper.TryParse(this.RamqMessage, out cphaMessage, true))
+            {
+                return;
+            }
 
             // Ramq becomes the official message
 
