@@ -4,8 +4,8 @@ using Pharmacy.Presentation.Converter;
 namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 {
     /// <summary>
-    /// Formats one structured dosage row. The display properties read the backing field directly,
-    /// so they throw if no contract was ever assigned.
+    /// Formats one structured dosage row. The display properties read the backing field after
+    /// initialising it through the property, so an empty contract is used if none was assigned.
     /// </summary>
     public class DisStructuredDosageViewModel
     {
@@ -34,6 +34,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 string result = "";
+                _dosageStructureInformation = DosageStructureInformation;
                 if (!string.IsNullOrEmpty(_dosageStructureInformation.DosageRateLowValue) && !string.IsNullOrEmpty(_dosageStructureInformation.DosageRateHighValue))
                 {
                     result = _dosageStructureInformation.DosageRateLowValue + ObservationUnitConverter.GetLocalizeText(_dosageStructureInformation.DosageRateLowUnit) + " - " + _dosageStructureInformation.DosageRateHighValue + ObservationUnitConverter.GetLocalizeText(_dosageStructureInformation.DosageRateHighUnit);
@@ -57,6 +58,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 string result = "";
+                _dosageStructureInformation = DosageStructureInformation;
                 if (!string.IsNullOrEmpty(_dosageStructureInformation.IntervalLowValue) && !string.IsNullOrEmpty(_dosageStructureInformation.IntervalHighValue))
                 {
                     result = _dosageStructureInformation.IntervalLowValue + ObservationUnitConverter.GetLocalizeText(_dosageStructureInformation.IntervalLowUnit) + " - " + _dosageStructureInformation.IntervalHighValue + ObservationUnitConverter.GetLocalizeText(_dosageStructureInformation.IntervalHighUnit);
@@ -77,6 +79,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             get
             {
                 string result = "";
+                _dosageStructureInformation = DosageStructureInformation;
                 if (!string.IsNullOrEmpty(_dosageStructureInformation.FrequencyNumerator))
                 {
                     result = _dosageStructureInformation.FrequencyNumerator;
