@@ -405,7 +405,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             set
             {
                 if (value == _hasLoadError)
+                {
+                    if (value)
+                        VigilanceError.RetryInProgress(false);
                     return;
+                }
                 _hasLoadError = value;
                 if (_hasLoadError)
                 {
