@@ -572,6 +572,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 GroupBatchSendNotificationParametersViewModel.SetGroupBatchSendNotificationParametersData(groupBatchSendNotificationParameters);
                 GroupBatchSendNotificationParametersViewModel.RefreshGroupRaisePropertyChangedIsRequiredFieldVisible(true);
             }
+
+            ModifyCommand.RaiseCanExecuteChanged();
         }
         #endregion
 
