@@ -759,7 +759,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 
         public void SetGroupBatchSendNotificationParametersChanged(WorkingWorkflowDataContract<BatchSendNotificationParamDataContract> batchSendNotificationParameters) {
             if(batchSendNotificationParameters != null) {
-                DisplayGroupBatchSendNotificationParameters(batchSendNotificationParameters);
+                DisplayGroupBatchSendNotificationParameters(batchSendNotificationParameters.DataContract);
             }
 
             SelectFirstPatient();
