@@ -177,6 +177,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
                 RaisePropertyChanged(() => IsNmsTransmitted);
                 RaisePropertyChanged(() => IsResendToNmsEnabled);
+                ResendToNmsCommand.RaiseCanExecuteChanged();
                 // Other modules learn of a user change through this event. SetIsNmsTransmitted
                 // skips it by writing the field directly.
                 Raise(new NmsExternalModuleViewModelEvent.IsNmsTransmittedChangedEvent(this, value));
@@ -240,6 +241,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             RaisePropertyChanged(() => NmsTransmittedText);
             RaisePropertyChanged(() => IsProductNms);
             RaisePropertyChanged(() => IsResendToNmsEnabled);
+            ResendToNmsCommand.RaiseCanExecuteChanged();
         }
 
         #endregion
