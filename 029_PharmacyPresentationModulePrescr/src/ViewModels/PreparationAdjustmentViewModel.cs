@@ -85,10 +85,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             RaisePropertyChanged(() => NewDispensedQty);
             RaisePropertyChanged(() => DispensedUnit);
             // Ratio of new to old issued quantity, e.g. new 150 over old 100 gives 1.5, so an
-            // ingredient of 2.0 becomes 3.0. It stays 1 when either quantity is missing. An old
-            // quantity of zero makes the division throw.
+            // ingredient of 2.0 becomes 3.0. It stays 1 when either quantity is missing or the old
+            // quantity is zero.
             var ratio = decimal.One;
             if (_preparationAdjustmentRequest.OldPrescription.PrescriptionServiceSpecific.QtyIssued != null
+                && _preparationAdjustmentRequest.OldPrescription.PrescriptionServiceSpecific.QtyIssued.Value != decimal.Zero
                 && _preparationAdjustmentRequest.NewPrescription.PrescriptionServiceSpecific.QtyIssued != null)
             {
                 ratio = _preparationAdjustmentRequest.NewPrescription.PrescriptionServiceSpecific.QtyIssued.Value /
