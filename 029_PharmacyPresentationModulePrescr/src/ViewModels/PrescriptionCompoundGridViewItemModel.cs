@@ -706,6 +706,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             Binding.IsRedirectPack = selectedPack.IsRedirectPack;
             Binding.RedirectionPackUniqueId = selectedPack.RedirectionPackUniqueId;
             Binding.IsPackActive = selectedPack.PackActive;
+            _supplierName = null;
             Prices = selectedPack.Price;
             _priceByQuantity = selectedPack.PriceByQuantity;
             ProductDataContract product = Controller.ReadProduct(selectedProduct.UniqueId);
