@@ -1387,11 +1387,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             if (CompoundExpirationDate != null)
             {
                 // The inverse of UpdateExpirationDate. It sets the backing field so the two
-                // setters do not call each other in a loop. The base date is converted to local
-                // time here but not in UpdateExpirationDate, so going date to duration and back
-                // can shift by a day near midnight UTC. The cast to short truncates any span over
-                // 32767 days.
-                _compoundExpirationDuration = (short)CompoundExpirationDate.Value.Date.Subtract(serviceDate.ToLocalTime().Date).Days;
+                // setters do not call each other in a loop. The base date is used as is, as in
+                // UpdateExpirationDate. The cast to short truncates any span over 32767 days.
+                _compoundExpirationDuration = (short)CompoundExpirationDate.Value.Date.Subtract(serviceDate.Date).Days;
             }
             else
             {
@@ -2000,8 +1998,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     {
                         Controller.ReadAllClassifications(extendedCompound.ProductUniqueId, (p) => ReadAllClassificationsCallback(p, extendedCompound, compoundCompositionExtended));
                     }
-                    // Each composition is added here, and the classification callback adds it
-                    // again. A product with a product id can therefore appear twice in the list.
+                    // Each composition is added here once; the classification callback only
+                    // fills in its AHFS class.
                     compoundCompositionExtended.Add(extendedCompound);
                 }
             }
@@ -2018,7 +2016,6 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     extendedCompound.AhfsClass = AHFSClassification.Classification.Value;
                 }
             }
-            compoundCompositionExtended.Add(extendedCompound);
         }
 
         public int GetCompoundCompositionCount()
@@ -2389,9 +2386,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             Subscribe<ProductNameEnteredEvent>(dataModel, ProductNameEnteredEventRaised);
             Subscribe<AddingNewProductEvent>(dataModel, AddingNewProductEventRaised);
             Subscribe<DataValidatedEvent>(dataModel, DataValidated);
-            // New rows get the patient's original third parties, not the insurer-adjusted set
-            // built by UpdateAllThirdParties.
-            dataModel.RefreshPrescriptionCompoundGridViewItemModel(new ViewParameterCollection { { "ThirdParties", _originalThirdPartiesPatient } });
+            // New rows get the insurer-adjusted set built by UpdateAllThirdParties.
+            dataModel.RefreshPrescriptionCompoundGridViewItemModel(new ViewParameterCollection { { "ThirdParties", _thirdParties } });
             return dataModel;
         }
         #endregion
