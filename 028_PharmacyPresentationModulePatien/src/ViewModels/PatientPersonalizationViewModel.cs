@@ -321,9 +321,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 if (ViewModelFactory.ApplicationContext.ActivePatient != null &&
                     ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups != null)
                 {
-                    // SingleOrDefault throws if the patient belongs to more than one group, so
-                    // this relies on at most one group per patient.
-                    var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.SingleOrDefault();
+                    // The first group that has a preset configured is used, or null when no group has one.
+                    var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.FirstOrDefault(g => g != null && g.Group != null && g.Group.MarChartPrintingPreference != null && g.Group.MarChartPrintingPreference.UniqueId != Guid.Empty);
                     if (patientGroup != null &&
                         patientGroup.Group != null &&
                         patientGroup.Group.MarChartPrintingPreference != null &&

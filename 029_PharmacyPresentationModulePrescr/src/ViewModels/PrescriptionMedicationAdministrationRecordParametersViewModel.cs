@@ -206,9 +206,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
             if (ViewModelFactory.ApplicationContext.ActivePatient != null && ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups != null)
             {
-                // SingleOrDefault throws if the patient belongs to more than one group, and
-                // returns null when there are none.
-                var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.SingleOrDefault();
+                // The first group that has a preset configured is used, or null when no group has one.
+                var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.FirstOrDefault(g => g != null && g.Group != null && g.Group.MarChartPrintingPreference != null && g.Group.MarChartPrintingPreference.UniqueId != Guid.Empty);
                 if (patientGroup != null && patientGroup.Group != null && patientGroup.Group.MarChartPrintingPreference != null && patientGroup.Group.MarChartPrintingPreference.UniqueId != Guid.Empty)
                 {
                     var matchPreference = PrintingPreferencesList.FirstOrDefault(i => i.PrintingPreferenceUniqueId == patientGroup.Group.MarChartPrintingPreference.UniqueId);
