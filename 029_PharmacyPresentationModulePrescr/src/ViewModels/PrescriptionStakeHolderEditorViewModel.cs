@@ -82,6 +82,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             _noteGridViewModelFactory = GetViewModelFactory<INoteGridViewModel>();
             PatientResponseConverter = new PatientResponseConverter();
+            ConsultationReasonConverterMember = new ConsultationReasonConverter();
+            _adviceRecipientConverterMember = new AdviceRecipientConverter();
+            AdviceModeConverterMember = new AdviceModeConverter();
             _cancelCommand = new DelegateCommand(DoCancel);
             _saveCommand = new DelegateCommand(DoSave, CanDoSave);
             SelectedAdviceAlreadyTakenInThePastVm = new YesNoNotApplicableSelectionViewModel();
