@@ -147,9 +147,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 				RaisePropertyChanged(() => SelectedClinic);
 
 				// Any change of selection, including the first clinic picked in Load, is announced
-				// to other screens; a null value reaching here throws when reading the
-				// establishment id.
-				Raise(new PrintAuthorizationCodeRequestHealthProfessionalPrescriptionsDetailViewModelEvent.ClinicChanged(this, new PrintAuthorizationCodeRequestClinicChangedParametersArgument { HealthProfessionnalUniqueId = Binding.HealthProfessionnal.UniqueId, ClinicOid = SelectedClinic.PrescriberEstablishment.EstablishmentUniqueId }));
+				// to other screens; a null selection has no establishment id and is not announced.
+				if (value != null)
+					Raise(new PrintAuthorizationCodeRequestHealthProfessionalPrescriptionsDetailViewModelEvent.ClinicChanged(this, new PrintAuthorizationCodeRequestClinicChangedParametersArgument { HealthProfessionnalUniqueId = Binding.HealthProfessionnal.UniqueId, ClinicOid = SelectedClinic.PrescriberEstablishment.EstablishmentUniqueId }));
 			}
 		}
 
