@@ -106,6 +106,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         /// </summary>
         protected void SetDefaultValues()
         {
+            // Selection-based printing
+            IsRxToPrintBasedOnRxSelection = false;
+            IsRxToPrintBasedOnRxSelectionEnabled = false;
+
             // Prescription Filters
             AllRxQuickDateFilterValue = QuickDateFilter.LastYear;
 

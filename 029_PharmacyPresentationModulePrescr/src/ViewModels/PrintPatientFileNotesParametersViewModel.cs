@@ -480,6 +480,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             _professionalServices = null;
             IsProfessionalServiceNotes = false;
             IsBasedOnSelectionEnabled = false;
+            IsBasedOnSelection = false;
             IncludeAllRxSelectionServices = false;
             // LastYear also fills StartDate and EndDate through UpdateDateFilters. This needs
             // PrintCommand, which the constructor creates before calling this method.
