@@ -149,6 +149,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 _isBasedOnSelection = value;
                 RaisePropertyChanged(() => IsBasedOnSelection);
+                PrintCommand.RaiseCanExecuteChanged();
             }
         }
 
