@@ -1000,9 +1000,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             RefreshListHealthProfesionnal();
 
-            // Binding.Any() throws when the event carried a null list, because Binding is then
-            // null too.
-            if (Binding.Any())
+            // When the event carried a null list, Binding is null too and the second tab is shown.
+            if (Binding != null && Binding.Any())
                 TabControlPrescriptionIndex = 0;
             else
                 TabControlPrescriptionIndex = 1;
