@@ -146,7 +146,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             if (selectedItem == null && !string.IsNullOrEmpty(prescriptionServiceSummaryDataContract.TxDisNumber))
             {
                 selectedItem = FindServiceTreeItemViewModelInCollections((t, disOnly) =>
-                { return t.RxDisNumber == prescriptionServiceSummaryDataContract.TxDisNumber || prescriptionServiceSummaryDataContract.Attribute == PrescriptionAttribute.TxRxCapsule; },
+                { return t.RxDisNumber == prescriptionServiceSummaryDataContract.TxDisNumber && prescriptionServiceSummaryDataContract.Attribute == PrescriptionAttribute.TxRxCapsule; },
                     out receiverCollection);
             }
 
