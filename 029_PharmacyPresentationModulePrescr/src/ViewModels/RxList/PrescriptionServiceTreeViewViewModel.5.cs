@@ -455,9 +455,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
 			{
 				return foundItem;
 			}
-			// When no top-level item matches, only the children of containingList are searched.
-			// That is the last list the lookup examined, not every list.
-			return containingList.OfType<LastServiceTreeItemViewModel>()
+			// When no top-level item matches, the children of the entries in every list are searched.
+			return AllPrescriptions.OfType<LastServiceTreeItemViewModel>()
 					.SelectMany(prescription => prescription.Children, 
 					(prescription, service) => new { prescription, service })
 					.Where(a => a.service.PrescriptionServiceUniqueId == prescriptionServiceUniqueId)
