@@ -140,6 +140,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 // The old row is removed before GetNewIndex runs, so its stale position does not
                 // affect where the rebuilt row goes.
                 GetCollectionBasedOnGroup(lastRx).Remove(lastRx);
+                UpdateGroupTotalCount(GetCollectionBasedOnGroup(lastRx), -1);
 
                 // lastRxModel is only used to compute the index and pick the group;
                 // AddToCollection creates the row that is actually inserted.
@@ -277,6 +278,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                 serviceTreeItem = CreateLastServiceTreeItemViewModel(lastPrescriptionService);
 
                 var serviceTreeItemCollection = GetCollectionBasedOnGroup(serviceTreeItem);
+
+                // A row that moves to another group leaves its old collection and is inserted as new.
+                if (insertIndex != -1 && containerList != serviceTreeItemCollection)
+                {
+                    containerList.Remove(existingTreeItemViewModel);
+                    UpdateGroupTotalCount(containerList, -1);
+                    insertIndex = -1;
+                }
 
                 // An index of 0 means "compute it", so a caller cannot ask for position 0
                 // explicitly except when GetNewIndex itself returns 0.
