@@ -273,8 +273,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
             // DIS prescriptions are the entries with an empty PrescriptionUniqueId; only checked
             // top-level items are gathered, children are not.
             services.AddRange(AllPrescriptions.OfType<LastServiceTreeItemViewModel>().Where(vm => vm.PrescriptionUniqueId.Equals(Guid.Empty) && vm.IsChecked.GetValueOrDefault()));
-            // ActivePatient is used without a null check here, unlike the other gather methods.
-            services.RemoveAll(i => i.PatientUniqueId != ViewModelFactory.ApplicationContext.ActivePatient.UniqueId);
+            // With no active patient the id is Guid.Empty, as in the other gather methods.
+            services.RemoveAll(i => i.PatientUniqueId != (ViewModelFactory.ApplicationContext.ActivePatient?.UniqueId ?? Guid.Empty));
 
             if (param.IncludeOnlyHasPatientPortalRequest)
             {
