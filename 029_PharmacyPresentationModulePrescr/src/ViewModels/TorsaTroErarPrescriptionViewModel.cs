@@ -59,9 +59,9 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
         private bool CanDisplayERar()
         {
-            // Only a null Binding disables the command; a loaded header whose ERar is null still
-            // enables it, and DisplayERar reads Binding.ERar.ERarOid.
-            return Binding != null;
+            // The command is enabled only when a header with an ERar is loaded, since
+            // DisplayERar reads Binding.ERar.ERarOid.
+            return Binding != null && Binding.ERar != null;
         }
 
         /// <summary>
@@ -104,6 +104,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             Binding = parameter;
             // Every derived property reads from Binding, so all of them are refreshed at once.
             RaisePropertyChanged(string.Empty);
+            DisplayCommand.RaiseCanExecuteChanged();
         }
 
         public string InitialPrescriptor
