@@ -61,9 +61,8 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.RxListProvinceControls
                 case EnumCanadaProvince.NewfoundlandAndLabrador: return NewfoundLand ?? Default;
                 case EnumCanadaProvince.Ontario: return Ontario ?? Default;
                 case EnumCanadaProvince.None: return Default;
-                // Any province without a case here throws, so adding a province to the enum
-                // requires a case here as well.
-                default: throw new ArgumentOutOfRangeException();
+                // Any province without a case here gets the default layout.
+                default: return Default;
             }
         }
     }
