@@ -91,8 +91,14 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             AddActivityMessage?.Invoke("OnCloseAfterPrint");
             // A close after printing passes true and the print response to the window, and it
-            // skips the CloseView cleanup.
+            // removes handlers and subscriptions and disposes directly instead of going through CloseView.
+            _isClosing = true;
             ModalWindow.Close(true, displayCounsellingSheetResponse);
+            CloseEvent -= OnCloseView;
+            CloseAfterPrint -= OnCloseAfterPrint;
+            Dispose();
+            EventManager.Unsubscribe<PrescriptionServiceSelectionEvent>(OnPrescriptionServiceSelection);
+            EventManager.Unsubscribe<MonographCloseEvent>(OnMonographClose);
         }
 
         private void OnCloseView(object sender, EventArgs e)
