@@ -652,7 +652,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 		protected void OnSaveClick(object sender, JSExtInvokeArgs e)
 		{
 			//we don't want to update the accpharparameter when in ppop
-			if (ProfessionalServiceToUpdate.ProfessionalServiceSource == ProfessionalServiceSource.PharmacyAccess)
+			if (ProfessionalServiceToUpdate?.ProfessionalServiceSource == ProfessionalServiceSource.PharmacyAccess)
 				return;
 
 			//Should not be the case but if there's not any ProfessionalServiceOutput, do nothing
