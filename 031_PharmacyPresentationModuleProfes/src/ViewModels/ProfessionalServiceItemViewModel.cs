@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                             : null;
                         var newService = parameterCollection.Item<ProfessionalServiceDataContract>();
 
-                        if (summaries != null)
+                        if (summaries != null && newService.ProfessionalServicePrescriptionSummaries == null)
                         {
                             newService.ProfessionalServicePrescriptionSummaries = summaries.ToArray();
                         }
