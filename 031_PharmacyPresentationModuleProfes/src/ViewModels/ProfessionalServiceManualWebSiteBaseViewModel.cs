@@ -80,7 +80,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                                     var result = '';
                                     if (divElement)
                                     {
-                                        divElement.innerHTML = '" + p.Input.Replace("'", "&#39;") + @"';
+                                        divElement.innerHTML = '" + p.Input.Replace("\\", "\\\\").Replace("'", "&#39;").Replace("\r", "\\r").Replace("\n", "\\n") + @"';
                                         result = 'true';
                                     }
 
@@ -121,7 +121,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                                     var result = '';
                                     if (divElement)
                                     {
-                                        divElement.innerHTML = '" + payload.Replace("'", "&#39;") + @"';
+                                        divElement.innerHTML = '" + (payload ?? string.Empty).Replace("\\", "\\\\").Replace("'", "&#39;").Replace("\r", "\\r").Replace("\n", "\\n") + @"';
                                         result = 'true';
                                     }
 
