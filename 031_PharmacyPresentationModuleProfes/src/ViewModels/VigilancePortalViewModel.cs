@@ -494,7 +494,8 @@ IsVigilanceInitialized();
                         _professionalServiceEditDataContext.UniqueId == _loadingProfessionalServiceUniqueId &&
                         _professionalServiceEditDataContext.Input != null)
                     {
-                        EoLoadVigilanceDataInBrowser(_professionalServiceEditDataContext.Input);
+                        EoLoadVigilanceDataInBrowser(_professionalServiceEditDataContext.Input,
+                            ViewDisplayMode == ProfessionalServiceDisplayMode.Edit ? (Action)EditProfessionalServiceCallback : null);
                     }
                     break;
                 default:
