@@ -33,8 +33,8 @@ namespace Pharmacy.Presentation.Module.Scan.AttachedProperties
         }
 
         /// <summary>
-        /// Runs on every change of the property, so resetting the command adds another Click
-        /// handler and one click runs the command more than once. The handler is never removed.
+        /// Runs on every change of the property; the Click handler is removed before it is added,
+        /// so a button holds it only once. The handler stays attached to the button.
         /// </summary>
         private static void OnCommandAttached(DependencyObject dependencyObject,
                                               DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
@@ -42,6 +42,7 @@ namespace Pharmacy.Presentation.Module.Scan.AttachedProperties
             var button = dependencyObject as Button;
             if (button != null)
             {
+                button.Click -= ControlMouseClick;
                 button.Click += ControlMouseClick;
             }
         }
