@@ -70,7 +70,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
         /// This holds the latest session stamp from GenerateNewSessionGuid. It is compared after an
         /// await to discard stale refresh results.
         /// </summary>
-        private static Guid GuidSession;
+        private Guid GuidSession;
         
         /// <summary>
         /// Gets the file management controller Factory.
@@ -278,7 +278,9 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                     CurrentImageStream = imageUpdatedEvent.FileData;
                     // The cast assumes FileData is a MemoryStream. FilelUpdated passes through the
                     // stream given to UpdateImageData.
-                    CurrentImage = ((MemoryStream)CurrentImageStream).ToArray().GetBitmapImage();
+                    byte[] updatedData = ((MemoryStream)CurrentImageStream).ToArray();
+                    CurrentImage = updatedData.GetBitmapImage();
+                    ImagesCollection[ImagesCollectionIndex].FileData.Data = updatedData;
 
                     ImageChanged = false;
 
@@ -569,8 +571,8 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
 
 
         /// <summary>
-        /// The field is static, so every instance of this view model shares one session. A refresh
-        /// in any window supersedes a refresh still pending in another.
+        /// The field is per instance, so a refresh supersedes only a refresh still pending in the
+        /// same window.
         /// </summary>
         private Guid GenerateNewSessionGuid()
         {
@@ -598,10 +600,23 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
 
             Guid sessionGuid = GenerateNewSessionGuid();
 
-            var fileInfoDataContract = await imagesFunc.Invoke();
-            // Each call stamps a new session before awaiting, and the shared field is read back
-            // after it. If another refresh started while this one was waiting, its results are
-            // dropped, so only the latest selection reaches the view.
+            FileInfoDataContract[] fileInfoDataContract;
+            try
+            {
+                fileInfoDataContract = await imagesFunc.Invoke();
+            }
+            catch
+            {
+                if (sessionGuid == GuidSession)
+                {
+                    IsLoadingDisplayed = false;
+                    IsLoadingErrorDisplayed = true;
+                }
+                return;
+            }
+            // Each call stamps a new session before awaiting, and the session field is read back
+            // after it. If another refresh of this window started while this one was waiting, its
+            // results are dropped, so only the latest selection reaches the view.
             if (sessionGuid != GuidSession) { return; }
 
             if (fileInfoDataContract != null)
@@ -967,7 +982,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
 
             FileInfoDataContract fileInfoDataContract = ImagesCollection[ImagesCollectionIndex];
 
-            if (fileInfoDataContract == null)
+            if (fileInfoDataContract == null || fileInfoDataContract.UniqueId != readFileDataResult.FileInfoUniqueId)
             {
                 return;
             }
@@ -1014,13 +1029,20 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
         public DelegateCommand CancelTransformations { get; private set; }
 
         /// <summary>
-        /// This only clears the flags. DisplayImage then shows the unmodified image, but the
-        /// modified stream keeps its edits until the next load.
+        /// This clears the flags and resets the modified stream and image to the unmodified image,
+        /// so DisplayImage shows the unmodified image.
         /// </summary>
         protected void ExecuteCancelTransformations()
         {
             ImageChanged = false;
             CropInProgress = false;
+
+            if (CurrentImageStream != null)
+            {
+                ModifiedImageStream = new MemoryStream(((MemoryStream)CurrentImageStream).ToArray());
+                ModifiedImageStream.Position = 0;
+                ModifiedImage = CurrentImage;
+            }
 
             Raise(new Pharmacy.Presentation.Container.Event.Scan.ScannedImagesManagementViewModelEvent.ScannedImagesManagementViewModelEnabledChangedEvent(this, true));
 
