@@ -747,7 +747,7 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
                     {
                         fileInfo.IsCheckedImage = true;
                     }
-                    CurrentPageIndex = TotalPageCount;
+                    CurrentPageIndex = Math.Max(TotalPageCount - 1, 0);
                 }
             }
         }
