@@ -29,6 +29,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
         private readonly ObservableCollection<TorsaTroPatientRequestTreeItemViewModel> _patientTransactions;
         private bool _isLoadingPatientTransactions;
         private bool _isLoadingDocuments;
+        private int _loadVersion;
 
         public TorsaTroRequestCompositeViewModel(Func<IWorkflowClientController> workflowClientController, Func<ITorsaTroController> torsaTroController)
         {
@@ -94,8 +95,10 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
 
             // The two lists are requested independently, and each callback clears only its own
             // loading flag. IsLoading stays true until both have answered.
-            TorsaTroController.ListPendingRxRequest(FillPatientTransactions);
-            TorsaTroController.ListDocument(FillDocuments);
+            // Answers to an earlier load are ignored once a newer load has started.
+            var version = ++_loadVersion;
+            TorsaTroController.ListPendingRxRequest((TorsaTroListPendingRxRequestResponseDataContract r) => { if (version == _loadVersion) FillPatientTransactions(r); });
+            TorsaTroController.ListDocument((TorsaTroListDocumentResponseDataContract r) => { if (version == _loadVersion) FillDocuments(r); });
         }
 
         private void FillPatientTransactions(TorsaTroListPendingRxRequestResponseDataContract result)
