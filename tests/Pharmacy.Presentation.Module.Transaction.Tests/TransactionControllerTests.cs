@@ -87,10 +87,10 @@ namespace Pharmacy.Presentation.Module.Transaction.Tests
         }
 
         [Fact]
-        public void IsConsultPatientOpenned_OnlyWhenThePatientIsInAWorkflowOtherThanItsConsultation()
+        public void IsConsultPatientOpenned_OnlyWhenThePatientsConsultationIsOpen()
         {
-            Assert.True(IsConsultPatientOpenned(WorkflowType.CreatePrescription));
-            Assert.False(IsConsultPatientOpenned(WorkflowType.ConsultPatient));
+            Assert.False(IsConsultPatientOpenned(WorkflowType.CreatePrescription));
+            Assert.True(IsConsultPatientOpenned(WorkflowType.ConsultPatient));
             Assert.False(IsConsultPatientOpenned(null));
         }
     }

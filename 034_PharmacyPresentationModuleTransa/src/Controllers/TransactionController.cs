@@ -73,7 +73,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
             // The master workflow data context is looked up by patient; a null result makes this
             // method return false.
             var dataContext = _clientControllerFactory.Value.GetMasterWorkflowDataContext(patientUniqueId);
-            return dataContext != null && dataContext.WorkflowType != WorkflowType.ConsultPatient;
+            return dataContext != null && dataContext.WorkflowType == WorkflowType.ConsultPatient;
         }
 
         public void StartOpenConsultPatient(ConsultationPatientFileParameter patientParameter)
