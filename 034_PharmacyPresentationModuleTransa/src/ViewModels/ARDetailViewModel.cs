@@ -372,7 +372,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         private void PrevImageCommandExecute()
         {
-            // Clamped at 0. This assumes _productImages is already loaded.
+            // Clamped at 0. Does nothing until _productImages is loaded.
+            if (_productImages == null) return;
             _productImageSelectedIndex = Math.Max(_productImageSelectedIndex - 1, 0);
             CurrentProductImage = _productImages[_productImageSelectedIndex];
         }
@@ -381,6 +382,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             // The upper bound is the count of image references on the line, not of the images
             // loaded. Both are taken to be the same length.
+            if (_productImages == null) return;
             _productImageSelectedIndex = Math.Min(_productImageSelectedIndex + 1, _arDetail.ProductImages.Count - 1);
             CurrentProductImage = _productImages[_productImageSelectedIndex];
         }
