@@ -221,6 +221,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 RaisePropertyChanged(() => Status);
                 // WorkOrderStatus is derived from Status, so it has to be raised too.
                 RaisePropertyChanged(() => WorkOrderStatus);
+                RaisePropertyChanged(() => IsOutputInProgress);
+                RaisePropertyChanged(() => IsOutputInError);
+                RaisePropertyChanged(() => OutputErrorDetail);
             }
         }
 
