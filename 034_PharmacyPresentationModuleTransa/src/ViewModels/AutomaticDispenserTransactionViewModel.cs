@@ -179,8 +179,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                     RaisePropertyChanged(() => CurrentTransaction);
                     if (value != null)
                     {
-                        // The details load asynchronously, and the grid is rebuilt in the recovery
-                        // callback, not here.
+                        // The details load asynchronously, and the grid is rebuilt in the details
+                        // or recovery callback, not here.
                         PatientModuleController.GetCompliancePackOutputDetails(value.Transaction.UniqueId, GetCompliancePackOutputDetailsCallback);
                     }
                     else
@@ -252,6 +252,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             if (items == null || !items.Any())
             {
+                if (items != null)
+                {
+                    ValidateTransactionTreeItemViewModelCollectionCallBack(null, items);
+                }
                 return;
             }
 
@@ -1432,10 +1436,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // Deleted services are reset first, so a previous order's list cannot mark rows of
             // this one.
             DeletedPrescriptionServices = null;
+            CompliancePackOutputDetails = outputDetails;
 
             if (outputDetails != null)
             {
-                CompliancePackOutputDetails = outputDetails;
                 // Every prescription service in the summaries is sent for recovery. Those reported
                 // as not recoverable are passed to the rows as deleted.
                 var deletedServices = outputDetails.OutputDetailSummaries.Select(s => new PrescriptionServiceIdentificationDataContract { RxNumber = s.RxNumber, TxNumber = s.TxNumber }).ToList();
@@ -1443,8 +1447,11 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 if (deletedServices.Any())
                 {
                     PatientModuleController.RecoverDeletedPrescriptionServicesAsync(deletedServices, RecoverDeletedPrescriptionServicesCallback);
+                    return;
                 }
             }
+
+            CreateProductOutputCompliancePacks();
         }
 
         private void RecoverDeletedPrescriptionServicesCallback(RecoverDeletedPrescriptionServicesResultDataContract result)
