@@ -119,10 +119,10 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // Runs after the tree is filled so command availability reflects the new items rather
             // than the cleared list.
             RefreshCommand();
-            // The first argument is the per-item sum and the second comes from the overridable
-            // total, so a subclass that counts waiting-action parents as one item can report a
+            // The first argument comes from the overridable total and the second is the per-item
+            // sum, so a subclass that counts waiting-action parents as one item can report a
             // different pair without touching this callback.
-            RaisePendingTransactionsCount(TotalTransactions, GetTotalWithWaitingActionTransactions());
+            RaisePendingTransactionsCount(GetTotalWithWaitingActionTransactions(), TotalTransactions);
         }
 
         protected virtual int GetTotalWithWaitingActionTransactions()
