@@ -161,7 +161,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 //Include deleted service items
                 i.IncludeDeletedServiceDetail = true;
                 // A transaction is disabled while its patient has a consult open.
-                i.IsDisabled = TransactionController.IsConsultPatientOpenned(i.PatientSummary.UniqueId);
+                i.IsDisabled = i.PatientSummary != null && TransactionController.IsConsultPatientOpenned(i.PatientSummary.UniqueId);
                 // The title message goes by order of precedence: a deceased patient first, then a
                 // linked patient that must be closed, otherwise a patient that must be linked.
                 i.ExtraTitleMessage = i.PatientSummary != null && i.PatientSummary.Status != null && i.PatientSummary.Status.State == Pharmacy.DataContract.Common.TypeState.Deceased
