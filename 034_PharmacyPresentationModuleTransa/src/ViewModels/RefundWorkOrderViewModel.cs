@@ -358,21 +358,29 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         }
 
         /// <summary>
-        /// Runs on a timer thread, not through the dispatcher.
+        /// Raised on a timer thread; the handling is sent to the UI thread through the dispatcher.
         /// </summary>
         private void OnProcessingTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            // Cleared first so a notification arriving after the timeout no longer matches any
-            // session.
-            _refundWorkOrderRequest = null;
-            
-            _processingTimer.Stop();
-            
-            IsProcessing = false;
-            
-            RefundSessionResultPopup(
-                RefundWorkOrderViewModelResources.RefundSessionResultHeader_Timeout, 
-                RefundWorkOrderViewModelResources.RefundSessionResultText_Timeout);
+            Dispatcher.LaunchInUiThread(() =>
+            {
+                if (!IsProcessing)
+                {
+                    return;
+                }
+
+                // Cleared first so a notification arriving after the timeout no longer matches any
+                // session.
+                _refundWorkOrderRequest = null;
+                
+                _processingTimer.Stop();
+                
+                IsProcessing = false;
+                
+                RefundSessionResultPopup(
+                    RefundWorkOrderViewModelResources.RefundSessionResultHeader_Timeout, 
+                    RefundWorkOrderViewModelResources.RefundSessionResultText_Timeout);
+            }, DispatcherPriority.Normal);
         }
 
         private void RefundSessionResultPopup(string header, string text)
