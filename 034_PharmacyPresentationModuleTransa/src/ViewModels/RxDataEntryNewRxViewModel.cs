@@ -147,10 +147,11 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             get => _isWorkOrderChecked;
             set
             {
-                // Command state is not refreshed here even though IsValid reads this flag.
+                // Command state is refreshed here because IsValid reads this flag.
                 _isWorkOrderChecked = value;
                 RaisePropertyChanged(() => IsWorkOrderChecked);
                 RaisePropertyChanged(() => IsRefusalReasonRequiredFieldVisible);
+                _raiseCanExecuteChangedCallback?.Invoke();
             }
         }
 
