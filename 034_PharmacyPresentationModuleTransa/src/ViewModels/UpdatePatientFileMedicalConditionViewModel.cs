@@ -53,9 +53,9 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                         case MedicalConditionActionType.Add:
                             break;
                         case MedicalConditionActionType.Delete:
-                            // Delete rows show no text here; their name is still in
+                            // Delete rows show their name from
                             // MedicalConditionName.
-                            return string.Empty;
+                            break;
                     }
                 }
                 return this.MedicalConditionName;
