@@ -121,8 +121,8 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             }
 
 
-            // Any row counts, including active conditions with no requested change.
-            this.HasMedicalConditionRequestedChanges = this.MedicalConditions.Any();
+            // Only rows with an action type count as requested changes.
+            this.HasMedicalConditionRequestedChanges = this.MedicalConditions.Any(mc => mc.ActionType.HasValue);
 
             this.RaisePropertyChanged(() => this.LocalMedicalConditions);
             this.RaisePropertyChanged(() => this.ApplyAllRequestedChanges);
