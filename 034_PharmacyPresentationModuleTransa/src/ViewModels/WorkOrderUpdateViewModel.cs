@@ -219,7 +219,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             // editor, only the user accounts.
             bool isLinkedToPatientPortal = _workOrder != null && _workOrder.IsLinkedToPatientPortal();
 
-            LoadData(_workOrder, new Tuple<PatientDataContract, List<PharmacyLinkUserAccountDataContract>>(!isLinkedToPatientPortal ? _workOrder?.FullPatient : null, updateWorkOrderInformation.UserAccounts), true);
+            LoadData(_workOrder, new Tuple<PatientDataContract, List<PharmacyLinkUserAccountDataContract>>(!isLinkedToPatientPortal ? _workOrder?.FullPatient : null, updateWorkOrderInformation?.UserAccounts), true);
 
             if (updateWorkOrderInformation?.PharmacistAdditionDetails != null)
             {
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                             // the order's active prescription ids.
                             WorkOrderEditorItemBaseViewModel workOrderItem = new WorkOrderEditorRxDataEntryItemViewModel(preselectedPrescription, _additionalData.Patient)
                             {
-                                IsValid = IsValidPrescriptionForOrder(preselectedPrescription, updateWorkOrderInformation.ActiveWorkOrderPrescriptionUniqueIds)
+                                IsValid = IsValidPrescriptionForOrder(preselectedPrescription, updateWorkOrderInformation?.ActiveWorkOrderPrescriptionUniqueIds)
                             };
 
                             AddRxDataEntryTaskItemAndRefreshWorkPatients(workOrderItem);
