@@ -62,11 +62,16 @@ namespace Pharmacy.Presentation.Module.Workflow.Controls.NotificationControl
 			}
 			// With no template, the container is hidden rather than collapsed, so it keeps its
 			// space but can't take focus or clicks.
-			if (OutputDataTemplate != null)
-				return;
 			var element = ContainerObject as UIElement;
 			if (element == null)
 				return;
+			if (OutputDataTemplate != null)
+			{
+				element.ClearValue(UIElement.VisibilityProperty);
+				element.ClearValue(UIElement.FocusableProperty);
+				element.ClearValue(UIElement.IsHitTestVisibleProperty);
+				return;
+			}
 			element.Visibility = Visibility.Hidden;
 			element.Focusable = false;
 			element.IsHitTestVisible = false;
