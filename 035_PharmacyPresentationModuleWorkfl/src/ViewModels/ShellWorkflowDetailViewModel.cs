@@ -336,8 +336,12 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
         /// </summary>
         private void OnPostExecution(Guid workflowId, UIMessageBoxViewModel obj)
         {
-            UiMessageBoxViewModelListOutsideWorkflow[workflowId].Remove(obj);
-            CurrentMessageBoxViewModel = UiMessageBoxViewModelListOutsideWorkflow[workflowId].Count == 0 ? null : UiMessageBoxViewModelListOutsideWorkflow[workflowId].First();
+            List<UIMessageBoxViewModel> queue;
+            if (UiMessageBoxViewModelListOutsideWorkflow.TryGetValue(workflowId, out queue))
+            {
+                queue.Remove(obj);
+            }
+            CurrentMessageBoxViewModel = queue == null || queue.Count == 0 ? null : queue.First();
 
             Dispatcher.RunInUiThread(RefreshVisibility);
         }
