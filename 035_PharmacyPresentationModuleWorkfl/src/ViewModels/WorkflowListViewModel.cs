@@ -424,6 +424,12 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             if (removedWorkflow.Consultation is null)
             {
                 RemoveToOtherWorkflowCollection(removedWorkflow);
+
+                // A non-master workflow with no consultation was tracked as consultation related.
+                if (_consultationRelatedIdentifiers.TryRemove(removedWorkflow.WorkflowInstanceId, out var r))
+                {
+                    _consultationRelatedWorkflows.Remove(r);
+                }
             }
             else
             {
