@@ -133,7 +133,15 @@ namespace Pharmacy.Presentation.Shell.Behaviors
                 if (testObj.WindowState == WindowState.Maximized)
                 {
                     var screen = Screen.FromHandle(new WindowInteropHelper(testObj).Handle);
-                    size = new Size(screen.WorkingArea.Width, screen.WorkingArea.Height);
+                    double scaleX = 1.0, scaleY = 1.0;
+                    var source = PresentationSource.FromVisual(testObj);
+                    if (source != null && source.CompositionTarget != null)
+                    {
+                        var fromDevice = source.CompositionTarget.TransformFromDevice;
+                        scaleX = fromDevice.M11;
+                        scaleY = fromDevice.M22;
+                    }
+                    size = new Size(screen.WorkingArea.Width * scaleX, screen.WorkingArea.Height * scaleY);
                 }
             }
             if (!size.HasValue)
