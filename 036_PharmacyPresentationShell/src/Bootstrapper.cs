@@ -100,10 +100,14 @@ namespace Pharmacy.Presentation.Shell {
 
         internal Bootstrapper(bool writeDefaultModuleCatalog=false) {
             // CDM servers often use self-signed certificates. The client has no way of influencing
-            // the server certificate, so the check is disabled.
+            // the server certificate, so the check is disabled unless the appSetting
+            // AcceptUntrustedServerCertificates is false; then only certificates the machine trusts pass.
+            bool acceptUntrustedServerCertificates;
+            if (!bool.TryParse(ConfigurationManager.AppSettings["AcceptUntrustedServerCertificates"], out acceptUntrustedServerCertificates))
+                acceptUntrustedServerCertificates = true;
             ServicePointManager.ServerCertificateValidationCallback +=
                 delegate (object sender, X509Certificate cert, X509Chain chain, System.Net.Security.SslPolicyErrors errors) {
-                    return true;
+                    return acceptUntrustedServerCertificates || errors == System.Net.Security.SslPolicyErrors.None;
                 };
 
             _writeDefaultModuleCatalog = writeDefaultModuleCatalog;
