@@ -245,7 +245,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                var tenantThirdPartyConfiguration = _applicationUser.TenantThirdPartyConfiguration;
+                var tenantThirdPartyConfiguration = _applicationUser != null ? _applicationUser.TenantThirdPartyConfiguration : null;
                 return tenantThirdPartyConfiguration != null &&
                        tenantThirdPartyConfiguration.Where(i => i.ThirdParty.UniqueId == ConstantUniqueIds.PharmacyLinkB2BNetworkUniqueId).Any();
             }
@@ -255,7 +255,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         {
             get
             {
-                var tenantThirdPartyConfiguration = _applicationUser.TenantThirdPartyConfiguration;
+                var tenantThirdPartyConfiguration = _applicationUser != null ? _applicationUser.TenantThirdPartyConfiguration : null;
                 return tenantThirdPartyConfiguration != null &&
                        tenantThirdPartyConfiguration.Where(i => i.ThirdParty.UniqueId == ConstantUniqueIds.PharmacyLinkPatientNetworkUniqueId).Any();
             }
@@ -1033,7 +1033,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             }
             // An SMS subscription is requested again only if the profile was saved without a
             // mobile number and the user did not opt out permanently.
-            if (string.IsNullOrEmpty(manageMyProfileViewModel.MobilePhoneNumber) && !_applicationUser.NeverSubscribeSMS)
+            if (string.IsNullOrEmpty(manageMyProfileViewModel.MobilePhoneNumber) && _applicationUser != null && !_applicationUser.NeverSubscribeSMS)
             {
                 NeedToSubscribeSMS = true;
             }
@@ -1961,9 +1961,10 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             var defaultPackSize = PrescriptionPraModalViewModel.Formats.FirstOrDefault(p => p.Value.Level == rxPackSizeLevel) ?? PrescriptionPraModalViewModel.Formats.FirstOrDefault(p => p.Value.Level == PackSizeLevel.Commercialisation) ?? PrescriptionPraModalViewModel.Formats.FirstOrDefault();
             PrescriptionPraModalViewModel.SelectedPackSize = defaultPackSize != null ? defaultPackSize.Value : null;
             // The biggest format is the one with the highest Level after ordering.
-            var lastPackSizeLevel = PrescriptionPraModalViewModel.Formats.OrderBy(f => f.Value.Level).Last().Value;
+            var lastFormat = PrescriptionPraModalViewModel.Formats.OrderBy(f => f.Value.Level).LastOrDefault();
+            var lastPackSizeLevel = lastFormat != null ? lastFormat.Value : null;
             PrescriptionPraModalViewModel.BiggestPackSizeLevel = lastPackSizeLevel;
-            PrescriptionPraModalViewModel.MedicationPackagingFormat = lastPackSizeLevel.PackUnit.Name.Current;
+            PrescriptionPraModalViewModel.MedicationPackagingFormat = lastPackSizeLevel != null ? lastPackSizeLevel.PackUnit.Name.Current : string.Empty;
 
             // The modal becomes visible only after the formats and selections are filled in.
             IsRequestAACPriceModalVisible = true;
