@@ -143,7 +143,7 @@ namespace Pharmacy.PrintingAgent.Converter
                 request.Headers.Add(HttpRequestHeader.Authorization, parameter.AuthenticationHeader.ToString());
                 // The response is needed only because it fills myContainer with the cookies the
                 // server sets.
-                request.GetResponse();
+                request.GetResponse().Dispose();
                 var cookieName = ConfigurationManager.AppSettings["CookieName"];
                 errorMessage = string.Format("Exception on getting cookies from http url.");
                 // If CookieName is missing from the settings, StartsWith(null) throws
