@@ -41,12 +41,13 @@ namespace Pharmacy.RichDocument
 
             foreach (var region in pageRangeItems)
             {
-                for (int i = region.FromPage; i <= region.ToPage; i++)
+                int lastPage = region.ToPage < totalPages ? region.ToPage : totalPages;
+                for (long i = region.FromPage; i <= lastPage; i++)
                 {
                     // Pages past totalPages are silently dropped; with totalPages 5, "4-9" gives
                     // indexes 3 and 4.
                     if (i >= 1 && i <= totalPages)
-                        pageIndexs.Add(i - 1);
+                        pageIndexs.Add((int)(i - 1));
                 }
             }
             // If every requested page was out of range, fall back to all pages rather than an
@@ -70,7 +71,7 @@ namespace Pharmacy.RichDocument
             if (string.IsNullOrWhiteSpace(pageRange))
                 return null;
 
-            var pageNumberList = new SortedSet<int>();
+            var pageNumberList = new List<PageRangeItem>();
             // Splitting on commas tolerates empty parts such as "1,,3" or a trailing comma, which
             // are skipped below.
             var splitPageRange = pageRange.Split(',');
@@ -99,17 +100,16 @@ namespace Pharmacy.RichDocument
                             continue;
                         }
 
-                        // A huge range such as "1-2000000000" expands page by page into the set,
-                        // so its size is bounded only by the numbers typed.
-                        for (int i = fromPageNumber; i <= toPageNumber; i++)
-                            pageNumberList.Add(i);
+                        // Each range is kept as a single item, so its size does not depend on
+                        // the numbers typed.
+                        pageNumberList.Add(new PageRangeItem(fromPageNumber, toPageNumber));
                     }
                 }
                 else
                 {
                     int index;
                     if (int.TryParse(trimRange, out index) && index > 0)
-                        pageNumberList.Add(index);
+                        pageNumberList.Add(new PageRangeItem(index, index));
                 }
             }
             // Nothing usable was parsed, so callers get the same null as for a blank string.
@@ -119,24 +119,27 @@ namespace Pharmacy.RichDocument
 
             var pageRangeItems = new List<PageRangeItem>();
 
-            // Walk the sorted pages and merge consecutive numbers into runs: {3,4,5,6,8,10}
-            // becomes 3-6, 8-8, 10-10.
+            // Walk the ranges sorted by first page and merge overlapping or consecutive ones into
+            // runs: {3-6,8,10} becomes 3-6, 8-8, 10-10.
             int start = -1;
             int end = -1;
-            foreach (var pageNumber in pageNumberList)
+            foreach (var item in pageNumberList.OrderBy(r => r.FromPage))
             {
                 if (start == -1)
                 {
-                    start = pageNumber;
-                    end = pageNumber;
+                    start = item.FromPage;
+                    end = item.ToPage;
                 }
-                else if (pageNumber == end + 1)
-                    end = pageNumber;
+                else if (item.FromPage <= (long)end + 1)
+                {
+                    if (item.ToPage > end)
+                        end = item.ToPage;
+                }
                 else
                 {
                     pageRangeItems.Add(new PageRangeItem(start, end));
-                    start = pageNumber;
-                    end = pageNumber;
+                    start = item.FromPage;
+                    end = item.ToPage;
                 }
             }
             // The last open run is never closed inside the loop; pageNumberList is non-empty here,
