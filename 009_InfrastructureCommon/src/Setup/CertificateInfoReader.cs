@@ -13,8 +13,7 @@ namespace Infrastructure.Common.Setup
         public static Dictionary<string, CertificateInfo> ReadCertificateXml(string certificateXml)
         {
             var xdoc = XDocument.Parse(certificateXml);
-            // Lookups by name ignore case, but only when the root is absent; ToDictionary below
-            // replaces this with a case-sensitive dictionary.
+            // Lookups by name ignore case, whether or not the root is present.
             var certificates = new Dictionary<string, CertificateInfo>(System.StringComparer.OrdinalIgnoreCase);
             var certificateNode = xdoc.Element("Certificates");
             if (certificateNode != null)
@@ -33,7 +32,7 @@ namespace Infrastructure.Common.Setup
                         Issuer = certificate.Attribute("Issuer")?.Value,
                         Subject = certificate.Attribute("Subject")?.Value,
                         Thumbprint = certificate.Attribute("Thumbprint")?.Value
-                    });
+                    }, System.StringComparer.OrdinalIgnoreCase);
             }
 
             return certificates;

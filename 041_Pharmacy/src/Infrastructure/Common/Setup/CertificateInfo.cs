@@ -64,10 +64,10 @@ namespace Infrastructure.Common.Setup
                             Subject = subjectAttribute == null ? null : subjectAttribute.Value,
                             Thumbprint = thumbprintAttribute == null ? null : thumbprintAttribute.Value,
                         };
-                    });
+                    }, StringComparer.OrdinalIgnoreCase);
             }
-            // A dictionary built by ToDictionary uses the default comparer, so case-insensitive
-            // lookup holds only when the root is missing.
+            // The dictionary uses an ordinal case-insensitive comparer whether or not the root
+            // is present.
             return certificates;
         }
 
