@@ -327,7 +327,7 @@ namespace Pharmacy.Setup.Client.Config.Manager
                 {
                     xmlDocument = XDocument.Load(configFilePath);
                 }
-                catch (ConfigurationErrorsException e)
+                catch (System.Xml.XmlException e)
                 {
                     PharmacySetupClientConfigLoggerHelper.Error(string.Format("Failed to load the configuration for application {0} with the following exception: {1}", configFilePath, e.Message), GetType());
                 }
@@ -667,7 +667,7 @@ namespace Pharmacy.Setup.Client.Config.Manager
                 };
                 if (ParametersManager.IsAutoUpdate || ParametersManager.IsQuiet)
                 {
-                    info.Arguments += "/AutoUpdate";
+                    info.Arguments += " /AutoUpdate";
                 }
 
                 PharmacySetupClientConfigLoggerHelper.Info(string.Format("Invoke launcher: {0} {1}", filePath, info.Arguments), GetType());
