@@ -108,9 +108,9 @@ namespace Pharmacy.Setup.Client.Config.Manager
                     // remaining timeout goes negative and TimeSpan.FromMilliseconds accepts it.
                     var tickCount = Environment.TickCount;
                     var timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
-                    // No status check is made first, so stopping a service that is not running
-                    // raises InvalidOperationException, which is caught below.
-                    service.Stop();
+                    // A service that is already stopped is not stopped again; it is only started.
+                    if (service.Status != ServiceControllerStatus.Stopped)
+                        service.Stop();
                     service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
 
                     var newTickCount = Environment.TickCount;
