@@ -644,9 +644,9 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
                 return;
             }
 
-            // Expects exactly one top-level node named "servers" in any letter case; an XML
-            // declaration or a comment before the root also counts as a node and causes rejection.
-            if (xDoc.ChildNodes.Count != 1 || xDoc.ChildNodes[0].Name.ToLower(System.Globalization.CultureInfo.InvariantCulture) != ServersElement)
+            // Expects a root element named "servers" in any letter case; an XML declaration or
+            // comments around the root are allowed.
+            if (xDoc.DocumentElement == null || xDoc.DocumentElement.Name.ToLower(System.Globalization.CultureInfo.InvariantCulture) != ServersElement)
             {
                 IsExternalConfigFile = false;
                 return;
@@ -661,7 +661,7 @@ namespace Pharmacy.Setup.Client.Config.ViewModel
         {
             ExternalConfigs = new List<Server>();
 
-            foreach (object appConfigNodes in config.ChildNodes[0].ChildNodes)
+            foreach (object appConfigNodes in config.DocumentElement.ChildNodes)
             {
                 XmlElement appConfigNode = appConfigNodes as XmlElement;
 
