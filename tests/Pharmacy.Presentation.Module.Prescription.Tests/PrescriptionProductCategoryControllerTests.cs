@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Castle.DynamicProxy;
-using CommonServiceLocator;
 using Infrastructure.DataContract.CDM;
 using Infrastructure.Proxy;
-using Microsoft.Practices.Prism.UnityExtensions;
-using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Module.Prescription.Controllers;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Params;
-using Unity;
 using Xunit;
 
 namespace Pharmacy.Presentation.Module.Prescription.Tests
@@ -35,26 +31,10 @@ namespace Pharmacy.Presentation.Module.Prescription.Tests
             }
         }
 
-        /// <summary>
-        /// An active application context, so that the queue hands its answers on.
-        /// </summary>
-        private sealed class ActiveContext : IInterceptor
-        {
-            public void Intercept(IInvocation invocation)
-            {
-                if (invocation.Method.Name == "get_" + nameof(IApplicationContext.IsActive))
-                {
-                    invocation.ReturnValue = true;
-                }
-            }
-        }
-
         [Fact]
         public void APacksCoveragesAreAskedForItsPackAndServiceDateAndComeBackAsAList()
         {
-            var container = new UnityContainer();
-            container.RegisterInstance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IApplicationContext>(new ActiveContext()));
-            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(container));
+            ActiveApplicationContext.Register();
             var client = new CdmClientFake { Answer = new[] { new PackCoverageDataContract(), new PackCoverageDataContract() } };
             var controller = new PrescriptionProductCategoryController(() => new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IPharmacyCdmServiceSimpleClient>(client));
             var parameters = new LoadPackCoveragesParam { ProductPackUniqueId = Guid.NewGuid(), ServiceDate = new DateTime(2026, 3, 2) };
