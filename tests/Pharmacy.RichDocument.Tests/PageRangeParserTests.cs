@@ -12,6 +12,13 @@ namespace Pharmacy.RichDocument.Tests
             Assert.Equal(new List<int> { 2, 3, 4, 5, 7 }, PageRangeParser.ParsePageRange("3-6, 8,10", 9));
         }
 
+        [Fact]
+        public void ParsePageRange_HugeUpperBound_GivesThePagesWithinTheDocument()
+        {
+            // An extra digit typed in the upper bound must not expand page by page.
+            Assert.Equal(new List<int> { 1, 2 }, PageRangeParser.ParsePageRange("2-999999999", 3));
+        }
+
         [Theory]
         [InlineData("")]
         [InlineData("a-b")]

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Pharmacy.Setup.Client.Config.Manager;
+using Pharmacy.Setup.Client.Config.ViewModel;
 using Xunit;
 
 namespace Pharmacy.Setup.Client.Config.Tests
@@ -86,6 +87,33 @@ namespace Pharmacy.Setup.Client.Config.Tests
             Configure(_folder);
 
             Assert.Equal(before, File.ReadAllText(ShellConfigPath));
+        }
+
+        [Fact]
+        public void Configure_FallsBackToTheLiveConfigWhenTheBackupIsMalformed()
+        {
+            WriteShell(string.Empty);
+            Directory.CreateDirectory(Path.Combine(_folder.FullName, "Backup\\"));
+            File.WriteAllText(Path.Combine(_folder.FullName, "Backup\\", "Pharmacy.Presentation.Shell.exe") + ".config", "<configuration>");
+
+            var configManager = Configure(_folder);
+
+            Assert.Equal("diag-server", configManager.DiagnosticServer);
+        }
+
+        [Fact]
+        public void TryLoadExternalConfigFile_AcceptsAServerListWithAnXmlDeclaration()
+        {
+            File.WriteAllText(Path.Combine(_folder.FullName, "CyvivexClientConfig.xml"),
+@"<?xml version=""1.0"" encoding=""utf-8""?>
+<Servers>
+  <Server EndPoint=""server1"" IsSecured=""true"" />
+</Servers>");
+
+            CyvivexClientExternalConfig.TryLoadExternalConfigFile(_folder.FullName);
+
+            Assert.True(CyvivexClientExternalConfig.IsExternalConfigFile);
+            Assert.Equal("server1", Assert.Single(CyvivexClientExternalConfig.ExternalConfigs).EndPoint);
         }
 
         public void Dispose()
