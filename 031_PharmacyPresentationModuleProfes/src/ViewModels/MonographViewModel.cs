@@ -91,14 +91,9 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             AddActivityMessage?.Invoke("OnCloseAfterPrint");
             // A close after printing passes true and the print response to the window, and it
-            // removes handlers and subscriptions and disposes directly instead of going through CloseView.
+            // closes directly instead of going through CloseView.
             _isClosing = true;
-            ModalWindow.Close(true, displayCounsellingSheetResponse);
-            CloseEvent -= OnCloseView;
-            CloseAfterPrint -= OnCloseAfterPrint;
-            Dispose();
-            EventManager.Unsubscribe<PrescriptionServiceSelectionEvent>(OnPrescriptionServiceSelection);
-            EventManager.Unsubscribe<MonographCloseEvent>(OnMonographClose);
+            CloseWindow(true, displayCounsellingSheetResponse);
         }
 
         private void OnCloseView(object sender, EventArgs e)
@@ -150,16 +145,23 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
                         AddActivityMessage?.Invoke(activityToLog);
                     }
                     AddActivityMessage?.Invoke("LaunchInUiThread Close");
-                    ModalWindow.Close(false, null);
-                    CloseEvent -= OnCloseView;
-                    CloseAfterPrint -= OnCloseAfterPrint;
-                    // Handlers and subscriptions are removed around Dispose so no later event
-                    // reaches the disposed view model.
-                    Dispose();
-                    EventManager.Unsubscribe<PrescriptionServiceSelectionEvent>(OnPrescriptionServiceSelection);
-                    EventManager.Unsubscribe<MonographCloseEvent>(OnMonographClose);
+                    CloseWindow(false, null);
                 });
             });
+        }
+
+        /// <summary>
+        /// Closes the window, then removes handlers and subscriptions around Dispose so no later
+        /// event reaches the disposed view model.
+        /// </summary>
+        private void CloseWindow(bool callComplete, DisplayCounsellingSheetResponseDataContract displayCounsellingSheetResponse)
+        {
+            ModalWindow.Close(callComplete, displayCounsellingSheetResponse);
+            CloseEvent -= OnCloseView;
+            CloseAfterPrint -= OnCloseAfterPrint;
+            Dispose();
+            EventManager.Unsubscribe<PrescriptionServiceSelectionEvent>(OnPrescriptionServiceSelection);
+            EventManager.Unsubscribe<MonographCloseEvent>(OnMonographClose);
         }
 
         private void OnPrescriptionServiceSelection(PrescriptionServiceSelectionEvent e)
