@@ -324,9 +324,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     // The first group that has a preset configured is used, or null when no group has one.
                     var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.FirstOrDefault(g => g != null && g.Group != null && g.Group.MarChartPrintingPreference != null && g.Group.MarChartPrintingPreference.UniqueId != Guid.Empty);
                     if (patientGroup != null &&
-                        patientGroup.Group != null &&
-                        patientGroup.Group.MarChartPrintingPreference != null &&
-                        patientGroup.Group.MarChartPrintingPreference.UniqueId != Guid.Empty &&
                         PrintingPreferencesList != null)
                     {
                         // The group preference is shown only if it is also in the loaded list;

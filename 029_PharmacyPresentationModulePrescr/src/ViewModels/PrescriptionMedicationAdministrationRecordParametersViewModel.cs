@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 // The first group that has a preset configured is used, or null when no group has one.
                 var patientGroup = ViewModelFactory.ApplicationContext.ActivePatient.PatientGroups.FirstOrDefault(g => g != null && g.Group != null && g.Group.MarChartPrintingPreference != null && g.Group.MarChartPrintingPreference.UniqueId != Guid.Empty);
-                if (patientGroup != null && patientGroup.Group != null && patientGroup.Group.MarChartPrintingPreference != null && patientGroup.Group.MarChartPrintingPreference.UniqueId != Guid.Empty)
+                if (patientGroup != null)
                 {
                     var matchPreference = PrintingPreferencesList.FirstOrDefault(i => i.PrintingPreferenceUniqueId == patientGroup.Group.MarChartPrintingPreference.UniqueId);
                     if (matchPreference != null)
