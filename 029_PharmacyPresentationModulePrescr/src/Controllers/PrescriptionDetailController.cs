@@ -359,12 +359,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 			ProductCategoryDataContract[] readAllProductCategoriesResult = CdmClient().ReadAllProductCategories(productUniqueId);
 			// Null, or every category marked deleted, gives null. Otherwise the first entry not
 			// marked deleted is returned.
-			if(readAllProductCategoriesResult == null || readAllProductCategoriesResult.All(pc => pc.Deleted != null))
-			{
-				return null;
-			}
-
-			return readAllProductCategoriesResult.FirstOrDefault(pc => pc.Deleted == null);
+			return readAllProductCategoriesResult?.FirstOrDefault(pc => pc.Deleted == null);
 		}
 
         /// <summary>
