@@ -252,7 +252,6 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // instead of one per item.
             using (CarePlanNoteList.DeferRefresh())
             {
-                CarePlanNoteList.Clear();
                 // Groups are listed with plans that still have a live note first, each block
                 // newest first. A plan whose notes are all deleted still loops here but adds no
                 // group unless IncludeDeleted is on, because the inner filter leaves nothing.
