@@ -308,10 +308,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     PatientCarePlanNoteBaseItemViewModel currentCarePlanNote = carePlanNote;
                     if (selectGroup)
                     {
-                        var v1 = currentCarePlanNote as PatientCarePlanNoteItemViewModel;
-                        if (v1 != null && v1.Parent != null)
+                        if (carePlanNote.Parent != null)
                         {
-                            currentCarePlanNote = v1.Parent;
+                            currentCarePlanNote = carePlanNote.Parent;
                         }
                     }
 

@@ -1939,12 +1939,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (workFlow != null && workFlow.WorkflowType == WorkflowType.ConsultPatient && workFlow.InstanceId == registrationEvent.PharmacylinkRegistrationUpdateData.PatientUniqueId)
             {
                 workFlow.RetrieveStash("ConsultPatientRetrieveStash");
-                object obj;
+                object stashData;
                 PatientDataContract patient = null;
-                workFlow.TryGetRequestData("ConsultPatientRetrieveStash", out obj);
-                if (obj != null)
+                workFlow.TryGetRequestData("ConsultPatientRetrieveStash", out stashData);
+                if (stashData != null)
                 {
-                    patient = (PatientDataContract)(obj as WorkingWorkflowDataContract<PatientDataContract>);
+                    patient = (PatientDataContract)(stashData as WorkingWorkflowDataContract<PatientDataContract>);
                     if (patient != null)
                     {
                         Binding = patient;

@@ -634,8 +634,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
       set
       {
-        var tmp = this._severity;
-        if (!tmp.Equals(value))
+        if (!this._severity.Equals(value))
         {
           this._severity = value;
           this.RaisePropertyChanged(() => this.Severity);
@@ -1102,8 +1101,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
           string tag = tags[i];
           var result = this.CdmSearchResults.FirstOrDefault(sr => sr.Value is AllergenSearchResultDataContract && sr.Key == tag);
-          var sr1 = result.Value as AllergenSearchResultDataContract;
-          if (sr1 == null)
+          var allergenSearchResult = result.Value as AllergenSearchResultDataContract;
+          if (allergenSearchResult == null)
           {
             // Only looked up when no allergen search result matched. Note that ingredient is
             // declared outside the loop, so a value found for an earlier tag carries over when a
@@ -1114,7 +1113,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           // The item code refers to the allergen search result when one matched the tag, else to
           // the matched ingredient, else carries no contract; a missing code is what lets
           // GetAllergenTypeDetailUniqueId fall back to the generic allergen type detail.
-          var itemCode = RequestHelper.CreateRequest<DataContractBase>(sr1 != null ? new DataContractBase(sr1.UniqueId) : (ingredient != null ? new DataContractBase(ingredient.UniqueId) : null));
+          var itemCode = RequestHelper.CreateRequest<DataContractBase>(allergenSearchResult != null ? new DataContractBase(allergenSearchResult.UniqueId) : (ingredient != null ? new DataContractBase(ingredient.UniqueId) : null));
 
           var informant = new InformantDataContract
           {
@@ -1162,7 +1161,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 UniqueId = this.ViewModelFactory.UserContextManager.Current.UserUid,
                 UserName = this.ViewModelFactory.UserContextManager.Current.FullName
               },
-            IsFromCdm = sr1 != null || ingredient != null,
+            IsFromCdm = allergenSearchResult != null || ingredient != null,
             ItemCode = itemCode,
             Name = tag,
             Note = new NoteDataContract { Subject = new SubjectDataContract { Name = tag }, NoteDetails = details },

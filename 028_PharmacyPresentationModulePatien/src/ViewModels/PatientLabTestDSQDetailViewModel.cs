@@ -366,11 +366,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             var documentToMergeBytes = Convert.FromBase64String(documentToMerge.Donnees);
 
                             using (MemoryStream msPdf = new MemoryStream(documentToMergeBytes))
-                            using (PdfDocument tmpPD = PdfReader.Open(msPdf, PdfDocumentOpenMode.Import))
+                            using (PdfDocument importedPdf = PdfReader.Open(msPdf, PdfDocumentOpenMode.Import))
                             {
-                                for (int i1 = 0; i1 < tmpPD.PageCount; i1++)
+                                for (int pageIndex = 0; pageIndex < importedPdf.PageCount; pageIndex++)
                                 {
-                                    pdfDocument.AddPage(tmpPD.Pages[i1]);
+                                    pdfDocument.AddPage(importedPdf.Pages[pageIndex]);
                                 }
                             }
                         }
@@ -390,16 +390,16 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             statementParagraph.Format.Font = new Font("Courier New", 10);
 
                             var documentToMergeLines = documentToMerge.Donnees.Split('\n');
-                            for (var i1 = 0; i1 < documentToMergeLines.Length; i1++)
+                            for (var lineIndex = 0; lineIndex < documentToMergeLines.Length; lineIndex++)
                             {
-                                if (documentToMergeLines[i1].Length < 100)
+                                if (documentToMergeLines[lineIndex].Length < 100)
                                 {
                                     // Lines under 100 characters get non-breaking spaces so
                                     // MigraDoc neither wraps nor collapses them, which keeps
                                     // column layouts lined up in the monospaced font. Longer lines
                                     // keep normal spaces so they can still wrap at word
                                     // boundaries.
-                                    documentToMergeLines[i1] = documentToMergeLines[i1].Replace(' ', '\u00A0');
+                                    documentToMergeLines[lineIndex] = documentToMergeLines[lineIndex].Replace(' ', '\u00A0');
                                 }
                             }
                             statementParagraph.AddFormattedText(documentToMergeLines.Join("\n"));
@@ -408,11 +408,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                             pdfDocumentRenderer.RenderDocument();
                             var stream = new MemoryStream();
                             pdfDocumentRenderer.PdfDocument.Save(stream);
-                            using (PdfDocument tmpPD = PdfReader.Open(stream, PdfDocumentOpenMode.Import))
+                            using (PdfDocument importedPdf = PdfReader.Open(stream, PdfDocumentOpenMode.Import))
                             {
-                                for (var i1 = 0; i1 < tmpPD.PageCount; i1++)
+                                for (var pageIndex = 0; pageIndex < importedPdf.PageCount; pageIndex++)
                                 {
-                                    pdfDocument.AddPage(tmpPD.Pages[i1]);
+                                    pdfDocument.AddPage(importedPdf.Pages[pageIndex]);
                                 }
                             }
                             stream.Close();

@@ -851,9 +851,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             if (response.Status != DisResponseStatus.Success)
             {
-                var temp = SelectedPatient;
+                var selectedPatient = SelectedPatient;
                 Patients.Clear();
-                SelectedPatient = temp;
+                SelectedPatient = selectedPatient;
             }
 
             ProcessResult(response.Status == DisResponseStatus.Success && response.Result != null ? 1 : 0, response, () =>

@@ -405,10 +405,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             string phn = string.Empty;
             if (CurrentPatient.PhnCollection != null && CurrentPatient.PhnCollection.Length > 0)
             {
-                PhnDataContract phn2 = CurrentPatient.PhnCollection.FirstOrDefault(p => p.Phn != null);
-                if (phn2 != null)
+                PhnDataContract phnWithNumber = CurrentPatient.PhnCollection.FirstOrDefault(p => p.Phn != null);
+                if (phnWithNumber != null)
                 {
-                    phn = phn2.Phn;
+                    phn = phnWithNumber.Phn;
                 }
             }
             return phn == selectedPatient.PatientPhn;
