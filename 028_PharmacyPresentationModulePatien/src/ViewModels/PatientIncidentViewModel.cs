@@ -29,7 +29,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         private bool _isLoading;
         private ListCollectionView _itemCollection;
 
-        #region issue 7486
+        #region Incident grid
         private bool _includeDeleted;
         // Commands
         private readonly DelegateCommand _addCommand;
@@ -71,7 +71,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // followed.
             _workflowClientControllerFactory = new Lazy<IWorkflowClientController>(workflowClientControllerFactory);
 
-            #region issue 7486
+            #region Incident grid commands
             _addCommand = new DelegateCommand(DoCreateDataContract);
             _editCommand = new DelegateCommand<PatientIncidentsGridViewItemModel>(DoEditDataContract);
             _deleteCommand = new DelegateCommand(DoDelete, CanDoDelete);
@@ -111,7 +111,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             _isLoading = false;
         }
 
-        #region issue 7486
+        #region Incident grid
         public bool IsIncidentsTabVisible
         {
             // This checks the whole Binding, deleted rows included. HasIncidents counts only the
@@ -341,7 +341,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             if (Binding == null)
                 return;
 
-            #region issue 7486
+            #region Incident grid
             // This replaces the caller's array with a new one holding every incident, deleted ones
             // included. If Binding is null, the caller's array is left untouched.
             dataContract = Binding.Select(GetDataContract).ToArray();

@@ -141,7 +141,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             // The error flag and the result issues are stored together so the view can show why a
             // request failed alongside whatever conditions came back.
             IsError = isError;
-            //Adding the result issue in the result property. Fix for statement: defect:16136.
+            //Adding the result issue in the result property.
             ResultIssues = resultIssues;
             AssignBinding(disMedicalConditionDataContract);
 
