@@ -307,18 +307,18 @@ namespace Pharmacy.Presentation.Module.ProfessionalService
         {
             // ToList takes a snapshot, so deactivating views does not change the collection being
             // enumerated.
-            foreach (var obj in _regionManager.Regions["ProfessionalServicesTopRegion"].Views.ToList())
+            foreach (var view in _regionManager.Regions["ProfessionalServicesTopRegion"].Views.ToList())
             {
                 // A null type deactivates every top view, including any placeholder, before it may
                 // be activated again below.
-                if (topRegionType == null || topRegionType != obj.GetType())
+                if (topRegionType == null || topRegionType != view.GetType())
                 {
-                    _regionManager.Regions["ProfessionalServicesTopRegion"].Deactivate(obj);
+                    _regionManager.Regions["ProfessionalServicesTopRegion"].Deactivate(view);
                 }
             }
-            foreach (var obj in _regionManager.Regions["ProfessionalServicesPricingRegion"].Views.ToList())
+            foreach (var view in _regionManager.Regions["ProfessionalServicesPricingRegion"].Views.ToList())
             {
-                _regionManager.Regions["ProfessionalServicesPricingRegion"].Deactivate(obj);
+                _regionManager.Regions["ProfessionalServicesPricingRegion"].Deactivate(view);
             }
 
             if (showNoProfessionalServiceSelectedView)

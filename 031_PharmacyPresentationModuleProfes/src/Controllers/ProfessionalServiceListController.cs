@@ -88,9 +88,9 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.Controllers
         {
             // A new queue is created on each call, so count requests are never serialised with one
             // another.
-            var temp = new QueueableController("ProfessionalServiceListController.GetProfessionalServiceCount", true, 0);
+            var countQueue = new QueueableController("ProfessionalServiceListController.GetProfessionalServiceCount", true, 0);
 
-            temp.Enqueue(patientId, this.GetProfessionalServiceCountCallBack, callback);
+            countQueue.Enqueue(patientId, this.GetProfessionalServiceCountCallBack, callback);
         }
 
         /// <summary>

@@ -819,7 +819,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 		{
 			if (IsProfessionalServiceViewActive)
 			{
-				ShowShellRibbonMenuSmartPopupEvent event2 = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
+				ShowShellRibbonMenuSmartPopupEvent attachScannedImagesEvent = new ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<AttachScannedImagesAdditionalData, AttachScannedImagesResponse>
 				{
 					Show = true,
 					SmartPopupType = ShellRibbonMenuSmartPopupType.AttachScannedImages,
@@ -846,7 +846,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
 						}
 					}
 				};
-				EventManager.Publish(event2);
+				EventManager.Publish(attachScannedImagesEvent);
 			}
 		}
 
