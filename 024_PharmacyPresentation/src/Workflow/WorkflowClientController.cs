@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Workflow
 
         #region Constructor
         // The constructor of another version of this controller (a base taking the application
-        // context, the controller as its own workflow client manager): WorkflowClientController.3.cs
+        // context, the controller as its own workflow client manager): WorkflowClientController.Initialization.cs
         // holds the constructor built, against ModuleWorkflowProxyFactory's factories.
 #if WORKFLOW_CLIENT_CONTROLLER_OTHER_VERSION
         public WorkflowClientController(
