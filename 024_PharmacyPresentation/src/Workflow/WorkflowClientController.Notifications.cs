@@ -60,7 +60,7 @@ namespace Pharmacy.Presentation.Workflow
                     NotificationLastStatus notificationLastStatus;
                     int count = 0;
                     TimeSpan timeCheck = TimeSpan.FromMilliseconds(Properties.Settings.Default.CommunicationDelayMilliseconds);
-                    bool git_workflow_flush = false;
+                    bool waitingForOtherMaster = false;
 
                     // When a context is supplied, this is a full reload. Every notification except
                     // fault exceptions is dropped from the master and from each of its slaves. The
@@ -102,28 +102,28 @@ namespace Pharmacy.Presentation.Workflow
 
                         WorkflowsLastNotificationSequenceId.TryGetValue(workflowNotificationAvailable.MasterWorkflowInstanceId, out notificationLastStatus);
 
-                        // While another master is current, git_workflow_flush stays true for the
+                        // While another master is current, waitingForOtherMaster stays true for the
                         // first nine attempts. Those attempts wait 500 ms each and skip the exit
                         // checks. From the tenth attempt the flag is false, and the count > 3 rule
                         // then ends the loop.
                         if (CurrentMasterWorkflowDataContext != null && CurrentMasterWorkflowDataContext.InstanceId != workflowNotificationAvailable.MasterWorkflowInstanceId)
                         {
-                            git_workflow_flush = count < 10;
+                            waitingForOtherMaster = count < 10;
                         }
                         else
                         {
-                            // If the master becomes current again while git_workflow_flush is set,
+                            // If the master becomes current again while waitingForOtherMaster is set,
                             // count restarts at 1. The normal retry budget then applies from the
                             // beginning.
-                            if (git_workflow_flush)
+                            if (waitingForOtherMaster)
                             {
                                 count = 1;
                             }
 
-                            git_workflow_flush = false;
+                            waitingForOtherMaster = false;
                         }
 
-                        if (!git_workflow_flush)
+                        if (!waitingForOtherMaster)
                         {
                             // The loop gives up when there is no status for this master, or when
                             // the announced sequence has already been received. It also gives up
@@ -139,7 +139,7 @@ namespace Pharmacy.Presentation.Workflow
 
                         if (count > 1)
                         {
-                            if (git_workflow_flush)
+                            if (waitingForOtherMaster)
                             {
                                 Thread.Sleep(500);
                             }
@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.Workflow
                             }
                         }
 
-                        if (!git_workflow_flush)
+                        if (!waitingForOtherMaster)
                         {
                             // The loop leaves only when the last call is at least
                             // CommunicationDelayMilliseconds old. Otherwise it retries, and the
@@ -371,9 +371,9 @@ namespace Pharmacy.Presentation.Workflow
                 {
                     if (workflowDataContexts.ContainsKey(ActiveWorkflow))
                     {
-                        List<WorkflowNotification> context = workflowDataContexts[ActiveWorkflow];
+                        List<WorkflowNotification> activeWorkflowNotifications = workflowDataContexts[ActiveWorkflow];
 
-                        _workflowUpdateQueuable.Enqueue(() => proxy.ProcessNotifications(ActiveWorkflow, context, null), false);
+                        _workflowUpdateQueuable.Enqueue(() => proxy.ProcessNotifications(ActiveWorkflow, activeWorkflowNotifications, null), false);
                     }
                 }
             }
