@@ -46,7 +46,7 @@ namespace Pharmacy.Presentation.Workflow
                 // stay bound to a removed master.
                 if ((null != CurrentMasterWorkflowDataContext) && (CurrentMasterWorkflowDataContext.InstanceId == guid))
                     // disable event because active workflow is deleted
-                    SetActiveWorkflowContext(new ActiveWorkflowParameters((IWorkflowDataContext) null), false, null);
+                    SetActiveWorkflowContext(new ActiveWorkflowParameters(null), false, null);
                 RemoveMasterWorkflow(guid);
                 // GetWorkflowCount() is read when the queued action runs, not when it is enqueued.
                 // After several deletions every event may report the final count.
@@ -518,7 +518,7 @@ namespace Pharmacy.Presentation.Workflow
             // Types with no case, and handlers that return false, fall back to activating the
             // current master context with its event enabled.
             if (postRedirect == false)
-                SetActiveWorkflowContext(new ActiveWorkflowParameters((IWorkflowDataContext) CurrentMasterWorkflowDataContext), true, null);
+                SetActiveWorkflowContext(new ActiveWorkflowParameters(CurrentMasterWorkflowDataContext), true, null);
         }
     }
 }
