@@ -350,13 +350,13 @@ namespace Pharmacy.Presentation.Workflow
             if (workflowEnd.State.Equals(WorkflowState.Completed) &&
                  workflowEnd.Outputs != null && workflowEnd.Outputs.ContainsKey("CreatedPatient"))
             {
-                var workflowDataContext = workflowEnd.Outputs["CreatedPatient"] as PatientDataContract;
+                var createdPatient = workflowEnd.Outputs["CreatedPatient"] as PatientDataContract;
 
                 // If the output is not a PatientDataContract, the id becomes Guid.Empty rather
                 // than throwing.
-                var consultationPatientParam = new ConsultationPatientFileParameter(workflowDataContext?.UniqueId ?? Guid.Empty, true, true, workflowDataContext?.IsPatientNotFoundOnDis == true)
+                var consultationPatientParam = new ConsultationPatientFileParameter(createdPatient?.UniqueId ?? Guid.Empty, true, true, createdPatient?.IsPatientNotFoundOnDis == true)
                 {
-                    ConsultationPatient = workflowDataContext,
+                    ConsultationPatient = createdPatient,
                     AdditionalParameters = new ConsultPatientAdditionalParametersDataContract
                     {
                         SkipConsentValidation = true
