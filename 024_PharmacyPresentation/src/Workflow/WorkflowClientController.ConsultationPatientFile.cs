@@ -74,7 +74,7 @@ namespace Pharmacy.Presentation.Workflow
 							_applicationContext.SetNewWorkflowDataContext(workflowDataContextFailed);
 							RefreshWorkflow(workflowDataContextFailed, WorkflowRefreshType.UpdateState);
 						}});
-					var powerConsultAction = ((IPatientDetailCompositeViewModel)PharmacyServiceProvider.GetInstance().ViewModelProvider.GetViewModel(properties, patientFileParameter.PatientIdentifier)).ConsultPatientWorkflowProxy.ConsultPatientAsync(patientFileParameter.PatientIdentifier, patientDataContract, newConsultation => {
+					var consultPatientDataContext = ((IPatientDetailCompositeViewModel)PharmacyServiceProvider.GetInstance().ViewModelProvider.GetViewModel(properties, patientFileParameter.PatientIdentifier)).ConsultPatientWorkflowProxy.ConsultPatientAsync(patientFileParameter.PatientIdentifier, patientDataContract, newConsultation => {
 						// Go on only when the consult can complete, or when the caller asked for
 						// no patient selection. Otherwise the pending prefetch is dropped so it
 						// cannot fire for a consult that was not opened.
@@ -101,13 +101,13 @@ namespace Pharmacy.Presentation.Workflow
 					{
 						// With no patient selection, the new context is marked NotSelected and is
 						// not tracked as the master currently loading.
-						powerConsultAction.SetContextStatus(Infrastructure.Workflow.Client.Enum.WorkflowDataContextStatus.NoSelection);
+						consultPatientDataContext.SetContextStatus(Infrastructure.Workflow.Client.Enum.WorkflowDataContextStatus.NoSelection);
 					}
 					else
 					{
 						// Tracked as the master being loaded so other code can see a consult is in
 						// progress. This is null if the returned object is not a master context.
-						CurrentlyLoadingMasterWorkflowDataContext = powerConsultAction as IMasterWorkflowDataContext;
+						CurrentlyLoadingMasterWorkflowDataContext = consultPatientDataContext as IMasterWorkflowDataContext;
 					}
 				}
 				if (patientFileParameter.ShowPatientFile)
