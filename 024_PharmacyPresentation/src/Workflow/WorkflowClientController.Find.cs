@@ -148,7 +148,7 @@ namespace Pharmacy.Presentation.Workflow
                     master,
                     slave
                 })
-                .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
+                .Where(a => a.master.Master.InstanceId.Equals(consultPatientGroupInstanceId)
                             && a.slave.WorkflowType == WorkflowType.GroupBatchRefill)
                 .Select(a => a.slave).FirstOrDefault();
         }
@@ -161,7 +161,7 @@ namespace Pharmacy.Presentation.Workflow
                     master,
                     slave
                 })
-                .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultTransactionGroupInstanceId)
+                .Where(a => a.master.Master.InstanceId.Equals(consultTransactionGroupInstanceId)
                             && a.slave.WorkflowType == WorkflowType.GroupBatchTransaction)
                 .Select(a => a.slave).FirstOrDefault();
         }
@@ -174,7 +174,7 @@ namespace Pharmacy.Presentation.Workflow
                     master,
                     slave
                 })
-                .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
+                .Where(a => a.master.Master.InstanceId.Equals(consultPatientGroupInstanceId)
                             && a.slave.WorkflowType == WorkflowType.BatchPrinting)
                 .Select(a => a.slave).FirstOrDefault();
         }
@@ -186,7 +186,7 @@ namespace Pharmacy.Presentation.Workflow
                     master,
                     slave
                 })
-                .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
+                .Where(a => a.master.Master.InstanceId.Equals(consultPatientGroupInstanceId)
                             && a.slave.WorkflowType == WorkflowType.BatchSendToDispenser)
                 .Select(a => a.slave).FirstOrDefault();
         }
@@ -199,7 +199,7 @@ namespace Pharmacy.Presentation.Workflow
                     master,
                     slave
                 })
-                .Where(a => ((IWorkflowDataContext)a.master.Master).InstanceId.Equals(consultPatientGroupInstanceId)
+                .Where(a => a.master.Master.InstanceId.Equals(consultPatientGroupInstanceId)
                             && a.slave.WorkflowType == WorkflowType.BatchSendNotification)
                 .Select(a => a.slave).FirstOrDefault();
         }
@@ -247,7 +247,7 @@ namespace Pharmacy.Presentation.Workflow
                     select slave).FirstOrDefault();
         }
 
-        #region [E2A - Pharmacy open Adjudication errors but there is already a send to Dispenser]
+        #region Pharmacy open Adjudication errors but there is already a send to Dispenser
         /// <summary>
         /// Returns the first registered master of type SendToDispenser with a key, or null if there
         /// is none.
@@ -279,7 +279,7 @@ namespace Pharmacy.Presentation.Workflow
             }
             else if (WorkflowList.ContainsKey(workflowDataContext.MasterUniqueId))
             {
-                workflowDataContext = (IWorkflowDataContext)WorkflowList[workflowDataContext.MasterUniqueId].AddOrUpdateSlave(workflowDataContext);
+                workflowDataContext = WorkflowList[workflowDataContext.MasterUniqueId].AddOrUpdateSlave(workflowDataContext);
             }
             else
             {
