@@ -342,21 +342,21 @@ namespace Pharmacy.Presentation.Workflow
             // Only the masters of transaction-group workflows are checked here, never their
             // slaves. A master matches when its "SubWorkflowTypeParam" data holds both the
             // requested sub-workflow type and the requested transaction category.
-            var subWorkflowTypeDataContracts = WorkflowList.Values.Where(
+            var transactionGroupMasters = WorkflowList.Values.Where(
                 master => master.Master.WorkflowType.Equals(WorkflowType.ConsultTransactionGroup))
                 .Select(master => master.Master);
-            if (subWorkflowTypeDataContracts != null)
+            if (transactionGroupMasters != null)
             {
-                foreach (var dataContracts in subWorkflowTypeDataContracts)
+                foreach (var transactionGroupMaster in transactionGroupMasters)
                 {
                     object subWorkflowTypeAttribute;
-                    dataContracts.TryGetRequestData("SubWorkflowTypeParam", out subWorkflowTypeAttribute);
+                    transactionGroupMaster.TryGetRequestData("SubWorkflowTypeParam", out subWorkflowTypeAttribute);
                     // A missing entry, or one of another type, is skipped rather than treated as a
                     // match.
-                    var subWorkflowType1 = subWorkflowTypeAttribute as WorkingWorkflowDataContract<SubWorkflowTypeDataContract>;
-                    if (subWorkflowType1 != null)
+                    var workingSubWorkflowType = subWorkflowTypeAttribute as WorkingWorkflowDataContract<SubWorkflowTypeDataContract>;
+                    if (workingSubWorkflowType != null)
                     {
-                        var dataContract = subWorkflowType1.DataContract;
+                        var dataContract = workingSubWorkflowType.DataContract;
                         if (dataContract != null && dataContract.SubWorkflowType == subWorkflowType
                             && dataContract.TransactionCategory == transactionCategory)
                         {
