@@ -43,7 +43,7 @@ namespace Pharmacy.Presentation.Workflow
 
             // Slaves without additional keys are skipped here, but their own key is still returned
             // by the first query.
-            var additionnalSlave = WorkflowList.Values.SelectMany(masterWorkflow => masterWorkflow.Slave.Values,
+            var additionnalSlaveKeys = WorkflowList.Values.SelectMany(masterWorkflow => masterWorkflow.Slave.Values,
                 (masterWorkflow, slaveWorkflow) => new { masterWorkflow, slaveWorkflow })
                 .Where(a => a.slaveWorkflow.AdditionnalKeys != null && excludedWorkflowTypesPredicate(a.slaveWorkflow))
                 .Select(a => a.slaveWorkflow)
@@ -51,7 +51,7 @@ namespace Pharmacy.Presentation.Workflow
 
             // Union removes duplicates, so a key that is both a slave key and an additional key of
             // another slave appears once.
-            return slaveKeys.Union(additionnalSlave);
+            return slaveKeys.Union(additionnalSlaveKeys);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Pharmacy.Presentation.Workflow
         public void ReleaseOwnerObserver(Guid userUniqueId)
         {
             // Release the ownership
-            var ownerId = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
+            var matchingWorkflows = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
                                                               (master.Master as IObservableWorkflowDataContext).Observers.Any(obs => obs.UniqueId.Equals(userUniqueId)))).Select(master => master.Master)
                 .Union(WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
                     .Where(
@@ -147,12 +147,12 @@ namespace Pharmacy.Presentation.Workflow
             // Only the first matching workflow is passed on. Masters whose observer list is null
             // count as a match, so one of them can be chosen even when the user is not an
             // observer.
-            var firstOwnerId = ownerId?.FirstOrDefault();
-            if (firstOwnerId != null)
+            var firstMatchingWorkflow = matchingWorkflows?.FirstOrDefault();
+            if (firstMatchingWorkflow != null)
             {
                 // When the user neither observes a master nor owns a slave, nothing is sent to the
                 // manager.
-                _workflowClientManager.ReleaseOwnerObserver(firstOwnerId, userUniqueId);
+                _workflowClientManager.ReleaseOwnerObserver(firstMatchingWorkflow, userUniqueId);
             }
         }
 
@@ -163,15 +163,15 @@ namespace Pharmacy.Presentation.Workflow
         public void ReleaseObserver(Guid userUniqueId)
         {
             // Release the observer
-            var ownerId = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
+            var matchingWorkflows = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
                                                               (master.Master as IObservableWorkflowDataContext).Observers.Any(obs => obs.UniqueId.Equals(userUniqueId)))).Select(master => master.Master);
             
             // Only masters are considered here; slave ownership is left untouched, unlike
             // ReleaseOwnerObserver.
-            var firstOwnerId = ownerId?.FirstOrDefault();
-            if (firstOwnerId != null)
+            var firstMatchingWorkflow = matchingWorkflows?.FirstOrDefault();
+            if (firstMatchingWorkflow != null)
             {
-                _workflowClientManager.ReleaseObserver(firstOwnerId, userUniqueId);
+                _workflowClientManager.ReleaseObserver(firstMatchingWorkflow, userUniqueId);
             }
         }
 
@@ -182,7 +182,7 @@ namespace Pharmacy.Presentation.Workflow
         {
             // Same selection as ReleaseOwnerObserver: observed masters first, then slaves the user
             // owns, and only the first match is sent.
-            var ownerId = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
+            var matchingWorkflows = WorkflowList.Values.Where(master => (master.Master is IObservableWorkflowDataContext) && ((master.Master as IObservableWorkflowDataContext).Observers == null ||
                                                               (master.Master as IObservableWorkflowDataContext).Observers.Any(obs => obs.UniqueId.Equals(userUniqueId)))).Select(master => master.Master)
                 .Union(WorkflowList.Values.SelectMany(master => master.Slave.Values, (master, slave) => new { master, slave })
                     .Where(a => 
@@ -191,10 +191,10 @@ namespace Pharmacy.Presentation.Workflow
                         (a.slave as IOwnershipWorkflowDataContext).Owner.UniqueId.Equals(userUniqueId))
                     .Select(a => a.slave));
 
-            var firstOwnerId = ownerId?.FirstOrDefault();
-            if (firstOwnerId != null)
+            var firstMatchingWorkflow = matchingWorkflows?.FirstOrDefault();
+            if (firstMatchingWorkflow != null)
             {
-                _workflowClientManager.KickUser(firstOwnerId, userUniqueId);
+                _workflowClientManager.KickUser(firstMatchingWorkflow, userUniqueId);
             }
         }
 
@@ -223,7 +223,7 @@ namespace Pharmacy.Presentation.Workflow
                     // The first accepted authorization is created on its own after the rest are
                     // batch-created from index 1 onward, so with three items, items 1 and 2 go to
                     // BatchCreate and item 0 goes to Create last.
-                    var prescriptions = acceptedERarPrescription[0];
+                    var firstPrescription = acceptedERarPrescription[0];
                     var batch = acceptedERarPrescription.Skip(1).ToList();
                     // A single authorization leaves an empty batch, so BatchCreate is skipped and
                     // only Create runs.
@@ -231,7 +231,7 @@ namespace Pharmacy.Presentation.Workflow
                     {
                         PrescribeAcceptedERarPrescriptionWorkflowProxy.BatchCreate(consultation.MasterIdentifier, batch);
                     }
-                    PrescribeAcceptedERarPrescriptionWorkflowProxy.Create(consultation.MasterIdentifier, prescriptions);
+                    PrescribeAcceptedERarPrescriptionWorkflowProxy.Create(consultation.MasterIdentifier, firstPrescription);
                 }
             });
         }
