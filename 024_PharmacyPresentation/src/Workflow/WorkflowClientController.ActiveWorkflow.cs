@@ -35,7 +35,7 @@ namespace Pharmacy.Presentation.Workflow
             UserDisconnectWorkflowProxy.OnCreated.Event += OnMasterWorkflowCreated;
             UserDisconnectWorkflowProxy.OnComplete.Event += OnUserDisconnectWorkflowCompleted;
             UserDisconnectWorkflowProxy.OnEnded.Event += OnUserDisconnectWorkflowEnded;
-            ((IWorkflowEntityProxyBase)UserDisconnectWorkflowProxy).OnCancel.Event += OnUserDisconnectCancelled;
+            UserDisconnectWorkflowProxy.OnCancel.Event += OnUserDisconnectCancelled;
 
             // The handlers are attached before the request is sent so a completion raised during
             // the call is not missed; each of them clears the wait flag.
@@ -68,7 +68,7 @@ namespace Pharmacy.Presentation.Workflow
             // wait flag twice or piling up handlers on repeated calls.
             UserDisconnectWorkflowProxy.OnComplete.Event -= OnUserDisconnectWorkflowCompleted;
             UserDisconnectWorkflowProxy.OnEnded.Event -= OnUserDisconnectWorkflowEnded;
-            ((IWorkflowEntityProxyBase)UserDisconnectWorkflowProxy).OnCancel.Event -= OnUserDisconnectCancelled;
+            UserDisconnectWorkflowProxy.OnCancel.Event -= OnUserDisconnectCancelled;
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Pharmacy.Presentation.Workflow
             // early returns must reset it as well.
             _settingActiveWorkflow = true;
 
-            var newDataContextInstanceId  = GetInstanceId(_selectedWorkflowDataContext); 
+            var selectedDataContextInstanceId  = GetInstanceId(_selectedWorkflowDataContext); 
             var paramWorkflowInstanceId = GetInstanceId(activeWorkflowParameters.Workflow);
             
             // Remembers the workflow that was active before a print workflow takes over, but only
@@ -208,7 +208,7 @@ namespace Pharmacy.Presentation.Workflow
             var param = new WorkflowClientManager.ActiveWorkflowParams(activeWorkflowParameters, null);
 
             // no change
-            if (newDataContextInstanceId == Guid.Empty && paramWorkflowInstanceId == Guid.Empty)
+            if (selectedDataContextInstanceId == Guid.Empty && paramWorkflowInstanceId == Guid.Empty)
             {
                 SendActiveWorkflowChangeEvent(param);
                 _settingActiveWorkflow = false;
@@ -336,9 +336,6 @@ namespace Pharmacy.Presentation.Workflow
             // step for readers on other threads.
             lock (_selectedWorkflowLock)
             {
-                var oldDataContextInstanceId = GetInstanceId(_selectedWorkflowDataContext);
-                var newDataContextInstanceId = GetInstanceId(activeWorkflowParams.NewWorkflow);
-
                 if (activeWorkflowParams.OldWorkflow != null && activeWorkflowParams.OldWorkflow.IsPrescriptionWorkflow())
                 {
                     if (activeWorkflowParams.NewWorkflow != null)
@@ -371,14 +368,14 @@ namespace Pharmacy.Presentation.Workflow
                 }
             }
 
-            var eventMessage2 = new CurrentWorkflowChangedEvent
+            var changedEventMessage = new CurrentWorkflowChangedEvent
             {
                 NewWorkflow = activeWorkflowParams.NewWorkflow,
                 OldWorkflow = activeWorkflowParams.OldWorkflow,
                 IgnoreViewSwitching = activeWorkflowParams.MustIgnoreSwitchingView,
             };
 
-            EventManager.Publish(eventMessage2);
+            EventManager.Publish(changedEventMessage);
 
             // The group screens read the group batch state from the active workflow, which changes
             // when a group workflow becomes or stops being the active one.
@@ -388,11 +385,11 @@ namespace Pharmacy.Presentation.Workflow
                 EventManager.Publish(new GroupBatchWorkflowStateChangedEvent());
             }
 
-            var param = activeWorkflowParams.MustActivateNew;
+            var mustActivateNew = activeWorkflowParams.MustActivateNew;
 
             // The prescription selection is republished only when a real workflow is active and
             // the switch did not ask to activate the new one.
-            if (_selectedWorkflowDataContext != null && _selectedWorkflowDataContext.InstanceId != Guid.Empty && !param)
+            if (_selectedWorkflowDataContext != null && _selectedWorkflowDataContext.InstanceId != Guid.Empty && !mustActivateNew)
             {
                 if (printingWithAdHoocWorkflow || (_selectedWorkflowDataContext != null && _selectedWorkflowDataContext.IsPrescriptionWorkflow()))
                 {
@@ -428,8 +425,8 @@ namespace Pharmacy.Presentation.Workflow
             // otherwise the owning master is activated asynchronously, re-entering this callback.
             var masterWorkflowDataContext = _selectedWorkflowDataContext is IMasterWorkflowDataContext ? null : GetMasterWorkflowDataContext(_selectedWorkflowDataContext);
             _selectedWorkflowDataContext = masterWorkflowDataContext;
-            var param2 = new WorkflowClientManager.ActiveWorkflowParams(activeWorkflowParams, masterWorkflowDataContext, true);
-            _workflowClientManager.SetActiveWorkflowAsync(param2, SetActiveWorkflowCallback, null);
+            var masterWorkflowParams = new WorkflowClientManager.ActiveWorkflowParams(activeWorkflowParams, masterWorkflowDataContext, true);
+            _workflowClientManager.SetActiveWorkflowAsync(masterWorkflowParams, SetActiveWorkflowCallback, null);
         }
 
         private void ManageException(Exception ex)
@@ -544,17 +541,17 @@ namespace Pharmacy.Presentation.Workflow
             // Only child workflows whose master belongs to one of the given patients are collected
             // here; the blanket and scheduled checks below scan every master and match patients
             // through their request data instead.
-            var masterPharmacyWorkflows = WorkflowList.Values.Where(wf => wf.Master != null 
+            var patientSlaveWorkflows = WorkflowList.Values.Where(wf => wf.Master != null 
                                                             && patientUniqueIds.Contains(wf.Master.InstanceId)
                                                             && wf.Slave != null).SelectMany(wf => wf.Slave.Values);
 
             // all type 155 in master
-            var admissionAndTransferConsultationWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.UpdatePrescriptionService);
-            workflowRelatedWorkOrders.AddRange(admissionAndTransferConsultationWorkflows);
+            var updatePrescriptionServiceWorkflows = patientSlaveWorkflows.Where(wf => wf.WorkflowType == WorkflowType.UpdatePrescriptionService);
+            workflowRelatedWorkOrders.AddRange(updatePrescriptionServiceWorkflows);
 
             // all type 153 in master
-            var newNewReferralWorkflows = masterPharmacyWorkflows.Where(wf => wf.WorkflowType == WorkflowType.RefillPrescription);
-            workflowRelatedWorkOrders.AddRange(newNewReferralWorkflows);
+            var refillPrescriptionWorkflows = patientSlaveWorkflows.Where(wf => wf.WorkflowType == WorkflowType.RefillPrescription);
+            workflowRelatedWorkOrders.AddRange(refillPrescriptionWorkflows);
 
             // types 162 in master
             var blanketTaskItemWorkflows = WorkflowList.Values.Where(wf => wf.Slave != null).SelectMany(wf => wf.Slave.Values)
