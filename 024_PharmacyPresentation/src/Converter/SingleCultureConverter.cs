@@ -34,9 +34,9 @@ namespace Pharmacy.Presentation.Converter
         {
             // A null source on a nullable binding shows an empty box instead of a formatted zero.
             if (value == null && IsNullableSource) return string.Empty;
-            var value2 = ConvertBack(value == null ? null : value.ToString(), parameter);
-            var value3 = ConvertBack(CurrentStringValue, parameter);
-            if (Math.Abs(value2 - value3) > float.Epsilon || CurrentStringValue == null || SkipCurrentString)
+            var boundNumber = ConvertBack(value == null ? null : value.ToString(), parameter);
+            var cachedNumber = ConvertBack(CurrentStringValue, parameter);
+            if (Math.Abs(boundNumber - cachedNumber) > float.Epsilon || CurrentStringValue == null || SkipCurrentString)
             {
                 CurrentStringValue = Convert(value, parameter);
             }

@@ -220,13 +220,13 @@ namespace Pharmacy.Presentation.ViewModel
                 var patients = string.Empty;
                 var j = 0;
 
-                foreach (var item1 in reference)
+                foreach (var patientReference in reference)
                 {
-                    patients += item1.PatientFullName;
+                    patients += patientReference.PatientFullName;
 
                     // Each patient's birth date, when known, is appended in short date format, for
                     // example "Name (01/02/1990)".
-                    patients += item1.PatientBirth.HasValue ? " (" + item1.PatientBirth.Value.ToShortDateString() + ")" : string.Empty;
+                    patients += patientReference.PatientBirth.HasValue ? " (" + patientReference.PatientBirth.Value.ToShortDateString() + ")" : string.Empty;
 
                     j++;
                     // The counter puts ", " between entries but not after the last one.

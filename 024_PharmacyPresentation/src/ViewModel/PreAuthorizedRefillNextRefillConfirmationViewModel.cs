@@ -49,11 +49,11 @@ namespace Pharmacy.Presentation.ViewModel
                 {
                     _smartPopupIsShowing = true;
 
-                    var e2 = e as ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<PreAuthorizedRefillNextRefillAdditionalData, PreAuthorizedRefillNextRefillResponse>;
-                    if (e2 != null)
+                    var eventWithData = e as ShowShellRibbonMenuSmartPopupEventWithDataAndResponseCallback<PreAuthorizedRefillNextRefillAdditionalData, PreAuthorizedRefillNextRefillResponse>;
+                    if (eventWithData != null)
                     {
-                        _additionalData = e2.AdditionalData;
-                        _responseCallback = e2.ResponseCallback;
+                        _additionalData = eventWithData.AdditionalData;
+                        _responseCallback = eventWithData.ResponseCallback;
 
                         // Lock responsible
                         LockResponsible(false, null);

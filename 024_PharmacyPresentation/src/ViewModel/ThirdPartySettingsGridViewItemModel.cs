@@ -534,8 +534,8 @@ namespace Pharmacy.Presentation.ViewModel
                 return;
             }
 
-            var tmp = (SpecialProgramDataContract) e.Choice.Value;
-            ExceptionDrugCodeWithoutNotifyWhenDirty = tmp.Code;
+            var specialProgram = (SpecialProgramDataContract) e.Choice.Value;
+            ExceptionDrugCodeWithoutNotifyWhenDirty = specialProgram.Code;
         }
         
         public virtual string ExceptionDrugCode
