@@ -1,4 +1,4 @@
-// 2020-04-15: Patch BitmapImage memory issue (and GC pressure acumulation) refs. REDMINE-21576 REDMINE-21792
+// 2020-04-15: Patch BitmapImage memory issue (and GC pressure acumulation)
 
 using System;
 using System.Reflection;

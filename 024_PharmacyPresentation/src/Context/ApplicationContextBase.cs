@@ -594,7 +594,7 @@ namespace Pharmacy.Presentation.Context
 
         public MultiThreadEvent<EventArgs> OnActiveWorkflowContextChanged { get; private set; }
 
-        #region Step 3  : applicative context preparation
+        #region Applicative context preparation
 
         public void FlushAllContext()
         {
@@ -620,7 +620,7 @@ namespace Pharmacy.Presentation.Context
             });
         }
 
-        #endregion Step 3  : applicative context preparation
+        #endregion Applicative context preparation
 
         #region Quitter
 
