@@ -172,7 +172,6 @@ namespace AssystNotesChecker
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -206,7 +205,6 @@ namespace AssystNotesChecker
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -288,12 +286,12 @@ namespace AssystNotesChecker
                     Fnc_InfraAssystNotes.SetAssystNotesRole("SECAPPMSG", Conversions.ToString(1));
                 }
             }
-            int iProcCount0 = FnIIsProcessRunning("assystnotes.exe");
-            int iProcCount1 = FnIIsProcessRunning("assystwatch.exe");
-            int iProcCount2 = FnIIsProcessRunning("ASSYSTNOTESCHECKER.exe");
+            int iAssystNotesCount = FnIIsProcessRunning("assystnotes.exe");
+            int iAssystWatchCount = FnIIsProcessRunning("assystwatch.exe");
+            int iCheckerCount = FnIIsProcessRunning("ASSYSTNOTESCHECKER.exe");
             iProcessCount = FnIIsProcessRunning("INSTANOTES.exe");
-            int iProcCount4 = FnIIsProcessRunning("UPDASSYSTNOTES.exe");
-            if (iProcCount0 == 0 & iProcessCount == 0)
+            int iUpdAssystNotesCount = FnIIsProcessRunning("UPDASSYSTNOTES.exe");
+            if (iAssystNotesCount == 0 & iProcessCount == 0)
             {
                 if (Strings.InStr(LSCommandLine, "/INSTALL", Microsoft.VisualBasic.CompareMethod.Text) != 0)
                 {
@@ -451,7 +449,7 @@ namespace AssystNotesChecker
 
         private string FnGetSParmValue(object LsParm, object LSSeachValue)
         {
-            string _FnGetSParmValue;
+            string lsParmValue;
             string LSRec;
 
             // Recherche d'une valeur de parametre dans la ligne de commande
@@ -459,10 +457,10 @@ namespace AssystNotesChecker
 
             checked
             {
-                _FnGetSParmValue = Strings.Mid(Strings.Mid(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Strings.InStr(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Conversions.ToString(LSSeachValue), Microsoft.VisualBasic.CompareMethod.Text) + Strings.Len(RuntimeHelpers.GetObjectValue(LSSeachValue))), 1, Strings.InStr(Strings.Mid(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Strings.InStr(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Conversions.ToString(LSSeachValue), Microsoft.VisualBasic.CompareMethod.Text) + Strings.Len(RuntimeHelpers.GetObjectValue(LSSeachValue))), " ", Microsoft.VisualBasic.CompareMethod.Text) - 1);
+                lsParmValue = Strings.Mid(Strings.Mid(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Strings.InStr(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Conversions.ToString(LSSeachValue), Microsoft.VisualBasic.CompareMethod.Text) + Strings.Len(RuntimeHelpers.GetObjectValue(LSSeachValue))), 1, Strings.InStr(Strings.Mid(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Strings.InStr(Conversions.ToString(Operators.ConcatenateObject(LsParm, LSRec)), Conversions.ToString(LSSeachValue), Microsoft.VisualBasic.CompareMethod.Text) + Strings.Len(RuntimeHelpers.GetObjectValue(LSSeachValue))), " ", Microsoft.VisualBasic.CompareMethod.Text) - 1);
             }
 
-            return _FnGetSParmValue;
+            return lsParmValue;
         }
 
         private void AssystNotesChecker_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -487,27 +485,27 @@ namespace AssystNotesChecker
             Cancel = 0;
             switch (e.CloseReason)
             {
-                case var @case when @case == CloseReason.WindowsShutDown:
+                case CloseReason.WindowsShutDown:
                     {
                         break;
                     }
 
-                case var case1 when case1 == CloseReason.UserClosing:
+                case CloseReason.UserClosing:
                     {
                         break;
                     }
 
-                case var case2 when case2 == CloseReason.TaskManagerClosing:
+                case CloseReason.TaskManagerClosing:
                     {
                         break;
                     }
 
-                case var case3 when case3 == CloseReason.FormOwnerClosing:
+                case CloseReason.FormOwnerClosing:
                     {
                         break;
                     }
 
-                case var case4 when case4 == CloseReason.MdiFormClosing:
+                case CloseReason.MdiFormClosing:
                     {
                         break;
                     }
@@ -531,7 +529,7 @@ namespace AssystNotesChecker
 
         public int FnIIsProcessRunning(string LSProcessexename)
         {
-            int _FnIIsProcessRunning = 0;
+            int iProcessCount = 0;
             int ctr;
             Process[] proclist;
             proclist = Process.GetProcesses();
@@ -541,17 +539,17 @@ namespace AssystNotesChecker
                 {
                     if (Strings.InStr(proclist[ctr].ProcessName + ".exe", LSProcessexename, Microsoft.VisualBasic.CompareMethod.Text) != 0)
                     {
-                        _FnIIsProcessRunning = _FnIIsProcessRunning + 1;
+                        iProcessCount = iProcessCount + 1;
                     }
                 }
             }
-            return _FnIIsProcessRunning;
+            return iProcessCount;
         }
 
         public int RunAndWait(string LSProgram, string LSArguments, string LSWorkingDir)
         {
             // Bloc de code qui permet de lancer un autre programme puis d'attendre qu'il est terminé avant que le programme actuel ne continue à s'exécuter
-            int _RunAndWait;
+            int iExitCode;
             Process MyProcess = new Process();
             MyProcess.StartInfo.FileName = LSProgram;
             if (Operators.CompareString(LSArguments, "", false) != 0)
@@ -561,9 +559,9 @@ namespace AssystNotesChecker
             MyProcess.StartInfo.WorkingDirectory = LSWorkingDir;
             MyProcess.Start();
             MyProcess.WaitForExit();
-            _RunAndWait = MyProcess.ExitCode;
+            iExitCode = MyProcess.ExitCode;
             MyProcess.Close();
-            return _RunAndWait;
+            return iExitCode;
         }
         private bool IsRunAsAdministrator()
         {

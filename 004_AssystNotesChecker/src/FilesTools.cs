@@ -37,7 +37,6 @@ internal static class FilesTools
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
 				// ignore any file/folder access problems
 				ProjectData.ClearProjectError();
 			}

@@ -246,7 +246,6 @@ internal static class Fnc_InfraAssystNotes
 		if (!GBVarNotesSet)
 			SubInitVarNotesSet();
 
-		string GetLinkToIdx;
 		var lsUserName = GSNotesUserName;
 		var lsBuilding = "";
 
@@ -266,8 +265,7 @@ internal static class Fnc_InfraAssystNotes
 		string lsLink = "";
 		if (liEPos != 0)
 			lsLink = Strings.Mid(lsResult, liBPos, liEPos - liBPos);
-		GetLinkToIdx = lsLink;
-		return GetLinkToIdx;
+		return lsLink;
 
 	} // End GetLinkToIdx
 
@@ -288,7 +286,7 @@ internal static class Fnc_InfraAssystNotes
 		string lsURL;
 		string lsParm;
 		string lsResult;
-		string GetStoreNum;
+		string lsStoreNum;
 
 		lsUserName = GSNotesUserName;
 		if (Operators.CompareString(sIdName, "", false) != 0)
@@ -310,13 +308,13 @@ internal static class Fnc_InfraAssystNotes
 
 		if (liEPos == 0)
 		{
-			GetStoreNum = "";
+			lsStoreNum = "";
 		}
 		else
 		{
-			GetStoreNum = Strings.Mid(lsResult, liBPos, liEPos - liBPos);
+			lsStoreNum = Strings.Mid(lsResult, liBPos, liEPos - liBPos);
 		}
-		return GetStoreNum;
+		return lsStoreNum;
 
 	} // End GetStoreNum
 
@@ -376,16 +374,16 @@ internal static class Fnc_InfraAssystNotes
 
 		int liBPos = Strings.InStr(lsResult, "<action><run GetInvItem=\"", CompareMethod.Binary) + Strings.Len("<action><run GetInvItem=\"");
 		int liEPos = Strings.InStr(lsResult, "\" /></action>", CompareMethod.Binary);
-		string GetInvItem;
+		string lsInvItem;
 		if (liEPos == 0)
 		{
-			GetInvItem = "";
+			lsInvItem = "";
 		}
 		else
 		{
-			GetInvItem = Strings.Mid(lsResult, liBPos, liEPos - liBPos);
+			lsInvItem = Strings.Mid(lsResult, liBPos, liEPos - liBPos);
 		}
-		return GetInvItem;
+		return lsInvItem;
 
 	} // End GetInvItem
 
@@ -444,7 +442,6 @@ internal static class Fnc_InfraAssystNotes
 		if (!GBVarNotesSet)
 			SubInitVarNotesSet();
 
-		string GetAssystNotesuuid;
 		string lsAppData;
 		string liniName;
 		string lsUserName;
@@ -458,7 +455,6 @@ internal static class Fnc_InfraAssystNotes
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			var exception1 = ex;
 			lsAppData = "";
 			ProjectData.ClearProjectError();
 		} // End Try
@@ -494,8 +490,7 @@ internal static class Fnc_InfraAssystNotes
 		// A missing GUID is reported as "-1" rather than left empty.
 		if (Operators.CompareString(lsGUIDNotes, "", false) == 0)
 			lsGUIDNotes = "-1";
-		GetAssystNotesuuid = lsGUIDNotes;
-		return GetAssystNotesuuid;
+		return lsGUIDNotes;
 
 	} // End GetAssystNotesuuid
 
