@@ -24,7 +24,7 @@ namespace Infrastructure.WPF
 
         public object Data
         {
-            get { return (object)GetValue(DataProperty); }
+            get { return GetValue(DataProperty); }
             set { SetValue(DataProperty, value); }
         }
     }

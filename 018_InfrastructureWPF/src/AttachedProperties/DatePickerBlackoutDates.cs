@@ -27,7 +27,7 @@ namespace Infrastructure.WPF.AttachedProperties
 				"BlackoutDates",
 				typeof(CalendarDateRange[]),
 				typeof(DatePickerBlackoutDates),
-				new PropertyMetadata(null, OnRegisterCommandBindingChanged));
+				new PropertyMetadata(null, OnBlackoutDatesChanged));
 
 		public static void SetBlackoutDates(DependencyObject d, CalendarDateRange[] value)
 		{
@@ -42,7 +42,7 @@ namespace Infrastructure.WPF.AttachedProperties
 		/// Non-DatePicker targets are ignored. Existing ranges are always cleared first, so each
 		/// new array replaces the old set and a null array just leaves no blocked dates.
 		/// </summary>
-		private static void OnRegisterCommandBindingChanged(DependencyObject sender,
+		private static void OnBlackoutDatesChanged(DependencyObject sender,
 												DependencyPropertyChangedEventArgs e)
 		{
 			var datePicker = sender as DatePicker;

@@ -44,18 +44,18 @@ namespace Infrastructure.WPF.Behaviors
 		/// </summary>
 		private void RequerySuggested(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool hasErrors = false;
 			if (base.AssociatedObject.IsVisible && base.AssociatedObject.Items != null)
 			{
 				for (int i = 0; i < base.AssociatedObject.Items.Count; i++)
 				{
-					if (base.AssociatedObject.ItemContainerGenerator.ContainerFromIndex(i) is DataGridRow dependencyObject && Validation.GetHasError(dependencyObject))
+					if (base.AssociatedObject.ItemContainerGenerator.ContainerFromIndex(i) is DataGridRow row && Validation.GetHasError(row))
 					{
-						flag = true;
+						hasErrors = true;
 					}
 				}
 			}
-			HasErrors = flag;
+			HasErrors = hasErrors;
 		}
 	}
 }

@@ -59,11 +59,11 @@ namespace Infrastructure.WPF.Behaviors
 
 		private void PopupOpened(object sender, EventArgs e)
 		{
-			Menu childOfType = GetChildOfType<Menu>(base.AssociatedObject.Child);
-			if (childOfType != null)
+			Menu menu = GetChildOfType<Menu>(base.AssociatedObject.Child);
+			if (menu != null)
 			{
-				CenterPopupWithToolbarButton(childOfType);
-				FocusFirstMenuItem(childOfType);
+				CenterPopupWithToolbarButton(menu);
+				FocusFirstMenuItem(menu);
 			}
 		}
 
@@ -109,9 +109,9 @@ namespace Infrastructure.WPF.Behaviors
 		/// </summary>
 		private void CenterPopupWithToolbarButton(Menu menu)
 		{
-			double actualWidth = UI.TryFindParent<DropDownButton>(base.AssociatedObject).ActualWidth;
-			double num = menu.ActualWidth / 2.0 - actualWidth / 2.0;
-			base.AssociatedObject.HorizontalOffset = 0.0 - num;
+			double buttonWidth = UI.TryFindParent<DropDownButton>(base.AssociatedObject).ActualWidth;
+			double overhang = menu.ActualWidth / 2.0 - buttonWidth / 2.0;
+			base.AssociatedObject.HorizontalOffset = 0.0 - overhang;
 		}
 
 		public static T GetChildOfType<T>(DependencyObject depObj) where T : DependencyObject
@@ -127,10 +127,9 @@ namespace Infrastructure.WPF.Behaviors
 				{
 					result = GetChildOfType<T>(child);
 				}
-				T val = result;
-				if (val != null)
+				if (result != null)
 				{
-					return val;
+					return result;
 				}
 			}
 			return null;

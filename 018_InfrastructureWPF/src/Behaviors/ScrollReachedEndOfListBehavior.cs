@@ -39,13 +39,13 @@ namespace Infrastructure.WPF.Behaviors
 
 		private void AssociatedObjectOnSizeChanged(object sender, SizeChangedEventArgs sizeChangedEventArgs)
 		{
-			ScrollViewer firstChildOfType = GetFirstChildOfType<ScrollViewer>(base.AssociatedObject);
-			if (firstChildOfType != null)
+			ScrollViewer scrollViewer = GetFirstChildOfType<ScrollViewer>(base.AssociatedObject);
+			if (scrollViewer != null)
 			{
 				// The ScrollViewer is looked up on every resize because the template may not exist
 				// at attach time. Unsubscribing before subscribing prevents duplicate handlers.
-				firstChildOfType.ScrollChanged -= ScrollViewerScrollChanged;
-				firstChildOfType.ScrollChanged += ScrollViewerScrollChanged;
+				scrollViewer.ScrollChanged -= ScrollViewerScrollChanged;
+				scrollViewer.ScrollChanged += ScrollViewerScrollChanged;
 			}
 		}
 
@@ -76,10 +76,9 @@ namespace Infrastructure.WPF.Behaviors
 				{
 					result = GetFirstChildOfType<T>(child);
 				}
-				T val = result;
-				if (val != null)
+				if (result != null)
 				{
-					return val;
+					return result;
 				}
 			}
 			return null;

@@ -30,11 +30,10 @@ namespace Infrastructure.WPF.Behaviors
 			{
 				return;
 			}
-			bool? flag = e.NewValue as bool?;
-			if (flag.HasValue)
+			bool? isBroughtIntoView = e.NewValue as bool?;
+			if (isBroughtIntoView.HasValue)
 			{
-				bool value = flag.Value;
-				if (value)
+				if (isBroughtIntoView.Value)
 				{
 					treeViewItem.BringIntoView();
 				}

@@ -84,13 +84,13 @@ namespace Infrastructure.WPF.NumericTextBoxControl
 
         protected override void OnLostFocus(RoutedEventArgs e)
         {
-            var bb = BindingOperations.GetBinding(this, TextProperty);
+            var textBinding = BindingOperations.GetBinding(this, TextProperty);
 
             string value = null;
             var needRefresh = false;
 
-            if (bb is not null &&
-                bb.Converter is INumericCultureConverter converter)
+            if (textBinding is not null &&
+                textBinding.Converter is INumericCultureConverter converter)
             {
                 // The converter instance may be shared, so its SkipCurrentString is saved here and
                 // restored after the lost-focus conversion.

@@ -521,46 +521,46 @@ namespace Infrastructure.WPF.SmartAdornerPanelControl
 
             // The adorner and child are not in this control's tree, so DataContext is bound
             // explicitly to follow this control's.
-            Binding b = new Binding("DataContext") { Source = this };
-            SmartAdornerPanelRoot.SetBinding(DataContextProperty, b);
-            Child.SetBinding(DataContextProperty, b);
+            Binding dataContextBinding = new Binding("DataContext") { Source = this };
+            SmartAdornerPanelRoot.SetBinding(DataContextProperty, dataContextBinding);
+            Child.SetBinding(DataContextProperty, dataContextBinding);
 
             // Centre mode positions manually with Placement Center, so alignment and placement
             // bindings are omitted.
             if (ShowInWindowCenter == false)
             {
-                Binding bbb = new Binding("VerticalAlignment") { Source = this };
-                SmartAdornerPanelRoot.SetBinding(VerticalAlignmentProperty, bbb);
+                Binding verticalAlignmentBinding = new Binding("VerticalAlignment") { Source = this };
+                SmartAdornerPanelRoot.SetBinding(VerticalAlignmentProperty, verticalAlignmentBinding);
 
-                Binding cc = new Binding("HorizontalAlignment") { Source = this };
-                SmartAdornerPanelRoot.SetBinding(HorizontalAlignmentProperty, cc);
+                Binding horizontalAlignmentBinding = new Binding("HorizontalAlignment") { Source = this };
+                SmartAdornerPanelRoot.SetBinding(HorizontalAlignmentProperty, horizontalAlignmentBinding);
 
-                Binding c = new Binding("Placement") { Source = this };
-                SmartAdornerPanelRoot.SetBinding(AdornerElement.PlacementProperty, c);
+                Binding placementBinding = new Binding("Placement") { Source = this };
+                SmartAdornerPanelRoot.SetBinding(AdornerElement.PlacementProperty, placementBinding);
 
-                Binding c1 = new Binding("CenterSyncronize") { Source = this };
-                SmartAdornerPanelRoot.SetBinding(AdornerElement.CenterSyncronizeProperty, c1);
+                Binding centerSyncronizeBinding = new Binding("CenterSyncronize") { Source = this };
+                SmartAdornerPanelRoot.SetBinding(AdornerElement.CenterSyncronizeProperty, centerSyncronizeBinding);
 
-                Binding c2 = new Binding("StartFromPlacementCenter") { Source = this };
-                SmartAdornerPanelRoot.SetBinding(AdornerElement.StartFromPlacementCenterProperty, c2);
+                Binding startFromPlacementCenterBinding = new Binding("StartFromPlacementCenter") { Source = this };
+                SmartAdornerPanelRoot.SetBinding(AdornerElement.StartFromPlacementCenterProperty, startFromPlacementCenterBinding);
             }
 
             // The adorner's offset combines HorizontalOffset and AdditionalHorizontalOffset
             // through AddConverter, so either can change without overwriting the other.
-            MultiBinding mb = new MultiBinding { Converter = new AddConverter() };
-            mb.Bindings.Add(new Binding("HorizontalOffset") { Source = this });
-            mb.Bindings.Add(new Binding("AdditionalHorizontalOffset") { Source = this });
-            SmartAdornerPanelRoot.SetBinding(AdornerElement.HorizontalOffsetProperty, mb);
+            MultiBinding horizontalOffsetBinding = new MultiBinding { Converter = new AddConverter() };
+            horizontalOffsetBinding.Bindings.Add(new Binding("HorizontalOffset") { Source = this });
+            horizontalOffsetBinding.Bindings.Add(new Binding("AdditionalHorizontalOffset") { Source = this });
+            SmartAdornerPanelRoot.SetBinding(AdornerElement.HorizontalOffsetProperty, horizontalOffsetBinding);
 
 
-            MultiBinding mb1 = new MultiBinding { Converter = new AddConverter() };
-            mb1.Bindings.Add(new Binding("VerticalOffset") { Source = this });
-            mb1.Bindings.Add(new Binding("AdditionalVerticalOffset") { Source = this });
-            SmartAdornerPanelRoot.SetBinding(AdornerElement.VerticalOffsetProperty, mb1);
+            MultiBinding verticalOffsetBinding = new MultiBinding { Converter = new AddConverter() };
+            verticalOffsetBinding.Bindings.Add(new Binding("VerticalOffset") { Source = this });
+            verticalOffsetBinding.Bindings.Add(new Binding("AdditionalVerticalOffset") { Source = this });
+            SmartAdornerPanelRoot.SetBinding(AdornerElement.VerticalOffsetProperty, verticalOffsetBinding);
 
             // Name is bound so the adorner carries this control's name.
-            Binding n = new Binding("Name") { Source = this };
-            SmartAdornerPanelRoot.SetBinding(NameProperty, n);
+            Binding nameBinding = new Binding("Name") { Source = this };
+            SmartAdornerPanelRoot.SetBinding(NameProperty, nameBinding);
         }
 
         protected virtual FrameworkElement GetAdornerContent()
