@@ -120,7 +120,7 @@ namespace Infrastructure.Workflow.Client
             get
             {
                 return WorkflowItem == null ? 
-                    ((List<DataContract.Workflow.WorkflowOwner>) null) : 
+                    null : 
                     WorkflowItem.Observers;
             }
         }

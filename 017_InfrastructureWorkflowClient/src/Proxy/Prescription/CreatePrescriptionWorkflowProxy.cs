@@ -207,7 +207,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       CopyPrescriptionDataContract copyPrescriptionDataContract = (CopyPrescriptionDataContract) parameters.Single<WorkflowParameter>(p => p.Name == "CopyPrescription").Value;
       // ImportDisNumber and PrescriptionSource are carried over only when the copy source has an
       // imported service. Otherwise they become an empty string and PrescriptionSource.Unknown.
-      PrescriptionSpecificDataContract prescriptionSpecificDataContract = copyPrescriptionDataContract != null && copyPrescriptionDataContract.ImportedService != null ? copyPrescriptionDataContract.ImportedService.PrescriptionSpecific : (PrescriptionSpecificDataContract) null;
+      PrescriptionSpecificDataContract prescriptionSpecificDataContract = copyPrescriptionDataContract != null && copyPrescriptionDataContract.ImportedService != null ? copyPrescriptionDataContract.ImportedService.PrescriptionSpecific : null;
       // A deferred prescription starts with no service date. Any other one is stamped with the
       // current UTC time at the moment the parameters are turned into a contract.
       return new PrescriptionServiceDataContract() { CreationIdentifier = createCreationIdentifier, PrescriptionSpecific = new PrescriptionSpecificDataContract() { PatientUniqueId = patientUniqueId, RxNumber = new RxNumber() { Value = rxNumber }, Attribute = prescriptionAttribute, ImportDisNumber = prescriptionSpecificDataContract != null ? prescriptionSpecificDataContract.ImportDisNumber : string.Empty, PrescriptionSource = prescriptionSpecificDataContract != null ? prescriptionSpecificDataContract.PrescriptionSource : PrescriptionSource.Unknown }, Common = new PrescriptionServiceCommonDataContract() { AdministrativeServiceType = administrativeServiceType }, PrescriptionServiceSpecific = new PrescriptionServiceSpecificDataContract() { ServiceDate = !isDeferred ? new DateTime?(DateTime.UtcNow) : new DateTime?() } };
@@ -240,7 +240,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
     {
       // A transfer context override on the option takes precedence over the transferContext
       // argument. Notes and the note text are always passed empty here.
-      return this.CreateWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, CreatePrescriptionWorkflowDefinition.GetParameters(prescriptionCreationIdentifier, isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescriptionData, createPrescriptionOption?.TransferContextOverride ?? transferContext, isDisDuplicatedDataFilled, administrativeServiceType, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, linkedVaccineIdentifier, createPrescriptionOption), creationCallback, new Guid?());
+      return this.CreateWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, CreatePrescriptionWorkflowDefinition.GetParameters(prescriptionCreationIdentifier, isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescriptionData, createPrescriptionOption?.TransferContextOverride ?? transferContext, isDisDuplicatedDataFilled, administrativeServiceType, string.Empty, null, prescriptionAttribute, isDeferred, linkedVaccineIdentifier, createPrescriptionOption), creationCallback, new Guid?());
     }
 
     public void BatchCreate(
@@ -260,8 +260,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // transfer context and option. A count of zero or less starts a batch with no workflows.
       List<List<WorkflowParameter>> workflowParametersList = new List<List<WorkflowParameter>>();
       for (int index = 0; index < numberOfRxToCreate; ++index)
-        workflowParametersList.Add(CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, transferContext, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), createPrescriptionOption));
-      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, false, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+        workflowParametersList.Add(CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, null, transferContext, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, null, prescriptionAttribute, isDeferred, new Guid?(), createPrescriptionOption));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, false, workflowParametersList, false);
     }
 
     public void BatchCreate(
@@ -280,8 +280,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // A copy that has an imported service takes its device flag from that service; otherwise the
       // isDevice argument is used. No transfer context is passed, and each copy supplies its own
       // option.
-      workflowParametersList.AddRange(copyPrescriptionDataList.Select<CopyPrescriptionDataContract, List<WorkflowParameter>>(copyPrescription => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), copyPrescription.ImportedService != null ? copyPrescription.ImportedService.Common.IsDevice : isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescription, (WorkflowTransferPrescriptionContextDataContract) null, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, isDeferred, new Guid?(), copyPrescription.CreatePrescriptionOption)));
-      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+      workflowParametersList.AddRange(copyPrescriptionDataList.Select<CopyPrescriptionDataContract, List<WorkflowParameter>>(copyPrescription => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), copyPrescription.ImportedService != null ? copyPrescription.ImportedService.Common.IsDevice : isDevice, isTransferRequired, isDuplication, isPrescribe, copyPrescription, null, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, null, prescriptionAttribute, isDeferred, new Guid?(), copyPrescription.CreatePrescriptionOption)));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, workflowParametersList, false);
     }
 
     public void BatchCreate(
@@ -299,8 +299,8 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
       // Here the deferral and transfer context come from each option, not from shared arguments.
       // The ?. guards only the transfer override, so a null option still throws when IsDeferred is
       // read.
-      workflowParametersList.AddRange(createPrescriptionOptions.Select<WorkflowCreatePrescriptionOptionDataContract, List<WorkflowParameter>>(createPrescriptionOption => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, (CopyPrescriptionDataContract) null, createPrescriptionOption?.TransferContextOverride, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, (NoteDataContract) null, prescriptionAttribute, createPrescriptionOption.IsDeferred, new Guid?(), createPrescriptionOption)));
-      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, (IEnumerable<IEnumerable<WorkflowParameter>>) workflowParametersList, false);
+      workflowParametersList.AddRange(createPrescriptionOptions.Select<WorkflowCreatePrescriptionOptionDataContract, List<WorkflowParameter>>(createPrescriptionOption => CreatePrescriptionWorkflowDefinition.GetParameters(Guid.NewGuid(), isDevice, isTransferRequired, isDuplication, isPrescribe, null, createPrescriptionOption?.TransferContextOverride, isDisDuplicatedDataFilled, AdministrativeServiceType.Undefined, string.Empty, null, prescriptionAttribute, createPrescriptionOption.IsDeferred, new Guid?(), createPrescriptionOption)));
+      this.CreateBatchWorkflow(WorkflowType.CreatePrescription, workflowMasterIdentifier, setFirstActiveWorkflow, workflowParametersList, false);
     }
 
     public bool CanSavePrescription(IWorkflowDataContext workflowDataContext)
@@ -309,7 +309,7 @@ namespace Infrastructure.Workflow.Client.Proxy.Prescription
         return false;
       // The view state counts only when this proxy's managed workflow type matches the context's
       // type. Any other type yields Unknown, which blocks saving.
-      Infrastructure.Workflow.Client.Enum.ViewState viewState = this.ManageWorkflow.Key.Equals((object) workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
+      Infrastructure.Workflow.Client.Enum.ViewState viewState = this.ManageWorkflow.Key.Equals(workflowDataContext.WorkflowType) ? this.ManageWorkflow.Value : Infrastructure.Workflow.Client.Enum.ViewState.Idle;
       object requestData;
       workflowDataContext.TryGetRequestData("Prescription.CreatePrescription.PrescriptionServiceDataContract", out requestData);
       bool isPending = false;
