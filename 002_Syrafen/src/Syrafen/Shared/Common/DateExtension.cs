@@ -755,15 +755,15 @@ public static class DateExtension
       {
          if(roundInFuture)
          {
-            DateTime dat2 = date.AddMinutes(agendaBlocMinute - minuteOffset);
-            dat2 = new DateTime(dat2.Year, dat2.Month, dat2.Day, dat2.Hour, dat2.Minute, 0);
-            if (dat2.Subtract(date).TotalSeconds <= 30)
+            DateTime nextSlot = date.AddMinutes(agendaBlocMinute - minuteOffset);
+            nextSlot = new DateTime(nextSlot.Year, nextSlot.Month, nextSlot.Day, nextSlot.Hour, nextSlot.Minute, 0);
+            if (nextSlot.Subtract(date).TotalSeconds <= 30)
             {
-               date = dat2.AddMinutes(agendaBlocMinute);
+               date = nextSlot.AddMinutes(agendaBlocMinute);
             }
             else
             {
-               date = dat2;
+               date = nextSlot;
             }
          }
          else

@@ -27,19 +27,19 @@ namespace Syrafen.Shared.Common
                 return null;
 
             //convert RgbKey and s to byte arrays
-            byte[] input_array = Encoding.UTF8.GetBytes(RgbKey);
-            byte[] input_array2 = System.Text.Encoding.UTF8.GetBytes(s);
+            byte[] keyBytes = Encoding.UTF8.GetBytes(RgbKey);
+            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(s);
 
             // create new DES cryptography service provider
             DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
             MemoryStream stream = new MemoryStream();
 
             // create a new crypto stream
-            CryptoStream stream2 = new CryptoStream(stream, provider.CreateEncryptor(input_array, RgbIv), CryptoStreamMode.Write);
+            CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(keyBytes, RgbIv), CryptoStreamMode.Write);
 
             // write to stream
-            stream2.Write(input_array2, 0, input_array2.Length);
-            stream2.FlushFinalBlock();
+            cryptoStream.Write(inputBytes, 0, inputBytes.Length);
+            cryptoStream.FlushFinalBlock();
 
             // returned encounded string
             return Convert.ToBase64String(stream.ToArray());
@@ -53,19 +53,19 @@ namespace Syrafen.Shared.Common
                 return null;
 
             //convert RgbKey and s to byte arrays
-            byte[] input_array = System.Text.Encoding.UTF8.GetBytes(RgbKey);
-            byte[] input_array2 = Convert.FromBase64String(s);
+            byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes(RgbKey);
+            byte[] inputBytes = Convert.FromBase64String(s);
 
             // create new DES cryptography service provider
             DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
             MemoryStream stream = new MemoryStream();
 
             // create a new crypto stream
-            CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(input_array, RgbIv), CryptoStreamMode.Write);
+            CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(keyBytes, RgbIv), CryptoStreamMode.Write);
 
             // write to stream
-            stream2.Write(input_array2, 0, input_array2.Length);
-            stream2.FlushFinalBlock();
+            cryptoStream.Write(inputBytes, 0, inputBytes.Length);
+            cryptoStream.FlushFinalBlock();
 
             // returned encounded string
             return System.Text.Encoding.UTF8.GetString(stream.ToArray());
@@ -79,9 +79,9 @@ namespace Syrafen.Shared.Common
             if ( s == null )
                 return null;
 
-            byte[] input_array = Encoding.Default.GetBytes(s);
+            byte[] inputBytes = Encoding.Default.GetBytes(s);
             MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] outputBytes = md5.ComputeHash(input_array);
+            byte[] outputBytes = md5.ComputeHash(inputBytes);
             return outputBytes.Aggregate("", ( current, b ) => current + string.Format("{0:x2}", b));
         }
 
@@ -258,15 +258,15 @@ namespace Syrafen.Shared.Common
                 rng.GetBytes(randomBytes);
             }
 
-            char[] chars2 = new char[length];
+            char[] chars = new char[length];
             int allowedCharCount = allowedChars.Length;
 
             for ( int i = 0; i < length; i++ )
             {
-                chars2[i] = allowedChars[( randomBytes[i] % allowedCharCount )];
+                chars[i] = allowedChars[( randomBytes[i] % allowedCharCount )];
             }
 
-            return new string(chars2);
+            return new string(chars);
         }
 
         public static string Join(this IEnumerable<string> lst, string separator)
