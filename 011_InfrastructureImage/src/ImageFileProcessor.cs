@@ -194,9 +194,9 @@ namespace Infrastructure.Image
         /// </summary>
         public bool RemoveFile(Guid uniqueId)
         {
-            bool rv = false;
-            _fileDelete.Delete(uniqueId, () => { rv = true; });
-            return rv;
+            bool deleted = false;
+            _fileDelete.Delete(uniqueId, () => { deleted = true; });
+            return deleted;
         }
 
 
@@ -324,11 +324,11 @@ namespace Infrastructure.Image
             
             using (Bitmap b = new Bitmap(destWidth, destHeight))
             {
-                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)b))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
                 {
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic; //Best Quality
 
-                    g.DrawImage((System.Drawing.Image)image, 0, 0, destWidth, destHeight);
+                    g.DrawImage(image, 0, 0, destWidth, destHeight);
                 }
                
                 using (MemoryStream ms = new MemoryStream())

@@ -27,11 +27,11 @@ namespace Infrastructure.Printing
 
         private static void OnBase64SourceChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            Base64InlineImage obj = (Base64InlineImage)sender;
+            Base64InlineImage inlineImage = (Base64InlineImage)sender;
             // A null or empty value leaves any earlier Source in place.
-            if (string.IsNullOrEmpty(obj.Base64Source)) return;
+            if (string.IsNullOrEmpty(inlineImage.Base64Source)) return;
             BitmapImage bi = new BitmapImage();
-            using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(obj.Base64Source)))
+            using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(inlineImage.Base64Source)))
             {
                 bi.BeginInit();
                 bi.StreamSource = ms;
@@ -42,7 +42,7 @@ namespace Infrastructure.Printing
             };                       
             // A frozen bitmap can be read from other threads.
             bi.Freeze();
-            obj.Source = bi;            
+            inlineImage.Source = bi;            
         }
     }
 }

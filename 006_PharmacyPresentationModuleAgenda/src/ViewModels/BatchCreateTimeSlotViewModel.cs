@@ -286,16 +286,16 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                         // Recounts the checked leaf rows under each node with a sub-level. A row
                         // counts for a node when the node is its Parent or its RootParent, so a
                         // level 1 node also counts level 3 rows.
-                        foreach (var item2 in AppointmentTypeCommunicationMethodBatchTimeSlots)
+                        foreach (var node in AppointmentTypeCommunicationMethodBatchTimeSlots)
                         {
-                            if (item2.HasSubLevel)
-                                item2.CheckedSubLevelCount = AppointmentTypeCommunicationMethodBatchTimeSlots.Count(ts =>
+                            if (node.HasSubLevel)
+                                node.CheckedSubLevelCount = AppointmentTypeCommunicationMethodBatchTimeSlots.Count(ts =>
                                     !ts.IsGroup && 
                                     !ts.IsCaption && 
-                                    (ts.Parent == item2 || ts.RootParent == item2) && 
+                                    (ts.Parent == node || ts.RootParent == node) && 
                                     ts.IsChecked);
 
-                            item2.RaisePropertyChanged();
+                            node.RaisePropertyChanged();
                         }
                     }
                 }
