@@ -53,17 +53,17 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // as price code refreshes re-entering themselves.
                 if (value == _detailPricingProfit) return;
                 PropertyContext context = null;
-                // notDirty is true only when GetSafeContext had to open a new context. Otherwise
+                // ownsContext is true only when GetSafeContext had to open a new context. Otherwise
                 // the value joins an enclosing context, which stays open and sends the
                 // notifications when its owner disposes it.
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingProfit");
                 _detailPricingProfit = value;
 
                 // The context is disposed only when this setter opened it. Disposing a borrowed
                 // context would end the caller's batch early.
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -155,12 +155,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingDiscount) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingDiscount");
                 _detailPricingDiscount = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -214,12 +214,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingPriceCode) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingPriceCode");
                 _detailPricingPriceCode = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -269,12 +269,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingIsPriceCodeLocked) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingIsPriceCodeLocked");
                 _detailPricingIsPriceCodeLocked = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -323,12 +323,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingPriceCodeDescription) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingPriceCodeDescription");
                 _detailPricingPriceCodeDescription = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -380,12 +380,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // Reference comparison, as in the public setter.
                 if (value == _detailPricingPrices) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingPrices");
                 _detailPricingPrices = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -434,12 +434,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingProductFeeSession) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingProductFeeSession");
                 _detailPricingProductFeeSession = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -488,12 +488,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingProductFeeCode) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingProductFeeCode");
                 _detailPricingProductFeeCode = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -544,12 +544,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingAcquisitionCode) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingAcquisitionCode");
                 _detailPricingAcquisitionCode = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -600,12 +600,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingAcquisitionCost) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingAcquisitionCost");
                 _detailPricingAcquisitionCost = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -682,12 +682,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingCompoundingCharge) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingCompoundingCharge");
                 _detailPricingCompoundingCharge = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -763,12 +763,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingCompliancePackFee) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingCompliancePackFee");
                 _detailPricingCompliancePackFee = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -847,12 +847,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             {
                 if (value == _detailPricingTaxableAttribute) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingTaxableAttribute");
                 _detailPricingTaxableAttribute = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 
@@ -927,12 +927,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // changed.
                 if (value == _detailPricingClaimTransactions) return;
                 PropertyContext context = null;
-                bool notDirty = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
+                bool ownsContext = PropertyContext.GetSafeContext(this, out context, AllContextViewModelEvents);
 
                 context.Add("DetailPricingClaimTransactions");
                 _detailPricingClaimTransactions = value;
 
-                if (notDirty) context.Dispose();
+                if (ownsContext) context.Dispose();
             }
         }
 

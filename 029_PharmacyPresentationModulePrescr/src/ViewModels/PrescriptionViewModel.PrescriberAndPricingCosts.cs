@@ -38,10 +38,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 				// Unlike the public setter, this path runs no recalculation hooks. It is meant for
 				// internal updates, and it reuses an existing property context when one is
 				// available. The context is disposed only when GetSafeContext reports true.
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPrescriberHealthProfessionalDisLicenseExistsAtImport");
 				_detailPrescriberHealthProfessionalDisLicenseExistsAtImport = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -88,10 +88,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 				if (value == _detailPrescriberHealthProfessional) return;
 				// Same internal path as the other Ip setters: the field is stored and the property
 				// name is recorded in the context, but no dependent logic runs.
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPrescriberHealthProfessional");
 				_detailPrescriberHealthProfessional = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -133,10 +133,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 				if (value == _detailPrescriberHealthProfessionalRestrictions) return;
 				// Arrays are compared by reference. Assigning the same array instance after
 				// changing its contents is ignored and raises nothing.
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPrescriberHealthProfessionalRestrictions");
 				_detailPrescriberHealthProfessionalRestrictions = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -176,10 +176,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPrescriberHealthProfessionalEstablishments) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPrescriberHealthProfessionalEstablishments");
 				_detailPrescriberHealthProfessionalEstablishments = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -324,10 +324,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 				if (value == _detailPricingInitialUnitCost) return;
 				// Internal write path. It never calls DetailPricingUnitCostChanged, so it can be
 				// used from inside recalculation without recursing back into it.
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingInitialUnitCost");
 				_detailPricingInitialUnitCost = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 
@@ -380,12 +380,12 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingUnitCost) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingUnitCost");
 				// Stores the unit cost without triggering UpdateAllPricingDetails. This matters
 				// when the recalculation code itself writes the unit cost back.
 				_detailPricingUnitCost = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -439,10 +439,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingRxCost) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingRxCost");
 				_detailPricingRxCost = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -483,10 +483,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingTotalCost) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingTotalCost");
 				_detailPricingTotalCost = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -544,10 +544,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingFeeMarkup) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingFeeMarkup");
 				_detailPricingFeeMarkup = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -588,10 +588,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingFeeCode) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingFeeCode");
 				_detailPricingFeeCode = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -631,10 +631,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingFeeUpCharge) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingFeeUpCharge");
 				_detailPricingFeeUpCharge = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		
@@ -691,10 +691,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels {
 			set
 			{
 				if (value == _detailPricingPharmacistFee) return;
-				var wasInContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
+				var ownsContext = PropertyContext.GetSafeContext(this, out var propertyContext, ContextViewModelEvent.AnyFromEvent);
 				propertyContext.Add("DetailPricingPharmacistFee");
 				_detailPricingPharmacistFee = value;
-				if (wasInContext) propertyContext.Dispose();
+				if (ownsContext) propertyContext.Dispose();
 			}
 		}
 		

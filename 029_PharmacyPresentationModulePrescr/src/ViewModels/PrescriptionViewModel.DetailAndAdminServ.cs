@@ -84,21 +84,21 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             set
             {
                 // When the value is unchanged, no context is touched and no name is recorded.
-                var nop = value == this._otherDetailCreationIdentifier;
-                if (nop)
+                var isUnchanged = value == this._otherDetailCreationIdentifier;
+                if (isUnchanged)
                     return;
                 PropertyContext pc;
                 // GetSafeContext returns true only when it produced a context this setter owns.
                 // The context is disposed below only in that case, so a context opened by an outer
                 // caller stays open and gathers this name with the rest of its batch.
-                var isSafeSysContext =
+                var ownsContext =
                     PropertyContext.GetSafeContext(this, out pc, ContextViewModelEvent.AllEvents);
 
                 pc.Add("OtherDetailCreationIdentifier");
                 this._otherDetailCreationIdentifier = value;
                 // The context is disposed only when this setter owns it. Disposing a context that
                 // an enclosing scope still uses would end that scope's batch early.
-                if (isSafeSysContext)
+                if (ownsContext)
                 {
                     pc.Dispose();
                 }
@@ -163,16 +163,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             set
             {
-                var nop = value == this._otherDetailPharmacistUniqueId;
-                if (nop)
+                var isUnchanged = value == this._otherDetailPharmacistUniqueId;
+                if (isUnchanged)
                     return;
                 PropertyContext pc;
-                var isSafeSysContext =
+                var ownsContext =
                     PropertyContext.GetSafeContext(this, out pc, ContextViewModelEvent.AllEvents);
 
                 pc.Add("OtherDetailPharmacistUniqueId");
                 this._otherDetailPharmacistUniqueId = value;
-                if (isSafeSysContext)
+                if (ownsContext)
                 {
                     pc.Dispose();
                 }
@@ -239,16 +239,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
             set
             {
-                var nop = value == this._otherDetailAdjudicationDate;
-                if (nop)
+                var isUnchanged = value == this._otherDetailAdjudicationDate;
+                if (isUnchanged)
                     return;
                 PropertyContext pc;
-                var isSafeSysContext =
+                var ownsContext =
                     PropertyContext.GetSafeContext(this, out pc, ContextViewModelEvent.AllEvents);
 
                 pc.Add("OtherDetailAdjudicationDate");
                 this._otherDetailAdjudicationDate = value;
-                if (isSafeSysContext)
+                if (ownsContext)
                 {
                     pc.Dispose();
                 }
@@ -563,18 +563,18 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // The comparison is cast to object so it checks reference identity only. A new
                 // list with the same Guids still counts as a change, and adding or removing items
                 // in the current list is never seen here.
-                var nop = (object)value == (object)this._detailAdminServWaiverFeeForLateRegistrationWaiverFeeForLateRegistrationPrescriptionServiceUniqueId;
-                if (nop)
+                var isUnchanged = (object)value == (object)this._detailAdminServWaiverFeeForLateRegistrationWaiverFeeForLateRegistrationPrescriptionServiceUniqueId;
+                if (isUnchanged)
                     return;
                 PropertyContext pc;
                 // The ownership rule is the same as for the other Ip setters. The context is
                 // disposed here only when GetSafeContext reports that this setter owns it.
-                var isSafeSysContext =
+                var ownsContext =
                     PropertyContext.GetSafeContext(this, out pc, ContextViewModelEvent.AllEvents);
 
                 pc.Add("DetailAdminServWaiverFeeForLateRegistrationWaiverFeeForLateRegistrationPrescriptionServiceUniqueId");
                 this._detailAdminServWaiverFeeForLateRegistrationWaiverFeeForLateRegistrationPrescriptionServiceUniqueId = value;
-                if (isSafeSysContext)
+                if (ownsContext)
                 {
                     pc.Dispose();
                 }
@@ -731,18 +731,18 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             set
             {
                 // A null compared with a null counts as equal, so the assignment is skipped.
-                var nop = value == this._detailAdminServPatientSupportProgramPatientSupportProgramPrescriptionServiceUniqueId;
-                if (nop)
+                var isUnchanged = value == this._detailAdminServPatientSupportProgramPatientSupportProgramPrescriptionServiceUniqueId;
+                if (isUnchanged)
                     return;
                 PropertyContext pc;
                 // The context is disposed below only when this setter owns it. Otherwise the name
                 // joins the enclosing caller's context.
-                var isSafeSysContext =
+                var ownsContext =
                     PropertyContext.GetSafeContext(this, out pc, ContextViewModelEvent.AllEvents);
 
                 pc.Add("DetailAdminServPatientSupportProgramPatientSupportProgramPrescriptionServiceUniqueId");
                 this._detailAdminServPatientSupportProgramPatientSupportProgramPrescriptionServiceUniqueId = value;
-                if (isSafeSysContext)
+                if (ownsContext)
                 {
                     pc.Dispose();
                 }
