@@ -220,27 +220,27 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.RxList
                         prescriptionServiceListState.ContainsDisChecked |= !item.IsNotDisRx;
                     }
                 }
-                var num = item.Children.Count(c => c.IsChecked.GetValueOrDefault());
-                prescriptionServiceListState.Checked += num;
+                var checkedChildrenCount = item.Children.Count(c => c.IsChecked.GetValueOrDefault());
+                prescriptionServiceListState.Checked += checkedChildrenCount;
                 // DIS-only stays true for this item when no children are checked or every checked
                 // child is a DIS prescription; one checked non-DIS child clears it for the whole
                 // list.
-                prescriptionServiceListState.DisOnlyChecked &= num == 0 || num == item.Children.Count(c => c.IsChecked.GetValueOrDefault() && !c.IsNotDisRx);
+                prescriptionServiceListState.DisOnlyChecked &= checkedChildrenCount == 0 || checkedChildrenCount == item.Children.Count(c => c.IsChecked.GetValueOrDefault() && !c.IsNotDisRx);
                 if (item.HasPatientPortalRequest)
                 {
                     // A checked parent counts as one more on top of its checked children, e.g.
                     // parent checked with 2 checked children adds 3.
-                    prescriptionServiceListState.PatientPortalChecked += item.IsChecked.GetValueOrDefault() ? num + 1 : num;
+                    prescriptionServiceListState.PatientPortalChecked += item.IsChecked.GetValueOrDefault() ? checkedChildrenCount + 1 : checkedChildrenCount;
                     prescriptionServiceListState.PatientPortalSelected |= item.IsSelected || item.Children.Any(c => c.IsSelected);
                 }
                 if (item.HasOrderRefillRequest)
                 {
-                    prescriptionServiceListState.HasOrderRefillChecked += item.IsChecked.GetValueOrDefault() ? num + 1 : num;
+                    prescriptionServiceListState.HasOrderRefillChecked += item.IsChecked.GetValueOrDefault() ? checkedChildrenCount + 1 : checkedChildrenCount;
                     prescriptionServiceListState.HasOrderRefillSelected |= item.IsSelected || item.Children.Any(c => c.IsSelected);
                 }
                 if (item.HasOrderRenewalRequest)
                 {
-                    prescriptionServiceListState.HasOrderRenewalChecked += item.IsChecked.GetValueOrDefault() ? num + 1 : num;
+                    prescriptionServiceListState.HasOrderRenewalChecked += item.IsChecked.GetValueOrDefault() ? checkedChildrenCount + 1 : checkedChildrenCount;
                     prescriptionServiceListState.HasOrderRenewalSelected |= item.IsSelected || item.Children.Any(c => c.IsSelected);
                 }
             }
