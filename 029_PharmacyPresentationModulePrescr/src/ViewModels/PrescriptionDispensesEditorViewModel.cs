@@ -242,8 +242,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
           // This truncates toward negative infinity at two decimals rather than rounding. For
           // example, 12.349 becomes 12.34 and -1.231 becomes -1.24. The "0.##" format then drops
           // trailing zeros, so 12.50 shows as "12.5" and 3.00 shows as "3".
-          decimal num = Math.Floor(val * 100)/100;
-          return String.Format("{0:0.##} {1}", num, Pharmacy.Presentation.Converter.ObservationUnitConverter.GetLocalizeText(obsUnit));
+          decimal truncatedQuantity = Math.Floor(val * 100)/100;
+          return String.Format("{0:0.##} {1}", truncatedQuantity, Pharmacy.Presentation.Converter.ObservationUnitConverter.GetLocalizeText(obsUnit));
           });
         }
     }

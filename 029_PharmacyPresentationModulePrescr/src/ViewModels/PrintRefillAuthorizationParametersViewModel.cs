@@ -424,15 +424,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 cliniquesEnabledFilter = Presentation.Helpers.EstablishmentHelper.BuildPrescriberClinicInfo(clinics);
             }
 
-            int i1 = 0;
+            int chunkIndex = 0;
             // The do/while always adds at least one group, even for an empty prescription list.
             // This keeps a prescriber row visible when no prescription matched it.
             do
             {
                 Pharmacy.DataContract.Prescription.PrescriptionServicesDataContract prescriptionServivecs = new Pharmacy.DataContract.Prescription.PrescriptionServicesDataContract();
-                // i1 * chunkSize cannot overflow: with int.MaxValue the loop stops after the first
+                // chunkIndex * chunkSize cannot overflow: with int.MaxValue the loop stops after the first
                 // pass, because 1 * int.MaxValue is not less than any list Count.
-                var temp = prescriptions.Skip(i1 * chunkSize).Take(chunkSize);
+                var temp = prescriptions.Skip(chunkIndex * chunkSize).Take(chunkSize);
 
                 prescriptionServivecs.AddRange(temp);
 
@@ -442,8 +442,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     PrescriptionServices = prescriptionServivecs,
                     Clinics = cliniquesEnabledFilter
                 });
-                i1++;
-            } while ((i1 * chunkSize) < prescriptions.Count);
+                chunkIndex++;
+            } while ((chunkIndex * chunkSize) < prescriptions.Count);
         }
 
         /// <summary>
