@@ -69,9 +69,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			// A null or zero price keeps OK disabled; 0 and 0.00 both count as zero.
 			if (TotalCostNullable.HasValue)
 			{
-				decimal? totalCostNullable = TotalCostNullable;
-				decimal num = default(decimal);
-				return totalCostNullable.GetValueOrDefault() != num;
+				return TotalCostNullable.GetValueOrDefault() != 0m;
 			}
 			return false;
 		}
