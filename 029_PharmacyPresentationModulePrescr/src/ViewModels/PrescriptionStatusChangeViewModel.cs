@@ -495,7 +495,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 		}
 
 		/// <summary>
-		/// #1183 - UC: 0X3701601 Modification d'un statut d'un RX
+		/// Modification d'un statut d'un RX
 		/// </summary>
 		private bool IsEditMode { get; set; }
 
@@ -639,7 +639,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 		{
 			CurrentNote.Status = TypeState.Active;
 			CurrentNote.CreationDate = DateTime.UtcNow;
-			//#5510 Ajout de la source de la note - PHARMA-RX
+			//Ajout de la source de la note
             CurrentNote.SourceType = ModuleType.Prescription;
             if (_prescriptionUniqueId != null)
 			{
@@ -650,7 +650,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 			// A note with no text gets an empty detail array rather than null.
 			if (CurrentNote.NoteDetails == null && NoteText == string.Empty)
 			{
-                //#1058 pour eviter un mauvais affichage de la note dans le tooltip
+                //pour eviter un mauvais affichage de la note dans le tooltip
                 CurrentNote.NoteDetails = new NoteDetailDataContract[] { };
 			}
 
