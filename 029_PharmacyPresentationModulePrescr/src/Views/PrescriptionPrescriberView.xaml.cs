@@ -23,7 +23,7 @@ namespace Pharmacy.Presentation.Module.Prescription.Views
             // Acts only on opening. Closing leaves focus alone.
             if (CareProviderEditorDialog.IsOpen)
             {
-                //make sure the expander button doesn't receive focus on tab-keyboard traversal (bug 52213)
+                //make sure the expander button doesn't receive focus on tab-keyboard traversal
                 FocusManager.SetFocusedElement(FocusManager.GetFocusScope(HealthProfessionalView), HealthProfessionalView);
                 // The first call sets logical focus within the scope and this call moves keyboard
                 // focus. Both are needed for typing to land in the editor.
