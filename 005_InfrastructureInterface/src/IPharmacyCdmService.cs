@@ -1078,7 +1078,7 @@ namespace Infrastructure.Interface
         Response<TenantDataContract> ReadCdmMasterTenant(Request<EmptyDataContract> request);
         #endregion
 
-        #region JALSAVAN-3840
+        #region Establishment
 
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
@@ -1123,7 +1123,7 @@ namespace Infrastructure.Interface
         [OperationContract]
         [FaultContract(typeof(ValidationJalsavanError))]
         Response<EstablishmentThirdPartyDataContract> ReadEstablishmentThirdParty(Request<ReadEstablishmentAndThirdPartyDataContract> criteria);
-        #endregion JALSAVAN-3840
+        #endregion Establishment
         #region Tenant configuration
 
         [OperationContract]

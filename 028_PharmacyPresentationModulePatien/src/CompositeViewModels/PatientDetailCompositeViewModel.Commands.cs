@@ -190,7 +190,7 @@ namespace Pharmacy.Presentation.Module.Patient.CompositeViewModels
                                        Visible &&
                                        IsEnabled &&
                                        !IsInPatientCreationWorkflow() &&
-                                       ConsultPatientWorkflowIsClosable(); //MAG-14356
+                                       ConsultPatientWorkflowIsClosable();
 
         private bool CanDoMerge()
         {
