@@ -166,15 +166,15 @@ namespace Infrastructure.Common.AsyncTask
         /// </summary>
         private bool HaveWork()
         {
-            var b = false;
+            var hasWork = false;
 
             if (_workUnitsLock.TryEnterReadLock(LockTimeout))
             {
-                b = _workUnits.Count > 0;
+                hasWork = _workUnits.Count > 0;
                 _workUnitsLock.ExitReadLock();
             }
 
-            return b;
+            return hasWork;
         }
 
         /// <summary>
