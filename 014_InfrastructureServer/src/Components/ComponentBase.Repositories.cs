@@ -56,9 +56,7 @@ namespace Infrastructure.Server.Components
         {
             get
             {
-                // The cast can never change the result, because the Lazy is already typed
-                // TSecondRespository.
-                return _secondRespositoryFactory.Value as TSecondRespository;
+                return _secondRespositoryFactory.Value;
             }
         }
 
