@@ -735,9 +735,9 @@ namespace Infrastructure.Workflow
 
 		public static void CreateBatch(WorkflowJsonDataContract instanceJsonDataContract)
 		{
-			List<CreateWorkflowDataContract> list = DataContractJsonSerializerHelper.Deserialize<List<CreateWorkflowDataContract>>(instanceJsonDataContract.Data);
-			List<IWorkflow> list2 = new List<IWorkflow>();
-			foreach (CreateWorkflowDataContract current in list)
+			List<CreateWorkflowDataContract> batchItems = DataContractJsonSerializerHelper.Deserialize<List<CreateWorkflowDataContract>>(instanceJsonDataContract.Data);
+			List<IWorkflow> deferredWorkflows = new List<IWorkflow>();
+			foreach (CreateWorkflowDataContract batchItem in batchItems)
 			{
 				// When every item in the batch asks to skip the slave-created publish on the
 				// master topic, the last item is switched to publish it. That way the master still
@@ -745,31 +745,31 @@ namespace Infrastructure.Workflow
 				// IgnorePublishSlaveCreatedForMaster, only the third publishes. The Last() test
 				// compares references, so it matches the actual last element even if an earlier
 				// item holds equal data.
-				if (list.All((CreateWorkflowDataContract i) => i.CreationOptions.HasFlag(CreationOptions.IgnorePublishSlaveCreatedForMaster)) && list.Last<CreateWorkflowDataContract>() == current)
+				if (batchItems.All((CreateWorkflowDataContract i) => i.CreationOptions.HasFlag(CreationOptions.IgnorePublishSlaveCreatedForMaster)) && batchItems.Last<CreateWorkflowDataContract>() == batchItem)
 				{
-					current.CreationOptions = ((current.CreationOptions & ~CreationOptions.IgnorePublishSlaveCreatedForMaster) | CreationOptions.PublishSlaveCreatedForMaster);
+					batchItem.CreationOptions = ((batchItem.CreationOptions & ~CreationOptions.IgnorePublishSlaveCreatedForMaster) | CreationOptions.PublishSlaveCreatedForMaster);
 				}
 				// Items flagged WillCompleteIfAllBatchIsOk get the caller as owner and are
 				// scheduled at once. All others are created with no owner and scheduled only after
 				// the whole batch is created, in request order. Items whose creation returns null
 				// are skipped and never scheduled.
-				bool flag = current.CreationOptions.HasFlag(CreationOptions.WillCompleteIfAllBatchIsOk);
-				IWorkflow workflow = WorkflowServer.CreateWorkflow(GlobalContext.CurrentUserContext, current, flag ? OwnerHelper.GetOwner(GlobalContext.CurrentUserContext) : null, false);
+				bool willCompleteIfAllBatchIsOk = batchItem.CreationOptions.HasFlag(CreationOptions.WillCompleteIfAllBatchIsOk);
+				IWorkflow workflow = WorkflowServer.CreateWorkflow(GlobalContext.CurrentUserContext, batchItem, willCompleteIfAllBatchIsOk ? OwnerHelper.GetOwner(GlobalContext.CurrentUserContext) : null, false);
 				if (workflow != null)
 				{
-					if (flag)
+					if (willCompleteIfAllBatchIsOk)
 					{
 						WorkflowServer.StartWorkingWorkflow(workflow);
 					}
 					else
 					{
-						list2.Add(workflow);
+						deferredWorkflows.Add(workflow);
 					}
 				}
 			}
-			foreach (IWorkflow current2 in list2)
+			foreach (IWorkflow deferredWorkflow in deferredWorkflows)
 			{
-				WorkflowServer.StartWorkingWorkflow(current2);
+				WorkflowServer.StartWorkingWorkflow(deferredWorkflow);
 			}
 		}
 
@@ -943,8 +943,8 @@ namespace Infrastructure.Workflow
 
 		public static void ManageBatchNotifications(WorkflowJsonDataContract instanceJsonDataContract)
 		{
-			List<WorkflowManageNotificationRequest> list = DataContractJsonSerializerHelper.Deserialize<List<WorkflowManageNotificationRequest>>(instanceJsonDataContract.Data);
-			WorkflowServer.GetController(GlobalContext.GetTenantId()).ManageBatchNotifications(list, GlobalContext.CurrentUserContext);
+			List<WorkflowManageNotificationRequest> notificationRequests = DataContractJsonSerializerHelper.Deserialize<List<WorkflowManageNotificationRequest>>(instanceJsonDataContract.Data);
+			WorkflowServer.GetController(GlobalContext.GetTenantId()).ManageBatchNotifications(notificationRequests, GlobalContext.CurrentUserContext);
 		}
 
 		public static void ManageNotification(WorkflowJsonDataContract instanceJsonDataContract)
