@@ -98,15 +98,15 @@ namespace Eltarel.Common
             dataGridView.StandardTab = true;
 
             MyDataGridView = dataGridView;
-            PropertyInfo p = null;
-            var t = MyDataGridView.GetType();
+            PropertyInfo verticalScrollBarProperty = null;
+            var gridType = MyDataGridView.GetType();
             // DataGridView does not expose its vertical scroll bar publicly, so it is read by
             // reflection. If the property is not found, MyScrollBar stays null and scroll events
             // are simply not handled.
-            p = t.GetProperty("VerticalScrollBar", BindingFlags.NonPublic | BindingFlags.Instance);
-            if (p != null)
+            verticalScrollBarProperty = gridType.GetProperty("VerticalScrollBar", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (verticalScrollBarProperty != null)
             {
-                MyScrollBar = (ScrollBar)p.GetValue(MyDataGridView, null);
+                MyScrollBar = (ScrollBar)verticalScrollBarProperty.GetValue(MyDataGridView, null);
             }
         }
 
