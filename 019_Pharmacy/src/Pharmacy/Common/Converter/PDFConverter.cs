@@ -84,12 +84,12 @@ namespace Pharmacy.Common.Converter
                         }
 
                         RadFixedDocument document = provider.Import();
-                        bool flag = false;
+                        bool firstPageRendered = false;
 
                         foreach (RadFixedPage i in document.Pages)
                         {
                             //Take only the first page
-                            if (flag && firstPageOnly)
+                            if (firstPageRendered && firstPageOnly)
                             {
                                 break;
                             }
@@ -138,7 +138,7 @@ namespace Pharmacy.Common.Converter
                             // Disposed after the first page; later pages were already imported
                             // with ReadAllAtOnce, so the stream is no longer needed.
                             validStream?.Dispose();
-                            flag = true;
+                            firstPageRendered = true;
                         }
                     }
                     catch

@@ -244,21 +244,21 @@ namespace Pharmacy.Common.Business.ThirdParty
             }
 
             // Uniquement les codes spéciaux AUTOMATIC or NEVER
-            var list2 = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.ThirdPartyCode).Reverse().ToList();
+            var listThirdPartyCode = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.ThirdPartyCode).Reverse().ToList();
             // With no ThirdPartyCode consideration the result is empty, even when service types
             // were present.
-            if (!list2.Any())
+            if (!listThirdPartyCode.Any())
                 return GetResult(string.Empty);
             // When every remaining third-party code is flagged No, the regular code is used.
-            if (list2.All(sc => sc.AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.No)))
+            if (listThirdPartyCode.All(sc => sc.AutomaticSelection.HasFlag(SpecialConsiderationAutomaticSelection.No)))
                 return GetResult(RamqRegularCode);
 
-            while (list2.Any())
+            while (listThirdPartyCode.Any())
             {
                 // A null code becomes an empty string and matches no case. ToUpper makes matching
                 // case-insensitive. Codes with no case fall through to RemoveAt, so the next
                 // earlier consideration is tried.
-                switch ((list2[0].SpecialConsideration?.Code ?? string.Empty).ToUpper())
+                switch ((listThirdPartyCode[0].SpecialConsideration?.Code ?? string.Empty).ToUpper())
                 {
                     case "1":
                         return GetResult("S03"); // End-of-Life Drug Therapy 
@@ -280,18 +280,18 @@ namespace Pharmacy.Common.Business.ThirdParty
                     case "T":
                         {
                             // Parenteral therapy
-                            var list3 = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.RamqServiceType).Reverse().ToList();
-                            if (!list3.Any())
+                            var listParenteralServiceType = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.RamqServiceType).Reverse().ToList();
+                            if (!listParenteralServiceType.Any())
                                 return GetResult(string.Empty);
 
                             // The first service type that maps to a parenteral code wins.
-                            while (list3.Any())
+                            while (listParenteralServiceType.Any())
                             {
-                                string priceCode = GetParenteralTherapyPriceCode(list3[0].SpecialConsideration?.Code);
+                                string priceCode = GetParenteralTherapyPriceCode(listParenteralServiceType[0].SpecialConsideration?.Code);
                                 if (!string.IsNullOrEmpty(priceCode))
                                     return GetResult(priceCode);
 
-                                list3.RemoveAt(0);
+                                listParenteralServiceType.RemoveAt(0);
                             }
 
                             break;
@@ -385,18 +385,18 @@ namespace Pharmacy.Common.Business.ThirdParty
                         return GetResult("B55"); // Other Specialized Services
                     case "J":
                         {
-                            var list4 = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.RamqServiceType).Reverse().ToList();
-                            if (!list4.Any())
+                            var listOpioidServiceType = list.Where(i => i.SpecialConsideration != null && i.SpecialConsideration.Type == SpecialConsiderationType.RamqServiceType).Reverse().ToList();
+                            if (!listOpioidServiceType.Any())
                                 return GetResult(string.Empty);
 
                             // The first service type that maps to an opioid dependence code wins.
-                            while (list4.Any())
+                            while (listOpioidServiceType.Any())
                             {
-                                var priceCode = GetOpioidDependenceTherapyPriceCode(list4[0].SpecialConsideration?.Code);
+                                var priceCode = GetOpioidDependenceTherapyPriceCode(listOpioidServiceType[0].SpecialConsideration?.Code);
                                 if (!string.IsNullOrEmpty(priceCode))
                                     return GetResult(priceCode);
 
-                                list4.RemoveAt(0);
+                                listOpioidServiceType.RemoveAt(0);
                             }
 
                             break;
@@ -426,7 +426,7 @@ namespace Pharmacy.Common.Business.ThirdParty
                 }
 
                 // Reached for unmapped codes and for T or J with no matching service type.
-                list2.RemoveAt(0);
+                listThirdPartyCode.RemoveAt(0);
             }
 
             // This is reached when no third-party code maps. With no professional service the
