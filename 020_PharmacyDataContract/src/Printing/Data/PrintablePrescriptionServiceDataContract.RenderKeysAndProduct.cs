@@ -744,13 +744,13 @@ namespace Pharmacy.DataContract.Printing.Data
 
             String compositions = String.Empty;
 
-            int num = 0;
+            int compositionIndex = 0;
             foreach (var composition in compound.Composition)
             {
                 // The separator is added after every item except the last, so three compositions
                 // give "a, b, c".
-                compositions = compositions + GetComposition(composition) + (num < compound.Composition.Count - 1 ? separator : String.Empty);
-                num++;
+                compositions = compositions + GetComposition(composition) + (compositionIndex < compound.Composition.Count - 1 ? separator : String.Empty);
+                compositionIndex++;
             }
             return compositions;
         }
