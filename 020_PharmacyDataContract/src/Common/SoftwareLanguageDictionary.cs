@@ -193,8 +193,8 @@ namespace Pharmacy.DataContract.Common
         {
             // A null or empty array gives two empty strings. A null element throws a
             // NullReferenceException, because FrString and EnString are read on it.
-            var str1 = new StringBuilder(strings != null && strings.Length > 0 ? strings[0].FrString : string.Empty);
-            var str2 = new StringBuilder(strings != null && strings.Length > 0 ? strings[0].EnString : string.Empty);
+            var frenchText = new StringBuilder(strings != null && strings.Length > 0 ? strings[0].FrString : string.Empty);
+            var englishText = new StringBuilder(strings != null && strings.Length > 0 ? strings[0].EnString : string.Empty);
 
             if (strings != null && strings.Length > 1)
             {
@@ -202,17 +202,17 @@ namespace Pharmacy.DataContract.Common
                 {
                     // The separator goes before every element after the first, so it never leads
                     // or trails. A null separator appends nothing.
-                    str1.Append(separator);
-                    str2.Append(separator);
+                    frenchText.Append(separator);
+                    englishText.Append(separator);
 
                     var st = strings[i];
 
-                    str1.Append(st.FrString);
-                    str2.Append(st.EnString);
+                    frenchText.Append(st.FrString);
+                    englishText.Append(st.EnString);
                 }
             }
 
-            return new SoftwareLanguageDictionary(str1.ToString(), str2.ToString());
+            return new SoftwareLanguageDictionary(frenchText.ToString(), englishText.ToString());
         }
 
         #endregion Methods

@@ -313,33 +313,33 @@ namespace Pharmacy.DataContract.Printing.Data
                     // not the appointment's own type.
                     if (SelectedAppointmentType != null && SelectedAppointmentType.IsVaccination())
                     {
-                        string str;
+                        string typeName;
                         // Prefers the parent name when it is non-empty, and falls back to the
                         // type's own name.
                         if (Appointment.AppointmentType.ParentName?.Current != null && !string.IsNullOrEmpty(Appointment.AppointmentType.ParentName.Current))
                         {
-                            str = Appointment.AppointmentType.ParentName.Current;
+                            typeName = Appointment.AppointmentType.ParentName.Current;
                         }
                         else
                         {
-                            str = Appointment.AppointmentType.Name.Current;
+                            typeName = Appointment.AppointmentType.Name.Current;
                         }
 
                         // Drops everything up to and including the first " - ". For example, "Flu
                         // - Quadrivalent" becomes "Quadrivalent".
-                        int length = str.IndexOf(" - ");
-                        if (length != -1)
+                        int separatorIndex = typeName.IndexOf(" - ");
+                        if (separatorIndex != -1)
                         {
-                            str = str.Substring(length + 3).Trim();
+                            typeName = typeName.Substring(separatorIndex + 3).Trim();
                         }
 
                         // With a parent name the result is "<trimmed parent> - <name>". The
                         // "$LineBreak$" marker is not inserted on this path.
                         if (Appointment.AppointmentType.ParentName?.Current != null && !string.IsNullOrEmpty(Appointment.AppointmentType.ParentName.Current))
                         {
-                            return $"{str} - {Appointment.AppointmentType.Name.Current}";
+                            return $"{typeName} - {Appointment.AppointmentType.Name.Current}";
                         }
-                        return str;
+                        return typeName;
                     }
                     if (Appointment.AppointmentType.ParentName?.Current != null && !string.IsNullOrEmpty(Appointment.AppointmentType.ParentName.Current))
                     {
