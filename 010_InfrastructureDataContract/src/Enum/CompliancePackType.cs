@@ -4,7 +4,7 @@ using Infrastructure.DataContract.Resources.Enum;
 namespace Infrastructure.DataContract.Enum
 {
     /// <summary>
-    /// Certain printing modes removed by GO5-495, because not approved for use in UI display.
+    /// Certain printing modes removed, because not approved for use in UI display.
     /// </summary>
     [EnumResource(typeof(Resources.Enum.CompliancePackType))]
     public enum CompliancePackType

@@ -70,7 +70,7 @@ namespace Infrastructure.DataContract.Ssrs
         #region Properties
 
         /// <summary>
-        /// ASQ-2343 STARTDATE
+        /// STARTDATE
         /// </summary>
         [DataMember]
         [Required(ErrorMessageResourceType = typeof(GlobalSsrsReportParametersDataContractRes), ErrorMessageResourceName = "StartDateRequired")]
@@ -89,8 +89,8 @@ namespace Infrastructure.DataContract.Ssrs
         public DateTime StartDateLocal { get; set; }
 
         /// <summary>
-        /// ASQ-2343 ENDDATE
-        /// COL-5191 (ASQ-2715) EndDate must be greater than or equal to StartDate
+        /// ENDDATE
+        /// EndDate must be greater than or equal to StartDate
         /// </summary>
         [DataMember]
         [Required(ErrorMessageResourceType = typeof(GlobalSsrsReportParametersDataContractRes), ErrorMessageResourceName = "EndDateRequired")]
