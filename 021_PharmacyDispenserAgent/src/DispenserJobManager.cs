@@ -1174,11 +1174,11 @@ namespace Pharmacy.DispenserAgent
 
         /// <summary>
         /// Notification client errors are logged through the same path as dispenser errors. The
-        /// channel argument is not used.
+        /// message argument is not used.
         /// </summary>
-        private void ManageNotificationException(string arg1, NotificationError arg2)
+        private void ManageNotificationException(string message, NotificationError error)
         {
-            ManageException(arg2.Exception);
+            ManageException(error.Exception);
         }
     }
 }

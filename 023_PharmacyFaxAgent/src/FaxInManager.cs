@@ -102,9 +102,9 @@ namespace Pharmacy.FaxAgent
             }
         }
 
-        private void ManageNotificationException(string arg1, NotificationError arg2)
+        private void ManageNotificationException(string message, NotificationError error)
         {
-            ManageException(arg2.Exception, ErrorCode.FaxNotificationServiceError);
+            ManageException(error.Exception, ErrorCode.FaxNotificationServiceError);
         }
 
         private void CheckFaxInbox(FaxDataContract e)

@@ -598,10 +598,10 @@ namespace Pharmacy.PrintingAgent.ClientServices
             _applicationLogger.LogError(exception, ErrorCode.Unknown, UserContext);
         }
 
-        private void ManageNotificationException(string arg1, NotificationError arg2)
+        private void ManageNotificationException(string message, NotificationError error)
         {
-            MessageLogger.Send("Manage notification exception : " + arg2.Exception.ToString());
-            ManageException(arg2.Exception);
+            MessageLogger.Send("Manage notification exception : " + error.Exception.ToString());
+            ManageException(error.Exception);
         }
 
         protected void DoInitialize()
