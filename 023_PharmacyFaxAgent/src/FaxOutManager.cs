@@ -310,13 +310,13 @@ namespace Pharmacy.FaxAgent
 
                 if (messages.Any())
                 {
-                    var npfs = messages.Select(npf => npf.Message);
+                    var pendingMessages = messages.Select(pendingFax => pendingFax.Message);
 
                     // The catch wraps the whole loop, so one failing message skips the rest of
                     // this batch until the next poll.
-                    foreach (var npf in npfs)
+                    foreach (var pendingMessage in pendingMessages)
                     {
-                        if (npf is FaxMessage msg)
+                        if (pendingMessage is FaxMessage msg)
                         {
                             var uid = msg.Uid.ToString();
 

@@ -122,8 +122,7 @@ namespace Pharmacy.FaxAgent.Fax
                     i += 1;
                 }
 
-                var array = filePaths.ToArray();
-                faxDocument.Bodies = array;
+                faxDocument.Bodies = filePaths.ToArray();
                 return true;
             }
 
