@@ -790,7 +790,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 }, workflowDataContext);
             });
 
-            var thrd = new Thread(() =>
+            var thread = new Thread(() =>
             {
                 try
                 {
@@ -801,8 +801,8 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     MessagingErrorViewModel.RefreshResponse(exception);
                 }
             });
-            thrd.SetApartmentState(ApartmentState.STA);
-            thrd.Start();
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
 
         }
 
@@ -838,7 +838,6 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         }
 
 
-        // IPE-10912
         private string ReadFaxPrinterName(out PdfPrintingMode pdfPrintingMode)
         {
             pdfPrintingMode = PdfPrintingMode.None;
@@ -863,7 +862,6 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 
             return displayNameConfiguration.Value;
         }
-        // IPE-10912
         private bool ValidateAllInOnePrinterName()
         {
             var faxType = ViewModelFactory.ApplicationContext.GetConfiguration<FaxType>(ConfigurationProperty.FaxType);
@@ -1239,24 +1237,24 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// </summary>
         private void SetupAttachment(string folder, long messageUid, IEnumerable<AttachmentDataContract> attachments, AttachmentDataContract attachmentStash)
         {
-            ObservableCollection<AttachmentDataContract> attachments2 = null;
+            ObservableCollection<AttachmentDataContract> newAttachments = null;
             if (attachments != null)
             {
-                List<AttachmentDataContract> attachments1 = attachments.ToList().Select(
+                List<AttachmentDataContract> fetchedAttachments = attachments.ToList().Select(
                     attachmentItem => MessagingController.GetAttachment(folder, messageUid,
                                                          attachmentItem.AttachmentId).Attachment).ToList();
 
-                if (attachments1.Any())
+                if (fetchedAttachments.Any())
                 {
-                    attachments2 = new ObservableCollection<AttachmentDataContract>(attachments1);
+                    newAttachments = new ObservableCollection<AttachmentDataContract>(fetchedAttachments);
                 }
             }
             else if (attachmentStash != null)
             {
-                attachments2 = new ObservableCollection<AttachmentDataContract> { attachmentStash };
+                newAttachments = new ObservableCollection<AttachmentDataContract> { attachmentStash };
             }
 
-            Attachments = attachments2;
+            Attachments = newAttachments;
         }
 
         private static bool GetUrgent(MessageAbstract selectedMessage)
@@ -1652,7 +1650,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
         /// </summary>
         private AttachmentDataContract CombineAttachments(List<AttachmentDataContract> attachments)
         {
-            // IPE-11603: If there is only one attachment, do not convert it to PDF as some of he attachments might be .CSV files and convert them to .PDF might bring issues.
+            // If there is only one attachment, do not convert it to PDF as some of he attachments might be .CSV files and convert them to .PDF might bring issues.
             if (attachments.Count <= 1)
             {
                 return attachments.FirstOrDefault();
@@ -1689,8 +1687,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
 					// The bytes are copied out with ToArray before the using block disposes the
 					// save stream, so the attachment keeps a buffer that stays valid after
 					// disposal.
-					var attachment = new AttachmentDataContract(new MemoryStream(stream.ToArray()), "fax.pdf");
-					return attachment;
+					return new AttachmentDataContract(new MemoryStream(stream.ToArray()), "fax.pdf");
 				}
             }
 

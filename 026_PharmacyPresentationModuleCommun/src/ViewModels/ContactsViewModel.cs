@@ -105,10 +105,10 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                 // show event leaves the previous state and callback untouched.
                 if (e.Show && e.SmartPopupType == ShellRibbonMenuSmartPopupType.Contacts)
                 {
-                    var b = e as PrismEvent.ShowShellRibbonMenuSmartPopupEventWithResponseCallback<IPersonalContactDataModel>;
-                    if (b != null)
+                    var callbackEvent = e as PrismEvent.ShowShellRibbonMenuSmartPopupEventWithResponseCallback<IPersonalContactDataModel>;
+                    if (callbackEvent != null)
                     {
-                        _responseCallback = b.ResponseCallback;
+                        _responseCallback = callbackEvent.ResponseCallback;
                         PrepareAddressBook();
                     }
                 }
@@ -419,17 +419,17 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             }
         }
 
-        private void PersonalContactDeleteEventCallback(Events.PersonalContactDataModelEvent.DeleteEvent obj)
+        private void PersonalContactDeleteEventCallback(Events.PersonalContactDataModelEvent.DeleteEvent deleteEvent)
         {
-            _messagingController.DeleteAddressBookContact(obj.Argument);
+            _messagingController.DeleteAddressBookContact(deleteEvent.Argument);
             // First throws if no loaded contact has that UniqueId. The local list is updated
             // without waiting for the delete to finish.
-            PersonalContacts.Remove(PersonalContacts.First(i => i.Binding.UniqueId == obj.Argument.UniqueId));
+            PersonalContacts.Remove(PersonalContacts.First(i => i.Binding.UniqueId == deleteEvent.Argument.UniqueId));
         }
 
-        private void PersonalContactUpdateEventCallback(Events.PersonalContactDataModelEvent.UpdateEvent obj)
+        private void PersonalContactUpdateEventCallback(Events.PersonalContactDataModelEvent.UpdateEvent updateEvent)
         {
-            AddEditContact(obj.Argument);
+            AddEditContact(updateEvent.Argument);
         }
         #endregion Personal contact Callback
 

@@ -109,7 +109,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                     // When no entry matches, the raw StandardProfessionalType value is shown
                     // instead of a localized description.
                     ProfessionalTypeDataContract professionalType = _professionalTypeList.FirstOrDefault(i => i.StandardProfessionalType == this.Binding.HealthProfessional.ProfessionalType.StandardProfessionalType);
-                    string professionalTypeDescription = ((object)professionalType != null) ? professionalType.Description.Current : this.Binding.HealthProfessional.ProfessionalType.StandardProfessionalType.ToString();
+                    string professionalTypeDescription = (professionalType != null) ? professionalType.Description.Current : this.Binding.HealthProfessional.ProfessionalType.StandardProfessionalType.ToString();
 
                     if (this.Binding.Specialties != null && this.Binding.Specialties.Any())
                     {
@@ -172,13 +172,13 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         && string.IsNullOrWhiteSpace(this.Binding.HealthProfessional.PostalCode))
                         return null;
 
-                    string city2 = this.Binding.HealthProfessional.City;
-                    if (!string.IsNullOrWhiteSpace(city2))
+                    string professionalCity = this.Binding.HealthProfessional.City;
+                    if (!string.IsNullOrWhiteSpace(professionalCity))
                     {
-                        city2 += ",";
+                        professionalCity += ",";
                     }
 
-                    return string.Format("{0} {1} {2}", city2, this.Binding.HealthProfessional.Province.GetEnumDescription(true), this.Binding.HealthProfessional.PostalCode);
+                    return string.Format("{0} {1} {2}", professionalCity, this.Binding.HealthProfessional.Province.GetEnumDescription(true), this.Binding.HealthProfessional.PostalCode);
                 });
             }
         }

@@ -35,11 +35,11 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
             EventManager.Subscribe<RefreshPatientDetailHeaderEvent>(RefreshPatientDetailHeader);
         }
 
-        private void RefreshPatientDetailHeader(RefreshPatientDetailHeaderEvent obj)
+        private void RefreshPatientDetailHeader(RefreshPatientDetailHeaderEvent headerEvent)
         {
             // A patient file is tracked only when the event carries a loaded patient with a
             // non-empty UniqueId; otherwise it is cleared.
-            _activePatientFile = (obj != null && obj.PatientDataContract != null && obj.PatientDataContract.UniqueId != Guid.Empty && obj.IsLoaded) ? obj.PatientDataContract.UniqueId : (Guid?)null;
+            _activePatientFile = (headerEvent != null && headerEvent.PatientDataContract != null && headerEvent.PatientDataContract.UniqueId != Guid.Empty && headerEvent.IsLoaded) ? headerEvent.PatientDataContract.UniqueId : (Guid?)null;
             // Visibility, the command state and IsChecked all depend on the active patient, so all
             // three are refreshed together.
             RaisePropertyChanged(() => IsMessageTabVisible);

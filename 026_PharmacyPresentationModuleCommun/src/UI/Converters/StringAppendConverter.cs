@@ -45,14 +45,14 @@ namespace Pharmacy.Presentation.Module.Communications.UI.Converters
                 LocalizeDictionary.Instance.GetLocalizedObject(_assemblyName, _dictionaryName, Prefix,
                                                                LocalizeDictionary.Instance.Culture) as string;
 
-            var o = value as string;
+            var text = value as string;
             // An empty or non-string value still yields the prefix plus the postfix.
-            if (string.IsNullOrEmpty(o))
+            if (string.IsNullOrEmpty(text))
             {
                 return localized + Postfix;
             }
 
-            return localized + o + Postfix;
+            return localized + text + Postfix;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -65,17 +65,17 @@ namespace Pharmacy.Presentation.Module.Communications.UI.Converters
                                                                    LocalizeDictionary.Instance.Culture) as string;
             }
 
-            var o = value as string;
-            if (string.IsNullOrEmpty(o))
+            var text = value as string;
+            if (string.IsNullOrEmpty(text))
             {
                 return string.Empty;
             }
 
             // Every occurrence of the prefix and postfix is removed, not only the leading and
             // trailing ones.
-            o = string.IsNullOrEmpty(localized) ? o : o.Replace(localized, string.Empty);
-            o = string.IsNullOrEmpty(Postfix) ? o : o.Replace(Postfix, string.Empty);
-            return o;
+            text = string.IsNullOrEmpty(localized) ? text : text.Replace(localized, string.Empty);
+            text = string.IsNullOrEmpty(Postfix) ? text : text.Replace(Postfix, string.Empty);
+            return text;
         }
     }
 }

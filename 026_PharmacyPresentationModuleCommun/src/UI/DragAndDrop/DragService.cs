@@ -603,8 +603,8 @@ namespace Pharmacy.Presentation.Module.Communications.UI.DragAndDrop
         private static bool HitTestScrollBar(object sender, MouseButtonEventArgs e)
         {
             // True when the press lands on anything inside a ScrollBar.
-            var r = VisualTreeHelper.HitTest((Visual)sender, e.GetPosition((IInputElement)sender));
-            return r.VisualHit.GetAncestor<ScrollBar>() != null;
+            var hitResult = VisualTreeHelper.HitTest((Visual)sender, e.GetPosition((IInputElement)sender));
+            return hitResult.VisualHit.GetAncestor<ScrollBar>() != null;
         }
         
         private static void ShowOrUpdateDraggedAdorner(Point currentPosition)
