@@ -2936,9 +2936,9 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 // detail. They are de-duplicated by SubjectComparer and sorted by name.
                 _subjectsFilter.AddRange(
                     Notes.Where(
-                        n1 =>
-                        n1.Status == TypeState.Active && n1.Subject != null && !string.IsNullOrWhiteSpace(n1.Subject.Name) &&
-                        n1.NoteDetails.Any(nd => nd.Status == TypeState.Active))
+                        note =>
+                        note.Status == TypeState.Active && note.Subject != null && !string.IsNullOrWhiteSpace(note.Subject.Name) &&
+                        note.NoteDetails.Any(nd => nd.Status == TypeState.Active))
                         .Select(n => n.Subject)
                         .Distinct(new SubjectComparer())
                         .OrderBy(s => s.Name));

@@ -131,9 +131,7 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         /// <summary>
         /// Edit the note right away.
         /// 
-        /// This has been implemented to fix the defect MPSD-249.
-        /// 
-        /// The issue here was that on dis-registration with outstanding workflows the whole 
+        /// Without this, on dis-registration with outstanding workflows the whole 
         /// system would lock up.
         /// 
         /// This code will fail the workflow if we bring up the note screen immediately after

@@ -394,11 +394,11 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
                 && !PatientNextRevisionDueVisible;
         }
 
-        private void OnPatientAttachNotesEvent(AttachNotesEvent obj)
+        private void OnPatientAttachNotesEvent(AttachNotesEvent attachNotesEvent)
         {
-            if (obj != null && obj.NoteData.Module == ModuleType.Patient)
+            if (attachNotesEvent != null && attachNotesEvent.NoteData.Module == ModuleType.Patient)
             {
-                OnAttachNotesEvent(obj);
+                OnAttachNotesEvent(attachNotesEvent);
             }
         }
 

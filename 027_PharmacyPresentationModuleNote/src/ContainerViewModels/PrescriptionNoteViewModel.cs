@@ -59,12 +59,12 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
         /// </summary>
         public override bool DisplayNotes => base.DisplayNotes && Notes.Length != 0;
 
-        private void OnPrescriptionAttachNotesEvent(AttachNotesEvent obj)
+        private void OnPrescriptionAttachNotesEvent(AttachNotesEvent attachNotesEvent)
         {
             // The event is shared by the note modules, so only prescription note data is handled
             // here.
-            if (obj?.NoteData.Module == Pharmacy.DataContract.ModuleType.Prescription) 
-                OnAttachNotesEvent(obj);
+            if (attachNotesEvent?.NoteData.Module == Pharmacy.DataContract.ModuleType.Prescription) 
+                OnAttachNotesEvent(attachNotesEvent);
         }
 
         protected override void OnNoteChangeNotification(NoteNotificationDataContract noteNotification)

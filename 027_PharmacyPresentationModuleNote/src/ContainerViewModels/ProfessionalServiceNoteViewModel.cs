@@ -172,26 +172,26 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 			}
 		}
 
-		private void OnProfessionalServiceAttachNotesEvent(AttachNotesEvent obj)
+		private void OnProfessionalServiceAttachNotesEvent(AttachNotesEvent attachNotesEvent)
 		{
 			// Attach requests are ignored while the view is inactive, or when the host rejects the
 			// note's service.
 			if (IsProfessionalServiceViewActive != null && !IsProfessionalServiceViewActive())
 				return;
 
-			if (obj != null
-				&& obj.NoteData != null
-				&& obj.NoteData.ProfessionalService != null
-				&& CanViewModelHandleProfessionnalService != null && !CanViewModelHandleProfessionnalService(obj.NoteData.ProfessionalService))
+			if (attachNotesEvent != null
+				&& attachNotesEvent.NoteData != null
+				&& attachNotesEvent.NoteData.ProfessionalService != null
+				&& CanViewModelHandleProfessionnalService != null && !CanViewModelHandleProfessionnalService(attachNotesEvent.NoteData.ProfessionalService))
 			{
 				return;
 			}
 
-			// Only ProfessionalService notes get attached; a non-null obj with null NoteData would
-			// throw on this line.
-			if (obj != null && obj.NoteData.Module == ModuleType.PatientProfessionalService)
+			// Only ProfessionalService notes get attached; a non-null attachNotesEvent with null
+			// NoteData would throw on this line.
+			if (attachNotesEvent != null && attachNotesEvent.NoteData.Module == ModuleType.PatientProfessionalService)
 			{
-				OnAttachNotesEvent(obj);
+				OnAttachNotesEvent(attachNotesEvent);
 			}
 		}
 

@@ -850,15 +850,15 @@ namespace Pharmacy.Presentation.Module.Note.ViewModels
         {
             get
             {
-                var s = this.ModuleSpecificSourceType;
+                var sourceType = this.ModuleSpecificSourceType;
                 // An EHR prescription note is listed like a professional-service note, so only
                 // Prescription is offered. A plain prescription note offers only Service.
-                if (s == ModuleSpecificType.PrescriptionNote && _isEhrPrescription)
+                if (sourceType == ModuleSpecificType.PrescriptionNote && _isEhrPrescription)
                 {
-                    s = ModuleSpecificType.ProfessionalServiceNote;
+                    sourceType = ModuleSpecificType.ProfessionalServiceNote;
                 }
 
-                switch (s)
+                switch (sourceType)
                 {
                     case ModuleSpecificType.PrescriptionNote:
                         return
