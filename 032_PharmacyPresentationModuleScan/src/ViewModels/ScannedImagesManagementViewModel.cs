@@ -214,13 +214,13 @@ namespace Pharmacy.Presentation.Module.Scan.ViewModels
         /// <summary>
         /// When the workflow changes, any window bound to the old workflow's key is closed.
         /// </summary>
-        private void OnCurrentWorkflowChangedEvent(CurrentWorkflowChangingEvent obj)
+        private void OnCurrentWorkflowChangedEvent(CurrentWorkflowChangingEvent currentWorkflowChangingEvent)
         {
-            if (obj != null && obj.OldWorkflow != null)
+            if (currentWorkflowChangingEvent != null && currentWorkflowChangingEvent.OldWorkflow != null)
             {
                 // The key is cast to Guid, so the workflow key must hold a Guid. Any other type
                 // throws here.
-                OnClose((Guid)obj.OldWorkflow.Key);
+                OnClose((Guid)currentWorkflowChangingEvent.OldWorkflow.Key);
             }
         }
 
