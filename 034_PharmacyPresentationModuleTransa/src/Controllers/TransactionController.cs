@@ -355,8 +355,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
         {
             // Returns an empty array without a remote call when no ids are given, so direct
             // callers get the same empty result.
-            var images = uniqueIds.Length == 0 ? new ProductImageDataContract[0] : _cdmClient().ReadAllProductImages(uniqueIds);
-            return images;
+            return uniqueIds.Length == 0 ? new ProductImageDataContract[0] : _cdmClient().ReadAllProductImages(uniqueIds);
         }
 
         public ImageDataContract ReadImage(Guid uniqueId)

@@ -84,7 +84,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
         {
             var automaticDispenserTransaction = new ReadDispenserOutputsDataContract
             {
-                Paging = new PagingDataContract {Start = _pagingStart, Size = 250},
+                Paging = new PagingDataContract {Start = _pagingStart, Size = _pagingMaxSize},
                 GroupPaging = new PagingDataContract {Start = _groupPagingStart, Size = _groupPagingCurrentSize},
                 IsProcessingTransactions = false,
                 AutomaticDispensersTransactionsGroupingType = (int)CurrentGroupingOption,

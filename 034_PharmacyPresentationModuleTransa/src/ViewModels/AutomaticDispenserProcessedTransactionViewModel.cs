@@ -85,7 +85,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 Paging = new Infrastructure.DataContract.Common.PagingDataContract
                 {
                     Start = _pagingStart,
-                    Size = 250
+                    Size = _pagingMaxSize
                 },
                 GroupPaging = new Infrastructure.DataContract.Common.PagingDataContract
                 {

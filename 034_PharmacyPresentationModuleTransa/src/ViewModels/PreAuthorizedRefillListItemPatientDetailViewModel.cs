@@ -127,8 +127,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
                 {
                     return "0";
                 }
-                var result = PreAuthorizedRefill.PreAuthorizedRefillDetails.Count().ToString();
-                return result;
+                return PreAuthorizedRefill.PreAuthorizedRefillDetails.Count().ToString();
             }
         }
 

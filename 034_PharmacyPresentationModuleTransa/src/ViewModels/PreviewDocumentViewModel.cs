@@ -159,15 +159,15 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
                         if (fileToken.Exception != null)
                             return null;
-                        var file2 = TorsaTroController.GetDocumentFile(new TorsaTroGetDocumentFileRequestDataContract
+                        var documentFile = TorsaTroController.GetDocumentFile(new TorsaTroGetDocumentFileRequestDataContract
                         {
                             FileToken = fileToken.FileToken
                         });
 
-                        if (file2.Exception != null)
+                        if (documentFile.Exception != null)
                             return null;
 
-                        return file.ToFileInfoDataContract(file2.FileData);
+                        return file.ToFileInfoDataContract(documentFile.FileData);
                     }));
                 }
             }
