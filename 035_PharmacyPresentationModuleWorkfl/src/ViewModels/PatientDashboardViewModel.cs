@@ -461,8 +461,7 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
       RefreshObservableNotifications(ReceiptNotifications, FilterBillingGroup, addedList, removedList);
       // The cast holds because FilterBillingGroup admits only ReceiptNotificationViewModel items.
       // An empty group sums to zero.
-      decimal receiptTotal = ReceiptNotifications.Sum(s => ((ReceiptNotificationViewModel)s).ReceiptAmount);
-      ReceiptTotal = receiptTotal;
+      ReceiptTotal = ReceiptNotifications.Sum(s => ((ReceiptNotificationViewModel)s).ReceiptAmount);
       RaisePropertyChanged(() => ReceiptTotalVisibility);
     }
 

@@ -113,10 +113,10 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             RaisePropertyChanged(() => ShowModalMessageBox);
         }
 
-        private void NonNotificationUiMessageBoxRaised(UIMessageBoxIsRaisedEvent obj)
+        private void NonNotificationUiMessageBoxRaised(UIMessageBoxIsRaisedEvent messageBoxRaisedEvent)
         {
             // Ids may be added more than once. Deleting the workflow removes a single entry.
-            NonNotificationMessageBoxes.Add(obj.WorkflowInstanceID);
+            NonNotificationMessageBoxes.Add(messageBoxRaisedEvent.WorkflowInstanceID);
         }
 
         bool PatientDashboardIsOpen { get; set; }

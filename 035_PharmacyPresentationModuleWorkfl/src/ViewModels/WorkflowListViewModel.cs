@@ -180,12 +180,12 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
         /// <summary>
         ///     Command to notify the list of workflows that a workflow has been selected
         /// </summary>
-        /// <param name="obj"></param>
-        private void HandleSetSelectedWorkflowCommand(WorkflowDataViewModel obj)
+        /// <param name="workflowToSelect"></param>
+        private void HandleSetSelectedWorkflowCommand(WorkflowDataViewModel workflowToSelect)
         {
             // Selecting the current workflow again does nothing, so no lock request or metric
             // logging takes place.
-            if (obj.Equals(SelectedWorkflow))
+            if (workflowToSelect.Equals(SelectedWorkflow))
             {
                 return;
             }
@@ -193,9 +193,9 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
             //If a workflow lock is not currently held and it's not possible to acquire one, we can't switch workflow
             //We don't attempt to switch back to a selected workflow that was lost
             //since infrastructure either holds the workflow lock or the workflow is free
-            if (!_workflowDataViewModelCollection.AllowSelection(obj.GetCurrentWorkflowContext()))
+            if (!_workflowDataViewModelCollection.AllowSelection(workflowToSelect.GetCurrentWorkflowContext()))
             {
-                obj.IsSelected = false;
+                workflowToSelect.IsSelected = false;
 
                 if (SelectedWorkflow is not null)
                 {
@@ -206,11 +206,11 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
 
             // The setter goes through the shared collection, which may keep a different value. The
             // check below only goes ahead if the assignment took effect.
-            SelectedWorkflow = obj;
+            SelectedWorkflow = workflowToSelect;
 
 
             //If the selection is still the same one we're in the worktop workflow
-            if (SelectedWorkflow == obj)
+            if (SelectedWorkflow == workflowToSelect)
             {
                 var context = SelectedWorkflow.GetCurrentWorkflowContext();
 
@@ -383,11 +383,11 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
         {
             // The match is by instance id and not by reference, because a replace can bring a new
             // view model object for the same workflow.
-            var w = _otherWorkflows.FirstOrDefault(w => w.WorkflowInstanceId ==
-                                                        workflowToRemove.WorkflowInstanceId);
-            if (w is not null)
+            var workflow = _otherWorkflows.FirstOrDefault(w => w.WorkflowInstanceId ==
+                                                               workflowToRemove.WorkflowInstanceId);
+            if (workflow is not null)
             {
-                _otherWorkflows.Remove(w);
+                _otherWorkflows.Remove(workflow);
             }
         }
 
@@ -446,11 +446,11 @@ namespace Pharmacy.Presentation.Module.Workflow.ViewModels
                     removedWorkflow.Consultation is WorkflowGroupViewModel ||
                     removedWorkflow.Consultation is WorkflowGroupTransactionViewModel)
                 {
-                    var w = _activeConsultationWorkflows.FirstOrDefault(w => w.WorkflowInstanceId ==
-                                                                             removedWorkflow.WorkflowInstanceId);
-                    if (w is not null)
+                    var workflow = _activeConsultationWorkflows.FirstOrDefault(w => w.WorkflowInstanceId ==
+                                                                                    removedWorkflow.WorkflowInstanceId);
+                    if (workflow is not null)
                     {
-                        _activeConsultationWorkflows.Remove(w);
+                        _activeConsultationWorkflows.Remove(workflow);
                     }
                 }
             }
