@@ -139,7 +139,7 @@ namespace Pharmacy.Presentation.Shell
 #pragma warning disable 618
             else if (message == NativeWindowMessages.WM_POWERBROADCAST)
             {
-                switch (((IntPtr)wParameter).ToInt32())
+                switch (wParameter.ToInt32())
                 {
                     case NativeWindowMessages.PBT_APMQUERYSUSPENDFAILED:
                         break;
@@ -170,10 +170,10 @@ namespace Pharmacy.Presentation.Shell
                 // Keys are buffered only while a session is started.
                 if (_applicationContext.KeysBuffer.SessionStarted)
                 {
-                    var scancode = (int)((IntPtr)wParameter);
+                    var scancode = (int)wParameter;
                     // This takes the high word of lParam, for example 0x001E0001 gives 0x1E. The
                     // mask drops the sign bits that the arithmetic shift on int carries in.
-                    uint virtualKeyCode = ((uint)(((int)((IntPtr)lParameter)) >> 16) & 0xFFFF);
+                    uint virtualKeyCode = ((uint)(((int)lParameter) >> 16) & 0xFFFF);
                     StringBuilder buffer = new StringBuilder(256);
                     byte[] keyboardState = new byte[256];
                     // The 256 bytes hold one state per virtual key, so ToUnicode sees the current
@@ -187,7 +187,7 @@ namespace Pharmacy.Presentation.Shell
             {
                 if (_applicationContext.KeysBuffer.SessionStarted)
                 {
-                    uint char_code = (uint)((int)((IntPtr)wParameter));
+                    uint char_code = (uint)(int)wParameter;
                     _applicationContext.KeysBuffer.OnKeyPress(char_code);
                 }
             }

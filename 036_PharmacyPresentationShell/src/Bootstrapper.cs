@@ -344,11 +344,11 @@ namespace Pharmacy.Presentation.Shell {
                     return IsShellLogActive.Value;
 
                 var shellLogActive = ConfigurationManager.AppSettings["EnablalnoTrocyShellLog"];
-                var flag = false;
+                var isActive = false;
                 if (shellLogActive != null)
-                    bool.TryParse(shellLogActive, out flag);
+                    bool.TryParse(shellLogActive, out isActive);
 
-                IsShellLogActive = flag;
+                IsShellLogActive = isActive;
             }catch {
                 IsShellLogActive = false;//if anything happend, then do not implement log
             }

@@ -261,9 +261,9 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             }
         }
 
-        private void OnFastUserAccessLogoutEvent(FastUserAccessLogoutEvent obj)
+        private void OnFastUserAccessLogoutEvent(FastUserAccessLogoutEvent fastUserAccessLogoutEvent)
         {
-            WorkflowClientController.ReleaseOwnerObserver(obj.UserUid);
+            WorkflowClientController.ReleaseOwnerObserver(fastUserAccessLogoutEvent.UserUid);
         }
 
         private void OnShortcutKeyEvent(ShortcutKeyEvent e)
@@ -552,11 +552,11 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         /// <summary>
         /// This event is used to update the Header Tab Area visibility
         /// </summary>
-        /// <param name="obj">Notification to raise the event</param>
-        private void RefreshPatientDetailHeader(RefreshPatientDetailHeaderEvent obj)
+        /// <param name="headerEvent">Notification to raise the event</param>
+        private void RefreshPatientDetailHeader(RefreshPatientDetailHeaderEvent headerEvent)
         {
             // A null event counts as no patient loaded.
-            IsPatientSelected = obj != null && obj.IsLoaded;
+            IsPatientSelected = headerEvent != null && headerEvent.IsLoaded;
             RaisePropertyChanged(() => IsHeadersTabAreaVisible);
             RaisePropertyChanged(() => IsPatientSelected);
         }
@@ -1994,15 +1994,15 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             }
         }
 
-        private void OnShowShellSmartPopupEvent(ShowShellSmartPopupEvent obj)
+        private void OnShowShellSmartPopupEvent(ShowShellSmartPopupEvent showShellSmartPopupEvent)
         {
             // Hiding keeps the last data context; only showing replaces it.
-            if (obj.Visible)
+            if (showShellSmartPopupEvent.Visible)
             {
-                ShellSmartPopupDataContext = obj.DataContext;
+                ShellSmartPopupDataContext = showShellSmartPopupEvent.DataContext;
             }
 
-            ShellSmartPopupVisible = obj.Visible;
+            ShellSmartPopupVisible = showShellSmartPopupEvent.Visible;
         }
 
         /// <summary>
