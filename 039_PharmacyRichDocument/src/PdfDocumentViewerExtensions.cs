@@ -57,13 +57,13 @@ namespace Pharmacy.RichDocument
             int colorPixelFound = 0;
             using (Bitmap bmp = new Bitmap(img))
             {
-                // y runs over the width and x over the height, and GetPixel(y, x) takes them as
-                // column and row.
-                for (int y = 0; y < img.Width; y++)
+                // column runs over the width and row over the height, and GetPixel takes the
+                // column first.
+                for (int column = 0; column < img.Width; column++)
                 {
-                    for (int x = 0; x < img.Height; x++)
+                    for (int row = 0; row < img.Height; row++)
                     {
-                        Color pixel = bmp.GetPixel(y, x);
+                        Color pixel = bmp.GetPixel(column, row);
                         if (!(pixel.B > 250 && pixel.G > 250 && pixel.R > 250))
                             colorPixelFound++;
                         // More than 10 non-white pixels mark the page as not blank; 10 or fewer
