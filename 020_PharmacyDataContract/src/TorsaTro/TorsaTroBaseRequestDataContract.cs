@@ -10,7 +10,7 @@ namespace Pharmacy.DataContract.TorsaTro
 	/// Common request fields: establishment, credential, service address, user and time zone.
 	/// </summary>
 	[DataContract]
-	public class TorsaTroBaseRequestDataContract : BasalnoTroSpaceRequest
+	public class TorsaTroBaseRequestDataContract : BaseTorsaTroRequest
 	{
 		public TorsaTroBaseRequestDataContract()
 		{

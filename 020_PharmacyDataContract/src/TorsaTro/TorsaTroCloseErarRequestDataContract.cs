@@ -8,7 +8,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Sends one renewal request, identified by ErarOid.
     /// </summary>
     [DataContract]
-    public class TorsaTroSendErarRequestDataContract : BasalnoTroSpaceRequest
+    public class TorsaTroSendErarRequestDataContract : BaseTorsaTroRequest
     {
         [DataMember]
         public string ErarOid { get; set; }
@@ -19,7 +19,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Closes one renewal request, with an explanatory comment.
     /// </summary>
     [DataContract]
-    public class TorsaTroCloseErarRequestDataContract : BasalnoTroSpaceRequest
+    public class TorsaTroCloseErarRequestDataContract : BaseTorsaTroRequest
     {
         [DataMember]
         public string ErarOid { get; set; }

@@ -7,7 +7,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Fetches one renewal request by identifier.
     /// </summary>
     [DataContract]
-    public class TorsaTroGetErarRequestDataContract : BasalnoTroSpaceRequest
+    public class TorsaTroGetErarRequestDataContract : BaseTorsaTroRequest
     {
         [DataMember]
         public string ErarOid { get; set; }        

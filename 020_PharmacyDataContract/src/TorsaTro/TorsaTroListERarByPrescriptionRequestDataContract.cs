@@ -9,7 +9,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Lists renewal requests by the prescriptions they contain.
     /// </summary>
     [DataContract]
-    public class TorsaTroListERarByPrescriptionRequestDataContract : BasalnoTroSpaceRequest
+    public class TorsaTroListERarByPrescriptionRequestDataContract : BaseTorsaTroRequest
     {
         /// <summary>
         /// Declared as IEnumerable, so a lazy query assigned here is enumerated when serialized.

@@ -9,7 +9,7 @@ namespace Pharmacy.DataContract.TorsaTro
     /// Physician licences used to limit the list.
     /// </summary>
     [DataContract]
-    public class TorsaTroListPhysiciansRequestDataContract : BasalnoTroSpaceRequest
+    public class TorsaTroListPhysiciansRequestDataContract : BaseTorsaTroRequest
     {
         [DataMember]
         public List<String> FilterPhysiciansLicense { get; set; }

@@ -95,9 +95,9 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             DisStartSynchronizeCommand = new DelegateCommand(OnDisStartSynchronize, OnDisCanStartSynchronize);
             _torsaTroSyncType = TorsaTroSyncType.Basic;
             TorsaTroAddPatient = new DelegateCommand(OnAddTorsaTroPatient, CanAddTorsaTroPatient);
-            TorsaTroRemovePatient = new DelegateCommand(OnRemovalnoTroSpacePatient, IsPatientActivatedOnTorsaTro);
+            TorsaTroRemovePatient = new DelegateCommand(OnRemoveTorsaTroPatient, IsPatientActivatedOnTorsaTro);
             TorsaTroResetPassword = new DelegateCommand(OnResetTorsaTroPassword, IsPatientActivatedOnTorsaTro);
-            TorsaTroReactivateAccount = new DelegateCommand(OnReactivatalnoTroSpaceAccount, IsPatientActivatedOnTorsaTro);
+            TorsaTroReactivateAccount = new DelegateCommand(OnReactivateTorsaTroAccount, IsPatientActivatedOnTorsaTro);
             PharmacyLinkAddPatient = new DelegateCommand(OnAddPharmacyLinkPatient, CanAddPharmacyLinkPatient);
             PharmacyLinkAddCaregiver = new DelegateCommand(OnAddPharmacyLinkCaregiver);
             PharmacyLinkRemovePatient = new DelegateCommand(OnRemovalnoTrocyLinkPatient, CanRemovalnoTrocyLinkPatient);
@@ -739,7 +739,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
               {
                   if (!TorsaTroShowEnrollmentEditor)
                   {
-                      InitializalnoTroSpaceEnrollmentView();
+                      InitializeTorsaTroEnrollmentView();
                       return;
                   }
                   TorsaTroShowEnrollmentEditor = false;
@@ -780,7 +780,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
         }
 
-        private void InitializalnoTroSpaceEnrollmentView()
+        private void InitializeTorsaTroEnrollmentView()
         {
             TorsaTroEnrollmentEditorViewModel.SetPatientTorsaTroEnrollmentEditorData(Binding, TorsaTroEnrollmentType);
             TorsaTroShowEnrollmentEditor = true;
@@ -818,7 +818,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return IsTorsaTroActivated && CurrentBinding.TorsaTroPatient != null && _torsaTroSyncType == TorsaTroSyncType.Basic;
         }
 
-        private void OnRemovalnoTroSpacePatient()
+        private void OnRemoveTorsaTroPatient()
         {
             // A patient with no key was never created in TorsaTro, so removing it only drops
             // the local record and needs no Removal sync.
@@ -838,7 +838,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             RefreshTorsaTroButtons();
         }
 
-        private void OnReactivatalnoTroSpaceAccount()
+        private void OnReactivateTorsaTroAccount()
         {
             TorsaTroSyncType = TorsaTroSyncType.ReactivateAccount;
             TorsaTroEnrollmentType = TorsaTroEnrollmentType.Email;

@@ -7,9 +7,9 @@ namespace Infrastructure.DataContract.Message
     /// Base for TorsaTro requests, carrying the responsible pharmacist with every call.
     /// </summary>
     [DataContract]
-    public class BasalnoTroSpaceRequest : DataContractBase
+    public class BaseTorsaTroRequest : DataContractBase
     {
-        public BasalnoTroSpaceRequest()
+        public BaseTorsaTroRequest()
             : base()
         {
         }
@@ -17,7 +17,7 @@ namespace Infrastructure.DataContract.Message
         /// <summary>
         /// Copies the base members from an existing contract.
         /// </summary>
-        public BasalnoTroSpaceRequest(DataContractBase toCopy)
+        public BaseTorsaTroRequest(DataContractBase toCopy)
             : base(toCopy)
         {
         }
