@@ -17,14 +17,14 @@ namespace Infrastructure.Interface
     /// Create, update and delete all return a DataContractBase, so callers receive only the
     /// identity of the affected group.
     /// </summary>
-    Response<DataContractBase> CreatalnoTrocyGroup(Request<PharmacyGroupDataContract> group);
+    Response<DataContractBase> CreatePharmacyGroup(Request<PharmacyGroupDataContract> group);
 
-    Response<DataContractBase> UpdatalnoTrocyGroup(Request<PharmacyGroupDataContract> group);
+    Response<DataContractBase> UpdatePharmacyGroup(Request<PharmacyGroupDataContract> group);
 
     /// <summary>
     /// Deleting needs only the base identity, not a full group contract.
     /// </summary>
-    Response<DataContractBase> DeletalnoTrocyGroup(Request<DataContractBase> group);
+    Response<DataContractBase> DeletePharmacyGroup(Request<DataContractBase> group);
 
     Response<PharmacyGroupDataContract> ReadPharmacyGroup(Request<DataContractBase> group);
 
@@ -35,18 +35,18 @@ namespace Infrastructure.Interface
     /// </summary>
     Response<PharmacyDataContract> ReadPharmacy(Request<Int32> param);
 
-    Response<DataContractBase> CreatalnoTrocy(Request<PharmacyDataContract> pharmacy);
+    Response<DataContractBase> CreatePharmacy(Request<PharmacyDataContract> pharmacy);
 
-    Response<DataContractBase> UpdatalnoTrocy(Request<PharmacyDataContract> pharmacy);
+    Response<DataContractBase> UpdatePharmacy(Request<PharmacyDataContract> pharmacy);
 
-    Response<DataContractBase> DeletalnoTrocy(Request<DataContractBase> pharmacy);
+    Response<DataContractBase> DeletePharmacy(Request<DataContractBase> pharmacy);
 
     Response<ReadPharmacyResultDataContract> ReadPharmacies(Request<ReadPharmacyParamDataContract> param);
 
     Response<ReadPharmacyResultDataContract> ReadPharmaciesBySystem(Request<ReadPharmacyBySystemParamDataContract> param);
 
     /// <summary>
-    /// The secret key goes in a dedicated request, separate from UpdatalnoTrocy.
+    /// The secret key goes in a dedicated request, separate from UpdatePharmacy.
     /// </summary>
     Response<DataContractBase> SetPharmacySecretKey(Request<PharmacySecretKeyDataContract> param);
 

@@ -32,7 +32,7 @@ namespace Infrastructure.DataContract
         /// <summary>
         /// Responsible pharmacist
         /// </summary>
-        Guid ResponsiblalnoTrocist { get; set; }
+        Guid ResponsiblePharmacist { get; set; }
 
         /// <summary>
         /// Responsible user unique id

@@ -45,7 +45,7 @@ namespace Infrastructure.DataContract
         /// <summary>
         /// Responsible pharmacist
         /// </summary>
-        Guid ResponsiblalnoTrocist { get; }
+        Guid ResponsiblePharmacist { get; }
 
         /// <summary>
         /// Responsible user unique id
@@ -71,8 +71,8 @@ namespace Infrastructure.DataContract
         /// <summary>
         /// Sets the responsible pharmacist
         /// </summary>
-        /// <param name="responsiblalnoTrocist">responsible pharmacist</param>
-        void SetResponsiblalnoTrocistId(Guid responsiblalnoTrocist);
+        /// <param name="responsiblePharmacist">responsible pharmacist</param>
+        void SetResponsiblePharmacistId(Guid responsiblePharmacist);
 
         /// <summary>
         /// Sets the responsible user

@@ -502,7 +502,7 @@ namespace Pharmacy.Presentation
 
         public LogonResponseDataContract ShowPharmacistSupervisorRequestWindow(UserCredential userCredential, List<ApplicationUserDataContract> pharmacistList, bool pharmacistSupervisorPinRequired)
         {
-            var logonMode = LogonMode.SelectResponsiblalnoTrocist;
+            var logonMode = LogonMode.SelectResponsiblePharmacist;
             // The active session list is always empty here, since this window only asks for a
             // responsible pharmacist.
             var activeSessionList = new List<SessionDataContract>();

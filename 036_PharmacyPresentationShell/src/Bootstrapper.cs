@@ -343,7 +343,7 @@ namespace Pharmacy.Presentation.Shell {
                 if (IsShellLogActive.HasValue)
                     return IsShellLogActive.Value;
 
-                var shellLogActive = ConfigurationManager.AppSettings["EnablalnoTrocyShellLog"];
+                var shellLogActive = ConfigurationManager.AppSettings["EnablePharmacyShellLog"];
                 var isActive = false;
                 if (shellLogActive != null)
                     bool.TryParse(shellLogActive, out isActive);

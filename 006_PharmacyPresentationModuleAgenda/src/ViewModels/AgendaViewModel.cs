@@ -1523,8 +1523,8 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                     ? AppointmentDialogViewModel.SelectedCarePlanNote.UniqueId : (Guid?)null,
                 VaccinationUniqueId = AppointmentDialogViewModel.SelectedVaccination != null && AppointmentDialogViewModel.SelectedVaccination.UniqueId != Guid.Empty
                     ? AppointmentDialogViewModel.SelectedVaccination.UniqueId : (Guid?)null,
-                UsePatientEmailForCommunication = AppointmentDialogViewModel.AppointmentCommunications != null && !AppointmentDialogViewModel.IsInactivalnoTrocyLinkWarningVisible ? AppointmentDialogViewModel.AppointmentCommunications.Any(ac => ac.IsSaveable && ac.IsBindedToPatientEmail) : false,
-                AppointmentCommunications = AppointmentDialogViewModel.AppointmentCommunications != null && !AppointmentDialogViewModel.IsInactivalnoTrocyLinkWarningVisible ? AppointmentDialogViewModel.AppointmentCommunications
+                UsePatientEmailForCommunication = AppointmentDialogViewModel.AppointmentCommunications != null && !AppointmentDialogViewModel.IsInactivePharmacyLinkWarningVisible ? AppointmentDialogViewModel.AppointmentCommunications.Any(ac => ac.IsSaveable && ac.IsBindedToPatientEmail) : false,
+                AppointmentCommunications = AppointmentDialogViewModel.AppointmentCommunications != null && !AppointmentDialogViewModel.IsInactivePharmacyLinkWarningVisible ? AppointmentDialogViewModel.AppointmentCommunications
                     .Where(ac => ac.IsSaveable && !ac.IsBindedToPatientEmail)
                     .Select(ac => ConvertAppointmentCommunication(ac)).ToList() : new List<AppointmentCommunicationDataContract>(),
 

@@ -599,7 +599,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             get => !AppointmentType.IsOther() && SelectedPatient != null;
         }
 
-        public bool IsInactivalnoTrocyLinkWarningVisible
+        public bool IsInactivePharmacyLinkWarningVisible
         {
             // Shown when the patient network configuration is missing, or when both virtual visits
             // and SMS/email notifications are off.
@@ -612,12 +612,12 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
         /// </summary>
         public bool IsPatientPortalNotificationPreferencesInformationVisible
         {
-            get => IsAppointmentCommunicationSectionVisible && !IsInactivalnoTrocyLinkWarningVisible && !SelectedFullPatientProfile.CanCustomizeNotifications() && !IsOnlineGuestAppointment;
+            get => IsAppointmentCommunicationSectionVisible && !IsInactivePharmacyLinkWarningVisible && !SelectedFullPatientProfile.CanCustomizeNotifications() && !IsOnlineGuestAppointment;
         }
 
         public bool AreAppointmentCommunicationsVisible
         {
-            get => IsAppointmentCommunicationSectionVisible && !IsInactivalnoTrocyLinkWarningVisible && (SelectedFullPatientProfile.CanCustomizeNotifications() || IsOnlineGuestAppointment);
+            get => IsAppointmentCommunicationSectionVisible && !IsInactivePharmacyLinkWarningVisible && (SelectedFullPatientProfile.CanCustomizeNotifications() || IsOnlineGuestAppointment);
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
                 RaisePropertyChanged(() => IsSaveAppointmentEnabled);
                 RaisePropertyChanged(() => IsOneCommunicationRequiredWarningVisible);
                 RaisePropertyChanged(() => IsAppointmentCommunicationSectionVisible);
-                RaisePropertyChanged(() => IsInactivalnoTrocyLinkWarningVisible);
+                RaisePropertyChanged(() => IsInactivePharmacyLinkWarningVisible);
                 RaisePropertyChanged(() => IsPatientPortalNotificationPreferencesInformationVisible);
                 RaisePropertyChanged(() => AreAppointmentCommunicationsVisible);
                 RaisePropertyChanged(() => IsDeceasedPatientWarningVisible);
@@ -1722,7 +1722,7 @@ namespace Pharmacy.Presentation.Module.Agenda.ViewModels
             RaisePropertyChanged(() => IsPeriodicVaccinationWarningVisible);
             RaisePropertyChanged(() => IsSaveAppointmentEnabled);
             RaisePropertyChanged(() => IsAppointmentCommunicationSectionVisible);
-            RaisePropertyChanged(() => IsInactivalnoTrocyLinkWarningVisible);
+            RaisePropertyChanged(() => IsInactivePharmacyLinkWarningVisible);
             RaisePropertyChanged(() => IsPatientPortalNotificationPreferencesInformationVisible);
             RaisePropertyChanged(() => AreAppointmentCommunicationsVisible);
             RaisePropertyChanged(() => IsAllDayEventSupported);

@@ -62,7 +62,7 @@ namespace Infrastructure.Client.Security
 
 		public Guid HealthProfessionalUid { get; set; }
 
-		public Guid ResponsiblalnoTrocist { get; set; }
+		public Guid ResponsiblePharmacist { get; set; }
 
 		public Guid ResponsibleUserUniqueId { get; set; }
 
@@ -184,7 +184,7 @@ namespace Infrastructure.Client.Security
 
 				var rsp = SecurityTokenReader.GetAttributeValue(securityToken, attribute => attribute.Name == "Responsible");
 				Guid.TryParse(rsp, out parsedGuid);
-				ResponsiblalnoTrocist = parsedGuid;
+				ResponsiblePharmacist = parsedGuid;
 
 				CertificateSerialNumber = SecurityTokenReader.GetAttributeValue(securityToken, attribute => attribute.Name == "CertificateSerialNumber");
 			}

@@ -119,7 +119,7 @@ namespace Infrastructure.Common.Context
 
         public Guid HealthProfessionalUid { get; private set; }
 
-        public Guid ResponsiblalnoTrocist { get; set; }
+        public Guid ResponsiblePharmacist { get; set; }
 
         public Guid ResponsibleUserUniqueId { get; set; }
 
@@ -405,11 +405,11 @@ namespace Infrastructure.Common.Context
                 TimeZoneInfo = HardcodedCollections.GetTimeZoneInfoFromIndex(timezoneIndex);
             }
 
-            ResponsiblalnoTrocist = Guid.Empty;
+            ResponsiblePharmacist = Guid.Empty;
             if (Guid.TryParse(SecurityTokenReader.GetAttributeValue(samlSecurityToken, c =>
-                                string.Equals(c.Name, new UriBuilder(ClaimType.ResponsiblalnoTrocist).Uri.Segments.Last(), StringComparison.InvariantCultureIgnoreCase)), out Guid responsiblalnoTrocist))
+                                string.Equals(c.Name, new UriBuilder(ClaimType.ResponsiblePharmacist).Uri.Segments.Last(), StringComparison.InvariantCultureIgnoreCase)), out Guid responsiblePharmacist))
             {
-                ResponsiblalnoTrocist = responsiblalnoTrocist;
+                ResponsiblePharmacist = responsiblePharmacist;
             }
 
             ResponsibleUserUniqueId = Guid.Empty;
@@ -515,10 +515,10 @@ namespace Infrastructure.Common.Context
             }
             Culture = LanguageHelper.ConvertToCultureInfo(strValue);
 
-            ResponsiblalnoTrocist = Guid.Empty;
-            if (SecurityTokenReader.GetValue(claimsIdentity, ClaimType.ResponsiblalnoTrocist, out guid))
+            ResponsiblePharmacist = Guid.Empty;
+            if (SecurityTokenReader.GetValue(claimsIdentity, ClaimType.ResponsiblePharmacist, out guid))
             {
-                ResponsiblalnoTrocist = guid;
+                ResponsiblePharmacist = guid;
             }
 
             ResponsibleUserUniqueId = Guid.Empty;

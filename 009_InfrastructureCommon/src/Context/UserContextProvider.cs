@@ -34,7 +34,7 @@ namespace Infrastructure.Common.Context
             SetOperationContext(operationContext);
         }
 
-        public Guid ResponsiblalnoTrocist { get; protected set; }
+        public Guid ResponsiblePharmacist { get; protected set; }
 
         public Guid ResponsibleUserUniqueId { get; protected set; }
 
@@ -203,9 +203,9 @@ namespace Infrastructure.Common.Context
             }
         }
 
-        public void SetResponsiblalnoTrocistId(Guid responsiblalnoTrocist)
+        public void SetResponsiblePharmacistId(Guid responsiblePharmacist)
         {
-            ResponsiblalnoTrocist = responsiblalnoTrocist;
+            ResponsiblePharmacist = responsiblePharmacist;
         }
 
         public void SetResponsibleUserId(Guid responsibleUserUniqueId)

@@ -581,9 +581,9 @@ namespace Infrastructure.Common.Resources {
         /// <summary>
         ///   Looks up a localized string similar to You must select your reponsible pharmacist from the provided list..
         /// </summary>
-        public static string MustSelectResponsiblalnoTrocist {
+        public static string MustSelectResponsiblePharmacist {
             get {
-                return ResourceManager.GetString("MustSelectResponsiblalnoTrocist", resourceCulture);
+                return ResourceManager.GetString("MustSelectResponsiblePharmacist", resourceCulture);
             }
         }
         

@@ -47,7 +47,7 @@ namespace Infrastructure.DataContract.CDM
         /// Use responsible pharmacist indicator
         /// </summary>
         [DataMember]
-        public bool UseResponsiblalnoTrocist { get; set; }
+        public bool UseResponsiblePharmacist { get; set; }
 
         /// <summary>
         /// Product required indicator
@@ -123,7 +123,7 @@ namespace Infrastructure.DataContract.CDM
                           SubType = this.SubType,
                           Province = this.Province,
                           Code = this.Code,
-                          UseResponsiblalnoTrocist = this.UseResponsiblalnoTrocist,
+                          UseResponsiblePharmacist = this.UseResponsiblePharmacist,
                           ProductRequired = this.ProductRequired,
                           ActivationDate = this.ActivationDate,
                           DeactivationDate = this.DeactivationDate,

@@ -14,7 +14,7 @@ namespace Infrastructure.DataContract.Claims
         public const string Province = ClaimNamespace + "province";
         public const string EstablishmentUniqueId = ClaimNamespace + "establishmentuniqueid";
         public const string WorkstationUid = ClaimNamespace + "workstationuid";
-        public const string ResponsiblalnoTrocist = ClaimNamespace + "responsiblalnotrocist";
+        public const string ResponsiblePharmacist = ClaimNamespace + "responsiblepharmacist";
         public const string ResponsibleUserUniqueId = ClaimNamespace + "responsibleuseruniqueid";
         public const string ResponsibleUserFullName = ClaimNamespace + "responsibleuserfullname";
         public const string CertificateSerialNumber = ClaimNamespace + "certificateserialnumber";

@@ -18,7 +18,7 @@ namespace Infrastructure.DataContract.DIS
         public Guid DataEntererUniqueId { get; set; }
 
         [DataMember]
-        public Guid ResponsiblalnoTrocistUniqueId { get; set; }
+        public Guid ResponsiblePharmacistUniqueId { get; set; }
 
         [DataMember]
         public Guid EstablishmentUniqueId { get; set; }
@@ -27,7 +27,7 @@ namespace Infrastructure.DataContract.DIS
         public Guid ThirdPartyUniqueId { get; set; }
 
         [DataMember]
-        public bool ExcludalnoTrocist { get; set; }
+        public bool ExcludePharmacist { get; set; }
 
         #endregion
     }
@@ -51,13 +51,13 @@ namespace Infrastructure.DataContract.DIS
         public CodesetDataContract DataEntererProfessionalTypeCodeset { get; set; }
 
         [DataMember]
-        public HealthProfessionalDataContract ResponsiblalnoTrocist { get; set; }
+        public HealthProfessionalDataContract ResponsiblePharmacist { get; set; }
 
         [DataMember]
-        public HealthProfessionalLicenseDataContract ResponsiblalnoTrocistLicense { get; set; }
+        public HealthProfessionalLicenseDataContract ResponsiblePharmacistLicense { get; set; }
 
         [DataMember]
-        public CodesetDataContract ResponsiblalnoTrocistProfessionalTypeCodeset { get; set; }
+        public CodesetDataContract ResponsiblePharmacistProfessionalTypeCodeset { get; set; }
 
         [DataMember]
         public EstablishmentDataContract ServiceLocation { get; set; }
@@ -78,9 +78,9 @@ namespace Infrastructure.DataContract.DIS
                 DataEnterer = (HealthProfessionalDataContract)this.DataEnterer.Clone(),
                 DataEntererLicense = (HealthProfessionalLicenseDataContract)this.DataEntererLicense.Clone(),
                 DataEntererProfessionalTypeCodeset = (CodesetDataContract)this.DataEntererProfessionalTypeCodeset.Clone(),
-                ResponsiblalnoTrocist = (HealthProfessionalDataContract)this.ResponsiblalnoTrocist.Clone(),
-                ResponsiblalnoTrocistLicense = (HealthProfessionalLicenseDataContract)this.ResponsiblalnoTrocistLicense.Clone(),
-                ResponsiblalnoTrocistProfessionalTypeCodeset = (CodesetDataContract)this.ResponsiblalnoTrocistProfessionalTypeCodeset.Clone(),
+                ResponsiblePharmacist = (HealthProfessionalDataContract)this.ResponsiblePharmacist.Clone(),
+                ResponsiblePharmacistLicense = (HealthProfessionalLicenseDataContract)this.ResponsiblePharmacistLicense.Clone(),
+                ResponsiblePharmacistProfessionalTypeCodeset = (CodesetDataContract)this.ResponsiblePharmacistProfessionalTypeCodeset.Clone(),
                 ServiceLocation = (EstablishmentDataContract)this.ServiceLocation.Clone(),
                 ServiceLocationCredential = (TenantThirdPartyConfigurationDataContract) this.ServiceLocationCredential.Clone()
             };

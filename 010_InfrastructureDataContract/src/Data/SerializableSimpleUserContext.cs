@@ -56,7 +56,7 @@ namespace Infrastructure.DataContract.Data
 
         public bool DisEnable { get; set; }
 
-        public Guid ResponsiblalnoTrocist { get; set; }
+        public Guid ResponsiblePharmacist { get; set; }
 
         public Guid ResponsibleUserUniqueId { get; set; }
 
@@ -101,7 +101,7 @@ namespace Infrastructure.DataContract.Data
 
                 IsDisUserWorkingOffline = userContext.IsDisUserWorkingOffline,
                 DisEnable = userContext.DisEnable,
-                ResponsiblalnoTrocist = userContext.ResponsiblalnoTrocist,
+                ResponsiblePharmacist = userContext.ResponsiblePharmacist,
                 ResponsibleUserUniqueId = userContext.ResponsibleUserUniqueId,  
                 ResponsibleUserFullName = userContext.ResponsibleUserFullName,
                 CertificateSerialNumber = userContext.CertificateSerialNumber,
@@ -133,7 +133,7 @@ namespace Infrastructure.DataContract.Data
                                                         EstablishmentUniqueId = EstablishmentUniqueId,
                                                         TimeZoneSerializedString = TimeZoneSerializedString,
                                                         IsDisUserWorkingOffline = IsDisUserWorkingOffline,
-                                                        ResponsiblalnoTrocist = ResponsiblalnoTrocist,
+                                                        ResponsiblePharmacist = ResponsiblePharmacist,
                                                         ResponsibleUserUniqueId = ResponsibleUserUniqueId,
                                                         ResponsibleUserFullName = ResponsibleUserFullName,
                                                         CertificateSerialNumber = CertificateSerialNumber,

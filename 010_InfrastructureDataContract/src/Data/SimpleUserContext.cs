@@ -133,7 +133,7 @@ namespace Infrastructure.DataContract.Data
                 TimeZoneInfo = userContext.TimeZoneSerializedString != null ? TimeZoneInfo.FromSerializedString(userContext.TimeZoneSerializedString) : null,
                 IsDisUserWorkingOffline = userContext.IsDisUserWorkingOffline,
                 DisEnable = userContext.DisEnable,
-                ResponsiblalnoTrocist = userContext.ResponsiblalnoTrocist,
+                ResponsiblePharmacist = userContext.ResponsiblePharmacist,
                 ResponsibleUserUniqueId = userContext.ResponsibleUserUniqueId,
                 ResponsibleUserFullName = userContext.ResponsibleUserFullName,
                 

@@ -51,7 +51,7 @@ namespace Infrastructure.DataContract.Data
                 ClaimsIdentity = claimsIdentity.Clone();
             }
 
-            ResponsiblalnoTrocist = provider.ResponsiblalnoTrocist;
+            ResponsiblePharmacist = provider.ResponsiblePharmacist;
             ResponsibleUserUniqueId = provider.ResponsibleUserUniqueId;
             ResponsibleUserFullName = provider.ResponsibleUserFullName;
             CertificateSerialNumber = provider.CertificateSerialNumber;
@@ -91,11 +91,11 @@ namespace Infrastructure.DataContract.Data
             EstablishmentUniqueId = GetGuidTypeClaimValue(ClaimType.EstablishmentUniqueId);
 
             WorkstationUid = GetGuidTypeClaimValue(ClaimType.WorkstationUid);
-            var responsiblalnoTrocist = GetGuidTypeClaimValue(ClaimType.ResponsiblalnoTrocist);
+            var responsiblePharmacist = GetGuidTypeClaimValue(ClaimType.ResponsiblePharmacist);
             // A missing or invalid claim keeps the value the provider already gave.
-            if (!responsiblalnoTrocist.Equals(Guid.Empty))
+            if (!responsiblePharmacist.Equals(Guid.Empty))
             {
-                ResponsiblalnoTrocist = responsiblalnoTrocist;
+                ResponsiblePharmacist = responsiblePharmacist;
             }
 
             var responsibleUserUniqueId = GetGuidTypeClaimValue(ClaimType.ResponsibleUserUniqueId);
@@ -509,7 +509,7 @@ namespace Infrastructure.DataContract.Data
             return new UserContext(ClaimsIdentity, Culture, TimeZoneInfo, IpAddress, IsDisUserWorkingOffline, Token);
         }
 
-        public Guid ResponsiblalnoTrocist { get; set; }
+        public Guid ResponsiblePharmacist { get; set; }
 
         /// <summary>
         /// Gets or sets the user identifier of responsible user

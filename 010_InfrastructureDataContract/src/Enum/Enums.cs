@@ -784,7 +784,7 @@ namespace Infrastructure.DataContract.Enum
 
         DisclaimerRefused = 236,
         
-        MustSelectResponsiblalnoTrocist = 237,
+        MustSelectResponsiblePharmacist = 237,
         
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Infrastructure.DataContract.Enum
         /// </summary>
         PickUpInPharmacy,
         Delivered,
-        PickedUpOutsidalnoTrocy,
+        PickedUpOutsidePharmacy,
         Delay,
         Email,
         Web

@@ -2404,7 +2404,7 @@ namespace Infrastructure.DataContract.Enum
         PrescriptionPrn,
         PrescriptionProductManufacturerCodeFormattedString,
         PrescriptionRef,
-        PrescriptionServicalnoTrocistFee,
+        PrescriptionServicePharmacistFee,
         PrescriptionServiceAcquisitionCost,
         PrescriptionServiceEndDate,
         PrescriptionServiceFeeMarkup,

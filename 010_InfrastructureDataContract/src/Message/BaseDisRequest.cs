@@ -14,6 +14,6 @@ namespace Infrastructure.DataContract.Message
         public DisCredential Credential { get; set; }
 
         [DataMember]
-        public Guid ResponsiblalnoTrocistId { get; set; }
+        public Guid ResponsiblePharmacistId { get; set; }
     }
 }

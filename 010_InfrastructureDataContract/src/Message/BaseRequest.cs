@@ -10,6 +10,6 @@ namespace Infrastructure.DataContract.Message
     public class BaseRequest
     {
         [DataMember]
-        public Guid ResponsiblalnoTrocistId { get; set; }
+        public Guid ResponsiblePharmacistId { get; set; }
     }
 }

@@ -23,6 +23,6 @@ namespace Infrastructure.DataContract.Message
         }
 
         [DataMember]
-        public Guid ResponsiblalnoTrocistId { get; set; }
+        public Guid ResponsiblePharmacistId { get; set; }
     }
 }

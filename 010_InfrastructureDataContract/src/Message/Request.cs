@@ -22,7 +22,7 @@ namespace Infrastructure.DataContract.Message
 
         public static implicit operator Request<T>(T instance)
         {
-            // The wrapper made this way has an empty ResponsiblalnoTrocistId, so callers must set
+            // The wrapper made this way has an empty ResponsiblePharmacistId, so callers must set
             // it themselves.
             return new Request<T> { DataContract = instance };
         }

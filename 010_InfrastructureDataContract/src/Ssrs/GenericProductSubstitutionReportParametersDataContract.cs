@@ -42,7 +42,7 @@ namespace Infrastructure.DataContract.Ssrs
         /// <summary>
         /// The include pharmacy summary parameter name.
         /// </summary>
-        private const string IncludalnoTrocySummaryParameterName = "IncludalnoTrocySummary";
+        private const string IncludePharmacySummaryParameterName = "IncludePharmacySummary";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="GenericProductSubstitutionReportParametersDataContract" /> class.
@@ -65,13 +65,13 @@ namespace Infrastructure.DataContract.Ssrs
             // selected, so leaving both boxes unchecked produces the same report as checking both.
             // With only one checked, only that section is selected.
             var detailSelected = this.IncludeDetail || 
-                                 (this.IncludeDetail == this.IncludalnoTrocySummary);
+                                 (this.IncludeDetail == this.IncludePharmacySummary);
 
             // This mirrors the detail rule above: the pharmacy summary is selected when it is
             // checked or when neither flag is checked. The two expressions must stay symmetric,
             // otherwise an empty choice would select only one section.
-            var pharmacySummarySelected = this.IncludalnoTrocySummary ||
-                                          (this.IncludeDetail == this.IncludalnoTrocySummary);
+            var pharmacySummarySelected = this.IncludePharmacySummary ||
+                                          (this.IncludeDetail == this.IncludePharmacySummary);
 
             // Dates are formatted with SsrsDateFormat under the invariant culture, so the value
             // the report server parses never depends on the caller's locale. The booleans go out
@@ -83,7 +83,7 @@ namespace Infrastructure.DataContract.Ssrs
                     new ParameterValue { Name = EndDateParameterName, Value = this.EndDate.ToString(SsrsDateFormat, CultureInfo.InvariantCulture) },
                     new ParameterValue { Name = CriteriaParameterName, Value = Take(this.CriteriaLine2, 300) },
                     new ParameterValue { Name = IncludeDetailParameterName, Value = detailSelected.ToString() },
-                    new ParameterValue { Name = IncludalnoTrocySummaryParameterName, Value = pharmacySummarySelected.ToString() }
+                    new ParameterValue { Name = IncludePharmacySummaryParameterName, Value = pharmacySummarySelected.ToString() }
                 }.ToArray();
         }
 
@@ -127,7 +127,7 @@ namespace Infrastructure.DataContract.Ssrs
         /// <value><c>true</c> if [include pharmacy summary]; otherwise, <c>false</c>.</value>
         [DataMember]
         [Display(ResourceType = typeof(GenericProductSubstitutionReportParametersDataContractRes), Name = "PharmacySummary")]
-        public bool IncludalnoTrocySummary { get; set; }
+        public bool IncludePharmacySummary { get; set; }
 
         /// <summary>
         /// Gets or sets the product unique ids.
@@ -336,7 +336,7 @@ namespace Infrastructure.DataContract.Ssrs
                     lines.Add(GenericProductSubstitutionReportParametersDataContractRes.Detailed);
                 }
 
-                if (this.IncludalnoTrocySummary)
+                if (this.IncludePharmacySummary)
                 {
                     lines.Add(GenericProductSubstitutionReportParametersDataContractRes.PharmacySummary);
                 }

@@ -27,10 +27,10 @@ namespace Infrastructure.DataContract.Ssrs
         public String Comments { get; set; }
 
         [DataMember]
-        public String ResponsiblalnoTrocistFullName { get; set; }
+        public String ResponsiblePharmacistFullName { get; set; }
 
         [DataMember]
-        public String ResponsiblalnoTrocistLicence { get; set; }
+        public String ResponsiblePharmacistLicence { get; set; }
 
         [DataMember]
         public PatientDocumentPriority Priority { get; set; }
@@ -59,16 +59,16 @@ namespace Infrastructure.DataContract.Ssrs
         }
 
         private const String CommentsParameterName = "Comments";
-        private const String ResponsiblalnoTrocistFullNameParameterName = "ResponsiblalnoTrocistFullName";
-        private const String ResponsiblalnoTrocistLicenceParameterName = "ResponsiblalnoTrocistLicence";
+        private const String ResponsiblePharmacistFullNameParameterName = "ResponsiblePharmacistFullName";
+        private const String ResponsiblePharmacistLicenceParameterName = "ResponsiblePharmacistLicence";
         private const String PriorityDescriptionParameterName = "PriorityDescription";
 
         public override ParameterValue[] GetParametersReports()
         {
             return new List<ParameterValue>() {
                 new ParameterValue(){ Name = CommentsParameterName, Value = Comments},
-                new ParameterValue(){ Name = ResponsiblalnoTrocistFullNameParameterName, Value = ResponsiblalnoTrocistFullName},
-                new ParameterValue(){ Name = ResponsiblalnoTrocistLicenceParameterName, Value = ResponsiblalnoTrocistLicence},
+                new ParameterValue(){ Name = ResponsiblePharmacistFullNameParameterName, Value = ResponsiblePharmacistFullName},
+                new ParameterValue(){ Name = ResponsiblePharmacistLicenceParameterName, Value = ResponsiblePharmacistLicence},
                 new ParameterValue(){ Name = PriorityDescriptionParameterName, Value = PriorityDescription},
             }.ToArray();
         }

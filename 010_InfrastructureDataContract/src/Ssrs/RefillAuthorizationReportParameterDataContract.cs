@@ -51,10 +51,10 @@ namespace Infrastructure.DataContract.Ssrs
         public bool IncludeAdditionalInfo { get; set; }
 
         [DataMember]
-        public bool HidalnoTrocist { get; set; }
+        public bool HidePharmacist { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistInitials { get; set; }
+        public bool IncludePharmacistInitials { get; set; }
 
         [DataMember]
         public bool IncludeRequestDate { get; set; }

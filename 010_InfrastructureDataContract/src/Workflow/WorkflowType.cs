@@ -787,7 +787,7 @@ namespace Infrastructure.DataContract.Workflow
         /// <summary>
         /// Ontario NMS: a conversion that creates a prescription service under pharmacist monitoring
         /// </summary>
-        Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring = 1043,
+        Nms_ConversionCreatePrescriptionServicePharmacisMonitoring = 1043,
 
         CommonMedication = 1044,
 

@@ -53,7 +53,7 @@ namespace Infrastructure.Server.Components
                 WorkstationUid = Guid.Empty;
                 UserUid = Guid.Empty;
                 HealthProfessionalUid = Guid.Empty;
-                ResponsiblalnoTrocist = Guid.Empty;
+                ResponsiblePharmacist = Guid.Empty;
                 ResponsibleUserUniqueId = Guid.Empty;
                 ResponsibleUserFullName = String.Empty;
                 Province = EnumCanadaProvince.Quebec;
@@ -76,7 +76,7 @@ namespace Infrastructure.Server.Components
 
             public Guid HealthProfessionalUid { get; private set; }
 
-            public Guid ResponsiblalnoTrocist { get; set; }
+            public Guid ResponsiblePharmacist { get; set; }
 
             public Guid ResponsibleUserUniqueId { get; set; }
 

@@ -23,7 +23,7 @@ namespace Infrastructure.Workflow.Helper
             UpdateStashPartial(patientUniqueId, true, false, false, false);
         }
 
-        public static void UpdateStashPartial(Guid patientUniqueId, bool updateTaskItems, bool updatalnoTrocyLinkProfiles, bool updatePatientPreAuthorizedRefills, bool updateConsents)
+        public static void UpdateStashPartial(Guid patientUniqueId, bool updateTaskItems, bool updatePharmacyLinkProfiles, bool updatePatientPreAuthorizedRefills, bool updateConsents)
         {
             // Not-visible workflows are included so a hidden patient workflow is still found. A
             // patient workflow's instance id is the patient's id. If nothing matches, the call
@@ -34,7 +34,7 @@ namespace Infrastructure.Workflow.Helper
 
             if (patientInstanceData != null)
             {
-                ConsultPatientUpdateStashPartial(patientInstanceData.InstanceId, updateTaskItems, updatalnoTrocyLinkProfiles, updatePatientPreAuthorizedRefills, updateConsents);
+                ConsultPatientUpdateStashPartial(patientInstanceData.InstanceId, updateTaskItems, updatePharmacyLinkProfiles, updatePatientPreAuthorizedRefills, updateConsents);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Infrastructure.Workflow.Helper
             return null;
         }
 
-        private static void ConsultPatientUpdateStashPartial(Guid consultPatientWorkflowInstanceId, bool updateTaskItems, bool updatalnoTrocyLinkProfiles, bool updatePatientPreAuthorizedRefills, bool UpdateConsents)
+        private static void ConsultPatientUpdateStashPartial(Guid consultPatientWorkflowInstanceId, bool updateTaskItems, bool updatePharmacyLinkProfiles, bool updatePatientPreAuthorizedRefills, bool UpdateConsents)
         {
             var input = new WorkflowSubmitDataContract()
             {
@@ -72,7 +72,7 @@ namespace Infrastructure.Workflow.Helper
                 Data = new ConsultPatientUpdateStashPartialDataContract()
                 {
                     UpdateTaskItems = updateTaskItems,
-                    UpdatalnoTrocyLinkProfiles = updatalnoTrocyLinkProfiles,
+                    UpdatePharmacyLinkProfiles = updatePharmacyLinkProfiles,
                     UpdatePatientPreAuthorizedRefills = updatePatientPreAuthorizedRefills,
                     UpdateConsents = UpdateConsents,
                 }

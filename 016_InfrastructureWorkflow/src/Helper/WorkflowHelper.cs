@@ -102,7 +102,7 @@ namespace Infrastructure.Workflow.Helper
         public static void PatientUpdateStashPartial(IUserContext userContext, 
             IEnumerable<Guid> patientUniqueIds,
             bool updatePortalTasks,
-            bool updatalnoTrocyLinkProfiles,
+            bool updatePharmacyLinkProfiles,
             bool updateAutoRefillPreferences)
         {
              ActionOnConsultPatientWorkflow(
@@ -117,7 +117,7 @@ namespace Infrastructure.Workflow.Helper
                         Data = new ConsultPatientUpdateStashPartialDataContract
                         {
                             UpdateTaskItems = updatePortalTasks,
-                            UpdatalnoTrocyLinkProfiles = updatalnoTrocyLinkProfiles,
+                            UpdatePharmacyLinkProfiles = updatePharmacyLinkProfiles,
                             UpdateAutoRefillPreferences = updateAutoRefillPreferences
                         }
                     };

@@ -161,6 +161,6 @@ namespace Pharmacy.DataContract.Claim
         public bool? ClaimCompliancePackFee { get; set; }
 
         [DataMember]
-        public bool? IncludalnoTrocistFeeInDrugCost {get;set;}
+        public bool? IncludePharmacistFeeInDrugCost {get;set;}
     }
 }

@@ -145,7 +145,7 @@ namespace Pharmacy.DataContract.Claim
         [DataMember]
         public bool? ClaimCompliancePackFee { get; set; }
         [DataMember]
-        public bool? IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool? IncludePharmacistFeeInDrugCost { get; set; }
 
         #endregion
 
@@ -198,7 +198,7 @@ namespace Pharmacy.DataContract.Claim
             claimTransaction.DispenseIdentifier = this.DispenseIdentifier;
             claimTransaction.ProductIdentifier = this.ProductIdentifier;
             claimTransaction.ClaimCompliancePackFee = this.ClaimCompliancePackFee;
-            claimTransaction.IncludalnoTrocistFeeInDrugCost = this.IncludalnoTrocistFeeInDrugCost;
+            claimTransaction.IncludePharmacistFeeInDrugCost = this.IncludePharmacistFeeInDrugCost;
 
             // When the source array is null the target keeps whatever array it already had, not
             // null.

@@ -39,6 +39,6 @@ namespace Pharmacy.DataContract.Claim
         public bool UseOldRamqNumber { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
     }
 }

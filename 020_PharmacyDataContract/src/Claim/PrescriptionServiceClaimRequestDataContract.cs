@@ -36,7 +36,7 @@ namespace Pharmacy.DataContract.Claim
         public CoverageCarryOverFeesDataContract CoverageCarryOverFees { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
     }
 
     /// <summary>

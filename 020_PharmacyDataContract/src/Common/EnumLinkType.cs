@@ -21,7 +21,7 @@ namespace Pharmacy.DataContract.Common
         AdministrativeServiceDrugTeaching               = 32, //  (1 << EnumLinkType.AdministrativeServiceDrugTeaching)
         CarePlanNote                                    = 64, //  (1 << EnumLinkType.CarePlanNote)
         AdministrativeServiceEmergencyDrugAdministration= 128, //  (1 << EnumLinkType.AdministrativeServiceEmergencyDrugAdministration)
-        AdministrativeServicalnoTroceuticalAssessmentOTC = 256, // (1 << EnumLinkType.AdministrativeServicalnoTroceuticalAssessmentOTC)
+        AdministrativeServicePharmaceuticalAssessmentOTC = 256, // (1 << EnumLinkType.AdministrativeServicePharmaceuticalAssessmentOTC)
         AdministrativeServiceWaiverFeeForLateRegistration = 512, // (1 << EnumLinkType.AdministrativeServiceWaiverFeeForLateRegistration)
         AdministrativeServicePatientSupportProgram = 1024, // (1 << EnumLinkType.AdministrativeServicePatientSupportProgram)
     }
@@ -49,7 +49,7 @@ namespace Pharmacy.DataContract.Common
         [EnumLinkTypeIsAdministrativeService]
         AdministrativeServiceEmergencyDrugAdministration                = 7,
         [EnumLinkTypeIsAdministrativeService]
-        AdministrativeServicalnoTroceuticalAssessmentOTC                = 8,
+        AdministrativeServicePharmaceuticalAssessmentOTC                = 8,
         [EnumLinkTypeIsAdministrativeService]
         AdministrativeServiceWaiverFeeForLateRegistration               = 9,
         [EnumLinkTypeIsAdministrativeService]

@@ -13,6 +13,6 @@ namespace Pharmacy.DataContract.Common
         public Guid ClientUniqueId { get; set; }
 
         [DataMember]
-        public Guid ResponsiblalnoTrocist { get; set; }
+        public Guid ResponsiblePharmacist { get; set; }
     }
 }

@@ -59,7 +59,7 @@ namespace Pharmacy.DataContract.Common
         /// Obtient ou définit l'uid du pharmacien responsable / supérieur
         /// </summary>                
         [DataMember]
-        public System.Guid ResponsiblalnoTrocistId { get; set; }
+        public System.Guid ResponsiblePharmacistId { get; set; }
 
         /// <summary>
         /// Obtient l'uid du professionnel de la santé
@@ -85,7 +85,7 @@ namespace Pharmacy.DataContract.Common
                        UniqueId = UniqueId,
                        UserName = UserName,
                        HealthProfessionalId = HealthProfessionalId,
-                       ResponsiblalnoTrocistId = ResponsiblalnoTrocistId,
+                       ResponsiblePharmacistId = ResponsiblePharmacistId,
                        FullName = FullName,
                        ResponsibleFullName = ResponsibleFullName,
                    };
@@ -109,7 +109,7 @@ namespace Pharmacy.DataContract.Common
                 UniqueId = userContext.UserUid,
                 UserName = userContext.UserName,
                 HealthProfessionalId = userContext.HealthProfessionalUid,
-                ResponsiblalnoTrocistId = userContext.ResponsibleUserUniqueId,
+                ResponsiblePharmacistId = userContext.ResponsibleUserUniqueId,
                 FullName = userContext.FullName,
                 ResponsibleFullName = userContext.ResponsibleUserFullName,
             };
@@ -125,7 +125,7 @@ namespace Pharmacy.DataContract.Common
         /// </summary>
         public bool ActiveUserIsResponsible
         {
-            get{ return ResponsiblalnoTrocistId != System.Guid.Empty && HealthProfessionalId != System.Guid.Empty; }
+            get{ return ResponsiblePharmacistId != System.Guid.Empty && HealthProfessionalId != System.Guid.Empty; }
         }
 
         #endregion Properties

@@ -35,13 +35,13 @@ namespace Pharmacy.DataContract.DIS
         public TenantThirdPartyConfigurationDataContract ServiceLocationCredential { get; set; }
 
         [DataMember]
-        public HealthProfessionalDataContract ResponsiblalnoTrocist { get; set; }
+        public HealthProfessionalDataContract ResponsiblePharmacist { get; set; }
 
         [DataMember]
-        public HealthProfessionalLicenseDataContract ResponsiblalnoTrocistLicense { get; set; }
+        public HealthProfessionalLicenseDataContract ResponsiblePharmacistLicense { get; set; }
 
         [DataMember]
-        public CodesetDataContract ResponsiblalnoTrocistProfessionalTypeCodeset { get; set; }
+        public CodesetDataContract ResponsiblePharmacistProfessionalTypeCodeset { get; set; }
 
         [DataMember]
         public List<DisIssueManagementDataContract> MitigatedIssues { get; set; }

@@ -91,6 +91,6 @@ namespace Pharmacy.DataContract.Note
         public string ProfessionalServiceTitleEn { get; set; }
 
         [DataMember]
-        public Guid? ProfessionalServicalnoTrocistUniqueId { get; set; }
+        public Guid? ProfessionalServicePharmacistUniqueId { get; set; }
     }
 }

@@ -19,6 +19,6 @@ namespace Pharmacy.DataContract.Patient
         public Guid? LabTestUniqueId { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocyLevel { get; set; }
+        public bool IncludePharmacyLevel { get; set; }
     }
 }

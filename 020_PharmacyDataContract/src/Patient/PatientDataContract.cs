@@ -386,7 +386,7 @@ namespace Pharmacy.DataContract.Patient
 
         #endregion Compliance Pack Outputs
 
-        #region Telalnotrocy Data
+        #region Telepharmacy Data
 
         /// <summary>
         /// Not a DataMember, so it is lost when the record is serialized. CopyTo still copies it
@@ -425,7 +425,7 @@ namespace Pharmacy.DataContract.Patient
         public CompliancePackPreparationFeeType? CompliancePackPreparationFeeType { get; set; }
 
         [DataMember]
-        public TaskItemCollectionDataContract ActivalnoTrocyLinkTaskItems { get; set; }
+        public TaskItemCollectionDataContract ActivePharmacyLinkTaskItems { get; set; }
 
         [DataMember]
         public PatientIncidentDataContract[] Incidents { get; set; }
@@ -536,7 +536,7 @@ namespace Pharmacy.DataContract.Patient
 
             // A null JobCollection leaves the target's JobCollection unchanged rather than
             // clearing it. The same applies to ContactInfoCollection, PersonalizationCollection
-            // and ActivalnoTrocyLinkTaskItems. When CopyTo is called on an existing record that
+            // and ActivePharmacyLinkTaskItems. When CopyTo is called on an existing record that
             // already holds these collections, they keep their old values.
             if (JobCollection != null)
             {
@@ -574,14 +574,14 @@ namespace Pharmacy.DataContract.Patient
                 }
             }
 
-            if (ActivalnoTrocyLinkTaskItems != null)
+            if (ActivePharmacyLinkTaskItems != null)
             {
-                copyToPatient.ActivalnoTrocyLinkTaskItems = new TaskItemCollectionDataContract();
+                copyToPatient.ActivePharmacyLinkTaskItems = new TaskItemCollectionDataContract();
                 // TaskItemCollectionDataContract is enumerated and refilled item by item so the
                 // copy gets its own collection instance holding cloned task items.
-                foreach (var taskItem in this.ActivalnoTrocyLinkTaskItems)
+                foreach (var taskItem in this.ActivePharmacyLinkTaskItems)
                 {
-                    copyToPatient.ActivalnoTrocyLinkTaskItems.Add(taskItem.Clone() as TaskItemDataContract);
+                    copyToPatient.ActivePharmacyLinkTaskItems.Add(taskItem.Clone() as TaskItemDataContract);
                 }
             }
 

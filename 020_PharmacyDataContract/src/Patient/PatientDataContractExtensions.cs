@@ -1099,7 +1099,7 @@ namespace Pharmacy.DataContract.Patient
             return !patient.PharmacyLinkProfiles.HasSignificantLinkRegisteredOrInReview();
         }
 
-        public static bool CanCreatalnoTrocyLinkWorkOrder(this PatientDataContract patient)
+        public static bool CanCreatePharmacyLinkWorkOrder(this PatientDataContract patient)
         {
             if (patient == null)
             {

@@ -129,14 +129,14 @@ namespace Pharmacy.DataContract.Patient
         /// Any task type is tried. Whether a patient comes back depends on the payload's own
         /// conversion.
         /// </summary>
-        public static PatientDataContract ConvertPayloadToPatientDataContract(this TaskItemDataContract taskItem, Infrastructure.DataContract.Enum.EnumCanadaProvince defaultProvince, bool creatalnoTrocyLinkProfiles = true)
+        public static PatientDataContract ConvertPayloadToPatientDataContract(this TaskItemDataContract taskItem, Infrastructure.DataContract.Enum.EnumCanadaProvince defaultProvince, bool createPharmacyLinkProfiles = true)
         {
             if (taskItem == null)
             {
                 return null;
             }
 
-            return taskItem.Payload.Deserialize().ToPatientDataContract(taskItem, defaultProvince, creatalnoTrocyLinkProfiles);
+            return taskItem.Payload.Deserialize().ToPatientDataContract(taskItem, defaultProvince, createPharmacyLinkProfiles);
         }
 
         /// <summary>

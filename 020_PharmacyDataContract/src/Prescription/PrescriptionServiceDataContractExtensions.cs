@@ -1269,16 +1269,16 @@ namespace Pharmacy.DataContract.Prescription
         /// True when the service itself, or any of its claim transactions, includes the pharmacist
         /// fee in the drug cost. A null flag on a claim transaction counts as false.
         /// </summary>
-        public static bool HasAnyClaimThatIncludalnoTrocistFeeInDrugCost(this PrescriptionServiceDataContract prescriptionService)
+        public static bool HasAnyClaimThatIncludePharmacistFeeInDrugCost(this PrescriptionServiceDataContract prescriptionService)
         {
             if (prescriptionService == null || prescriptionService.PrescriptionServiceSpecific == null)
                 return false;
 
-            if (prescriptionService.PrescriptionServiceSpecific.IncludalnoTrocistFeeInDrugCost)
+            if (prescriptionService.PrescriptionServiceSpecific.IncludePharmacistFeeInDrugCost)
                 return true;
 
             if (prescriptionService.PrescriptionServiceSpecific.ClaimTransactions != null)
-                return prescriptionService.PrescriptionServiceSpecific.ClaimTransactions.Any(ct => ct.IncludalnoTrocistFeeInDrugCost.HasValue && ct.IncludalnoTrocistFeeInDrugCost.Value);
+                return prescriptionService.PrescriptionServiceSpecific.ClaimTransactions.Any(ct => ct.IncludePharmacistFeeInDrugCost.HasValue && ct.IncludePharmacistFeeInDrugCost.Value);
 
             return false;
         }

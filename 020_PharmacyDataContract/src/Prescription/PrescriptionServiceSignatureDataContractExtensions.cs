@@ -26,7 +26,7 @@ namespace Pharmacy.DataContract.Prescription
                     // The user signs and the responsible pharmacist is recorded as supervisor.
                     signature.UserUniqueId = user.UniqueId;
                     signature.UserFullName = user.FullName;
-                    signature.SupervisorUniqueId = user.ResponsiblalnoTrocistId;
+                    signature.SupervisorUniqueId = user.ResponsiblePharmacistId;
                     signature.SupervisorFullName = user.ResponsibleFullName;
                 }
                 //-- Professional Service verification --//
@@ -34,7 +34,7 @@ namespace Pharmacy.DataContract.Prescription
                 {
                     // The responsible pharmacist is recorded as the signer, and the supervisor
                     // fields are left untouched.
-                    signature.UserUniqueId = user.ResponsiblalnoTrocistId;
+                    signature.UserUniqueId = user.ResponsiblePharmacistId;
                     signature.UserFullName = user.ResponsibleFullName;
                 }
             }

@@ -212,7 +212,7 @@ namespace Pharmacy.DataContract.Prescription
         public decimal FeeUpCharge { get; set; }
 
         [DataMember()]
-        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServicalnoTrocistFee)]
+        [PrintingMetaData(PrintingMetaDataItem.PrescriptionServicePharmacistFee)]
         public decimal PharmacistFee { get; set; }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Pharmacy.DataContract.Prescription
         public RemovedSignaturesDueToModification RemovedSignaturesDueToModification { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
         
         #region ICloneable members
         /// <summary>
@@ -620,7 +620,7 @@ namespace Pharmacy.DataContract.Prescription
                 PatientSupportProgramPrescriptionServiceUniqueId = this.PatientSupportProgramPrescriptionServiceUniqueId,
                 TotalDrugCost = this.TotalDrugCost,
                 RemovedSignaturesDueToModification = RemovedSignaturesDueToModification,
-                IncludalnoTrocistFeeInDrugCost=IncludalnoTrocistFeeInDrugCost
+                IncludePharmacistFeeInDrugCost=IncludePharmacistFeeInDrugCost
             };
         }
         #endregion

@@ -400,7 +400,7 @@ namespace Pharmacy.DataContract.Prescription
         public StringDataContract ClinicalServiceDescription { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
 
         /// <summary>
         /// Overwrites this instance with the source's values after the base copies its own fields.
@@ -512,7 +512,7 @@ namespace Pharmacy.DataContract.Prescription
             OriginalTxNumber = prescriptionServiceSummary.OriginalTxNumber;
             HasPrescriptionFilesAssociation = prescriptionServiceSummary.HasPrescriptionFilesAssociation;
             ClinicalServiceDescription = prescriptionServiceSummary.ClinicalServiceDescription;
-            IncludalnoTrocistFeeInDrugCost = prescriptionServiceSummary.IncludalnoTrocistFeeInDrugCost;
+            IncludePharmacistFeeInDrugCost = prescriptionServiceSummary.IncludePharmacistFeeInDrugCost;
         }
 
         /// <summary>

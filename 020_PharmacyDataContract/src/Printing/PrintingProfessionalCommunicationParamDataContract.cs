@@ -23,7 +23,7 @@ namespace Pharmacy.DataContract.Printing
         public string Comments { get; set; }
 
         [DataMember]
-        public Guid? ResponsiblalnoTrocistUniqueId { get; set; }
+        public Guid? ResponsiblePharmacistUniqueId { get; set; }
 
         [DataMember]
         public PatientDocumentPriority Priority { get; set; }

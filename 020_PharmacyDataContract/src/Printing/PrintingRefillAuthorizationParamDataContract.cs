@@ -23,10 +23,10 @@ namespace Pharmacy.DataContract.Printing
         public bool IncludeAdditionalInfo { get; set; }
 
         [DataMember]
-        public bool HidalnoTrocist { get; set; }
+        public bool HidePharmacist { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistInitials { get; set; }
+        public bool IncludePharmacistInitials { get; set; }
 
         [DataMember]
         public bool IncludeRequestDate { get; set; }

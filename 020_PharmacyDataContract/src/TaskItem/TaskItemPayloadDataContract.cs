@@ -138,13 +138,13 @@ namespace Pharmacy.DataContract.TaskItem
         /// <param name="taskItemPayload">the <see cref="TaskItemPayloadDataContract"/> being mapped to <see cref="PatientDataContract"/>.</param>
         /// <param name="taskItem">the containing <see cref="TaskItemDataContract"/> will be used for patient link profile mapping if needed.</param>
         /// <param name="defaultProvince">the province to use as default when dealing with provider agnostic system.</param>
-        /// <param name="creatalnoTrocyLinkProfiles">if false, won't attempt to map <see cref="PharmacyLinkProfilesDataContract"/>.</param>
+        /// <param name="createPharmacyLinkProfiles">if false, won't attempt to map <see cref="PharmacyLinkProfilesDataContract"/>.</param>
         /// <returns></returns>
         public static PatientDataContract ToPatientDataContract(
             this TaskItemPayloadDataContract taskItemPayload,
             TaskItemDataContract taskItem,
             EnumCanadaProvince defaultProvince,
-            bool creatalnoTrocyLinkProfiles = true)
+            bool createPharmacyLinkProfiles = true)
         {
             // Without patient data there is nothing to name the record, so no partial patient is
             // built even when lists such as phones or addresses are present.
@@ -264,8 +264,8 @@ namespace Pharmacy.DataContract.TaskItem
             }
 
             // Both GUIDs must be present. If either is missing, PharmacyLinkProfiles is left
-            // unset, even when creatalnoTrocyLinkProfiles is true.
-            if (creatalnoTrocyLinkProfiles && 
+            // unset, even when createPharmacyLinkProfiles is true.
+            if (createPharmacyLinkProfiles && 
                 taskItem.UserAccountGuid.HasValue &&
                 taskItem.PatientLinkGuid.HasValue)
             {

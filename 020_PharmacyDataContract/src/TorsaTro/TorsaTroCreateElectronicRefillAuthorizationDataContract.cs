@@ -42,10 +42,10 @@ namespace Pharmacy.DataContract.TorsaTro
         /// The Include and Hide flags only control what appears on the printed or sent document.
         /// </summary>
         [DataMember]
-        public bool HidalnoTrocist { get; set; }
+        public bool HidePharmacist { get; set; }
 
         [DataMember]
-        public bool IncludalnoTrocistInitials { get; set; }
+        public bool IncludePharmacistInitials { get; set; }
 
         [DataMember]
         public bool IncludeRequestDate { get; set; }

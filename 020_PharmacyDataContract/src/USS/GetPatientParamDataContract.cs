@@ -31,9 +31,9 @@ namespace Pharmacy.DataContract.USS
         public Guid PatientUniqueId { get; set; }
 
         /// <summary>
-        /// SourcalnoTrocyName is for identifying the connection with the target defined in the HQ config
+        /// SourcePharmacyName is for identifying the connection with the target defined in the HQ config
         /// </summary>
         [DataMember]
-        public string SourcalnoTrocyName { get; set; }
+        public string SourcePharmacyName { get; set; }
     }
 }

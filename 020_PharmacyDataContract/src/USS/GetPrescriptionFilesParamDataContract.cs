@@ -11,7 +11,7 @@ namespace Pharmacy.DataContract.USS
 {
     /// <summary>
     /// Request to read the files attached to one prescription on a linked pharmacy. TargetId and
-    /// SourcalnoTrocyName together pick the remote connection, and RxNumber picks the prescription
+    /// SourcePharmacyName together pick the remote connection, and RxNumber picks the prescription
     /// on that side.
     /// </summary>
     [DataContract]
@@ -31,9 +31,9 @@ namespace Pharmacy.DataContract.USS
         public long RxNumber { get; set; }
 
         /// <summary>
-        /// SourcalnoTrocyName is for identifying the connection with the target defined in the HQ config
+        /// SourcePharmacyName is for identifying the connection with the target defined in the HQ config
         /// </summary>
         [DataMember]
-        public string SourcalnoTrocyName { get; set; }
+        public string SourcePharmacyName { get; set; }
     }
 }

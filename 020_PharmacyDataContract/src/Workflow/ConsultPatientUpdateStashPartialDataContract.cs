@@ -18,7 +18,7 @@ namespace Pharmacy.DataContract.Workflow
         /// Update the pharmacy link profiles
         /// </summary>
         [DataMember]
-        public bool UpdatalnoTrocyLinkProfiles { get; set; }
+        public bool UpdatePharmacyLinkProfiles { get; set; }
 
         /// <summary>
         /// Update the patient pre-authorized refills

@@ -21,6 +21,6 @@ namespace Pharmacy.DataContract.Workflow
         /// Flag used to know if the pharmacist allowance included in the drug cost or add separetly for refill
         /// </summary>
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
     }
 }

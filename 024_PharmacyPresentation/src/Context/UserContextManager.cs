@@ -94,7 +94,7 @@ namespace Pharmacy.Presentation.Context
         private readonly TimeSpan _delayBuffer = TimeSpan.FromSeconds(5);
         private readonly ConcurrentList<DateTime> _logoutDateTimes = new ConcurrentList<DateTime>();
         private bool _isFirstLogon = true;
-        private Dictionary<short, List<ApplicationUserDataContract>> _availablalnoTrocists = new Dictionary<short, List<ApplicationUserDataContract>>();
+        private Dictionary<short, List<ApplicationUserDataContract>> _availablePharmacists = new Dictionary<short, List<ApplicationUserDataContract>>();
 
         public UserContextManager(IEventManager eventManager, IUserContextSensitive userContextSensitive, ISessionTokenHandler sessionTokenHandler, ISessionNotificationClient sessionNotificationClient, ITokenHandler tokenHandler, ILogonManager logonManager, Func<IApplicationLogger> applicationLogger)
         {
@@ -1007,10 +1007,10 @@ namespace Pharmacy.Presentation.Context
                         else
                         {
 
-                            // The order matters. UpdateResponsiblalnoTrocist may renew the token
+                            // The order matters. UpdateResponsiblePharmacist may renew the token
                             // and replace Current, and the establishment is read from the
                             // resulting Current.
-                            UpdateResponsiblalnoTrocist(userCredential);
+                            UpdateResponsiblePharmacist(userCredential);
                             UpdateActiveEstablishment();
 
                             if (Application.Current != null && Application.Current.MainWindow != null && !Application.Current.MainWindow.IsVisible)
@@ -1150,39 +1150,39 @@ namespace Pharmacy.Presentation.Context
 
         #region FoundPharmacistId
 
-        private List<ApplicationUserDataContract> GetAvailablalnoTrocists(Guid currentHealthProfessionalUniqueId)
+        private List<ApplicationUserDataContract> GetAvailablePharmacists(Guid currentHealthProfessionalUniqueId)
         {
             // Cached per tenant. The cached list is reused when no health professional id is given
             // or the id is in it; otherwise the list is read again and replaces the cache entry.
             // Current must be set, or the service call below fails on Current.TenantId.
-            if (_availablalnoTrocists != null && Current != null && _availablalnoTrocists.ContainsKey(Current.TenantId))
+            if (_availablePharmacists != null && Current != null && _availablePharmacists.ContainsKey(Current.TenantId))
             {
-                var availablalnoTrocists = _availablalnoTrocists[Current.TenantId];
-                if (availablalnoTrocists != null)
+                var availablePharmacists = _availablePharmacists[Current.TenantId];
+                if (availablePharmacists != null)
                 {
                     if (currentHealthProfessionalUniqueId == Guid.Empty)
-                        return availablalnoTrocists;
+                        return availablePharmacists;
 
-                    if (availablalnoTrocists.Any(i => i.HealthProfessionalUniqueId == currentHealthProfessionalUniqueId))
+                    if (availablePharmacists.Any(i => i.HealthProfessionalUniqueId == currentHealthProfessionalUniqueId))
                     {
-                        return availablalnoTrocists;
+                        return availablePharmacists;
                     }
 
                 }
             }
             var ipharmacyCdmServiceSimpleClient = ServiceLocator.Current.GetInstance<IPharmacyCdmServiceSimpleClient>();
-            var newAvailablalnoTrocists = ApplicationUserDataContractHelper.GetAvailablalnoTrocists(Current.TenantId, ipharmacyCdmServiceSimpleClient);
+            var newAvailablePharmacists = ApplicationUserDataContractHelper.GetAvailablePharmacists(Current.TenantId, ipharmacyCdmServiceSimpleClient);
 
-            if (_availablalnoTrocists != null && Current != null && !_availablalnoTrocists.ContainsKey(Current.TenantId))
+            if (_availablePharmacists != null && Current != null && !_availablePharmacists.ContainsKey(Current.TenantId))
             {
-                _availablalnoTrocists.Add(Current.TenantId, newAvailablalnoTrocists);
+                _availablePharmacists.Add(Current.TenantId, newAvailablePharmacists);
             }
-            else if (_availablalnoTrocists != null && Current != null && _availablalnoTrocists.ContainsKey(Current.TenantId))
+            else if (_availablePharmacists != null && Current != null && _availablePharmacists.ContainsKey(Current.TenantId))
             {
-                _availablalnoTrocists[Current.TenantId] = newAvailablalnoTrocists;
+                _availablePharmacists[Current.TenantId] = newAvailablePharmacists;
             }
 
-            return newAvailablalnoTrocists;
+            return newAvailablePharmacists;
         }
 
         private LogonResponseDataContract FoundPharmacistId(UserCredential userCredential)
@@ -1192,8 +1192,8 @@ namespace Pharmacy.Presentation.Context
             // Tries, in order: the signed-in user as their own pharmacist, the responsible
             // pharmacist from the token claims, then a prompt. An empty tenant list stops at once
             // with NoPharmacistForTenant.
-            var availablalnoTrocists = GetAvailablalnoTrocists(Current.HealthProfessionalUid);
-            if (availablalnoTrocists.Any() == false)
+            var availablePharmacists = GetAvailablePharmacists(Current.HealthProfessionalUid);
+            if (availablePharmacists.Any() == false)
             {
                 return new LogonResponseDataContract { NoPharmacistForTenant = true };
             }
@@ -1203,7 +1203,7 @@ namespace Pharmacy.Presentation.Context
                 applicationContext.PharmacystResponsible = new PharmacystResponsible();
             }
 
-            var currentPharmacists = ApplicationUserDataContractHelper.FindPharmacistForUser(Current.HealthProfessionalUid, availablalnoTrocists);
+            var currentPharmacists = ApplicationUserDataContractHelper.FindPharmacistForUser(Current.HealthProfessionalUid, availablePharmacists);
 
             if (currentPharmacists != null)
             {
@@ -1213,14 +1213,14 @@ namespace Pharmacy.Presentation.Context
                 return new LogonResponseDataContract { FoundPharmacist = true };
             }
 
-            if (Current.ResponsiblalnoTrocist != Guid.Empty)
+            if (Current.ResponsiblePharmacist != Guid.Empty)
             {
-                var currentResponsiblalnoTrocist = availablalnoTrocists.FirstOrDefault(a => a.HealthProfessional.UniqueId == Current.ResponsiblalnoTrocist);
+                var currentResponsiblePharmacist = availablePharmacists.FirstOrDefault(a => a.HealthProfessional.UniqueId == Current.ResponsiblePharmacist);
 
-                if (currentResponsiblalnoTrocist != null)
+                if (currentResponsiblePharmacist != null)
                 {
-                    applicationContext.PharmacystResponsible.HealthProfessional = currentResponsiblalnoTrocist.HealthProfessional;
-                    applicationContext.PharmacystResponsible.Pharmacyst = currentResponsiblalnoTrocist.HealthProfessional.UniqueId;
+                    applicationContext.PharmacystResponsible.HealthProfessional = currentResponsiblePharmacist.HealthProfessional;
+                    applicationContext.PharmacystResponsible.Pharmacyst = currentResponsiblePharmacist.HealthProfessional.UniqueId;
 
                     return new LogonResponseDataContract { FoundPharmacist = true };
                 }
@@ -1242,7 +1242,7 @@ namespace Pharmacy.Presentation.Context
                 }
             }
 
-            var logonResponseDataContract = _logonManager.ShowPharmacistSupervisorRequestWindow(userCredential, availablalnoTrocists, pharmacistSupervisorPinRequired);
+            var logonResponseDataContract = _logonManager.ShowPharmacistSupervisorRequestWindow(userCredential, availablePharmacists, pharmacistSupervisorPinRequired);
 
             if (logonResponseDataContract != null && logonResponseDataContract.ApplicationUserDataContract != null)
             {
@@ -1257,15 +1257,15 @@ namespace Pharmacy.Presentation.Context
             return logonResponseDataContract;
         }
         #endregion
-        #region UpdateResponsiblalnoTrocist
+        #region UpdateResponsiblePharmacist
 
-        private void UpdateResponsiblalnoTrocist(UserCredential userCredential)
+        private void UpdateResponsiblePharmacist(UserCredential userCredential)
         {
             var applicationContext = ServiceLocator.Current.GetInstance<IApplicationContext>();
 
             // The token is renewed only when the chosen pharmacist differs from the token's claim.
             // The new claims carry the ids as 32 hex digits without hyphens ("N" format).
-            if (Current.ResponsiblalnoTrocist != applicationContext.PharmacystResponsible.Pharmacyst)
+            if (Current.ResponsiblePharmacist != applicationContext.PharmacystResponsible.Pharmacyst)
             {
                 IUserContext userContext;
 
@@ -1274,7 +1274,7 @@ namespace Pharmacy.Presentation.Context
                     userCredential,
                     new[]
                     {
-                        new ContextItem(new Uri(ClaimType.ResponsiblalnoTrocist), applicationContext.PharmacystResponsible.Pharmacyst.ToString("N")),
+                        new ContextItem(new Uri(ClaimType.ResponsiblePharmacist), applicationContext.PharmacystResponsible.Pharmacyst.ToString("N")),
                         new ContextItem(new Uri(ClaimType.ResponsibleUserUniqueId), applicationContext.PharmacystResponsible.UserUniqueId.ToString("N")),
                         new ContextItem(new Uri(ClaimType.ResponsibleUserFullName), applicationContext.PharmacystResponsible.UserFullName)
                     },

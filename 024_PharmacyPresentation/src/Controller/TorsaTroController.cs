@@ -72,7 +72,7 @@ namespace Pharmacy.Presentation.Controller
         private TorsaTroListPhysiciansResponseDataContract ListPhysicians(TorsaTroListPhysiciansRequestDataContract torsaTroListPhysiciansRequestDataContract)
         {
             // With no responsible pharmacist set, Guid.Empty is sent instead.
-            torsaTroListPhysiciansRequestDataContract.ResponsiblalnoTrocistId =
+            torsaTroListPhysiciansRequestDataContract.ResponsiblePharmacistId =
                 _applicationContext.PharmacystResponsible == null
                     ? Guid.Empty
                     : _applicationContext.PharmacystResponsible.Pharmacyst;
@@ -170,7 +170,7 @@ namespace Pharmacy.Presentation.Controller
                 TorsaTroGetErarRequestDataContract request = new TorsaTroGetErarRequestDataContract
                     {
                         ErarOid = eRarOid,
-                        ResponsiblalnoTrocistId =
+                        ResponsiblePharmacistId =
                             _applicationContext.PharmacystResponsible == null
                                 ? Guid.Empty
                                 : _applicationContext.PharmacystResponsible.Pharmacyst,
@@ -200,7 +200,7 @@ namespace Pharmacy.Presentation.Controller
                 {
                     PrescriptionUniqueIds = prescriptionUniqueIds,
                     RetrievePrescriptions = retrievePrescriptions,
-                    ResponsiblalnoTrocistId =
+                    ResponsiblePharmacistId =
                         _applicationContext.PharmacystResponsible == null
                             ? Guid.Empty
                             : _applicationContext.PharmacystResponsible.Pharmacyst,
@@ -305,7 +305,7 @@ namespace Pharmacy.Presentation.Controller
                 {
                     PatientUniqueId = patientUniqueId,
                     States = states,
-                    ResponsiblalnoTrocistId =
+                    ResponsiblePharmacistId =
                         _applicationContext.PharmacystResponsible == null
                             ? Guid.Empty
                             : _applicationContext.PharmacystResponsible.Pharmacyst,

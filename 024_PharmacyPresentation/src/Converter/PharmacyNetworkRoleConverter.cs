@@ -35,9 +35,9 @@ namespace Pharmacy.Presentation.Converter
                 case PharmacyNetworkRole.Doctor:
                     return Resources.Global.PharmacyNetworkRoleDoctor;
                 case PharmacyNetworkRole.Pharmacist:
-                    return Resources.Global.PharmacyNetworkRolalnoTrocist;
+                    return Resources.Global.PharmacyNetworkRolePharmacist;
                 case PharmacyNetworkRole.PharmacyTechnician:
-                    return Resources.Global.PharmacyNetworkRolalnoTrocyTechnician;
+                    return Resources.Global.PharmacyNetworkRolePharmacyTechnician;
                 case PharmacyNetworkRole.StaffOffice:
                     return Resources.Global.PharmacyNetworkRoleStaffOffice;
                 case PharmacyNetworkRole.StudentLevel1:

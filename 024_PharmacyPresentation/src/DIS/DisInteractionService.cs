@@ -621,7 +621,7 @@ namespace Pharmacy.Presentation.DIS
 
             // Falls back to the responsible pharmacist when the user has no health professional
             // id.
-            Guid healthProfessionalUid = _applicationContext.ActiveUser.HealthProfessionalUid != Guid.Empty ? _applicationContext.ActiveUser.HealthProfessionalUid : _applicationContext.ActiveUser.ResponsiblalnoTrocist;
+            Guid healthProfessionalUid = _applicationContext.ActiveUser.HealthProfessionalUid != Guid.Empty ? _applicationContext.ActiveUser.HealthProfessionalUid : _applicationContext.ActiveUser.ResponsiblePharmacist;
 
             // Matching is needed only when the professional has no pension plan licence.
             if (_cdmClientFactory.Invoke().ReadHealthProfessionalLicenseByType(
@@ -637,7 +637,7 @@ namespace Pharmacy.Presentation.DIS
                 var disHealthProfessionals = DisSearchMatchHealthProfessionalHelper.SearchDisHealthProfessionals(new DisProviderDetailRequestDataContract
                 {
                     Credential = _applicationContext.ActiveDisCredential,
-                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible.Pharmacyst,
+                    ResponsiblePharmacistId = _applicationContext.PharmacystResponsible.Pharmacyst,
                     FirstName = healthProfessionalDataContract.FirstName,
                     LastName = healthProfessionalDataContract.LastName,
                     ProfessionalLicense = healthProfessionalDataContract.ProfessionalLicense,

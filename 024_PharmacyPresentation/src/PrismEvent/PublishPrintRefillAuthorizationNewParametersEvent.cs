@@ -34,8 +34,8 @@ namespace Pharmacy.Presentation.PrismEvent
         /// <summary>
         /// The Include and Hide flags decide which sections appear on the printed request.
         /// </summary>
-        public bool HidalnoTrocist { get; set; }
-        public bool IncludalnoTrocistInitials { get; set; }
+        public bool HidePharmacist { get; set; }
+        public bool IncludePharmacistInitials { get; set; }
         public bool IncludeRequestDate { get; set; }
         public bool IncludeClinicalInformation { get; set; }
         public PatientDocumentPriority Priority { get; set; }

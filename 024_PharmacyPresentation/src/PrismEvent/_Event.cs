@@ -310,7 +310,7 @@ namespace Pharmacy.Presentation.PrismEvent
     /// <summary>
     /// Brief: This event tells the listeners that a pharmacist Prescriber needs to be created.
     /// </summary>
-    public class CreatalnoTrocistPrescriberEvent : CompositePresentationEvent<CreatalnoTrocistPrescriberEvent>
+    public class CreatePharmacistPrescriberEvent : CompositePresentationEvent<CreatePharmacistPrescriberEvent>
     {
         /// <summary>
         /// Fixed type and subtype; only RxNumber varies per publication.

@@ -934,15 +934,15 @@ namespace Pharmacy.Presentation.Resources {
             }
         }
         
-        public static string PharmacyNetworkRolalnoTrocist {
+        public static string PharmacyNetworkRolePharmacist {
             get {
-                return ResourceManager.GetString("PharmacyNetworkRolalnoTrocist", resourceCulture);
+                return ResourceManager.GetString("PharmacyNetworkRolePharmacist", resourceCulture);
             }
         }
         
-        public static string PharmacyNetworkRolalnoTrocyTechnician {
+        public static string PharmacyNetworkRolePharmacyTechnician {
             get {
-                return ResourceManager.GetString("PharmacyNetworkRolalnoTrocyTechnician", resourceCulture);
+                return ResourceManager.GetString("PharmacyNetworkRolePharmacyTechnician", resourceCulture);
             }
         }
         

@@ -180,8 +180,8 @@ namespace Pharmacy.Presentation.ViewModel
                 // Changing the role overwrites any manual HoldsEhrKey choice with the pharmacist
                 // status. When the PIN is hidden, both PIN fields are cleared so the "hidden and
                 // empty" branch of CreateUserCanExecute can pass and no PIN is sent.
-                HoldsEhrKey = IsRolalnoTrocist;
-                RaisePropertyChanged(() => IsRolalnoTrocist);
+                HoldsEhrKey = IsRolePharmacist;
+                RaisePropertyChanged(() => IsRolePharmacist);
                 RaisePropertyChanged(() => ShowPin);
                 if (!ShowPin)
                 {
@@ -192,7 +192,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
         }
 
-        public bool IsRolalnoTrocist => SelectedRole.Key == RolesUniqueIds.PharmacistAdministrator || SelectedRole.Key == RolesUniqueIds.StaffPharmacist;
+        public bool IsRolePharmacist => SelectedRole.Key == RolesUniqueIds.PharmacistAdministrator || SelectedRole.Key == RolesUniqueIds.StaffPharmacist;
 
         /// <summary>
         /// When fast user access is set to All, the PIN is shown for every role, not only
@@ -200,7 +200,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// </summary>
         public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == Infrastructure.DataContract.Enum.FastUserAccess.All;
 
-        public bool ShowPin => IsRolalnoTrocist || IsPinConfigured;
+        public bool ShowPin => IsRolePharmacist || IsPinConfigured;
 
 
         private string _pin;
@@ -538,7 +538,7 @@ namespace Pharmacy.Presentation.ViewModel
                     // A pharmacist role needs a selected, non-empty health professional. A PIN is
                     // mandatory whenever it is shown: both fields filled, equal and valid. When
                     // hidden, both must be empty.
-                    if ((!IsRolalnoTrocist || (_healthProfessionalSearchViewModelFunc.Value.SelectedHealthProfessional.HasValue && _healthProfessionalSearchViewModelFunc.Value.SelectedHealthProfessional.Value != Guid.Empty)) &&
+                    if ((!IsRolePharmacist || (_healthProfessionalSearchViewModelFunc.Value.SelectedHealthProfessional.HasValue && _healthProfessionalSearchViewModelFunc.Value.SelectedHealthProfessional.Value != Guid.Empty)) &&
                         ((!ShowPin && string.IsNullOrEmpty(Pin) && string.IsNullOrEmpty(ConfirmPin)) ||
                         (ShowPin && !string.IsNullOrEmpty(Pin) && !string.IsNullOrEmpty(ConfirmPin) && Pin == ConfirmPin && IsPinValid(Pin))))
                     {
@@ -623,7 +623,7 @@ namespace Pharmacy.Presentation.ViewModel
                 _createApplicationUserData.MustChangePassword = false;
             }
 
-            if (IsRolalnoTrocist)
+            if (IsRolePharmacist)
             {
                 if (_healthProfessionalSearchViewModelFunc.Value.SelectedHealthProfessional.HasValue)
                 {

@@ -346,7 +346,7 @@ namespace Pharmacy.Presentation.ViewModel
             PopulateDisCredential(request.DataContract.Credential);
             // Requires a responsible pharmacist with a health professional in the application
             // context.
-            request.ResponsiblalnoTrocistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.HealthProfessional.UniqueId;
+            request.ResponsiblePharmacistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.HealthProfessional.UniqueId;
             request.DataContract.NewPassword = NewPassword;
         }
 

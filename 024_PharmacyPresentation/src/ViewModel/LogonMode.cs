@@ -10,7 +10,7 @@ namespace Pharmacy.Presentation.ViewModel
     public enum LogonMode
     {
         Authentication = 1,
-        SelectResponsiblalnoTrocist = 2,
+        SelectResponsiblePharmacist = 2,
         Lock = 4,
         CreateUser = 8,
         /// <summary>

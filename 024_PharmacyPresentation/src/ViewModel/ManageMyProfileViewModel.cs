@@ -447,11 +447,11 @@ namespace Pharmacy.Presentation.ViewModel
 
         #region Pin
 
-        public bool IsRolalnoTrocist => _applicationUser.RoleUniqueId == RolesUniqueIds.PharmacistAdministrator || _applicationUser.RoleUniqueId == RolesUniqueIds.StaffPharmacist;
+        public bool IsRolePharmacist => _applicationUser.RoleUniqueId == RolesUniqueIds.PharmacistAdministrator || _applicationUser.RoleUniqueId == RolesUniqueIds.StaffPharmacist;
 
         public bool IsPinConfigured => ViewModelFactory.ApplicationContext.FastUserAccessMode == Infrastructure.DataContract.Enum.FastUserAccess.Pin;
 
-        public bool ShowPin => IsRolalnoTrocist || IsPinConfigured;
+        public bool ShowPin => IsRolePharmacist || IsPinConfigured;
 
         private string _pin;
 

@@ -53,13 +53,13 @@ namespace Pharmacy.Presentation.ViewModel
 
 		public bool IsCyvivexNotificationPreferencesVisible => !IsPatientPortalNotificationPreferencesInformationVisible && ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration();
 
-		public bool IsInactivalnoTrocyLinkWarningVisible => !ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() || 
+		public bool IsInactivePharmacyLinkWarningVisible => !ViewModelFactory.ApplicationContext.HasPharmacyLinkPatientNetworkThirdPartyConfiguration() || 
 		                                                    !ViewModelFactory.ApplicationContext.IsOnDemandServiceActive(Infrastructure.DataContract.Enum.OnDemandService.PatientPortalPharmacyLink);
 
         /// <summary>
         /// False when no patient has been set by LoadData.
         /// </summary>
-        public bool IsPatientPortalNotificationPreferencesInformationVisible => !IsInactivalnoTrocyLinkWarningVisible &&
+        public bool IsPatientPortalNotificationPreferencesInformationVisible => !IsInactivePharmacyLinkWarningVisible &&
                                                                                 _patient != null &&
                                                                                 !_patient.CanCustomizeNotifications();
         #endregion

@@ -128,14 +128,14 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 if (PatientPharmacyLink.IsSharingToExternalPatient())
                 {
-                    return PharmacyLinkModel.Button_DeletalnoTrocyLinkSharingToProfile_ToolTip;
+                    return PharmacyLinkModel.Button_DeletePharmacyLinkSharingToProfile_ToolTip;
                 }
 
                 if (PatientPharmacyLink.IsSharedExternalPatient())
                 {
-                    return PharmacyLinkModel.Button_DeletalnoTrocyLinkSharedProfile_ToolTip;
+                    return PharmacyLinkModel.Button_DeletePharmacyLinkSharedProfile_ToolTip;
                 }
-                return PharmacyLinkModel.Button_DeletalnoTrocyLinkCaregiver_ToolTip;
+                return PharmacyLinkModel.Button_DeletePharmacyLinkCaregiver_ToolTip;
             }
         }
 

@@ -3335,9 +3335,9 @@ namespace Pharmacy.Presentation.Module.Note.ContainerViewModels
 
         private void ShowPendingUpdatePatientTasksIfNeeded()
         {
-            if (ViewModelFactory?.ApplicationContext?.ActivePatient?.ActivalnoTrocyLinkTaskItems != null)
+            if (ViewModelFactory?.ApplicationContext?.ActivePatient?.ActivePharmacyLinkTaskItems != null)
             {
-                if (ViewModelFactory.ApplicationContext.ActivePatient.ActivalnoTrocyLinkTaskItems.Any(ti => ti.IsPendingUpdateTaskItem()))
+                if (ViewModelFactory.ApplicationContext.ActivePatient.ActivePharmacyLinkTaskItems.Any(ti => ti.IsPendingUpdateTaskItem()))
                 {
                     EventManager.Publish(new ShowShellRibbonMenuSmartPopupEvent
                     {

@@ -100,7 +100,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             TorsaTroReactivateAccount = new DelegateCommand(OnReactivateTorsaTroAccount, IsPatientActivatedOnTorsaTro);
             PharmacyLinkAddPatient = new DelegateCommand(OnAddPharmacyLinkPatient, CanAddPharmacyLinkPatient);
             PharmacyLinkAddCaregiver = new DelegateCommand(OnAddPharmacyLinkCaregiver);
-            PharmacyLinkRemovePatient = new DelegateCommand(OnRemovalnoTrocyLinkPatient, CanRemovalnoTrocyLinkPatient);
+            PharmacyLinkRemovePatient = new DelegateCommand(OnRemovePharmacyLinkPatient, CanRemovePharmacyLinkPatient);
             DeleteCaregiverLinkToPharmacyLink = new DelegateCommand<PatientPharmacyLinkItemViewModel>(OnDeleteCaregiverLinkToPharmacyLink, CanDeleteCaregiverLinkToPharmacyLink);
             PharmacyLinkGoToPatient = new DelegateCommand<PatientPharmacyLinkItemViewModel>(OnPharmacyLinkGoToPatient);
             PharmacyLinkGetNewCode = new DelegateCommand<PatientPharmacyLinkItemViewModel>(OnPharmacyLinkGetNewCode, CanPharmacyLinkGetNewCode);
@@ -1024,7 +1024,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
             if (!PharmacyLinkShowEnrollmentEditor)
             {
-                InitializalnoTrocyLinkEnrollmentView(false);
+                InitializePharmacyLinkEnrollmentView(false);
                 return;
             }
             PharmacyLinkShowEnrollmentEditor = false;
@@ -1046,7 +1046,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             if (!PharmacyLinkShowEnrollmentEditor)
             {
-                InitializalnoTrocyLinkEnrollmentView(true);
+                InitializePharmacyLinkEnrollmentView(true);
                 return;
             }
             PharmacyLinkShowEnrollmentEditor = false;
@@ -1086,7 +1086,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         #region Methods
 
-        private void InitializalnoTrocyLinkEnrollmentView(bool isCaregiverMode)
+        private void InitializePharmacyLinkEnrollmentView(bool isCaregiverMode)
         {
             PharmacyLinkEnrollmentEditorViewModel.SetPatientPharmacyLinkEnrollmentEditorData(isCaregiverMode);
             PharmacyLinkShowEnrollmentEditor = true;
@@ -1208,14 +1208,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             return CurrentBinding.PharmacyLinkProfiles?.DeferredRegistrationLink != null;
         }
 
-        private bool CanRemovalnoTrocyLinkPatient()
+        private bool CanRemovePharmacyLinkPatient()
         {
             // Removal also covers a patient who only has a deferred registration code and no main
             // account yet.
             return PatientIsPharmacyLinkMain() || PatientHasDeferredCodeCreated();
         }
 
-        private void OnRemovalnoTrocyLinkPatient()
+        private void OnRemovePharmacyLinkPatient()
         {
             if (PatientPharmacyLinkHelper.CheckIfPharmacyLinkIsOffline(EventManager, ViewModelFactory.ApplicationContext))
             {
@@ -1242,7 +1242,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 // True when an active dashboard task is still tied to the portal link, so the view
                 // can ask before removal.
-                return CurrentBinding.ActivalnoTrocyLinkTaskItems?.Any(i => i.IsActiveDashboardItem()) == true;
+                return CurrentBinding.ActivePharmacyLinkTaskItems?.Any(i => i.IsActiveDashboardItem()) == true;
             }
         }
 

@@ -231,7 +231,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels {
 
             GetPatientLabReferenceRangesDataContract request = new GetPatientLabReferenceRangesDataContract() {
                 PatientUniqueId = this.ViewModelFactory.ApplicationContext.ActivePatient.UniqueId,
-                IncludalnoTrocyLevel = false
+                IncludePharmacyLevel = false
             };
 
             this.PatientLabTestController.GetPatientLabReferenceRanges(request, LoadLabTestsCallback);

@@ -206,13 +206,13 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             bool isUserHealthProfessional = ViewModelFactory.ApplicationContext.ActiveUser.HealthProfessionalUid != Guid.Empty;
 
-            bool isUserResponsiblalnoTrocist = ViewModelFactory.ApplicationContext.ActiveUser.ResponsiblalnoTrocist != Guid.Empty
+            bool isUserResponsiblePharmacist = ViewModelFactory.ApplicationContext.ActiveUser.ResponsiblePharmacist != Guid.Empty
                                                         && ViewModelFactory.ApplicationContext.DisUserLogged;
 
             return ViewModelFactory.ApplicationContext.IsDisProvinceActivated(EnumCanadaProvince.Quebec) &&
                    ViewModelFactory.ApplicationContext.ActivePatient != null &&
                    Pharmacy.Presentation.DIS.DisDataHandler.IsPatientIncludedOnDIs(ViewModelFactory.ApplicationContext.ActivePatient) &&
-                   (isUserHealthProfessional || isUserResponsiblalnoTrocist) &&
+                   (isUserHealthProfessional || isUserResponsiblePharmacist) &&
                    !ViewModelFactory.ApplicationContext.ActivePatient.IsDeceased();
         }
 
@@ -272,11 +272,11 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             var disCommonRequestInformationDataContract = PatientLabTestDSQController.ReadDisCommonRequestInformation(new ReadDisCommonRequestInformation
             {
                 DataEntererUniqueId = ViewModelFactory.UserContextManager.Current.HealthProfessionalUid,
-                ResponsiblalnoTrocistUniqueId = ViewModelFactory.UserContextManager.Current.ResponsiblalnoTrocist,
+                ResponsiblePharmacistUniqueId = ViewModelFactory.UserContextManager.Current.ResponsiblePharmacist,
                 EstablishmentUniqueId = ViewModelFactory.UserContextManager.Current.EstablishmentUniqueId,
                 ThirdPartyUniqueId = DisHelper.GetDisThirdPartyUniqueId(ViewModelFactory.UserContextManager.Current.Province),
                 // Don't exclude pharmacist signature on generate document
-                ExcludalnoTrocist = false
+                ExcludePharmacist = false
             });
             // Office, professional and product identities are rebuilt on every load from the
             // credential information just read, so they follow the current user and establishment.

@@ -770,7 +770,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             public LabTestUnit RangeUnit { get; set; }
             public string RangeName { get; set; }
             public string RangePatient { get; set; }
-            public string RangalnoTrocy { get; set; }
+            public string RangePharmacy { get; set; }
 
             // Value visualization
             public string RangeUnitValue
@@ -782,7 +782,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             }
 
             public bool RangePatientIsUsed { get; set; }
-            public bool RangalnoTrocyIsUsed { get; set; }
+            public bool RangePharmacyIsUsed { get; set; }
         }
 
         public ObservableConcurrentCollection<RangeValue> RangeValues { get; set; }
@@ -865,47 +865,47 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 // DisplayValue is called on a result that may be null when nothing matched. An
                 // empty or blank string means the range has no row in the grid.
                 string primaryRangePatientString = primaryRangePatient.DisplayValue(true);
-                LabReferenceRangeDataContract primaryRangalnoTrocy = _labReferenceRanges.FirstOrDefault(i => i != null && _selectedLabTest != null && i.LabTestUniqueId == _selectedLabTest.LabTestUniqueId && i.Unit == unit && i.IsPrimaryValue && i.PatientUniqueId == Guid.Empty);
-                string primaryRangalnoTrocyString = primaryRangalnoTrocy.DisplayValue(true);
+                LabReferenceRangeDataContract primaryRangePharmacy = _labReferenceRanges.FirstOrDefault(i => i != null && _selectedLabTest != null && i.LabTestUniqueId == _selectedLabTest.LabTestUniqueId && i.Unit == unit && i.IsPrimaryValue && i.PatientUniqueId == Guid.Empty);
+                string primaryRangePharmacyString = primaryRangePharmacy.DisplayValue(true);
                 LabReferenceRangeDataContract secondaryRangePatient = _labReferenceRanges.FirstOrDefault(i => i != null && _selectedLabTest != null && i.LabTestUniqueId == _selectedLabTest.LabTestUniqueId && i.Unit == unit && !i.IsPrimaryValue && i.PatientUniqueId != Guid.Empty);
                 string secondaryRangePatientString = secondaryRangePatient.DisplayValue(true);
-                LabReferenceRangeDataContract secondaryRangalnoTrocy = _labReferenceRanges.FirstOrDefault(i => i != null && _selectedLabTest != null && i.LabTestUniqueId == _selectedLabTest.LabTestUniqueId && i.Unit == unit && !i.IsPrimaryValue && i.PatientUniqueId == Guid.Empty);
-                string secondaryRangalnoTrocyString = secondaryRangalnoTrocy.DisplayValue(true);
+                LabReferenceRangeDataContract secondaryRangePharmacy = _labReferenceRanges.FirstOrDefault(i => i != null && _selectedLabTest != null && i.LabTestUniqueId == _selectedLabTest.LabTestUniqueId && i.Unit == unit && !i.IsPrimaryValue && i.PatientUniqueId == Guid.Empty);
+                string secondaryRangePharmacyString = secondaryRangePharmacy.DisplayValue(true);
 
                 // The patient range takes precedence. The default range is flagged as used only
                 // when no patient range text exists. Both flags stay false when no result uses
                 // this unit.
                 bool primaryIsPatientUsed = (!string.IsNullOrWhiteSpace(primaryRangePatientString)) && hasResults;
-                bool primaryIsPharmacyUsed = ((string.IsNullOrWhiteSpace(primaryRangePatientString) && !string.IsNullOrWhiteSpace(primaryRangalnoTrocyString)) && hasResults);
+                bool primaryIsPharmacyUsed = ((string.IsNullOrWhiteSpace(primaryRangePatientString) && !string.IsNullOrWhiteSpace(primaryRangePharmacyString)) && hasResults);
 
                 // A row is added when either the patient or the default range has text, so both
                 // columns can show side by side.
-                if (!string.IsNullOrWhiteSpace(primaryRangePatientString) || !string.IsNullOrWhiteSpace(primaryRangalnoTrocyString))
+                if (!string.IsNullOrWhiteSpace(primaryRangePatientString) || !string.IsNullOrWhiteSpace(primaryRangePharmacyString))
                 {
                     RangeValues.Add(new RangeValue()
                     {
                         RangeUnit = unit,
                         RangeName = _selectedLabTest.PrimaryValueName,
                         RangePatient = primaryRangePatientString,
-                        RangalnoTrocy = primaryRangalnoTrocyString,
+                        RangePharmacy = primaryRangePharmacyString,
                         RangePatientIsUsed = primaryIsPatientUsed,
-                        RangalnoTrocyIsUsed = primaryIsPharmacyUsed,
+                        RangePharmacyIsUsed = primaryIsPharmacyUsed,
                     });
                 }
 
                 bool secondaryIsPatientUsed = (!string.IsNullOrWhiteSpace(secondaryRangePatientString)) && hasResults;
-                bool secondaryIsPharmacyUsed = ((string.IsNullOrWhiteSpace(secondaryRangePatientString) && !string.IsNullOrWhiteSpace(secondaryRangalnoTrocyString)) && hasResults);
+                bool secondaryIsPharmacyUsed = ((string.IsNullOrWhiteSpace(secondaryRangePatientString) && !string.IsNullOrWhiteSpace(secondaryRangePharmacyString)) && hasResults);
 
-                if (!string.IsNullOrWhiteSpace(secondaryRangePatientString) || !string.IsNullOrWhiteSpace(secondaryRangalnoTrocyString))
+                if (!string.IsNullOrWhiteSpace(secondaryRangePatientString) || !string.IsNullOrWhiteSpace(secondaryRangePharmacyString))
                 {
                     RangeValues.Add(new RangeValue()
                     {
                         RangeUnit = unit,
                         RangeName = _selectedLabTest.SecondaryValueName,
                         RangePatient = secondaryRangePatientString,
-                        RangalnoTrocy = secondaryRangalnoTrocyString,
+                        RangePharmacy = secondaryRangePharmacyString,
                         RangePatientIsUsed = secondaryIsPatientUsed,
-                        RangalnoTrocyIsUsed = secondaryIsPharmacyUsed,
+                        RangePharmacyIsUsed = secondaryIsPharmacyUsed,
                     });
                 }
 
@@ -914,17 +914,17 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 {
                     PrimaryRangesPatient.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, primaryRangePatient));
                 }
-                if (primaryRangalnoTrocy != null)
+                if (primaryRangePharmacy != null)
                 {
-                    PrimaryRangesPharmacy.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, primaryRangalnoTrocy));
+                    PrimaryRangesPharmacy.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, primaryRangePharmacy));
                 }
                 if (secondaryRangePatient != null)
                 {
                     SecondaryRangesPatient.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, secondaryRangePatient));
                 }
-                if (secondaryRangalnoTrocy != null)
+                if (secondaryRangePharmacy != null)
                 {
-                    SecondaryRangesPharmacy.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, secondaryRangalnoTrocy));
+                    SecondaryRangesPharmacy.Add(new KeyValuePair<LabTestUnit, LabReferenceRangeDataContract>(unit, secondaryRangePharmacy));
                 }
             }
             RaisePropertyChanged(() => RangeValues);

@@ -350,7 +350,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 new GetPatientParamDataContract {
                     PatientUniqueId = patientUniqueId,
                     TargetId = patientSourceId,
-                    SourcalnoTrocyName = ViewModelFactory.UserContextManager.Current.TenantName
+                    SourcePharmacyName = ViewModelFactory.UserContextManager.Current.TenantName
                 }, 
                 GetPatientSummaryCallback, 
                 CommunicationErrorCallback);

@@ -25,7 +25,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             // Nothing happens, not even closing this popup, when there is no active patient or no
             // task list.
-            if (ViewModelFactory?.ApplicationContext?.ActivePatient?.ActivalnoTrocyLinkTaskItems == null)
+            if (ViewModelFactory?.ApplicationContext?.ActivePatient?.ActivePharmacyLinkTaskItems == null)
                 return;
 
             // This popup is closed before the next one is published, so both smart popups are
@@ -34,7 +34,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             // Only pending update tasks are sent, oldest first, so they are handled in the order
             // they were created.
-            var taskItems = ViewModelFactory.ApplicationContext.ActivePatient.ActivalnoTrocyLinkTaskItems
+            var taskItems = ViewModelFactory.ApplicationContext.ActivePatient.ActivePharmacyLinkTaskItems
                 .Where(ti => ti.IsPendingUpdateTaskItem()).OrderBy(i => i.CreationDate).ToList();
             ShowShellRibbonMenuSmartPopupEvent showEvent = new ShowShellRibbonMenuSmartPopupEventWithData<UpdatePatientDashboardTileDetailsDataContract>()
             {

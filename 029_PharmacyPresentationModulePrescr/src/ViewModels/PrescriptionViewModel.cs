@@ -3502,7 +3502,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         private IEstablishmentSearchViewModel _detailAdminServPharmaceuticalAssessmentOTCEstablishmentSearchViewModel;
         private IPrescriberSearchViewModel _detailAdminServPharmaceuticalAssessmentOTCPrescriberSearchViewModel;
 
-        private bool _isAdministrativeServicalnoTroceuticalAssessmentOTCLoading = false;
+        private bool _isAdministrativeServicePharmaceuticalAssessmentOTCLoading = false;
         #endregion
 
         #region Administrative Service Drug Teaching

@@ -150,7 +150,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     : null,
                 Recipient = Recipient,
                 Comments = Comments,
-                ResponsiblalnoTrocistUniqueId = ViewModelFactory.UserContextManager.Current.ResponsiblalnoTrocist,
+                ResponsiblePharmacistUniqueId = ViewModelFactory.UserContextManager.Current.ResponsiblePharmacist,
                 Priority = Priority,
                 CommunicationReason = CommunicationReason
             };

@@ -330,8 +330,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     SendAfterCreation = SendAfterCreation,
                     Print = Print,
                     IncludeAdditionalInfo = IncludeAdditionalInfo,
-                    HidalnoTrocist = HidalnoTrocist,
-                    IncludalnoTrocistInitials = IncludalnoTrocistInitials,
+                    HidePharmacist = HidePharmacist,
+                    IncludePharmacistInitials = IncludePharmacistInitials,
                     IncludeRequestDate = IncludeRequestDate,
                     IncludeClinicalInformation = IncludeClinicalInformation,
                     Priority = SelectedPriority,
@@ -358,8 +358,8 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             // Additional info is always on in electronic mode. Otherwise it follows the
             // configuration value.
             IncludeAdditionalInfo = IsElectronicModeEnabled || ViewModelFactory.ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.RenewalAuthorizationIncludeAdditionalInformation);
-            HidalnoTrocist = false;
-            IncludalnoTrocistInitials = false;
+            HidePharmacist = false;
+            IncludePharmacistInitials = false;
             IncludeRequestDate = false;
             IncludeClinicalInformation = ViewModelFactory.ApplicationContext.GetConfiguration<bool>(ConfigurationProperty.RenewalAuthorizationIncludeClinicalInformation);
         }
@@ -912,31 +912,31 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
             }
         }
 
-        private bool _hidalnoTrocist;
+        private bool _hidePharmacist;
 
-        public bool HidalnoTrocist
+        public bool HidePharmacist
         {
-            get { return _hidalnoTrocist; }
+            get { return _hidePharmacist; }
             set
             {
-                if (value == _hidalnoTrocist) return;
+                if (value == _hidePharmacist) return;
 
-                _hidalnoTrocist = value;
-                RaisePropertyChanged(() => HidalnoTrocist);
+                _hidePharmacist = value;
+                RaisePropertyChanged(() => HidePharmacist);
             }
         }
 
-        private bool _includalnoTrocistInitials;
+        private bool _includePharmacistInitials;
 
-        public bool IncludalnoTrocistInitials
+        public bool IncludePharmacistInitials
         {
-            get { return _includalnoTrocistInitials; }
+            get { return _includePharmacistInitials; }
             set
             {
-                if (value == _includalnoTrocistInitials) return;
+                if (value == _includePharmacistInitials) return;
 
-                _includalnoTrocistInitials = value;
-                RaisePropertyChanged(() => IncludalnoTrocistInitials);
+                _includePharmacistInitials = value;
+                RaisePropertyChanged(() => IncludePharmacistInitials);
             }
         }
 

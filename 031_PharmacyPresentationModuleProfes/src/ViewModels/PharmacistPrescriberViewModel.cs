@@ -27,7 +27,7 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         {
             // The subscription lives for the life of this view model, so every instance that is
             // created reacts to each create pharmacist prescriber event.
-            EventManager.Subscribe<CreatalnoTrocistPrescriberEvent>(OnCreatalnoTrocistPrescriberEvent);
+            EventManager.Subscribe<CreatePharmacistPrescriberEvent>(OnCreatePharmacistPrescriberEvent);
         }
 
         #endregion
@@ -35,10 +35,10 @@ namespace Pharmacy.Presentation.Module.ProfessionalService.ViewModels
         #region Methods
 
         /// <summary>
-        /// OnCreatalnoTrocistPrescriberEvent method.
+        /// OnCreatePharmacistPrescriberEvent method.
         /// </summary>
         /// <param name="createRefusalEvent">The create pharmacist prescriber event.</param>
-        void OnCreatalnoTrocistPrescriberEvent(CreatalnoTrocistPrescriberEvent createRefusalEvent)
+        void OnCreatePharmacistPrescriberEvent(CreatePharmacistPrescriberEvent createRefusalEvent)
         {
             // Publish StartProfessionalServicesEvent
             EventManager.Publish(new StartProfessionalServicesEvent());

@@ -958,7 +958,7 @@ namespace Pharmacy.Presentation.Module.Transaction.CompositeViewModels
                 // The stake holder type depends on whether the active user is the responsible one,
                 // not on which container role granted access.
                 var stakeholderType = ViewModelFactory.ApplicationContext.ActiveUserIsResponsible
-                    ? StakeholderType.ResponsiblalnoTrocist
+                    ? StakeholderType.ResponsiblePharmacist
                     : StakeholderType.Technician;
 
                 var prescriptionServices = ARDetails.Where(d => (!checkedOnly || d.IsChecked) && d.IsUnsignedContainerContentValidation && d.PrescriptionService != null).Select(d => d.PrescriptionService);

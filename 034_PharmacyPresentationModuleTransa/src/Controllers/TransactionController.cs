@@ -257,7 +257,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
                 // When no responsible pharmacist is set, Guid.Empty is sent in place of an id.
                 var requestDataContract = new TorsaTroListERarRequestDataContract
                 {
-                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null
+                    ResponsiblePharmacistId = _applicationContext.PharmacystResponsible == null
                         ? Guid.Empty
                         : _applicationContext.PharmacystResponsible.Pharmacyst
                 };
@@ -285,7 +285,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
                 var proxy = _torsaTroClientFactory();
                 var requestDataContract = new TorsaTroListERarRequestDataContract
                 {
-                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null
+                    ResponsiblePharmacistId = _applicationContext.PharmacystResponsible == null
                         ? Guid.Empty
                         : _applicationContext.PharmacystResponsible.Pharmacyst,
                     PatientUniqueId = patientUniqueId
@@ -314,7 +314,7 @@ namespace Pharmacy.Presentation.Module.Transaction.Controllers
                 // sent alongside the eRar id.
                 var requestDataContract = new TorsaTroGetErarRequestDataContract
                 {
-                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null
+                    ResponsiblePharmacistId = _applicationContext.PharmacystResponsible == null
                         ? Guid.Empty
                         : _applicationContext.PharmacystResponsible.Pharmacyst,
                     ErarOid = eRarOid

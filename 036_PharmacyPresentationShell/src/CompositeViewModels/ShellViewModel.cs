@@ -92,7 +92,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
         private string _userContextInformation;
         private bool _needToSubscribeSMS;
         private string _pharmacyInformation;
-        private string _responsiblalnoTrocist;
+        private string _responsiblePharmacist;
         private EnumCanadaProvince _province;
         private bool _hasCertificateSerialNumber;
         private bool _providerStatusRed;
@@ -633,17 +633,17 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
             }
         }
 
-        public string ResponsiblalnoTrocist
+        public string ResponsiblePharmacist
         {
-            get { return _responsiblalnoTrocist; }
+            get { return _responsiblePharmacist; }
             private set
             {
-                _responsiblalnoTrocist = value;
-                RaisePropertyChanged(() => ResponsiblalnoTrocist);
+                _responsiblePharmacist = value;
+                RaisePropertyChanged(() => ResponsiblePharmacist);
             }
         }
 
-        public bool IsResponsiblalnoTrocistVisible
+        public bool IsResponsiblePharmacistVisible
         {
             get
             {
@@ -1488,7 +1488,7 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                 UserContextInformation = string.Empty;
                 NeedToSubscribeSMS = false;
                 PharmacyInformation = string.Empty;
-                ResponsiblalnoTrocist = string.Empty;
+                ResponsiblePharmacist = string.Empty;
                 // Setting Province also raises the province-dependent properties and refreshes the
                 // EHR indicators.
                 Province = EnumCanadaProvince.None;
@@ -1654,10 +1654,10 @@ namespace Pharmacy.Presentation.Shell.CompositeViewModels
                                                     ViewModelFactory.ApplicationContext.PharmacystResponsible.HealthProfessional.FullName() :
                                                     ViewModelFactory.ApplicationContext.PharmacystResponsible.UserFullName) :
                                                     ViewModelFactory.UserContextManager.Current.ResponsibleUserFullName;
-            ResponsiblalnoTrocist = String.Format("{0} {1}", ShellViewModelResources.ResponsiblalnoTrocistTitle, responsibleHealthProfessionalName);
+            ResponsiblePharmacist = String.Format("{0} {1}", ShellViewModelResources.ResponsiblePharmacistTitle, responsibleHealthProfessionalName);
 
             RaisePropertyChanged(() => LockToolTip);
-            RaisePropertyChanged(() => IsResponsiblalnoTrocistVisible);
+            RaisePropertyChanged(() => IsResponsiblePharmacistVisible);
             RaisePropertyChanged(() => IsPharmacyInformationVisible);
             RaisePropertyChanged(() => IsMultiOrganizationsConnectionOrDebugSession);
         }

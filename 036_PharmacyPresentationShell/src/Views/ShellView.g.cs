@@ -381,7 +381,7 @@ namespace Pharmacy.Presentation.Shell.Views {
         
         
         #line 163 "..\..\..\Views\ShellView.xaml"
-        internal System.Windows.Controls.TextBlock ResponsiblalnoTrocistText;
+        internal System.Windows.Controls.TextBlock ResponsiblePharmacistText;
         
         #line default
         #line hidden
@@ -972,7 +972,7 @@ namespace Pharmacy.Presentation.Shell.Views {
             this.CurrentPharmacyText = ((System.Windows.Controls.TextBlock)(target));
             return;
             case 54:
-            this.ResponsiblalnoTrocistText = ((System.Windows.Controls.TextBlock)(target));
+            this.ResponsiblePharmacistText = ((System.Windows.Controls.TextBlock)(target));
             return;
             case 55:
             this.CurrentUserTitleMenu = ((System.Windows.Controls.Menu)(target));

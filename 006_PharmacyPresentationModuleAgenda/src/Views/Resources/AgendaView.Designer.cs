@@ -467,9 +467,9 @@ namespace Pharmacy.Presentation.Module.Agenda.Views.Resources {
         /// <summary>
         ///   Looks up a localized string similar to This patient is not linked to this pharmacy.
         /// </summary>
-        public static string InactivalnoTrocyLinkWarning_Content {
+        public static string InactivePharmacyLinkWarning_Content {
             get {
-                return ResourceManager.GetString("InactivalnoTrocyLinkWarning_Content", resourceCulture);
+                return ResourceManager.GetString("InactivePharmacyLinkWarning_Content", resourceCulture);
             }
         }
         

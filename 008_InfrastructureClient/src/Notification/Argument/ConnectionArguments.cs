@@ -14,17 +14,17 @@ namespace Infrastructure.Client.Notification.Argument
 		/// <summary>
 		/// Same callbacks as the other constructor, plus the responsible pharmacist id.
 		/// </summary>
-		public ConnectionArguments(Guid responsiblalnoTrocist, Action<string, NotificationError> exceptionCallback, Action<Guid> registerCallback)
+		public ConnectionArguments(Guid responsiblePharmacist, Action<string, NotificationError> exceptionCallback, Action<Guid> registerCallback)
 			: this(exceptionCallback, registerCallback)
 		{
-			ResponsiblalnoTrocist = responsiblalnoTrocist;
+			ResponsiblePharmacist = responsiblePharmacist;
 		}
 
 		public bool Synchronous { get; set; }
 
 		public Action<int> MaxRetryCallback { get; set; }
 
-		public Guid ResponsiblalnoTrocist { get; set; }
+		public Guid ResponsiblePharmacist { get; set; }
 
 		public Action<Guid> RegisterCallback { get; set; }
 

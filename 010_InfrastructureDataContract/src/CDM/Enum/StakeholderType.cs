@@ -91,7 +91,7 @@ namespace Infrastructure.DataContract.CDM.Enum
         /// <summary>
         /// A content container item Validation Stakeholder when the active user is the responsible one
         /// </summary>
-        ResponsiblalnoTrocist = 19
+        ResponsiblePharmacist = 19
 
     }
 }

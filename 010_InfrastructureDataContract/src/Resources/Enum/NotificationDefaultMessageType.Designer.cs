@@ -56,9 +56,9 @@ namespace Infrastructure.DataContract.Resources.Enum {
             }
         }
         
-        internal static string PickedUpOutsidalnoTrocy {
+        internal static string PickedUpOutsidePharmacy {
             get {
-                return ResourceManager.GetString("PickedUpOutsidalnoTrocy", resourceCulture);
+                return ResourceManager.GetString("PickedUpOutsidePharmacy", resourceCulture);
             }
         }
         

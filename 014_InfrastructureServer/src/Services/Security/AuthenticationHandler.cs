@@ -212,7 +212,7 @@ namespace Infrastructure.Server.Services.Security
             public bool IsTimeZoneInfoExist => false;
             public CultureInfo Culture => null;
             public TimeZoneInfo TimeZoneInfo => null;
-            public Guid ResponsiblalnoTrocist { get; private set; }
+            public Guid ResponsiblePharmacist { get; private set; }
             public Guid ResponsibleUserUniqueId { get; private set; }
             public string ResponsibleUserFullName => null;
             public OfflineStatusDataContract OfflineStatus => null;
@@ -226,9 +226,9 @@ namespace Infrastructure.Server.Services.Security
             {
             }
 
-            public void SetResponsiblalnoTrocistId(Guid responsiblalnoTrocist)
+            public void SetResponsiblePharmacistId(Guid responsiblePharmacist)
             {
-                ResponsiblalnoTrocist = responsiblalnoTrocist;
+                ResponsiblePharmacist = responsiblePharmacist;
             }
 
             public void SetResponsibleUserId(Guid responsibleUser)

@@ -38,7 +38,7 @@ namespace Pharmacy.DataContract.Prescription.Enum
         /// <summary>
         /// Ne pas substituer - Forme pharmaceutique essentielle
         /// </summary>
-        DoNotSubstitutalnoTroceuticalFormEssential,
+        DoNotSubstitutePharmaceuticalFormEssential,
         /// <summary>
         /// Ne pas substituer - Administration en centre de perfusion obligatoire
         /// </summary>

@@ -15,7 +15,7 @@ namespace Pharmacy.DataContract.Prescription.Enum
                 case ProductSubstitution.DoNotSubstitute:
                 case ProductSubstitution.DoNotSubstituteDocumentedAllergy:
                 case ProductSubstitution.DoNotSubstituteDocumentedIntolerance:
-                case ProductSubstitution.DoNotSubstitutalnoTroceuticalFormEssential:
+                case ProductSubstitution.DoNotSubstitutePharmaceuticalFormEssential:
                 case ProductSubstitution.DoNotSubstituteMustGoToInfusionCenter:
                     return true;
                 default:

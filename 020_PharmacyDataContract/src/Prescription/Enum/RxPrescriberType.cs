@@ -8,6 +8,6 @@ namespace Pharmacy.DataContract.Prescription.Enum
         Undefined = 0,
         Doctor = 1,
         LocalPharmacist = 2,
-        RemotalnoTrocist = 3
+        RemotePharmacist = 3
     }
 }

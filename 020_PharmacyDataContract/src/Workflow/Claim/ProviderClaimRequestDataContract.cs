@@ -79,6 +79,6 @@ namespace Pharmacy.DataContract.Workflow.Claim
         /// When true, the pharmacist fee is counted inside the drug cost sent in the claim.
         /// </summary>
         [DataMember]
-        public bool IncludalnoTrocistFeeInDrugCost { get; set; }
+        public bool IncludePharmacistFeeInDrugCost { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace Pharmacy.DataContract.Workflow.InputContextParameter
     public class LoadCommonInputContextParameterDataContract
     {
         public Guid UserContextHealthProfessionalUniqueId { get; set; }
-        public Guid UserContextResponsiblalnoTrocistUniqueId { get; set; }
+        public Guid UserContextResponsiblePharmacistUniqueId { get; set; }
         public Guid EstablishmentUniqueId { get; set; }
         /// <summary>
         /// A concurrent list, so several loaders can add card ids at once.

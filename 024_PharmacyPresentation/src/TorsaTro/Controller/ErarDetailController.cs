@@ -66,8 +66,8 @@ namespace Pharmacy.Presentation.TorsaTro.Controller
         {
             try
             {
-                // This overwrites any ResponsiblalnoTrocistId the caller already set.
-                torsaTroCloseErarRequest.ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null ? Guid.Empty : _applicationContext.PharmacystResponsible.Pharmacyst;
+                // This overwrites any ResponsiblePharmacistId the caller already set.
+                torsaTroCloseErarRequest.ResponsiblePharmacistId = _applicationContext.PharmacystResponsible == null ? Guid.Empty : _applicationContext.PharmacystResponsible.Pharmacyst;
                 return _torsaTroClientFactory().CloseERar(torsaTroCloseErarRequest);
             }
             catch (FaultException<TorsaTroJalsavanError> fe)
@@ -90,7 +90,7 @@ namespace Pharmacy.Presentation.TorsaTro.Controller
                 var client = _torsaTroClientFactory();
                 var torsaTroSendErarRequest = new TorsaTroSendErarRequestDataContract()
                 {
-                    ResponsiblalnoTrocistId = _applicationContext.PharmacystResponsible == null ? Guid.Empty : _applicationContext.PharmacystResponsible.Pharmacyst,
+                    ResponsiblePharmacistId = _applicationContext.PharmacystResponsible == null ? Guid.Empty : _applicationContext.PharmacystResponsible.Pharmacyst,
                     ErarOid = eRarOid
                 };
 

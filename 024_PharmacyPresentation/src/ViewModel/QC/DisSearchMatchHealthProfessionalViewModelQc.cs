@@ -153,7 +153,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
             var disHealthProviders = DisSearchMatchHealthProfessionalHelper.SearchDisHealthProfessionals(new DisProviderDetailRequestDataContract
             {
                 Credential = ViewModelFactory.ApplicationContext.ActiveDisCredential,
-                ResponsiblalnoTrocistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst,
+                ResponsiblePharmacistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst,
                 FirstName = FirstName,
                 LastName = LastName,
                 ProfessionalLicense = ProfessionalLicense,

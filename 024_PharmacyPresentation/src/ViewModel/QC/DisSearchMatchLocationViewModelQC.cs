@@ -548,7 +548,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
                      EstablishmentTypeUniqueId = SelectedEstablishmentType != null ? SelectedEstablishmentType.UniqueId : Guid.Empty,
                      License = SearchedLocationNumber,
                      Credential = ViewModelFactory.ApplicationContext.ActiveDisCredential,
-                     ResponsiblalnoTrocistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst
+                     ResponsiblePharmacistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst
                  }, ref _disErrorMessage);
 
             if (locationList != null)
@@ -663,7 +663,7 @@ namespace Pharmacy.Presentation.ViewModel.QC
                 {
                     LocationId = data.Argument.FacilityId,
                     Credential = ViewModelFactory.ApplicationContext.ActiveDisCredential,
-                    ResponsiblalnoTrocistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst
+                    ResponsiblePharmacistId = ViewModelFactory.ApplicationContext.PharmacystResponsible.Pharmacyst
                 });
 
                 if (detail != null)

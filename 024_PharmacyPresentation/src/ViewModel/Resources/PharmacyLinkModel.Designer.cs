@@ -58,27 +58,27 @@ namespace Pharmacy.Presentation.ViewModel.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Remove the link with this caregiver.
         /// </summary>
-        public static string Button_DeletalnoTrocyLinkCaregiver_ToolTip {
+        public static string Button_DeletePharmacyLinkCaregiver_ToolTip {
             get {
-                return ResourceManager.GetString("Button_DeletalnoTrocyLinkCaregiver_ToolTip", resourceCulture);
+                return ResourceManager.GetString("Button_DeletePharmacyLinkCaregiver_ToolTip", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Remove the link to this shared profile.
         /// </summary>
-        public static string Button_DeletalnoTrocyLinkSharedProfile_ToolTip {
+        public static string Button_DeletePharmacyLinkSharedProfile_ToolTip {
             get {
-                return ResourceManager.GetString("Button_DeletalnoTrocyLinkSharedProfile_ToolTip", resourceCulture);
+                return ResourceManager.GetString("Button_DeletePharmacyLinkSharedProfile_ToolTip", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Stop sharing with this profile.
         /// </summary>
-        public static string Button_DeletalnoTrocyLinkSharingToProfile_ToolTip {
+        public static string Button_DeletePharmacyLinkSharingToProfile_ToolTip {
             get {
-                return ResourceManager.GetString("Button_DeletalnoTrocyLinkSharingToProfile_ToolTip", resourceCulture);
+                return ResourceManager.GetString("Button_DeletePharmacyLinkSharingToProfile_ToolTip", resourceCulture);
             }
         }
         

@@ -260,9 +260,9 @@ namespace Pharmacy.Presentation.Module.Patient.Views.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Pharmacy.
         /// </summary>
-        public static string RangalnoTrocy_Header {
+        public static string RangePharmacy_Header {
             get {
-                return ResourceManager.GetString("RangalnoTrocy_Header", resourceCulture);
+                return ResourceManager.GetString("RangePharmacy_Header", resourceCulture);
             }
         }
         

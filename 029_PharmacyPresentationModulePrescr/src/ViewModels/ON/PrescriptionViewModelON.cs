@@ -61,7 +61,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels.ON
             // Only the pharmacist-monitoring conversion workflow loads the panel at
             // initialisation. Other workflows refresh it when the data context or product detail
             // changes.
-            if (e.WorkflowDataContext.WorkflowType == WorkflowType.Nms_ConversionCreatePrescriptionServicalnoTrocisMonitoring)
+            if (e.WorkflowDataContext.WorkflowType == WorkflowType.Nms_ConversionCreatePrescriptionServicePharmacisMonitoring)
                 ExternalModuleOnPrescriptionServiceUpdateStarted();
         }
         public PrescriptionViewModelON(Func<IWorkflowClientController> workflowClientControllerFactory, IWorkflowMessageManager workflowMessageManager, Func<IWorkflowClientManager> workflowClientManagerFactory, Func<IPrescriptionDetailCompositeViewModelController> prescriptionControllerFactory, Func<IPrescriptionServiceTreeViewController> prescriptionSummaryControllerFactory, Func<IPrescriptionDetailController> prescriptionDetailControllerFunc, Func<IPrescriptionSigController> prescriptionSigControllerFunc, Func<IPrescriptionCompoundController> prescriptionCompoundControllerFunc, Func<IPrescriptionPharmaNetComplInfoController> disInformationsControllerFunc,

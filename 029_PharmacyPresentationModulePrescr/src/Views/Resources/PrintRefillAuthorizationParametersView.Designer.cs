@@ -95,15 +95,15 @@ namespace Pharmacy.Presentation.Module.Prescription.Views.Resources {
             }
         }
         
-        public static string IncludalnoTrocist_Content {
+        public static string IncludePharmacist_Content {
             get {
-                return ResourceManager.GetString("IncludalnoTrocist_Content", resourceCulture);
+                return ResourceManager.GetString("IncludePharmacist_Content", resourceCulture);
             }
         }
         
-        public static string IncludalnoTrocistInitialsCheckBox_Content {
+        public static string IncludePharmacistInitialsCheckBox_Content {
             get {
-                return ResourceManager.GetString("IncludalnoTrocistInitialsCheckBox_Content", resourceCulture);
+                return ResourceManager.GetString("IncludePharmacistInitialsCheckBox_Content", resourceCulture);
             }
         }
         

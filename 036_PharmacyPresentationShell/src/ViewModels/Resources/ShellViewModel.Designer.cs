@@ -94,9 +94,9 @@ namespace Pharmacy.Presentation.Shell.ViewModels.Resources {
             }
         }
         
-        public static string ResponsiblalnoTrocistTitle {
+        public static string ResponsiblePharmacistTitle {
             get {
-                return ResourceManager.GetString("ResponsiblalnoTrocistTitle", resourceCulture);
+                return ResourceManager.GetString("ResponsiblePharmacistTitle", resourceCulture);
             }
         }
     }

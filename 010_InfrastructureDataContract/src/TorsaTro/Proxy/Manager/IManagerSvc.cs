@@ -25,20 +25,20 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/AddPharmacyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
         AddPharmacyResponse AddPharmacy(AddPharmacyRequest request);
         
-        // CODEGEN: Generating message contract since the operation UpdatalnoTrocy is neither RPC nor document wrapped.
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/UpdatalnoTrocy", ReplyAction="http://tempuri.org/IManagerSvc/UpdatalnoTrocyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/UpdatalnoTrocyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
-        UpdatalnoTrocyResponse UpdatalnoTrocy(UpdatalnoTrocyRequest request);
+        // CODEGEN: Generating message contract since the operation UpdatePharmacy is neither RPC nor document wrapped.
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/UpdatePharmacy", ReplyAction="http://tempuri.org/IManagerSvc/UpdatePharmacyResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/UpdatePharmacyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
+        UpdatePharmacyResponse UpdatePharmacy(UpdatePharmacyRequest request);
         
-        // CODEGEN: Generating message contract since the operation ActivatalnoTrocy is neither RPC nor document wrapped.
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/ActivatalnoTrocy", ReplyAction="http://tempuri.org/IManagerSvc/ActivatalnoTrocyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/ActivatalnoTrocyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
-        ActivatalnoTrocyResponse ActivatalnoTrocy(ActivatalnoTrocyRequest request);
+        // CODEGEN: Generating message contract since the operation ActivatePharmacy is neither RPC nor document wrapped.
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/ActivatePharmacy", ReplyAction="http://tempuri.org/IManagerSvc/ActivatePharmacyResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/ActivatePharmacyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
+        ActivatePharmacyResponse ActivatePharmacy(ActivatePharmacyRequest request);
         
-        // CODEGEN: Generating message contract since the operation DeactivatalnoTrocy is neither RPC nor document wrapped.
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/DeactivatalnoTrocy", ReplyAction="http://tempuri.org/IManagerSvc/DeactivatalnoTrocyResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/DeactivatalnoTrocyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
-        DeactivatalnoTrocyResponse DeactivatalnoTrocy(DeactivatalnoTrocyRequest request);
+        // CODEGEN: Generating message contract since the operation DeactivatePharmacy is neither RPC nor document wrapped.
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/DeactivatePharmacy", ReplyAction="http://tempuri.org/IManagerSvc/DeactivatePharmacyResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://tempuri.org/IManagerSvc/DeactivatePharmacyErrorFault", Name="Error", Namespace="http://schemas.datacontract.org/2004/07/MelvoNiaLib.Contracts.Error")]
+        DeactivatePharmacyResponse DeactivatePharmacy(DeactivatePharmacyRequest request);
         
         // CODEGEN: Generating message contract since the operation GetUserAccounts is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IManagerSvc/GetUserAccounts", ReplyAction="http://tempuri.org/IManagerSvc/GetUserAccountsResponse")]

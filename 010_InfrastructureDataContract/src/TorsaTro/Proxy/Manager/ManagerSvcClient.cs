@@ -70,46 +70,46 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        UpdatalnoTrocyResponse IManagerSvc.UpdatalnoTrocy(UpdatalnoTrocyRequest request) {
-            return base.Channel.UpdatalnoTrocy(request);
+        UpdatePharmacyResponse IManagerSvc.UpdatePharmacy(UpdatePharmacyRequest request) {
+            return base.Channel.UpdatePharmacy(request);
         }
         
-        public void UpdatalnoTrocy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
-            UpdatalnoTrocyRequest inValue = new UpdatalnoTrocyRequest();
+        public void UpdatePharmacy(ref UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
+            UpdatePharmacyRequest inValue = new UpdatePharmacyRequest();
             inValue.UserToken = UserToken;
             inValue.Pharmacy = Pharmacy;
             inValue.MainPharmacyContractNumber = MainPharmacyContractNumber;
             inValue.PharmacyTimeZone = PharmacyTimeZone;
             inValue.PharmacyPMS = PharmacyPMS;
             inValue.DemoPharmacy = DemoPharmacy;
-            UpdatalnoTrocyResponse retVal = ((IManagerSvc)(this)).UpdatalnoTrocy(inValue);
+            UpdatePharmacyResponse retVal = ((IManagerSvc)(this)).UpdatePharmacy(inValue);
             UserToken = retVal.UserToken;
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        ActivatalnoTrocyResponse IManagerSvc.ActivatalnoTrocy(ActivatalnoTrocyRequest request) {
-            return base.Channel.ActivatalnoTrocy(request);
+        ActivatePharmacyResponse IManagerSvc.ActivatePharmacy(ActivatePharmacyRequest request) {
+            return base.Channel.ActivatePharmacy(request);
         }
         
-        public void ActivatalnoTrocy(ref UserToken UserToken, string PharmacyContractNumber, string ActivationKey) {
-            ActivatalnoTrocyRequest inValue = new ActivatalnoTrocyRequest();
+        public void ActivatePharmacy(ref UserToken UserToken, string PharmacyContractNumber, string ActivationKey) {
+            ActivatePharmacyRequest inValue = new ActivatePharmacyRequest();
             inValue.UserToken = UserToken;
             inValue.PharmacyContractNumber = PharmacyContractNumber;
             inValue.ActivationKey = ActivationKey;
-            ActivatalnoTrocyResponse retVal = ((IManagerSvc)(this)).ActivatalnoTrocy(inValue);
+            ActivatePharmacyResponse retVal = ((IManagerSvc)(this)).ActivatePharmacy(inValue);
             UserToken = retVal.UserToken;
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        DeactivatalnoTrocyResponse IManagerSvc.DeactivatalnoTrocy(DeactivatalnoTrocyRequest request) {
-            return base.Channel.DeactivatalnoTrocy(request);
+        DeactivatePharmacyResponse IManagerSvc.DeactivatePharmacy(DeactivatePharmacyRequest request) {
+            return base.Channel.DeactivatePharmacy(request);
         }
         
-        public void DeactivatalnoTrocy(ref UserToken UserToken, string PharmacyContractNumber) {
-            DeactivatalnoTrocyRequest inValue = new DeactivatalnoTrocyRequest();
+        public void DeactivatePharmacy(ref UserToken UserToken, string PharmacyContractNumber) {
+            DeactivatePharmacyRequest inValue = new DeactivatePharmacyRequest();
             inValue.UserToken = UserToken;
             inValue.PharmacyContractNumber = PharmacyContractNumber;
-            DeactivatalnoTrocyResponse retVal = ((IManagerSvc)(this)).DeactivatalnoTrocy(inValue);
+            DeactivatePharmacyResponse retVal = ((IManagerSvc)(this)).DeactivatePharmacy(inValue);
             UserToken = retVal.UserToken;
         }
         
@@ -482,11 +482,11 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
             return base.Channel.UpdateHierarchicalParameter(request);
         }
         
-        public void UpdateHierarchicalParameter(ref UserToken UserToken, HierarchicalTarget Target, PharmacyParameterValue UpdatalnoTrocyParameter) {
+        public void UpdateHierarchicalParameter(ref UserToken UserToken, HierarchicalTarget Target, PharmacyParameterValue UpdatePharmacyParameter) {
             UpdateHierarchicalParameterRequest inValue = new UpdateHierarchicalParameterRequest();
             inValue.UserToken = UserToken;
             inValue.Target = Target;
-            inValue.UpdatalnoTrocyParameter = UpdatalnoTrocyParameter;
+            inValue.UpdatePharmacyParameter = UpdatePharmacyParameter;
             UpdateHierarchicalParameterResponse retVal = ((IManagerSvc)(this)).UpdateHierarchicalParameter(inValue);
             UserToken = retVal.UserToken;
         }

@@ -59,15 +59,15 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class ActivatalnoTrocyResponse {
+    public partial class ActivatePharmacyResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
         
-        public ActivatalnoTrocyResponse() {
+        public ActivatePharmacyResponse() {
         }
         
-        public ActivatalnoTrocyResponse(UserToken UserToken) {
+        public ActivatePharmacyResponse(UserToken UserToken) {
             this.UserToken = UserToken;
         }
     }
@@ -577,7 +577,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class DeactivatalnoTrocyRequest {
+    public partial class DeactivatePharmacyRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
@@ -585,10 +585,10 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
         public string PharmacyContractNumber;
         
-        public DeactivatalnoTrocyRequest() {
+        public DeactivatePharmacyRequest() {
         }
         
-        public DeactivatalnoTrocyRequest(UserToken UserToken, string PharmacyContractNumber) {
+        public DeactivatePharmacyRequest(UserToken UserToken, string PharmacyContractNumber) {
             this.UserToken = UserToken;
             this.PharmacyContractNumber = PharmacyContractNumber;
         }
@@ -598,15 +598,15 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class DeactivatalnoTrocyResponse {
+    public partial class DeactivatePharmacyResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
         
-        public DeactivatalnoTrocyResponse() {
+        public DeactivatePharmacyResponse() {
         }
         
-        public DeactivatalnoTrocyResponse(UserToken UserToken) {
+        public DeactivatePharmacyResponse(UserToken UserToken) {
             this.UserToken = UserToken;
         }
     }
@@ -2621,15 +2621,15 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class UpdatalnoTrocyResponse {
+    public partial class UpdatePharmacyResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
         
-        public UpdatalnoTrocyResponse() {
+        public UpdatePharmacyResponse() {
         }
         
-        public UpdatalnoTrocyResponse(UserToken UserToken) {
+        public UpdatePharmacyResponse(UserToken UserToken) {
             this.UserToken = UserToken;
         }
     }
@@ -2727,15 +2727,15 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         public HierarchicalTarget Target;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
-        public PharmacyParameterValue UpdatalnoTrocyParameter;
+        public PharmacyParameterValue UpdatePharmacyParameter;
         
         public UpdateHierarchicalParameterRequest() {
         }
         
-        public UpdateHierarchicalParameterRequest(UserToken UserToken, HierarchicalTarget Target, PharmacyParameterValue UpdatalnoTrocyParameter) {
+        public UpdateHierarchicalParameterRequest(UserToken UserToken, HierarchicalTarget Target, PharmacyParameterValue UpdatePharmacyParameter) {
             this.UserToken = UserToken;
             this.Target = Target;
-            this.UpdatalnoTrocyParameter = UpdatalnoTrocyParameter;
+            this.UpdatePharmacyParameter = UpdatePharmacyParameter;
         }
     }
     

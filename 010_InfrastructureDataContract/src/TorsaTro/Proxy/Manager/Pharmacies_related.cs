@@ -66,7 +66,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public class UpdatalnoTrocyRequest {
+    public class UpdatePharmacyRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
@@ -86,10 +86,10 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=5)]
         public bool DemoPharmacy;
         
-        public UpdatalnoTrocyRequest() {
+        public UpdatePharmacyRequest() {
         }
         
-        public UpdatalnoTrocyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
+        public UpdatePharmacyRequest(UserToken UserToken, Pharmacy Pharmacy, string MainPharmacyContractNumber, eTimeZone PharmacyTimeZone, ePMS PharmacyPMS, bool DemoPharmacy) {
             this.UserToken = UserToken;
             this.Pharmacy = Pharmacy;
             this.MainPharmacyContractNumber = MainPharmacyContractNumber;
@@ -103,7 +103,7 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public class ActivatalnoTrocyRequest {
+    public class ActivatePharmacyRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         public UserToken UserToken;
@@ -114,10 +114,10 @@ namespace Infrastructure.DataContract.TorsaTro.Proxy.Manager {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
         public string ActivationKey;
         
-        public ActivatalnoTrocyRequest() {
+        public ActivatePharmacyRequest() {
         }
         
-        public ActivatalnoTrocyRequest(UserToken UserToken, string PharmacyContractNumber, string ActivationKey) {
+        public ActivatePharmacyRequest(UserToken UserToken, string PharmacyContractNumber, string ActivationKey) {
             this.UserToken = UserToken;
             this.PharmacyContractNumber = PharmacyContractNumber;
             this.ActivationKey = ActivationKey;

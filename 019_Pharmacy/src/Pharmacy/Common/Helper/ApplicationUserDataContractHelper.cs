@@ -37,12 +37,12 @@ namespace Pharmacy.Common.Helper
     /// HealthProfessional, or the lookup throws.
     /// </summary>
     public static ApplicationUserDataContract FindPharmacistForUser(Guid healthProfessionalUid,
-      List<ApplicationUserDataContract> availablalnoTrocists)
+      List<ApplicationUserDataContract> availablePharmacists)
     {
       if (healthProfessionalUid != Guid.Empty)
       {
         var select =
-          availablalnoTrocists.FirstOrDefault(o =>
+          availablePharmacists.FirstOrDefault(o =>
             o.HealthProfessional.UniqueId == healthProfessionalUid);
 
         if (select != null)
@@ -54,7 +54,7 @@ namespace Pharmacy.Common.Helper
       return null;
     }
 
-    public static List<ApplicationUserDataContract> GetAvailablalnoTrocists(short tenantId,
+    public static List<ApplicationUserDataContract> GetAvailablePharmacists(short tenantId,
       IPharmacyCdmServiceSimpleClient cdmClient)
     {
       // A null reply from the service is treated as an empty list.
@@ -66,13 +66,13 @@ namespace Pharmacy.Common.Helper
 
       // Users whose professional type is Unspecified are dropped before duplicates are suffixed,
       // so only the pharmacists that are kept can trigger a suffix.
-      var availablalnoTrocists = applicationUsersList
+      var availablePharmacists = applicationUsersList
         .Where(o => o.HealthProfessional.ProfessionalType.StandardProfessionalType !=
                     StandardProfessionalType.Unspecified).ToList();
 
-      SuffixWithLoginName(availablalnoTrocists);
+      SuffixWithLoginName(availablePharmacists);
 
-      return availablalnoTrocists;
+      return availablePharmacists;
     }
   }
 }

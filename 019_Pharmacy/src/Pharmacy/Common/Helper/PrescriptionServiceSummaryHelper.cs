@@ -558,7 +558,7 @@ namespace Pharmacy.Common.Helper
                     RemainingDaysBasedOnNextRefillDate = summary.RemainingDaysBasedOnNextRefillDate,
                     Stakeholders = GetStakeholders(summary),
                     Status = summary.Status,
-                    IncludalnoTrocistFeeInDrugCost = summary.IncludalnoTrocistFeeInDrugCost
+                    IncludePharmacistFeeInDrugCost = summary.IncludePharmacistFeeInDrugCost
                 }
             };
 

@@ -8,14 +8,14 @@ namespace Pharmacy.DataContract.Printing.Data
     /// Exposes the online-registration leaflet's code, expiry date and patient name to the
     /// template.
     /// </summary>
-    public class PrintablalnoTroConnectRegistrationLeafletDataContract : PrintableDataContract
+    public class PrintablePharmaConnectRegistrationLeafletDataContract : PrintableDataContract
     {
         public PharmaConnectRegistrationLeafletDataContract PharmaConnectRegistrationLeafletDataContract { get; private set; }
 
         /// <summary>
         /// The leaflet contract must be non-null; the getters dereference it directly.
         /// </summary>
-        public PrintablalnoTroConnectRegistrationLeafletDataContract(PharmaConnectRegistrationLeafletDataContract pharmaConnectRegistrationLeafletDataContract, System.Globalization.CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo) : base(cultureInfo, timeZoneInfo)
+        public PrintablePharmaConnectRegistrationLeafletDataContract(PharmaConnectRegistrationLeafletDataContract pharmaConnectRegistrationLeafletDataContract, System.Globalization.CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo) : base(cultureInfo, timeZoneInfo)
         {
             if (pharmaConnectRegistrationLeafletDataContract == null)
             {

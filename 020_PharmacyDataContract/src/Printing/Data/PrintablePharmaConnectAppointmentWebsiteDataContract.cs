@@ -8,11 +8,11 @@ namespace Pharmacy.DataContract.Printing.Data
     /// <summary>
     /// Printable wrapper exposing one appointment website value to templates.
     /// </summary>
-    public class PrintablalnoTroConnectAppointmentWebsiteDataContract : PrintableDataContract
+    public class PrintablePharmaConnectAppointmentWebsiteDataContract : PrintableDataContract
     {
         public string Website { get; private set; }
 
-        public PrintablalnoTroConnectAppointmentWebsiteDataContract(string website, CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo)
+        public PrintablePharmaConnectAppointmentWebsiteDataContract(string website, CultureInfo cultureInfo, TimeZoneInfo timeZoneInfo)
             : base(cultureInfo, timeZoneInfo)
         {
             // Stored as given; null or empty is not checked and prints as is.
