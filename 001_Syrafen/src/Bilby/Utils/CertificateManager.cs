@@ -170,24 +170,24 @@ public sealed class CertificateManager
   {
     var arrayOfIssuer = issuers.Split(';');
 
-    X509Certificate2Collection store2 = new();
+    X509Certificate2Collection userCertificates = new();
 
     foreach (var issuer in arrayOfIssuer)
     {
       if (string.IsNullOrEmpty(issuer))
         continue;
-      X509Certificate2Collection collection2 = store.Certificates.Find(X509FindType.FindByIssuerName, issuer, false);
+      X509Certificate2Collection issuerCertificates = store.Certificates.Find(X509FindType.FindByIssuerName, issuer, false);
 
-      if (collection2 != null)
+      if (issuerCertificates != null)
       {
-        foreach (var cert in collection2)
+        foreach (var cert in issuerCertificates)
         {
           if (!validOnly || cert.NotAfter >= DateTime.Today)
-            store2.Add(cert);
+            userCertificates.Add(cert);
         }
       }
     }
-    return store2;
+    return userCertificates;
   }
 
 
