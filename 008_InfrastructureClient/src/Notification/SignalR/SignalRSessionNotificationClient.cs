@@ -80,7 +80,7 @@ namespace Infrastructure.Client.Notification.SignalR
             // Refresh is subscribed before Update. Each result is ignored, and failures are not
             // reported from here.
             Subscribe(subscribeArgs);
-            var subscribeArgs1 = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.SessionUpdate.ToString() }.ToString(), delegate (string channel, string payload)
+            var updateSubscribeArgs = new SubscribeArguments(new ReceiveCommand(TenantId) { RequestName = SessionReceiveCommand.SessionUpdate.ToString() }.ToString(), delegate (string channel, string payload)
             {
                 RaiseOnSessionUpdate(JsonConvert.DeserializeObject<SessionUpdateDataContract>(payload, new JsonSerializerSettings
                 {
@@ -88,7 +88,7 @@ namespace Infrastructure.Client.Notification.SignalR
                 }));
             });
 
-            Subscribe(subscribeArgs1);
+            Subscribe(updateSubscribeArgs);
         }
 
         protected override string GetAuthorizationHeader()
