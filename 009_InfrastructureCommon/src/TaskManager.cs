@@ -127,7 +127,7 @@ namespace Infrastructure.Common
             // caller's security instance and culture. The task is returned unstarted, so the
             // caller must start it.
             Func<object, bool> actionWithContext = StartWithContext<TaskParameter, bool>;
-            Action<object> action2 = new Action<object>((taskParameter) =>
+            Action<object> taskAction = new Action<object>((taskParameter) =>
             {
                 actionWithContext.Invoke(taskParameter);
             });
@@ -136,7 +136,7 @@ namespace Infrastructure.Common
 
             // No completion or exception callback is stored, and nothing here logs faults, so an
             // exception stays on the returned task.
-            return new Task(action2, objectState, innerCancellationToken);
+            return new Task(taskAction, objectState, innerCancellationToken);
         }
 
         public static Task CreateTask<TParam>(Action<TParam> action, TParam parameter, ISecurityContextInstance securityContextInstance, CancellationToken? cancellationToken = null)
@@ -148,9 +148,9 @@ namespace Infrastructure.Common
             }
 
             var withContext = ActionWithContext(action: action, parameter: parameter, securityContextInstance: securityContextInstance, out object arguments);
-            Action<object> action2 = new Action<object>((taskArguments) => withContext.Invoke(taskArguments));
+            Action<object> taskAction = new Action<object>((taskArguments) => withContext.Invoke(taskArguments));
 
-            return new Task(action: action2, state: arguments, cancellationToken: innerCancellationToken);
+            return new Task(action: taskAction, state: arguments, cancellationToken: innerCancellationToken);
         }
 
         public static Func<object, bool> ActionWithContext<TParam>(Action<TParam> action, TParam parameter, ISecurityContextInstance securityContextInstance, out object arguments)

@@ -151,8 +151,8 @@ namespace Infrastructure.Common.Context
                     token = token.Remove(0, startOfXmlString.Length);
                 }
             }
-            var tokenXmlOuterXml2 = XElement.Parse(token);
-            XmlElement tokenXmlOuterXml = (XmlElement)new XmlDocument().ReadNode(tokenXmlOuterXml2.CreateReader());
+            var parsedToken = XElement.Parse(token);
+            XmlElement tokenXmlOuterXml = (XmlElement)new XmlDocument().ReadNode(parsedToken.CreateReader());
             var defaultTime = DateTime.UtcNow;
             // Missing lifetime bounds fall back to the current UTC time, so a token with no
             // lifetime is created already expired.
