@@ -141,11 +141,11 @@ namespace Infrastructure.DataContract.Ssrs
         {
             get
             {
-                var parts1 = new List<String>();
+                var parts = new List<String>();
 
-                parts1.Add(this.BuildPeriodFromToFilter(this.StartDate, this.EndDate));
-                parts1.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.OrderBy, EnumHelper.GetLocalizedText(this.Sort)));
-                return String.Join("; ", parts1);
+                parts.Add(this.BuildPeriodFromToFilter(this.StartDate, this.EndDate));
+                parts.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.OrderBy, EnumHelper.GetLocalizedText(this.Sort)));
+                return String.Join("; ", parts);
             }
         }
 
@@ -158,45 +158,45 @@ namespace Infrastructure.DataContract.Ssrs
         {
             get
             {
-                var parts1 = new List<String>();
+                var parts = new List<String>();
                 if (this.GroupUniqueId != Guid.Empty)
                 {
-                    parts1.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.Group, this.GroupName));
+                    parts.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.Group, this.GroupName));
                 }
                 if (this.LegalStatuses != null && this.LegalStatuses.Any())
                 {
-                    parts1.Add(this.BuildLegalStatusesFilter(this.LegalStatuses));
+                    parts.Add(this.BuildLegalStatusesFilter(this.LegalStatuses));
                 }
-                parts1.Add(this.BuildPrescriptionTypesFilter(this.IncludeRegular, this.IncludeCompound, this.IncludeOtc, this.IncludeAdministrativeService));
-                var parts2 = new List<String>();
+                parts.Add(this.BuildPrescriptionTypesFilter(this.IncludeRegular, this.IncludeCompound, this.IncludeOtc, this.IncludeAdministrativeService));
+                var filters = new List<String>();
                 if (this.IncludeInCompliancePack)
                 {
-                    parts2.Add(GlobalSsrsReportParametersDataContractRes.IncludeInCompliancePack);
+                    filters.Add(GlobalSsrsReportParametersDataContractRes.IncludeInCompliancePack);
                 }
                 if (this.IncludeNotInCompliancePack)
                 {
-                    parts2.Add(GlobalSsrsReportParametersDataContractRes.IncludeNotInCompliancePack);
+                    filters.Add(GlobalSsrsReportParametersDataContractRes.IncludeNotInCompliancePack);
                 }
                 if (this.IncludePreparedAtPharmacy)
                 {
-                    parts2.Add(GlobalSsrsReportParametersDataContractRes.IncludePreparedAtPharmacy);
+                    filters.Add(GlobalSsrsReportParametersDataContractRes.IncludePreparedAtPharmacy);
                 }
                 if (this.IncludePreparedExternally)
                 {
-                    parts2.Add(GlobalSsrsReportParametersDataContractRes.IncludePreparedExternally);
+                    filters.Add(GlobalSsrsReportParametersDataContractRes.IncludePreparedExternally);
                 }
                 // The "Filters:" label is written only when at least one pack or preparation flag
                 // is set, so no empty label appears.
-                if (parts2.Count > 0)
+                if (filters.Count > 0)
                 {
-                    parts1.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.Filters, String.Join(", ", parts2)));
+                    parts.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.Filters, String.Join(", ", filters)));
                 }
                 // Breakdown None means no grouping, so it is left out of the summary.
                 if (this.Breakdown != PostdatedDispensesReportBreakdown.None)
                 {
-                    parts1.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.GroupBy, EnumHelper.GetLocalizedText(this.Breakdown)));
+                    parts.Add(String.Format("{0}: {1}", GlobalSsrsReportParametersDataContractRes.GroupBy, EnumHelper.GetLocalizedText(this.Breakdown)));
                 }
-                return String.Join("; ", parts1);
+                return String.Join("; ", parts);
             }
         }
     }
