@@ -32,7 +32,7 @@ namespace Infrastructure.Proxy
 				// The delegate is built from _client after AutoRepair has run, so it binds to the
 				// repaired instance. Moving this line above the repair would bind the call to the
 				// old channel.
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<IEnumerable<PharmacyLinkNetworkDataContract>>>(_client.ReadAllPharmacyLinkNetwork),
@@ -48,7 +48,7 @@ namespace Infrastructure.Proxy
 				{
 					// This assumes Execute returns a non-null response. Only the payload is
 					// returned; the Response wrapper itself is not exposed to callers.
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -68,7 +68,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ApplicationUserDataContract[]>>(_client.ReadAllPharmacyUsersByTenant),
@@ -79,7 +79,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -92,7 +92,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<PriceDataContract[]>>(_client.ReadAllPrice),
@@ -103,7 +103,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -116,7 +116,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<PriceByQuantityDataContract[]>>(_client.ReadAllPriceByQuantity),
@@ -127,7 +127,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -144,7 +144,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<ReadPriceForDateDataContract>, Response<PriceDataContract[]>>(_client.ReadAllPriceWithDefaultAac),
@@ -155,7 +155,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -172,7 +172,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<string>, Response<IEnumerable<PricingGridDataContract>>>(_client.ReadAllPricingGrid),
@@ -183,7 +183,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -200,7 +200,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<string>, Response<Dictionary<string, StringDataContract>>>(_client.ReadAllPricingGridFeeCode),
@@ -211,7 +211,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -228,7 +228,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<string[]>>(_client.ReadAllPricingMarkUpGrid),
@@ -239,7 +239,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -257,7 +257,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<DataContractBase>, Response<IEnumerable<PricingPolicyDataContract>>>(_client.ReadAllPricingPolicies),
@@ -271,7 +271,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -284,7 +284,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductCategoryDataContract[]>>(_client.ReadAllProductCategories),
@@ -295,7 +295,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -308,7 +308,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductClassificationDataContract[]>>(_client.ReadAllProductClassifications),
@@ -319,7 +319,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -332,7 +332,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<ProductConversionKeyDataContract[]>>(_client.ReadAllProductConversionKeys),
@@ -343,7 +343,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -360,7 +360,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid[]>, Response<ProductImageDataContract[]>>(_client.ReadAllProductImages),
@@ -371,7 +371,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -384,7 +384,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductIngredientDataContract[]>>(_client.ReadAllProductIngredients),
@@ -395,7 +395,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -408,7 +408,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductSigDataContract[]>>(_client.ReadAllProductSigs),
@@ -419,7 +419,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -432,7 +432,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductThirdPartyCoverageDataContract[]>>(_client.ReadAllProductThirdPartyCoverages),
@@ -443,7 +443,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -460,7 +460,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<ProductThirdPartyProgramInfoForConversion[]>>(_client.ReadAllProductThirdPartyProgramForConversion),
@@ -471,7 +471,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -484,7 +484,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductThirdPartyProgramDataContract[]>>(_client.ReadAllProductThirdPartyPrograms),
@@ -495,7 +495,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -508,7 +508,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductThirdPartySpecialConsiderationDataContract[]>>(_client.ReadAllProductThirdPartySpecialConsiderations),
@@ -519,7 +519,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -532,7 +532,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductWarningCodeDataContract[]>>(_client.ReadAllProductWarningCodes),
@@ -543,7 +543,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -556,7 +556,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<ProductsGroupDataContract[]>>(_client.ReadAllProductsGroup),
@@ -567,7 +567,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -580,7 +580,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<Guid>, Response<ProductsGroupPackDataContract[]>>(_client.ReadAllProductsGroupPack),
@@ -591,7 +591,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -609,7 +609,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<ProductsGroupDataContract[]>>(_client.ReadAllProductsGroupWithPacks),
@@ -620,7 +620,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
@@ -633,7 +633,7 @@ namespace Infrastructure.Proxy
 			{
 				ServiceRepair<ICdmService>.AutoRepair(ref _client, _container, false);
 
-				var returnValue1 = ServiceRepair<ICdmService>.Execute(
+				var response = ServiceRepair<ICdmService>.Execute(
 					ref _client,
 					_container,
 					new ExecuteServiceCallDelegate<Request<EmptyDataContract>, Response<ProfessionalTypeDataContract[]>>(_client.ReadAllProfessionalTypes),
@@ -644,7 +644,7 @@ namespace Infrastructure.Proxy
 
 				if (_userContextSensitive.IsActive)
 				{
-					return returnValue1.DataContract;
+					return response.DataContract;
 				}
 			}
 
