@@ -193,7 +193,7 @@ namespace Infrastructure.Workflow
 				orCreateNewInstance.NotificationPool = new ControllerWorkflowNotificationPool(tenantId);
 				orCreateNewInstance.NotificationPool.ExceptionEvent.Event += delegate(object sender, WorkflowNotificationExceptionEventArgs args)
 				{
-					WorkflowServer.HandleException(new WorkflowNotificationException((Infrastructure.DataContract.Workflow.Notification.WorkflowNotification)null, "An error occured in the Notification Pool.", args.Exception), null);
+					WorkflowServer.HandleException(new WorkflowNotificationException(null, "An error occured in the Notification Pool.", args.Exception), null);
 				};
 			}
 			return orCreateNewInstance;
@@ -488,10 +488,9 @@ namespace Infrastructure.Workflow
 		{
 			try
 			{
-				Action action2 = action;
-				if (action2 != null)
+				if (action != null)
 				{
-					action2();
+					action();
 				}
 			}
 			catch (Exception exception)
@@ -542,21 +541,21 @@ namespace Infrastructure.Workflow
 			}
 			else
 			{
-				WorkflowItem workflowItem2 = WorkflowController.GetWorkflowItem(wf);
+				WorkflowItem workflowItem = WorkflowController.GetWorkflowItem(wf);
 				if (stashCreationOptions)
 				{
 					return new JsonDataContract
 					{
 						Data = DataContractJsonSerializerHelper.Serialize(new WorkflowItemWithStash
 						{
-							ItemData = workflowItem2,
-							Stash = WorkflowServer.GetStash(wf, workflowItem2)
+							ItemData = workflowItem,
+							Stash = WorkflowServer.GetStash(wf, workflowItem)
 						})
 					};
 				}
 				return new JsonDataContract
 				{
-					Data = DataContractJsonSerializerHelper.Serialize(workflowItem2)
+					Data = DataContractJsonSerializerHelper.Serialize(workflowItem)
 				};
 			}
 		}
