@@ -27,11 +27,11 @@ namespace Infrastructure.WPF.Behaviors
 			e.Handled = true;
 			// A new bubbling MouseWheel event is raised from the element itself, so its handlers
 			// never see it. Its ancestors do receive it.
-			MouseWheelEventArgs e2 = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
+			MouseWheelEventArgs bubblingEventArgs = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
 			{
 				RoutedEvent = UIElement.MouseWheelEvent
 			};
-			base.AssociatedObject.RaiseEvent(e2);
+			base.AssociatedObject.RaiseEvent(bubblingEventArgs);
 		}
 	}
 }

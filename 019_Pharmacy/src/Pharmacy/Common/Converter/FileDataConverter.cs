@@ -246,11 +246,11 @@ namespace Pharmacy.Common.Converter
                     var htmlFormatProvider = new HtmlFormatProvider();
                     return htmlFormatProvider.Import(data);
                 case EnumFileType.LeanHtml:
-                    var htmlFormatProvider2 = new HtmlFormatProvider();
+                    var leanHtmlFormatProvider = new HtmlFormatProvider();
                     // Fragments take default stylesheet font properties because they carry no
                     // document-level styles.
-                    htmlFormatProvider2.ImportSettings.UseDefaultStylesheetForFontProperties = true;
-                    return htmlFormatProvider2.Import(data);
+                    leanHtmlFormatProvider.ImportSettings.UseDefaultStylesheetForFontProperties = true;
+                    return leanHtmlFormatProvider.Import(data);
                 case EnumFileType.Rtf:
                     var rtfFormatProvider = new RtfFormatProvider();
                     return rtfFormatProvider.Import(data);
