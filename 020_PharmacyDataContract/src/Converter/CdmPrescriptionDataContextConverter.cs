@@ -32,10 +32,10 @@ namespace Pharmacy.DataContract.Converter
                 : null;
             destination.PrescriptionServiceSpecific.AdministrationRouteName = adm != null ? adm.Text.GetCurrentString(currentCulture) : string.Empty;
 
-            ListItemDataContract adm2 = source.OriginalAdministrationRoutes != null
+            ListItemDataContract originalAdministrationRoute = source.OriginalAdministrationRoutes != null
                 ? source.OriginalAdministrationRoutes.FirstOrDefault(admRoute => admRoute.UniqueId == destination.PrescriptionSpecific.OriginalAdministrationRouteUniqueId)
                 : null;
-            destination.PrescriptionSpecific.OriginalAdministrationRouteName = adm2 != null ? adm2.Text.GetCurrentString(currentCulture) : string.Empty;
+            destination.PrescriptionSpecific.OriginalAdministrationRouteName = originalAdministrationRoute != null ? originalAdministrationRoute.Text.GetCurrentString(currentCulture) : string.Empty;
 
             // Unlike the route names, the supplier name is only ever set and never cleared: a
             // missing supplier id, list or match keeps the previous name.
@@ -220,21 +220,21 @@ namespace Pharmacy.DataContract.Converter
                     // Ingredients with no matching product in the source keep whatever supplier,
                     // pack and status values they already had.
                     PrescriptionCompoundCompositionDataContract product = composition;
-                    CdmPrescriptionProductDataContextDataContract prod2 =
+                    CdmPrescriptionProductDataContextDataContract ingredientProduct =
                         source.Products.FirstOrDefault(i => i.PackUniqueId == product.ProductPackUniqueId);
-                    if (prod2 != null)
+                    if (ingredientProduct != null)
                     {
-                        composition.SupplierName = prod2.SupplierName != null ? prod2.SupplierName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.MedicationPackSize = prod2.PackFullDescription;
-                        composition.IsProductGenericImageVisible = prod2.IsProductGenericExists;
-                        composition.GenericCode = prod2.GenericCode;
-                        composition.OralSolid = prod2.OralSolid;
-                        composition.MedicationManuf = prod2.ManufacturerName != null ? prod2.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.ProductCategories = prod2.ProductCategories;
-                        composition.RedirectionPackUniqueId = prod2.RedirectionPackUniqueId;
-                        composition.PackDeactivationReason = prod2.PackDeactivationReason;
-                        composition.IsPackActive = prod2.IsPackActive;
-                        composition.IsRedirectPack = prod2.IsRedirectPack;
+                        composition.SupplierName = ingredientProduct.SupplierName != null ? ingredientProduct.SupplierName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.MedicationPackSize = ingredientProduct.PackFullDescription;
+                        composition.IsProductGenericImageVisible = ingredientProduct.IsProductGenericExists;
+                        composition.GenericCode = ingredientProduct.GenericCode;
+                        composition.OralSolid = ingredientProduct.OralSolid;
+                        composition.MedicationManuf = ingredientProduct.ManufacturerName != null ? ingredientProduct.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.ProductCategories = ingredientProduct.ProductCategories;
+                        composition.RedirectionPackUniqueId = ingredientProduct.RedirectionPackUniqueId;
+                        composition.PackDeactivationReason = ingredientProduct.PackDeactivationReason;
+                        composition.IsPackActive = ingredientProduct.IsPackActive;
+                        composition.IsRedirectPack = ingredientProduct.IsRedirectPack;
                     }
                 }
             }
@@ -250,21 +250,21 @@ namespace Pharmacy.DataContract.Converter
                 foreach (PrescriptionCompoundCompositionDataContract composition in destination.OriginalCommon.Compound.Composition)
                 {
                     PrescriptionCompoundCompositionDataContract product = composition;
-                    CdmPrescriptionProductDataContextDataContract prod2 =
+                    CdmPrescriptionProductDataContextDataContract ingredientProduct =
                         source.Products.FirstOrDefault(i => i.PackUniqueId == product.ProductPackUniqueId);
-                    if (prod2 != null)
+                    if (ingredientProduct != null)
                     {
-                        composition.SupplierName = prod2.SupplierName != null ? prod2.SupplierName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.MedicationPackSize = prod2.PackFullDescription;
-                        composition.IsProductGenericImageVisible = prod2.IsProductGenericExists;
-                        composition.GenericCode = prod2.GenericCode;
-                        composition.OralSolid = prod2.OralSolid;
-                        composition.MedicationManuf = prod2.ManufacturerName != null ? prod2.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.ProductCategories = prod2.ProductCategories;
-                        composition.RedirectionPackUniqueId = prod2.RedirectionPackUniqueId;
-                        composition.PackDeactivationReason = prod2.PackDeactivationReason;
-                        composition.IsPackActive = prod2.IsPackActive;
-                        composition.IsRedirectPack = prod2.IsRedirectPack;
+                        composition.SupplierName = ingredientProduct.SupplierName != null ? ingredientProduct.SupplierName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.MedicationPackSize = ingredientProduct.PackFullDescription;
+                        composition.IsProductGenericImageVisible = ingredientProduct.IsProductGenericExists;
+                        composition.GenericCode = ingredientProduct.GenericCode;
+                        composition.OralSolid = ingredientProduct.OralSolid;
+                        composition.MedicationManuf = ingredientProduct.ManufacturerName != null ? ingredientProduct.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.ProductCategories = ingredientProduct.ProductCategories;
+                        composition.RedirectionPackUniqueId = ingredientProduct.RedirectionPackUniqueId;
+                        composition.PackDeactivationReason = ingredientProduct.PackDeactivationReason;
+                        composition.IsPackActive = ingredientProduct.IsPackActive;
+                        composition.IsRedirectPack = ingredientProduct.IsRedirectPack;
                     }
                 }
             }
@@ -387,21 +387,21 @@ namespace Pharmacy.DataContract.Converter
                 {
                     PrescriptionCompoundCompositionDataContract product =
                         composition;
-                    CdmPrescriptionProductDataContextDataContract prod2 =
+                    CdmPrescriptionProductDataContextDataContract ingredientProduct =
                         source.Products.FirstOrDefault(i => i.PackUniqueId == product.ProductPackUniqueId);
-                    if (prod2 != null)
+                    if (ingredientProduct != null)
                     {
-                        composition.SupplierName = prod2.SupplierName != null ? prod2.SupplierName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.MedicationPackSize = prod2.PackFullDescription;
-                        composition.IsProductGenericImageVisible = prod2.IsProductGenericExists;
-                        composition.GenericCode = prod2.GenericCode;
-                        composition.OralSolid = prod2.OralSolid;
-                        composition.MedicationManuf = prod2.ManufacturerName != null ? prod2.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
-                        composition.ProductCategories = prod2.ProductCategories;
-                        composition.RedirectionPackUniqueId = prod2.RedirectionPackUniqueId;
-                        composition.PackDeactivationReason = prod2.PackDeactivationReason;
-                        composition.IsPackActive = prod2.IsPackActive;
-                        composition.IsRedirectPack = prod2.IsRedirectPack;
+                        composition.SupplierName = ingredientProduct.SupplierName != null ? ingredientProduct.SupplierName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.MedicationPackSize = ingredientProduct.PackFullDescription;
+                        composition.IsProductGenericImageVisible = ingredientProduct.IsProductGenericExists;
+                        composition.GenericCode = ingredientProduct.GenericCode;
+                        composition.OralSolid = ingredientProduct.OralSolid;
+                        composition.MedicationManuf = ingredientProduct.ManufacturerName != null ? ingredientProduct.ManufacturerName.GetCurrentString(currentCulture) : string.Empty;
+                        composition.ProductCategories = ingredientProduct.ProductCategories;
+                        composition.RedirectionPackUniqueId = ingredientProduct.RedirectionPackUniqueId;
+                        composition.PackDeactivationReason = ingredientProduct.PackDeactivationReason;
+                        composition.IsPackActive = ingredientProduct.IsPackActive;
+                        composition.IsRedirectPack = ingredientProduct.IsRedirectPack;
                     }
                 }
             }

@@ -547,10 +547,10 @@ namespace Pharmacy.DataContract.Patient
         {
             if (patientDataContract != null && patientDataContract.HasPhnCollection())
             {
-                var phn1 = patientDataContract.PhnCollection.FirstOrDefault();
-                if (phn1 != null)
+                var firstPhn = patientDataContract.PhnCollection.FirstOrDefault();
+                if (firstPhn != null)
                 {
-                    return phn1.Phn;
+                    return firstPhn.Phn;
                 }
             }
 

@@ -79,8 +79,8 @@ namespace Pharmacy.DataContract.Prescription
 
             // If no issued total is known, the full starting amount remains. A transferred-in
             // quantity takes precedence over prescribed × (refills + 1).
-            var quantityTotalIssued1 = prescriptionService.QuantityTotalIssuedNullable(isInTransferOutPrescriptionWorkflow);
-            if (quantityTotalIssued1 == null)
+            var totalIssuedQuantity = prescriptionService.QuantityTotalIssuedNullable(isInTransferOutPrescriptionWorkflow);
+            if (totalIssuedQuantity == null)
                 return prescriptionTransferredIn ?? prescriptionService.QtyTotalPrescribed();
             else
             {

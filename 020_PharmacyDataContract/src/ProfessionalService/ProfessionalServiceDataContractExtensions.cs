@@ -1596,10 +1596,10 @@ namespace Pharmacy.DataContract.ProfessionalService
             if (string.IsNullOrWhiteSpace(returnValue))
             {
                 returnValue = professionalService.TypeToClaim().GetLocalizedText(ci);
-                var serviceSubType2 = professionalService.SubtypeToClaim().GetLocalizedText(ci);
-                if (returnValue != serviceSubType2)
+                var serviceSubType = professionalService.SubtypeToClaim().GetLocalizedText(ci);
+                if (returnValue != serviceSubType)
                 {
-                    returnValue = $"{returnValue} - {serviceSubType2}";
+                    returnValue = $"{returnValue} - {serviceSubType}";
                 }
             }
 
