@@ -3,7 +3,6 @@ namespace Pharmacy.DispenserAgent
     using Unity;
     using Unity.Resolution;
     using Pharmacy.DataContract.Dispenser;
-    using Pharmacy.DataContract.Group;
     using Pharmacy.DataContract.Patient;
     using Pharmacy.DataContract.Printing.Data;
     using Pharmacy.DataContract.Prescription;
@@ -642,7 +641,7 @@ namespace Pharmacy.DispenserAgent
                     // The printable copy is built in the patient's language, with the secondary
                     // language passed along, and in the workstation's local time zone.
                     var culture = patient.GetCulture();
-                    var printablePrescriptionService = new PrintablePrescriptionServiceDataContract(prescriptionService, (HoaCalendarDefinitionDataContract)null, false, (GroupDataContract)null, culture, TimeZoneInfo.Local);
+                    var printablePrescriptionService = new PrintablePrescriptionServiceDataContract(prescriptionService, null, false, null, culture, TimeZoneInfo.Local);
 
                     // send to device
                     var dispenser = Dispensers[device.UniqueId];

@@ -5,7 +5,6 @@ using Pharmacy.DataContract.Ressource.Patient;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Globalization;
 using System.Runtime.Serialization;
 using System.Threading;
 
@@ -80,7 +79,7 @@ namespace Pharmacy.DataContract.Patient
                     "{0} - {1} - {2}",
                      DateTimeFormatter.GetLocalizedDate(CreationDate, Thread.CurrentThread.CurrentUICulture, TimeZoneInfo.Local),
                      CarePlan.Name,
-                     EnumHelper.GetLocalizedText(CarePlan.Status, (CultureInfo)null));
+                     EnumHelper.GetLocalizedText(CarePlan.Status, null));
             }
         }
 
