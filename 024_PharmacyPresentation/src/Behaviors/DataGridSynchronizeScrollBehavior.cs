@@ -70,11 +70,11 @@ namespace Pharmacy.Presentation.Behaviors
       if (dataGrid == null) return null;
       if (VisualTreeHelper.GetChildrenCount(dataGrid) == 0) return null;
 
-      var border1 = VisualTreeHelper.GetChild(dataGrid, 0);
-      if (border1 == null) return null;
-      if (VisualTreeHelper.GetChildrenCount(border1) == 0) return null;
+      var border = VisualTreeHelper.GetChild(dataGrid, 0);
+      if (border == null) return null;
+      if (VisualTreeHelper.GetChildrenCount(border) == 0) return null;
 
-      return VisualTreeHelper.GetChild(border1, 0) as ScrollViewer;
+      return VisualTreeHelper.GetChild(border, 0) as ScrollViewer;
     }
   }
 }

@@ -1036,7 +1036,7 @@ namespace Pharmacy.Presentation.Context
                                 _eventManager.Publish(new UserLoginEvent());
                             }
 
-                            var ipharmacyCdmServiceSimpleClient1 = ServiceLocator.Current.GetInstance<IPharmacyCdmServiceSimpleClient>();
+                            var cdmServiceClient = ServiceLocator.Current.GetInstance<IPharmacyCdmServiceSimpleClient>();
                             // Runs in the background with its own client instance. First throws if
                             // a hub setting is missing. An unparsable activation value leaves
                             // isActive false.
@@ -1062,7 +1062,7 @@ namespace Pharmacy.Presentation.Context
                                 var isActive = false;
                                 bool.TryParse(configurationsDataContract.First(i => i.Parameter.UniqueId == ConfigurationProperty.UsbNetworkHubActivate).Value, out isActive);
                                 SilexUsbHub.DisconnectAll(factory, hubPort, isActive);
-                            }, new TaskParameter<IPharmacyCdmServiceSimpleClient>(ipharmacyCdmServiceSimpleClient1));
+                            }, new TaskParameter<IPharmacyCdmServiceSimpleClient>(cdmServiceClient));
                             break;
                         }
                     }

@@ -25,7 +25,7 @@ namespace Pharmacy.Presentation.Controller
         {
             new QueueableAction(() => // Empty action just run the finalizeTask
             {
-            }, (ISecurityContextInstance) null) {RunOnUI = false}
+            }, null) {RunOnUI = false}
         };
         private readonly object _lock = new object();
         private readonly bool _useLastAction;
@@ -379,9 +379,9 @@ namespace Pharmacy.Presentation.Controller
             QueueableAction<TParam> genericAction = (QueueableAction<TParam>) action;
             return genericTask.ContinueWith(t =>
             {
-                Action<TParam> genericAction2;
-                genericAction.GetAction(out genericAction2);
-                genericAction2.Invoke(t.Result);
+                Action<TParam> actionToRun;
+                genericAction.GetAction(out actionToRun);
+                actionToRun.Invoke(t.Result);
             }, token, TaskContinuationOptions.OnlyOnRanToCompletion,
                 genericAction.RunOnUI ? UiScheduler : TaskScheduler.Default);
         }
@@ -394,9 +394,9 @@ namespace Pharmacy.Presentation.Controller
             QueueableAction<TParam, TResult> genericAction = (QueueableAction<TParam, TResult>) action;
             return genericTask.ContinueWith(t =>
             {
-                Func<TParam, TResult> genericAction2;
-                genericAction.GetAction(out genericAction2);
-                return genericAction2.Invoke(t.Result);
+                Func<TParam, TResult> functionToRun;
+                genericAction.GetAction(out functionToRun);
+                return functionToRun.Invoke(t.Result);
             }, token, TaskContinuationOptions.OnlyOnRanToCompletion,
                 genericAction.RunOnUI ? UiScheduler : TaskScheduler.Default);
         }

@@ -48,8 +48,8 @@ namespace Pharmacy.Presentation.Helpers
                 // Enter inside calendars, combo box items and an open tokenized autocomplete popup
                 // belongs to those controls.
                 var actualOriginalSource = e.OriginalSource as CalendarDayButton;
-                var op2 = e.OriginalSource as CalendarButton;
-                if (actualOriginalSource != null || op2 != null)
+                var calendarButton = e.OriginalSource as CalendarButton;
+                if (actualOriginalSource != null || calendarButton != null)
                 {
                     return false;
                 }

@@ -50,12 +50,12 @@ namespace Pharmacy.Presentation.Helpers
                 {
 
                     var patientServiceProxy = viewModelFactory.ViewModelContainer.Resolve<Infrastructure.Proxy.IPatientServiceSimpleClient>();
-                    var request2 = new CreateWorkOrderWithRxDataEntryTaskItemsRequestDataContract
+                    var createWorkOrderRequest = new CreateWorkOrderWithRxDataEntryTaskItemsRequestDataContract
                     {
                         WorkOrder = workOrder
                     };
 
-                    workOrder = patientServiceProxy.CreateWorkOrderWithRxDataEntryTaskItems(request2);
+                    workOrder = patientServiceProxy.CreateWorkOrderWithRxDataEntryTaskItems(createWorkOrderRequest);
                     responseCallback(new SmartPopupResponse<WorkOrderDataContract>(workOrder));
 
                     return;

@@ -123,17 +123,17 @@ namespace Pharmacy.Presentation.Model
             all = all.OrderBy(d => d.Name).ToList();
             // Matching is a case-insensitive substring test on the name, so "ami" matches
             // "Amiodarone"; a null name here would throw.
-            var all2 = all.OrderBy(d => d.Name).ToList().Where(a => displayAll || a.Name.ToLower().Contains(readAllDispensingOptionResult.Param.Filter.ToLower())).ToList();
+            var matches = all.OrderBy(d => d.Name).ToList().Where(a => displayAll || a.Name.ToLower().Contains(readAllDispensingOptionResult.Param.Filter.ToLower())).ToList();
 
             // With no match the callback still gets the echo row alone, or an empty list when
             // listing all.
-            if (all2.Count >= 1)
+            if (matches.Count >= 1)
             {
                 // If the first sorted match equals the typed text, ignoring accents, case and
                 // surrounding spaces, the echo row is dropped so the same option is not shown
                 // twice. Only the first match is compared.
-                if (all2[0].Name.RemoveAccents().Trim().Equals(readAllDispensingOptionResult.Param.Filter.RemoveAccents().Trim(), StringComparison.InvariantCultureIgnoreCase)) results.RemoveAt(0);
-                results.AddRange(all2);
+                if (matches[0].Name.RemoveAccents().Trim().Equals(readAllDispensingOptionResult.Param.Filter.RemoveAccents().Trim(), StringComparison.InvariantCultureIgnoreCase)) results.RemoveAt(0);
+                results.AddRange(matches);
             }
 
             readAllDispensingOptionResult.Param.Callback(results);

@@ -125,14 +125,14 @@ namespace Pharmacy.Presentation.ViewModel
             // running it again.
             HeaderName = Pharmacy.Presentation.ViewModel.Resources.SpecialConsiderationSearchViewModel.SpecialConsiderationDescription_Header;
 
-            FrameworkElementFactory factory0 = new FrameworkElementFactory(typeof(TextBlock));
+            FrameworkElementFactory categoryFactory = new FrameworkElementFactory(typeof(TextBlock));
             // The property name is taken from a lambda so renaming the property also updates the
             // binding path.
-            Binding binding0 = new Binding(String.Format("{0}", PropertySupport.ExtractPropertyName(() => new CategoryThirdPartyDisplayDataContract().CategoryDescriptionDisplay)));
-            factory0.SetValue(TextBlock.TextProperty, binding0);
-            factory0.SetValue(TextBlock.TextWrappingProperty, TextWrapping.Wrap);
+            Binding categoryBinding = new Binding(String.Format("{0}", PropertySupport.ExtractPropertyName(() => new CategoryThirdPartyDisplayDataContract().CategoryDescriptionDisplay)));
+            categoryFactory.SetValue(TextBlock.TextProperty, categoryBinding);
+            categoryFactory.SetValue(TextBlock.TextWrappingProperty, TextWrapping.Wrap);
             // A NaN height lets wrapped text grow the row height.
-            factory0.SetValue(TextBlock.HeightProperty, Double.NaN);
+            categoryFactory.SetValue(TextBlock.HeightProperty, Double.NaN);
 
             FrameworkElementFactory factory = new FrameworkElementFactory(typeof(TextBlock));
             // Path CategoryThirdParty.SpecialConsideration.Description.Current, the description in
@@ -158,7 +158,7 @@ namespace Pharmacy.Presentation.ViewModel
                     Width = new DataGridLength(1D, DataGridLengthUnitType.Star),
                     CellTemplate = new DataTemplate
                     {
-                        VisualTree = factory0
+                        VisualTree = categoryFactory
                     }
                 },
                 new DataGridTemplateColumn()

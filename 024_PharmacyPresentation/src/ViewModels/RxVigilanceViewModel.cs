@@ -727,7 +727,7 @@ namespace Pharmacy.Presentation.ViewModels
                                         // A second check confirms that the print or schedule
                                         // controls exist. The schedule container counts only when
                                         // it has an inline style and a print element is present.
-                                        string result2 = @"var divElement = document.getElementById('defaultCheck2');
+                                        string printControlsScript = @"var divElement = document.getElementById('defaultCheck2');
                                                         var result = '';
                                                         if (divElement)
                                                         {
@@ -762,12 +762,12 @@ namespace Pharmacy.Presentation.ViewModels
 
                                                         result;
                                                         ";
-                                        result2 = result2.Replace(Environment.NewLine, string.Empty);
-                                        monographLoadedResult = e.EoWebBrowser.EvalScript(result2);
+                                        printControlsScript = printControlsScript.Replace(Environment.NewLine, string.Empty);
+                                        monographLoadedResult = e.EoWebBrowser.EvalScript(printControlsScript);
                                         if (monographLoadedResult != null)
                                         {
-                                            var res2 = monographLoadedResult as string;
-                                            if (res2 != null && !string.IsNullOrWhiteSpace(res2))
+                                            var printControlsResult = monographLoadedResult as string;
+                                            if (printControlsResult != null && !string.IsNullOrWhiteSpace(printControlsResult))
                                             {
                                                 monographLoaded = true;
                                             }

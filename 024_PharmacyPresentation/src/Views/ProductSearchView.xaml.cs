@@ -60,16 +60,16 @@ namespace Pharmacy.Presentation.Views
         }
         private void Subscribe(object oldVM, object newVM)
         {
-            var oldV1 = oldVM as ProductSearchBaseViewModel;
-            if (oldV1 != null)
+            var oldSearchViewModel = oldVM as ProductSearchBaseViewModel;
+            if (oldSearchViewModel != null)
             {
-                oldV1.SearchResultChosenEvent -= OnSearchResultChosen;
+                oldSearchViewModel.SearchResultChosenEvent -= OnSearchResultChosen;
             }
 
-            var vmNewV1 = newVM as ProductSearchBaseViewModel;
-            if (vmNewV1 != null)
+            var newSearchViewModel = newVM as ProductSearchBaseViewModel;
+            if (newSearchViewModel != null)
             {
-                vmNewV1.SearchResultChosenEvent += OnSearchResultChosen;
+                newSearchViewModel.SearchResultChosenEvent += OnSearchResultChosen;
             }
         }
 
