@@ -504,7 +504,7 @@ namespace Pharmacy.Presentation.ViewModel
 		{
 			get
 			{
-				return EnumViewModel<PreAuthorizedRefillStatus>.GetItems((IValueConverter)null, i => PreAuthorizedRefillStatusExtensions.PreAuthorizedRefillStatusOrder.ContainsKey(i));
+				return EnumViewModel<PreAuthorizedRefillStatus>.GetItems(null, i => PreAuthorizedRefillStatusExtensions.PreAuthorizedRefillStatusOrder.ContainsKey(i));
 			}
 		}
 

@@ -1,4 +1,3 @@
-using System.Globalization;
 using Infrastructure.DataContract.Helper;
 using Microsoft.Practices.Prism.ViewModel;
 using Pharmacy.DataContract.Patient.Enum;
@@ -19,7 +18,7 @@ namespace Pharmacy.Presentation.ViewModel
         /// <summary>
         /// A null culture is passed to GetLocalizedText instead of a specific one.
         /// </summary>
-        public string LocalizedStatus => EnumHelper<PreAuthorizedRefillStatus>.GetLocalizedText(Status, (CultureInfo)null);
+        public string LocalizedStatus => EnumHelper<PreAuthorizedRefillStatus>.GetLocalizedText(Status, null);
 
         private bool _isSelected;
 

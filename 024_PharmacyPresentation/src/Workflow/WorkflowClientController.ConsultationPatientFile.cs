@@ -562,7 +562,7 @@ namespace Pharmacy.Presentation.Workflow
 				var activeWorkflowProxy = _workflowClientManager.GetAssociatedProxy(ActiveWorkflow.WorkflowType, ActiveWorkflow);
 				if (activeWorkflowProxy != null)
 				{
-					activeWorkflowProxy.Deactivate(ActiveWorkflow, (Action<IWorkflowDataContext>)null);
+					activeWorkflowProxy.Deactivate(ActiveWorkflow, null);
 				}
 			}
 		}

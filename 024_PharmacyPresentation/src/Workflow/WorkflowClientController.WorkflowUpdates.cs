@@ -83,7 +83,7 @@ namespace Pharmacy.Presentation.Workflow
             if (IsMasterWorkflow(item))
                 return AddUpdateMasterWorkflow(item);
             MasterWorkflow value;
-            return WorkflowList.TryGetValue(item.MasterInstanceId, out value) ? value.AddOrUpdateSlave(item) : (IWorkflowDataContext) null;
+            return WorkflowList.TryGetValue(item.MasterInstanceId, out value) ? value.AddOrUpdateSlave(item) : null;
         }
 
         private IWorkflowDataContext AddUpdateMasterWorkflow(WorkflowItem item)
@@ -142,7 +142,7 @@ namespace Pharmacy.Presentation.Workflow
             if (WorkflowList.TryRemove(key, out MasterWorkflow masterWorkflow))
                 masterWorkflow.Master.RefreshState(WorkflowState.CLOSED);
             return masterWorkflow == null
-                ? (IWorkflowDataContext)null
+                ? null
                 : masterWorkflow.Master;
         }
 
