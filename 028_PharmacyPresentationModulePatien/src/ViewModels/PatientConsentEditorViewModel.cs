@@ -312,7 +312,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
             Binding.AttachedImages = images != null ? images.ToArray() : new AttachedImageDataContract[0];
             Binding.OnBehalf = !IsOnBehalfEnable
-               ? (PatientConsentOnBehalfDataContract)null
+               ? null
                : new PatientConsentOnBehalfDataContract
             {
                 FirstName = OnBehalfFirstName,

@@ -63,10 +63,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public Nullable<DateTime> ExpirationDate
         {
             // A missing end date stays null both ways instead of becoming a default date.
-            get { return Binding.EndDate != null ? ((DateTime)Binding.EndDate).ToLocalTime() : (Nullable<DateTime>)null; }
+            get { return Binding.EndDate != null ? ((DateTime)Binding.EndDate).ToLocalTime() : null; }
             set
             {
-                Binding.EndDate = value != null ? ((DateTime)value).ToUniversalTime() : (Nullable<DateTime>)null;
+                Binding.EndDate = value != null ? ((DateTime)value).ToUniversalTime() : null;
                 RaisePropertyChanged(() => ExpirationDate);
             }
         }

@@ -193,7 +193,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
           return insuranceDataContract.Cards.FirstOrDefault<Infrastructure.DataContract.CDM.CardDataContract>((Func<Infrastructure.DataContract.CDM.CardDataContract, bool>) (c => c.UniqueId.Equals(patientCard.Card.UniqueId)));
         }
       }
-      return (Infrastructure.DataContract.CDM.CardDataContract) null;
+      return null;
     }
 
     private bool GetIsRamqCard(Infrastructure.DataContract.DataContractBase card)
@@ -414,7 +414,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
       if (((GridViewModelNoEditor<IPatientDetailCoverageGridViewItemModel, Pharmacy.DataContract.Patient.PatientCardDataContract>) this).CurrentItem == null)
         return;
       DeleteItem(((GridViewModelNoEditor<IPatientDetailCoverageGridViewItemModel, Pharmacy.DataContract.Patient.PatientCardDataContract>) this).CurrentItem);
-      ((GridViewModelNoEditor<IPatientDetailCoverageGridViewItemModel, Pharmacy.DataContract.Patient.PatientCardDataContract>) this).CurrentItem = (IPatientDetailCoverageGridViewItemModel) null;
+      ((GridViewModelNoEditor<IPatientDetailCoverageGridViewItemModel, Pharmacy.DataContract.Patient.PatientCardDataContract>) this).CurrentItem = null;
       IsShowDetailCoverage = false;
       RefreshPatientHeader();
     }

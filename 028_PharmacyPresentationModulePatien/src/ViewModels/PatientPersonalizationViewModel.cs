@@ -369,7 +369,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             {
                 dataContract.AddOrUpdatePersonalizationCollection(PatientPersonalizationCategory.MarChart,
                PatientPersonalizationType.MarChartPrintingPreferenceUniqueId,
-               (String)null);
+               null);
             }
             else
             {

@@ -487,9 +487,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         /// </summary>
         private void Close()
         {
-            // Closing with a null counselling sheet response; the typed cast picks the Close
-            // overload.
-            ModalWindow?.Close(true, (DisplayCounsellingSheetResponseDataContract)null);
+            // Closing with a null counselling sheet response.
+            ModalWindow?.Close(true, null);
         }
 
         /// <summary>
