@@ -210,13 +210,13 @@ namespace Pharmacy.Presentation.Module.Prescription.Controllers
 
             ParallelAction<RxListLoadParameters, RxListLoadParameters> prescriptionListAction = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(initialPrescriptionList, SecurityContext.Current) { RunOnUI = true };
             ParallelAction<RxListLoadParameters, RxListLoadParameters> completedListAction = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(finalLoadListCallback, SecurityContext.Current) { RunOnUI = true };
-            ParallelAction<RxListLoadParameters, RxListLoadParameters> action2 = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(sync, SecurityContext.Current, completedListAction) { RunOnUI = false };
-            ParallelAction<RxListLoadParameters, RxListLoadParameters> action1 = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(asyncPrescriptionList, SecurityContext.Current, action2) { RunOnUI = false };
+            ParallelAction<RxListLoadParameters, RxListLoadParameters> syncWaitAction = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(sync, SecurityContext.Current, completedListAction) { RunOnUI = false };
+            ParallelAction<RxListLoadParameters, RxListLoadParameters> nextRxListAction = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(asyncPrescriptionList, SecurityContext.Current, syncWaitAction) { RunOnUI = false };
             // Chain built here: LoadInitialRxList runs off the UI thread with parameter. Its
             // result goes both to the UI initial callback and to LoadNextRxList in the background.
             // LoadNextRxList then passes through the sync wait before the final callback runs on
             // the UI thread.
-            ParallelAction<RxListLoadParameters, RxListLoadParameters> first = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(LoadInitialRxList, SecurityContext.Current, prescriptionListAction, action1) { Param = parameter, RunOnUI = false };
+            ParallelAction<RxListLoadParameters, RxListLoadParameters> first = new ParallelAction<RxListLoadParameters, RxListLoadParameters>(LoadInitialRxList, SecurityContext.Current, prescriptionListAction, nextRxListAction) { Param = parameter, RunOnUI = false };
 
             ParallelController.Enqueue(parameter, first);
         }

@@ -511,10 +511,10 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                         if (DisDosageInstruction.Medication.ContainerQty.HasValue)
                         {
                             float? containerQty = DisDosageInstruction.Medication.ContainerQty;
-                            ObservationUnit nullable2 = DisDosageInstruction.Medication.ContainerQtyUnit;
+                            ObservationUnit containerQtyUnit = DisDosageInstruction.Medication.ContainerQtyUnit;
                             // ToStringNoScientificNotation keeps small or large float quantities
                             // out of exponent form in the UI.
-                            return $"{FloatingPointHelper.ToStringNoScientificNotation(containerQty.Value)} {ObservationUnitConverter.GetLocalizeText(nullable2)}";
+                            return $"{FloatingPointHelper.ToStringNoScientificNotation(containerQty.Value)} {ObservationUnitConverter.GetLocalizeText(containerQtyUnit)}";
                         }
                     }
                 }

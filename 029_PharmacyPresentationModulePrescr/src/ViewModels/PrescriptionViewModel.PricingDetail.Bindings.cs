@@ -128,15 +128,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     // data context is being loaded. The side effects below are then skipped, so
                     // loading values does not recalculate price code and patient share from
                     // half-loaded fields.
-                    bool dirtyCheckDisabledContext16 = _isDetailPricingChanging ||
-                                                      _isDetailChanging ||
-                                                      _isPrescriptionDataContextChanging;
+                    bool dirtyCheckDisabled = _isDetailPricingChanging ||
+                                             _isDetailChanging ||
+                                             _isPrescriptionDataContextChanging;
 
                     _detailPricingDiscount = value;
 
                     // The recalculation runs inside the same PropertyContext, so any properties it
                     // changes are collected together with this one.
-                    if (dirtyCheckDisabledContext16 == false)
+                    if (dirtyCheckDisabled == false)
                     {
                         DetailPricingDiscountChanged();
                     }
@@ -657,13 +657,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     PropertyContext.Current.Add("DetailPricingCompoundingCharge");
                     // Same loading guard as the discount. While any of the three flags is set, the
                     // charge is stored without recalculating fees.
-                    bool dirtyCheckDisabledContext16 = _isDetailPricingChanging ||
-                                                      _isDetailChanging ||
-                                                      _isPrescriptionDataContextChanging;
+                    bool dirtyCheckDisabled = _isDetailPricingChanging ||
+                                             _isDetailChanging ||
+                                             _isPrescriptionDataContextChanging;
 
                     _detailPricingCompoundingCharge = value;
 
-                    if (dirtyCheckDisabledContext16 == false)
+                    if (dirtyCheckDisabled == false)
                     {
                         DetailPricingCompoundingChargeChanged();
                     }
@@ -739,13 +739,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     PropertyContext.Current.Add("DetailPricingCompliancePackFee");
                     // Loading guard. A null fee is stored and notified but not recalculated while
                     // loading.
-                    bool dirtyCheckDisabledContext16 = _isDetailPricingChanging ||
-                                                      _isDetailChanging ||
-                                                      _isPrescriptionDataContextChanging;
+                    bool dirtyCheckDisabled = _isDetailPricingChanging ||
+                                             _isDetailChanging ||
+                                             _isPrescriptionDataContextChanging;
 
                     _detailPricingCompliancePackFee = value;
 
-                    if (dirtyCheckDisabledContext16 == false)
+                    if (dirtyCheckDisabled == false)
                     {
                         DetailPricingCompliancePackFeeChanged();
                     }
@@ -817,13 +817,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     PropertyContext.Current.Add("DetailPricingTaxableAttribute");
                     // Loading guard. Taxes are not recalculated while the record is being
                     // populated.
-                    bool dirtyCheckDisabledContext16 = _isDetailPricingChanging ||
-                                                      _isDetailChanging ||
-                                                      _isPrescriptionDataContextChanging;
+                    bool dirtyCheckDisabled = _isDetailPricingChanging ||
+                                             _isDetailChanging ||
+                                             _isPrescriptionDataContextChanging;
 
                     _detailPricingTaxableAttribute = value;
 
-                    if (dirtyCheckDisabledContext16 == false)
+                    if (dirtyCheckDisabled == false)
                     {
                         DetailPricingTaxableAttributeChanged();
                     }
@@ -901,13 +901,13 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                     PropertyContext.Current.Add("DetailPricingClaimTransactions");
                     // Loading guard. The cash transaction is recomputed only for edits made
                     // outside a load.
-                    bool dirtyCheckDisabledContext16 = _isDetailPricingChanging ||
-                                                      _isDetailChanging ||
-                                                      _isPrescriptionDataContextChanging;
+                    bool dirtyCheckDisabled = _isDetailPricingChanging ||
+                                             _isDetailChanging ||
+                                             _isPrescriptionDataContextChanging;
 
                     _detailPricingClaimTransactions = value;
 
-                    if (dirtyCheckDisabledContext16 == false)
+                    if (dirtyCheckDisabled == false)
                     {
                         DetailPricingClaimTransactionsChanged();
                     }
