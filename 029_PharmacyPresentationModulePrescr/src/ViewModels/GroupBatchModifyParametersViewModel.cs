@@ -120,11 +120,11 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _groupBatchOperation = value;
 
                 //Act as a reset method
-                GroupBatchCompliancePackPrintingParametersViewModel.SetGroupBatchCompliancePackPrintingParametersData((PrescriptionCompliancePackParametersDataContract)null);
+                GroupBatchCompliancePackPrintingParametersViewModel.SetGroupBatchCompliancePackPrintingParametersData(null);
                 GroupBatchRefillParametersViewModel.SetGroupBatchRefillParametersData(null);
                 GroupBatchSendToDispenserParametersViewModel.SetGroupBatchSendToDispenserParametersData(null);
-                GroupBatchGenerateReportParametersViewModel.SetGroupBatchGenerateReportParametersData((DisplayBatchGenerateReportParamDataContract)null);
-                GroupBatchSendNotificationParametersViewModel.SetGroupBatchSendNotificationParametersData((DisplayBatchSendNotificationParamDataContract)null);
+                GroupBatchGenerateReportParametersViewModel.SetGroupBatchGenerateReportParametersData(null);
+                GroupBatchSendNotificationParametersViewModel.SetGroupBatchSendNotificationParametersData(null);
                 //End reset
 
                 RaisePropertyChanged(() => GroupBatchOperation);

@@ -239,7 +239,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 		{
 			_prescriber = null;
 			SelectedReason = null;
-			SetCurrentPrescriber((HealthProfessionalDataContract)null);
+			SetCurrentPrescriber(null);
 			ClearPrescriberReadOnlyFields();
 			NoteText = string.Empty;
 			RxStatusDateTime = DateTime.Now;

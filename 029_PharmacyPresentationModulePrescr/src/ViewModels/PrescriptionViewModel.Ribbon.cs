@@ -1081,7 +1081,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
 
             if (e.TransferType == TransferType.In && e.TransferInType == TransferInType.CreateNewRx)
             {
-                _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, true, false, false, (WorkflowCreatePrescriptionOptionDataContract)null,
+                _createPrescriptionWorkflowProxy.BatchCreate(CurrentMasterIdentifier, false, true, false, false, null,
                     PrescriptionAttribute.TransferIn, false, e.NumberOfRxToTransfer ?? 1, fill(new WorkflowTransferPrescriptionContextDataContract()), true);
                 return;
             }
