@@ -89,9 +89,7 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
 
         private void InitializeData()
         {
-            // The cast picks the List overload of LoadData; a plain null would be ambiguous if
-            // more overloads exist.
-            OriginalWorkOrderViewModel.LoadData((System.Collections.Generic.List<TaskItemDataContract>)null);
+            OriginalWorkOrderViewModel.LoadData(null);
 
             IsLoading = false;
         }
