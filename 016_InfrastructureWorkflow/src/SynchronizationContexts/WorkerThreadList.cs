@@ -64,15 +64,15 @@ namespace Infrastructure.Workflow.SynchronizationContexts
 
         public void Close()
         {
-            // Signalled first so the manager loop stops before workers are killed and the list is
-            // cleared.
+            // Signalled and joined first so the manager loop has stopped before workers are killed
+            // and the list is cleared.
             _closeEvent.Set();
+            _managePoolThread.Join();
             foreach (var item in _workerThreads)
             {
                 item.Kill();
             }
             _workerThreads.Clear();
-            _managePoolThread.Join();
         }
 
         #endregion
