@@ -24,7 +24,7 @@ namespace Pharmacy.Presentation
         public virtual object AddView(IUnityContainer container, string viewName)
         {
             // The view that was active before navigating is remembered so closing the browser can
-            // bring it back.
+            // bring it back. A browser that is already active keeps the view it remembered.
             object lastActivedObject = null;
             var views = _regionManager.Regions["ShellViewportRegion"].ActiveViews;
             if (views != null)
@@ -42,7 +42,8 @@ namespace Pharmacy.Presentation
             if (browserView != null)
             {
                 vmAddViewModel = (BrowserViewModel)browserView.DataContext;
-                vmAddViewModel.ObjectCaller = lastActivedObject;
+                if (lastActivedObject != browserView)
+                    vmAddViewModel.ObjectCaller = lastActivedObject;
             }
 
             return vmAddViewModel;
