@@ -166,14 +166,10 @@ namespace Pharmacy.Presentation.DIS
             };
             compareCollection.Add(cp);
 
-            cp = new PatientCompare
-            {
-                CompareOptions = CompareOptions.AddressProvince,
-                ValueLocal = patient.AddressHome?.Province,
-                ValueRemote = demographic.Address?.Province,
-                IsDifferent = DisCompareUtil.Diff(patient.AddressHome?.Province, demographic.Address?.Province)
-            };
-            compareCollection.Add(cp);
+            // The province row keeps its place here; its values are filled in below, once the
+            // remote province has been resolved.
+            PatientCompare provinceCompare = new PatientCompare { CompareOptions = CompareOptions.AddressProvince };
+            compareCollection.Add(provinceCompare);
 
             // A missing country maps to Guid.Empty. FirstOrDefault then matches only if the
             // hardcoded list holds an entry with that id.
@@ -257,6 +253,9 @@ namespace Pharmacy.Presentation.DIS
             // A remote address without a province object is flagged as deleted with the current
             // UTC time.
             disProvince.Deleted = demographic.Address != null && demographic.Address.Province != null ? (DateTime?)null : DateTime.UtcNow;
+            provinceCompare.ValueLocal = patientProvince;
+            provinceCompare.ValueRemote = disProvince;
+            provinceCompare.IsDifferent = DisCompareUtil.Diff(patientProvince, disProvince);
 
             CountryDataContract patientCountry = null;
             CountryDataContract disCountry = null;
