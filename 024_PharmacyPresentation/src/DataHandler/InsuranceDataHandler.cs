@@ -63,11 +63,10 @@ namespace Pharmacy.Presentation.DataHandler
 
         private void OnReceiveNotification(CardChanged notification)
         {
-            // The event is published before the cache is cleared. A handler that reads insurances
-            // synchronously will refill the cache from the server, and the clear that follows then
-            // discards that refill.
-            EventManager.Publish(new CardChangedEvent());
+            // The cache is cleared before the event is published, so a handler that reads
+            // insurances synchronously refills it from the server with the changed cards.
             InsuranceCache.Clear();
+            EventManager.Publish(new CardChangedEvent());
         }
 
         /// <summary>
