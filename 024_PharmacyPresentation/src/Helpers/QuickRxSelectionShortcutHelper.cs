@@ -33,24 +33,18 @@ namespace Pharmacy.Presentation.Helpers
             // The same activation flag maps to a different shortcut depending on whether
             // TorsaTro is active. Only the chosen shortcut can be hidden or unhidden by this
             // option.
-            if (config.HasFlag(QuickSelectionOptionsActivation.PrescriberAssistant))
+            if (isTorsaTroActive)
             {
-                if (isTorsaTroActive)
-                {
-                    quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberAssistant, QuickRxSelectionShortcut.PrescriberAssistantSelection));
-                }
-                else
-                {
-                    quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberAssistant, QuickRxSelectionShortcut.LegalInformationSelection));
-                }
+                quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberAssistant, QuickRxSelectionShortcut.PrescriberAssistantSelection));
+            }
+            else
+            {
+                quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberAssistant, QuickRxSelectionShortcut.LegalInformationSelection));
             }
 
-            // The clinic shortcut is added to the list only when its flag is set, so the hiding
-            // loop below never sees it as a disabled option.
-            if (config.HasFlag(QuickSelectionOptionsActivation.PrescriberClinic))
-            {
-                quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberClinic, QuickRxSelectionShortcut.ClinicSelection));
-            }
+            // The clinic shortcut is always listed, so the hiding loop below hides it when its
+            // flag is not set.
+            quickSelectionOptions.Add(new KeyValuePair<QuickSelectionOptionsActivation, QuickRxSelectionShortcut>(QuickSelectionOptionsActivation.PrescriberClinic, QuickRxSelectionShortcut.ClinicSelection));
 
             return GetQuickRxSelectionShortcuts(config, quickSelectionOptions);
         }
