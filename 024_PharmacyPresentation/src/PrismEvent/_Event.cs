@@ -370,6 +370,7 @@ namespace Pharmacy.Presentation.PrismEvent
     using Microsoft.Practices.Prism.Events;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Infrastructure.WPF.PrismEvent;
 
     /// <summary>
@@ -381,7 +382,8 @@ namespace Pharmacy.Presentation.PrismEvent
         private readonly IEventAggregator _eventAggregator;
         private readonly object _subscriptionTokensLock = new object();
         /// <summary>
-        /// Token lists per key identifier; the lock only guards adding new keys to the dictionary.
+        /// Token lists per key identifier; the lock covers the whole of adding a token, so a new key
+        /// is added once.
         /// </summary>
         private readonly Dictionary<Guid, ConcurrentList<SubscriptionToken>> _subscriptionTokens = new Dictionary<Guid, ConcurrentList<SubscriptionToken>>();
 
@@ -463,7 +465,9 @@ namespace Pharmacy.Presentation.PrismEvent
                 return;
             }
 
-            foreach (var subscriptionToken in _subscriptionTokens[keyIdentifier])
+            // A copy is walked, since the list's enumeration holds its read lock and removing from
+            // it during the walk would need its write lock.
+            foreach (var subscriptionToken in _subscriptionTokens[keyIdentifier].ToArray())
             {
                 // Skips tokens belonging to other event types under the same key.
                 if (_eventAggregator.GetEvent<TEventType>().Contains(subscriptionToken))
@@ -476,20 +480,21 @@ namespace Pharmacy.Presentation.PrismEvent
         }
 
         /// <summary>
-        /// Appends to an existing list, or creates one with the token and adds it under the lock.
+        /// Appends to an existing list, or creates one with the token; the check and the add run
+        /// under the lock, so two subscriptions with the same new key share one list.
         /// </summary>
         private void AddSubscriptionToken(Guid keyIdentifer, SubscriptionToken token)
         {
-            if (_subscriptionTokens.ContainsKey(keyIdentifer))
+            lock (_subscriptionTokensLock)
             {
-                _subscriptionTokens[keyIdentifer].Add(token);
-            }
-            else
-            {
-                var subscriptionTokens = new ConcurrentList<SubscriptionToken> { token };
-
-                lock (_subscriptionTokensLock)
+                if (_subscriptionTokens.ContainsKey(keyIdentifer))
                 {
+                    _subscriptionTokens[keyIdentifer].Add(token);
+                }
+                else
+                {
+                    var subscriptionTokens = new ConcurrentList<SubscriptionToken> { token };
+
                     _subscriptionTokens.Add(keyIdentifer, subscriptionTokens);
                 }
             }
