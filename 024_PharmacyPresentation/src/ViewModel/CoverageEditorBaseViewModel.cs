@@ -395,11 +395,15 @@ namespace Pharmacy.Presentation.ViewModel
             this.FieldCollection[CardFieldNameEnum.PlanType.ToString()] = ((int)this._selectedCurrentCardPlanType)
                 .ToString();
 
-            // A cleared amount leaves any earlier PlanValue entry in place. It is not removed.
+            // A cleared amount removes any earlier PlanValue entry, so no stale amount is saved.
             if (this._planTypeValue.HasValue)
             {
                 this.FieldCollection[CardFieldNameEnum.PlanTypeValue.ToString()] = this._planTypeValue.Value
                     .ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                this.FieldCollection.Remove(CardFieldNameEnum.PlanTypeValue.ToString());
             }
 
             this.FieldCollection[CardFieldNameEnum.ClaimNextInsurer.ToString()] = this._claimNextInsurer.ToString();
