@@ -388,10 +388,9 @@ namespace Pharmacy.Presentation.ViewModel
             if (ClipBoardMitigatedIssue == null)
                 return;
 
-            // The getter returns the stored instance, so it is used as is. A second paste would
-            // add the same object again, and the copy already in the list would be changed as
-            // well.
-            var update = ClipBoardMitigatedIssue;
+            // Each paste adds its own copy of the clipboard, so pasting again adds an independent
+            // row and leaves the rows already pasted unchanged.
+            var update = ClipBoardMitigatedIssue.Copy();
             // A pasted action always counts as new: it is re-stamped with the current time and
             // pharmacist, and it is kept by SyncMitigatedIssues.
             update.IsNew = true;
