@@ -135,8 +135,7 @@ namespace Pharmacy.Presentation.ViewModel
             }
             set
             {
-                // Only a real change recomputes the dates and reloads, which also stops the date
-                // setters from triggering a second reload when the value is already Custom.
+                // Only a real change recomputes the dates and reloads.
                 if (_quickDateFilterValue != value)
                 {
                     _quickDateFilterValue = value;
@@ -156,9 +155,10 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 _fromDateFilter = value;
                 RaisePropertyChanged(() => FromDateFilter);
-                // A manual date always turns the quick filter to Custom. If it was something else,
-                // this reloads once here and again on the next line.
-                QuickDateFilterValue = QuickDateFilter.Customized;
+                // A manual date always turns the quick filter to Custom. The field is set directly,
+                // as the setter would start a reload of its own besides the one on the next line.
+                _quickDateFilterValue = QuickDateFilter.Customized;
+                RaisePropertyChanged(() => QuickDateFilterValue);
                 SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
             }
         }
@@ -173,7 +173,8 @@ namespace Pharmacy.Presentation.ViewModel
             {
                 _toDateFilter = value;
                 RaisePropertyChanged(() => ToDateFilter);
-                QuickDateFilterValue = QuickDateFilter.Customized;
+                _quickDateFilterValue = QuickDateFilter.Customized;
+                RaisePropertyChanged(() => QuickDateFilterValue);
                 SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
             }
         }
