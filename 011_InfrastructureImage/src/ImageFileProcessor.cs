@@ -171,7 +171,8 @@ namespace Infrastructure.Image
         public void ProcessFile(string filepath, IImageFilePostProcess actualPostProcess, 
                                 Action<string> callback, Action<string, Exception> exceptionCallback)
         {
-            ProcessFile(filepath, actualPostProcess, DefaultImageFormat, callback, exceptionCallback);
+            // No format given: the upload keeps the format chosen from the source image.
+            ProcessFile(filepath, actualPostProcess, null, callback, exceptionCallback);
         }
 
         public void ProcessFile(string filepath, IImageFilePostProcess actualPostProcess, 
@@ -229,7 +230,7 @@ namespace Infrastructure.Image
             using (var stream = new MemoryStream(File.ReadAllBytes(filepath)))
             using (Image image = Image.FromStream(stream))
             {
-                var imgBytes = NormalizeImage(image); 
+                var imgBytes = NormalizeImage(image, format ?? ImageProcessor.GetOptimizedImageFormat(image)); 
 
                 var response = _fileUpload.UploadImage(partialFileInfo, imgBytes);
                 if (response != null)
@@ -247,19 +248,20 @@ namespace Infrastructure.Image
         /// Converts an image to a format that can be uploaded.
         /// </summary>
         /// <param name="image">The image.</param>
+        /// <param name="format">The format the image is saved in.</param>
         /// <returns></returns> 
-        private byte[] NormalizeImage(Image image)
+        private byte[] NormalizeImage(Image image, ImageFormat format)
         {            
             byte[] existingImgBytes = null;
             using (var inputMs = new MemoryStream())
             {
-                image.Save(inputMs, ImageProcessor.GetOptimizedImageFormat(image));
+                image.Save(inputMs, format);
                 existingImgBytes = inputMs.ToArray();    
             }
                         
             if (existingImgBytes.Length > ImageFileProcessor.ImageMaxByte)
             {                
-                byte[] resizedImgBytes = Resize(image);
+                byte[] resizedImgBytes = Resize(image, format);
 
                 if (resizedImgBytes.Length > ImageFileProcessor.ImageMaxByte)
                 {
@@ -305,8 +307,9 @@ namespace Infrastructure.Image
         /// Rezises the specified image.
         /// </summary>
         /// <param name="image">The image.</param>
+        /// <param name="format">The format the resized image is saved in.</param>
         /// <returns></returns>
-        private byte[] Resize(Image image)
+        private byte[] Resize(Image image, ImageFormat format)
         {
             // Initialize the size
             Size size = new Size(Math.Min(ImageFileProcessor.SizeImageMax.Width, image.Width), Math.Min(ImageFileProcessor.SizeImageMax.Height, image.Height));
@@ -333,9 +336,9 @@ namespace Infrastructure.Image
                
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    // The output format is chosen from the source image, since the new bitmap has
-                    // no source format of its own.
-                    b.Save(ms, ImageProcessor.GetOptimizedImageFormat(image));
+                    // The output format is the one asked for, or else the one chosen from the source
+                    // image, since the new bitmap has no source format of its own.
+                    b.Save(ms, format);
                     return ms.ToArray();
                 }
             }
