@@ -14,6 +14,8 @@ using System.ServiceModel.Channels;
 using System.ServiceModel;
 using System.Web;
 using System.Web.Caching;
+using Unity;
+using Unity.Injection;
 using UnityConfiguration;
 
 namespace Infrastructure.Server
@@ -42,6 +44,18 @@ namespace Infrastructure.Server
             {
                 Register<INodeCouncil, NodeCouncilMemory>();
             }
+        }
+
+        /// <summary>
+        /// Builds the security token cache channel factory through its endpoint-name constructor,
+        /// so the name that NonHttpConnectionHelper passes as a string override selects the
+        /// configured endpoint.
+        /// </summary>
+        public override void Configure(IUnityContainer container)
+        {
+            base.Configure(container);
+
+            container.RegisterType<ChannelFactory<IServerSecurityTokenCache>>(new InjectionConstructor(typeof(string)));
         }
     }
 }
