@@ -76,6 +76,21 @@ namespace Pharmacy.Common.Tests
             Assert.Null(new List<ContactInfoDataContract>().ConvertPatientContact());
         }
 
+        [Fact]
+        public void ConvertPatient_SendsTheBusinessNumberAsTheWorkPhone()
+        {
+            var patient = new PatientDataContract
+            {
+                ContactInfoCollection = new System.ComponentModel.BindingList<ContactInfoDataContract>
+                {
+                    Phone(TypePhoneContactInfo.Home, ContactTypeContactInfo.Personal, "5145550001"),
+                    Phone(TypePhoneContactInfo.Work, ContactTypeContactInfo.Personal, "5145550002")
+                }
+            };
+
+            Assert.Equal("5145550002", TorsaTroHelper.ConvertPatient(patient, null, System.TimeZoneInfo.Utc).WorkPhoneNumber);
+        }
+
         [Theory]
         [InlineData(EnumLanguage.Spanish, SoftwareLanguage.English, "Es")]
         [InlineData(EnumLanguage.German, SoftwareLanguage.French, "Fr")]

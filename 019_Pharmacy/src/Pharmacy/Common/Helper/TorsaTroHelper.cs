@@ -111,7 +111,7 @@ namespace Pharmacy.Common.Helper
 				Language = ConvertLanguage(patient.Language),
 				PatientFile = patient.Id.ToString(System.Globalization.CultureInfo.InvariantCulture).Take(20),
 				PhoneNumber = (patient.ContactInfoCollection.ConvertDefaultPhone()).Take(20),
-				WorkPhoneNumber = (patient.ContactInfoCollection.ConvertPhone(TypePhoneContactInfo.Home, ContactTypeContactInfo.Personal)).Take(20),
+				WorkPhoneNumber = (patient.ContactInfoCollection.ConvertPhone(TypePhoneContactInfo.Work, ContactTypeContactInfo.Personal)).Take(20),
 				Contacts = patient.ContactInfoCollection.ConvertPatientContact(),
 				Deceased = patient.Status != null && patient.Status.State == TypeState.Inactive,
 				Alias = string.Format("{0} {1}", patient.AlterFirstName, patient.AlterLastName).Trim().Take(25)
