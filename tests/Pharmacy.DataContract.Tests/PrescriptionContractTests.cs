@@ -67,6 +67,37 @@ namespace Pharmacy.DataContract.Tests
             Assert.Empty(back.Observations);
         }
 
+        [Fact]
+        public void PrescriptionScreen_WithoutDetail_IsStillCopiedToTheRecord()
+        {
+            // A deserialized screen model may come without its Detail section.
+            var screen = new PrescriptionDataContext { Id = 7, Detail = null };
+            var record = new PrescriptionServiceDataContract();
+
+            PrescriptionDataContextConverter.CopyTo(CultureInfo.InvariantCulture, screen, record);
+
+            Assert.Equal(7, record.PrescriptionServiceSpecific.Id);
+        }
+
+        [Fact]
+        public void DisExceptionDrugCode_ClearedInTheView_IsClearedOnTheRecord()
+        {
+            var record = new PrescriptionServiceDataContract();
+            record.PrescriptionSpecific.PrescriptionExtension = new PrescriptionExtensionDataContract
+            {
+                DisExceptionDrugCode = new DisSpecialProgramDataContract { Code = "X1" }
+            };
+            var view = new RxDisSummary();
+            RxDisDetailsConverter.CopyTo(CultureInfo.InvariantCulture, record, view);
+            Assert.Equal("X1", view.DisExceptionDrugCode);
+
+            view.DisExceptionDrugCode = null;
+            view.DisExceptionDrugCodeDescription = null;
+            RxDisDetailsConverter.CopyTo(CultureInfo.InvariantCulture, view, record);
+
+            Assert.Null(record.PrescriptionSpecific.PrescriptionExtension.DisExceptionDrugCode);
+        }
+
         /// <summary>
         /// The values the printing templates receive for a compound ingredient (its
         /// [PrintingMetaData] properties). The metadata builder itself walks CultureInfo, whose

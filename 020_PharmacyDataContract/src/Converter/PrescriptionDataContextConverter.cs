@@ -46,10 +46,10 @@ namespace Pharmacy.DataContract.Converter
         {
             destination.PrescriptionServiceSpecific.Id = source.Id;
             destination.PrescriptionServiceSpecific.UniqueId = source.UniqueId;
-            destination.PrescriptionSpecific.UniqueId = source.Detail.OriginalRx.UniqueId;
 
             if (source.Detail != null)
             {
+                destination.PrescriptionSpecific.UniqueId = source.Detail.OriginalRx.UniqueId;
                 RxDetailDataContextConverter.CopyTo(currentCulture, source.Detail, destination);
             }
 

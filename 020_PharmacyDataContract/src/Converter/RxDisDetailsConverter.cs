@@ -205,9 +205,9 @@ namespace Pharmacy.DataContract.Converter
                     source.DisPrescriberLocationPostalCode;
                 destination.PrescriptionSpecific.PrescriptionExtension.DisPrescriberLocationPhoneNumber =
                     source.DisPrescriberLocationPhoneNumber;
-                // A code object is built only for a non-empty code. A null or empty code leaves
-                // the existing code object as it was rather than clearing it, so the round trip is
-                // not symmetric.
+                // A code object is built only for a non-empty code. A null or empty code clears
+                // the existing code object, as the other direction reads a missing object as no
+                // code.
                 if (!String.IsNullOrEmpty(source.DisExceptionDrugCode))
                 {
                     destination.PrescriptionSpecific.PrescriptionExtension.DisExceptionDrugCode =
@@ -216,6 +216,10 @@ namespace Pharmacy.DataContract.Converter
                         Code = source.DisExceptionDrugCode,
                         Description = source.DisExceptionDrugCodeDescription
                     };
+                }
+                else
+                {
+                    destination.PrescriptionSpecific.PrescriptionExtension.DisExceptionDrugCode = null;
                 }
                 destination.PrescriptionSpecific.PrescriptionExtension.DisContainerTypeListItemUniqueId =
                     source.DisContainerTypeUniqueId;
