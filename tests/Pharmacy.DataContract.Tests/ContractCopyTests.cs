@@ -51,6 +51,20 @@ namespace Pharmacy.DataContract.Tests
             Assert.True(new DisMedicalConditionComparer().Compare(null, null));
         }
 
+        [Fact]
+        public void CompareNotes_WithIdentical_ReportsAMatchedNoteAsIdentical()
+        {
+            var noteId = Guid.NewGuid();
+            var localNote = new NoteDetailDataContract { UniqueId = noteId, Status = Pharmacy.DataContract.Common.TypeState.Active, Text = "Take with food" };
+            var disNote = new NoteDetailDataContract { UniqueId = noteId, Text = "Take with food" };
+
+            var difference = Assert.Single(Pharmacy.DataContract.DIS.DisCompareUtil.CompareNotes(new List<NoteDetailDataContract> { localNote }, new[] { disNote }, true, n => false));
+
+            Assert.Equal(Infrastructure.Common.Compare.DifferenceType.None, difference.Type);
+            Assert.Same(disNote, difference.DataBefore);
+            Assert.Same(localNote, difference.DataAfter);
+        }
+
         /// <summary>
         /// Copies of a dashboard task.
         /// </summary>
@@ -173,6 +187,21 @@ namespace Pharmacy.DataContract.Tests
             var clone = (VigilancePrescriptionServiceDataContract)new VigilancePrescriptionServiceDataContract { RxStatusDateTime = statusDateTime }.Clone();
 
             Assert.Equal(statusDateTime, clone.RxStatusDateTime);
+        }
+
+        /// <summary>
+        /// Copies of an administration record's print parameters, as the generic print code makes
+        /// them through the base type.
+        /// </summary>
+        [Fact]
+        public void MedicationAdministrationRecordParamClone_ThroughTheBaseType_KeepsItsOwnFields()
+        {
+            Pharmacy.DataContract.Printing.PrintingParamDataContract parameters = new Pharmacy.DataContract.Printing.PrintingMedicationAdministrationRecordParamDataContract { NumberOfDays = 7, Note = "Morning round" };
+
+            var clone = Assert.IsType<Pharmacy.DataContract.Printing.PrintingMedicationAdministrationRecordParamDataContract>(parameters.Clone());
+
+            Assert.Equal((short?)7, clone.NumberOfDays);
+            Assert.Equal("Morning round", clone.Note);
         }
     }
 }

@@ -525,11 +525,12 @@ namespace Pharmacy.DataContract.DIS
                         DataBefore = localNote
                     });
                 }
-                else if (includeIdentical && localNotes != null)
+                else if (includeIdentical && localNotes != null && (localNote != null || string.IsNullOrEmpty(disNote.DisUndoMessageId)))
                 {
+                    // Any other DIS note, unless it is an undo with no local copy, is reported as identical.
                     diff.Add(new CompareDifference<NoteDetailDataContract>
                     {
-                        Type = DifferenceType.Delete,
+                        Type = DifferenceType.None,
                         DataAfter = localNote,
                         DataBefore = disNote
                     });

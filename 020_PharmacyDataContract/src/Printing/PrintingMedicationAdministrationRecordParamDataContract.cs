@@ -124,12 +124,10 @@ namespace Pharmacy.DataContract.Printing
         #endregion
 
         /// <summary>
-        /// This hides the base Clone instead of overriding it. A call through a
-        /// PrintingParamDataContract or ICloneable reference runs the base version and returns a
-        /// plain PrintingParamDataContract, so this copy is reached only through a reference typed
-        /// as this class.
+        /// Overrides the base Clone, so a call through a PrintingParamDataContract or ICloneable
+        /// reference also returns this class with all its fields.
         /// </summary>
-        public new object Clone()
+        public override object Clone()
         {
             var result = new PrintingMedicationAdministrationRecordParamDataContract();
             // Copies the shared base fields first: ids, template type, summary patient,
