@@ -30,11 +30,11 @@ namespace Pharmacy.DataContract.Patient
         }
 
         /// <summary>
-        /// This returns the account's FirstName.
+        /// This returns the account's LastName.
         /// </summary>
         public string LastName
         {
-            get { return _userAccount.FirstName; }
+            get { return _userAccount.LastName; }
         }
 
         public string AlternateLastName
