@@ -108,6 +108,29 @@ namespace Ixbenia.Data.Tests
         }
 
         [Fact]
+        public void OutputPatient_WithoutClearanceValue_IsWrittenBackWithoutValue()
+        {
+            var patient = JsonConvert.DeserializeObject<RxvEngineAnalysisOutputProfilePatient>(@"{ ""creatinineClearance"": { ""units"": 1 } }");
+
+            var written = JObject.Parse(JsonConvert.SerializeObject(patient));
+
+            Assert.Equal(1, (int)written["creatinineClearance"]["units"]);
+            Assert.Null(written["creatinineClearance"]["value"]);
+        }
+
+        [Fact]
+        public void OutputViewerConfig_KeepsItsOutputDestinations()
+        {
+            var config = JsonConvert.DeserializeObject<RxvEngineAnalysisOutputViewerConfig>(
+                @"{ ""language"": ""fr"", ""output"": { ""destinations"": [ { ""type"": ""print"", ""isCritical"": 1 }, { ""type"": ""fax"" } ] } }");
+
+            var written = JObject.Parse(JsonConvert.SerializeObject(config));
+
+            Assert.Equal("print", (string)written.SelectToken("output.destinations[0].type"));
+            Assert.Equal("fax", (string)written.SelectToken("output.destinations[1].type"));
+        }
+
+        [Fact]
         public void EcoDocument_IsReadAndWrittenBack()
         {
             const string ecoJson = @"[ { ""metaData"": { ""version"": ""2"" },

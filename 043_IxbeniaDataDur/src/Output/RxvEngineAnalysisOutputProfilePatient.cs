@@ -129,7 +129,7 @@ namespace Ixbenia.Data.Dur.Output
         /// If both serum creatinine and weight were supplied, creatinine clearance will be evaluated with cockroft-gault equation
         /// </summary>
         [JsonProperty("value", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
-        public decimal Value { get; set; }
+        public decimal? Value { get; set; }
 
         /// <summary>
         /// Creatinine clearance units

@@ -34,10 +34,9 @@ namespace Ixbenia.Data.Dur.Output
 		public int? ShowClinicalServiceDocumentationOption { get; set; }
 		
 		/// <summary>
-		/// Typed as a single destination, not the destinations wrapper class, while the JSON name
-		/// is "output".
+		/// Typed as the destinations wrapper class, so "output" holds the "destinations" list.
 		/// </summary>
 		[JsonProperty("output", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
-		public RxvEngineAnalysisOutputViewerConfigOutputDestination Output { get; set; }
+		public RxvEngineAnalysisOutputViewerConfigOutput Output { get; set; }
 	}
 }
