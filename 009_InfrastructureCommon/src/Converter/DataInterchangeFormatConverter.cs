@@ -98,10 +98,10 @@ namespace Infrastructure.Common.Converter
             foreach (var element in node.Elements())
             {
                 // An element counts as a list when it has a type attribute equal to "list" (name
-                // and value compared case-insensitively), or when all its children share one local
-                // name. So <a><b>1</b><b>2</b></a> becomes a list, but <a><b>1</b></a> with a
-                // single child is also a list.
-                var isList = element.Attributes().Where(a => String.Equals(a.Name.LocalName, "type", StringComparison.InvariantCultureIgnoreCase)).Select(a => a.Value.ToLower()).FirstOrDefault() == "list" || element.Elements().GroupBy(n => n.Name.LocalName).Count() == 1;
+                // and value compared case-insensitively), or when it has several children that all
+                // share one local name. So <a><b>1</b><b>2</b></a> becomes a list, while
+                // <a><b>1</b></a> with a single child stays a keyed object.
+                var isList = element.Attributes().Where(a => String.Equals(a.Name.LocalName, "type", StringComparison.InvariantCultureIgnoreCase)).Select(a => a.Value.ToLower()).FirstOrDefault() == "list" || element.Elements().Count() > 1 && element.Elements().GroupBy(n => n.Name.LocalName).Count() == 1;
                 var dictionary = returnValue as IDictionary<string, object>;
                 var values = new List<object>();
 
