@@ -296,16 +296,16 @@ namespace Pharmacy.Presentation.Module.Transaction.ViewModels
             foreach (var checkedViewModel in PendingTransactions.Where(trx => trx.Checked))
             {
                 checkedTransactions.Add(checkedViewModel.Result);
-                // Items are unchecked while they are collected. The delete query below filters on
-                // Checked, so after this loop it can only pick up items that are still checked.
+                // Items are unchecked while they are collected, so the delete query below picks
+                // them out by their collected results, not by Checked.
                 checkedViewModel.Checked = false;
             }
 
             StartExecuteTransactionWorkflow(checkedTransactions);
 
-            // Selects the detail transactions of checked tree items. The Checked filter is applied
-            // twice, with the same result as once.
-            var deleteTransactions =(from transactionTreeItem in PendingTransactions from transactionDetailTreeItem in transactionTreeItem.TransactionDetailTreeItems where transactionTreeItem.Checked select new { transactionTreeItem, transactionDetailTreeItem } into a where a.transactionTreeItem.Checked select a.transactionDetailTreeItem.Transaction.ToDataContractBase()).ToList();
+            // Selects the detail transactions of the tree items collected above. The filter is
+            // applied twice, with the same result as once.
+            var deleteTransactions =(from transactionTreeItem in PendingTransactions from transactionDetailTreeItem in transactionTreeItem.TransactionDetailTreeItems where checkedTransactions.Contains(transactionTreeItem.Result) select new { transactionTreeItem, transactionDetailTreeItem } into a where checkedTransactions.Contains(a.transactionTreeItem.Result) select a.transactionDetailTreeItem.Transaction.ToDataContractBase()).ToList();
             TransactionController.DeleteTransactions(deleteTransactions);
             // Closes the manage view and asks for the list to be refreshed after the batch starts.
             Raise(new ManageTransactionEvent(this, new ManageTransactionArgument { IsOpen = false, RefreshList=true }));
