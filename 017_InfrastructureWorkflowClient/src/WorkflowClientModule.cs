@@ -16,8 +16,8 @@ namespace Infrastructure.Workflow.Client
     /// </summary>
     public WorkflowClientModule()
     {
-      // These mappings use UnityConfiguration's default lifetime, whereas the static Register
-      // method makes most of them container-controlled singletons.
+      // These mappings use UnityConfiguration's default lifetime, except the group proxies, whereas
+      // the static Register method makes most of them container-controlled singletons.
       Register<IWorkflowClientProxy, WorkflowClientProxy>();
       Register<IWorkflowClientManager, WorkflowClientManager>();
       Register<IUserContextSensitive, UserContextSensitive>();
@@ -26,10 +26,22 @@ namespace Infrastructure.Workflow.Client
       Register<Interface.Torsatro.IPatientPortalProcessRequestWorkflowProxy,Proxy.Torsatro.PatientPortalProcessRequestWorkflowProxy>();
       Register<Interface.Torsatro.IUnsubscribePatientWorkflowProxy, Proxy.Torsatro.UnsubscribePatientWorkflowProxy>();
       Register<Interface.Torsatro.ISubscribePatientWorkflowProxy, Proxy.Torsatro.SubscribePatientWorkflowProxy>();
-      Register<Interface.Group.IConsultPatientGroupWorkflowProxy, Proxy.Group.ConsultPatientGroupWorkflowProxy>();
-      Register<Interface.Group.IConsultTransactionGroupWorkflowProxy, Proxy.Group.ConsultTransactionGroupWorkflowProxy>();
+      Register<Interface.Group.IConsultPatientGroupWorkflowProxy, Proxy.Group.ConsultPatientGroupWorkflowProxy>().AsSingleton();
+      Register<Interface.Group.IConsultTransactionGroupWorkflowProxy, Proxy.Group.ConsultTransactionGroupWorkflowProxy>().AsSingleton();
       Register<Interface.Prescription.IPrintSheetWorkflowProxy,Proxy.Prescription.PrintSheetWorkflowProxy>();
       Register<Interface.Prescription.IBatchPreAuthorizedRefillsWorkflowProxy, Proxy.Prescription.BatchPreAuthorizedRefillsWorkflowProxy>();
+    }
+
+    /// <summary>
+    /// Registers the group proxies also as named IWorkflowProxyBase instances, as the static
+    /// Register method does, so that WorkflowClientManager.Initialize loads them as modules.
+    /// </summary>
+    public override void Configure(IUnityContainer container)
+    {
+      base.Configure(container);
+
+      container.RegisterInstance<IWorkflowProxyBase>(typeof(Interface.Group.IConsultPatientGroupWorkflowProxy).Name, container.Resolve<Interface.Group.IConsultPatientGroupWorkflowProxy>());
+      container.RegisterInstance<IWorkflowProxyBase>(typeof(Interface.Group.IConsultTransactionGroupWorkflowProxy).Name, container.Resolve<Interface.Group.IConsultTransactionGroupWorkflowProxy>());
     }
 
     /// <summary>
