@@ -43,11 +43,14 @@ namespace Pharmacy.Common.Tests
         }
 
         [Fact]
-        public void LoadAllValues_AKeyRepeatedInAnotherSectionThrows()
+        public void LoadAllValues_AKeyRepeatedInTheSameOrAnotherSectionKeepsTheLastValue()
         {
-            File.WriteAllLines(_path, new[] { "[One]", "Key=1", "[Two]", "Key=2" });
+            File.WriteAllLines(_path, new[] { "[One]", "Key=1", "Key=2", "[Two]", "Key=3", "Other=4" });
 
-            Assert.Throws<ArgumentException>(() => new IniFileHandler().LoadAllValues(_path));
+            var values = new IniFileHandler().LoadAllValues(_path);
+
+            Assert.Equal("3", values["Key"]);
+            Assert.Equal("4", values["Other"]);
         }
     }
 }

@@ -63,10 +63,10 @@ namespace Eltarel.Pharmacy.Common
                     {
                         // The line is split at the first '=' only, e.g. "a=b=c" gives key "a",
                         // value "b=c". Nothing is trimmed, so "k = v" gives key "k ". A key repeated
-                        // in any section makes Add throw.
+                        // in the same or another section keeps the value read last.
                         string[] values = line.Split(new char[] { Convert.ToChar("=") }, 2);
                         if (values.Length > 1)
-                            filedata.Add(values[0], values[1]);
+                            filedata[values[0]] = values[1];
                     }
                 }
             }
