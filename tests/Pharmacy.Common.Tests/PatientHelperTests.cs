@@ -77,6 +77,23 @@ namespace Pharmacy.Common.Tests
         }
 
         [Fact]
+        public void ConvertPatientContact_SendsTheGuardianAndPolicyholderPhonesNotTheirEmails()
+        {
+            var contacts = new List<ContactInfoDataContract>
+            {
+                new ContactInfoDataContract { Entry = new ContactInfoEntryDataContract { Category = CategoryContactInfo.Email, ContactType = ContactTypeContactInfo.Tutor, TypeValue = "guardian@example.com" } },
+                new ContactInfoDataContract { Entry = new ContactInfoEntryDataContract { Category = CategoryContactInfo.Email, ContactType = ContactTypeContactInfo.Policyholder, TypeValue = "holder@example.com" } },
+                Phone(TypePhoneContactInfo.Home, ContactTypeContactInfo.Tutor, "5145550004"),
+                Phone(TypePhoneContactInfo.Home, ContactTypeContactInfo.Policyholder, "5145550005")
+            };
+
+            var sent = contacts.ConvertPatientContact().ToDictionary(c => c.ContactType, c => c.Value);
+
+            Assert.Equal("5145550004", sent[eContactType.ParentOrGuardian]);
+            Assert.Equal("5145550005", sent[eContactType.PolicyholderPhone]);
+        }
+
+        [Fact]
         public void ConvertPatient_SendsTheBusinessNumberAsTheWorkPhone()
         {
             var patient = new PatientDataContract

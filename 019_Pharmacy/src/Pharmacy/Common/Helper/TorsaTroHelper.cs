@@ -370,9 +370,9 @@ namespace Pharmacy.Common.Helper
 				var contactInfo =
 				 contacts
 				.FirstOrDefault(c =>
-				c.Entry.Category == CategoryContactInfo.Phone && phoneType.HasValue && c.Entry.TypePhone == phoneType.Value && contactType.HasValue && c.Entry.ContactType == contactType.Value ||
+				c.Entry.Category == CategoryContactInfo.Phone && (phoneType.HasValue && c.Entry.TypePhone == phoneType.Value && contactType.HasValue && c.Entry.ContactType == contactType.Value ||
 				(phoneType.HasValue && !contactType.HasValue && c.Entry.TypePhone == phoneType.Value) ||
-				(!phoneType.HasValue && contactType.HasValue && c.Entry.ContactType == contactType.Value));
+				(!phoneType.HasValue && contactType.HasValue && c.Entry.ContactType == contactType.Value)));
 
 				if (contactInfo != null)
 				{
