@@ -508,10 +508,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return ObservationUnit.MillimetersOfMercury;
 
                 case ObservationType.BodyWeightMeasured:
-                    return ObservationUnit.MillimetersOfMercury;
+                    return ObservationUnit.Kilograms;
 
                 case ObservationType.BodyHeightMeasured:
-                    return ObservationUnit.MillimetersOfMercury;
+                    return ObservationUnit.Centimetres;
 
                 case ObservationType.BMI:
                     return ObservationUnit.kg_m2;
@@ -523,7 +523,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                     return ObservationUnit.mg_dL;
 
                 case ObservationType.BloodOxygenSaturation:
-                    return ObservationUnit.PerMinute;
+                    return ObservationUnit.Percent;
 
                 default:
                     return ObservationUnit.Undefined;
