@@ -407,12 +407,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         public string ResultRange
         {
-            get { return GetResultRange(); }
+            get { return Binding == null ? string.Empty : GetResultRange(); }
         }
 
         public string ResultRangeTooltip
         {
-            get { return GetResultRange("\n"); }
+            get { return Binding == null ? string.Empty : GetResultRange("\n"); }
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Binding.PrimaryValueReferenceRange == null
+                return Binding == null || Binding.PrimaryValueReferenceRange == null
                            ? (decimal?) null
                            : Binding.PrimaryValueReferenceRange.MinValue;
             }
@@ -457,7 +457,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Binding.PrimaryValueReferenceRange == null
+                return Binding == null || Binding.PrimaryValueReferenceRange == null
                            ? (decimal?) null
                            : Binding.PrimaryValueReferenceRange.MaxValue;
             }
@@ -467,7 +467,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Binding.SecondaryValueReferenceRange == null
+                return Binding == null || Binding.SecondaryValueReferenceRange == null
                            ? (decimal?) null
                            : Binding.SecondaryValueReferenceRange.MinValue;
             }
@@ -477,7 +477,7 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         {
             get
             {
-                return Binding.SecondaryValueReferenceRange == null
+                return Binding == null || Binding.SecondaryValueReferenceRange == null
                            ? (decimal?) null
                            : Binding.SecondaryValueReferenceRange.MaxValue;
             }
