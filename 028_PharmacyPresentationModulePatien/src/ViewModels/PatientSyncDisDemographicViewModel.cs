@@ -114,10 +114,10 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
                 disProfile = DisDataHandler.GetPatientProfile(CurrentPatient);
             }
             
-            // With no profile, the existing list is left as it is instead of being emptied.
-            if (disProfile == null) return;
-
+            // The list is emptied first, so with no profile no rows of an earlier patient stay.
             _differencesList.Clear();
+
+            if (disProfile == null) return;
 
             // A profile for a different patient leaves the list empty so values from another
             // person are never shown.
