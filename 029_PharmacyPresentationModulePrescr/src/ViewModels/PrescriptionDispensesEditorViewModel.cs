@@ -234,7 +234,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       get {
         // A missing quantity shows a dash instead of a number followed by a lone unit.
-        if ((Binding.Prescription.PrescriptionServiceSpecific.QtyIssued.HasValue == false)) return "-";
+        if (GetValue(() => Binding.Prescription.PrescriptionServiceSpecific.QtyIssued.HasValue == false)) return "-";
         return GetValue(()=>
         {
           decimal val = Binding.Prescription.PrescriptionServiceSpecific.QtyIssued.Value;
@@ -466,7 +466,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       get
       {
-        string routeCodeDescription = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty;
+        string routeCodeDescription = GetValue(() => Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty);
         return GetValue(() => { return routeCodeDescription; });
       }
   }
@@ -612,14 +612,14 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     #region Status
     public String DispenseStatus
     {
-      get { return FirstDispense().Status.GetLocalizedText(); }
+      get { return (FirstDispense() != null) ? FirstDispense().Status.GetLocalizedText() : null; }
     }
 
     public String PrescriptionStatus
     {
       get { 
         string prescStatus = string.Empty;
-        if (Binding.Prescription.PrescriptionSpecific != null)
+        if (Binding != null && Binding.Prescription.PrescriptionSpecific != null)
         {
           prescStatus = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DisStatusCode.GetLocalizedText();
         }
@@ -680,7 +680,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       // The history counts as present only when both the DIS-specific part and its History array
       // are non-null.
-      get { return (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null) && (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.History != null); }
+      get { return (Binding != null) && (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null) && (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.History != null); }
     }
 
     public ObservableConcurrentCollection<DisMedicationPrescriptionHistDataContract> HistoryDispense
