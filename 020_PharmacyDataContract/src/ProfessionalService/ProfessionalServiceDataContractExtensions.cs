@@ -282,9 +282,9 @@ namespace Pharmacy.DataContract.ProfessionalService
                     break;
                 case ProfessionalServiceType.RenewPrescription:
                     var totalDaysSupply = professionalService.TotalDaysSupply();
-                    // A renewal with unknown days supply or under 30 days takes S23; 30 days or
-                    // more goes on to the card and claim check.
-                    if (totalDaysSupply == null || totalDaysSupply < 30)
+                    // A renewal with unknown days supply or 30 days or less takes S23; more than
+                    // 30 days goes on to the card and claim check.
+                    if (totalDaysSupply == null || totalDaysSupply <= 30)
                     {
                         priceCode = "S23";
                         break;
