@@ -126,6 +126,20 @@ namespace Pharmacy.DataContract.Tests
         }
 
         /// <summary>
+        /// The claim transaction differences arrive with their allow-adjustment flag.
+        /// </summary>
+        [Fact]
+        public void ClaimTransactionDifferences_AreSentWithTheirAllowAdjustment()
+        {
+            var differences = new ClaimTransactionDifferenceDetailsDataContract(new[] { new ClaimTransactionDifferenceDetailDataContract { RxNumber = 12 } }) { AllowAdjustment = true };
+
+            var back = RoundTrip(differences);
+
+            Assert.True(back.AllowAdjustment);
+            Assert.Equal(12, back.Single().RxNumber);
+        }
+
+        /// <summary>
         /// The payment synchronization's request as the service sends it.
         /// </summary>
         [Fact]

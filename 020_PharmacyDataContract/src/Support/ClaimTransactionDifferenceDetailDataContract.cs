@@ -141,7 +141,7 @@ namespace Pharmacy.DataContract.Support
     /// <summary>
     /// Represents an collection of <see cref="ClaimTransactionDifferenceDetailDataContract"/>.
     /// </summary>
-    [CollectionDataContract]
+    [DataContract]
     public class ClaimTransactionDifferenceDetailsDataContract : DataContractBase, IEnumerable<ClaimTransactionDifferenceDetailDataContract>
     {
         #region Constructor
