@@ -607,7 +607,8 @@ namespace Pharmacy.Presentation.ViewModel
             }
 
             //Take all items of MasterUniqueId = Guid.Empty
-            TaskManager.StartNewWithNoContext(Clear, taskScheduler: _applicationContext.UiScheduler);
+            // The clear is awaited, so the adds below are not checked against the old rows.
+            TaskManager.StartNewWithNoContext(Clear, taskScheduler: _applicationContext.UiScheduler).Wait();
 
             foreach (var datacontext in workflowDataContexts.Where(wdc => wdc.MasterUniqueId == Guid.Empty).ToList())
             {
