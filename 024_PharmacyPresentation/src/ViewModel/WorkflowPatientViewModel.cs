@@ -327,6 +327,9 @@ namespace Pharmacy.Presentation.ViewModel
             LastName = patient.LastName;
             AlterLastName = patient.AlterLastName;
             Gender = patient.Gender;
+            // Type is assigned before Picture, so the placeholder built during the Picture
+            // assignment uses this patient's Gender and Type.
+            Type = patient.Type;
             Language = patient.Language;
             BirthDate = patient.BirthDate;
             // Only the thumbnail bytes are kept; a picture without a thumbnail is treated like no
@@ -335,10 +338,6 @@ namespace Pharmacy.Presentation.ViewModel
             // Guid.Empty marks a patient with no picture record.
             PictureUniqueId = patient.Picture != null ? patient.Picture.UniqueId : Guid.Empty; 
             LastDisUpdate = lastDisUpdate;
-            // Type is assigned after Picture, so the placeholder built during the Picture
-            // assignment uses the Type left over from the previous update, or the default value on
-            // first construction.
-            Type = patient.Type;
         }
 
         public void UpdatePatientPicture(byte[] pictureData)
