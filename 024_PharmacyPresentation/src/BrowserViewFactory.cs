@@ -57,11 +57,10 @@ namespace Pharmacy.Presentation
             var enableView = _regionManager.Regions["ShellViewportRegion"].ActiveViews;
             if (enableView != null)
             {
-                if (enableView.Any())
+                // Only a browser that is the active view is closed; with another view active
+                // there is nothing to close.
+                if (enableView.FirstOrDefault() is EoBrowserView browserView)
                 {
-                    // Assumes the first active view is the browser view; any other view type here
-                    // throws an invalid cast.
-                    var browserView = (EoBrowserView)enableView.First();
                     var closeVm = (BrowserViewModel)browserView.DataContext;
                     var lastActivedObject = closeVm.ObjectCaller;
 
