@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
 using System.Xml.Linq;
 using Infrastructure.DataContract.CDM.Enum;
 using Infrastructure.DataContract.Enum;
@@ -170,6 +172,53 @@ namespace Pharmacy.Dispensing.Tests
                 finally
                 {
                     messenger.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Disconnect and connect again at once, while the first link's listener thread waits out
+        /// its pass: that thread ends, and the new link stays open (no reconnect closes it).
+        /// </summary>
+        [Theory]
+        [InlineData("Parata")]
+        [InlineData("ScriptPro")]
+        public void ConnectAgainAfterDisconnect_TheNewLinkStaysOpen(string dispenser)
+        {
+            Action<int> connect;
+            Action disconnect;
+            if (dispenser == "Parata")
+            {
+                var parata = new ParataMessenger();
+                connect = port => parata.Connect("127.0.0.1", port);
+                disconnect = parata.Disconnect;
+            }
+            else
+            {
+                var scriptPro = new ScriptProMessenger();
+                connect = port => scriptPro.Connect("127.0.0.1", port);
+                disconnect = scriptPro.Disconnect;
+            }
+
+            using (var device = new LoopbackDevice())
+            {
+                try
+                {
+                    connect(device.Port);
+                    // Gives the listener thread time to start its first pass.
+                    Thread.Sleep(200);
+                    disconnect();
+                    connect(device.Port);
+                    using (device.Accept())
+                    using (var second = device.Accept())
+                    {
+                        // Readable means the messenger closed the link (it sends nothing here).
+                        Assert.False(second.Client.Poll(2000000, SelectMode.SelectRead));
+                    }
+                }
+                finally
+                {
+                    disconnect();
                 }
             }
         }

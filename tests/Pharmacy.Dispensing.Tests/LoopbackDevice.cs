@@ -30,6 +30,14 @@ namespace Pharmacy.Dispensing.Tests
         }
 
         /// <summary>
+        /// The next connection made to the device, as it is; the caller closes it.
+        /// </summary>
+        public TcpClient Accept()
+        {
+            return _listener.AcceptTcpClient();
+        }
+
+        /// <summary>
         /// Runs in the background; the task gives the request as received.
         /// </summary>
         public Task<string> Answer(Func<string, bool> isComplete, Func<string, string> reply)

@@ -60,6 +60,7 @@ namespace Pharmacy.Dispensing.Parata
                 // Cleared first so the listener loop ends at its next check even when there is no
                 // client to close.
                 _listening = false;
+                _stream = null;
 
                 if (_client == null)
                 {
@@ -82,8 +83,8 @@ namespace Pharmacy.Dispensing.Parata
         /// </summary>
         private void Reconnect()
         {
-            // Disconnect stops the current listener loop before Connect starts a new thread, so
-            // two listeners do not read the same stream.
+            // Disconnect clears the current stream before Connect starts a new thread, so the old
+            // listener ends at its next pass instead of reading its closed stream.
             Disconnect();
             Connect();
         }
@@ -160,6 +161,7 @@ namespace Pharmacy.Dispensing.Parata
         private string _server;
         private bool _listening;
         private TcpClient _client;
+        private NetworkStream _stream;
         private readonly object _clientLock = new object();
         private int _socketNotConnectedCount;
         /// <summary>
@@ -262,6 +264,13 @@ namespace Pharmacy.Dispensing.Parata
                     // for this batch have returned.
                     lock (_clientLock)
                     {
+                        // A listener whose connection was closed or replaced ends without
+                        // reconnecting; the current connection has its own listener.
+                        if (stream != _stream)
+                        {
+                            break;
+                        }
+
                         if (IsDisconnected())
                         {
                             restartListener = true;
@@ -523,7 +532,8 @@ namespace Pharmacy.Dispensing.Parata
                 {
                     // Set before the thread starts, so its first loop check sees true.
                     _listening = true;
-                    Listen(_client.GetStream());
+                    _stream = _client.GetStream();
+                    Listen(_stream);
                 }
                 catch
                 {

@@ -27,6 +27,7 @@ namespace Pharmacy.Dispensing.ScriptPro
         private String _server;
         private Boolean _listening;
         private TcpClient _client;
+        private NetworkStream _stream;
         private Int32 _socketNotConnectedCount;
         /// <summary>
         /// With a one-second read interval and a 1 ms poll, about 21 consecutive failed checks,
@@ -58,7 +59,8 @@ namespace Pharmacy.Dispensing.ScriptPro
                 {
                     // Set before the listener thread starts, so its first check sees true.
                     _listening = true;
-                    Listen(_client.GetStream());
+                    _stream = _client.GetStream();
+                    Listen(_stream);
                 }
                 catch
                 {
@@ -83,6 +85,7 @@ namespace Pharmacy.Dispensing.ScriptPro
             lock (_clientLock)
             {
                 _listening = false;
+                _stream = null;
                 if (_client == null)
                     return;
 
@@ -101,7 +104,8 @@ namespace Pharmacy.Dispensing.ScriptPro
         private void Listen(NetworkStream stream)
         {
             // Each connect starts a new thread bound to that connection's stream; the old thread
-            // ends when its stream is disposed or _listening turns false.
+            // ends at its next pass once its stream is no longer the current one or _listening
+            // turns false.
             Thread readWorker = new Thread(() => DoListen(stream));
             readWorker.Start();
         }
@@ -160,6 +164,11 @@ namespace Pharmacy.Dispensing.ScriptPro
                 {
                     lock (_clientLock)
                     {
+                        // A listener whose connection was closed or replaced ends without
+                        // reconnecting; the current connection has its own listener.
+                        if (stream != _stream)
+                            break;
+
                         if (IsDisconnected())
                         {
                             forcedDisconnect = true;
