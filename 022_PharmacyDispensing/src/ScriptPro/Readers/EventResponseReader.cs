@@ -20,9 +20,12 @@ namespace Pharmacy.Dispensing.ScriptPro.Readers
         {
             var root = XElement.Parse(message);
             var scriptStatus = root.Descendants(XName.Get("ScriptStatus")).Single();
+            // The fill is named by the header's Msg_ID, the id the ACK and NAK are matched by.
+            var msgId = root.Elements(XName.Get("MessageHeader")).Elements(XName.Get("Msg_ID")).FirstOrDefault();
 
             return new DispenserEventDataContract
             {              
+                RxId = msgId != null ? msgId.Value : String.Empty,
                 State = GetStatus(scriptStatus),
                 ErrorCode = ReadElement(scriptStatus, "ErrorCode")               
             };
