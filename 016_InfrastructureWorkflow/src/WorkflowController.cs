@@ -1712,6 +1712,10 @@ namespace Infrastructure.Workflow
         public void KickUser(WorkflowInstanceDataContract workflow, Guid userUniqueId)
         {
             var workflowInstance = FindWorkflow(GetMasterInstanceId(workflow)) as IMasterWorkflow;
+            if (workflowInstance == null)
+            {
+                return;
+            }
 
             if (workflowInstance.Observers != null)
             {
@@ -1734,8 +1738,8 @@ namespace Infrastructure.Workflow
                 }
             }
 
-            // Clients are told to kick the user after every release, even when the user held
-            // nothing.
+            // Clients are told to kick the user after every release on a found workflow, even when
+            // the user held nothing.
             WorkflowKickUserEvent.Raise(this, new WorkflowKickUserArgs(userUniqueId));
         }
 
