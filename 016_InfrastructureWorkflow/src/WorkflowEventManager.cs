@@ -238,11 +238,11 @@ namespace Infrastructure.Workflow
                                 ResumeBookmarkCallback(requestName, value);
                             }
                         }
-                        else
-                        {
-                            wed.EventData = value;
-                            wed.ResetEvent.Set();
-                        }
+
+                        // Signalled for bookmark requests too: a non-bookmark caller that joined
+                        // the pending bookmark request waits on this event.
+                        wed.EventData = value;
+                        wed.ResetEvent.Set();
                     }
                 }
                 finally

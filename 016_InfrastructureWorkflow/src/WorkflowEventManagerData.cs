@@ -13,15 +13,14 @@ namespace Infrastructure.Workflow
         /// Constructor
         /// </summary>
         /// <param name="useBookmark">
-        /// True if bookmark should be used instead of the manual reset event 
+        /// True if the answer should also resume the bookmark
         /// </param>
         public WorkflowEventManagerData(bool useBookmark)
         {
             UseBookmark = useBookmark;
-            // With bookmarks no event is created, so ResetEvent stays null whenever UseBookmark is
-            // true; callers must check before waiting on it.
-            if (!UseBookmark)
-                ResetEvent = new ManualResetEvent(false);
+            // The event is created with bookmarks too, since a non-bookmark caller can join a
+            // pending bookmark request and wait on it.
+            ResetEvent = new ManualResetEvent(false);
         }
 
         /// <summary>
@@ -30,7 +29,7 @@ namespace Infrastructure.Workflow
         public bool UserContextSensitive { get; set; }
 
         /// <summary>
-        /// True if bookmark should be used instead of ResetEvent
+        /// True if the answer also resumes the bookmark; ResetEvent is set either way
         /// </summary>
         public bool UseBookmark { get; private set; }
 
@@ -63,8 +62,7 @@ namespace Infrastructure.Workflow
             {
                 // Dispose when standard Dispose called
                 ResetEvent.Dispose();
-                // Cleared so later readers see null, the same as in bookmark mode, rather than a
-                // disposed handle.
+                // Cleared so later readers see null rather than a disposed handle.
                 ResetEvent = null;
             }
 

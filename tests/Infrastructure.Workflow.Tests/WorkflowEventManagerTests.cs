@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using Infrastructure.Common;
 using Infrastructure.DataContract.Workflow;
 using Infrastructure.DataContract.Workflow.Notification;
@@ -50,6 +52,25 @@ namespace Infrastructure.Workflow.Tests
             {
                 pool.Exit = true;
             }
+        }
+
+        [Fact]
+        public void CallerJoiningAPendingBookmarkRequestGetsTheAnswer()
+        {
+            object resumed = null;
+            var manager = new WorkflowEventManager((name, value) => resumed = value, () => Guid.NewGuid(), () => null, () => Guid.Empty,
+                (response, callback, name) => { }, () => null);
+            manager.RequestDataEvent.Event += (sender, args) => { };
+            var answer = new object();
+
+            Assert.Null(manager.RequestData("Request", null, useBookmark: true));
+            var waiter = Task.Run(() => manager.RequestData("Request", null));
+            Thread.Sleep(200);
+            manager.SetData("Request", answer);
+
+            Assert.True(waiter.Wait(5000));
+            Assert.Same(answer, waiter.Result);
+            Assert.Same(answer, resumed);
         }
     }
 }
