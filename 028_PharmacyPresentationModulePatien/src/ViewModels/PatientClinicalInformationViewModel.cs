@@ -239,12 +239,12 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
         public bool MinimumInformationTypedCreatinineClearance()
         {
             // The creatinine section counts as typed when it has a non-zero clearance, a non-zero
-            // serum value, or a formula with a non-empty id.
+            // serum value, or a formula with a non-empty id. Clearance and serum are read from this
+            // view model, as the contract only receives them when the binding is read.
             return CurrentBinding != null
-                && CurrentBinding.CreatinineClearance != null
-                && (CurrentBinding.CreatinineClearance.CreatinineClearance != 0
-                    || CurrentBinding.CreatinineClearance.SerumCreatinine != 0
-                    || (CurrentBinding.CreatinineClearance.Formula != null && !CurrentBinding.CreatinineClearance.Formula.UniqueId.Equals(Guid.Empty)));
+                && (_crClMlMin.GetValueOrDefault() != 0
+                    || _serumCreatinine.GetValueOrDefault() != 0
+                    || (CurrentBinding.CreatinineClearance != null && CurrentBinding.CreatinineClearance.Formula != null && !CurrentBinding.CreatinineClearance.Formula.UniqueId.Equals(Guid.Empty)));
         }
 
         private bool MinimumInformationTypedHeightWeight()
@@ -1001,6 +1001,8 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
             set
             {
                 _serumCreatinine = value;
+                // A value typed on screen is in µmol/L; a load sets the stored unit after this.
+                SerumCreatinineUnit = SerumCreatinineUnitType.McMolPerL;
                 // A new serum value triggers a recalculation. Clearing the value in serum mode
                 // empties the computed clearance instead, since in that mode the clearance is
                 // derived, not typed.
@@ -1269,14 +1271,14 @@ namespace Pharmacy.Presentation.Module.Patient.ViewModels
 
         private CreatinineClearanceDataContract RetreiveCreatinineClearance()
         {
-            // The unit is always recorded as µmol/L, and the raw backing values are stored. A
+            // The raw backing values are stored with the unit the serum value is held in. A
             // missing clearance or serum is saved as 0.
             CreatinineClearanceDataContract creatinineClearanceDataContract = new CreatinineClearanceDataContract()
                 {
                     Formula = new DataContractBase(Formula),
                     CreatinineClearance = _crClMlMin.GetValueOrDefault(),
                     SerumCreatinine = _serumCreatinine.GetValueOrDefault(),
-                    SerumCreatinineUnit = SerumCreatinineUnitType.McMolPerL,
+                    SerumCreatinineUnit = SerumCreatinineUnit,
                     CreatinineMeasureType = _creatinineMeasureType
                 };
             return creatinineClearanceDataContract;
