@@ -56,7 +56,7 @@ namespace Pharmacy.Presentation.Launcher.ViewModel
             var workstations = WorkstationsList();
             WorkstationsSource = workstations == null ? null : workstations.Select(WorkstationsSourceExtention).ToList();
 
-            if (WorkstationsSource == null)
+            if (_workstationSource == null)
             {
                 WorkstationsSource = new List<WorkStationDataContractExtention>();
             }
