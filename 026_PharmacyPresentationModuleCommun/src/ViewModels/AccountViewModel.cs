@@ -355,7 +355,7 @@ namespace Pharmacy.Presentation.Module.Communications.ViewModels
                         var messages = folder.Messages.ToList();
                         foreach (var item in getFolderMessagesResponse.MailHeaders)
                         {
-                            var receivedMessage = new MessageAbstract(item, MessageTypeSelectedFolderCallback(), IsShowingPatientMessages);
+                            var receivedMessage = new MessageAbstract(item, folder.SelectedMessageType, IsShowingPatientMessages);
                             messages.Add(receivedMessage);
                         }
 
