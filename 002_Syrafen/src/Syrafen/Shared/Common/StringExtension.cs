@@ -357,7 +357,7 @@ namespace Syrafen.Shared.Common
             var fields = type.GetFields();
             var field = fields.SelectMany(f => f.GetCustomAttributes(
                 typeof(DescriptionAttribute), false), (f, a) => new { Field = f, Att = a }).SingleOrDefault(a => ( (DescriptionAttribute)a.Att ).Description == description);
-            return (T)field?.Field.GetRawConstantValue();
+            return field == null ? default(T) : (T)field.Field.GetRawConstantValue();
         }
 
         public static bool MatchesRe(this string inStr, string re)
