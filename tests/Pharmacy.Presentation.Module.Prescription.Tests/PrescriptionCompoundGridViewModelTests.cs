@@ -4,8 +4,13 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Castle.DynamicProxy;
 using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Enum;
+using Microsoft.Practices.Prism.Commands;
 using Pharmacy.DataContract.Prescription;
+using Pharmacy.Presentation.Container;
+using Pharmacy.Presentation.Container.Interface;
 using Pharmacy.Presentation.Container.Interface.Prescription;
+using Pharmacy.Presentation.Context;
 using Pharmacy.Presentation.Helpers;
 using Pharmacy.Presentation.Module.Prescription.Controllers.Interfaces;
 using Pharmacy.Presentation.Module.Prescription.ViewModels;
@@ -42,6 +47,30 @@ namespace Pharmacy.Presentation.Module.Prescription.Tests
             Assert.Equal(2, gathered.Count);
         }
 
+        [Fact]
+        public void UntickingPreparedForAnotherEstablishmentGivesBackThePatientsThirdParties()
+        {
+            // Built as above; the insurer change also reads the active province, which an empty
+            // application context answers with None.
+            var grid = (PrescriptionCompoundGridViewModel)FormatterServices.GetUninitializedObject(typeof(PrescriptionCompoundGridViewModel));
+            GC.SuppressFinalize(grid);
+            var type = typeof(PrescriptionCompoundGridViewModel);
+            var controller = Generator.CreateInterfaceProxyWithoutTarget<IPrescriptionCompoundController>(new ClassificationInterceptor());
+            type.GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, new Lazy<IPrescriptionCompoundController>(() => controller));
+            type.GetProperty("CurrentBinding", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, new ObservableConcurrentCollection<IPrescriptionCompoundGridViewItemModel>());
+            typeof(ContainerViewModel).GetField("_viewModelFactory", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(grid, Generator.CreateInterfaceProxyWithoutTarget<IViewModelFactoryService>(new ApplicationContextInterceptor()));
+            grid.CompoundCloseCommand = new DelegateCommand(() => { });
+            var ramqUniqueId = Guid.NewGuid();
+            grid.UpdateThirdParties(new Dictionary<StandardThirdParty, Guid> { { StandardThirdParty.Ramq, ramqUniqueId } });
+            grid.IsPreparedForAnotherEstablishment = true;
+
+            grid.IsPreparedForAnotherEstablishment = false;
+
+            var thirdParties = (Dictionary<StandardThirdParty, Guid>)type.GetField("_thirdParties", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            Assert.Equal(ramqUniqueId, Assert.Single(thirdParties).Value);
+        }
+
         private static IPrescriptionCompoundGridViewItemModel Row(PrescriptionCompoundCompositionDataContract composition)
         {
             return Generator.CreateInterfaceProxyWithoutTarget<IPrescriptionCompoundGridViewItemModel>(new RowInterceptor(composition));
@@ -64,6 +93,25 @@ namespace Pharmacy.Presentation.Module.Prescription.Tests
                 if (invocation.Method.Name == "AssignDataContext")
                 {
                     invocation.SetArgumentValue(0, _composition);
+                }
+                else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                {
+                    invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The view-model factory and its application context: the factory hands out the context,
+        /// which answers every value with its default.
+        /// </summary>
+        private class ApplicationContextInterceptor : IInterceptor
+        {
+            public void Intercept(IInvocation invocation)
+            {
+                if (invocation.Method.Name == "get_" + nameof(IViewModelFactoryService.ApplicationContext))
+                {
+                    invocation.ReturnValue = Generator.CreateInterfaceProxyWithoutTarget<IApplicationContext>(this);
                 }
                 else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
                 {

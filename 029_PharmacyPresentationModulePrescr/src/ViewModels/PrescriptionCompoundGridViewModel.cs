@@ -562,19 +562,15 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 _isPreparedForAnotherEstablishment = value;
                 RaisePropertyChanged(() => IsPreparedForAnotherEstablishment);
                 // Preparing for another establishment defaults the insurer to None when none is
-                // set. Turning it off clears the insurer, transport and packaging values. The
-                // original third parties are kept while Loading, so that restoring state does not
-                // wipe them.
+                // set. Turning it off clears the insurer, transport and packaging values; the
+                // patient's original third parties are kept, so clearing the insurer gives the
+                // rows the patient's own third parties again.
                 if (_isPreparedForAnotherEstablishment && !_patientInsurerType.HasValue)
                 {
                     PatientInsurerType = Pharmacy.DataContract.Prescription.Enum.PatientInsurerType.None;
                 }
                 else if (!_isPreparedForAnotherEstablishment)
                 {
-                    if (!Loading)
-                    {
-                        _originalThirdPartiesPatient.Clear();
-                    }
                     PatientInsurerType = null;
                     EmergencyTransportation = null;
                     PackagingFee = null;
