@@ -226,7 +226,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     public DateTime? RxDate
     {
       get {  
-        return GetValue(() => Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.WrittenDate
+        return GetValue(() => (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific == null) ? null : Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.WrittenDate
           );  }
     }
 
@@ -277,7 +277,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       get { return GetValue(()=> 
       {
         var result = string.Empty;
-        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.Supervisor != null)
+        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.Supervisor != null)
         {
  result = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.Supervisor.FullName();
         }
@@ -291,7 +291,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         return GetValue(()=> 
         {
           var result = string.Empty;
-          if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null)
+          if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null)
           {
             result = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.FullName();
           }
@@ -305,7 +305,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       get { return GetValue(() => 
         {
         var result = string.Empty;
-        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalType != null ) 
+        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalType != null ) 
         { result = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalType.Description.ToString(); }
        return result; }); }
     }
@@ -315,7 +315,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       get { return GetValue(() =>
       {
         var result = string.Empty;
-        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null)
+        if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer != null)
         { result = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalType.ToString(); }
         return result;
       }); }
@@ -329,6 +329,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         {
           String licenceNumber = string.Empty;
           String licenceType = string.Empty;
+          if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific == null) { return string.Empty; }
           if (!string.IsNullOrEmpty(Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalLicense))
           { licenceNumber = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalLicense; }
 
@@ -356,7 +357,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       {
         return GetValue(() =>
         {
-          if (!string.IsNullOrEmpty(Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalLicense))
+          if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && !string.IsNullOrEmpty(Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalLicense))
           { return Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DataEnterer.ProfessionalLicense; }
           return string.Empty;
         });
@@ -442,6 +443,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
         return GetValue(() =>
         {
           String adminPeriod = string.Empty;
+          if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific == null) { return adminPeriod; }
 
           if (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationPeriodStart.HasValue)
           {
@@ -466,16 +468,16 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       get
       {
-        string routeCodeDescription = GetValue(() => Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty);
+        string routeCodeDescription = GetValue(() => Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.HasValue ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.RouteCodeDescription.Current : string.Empty);
         return GetValue(() => { return routeCodeDescription; });
       }
   }
 
     public String DosageInstruction
     {
-      // A null list shows "-". Otherwise the sites are joined with commas and no spaces, so an
-      // empty list gives an empty string.
-      get { return GetValue(()=>Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationSites == null ? "-" : String.Join(",", Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationSites.ToArray())); }
+      // A null list, or no DIS-specific part, shows "-". Otherwise the sites are joined with
+      // commas and no spaces, so an empty list gives an empty string.
+      get { return GetValue(()=>Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific == null || Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationSites == null ? "-" : String.Join(",", Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationSites.ToArray())); }
     }
 
     public String DispenseAddInstruction
@@ -496,7 +498,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
       get { 
         return GetValue(()=>
         {
-                  DisDispenseDataContract[] dispenses = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.Dispenses;
+                  DisDispenseDataContract[] dispenses = (Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null) ? Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.Dispenses : null;
                   String substitution = "";
                   if (dispenses != null)
                   {
@@ -619,7 +621,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
     {
       get { 
         string prescStatus = string.Empty;
-        if (Binding != null && Binding.Prescription.PrescriptionSpecific != null)
+        if (Binding != null && Binding.Prescription.PrescriptionSpecific != null && Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific != null)
         {
           prescStatus = Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.DisStatusCode.GetLocalizedText();
         }
