@@ -116,6 +116,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
                 // members of the base class may depend on.
                 ViewState = value ? Infrastructure.Workflow.Client.Enum.ViewState.Update : Infrastructure.Workflow.Client.Enum.ViewState.Read;
                 RaisePropertyChanged(() => IsEditionEnabled);
+                RaisePropertyChanged(() => IsAdministrationRouteVisible);
             }
         }
 
