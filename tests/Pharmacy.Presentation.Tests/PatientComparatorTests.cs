@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Castle.DynamicProxy;
 using CommonServiceLocator;
 using Infrastructure.DataContract.Address;
 using Infrastructure.DataContract.CDM;
+using Infrastructure.DataContract.Common;
 using Infrastructure.DataContract.DIS;
 using Infrastructure.DataContract.Enum;
 using Infrastructure.DataContract.Message;
@@ -82,6 +84,47 @@ namespace Pharmacy.Presentation.Tests
 
             Assert.False(province.IsDifferent);
             Assert.Same(quebec, province.ValueRemote);
+        }
+
+        private static void UseProvinceService()
+        {
+            var generator = new ProxyGenerator();
+            var service = new ProvinceService(new ProvinceDataContract { UniqueId = Guid.NewGuid() });
+            var container = new UnityContainer();
+            container.RegisterInstance(generator.CreateInterfaceProxyWithoutTarget<IPharmacyCdmService>(service));
+            container.RegisterInstance(generator.CreateInterfaceProxyWithoutTarget<IPharmacyCdmServiceSimpleClient>(service));
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(container));
+        }
+
+        [Fact]
+        public void ARemoteCountryFromTheListGivesOneCountryRow()
+        {
+            UseProvinceService();
+            var country = HardcodedCollections.Countries.First();
+            var patient = new PatientDataContract { AddressHome = new AddressDataContract { Country = country } };
+            var disProfile = new DisProfileDataContract
+            {
+                Demographic = new PatientDisSearchResultDataContract { Address = new AddressDataContract { Country = country } }
+            };
+
+            var countryRow = Assert.Single(PatientComparator.Compare(patient, disProfile, null, true), c => c.CompareOptions == CompareOptions.AddressCountry);
+
+            Assert.False(countryRow.IsDifferent);
+        }
+
+        [Fact]
+        public void ARemotePhoneWithoutItsTypeIsComparedAsAHomePhone()
+        {
+            UseProvinceService();
+            var patient = new PatientDataContract { ContactInfoCollection = new BindingList<ContactInfoDataContract>() };
+            var disProfile = new DisProfileDataContract
+            {
+                Demographic = new PatientDisSearchResultDataContract { PhoneNumbers = new[] { "5145550100" } }
+            };
+
+            var phone = Assert.Single(PatientComparator.Compare(patient, disProfile, null, true), c => c.CompareOptions == CompareOptions.ContactHomePhone);
+
+            Assert.Equal("5145550100", phone.ValueRemote);
         }
     }
 }

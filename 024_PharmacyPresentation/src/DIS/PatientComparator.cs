@@ -195,29 +195,31 @@ namespace Pharmacy.Presentation.DIS
             // Telephones
             var disTelephoneCollection = demographic.PhoneNumbers != null ? demographic.PhoneNumbers.ToList() : null;
             var disTelephoneTypeCollection = demographic.PhoneTypes != null ? demographic.PhoneTypes.ToList() : null;
-            // Phone types are read by the same index as the numbers. This assumes both lists are
-            // the same length and in matching order. A null type list with numbers present throws
-            // at the type switch.
+            // Phone types are read by the same index as the numbers, in matching order. A number
+            // without a type (null or shorter type list) matches no local entry and is shown as a
+            // home phone row.
             if (disTelephoneCollection != null && disTelephoneCollection.Count > 0)
             {
                 for (int i = 0; i < disTelephoneCollection.Count; i++)
                 {
+                    TypePhoneContactInfo? disTelephoneType = disTelephoneTypeCollection != null && i < disTelephoneTypeCollection.Count ? disTelephoneTypeCollection[i] : (TypePhoneContactInfo?)null;
+
                     // Only the first local telecommunication entry of the same phone type is used.
                     // Duplicates of that type on either side are not paired one to one.
                     var loc = patient.ContactInfoCollection.FirstOrDefault(
                         a => 
-                            disTelephoneTypeCollection != null && 
+                            disTelephoneType != null && 
                             a.Entry.Category == CategoryContactInfo.Phone && 
-                            a.Entry.TypePhone == disTelephoneTypeCollection[i]);
+                            a.Entry.TypePhone == disTelephoneType);
 
                     // Any type other than Cell, Work or Fax is shown as a home phone row.
                     CompareOptions compareOption = CompareOptions.ContactHomePhone;
 
-                    if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Cell)
+                    if (disTelephoneType == TypePhoneContactInfo.Cell)
                         compareOption = CompareOptions.ContactCellPhone;
-                    else if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Work)
+                    else if (disTelephoneType == TypePhoneContactInfo.Work)
                         compareOption = CompareOptions.ContactWorkPhone;
-                    else if (disTelephoneTypeCollection[i] == TypePhoneContactInfo.Fax)
+                    else if (disTelephoneType == TypePhoneContactInfo.Fax)
                         compareOption = CompareOptions.PhoneFax;
 
                     cp = new PatientCompare
@@ -285,9 +287,9 @@ namespace Pharmacy.Presentation.DIS
             patientCountry.Name.Current = patientCountry.Name != null ? patientCountry.Name.Current : string.Empty;
             disCountry.Name.Current = disCountry.Name != null ? disCountry.Name.Current : string.Empty;
 
-            // This adds a second AddressCountry row whenever the remote country name is non-empty.
-            // This row compares by name text, not by object.
-            if (disCountry != null && !string.IsNullOrEmpty(disCountry.Name.Current))
+            // This row, compared by name text, is added only when no AddressCountry row was added
+            // above, so the country is never listed twice.
+            if (remCountry == null && disCountry != null && !string.IsNullOrEmpty(disCountry.Name.Current))
             {
                 cp = new PatientCompare
                 {
