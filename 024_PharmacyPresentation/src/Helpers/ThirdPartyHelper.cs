@@ -44,11 +44,11 @@ namespace Pharmacy.Presentation.Helpers
                             }
                         }
                         // Each insurer is recorded at most once, and only if it has a standard
-                        // kind. Adding a second insurer with the same StandardThirdParty would
-                        // throw, since that is the dictionary key.
+                        // kind. The first insurer found for a kind wins; a later insurer with the
+                        // same StandardThirdParty (the dictionary key) is skipped.
                         if (!standardDic.ContainsValue(thirdParty.UniqueId))
                         {
-                            if (thirdParty.StandardThirdParty.HasValue)
+                            if (thirdParty.StandardThirdParty.HasValue && !standardDic.ContainsKey(thirdParty.StandardThirdParty.Value))
                             {
                                 standardDic.Add(thirdParty.StandardThirdParty.Value, thirdParty.UniqueId);
                             }
