@@ -56,5 +56,21 @@ namespace Pharmacy.Presentation.Tests
             Assert.Equal(1, controller.Reads);
             Assert.Equal(QuickDateFilter.Customized, history.QuickDateFilterValue);
         }
+
+        [Fact]
+        public void ADateEditedBeforeAnyReferenceReadsNothing()
+        {
+            var history = (EventsHistoryViewModel)FormatterServices.GetUninitializedObject(typeof(EventsHistoryViewModel));
+            GC.SuppressFinalize(history);
+            var controller = new CountingController();
+            var proxy = new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IEventsHistoryController>(controller);
+            Set(history, "_eventsHistoryController", new Lazy<IEventsHistoryController>(() => proxy));
+            Set(history, nameof(EventsHistoryViewModel.LoadNextEventsHistoriesCommand), new DelegateCommand(() => { }));
+
+            history.FromDateFilter = DateTime.Today.AddDays(-3);
+
+            Assert.Equal(0, controller.Reads);
+            Assert.Equal(QuickDateFilter.Customized, history.QuickDateFilterValue);
+        }
     }
 }

@@ -159,7 +159,7 @@ namespace Pharmacy.Presentation.ViewModel
                 // as the setter would start a reload of its own besides the one on the next line.
                 _quickDateFilterValue = QuickDateFilter.Customized;
                 RaisePropertyChanged(() => QuickDateFilterValue);
-                SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
+                SetEventsHistoryData(CurrentReadEventsHistoriesCriteria?.ReferenceType ?? default(ReferenceType), ReferenceUniqueId);
             }
         }
 
@@ -175,7 +175,7 @@ namespace Pharmacy.Presentation.ViewModel
                 RaisePropertyChanged(() => ToDateFilter);
                 _quickDateFilterValue = QuickDateFilter.Customized;
                 RaisePropertyChanged(() => QuickDateFilterValue);
-                SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
+                SetEventsHistoryData(CurrentReadEventsHistoriesCriteria?.ReferenceType ?? default(ReferenceType), ReferenceUniqueId);
             }
         }
 
@@ -226,7 +226,7 @@ namespace Pharmacy.Presentation.ViewModel
             // Raised by hand because the fields were assigned directly above.
             RaisePropertyChanged(() => ToDateFilter);
             RaisePropertyChanged(() => FromDateFilter);
-            SetEventsHistoryData(CurrentReadEventsHistoriesCriteria.ReferenceType, ReferenceUniqueId);
+            SetEventsHistoryData(CurrentReadEventsHistoriesCriteria?.ReferenceType ?? default(ReferenceType), ReferenceUniqueId);
         }
 
         private void IsLoading(bool isLoading)
