@@ -194,9 +194,9 @@ namespace Pharmacy.Presentation.ViewModel
             this.Status = notification.Response.Status;
             this.Issues = notification.Response.Issues ?? new List<DisIssue>(0);
             this.Detail = notification.Response.Detail ?? new StringDataContract();
-            // IssueManagement and IssueManagementId are kept as they come and may be null. The
-            // AcceptedWithIssues branch in ManageNotification and GetWorkflowManageNotificationRequest reads
-            // IssueManagement.IssueManagementCollection.
+            // IssueManagement and IssueManagementId are kept as they come and may be null. With no
+            // issue management data, ManageNotification and GetWorkflowManageNotificationRequest
+            // treat AcceptedWithIssues as issues without a storage intent.
             this.IssueManagement = notification.Response.IssueManagement;
             this.IssueManagementId = notification.Response.IssueManagementId;
             this.CanQueue = notification.CanQueueAction;
@@ -526,7 +526,7 @@ namespace Pharmacy.Presentation.ViewModel
         public override WorkflowManageNotificationRequest GetWorkflowManageNotificationRequest(WorkflowNotificationAction action, WorkflowMessage response = null)
         {
             if (Severity == DisSeverity.Accepted
-                || (Severity == DisSeverity.AcceptedWithIssues && this.IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
+                || (Severity == DisSeverity.AcceptedWithIssues && (this.IssueManagement == null || this.IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent))))
                 return base.GetWorkflowManageNotificationRequest(action, response);
 
             // For an Ok in these prescription workflows, the pending issue management request
@@ -563,7 +563,7 @@ namespace Pharmacy.Presentation.ViewModel
         {
             //Cas où il n'y a pas d'alerte ou que des warnings
             if (Severity == DisSeverity.Accepted
-                || (Severity == DisSeverity.AcceptedWithIssues && IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent)))
+                || (Severity == DisSeverity.AcceptedWithIssues && (IssueManagement == null || IssueManagement.IssueManagementCollection.All(i => !i.StorageIntent))))
             {
                 base.ManageNotification(action);
             }
