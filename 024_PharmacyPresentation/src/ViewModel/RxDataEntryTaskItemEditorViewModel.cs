@@ -705,9 +705,9 @@ namespace Pharmacy.Presentation.ViewModel
 			if (this._additionalData.RxDataEntryTaskItem != null)
 			{
 				var taskItem = this._additionalData.RxDataEntryTaskItem;
-				// If the stored patient is not in the list, the first patient is used. First()
-				// throws when the list is empty.
-				SelectedPatient = PatientList.FirstOrDefault(i => i.UniqueId == taskItem.PatientUniqueId) ?? PatientList.First();
+				// If the stored patient is not in the list, the first patient is used; with no
+				// patients the selection stays empty.
+				SelectedPatient = PatientList.FirstOrDefault(i => i.UniqueId == taskItem.PatientUniqueId) ?? PatientList.FirstOrDefault();
 				SelectedTaskItemType = taskItem.Type;
 				PrescriptionNote = taskItem.Comment;
 				// A saved RenewRx is edited as a RefillRx prescription selection.
