@@ -607,8 +607,15 @@ namespace Pharmacy.Presentation.ViewModel
             }
 
             //Take all items of MasterUniqueId = Guid.Empty
-            // The clear is awaited, so the adds below are not checked against the old rows.
-            TaskManager.StartNewWithNoContext(Clear, taskScheduler: _applicationContext.UiScheduler).Wait();
+            // The clear is awaited, so the adds below are not checked against the old rows. It
+            // takes WorkflowListLock, so the worker never enumerates the list while it is cleared.
+            TaskManager.StartNewWithNoContext(() =>
+            {
+                lock (WorkflowListLock)
+                {
+                    Clear();
+                }
+            }, taskScheduler: _applicationContext.UiScheduler).Wait();
 
             foreach (var datacontext in workflowDataContexts.Where(wdc => wdc.MasterUniqueId == Guid.Empty).ToList())
             {
