@@ -1735,8 +1735,8 @@ namespace Pharmacy.Presentation.ViewModel
         {
             get
             {
-                // SynMed packaging is read through the general packaging enum. Other printing
-                // types read it through the SynMed-supported enum.
+                // SynMed packaging is read through the SynMed-supported enum. Other printing
+                // types (PacMed) read it through the general packaging enum.
                 if (this.InternalPrescriptionServiceSummary.CompliancePackPrintingType == Infrastructure.DataContract.Enum.CompliancePackPrintingType.SynMed)
                 {
                     if (InternalPrescriptionServiceSummary == null || InternalPrescriptionServiceSummary.CompliancePackPackagingType == null || InternalPrescriptionServiceSummary.CompliancePackPackagingType == 0)
@@ -1744,7 +1744,7 @@ namespace Pharmacy.Presentation.ViewModel
                         return null;
                     }
 
-                    return EnumHelper<CompliancePackPackagingType>.GetLocalizedText((CompliancePackPackagingType)InternalPrescriptionServiceSummary.CompliancePackPackagingType.Value);
+                    return EnumHelper<SupportedSynMedPackagingType>.GetLocalizedText((SupportedSynMedPackagingType)InternalPrescriptionServiceSummary.CompliancePackPackagingType.Value);
                 }
 
 
@@ -1753,7 +1753,7 @@ namespace Pharmacy.Presentation.ViewModel
                     return null;
                 }
 
-                return EnumHelper<SupportedSynMedPackagingType>.GetLocalizedText((SupportedSynMedPackagingType)InternalPrescriptionServiceSummary.CompliancePackPackagingType.Value);
+                return EnumHelper<CompliancePackPackagingType>.GetLocalizedText((CompliancePackPackagingType)InternalPrescriptionServiceSummary.CompliancePackPackagingType.Value);
             }
         }
 
