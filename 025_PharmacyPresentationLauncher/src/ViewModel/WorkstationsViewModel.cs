@@ -154,7 +154,11 @@ namespace Pharmacy.Presentation.Launcher.ViewModel
         {
             // Reached only with a selection, because CanExecuteContinueToLaunch gates the command.
             LaunchShell(ApplicationFileNameHelper.BaseDirectory, ApplicationFileNameHelper.PharmacyShellFilePath, WorkstationsSelection.UniqueId);
-            Application.Current.Shutdown(0);
+            // A failed launch keeps the window open on its error message.
+            if (string.IsNullOrEmpty(ErrorMessage))
+            {
+                Application.Current.Shutdown(0);
+            }
         }
         protected bool CanExecuteContinueToLaunch()
         {
