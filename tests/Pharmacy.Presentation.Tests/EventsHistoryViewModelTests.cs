@@ -28,6 +28,20 @@ namespace Pharmacy.Presentation.Tests
             }
         }
 
+        /// <summary>
+        /// A history view whose reads go to the given controller.
+        /// </summary>
+        private static EventsHistoryViewModel NewHistory(CountingController controller)
+        {
+            // The view-model base needs the WPF application, which Mono lacks; the date filters read nothing that it sets.
+            var history = (EventsHistoryViewModel)FormatterServices.GetUninitializedObject(typeof(EventsHistoryViewModel));
+            GC.SuppressFinalize(history);
+            var proxy = new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IEventsHistoryController>(controller);
+            Set(history, "_eventsHistoryController", new Lazy<IEventsHistoryController>(() => proxy));
+            Set(history, nameof(EventsHistoryViewModel.LoadNextEventsHistoriesCommand), new DelegateCommand(() => { }));
+            return history;
+        }
+
         private static void Set(EventsHistoryViewModel history, string name, object value)
         {
             var field = typeof(EventsHistoryViewModel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -40,13 +54,8 @@ namespace Pharmacy.Presentation.Tests
         [Fact]
         public void ADateEditedUnderAQuickFilterIsReadOnce()
         {
-            // The view-model base needs the WPF application, which Mono lacks; the date filters read nothing that it sets.
-            var history = (EventsHistoryViewModel)FormatterServices.GetUninitializedObject(typeof(EventsHistoryViewModel));
-            GC.SuppressFinalize(history);
             var controller = new CountingController();
-            var proxy = new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IEventsHistoryController>(controller);
-            Set(history, "_eventsHistoryController", new Lazy<IEventsHistoryController>(() => proxy));
-            Set(history, nameof(EventsHistoryViewModel.LoadNextEventsHistoriesCommand), new DelegateCommand(() => { }));
+            var history = NewHistory(controller);
             Set(history, "CurrentReadEventsHistoriesCriteria", new ReadEventsHistoriesDataContract { ReferenceType = ReferenceType.PrescriptionService });
             Set(history, "ReferenceUniqueId", Guid.NewGuid());
             Set(history, "_quickDateFilterValue", QuickDateFilter.LastWeek);
@@ -60,12 +69,8 @@ namespace Pharmacy.Presentation.Tests
         [Fact]
         public void ADateEditedBeforeAnyReferenceReadsNothing()
         {
-            var history = (EventsHistoryViewModel)FormatterServices.GetUninitializedObject(typeof(EventsHistoryViewModel));
-            GC.SuppressFinalize(history);
             var controller = new CountingController();
-            var proxy = new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IEventsHistoryController>(controller);
-            Set(history, "_eventsHistoryController", new Lazy<IEventsHistoryController>(() => proxy));
-            Set(history, nameof(EventsHistoryViewModel.LoadNextEventsHistoriesCommand), new DelegateCommand(() => { }));
+            var history = NewHistory(controller);
 
             history.FromDateFilter = DateTime.Today.AddDays(-3);
 
