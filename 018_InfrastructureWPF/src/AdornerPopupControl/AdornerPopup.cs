@@ -440,10 +440,9 @@ namespace Infrastructure.WPF.AdornerPopupControl
                             case PlacementMode.Center:
                                 break;
                             default:
-                                // RestrictToAvailableSpace requires Placement to be Top, Left,
-                                // Right, Bottom or Center. Any other mode, including the default
-                                // Absolute, throws here while the popup is open.
-                                throw new ArgumentOutOfRangeException();
+                                // Absolute (the default) and the other modes do not open towards a
+                                // side, so, as for Center, both limits are left NaN.
+                                break;
                         }
 
                         // check MaxHeight/MaxWidth in min & max width
