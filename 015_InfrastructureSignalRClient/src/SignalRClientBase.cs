@@ -404,7 +404,7 @@ namespace Infrastructure.SignalRClient
         {
             try
             {
-                InternalSyncSubscribe(channelList, callback);
+                Task.Run(() => InternalSyncSubscribe(channelList, callback)).GetAwaiter().GetResult();
                 return true;
             }
             catch (Exception e)
@@ -415,10 +415,10 @@ namespace Infrastructure.SignalRClient
         }
 
         /// <summary>
-        /// Async void: the caller cannot await it, and only the code before the first await could
-        /// throw back to the caller.
+        /// Subscribe waits for it on a pool thread, so a failure reaches Subscribe's catch and no
+        /// UI context is captured.
         /// </summary>
-        public async void InternalSyncSubscribe(string[] channelList, Action<string, string> callback)
+        public async Task InternalSyncSubscribe(string[] channelList, Action<string, string> callback)
         {
             await _subscriptionListSemaphore.WaitAsync();
             try
@@ -480,7 +480,7 @@ namespace Infrastructure.SignalRClient
                 return true;
             try
             {
-                InternalSyncUnsubscribe(channelList);
+                Task.Run(() => InternalSyncUnsubscribe(channelList)).GetAwaiter().GetResult();
                 return true;
             }
             catch (Exception e)
@@ -489,7 +489,7 @@ namespace Infrastructure.SignalRClient
                 return false;
             }
         }
-        protected async void InternalSyncUnsubscribe(string[] channelList)
+        protected async Task InternalSyncUnsubscribe(string[] channelList)
         {
             await _subscriptionListSemaphore.WaitAsync();
             try

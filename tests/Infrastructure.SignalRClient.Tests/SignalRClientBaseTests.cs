@@ -128,6 +128,16 @@ namespace Infrastructure.SignalRClient.Tests
         }
 
         [Fact]
+        public void Subscribe_WithAChannelThatWasNeverSet_ReturnsFalse()
+        {
+            using (var client = new UnreachableHubClient())
+            {
+                Assert.False(client.Subscribe(new string[] { null }, (c, d) => { }));
+                Assert.Contains(client.Errors, m => m.StartsWith("Signalr subscribe failure"));
+            }
+        }
+
+        [Fact]
         public void Reconnect_ToUnreachableHub_FailsAndKeepsTheSubscriptions()
         {
             using (var client = new UnreachableHubClient())
