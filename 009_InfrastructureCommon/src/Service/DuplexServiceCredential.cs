@@ -39,12 +39,12 @@ namespace Infrastructure.Common.Service
         }
 
         /// <summary>
-        /// This constructor never sets the instance context or call manager, so CreateChannel and
-        /// Execute both need the public constructor.
+        /// This constructor takes no call manager, so Execute needs the public constructor.
         /// </summary>
         protected DuplexServiceCredential(IServiceCredentialProvider serviceCredential, InstanceContext instanceContext)
             : base(instanceContext)
         {
+            _instanceContext = instanceContext;
             _credentialToken = serviceCredential.GetCredentialToken();
         }
         
