@@ -20,5 +20,20 @@ namespace Pharmacy.Presentation.Module.Prescription.Tests
 
             Assert.Equal(string.Empty, editor.PrescriptionStatus);
         }
+
+        [Fact]
+        public void AdministrationPeriodLabelsItsEndDateWithTo()
+        {
+            var editor = (PrescriptionDispensesEditorViewModel)FormatterServices.GetUninitializedObject(typeof(PrescriptionDispensesEditorViewModel));
+            GC.SuppressFinalize(editor);
+            var start = new DateTime(2024, 1, 5);
+            var end = new DateTime(2024, 2, 10);
+            var prescription = new PrescriptionServiceDataContract();
+            prescription.PrescriptionSpecific.DisPrescriptionSpecific = new DisPrescriptionSpecificDataContract { AdministrationPeriodStart = start, AdministrationPeriodEnd = end };
+            editor.Binding = new DisPrescriptionDetailResponseDataContract { Prescription = prescription };
+
+            Assert.Equal(ViewModels.Resources.PrescriptionDispensesEditorViewModel.From + " " + start.ToShortDateString() + " "
+                + Prescription.Resources.Global.ToText + " " + end.ToShortDateString(), editor.DispenseAdminPeriod);
+        }
     }
 }

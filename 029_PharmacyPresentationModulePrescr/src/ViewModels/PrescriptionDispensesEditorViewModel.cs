@@ -455,7 +455,7 @@ namespace Pharmacy.Presentation.Module.Prescription.ViewModels
           {
             if (!string.IsNullOrEmpty(adminPeriod))
             {adminPeriod = adminPeriod + " "; }
-            adminPeriod = adminPeriod + Resources.PrescriptionDispensesEditorViewModel.From + " " 
+            adminPeriod = adminPeriod + Pharmacy.Presentation.Module.Prescription.Resources.Global.ToText + " " 
               + Binding.Prescription.PrescriptionSpecific.DisPrescriptionSpecific.AdministrationPeriodEnd.Value.ToShortDateString();
           }
 
