@@ -584,8 +584,7 @@ namespace Pharmacy.Presentation.ViewModel
 				// WarningIndicatorText has to be empty to get here
 				return AttachedImagesTransferRxEditorControlViewModel.ImageCount > 0 || TransferAllRx == true || this.TransferRxItems.Any(i => !i.IsEmpty());
 			}
-			// Reached only for task types other than these three, such as RefillRequest loaded
-			// from an existing task.
+			// Reached only for task types other than these three, loaded from an existing task.
 			return true;
 		}
 
@@ -708,10 +707,10 @@ namespace Pharmacy.Presentation.ViewModel
 				// If the stored patient is not in the list, the first patient is used; with no
 				// patients the selection stays empty.
 				SelectedPatient = PatientList.FirstOrDefault(i => i.UniqueId == taskItem.PatientUniqueId) ?? PatientList.FirstOrDefault();
-				SelectedTaskItemType = taskItem.Type;
+				// A saved RenewRx is edited as a RefillRx, so Save takes the refill branch again and
+				// saves RenewRx back while the prescription is still not refillable.
+				SelectedTaskItemType = taskItem.Type == TaskItemType.RenewRx ? TaskItemType.RefillRx : taskItem.Type;
 				PrescriptionNote = taskItem.Comment;
-				// A saved RenewRx is edited as a RefillRx prescription selection.
-				// SelectedTaskItemType keeps RenewRx, though.
 				if (taskItem.Type == TaskItemType.RefillRx || taskItem.Type == TaskItemType.RenewRx)
 				{
 					// Setting the prescription starts a fresh eligibility lookup. That lookup
