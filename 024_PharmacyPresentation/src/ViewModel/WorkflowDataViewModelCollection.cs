@@ -347,12 +347,13 @@ namespace Pharmacy.Presentation.ViewModel
             }
 
             // The row is created and inserted on the UI scheduler. IntermediateAction has already
-            // run on the worker thread.
+            // run on the worker thread. The insert is awaited, so a Remove queued meanwhile finds
+            // the row instead of being dropped.
             TaskManager.StartNewWithNoContext(wDc =>
             {
                 InternalAddWorkflow((IWorkflowDataContext)wDc);
                 return true;
-            }, itemToProcess.WorkflowDataContext, taskScheduler: _applicationContext.UiScheduler);
+            }, itemToProcess.WorkflowDataContext, taskScheduler: _applicationContext.UiScheduler).Wait();
         }
 
         /// <summary>
